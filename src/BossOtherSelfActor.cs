@@ -1,0 +1,133 @@
+using UnityEngine;
+
+public class BossOtherSelfActor : BossActor
+{
+	BossActor m_Boss;
+	public BossActor Boss { get { return m_Boss; } set { m_Boss = value; } }
+
+	public override float CurrentHP
+	{
+		get { return base.CurrentHP; }
+		set {
+			HP = Mathf.Max( 0.0f, value );
+			// Remaining health as a fraction of max drives the pattern check, e.g. 300 of 1000 HP
+			// gives 0.3.
+			float maxhp_gap = CurrentHP / Attribute_Boss.MaxHP;
+			CheckPattern( maxhp_gap );
+		}
+	}
+
+	protected override void InitializeFSM()
+	{		
+		SetupStateMachine();        
+	}
+
+	public override void Init()
+	{
+		Initialize();
+	}
+
+	public override void OnDamage( float Dmg, Vector3 dmgPos, bool bWeak = false )
+	{
+		ApplyDamage( Dmg, dmgPos, bWeak );
+	}
+
+	protected override void SetupStateMachine()
+	{
+		base.SetupStateMachine();
+		FSM.SetOwner(this);
+		FSM.Configure(new StateBossNone(), BossActor.eState.NONE);
+		FSM.Configure(new StateBossSummonSpawn(), BossActor.eState.SPAWN); 
+		FSM.Configure(new StateBossAttack(), BossActor.eState.ATTACK);  
+		FSM.Configure(new StateBossAttackReady(), BossActor.eState.ATTACK_READY);
+		FSM.Configure(new StateBossMove(), BossActor.eState.MOVE);      
+		FSM.Configure(new StateBossSummonDeath(), BossActor.eState.DIE); 
+		FSM.Configure(new StateBossSummonDisappear(), BossActor.eState.DISAPPEAR);
+		FSM.Configure(new StateBossStun(), BossActor.eState.STUN);     
+		FSM.Configure(new StateBossTemptation(), BossActor.eState.TEMPTATION);
+	}
+
+	public override void Initialize()
+	{
+		Anim = gameObject.GetComponent<Animator>();
+		
+		HP = Attribute_Boss.MaxHP;
+		eStep = STEP_INFO.FIRST_STEP;
+
+		Curretn_Pattern = (int)0;
+
+		Quaternion q = Quaternion.identity;
+		q.eulerAngles = new Vector3( 0.0f, 180.0f, 0.0f );
+		transform.rotation = q;
+		transform.localScale = new Vector3( Attribute_Boss.prefab_Scale, Attribute_Boss.prefab_Scale, Attribute_Boss.prefab_Scale );
+
+		//bounds
+		BossPartInfo[] part = GetComponentsInChildren<BossPartInfo>();
+		foreach( BossPartInfo p in part ) {
+			// Each part points back to this copy as its root.
+			p.obj_root = gameObject; 
+		}
+		IsTransparentAttack = true;
+		IsEnd = false;
+
+		MappingTable();
+		SetupStateMachine();  
+		//처음에는 보이지 않게
+		SetMeshRenderEnable( false );
+		// Renderers are turned off before entering SPAWN so the copy starts hidden.
+		ChangeState( eState.SPAWN, 0 );// 소환 상태로
+	}
+
+	//Dmg 만큼 체력을 힙니다.
+	//dmgPos 는 뎀지 폰트가 나올 위치
+	public override void ApplyDamage( float Dmg, Vector3 dmgPos, bool bWeak = false )
+	{
+		// No damage during DIE or SPAWN, so a dying copy is not killed twice and the hidden copy
+		// cannot be hit.
+		if( GetCurrentState() == BossActor.eState.DIE ) {
+			return;
+		}
+
+		if( GetCurrentState () == BossActor.eState.SPAWN ) {
+			return;
+		}
+
+		MoveCamera obj = UnityEngine.Camera.main.GetComponent<MoveCamera>();
+		if( null != obj ) {
+			obj.Shake();
+		}
+
+		CurrentHP = CurrentHP - Dmg;
+
+		//본체도 데미지를 입도록 한다.
+		if( null != m_Boss ) {
+			// The real boss loses the same amount and can die from this even while the copy lives
+			// on.
+			m_Boss.CurrentHP = m_Boss.CurrentHP - Dmg;
+
+			if( m_Boss.CurrentHP <= 0.0f ) {
+				m_Boss.DestroyActor();
+				m_Boss.ChangeState( eState.DIE, m_Boss.Attribute_Boss.Death_Anitime );
+			}
+		}
+
+		//데미지 폰트 출력
+		Vector3 popPos = dmgPos;
+		popPos.z -= 3.0f;
+
+		Transform obj_ = GamePoolManager.instance.m_GamePool.Spawn( "ElementText", popPos, Quaternion.identity );
+		if( null != obj_ ) {
+			ElementText ele = obj_.GetComponent< ElementText >();
+			if( null != ele ) {
+				// The cast truncates the shown number, e.g. 12.7 displays as 12.
+				ele.Init( (int)Dmg, bWeak );
+			}
+		}
+
+		//채력 0입니다.
+		if( CurrentHP <= 0.0f ) {
+			ChangeState( eState.DIE, Attribute_Boss.Death_Anitime ); //죽었습니다.
+		}
+	}
+
+}

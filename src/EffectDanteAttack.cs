@@ -1,0 +1,69 @@
+using UnityEngine;
+
+public class EffectDanteAttack : EffectBase
+{
+
+	// Use this for initialization
+	void Start ()
+	{
+
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		if (!isRegist)
+			return;
+
+		Vector3 sPos = this.transform.position;
+		Vector3 diff = targetPos - sPos;
+
+		// The step is capped against the remaining distance below, so a fast shot or a long frame
+		// snaps onto targetPos instead of overshooting and oscillating.
+		Vector3 movePos = (diff.normalized * Speed) * Time.smoothDeltaTime;
+		if (diff.magnitude <= movePos.magnitude)
+		{
+			this.transform.position = targetPos;
+			SendDamage ();
+			// Damage is sent before Despawn so the shot still holds its victim and owner when the
+			// hit is applied.
+			Despawn ();
+		} else
+		{
+			this.transform.position += movePos;
+		}
+
+	}
+
+	public override void PreInit (GameObject target, Vector3 pick_pos)
+	{
+		base.PreInit (target, pick_pos);
+		// Rotation is set after base.PreInit because targetPos is only known once the base has
+		// stored it.
+		Vector3 diff = targetPos - this.transform.position;
+		this.transform.rotation = Quaternion.LookRotation (diff);
+	}
+
+	public override void InitTarget (string effect)
+	{
+		GameObject Muzzle = Global.GetChild (gameObjectOwner, "Bone_Gun_R_Shot");
+		Vector3 sPos = this.transform.position;
+		if (null != Muzzle)
+		{
+			sPos = Muzzle.transform.position;
+		}
+		// The muzzle flash spawns at the gun bone when found, otherwise at the shot's own
+		// position.
+		GameClassParticleManager.instance.CreatePaticle (effect, sPos);
+	}
+
+	public override void Init (GameObject target, Vector3 pick_pos)
+	{
+		PreInit (target, pick_pos);
+	}
+
+	public override void OnStartEffect (string effect)
+	{
+		InitTarget (effect);
+	}
+}

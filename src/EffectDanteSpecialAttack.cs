@@ -1,0 +1,121 @@
+using UnityEngine;
+
+public class EffectDanteSpecialAttack : EffectBase
+{
+	// Use this for initialization
+	void Start ()
+	{
+
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+
+		if (!isRegist)
+			return;
+
+		Vector3 sPos = this.transform.position;
+		Vector3 diff = targetPos - sPos;
+
+		Vector3 movePos = (diff.normalized * Speed) * Time.smoothDeltaTime;
+		if (diff.magnitude <= movePos.magnitude)
+		{
+			this.transform.position = targetPos;
+			SendDamage ();
+			Despawn ();
+		} else
+		{
+			this.transform.position += movePos;
+		}
+
+	}
+	
+	public override void PreInit (GameObject target, Vector3 pick_pos)
+	{
+		base.PreInit (target, pick_pos);
+		Vector3 diff = targetPos - this.transform.position;
+		this.transform.rotation = Quaternion.LookRotation (diff);
+	}
+
+	public override void InitTarget (string effect)
+	{
+		GameObject Muzzle = Global.GetChild (gameObjectOwner, "Bone_Gun_R_Shot");
+		Vector3 sPos = this.transform.position;
+		if (null != Muzzle)
+		{
+			sPos = Muzzle.transform.position;
+		}
+		GameClassParticleManager.instance.CreatePaticle (effect, sPos);
+	}
+	
+	/// <summary>
+	/// Damage is the owner's base attack plus the skill's main-target bonus plus the special-skill
+	/// artifact bonus; each addition works on the running total.
+	/// </summary>
+	protected override void SendDamage ()
+	{
+		PlayerActor playerActor = gameObjectOwner.GetComponent<PlayerActor> ();
+		if (null == playerActor)
+			return;
+
+		if (null != victim)
+		{
+			DBC_Attribute_Skill entity_Skill = DBC_Attribute_Skill.GetById (skillID);
+			// An unknown skill id aborts without disabling the collider or clearing isRegist.
+			if (null == entity_Skill)
+				return;
+			float attack = playerActor.GetAttackValue ();
+			attack += playerActor.GetEntityValue ()
+				.GetValue (
+					(Type_SkillFactor)entity_Skill.Skill_Factor
+					, (Type_Operator)entity_Skill.MainTarget_Oper
+					, (float)entity_Skill.MainTarget_Dmg);
+			float value = PlayerArtifact.GetValue (Type_Entity.None, Type_Artifact_SkillFactor.SpecialSkillDamage, attack);
+			attack += value;
+
+			ActorPart actorPart = victim.GetComponent<ActorPart> ();
+			if (null != actorPart)
+			{
+				GameActor monsterActor = actorPart.parentObject.GetComponent<GameActor> ();
+				if (null != monsterActor)
+				{
+					// A monster part and a boss part are checked independently, so a victim
+					// holding both components would be damaged twice.
+					monsterActor.Damage (attack, transform.position, actorPart.bHead);
+				}
+			}
+			
+			BossPartInfo bossPartInfo = victim.GetComponent<BossPartInfo> ();
+			if (null != bossPartInfo)
+			{
+				BossActor bossActor = bossPartInfo.bossObject.GetComponent<BossActor> ();
+				if (null != bossActor)
+				{
+					bossActor.Damage (attack, transform.position, bossPartInfo.bWeakPoint);
+				}
+			}
+		}
+
+		// Disabling the collider and clearing isRegist stops a second hit from a trigger or from
+		// Update before Despawn runs.
+		if (null != this.collider)
+			this.collider.enabled = false;
+		isRegist = false;
+	}
+	
+	public override void Init (GameObject target, Vector3 pick_pos)
+	{
+		PreInit (target, pick_pos);
+	}
+
+	public override void OnStartEffect (string effect)
+	{
+		InitTarget (effect);
+	}
+
+	protected override void OnArrive ()
+	{
+		SendDamage ();
+	}
+}

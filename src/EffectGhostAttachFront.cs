@@ -1,0 +1,106 @@
+/// <summary>
+/// Melee-style effect parented to the attacker's Shot_Dummy that hits on contact and re-arms its
+/// collider after a cooldown.
+/// </summary>
+public class EffectGhostAttachFront : EffectBase
+{
+    public float m_fColliderEnableTime = 0.3f;
+
+    public EffectGhostAttachFront()
+    {
+    }
+    void Start()
+    {
+
+    }
+
+    private void Update()
+    {
+
+    }
+    public override void StartEffect(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
+    {
+        // Colliders start off, so contact at the moment of spawn does no damage; they are enabled
+        // 0.2 seconds later.
+        collider.enabled = false;
+        ChildCollider[] childcolliders = GetComponentsInChildren<ChildCollider>();
+        foreach (ChildCollider child in childcolliders)
+        {
+            child.Effect = this;
+            child.EnableCollider(collider.enabled);
+        }
+        UnityEngine.GameObject dummy = Global.FindChild(Target, "Shot_Dummy");
+        if (null != dummy)
+            transform.parent = dummy.transform;
+        else
+            transform.parent = Target.transform;
+        // Invoke names the method by string, so renaming OnColliderEnble silently stops the
+        // collider from ever being enabled.
+        Invoke("OnColliderEnble", 0.2f);
+    }
+    public override void OnTriggerEnter(UnityEngine.Collider other)
+    {
+        PlayerActor player = other.gameObject.GetComponent<PlayerActor>();
+        if (null == player)
+            return;
+        GameActor actor = Target.GetComponent<GameActor>();
+        if (null != actor)
+        {
+            float dmbase = actor.GetAttribute().Damage;
+            if (null != actor.CCInfo)
+                dmbase += actor.CCInfo.BonusDamage;
+            player.TakeDamage(dmbase);
+        }
+        BossActor boss = Target.GetComponent<BossActor>();
+        if (null != boss)
+        {
+            DBC_Attribute_BossSkill skill = DBC_Attribute_BossSkill.GetById(BossSkillID);
+            if (null != skill)
+            {
+                float dmg_value = boss.Attribute_Boss.Dmg * skill.Dmg;
+                player.TakeDamage(dmg_value);
+                if (skill.Debuff_Skill != 0)
+                    player.CharacterEffect().ApplySkill( skill.Debuff_Skill, UnityEngine.Vector3.zero, null);
+            }
+        }
+        // Disabling the collider and re-enabling it after m_fColliderEnableTime limits hits to one
+        // per cooldown instead of one per contact.
+        collider.enabled = false;
+        Invoke("OnColliderEnble", m_fColliderEnableTime);
+
+    }
+    private void EnableColliders()
+    {
+        collider.enabled = true;
+        ChildCollider[] childcolliders = GetComponentsInChildren<ChildCollider>();
+        foreach (ChildCollider child in childcolliders)
+            child.EnableCollider(collider.enabled);
+    }
+    public override void EndEffect()
+    {
+        // Pending re-enables are cancelled so a pooled instance is not switched back on after it
+        // has been despawned.
+        if (IsInvoking("OnColliderEnble"))
+        {
+            CancelInvoke("OnColliderEnble");
+        }
+        collider.enabled = false;
+        ChildCollider[] childcolliders = GetComponentsInChildren<ChildCollider>();
+        foreach (ChildCollider child in childcolliders)
+            child.EnableCollider(collider.enabled);
+        GameParticleManager.Instance.DespawnEffect(base.gameObject);
+    }
+
+    public override void Init(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
+    {
+        StartEffect(target, pick_pos);
+    }
+    private void OnColliderEnble()
+    {
+        EnableColliders();
+    }
+    public override void Despawn()
+    {
+        EndEffect();
+    }
+}

@@ -1,0 +1,101 @@
+/// <summary>
+/// Travels straight along its spawn forward direction and ends on the first trigger contact of any
+/// kind.
+/// </summary>
+public class EffectGhostDirAttack : EffectBase
+{
+    private UnityEngine.Vector3 m_v3AttackDir;
+    public EffectGhostDirAttack()
+    {
+    }
+    void Start()
+    {
+
+    }
+
+    private void FixedUpdate()
+    {
+        if (false == MoveStart)
+            return;
+        UnityEngine.Vector3 new_pos = m_v3AttackDir * Speed * UnityEngine.Time.deltaTime;
+        transform.position += new_pos;
+        //experience discard distance
+        PlayerActor mainplayer = Global.GetMainPlayer();
+        if (null != mainplayer )
+        {
+            // The effect is discarded once it is 3 units behind the player in z, so misses return
+            // to the pool.
+            if (transform.position.z < mainplayer.transform.position.z - 3)
+            {
+                EndEffect();
+                return;
+            }
+        }
+    }
+    public override void StartEffect(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
+    {
+        MoveStart = true;
+        base.collider.enabled = true;
+        m_v3AttackDir = transform.forward;
+        m_bEffectEnd = false;
+    }
+    public override void OnTriggerEnter(UnityEngine.Collider other)
+    {
+        if (m_bEffectEnd)
+            return;
+        PlayerActor player = other.gameObject.GetComponent<PlayerActor>();
+        FenceActor fence = other.GetComponent<FenceActor>();
+        if (null != player)
+        {
+            GameActor actor = Target.GetComponent<GameActor>();
+            if (null != actor)
+            {
+                float dmbase = actor.GetAttribute().Damage;
+                if (null != actor.CCInfo)
+                    dmbase += actor.CCInfo.BonusDamage;
+                player.TakeDamage(dmbase);
+                m_bEffectEnd = true;
+            }
+            BossActor boss = Target.GetComponent<BossActor>();
+            if (null != boss)
+            {
+                DBC_Attribute_BossSkill skill = DBC_Attribute_BossSkill.GetById(BossSkillID);
+                if (null != skill)
+                {
+                    float dmg_value = boss.Attribute_Boss.Dmg * skill.Dmg;
+                    player.TakeDamage(dmg_value);
+                    m_bEffectEnd = true;
+                    if (skill.Debuff_Skill != 0)
+                        player.CharacterEffect().ApplySkill( skill.Debuff_Skill, UnityEngine.Vector3.zero, null);
+                }
+            }
+        }
+        else if (null != fence)
+        {
+            fence.OnEffectHit(gameObject);
+            m_bEffectEnd = true;
+        }
+        // Any trigger ends the effect, including colliders that are neither the player nor a
+        // fence.
+        EndEffect();
+    }
+    public override void EndEffect()
+    {
+        // The MoveStart guard keeps a second EndEffect from despawning the same pooled object
+        // twice.
+        if (false == MoveStart)
+            return;
+        MoveStart = false;
+        base.collider.enabled = false;
+        GameParticleManager.Instance.DespawnEffect(base.gameObject);
+    }
+
+    public override void Init(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
+    {
+        StartEffect(target, pick_pos);
+    }
+    public override void Despawn()
+    {
+        EndEffect();
+    }
+}

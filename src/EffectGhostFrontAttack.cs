@@ -1,0 +1,106 @@
+/// <summary>
+/// Flies from its spawn point toward the player's depth, keeping the attacker's x. It keeps flying
+/// through fences and ends only when it falls 5 units behind the player.
+/// </summary>
+public class EffectGhostFrontAttack : EffectBase
+{
+    private UnityEngine.Vector3 m_v3AttackVec;
+
+    public EffectGhostFrontAttack()
+    {
+    }
+    void Start()
+    {
+
+    }
+
+    private void FixedUpdate()
+    {
+        if (false == MoveStart)
+            return;
+        UnityEngine.Vector3 new_pos = m_v3AttackVec * Speed * UnityEngine.Time.deltaTime;
+        transform.position += new_pos;
+        //experience discard distance
+        if (transform.position.z < Global.GetMainPlayer().transform.position.z - 5)
+        {
+            EndEffect();
+        }
+    }
+    public override void StartEffect(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
+    {
+        UnityEngine.Vector3 target_pos = this.Target.transform.position;
+        // The aim keeps the attacker's x and targets 0.5 units above the player at the player's
+        // depth.
+        target_pos.y = Global.GetMainPlayer().transform.position.y + 0.5f;
+        target_pos.z = Global.GetMainPlayer().transform.position.z;
+        TargetPos = target_pos;
+
+        if (Speed == 0f)
+            Speed = (TargetPos - base.transform.position).magnitude / Travel_Time;
+
+        // The direction is fixed at launch, so the shot does not track a moving player.
+        m_v3AttackVec = (TargetPos - base.transform.position).normalized;
+        if (null != base.collider)
+            base.collider.enabled = true;
+        m_bEffectEnd = false;
+        MoveStart = true;
+    }
+    public override void OnTriggerEnter(UnityEngine.Collider other)
+    {
+        if (m_bEffectEnd)
+            return;
+        PlayerActor player = other.gameObject.GetComponent<PlayerActor>();
+        FenceActor fence = other.GetComponent<FenceActor>();
+        if (null != player)
+        {
+            GameActor actor = Target.GetComponent<GameActor>();
+            if (null != actor)
+            {
+                float dmbase = actor.GetAttribute().Damage;
+                if (null != actor.CCInfo)
+                    dmbase += actor.CCInfo.BonusDamage;
+                player.TakeDamage(dmbase);
+                m_bEffectEnd = true;
+            }
+            BossActor boss = Target.GetComponent<BossActor>();
+            if (null != boss)
+            {
+                DBC_Attribute_BossSkill skill = DBC_Attribute_BossSkill.GetById(BossSkillID);
+                if (null != skill)
+                {
+                    float dmg_value = boss.Attribute_Boss.Dmg * skill.Dmg;
+                    player.TakeDamage(dmg_value);
+                    m_bEffectEnd = true;
+                    if (skill.Debuff_Skill != 0)
+                        player.CharacterEffect().ApplySkill( skill.Debuff_Skill, UnityEngine.Vector3.zero, null);
+                }
+            }
+            // After a player hit the collider is turned off, so the shot keeps flying without
+            // hitting again until it is restarted.
+            if (null != base.collider)
+                base.collider.enabled = false;
+        }
+        else if (null != fence)
+        {
+            fence.OnEffectHit(gameObject);
+            m_bEffectEnd = false;
+        }
+    }
+    public override void EndEffect()
+    {
+        if (false == MoveStart)
+            return;
+        MoveStart = false;
+        base.collider.enabled = false;
+        GameParticleManager.Instance.DespawnEffect(base.gameObject);
+    }
+
+    public override void Init(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
+    {
+        StartEffect(target, pick_pos);
+    }
+    public override void Despawn()
+    {
+        EndEffect();
+    }
+}

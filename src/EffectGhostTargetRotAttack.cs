@@ -1,0 +1,128 @@
+using UnityEngine;
+
+/// <summary>
+/// Like EffectGhostTargetAttack, but with no sideways scatter, and the model is turned to face its
+/// flight direction.
+/// </summary>
+public class EffectGhostTargetRotAttack : EffectBase
+{
+    private Vector3 _MoveDirection;
+
+    private void Start()
+    {
+    }
+
+    private void FixedUpdate()
+    {
+        if (this.IsPlay)
+        {
+            Vector3 vector = (Vector3) ((this._MoveDirection * this.Speed) * Time.deltaTime);
+            base.transform.position += vector;
+            PlayerActor player = Global.GetMainPlayerActor();
+            if (null != player)
+            {
+                if (base.transform.position.z < (player.transform.position.z - 3f))
+                {
+                    this.DoDespawn();
+                }
+            }
+        }
+    }
+
+    public override void DoInit(GameObject target, Vector3 pick_pos)
+    {
+        Vector3 position = target.transform.position;
+        position.y += 0.5f;
+        this.mTarget = position;
+        if (this.Speed == 0f)
+        {
+            // Zero speed is derived from the time to travel; for example a distance of 12 and a
+            // Travel_Time of 3 gives a Speed of 4.
+            this.Speed = (this.mTarget - base.transform.position).magnitude / this.Travel_Time;
+        }
+        this._MoveDirection = (this.mTarget - base.transform.position).normalized;
+        // Only the yaw is taken from the flight direction; pitch and roll stay as the prefab set
+        // them, so the model does not tilt up or down.
+        Vector3 euler = Quaternion.LookRotation(this._MoveDirection).eulerAngles;
+        euler.x = base.transform.rotation.eulerAngles.x;
+        euler.z = base.transform.rotation.eulerAngles.z;
+        base.transform.rotation = Quaternion.Euler(euler);
+        if (null != base.collider)
+        {
+            base.collider.enabled = true;
+        }
+        this.IsPlay = true;
+        this._IsCollision = false;
+    }
+
+    public override void OnTriggerEnter(Collider col)
+    {
+        // After a fence lock this flag stops any later trigger from acting.
+        if (!this._IsCollision)
+        {
+            PlayerActor component = col.gameObject.GetComponent<PlayerActor>();
+            FenceActor actor2 = col.GetComponent<FenceActor>();
+            if (null != component)
+            {
+                // A GameActor parent and a BossActor parent deal separate damage, and they add up
+                // if both are on the parent.
+                GameActor actor3 = base.mParent.GetComponent<GameActor>();
+                if (null != actor3)
+                {
+                    float dmg = actor3.GetAttr().magic_attack;
+                    if (actor3.attack_range_data != null)
+                    {
+                        dmg += actor3.attack_range_data.atk;
+                    }
+                    component.DoHitDefence(dmg);
+                }
+                BossActor actor4 = base.mParent.GetComponent<BossActor>();
+                if (null != actor4)
+                {
+                    DBC_Attribute_BossSkill byId = DBC_Attribute_BossSkill.GetById(base.mID);
+                    if (byId != null)
+                    {
+                        // Boss Dmg times the skill's Dmg factor; for example 80 times 2 gives 160.
+                        float num2 = actor4.Attribute_Boss.Dmg * byId.Dmg;
+                        component.DoHitDefence(num2);
+                        if (byId.Debuff_Skill != 0)
+                        {
+                            component.GetDebuffManager().AddDebuff(byId.Debuff_Skill, Vector3.zero, null);
+                        }
+                    }
+                }
+            }
+            else if (null != actor2)
+            {
+                actor2.DoLockOn(base.gameObject);
+                this._IsCollision = true;
+            }
+            // Any contact ends the shot, whether or not it hit a player or a fence.
+            this.DoDespawn();
+        }
+    }
+
+    public override void DoDespawn()
+    {
+        // The guard stops a double return to the pool when two paths despawn in one frame.
+        if (this.IsPlay)
+        {
+            this.IsPlay = false;
+            if (null != base.collider)
+            {
+                base.collider.enabled = false;
+            }
+            GameParticleManager.Instance.DoDespawnParticle(base.gameObject);
+        }
+    }
+
+    public override void Init(GameObject target, Vector3 pick_pos)
+    {
+        this.DoInit(target, pick_pos);
+    }
+
+    public override void Despawn()
+    {
+        this.DoDespawn();
+    }
+}

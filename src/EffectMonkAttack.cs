@@ -1,0 +1,142 @@
+using UnityEngine;
+
+/// <summary>
+/// Projectile that flies to the picked point, then sticks to the hit part with its trail hidden
+/// until Disappear restores the trail and the actor's speed.
+/// </summary>
+public class EffectMonkAttack : EffectBase
+{
+	// Use this for initialization
+	void Start()
+	{
+	
+	}
+	
+	// Update is called once per frame
+	void Update()
+	{
+		// gmt is cleared once the projectile attaches, so a stuck projectile stops moving.
+		if ((false == this.gmt))
+		{
+			return;
+		}
+
+		Vector3 dir = this.gmp - base.transform.position;
+		Vector3 diff = dir.normalized * this.Speed * Time.smoothDeltaTime;
+		
+		// Snap when this frame's step would overshoot the goal; otherwise it would oscillate
+		// around the target.
+		if ((diff.magnitude > dir.magnitude))
+		{
+			if ((null == this.gmw))
+			{
+				this.Disappear();
+			}
+			else
+			{
+				Vector3 pos = this.gmp;
+				pos.z -= 0.5f;
+				ActorPart ap = this.gmw.GetComponent<ActorPart>();
+				BossPartInfo bpi = this.gmw.GetComponent<BossPartInfo>();
+				if ((null != ap))
+				{
+					pos = ap.transform.position;
+					pos.z -= 0.25f;
+				}
+				else if ((null != bpi))
+				{
+					pos = bpi.transform.position;
+					pos.z -= 0.5f;
+				}
+				else
+				{
+					// Execution continues after this call and still reads gmw's transform below.
+					this.Disappear();
+				}
+
+				Quaternion q = Quaternion.identity;
+				q.eulerAngles = new Vector3(-90.0f, 0.0f, 0.0f);
+				base.transform.rotation = q;
+				base.transform.position = pos;
+				// Parenting makes the stuck effect follow the part as it moves.
+				base.transform.parent = this.gmw.transform;
+				this.gmt = false;
+
+				TrailRenderer tr1 = base.GetComponentInChildren<TrailRenderer>();
+				if (null != tr1)
+				{
+					tr1.enabled = false;
+				}
+			}
+		}
+		else
+		{
+			base.transform.position += diff;
+		}
+	}
+
+	public override void Init(GameObject target, Vector3 pick_pos)
+	{
+		base.Init(target, pick_pos);
+		// With no target gmp keeps whatever base.Init set.
+		if ((null == target)) return;
+		this.gmp = pick_pos;
+	}
+
+	public override void OnStartEffect(string effect)
+	{
+		GameObject part_start = Global.FindChildGameobject(this.gmv, "Bone_Gun_R_Shot");
+		Vector3 pos = base.transform.position;
+		if ((null != part_start))
+		{
+			pos = part_start.transform.position;
+		}
+		Quaternion q = Quaternion.identity;
+		q.eulerAngles = new Vector3(-90.0f, 0.0f, 0.0f);
+		GameClassParticleManager.Instance.CreateParticleCache(effect, pos, q);
+	}
+	
+	/// <summary>
+	/// Undoes the slow on whichever actor or boss owns the hit part before returning to the base.
+	/// </summary>
+	public override void Disappear()
+	{
+		if (null != this.gmw)
+		{
+			ActorPart ap = this.gmw.GetComponent<ActorPart>();
+			if ((null != ap))
+			{
+				GameActor ga = ap.parentObject.GetComponent<GameActor>();
+				if ((null != ga))
+				{
+					ga.RecoverySlow();
+				}
+			}
+			else
+			{
+				BossPartInfo bpi = this.gmw.GetComponent<BossPartInfo>();
+				if (null != bpi)
+				{
+					BossActor ba = bpi.parentObject.GetComponent<BossActor>();
+					if ((null != ba))
+					{
+						ba.RecoverySlow();
+					}
+				}
+			}
+		}
+	
+		TrailRenderer tr = base.GetComponentInChildren<TrailRenderer>();
+		if (null != tr)
+		{
+			tr.enabled = true;
+		}
+	
+		base.Disappear();
+	}
+
+	public override void Despawn()
+	{
+		this.Disappear();
+	}
+}

@@ -1,0 +1,92 @@
+using UnityEngine;
+
+public class EffectMonkSpecialAttack : EffectBase
+{
+	Vector3 Direction;
+
+	/// <summary>
+	/// Hits every collider it passes; the collider is switched off for 0.3 s after each hit so one
+	/// target is not struck every physics frame.
+	/// </summary>
+	public override void OnTriggerEnter(Collider other)
+	{
+		PlayerActor pa = this.gmv.GetComponent<PlayerActor>();
+		if ((null == pa)) return;
+		
+		DBC_Attribute_Skill attr = DBC_Attribute_Skill.GetById(this.gms);
+		if ((null == attr)) return;
+		
+		float dmg = pa.GetStatus().GetBaseDmg(
+			(Type_SkillFactor)attr.Skill_Factor,
+			(Type_Operator)attr.MainTarget_Oper,
+			attr.MainTarget_Dmg);
+		
+		// Damage goes to gmw, not to the collider that was entered.
+		ActorPart ap = this.gmw.GetComponent<ActorPart>();
+		if ((null != ap))
+		{
+			GameActor ga = ap.parentObject.GetComponent<GameActor>();
+			if ((null != ga))
+			{
+				ga.Damage(dmg, base.transform.position, ap.bHead);
+			}
+		}
+		BossPartInfo bpi = this.gmw.GetComponent<BossPartInfo>();
+		if ((null != bpi))
+		{
+			BossActor ba = bpi.parentObject.GetComponent<BossActor>();
+			if ((null != ba))
+			{
+				ba.Damage(dmg, base.transform.position, bpi.bWeakPoint);
+			}
+		}
+
+		if ((null != base.collider))
+		{
+			base.collider.enabled = false;
+		}
+
+		this.Invoke("OnColliderOn", 0.3f);
+	}
+	
+	void OnColliderOn()
+	{
+		if ((null != base.collider))
+		{
+			base.collider.enabled = true;
+		}
+	}
+
+	// Use this for initialization
+	void Start()
+	{
+	
+	}
+	
+	// Update is called once per frame
+	void Update()
+	{
+		if ((false == this.gmt))
+		{
+			return;
+		}
+
+		Vector3 diff = this.Direction.normalized * this.Speed * Time.smoothDeltaTime;
+
+		base.transform.position += diff;
+
+		// Removed once it travels past z = 2.
+		if (base.transform.position.z > 2.0f)
+		{
+			this.Disappear();
+		}
+	}
+
+	public override void Init(GameObject target, Vector3 pick_pos)
+	{
+		base.Init(target, pick_pos);
+		// Direction is fixed at launch, so the shot keeps flying straight even if the target
+		// moves.
+		this.Direction = this.gmp - base.transform.position;
+	}
+}

@@ -1,0 +1,84 @@
+using UnityEngine;
+
+/// <summary>
+/// Homing pet shot that hits its target object when it reaches it, adding the artifact pet attack
+/// bonus to the damage.
+/// </summary>
+public class EffectPetShot : EffectBase
+{
+    public override void Despawn()
+    {
+        this.DoDespawn();
+    }
+
+    public override void DoDespawn()
+    {
+        GameParticleManager.Instance.DoDespawnParticle(base.gameObject);
+    }
+
+    protected override void DoHit()
+    {
+        GameActor actor = this.mTargetObj.GetComponent<GameActor>();
+        if (null != actor)
+        {
+            PetActor parent = this.mParent.GetComponent<PetActor>();
+            if (null != parent)
+            {
+                int dmg = parent._PetAttribute.Dmg;
+                // Bonus from the Pet_Attack artifact based on the pet's base damage, cut to an
+                // integer; for example 50 plus 7.9 gives 57.
+                int value = (int) PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.Pet_Attack, dmg);
+                dmg += value;
+                actor.DoHitDefence(dmg, base.transform.position, false);
+                GameParticleManager.Instance.DoPlayParticle(parent._PetAttribute.Hit_Effect, base.transform.position);
+            }
+        }
+        BossActor boss = this.mTargetObj.GetComponent<BossActor>();
+        if (null != boss)
+        {
+            PetActor pet = this.mParent.GetComponent<PetActor>();
+            if (null != pet)
+            {
+                int num4 = pet._PetAttribute.Dmg;
+                int num5 = (int) PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.Pet_Attack, num4);
+                num4 += num5;
+                boss.DoHitDefence(num4, base.transform.position, false);
+                GameParticleManager.Instance.DoPlayParticle(pet._PetAttribute.Hit_Effect, base.transform.position);
+            }
+        }
+        // IsPlay is cleared before despawning because this class's DoDespawn has no guard of its
+        // own.
+        this.IsPlay = false;
+        this.DoDespawn();
+    }
+
+    protected override void OnArrive()
+    {
+        this.DoHit();
+    }
+
+    private void Start()
+    {
+    }
+
+    private void Update()
+    {
+        if (this.IsPlay)
+        {
+            Vector3 vector = this.mTargetObj.transform.position - base.transform.position;
+            Vector3 vector2 = (Vector3) ((vector.normalized * this.Speed) * Time.smoothDeltaTime);
+            // The shot snaps onto the target once this frame's step would pass it, so it never
+            // overshoots.
+            if (vector2.magnitude > vector.magnitude)
+            {
+                // It snaps to mTarget, which this class never sets, not to the moving target.
+                base.transform.position = this.mTarget;
+                this.DoHit();
+            }
+            else
+            {
+                base.transform.position += vector2;
+            }
+        }
+    }
+}

@@ -1,0 +1,124 @@
+using UnityEngine;
+
+/// <summary>
+/// Homing pet skill; on arrival it damages the target part, and a TargetAttack skill also stuns for
+/// 3000.
+/// </summary>
+public class EffectPetTargetSkill : EffectBase
+{
+    public override void Despawn()
+    {
+        this.DoDespawn();
+    }
+
+    protected override void DoHit()
+    {
+        DBC_Attribute_PetSkill byId = DBC_Attribute_PetSkill.GetById(base.mID);
+        if (byId != null)
+        {
+            Type_PetSkillFactor skill_Factor = (Type_PetSkillFactor) byId.Skill_Factor;
+            ActorPart component = this.mTargetObj.GetComponent<ActorPart>();
+            if (null != component)
+            {
+                GameActor actor2 = component.parentObject.GetComponent<GameActor>();
+                if (null != actor2)
+                {
+                    actor2.DoHitDefence(byId.Dmg, base.transform.position, component.bHead);
+                    GameParticleManager.Instance.DoPlayParticle(byId.Skill_Hit_Effect, base.transform.position);
+                    // Only the TargetAttack factor stuns; monsters use DoStun and bosses use
+                    // OnStun, each given 3000.
+                    if (skill_Factor == Type_PetSkillFactor.TargetAttack)
+                    {
+                        actor2.DoStun(3000);
+                    }
+                }
+            }
+            BossPartInfo info2 = this.mTargetObj.GetComponent<BossPartInfo>();
+            if (null != info2)
+            {
+                BossActor actor3 = info2.mParent.GetComponent<BossActor>();
+                if (null != actor3)
+                {
+                    actor3.DoHitDefence(byId.Dmg, base.transform.position, info2.bWeakPoint);
+                    GameParticleManager.Instance.DoPlayParticle(byId.Skill_Hit_Effect, base.transform.position);
+                    if (skill_Factor == Type_PetSkillFactor.TargetAttack)
+                    {
+                        actor3.OnStun(3000);
+                    }
+                }
+            }
+        }
+        // Despawns even when no skill row is found, so a missing id still ends the effect.
+        this.DoDespawn();
+    }
+
+    public override void DoDespawn()
+    {
+        if (this.IsPlay)
+        {
+            this.IsPlay = false;
+            if (null != base.collider)
+            {
+                base.collider.enabled = false;
+            }
+            GameParticleManager.Instance.DoDespawnParticle(base.gameObject);
+        }
+    }
+
+    public override void Init(GameObject target, Vector3 pick_pos)
+    {
+        this.DoInit(target, pick_pos);
+    }
+
+    public override void DoInit(GameObject target, Vector3 pick_pos)
+    {
+        // mTarget is aimed half a unit above the target, but the flight in Update homes on the
+        // live object position instead.
+        Vector3 position = target.transform.position;
+        position.y += 0.5f;
+        this.mTarget = position;
+        this.mTargetObj = target;
+        if (this.Speed == 0f)
+        {
+            // Zero speed is derived from Travel_Time, using the distance at launch.
+            this.Speed = (this.mTarget - base.transform.position).magnitude / this.Travel_Time;
+        }
+        if (null != base.collider)
+        {
+            base.collider.enabled = true;
+        }
+        this.IsPlay = true;
+    }
+
+    protected override void OnArrive()
+    {
+        this.DoHit();
+    }
+
+    private void Start()
+    {
+    }
+
+    private void Update()
+    {
+        if (this.IsPlay)
+        {
+            if ((base.collider != null) && !base.collider.enabled)
+            {
+                base.collider.enabled = true;
+            }
+            Vector3 vector = this.mTargetObj.transform.position - base.transform.position;
+            Vector3 vector2 = (Vector3) ((vector.normalized * this.Speed) * Time.smoothDeltaTime);
+            // Uses >= so a step of exactly the remaining distance also counts as arriving.
+            if (vector2.magnitude >= vector.magnitude)
+            {
+                base.transform.position = this.mTargetObj.transform.position;
+                this.DoHit();
+            }
+            else
+            {
+                base.transform.position += vector2;
+            }
+        }
+    }
+}

@@ -1,0 +1,193 @@
+using UnityEngine;
+
+/// <summary>
+/// Special shot: like the normal shot's targeting (80% head) but deals skill damage plus artifact
+/// bonus instead of stunning.
+/// </summary>
+public class EffectVanHelsingSpecialAttack : EffectBase
+{
+	// Use this for initialization
+	void Start()
+	{
+	
+	}
+	
+	// Update is called once per frame
+	void Update()
+	{
+		if ((false == this.gmt))
+		{
+			return;
+		}
+
+		float dt = Time.deltaTime;
+		if ((GameTutorialStep.START != GameTutorialManager.Get.GetCurrentState()))
+		{
+			dt = RealTime.DeltaTime;
+		}
+
+		if (gmw != null)
+		{
+			Vector3 dir = this.gmw.transform.position - base.transform.position;
+			Vector3 diff = dir.normalized * this.Speed * dt;
+			
+			if ((diff.magnitude >= dir.magnitude))
+			{
+				base.transform.position = this.gmw.transform.position;
+				gmt = false;
+				this.OnArrive();
+			}
+			else
+			{
+				base.transform.position += diff;
+			}
+		}
+		else
+		{	
+			Vector3 diff = base.transform.forward * this.Speed * dt;
+			base.transform.position += diff;
+			if (base.transform.position.z > 1.0f)
+			{
+				this.Disappear();
+			}
+		}
+	}
+
+	public override void Init(GameObject target, Vector3 pick_pos)
+	{
+		// base.Init is not called; only gmt and gmw are set here.
+		gmt = true;
+		gmw = target;
+
+		if (gmw == null)
+		{
+			base.collider.enabled = true;	
+		}
+		else
+		{
+			base.collider.enabled = false;
+			int randVal = UnityEngine.Random.Range(0, 1000);
+			RescueActor pa = gmw.GetComponent<RescueActor>();
+			ActorPart[] parts = gmw.GetComponentsInChildren<ActorPart>();
+			// Out of 1000: rolls 0..800 aim at the head; rescue actors always.
+			int chance = 800;
+			if (null != pa)
+			{
+				chance = 1000;
+			}
+
+			if (parts.Length == 1)
+			{
+				gmw = parts[0].gameObject;
+			}
+			else
+			{
+				foreach (ActorPart p in parts)
+				{
+					if (randVal <= chance)
+					{
+						if (p.bHead)
+						{
+							gmw = p.gameObject;
+						}
+					}
+					else
+					{
+						if (!p.bHead)
+						{
+							gmw = p.gameObject;
+						}
+					}
+				}
+			}
+
+			BossPartInfo[] parts2 = gmw.GetComponentsInChildren<BossPartInfo>();
+			foreach (BossPartInfo p in parts2)
+			{
+				if (randVal < chance)
+				{
+					if (p.bWeakPoint)
+					{
+						gmw = p.gameObject;
+					}
+				}
+				else
+				{
+					if (!p.bWeakPoint)
+					{
+						gmw = p.gameObject;
+					}
+				}
+			}
+		}
+	}
+
+	public override void OnStartEffect(string effect)
+	{
+		GameObject part_start = Global.FindChildGameobject(this.gmv, "Bone_Gun_R_Shot");
+		Vector3 pos = base.transform.position;
+		if ((null != part_start))
+		{
+			pos = part_start.transform.position;
+		}
+		GameClassParticleManager.Instance.CreateParticleCache(effect, pos);
+	}
+
+	public override void OnTriggerEnter(Collider other)
+	{
+		if (null == other.gameObject)	return;
+
+		gmw = other.gameObject;
+		gmt = false;
+
+		OnArrive();
+	}
+	
+	protected override void OnArrive()
+	{
+		PlayerActor pa = this.gmv.GetComponent<PlayerActor>();
+		// Returning early leaves the effect alive with gmt already false.
+		if ((null == pa)) return;
+
+		DBC_Attribute_Skill attr = DBC_Attribute_Skill.GetById(this.gms);
+		if ((null == attr)) return;
+		
+		float dmg = pa.GetStatus().GetBaseDmg(
+			(Type_SkillFactor)attr.Skill_Factor,
+			(Type_Operator)attr.MainTarget_Oper,
+			attr.MainTarget_Dmg);
+
+		float sub = PlayerArtifact.GetValue(
+			Type_Entity.None,
+			Type_Artifact_SkillFactor.SpecialSkillDamage,
+			dmg);
+		// Artifact bonus is added to the base damage, e.g. 100 base with a 20 bonus deals 120.
+		dmg += sub;
+
+		ActorPart ap = gmw.GetComponent<ActorPart>();
+		if ((null != ap))
+		{
+			GameActor ga = ap.parentObject.GetComponent<GameActor>();
+			if ((null != ga))
+			{
+				ga.Damage(dmg, base.transform.position, ap.bHead);
+			}
+		}
+		BossPartInfo bpi = gmw.GetComponent<BossPartInfo>();
+		if ((null != bpi))
+		{
+			BossActor ba = bpi.parentObject.GetComponent<BossActor>();
+			if ((null != ba))
+			{
+				ba.Damage(dmg, base.transform.position, bpi.bWeakPoint);
+			}
+		}
+
+		if ((null != base.collider))
+		{
+			base.collider.enabled = false;
+		}
+		gmt = false;
+		this.Disappear();
+	}
+}

@@ -1,0 +1,70 @@
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+using UnityEngine.SocialPlatforms.GameCenter;
+
+public class GameCenterManager
+{
+	
+	static GameCenterManager instance;
+
+	public static GameCenterManager Instance
+	{
+		get
+		{
+			if(instance == null)
+			{
+				instance = new GameCenterManager();
+			}
+			return instance;
+		}
+	}
+
+	// Use this for initialization
+	void Start()
+	{
+
+	}
+
+	// Update is called once per frame
+	void Update()
+	{
+
+	}
+	public void Init()
+	{
+		this.Login();
+	}
+
+	public void Login()
+	{
+		Social.localUser.Authenticate(ProcessAuthentication);
+	}
+
+	void ProcessAuthentication(bool success)
+	{
+		if (success)
+		{
+			// 로그인한 사용자 ID 저장!
+			Global.gno.gpm = Social.localUser.id;
+			Global.gno.gpn = Social.localUser.userName;
+			string key = "login_type";
+			GameDataSerializeManager.ࠍ(key, "login_type_apple");
+			if (GameDataSerializeManager.ࢳ("SendAuth", false))
+			{
+				GameNetSendWrapperManager.gre.cto();
+			}
+			else
+			{
+				GameNetSendWrapperManager.gre.ࠈ(Global.gno.gpm);
+			}
+		}
+		else
+		{
+			Debug.Log("Failed to authenticate");
+		}
+		WaitNetworkManager.grw.ࡳ();
+	}
+	public void Logout()
+	{
+	}
+}

@@ -1,0 +1,118 @@
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+using GooglePlayGames;
+
+/// <summary>
+/// Plain singleton, not a MonoBehaviour, so Start and Update are never called by Unity.
+/// </summary>
+public class GameGooglePlayManager
+{
+    //--------------------------------------------------------
+    private static GameGooglePlayManager m_Instance = null;
+
+	/// <summary>
+	/// Set while an Authenticate call is pending so a second Login does not start another.
+	/// </summary>
+	private bool m_isAuthenticate = false;
+
+    // Singleton object
+    public static GameGooglePlayManager Machine
+    {
+        get
+        {
+            if (null == m_Instance)
+            {
+                m_Instance = new GameGooglePlayManager();
+            }
+
+            return m_Instance;
+        }
+    }
+
+	// Use this for initialization
+	void Start () 
+	{
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		
+	}
+
+	///<summary>
+	///GooglePlay 초기화 함수
+	///서버로부터 gpm 정보를 초기화 합니다.
+	///</summary>
+	public void Init ()
+	{
+		if (Social.localUser.authenticated)
+		{
+			WaitNetworkManager.SharedManager.Hide();
+
+			//gpm정보 초기화
+			Global.m_instance.m_myUserID=((GooglePlayGames.PlayGamesPlatform)Social.Active).GetUserId();
+			if(GameDataSerializeManager.GetBool("SendAuth")==true)
+			{
+				GameNetSendWrapperManager.SharedManager.Send_CS_CONNECT_APP_SERVER_REQ();
+			}
+			else{
+				GameNetSendWrapperManager.SharedManager.Send_CS_LOGIN_USER_REQ(Global.m_instance.m_myUserID);
+			}
+		}
+		else
+		{
+			Login ();
+		}
+
+	}
+
+	///<summary>
+	///GooglePlay 로그인 처리
+	///GooglePlay 로그인하고 서버에 gpm 정보를 초기화합니다.
+	///</summary>
+	private void Login()
+	{	
+		// A pending sign-in only hides the wait indicator; its callback finishes the flow.
+		if (m_isAuthenticate == true)
+		{
+			WaitNetworkManager.SharedManager.Hide();
+		}
+		else
+		{			
+			PlayGamesPlatform.Activate();
+			m_isAuthenticate = true;
+			
+			Social.localUser.Authenticate((bool success) => {
+			// handle success or failure
+				
+				WaitNetworkManager.SharedManager.Hide();
+				m_isAuthenticate = false;
+				
+				if (success == true)
+				{
+                    string key = "login_type";
+                    // Stored without the user prefix, unlike the Facebook path, because the user
+                    // ID is not known yet.
+                    GameDataSerializeManager.SetString(key, "login_type_gogleplay");
+
+                    //gpm정보 초기화
+                    Global.m_instance.m_myUserID=((GooglePlayGames.PlayGamesPlatform)Social.Active).GetUserId();
+					if(GameDataSerializeManager.GetBool("SendAuth")==true)
+					{
+						GameNetSendWrapperManager.SharedManager.Send_CS_CONNECT_APP_SERVER_REQ();
+					}
+					else{
+						GameNetSendWrapperManager.SharedManager.Send_CS_LOGIN_USER_REQ(Global.m_instance.m_myUserID);
+					}
+				}
+			});
+		}
+	}
+
+	public void Logout()
+	{
+		//GooglePlay(로그아웃)
+		((GooglePlayGames.PlayGamesPlatform)Social.Active).SignOut ();
+	}
+}

@@ -1,0 +1,2496 @@
+using System;
+using System.Collections.Generic;
+
+using UnityEngine;
+using Protocol ;
+using Newtonsoft.Json ;
+
+/// <summary>
+/// 실제 웹서비스 데이터를 처리하는 클래스
+/// </summary>
+public partial class GameNetRecvWrapperManager : MonoBehaviour
+{
+    /// <summary>
+    /// 기본 버전 정보가 왔을때 처리
+    /// </summary>
+    /// <param name="res_ver"></param>
+    public void RecvVer(RES_Ver res_ver)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcVer( res_ver);
+    }
+
+    /// <summary>
+    /// Compares the server's client version with the local one; a newer server version sends the
+    /// login scene to its update path and stops, so the data version, server version, patch address
+    /// and notices are only stored when the client is not behind.
+    /// </summary>
+    public void ProcVer(RES_Ver res_ver)
+    {
+        Global.NetWorkClientVersion = res_ver.ClientVersion;// 클라이언트 버전을 가져온다.
+
+        // Strips every character except digits, '.' and '-', so "v1.2" becomes "1.2" before
+        // parsing. A string left empty or holding a second dot such as "1.2.3" makes
+        // Convert.ToSingle throw.
+        string strResult = System.Text.RegularExpressions.Regex.Replace(Global.NetWorkClientVersion, "[^0-9.-]", string.Empty);
+
+        string strMyVersion = GameManager.Instance.GetClientVersion();
+        string strResult2 = System.Text.RegularExpressions.Regex.Replace(strMyVersion, "[^0-9.-]", string.Empty);
+        
+        // The comparison is numeric, not per segment: "1.10" parses as 1.1 and counts as older
+        // than "1.9". Convert.ToSingle also follows the current culture, so a locale that uses ','
+        // as its decimal separator reads these strings differently.
+        float f_VersionA = Convert.ToSingle(strResult);
+        float f_VersionB = Convert.ToSingle(strResult2);
+
+
+        // An equal or older server version takes the else branch and starts the game.
+        if (f_VersionA > f_VersionB)
+        {
+            SceneLogin sceneLogin = Global.GetLoginScene();
+            if (null != sceneLogin)
+            {
+                sceneLogin.NewVersion();
+            }
+        }
+        else
+        {
+            Global.NetWorkDataVersion = res_ver.DataVersion;// 데이터 버전을 가져온다.            
+            Global.NetWorkServerVersion = res_ver.ServerVersion;// 서버 버전을 가져온다.
+            Global.NetWorkPatchUrl = res_ver.PatchUrl;// 패치 주소를 가져온다.
+            Global.Data.PopupNotices = res_ver.Notices;
+            // The notices list is stored first, and the same list is then passed to the sort call.
+            Global.Data.SortingCharacterStore(Global.Data.PopupNotices);
+            SceneLogin sceneLogin = Global.GetLoginScene();
+            if (null != sceneLogin)
+            {
+                sceneLogin.StartGame();
+            }
+        }
+    }
+
+    /// <summary>
+    /// 접속 정보가 왔을때 처리
+    /// </summary>
+    /// <param name="res_join"></param>
+    public void RecvJoin(RES_Join res_join)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcJoin( res_join);
+    }
+
+    /// <summary>
+    /// Stores the account ID and the session token, then asks for authentication at once; the token
+    /// must be set before the request goes out.
+    /// </summary>
+    public void ProcJoin(RES_Join res_join)
+    {
+        Global.Data.strKakaotalkID = res_join.KakaoID;
+        NetPlayManager.Instance.Token = res_join.Token;
+
+        // Saves a local flag that authentication has been requested.
+        GameDataSerializeManager.SerializeBool("SendAuth", true);
+        GameNetSendWrapperManager.Instance.SendReq_WillAuth();
+    }
+
+    /// <summary>
+    /// 인증답변이 왔을때 처리
+    /// </summary>
+    /// <param name="res_auth"></param>
+    public void RecvAuth(RES_Auth res_auth)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcAuth( res_auth);
+    }
+
+    /// <summary>
+    /// Authentication replaces the token from the join step, and the start request for the current
+    /// stage ID follows straight away.
+    /// </summary>
+    public void ProcAuth(RES_Auth res_auth)
+    {
+        NetPlayManager.Instance.Token = res_auth.Token;
+        GameNetSendWrapperManager.Instance.SendReq_Start(Global.Data.GamePlayStageID);
+    }
+
+    /// <summary>
+    /// 초기 게임건에 대한 모든 정보 저장
+    /// </summary>
+    /// <param name="res_init"></param>
+    public void RecvInit(RES_Init res_init)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcInit( res_init);
+    }
+
+    /// <summary>
+    /// Stores the complete starting state for the account; every later reply updates part of it.
+    /// </summary>
+    public void ProcInit(RES_Init res_init)
+    {
+        Global.Data.MyUserInfoData = res_init.UserInfoData;
+        Global.Data.MyCharacterInfoData = res_init.CharInfoData;
+        Global.Data.MyPetInfoData = res_init.PetInfoData;
+        Global.Data.MyWeaponInfoData = res_init.WeaponInfoData;
+        Global.Data.MyArtifactInfoData = res_init.ArtifactInfoData;
+        Global.Data.MyOptionInfoData = res_init.OptionInfoData;
+        #region 이벤트 설정 { 
+        Global.NetWorkHeartSendDelay = res_init.HeartSendDelay;
+        Global.NetWorkCouponEnable = res_init.CouponEnable;
+        Global.NetworkIsPaidUser = res_init.IsPaidUser;
+        Global.NetWorkGiftEnable = res_init.GiftEnable;
+        Global.NetWorkHeartEnable = res_init.HeartEnable;
+        Global.NetWorkInviteEnable = res_init.InviteEnable;
+        Global.NetWorkInviteDelay = res_init.InviteDelay;
+        Global.NetWorkDailyEvent = res_init.DailyEvent;
+        Global.NetWorkDailyEvent2 = res_init.DailyEvent2;
+        Global.NetWorkDailyEvent3 = res_init.DailyEvent3;
+        Global.NetWorkDailyEvent4 = res_init.DailyEvent4;
+        Global.NetWorkIsDoneDailyEvent = res_init.IsDoneDailyEvent;
+        Global.NetWorkIsDoneDailyEvent2 = res_init.IsDoneDailyEvent2;
+        Global.NetWorkIsDoneDailyEvent3 = res_init.IsDoneDailyEvent3;
+        Global.NetWorkIsDoneDailyEvent4 = res_init.IsDoneDailyEvent4;
+        // Called after all four daily event values and their done flags are set, so the rebuild
+        // sees the new values.
+        Global.ResetDailyEventList();
+        #region 벌에 관한 이벤트 정보 추가
+        // The server sends seconds remaining. Adding them to the local clock gives an absolute end
+        // time, for example now + 3600 gives one hour from now, so the time spent on the reply
+        // slightly shifts the end time.
+        DateTime addEventDate = System.DateTime.Now.AddSeconds(res_init.ThanksGivingLeftTime);
+        Debug.Log(addEventDate.ToString());
+        Global.ThanksGivingEventDate = addEventDate;
+        Global.ThanksGivingTotalCount = res_init.ThanksGivingTotalCount;
+        List<DBC_ThanksGiving_EventReward> thanksGivingEventRewardList = DBC_ThanksGiving_EventReward.Select();
+        // The max grade is reached when the total meets the largest EventCake_Count in the reward
+        // table, for example counts 10, 30 and 50 with a total of 50 or more give true. An empty
+        // table leaves the maximum at 0, so any total of zero or more counts as max grade.
+        int thanksGivingEventRewardMaxValue = 0;
+        foreach (DBC_ThanksGiving_EventReward thanksGivingEventReward in thanksGivingEventRewardList)
+        {
+            if (thanksGivingEventReward.EventCake_Count > thanksGivingEventRewardMaxValue)
+            {
+                thanksGivingEventRewardMaxValue = thanksGivingEventReward.EventCake_Count;
+            }
+        }
+        if (res_init.ThanksGivingTotalCount >= thanksGivingEventRewardMaxValue)
+        {
+            Global.ThanksGivingIsMaxGrade = true;
+        }
+        else
+        {
+            Global.ThanksGivingIsMaxGrade = false;
+        }
+        #endregion
+
+        #region 여름이벤트
+        Global.SummerEventIsDoneEvent = res_init.IsDoneEvent_Summer;
+        Global.SummerEventPlayTimeSec = res_init.Summer_PlayTimeSec;
+        Global.SummerEventPlayTimeRewardStep = res_init.Summer_PlayTimeRewardStep;
+        #endregion
+
+        #region 캐릭터 체인지 이벤트
+        Global.NetWorkEventCharChange = res_init.EventCharChange; // 캐릭터 체인지 이벤트 유무
+        Global.NetWorkIsDoneEventCharChange = res_init.IsDoneEventCharChange; // 캐릭터 체인지 이벤트 완료 했는지 유무
+        Global.NetWorkIsEventCharChangeFirstReward = res_init.IsEventCharChangeFirstReward; // 캐릭터 체인지 이벤트 첫 보상
+        Global.NetWorkIsEventCharChangeSecondReward = res_init.IsEventCharChangeSecondReward; // 캐릭터 체인지 이벤트 두번째 보상
+        Global.NetWorkIsEventCharChangeRewardFinish = res_init.IsEventCharChangeRewardFinish; // 캐릭터 체인지 이벤트를 완료 했는지 유무
+        #endregion
+        #endregion 이벤트 설정 }
+
+        // GetById's result is used without a null check, so an equipped character ID missing from
+        // the table fails on the .Class read two lines below.
+        Global.Data.LeaderCharacter = DBC_Attribute_Char.GetById(res_init.CharInfoData.EquipCharacterID);
+        // Both this field and the leader character are taken from EquipCharacterID.
+        Global.Data.CharacterEquipWeaponID = res_init.CharInfoData.EquipCharacterID;
+        Global.Data.SelectClass = Global.Data.LeaderCharacter.Class;
+        //아이템 기반으로 맵 넘버 갱신
+        Global.Data.Get_OpenAreaNumber();
+        //로비 무기 소지 갯수 갱신
+        Global.Data.GetLobbyFrieaarm();
+        Global.Data.GetWeaponInvenCurCount();
+        Global.Data.GetArtifactInvenCurCount();
+        // The friend list is requested here, and its reply (ProcFriend) is what moves the login
+        // scene on to the lobby.
+        GameNetSendWrapperManager.Instance.SendReq_Friend();
+
+        #region 신규유저 종합선물 이벤트
+        // The gift callback is optional and is invoked with null.
+        if (Global.NetworkNewUserGift != null)
+        {
+            Global.NetworkNewUserGift(null);
+        }
+        #endregion 신규유저 종합선물 이벤트
+    }
+
+    /// <summary>
+    /// 친구 요청이 왔을때 처리
+    /// 설치하지 않은 치구 정보
+    /// </summary>
+    /// <param name="res_friend"></param>
+    public void RecvFriend(RES_Friend res_friend)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcFriend( res_friend);
+    }
+
+    /// <summary>
+    /// Rebuilds the friend list from scratch, so an empty or null list leaves the player with no
+    /// friends. The login scene, if present, then goes on to the lobby.
+    /// </summary>
+    public void ProcFriend(RES_Friend res_friend)
+    {
+        GameManager.Instance.DeleteFriend();
+
+        if (res_friend.Friends != null && res_friend.Friends.Count > 0)
+        {
+            foreach (ServerFriendData data in res_friend.Friends)
+            {
+                // The same ID is passed as both arguments.
+                Global.Data.FacebookManager.AddFriend(data.HelloGhostID, data.HelloGhostID);
+            }
+        }
+
+        SceneLogin loginScene = Global.GetLoginScene();
+
+        if (loginScene != null) //로그인 상태에서 친구 창으로 왔을시
+        {
+            loginScene.ReadyLobby();
+        }
+    }
+
+    /// <summary>
+    /// 친구 요청이 왔을때 처리
+    /// 설치하지 않은 친구 정보 (갱신버전)
+    /// </summary>
+    /// <param name="res_friend"></param>
+    public void RecvFriendRefresh(RES_Friend res_friend)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcFriendRefresh( res_friend);
+    }
+
+    /// <summary>
+    /// Same rebuild as ProcFriend, but it only refreshes the player list view and never moves the
+    /// login scene on.
+    /// </summary>
+    public void ProcFriendRefresh(RES_Friend res_friend)
+    {
+        GameManager.Instance.DeleteFriend();
+
+        if (res_friend.Friends != null && res_friend.Friends.Count > 0)
+        {
+            foreach (ServerFriendData data in res_friend.Friends)
+            {
+                Global.Data.FacebookManager.AddFriend(data.HelloGhostID, data.HelloGhostID);
+            }
+        }
+ 
+        GamePlayerListManager.Instance.ResetList();
+    }
+
+    /// <summary>
+    /// 점수 싸움 친구을때 처리
+    /// </summary>
+    /// <param name="res_score"></param>
+    public void RecvScore(RES_Score res_score)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcScore( res_score);
+    }
+
+    /// <summary>
+    /// Only updates the scores of friends in the reply; friends not listed keep the score they had.
+    /// </summary>
+    public void ProcScore(RES_Score res_score)
+    {
+        if (res_score.Friends != null)
+        {
+            foreach (ScoreServerData data in res_score.Friends)
+            {
+                Global.Data.RefreshScore(data.HelloGhostID, data.Score);
+            }
+        }
+
+        GamePlayerListManager.Instance.ResetList();
+    }
+
+    /// <summary>
+    /// 시작 이건을 처리
+    /// </summary>
+    /// <param name="res_start"></param>
+    public void RecvStart(RES_Start res_start)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcStart( res_start);
+    }
+
+    /// <summary>
+    /// Syncs the equipped character and pet, the currencies and the item counts, then switches to
+    /// the game frame.
+    /// </summary>
+    public void ProcStart(RES_Start res_start)
+    {
+        Global.Data.MyCharacterInfoData.EquipCharacterID = res_start.CharacterID;
+        Global.Data.MyPetInfoData.EquipPetID = res_start.PetID;
+        Global.Data.MyUserInfoData.Crystal = res_start.Crystal;
+        Global.Data.MyUserInfoData.Heart = res_start.Heart;
+        Global.Data.MyUserInfoData.Gold = res_start.Gold;
+
+        // Rebuilds the list of items used in this run. Each flag adds one entry with count 1,
+        // whatever the amount used.
+        Global.Data.MyGoodsInventoryClearCheck.Clear();
+
+        DBC_Attribute_StoreItem storeItemData;
+
+        // This one entry is keyed on the item count, not on a Use_ field like the four after it.
+        if (res_start.ItemCount_CallFriend > 0)
+        {
+            storeItemData = DBC_Attribute_StoreItem.GetById(1);
+            if (null != storeItemData)
+            {
+                EquipItemAttribute equipItem = new EquipItemAttribute();
+                equipItem.Data = storeItemData;
+                equipItem.Count = 1;
+                Global.Data.MyGoodsInventoryClearCheck.Add(equipItem);
+            }
+        }
+
+        if (res_start.Use_HP > 0)
+        {
+            storeItemData = DBC_Attribute_StoreItem.GetById(2);
+            if (null != storeItemData)
+            {
+
+                EquipItemAttribute equipItem = new EquipItemAttribute();
+                equipItem.Data = storeItemData;
+
+                equipItem.Count = 1;
+                Global.Data.MyGoodsInventoryClearCheck.Add(equipItem);
+            }
+        }
+
+        if (res_start.Use_FenceUp > 0)
+        {
+            storeItemData = DBC_Attribute_StoreItem.GetById(3);
+            if (null != storeItemData)
+            {
+                EquipItemAttribute equipItem = new EquipItemAttribute();
+                equipItem.Data = storeItemData;
+
+                equipItem.Count = 1;
+                Global.Data.MyGoodsInventoryClearCheck.Add(equipItem);
+            }
+        }
+
+        if (res_start.Use_Special > 0)
+        {
+            storeItemData = DBC_Attribute_StoreItem.GetById(4);
+            if (null != storeItemData)
+            {
+
+                EquipItemAttribute equipItem = new EquipItemAttribute();
+                equipItem.Data = storeItemData;
+
+                equipItem.Count = 1;
+                Global.Data.MyGoodsInventoryClearCheck.Add(equipItem);
+            }
+        }
+
+        if (res_start.Use_Magnetic > 0)
+        {
+            storeItemData = DBC_Attribute_StoreItem.GetById(5);
+            if (null != storeItemData)
+            {
+
+                EquipItemAttribute equipItem = new EquipItemAttribute();
+                equipItem.Data = storeItemData;
+
+                equipItem.Count = 1;
+                Global.Data.MyGoodsInventoryClearCheck.Add(equipItem);
+            }
+        }
+
+        // The counts are copied after the used-item list is built; none of the checks above read
+        // them.
+        Global.Data.MyUserInfoData.ItemCount_CallFriend = res_start.ItemCount_CallFriend;
+        Global.Data.MyUserInfoData.ItemCount_HP = res_start.ItemCount_HP;
+        Global.Data.MyUserInfoData.ItemCount_FenceUp = res_start.ItemCount_FenceUp;
+        Global.Data.MyUserInfoData.ItemCount_Special = res_start.ItemCount_Special;
+        Global.Data.MyUserInfoData.ItemCount_Magnetic = res_start.ItemCount_Magnetic;
+        Global.Data.MyUserInfoData.ItemCount_Flare = res_start.ItemCount_Flare;
+        Global.Data.bMyGoldCastle = res_start.IsGoldCastle;
+
+        // The leader character and pet are refreshed only when a current weapon exists; without
+        // one they keep their old values even though the equipped IDs changed.
+        ClientWeaponData weaponData = Global.Data.GetCurrency_WeaponData();
+        if (weaponData != null)
+        {
+            Global.Data.CurrencyClassIndex = weaponData.WeaponClass;
+            Global.Data.LeaderCharacter = DBC_Attribute_Char.GetById(Global.Data.MyCharacterInfoData.EquipCharacterID);
+            Global.Data.LeaderPet = DBC_Attribute_Pet.GetById(Global.Data.MyPetInfoData.EquipPetID);
+        }       
+
+        Global.Data.boxGarage = false;
+
+        // The frame switch is requested before the counter is saved, so the counter is not in
+        // place until after that call returns.
+        GameFrameManager.Instance.SetFrameChange(eFrame.FRAME_GAME, eScene.SCENE_LOAD);
+    // 강화 전에 게임을 진행할 시기 게임 처음 다시 시작하고 유가업 메시지 띄우기
+        int iCount = GameDataSerializeManager.DeserializeInt("GameConditionUpgradeCount", 0);
+        iCount++;
+        GameDataSerializeManager.SerializeInt("GameConditionUpgradeCount", iCount);
+	}
+
+    /// <summary>
+    /// 악세사리 슬롯 확장이 왔을때 처리
+    /// </summary>
+    /// <param name="res_artifactslotopen"></param>
+    public void RecvArtifactSlotOpen(RES_ArtifactSlotOpen res_artifactslotopen)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcArtifactSlotOpen( res_artifactslotopen);
+    }
+
+    /// <summary>
+    /// Adds a slot only if that slot number is not already known, so a repeated reply for the same
+    /// slot changes nothing, not even the crystal count.
+    /// </summary>
+    public void ProcArtifactSlotOpen(RES_ArtifactSlotOpen res_artifactslotopen)
+    {
+        ArtifactSlotData slotData = Global.Data.GetSlotData(res_artifactslotopen.SlotNum);
+        if (slotData == null)
+        {
+            ArtifactSlotData newSlotData = new ArtifactSlotData();
+            newSlotData.SlotNum = res_artifactslotopen.SlotNum;
+            // A new slot is marked with the NotEmptySlot value as its ArtifactID.
+            newSlotData.ArtifactID = (int)Type_ArtifactActionNumber.NotEmptySlot;
+
+            Global.Data.MyArtifactInfoData.SlotList.Add(newSlotData);
+
+            Global.Data.MyUserInfoData.Crystal = res_artifactslotopen.Crystal;
+
+            SceneLobby lobbyScene = Global.GetLobbyScene();
+            if (lobbyScene != null)
+            {
+                lobbyScene.ArtifactInfoRefreshByAccessoryEquipList_Sort();
+            }
+        }
+    }
+
+    /// <summary>
+    /// 장착유물 저장시 처리
+    /// </summary>
+    /// <param name="res_artifactequip"></param>
+    public void RecvArtifactEquip(RES_ArtifactEquip res_artifactequip)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcArtifactEquip( res_artifactequip);
+    }
+
+    /// <summary>
+    /// Replaces both lists with the server's copy, recounts, then refreshes the lobby views in that
+    /// order.
+    /// </summary>
+    public void ProcArtifactEquip(RES_ArtifactEquip res_artifactequip)
+    {
+        Global.Data.MyArtifactInfoData.SlotList = res_artifactequip.SlotList;
+        Global.Data.MyArtifactInfoData.ArtifactDataList = res_artifactequip.ArtifactDataList;
+        Global.Data.GetArtifactInvenCurCount();
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+        if (lobbyScene != null)
+        {
+            lobbyScene.ArtifactInfoRefreshByAccessoryEquipList_Sort();
+            lobbyScene.ArtifactEquipRefreshByAccessoryEquipList();
+        }
+    }
+
+    /// <summary>
+    /// 장착유물 해제시 처리
+    /// </summary>
+    /// <param name="res_ArtifactUnEquip"></param>
+    public void RecvArtifactUnEquip(RES_ArtifactUnEquip res_ArtifactUnEquip)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcArtifactUnEquip( res_ArtifactUnEquip);
+    }
+
+    /// <summary>
+    /// Same handling as equip; the server returns the full slot and artifact lists in both cases.
+    /// </summary>
+    public void ProcArtifactUnEquip(RES_ArtifactUnEquip res_ArtifactUnEquip)
+    {
+        Global.Data.MyArtifactInfoData.SlotList = res_ArtifactUnEquip.SlotList;
+        Global.Data.MyArtifactInfoData.ArtifactDataList = res_ArtifactUnEquip.ArtifactDataList;
+        Global.Data.GetArtifactInvenCurCount();
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+        if (lobbyScene != null)
+        {
+            lobbyScene.ArtifactInfoRefreshByAccessoryEquipList_Sort();
+            lobbyScene.ArtifactEquipRefreshByAccessoryEquipList();
+        }
+    }
+
+    /// <summary>
+    /// 신규무기 장비 장착시
+    /// </summary>
+    /// <param name="res_weaponequip"></param>
+    public void RecvNewWeaponEquip(RES_EquipNewWeapon res_weaponequip)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcNewWeaponEquip( res_weaponequip);
+    }
+
+    /// <summary>
+    /// Replaces the weapon list, then points the character at the new weapon UID; if the character
+    /// is not found, only the list changes.
+    /// </summary>
+    public void ProcNewWeaponEquip(RES_EquipNewWeapon res_weaponequip)
+    {
+        Global.Data.MyWeaponInfoData.WeaponDetailList = res_weaponequip.WeaponDetailList;
+
+        ClientCharacterData characterData = Global.Data.GetCharacterData(res_weaponequip.CharacterID);
+        if (characterData != null)
+        {
+            characterData.CharInfoData.EquipWeaponDetail = res_weaponequip.WeaponUID;
+        }
+
+        Global.Data.GetWeaponInvenCurCount();
+
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+        if (null != lobbyScene)
+        {
+            lobbyScene.Garage_WeaponList_UpdateWeaponInfoByWeaponDetailList();
+            lobbyScene.Garage_WeaponList_UpdateWeaponUnitList();
+        }
+    }
+
+    /// <summary>
+    /// 캐릭터 구매시 처리
+    /// </summary>
+    /// <param name="res_buycharacter"></param>
+    public void RecvBuyCharacter(RES_BuyCharacter res_buycharacter)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcBuyCharacter( res_buycharacter);
+    }
+
+    /// <summary>
+    /// The new character list and slot list come from the server. An added weapon, if any, is
+    /// merged in before the counts are recomputed.
+    /// </summary>
+    public void ProcBuyCharacter(RES_BuyCharacter res_buycharacter)
+    {
+        Global.Data.MyUserInfoData.Gold = res_buycharacter.Gold;
+        Global.Data.MyUserInfoData.Crystal = res_buycharacter.Crystal;
+        Global.Data.MyCharacterInfoData.CharDataList = res_buycharacter.CharDataList;
+        Global.Data.MyArtifactInfoData.SlotList = res_buycharacter.SlotList;
+
+        if (res_buycharacter.AddWeaponDetail != null)
+        {
+            Global.Data.AddMyWeaponWithData(res_buycharacter.AddWeaponDetail);
+        }
+
+        Global.Data.GetLobbyFrieaarm();
+		// Each purchase reply saves the inventory after currencies and lists are updated, so the
+		// save holds the new totals.
+		GameManager.Instance.SaveGoodsInventory();
+        Global.Data.GetArtifactInvenCurCount();
+
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+
+        #region 캐릭터구매
+        if (lobbyScene != null)
+        {
+            lobbyScene.DisplayCharacterListRefreshByCharacterInfo_Sort();
+            lobbyScene.DisplayCharacterCategorySelect(res_buycharacter.CharacterID);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// 펫 구매시 처리
+    /// </summary>
+    /// <param name="res_buypet"></param>
+    public void RecvBuyPet(RES_BuyPet res_buypet)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcBuyPet( res_buypet);
+    }
+
+    /// <summary>
+    /// Stores the pet list and currencies, equips the new pet automatically if none is equipped,
+    /// then applies any bundled rewards.
+    /// </summary>
+    public void ProcBuyPet(RES_BuyPet res_buypet)
+    {
+        Global.Data.MyUserInfoData.Gold = res_buypet.Gold;
+        Global.Data.MyPetInfoData.PetDataList = res_buypet.PetDataList;
+        Global.Data.MyUserInfoData.Crystal = res_buypet.Crystal;
+
+		GameManager.Instance.SaveGoodsInventory();
+
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+
+        Global.Data.GetLobbyLeaderPetID();
+        // The server is asked to equip the new pet only when no pet is equipped after the refresh
+        // above.
+        if (Global.Data.GetMyPetData() == null)
+        {
+
+            GameNetSendWrapperManager.Instance.SendReq_SelectPet(res_buypet.PetID); // 자동적으로 착용하게
+        }
+
+        #region 등장 펫
+        if (lobbyScene != null)
+        {
+            lobbyScene.DisplayPetListRefreshByPetInfo_Sort();
+            lobbyScene.ServerBuyPet(res_buypet.PetID, res_buypet.RewardItems);
+
+        }
+        #endregion
+
+
+        bool isCharacterUpdate = false;
+        bool isWeaponUpdate = false;
+        bool isArtifactUpdate = false;
+
+        // RewardItems is read without a null check. One reward can carry a character, a weapon, an
+        // artifact and slots all at once, and each part is applied on its own.
+        for (int i = 0; i < res_buypet.RewardItems.Count; ++i)
+        {
+            if (res_buypet.RewardItems[i].RewardCharacterData != null) // 리워드아이디들에 캐릭터 데이터가 있음
+            {
+                //캐릭터 리스트에 추가
+                Global.Data.AddCharacterData(res_buypet.RewardItems[i].RewardCharacterId, res_buypet.RewardItems[i].RewardCharacterData);
+                isCharacterUpdate = true;
+            }
+            if (res_buypet.RewardItems[i].RewardWeaponDetail != null)
+            {
+                Global.Data.AddMyWeaponWithData(res_buypet.RewardItems[i].RewardWeaponDetail);
+                isWeaponUpdate = true;
+            }
+            if (res_buypet.RewardItems[i].RewardArtifactData != null)
+            {
+                Global.Data.AddArtifactData(res_buypet.RewardItems[i].RewardArtifactData);
+                isArtifactUpdate = true;
+            }
+            if (res_buypet.RewardItems[i].ArtifactSlotData != null)
+            {
+                // A reward's slot list replaces all slots, but only for the second and third
+                // artifact slot reward types.
+                if ((res_buypet.RewardItems[i].RewardType == ItemRewardType.SecondArtifactSlot) || (res_buypet.RewardItems[i].RewardType == ItemRewardType.ThirdArtifactSlot))
+                {
+                    Global.Data.MyArtifactInfoData.SlotList = res_buypet.RewardItems[i].ArtifactSlotData;
+                   
+                }
+            }
+        }
+
+        // The reward summary is stored before the popup that shows it.
+        Global.Data.SetBoxItemReward(res_buypet.RewardItems);
+        PopupManager.Instance.ShowPet();
+
+        // The flags make each count and list box refresh run once, however many rewards of that
+        // kind arrived.
+        if (isCharacterUpdate == true)
+        {
+            Global.Data.GetLobbyFrieaarm();
+            if (lobbyScene != null && null != lobbyScene.AccessoryControl.GarageAccessoryPopup_CharacterList)
+            {
+                lobbyScene.AccessoryControl.GarageAccessoryPopup_CharacterList.CharacterListSelectListBoxInfo.GetDataProvider().updateAll();
+            }
+        }
+        if (isWeaponUpdate == true)
+        {
+            Global.Data.GetWeaponInvenCurCount();
+            if (lobbyScene != null && null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon && null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon.Weapon)
+            {
+                lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon.Weapon.GetWeaponInvenListBox().SelectChange();
+            }
+        }
+        if (isArtifactUpdate == true)
+        {
+            Global.Data.GetArtifactInvenCurCount();
+            if (lobbyScene != null && null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol && null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact)
+            {
+                lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact.GetSymbolInvenListBox().UpdateSymbolListBox();
+            }
+        }
+    }
+
+    /// <summary>
+    /// 유물 구매시 처리
+    /// </summary>
+    /// <param name="res_buyartifact"></param>
+    public void RecvBuyArtifact(RES_BuyArtifact res_buyartifact)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcBuyArtifact( res_buyartifact);
+    }
+
+    /// <summary>
+    /// Replaces the artifact list and the ticket counts from the server before the lobby jumps to
+    /// the bought artifact.
+    /// </summary>
+    public void ProcBuyArtifact(RES_BuyArtifact res_buyartifact)
+    {
+        Global.Data.MyUserInfoData.Crystal = res_buyartifact.Crystal;
+        Global.Data.MyUserInfoData.Gold = res_buyartifact.Gold;
+        Global.Data.MyUserInfoData.NormalArtifactTicket = res_buyartifact.NormalArtifactTicket;
+        Global.Data.MyUserInfoData.RareArtifactTicket = res_buyartifact.RareArtifactTicket;
+        Global.Data.MyArtifactInfoData.ArtifactDataList = res_buyartifact.ArtifactDataList;
+        Global.Data.GetArtifactInvenCurCount();
+
+		GameManager.Instance.SaveGoodsInventory();
+
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+
+        #region 유물
+        if (lobbyScene != null)
+        {
+            lobbyScene.GarageArtifactCategorySelect(res_buyartifact.ArtifactID);
+            lobbyScene.ServerBuyArtifact(res_buyartifact.ArtifactID);
+            // Only the popup is checked for null; its Artifact member is used as is.
+            if (lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol != null)
+            {
+                lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact.Artifact_InvenList_GotoTopScreen();
+            }
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// 신규무기 구매시 처리
+    /// </summary>
+    /// <param name="res_buyweapon"></param>
+    public void RecvBuyNewWeapon(RES_BuyNewWeapon res_buyweapon)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcBuyNewWeapon( res_buyweapon);
+    }
+
+    /// <summary>
+    /// The lobby shows the lottery draws, while the stored inventory is the full list in
+    /// AllWeaponDeatilList.
+    /// </summary>
+    public void ProcBuyNewWeapon(RES_BuyNewWeapon res_buyweapon)
+    {
+        Global.Data.MyUserInfoData.Crystal = res_buyweapon.Crystal;
+        Global.Data.MyUserInfoData.Gold = res_buyweapon.Gold;
+        Global.Data.MyWeaponInfoData.WeaponDetailList = res_buyweapon.AllWeaponDeatilList;
+        Global.Data.MyUserInfoData.NormalWeaponTicket = res_buyweapon.NormalWeaponTicket;
+        Global.Data.MyUserInfoData.RareWeaponTicket = res_buyweapon.RareWeaponTicket;
+
+        Global.Data.GetWeaponInvenCurCount();
+
+		GameManager.Instance.SaveGoodsInventory();
+
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+
+        if (lobbyScene != null)
+        {
+            lobbyScene.OnServerResultNewWeaponRecall(res_buyweapon.LotteryWeaponDetailList);
+            if (lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon != null)
+            {
+                lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon.Weapon.WeaponShop_InvenList_EasyCall_ListUpdate_Sort();
+            }
+        }
+    }
+
+    /// <summary>
+    /// 유물 강화시 처리
+    /// </summary>
+    /// <param name="res_artifactinchant"></param>
+    public void RecvArtifactEnchant(RES_ArtifactEnchant res_artifactinchant)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcArtifactEnchant( res_artifactinchant);
+    }
+
+    /// <summary>
+    /// Applies the enchant result, then works out how many points were gained for display.
+    /// </summary>
+    public void ProcArtifactEnchant(RES_ArtifactEnchant res_artifactinchant)
+    {
+        Global.Data.MyUserInfoData.Crystal = res_artifactinchant.Crystal;
+        Global.Data.MyUserInfoData.Gold = res_artifactinchant.Gold;
+        Global.Data.MyUserInfoData.NormalArtifactTicket = res_artifactinchant.NormalArtifactTicket;
+        Global.Data.MyUserInfoData.RareArtifactTicket = res_artifactinchant.RareArtifactTicket;
+        Global.Data.MyArtifactInfoData.ArtifactDataList = res_artifactinchant.ArtifactDataList;
+        Global.Data.GetArtifactInvenCurCount();
+
+		GameManager.Instance.SaveGoodsInventory();
+
+        // The gain must be read before the stored value is overwritten, for example 120 received
+        // minus 100 stored gives 20. It is negative if the server value is lower.
+        int iIncrenseOopsPoint = res_artifactinchant.OopsPoint - Global.Data.MyUserInfoData.OopsPoint;
+        Global.Data.MyUserInfoData.OopsPoint = res_artifactinchant.OopsPoint;
+
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+        if (lobbyScene != null)
+        {
+            // The symbol popup chain is not null-checked here, unlike the other handlers.
+            lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact.GetSymbolInvenListBox().ChangeSelectList(0, Global.Data.GetMyEquipArtifactData());
+            lobbyScene.OnServerResultSymboInchant(res_artifactinchant.IsSuccess, res_artifactinchant.IsSendTicket, res_artifactinchant.RewardArtifactID, iIncrenseOopsPoint);
+        }
+    }
+
+    /// <summary>
+    /// 신규무기 강화시 처리
+    /// </summary>
+    /// <param name="res_weaponinchant"></param>
+    public void RecvNewWeaponEnchant(RES_NewWeaponEnchant res_weaponinchant)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcNewWeaponEnchant( res_weaponinchant);
+    }
+
+    /// <summary>
+    /// Replaces the weapon list, recounts, saves, then asks the lobby to show the enchanted weapon.
+    /// </summary>
+    public void ProcNewWeaponEnchant(RES_NewWeaponEnchant res_weaponinchant)
+    {
+        Global.Data.MyUserInfoData.Crystal = res_weaponinchant.Crystal;
+        Global.Data.MyUserInfoData.Gold = res_weaponinchant.Gold;
+        Global.Data.MyWeaponInfoData.WeaponDetailList = res_weaponinchant.WeaponDetailList;
+        Global.Data.GetLobbyFrieaarm();
+        Global.Data.GetWeaponInvenCurCount();
+
+		GameManager.Instance.SaveGoodsInventory();
+
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+        if (lobbyScene != null)
+        {
+            lobbyScene.OnServerResultEnchantWeapon(res_weaponinchant.ResultWeapon);
+            lobbyScene.Accessory_Popup_SlotUpdate();
+            lobbyScene.ServerEnForceWeapon();
+        }
+    }
+    
+    /// <summary>
+    /// 캐릭터 로운 강화시 처리
+    /// </summary>
+    /// <param name="res_upgradecharacter"></param>
+    public void RecvUpgradeCharacter(RES_UpgradeCharacter res_upgradecharacter)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcUpgradeCharacter( res_upgradecharacter);
+    }
+
+    /// <summary>
+    /// Replaces all character info; the leader fields further down are read again from the new
+    /// data.
+    /// </summary>
+    public void ProcUpgradeCharacter(RES_UpgradeCharacter res_upgradecharacter)
+    {
+        Global.Data.MyCharacterInfoData = res_upgradecharacter.InfoData;
+
+        Global.Data.MyArtifactInfoData.SlotList = res_upgradecharacter.SlotList;
+        Global.Data.MyUserInfoData.BlueRune = res_upgradecharacter.BlueRune;
+        Global.Data.MyUserInfoData.RedRune = res_upgradecharacter.RedRune;
+        Global.Data.MyUserInfoData.GreenRune = res_upgradecharacter.GreenRune;
+        Global.Data.MyUserInfoData.PurpleRune = res_upgradecharacter.PurpleRune;
+        // The server's BlackRune is stored in GreyRune.
+        Global.Data.MyUserInfoData.GreyRune = res_upgradecharacter.BlackRune;
+        Global.Data.MyUserInfoData.GoldRune = res_upgradecharacter.GoldRune;
+
+        if (res_upgradecharacter.RewardArtifact != null)
+        {
+            Global.Data.AddArtifactData(res_upgradecharacter.RewardArtifact);
+            Global.Data.GetArtifactInvenCurCount();
+        }
+        Global.Data.GetLobbyFrieaarm();
+		GameManager.Instance.SaveGoodsInventory();
+
+
+        Global.Data.LeaderCharacter = DBC_Attribute_Char.GetById(Global.Data.MyCharacterInfoData.EquipCharacterID);
+        Global.Data.CharacterEquipWeaponID = Global.Data.MyCharacterInfoData.EquipCharacterID;
+        // Here the class index comes from the leader character's class, while other handlers take
+        // it from the current weapon.
+        Global.Data.CurrencyClassIndex = Global.Data.LeaderCharacter.Class;
+
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+
+        if (lobbyScene != null)
+        {
+            if (res_upgradecharacter.RewardArtifact != null)
+            {
+                if (lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol != null && lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact != null)
+                {
+                    lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact.SymbolInvenList_UpdateUpgradeResult();
+                }
+            }
+            lobbyScene.CharacterUpgardeInfoSet();
+            lobbyScene.CharacterInfoRefreshByCharacterID();
+            // A different character ID after the upgrade means it evolved, and only then does the
+            // evolution scene play.
+            if (res_upgradecharacter.OldCharID != res_upgradecharacter.NewCharID)
+            {
+                lobbyScene.SpecialCharacterEvolution(res_upgradecharacter.NewCharID, res_upgradecharacter.RewardArtifact);
+            }
+        }
+    }
+
+    /// <summary>
+    /// 펫 로운 강화시 처리
+    /// </summary>
+    /// <param name="res_upgradepet"></param>
+    public void RecvUpgradePet(RES_UpgradePet res_upgradepet)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcUpgradePet( res_upgradepet);
+    }
+
+    /// <summary>
+    /// Replaces all pet info; a change of pet ID triggers the advancement scene.
+    /// </summary>
+    public void ProcUpgradePet(RES_UpgradePet res_upgradepet)
+    {
+        Global.Data.MyPetInfoData = res_upgradepet.InfoData;
+        Global.Data.MyUserInfoData.BlueRune = res_upgradepet.BlueRune;
+        Global.Data.MyUserInfoData.RedRune = res_upgradepet.RedRune;
+        Global.Data.MyUserInfoData.GreenRune = res_upgradepet.GreenRune;
+        Global.Data.MyUserInfoData.PurpleRune = res_upgradepet.PurpleRune;
+        // BlackRune from the server is stored in GreyRune.
+        Global.Data.MyUserInfoData.GreyRune = res_upgradepet.BlackRune;
+        Global.Data.MyUserInfoData.GoldRune = res_upgradepet.GoldRune;
+        Global.Data.GetLobbyLeaderPetID();
+		GameManager.Instance.SaveGoodsInventory();
+
+
+        Global.Data.LeaderPet = DBC_Attribute_Pet.GetById(Global.Data.MyPetInfoData.EquipPetID);
+
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+
+        if (lobbyScene != null)
+        {
+            lobbyScene.PetUpgardeInfoSet();
+            lobbyScene.PetInfoRefreshByPetIDRefreshCurrentSkillData();
+            if (res_upgradepet.OldPetID != res_upgradepet.NewPetID)
+            {
+                lobbyScene.SpecialPetAdvancement(res_upgradepet.NewPetID);
+            }
+        }
+
+    }
+
+    /// <summary>
+    /// 캐릭터 설정 변경시 처리
+    /// </summary>
+    /// <param name="res_selectcharacter"></param>
+    public void RecvSelectCharacter(RES_SelectCharacter res_selectcharacter)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcSelectCharacter( res_selectcharacter);
+    }
+
+    /// <summary>
+    /// Syncs every field that derives from the equipped character; the class index follows the
+    /// current weapon only if one is found.
+    /// </summary>
+    public void ProcSelectCharacter(RES_SelectCharacter res_selectcharacter)
+    {
+        Global.Data.MyCharacterInfoData.EquipCharacterID = res_selectcharacter.EquipCharacterID;
+        Global.Data.LeaderCharacter = DBC_Attribute_Char.GetById(Global.Data.MyCharacterInfoData.EquipCharacterID);
+        Global.Data.CharacterEquipWeaponID = Global.Data.MyCharacterInfoData.EquipCharacterID;
+        Global.Data.SelectClass = Global.Data.LeaderCharacter.Class;
+        Global.Data.LastClass = Global.Data.LeaderCharacter.Class;
+        ClientWeaponData weaponData = Global.Data.GetCurrency_WeaponData();
+        if (weaponData != null)
+        {
+            Global.Data.CurrencyClassIndex = weaponData.WeaponClass;
+            
+        }
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+        if (lobbyScene != null)
+        {
+            lobbyScene.GarageSlotDisplayCharacterInfoRefreshByCharacterID();
+        }
+    }
+
+    /// <summary>
+    /// 펫 장착 변경시 처리
+    /// </summary>
+    /// <param name="res_selectpet"></param>
+    public void RecvSelectPet(RES_SelectPet res_selectpet)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcSelectPet( res_selectpet);
+    }
+
+    public void ProcSelectPet(RES_SelectPet res_selectpet)
+    {
+        Global.Data.MyPetInfoData.EquipPetID = res_selectpet.EquipPetID;
+        Global.Data.LeaderPet = DBC_Attribute_Pet.GetById(Global.Data.MyPetInfoData.EquipPetID);
+
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+        if (lobbyScene != null)
+        {
+            lobbyScene.GarageSlotDisplayPetInfoRefreshByPetID();
+        }
+    }
+
+    /// <summary>
+    /// 스토어 상품 구매 했을때 처리
+    /// </summary>
+    /// <param name="res_storeitem"></param>
+    public void RecvBuyStoreItem(RES_BuyStoreItem res_storeitem)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcBuyStoreItem( res_storeitem);
+    }
+
+    /// <summary>
+    /// The lobby is looked up by object name here, not through Global.GetLobbyScene.
+    /// </summary>
+    public void ProcBuyStoreItem(RES_BuyStoreItem res_storeitem)
+    {
+        Global.Data.MyUserInfoData.Gold = res_storeitem.Gold;
+        Global.Data.MyUserInfoData.Crystal = res_storeitem.Crystal;
+        Global.Data.MyUserInfoData.ItemCount_CallFriend = res_storeitem.ItemCount_CallFriend;
+        Global.Data.MyUserInfoData.ItemCount_HP = res_storeitem.ItemCount_HP;
+        Global.Data.MyUserInfoData.ItemCount_FenceUp = res_storeitem.ItemCount_FenceUp;
+        Global.Data.MyUserInfoData.ItemCount_Special = res_storeitem.ItemCount_Special;
+        Global.Data.MyUserInfoData.ItemCount_Magnetic = res_storeitem.ItemCount_Magnetic;
+        Global.Data.MyUserInfoData.ItemCount_Flare = res_storeitem.ItemCount_Flare;
+
+		GameManager.Instance.SaveGoodsInventory();
+
+        GameObject obj = GameObject.Find("SceneLobby");
+        if (obj)
+        {
+            SceneLobby lobbyScene = obj.GetComponent<SceneLobby>();
+            if (lobbyScene)
+            {
+                lobbyScene.ShopRefreshByUserInfo();
+            }
+        }
+    }
+
+    /// <summary>
+    /// 유저 능력치를 올리는 항목 결과가 왔을때 처리
+    /// </summary>
+    /// <param name="res_abillity"></param>
+    public void RecvUpgradeAccountAbillity(RES_UpgradeAccountAbillity res_abillity)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcUpgradeAccountAbillity( res_abillity);
+    }
+
+    public void ProcUpgradeAccountAbillity(RES_UpgradeAccountAbillity res_abillity)
+    {
+        Global.Data.MyUserInfoData.Gold = res_abillity.Gold;
+        Global.Data.MyUserInfoData.Crystal = res_abillity.Crystal;
+
+		GameManager.Instance.SaveGoodsInventory();
+    }
+
+    /// <summary>
+    /// 랭킹에서 유저 자세력을 팝업으로 띄우기(답변)
+    /// </summary>
+    /// <param name="res_userdetail"></param>
+    public void RecvUserDetail(RES_UserDetail res_userdetail)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcUserDetail( res_userdetail);
+    }
+
+    public void ProcUserDetail(RES_UserDetail res_userdetail)
+    {
+        SceneLobby lobby = Global.GetLobbyScene();
+        if (null != lobby)
+        {
+            lobby.RankShowUserDetail(res_userdetail);
+        }
+    }
+
+    /// <summary>
+    /// 리플래쉬 답변
+    /// </summary>
+    /// <param name="res_tick"></param>
+    public void RecvTick(RES_Tick res_tick)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcTick( res_tick);
+    }
+
+    /// <summary>
+    /// Periodic refresh of hearts and the first daily event.
+    /// </summary>
+    public void ProcTick(RES_Tick res_tick)
+    {
+        Global.Data.MyUserInfoData.Heart = res_tick.Heart;
+        Global.NetWorkDailyEvent = res_tick.DailyEvent;
+        Global.NetWorkIsDoneDailyEvent = res_tick.IsDoneDailyEvent;
+
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+        if (lobbyScene != null)
+        {
+            // Adds one second to the server countdown, for example 59 becomes 60. A zero or
+            // negative countdown falls back to the send delay from init.
+            if (res_tick.NextHeartSec > 0)
+            {
+                lobbyScene.HeartButton_TimerStart(res_tick.NextHeartSec + 1);
+            }
+            else
+            {
+                lobbyScene.HeartButton_TimerStart(Global.NetWorkHeartSendDelay);
+            }
+
+            if (lobbyScene.HeartTimer != null)
+            {
+                lobbyScene.HeartTimer.UpdateTimer();
+            }
+        }
+
+        SceneLobbyCommon lobbyCommonScene = Global.GetLobbyCommonScene();
+        if (lobbyCommonScene != null)
+        {
+            lobbyCommonScene.UICommon_TimeEventProc();
+        }
+    }
+
+    /// <summary>
+    /// 게임이 끝났을때 처리
+    /// </summary>
+    /// <param name="res_finish"></param>
+    public void RecvFinish(RES_Finish res_finish)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcFinish( res_finish);
+    }
+
+    /// <summary>
+    /// Applies the stage result: item counts, currencies, runes gained, events, stage progress and
+    /// rewards, then tells the in-game clear flow.
+    /// </summary>
+    public void ProcFinish(RES_Finish res_finish)
+    {
+
+        // The saved result is cleared first, so nothing from the previous run is left in it.
+        Global.Data.MyGoodsInventory.ClearSaveResult();
+
+        Global.Data.MyUserInfoData.ItemCount_CallFriend = res_finish.ItemCount_CallFriend;
+        Global.Data.MyUserInfoData.ItemCount_HP = res_finish.ItemCount_HP;
+        Global.Data.MyUserInfoData.ItemCount_FenceUp = res_finish.ItemCount_FenceUp;
+        Global.Data.MyUserInfoData.ItemCount_Special = res_finish.ItemCount_Special;
+        Global.Data.MyUserInfoData.ItemCount_Magnetic = res_finish.ItemCount_Magnetic;
+        Global.Data.MyUserInfoData.ItemCount_Flare = res_finish.ItemCount_Flare;
+
+        Global.Data.MyUserInfoData.Heart = res_finish.GameLastFinishInfo.Heart;
+        Global.Data.MyUserInfoData.Gold = res_finish.GameLastFinishInfo.Gold;
+        Global.Data.MyUserInfoData.Crystal = res_finish.GameLastFinishInfo.Crystal;
+        Global.Data.MyUserInfoData.HighScoreCharacter = res_finish.GameLastFinishInfo.HighScoreCharacter;
+
+        // The rune gain is the server total minus the stored total, so it has to be computed
+        // before the assignments below, for example 15 received minus 12 stored gives 3.
+        Global.Data.LotteryBlueRune = res_finish.BlueRune - Global.Data.MyUserInfoData.BlueRune;
+        Global.Data.LotteryRedRune = res_finish.RedRune - Global.Data.MyUserInfoData.RedRune;
+        Global.Data.LotteryGreenRune = res_finish.GreenRune - Global.Data.MyUserInfoData.GreenRune;
+        Global.Data.LotteryPurpleRune = res_finish.PurpleRune - Global.Data.MyUserInfoData.PurpleRune;
+        Global.Data.LotteryGreyRune = res_finish.GreyRune - Global.Data.MyUserInfoData.GreyRune;
+        Global.Data.LotteryGoldRune = res_finish.GoldRune - Global.Data.MyUserInfoData.GoldRune;
+
+        Global.Data.MyUserInfoData.BlueRune = res_finish.BlueRune;
+        Global.Data.MyUserInfoData.RedRune = res_finish.RedRune;
+        Global.Data.MyUserInfoData.GreenRune = res_finish.GreenRune;
+        Global.Data.MyUserInfoData.PurpleRune = res_finish.PurpleRune;
+        Global.Data.MyUserInfoData.GreyRune = res_finish.GreyRune;
+        Global.Data.MyUserInfoData.GoldRune = res_finish.GoldRune;
+        Global.Data.MyUserInfoData.RuneTicket = res_finish.RuneTicket;
+        Global.Data.MyUserInfoData.NormalArtifactTicket = res_finish.NormalArtifactTicket;
+        Global.Data.MyUserInfoData.RareArtifactTicket = res_finish.RareArtifactTicket;
+        Global.Data.MyUserInfoData.NormalWeaponTicket = res_finish.NormalWeaponTicket;
+        Global.Data.MyUserInfoData.RareWeaponTicket = res_finish.RareWeaponTicket;
+
+		GameManager.Instance.SaveGoodsInventory();
+
+        Global.Data.SuccessStage = res_finish.IsStageComplete;
+        Global.NetWorkDailyEvent = res_finish.DailyEvent;
+        Global.NetWorkIsDoneDailyEvent = res_finish.IsDoneDailyEvent;
+        Global.NetWorkDailyEventList = res_finish.DailyEventList;
+
+        #region 벌 이벤트 횟수 초기화
+        Global.ThanksGivingTotalCount = res_finish.TotalThanksGivingCount;
+        // The max grade check depends on this Global flag, unlike ProcInit, which always works it
+        // out.
+        if (Global.LotteryGoldRune == true)
+        {
+            List<DBC_ThanksGiving_EventReward> thanksGivingEventRewardList = DBC_ThanksGiving_EventReward.Select();
+            int thanksGivingEventRewardMaxValue = 0;
+            foreach (DBC_ThanksGiving_EventReward thanksGivingEventReward in thanksGivingEventRewardList)
+            {
+                if (thanksGivingEventReward.EventCake_Count > thanksGivingEventRewardMaxValue)
+                {
+                    thanksGivingEventRewardMaxValue = thanksGivingEventReward.EventCake_Count;
+                }
+            }
+            if (res_finish.TotalThanksGivingCount >= thanksGivingEventRewardMaxValue)
+            {
+                Global.ThanksGivingIsMaxGrade = true;
+            }
+            else
+            {
+                Global.ThanksGivingIsMaxGrade = false;
+            }
+        }
+        #endregion 벌 이벤트
+
+        #region 여름이벤트
+        Global.SummerEventIsDoneEvent = res_finish.IsDoneEvent_Summer;
+        Global.SummerEventPlayTimeSec = res_finish.Summer_PlayTimeSec;
+        Global.SummerEventPlayTimeRewardStep = res_finish.Summer_PlayTimeRewardStep;
+        #endregion
+
+        #region 캐릭터 체인지 이벤트
+        Global.NetWorkEventCharChange = res_finish.EventCharChange; // 캐릭터 체인지 이벤트 유뮤
+        Global.NetWorkIsDoneEventCharChange = res_finish.IsDoneEventCharChange; // 캐릭터 체인지 이벤트 완료 했는지 유뮤
+        Global.NetWorkIsEventCharChangeFirstReward = res_finish.IsEventCharChangeFirstReward; // 캐릭터 체인지 이벤트 첫 보상
+        Global.NetWorkIsEventCharChangeSecondReward = res_finish.IsEventCharChangeSecondReward; // 캐릭터 체인지 이벤트 두번째 보상
+        Global.NetWorkIsEventCharChangeRewardFinish = res_finish.IsEventCharChangeRewardFinish; // 캐릭터 체인지 이벤트를 완료 했는지 유뮤
+        #endregion
+
+
+        bool isCurrentStageUpdate = false;
+        // A cleared stage is added to the list only on its first clear. isCurrentStageUpdate tells
+        // the clear screen that this clear is new.
+        if (res_finish.IsStageComplete == true)
+        {
+            if (Global.Data.StageList.Find(d => d.StageID == Global.Data.CurrentStageID) == null)
+            {
+                StageData stageData = new StageData();
+                stageData.StageID = Global.Data.CurrentStageID;
+                stageData.Score = res_finish.GameLastFinishInfo.HighScore;
+                Global.Data.StageList.Add(stageData);
+
+                isCurrentStageUpdate = true;
+            }
+
+            // The cleared stage ID is saved under a key made from the map ID, for example
+            // "SuccessStage_3".
+            string successstage = string.Format("SuccessStage_{0}", Global.Data.GamePlayMapID);
+
+            GameDataSerializeManager.SerializeInt(successstage, Global.Data.CurrentStageID);
+
+            Global.Data.boxStageShop = false;
+        }
+        else
+        {
+            Global.Data.boxStageShop = true;
+        }
+
+        #region 강화 전에 게임을 진행할 시기 강제 강화 5회 
+        // Random.Range with ints excludes the upper bound, so this returns 0 or 1 and the flag is
+        // set about half the time.
+        int iRamdom = UnityEngine.Random.Range(0, 2);
+        if (iRamdom > 0)
+        {
+            Global.Data.boxUpgrade = true;
+        }
+        else
+        {
+            Global.Data.boxUpgrade = false;
+        }
+        #endregion 강화 전에 게임을 진행할 시기 강제 강화 5회 
+
+
+        #region 정보 갱신
+        // RewardItems is read without a null check. Each kind of reward also sets a local "new"
+        // flag so the lobby can mark it.
+        foreach (Protocol.RewardItem reward in res_finish.RewardItems)
+        {
+            if (reward.RewardCharacterId != 0 && reward.RewardCharacterData != null) // 리워드 아이디들에 캐릭터 데이터가 있으면
+            {
+                GameDataSerializeManager.SerializeInt("NewCharacter", 1);
+                Global.Data.AddCharacterData(reward.RewardCharacterId, reward.RewardCharacterData); // 캐릭터 리스트에 추가
+            }
+            if (reward.RewardWeaponDetail != null)
+            {
+                GameDataSerializeManager.SerializeInt("NewWeapon", 1);
+                Global.Data.AddMyWeaponWithData(reward.RewardWeaponDetail);
+            }
+            if (reward.RewardArtifactData != null)
+            {
+                GameDataSerializeManager.SerializeInt("NewAritfact", 1);
+                Global.Data.AddArtifactData(reward.RewardArtifactData);
+            }
+            // An empty slot list is skipped, so it never wipes the current slots.
+            if (reward.ArtifactSlotData != null && reward.ArtifactSlotData.Count > 0)
+            {
+                Global.Data.MyArtifactInfoData.SlotList = reward.ArtifactSlotData;
+            }
+        }
+
+		Global.Data.GetLobbyFrieaarm();
+		Global.Data.GetArtifactInvenCurCount();
+		Global.Data.GetWeaponInvenCurCount();
+
+		Global.Data.BindCheckWeaponFrie(Global.Data.CurrencyClassIndex);
+
+        Global.Data.SetBoxItemReward(res_finish.RewardItems);
+        #endregion
+
+        // Only in the game frame; a finish reply that arrives elsewhere updates data without
+        // showing a result.
+        if (GameFrameManager.Instance.GetFrame() == eFrame.FRAME_GAME)
+        {
+            GameClearManager.Instance.OnServerGameStageComplete(res_finish.AddScore, res_finish.AddGold, isCurrentStageUpdate, res_finish);
+        }
+    }
+
+    /// <summary>
+    /// 크리스탈 구입후 처리
+    /// </summary>
+    /// <param name="res_buycrystal"></param>
+    public void RecvBuyCrystal(RES_BuyCrystal res_buycrystal)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcBuyCrystal( res_buycrystal);
+    }
+
+    /// <summary>
+    /// Applies the purchase, clears the pending product, and shows either a gift message for a
+    /// friend or a list of the bought items.
+    /// </summary>
+    public void ProcBuyCrystal(RES_BuyCrystal res_buycrystal)
+    {
+        Global.Data.MyUserInfoData.Crystal = res_buycrystal.Crystal;
+        Global.Data.MyUserInfoData.Gold = res_buycrystal.Gold;
+        Global.Data.MyUserInfoData.Heart = res_buycrystal.Heart;
+        Global.Data.MyUserInfoData.RuneTicket = res_buycrystal.Rune_Ticket;
+
+        // Clears the pending product for this store ID before the purchase report further down is
+        // sent.
+        GameBillingManager.Instance.ResetBuyProductID(res_buycrystal.StoreID);
+
+        Global.Data.bBuyCrystal = true;
+        Global.Data.BuyCrystalCheck = true;
+
+        DBC_Store_List storeData = DBC_Store_List.GetById(res_buycrystal.StoreID);
+
+        // A friend ID means the purchase was a gift. The message is built but never sent, and only
+        // the friend's last-heart time is updated.
+        if (!string.IsNullOrEmpty(res_buycrystal.FriendID))
+        {
+            // First throws if no message of this type exists.
+            var resultStory = DBC_Message_KaKao.First(d => d.KakaoMessageType == (int)Type_Kakao.KakaoTalk_Send_HeartBuy_Message);
+            string strSendMessage = string.Format(resultStory.Context, Global.Data.GetMyNickName());
+
+            ClientFriendData clientFriendData = Global.Data.GetPlayer(res_buycrystal.FriendID);
+            
+
+            if (null != clientFriendData)
+            {
+
+                clientFriendData.SentHeartDate = DateTime.Now;
+
+                if (storeData != null)
+                {
+                    string strMessage = string.Format(Global.GetTextTable(Type_UIText.UI_TEXT_191), clientFriendData.NickNameData);
+                    UCommonMessageBoxTypeA.Instance.SendMsg(strMessage, UCommonMessageBoxTypeA.eMessageType.Message_OK);
+                }
+            }
+        }
+        else
+        {
+            if (storeData != null)
+            {
+                string strMessage = string.Empty;
+
+                DBC_Item singleItem = DBC_Item.GetById(storeData.ItemID01);
+                DBC_Item doubleItem = DBC_Item.GetById(storeData.ItemID02);
+                DBC_Item tripleItem = DBC_Item.GetById(storeData.ItemID03);
+                if( singleItem != null )
+                {
+                    // Joins up to three item parts with ", ", each as name plus count. If the
+                    // first item is missing, the text begins with ", ".
+                    strMessage = string.Format ( Global.GetTextTable( Type_UIText.WEAPON_TEXT_11), singleItem.Item_Name_Eng + " " +storeData.Count01.ToString() );
+                }
+                if (doubleItem != null)
+                {
+                    strMessage += ", " + string.Format(Global.GetTextTable(Type_UIText.WEAPON_TEXT_11), doubleItem.Item_Name_Eng + " " + storeData.Count02.ToString());
+                }
+                if (tripleItem != null)
+                {
+                    strMessage += ", " + string.Format(Global.GetTextTable(Type_UIText.WEAPON_TEXT_11), tripleItem.Item_Name_Eng + " " + storeData.Count03.ToString());
+                }
+                string strResult = string.Format(Global.GetTextTable(Type_UIText.STORE_RESULT_MESSAGE_01), strMessage);
+                // The confirm callback reopens the clear screen when the purchase was made during
+                // a game.
+                UCommonMessageBoxTypeA.Instance.SendMsg(strResult, UCommonMessageBoxTypeA.eMessageType.Message_OK, RecvBuyConfirm);
+                GameDataSerializeManager.SerializeInt("BuyEventStore", 1);
+                Global.Data.MyBoxGoods.IsEventBuy = true;
+            }
+        }
+        GameBillingManager.Instance.SendPurchaseReport();
+
+        GameManager.Instance.SaveGoodsInventory();
+
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+        if (null != lobbyScene)
+        {
+            lobbyScene.RefreshStoreInfo();
+            lobbyScene.StoreManager.RefreshPopup();
+        }
+    }
+
+    /// <summary>
+    /// The ok value is ignored; the only check is whether the game frame is active.
+    /// </summary>
+    private void RecvBuyConfirm(bool ok)
+    {
+        if (GameFrameManager.Instance.GetFrame() == eFrame.FRAME_GAME)
+        {
+            GameClearManager.Instance.OpenComplate();
+        }
+    }
+
+    /// <summary>
+    /// 골드구입후 처리
+    /// </summary>
+    /// <param name="res_buygold"></param>
+    public void RecvBuyGold(RES_BuyGold res_buygold)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcBuyGold( res_buygold);
+    }
+
+    public void ProcBuyGold(RES_BuyGold res_buygold)
+    {
+        Global.Data.MyUserInfoData.Gold = res_buygold.Gold;
+        Global.Data.MyUserInfoData.Crystal = res_buygold.Crystal;
+
+        DBC_Store_List storeData = DBC_Store_List.GetById(res_buygold.StoreID);
+        if (storeData != null)
+        {
+            string strMessage = string.Empty;
+            strMessage = string.Format(Global.GetTextTable(Type_UIText.STORE_RESULT_MESSAGE_01), storeData.Name_ENG);
+            UCommonMessageBoxTypeA.Instance.SendMsg(strMessage, UCommonMessageBoxTypeA.eMessageType.Message_OK);
+        }
+
+        GameManager.Instance.SaveGoodsInventory();
+    }
+
+    /// <summary>
+    /// 하트 구입후 처리
+    /// </summary>
+    /// <param name="res_buyheart"></param>
+    public void RecvBuyHeart(RES_BuyHeart res_buyheart)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcBuyHeart( res_buyheart);
+    }
+
+    public void ProcBuyHeart(RES_BuyHeart res_buyheart)
+    {
+        Global.Data.MyUserInfoData.Gold = res_buyheart.Gold;
+        Global.Data.MyUserInfoData.Crystal = res_buyheart.Crystal;
+        Global.Data.MyUserInfoData.Heart = res_buyheart.Heart;
+
+        DBC_Store_List storeData = DBC_Store_List.GetById(res_buyheart.StoreID);
+        if (storeData != null)
+        {
+            string strMessage = string.Empty;
+            strMessage = string.Format(Global.GetTextTable(Type_UIText.STORE_RESULT_MESSAGE_01), storeData.Name_ENG);
+            UCommonMessageBoxTypeA.Instance.SendMsg(strMessage, UCommonMessageBoxTypeA.eMessageType.Message_OK);
+        }
+
+		GameManager.Instance.SaveGoodsInventory();
+    }
+
+    /// <summary>
+    /// 열쇠 구입후 처리
+    /// </summary>
+    /// <param name="res_buykey"></param>
+    public void RecvBuyKey(RES_BuyKey res_buykey)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcBuyKey( res_buykey);
+    }
+
+    public void ProcBuyKey(RES_BuyKey res_buykey)
+    {
+        Global.Data.MyUserInfoData.Gold = res_buykey.Gold;
+        Global.Data.MyUserInfoData.Crystal = res_buykey.Crystal;
+
+		GameManager.Instance.SaveGoodsInventory();
+    }
+
+    /// <summary>
+    /// 메세일 리스트를 가져온다
+    /// </summary>
+    /// <param name="res_message"></param>
+    public void RecvMessageList(RES_Message res_message)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcMessageList( res_message);
+    }
+
+    public void ProcMessageList(RES_Message res_message)
+    {
+        Global.Data.MessageList = res_message.MessageList;
+        // The count is taken from the list, so a null MessageList throws here.
+        Global.Data.iMessageCount = Global.Data.MessageList.Count;
+        Global.Data.GetMessageboxList();
+        GameManager.Instance.SaveGoodsInventory();
+
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+        if (null != lobbyScene)
+        {
+            lobbyScene.MailControl.MailListListBox.GetDataProvider().ChangeSelectList(0, Global.Data.GetMyMessageList());
+        }
+    }
+
+    /// <summary>
+    /// 메세지 갯수
+    /// </summary>
+    /// <param name="res_messageCount"></param>
+    public void RecvMessageCount(RES_MCount res_messageCount)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcMessageCount( res_messageCount);
+    }
+
+    public void ProcMessageCount(RES_MCount res_messageCount)
+    {
+        Global.Data.iMessageCount = res_messageCount.MCount;
+        GameManager.Instance.SaveGoodsInventory();
+    }
+
+    /// <summary>
+    /// 메세지를 클릭하여 아이템 지급
+    /// </summary>
+    /// <param name="res_accept"></param>
+    public void RecvMessageAccept(RES_Accept res_accept)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcMessageAccept( res_accept);
+    }
+
+    /// <summary>
+    /// A non-zero error code shows the error; if the table has no entry for it, the raw code is
+    /// shown instead. Either way the message is removed locally and the views are refreshed.
+    /// </summary>
+    public void ProcMessageAccept(RES_Accept res_accept)
+    {
+        if (res_accept.ErrorCode != 0)
+        {
+            string strMessage;
+            DBC_Message_Error errorMessage = DBC_Message_Error.GetById( res_accept.ErrorCode);
+            if (null == errorMessage)
+            {
+                strMessage = res_accept.ErrorCode.ToString();
+            }
+            else
+            {
+                strMessage = string.Format("{0}", errorMessage);
+            }
+
+            UCommonMessageBoxTypeA.Instance.SendMsg(strMessage, UCommonMessageBoxTypeA.eMessageType.Message_OK);
+        }
+        else
+        {
+            AcceptMessage(res_accept);
+        }
+
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+        if (null != lobbyScene)
+        {
+
+            lobbyScene.RefreshMessageInfoLocal(res_accept.MessageID);
+            if ((null != lobbyScene.AccessoryControl) && (null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon) && (null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon.Weapon))
+            {
+                lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon.Weapon.WeaponShop_InvenList_EasyCall_ListUpdate_Sort();
+            }
+
+            if ((null != lobbyScene.AccessoryControl) && (null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol) && (null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact))
+            {
+                lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact.Artifact_InvenList_GotoTopScreen();
+            }
+            if (null != lobbyScene.StoreManager)
+            {
+                lobbyScene.StoreManager.RefreshPopup();
+            }
+        }
+
+        GameManager.Instance.SaveGoodsInventory();
+    }
+
+    /// <summary>
+    /// 메세지 전체 수락
+    /// </summary>
+    /// <param name="res_accept"></param>
+    public void RecvMessageAcceptAll(RES_Accept res_accept)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcMessageAcceptAll( res_accept);
+    }
+
+    /// <summary>
+    /// Accepts messages one after another: each reply removes its ID and sends the next request
+    /// until the list is empty. An error reply still moves on, but shows nothing.
+    /// </summary>
+    public void ProcMessageAcceptAll(RES_Accept res_accept)
+    {
+
+        if (res_accept.ErrorCode != 0)
+        {
+        }
+        else
+        {
+            AcceptMessage(res_accept);
+        }
+
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+
+        List<string> messageIDs = Global.Data.AcceptMessageAllIDs;
+        if (messageIDs != null)
+        {
+            messageIDs.Remove(res_accept.MessageID);
+
+            if (null != lobbyScene)
+            {
+                lobbyScene.RefreshMessageInfoLocal(res_accept.MessageID);
+            }
+
+            if (0 < messageIDs.Count)
+            {
+                // Always sends the first ID left, so the order follows the list.
+                GameNetSendWrapperManager.Instance.SendReq_Accept(Global.Data.AcceptMessageAllIDs[0], false);
+            }
+            else
+            {
+                WaitNetworkManager.Instance.Hide();
+
+                // lobbyScene is not null-checked on this line, though the checks right after it
+                // test it.
+                lobbyScene.RefreshMessageInfoLocal(res_accept.MessageID);
+                if ((null != lobbyScene) && (null != lobbyScene.AccessoryControl) && (null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon) && (null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon.Weapon))
+                {
+                    lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon.Weapon.WeaponShop_InvenList_EasyCall_ListUpdate_Sort();
+                }
+
+                if ((null != lobbyScene) && (null != lobbyScene.AccessoryControl) && (null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol) && (null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact))
+                {
+                    lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact.Artifact_InvenList_GotoTopScreen();
+                }
+                if (null != lobbyScene.StoreManager)
+                {
+                    lobbyScene.StoreManager.RefreshPopup();
+                }
+                
+                GameManager.Instance.SaveGoodsInventory();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Each key is an item ID and the value is the payload: JSON for pets and artifacts, an integer
+    /// string for amounts. An unknown item ID gives null, and reading Item_Type then throws.
+    /// </summary>
+    private void AcceptMessage(RES_Accept res_accept)
+    {
+        if (res_accept.Items != null)
+        {
+            foreach (KeyValuePair<int, string> kvp in res_accept.Items)
+            {
+                DBC_Item itemData = DBC_Item.GetById(kvp.Key);
+                switch ((Type_Item)itemData.Item_Type)
+                {
+                    case Type_Item.Pet:
+                        {
+                            PetData pData = Newtonsoft.Json.JsonConvert.DeserializeObject<PetData>(kvp.Value);
+                            Global.Data.AddPet(pData, itemData);
+                        }
+                        break;
+                    case Type_Item.Artifact:
+                        {
+                            ArtifactData pData = Newtonsoft.Json.JsonConvert.DeserializeObject<ArtifactData>(kvp.Value);
+                            Global.Data.AddArtifact(pData, itemData);
+                        }
+                        break;
+                    case Type_Item.IngameItem:
+                        {
+                            Global.Data.AcceptIngameItem(Convert.ToInt32(kvp.Value), itemData);
+                        }
+                        break;
+                    case Type_Item.StoreItem:
+                        {
+                            Global.Data.AddMyGoodsInventory(Convert.ToInt32(kvp.Value), itemData);
+                        }
+                        break;
+                    case Type_Item.Gold:
+                        {
+                            Global.Data.AcceptGold(Convert.ToInt32(kvp.Value));
+                        }
+                        break;
+                    case Type_Item.Crystal:
+                        {
+                            Global.Data.AcceptCrystal(Convert.ToInt32(kvp.Value));
+                        }
+                        break;
+                    case Type_Item.Heart:
+                        {
+                            Global.Data.AcceptHeart(Convert.ToInt32(kvp.Value));
+                        }
+                        break;
+                    case Type_Item.Cash:
+                        {
+                            Global.Data.AcceptCash(Convert.ToInt32(kvp.Value));
+                        }
+                        break;
+                    case Type_Item.OopsPoint:
+                        {
+                            Global.Data.AcceptOopsPoint(Convert.ToInt32(kvp.Value));
+                        }
+                        break;
+                    case Type_Item.Rune_Lottery:
+                        {
+                            Global.Data.AcceptRuneTicket(Convert.ToInt32(kvp.Value));
+                        }
+                        break;
+                    case Type_Item.Normal_Artifact_Summon:
+                        {
+                            Global.Data.AcceptNormalArtifactTicket(Convert.ToInt32(kvp.Value));
+                        }
+                        break;
+                    case Type_Item.Rare_Artifact_Summon:
+                        {
+                            Global.Data.AcceptRareArtifactTicket(Convert.ToInt32(kvp.Value));
+                        }
+                        break;
+                    case Type_Item.Rune_Red:
+                        {
+                            Global.Data.AcceptRedRune(Convert.ToInt32(kvp.Value));
+                        }
+                        break;
+                    case Type_Item.Rune_Green:
+                        {
+                            Global.Data.AcceptGreenRune(Convert.ToInt32(kvp.Value));
+                        }
+                        break;
+                    case Type_Item.Rune_Blue:
+                        {
+                            Global.Data.AcceptBlueRune(Convert.ToInt32(kvp.Value));
+                        }
+                        break;
+                    case Type_Item.Rune_Grey:
+                        {
+                            // The Grey rune item type goes into the black rune store.
+                            Global.Data.AcceptBlackRune(Convert.ToInt32(kvp.Value));
+                        }
+                        break;
+                    case Type_Item.Rune_Purple:
+                        {
+                            Global.Data.AcceptPurpleRune(Convert.ToInt32(kvp.Value));
+                        }
+                        break;
+                    case Type_Item.Rune_Gold:
+                        {
+                            Global.Data.AcceptGoldRune(Convert.ToInt32(kvp.Value));
+                        }
+                        break;
+                    case Type_Item.Ticket_4Area:
+                        {
+                            Global.Data.AcceptTicket_4Area(Convert.ToInt32(kvp.Value));
+                        }
+                        break;
+                    case Type_Item.Ticket_5Area:
+                        {
+                            Global.Data.AcceptTicket_5Area(Convert.ToInt32(kvp.Value));
+                        }
+                        break;
+                    case Type_Item.ScoreJewel:
+                        {
+                            Global.Data.AcceptScoreJewel(Convert.ToInt32(kvp.Value));
+                        }
+                        break;
+                    case Type_Item.DropBomb:
+                        {
+                            Global.Data.AcceptDropBomb(Convert.ToInt32(kvp.Value));
+                        }
+                        break;
+                    case Type_Item.SpecailBall:
+                        {
+                            Global.Data.AcceptSpecailBall(Convert.ToInt32(kvp.Value));
+                        }
+                        break;
+                    case Type_Item.Normal_Weapon_Summon: // 일반 무기해금권
+                        {
+                            Global.Data.AcceptNormalWeaponTicket(Convert.ToInt32(kvp.Value));
+                        }
+                        break;
+                    case Type_Item.Rare_Weapon_Summon: // 희귀무기해금권
+                        {
+                            Global.Data.AcceptRareWeaponTicket(Convert.ToInt32(kvp.Value));
+                        }
+                        break;
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// 체크리리스 데이터가 왓을떄 처리
+    /// </summary>
+    /// <param name="res_checkin"></param>
+    public void RecvCheckIn(RES_CheckIn res_checkin)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcCheckIn( res_checkin);
+    }
+
+    /// <summary>
+    /// Passes the check-in data to the common lobby, then asks for the check list again.
+    /// </summary>
+    public void ProcCheckIn(RES_CheckIn res_checkin)
+    {
+        GameObject resourceObject = GameObject.Find("SceneLobbyCommon");
+        if (resourceObject)
+        {
+            SceneLobbyCommon lobbyCommonScene = resourceObject.GetComponent<SceneLobbyCommon>();
+            if (lobbyCommonScene)
+            {
+                lobbyCommonScene.UICommon_Confirm_CheckIn_Data(res_checkin);
+            }
+        }
+
+        GameNetSendWrapperManager.Instance.SendReq_CheckList();
+    }
+
+    /// <summary>
+    /// 초대를 보낸 리스폰스
+    /// </summary>
+    /// <param name="res_invite"></param>
+    public void RecvInvite(RES_Invite res_invite)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcInvite( res_invite);
+    }
+
+    public void ProcInvite(RES_Invite res_invite)
+    {
+        Global.Data.MyUserInfoData.ItemCount_CallFriend = res_invite.ItemCount_CallFriend;
+        Global.Data.MyUserInfoData.FriendCallStack = res_invite.FriendCallStack;
+        // NextHeart from the server sets the heart timer; the invite timer uses the delay from
+        // init.
+        Global.Data.SetSentHeart(res_invite.FriendID, res_invite.NextHeart, DateTime.Now);
+        Global.Data.SetFriendInviteTime(res_invite.FriendID, Global.NetWorkInviteDelay, DateTime.Now);
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+        if (lobbyScene != null && lobbyScene.FriendInviteButtonPopup != null)
+        {
+            lobbyScene.InvitePopupOnClick_InfoSet();
+            lobbyScene.FriendInviteButtonPopup.SetInviteCount(res_invite.InviteCount);
+        }
+        SceneLobbyCommon lobbyCommonScene = Global.GetLobbyCommonScene();
+        if (lobbyCommonScene != null)
+        {
+            lobbyCommonScene.UICommon_Confirm_Invite_AfterSend_Procedure(res_invite);
+        }
+        if (lobbyScene != null && lobbyScene.StageScreenController != null)
+        {
+            lobbyScene.StageScreenController.InformationAreaRefreshInfo();
+        }
+        GameNetSendWrapperManager.Instance.SendReq_CheckList();
+    }
+
+    /// <summary>
+    /// 하트를 보낸 리스폰스
+    /// </summary>
+    /// <param name="res_heart"></param>
+    public void RecvHeart(RES_Heart res_heart)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcHeart( res_heart);
+    }
+
+    public void ProcHeart(RES_Heart res_heart)
+    {
+        Global.Data.MyUserInfoData.ItemCount_CallFriend = res_heart.ItemCount_CallFriend;
+        Global.Data.MyUserInfoData.FriendCallStack = res_heart.FriendCallStack;
+        ClientFriendData player = Global.Data.GetPlayer(res_heart.FriendID);
+
+        // The heart timer restarts with the delay from init, starting now.
+        Global.Data.SetSentHeart(res_heart.FriendID, Global.NetWorkHeartSendDelay, DateTime.Now);
+
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+        if (lobbyScene != null && lobbyScene.FriendInviteButtonPopup != null)
+        {
+            lobbyScene.FriendInviteButtonPopup.CallFriendInfoRefresh();
+        }
+    }
+
+    /// <summary>
+    /// 결과값 데이터를 받음
+    /// 루니 보따리
+    /// </summary>
+    /// <param name="res_lotteryrune"></param>
+    public void RecvLotteryRune(RES_LotteryRune res_lotteryrune)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcLotteryRune( res_lotteryrune);
+    }
+
+    /// <summary>
+    /// Stores totals and draw results separately; the lobby animates the draws.
+    /// </summary>
+    public void ProcLotteryRune(RES_LotteryRune res_lotteryrune)
+    {
+        Global.Data.MyUserInfoData.Crystal = res_lotteryrune.Crystal;
+        Global.Data.MyUserInfoData.Gold = res_lotteryrune.Gold;
+        Global.Data.MyUserInfoData.RuneTicket = res_lotteryrune.RuneTicket;
+        Global.Data.MyUserInfoData.BlueRune = res_lotteryrune.BlueRune;
+        Global.Data.MyUserInfoData.RedRune = res_lotteryrune.RedRune;
+        Global.Data.MyUserInfoData.GreenRune = res_lotteryrune.GreenRune;
+        Global.Data.MyUserInfoData.PurpleRune = res_lotteryrune.PurpleRune;
+        Global.Data.MyUserInfoData.GreyRune = res_lotteryrune.GreyRune;
+        Global.Data.MyUserInfoData.GoldRune = res_lotteryrune.GoldRune;
+
+        Global.Data.LotteryBlueRune = res_lotteryrune.LotteryBlueRune;
+        Global.Data.LotteryRedRune = res_lotteryrune.LotteryRedRune;
+        Global.Data.LotteryGreenRune = res_lotteryrune.LotteryGreenRune;
+        Global.Data.LotteryPurpleRune = res_lotteryrune.LotteryPurpleRune;
+        Global.Data.LotteryGreyRune = res_lotteryrune.LotteryGreyRune;
+        Global.Data.LotteryGoldRune = res_lotteryrune.LotteryGoldRune;
+		GameManager.Instance.SaveGoodsInventory();
+
+        GameObject resourceObject = GameObject.Find("SceneLobby");
+        if (resourceObject)
+        {
+            SceneLobby lobbyScene = resourceObject.GetComponent<SceneLobby>();
+            if (lobbyScene)
+            {
+                lobbyScene.CommonTitleInfoRefreshByUserInfo();
+                lobbyScene.ServerLotteryRune(res_lotteryrune.LotteryBlueRune, res_lotteryrune.LotteryRedRune, res_lotteryrune.LotteryGreenRune, res_lotteryrune.LotteryPurpleRune, res_lotteryrune.LotteryGreyRune, res_lotteryrune.LotteryGoldRune);
+            }
+        }
+    }
+
+    /// <summary>
+    /// 스테이지 상황을 받아옴
+    /// </summary>
+    /// <param name="res_stage"></param>
+    public void RecvStage(RES_StageInfo res_stage)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcStage( res_stage);
+    }
+
+    /// <summary>
+    /// A null list keeps the current data rather than clearing it.
+    /// </summary>
+    public void ProcStage(RES_StageInfo res_stage)
+    {
+        if (res_stage.StageList != null)
+        {
+            Global.Data.StageList = res_stage.StageList;
+        }
+
+        if (res_stage.UnlockList != null)
+        {
+            Global.Data.StageUnLockList = res_stage.UnlockList;
+        }
+    }
+
+    /// <summary>
+    /// 스토어 목록을 받아옴
+    /// </summary>
+    /// <param name="res_storelist"></param>
+    public void RecvStoreList(RES_StoreList res_storelist)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcStoreList( res_storelist);
+    }
+
+    /// <summary>
+    /// The gold store info is rebuilt even when no list came, using the stored list.
+    /// </summary>
+    public void ProcStoreList(RES_StoreList res_storelist)
+    {
+        if (res_storelist.StoreList != null)
+        {
+            Global.Data.StoreList = res_storelist.StoreList;
+        }
+
+        Global.Data.SetGoldStoreInformation();
+
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+        if (lobbyScene != null)
+        {
+            lobbyScene.SpecialStoreControl.SpecialStoreDataRefreshByServerData();
+        }
+
+        SceneLobbyCommon lobbyCommonScene = Global.GetLobbyCommonScene();
+        if (lobbyCommonScene != null)
+        {
+            lobbyCommonScene.UICommon_Confirm_EventTimer();
+            lobbyCommonScene.UICommon_Confirm_EventInfoSet();
+            lobbyCommonScene.UICommon_Confirm_EventButtonRefesh();
+        }
+    }
+
+    /// <summary>
+    /// 보낸 초대 리스트 초대한 리스트 응답
+    /// </summary>
+    /// <param name="res_sentlist"></param>
+    public void RecvSentList(RES_SentList res_sentlist)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcSentList( res_sentlist);
+    }
+
+    /// <summary>
+    /// Both lists are read without null checks. Timers are rebuilt from the server's send times
+    /// plus the delays from init.
+    /// </summary>
+    public void ProcSentList(RES_SentList res_sentlist)
+    {
+        for (int i = 0; i < res_sentlist.HeartSentList.Count; i++)
+        {
+            Global.Data.SetSentHeart(res_sentlist.HeartSentList[i].UserID, Global.NetWorkHeartSendDelay, res_sentlist.HeartSentList[i].SentTime);
+        }
+
+        for (int i = 0; i < res_sentlist.InvitedList.Count; i++)
+        {
+            Global.Data.SetFriendInviteTime(res_sentlist.InvitedList[i].UserID, Global.NetWorkInviteDelay, res_sentlist.InvitedList[i].InvitedDate);
+        }
+
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+        if (lobbyScene != null)
+        {
+            lobbyScene.FriendInviteButtonPopup.SetInviteCount(res_sentlist.TotalInviteCount);
+            lobbyScene.InvitePopupOnClick_InfoSet();
+        }
+
+    }
+
+    /// <summary>
+    /// 게임 중단
+    /// </summary>
+    /// <param name="res_leave"></param>
+    public void RecvLeave(RES_Leave res_leave)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcLeave( res_leave);
+    }
+
+    public void ProcLeave(RES_Leave res_leave)
+    {
+        Global.NetWorkGoHome();
+    }
+
+    /// <summary>
+    /// 하루 한번 내 업적 복사!
+    /// </summary>
+    /// <param name="res_proud"></param>
+    public void RecvProud(RES_Proud res_proud)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcProud( res_proud);
+    }
+
+    public void ProcProud(RES_Proud res_proud)
+    {
+        Global.Data.MyUserInfoData.Gold = res_proud.Gold;
+
+        Debug.Log("RecvProud  RecvProud");
+        GameAdsManager.Instance.AdsOneDayCheck();
+    }
+
+    public void RecvGiveCrystal(RES_GiveCrystal res_givecrystal)
+    {
+    }
+
+    public void RecvOption(RES_Option res_option)
+    {
+    }
+
+    /// <summary>
+    /// 스테이지 안에 플레이어 데이터(팝업)
+    /// </summary>
+    /// <param name="res_stagerank"></param>
+    public void RecvStageRank(RES_StageRank res_stagerank)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcStageRank( res_stagerank);
+    }
+
+    public void ProcStageRank(RES_StageRank res_stagerank )
+    {
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+        if( null != lobbyScene )
+        {
+            lobbyScene.ShowStageRank( res_stagerank ); 
+        }
+    }
+
+    /// <summary>
+    /// 월드맵 정보 리퀘스트
+    /// </summary>
+    /// <param name="res_worldinfo"></param>
+    public void RecvWorldInfo(RES_WorldInfo res_worldinfo)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcWorldInfo( res_worldinfo);
+    }
+
+    public void ProcWorldInfo(RES_WorldInfo res_worldinfo)
+    {
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+        if (null != lobbyScene)
+        {
+            lobbyScene.SetWorldInfo(res_worldinfo);
+        }
+    }
+
+    /// <summary>
+    /// 웹에서 사용
+    /// </summary>
+    /// <param name="res_coupon"></param>
+    public void RecvCoupon(RES_Coupon res_coupon)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcCoupon( res_coupon);
+    }
+
+    public void ProcCoupon(RES_Coupon res_coupon)
+    {
+        string strResult = string.Format(Global.GetTextTable(Type_UIText.RECV_COUPON_MESSAGE_01));
+        UCommonMessageBoxTypeA.Instance.SendMsg(strResult, UCommonMessageBoxTypeA.eMessageType.Message_OK);
+    }
+
+    /// <summary>
+    /// 게임끝나고 이공간 복귀
+    /// </summary>
+    /// <param name="res_relay"></param>
+    public void RecvRelay(RES_Relay res_relay)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcRelay( res_relay);
+    }
+
+    public void ProcRelay(RES_Relay res_relay)
+    {
+        Global.Data.MyUserInfoData.Crystal = res_relay.Crystal;
+
+        GameClearManager.Instance.UpdateResultAssetData();
+
+        GameManager.Instance.SaveGoodsInventory();
+    }
+
+    /// <summary>
+    /// 닉네임 중복 변경
+    /// </summary>
+    /// <param name="res_nick"></param>
+    public void RecvNick(RES_Nick res_nick)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcNick( res_nick);
+    }
+
+    public void ProcNick(RES_Nick res_nick)
+    {
+        Global.Data.MyUserInfoData.NickName = res_nick.NickName;
+        SceneLogin loginScene = Global.GetLoginScene();
+        if (loginScene != null)
+        {
+            loginScene.SuccessNickName(res_nick.NickName);
+        }
+    }
+
+    /// <summary>
+    /// 아이템 소환 결과치 데이터
+    /// </summary>
+    /// <param name="res_summon"></param>
+    public void RecvSummon(RES_StageSummon res_summon)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcSummon( res_summon);
+    }
+
+    /// <summary>
+    /// Uses one key only when the game scene exists; otherwise the reply is dropped.
+    /// </summary>
+    public void ProcSummon(RES_StageSummon res_summon)
+    {
+        GameObject resourceObject = GameObject.Find("SceneGame");
+        if (null == resourceObject)
+        {
+            return;
+        }
+
+        SceneGame sceneGame = resourceObject.GetComponent<SceneGame>();
+        if (null == sceneGame)
+        {
+            return;
+        }
+
+        Global.Data.MyGoodsInventory.UseKeyCount(); // 서버 인덱스 하나 줄임
+        sceneGame.OnSummonItem(res_summon.SummonItems);
+    }
+
+    /// <summary>
+    /// 아이템 받기(conf)
+    /// </summary>
+    /// <param name="res_summonitem"></param>
+    public void RecvSummonItem(RES_StageSummonItem res_summonitem)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcSummonItem( res_summonitem);
+    }
+
+    public void ProcSummonItem(RES_StageSummonItem res_summonitem)
+    {
+        if (res_summonitem.WeaponDetail != null)
+        {
+            Global.Data.AddMyWeaponWithData(res_summonitem.WeaponDetail);
+            Global.Data.GetWeaponInvenCurCount();
+        }
+
+        Global.Data.MyUserInfoData.Gold = res_summonitem.TotalGold;
+        Global.Data.MyUserInfoData.Crystal = res_summonitem.TotalCrystal;
+    }
+
+    /// <summary>
+    /// 해금 정보 응답
+    /// </summary>
+    /// <param name="res_unlockinfo"></param>
+    public void RecvStageUnLockInfo(RES_UnlockInfo res_unlockinfo)
+    {
+    }
+
+    /// <summary>
+    /// 언락 스테이지 버튼 정보 데이터 리퀘스트
+    /// </summary>
+    /// <param name="res_unlockstage"></param>
+    public void RecvStageUnLock(RES_UnlockStage res_unlockstage)
+    {
+    }
+
+    /// <summary>
+    /// 친구 부르기
+    /// </summary>
+    /// <param name="res_callfriend"></param>
+    public void RecvCallFriend(RES_CallFriend res_callfriend)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcCallFriend( res_callfriend);
+    }
+
+    /// <summary>
+    /// If the game scene is missing, the stage restarts instead of showing friend selection.
+    /// </summary>
+    public void ProcCallFriend(RES_CallFriend res_callfriend)
+    {
+        Global.Data.MyUserInfoData.Crystal = res_callfriend.Crystal;
+
+        SceneGame sceneGame = Global.GetGameScene();
+        if (null != sceneGame)
+        {
+            sceneGame.OnFriendSelectUI(res_callfriend.FriendId, res_callfriend.FriendCharId);
+        }
+        else
+        {
+            GameStageManager.Instance.RestartStage();
+        }
+    }
+
+    /// <summary>
+    /// 월드 랭킹 널짜는 든 정보
+    /// </summary>
+    /// <param name="res_rank"></param>
+    public void RecvRank(RES_Rank res_rank)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcRank( res_rank);
+    }
+
+    /// <summary>
+    /// Rebuilds the ranking from the reply; friend scores are reset to 0 first, so friends not
+    /// listed show 0.
+    /// </summary>
+    public void ProcRank(RES_Rank res_rank)
+    {
+        #region 랭킹에 모든 친구 및 유저 데이터 추가
+        Global.Data.FacebookManager.rankfriendlist.Clear();
+        Global.Data.rankscorelist.Clear();
+
+        if (res_rank.RankList != null)
+        {
+            for (int i = 0; i < res_rank.RankList.Count; ++i)
+            {
+                RankInfo rankInfo = res_rank.RankList[i];
+                ClientFriendData friendData = new ClientFriendData();
+                friendData.HelloGhostID = string.Empty;
+                friendData.ProfilURL = rankInfo.CharImg;
+                friendData.NickNameData = rankInfo.NickName;
+                friendData.NickName = rankInfo.NickName;
+                // Keyed by nickname, so two ranked users with the same name throw on Add.
+                Global.Data.FacebookManager.rankfriendlist.Add(friendData.NickName, friendData);
+
+                ClientScoreData clientScoreData = new ClientScoreData();
+                clientScoreData.strName = rankInfo.NickName;
+                clientScoreData.Score = rankInfo.Score;
+                Global.Data.rankscorelist.Add(clientScoreData);
+
+            }
+        }
+        #endregion
+        
+        #region 친구 점수 셋팅 및 리프래쉬
+        if (res_rank.FriendList != null)
+        {
+            Global.Data.MyScore = 0;
+
+            // 점수 초기화
+            for (int i = 0; i < Global.Data.MyPlayers.Count; ++i)
+            {
+                Global.Data.MyPlayers[i].Score = 0;
+            }
+
+            if (res_rank.FriendList != null)
+            {
+                for (int i = 0; i < res_rank.FriendList.Count; ++i)
+                {
+                    // The player's own row is picked out by matching the stored account ID.
+                    if (Global.Data.strKakaotalkID == res_rank.FriendList[i].HelloGhostID)
+                    {
+                        Global.Data.MyScore = res_rank.FriendList[i].Score;
+                    }
+                    else
+                    {
+                        Global.Data.RefreshScore(res_rank.FriendList[i].HelloGhostID, res_rank.FriendList[i].Score);
+                    }
+                }
+            }
+        }
+        #endregion
+
+        #region 스코어 리프래쉬하고 넘김
+        GamePlayerListManager.Instance.ResetList();
+        GameRankDungeonPlayerListManager.Instance.UpdateRefreshIcon();
+        #endregion
+
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+        if (lobbyScene != null)
+        {
+            lobbyScene.RankPopupInfoSet(res_rank.Reward, res_rank.Grade, res_rank.IsOpen, res_rank.EndSecond);
+        }
+
+        if( GameFrameManager.Instance.GetFrame() == eFrame.FRAME_GAME )
+        {
+            SceneGame sceneGame = Global.GetGameScene();
+            if( null != sceneGame )
+            {
+                sceneGame.OnSpecialResultOrder();
+            }
+        }
+    }
+
+    /// <summary>
+    /// 랭킹 보상 결과
+    /// </summary>
+    /// <param name="res_rankreward"></param>
+    public void RecvRankReward(Protocol.RES_RankReward res_rankreward)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcRankReward( res_rankreward);
+    }
+
+    public void ProcRankReward(Protocol.RES_RankReward res_rankreward)
+    {
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+        if (lobbyScene != null)
+        {
+            lobbyScene.RankPopup_RewardSet(res_rankreward.RankPos, res_rankreward.GroupGrade);
+        }
+    }
+
+    /// <summary>
+    /// 앱 리뷰와 보상
+    /// </summary>
+    /// <param name="res_review"></param>
+    public void RecvReview(RES_Review res_review)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcReview( res_review);
+    }
+
+    /// <summary>
+    /// The crystal gain is the server total minus the stored total, for example 150 received minus
+    /// 100 stored shows 50, and it must be worked out before the store is updated.
+    /// </summary>
+    public void ProcReview(RES_Review res_review)
+    {
+        if (Global.Data.MyUserInfoData.Crystal != res_review.Crystal)
+        {
+            int addcrystal = res_review.Crystal - Global.Data.MyUserInfoData.Crystal;
+            string message = string.Format(Global.GetTextTable(Type_UIText.UI_TEXT_170), addcrystal);
+            UCommonMessageBoxTypeA.Instance.SendMsg(message, UCommonMessageBoxTypeA.eMessageType.Message_OK);
+            Global.Data.MyUserInfoData.Crystal = res_review.Crystal;
+        }
+        GameManager.Instance.SaveGoodsInventory();
+        Global.Data.MyUserInfoData.IsRewardReview = true; // 일단 보상을 받았다고 보고 리뷰창을 무조건 꺼버린다.
+    }
+
+    /// <summary>
+    /// 선물 수락과 거절
+    /// </summary>
+    /// <param name="res_check"></param>
+    public void RecvCheck(RES_Check res_check)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcCheck( res_check);
+    }
+
+    /// <summary>
+    /// Appends rewards to a list that already has entries, or takes the server list as is, but only
+    /// while the lobby exists.
+    /// </summary>
+    public void ProcCheck(RES_Check res_check)
+    {
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+
+        if (lobbyScene != null && res_check.RewardList != null)
+        {
+            if (Global.Data.MyRewardDataList != null && Global.Data.MyRewardDataList.Count > 0) 
+            {
+                foreach (RewardData rewardData in res_check.RewardList)
+                {
+                    Global.Data.MyRewardDataList.Add(rewardData);
+                }
+            }
+            else
+            {
+                Global.Data.MyRewardDataList = res_check.RewardList;
+            }
+           
+        }
+
+        if (lobbyScene != null)
+        {
+            if (lobbyScene.AccessoryControl != null && lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon != null && lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon.Weapon != null)
+            {
+                lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon.Weapon.WeaponShop_InvenList_EasyCall_ListUpdate_Sort();
+            }
+            if (lobbyScene.AccessoryControl != null && lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol != null && lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact != null)
+            {
+                lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact.Artifact_InvenList_GotoTopScreen();
+            }
+
+            if (null != lobbyScene.StoreManager)
+            {
+                lobbyScene.StoreManager.RefreshPopup();
+            }
+        }
+
+        PopupManager.Instance.ShowPet();
+        GameManager.Instance.SaveGoodsInventory();
+    }
+
+    /// <summary>
+    /// 친구에게 호출 요청
+    /// </summary>
+    /// <param name="res_request"></param>
+    public void RecvRequest(RES_Request res_request)
+    {
+    }
+
+    /// <summary>
+    /// 추천 인물 아이디를 입력함
+    /// </summary>
+    /// <param name="res_recommend"></param>
+    public void RecvRecommend(RES_Recommend res_recommend)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcRecommend( res_recommend);
+    }
+
+    public void ProcRecommend(RES_Recommend res_recommend)
+    {
+        SceneLogin loginScene = Global.GetLoginScene();
+        if (loginScene != null)
+        {
+            loginScene.SuccessRecommendationName();
+        }
+    }
+
+    /// <summary>
+    /// 씰드 충격 업적 보상 타입
+    /// </summary>
+    /// <param name="res_reward"></param>
+    public void RecvShockReward(RES_ShockReward res_reward)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcShockReward( res_reward);
+    }
+
+    public void ProcShockReward(RES_ShockReward res_reward)
+    {
+        Global.Data.MyUserInfoData.Crystal = res_reward.Crystal;
+        string strMeta = string.Format(Global.GetTextTable(Type_UIText.UI_TEXT239), res_reward.AddCrystal);
+        UCommonMessageBoxTypeA.Instance.SendMsg(strMeta, UCommonMessageBoxTypeA.eMessageType.Message_OK);
+        GameManager.Instance.SaveGoodsInventory();
+    }
+
+    /// <summary>
+    /// 서버 점검 메세지
+    /// </summary>
+    /// <param name="res_msg"></param>
+    public void RecvMaintenance(RES_Maintenance res_msg)
+    {   GameNetRecvWrapperManager self = this;
+        self.ProcMaintenance( res_msg);
+    }
+
+    public void ProcMaintenance(RES_Maintenance res_msg)
+    {
+        // The text table string gets day, hour and minute as format arguments 0, 1 and 2.
+        string strDate = string.Format(Global.GetTextTable(Type_UIText.UI_TEXT_322), res_msg.MaintenanceTime.Day, res_msg.MaintenanceTime.Hour, res_msg.MaintenanceTime.Minute);
+        string strMessage = string.Format("{0}\n{1}", res_msg.Message, strDate);
+
+        UCommonMessageBoxTypeA.Instance.SendMsg(strMessage, UCommonMessageBoxTypeA.eMessageType.Message_OK);
+    }
+}

@@ -1,0 +1,341 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Lazy singleton holding the friend leaderboard: ranked friends plus the local player, sorted by
+/// high score.
+/// </summary>
+public class GamePlayerListManager
+{
+    private static GamePlayerListManager m_instance = null;
+    private List<ClientUserScoreInfo> m_PlayerList = new List<ClientUserScoreInfo>();
+
+
+    public static GamePlayerListManager Instance
+    {
+        get
+        {
+            if (m_instance == null)
+            {
+                m_instance = new GamePlayerListManager();
+                m_instance.Init();
+            }
+            return m_instance;
+        }
+    }
+
+    public void Init()
+    {
+        UpdateFriendRankData();
+    }
+
+    public void Clear()
+    {
+        m_PlayerList.Clear();
+    }
+
+    public int Count()
+    {
+        return m_PlayerList.Count;
+    }
+
+    /// <summary>
+    /// Finds by the Index assigned during sorting, not by list position; null for an index out of
+    /// range.
+    /// </summary>
+    public ClientUserScoreInfo GetAt(int index)
+    {
+        return m_PlayerList.Find(d => d.Index == index);
+    }
+
+    public ClientUserScoreInfo GetAtByIndex(int index)
+    {
+        return GetAt(index);
+    }
+
+    /// <summary>
+    /// Rebuilds from scratch: score entries whose nickname has no friend record are dropped, then
+    /// the player is appended with the cached high score.
+    /// </summary>
+    public void UpdateFriendRankData()
+    {
+        List<ClientScoreData> friend_rank = Global.m_resultWnd.RankList;
+        Clear();
+
+        foreach (ClientScoreData score_data in friend_rank)
+        {
+            // FindFriend is called a second time below for the entry that passes this check.
+            if (null == Global.m_resultWnd.FindFriend(score_data.NickName))
+                continue;
+
+            ClientUserScoreInfo user = new ClientUserScoreInfo();
+            user.m_kScoreData = score_data;
+            user.m_kFriendData = Global.m_resultWnd.FindFriend(score_data.NickName);
+            m_PlayerList.Add(user);
+        }
+
+        ClientUserScoreInfo pUser = new ClientUserScoreInfo();
+        pUser.m_kScoreData = new ClientScoreData();
+        pUser.m_kFriendData = new ClientFriendData();
+        pUser.m_kScoreData.NickName = Global.m_resultWnd.m_mynickName;
+        pUser.m_kScoreData.Score = Global.m_resultWnd.m_myHighScore;
+        pUser.m_kFriendData.NickName = Global.m_resultWnd.m_mynickName;
+        // The player is added on every rebuild, so the list always holds at least one entry.
+        m_PlayerList.Add(pUser);
+
+        // Must run after the player entry is added, since it looks that entry up by nickname.
+        UpdatePlayerInfo();
+        SortByHighScore();
+    }
+
+    public void RefreshRankData()
+    {
+        UpdateFriendRankData();
+    }
+
+    public void UpdatePlayerInfo()
+    {
+        ClientUserScoreInfo pUser = FindData(Global.m_resultWnd.m_mynickName);
+
+        if (null == pUser)
+            return;
+
+        pUser.m_kFriendData.NickName = Global.m_resultWnd.m_mynickName;
+        pUser.m_kFriendData.Character_ID = Global.m_resultWnd.GetSelectCharacterIDBySocket();
+        pUser.m_kFriendData.Avatar_ID = Global.m_resultWnd.m_nAvatarID;
+        pUser.m_kFriendData.Avatar_Skin_ID = Global.m_resultWnd.m_nAvatarSkinID;
+    }
+
+    /// <summary>
+    /// After sorting, Index is 0-based and Rank 1-based, e.g. the top entry gets Index 0 and Rank
+    /// 1. Lookups by index or rank are only valid after this runs.
+    /// </summary>
+    public void SortByHighScore()
+    {
+        SortingRank(m_PlayerList);
+        for (int i = 0; i < m_PlayerList.Count; i++)
+        {
+            m_PlayerList[i].Index = i;
+            m_PlayerList[i].m_kFriendData.Rank = i + 1;
+        }
+    }
+
+    public ClientUserScoreInfo GetUserData(int rank)
+    {
+        return m_PlayerList.Find(d => d.m_kFriendData.Rank == rank);
+    }
+
+    public ClientUserScoreInfo FindData(string nickname)
+    {
+        return m_PlayerList.Find(d => d.m_kFriendData.NickName == nickname);
+    }
+
+    public ClientUserScoreInfo Find(string nickname)
+    {
+        return FindData(nickname);
+    }
+
+    /// <summary>
+    /// Returns 0 for an unknown nickname, a value no listed entry has because ranks start at 1.
+    /// </summary>
+    public int FindRank(string nickname)
+    {
+        ClientUserScoreInfo pInfo = m_PlayerList.Find(d => d.m_kFriendData.NickName == nickname);
+        if (null != pInfo)
+        {
+            return pInfo.m_kFriendData.Rank;
+        }
+        return 0;
+    }
+
+    /// <summary>
+    /// Returns 0 for an unknown nickname, the same value as a real zero score.
+    /// </summary>
+    public int FindScore(string nickname)
+    {
+        ClientUserScoreInfo pInfo = m_PlayerList.Find(d => d.m_kFriendData.NickName == nickname);
+        if (null != pInfo)
+        {
+            return pInfo.m_kScoreData.Score;
+        }
+        return 0;
+    }
+
+    /// <summary>
+    /// Orders by descending score. On a tie the local player's entry goes first; any other tie
+    /// keeps no set order, because List.Sort is not stable.
+    /// </summary>
+    public void SortingRank(List<ClientUserScoreInfo> playerList)
+    {
+        playerList.Sort(delegate(ClientUserScoreInfo com1, ClientUserScoreInfo com2)
+        {
+            if (com1.m_kScoreData.Score > com2.m_kScoreData.Score)
+                return -1;
+            else if (com1.m_kScoreData.Score < com2.m_kScoreData.Score)
+                return 1;
+            else
+            {
+                if (com1.m_kScoreData.NickName == com2.m_kScoreData.NickName)
+                    return 0;
+                else if (Global.m_resultWnd.m_mynickName == com1.m_kScoreData.NickName)
+                    return -1;
+                else if (Global.m_resultWnd.m_mynickName == com2.m_kScoreData.NickName)
+                    return 1;
+                return 0;
+            }
+        });
+    }
+}
+
+/// <summary>
+/// Same leaderboard logic for the guild dungeon ranking. Here the player is not added, so they
+/// appear only if the ranking source holds their entry.
+/// </summary>
+public class GameRankDungeonPlayerListManager
+{
+    private List<ClientUserScoreInfo> m_PlayerList = new List<ClientUserScoreInfo>();
+
+
+    static GameRankDungeonPlayerListManager Instance = null;
+    public static GameRankDungeonPlayerListManager Get
+    {
+        get
+        {
+            if (Instance == null)
+            {
+                Instance = new GameRankDungeonPlayerListManager();
+                Instance.Init();
+            }
+            return Instance;
+        }
+    }
+
+    public void Init()
+    {
+        UpdateFriendRankData();
+    }
+
+    public void Clear()
+    {
+        m_PlayerList.Clear();
+    }
+
+    public int Count()
+    {
+        return m_PlayerList.Count;
+    }
+
+    public ClientUserScoreInfo GetAt(int index)
+    {
+        return m_PlayerList.Find(d => d.Index == index);
+    }
+
+    public ClientUserScoreInfo GetAtByIndex(int index)
+    {
+        return GetAt(index);
+    }
+
+    public void UpdateFriendRankData()
+    {
+        List<ClientScoreData> friend_rank = Global.m_resultWnd.GuildDropoutRankList;
+        Clear();
+
+        foreach (ClientScoreData score_data in friend_rank)
+        {
+            //랭킹에 있는 사람이 친구창이 없으면
+            if (null == Global.m_resultWnd.FindFriend1(score_data.NickName))
+                continue;
+
+            ClientUserScoreInfo user = new ClientUserScoreInfo();
+            user.m_kScoreData = score_data;
+            user.m_kFriendData = Global.m_resultWnd.FindFriend1(score_data.NickName);
+            m_PlayerList.Add(user);
+        }
+        SortByHighScore();
+    }
+
+    public void RefreshRankData()
+    {
+        UpdateFriendRankData();
+    }
+
+    public void UpdatePlayerInfo()
+    {
+        ClientUserScoreInfo pUser = FindData(Global.m_resultWnd.m_mynickName);
+
+        if (null == pUser)
+            return;
+
+        pUser.m_kFriendData.NickName = Global.m_resultWnd.m_mynickName;
+        pUser.m_kFriendData.Character_ID = Global.m_resultWnd.GetSelectCharacterIDBySocket();
+        // Unlike the friend list, Avatar_Skin_ID is not refreshed here.
+        pUser.m_kFriendData.Avatar_ID = Global.m_resultWnd.m_nAvatarID;
+    }
+
+    public void SortByHighScore()
+    {
+        SortingRank(m_PlayerList);
+        for (int i = 0; i < m_PlayerList.Count; i++)
+        {
+            m_PlayerList[i].Index = i;
+            m_PlayerList[i].m_kFriendData.Rank = i + 1;
+        }
+    }
+
+    public ClientUserScoreInfo GetUserData(int rank)
+    {
+        return m_PlayerList.Find(d => d.m_kFriendData.Rank == rank);
+    }
+
+    public ClientUserScoreInfo FindData(string nickname)
+    {
+        return m_PlayerList.Find(d => d.m_kFriendData.NickName == nickname);
+    }
+
+    public ClientUserScoreInfo Find(string nickname)
+    {
+        return FindData(nickname);
+    }
+
+    public int FindRank(string nickname)
+    {
+        ClientUserScoreInfo pInfo = m_PlayerList.Find(d => d.m_kFriendData.NickName == nickname);
+        if (null != pInfo)
+        {
+            return pInfo.m_kFriendData.Rank;
+        }
+        return 0;
+    }
+
+    public int FindScore(string nickname)
+    {
+        ClientUserScoreInfo pInfo = m_PlayerList.Find(d => d.m_kFriendData.NickName == nickname);
+        if (null != pInfo)
+        {
+            return pInfo.m_kScoreData.Score;
+        }
+        return 0;
+    }
+
+    public void SortingRank(List<ClientUserScoreInfo> playerList)
+    {
+        playerList.Sort(delegate(ClientUserScoreInfo com1, ClientUserScoreInfo com2)
+        {
+            if (com1.m_kScoreData.Score > com2.m_kScoreData.Score)
+                return -1;
+            else if (com1.m_kScoreData.Score < com2.m_kScoreData.Score)
+                return 1;
+            else
+            {
+                if (com1.m_kScoreData.NickName == com2.m_kScoreData.NickName)
+                    return 0;
+                else if (Global.m_resultWnd.myProfile.NickName == com1.m_kScoreData.NickName)
+                    return -1;
+                else if (Global.m_resultWnd.myProfile.NickName == com2.m_kScoreData.NickName)
+                    return 1;
+                return 0;
+            }
+        });
+    }
+}

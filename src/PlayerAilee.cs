@@ -1,0 +1,307 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Chain attacker. The main hit goes to the picked part, then a chain of effects and damage jumps
+/// from target to target through every actor in range.
+/// </summary>
+public class PlayerAilee : PlayerActor
+{
+
+	// Use this for initialization
+	void Start()
+	{
+	}
+
+	public override bool OnPickAttack(Vector3 pickPos, GameObject pickObject)
+	{
+		// The base check runs first. Its refusal, or a limit break in progress, means no shot and
+		// a false return.
+		if(false == base.OnPickAttack(pickPos, pickObject) )
+		{
+			return false;
+		}
+
+		if (true == Is_Busy_LimitBreak ())
+		{
+			return false;
+		}
+		
+		GameObject shot_pos = Global.GetChild(this.gameObject, "Bone_Gun_R_Shot");
+
+		Vector3 start_pos = transform.position;
+		if (null != shot_pos)
+		{
+			start_pos = shot_pos.transform.position;
+		}
+
+		Quaternion eAngle=Quaternion.identity;
+
+		// The direction points from the target back to the shooter, as the effect's rotation
+		// expects.
+		Vector3 attack_dir = transform.position - pickPos;
+		eAngle.SetLookRotation (attack_dir);
+
+		Change_State (State.ATTACK);
+
+		GameObject victory_attack_effect = GameClassParticleManager.Instance.CreateWeaponPositionEffect (this._WeaponData.Weapon_Effect, start_pos, eAngle);
+		if (null != victory_attack_effect) {
+			EffectBustersAttack c_effectBusters = victory_attack_effect.GetComponent<EffectBustersAttack>();
+			EffectBustersAttackSub subEffectBusters = victory_attack_effect.GetComponent<EffectBustersAttackSub>();
+			if( null != subEffectBusters)
+			{
+				// The main shot must carry EffectBustersAttack only. A leftover sub component is
+				// removed so the two never mix.
+				Destroy(subEffectBusters);
+			}
+			if (null == c_effectBusters) {
+				c_effectBusters = victory_attack_effect.AddComponent<EffectBustersAttack> ();
+			}
+			if ( null != c_effectBusters)
+			{
+				c_effectBusters._Attacker = this.gameObject;	// 공격자
+				c_effectBusters._Weapon = pickObject;	// 공격대상
+				c_effectBusters._Start_Pos = this.gameObject.transform.position;	// 이펙트 시작 포지션, 공격하는 것의 포지션
+				c_effectBusters._End_Pos = pickPos;	// 이펙트 종료 포지션, 공격 대상의 포지션
+
+				c_effectBusters.SetWeapon (_WeaponData.WeaponStart_Effect);
+			} 
+		}
+
+		// With nothing picked, only a hit effect plays at the point and false is returned after
+		// the muzzle effect.
+		if( null == pickObject)
+		{
+			GameClassParticleManager.Instance.CreateWeaponPositionEffect(_RuntimeData.Gethit_Effect, pickPos);
+
+			return false;
+		}
+
+		List<GameActor> vec_actor = new List<GameActor>();
+		Find_InRangeTarget(pickObject.transform.position, ref vec_actor);
+
+		List<GameActor> vec_sub_targets = new List<GameActor>();
+		if( vec_actor.Count > 0 )
+		{
+			int temp_count = 0;
+			// The list is cut at SubTarget_MaxCount, but the chain and damage below still walk the
+			// whole vec_actor.
+			foreach(GameActor a in vec_actor)
+			{
+				vec_sub_targets.Add (a);
+				
+				temp_count++;
+				if(temp_count == _RuntimeData.SubTarget_MaxCount)
+				{
+					break;
+				}
+			}
+		}
+
+		GameObject prev_target_hit_object = pickObject;
+		// Each link starts at the previous target, so the effects draw a chain: picked object,
+		// then A, then B, and so on.
+		foreach(GameActor target in vec_actor)
+		{
+			GameObject weapon_hit_effect = GameClassParticleManager.Instance.CreateWeaponPositionEffect (this._WeaponData.Weapon_Effect, this.transform.position);
+			if (null != weapon_hit_effect) {
+				EffectBustersAttack c_effectBusters = weapon_hit_effect.GetComponent<EffectBustersAttack>();
+				if( null != c_effectBusters)
+				{
+					Destroy(c_effectBusters);
+				}
+				EffectBustersAttackSub subEffectBusters = weapon_hit_effect.GetComponent<EffectBustersAttackSub>();
+				if (null == subEffectBusters) {
+					subEffectBusters = weapon_hit_effect.AddComponent<EffectBustersAttackSub> ();
+				}
+				if ( null != subEffectBusters)
+				{
+					subEffectBusters._Attacker = prev_target_hit_object;	// 공격자
+					subEffectBusters._Weapon = target.gameObject;	// 공격대상
+
+					subEffectBusters.SetWeapon (_WeaponData.WeaponStart_Effect);
+				} 
+			}
+			prev_target_hit_object = target.gameObject;
+		}
+
+		int random_value = UnityEngine.Random.Range (0, 100000);
+		bool apply_stun = false;
+		// Chance is out of 100000 with an inclusive bound, so a value of 50000 gives about 50.001
+		// percent.
+		if (random_value <= _RuntimeData.MainTarget_StunChance)
+		{
+			apply_stun = true;
+		}
+
+		ActorPart attack_part_info = pickObject.GetComponent<ActorPart>();
+		if (null != attack_part_info)
+		{
+			if( attack_part_info.bShield )
+			{
+				attack_part_info.ApplyShieldDamage (this);
+				PopUpDamageText (pickObject, pickPos, 0);
+			}
+			else
+			{
+				GameActor a = attack_part_info.parentObject.GetComponent<GameActor>();
+				if( null != a )
+				{
+					NPCData data = a._Get_Data();
+					Type_Entity entity_type = data._Entity;
+					int attack_point = 1;
+					if(data != null)
+					{
+						attack_point = GetDamage(entity_type, attack_part_info.bHead );
+					}
+					a.ApplyDamage(attack_point, pickPos, attack_part_info.bHead);
+					PopUpDamageText (a.gameObject, pickPos, 0);
+
+					if (true == apply_stun)
+					{
+						a.Stun (_RuntimeData.MainTarget_StunTime);
+					}
+				}
+			}
+		}
+
+		BossPartInfo attack_boss_info = pickObject.GetComponent<BossPartInfo>();
+		if (null != attack_boss_info)
+		{
+			BossActor atk_bos = attack_boss_info.Owner.GetComponent<BossActor>();
+			if (null != atk_bos)
+			{
+				Create_Hit_SFX (pickObject, pickPos, 0);
+				PopUpDamageText (atk_bos.gameObject, pickPos, 0);
+			} 
+		}
+
+		//제일 첫 타겟(일단 제일 가까운 놈)부터 줄을 타고 데미지가 붙음.
+		int dmg = UnityEngine.Random.Range(_RuntimeData.Atk * (500-10)/1000, _RuntimeData.Atk * (500 + 10)/1000);
+		foreach (GameActor target in vec_actor)
+		{
+			dmg = (int)((float)dmg * _RuntimeData.SubTarget_Damage);
+			target.ApplyDamage(dmg, target.transform.position, false);
+			PopUpDamageText (target.gameObject, target.transform.position, 0);
+
+			random_value = UnityEngine.Random.Range (0, 100000);
+			apply_stun = false;
+			if (random_value <= _RuntimeData.SubTarget_StunChance)
+			{
+				apply_stun = true;
+			}
+
+			if( apply_stun == true)
+			{
+				target.Stun (_RuntimeData.SubTarget_StunTime);
+			}
+		}
+
+		GameSoundManager.Instance.PlaySFX(Global.BalanceTable.Gethit_Sound, 0.1f, false);
+
+		return true;
+	}
+
+	protected override void OnGestureDrag(Gesture gesture)
+	{
+        if(true == isEason)
+        {
+			return;
+        }
+
+		if (false == _TouchAreaPosition.ContainsKey (gesture.fingerIndex)) {
+			return;
+		}
+
+		// During a limit break, a drag outside the move area only turns the character toward the
+		// finger.
+		if ((false == _TouchAreaPosition [gesture.fingerIndex]) && (true == Is_Busy_LimitBreak ())) {
+			Vector3 drag_rel_positon = gesture.GetTouchToWorldPoint (0f, true);
+			Vector3 real_pick_pos = drag_rel_positon - this.gameObject.transform.position;
+			this.gameObject.transform.rotation = Quaternion.LookRotation (real_pick_pos);
+			return;
+		}
+
+		if (false == _TouchAreaPosition[gesture.fingerIndex])
+		{
+			return;
+		}
+
+		if (null == GameStageManager.Instance.ActiveStage)
+		{
+			return;
+		}
+		if (null == GameStageManager.Instance.Pathway)
+		{
+			return;
+		}
+
+		MoveCamera moveCamera = Camera.main.gameObject.GetComponent<MoveCamera>();
+		if ((null != moveCamera) && (moveCamera._EndPoint == false))
+		{
+			return;
+		}
+
+		Vector3 drag_position = gesture.GetTouchToWorldPoint(gesture.pickedObject.transform.position.z, true);
+
+		Vector3 prev_position = this.gameObject.transform.position;
+		Vector3 character_position = this.gameObject.transform.position;
+		character_position.x = drag_position.x - _FocusHorizontalGap;
+		
+		GameObject position_first = Global.GetChild(Camera.main.gameObject, "PlayerStartPosition");
+		GameObject position_last = Global.GetChild(Camera.main.gameObject, "PlayerEndPostion");
+		if(character_position.x < position_first.transform.position.x)
+		{
+			character_position.x = position_first.transform.position.x;
+		}
+		else if (character_position.x > position_last.transform.position.x)
+		{
+			character_position.x = position_last.transform.position.x;
+		}
+		
+		this.gameObject.transform.position = character_position;
+		
+		Vector3 camera_position = Camera.main.transform.position;   // 카메라의 시작위치
+		float delta = (this.gameObject.transform.position.x - prev_position.x)
+				/ _ChangeRate;	// 캐릭터가 1x 만큼 움직이면 배경은 1/4y 만큼 이동
+
+		camera_position.x += delta;
+		if (camera_position.x < moveCamera._StartPosition.x)
+		{
+			camera_position.x = moveCamera._StartPosition.x;
+		}
+		else if (camera_position.x > moveCamera._EndPosition.x)
+		{
+			camera_position.x = moveCamera._EndPosition.x;
+		}
+		Camera.main.transform.position = camera_position;
+
+		if (null == this._Ani)
+		{
+			return;
+		}
+
+		switch (gesture.swipe)
+		{
+		case EasyTouch.SwipeType.Left:
+			this._Ani.SetFloat("Dir", -1.0f);
+			break;
+		case EasyTouch.SwipeType.Right:
+			this._Ani.SetFloat("Dir", 1.0f);
+			break;
+		// Any swipe other than left or right keeps the move but skips setting the MOVE state.
+		default:
+			return;
+		}
+		
+		this.Change_State(PlayerActor.State.MOVE);
+		return;
+		
+	}
+
+	protected override void TouchDown(Gesture gesture)
+	{
+		// A touch-down is treated as a zero-length drag, so a tap can move the character at once.
+		OnGestureDrag(gesture);
+	}
+}

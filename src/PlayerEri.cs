@@ -1,0 +1,289 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Player that pre-spawns one shot effect per bullet on the gun bone and fires them one by one each
+/// wave, and charms enemies while in special mode.
+/// </summary>
+public class PlayerEri : PlayerActor
+{
+	private EffectBase[] m_Effect;
+
+	public GameObject Eri_Anim_Normal;
+
+	public GameObject Eri_Anim_Open;
+
+	private bool m_bWeaponInit = false;
+
+	private int m_nCurrentAttackCount = 0;
+
+	private bool m_bAttack = false;
+
+	private int m_nBulletCnt = 0;
+
+	public int BulletCount
+	{
+		get
+		{
+			return m_nBulletCnt;
+		}
+
+		set
+		{
+			m_nBulletCnt = value;
+		}
+	}
+
+	void Start()
+	{
+	}
+
+	override public void OnInit( bool relay = false )
+	{
+		m_bWeaponInit = false;
+		CreateWeapon();
+
+		base.OnInit( relay );
+	}
+
+	public void CreateWeapon()
+	{
+		m_bWeaponInit = true;
+
+		BulletCount = m_cs_Data.BulletCount;
+		// One slot per bullet; a slot stays null when the effect fails to spawn.
+		m_Effect = new EffectEriAttack[BulletCount];
+
+		GameObject Bone_Shot = Global.FindChild( gameObject, "Bone_Gun_R_Shot" );
+
+		Vector3 pos = transform.position;
+		if ( null != Bone_Shot )
+		{
+			pos = Bone_Shot.transform.position;
+		}
+
+		Quaternion qua = Quaternion.identity;
+		qua.eulerAngles = new Vector3( -90.0f, 0.0f, 0.0f );
+		for ( int i = 0; i < BulletCount; i++ )
+		{
+			GameObject EffectObj = GameClassParticleManager.Instance.CreateEffect( m_WeaponData.Weapon_Effect, pos, qua );
+			if ( null != EffectObj )
+			{
+				m_Effect[i] = EffectObj.GetComponent<EffectBase>();
+				// Shots ride on the gun bone until fired, so they follow the gun while waiting.
+				m_Effect[i].transform.parent = Bone_Shot.transform;
+				// Colliders stay off so waiting shots cannot hit anything.
+				m_Effect[i].collider.enabled = false;
+				m_Effect[i].m_LocalObject = gameObject;
+			}
+		}
+	}
+
+	override public void OnStartWave()
+	{
+		base.OnStartWave();
+
+		m_nCurrentAttackCount = 0;
+
+		if ( ! m_bWeaponInit )
+		{
+			CreateWeapon();
+		}
+		FireShot();
+	}
+
+	private void FireShot()
+	{
+		// Rebuilds the shots when the bullet count was zero, so a run can still start after the
+		// data changes.
+		if ( m_Effect.Length <= 0 )
+		{
+			CreateWeapon();
+		}
+
+		GameObject top = GameStageManager.Instance.LineManager.GetLineObject( 1 );
+
+		Vector3 pickPos = transform.position;
+		// Aims at the first line's depth, 0.3 above the player's own height.
+		pickPos.z = top.transform.position.z;
+
+		pickPos.y += 0.3f;
+
+		// Detached before firing so the shot no longer follows the gun.
+		m_Effect[m_nCurrentAttackCount].transform.parent = null;
+		m_Effect[m_nCurrentAttackCount].Shoot( null, pickPos );
+
+		PlayShotAnimation();
+
+		float delay = 0.0f;
+		GetShotDelay( ref delay );
+
+		m_nCurrentAttackCount++;
+
+		// Each fired shot schedules the next through InitShot until every bullet of the wave is
+		// spent, so one wave fires BulletCount shots spaced by the shot delay.
+		if ( m_nCurrentAttackCount < m_cs_Data.BulletCount )
+		{
+			Invoke( "InitShot", delay );
+		}
+	}
+
+	public override void OnDestroyWeapon()
+	{
+		for ( int i = 0; i < m_Effect.Length; i++ )
+		{
+			if ( m_Effect[i] != null )
+			{
+				m_Effect[i].DestroyEffect();
+				m_Effect[i] = null;
+			}
+		}
+	}
+
+	protected override void Update()
+	{
+		if ( ! m_bValidity )
+			return;
+
+		base.UpdateActor();
+
+		if ( GameStageManager.Instance.IsStageEnd )
+		{
+			// On stage end every pre-spawned shot is destroyed, fired or not; this runs before the
+			// death check so it also happens after death.
+			for ( int i = 0; i < m_nBulletCnt; i++ )
+			{
+				if ( null != m_Effect[i] )
+				{
+					m_Effect[i].DestroyEffect();
+					m_Effect[i] = null;
+				}
+			}
+		}
+
+		if ( m_bDeath )
+			return;
+
+		if ( IsSpecialMode() )
+		{
+			if ( null != GameStageManager.Instance.CurrentStage )
+			{
+				List<GameActor> iniPlayerActorList = GameStageManager.Instance.CurrentStage.actorMng.GetAllActors();
+				for ( int i = 0; i < iniPlayerActorList.Count; i++ )
+				{
+					// Only living, spawned enemies not already charmed or stunned are switched, so
+					// a stun is never overwritten and the charm is not restarted each frame.
+					if ( iniPlayerActorList[i].IsSpawned()
+						&& iniPlayerActorList[i].CurrentHP > 0
+						&& iniPlayerActorList[i].GetState() != eState.TEMPTATION
+						&& iniPlayerActorList[i].GetState() != eState.STUN )
+					{
+						iniPlayerActorList[i].ChangeState( eState.TEMPTATION, 0 );
+					}
+				}
+
+				var obj = GameStageManager.Instance.CurrentStage.actorMng.Boss_Actors;
+				foreach ( BossActor ba in obj )
+				{
+					if ( ba.GetCurrentState() != eState.SPAWN && ba.m_fHP > 0.0f && ba.GetCurrentState() != eState.TEMPTATION  && ba.GetCurrentState() != eState.STUN   )
+					{
+						ba.ChangeState( eState.TEMPTATION, 0 );
+					}
+				}
+			}
+		}
+	}
+
+
+	protected override void OnTouchStart( Gesture gesture )
+	{
+		if ( m_bPause )
+		{
+			return;
+		}
+
+		// At most two fingers are tracked; a finger already down is ignored.
+		if ( m_CurGestureInfo.Count == 2 )
+		{
+			return;
+		}
+
+		if ( m_CurGestureInfo.ContainsKey( gesture.fingerIndex ) )
+		{
+			return;
+		}
+
+		if ( GameStageManager.Instance.IsStageEnd )
+		{
+			return;
+		}
+
+		int fingerIndex = gesture.fingerIndex;
+
+		bool gradeTouch = false;
+		Vector3 touchPos = gesture.GetTouchToWorldPoint( m_ProjectionPlane.z, true );
+		if ( null != gesture.pickObject  &&
+			gesture.pickObject.layer == LayerMask.NameToLayer( "MoveCollider" ) )
+		{
+			// Only one finger may drive movement; a move touch is refused while another move
+			// finger is held.
+			foreach ( KeyValuePair<int, bool> iter in m_CurGestureInfo )
+			{
+				if ( iter.Value )
+				{
+					return;
+				}
+			}
+
+			// Stores the horizontal offset between touch and player for the drag.
+			m_fMoveDis = touchPos.x - transform.position.x;
+			gradeTouch = true;
+
+			m_bMoveKeydown = false;
+			SetMoveButton( false );
+		}//if object
+
+		if ( !gradeTouch )
+		{
+			Global.Instance.CheckHoldTime( gesture.pickObject );
+		}//if !gradeTouch
+
+		// Records whether this finger is a move finger, which later touches check.
+		m_CurGestureInfo.Add( fingerIndex, gradeTouch );
+	}
+
+	public override void Init( bool relay = false )
+	{
+		OnInit( relay );
+	}
+
+	public void InitWeapon()
+	{
+		this.CreateWeapon();
+	}
+
+	public override void SetSpecialMode( bool b )
+	{
+		OnSetSpecialMode( b );
+	}
+
+	public override void StartWave()
+	{
+		OnStartWave();
+	}
+
+	private void InitShot()
+	{
+		this.FireShot();
+	}
+
+	public override void DestroyWeapon()
+	{
+		OnDestroyWeapon();
+	}
+
+	protected override void TouchStart( Gesture gesture )
+	{
+		OnTouchStart( gesture );
+	}
+}

@@ -1,0 +1,2085 @@
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Protocol;
+
+public class PlayerInfo
+{
+    public eImageDownloadState kakaoFriendStateList;
+
+    public ClientFriendData[] clientFriendLists = new ClientFriendData[3];
+
+    private ClientFriendInfo _clientfriendInfo = new ClientFriendInfo();
+
+    private List<FriendPageInfo> _friendPageList = new List<FriendPageInfo>();
+    private List<InviteFriendPageInfo> _InviteFriendPageList = new List<InviteFriendPageInfo>();
+    private List<ArtifactInvenPageInfo> _artifactInvenPageList = new List<ArtifactInvenPageInfo>();
+    private List<WeaponInvenPageInfo> _weaponInvenPageList = new List<WeaponInvenPageInfo>();
+
+    private List<ClientWeaponData> _clientWeaponList = new List<ClientWeaponData>();
+
+    private List<ClientScoreData> _clientScoreList = new List<ClientScoreData>();
+    private List<ClientScoreData> _friendScoreList = new List<ClientScoreData>();
+
+    private List<MessageData> _messageList = new List<MessageData>();
+    private List<MessagePageInfo> _messageInvenPageInfo = new List<MessagePageInfo>();
+
+    // 캐릭터
+    private List<ClientCharacterData> _clientCharactorList = new List<ClientCharacterData>();
+
+    //펫
+    private List<ClientPetData> _clientPetList = new List<ClientPetData>();
+
+    private List<int> _rankStageList = new List<int>();
+    private List<int> _singleDungeonModeList = new List<int>();
+    private List<int> _modeIDList = new List<int>();
+    private List<StageData> _playerSTageList = new List<StageData>();
+
+    private List<int> _walkThroughModeIDList;
+
+    // Store
+    private List<int> _goldStoreItemIDList;
+
+    private List<ClientStoreItemData> _clientGoldStoreList = new List<ClientStoreItemData>();
+    private List<ClientStoreItemData> _clientHeartStoreList = new List<ClientStoreItemData>();
+    private List<ClientStoreItemData> _clientRubyStoreList = new List<ClientStoreItemData>();
+    private List<ClientStoreItemData> _clientRubyGiftStoreList = new List<ClientStoreItemData>();
+
+    private List<DBC_Attribute_Stage> _storyStageTableList = new List<DBC_Attribute_Stage>();
+	private List<DBC_Store_List> _goldStoreTableList = new List<DBC_Store_List>();
+
+    private List<DBC_Store_List> _aucount_RubyStoreTableList = new List<DBC_Store_List>();
+    private List<NoticeInfo> _storeNoticeTableList;
+
+    private List<ClientArtifactData> _clientArtifactList = new List<ClientArtifactData>();
+
+    private List<ClientWeaponData> m_WeaponBasedOnClassList = new List<ClientWeaponData>();
+
+    private List<BroadcastMessageInfo> _broadcastMessageList = new List<BroadcastMessageInfo>();
+
+    private List<LimitStoreItem> _limitStoreItemDataList = new List<LimitStoreItem>();
+
+    private string _kakaoID;
+    private string _ServerLocalName;
+
+    private string _nickName;
+    private string _kakaoLocalName;
+
+    private bool m_IsGameNameLoadding = false;
+
+    // 이미지
+    private Texture2D _loadMyImage = null;
+
+    // 유저정보
+    private UserInfo _user = new UserInfo();
+
+    // 캐릭 정보
+    private CharInfo _character;
+
+    //펫 정보
+    private PetInfo _pet;
+
+    // 무기 정보
+    private WeaponInfo _weapon;
+
+    // 장비(유물) 정보
+    private ArtifactInfo _artifact = new ArtifactInfo();
+
+    //옵션 정보
+    private OptionInfo _option = new OptionInfo();
+
+    private int m_EquipCharSelectIndex = 0;
+    private int m_EquipClass = 0;
+    private int m_EquipPetIndex = 0;
+
+    private int m_MailClass = 0;
+
+    private int m_SelectStageID = 0;
+    private int m_SelectStageType = 0;
+    private int m_SelectWorldIndex = 0;
+    private int m_SelectActIndex = 0;
+    private int _rank = 0;
+
+    private bool m_bIsShowedStoryStage = false;
+    private bool m_bIsShowedLockZane = false;
+
+    private ClientStoreItemData _buyItemData = null;
+
+    private List<string> _useCashItemList;
+
+    private int m_FriendEquipCharID = 0;
+    private int m_FriendEquipCharLevel = 0;
+    private int m_FriendWeaponID = 0;
+    private int m_FriendWeaponLevel = 0;
+
+    private bool _bIsLevelUp = false;
+    private bool _bIsGetCrystal  = false;
+
+    private int _blueStone            = 0;      
+    private int _recvRuneCount = 0;
+    private int _greenStone  = 0;      
+    private int _purpleStone          = 0;      
+    private int _greyStone            = 0;      
+    private int _goldStone            = 0;      
+
+    private List<string> _friendFBIDList;
+
+    private int _messageCount = 0;
+
+	public ClientFriendInfo clientfriendInfo { get { return _clientfriendInfo; } set { _clientfriendInfo = value; } }
+	public List<FriendPageInfo> friendPageList { get { return _friendPageList; } set { _friendPageList = value; } }   
+    public List<InviteFriendPageInfo> InviteFriendPageList { get { return _InviteFriendPageList; } set { _InviteFriendPageList = value; } }   
+    public List<ArtifactInvenPageInfo> artifactInvenPageList { get { return _artifactInvenPageList; } set { _artifactInvenPageList = value; } }
+	public List<WeaponInvenPageInfo> weaponInvenPageList { get { return _weaponInvenPageList; } set { _weaponInvenPageList = value; } }
+    public List<MessageData> messageList { get { return _messageList; } set { _messageList = value; } }
+	public List<MessagePageInfo> messageInvenPageInfo { get { return _messageInvenPageInfo; } set { _messageInvenPageInfo = value; } }
+    public List<ClientScoreData> clientScoreList { get { return this._clientScoreList; } set { this._clientScoreList = value; } }
+    public List<ClientScoreData> friendScoreList { get { return this._friendScoreList; } set { this._friendScoreList = value; } }
+    public List<ClientCharacterData> clientCharactorList { get { return _clientCharactorList; } set { _clientCharactorList = value; } }
+    public List<ClientPetData> clientPetList { get { return _clientPetList; } set { _clientPetList = value; } }
+    public List<int> rankStageList { get { return _rankStageList; } set { _rankStageList = value; } }
+    public List<int> singleDungeonModeList { get { return _singleDungeonModeList; } set { _singleDungeonModeList = value; } }
+    public List<int> modeIDList { get { return _modeIDList; } set { _modeIDList = value; } }
+    public List<StageData> playerSTageList { get { return _playerSTageList; } set { _playerSTageList = value; } }
+    public List<int> walkThroughModeList { get { return _walkThroughModeIDList; } set { _walkThroughModeIDList = value; } }
+    public List<int> goldStoreItemIDList { get { return _goldStoreItemIDList; } set { _goldStoreItemIDList = value; } }
+    public List<ClientStoreItemData> clientGoldStoreList { get { return _clientGoldStoreList; } set { _clientGoldStoreList = value; } }
+    public List<ClientStoreItemData> clientHeartStoreList { get { return _clientHeartStoreList; } set { _clientHeartStoreList = value; } }
+    public List<ClientStoreItemData> clientRubyStoreList { get { return _clientRubyStoreList; } set { _clientRubyStoreList = value; } }
+    public List<ClientStoreItemData> clientRubyGiftStoreList { get { return _clientRubyGiftStoreList; } set { _clientRubyGiftStoreList = value; } }
+	public List<DBC_Attribute_Stage> storyStageTableList { get { return _storyStageTableList; } set { _storyStageTableList = value; } }
+    public List<DBC_Store_List> goldStoreTableList { get { return _goldStoreTableList; } set { _goldStoreTableList = value; } }
+	public List<DBC_Store_List> aucount_RubyStoreTableList { get { return _aucount_RubyStoreTableList; } set { _aucount_RubyStoreTableList = value; } }
+    public List<NoticeInfo> storeNoticeTableList { get { return _storeNoticeTableList; } set { _storeNoticeTableList = value; } }
+    public List<ClientArtifactData> clientArtifactList { get { return this._clientArtifactList; } set { this._clientArtifactList = value; } }
+    public List<ClientWeaponData> allWeaponList { get { return _clientWeaponList; } set { _clientWeaponList = value; } }
+    public List<ClientWeaponData> getWeaponList { get { return m_WeaponBasedOnClassList; } set { m_WeaponBasedOnClassList = value; } }
+    public List<BroadcastMessageInfo> broadcastMessageList { get { return _broadcastMessageList; } set { _broadcastMessageList = value; } }
+    public List<LimitStoreItem> limitStoreItemDataList { get { return _limitStoreItemDataList; } set { _limitStoreItemDataList = value; } }
+    public string kakaoID { get { return _kakaoID; } set { _kakaoID = value; } }
+    public string ServerLocalName { get { return this._ServerLocalName; } set { this._ServerLocalName = value; } }
+    public string nickName { private get { return _nickName; } set { _nickName = value; } }
+    public string kakaoLocalName { get { return _kakaoLocalName; } set { _kakaoLocalName = value; } }
+    public bool isGameNameLoadding { get { return m_IsGameNameLoadding; } set { m_IsGameNameLoadding = value; } }
+    public UnityEngine.Texture2D loadMyImage { get { return _loadMyImage; } set { _loadMyImage = value; } }
+    public UserInfo user { get { return _user; } set { _user = value; } }
+    public CharInfo character { get { return this._character; } set { this._character = value; } }
+    public PetInfo pet { get { return _pet; } set { _pet = value; } }
+    public WeaponInfo weapon { get { return _weapon; } set { _weapon = value; } }
+    public ArtifactInfo artifact { get { return this._artifact; } set { this._artifact = value; } }
+    public OptionInfo option { get { return this._option; } set { this._option = value; } }
+    public int equipCharSelectIndex { get { return m_EquipCharSelectIndex; } set { m_EquipCharSelectIndex = value; } }
+    public int equipClass { get { return this.m_EquipClass; } set { this.m_EquipClass = value; } }
+
+    public void SetEquipSelectClass(int equipClass)
+    {
+        this.equipClass = equipClass;
+        UpdateWeaponClass(equipClass);
+    }
+
+    //펫
+    public int equipPetIndex { get { return m_EquipPetIndex; } set { m_EquipPetIndex = value; } }
+
+    public int mailClass { get { return m_MailClass; } set { m_MailClass = value; } }
+    public int selectStageID { get { return m_SelectStageID; } set { m_SelectStageID = value; } }
+    public int selectStageType { get { return m_SelectStageType; } set { m_SelectStageType = value; } }
+    public int selectWorldIndex { get { return m_SelectWorldIndex; } set { m_SelectWorldIndex = value; } }
+    public int selectActIndex { get { return m_SelectActIndex; } set { m_SelectActIndex = value; } }
+    public int rank { get { return _rank; } set { _rank = value; } }
+    public bool isShowedStoryStage { get { return m_bIsShowedStoryStage; } set { m_bIsShowedStoryStage = value; } }
+    public bool isShowedLockZane { get { return m_bIsShowedLockZane; } set { m_bIsShowedLockZane = value; } }
+    public ClientStoreItemData buyItemData { get { return _buyItemData; } set { _buyItemData = value; } }
+    public List<string> useCashItemList { get { return _useCashItemList; } set { _useCashItemList = value; } }
+    public int friendEquipCharID { get { return m_FriendEquipCharID; } set { m_FriendEquipCharID = value; } }
+    public int friendEquipCharLevel { get { return m_FriendEquipCharLevel; } set { m_FriendEquipCharLevel = value; } }
+    public int friendWeaponID { get { return m_FriendWeaponID; } set { m_FriendWeaponID = value; } }
+    public int friendWeaponLevel { get { return m_FriendWeaponLevel; } set { m_FriendWeaponLevel = value; } }
+    public bool isLevelUp { get { return this._bIsLevelUp; } set { this._bIsLevelUp = value; } }
+    public bool isGetCrystal { get { return _bIsGetCrystal; } set { _bIsGetCrystal = value; } }
+    public int bluestone { get { return _blueStone; } set { _blueStone = value; } }
+    public int recvRuneCount { get { return _recvRuneCount; } set { _recvRuneCount = value; } }
+    public int greenstone { get { return _greenStone; } set { _greenStone = value; } }
+    public int purplestone { get { return _purpleStone; } set { _purpleStone = value; } }
+    public int greystone { get { return _greyStone; } set { _greyStone = value; } }
+    public int goldstone { get { return _goldStone; } set { _goldStone = value; } }
+    public List<string> kakaoFriendLocalNameList { get { return _friendFBIDList; } set { _friendFBIDList = value; } }
+    public int messageCount { get { return _messageCount; } set { _messageCount = value; } }
+
+    /// <summary>
+    /// The getter for nickName is private, so callers read the name through this method, which
+    /// falls back to "No Name".
+    /// </summary>
+    public string GetKakaoNickName()
+    {
+        if (!string.IsNullOrEmpty(nickName))
+        {
+            return nickName;
+        }
+
+        return "No Name";
+    }
+
+    public void Init()
+    {
+    }
+
+    /// <summary>
+    /// Empties the cached lists. Store lists, the score list for friends, and the currencies are
+    /// not touched.
+    /// </summary>
+    public void DataClear()
+    {
+        if (clientfriendInfo != null)
+        {              
+            clientfriendInfo.m_FriendList.Clear();
+            clientfriendInfo.m_InviteFriendList.Clear();
+        }    
+
+        if (friendPageList != null) friendPageList.Clear();
+        if (InviteFriendPageList != null) InviteFriendPageList.Clear();
+        if (artifactInvenPageList != null) artifactInvenPageList.Clear();
+        if (weaponInvenPageList != null) weaponInvenPageList.Clear();
+        if (m_WeaponBasedOnClassList != null) m_WeaponBasedOnClassList.Clear();
+        if (clientScoreList != null) clientScoreList.Clear();
+        if (messageList != null) messageList.Clear();
+        if (messageInvenPageInfo != null) messageInvenPageInfo.Clear();
+        if (clientCharactorList != null) clientCharactorList.Clear();
+        if (clientPetList != null) clientPetList.Clear();
+        if (rankStageList != null) rankStageList.Clear();
+        if (singleDungeonModeList != null) singleDungeonModeList.Clear();
+        if (modeIDList != null) modeIDList.Clear();
+        if (playerSTageList != null) playerSTageList.Clear();
+        if (clientArtifactList != null) clientArtifactList.Clear();
+        if (_clientWeaponList != null) _clientWeaponList.Clear();
+
+        if (character != null && character.CharDataList != null) character.CharDataList.Clear();
+        if (pet != null && pet.PetDataList != null) pet.PetDataList.Clear();
+        if (weapon != null && weapon.WeaponDetailList != null) weapon.WeaponDetailList.Clear();
+        if (artifact != null && artifact.ArtifactDataList != null) artifact.ArtifactDataList.Clear();
+
+        if (broadcastMessageList != null) broadcastMessageList.Clear();
+        if (storyStageTableList != null) storyStageTableList.Clear();
+    }
+
+    // 카카오 이미지 다운로드가 완료되었는지 확인한다.
+    public bool CheckFriendImageDown()
+    {
+        if (kakaoFriendStateList == eImageDownloadState.End)
+        {
+            return true;
+        }
+
+        return false;
+    }
+
+    public ClientScoreData GetScoreData(string kakaoID)
+    {
+        return _clientScoreList.Find(d => d.kakaoID == kakaoID);
+    }
+
+    /// <summary>
+    /// Updates every entry matching the ID, not only the first.
+    /// </summary>
+    public void SetHighScore(string kakaoID, int score)
+    {
+        for (int i = 0; i < _clientScoreList.Count; i++)
+        {
+            if (_clientScoreList[i].kakaoID == kakaoID)
+            {
+                _clientScoreList[i].highScore = score;
+            }
+        }
+    }
+
+    public BroadcastMessageInfo GetBroadcastMessageData(int index)
+    {        
+        return _broadcastMessageList.Find(d => d.priorityNum == index);
+    }
+
+    public int GetBroadcastMessageCount()
+    {
+        return _broadcastMessageList.Count;
+    }
+
+    /// <summary>
+    /// Gives priorityNum in reverse order, so the last element gets 0 and the first gets Count-1.
+    /// GetBroadcastMessageData searches by this number.
+    /// </summary>
+    public void SortingBroadcastMessage(List<BroadcastMessageInfo> data)
+    {
+        int pagecount = data.Count - 1;
+
+        for (int i = 0; i < data.Count; i++)
+        {
+            data[i].priorityNum = pagecount;
+            pagecount--;
+        }
+    }
+
+    public void SetHeartSentTime(string kakaoID , int nextHeartTime , DateTime sendTime )
+    {
+        if(clientfriendInfo.m_FriendList.ContainsKey(kakaoID))
+        {
+            clientfriendInfo.m_FriendList[kakaoID].nextHeartFlag = nextHeartTime;
+            clientfriendInfo.m_FriendList[kakaoID].heartSentTime = sendTime;
+        }
+    }
+
+    public void SetInvitedTime(string kakaoID, int nextIviteTime, DateTime invitedTime)
+    {
+        if (clientfriendInfo.m_InviteFriendList.ContainsKey(kakaoID))
+        {
+            clientfriendInfo.m_InviteFriendList[kakaoID].nextInviteFlag = nextIviteTime;
+            clientfriendInfo.m_InviteFriendList[kakaoID].invitedTime = invitedTime;
+        }
+    }
+
+    /// <summary>
+    /// Your own ID returns your nickName. An unknown friend returns an empty string.
+    /// </summary>
+    public string GetFriendName(string kakaoFriendID)
+    {
+        if (this.kakaoID == kakaoFriendID)
+        {
+            return nickName;
+        }
+
+        ClientFriendData data = GetClientFriendData(kakaoFriendID);
+
+        if (data != null)
+        {
+            return data.userName;
+        }
+
+        return string.Empty;
+        
+    }
+
+    public void UpdateFriendData(List<ClientScoreData> list)
+    {
+        for (int i = 0; i < list.Count; i++)
+        {
+            ClientFriendData clientFriend = GetClientFriendData(list[i].kakaoID);
+
+            if (clientFriend == null)
+                continue;
+        }
+
+        GamePlayerListManager.Instance.updateTeamMateBase();
+    }
+
+    /// <summary>
+    /// The friend list is searched before invitees.
+    /// </summary>
+    public ClientFriendData GetClientFriendAllData(string kakaoFriendID)
+    {
+        ClientFriendData data = GetClientFriendData(kakaoFriendID);
+
+        if (data == null)
+        {
+            data = GetInviteFriendData(kakaoFriendID);
+        }
+
+        return data;
+    }
+
+    public ClientFriendData GetClientFriendData(string kakaoFriendID)
+    {
+        ClientFriendData data = null;
+
+        if (!clientfriendInfo.m_FriendList.TryGetValue(kakaoFriendID, out data ))
+        {
+            return null;
+        }
+
+        return data;
+    }
+
+    public ClientFriendData GetRankDungeonClientFriendData(string kakaoFriendID)
+    {
+        ClientFriendData data = null;
+
+        if (!clientfriendInfo.m_BestFriendList.TryGetValue(kakaoFriendID, out data))
+        {
+            return null;
+        }
+
+        return data;
+    }
+
+    public ClientFriendData GetInviteFriendData(string kakaoFriendID)
+    {
+        ClientFriendData data = null;
+
+        if (!clientfriendInfo.m_InviteFriendList.TryGetValue(kakaoFriendID, out data))
+        {
+            return null;
+        }
+
+        return data;
+    }
+
+    public Protocol.CharacterData GetCharacterData(int id)
+    {
+        CharacterData data = null;
+
+        if (!character.CharDataList.TryGetValue(id, out data))
+        {
+            return null;
+        }
+
+        return data;
+    }
+
+    /// <summary>
+    /// True when any owned character's table row has this class.
+    /// </summary>
+    public bool GetIsEquipChar(int typeClass)
+    {
+        foreach (var element in character.CharDataList)
+        {
+            DBC_Attribute_Char data = DBC_Attribute_Char.GetById(element.Key);
+
+            if (data != null)
+            {
+                if (data.Class == typeClass)
+                {
+                    return true;
+                }
+            }
+        }
+
+        return false;
+    }
+
+    public ClientCharacterData GetCharacterClass(int typeClass)
+    {
+        foreach (var element in character.CharDataList)
+        {
+            ClientCharacterData data = GetClientCharacterDataID(element.Key);
+
+            if (data != null)
+            {
+                if (data._charData.Class == typeClass)
+                {
+                    return data;
+                }
+            }
+        }
+
+        return null;
+    }
+
+    public bool GetisStageData(int stageID)
+    {
+        if (this.playerSTageList.Find(d => d.StageID == stageID) != null)
+        {
+            return true;
+        }
+
+        return false;
+    }
+
+    public ClientCharacterData GetCurrentCharacter()
+    {
+        return GetClientCharacterDataID(character.EquipCharacterID);
+    }
+
+    public ClientPetData GetCurrentPet()
+    {
+        return GetPetStoreDataID(pet.EquipPetID);
+    }
+
+    public ClientCharacterData GetClientCharacterDataIndex(int index)
+    {
+        return _clientCharactorList.Find(d => d.SlotIndex == index);
+    }
+
+    public ClientPetData GetClientPetDataIndex(int index)
+    {
+        return _clientPetList.Find(d => d.SlotIndex == index);
+    }
+
+    public ClientCharacterData GetClientCharacterDataID(int id)
+    {
+        return _clientCharactorList.Find(d => d._charData.ID == id);        
+    }
+
+    public ClientPetData GetPetStoreDataID(int id)
+    {
+        return _clientPetList.Find(d => d._petData.ID == id);
+    }
+
+    /// <summary>
+    /// Returns true when the owned count of this artifact is greater than the number of slots
+    /// already holding it, meaning a copy is free to equip. Example: Count 2 with 1 slot used
+    /// leaves 1 free, so the result is true.
+    /// </summary>
+    public bool isContainSymbol(ClientArtifactData symbol)
+    {
+        if (symbol.symbolData == null)
+        {
+            return false;
+        }
+
+        // This reads symbolData.Count, the owned quantity, not a list length.
+        int count = symbol.symbolData.Count;
+
+        for (int i = 0; i < artifact.SlotList.Count; i++)
+        {
+            if (artifact.SlotList[i].ArtifactID == symbol.baseArtifact.ID)
+            {
+                count--;
+            }
+        }
+
+        if (count > 0)
+        {
+            return true;
+        }
+
+        return false;
+    }
+
+    /// <summary>
+    /// Replaces an entry with the same ID instead of adding a duplicate.
+    /// </summary>
+    public void AddArtifactData(ArtifactData data)
+    {
+        for (int i = 0; i < artifact.ArtifactDataList.Count; i++)
+        {
+            if (artifact.ArtifactDataList[i].ID == data.ID)
+            {
+                artifact.ArtifactDataList[i] = data;
+                return;
+            }
+        }
+
+        artifact.ArtifactDataList.Add(data);
+    }
+
+    public ClientArtifactData GetClientArtifactData(int id)
+    {
+        return clientArtifactList.Find(d => d.baseArtifact.ID == id);
+    }
+
+    public Protocol.ArtifactData GetArtifactData(int id)
+    {
+        return artifact.ArtifactDataList.Find(d => d.ID == id);
+    }
+
+    public ArtifactSlotData GetArtifactSlotData(int slot)
+    {
+        return artifact.SlotList.Find(d => d.SlotNum == slot);
+    }
+
+    public ClientWeaponData GetCurrentClientWeaponData()
+    {
+        ClientCharacterData clichar = GetCurrentCharacter();
+
+        if (clichar != null && clichar.charInfo != null)
+        {
+            return GetClientWeaponData(clichar.charInfo.EquipWeaponDetail);
+        }
+
+        return null;
+    }
+
+    /// <summary>
+    /// Returns 0 when there is no current character.
+    /// </summary>
+    public ulong GetCurCharWeaponId()
+    {
+        ClientCharacterData clichar = GetCurrentCharacter();
+
+        if (clichar != null)
+        {
+            return clichar.charInfo.EquipWeaponDetail;
+        }
+
+        return 0;
+    }
+
+    public ClientWeaponData GetClientWeaponData(ulong id)
+    {
+        return _clientWeaponList.Find(d => d._weapon.UID == id);
+    }
+
+    public ClientWeaponData GetClientWeaponDataClass(int index)
+    {
+        return m_WeaponBasedOnClassList.Find(d => d.m_Index == index);
+    }
+
+    /// <summary>
+    /// True when the table row exists and no owned weapon of the same sort has a higher grade.
+    /// </summary>
+    public bool GetIsWeaponUpgradeData(int id)
+    {
+        DBC_Attribute_Weapon baseWeapon = DBC_Attribute_Weapon.GetById(id);
+
+        if (baseWeapon != null)
+        {
+            ClientWeaponData data = _clientWeaponList.Find(d => d.baseWeapon.WeaponSort == baseWeapon.WeaponSort && d.baseWeapon.Grade > baseWeapon.Grade);
+
+            if (data != null)
+            {
+                return false;
+            }
+
+            return true;
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// Appends without checking for duplicates. The client entry is added only when the table row
+    /// exists, and is marked new.
+    /// </summary>
+    public void AddWeaponData(WeaponDetail data)
+    {
+        weapon.WeaponDetailList.Add(data);
+
+        DBC_Attribute_Weapon weaponData = DBC_Attribute_Weapon.GetById(data.ID);
+
+        if (weaponData != null)
+        {
+            ClientWeaponData clientData = new ClientWeaponData();
+            clientData.isNew = true;
+            clientData.baseWeapon = weaponData;
+            clientData._weapon = data;
+            _clientWeaponList.Add(clientData);
+        }
+    }
+
+    public MessageData GetMessageData(string index)
+    {
+        return this.messageList.Find(d => d.Id == index);
+    }
+
+    public MessagePageInfo GetMessagePageData(int index)
+    {
+        return this.messageInvenPageInfo.Find(d => d.pageIndex == index);
+    }
+
+    public FriendPageInfo GetFriendPageData(int index)
+    {
+        return this.friendPageList.Find(d => d.pageIndex == index);
+    }
+
+    public InviteFriendPageInfo GetInviteFriendPageData(int index)
+    {
+        return this.InviteFriendPageList.Find(d => d.pageIndex == index);
+    }
+
+    public ArtifactInvenPageInfo GetSymbolInvenPageData(int index)
+    {
+        return this.artifactInvenPageList.Find(d => d.pageIndex == index);
+    }
+
+    public WeaponInvenPageInfo GetWeaponInvenPageData(int index)
+    {
+        return weaponInvenPageList.Find(d => d.pageIndex == index);
+    }
+
+    public ClientStoreItemData GetGoldStoreData(int index)
+    {
+        return this._clientGoldStoreList.Find(d => d.index == index);
+    }
+
+    public ClientStoreItemData GetHeartStoreData(int index)
+    {
+        return this._clientHeartStoreList.Find(d => d.index == index);
+    }
+
+    public ClientStoreItemData GetRubyStoreData(int index)
+    {
+        return this._clientRubyStoreList.Find(d => d.index == index);
+    }
+
+    public ClientStoreItemData GetRubyGiftStoreData(int index)
+    {
+        return this._clientRubyGiftStoreList.Find(d => d.index == index);
+    }
+
+    public int GetGoldStoreCount()
+    {
+        return this._clientGoldStoreList.Count;
+    }
+
+    public int GetHeartStoreCount()
+    {
+        return this._clientHeartStoreList.Count;
+    }
+
+    public int GetRubyStoreCount()
+    {
+        return this._clientRubyStoreList.Count;
+    }
+
+    public int GetRubyGiftStoreCount()
+    {
+        return this._clientRubyGiftStoreList.Count;
+    }
+
+    public int GetClientCharCount() { return _clientCharactorList.Count; }
+
+    public int GetClientPetCount() { return _clientPetList.Count; }
+
+    public int GetMessagePageCount() { return _messageInvenPageInfo.Count; }
+
+    public int GetHeartGiftFriendPageCount() { return _friendPageList.Count; }
+
+    public int GetInviteFriendPageCount() { return _InviteFriendPageList.Count; }
+
+    public int GetSymbolInvenPageCount() { return artifactInvenPageList.Count; }
+
+    public int GetWeaponInvenPageCount() { return weaponInvenPageList.Count; }
+
+    public bool GetIsWeaponData()
+    {
+        for (int i = 0; i < m_WeaponBasedOnClassList.Count; i++)
+        {
+            if(m_WeaponBasedOnClassList[i]._weapon != null)
+            {
+                return true;
+            }
+        }
+
+        return false;
+    }
+
+    public bool GetIsComicCodexData(int id)
+    {
+        return character.CharDataList.ContainsKey(id);
+    }
+
+    public bool GetIsbestiaryData(int id)
+    {
+        return pet.PetDataList.ContainsKey(id);
+    }
+
+    /// <summary>
+    /// Returns the highest Map_Level cleared in the given world, or 0 when nothing is cleared.
+    /// </summary>
+    public int GetStageClearDifficult(int actIndex)
+    {
+        int highestDifficulty = 0;
+
+        for (int i = 0; i < playerSTageList.Count; i++)
+        {
+            int stageId = playerSTageList[i].StageID;
+
+            DBC_Attribute_Stage data = DBC_Attribute_Stage.GetById(stageId);
+
+            if (data != null)
+            {
+                if (data.WorldID == actIndex)
+                {
+                    if (highestDifficulty < data.Map_Level)
+                    {
+                        highestDifficulty = data.Map_Level;
+                    }
+                }
+            }
+        }
+
+        return highestDifficulty;
+    }
+
+    /// <summary>
+    /// Counts characters whose level is at or above the given level, despite the method name.
+    /// </summary>
+    public int GetCharCountLowerEqual(int level)
+    {
+        int count = 0;
+
+        foreach (var element in character.CharDataList)
+        {
+            DBC_Attribute_Char data = DBC_Attribute_Char.GetById(element.Key);
+
+            if (data != null)
+            {
+                if (data.Level >= level)
+                {
+                    count++;
+                }
+            }
+        }
+
+        return count;
+    }
+
+    public int GetMagicFortressClearStarCount()
+    {
+        int clearStarSum = 0;
+
+        for (int i = 0; i < playerSTageList.Count; i++)
+        {
+            int stageId = playerSTageList[i].StageID;
+
+            DBC_Attribute_Stage data = DBC_Attribute_Stage.GetById(stageId);
+
+            if (data != null)
+            {
+                if (data.StageTableName == (int)Type_StageTable.Story)
+                {
+                    clearStarSum += CalculateStarScore(playerSTageList[i].Score, data.PerfectScore);
+                }
+            }
+        }
+
+        return clearStarSum;
+    }
+
+    /// <summary>
+    /// Maps score against perfectScore to 1-3 stars. Any cleared entry earns at least 1 star, even
+    /// with score 0. Example: score 660, perfect 1000 gives 0.66 and 2 stars; 999 gives 2; 1000 or
+    /// more is capped at 1.0 and gives 3. A perfectScore of 0 makes the float division produce
+    /// infinity or NaN; NaN fails every comparison and returns 0.
+    /// </summary>
+    public int CalculateStarScore(float score, float perfectScore)
+    {
+        // Mathf.Min caps the ratio at 1, so going over the perfect score still counts as 3 stars.
+        float persent = Mathf.Min(1f, score / perfectScore);
+
+        if (persent < 0.66f)
+        {
+            return 1;
+        }
+        else if (persent >= 0.66f && persent < 1.0f)
+        {
+            return 2;
+        }
+        else if (persent >= 1.0f)
+        {
+            return 3;
+        }
+
+        return 0;
+    }
+
+    public int GetClearStarPerActIndex(int worldID)
+    {
+        int clearStarSum = 0;
+
+        for (int i = 0; i < playerSTageList.Count; i++)
+        {
+            int stageId = playerSTageList[i].StageID;
+
+            DBC_Attribute_Stage data = DBC_Attribute_Stage.GetById(stageId);
+
+            if (data != null)
+            {
+                if (data.WorldID == worldID)
+                {
+                    clearStarSum += CalculateStarScore(playerSTageList[i].Score, data.PerfectScore);
+                }
+            }
+        }
+
+        return clearStarSum;
+    }
+
+    public int GetArtifactCountBasedGrade(int grade)
+    {
+        int count = 0;
+
+        for (int i = 0; i < artifact.ArtifactDataList.Count; i++)
+        {
+            DBC_Attribute_Artifact artifactData = DBC_Attribute_Artifact.GetById(artifact.ArtifactDataList[i].ID);
+
+            if (artifactData != null)
+            {
+                if (artifactData.Grade == grade)
+                {
+                    count++;
+                }
+            }
+        }
+
+        return count;
+    }
+
+    public int GetPetCountBasedGrade()
+    {
+        int count = 0;
+
+        foreach (var element in pet.PetDataList)
+        {
+            DBC_Attribute_Pet data = DBC_Attribute_Pet.GetById(element.Key);
+
+            if (data != null)
+            {
+                if (data.Level > 0)
+                {
+                    count++;
+                }
+            }
+        }
+
+        return count;
+    }
+
+    /// <summary>
+    /// Counts weapons at or above the grade, despite the method name.
+    /// </summary>
+    public int GetWeaponCountLowerEqualGrade(int grade)
+    {
+        int count = 0;
+
+        for (int i = 0; i < _clientWeaponList.Count; i++)
+        {
+            if (_clientWeaponList[i].baseWeapon.Grade >= grade)
+            {
+                count++;
+            }
+        }
+
+        return count;
+    }
+
+    /// <summary>
+    /// Returns the highest Map_Level among cleared stages of this table type.
+    /// </summary>
+    public int GetIsStoryStageCleard(int typeWeek)
+    {
+        int highestMapLevel = 0;
+
+        for (int i = 0; i < playerSTageList.Count; i++)
+        {
+            int stageId = playerSTageList[i].StageID;
+
+            DBC_Attribute_Stage data = DBC_Attribute_Stage.GetById(stageId);
+
+            if (data != null)
+            {
+                //스토리모드
+                if (data.StageTableName == typeWeek)
+                {
+                    if (highestMapLevel < data.Map_Level)
+                    {
+                        highestMapLevel = data.Map_Level;
+                    }
+                }
+            }
+        }
+
+        return highestMapLevel;
+    }
+
+    public bool GetIsWalkThroughModeIDSearch(int stageID)
+    {
+        if (walkThroughModeList != null)
+        {
+            int curModeIDIndex = walkThroughModeList.FindIndex(d => d == stageID);            
+
+            if (curModeIDIndex == (-1))
+            {
+                return false;
+            }
+
+            return true;
+        }
+
+        return false;
+    }
+
+    public void SetUserInfo()
+    {
+        if (Global.isNameChanged)
+        {
+            Global.g_PID.nickName = Global.g_PID.user.NickName;           
+        }
+    }
+
+    public void RefreshChar()
+    {
+        for (int i = 0; i < clientCharactorList.Count; i++)
+        {
+            _clientCharactorList[i].m_IsClear = true;;
+        }
+    }
+
+    /// <summary>
+    /// Matches owned characters to slots by Class, so each class keeps one slot. A later owned
+    /// entry of the same class overwrites an earlier one.
+    /// </summary>
+    public void UpdateChar()
+    {  
+        foreach (var element in character.CharDataList)
+        {
+            DBC_Attribute_Char data = DBC_Attribute_Char.GetById(element.Key);
+
+            if (data != null)
+            {
+                int curModeIDIndex = clientCharactorList.FindIndex(d => d._charData.Class == data.Class);
+                
+                if (curModeIDIndex != -1)
+                {
+                    _clientCharactorList[curModeIDIndex]._charData = data;
+                    _clientCharactorList[curModeIDIndex].charInfo = element.Value;
+                    _clientCharactorList[curModeIDIndex].m_IsClear = true;
+                }
+            }
+        }
+
+        // Friend picks are recomputed here because they depend on the slot data just updated.
+        SetCharactersChooseFriend();
+    }
+
+    /// <summary>
+    /// Picks two random characters. The first is any owned character; the second is chosen among
+    /// owned slots at the highest table Level. Each pick also records its equipped weapon ID. Every
+    /// value is reset to 0 first, so with no owned characters or no weapon found, the result stays
+    /// 0.
+    /// </summary>
+    public void SetCharactersChooseFriend()
+    {
+        m_FriendEquipCharID = 0;
+        m_FriendWeaponID = 0;
+
+        m_FriendEquipCharLevel = 0;
+        m_FriendWeaponLevel = 0;
+
+        List<int> mainList = new List<int>();
+
+        foreach (var element in character.CharDataList)
+        {
+            mainList.Add(element.Key);
+        }
+
+        if (mainList.Count > 0)
+        {
+            // Random.Range with int bounds excludes the maximum, so the index is always valid.
+            m_FriendEquipCharID = mainList[UnityEngine.Random.Range(0, mainList.Count)];
+
+            ClientCharacterData charData = GetClientCharacterDataID(m_FriendEquipCharID);
+
+            if (charData != null)
+            {
+                if(charData.charInfo != null)
+                {
+                    ClientWeaponData weaponClient = Global.g_PID.GetClientWeaponData(charData.charInfo.EquipWeaponDetail);
+                    if (weaponClient != null)
+                    {
+                        m_FriendWeaponID = weaponClient.baseWeapon.ID;
+                    }
+                }
+            }
+        }
+
+        mainList.Clear();
+
+        int maxLevel = 0;
+
+        // Only slots with charInfo set count as owned; placeholder slots have it null.
+        for (int i = 0; i < clientCharactorList.Count; i++)
+        {
+            if (clientCharactorList[i].charInfo != null)
+            {
+                if (maxLevel < clientCharactorList[i]._charData.Level)
+                {
+                    maxLevel = clientCharactorList[i]._charData.Level;
+                }
+            }
+        }
+
+        for (int i = 0; i < clientCharactorList.Count; i++)
+        {
+            if (clientCharactorList[i].charInfo != null)
+            {
+                if (maxLevel == clientCharactorList[i]._charData.Level)
+                {
+                    mainList.Add(clientCharactorList[i]._charData.ID);
+                }
+            }
+        }
+
+        if (mainList.Count > 0)
+        {
+            m_FriendEquipCharLevel = mainList[UnityEngine.Random.Range(0, mainList.Count)];
+
+            ClientCharacterData charLevelData = GetClientCharacterDataID(m_FriendEquipCharLevel);
+            if (charLevelData != null)
+            {
+                if (charLevelData.charInfo != null)
+                {
+                    ClientWeaponData weaponClient = Global.g_PID.GetClientWeaponData(charLevelData.charInfo.EquipWeaponDetail);
+                    if (weaponClient != null)
+                    {
+                        m_FriendWeaponLevel = weaponClient.baseWeapon.ID;
+                    }
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Refuses a character whose class is already owned, because each class has one slot. An
+    /// existing ID of that class is therefore never replaced here either, since GetIsEquipChar
+    /// already finds it.
+    /// </summary>
+    public void AddCharecter(int charId, CharacterData data)
+    {
+        if (data != null)
+        {
+            DBC_Attribute_Char charData = DBC_Attribute_Char.GetById(charId);
+
+            if (GetIsEquipChar(charData.Class) == false)
+            {
+                if (!character.CharDataList.ContainsKey(charId))
+                {
+                    character.CharDataList.Add(charId, data);
+                }
+                else
+                {
+                    character.CharDataList[charId] = data;
+                }
+            }
+            else
+            {
+                Debug.LogError("Class Type AddCharecter : " + charId);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Creates one placeholder slot per class, for OrderNum 1 to 10 in order, using the level-0
+    /// table row. Owned data is then filled in by UpdateChar. A missing class or row is skipped,
+    /// and SlotIndex stays consecutive.
+    /// </summary>
+    public void SetCharInfo()
+    {
+        clientCharactorList.Clear();
+
+        int slideCount = 0;
+
+        for (int i = 1; i <= 10; i++)
+        {
+            DBC_Type_Class classData = DBC_Type_Class.First(d => d.OrderNum == i);
+
+            if (classData != null)
+            {
+                DBC_Attribute_Char charData = DBC_Attribute_Char.First(d => d.Class == classData.ID && d.Level == 0);
+
+                if (charData != null)
+                {
+                    ClientCharacterData clientData = new ClientCharacterData();
+                    clientData._charData = charData;
+                    clientData.charInfo = null;
+                    clientData.SlotIndex = slideCount;
+                    slideCount++;
+                    clientCharactorList.Add(clientData);
+                }
+            }
+        }
+
+        UpdateChar();
+    }
+
+    public void RefreshPet()
+    {
+        for (int i = 0; i < clientPetList.Count; i++)
+        {
+            _clientPetList[i].m_IsClear = true;
+        }
+    }
+
+    /// <summary>
+    /// Matches owned pets to slots by Class, in the same way as UpdateChar.
+    /// </summary>
+    public void UpdatePet()
+    {
+        foreach (var element in pet.PetDataList)
+        {
+            DBC_Attribute_Pet data = DBC_Attribute_Pet.GetById(element.Key);
+
+            if (data != null)
+            {
+                int curModeIDIndex = this._clientPetList.FindIndex(d => d._petData.Class == data.Class);
+
+                if (curModeIDIndex != -1)
+                {
+                    _clientPetList[curModeIDIndex]._petData = data;
+                    _clientPetList[curModeIDIndex].petInfo = element.Value;
+                    _clientPetList[curModeIDIndex].m_IsClear = true;
+                }
+            }
+        }
+    }
+
+    public void AddPet(int petId, PetData data)
+    {
+        if (data != null)
+        {
+            if (!pet.PetDataList.ContainsKey(petId))
+            {
+                pet.PetDataList.Add(petId, data);
+            }
+            else
+            {
+                pet.PetDataList[petId] = data;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Works like SetCharInfo but covers pet OrderNum 1 to 17. It also records the equipped pet's
+    /// table row for game start.
+    /// </summary>
+    public void SetPetInfo()
+    {
+        _clientPetList.Clear();
+
+        Global.g_gameStartPlayerInfo.PetData = DBC_Attribute_Pet.GetById(pet.EquipPetID);
+
+        int slideCount = 0;
+
+        for (int i = 1; i <= 17; i++)
+        {
+            DBC_Type_Pet classData = DBC_Type_Pet.First(d => d.OrderNum == i);
+
+            if (classData != null)
+            {
+                DBC_Attribute_Pet petData = DBC_Attribute_Pet.First(d => d.Class == classData.ID && d.Level == 0);
+
+                if (petData != null)
+                {
+                    ClientPetData clientData = new ClientPetData();
+                    clientData._petData = petData;
+                    clientData.petInfo = null;
+                    clientData.SlotIndex = slideCount;
+                    slideCount++;
+                    _clientPetList.Add(clientData);
+                }
+            }
+        }
+
+        UpdatePet();
+    }
+    /// <summary>
+    /// Sorts in place by descending Grade, because com2 is compared to com1.
+    /// </summary>
+    public void SortingArtifactList(List<ClientArtifactData> com)
+    {
+        com.Sort(delegate(ClientArtifactData com1, ClientArtifactData com2) {
+            return com2.baseArtifact.Grade.CompareTo(com1.baseArtifact.Grade);
+        });
+    }
+
+    /// <summary>
+    /// Builds the artifact list in two parts. Owned artifacts come first, sorted by grade
+    /// descending. They are followed by every table artifact not owned, with symbolData left null
+    /// so they can be shown as unowned. Page lists are rebuilt at the end.
+    /// </summary>
+    public void SetArtifactInfo()
+    {
+        clientArtifactList.Clear();
+
+        if (artifact.ArtifactDataList != null)
+        {
+            for (int i = 0; i < artifact.ArtifactDataList.Count; i++)
+            {
+                DBC_Attribute_Artifact baseArtifact = DBC_Attribute_Artifact.GetById(artifact.ArtifactDataList[i].ID);
+
+                if (baseArtifact != null)
+                {
+                    ClientArtifactData clientData = new ClientArtifactData();
+                    clientData.baseArtifact = baseArtifact;
+                    clientData.symbolData = artifact.ArtifactDataList[i];
+                    clientArtifactList.Add(clientData);
+                }
+            }
+        }
+
+        // The sort runs before the unowned entries are appended, so those entries keep table order
+        // after the owned ones.
+        if (clientArtifactList.Count > 1)
+        {
+            SortingArtifactList(clientArtifactList);
+        }        
+
+        List<DBC_Attribute_Artifact> baseArtifactList = DBC_Attribute_Artifact.Select();
+
+        for (int i = 0; i < baseArtifactList.Count; i++)
+        {
+            // Skips table artifacts already present as owned, so each artifact ID appears once.
+            int dataIdx = clientArtifactList.FindIndex(d => d.baseArtifact.ID == baseArtifactList[i].ID);
+
+            if (dataIdx == -1)
+            {
+                ClientArtifactData clientData = new ClientArtifactData();
+                clientData.baseArtifact = baseArtifactList[i];
+                clientData.symbolData = null;
+                clientArtifactList.Add(clientData);
+            }
+        }
+
+        InitArtifactInvenPageList();
+    }
+
+    /// <summary>
+    /// True when some owned artifact has spare copies and is below grade 4. Grade 4 is excluded
+    /// from upgrading.
+    /// </summary>
+    public bool GetCanUpgradeArtifact()
+    {
+        for (int i = 0; i < artifact.ArtifactDataList.Count; i++)
+        {
+            DBC_Attribute_Artifact data = DBC_Attribute_Artifact.GetById(artifact.ArtifactDataList[i].ID);
+
+            if (data != null)
+            {
+                if (artifact.ArtifactDataList[i].Count > 0 && data.Grade != 4)
+                {
+                    return true;
+                }
+            }
+        }
+
+        return false;
+    }
+
+    /// <summary>
+    /// Same rule as above, limited to artifacts whose grade matches the given base.
+    /// </summary>
+    public bool GetCanUpgradeBaseArtifact(DBC_Attribute_Artifact baseArtifat)
+    {
+        if (baseArtifat == null)
+        {
+            return false;
+        }
+
+        for (int i = 0; i < artifact.ArtifactDataList.Count; i++)
+        {
+            if (artifact.ArtifactDataList[i].Count > 0)
+            {
+                DBC_Attribute_Artifact data = DBC_Attribute_Artifact.GetById(artifact.ArtifactDataList[i].ID);
+
+                if (data != null)
+                {
+                    if (baseArtifat.Grade == data.Grade && data.Grade != 4)
+                    {
+                        return true;
+                    }
+                }
+            }
+        }
+
+        return false;
+    }
+
+    private int GetWeaponUpgradeLevel(int WeaponSort)
+    {
+        int highestGrade = 0;
+
+        for (int i = 0; i < weapon.WeaponDetailList.Count; i++)
+        {
+            int WeaponId = weapon.WeaponDetailList[i].ID;
+
+            DBC_Attribute_Weapon data = DBC_Attribute_Weapon.GetById(WeaponId);
+
+            if (data != null)
+            {
+                if (data.WeaponSort == WeaponSort)
+                {
+                    if (data.Grade > highestGrade)
+                    {
+                        highestGrade = data.Grade;
+                    }
+                }
+            }
+        }
+
+        return highestGrade;
+    }
+
+    /// <summary>
+    /// Rebuilds the per-class weapon view and its pages. FindAll returns a new list, so any earlier
+    /// reference taken through getWeaponList keeps the old contents after this runs.
+    /// </summary>
+    public void UpdateWeaponClass(int classChar)
+    {
+        m_WeaponBasedOnClassList.Clear();
+        m_WeaponBasedOnClassList = _clientWeaponList.FindAll(d => d.baseWeapon.UsageClass == classChar);
+
+        if (m_WeaponBasedOnClassList.Count > 1)
+        {
+            SortingWeapon(m_WeaponBasedOnClassList);
+        }
+
+        // Pages are built from the filtered, sorted list, so this must come after the filter and
+        // the sort.
+        InitWeaponInvenPageList();
+    }
+
+    /// <summary>
+    /// Sorts in place by ascending RankType.
+    /// </summary>
+    public void SortingWeapon(List<ClientWeaponData> com)
+    {
+        com.Sort(delegate(ClientWeaponData com1, ClientWeaponData com2) {
+            return com1.baseWeapon.RankType.CompareTo(com2.baseWeapon.RankType);
+        });
+    }
+
+    public void SetWeaponInfo()
+    {
+        _clientWeaponList.Clear();
+
+        for (int i = 0; i < weapon.WeaponDetailList.Count; i++)
+        {
+            int WeaponId = weapon.WeaponDetailList[i].ID;
+
+            DBC_Attribute_Weapon data = DBC_Attribute_Weapon.GetById(WeaponId);
+
+            if (data != null)
+            {
+                ClientWeaponData clientData = new ClientWeaponData();
+                clientData.baseWeapon = data;
+                clientData._weapon = weapon.WeaponDetailList[i];
+                _clientWeaponList.Add(clientData);
+            }
+        }
+
+        // Refreshes the class view from the rebuilt full list, keeping the current equipClass.
+        UpdateWeaponClass(m_EquipClass);
+    }
+    
+    /// <summary>
+    /// Removes only the first mail with this ID. The count is refreshed even when nothing was
+    /// removed.
+    /// </summary>
+    public void DeleteMail(string id)
+    {
+        int DeleteMailIdx = messageList.FindIndex(d => d.Id == id);
+
+        if (DeleteMailIdx != -1)
+        {
+            messageList.RemoveAt(DeleteMailIdx);
+        }
+
+        Global.g_PID.messageCount = messageList.Count;
+    }
+
+    public void SetMailList()
+    {
+        InitMailPageList();
+    }
+
+    /// <summary>
+    /// Splits clientArtifactList into pages of 12. Example: 25 entries give pages 0 and 1 with 12
+    /// each, and page 2 with 1. An empty list produces no pages.
+    /// </summary>
+    public void InitArtifactInvenPageList()
+    {
+        artifactInvenPageList.Clear();
+
+        int maxCount = 12;
+
+        int pagecount = 0;
+        int datacount = 0;
+
+        ArtifactInvenPageInfo pageInfo = null;
+
+        for (int i = 0; i < clientArtifactList.Count; i++)
+        {
+            int remainCout = datacount % maxCount;
+
+            if (remainCout == 0)
+            {
+                pageInfo = new ArtifactInvenPageInfo();
+
+                if (pageInfo != null)
+                {
+                    pageInfo.pageIndex = pagecount;
+                    artifactInvenPageList.Add(pageInfo);
+                    pagecount++;
+                }
+            }
+
+            if (pageInfo != null)
+            {
+                pageInfo.symbolID.Add(clientArtifactList[i].baseArtifact.ID);
+            }
+
+            datacount++;
+        }
+    }
+
+    /// <summary>
+    /// Uses 12 weapons per page, keyed by UID, taken from the class-filtered list.
+    /// </summary>
+    public void InitWeaponInvenPageList()
+    {
+        weaponInvenPageList.Clear();
+
+        int maxCount = 12;
+
+        int pageCount = 0;
+        int dataCount = 0;
+
+        WeaponInvenPageInfo pageInfo = null;
+
+        for (int i = 0; i < m_WeaponBasedOnClassList.Count; i++)
+        {
+            int remainCout = dataCount % maxCount;
+
+            if (remainCout == 0)
+            {
+                pageInfo = new WeaponInvenPageInfo();
+
+                if (pageInfo != null)
+                {
+                    pageInfo.pageIndex = pageCount;
+                    weaponInvenPageList.Add(pageInfo);
+                    pageCount++;
+                }
+            }
+
+            if (pageInfo != null)
+            {
+                pageInfo.weaponID.Add(m_WeaponBasedOnClassList[i]._weapon.UID);
+            }
+
+            dataCount++;
+        }
+    }
+
+    /// <summary>
+    /// Uses 10 friends per page. Pages follow the dictionary's enumeration order.
+    /// </summary>
+    public void InitHeartGiftFriendPageList()
+    {
+        _friendPageList.Clear();
+
+        int maxCount = 10;
+
+        int friendPageCount = 0;
+        int friendDataCount = 0;
+
+        FriendPageInfo pageInfo = null;
+
+        foreach (var element in clientfriendInfo.m_FriendList)
+        {
+            int remainCout = friendDataCount % maxCount;
+
+            if(remainCout == 0)
+            {
+                pageInfo = new FriendPageInfo();
+
+                if (pageInfo != null)
+                {
+                    pageInfo.pageIndex = friendPageCount;
+                    _friendPageList.Add(pageInfo);
+                    friendPageCount++;
+                }
+            }
+
+            if(pageInfo != null)
+            {
+                pageInfo.id.Add(element.Value.id);
+            }
+            
+            friendDataCount++;
+        }
+    }
+
+    /// <summary>
+    /// Uses 10 invitees per page, in dictionary enumeration order.
+    /// </summary>
+    public void InitInviteFriendPageList ()
+    {
+        _InviteFriendPageList.Clear();
+
+        int maxCount = 10;
+
+        int friendPageCount = 0;
+        int friendDataCount = 0;
+
+        InviteFriendPageInfo pageInfo = null;
+
+        foreach (var element in clientfriendInfo.m_InviteFriendList)
+        {
+            int remainCout = friendDataCount % maxCount;
+
+            if (remainCout == 0)
+            {
+                pageInfo = new InviteFriendPageInfo();
+
+                if (pageInfo != null)
+                {
+                    pageInfo.pageIndex = friendPageCount;
+                    _InviteFriendPageList.Add(pageInfo);
+                    friendPageCount++;
+                }
+            }
+
+            if (pageInfo != null)
+            {
+                pageInfo.id.Add(element.Value.id);
+            }
+
+            friendDataCount++;
+        }
+    }
+
+    /// <summary>
+    /// Uses 10 mails per page. A null messageList produces no pages.
+    /// </summary>
+    public void InitMailPageList()
+    {
+        messageInvenPageInfo.Clear();
+
+        int maxCount = 10;
+
+        int pagecount = 0;
+        int datacount = 0;
+
+        MessagePageInfo pageInfo = null;
+
+        if (messageList != null)
+        {
+            for (int i = 0; i < messageList.Count; i++)
+            {
+                int remainCout = datacount % maxCount;
+
+                if (remainCout == 0)
+                {
+                    pageInfo = new MessagePageInfo();
+
+                    if (pageInfo != null)
+                    {
+                        pageInfo.pageIndex = pagecount;
+                        messageInvenPageInfo.Add(pageInfo);
+                        pagecount++;
+                    }
+                }
+
+                if (pageInfo != null)
+                {
+                    pageInfo.id.Add(messageList[i].Id);
+                }
+
+                datacount++;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Rebuilds the four tabs from the server ID list, keeping only non-surprise items for the AND
+    /// OS value. Unknown tabs are dropped. index is then renumbered from 0 inside each tab; the
+    /// Get*StoreData lookups use it.
+    /// </summary>
+    public void SetStoreList()
+    {
+        _clientGoldStoreList.Clear();
+        _clientHeartStoreList.Clear();
+        _clientRubyStoreList.Clear();
+        _clientRubyGiftStoreList.Clear();
+
+        for (int i = 0; i < Global.g_PID.goldStoreItemIDList.Count; i++)
+        {
+            int storeItemData = Global.g_PID.goldStoreItemIDList[i];
+
+            DBC_Store_List storeItem = DBC_Store_List.GetById(storeItemData);
+
+            if (storeItem != null)
+            {
+                if (storeItem.SurpriseFlag == false && (storeItem.OS == (int)eOS.AND))
+                {
+                    ClientStoreItemData clientStore = new ClientStoreItemData();
+                    clientStore.storeItemData = storeItem;
+
+                    switch ((Type_StoreTab)storeItem.Tab)
+                    {
+                        case Type_StoreTab.Crystal:
+                            _clientRubyStoreList.Add(clientStore);
+                            break;
+                        case Type_StoreTab.Gold:
+                            _clientGoldStoreList.Add(clientStore);
+                            break;
+                        case Type_StoreTab.Heart:
+                            _clientHeartStoreList.Add(clientStore);
+                            break;
+                        case Type_StoreTab.PresentCrystal:
+                            _clientRubyGiftStoreList.Add(clientStore);
+                            break;
+                    }
+                }
+            }
+        }
+        
+        for (int i = 0; i < _clientGoldStoreList.Count; i++)
+        {
+            _clientGoldStoreList[i].index = i;
+        }
+
+        for (int i = 0; i < _clientHeartStoreList.Count; i++)
+        {
+            _clientHeartStoreList[i].index = i;
+        }
+
+        for (int i = 0; i < _clientRubyStoreList.Count; i++)
+        {
+            _clientRubyStoreList[i].index = i;
+        }
+
+        for (int i = 0; i < _clientRubyGiftStoreList.Count; i++)
+        {
+            _clientRubyGiftStoreList[i].index = i;
+        }
+    }
+
+    /// <summary>
+    /// Adds the pet and refreshes its slot. The bestiary list is redrawn only when the lobby and
+    /// its bestiary UI are present.
+    /// </summary>
+    public void AcceptPet(PetData data, DBC_Item item)
+    {
+        AddPet(data.ID, data);
+
+        UpdatePet();
+
+        SceneLobby scene = Global.GetSceneLobby();
+
+        if (scene != null)
+        {
+            if (scene._UI.sceneBestiaryUI != null)
+            {
+                scene._UI.sceneBestiaryUI.PetListSelectListBoxInfo.Init().UpdateForcely();
+            }
+        }
+    }
+
+    /// <summary>
+    /// The artifact list and its pages are rebuilt completely so the new data shows.
+    /// </summary>
+    public void AcceptArtifact(ArtifactData data, DBC_Item item)
+    {
+        AddArtifactData(data);
+
+        SetArtifactInfo();
+    }
+
+    public void AcceptIngameItem(int a, DBC_Item item){
+
+    }
+
+    /// <summary>
+    /// Each item count is set to the given total rather than increased by it. RefID values outside
+    /// the listed cases are ignored.
+    /// </summary>
+    public void AcceptStoreItem(int count, DBC_Item item)
+    {
+        Type_StoreItem rewardType = (Type_StoreItem)item.RefID;
+
+        switch(rewardType)
+        {
+            case Type_StoreItem.Friend_Help:
+                Global.g_PID.user.ItemCount_CallFriend = count;
+                break;
+            case Type_StoreItem.HP_UP:
+                Global.g_PID.user.ItemCount_HP = count;
+                break;
+            case Type_StoreItem.Chance_UP:
+                Global.g_PID.user.ItemCount_FenceUp = count;
+                break;
+            case Type_StoreItem.Special_UP:
+                Global.g_PID.user.ItemCount_Special = count;
+                break;
+            case Type_StoreItem.Magnet:
+                Global.g_PID.user.ItemCount_Magnetic = count;
+                break;
+            case Type_StoreItem.Flare:
+                Global.g_PID.user.ItemCount_Flare = count;
+                break;
+        }
+    }
+
+    /// <summary>
+    /// The count is the new total from the server, not an amount to add, so it replaces the stored
+    /// gold.
+    /// </summary>
+    public void AcceptGold(int count)
+    {
+        Global.g_PID.user.Gold = count;
+        GameManager.Instance.Refresh();
+    }
+
+    public void AcceptCrystal(int count)
+    {
+        Global.g_PID.user.Crystal = count;
+        GameManager.Instance.Refresh();
+    }
+
+    public void AcceptHeart(int count) 
+    {
+        Global.g_PID.user.Heart = count;
+        GameManager.Instance.Refresh();
+    }
+
+    public void AcceptCash(int a) { }
+
+    public void AcceptOopsPoint(int count)
+    {
+        Global.g_PID.user.OopsPoint = count;
+    }
+
+    //룬뽑기
+    public void AcceptRune_Lottery(int count)
+    {
+        Global.g_PID.user.RuneTicket = count;
+        SceneLobby scene = Global.GetSceneLobby();
+
+        if (scene != null)
+        {
+            if (scene.sceneLobbyUI != null)
+            {
+                scene.sceneLobbyUI.ShowArtifactSummonCost();
+            }
+        }
+    }
+
+    //일반유물소환
+    public void AcceptNormal_Artifact_Summon(int count)
+    {
+        Global.g_PID.user.NormalArtifactTicket = count;
+    }
+
+    //희귀유물소환
+    public void AcceptRare_Artifact_Summon(int count)
+    {
+        Global.g_PID.user.RareArtifactTicket = count;
+    }
+
+    //룬
+    public void AcceptRune_Red(int count)
+    {
+        // Stores how many red runes this reward added, taken as the new total minus the old total.
+        // It has to run before user.RedRune is overwritten, or the difference would always be 0.
+        // Example: 5 held, server sends 8, so recvRuneCount becomes 3.
+        Global.g_PID.recvRuneCount = count - Global.g_PID.user.RedRune;
+
+        Global.g_PID.user.RedRune = count;
+
+        SceneLobby scene = Global.GetSceneLobby();
+
+        if (scene != null)
+        {
+            scene.sceneLobbyUI.ShowArtifactSummonCost();
+        }
+    }
+
+    //룬
+    public void AcceptRune_Green(int count)
+    {
+        // Same delta rule as red runes: this must come before GreenRune is overwritten. The delta
+        // lands in greenstone.
+        Global.g_PID.greenstone = count - Global.g_PID.user.GreenRune;
+
+        Global.g_PID.user.GreenRune = count;
+
+        SceneLobby scene = Global.GetSceneLobby();
+
+        if (scene != null)
+        {
+            scene.sceneLobbyUI.ShowArtifactSummonCost();
+        }
+    }
+
+    //룬
+    public void AcceptRune_Blue(int count)
+    {
+        // Delta must be taken before BlueRune is overwritten. Example: 2 held, 6 received, so
+        // bluestone becomes 4.
+        Global.g_PID.bluestone = count - Global.g_PID.user.BlueRune;
+
+        Global.g_PID.user.BlueRune = count;
+
+        SceneLobby scene = Global.GetSceneLobby();
+
+        if (scene != null)
+        {
+            scene.sceneLobbyUI.ShowArtifactSummonCost();
+        }
+    }
+
+    //룬
+    public void AcceptRune_Grey(int count)
+    {
+        // Delta must be taken before GreyRune is overwritten; the result lands in greystone.
+        Global.g_PID.greystone = count - Global.g_PID.user.GreyRune;
+
+        Global.g_PID.user.GreyRune = count;
+
+        SceneLobby scene = Global.GetSceneLobby();
+
+        if (scene != null)
+        {
+            scene.sceneLobbyUI.ShowArtifactSummonCost();
+        }
+    }
+
+    //룬
+    public void AcceptRune_Purple(int count)
+    {
+        // Delta must be taken before PurpleRune is overwritten; the result lands in purplestone.
+        Global.g_PID.purplestone = count - Global.g_PID.user.PurpleRune;
+
+        Global.g_PID.user.PurpleRune = count;
+
+        SceneLobby scene = Global.GetSceneLobby();
+
+        if (scene != null)
+        {
+            scene.sceneLobbyUI.ShowArtifactSummonCost();
+        }
+    }
+
+    //룬
+    public void AcceptRune_Gold(int count)
+    {
+        // Delta must be taken before GoldRune is overwritten; the result lands in goldstone.
+        Global.g_PID.goldstone = count - Global.g_PID.user.GoldRune;
+
+        Global.g_PID.user.GoldRune = count;
+
+        SceneLobby scene = Global.GetSceneLobby();
+
+        if (scene != null)
+        {
+            scene.sceneLobbyUI.ShowArtifactSummonCost();
+        }
+    }
+
+    public void AcceptTicket_4Area(int a) { }
+    public void AcceptTicket_5Area(int a) { }
+    public void AcceptScoreJewel(int a) { }
+    public void AcceptDropBomb(int _cnt) { }
+    public void AcceptSpecailBall(int a) { }
+    public void AcceptWeaponBall(int _cnt) { }
+
+    public void AcceptNormal_Weapon_Summon(int count)
+    {
+        Global.g_PID.user.NormalWeaponTicket = count;
+    }
+
+    public void AcceptRare_Weapon_Summon(int count)
+    {
+        Global.g_PID.user.RareWeaponTicket = count;
+    }
+
+    public void AcceptCallFriend(int count)
+    {
+        Global.g_PID.user.Crystal = count;
+    }
+
+    public int GetRedStone(DBC_Item item)
+    {
+        switch ((Type_Item)item.Item_Type)
+        {
+            case Type_Item.Rune_Red:
+                return Global.g_PID.user.RedRune;
+
+            case Type_Item.Rune_Green:
+                return Global.g_PID.user.GreenRune;
+
+            case Type_Item.Rune_Blue:
+	            return Global.g_PID.user.BlueRune;
+
+            case Type_Item.Rune_Grey:
+	            return Global.g_PID.user.GreyRune;
+
+            case Type_Item.Rune_Purple:
+	            return Global.g_PID.user.PurpleRune;
+
+            case Type_Item.Rune_Gold:
+                return Global.g_PID.user.GoldRune;
+
+            default:
+                return 0;
+        }
+    }
+
+    public void SortingCharacterStore(List<NoticeInfo> com)
+    {
+        com.Sort(delegate(NoticeInfo com1, NoticeInfo com2) {
+            return com1.Type.CompareTo(com2.Type);
+        });
+    }
+
+    /// <summary>
+    /// Deletes the saved keys for indices 1 to 10, then the friend keys.
+    /// </summary>
+    public void ClearSaveData()
+    {
+        for (int i = 1; i < 11; i++)
+        {
+            string key = String.Format("ActSelectPosiont_{0}", i);
+            GameDataSerializeManager.SaveDataParameterDelete(key);
+
+            string StageKey = String.Format("SuccessStage_{0}", i);
+            GameDataSerializeManager.SaveDataParameterDelete(StageKey);
+        }
+
+        ClearFriendSaveData();
+    }
+
+    /// <summary>
+    /// The stored count decides how many indexed friend keys get deleted.
+    /// </summary>
+    public void ClearFriendSaveData()
+    {
+        int FriendCount = GameDataSerializeManager.GetPlayerPrefsInt("FriendkakaoIDCount", 0);
+
+        for (int i = 0; i < FriendCount; i++)
+        {
+            string friendKakaoID = String.Format("saveFrendkakaoID_{0}", i);
+            GameDataSerializeManager.SaveDataParameterDelete(friendKakaoID);
+        }
+    }
+
+    public void InitStoryStage()
+    {
+        int worldID = (int)Type_StageTable.Story;
+
+        DBC_Attribute_World worldData = DBC_Attribute_World.First(d => d.SpawnTableType == worldID);
+
+        if (worldData != null)
+        {
+            _storyStageTableList = DBC_Attribute_Stage.Select(d => d.WorldID == worldData.ID);
+        }
+    }
+
+    /// <summary>
+    /// True only on a fresh account: no cleared stages, the tutorial not yet saved, and the first
+    /// story stage selected.
+    /// </summary>
+    public bool GetisStroyStage()
+    {
+        int cheatStage = (int)(Type_StageTable.Story);
+        DBC_Attribute_Stage curLevelTable = DBC_Attribute_Stage.First(d => (d.StageTableName == cheatStage) && (d.Map_Level == 1));
+
+        if (curLevelTable != null)
+        {
+            if (playerSTageList.Count == 0 && !GameDataSerializeManager.HasSavedGameData(Type_Tutorial.Tuto_Vanhelsing.ToString(), false) && Global.g_PID.selectStageID == curLevelTable.ID)
+            {
+                return true;
+            }
+        }
+
+        return false;
+    }
+
+    public bool isFriendImageDown()
+    {
+        if (kakaoFriendStateList == eImageDownloadState.End)
+        {
+            return true;
+        }
+
+        return false;
+    }
+}

@@ -1,0 +1,821 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Gunner that locks onto enemy parts or boss parts, fires rate-limited shots, turns every
+/// Geote_StunCount-th tap into a power shot, and runs a READY, FIRE, RETURN special attack with its
+/// own camera path.
+/// </summary>
+public class PlayerKael : PlayerActor {
+	/// <summary>
+	/// Zero means no shot has been fired yet, so the interval check is skipped for the first shot.
+	/// </summary>
+	float last_shot_time = 0;
+	int last_shot_count = 0;
+	/// <summary>
+	/// Counts taps toward the stun shot; cleared when the stun shot fires and when the special
+	/// attack starts or ends.
+	/// </summary>
+	int temp_bullet_count = 0;
+	/// <summary>
+	/// Set on the tap that reaches Geote_StunCount and consumed by the next ShotAction, which fires
+	/// the power bullet instead of the normal weapon.
+	/// </summary>
+	bool geote_stun = false;
+	/// <summary>
+	/// Lowercase autoTarget is the part being aimed at; the inherited AutoTarget is the whole actor
+	/// that owns it.
+	/// </summary>
+	GameObject autoTarget = null;
+	GameObject target_effect = null;
+
+	public float normal_shot_interval = 0.3f;
+
+	enum KAEL_SPECIAL_MODE
+	{
+		NONE,
+		READY,
+		FIRE,
+		RETURN,
+	}
+
+	KAEL_SPECIAL_MODE special_mode = KAEL_SPECIAL_MODE.NONE;
+
+	Vector3 end_move_vec = Vector3.zero;
+	float special_vec_speed = 0;
+	Vector3 start_move_vec = Vector3.zero;
+	float special_vec_speed2 = 0;
+
+	Vector3 cam_start_pos = Vector3.zero;
+	Quaternion cam_start_rot = Quaternion.identity;
+	Vector3 cam_end_pos = Vector3.zero;
+	Quaternion cam_end_rot = Quaternion.identity;
+
+	float cam_lerp_time = 0;
+
+	public override void RemoveTargetEffect()
+	{
+		if( null != target_effect )
+		{
+			GameClassParticleManager.Instance.deleteParticle(target_effect);
+			target_effect = null;
+		}
+	}
+
+	public override void Init(bool realy = false)
+	{
+		temp_bullet_count = 0;
+
+		base.Init(realy);
+
+		autoTarget = null;
+
+		special_mode = KAEL_SPECIAL_MODE.NONE;
+		
+		move_pos_z = 0;
+	}
+
+	protected override void Update()
+	{
+		// Guards against running before Init, when data and targets are not set up yet.
+		if( !_isInit ) return;
+
+		base.CheckGranadePoint();
+
+		// Drops the locked actor once it is dead, out of attack count or no longer attackable, so
+		// a new target is picked below.
+		if( AutoAttack )
+		{
+			if( null != AutoTarget )
+			{
+				GameActor aa = AutoTarget.GetComponent<GameActor>();
+
+				if( null != aa )
+				{
+					if( aa.isDie() || aa.attack_count <= 0 || !aa.isAttackEnabled )
+						AutoTarget = null;
+				}
+				else
+				{
+					BossActor ba = AutoTarget.GetComponent<BossActor>();
+
+					if( null != ba )
+					{
+						if( ba.IsEnd || ba.CurHP <= 0 || !ba.IsTransparentAttack )
+							AutoTarget = null;
+					}
+				}
+			}
+		}
+		
+
+		// While the special attack runs, only the special state machine updates and normal
+		// targeting and firing are skipped.
+		if( IsSpecialSkill() )
+		{
+			switch( special_mode )
+			{
+				case KAEL_SPECIAL_MODE.READY:
+				{
+					SpecialSkillReady();
+					break;
+				}
+				case KAEL_SPECIAL_MODE.FIRE:
+				{
+					SpecialSkillFire();
+					break;
+				}
+				case KAEL_SPECIAL_MODE.RETURN:
+				{
+					SpecialSkillReturn();
+					break;
+				}
+			}
+			
+			return;
+		}
+
+
+		if( AutoAttack && null == AutoTarget )
+		{
+			AutoTargeting();
+		}
+
+		// Tutorial movement patterns block picking a part, so the lock stays empty during them.
+		if( AutoAttack && null != AutoTarget && null == autoTarget && !GameTutorialManager.Get.IsTutorialPatternMove )
+		{
+			autoTarget = GetAutoTargetPickObject(AutoTarget);
+		}
+
+		if( null != autoTarget )
+		{
+			if( null == target_effect )
+				target_effect = GameClassParticleManager.Instance.createParticle("KaelLockTarget", autoTarget.transform.position);
+
+			Vector3 v = autoTarget.transform.position;
+			// Pulls the lock marker 0.5 toward the camera side on z so it draws in front of the
+			// target.
+			v.z -= 0.5f;
+
+			target_effect.transform.position = v;
+
+			if( !target_effect.particleSystem.renderer.enabled )
+			{
+				target_effect.particleSystem.renderer.enabled = true;
+			}
+
+			float min_interval = normal_shot_interval;
+
+			float remainTime = 0;
+			// A true result here stops auto fire for this frame, the same rule ShotAction uses.
+			if( IsPossibleBullet(out remainTime) )
+			{
+				return;
+			}
+
+
+			if( last_shot_time != 0 )
+			{
+				if( Time.time - last_shot_time < min_interval )
+					return;
+			}
+
+			// Random value in 0..999 that splits part choice roughly evenly: under 500 prefers
+			// heads or weak points, 500 and above prefers other parts.
+			int rnd = UnityEngine.Random.Range(0, 1000);
+
+			ActorPart ap = autoTarget.GetComponent<ActorPart>();
+
+			if( null != ap )
+			{
+				GameActor ga = ap.parentObject.GetComponent<GameActor>();
+				RescueActor ra = ap.parentObject.GetComponent<RescueActor>();
+
+				if( null != ga )
+				{
+					if( ga.attack_count <= 0 || ga.enabled == false || ga.isDie() || ga.isAttackEnabled == false )
+					{
+						autoTarget = null;
+						return;
+					}
+					// Targets that also carry RescueActor are always aimed at the head branch.
+					if( null != ra )
+					{
+						rnd = 0;
+					}
+
+					ActorPart[] parts = ga.GetComponentsInChildren<ActorPart>();
+
+					for( int i=0; i<parts.Length; i++ )
+					{
+						// An enabled shield part always takes the lock and ends the search,
+						// overriding the head or body roll.
+						if( parts[i].bShield && parts[i].collider.enabled )  
+						{
+							autoTarget = parts[i].gameObject;
+							break;
+						}
+
+						// Without a break here, the last matching part in the child list wins.
+						if( rnd < 500 )
+						{
+							if( parts[i].bHead )
+							{
+								autoTarget = parts[i].gameObject;
+							}
+						}
+						else if( !parts[i].bHead )
+						{
+							autoTarget = parts[i].gameObject;
+						}
+					}
+				}
+			}
+
+			// When autoTarget is a boss part, the part is re-chosen among the boss's parts using
+			// the same roll.
+			BossPartInfo bp = autoTarget.GetComponent<BossPartInfo>();
+
+			if( null != bp )
+			{
+				BossActor ba = bp.boss_actor.GetComponent<BossActor>();
+
+				if( null != ba )
+				{
+					if( ba.CurHP <= 0 || !ba.IsTransparentAttack )
+					{
+						autoTarget = null;
+						return;
+					}
+
+					BossPartInfo[] parts = ba.GetComponentsInChildren<BossPartInfo>();
+					
+					for( int i=0; i<parts.Length; i++ )
+					{
+						if( rnd < 500 )
+						{
+							if( parts[i].bWeakPoint )
+							{
+								autoTarget = parts[i].gameObject;
+								break;
+							}
+						}
+						else if( !parts[i].bWeakPoint )
+						{
+							autoTarget = parts[i].gameObject;
+							break;
+						}
+					}
+				}
+			}
+
+			ShotAction(autoTarget, autoTarget.transform.position);
+
+			// When the magazine count is reached, the count and bullet gate are reset; boss locks
+			// are dropped so the next burst re-rolls the part.
+			if( last_shot_count >= data.BulletCount )
+			{
+				last_shot_count = 0;
+
+				ResetPossibleBullet();
+
+				if( null != bp )
+					autoTarget = null;
+
+				return;
+			}
+		}
+		else if( null != target_effect )
+		{
+			target_effect.particleSystem.renderer.enabled = false;
+		}
+	}
+
+	public override bool OnGestureTab(Vector3 pickPos, GameObject pickObj)
+	{
+		if( null != pickObj )
+		{
+			ActorPart entityPart = pickObj.GetComponent<ActorPart>();
+			BossPartInfo bossPart = pickObj.GetComponent<BossPartInfo>();
+	
+			if( null != entityPart )
+			{
+				GameActor entity = entityPart.parentObject.GetComponent<GameActor>();
+
+				if( null != entity )
+				{
+					// Actors with no attack count left clear pickObj, so the base tap logic and
+					// the shot receive no target.
+					if( entity.attack_count <= 0 )
+					{
+						pickObj = null;
+					}
+					else
+					{
+						AutoTarget = entity.gameObject;
+						autoTarget = entityPart.gameObject;
+					}
+				}
+			}
+
+			if( null != bossPart )
+			{
+				BossActor boss = bossPart.boss_actor.GetComponent<BossActor>();
+
+				if( null != boss )
+				{
+					if( boss.CurHP <= 0 )
+					{
+						pickObj = null;
+					}
+					else
+					{
+						AutoTarget = boss.gameObject;
+						autoTarget = bossPart.gameObject;
+					}
+				}
+			}
+		}
+
+		// The stun counter only advances on taps the base class accepted.
+		if( !base.OnGestureTab(pickPos, pickObj) ) return false;
+
+		temp_bullet_count++;
+
+		// With a stun count of N, tap N-1 plays the prepare sound and tap N arms the stun shot;
+		// zero turns the stun shot off.
+		if( data.Geote_StunCount != 0 )
+		{
+			if( temp_bullet_count == data.Geote_StunCount - 1 )
+			{
+				PrepareStunShot();
+			}
+			else if( temp_bullet_count == data.Geote_StunCount )
+			{
+				geote_stun = true;
+			}
+		}
+
+		ShotAction(pickObj, pickPos);
+
+
+		return true;
+	}
+
+	public override void SetSpecialMode(bool b)
+	{
+		if( b )
+		{
+			// Stops a pending return to Stand from a hit so it cannot interrupt the skill.
+			if( IsInvoking("Stand") )
+				CancelInvoke("Stand");
+
+			autoTarget = null;
+
+			start_move_vec = this.transform.position;
+
+			end_move_vec = this.transform.position;
+			// The gunner advances 7 units on z; READY covers it in about 0.7 of scaled time,
+			// RETURN covers it in about 0.5.
+			end_move_vec.z += 7;
+
+			float fDist = Mathf.Abs(Vector3.Distance(end_move_vec, this.transform.position));
+			
+			special_vec_speed = (fDist / 0.7f);
+			special_vec_speed2 = (fDist / 0.5f);
+
+			ChangeState(State.SKILL_READY);
+			// Slow motion during the advance; READY restores normal speed when the gunner arrives.
+			Time.timeScale = 0.5f;
+			special_mode = KAEL_SPECIAL_MODE.READY;
+			isSpecialMode = true;
+			
+			// Detached from the camera so the camera can move independently; RETURN re-parents it.
+			this.transform.parent = null;
+
+			cam_start_pos = Camera.main.transform.position;
+			cam_start_rot = Camera.main.transform.rotation;
+
+			cam_end_pos = end_move_vec + new Vector3(0, 3, -10);
+			cam_end_rot = Camera.main.transform.rotation;
+			cam_end_rot.eulerAngles += new Vector3(5, 0, 0);
+
+			cam_lerp_time = 0;
+
+			transform.rotation = Quaternion.identity;
+
+			imortal = true;
+			// Kept immortal for the whole skill; RETURN lowers this to 2 once the gunner is back.
+			ImortalTime = 10000;
+		}
+		else
+		{
+			// The false branch returns early, so the counter resets and base.SetSpecialMode below
+			// run only when the skill starts.
+			Time.timeScale = 0.5f;
+
+			ChangeState(State.SKILL_RETURN);
+			special_mode = KAEL_SPECIAL_MODE.RETURN;
+
+			cam_lerp_time = 0;
+			return;
+		}
+
+		geote_stun = false;
+		temp_bullet_count = 0;
+		last_shot_time = 0;
+
+		base.SetSpecialMode(b);
+
+	}
+
+	void SpecialSkillReady()
+	{
+		// Lerp time grows by unscaled rate, so the camera reaches its end pose after 1 time unit
+		// unless arrival snaps it earlier.
+		cam_lerp_time += Time.deltaTime;
+
+		Vector3 cur = Vector3.Lerp(cam_start_pos, cam_end_pos, cam_lerp_time);
+		
+		Camera.main.transform.position = cur;
+
+		Quaternion cur_rot = Quaternion.Lerp(cam_start_rot, cam_end_rot, cam_lerp_time);
+		
+		Camera.main.transform.rotation = cur_rot;
+
+		Vector3 dir = end_move_vec - this.transform.position;
+		Vector3 vec = dir.normalized * Time.deltaTime * special_vec_speed;
+
+		// Snaps to the end point when this frame's step would overshoot, so the gunner never
+		// oscillates around it.
+		if( vec.magnitude >= dir.magnitude || dir == Vector3.zero )
+		{
+			this.transform.position = end_move_vec;
+			
+			special_mode = KAEL_SPECIAL_MODE.FIRE;
+
+			ChangeState(State.SKILL_FIRE);
+
+			Time.timeScale = 1;
+			Camera.main.transform.position = cam_end_pos;
+			Camera.main.transform.rotation = cam_end_rot;
+		}
+		else
+		{
+			this.transform.position += vec;
+		}
+	}
+	
+	void SpecialSkillFire()
+	{
+		// Spins 180 degrees per second until SetSpecialMode(false) starts RETURN.
+		transform.Rotate( new Vector3(0, (360*Time.deltaTime)*0.5f, 0) );
+	}
+
+	void SpecialSkillReturn()
+	{
+		// The camera returns at the same rate as the gunner, so both finish together near the
+		// start pose.
+		cam_lerp_time += Time.deltaTime * special_vec_speed2;
+
+		Vector3 cur = Vector3.Lerp(cam_end_pos, cam_start_pos, cam_lerp_time);
+		
+		Camera.main.transform.position = cur;
+
+		Quaternion cur_rot = Quaternion.Lerp(cam_end_rot, cam_start_rot, cam_lerp_time);
+		
+		Camera.main.transform.rotation = cur_rot;
+
+		transform.rotation = Quaternion.identity;
+
+		Vector3 dir = start_move_vec - this.transform.position;
+		Vector3 vec = dir.normalized * Time.deltaTime * special_vec_speed2;
+
+		if( vec.magnitude >= dir.magnitude || dir == Vector3.zero )
+		{
+			special_mode = KAEL_SPECIAL_MODE.NONE;
+			geote_stun = false;
+
+			temp_bullet_count = 0;
+			last_shot_time = 0;
+			IsZoom = false;
+			this.transform.position = start_move_vec;
+
+			ChangeState(State.STAND);
+
+			Time.timeScale = 1;
+
+			isSpecialMode = false;
+
+			// Re-parents the gunner to the camera, reversing the detach done when the skill
+			// started.
+			this.transform.parent = Camera.main.transform;
+
+			Camera.main.transform.position = cam_start_pos;
+			Camera.main.transform.rotation = cam_start_rot;
+
+			imortal = true;
+			ImortalTime = 2;
+		}
+		else
+		{
+			this.transform.position += vec;
+		}
+	}
+
+	void SpecialShotEvent(AnimEvents e)
+	{
+		GameObject weaponFirePos = Global.FindChildDFS( this.gameObject, "Bone_Gun_R_Shot");
+
+		Vector3 fire_pos = this.transform.position;
+
+		if( null != weaponFirePos )
+		{
+			fire_pos = weaponFirePos.transform.position;
+		}
+
+		RaycastHit hit = new RaycastHit();
+		LayerMask ray_mask = new LayerMask();
+		// Only colliders on the Ghost layer are hit by the sweep; other enemies are ignored for
+		// aiming.
+		ray_mask |= (1 << LayerMask.NameToLayer("Ghost"));
+		GameObject ray_obj = null;
+
+		// Sweeps a radius-5 sphere up to 30 ahead; with no hit the shot goes 20 units straight
+		// ahead.
+		if( Physics.SphereCast(this.transform.position, 5, this.transform.forward, out hit, 30, ray_mask) )
+		{
+			ray_obj = hit.collider.gameObject;
+		}
+
+		DBC_Attribute_Skill special_skill =  DBC_Attribute_Skill.GetById(data.Special_Skill);
+
+		GameSoundManager.Instance.PlaySFX(ref gun_sound, data.Fire_Sound, false);
+		
+		GameObject effect_obj = GameClassParticleManager.Instance.createParticle(special_skill.Skill_Main_Effect, fire_pos);
+
+		if( null != effect_obj )
+		{
+			EffectBase eb = effect_obj.GetComponent<EffectBase>();
+
+			if( null != eb )
+			{
+				eb.shotActor = this.gameObject;
+				eb.shotPos = this.gameObject.transform.position;
+				eb.magnify = data.Special_Skill;
+
+				if( null != ray_obj )
+				{
+					eb.DirectionAttack(ray_obj, ray_obj.transform.position);
+				}
+				else
+				{
+					Vector3 target = fire_pos + this.transform.forward * 20;
+
+					eb.DirectionAttack(null, target);
+				}
+				eb.StartGunFireEffect(data.WeaponStart_Effect);
+			}
+		}
+	}
+
+	void PrepareStunShot()
+	{
+		GameSoundManager.Instance.PlaySFX(ref gun_sound, data.PowerBullet_PrepareSound, false);
+	}
+
+	void ShotAction(GameObject victim, Vector3 hit_pos)
+	{
+		if( IsDie ) return;
+
+		if( IsBattleMapActor && GameClearManager.Instance.IsEnableGame )
+			return;
+
+		if( IsSpecialSkill() )
+		{
+			return;
+		}
+		
+		float min_interval = normal_shot_interval;
+		
+		float remainTime = 0;
+		if( IsPossibleBullet(out remainTime) )
+		{
+			return;
+		}
+
+		// Reaching the bullet count ends this call without firing; the shot after the reset fires
+		// normally.
+		if( last_shot_count >= data.BulletCount )
+		{
+			last_shot_count = 0;
+
+			ResetPossibleBullet();
+
+			return;
+		}
+
+		if( last_shot_time != 0 )
+		{
+			if( Time.time - last_shot_time < min_interval )
+				return;
+		}
+
+		Vector3 parPos = hit_pos;
+
+		// Hit marker is drawn 0.5 toward the camera on z, like the lock marker.
+		parPos.z -= 0.5f;
+		last_shot_count++;
+
+		SetPossibleBullet(last_shot_count);
+
+		GameParticleManager.Instance.createParticle("Target03", parPos);
+
+		last_shot_time = Time.time;
+
+		GameObject weaponFirePos = Global.FindChildDFS( this.gameObject, "Bone_Gun_R_Shot");
+
+		Vector3 fire_pos = this.transform.position;
+
+		if( null != weaponFirePos )
+		{
+			fire_pos = weaponFirePos.transform.position;
+		}
+
+		if( geote_stun )
+		{
+			// The stun counter restarts so the next stun shot needs another full Geote_StunCount
+			// taps.
+			temp_bullet_count = 0;
+
+			GameSoundManager.Instance.PlaySFX(ref gun_sound, data.PowerBullet_ShotSound, false);
+
+			GameObject obj = GameClassParticleManager.Instance.createParticle(data.PowerBullet_Effect, fire_pos);
+
+			if( null != obj )
+			{
+				EffectBase eb = obj.GetComponent<EffectBase>();
+
+				if( null != eb )
+				{
+					eb.shotActor = this.gameObject;
+					eb.shotPos = this.gameObject.transform.position;
+					eb.magnify = 0;
+
+					eb.DirectionAttack(victim, hit_pos);
+					eb.StartGunFireEffect(data.PowerBullet_Start_Effect);
+				}
+			}
+		}
+		else
+		{
+	
+			GameSoundManager.Instance.PlaySFX(ref gun_sound, data.Fire_Sound, false);
+
+			GameObject effect_obj = GameClassParticleManager.Instance.createParticle(data.Weapon_Effect, fire_pos);
+
+			if( null != effect_obj )
+			{
+				EffectBase eb = effect_obj.GetComponent<EffectBase>();
+
+				if( null != eb )
+				{
+					eb.shotActor = this.gameObject;
+					eb.shotPos = this.gameObject.transform.position;
+					eb.magnify = data.Special_Skill;
+
+					eb.DirectionAttack(victim, hit_pos);
+					eb.StartGunFireEffect(data.WeaponStart_Effect);
+				}
+			}
+		}
+		GameTutorialManager.Get.SetSpawnActorClick(victim);
+	}
+
+	protected override void TouchStart(Gesture gesture)
+	{
+		// While the camera moves, taps are only forwarded to the game during the special attack.
+		if( cam_mover )
+		{
+			if( IsSpecialSkill() )
+				Global.s_game.OnGestureTab(gesture.pickObject);
+
+			return;
+		}
+
+		LogHelper.Log("TouchStart" + gesture.fingerIndex);
+	
+		if( gesture.isTap )
+			return;
+
+		// At most two fingers are tracked, and each finger is registered once until TouchUp.
+		if( _dicTouches.Count == 2 )
+			return;
+
+		if( _dicTouches.ContainsKey(gesture.fingerIndex) )
+			return;
+
+		if( null != GameStageManager.Instance && GameStageManager.Instance.gameEnd )
+			return;
+
+		int fi = gesture.fingerIndex;
+		
+		bool isMoveJoyStick = false;
+
+		Vector3 wp = gesture.GetTouchToWorldPoint(cam_cur_pos.z);
+		
+		if( null != gesture.pickObject && gesture.pickObject.layer == LayerMask.NameToLayer("MoveCollider") )
+		{
+			// A new joystick touch is refused while another finger already drives the joystick.
+			foreach( KeyValuePair<int, bool> kvp in _dicTouches )
+			{
+				if( kvp.Value )
+					return;
+			}
+
+			vAttDir.x = wp.x - this.transform.position.x;
+			isMoveJoyStick = true;
+			isShowMoveButton = false;
+			SetMoveButton(false);
+		}
+
+		if( !isMoveJoyStick )
+		{
+			GameObject pickObj = gesture.pickObject;
+			
+			wp = gesture.GetTouchToWorldPoint(0);
+			
+			if( gesture.pickObject )
+			{
+				wp = gesture.GetTouchToWorldPoint(gesture.pickObject.transform.position.z);
+			}
+			
+			if( Global.s_game.OnGestureTab(pickObj) )
+			{
+				OnGestureTab(wp, pickObj);
+			}
+		}
+		
+		_dicTouches.Add(fi, isMoveJoyStick);
+	}
+
+	protected override void TouchUp(Gesture gesture)
+	{
+		if( null != GameStageManager.Instance && GameStageManager.Instance.gameEnd )
+			return;
+
+		if( cam_mover )
+			return;// 업데이트에서 처리;
+		
+		int fi = gesture.fingerIndex;
+		
+		if( !_dicTouches.ContainsKey(fi) )
+			return;
+
+		if( _dicTouches[fi] )  // moving joy stick
+		{
+			SetMoveButton(true);
+		}
+
+		_dicTouches.Remove(fi);
+
+		if( !IsSpecialSkill() )	
+		{
+			geote_stun = false;
+		}
+
+		// Releasing a finger on a full magazine reloads at once.
+		if( data.BulletCount == last_shot_count )
+		{
+			last_shot_count = 0;
+			
+			ResetPossibleBullet();
+		}
+
+		SetMoveButton(true);
+
+		IsZoom = false;
+
+		SetCurStance((uint)State.STAND);
+	}
+
+	protected override void AutoTargeting()
+	{
+		base.AutoTargeting();
+		
+		if( GameTutorialManager.Get.IsTutorialPatternMove )
+			return;
+
+		GameObject obj = GetAutoTargetPickObject(AutoTarget);
+
+		if( null != obj )
+		{
+			OnGestureTab(obj.transform.position, obj);
+		}
+	}
+
+	public override void DestroyWeapon()
+	{
+		RemoveTargetEffect();
+	}
+}

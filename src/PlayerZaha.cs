@@ -1,0 +1,518 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class PlayerZaha : PlayerActor
+{
+	public float ShotInterval = 0.3f;
+	public float SlowRate = 0.25f;
+
+	public struct Attached_Object_Info
+	{
+		public GameObject Target;
+		public EffectBase Effect	;
+		public float ExpireTime;
+	};
+	List<Attached_Object_Info> AttachedList = new List<Attached_Object_Info>();
+	private int ShotCount = 0;
+	private float LastShotTime = 0;
+	private float AutoAttackDelay = 0;
+	private GameObject SpecialEffect = null;
+
+	void Start ()
+	{
+
+	}
+
+	override public void __n07a346ae752eca8850f352f3 ()
+	{
+		ClearCharms ();
+	}
+
+	public void ClearCharms ()
+	{
+		// Destroys each charm effect before removing its entry, iterating backwards so removal by
+		// index stays valid.
+		for (int i = AttachedList.Count - 1; i >= 0; i--) {
+			AttachedList [i].Effect.__n9af7f7df4457fb3d23708ef9 ();
+			AttachedList.RemoveAt (i);
+		}
+	}
+
+	public void ClearCharmsOn (GameObject obj)
+	{
+		GameActor Actor = obj.GetComponent<GameActor> ();
+		if (null != Actor) {
+			ActorPart[] Parts = Actor.GetComponentsInChildren<ActorPart> ();
+			for (int i = 0;i < Parts.Length;i++) {
+				GameObject PartObject = Parts [i].gameObject;
+				// FindAll returns a copy, so removing entries from AttachedList inside the foreach
+				// is allowed.
+				List<Attached_Object_Info> value = AttachedList.FindAll (d => d.Target == PartObject);
+				foreach (Attached_Object_Info info in value) {
+					info.Effect.__n9af7f7df4457fb3d23708ef9 ();
+					AttachedList.Remove (info);
+				}
+			}
+		}
+	}
+
+	override protected void Update ()
+	{
+		// Nothing runs, including charm expiry, while bom is false.
+		if (!bom) {
+			return;
+		}
+		base.ࡦ ();
+
+		if (AutoAttack) {
+			__nf7423b7d229f7848bbbe2f63 ();
+			AutoTarget = null;
+		}
+
+		AutoAttackDelay -= Time.deltaTime;
+
+		// Iterates backwards because entries are removed by index inside the loop.
+		for (int i = AttachedList.Count - 1; i >= 0; i--) {
+			Attached_Object_Info info2 = AttachedList [i];
+			ActorPart Part = info2.Target.GetComponent<ActorPart> ();
+			if (null != Part) {
+				GameActor ga = Part.parentObject.GetComponent<GameActor> ();
+				if (null != ga) {
+					// Charms on parts whose actor has no health left are dropped without
+					// exploding; live actors keep their animation paused while tagged.
+					if (ga.ࢣ <= 0) {
+						info2.Effect.__n9af7f7df4457fb3d23708ef9 ();
+						AttachedList.RemoveAt (i);
+						continue;
+					} else if (!ga.bStopAni) {
+						ga.ࠔ ();
+					}
+				}
+			}
+			BossPartInfo Part2 = info2.Target.GetComponent<BossPartInfo> ();
+			if (null != Part2) {
+				BossActor ba = Part2.gjy.GetComponent<BossActor> ();
+				if (null != ba && ba.gjw <= 0f) {
+					info2.Effect.__n9af7f7df4457fb3d23708ef9 ();
+					AttachedList.RemoveAt (i);
+					continue;
+				}
+			}
+			// The first charm found expired, scanning from the end of the list, detonates every
+			// charm and ends the frame, so later entries are not checked again.
+			if (info2.ExpireTime <= Time.time) {
+				ExplodeAllCharms ();
+				return;
+			} 
+		}
+	}
+
+	override public void __n93aac98595359108a93db07b (bool relay = false)
+	{
+		base.__n93aac98595359108a93db07b (relay);
+
+		// Resets the auto-attack delay so auto targeting can fire immediately after init.
+		AutoAttackDelay = 0.0f;
+	}
+
+	override public bool __nf513ff1393fcc12efd9140b4 (Vector3 pickPos, GameObject pickObj)
+	{
+		if (gmh) {
+			return false;
+		}
+
+		if (gmj && Global.bzm ().gmh) {
+			return false;
+		}
+
+		Vector3 diff = pickPos - gameObject.transform.position;
+		Quaternion rotation = Quaternion.LookRotation (diff);
+		Vector3 eulerAngle = rotation.eulerAngles;
+		// Quaternion.eulerAngles returns x in 0..360, so this branch only guards a negative value
+		// that the next test would otherwise miss.
+		if (eulerAngle.x < 0) {
+			eulerAngle.x = 360 + eulerAngle.x;
+		}
+		// Pitch is clamped to -15..15 degrees: upward aims between 270 and 345 snap to -15,
+		// downward aims between 15 and 90 snap to 15.
+		if (270 <= eulerAngle.x && eulerAngle.x < 345) {
+			eulerAngle.x = -15;
+		} else if (15 < eulerAngle.x && eulerAngle.x <= 90) {
+			eulerAngle.x = 15;
+		}
+		rotation.eulerAngles = eulerAngle;
+		gameObject.transform.rotation = rotation;
+
+		float RemainTime = 0;
+		if (bpy (ref RemainTime)) {
+			return false;
+		}
+
+		// LastShotTime of 0 means no shot has been fired yet, so the first shot is never
+		// throttled.
+		if (LastShotTime != 0f && (Time.time - LastShotTime < ShotInterval)) {
+			return false;
+		}
+
+		bpq (PlayerActor.State.ATTACK);
+		Invoke ("Stand", 0.5f);
+
+		GameObject shotpos = Global.ࢲ (gameObject, "Bone_Gun_R_Shot");
+		Vector3 pos = gameObject.transform.position;
+		if (null != shotpos) {
+			pos = shotpos.transform.position;
+		}
+		rotation = Quaternion.identity;
+		rotation.eulerAngles = new Vector3 (-25f, 0f, 0f);
+
+		// The target marker is drawn half a unit toward the camera on z so it sits in front of the
+		// picked object.
+		Vector3 targetPos = pickPos;
+		targetPos.z -= 0.5f;
+
+		GameParticleManager.grf.ࠤ ("Target03", targetPos);
+
+		GameObject effectobj = GameClassParticleManager.gqs.cnz (gmf.Weapon_Effect, pos, rotation);
+
+		EffectBase Special = effectobj.GetComponent<EffectBase> ();
+		if (null != Special) {
+			GameSoundManager.grl.cxd (ࡽ.Fire_Sound, false);
+		
+			Special.gmv = gameObject;
+			Special.__nea0add9a514e94de9abd0ba7 (pickObj, pickPos);
+			Special.ࢷ (gmf.WeaponStart_Effect);
+		}
+		ShotCount++;
+		bpw (ShotCount);
+
+		if (null != pickObj) {
+			bool bHit = false;
+			ActorPart Part = pickObj.GetComponent<ActorPart> ();
+			if (null != Part) {
+				GameActor ga = Part.parentObject.GetComponent<GameActor> ();
+				if (null != ga && ga.ࢣ > 0) {
+					bHit = true;
+					ga.ࠔ ();
+				}
+				GameTutorialManager.Get.SetSpawnActorClick (pickObj);
+			} else {
+				BossPartInfo BossPart = pickObj.GetComponent<BossPartInfo> ();
+				if (null != BossPart) {
+					BossActor ba = BossPart.gjy.GetComponent<BossActor> ();
+					if (null != ba && ba.gjw > 0) {
+						bHit = true;
+						ba.OnSlow (SlowRate);
+					}
+				}
+			}
+		
+			// Only a live target gets a charm, expiring Charm_ContinueTime milliseconds from now;
+			// on a miss the effect's gmw is cleared.
+			if (bHit) {
+				Attached_Object_Info Info = new Attached_Object_Info ();
+				Info.Target = pickObj; Info.Effect = Special;
+				Info.ExpireTime = Time.time + ࡽ.Charm_ContinueTime / 1000f;
+				AttachedList.Add (Info);
+			} else {
+				if (null != Special) {
+					Special.gmw = null;
+				}
+			}
+		}
+		// After BulletCount shots ࢽ is called and the counter restarts at 0.
+		if (ShotCount >= ࡽ.BulletCount) {
+			ࢽ ();
+
+			ShotCount = 0;
+		}
+
+		LastShotTime = Time.time;
+		return true;
+	}
+
+	void ExplodeCharm (GameObject obj)
+	{
+		int AliveCount = 0;
+		ActorPart Part = obj.GetComponent<ActorPart> ();
+		BossPartInfo Part2 = obj.GetComponent<BossPartInfo> ();
+		// Removes every charm on this object and on any other part of the same actor or the same
+		// boss, counting each one for the explosion bonus.
+		for (int i = AttachedList.Count - 1; i >= 0; i--) {
+			if (AttachedList [i].Target == obj) {
+				AliveCount++;
+				AttachedList [i].Effect.__n9af7f7df4457fb3d23708ef9 ();
+				AttachedList.RemoveAt (i);
+				continue;
+			} else {
+				ActorPart OtherPart = AttachedList [i].Target.GetComponent<ActorPart> ();
+				if (null != OtherPart && null != Part && OtherPart.parentObject == Part.parentObject) {
+					AliveCount++;
+					AttachedList [i].Effect.__n9af7f7df4457fb3d23708ef9 ();
+					AttachedList.RemoveAt (i);
+					continue;
+				} else {
+					BossPartInfo Part3 = AttachedList [i].Target.GetComponent<BossPartInfo> ();
+					if (null != Part3 && null != Part2 &&
+				    Part3.gjy == Part2.gjy) {
+						AliveCount++;
+						AttachedList [i].Effect.__n9af7f7df4457fb3d23708ef9 ();
+						AttachedList.RemoveAt (i);
+						continue;
+					}
+				}
+			}
+		}
+		ࢢ (obj, obj.transform.position, AliveCount);
+	}
+
+	public void ExplodeAllCharms ()
+	{
+		int AliveCount = 0;
+		// Counts only targets that still carry an ActorPart or BossPartInfo, so other targets in
+		// the list add nothing to the bonus.
+		foreach (Attached_Object_Info info in AttachedList) {
+			ActorPart Part = info.Target.GetComponent<ActorPart> ();
+			if (null != Part) {
+				AliveCount++;
+			} else {
+				BossPartInfo Part2 = info.Target.GetComponent<BossPartInfo> ();
+				if (null != Part2) {
+					AliveCount++;
+				}	
+			}
+		}
+
+		for (int i = AttachedList.Count - 1; i >= 0; i--) {
+			Attached_Object_Info info = AttachedList [i];
+		
+			// Each charm passes the total tagged count minus one, e.g. four tagged targets give
+			// each explosion a count of 3, and a single charm gives 0.
+			ࢢ (info.Target, info.Effect.transform.position, AliveCount - 1); 
+			info.Effect.__n9af7f7df4457fb3d23708ef9 ();
+			AttachedList.RemoveAt (i);
+		}	
+
+		GameSoundManager.grl.cxd (ࡽ.Gethit_Sound, false);
+	}
+
+	/// <summary>
+	/// Matches by owning actor, pet object or boss, not only by the exact object tagged.
+	/// </summary>
+	bool HasCharmOn (GameObject obj)
+	{
+		if (null == obj) {
+			return false;
+		}
+
+		ActorPart Part = obj.GetComponent<ActorPart> ();
+		if (null != Part) {
+			foreach (Attached_Object_Info info in AttachedList) {
+				ActorPart Part2 = info.Target.GetComponent<ActorPart> ();
+				if (null != Part2 && Part2.parentObject == Part.parentObject) {
+					return true;
+				}
+			}
+			return false;
+		} else {
+			PetActor Pet = obj.GetComponent<PetActor> ();
+			if (null != Pet) {
+				foreach (Attached_Object_Info info in AttachedList) {
+					PetActor Part2 = info.Target.GetComponent<PetActor> ();
+					if (null != Part2 && Part2.gameObject == Pet.gameObject) {
+						return true;
+					}
+				}
+				return false;
+			} else {
+				BossPartInfo BossPart = obj.GetComponent<BossPartInfo> ();
+				if (null != BossPart) {
+					foreach (Attached_Object_Info info in AttachedList) {
+						BossPartInfo Part3 = info.Target.GetComponent<BossPartInfo> ();
+						if (null != Part3 && Part3.gjy == BossPart.gjy) {
+							return true;
+						}
+					}
+				}
+			}
+		}
+		return false;
+	}
+
+	override public void ࢢ (GameObject victim, Vector3 hit_pos, int count)
+	{	
+		// The synergy count is capped at 3, so at most three extra tagged targets raise the
+		// damage.
+		count = Mathf.Min (3, count);
+		int Damage = bqd ();
+		ActorPart info = victim.GetComponent<ActorPart> ();
+		BossPartInfo info2 = victim.GetComponent<BossPartInfo> ();
+		if (null != info) {
+			GameActor actor = info.parentObject.GetComponent<GameActor> ();
+			NPCData data = actor.__n0fa7d18222e332af9db8e41d ();
+			if (data != null) {
+				Damage = ࠅ (data.gkc, info.bHead);
+			}
+		} else if (null != info2) {
+			BossActor actor2 = info2.gjy.GetComponent<BossActor> ();
+			Damage = ࠅ ((Type_Entity)actor2.Attribute_Boss.Entity_Type,
+			           					info2.bWeakPoint);
+		}
+		// The bonus multiplier is truncated to an int before scaling. With a bonus of 0.4 and
+		// count 3 the factor is (int)1.2 = 1, so Damage doubles; with count 1 it is (int)0.4 = 0
+		// and there is no bonus.
+		Damage += Damage * (int)((float)count * ࡽ.MainTarget_Synch_Bonus);
+		Vector3 pos = hit_pos;
+		pos.z = victim.transform.position.z - 1f;
+		
+		if (null != info) {
+			// A shielded part takes the shield hit instead, and no damage is applied to its actor.
+			if (info.bShield) {
+				info.ࡺ (this);
+				ࣅ (victim, pos, 0);
+			} else {
+				GameActor ga = info.parentObject.GetComponent<GameActor> ();
+				if (null != ga) {
+					ga.__nbe37883d1819c6cda6548162 (Damage, pos, info.bHead);
+					ࣅ (ga.gameObject, pos, 0);
+				}
+			}
+		} else if (null != info2) {
+			BossActor ba = info2.gjy.GetComponent<BossActor> ();
+			if (null != ba) {
+				ࣅ (ba.gameObject, pos, 0);
+				ba.__n95096b1e9509386d2b7812c3 (Damage, pos, info2.bWeakPoint);
+			}
+		}
+		
+	}
+
+	override public void ࣅ (GameObject victim, Vector3 pos, int hit_type = 0)
+	{
+		Vector3 pos2 = pos;
+
+		// Projects the world hit point through the main camera into the GUI camera so the hit
+		// effect shows on the GUI layer at z 0.
+		Vector3 world_clickpos = Camera.main.WorldToViewportPoint (pos2);
+		Camera gui_camera = NGUITools.ࡪ (LayerMask.NameToLayer ("GUI"));
+		world_clickpos = gui_camera.ViewportToWorldPoint (world_clickpos);
+		world_clickpos.z = 0f;
+		
+		GameClassParticleManager.gqs.cnz (ࡽ.Gethit_Effect, world_clickpos);
+	}
+
+	override public void __nd0d67f9a7687520917920773 (bool b)
+	{
+		base.__nd0d67f9a7687520917920773 (b);
+
+		// Entering special mode attaches the screen effect to the camera's Effect_Position child;
+		// leaving it releases the effect.
+		if (b) {
+			GameObject obj = Global.ࢲ (Camera.main.gameObject, "Effect_Position");
+			if (null != obj) {
+				SpecialEffect = GameClassParticleManager.gqs.cnz ("Monk_Special", obj.transform.position);
+				if (null != SpecialEffect) {
+					SpecialEffect.transform.parent = obj.transform;
+				}
+			}
+		} else {
+			if (null != SpecialEffect) {
+				GameClassParticleManager.gqs.ࣅ (SpecialEffect);
+				SpecialEffect = null;
+			}
+		}
+
+		if (null != GameStageManager.grn.ࡾ) {
+			GameStageManager.grn.ࡾ.gru = b;
+		}
+	}
+	
+	override protected void __nf7423b7d229f7848bbbe2f63 ()
+	{
+		if (AutoAttackDelay > 0.0f) {
+			return;
+		}
+
+		// The random auto-target roll happens only at the start of a burst; RateInAutoTargeting is
+		// a percentage compared against a 0..9999 roll, and a failed roll sets ࠍ to 1.
+		if (ShotCount == 0) {
+			if (ࠍ > 0.0f) {
+				AutoTarget = null;
+				return;
+			}
+			int RandNum = UnityEngine.Random.Range (0, 10000);
+			if (RandNum > RateInAutoTargeting * 100) {
+				ࠍ = 1f;
+				AutoTarget = null;
+				return;
+			}
+		}
+
+		if (gmh) {
+			AutoTarget = null;
+			return;
+		}		
+		AutoTarget = ࠃ ();
+		
+		GameObject Target = bqg (AutoTarget);
+		if (null!=Target)
+		{
+			__nf513ff1393fcc12efd9140b4 (Target.transform.position, Target);
+			// After an auto shot the next automatic attempt waits two shot intervals.
+			AutoAttackDelay = ShotInterval * 2;
+		}
+	}
+
+	override public void DestroyWeapon ()
+	{
+		__n07a346ae752eca8850f352f3 ();
+	}
+
+	public void RemoveAllCharm ()
+	{
+		PlayerZaha self = this;
+		self.ClearCharms();
+	}
+
+	public void RemoveCharm (GameObject obj)
+	{
+		PlayerZaha self = this;
+		self.ClearCharmsOn(obj);
+	}
+
+	public override void Init (bool relay = false)
+	{
+		__n93aac98595359108a93db07b( relay);
+	}
+
+	void ExplosionCharm (GameObject obj)
+	{
+		PlayerZaha self = this;
+		self.ExplodeCharm(obj);
+	}
+
+	public void ExplosionCharm ()
+	{
+		PlayerZaha self = this;
+		self.ExplodeAllCharms();
+	}
+
+	public override void SendDamage (GameObject victim, Vector3 hit_pos, int count)
+	{
+		ࢢ(victim, hit_pos, count);
+	}
+
+	public override void HitEffect (GameObject victim, Vector3 pos, int hit_type = 0)
+	{
+		ࣅ(victim, pos, hit_type);
+	}
+
+	public override void SetSpecialMode (bool b)
+	{
+		__nd0d67f9a7687520917920773(b);
+	}
+
+	protected override void AutoTargeting ()
+	{
+		__nf7423b7d229f7848bbbe2f63();
+	}
+}

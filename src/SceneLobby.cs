@@ -1,0 +1,1414 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Protocol;
+
+public class SceneLobby : BaseScene
+{
+	public GameObject ObjUICharInformation;
+	public GameObject ObjUIAccountInfo;
+	public GameObject ObjUIRuneHold;
+	public GameObject ObjUIStoryActStageList;
+	public GameObject ObjUIFriendInfo;
+	public GameObject ObjUIStoreList;
+	public GameObject ObjUICharacterList;
+	public GameObject ObjUIMailList;
+	public GameObject ObjUISetup;
+	public GameObject ObjUIRuneSummon;
+	public GameObject ObjUICharacterUpgradeDlg;
+	public GameObject ObjUIPetUpgradeDlg;
+	public GameObject ObjUIFriendInviteList;
+	public GameObject ObjUIReadyStore;
+	public GameObject ObjUIDayofWeekStage;
+	public GameObject ObjUIRankDungeonList;
+	public GameObject ObjUIRankDungeonItemInfo;
+	public GameObject ObjUIRankDungeonReward;
+	public GameObject ObjUISymbolChangeSlotDlg;
+	public GameObject ObjUISymbolSlotOpen;
+	public GameObject ObjUISymbolChangeDlg;
+	public GameObject ObjUISymbolMolderDlg;
+	public GameObject ObjUISymbolMolderResultDlg;
+	public GameObject ObjUISymbolRecallResultDlg;
+	public GameObject ObjUIWeaponInfoDlg;
+	public GameObject ObjUIWeaponEnchantDlg;
+	public GameObject ObjUIWeaponEnchantResultDlg;
+    public GameObject ObjUIWeaponEnchantSelectList;
+    public GameObject ObjUIWeaponRecallResultDlg;
+	public GameObject ObjUIAttendanceCardEventResult;
+	public GameObject ObjUIRuneSummonResultDlg;
+	public GameObject ObjUISymbolMolderSelectList;
+	public GameObject ObjUIEventStore;
+	public GameObject ObjUICharacterBuyResult;
+	public GameObject ObjUICharacterLevelUpResult;
+	public GameObject ObjUIExtraPopup;
+	public GameObject ObjUIHelpFriendList;
+	public GameObject ObjUICharBuyDlg;
+	public GameObject ObjUIConditionUpgrade;
+	public GameObject ObjUIWeaponRecallTypeSelect;
+	public GameObject ObjUIRubyGiftFriendList;
+	public GameObject ObjUICharChangePopup;
+	public GameObject ObjUIHeartGiftFriendList;
+	public GameObject ObjUIDailyReward;
+	public GameObject ObjUIThanksgivingDay;
+    public GameObject ObjUIBeginerSetStore;
+
+    private SceneLobbyCommon mSceneLobbyCommon;
+
+	private UCharacterState		mUICharInformation;
+	private URuneHold			mUIRuneHold;
+	private UFriendInfo			mUIFriendInfo;
+	private UStoreList			mUIStoreList;
+	private UCharacterList		mUICharacterList;
+    private UMailList			mUIMailList;
+	private USetup				mUISetup;
+	private URuneSummon			mUIRuneSummon;
+	private UCharacterUpgradeDlg mUICharacterUpgradeDlg;
+	private UPetUpgradeDlg		mUIPetUpgradeDlg;
+	private UFriendInviteList	mUIFriendInviteList;
+	private UReadyStore			mUIReadyStore;
+	private UDayofWeekStage		mUIDayofWeekStage;
+	private UStoryActStageList  mUIStoryActStageList;
+	private USymbolChangeSlotDlg mUISymbolChangeSlotDlg;
+	private USymbolSlotOpen		mUISymbolSlotOpen;
+	private USymbolChangeDlg	mUISymbolChangeDlg;
+	private USymbolMolderDlg	mUISymbolMolderDlg;
+	private USymbolMolderResultDlg mUISymbolMolderResultDlg;
+	private USymbolRecallResultDlg mUISymbolRecallResultDlg;
+	private UWeaponInfoDlg		mUIWeaponInfoDlg;
+	private UWeaponEnchantDlg	mUIWeaponEnchantDlg;
+	private UWeaponEnchantResultDlg mUIWeaponEnchantResultDlg;
+	private UWeaponRecallResultDlg mUIWeaponRecallResultDlg;
+	private UNoticeAttendanceCardEventResult mUIAttendanceCardEventResult;
+	private URuneSummonResultDlg mUIRuneSummonResultDlg;
+	private USymbolMolderSelectList mUISymbolMolderSelectList;
+	private UEventStore			mUIEventStore;
+	private UCharacterBuyResult	mUICharacterBuyResult;
+	private UCharacterLevelUpResult mUICharacterLevelUpResult;
+	private UHelpFriendList		mUIHelpFriendList;
+	private UCharBuyDlg			mUICharBuyDlg;
+	private UConditionUpgrade	mUIConditionUpgrade;
+	private UWeaponRecallTypeSelect mUIWeaponRecallTypeSelect;
+	private URubyGiftFriendList	mUIRubyGiftFriendList;
+	private URankDungeonList	mUIRankDungeonList;
+	private URankDungeonItemInfo mUIRankDungeonItemInfo;
+	private URankDungeonReward	mUIRankDungeonReward;
+	private UCharChangePopup	mUICharChangePopup;
+	private UHeartGiftFriendList mUIHeartGiftFriendList;
+	private UThanksgivingDay	mUIThanksgivingDay;
+	private UWeaponEnchantSelectList mUIWeaponEnchantSelectList;
+    private UBeginerSetStore    mUIBeginerSetStore;
+
+    private List<GameObject>	mWndLockGameObject = new List<GameObject>();
+	private List<GameObject>	mWndUnLockGameObject = new List<GameObject>();
+
+    private GameObject			mBGM;
+
+	private EndTimeUtil			mNextHeartSecTime = new EndTimeUtil();
+
+	public SceneLobbyCommon LobbyCommon { get { return mSceneLobbyCommon; } protected set { mSceneLobbyCommon = value; } }
+	public UCharacterState UICharInformation { get { return mUICharInformation; } protected set { mUICharInformation = value; } }
+	public URuneHold UIRuneHold { get { return mUIRuneHold; } protected set { mUIRuneHold = value; } }
+	public UFriendInfo UIFriendInfo { get { return mUIFriendInfo; } protected set { mUIFriendInfo = value; } }
+	public UStoreList UIStoreList { get { return mUIStoreList; } protected set { mUIStoreList = value; } }
+	public UCharacterList UICharacterList { get { return mUICharacterList; } protected set { mUICharacterList = value; } }
+	public UMailList UIMailList { get { return mUIMailList; } protected set { mUIMailList = value; } }
+	public USetup UISetup { get { return mUISetup; } protected set { mUISetup = value; } }
+	public URuneSummon UIRuneSummon { get { return mUIRuneSummon; } protected set { mUIRuneSummon = value; } }
+	public UCharacterUpgradeDlg UICharacterUpgradeDlg { get { return mUICharacterUpgradeDlg; } protected set { mUICharacterUpgradeDlg = value; } }
+	public UPetUpgradeDlg UIPetUpgradeDlg { get { return mUIPetUpgradeDlg; } protected set { mUIPetUpgradeDlg = value; } }
+	public UFriendInviteList UIFriendInviteList { get { return mUIFriendInviteList; } protected set { mUIFriendInviteList = value; } }
+	public UHeartGiftFriendList UIHeartGiftFriendList { get { return mUIHeartGiftFriendList; } protected set { mUIHeartGiftFriendList = value; } }
+	public UReadyStore UIReadyStore { get { return mUIReadyStore; } protected set { mUIReadyStore = value; } }
+	public UDayofWeekStage UIDayofWeekStage { get { return mUIDayofWeekStage; } protected set { mUIDayofWeekStage = value; } }
+	public USymbolChangeSlotDlg UISymbolChangeSlotDlg { get { return mUISymbolChangeSlotDlg; } protected set { mUISymbolChangeSlotDlg = value; } }
+	public USymbolSlotOpen UISymbolSlotOpen { get { return mUISymbolSlotOpen; } protected set { mUISymbolSlotOpen = value; } }
+	public USymbolChangeDlg UISymbolChangeDlg { get { return mUISymbolChangeDlg; } protected set { mUISymbolChangeDlg = value; } }
+	public USymbolMolderDlg UISymbolMolderDlg { get { return mUISymbolMolderDlg; } protected set { mUISymbolMolderDlg = value; } }
+	public USymbolMolderResultDlg UISymbolMolderResultDlg { get { return mUISymbolMolderResultDlg; } protected set { mUISymbolMolderResultDlg = value; } }
+	public USymbolRecallResultDlg UISymbolRecallResultDlg { get { return mUISymbolRecallResultDlg; } protected set { mUISymbolRecallResultDlg = value; } }
+	public UWeaponInfoDlg UIWeaponInfoDlg { get { return mUIWeaponInfoDlg; } protected set { mUIWeaponInfoDlg = value; } }
+	public UWeaponEnchantDlg UIWeaponEnchantDlg { get { return mUIWeaponEnchantDlg; } protected set { mUIWeaponEnchantDlg = value; } }
+	public UWeaponEnchantResultDlg UIWeaponEnchantResultDlg { get { return mUIWeaponEnchantResultDlg; } protected set { mUIWeaponEnchantResultDlg = value; } }
+	public UWeaponRecallResultDlg UIWeaponRecallResultDlg { get { return mUIWeaponRecallResultDlg; } protected set { mUIWeaponRecallResultDlg = value; } }
+	public UNoticeAttendanceCardEventResult UIAttendanceCardEventResult { get { return mUIAttendanceCardEventResult; } protected set { mUIAttendanceCardEventResult = value; } }
+	public URuneSummonResultDlg UIRuneSummonResultDlg { get { return mUIRuneSummonResultDlg; } protected set { mUIRuneSummonResultDlg = value; } }
+	public USymbolMolderSelectList UISymbolMolderSelectList { get { return mUISymbolMolderSelectList; } protected set { mUISymbolMolderSelectList = value; } }
+	public UEventStore UIEventStore { get { return mUIEventStore; } protected set { mUIEventStore = value; } }
+	public UCharacterBuyResult UICharacterBuyResult { get { return mUICharacterBuyResult; } protected set { mUICharacterBuyResult = value; } }
+	public UCharacterLevelUpResult UICharacterLevelUpResult { get { return mUICharacterLevelUpResult; } protected set { mUICharacterLevelUpResult = value; } }
+	public UHelpFriendList UIHelpFriendList { get { return mUIHelpFriendList; } protected set { mUIHelpFriendList = value; } }
+	public UCharBuyDlg UICharBuyDlg { get { return mUICharBuyDlg; } protected set { mUICharBuyDlg = value; } }
+	public UConditionUpgrade UIConditionUpgrade { get { return mUIConditionUpgrade; } protected set { mUIConditionUpgrade = value; } }
+	public UWeaponRecallTypeSelect UIWeaponRecallTypeSelect { get { return mUIWeaponRecallTypeSelect; } protected set { mUIWeaponRecallTypeSelect = value; } }
+	public URubyGiftFriendList UIRubyGiftFriendList { get { return mUIRubyGiftFriendList; } protected set { mUIRubyGiftFriendList = value; } }
+	public URankDungeonList UIRankDungeonList { get { return mUIRankDungeonList; } protected set { mUIRankDungeonList = value; } }
+	public URankDungeonItemInfo UIRankDungeonItemInfo { get { return mUIRankDungeonItemInfo; } protected set { mUIRankDungeonItemInfo = value; } }
+	public URankDungeonReward UIRankDungeonReward { get { return mUIRankDungeonReward; } protected set { mUIRankDungeonReward = value; } }
+	public UCharChangePopup UICharChangePopup { get { return mUICharChangePopup; } protected set { mUICharChangePopup = value; } }
+	public UThanksgivingDay UIThanksgivingDay { get { return mUIThanksgivingDay; } protected set { mUIThanksgivingDay = value; } }
+	public UStoryActStageList UIStoryActStageList { get { return mUIStoryActStageList; } protected set { mUIStoryActStageList = value; } }
+	public UWeaponEnchantSelectList UIWeaponEnchantSelectList { get { return mUIWeaponEnchantSelectList; } protected set { mUIWeaponEnchantSelectList = value; } }
+	public UBeginerSetStore UIBeginerSetStore { get { return mUIBeginerSetStore; } protected set { mUIBeginerSetStore = value; } }
+	public GameObject BGM { get { return mBGM; } set { mBGM = value; } }
+
+    void Awake()
+	{
+        // The screen sleep timeout goes back to the device setting while in the lobby.
+        Screen.sleepTimeout = SleepTimeout.SystemSetting;
+
+		Global.CheckCountryWorldID();
+
+		// 클래스 초기 설정
+		Global.GameData.Init();
+
+		// Starts the heart countdown before any server reply arrives, using the last value held in
+		// Global.
+		ServerHeartTick(Global.NextHeartSec);
+
+		// 서버와 최신 상태로 만들려면....
+		GameNetSendWrapperManager.instance.CS_Add_EssentialInfo();
+		GameNetSendWrapperManager.instance.CS_Add_CharacterInformation();
+		GameNetSendWrapperManager.instance.CS_Add_EmporiumList();
+		GameNetSendWrapperManager.instance.CS_Add_UserOption();
+		GameNetSendWrapperManager.instance.CS_Add_NoticeList();
+
+		// vSync is turned off so that targetFrameRate takes effect. With vSync on, Unity ignores
+		// targetFrameRate. This caps the lobby at 40 frames per second.
+		QualitySettings.vSyncCount = 0;
+		Application.targetFrameRate = 40;
+
+		// Init binds the component references and sets the initial panel visibility. Any code that
+		// reads mUI* fields has to run after this line.
+		Init();
+
+        // The random sequence is generated after Init. Nothing above this line reads it.
+        Global.GenerateRandomSequence();
+	}
+
+    // Use this for initialization
+    void Start ()
+	{
+		StartBGM();
+
+		GameBillingManager.instance.SetGBDialogOption();
+
+		// 종료 됐다가 돌아왔을때 리프레시
+		var result = GameDataSerializeManager.GetBool("SaveResult", false);
+		if (result == true)
+			Global.GameDataClassInit.LoadResult();
+	}
+
+	public void StartBGM()
+	{
+		// The lobby music starts only when the "BGM" option is on, which defaults to true, and no
+		// music handle is held yet. This stops repeated calls from layering a second track.
+		if ( GameDataSerializeManager.GetBool("BGM", true) == true && mBGM == null )
+		{
+			mBGM = GameSoundManager.instance.PlayBGM("BGM_Lobby_UI", true);
+		}		
+	}
+
+	public void StopBGM()
+	{
+		if ( mBGM != null )
+		{
+			// The handle is cleared after stopping so that StartBGM can play the track again
+			// later.
+			GameSoundManager.instance.StopBGM(mBGM.transform);
+
+			mBGM = null;
+		}
+	}
+
+	// Update is called once per frame
+	void Update ()
+	{
+		UpdateHeartNextTime();
+
+		if (Application.platform == RuntimePlatform.Android)
+		{
+			// Input.GetKey is true on every frame the Back key is held. The quit prompt is
+			// therefore sent once per frame for as long as the key stays down.
+			if (Input.GetKey(KeyCode.Escape))
+			{
+				// 종료 팝업, UI 닫기 등...
+				UCommonMessageBoxTypeA.instance.SendMsg(Global.GetText(Type_UIText.OUT_TEXT), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnGameQuitResult);
+			}
+		}
+	}
+
+	void OnApplicationPause(bool pause)
+	{
+	}
+
+	public void UpdateHeartNextTime()
+	{
+		// When the refill time passes, the countdown is restarted from the cached
+		// Global.NextHeartSec and character information is requested again. The server reply then
+		// carries the real heart count and the next interval.
+		if (mNextHeartSecTime.IsElapsed())
+		{
+			ServerHeartTick(Global.NextHeartSec);
+
+			GameNetSendWrapperManager.instance.CS_Add_CharacterInformation();
+		}
+	}
+
+	private void OnGameQuitResult(bool result)
+	{
+		if (result == true)
+		{
+			// The quit runs only when the player confirms. A false result leaves the lobby as it
+			// is.
+			GameQuit.instance.SaveAndQuit();
+		}
+	}
+
+	private void OpenWndList()
+	{
+		foreach (GameObject wnd in mWndLockGameObject)
+		{
+			// The panel is activated before its tween plays. A TweenPosition on an inactive object
+			// does not animate, so the slide-in would not be visible without this step.
+			if (NGUITools.GetActive(wnd) == false)
+			{
+				Global.SetActive(wnd, true);
+			}
+
+			TweenPosition WndTween = wnd.GetComponent<TweenPosition>();
+			if (WndTween != null)
+			{
+				WndTween.PlayForward();
+			}
+		}
+
+		mWndLockGameObject.Clear();
+	}
+
+	private void CloseWndList()
+	{
+		foreach (GameObject wnd in mWndUnLockGameObject)
+		{
+			// Closing only reverses the tween and never deactivates the object. A hidden panel
+			// stays active off-screen, which is why OpenWndList checks the active state first.
+			TweenPosition WndTween = wnd.GetComponent<TweenPosition>();
+			if (WndTween != null)
+			{
+				WndTween.PlayReverse();
+			}
+		}
+
+		mWndUnLockGameObject.Clear();
+	}
+
+	public void OpenRuneHold()
+	{
+		if (IsStoryOpendayofWeek())
+			return;
+
+		// Open* methods queue the panels to show in mWndLockGameObject and the panels to hide in
+		// mWndUnLockGameObject, then flush both lists. Each list is cleared after its flush, so
+		// one call's entries never leak into the next call.
+		mWndLockGameObject.Add(ObjUIRuneHold);
+		mWndLockGameObject.Add(ObjUICharInformation);
+
+		mWndUnLockGameObject.Add(ObjUIStoryActStageList);
+		mWndUnLockGameObject.Add(ObjUIDayofWeekStage);
+		mWndUnLockGameObject.Add(ObjUIRankDungeonList);
+		mWndUnLockGameObject.Add(ObjUIRankDungeonItemInfo);
+
+		// Opening runs before closing. A panel listed on both sides would be played forward and
+		// then reversed in the same frame, so the close wins. The callers keep the two sets
+		// disjoint for that reason.
+		OpenWndList();
+		CloseWndList();
+	}
+
+	public void OpenDayofWeekStage()
+	{
+		if (IsStoryOpendayofWeek())
+			return;
+
+		mWndLockGameObject.Add(ObjUIDayofWeekStage);
+		mWndLockGameObject.Add(ObjUICharInformation);
+
+		mWndUnLockGameObject.Add(ObjUIRuneHold);
+		mWndUnLockGameObject.Add(ObjUIStoryActStageList);
+		mWndUnLockGameObject.Add(ObjUIRankDungeonList);
+		mWndUnLockGameObject.Add(ObjUIRankDungeonItemInfo);
+
+		OpenWndList();
+		CloseWndList();
+
+		if (mUIDayofWeekStage != null)
+		{
+			mUIDayofWeekStage.RefreshAll();
+		}
+	}
+
+	public void OpenStoryActStageList()
+	{
+		if (IsStoryOpendayofWeek())
+			return;
+
+		// Character information is refreshed before the story list opens, so that stage gating
+		// uses current data.
+		GameNetSendWrapperManager.instance.CS_Add_CharacterInformation();
+		GameNetSendWrapperManager.instance.SC_Receive_BGM();
+
+		mWndLockGameObject.Add(ObjUIStoryActStageList);
+
+		mWndUnLockGameObject.Add(ObjUIRuneHold);
+		mWndUnLockGameObject.Add(ObjUIDayofWeekStage);
+		mWndUnLockGameObject.Add(ObjUIRankDungeonList);
+		mWndUnLockGameObject.Add(ObjUIRankDungeonItemInfo);
+		mWndUnLockGameObject.Add(ObjUICharInformation);
+
+		OpenWndList();
+		CloseWndList();
+
+		// The selected world is saved as "SelectAct" so it can be restored later.
+		GameDataSerializeManager.SetInt("SelectAct", Global.GameData.m_nSelectWorldID);
+
+		// SetUpStory runs after the slide starts and before the stage request is sent. The stage
+		// reply then fills the list that was just set up. This line has no null check, unlike the
+		// other panel calls.
+		mUIStoryActStageList.SetUpStory();
+
+		// 액트 스테이지 정보, 자신 스테이지 탐, 스테이지 리스트 등
+		GameNetSendWrapperManager.instance.CS_Add_StageInformation(Global.GameData.m_nSelectWorldID);
+
+		// The start tutorial is reopened only while the intro tutorial is active and the saved
+		// "TutorialStateStep" is below 3, which means it has not finished. The step defaults to 0.
+		if (GameStartTutorial.instance.IsIntroductionTutorial() == true && GameDataSerializeManager.GetInt("TutorialStateStep", 0) < 3)
+		{
+			GameStartTutorial.instance.OpenStartTutorial();
+		}
+	}
+
+	public void OpenRankDungeon()
+	{
+		if (IsStoryOpendayofWeek())
+			return;
+
+		GameNetSendWrapperManager.instance.CS_Add_CharacterInformation();
+
+		mWndLockGameObject.Add(ObjUIRankDungeonList);
+		mWndLockGameObject.Add(ObjUICharInformation);
+
+		mWndUnLockGameObject.Add(ObjUIRuneHold);
+		mWndUnLockGameObject.Add(ObjUIStoryActStageList);
+		mWndUnLockGameObject.Add(ObjUIDayofWeekStage);
+		mWndUnLockGameObject.Add(ObjUIRankDungeonItemInfo);
+
+		OpenWndList();
+		CloseWndList();
+
+		// The rank state is refreshed locally before the server request is sent. Both steps are
+		// skipped when the rank list component is missing.
+		if (mUIRankDungeonList != null)
+		{
+			GamePlayerListManager.instance.RefreshRankDungeonState();
+			GameNetSendWrapperManager.instance.CS_Add_RankDungeonInfo();
+		}
+	}
+
+	public void OpenRankDungeonItemInfo(int grade)
+	{
+		if (IsStoryOpendayofWeek())
+			return;
+
+		mWndLockGameObject.Add(ObjUIRankDungeonItemInfo);
+		mWndLockGameObject.Add(ObjUICharInformation);
+
+		mWndUnLockGameObject.Add(ObjUIRuneHold);
+		mWndUnLockGameObject.Add(ObjUIStoryActStageList);
+		mWndUnLockGameObject.Add(ObjUIDayofWeekStage);
+		mWndUnLockGameObject.Add(ObjUIRankDungeonList);
+
+		OpenWndList();
+		CloseWndList();
+
+		if (mUIRankDungeonItemInfo != null)
+			mUIRankDungeonItemInfo.OpenRankGradeInfo(grade);
+	}
+
+	public void OpenRankDungeonReward(int rank, int grade)
+	{
+		Global.SetActive(ObjUIRankDungeonReward, true);
+
+		if (mUIRankDungeonReward != null)
+		{
+			mUIRankDungeonReward.StartRewardOpenAni(rank, grade);
+		}
+
+		// This call has no null check. OpenRankDungeonReward requires the rank dungeon list
+		// component to be bound.
+		mUIRankDungeonList.SkipAnimFlag();
+
+		mSceneLobbyCommon.RefreshAll();
+	}
+
+	public void OpenCharChangePopup(DBC_Attribute_World world)
+	{
+		Global.SetActive(ObjUICharChangePopup, true);
+
+		if (mUICharChangePopup != null)
+		{
+			mUICharChangePopup.Open(world);
+		}
+	}
+
+	public bool CheckTutorialOpen(int clearLevel)
+	{
+		// Any running character or weapon tutorial is ended before a new one is checked, so two
+		// tutorials never overlap.
+		GameCharacterTutorial.instance.EndActTutorial();
+		GameWeaponTutorial.instance.EndActTutorial();
+		// 캐릭터 강화 튜토리얼
+		ClientCharacterData charData = Global.GameData.GetCharacterDataByEquipIndex();
+		ClientWeaponData weaponData = Global.GameData.GetWeaponDataByEquipIndex();
+
+		// The tutorial is chosen from the stage whose world matches the selected world and whose
+		// Map_Level equals the level just cleared. If no stage matches, the method returns false.
+		var tutoStage = Global.GameData.listStage.Find(d => d.WorldID == Global.GameData.m_nSelectWorldID && d.Map_Level == clearLevel);
+		if (tutoStage != null)
+		{
+			switch((Type_Tutorial)tutoStage.UI_Tutorial)
+			{
+			case Type_Tutorial.Tuto_CharInForce:  // 캐릭터 강화 튜토리얼
+				// The saved flag is set before the level or grade check. Each tutorial is offered
+				// at most once, even when its condition fails that time.
+				if (GameDataSerializeManager.GetBool("Tuto_CharInForce", false) == false)
+				{
+					GameDataSerializeManager.SetBool("Tuto_CharInForce", true);
+					// The character tutorial shows only while the equipped character is still at
+					// level 1. charData is used without a null check, so an equipped character
+					// must exist.
+					if(charData.m_characterInfo.Level == 1)
+					{
+						GameCharacterTutorial.instance.ShowTutorialStep1();
+						return true;
+					}
+				}
+				break;
+			case Type_Tutorial.Tuto_Weapon:	// 무기 강화 잠금해제
+				if (GameDataSerializeManager.GetBool("Tuto_Weapon", false) == false)
+				{
+					GameDataSerializeManager.SetBool("Tuto_Weapon", true);
+					// The weapon tutorial shows only for a grade 1 weapon that can be upgraded.
+					// weaponData must not be null here.
+					if (weaponData.m_WeaponData.Grade == 1 && Global.GameData.IsUpgradeWeapon())
+					{
+						GameWeaponTutorial.instance.ShowTutorialStep1();
+						return true;
+					}
+				}
+				break;
+			}
+		}
+
+		return false;
+	}
+
+	public void OnCharActList()
+	{
+		// Returns early while a character tutorial step is active. Otherwise the method does
+		// nothing.
+		if (GameCharacterTutorial.instance.tutorialStep != TutorialStateStep.step_none)
+			return;
+	}
+
+	private void OpenCharacterList(eCharacterListSelectTab tab)
+	{
+		Global.SetActive(ObjUICharacterList, true);
+
+		if (mUICharacterList != null)
+		{
+			mUICharacterList.OpenCharacterListJustTab(tab);
+		}
+	}
+
+	private void OpenStore(eStoreSelectTab tab)
+	{
+		Global.SetActive(ObjUIStoreList, true);
+		// Essential info is requested each time the store opens, so currency and store data are
+		// refreshed.
+		GameNetSendWrapperManager.instance.CS_Add_EssentialInfo();
+
+		if (mUIStoreList != null)
+		{
+			mUIStoreList.SelectStoreBtn(tab);
+		}
+	}
+
+    public void OnRubyShopOpen()
+	{
+		OpenStore(eStoreSelectTab.SELECT_RUBY);
+	}
+
+	public void OnGoldShopOpen()
+	{
+		OpenStore(eStoreSelectTab.SELECT_GOLD);
+	}
+
+	public void OnHeartShopOpen()
+	{
+		OpenStore(eStoreSelectTab.SELECT_HEART);
+	}
+
+	public void OnRubyGiftShopOpen(ClientFriendData friendData)
+	{
+		OpenStore(eStoreSelectTab.SELECT_RUBY_GIFT);
+        if (mUIStoreList != null)
+        {
+            mUIStoreList.SelectRubyGiftTab(friendData);
+        }
+    }
+
+	public void OnCharacterListOpen()
+	{
+		// The "new" flag is cleared before the list opens. SetRedDot then redraws the badge
+		// without it.
+		GameDataSerializeManager.SetBool("NewCharacter", false);
+		OpenCharacterList(eCharacterListSelectTab.SELECT_CHARACTER);
+
+		mUICharInformation.SetRedDot();
+	}
+
+	public void OnPetListOpen()
+	{
+		OpenCharacterList(eCharacterListSelectTab.SELECT_PET);
+	}
+
+	public void OnSymbolListOpen()
+	{
+		// "NewAritfact" is the storage key exactly as spelled. Changing its spelling would lose
+		// the saved flag.
+		GameDataSerializeManager.SetBool("NewAritfact", false);
+		OpenCharacterList(eCharacterListSelectTab.SELECT_SYMBOL);
+
+		mUICharInformation.SetRedDot();
+	}
+
+	public void OnWeaponListOpen()
+	{
+		GameDataSerializeManager.SetBool("NewWeapon", false);
+		OpenCharacterList(eCharacterListSelectTab.SELECT_WEAPON);
+
+		mUICharInformation.SetRedDot();
+	}
+
+	public void OnReadyOpen()
+	{
+        Global.SetActive(ObjUIReadyStore, true);
+        // The ready panel is shown right away and the ready info for the selected stage is filled
+        // in from the server reply.
+        GameNetSendWrapperManager.instance.CS_Add_StageReadyInfo(Global.GameData.m_nSelectStageID);
+	}
+
+	public void OnReadyRankDungen()
+	{
+		Global.SetActive(ObjUIReadyStore, true);
+	}
+
+	public void OnReadyBack()
+	{
+		Global.SetActive(ObjUICharInformation, true);
+		Global.SetActive(ObjUIReadyStore, false);
+
+		if ( mUIRuneHold != null)
+		{
+			mUIRuneHold.refreshUI();
+		}
+	}
+
+	public void OnCharacterUpgradeDlgOpen()
+	{
+		// Nothing opens if the equipped character ID is not found.
+		ClientCharacterData gameData = Global.GameData.GetCharacterDataByID(Global.GameData.m_EquipInfo.EquipCharacterID);
+		if (gameData != null)
+		{
+			OpenCharacterUpgrade(gameData);
+		}
+	}
+
+	public void OpenCharacterUpgrade(ClientCharacterData data)
+	{
+		Global.SetActive(ObjUICharacterUpgradeDlg, true);
+
+		if (mUICharacterUpgradeDlg != null)
+		{
+			mUICharacterUpgradeDlg.ShowDialog(data);
+		}
+	}
+
+	public void OnPetUpgradeDlgOpen()
+	{
+		// Nothing opens if the equipped pet ID is not found.
+		ClientPetData gameData = Global.GameData.GetPetDataByID(Global.GameData.m_PetEquipInfo.EquipPetID);
+		if (gameData != null)
+		{
+			OpenPetUpgrade(gameData);
+		}
+	}
+
+	public void OpenPetUpgrade(ClientPetData data)
+	{
+		Global.SetActive(ObjUIPetUpgradeDlg, true);
+
+		if (mUIPetUpgradeDlg != null)
+		{
+			mUIPetUpgradeDlg.ShowDialog(data);
+		}
+	}
+
+	public void OpenRubyGiftFriendList(ClientStoreItemData giftStoreAttribut)
+	{
+		NGUITools.SetActive(ObjUIRubyGiftFriendList, true);
+
+		if (mUIRubyGiftFriendList != null)
+		{
+			mUIRubyGiftFriendList.OpenRubyGiftFriend(giftStoreAttribut);
+		}
+	}
+
+	public void OnFriendInviteOpen()
+	{
+		// Friend data is requested before the panel shows. The list refreshes through
+		// ServerSentList when the reply arrives.
+		GameNetSendWrapperManager.instance.CS_Add_FriendInformation();
+		Global.SetActive(ObjUIFriendInviteList, true);
+	}
+
+	public void OnSetupOpen()
+	{
+		Global.SetActive(ObjUISetup, true);
+	}
+
+	public void OnRuneSummonOpen()
+	{
+		Global.SetActive(ObjUIRuneSummon, true);
+
+		if (mUIRuneSummon != null)
+		{
+			mUIRuneSummon.SetSelectTutorial();
+		}
+	}
+
+	public void OnMailListOpen()
+	{
+		// The mail list is requested before the panel shows. The list refreshes through
+		// OnRefreshMessageList.
+		GameNetSendWrapperManager.instance.CS_Add_MailList();
+		Global.SetActive(ObjUIMailList, true);
+	}
+
+	public void OnHeartGiftOpen()
+	{
+		GameNetSendWrapperManager.instance.CS_Add_FriendInformation();
+		Global.SetActive(ObjUIHeartGiftFriendList, true);
+	}
+
+	public void OnFriendHelpListOpen()
+	{
+		Global.SetActive(ObjUIHelpFriendList, true);
+	}
+
+	public void OnCharBuyDlgOpen(ClientCharacterData charData)
+	{
+		Global.SetActive(ObjUICharBuyDlg, true);
+
+		if (mUICharBuyDlg != null)
+		{
+			mUICharBuyDlg.OpenCharBuyPopup(charData);
+		}	
+	}
+
+	public void OnConditionUpgradeOpen()
+	{
+		Global.SetActive(ObjUIConditionUpgrade, true);
+	}
+
+	public void OnThanksgivingDayOpen()
+	{
+		Global.SetActive(ObjUIThanksgivingDay, true);
+	}
+
+    private void Init()
+	{
+		// Components are bound while every panel is in its inspector state. The panels are then
+		// switched to the lobby's starting layout, with only the character info and rune hold
+		// panels shown.
+		InitClass();
+
+		// 아뮬렛 교체창
+		Global.SetActive(ObjUISymbolChangeSlotDlg, false);
+		Global.SetActive(ObjUISymbolSlotOpen, false);  // 아뮬렛 슬롯 시네마틱 연출 창	
+		Global.SetActive(ObjUISymbolMolderDlg, false);
+		Global.SetActive(ObjUISymbolMolderResultDlg, false);
+		Global.SetActive(ObjUISymbolRecallResultDlg, false);
+
+		Global.SetActive(ObjUIWeaponEnchantDlg, false);
+		Global.SetActive(ObjUIWeaponEnchantResultDlg, false);
+        Global.SetActive(ObjUIWeaponRecallResultDlg, false);
+		Global.SetActive(ObjUIWeaponInfoDlg, false);
+
+		Global.SetActive(ObjUICharInformation, true);
+		Global.SetActive(ObjUIRuneHold, true);
+		
+		Global.SetActive(ObjUIFriendInfo, false);
+		Global.SetActive(ObjUIStoreList, false);
+		Global.SetActive(ObjUICharacterList, false);
+		Global.SetActive(ObjUIMailList, false);
+		Global.SetActive(ObjUISetup, false);
+		Global.SetActive(ObjUIRuneSummon, false);
+		Global.SetActive(ObjUICharacterUpgradeDlg, false);
+		Global.SetActive(ObjUIPetUpgradeDlg, false);
+		Global.SetActive(ObjUIFriendInviteList, false);
+		Global.SetActive(ObjUIHeartGiftFriendList, false);
+		Global.SetActive(ObjUIReadyStore, false);
+		Global.SetActive(ObjUIRuneSummonResultDlg, false);
+		Global.SetActive(ObjUICharacterBuyResult, false);
+		Global.SetActive(ObjUICharacterLevelUpResult, false);
+		Global.SetActive(ObjUIExtraPopup, false);
+		Global.SetActive(ObjUIHelpFriendList, false);
+		Global.SetActive(ObjUICharBuyDlg, false);	
+		Global.SetActive(ObjUIDailyReward, false);
+		Global.SetActive(ObjUIThanksgivingDay, false);
+        Global.SetActive(ObjUIWeaponEnchantSelectList, false);
+        Global.SetActive(ObjUIBeginerSetStore, false);
+    }
+
+    private void InitClass()
+	{
+		if (ObjUICharInformation != null)
+			mUICharInformation = ObjUICharInformation.GetComponent<UCharacterState>();
+
+		if (ObjUIRuneHold != null)
+			mUIRuneHold = ObjUIRuneHold.GetComponent<URuneHold>();
+
+		if (ObjUIFriendInfo != null)
+			mUIFriendInfo = ObjUIFriendInfo.GetComponent<UFriendInfo>();
+
+		if (ObjUIStoreList != null)
+			mUIStoreList = ObjUIStoreList.GetComponent<UStoreList>();
+
+		if (ObjUICharacterList != null)
+			mUICharacterList = ObjUICharacterList.GetComponent<UCharacterList>();
+
+		if (ObjUIMailList != null)
+			mUIMailList = ObjUIMailList.GetComponent<UMailList>();
+
+		if (ObjUISetup != null)
+			mUISetup = ObjUISetup.GetComponent<USetup>();
+
+		if (ObjUIRuneSummon != null)
+			mUIRuneSummon = ObjUIRuneSummon.GetComponent<URuneSummon>();
+
+		if (ObjUICharacterUpgradeDlg != null)
+			mUICharacterUpgradeDlg = ObjUICharacterUpgradeDlg.GetComponent<UCharacterUpgradeDlg>();
+
+		if (ObjUIPetUpgradeDlg != null)
+			mUIPetUpgradeDlg = ObjUIPetUpgradeDlg.GetComponent<UPetUpgradeDlg>();
+
+		if (ObjUIFriendInviteList != null)
+			mUIFriendInviteList = ObjUIFriendInviteList.GetComponent<UFriendInviteList>();
+
+		if (ObjUIReadyStore != null)
+			mUIReadyStore = ObjUIReadyStore.GetComponent<UReadyStore>();
+
+		if (ObjUIDayofWeekStage != null)
+			mUIDayofWeekStage = ObjUIDayofWeekStage.GetComponent<UDayofWeekStage>();
+
+		if (ObjUISymbolChangeSlotDlg != null)
+			mUISymbolChangeSlotDlg = ObjUISymbolChangeSlotDlg.GetComponent<USymbolChangeSlotDlg>();
+
+		if (ObjUISymbolSlotOpen != null)
+			mUISymbolSlotOpen = ObjUISymbolSlotOpen.GetComponent<USymbolSlotOpen>();
+
+		if (ObjUISymbolChangeDlg != null)
+			mUISymbolChangeDlg = ObjUISymbolChangeDlg.GetComponent<USymbolChangeDlg>();
+
+		if (ObjUISymbolMolderDlg != null)
+			mUISymbolMolderDlg = ObjUISymbolMolderDlg.GetComponent<USymbolMolderDlg>();
+
+		if (ObjUISymbolMolderResultDlg != null)
+			mUISymbolMolderResultDlg = ObjUISymbolMolderResultDlg.GetComponent<USymbolMolderResultDlg>();
+
+		if (ObjUISymbolRecallResultDlg != null)
+			mUISymbolRecallResultDlg = ObjUISymbolRecallResultDlg.GetComponent<USymbolRecallResultDlg>();
+
+		if (ObjUIWeaponInfoDlg != null)
+			mUIWeaponInfoDlg = ObjUIWeaponInfoDlg.GetComponent<UWeaponInfoDlg>();
+
+		if (ObjUIWeaponEnchantDlg != null)
+			mUIWeaponEnchantDlg = ObjUIWeaponEnchantDlg.GetComponent<UWeaponEnchantDlg>();
+
+		if (ObjUIWeaponEnchantResultDlg != null)
+			mUIWeaponEnchantResultDlg = ObjUIWeaponEnchantResultDlg.GetComponent<UWeaponEnchantResultDlg>();
+
+		if (ObjUIWeaponRecallResultDlg != null)
+			mUIWeaponRecallResultDlg = ObjUIWeaponRecallResultDlg.GetComponent<UWeaponRecallResultDlg>();
+
+		if (ObjUIAttendanceCardEventResult != null)
+			mUIAttendanceCardEventResult = ObjUIAttendanceCardEventResult.GetComponent<UNoticeAttendanceCardEventResult>();
+		
+		if (ObjUIRuneSummonResultDlg != null)
+			mUIRuneSummonResultDlg = ObjUIRuneSummonResultDlg.GetComponent<URuneSummonResultDlg>();
+
+		if (ObjUISymbolMolderSelectList != null)
+			mUISymbolMolderSelectList = ObjUISymbolMolderSelectList.GetComponent<USymbolMolderSelectList>();
+
+		if (ObjUIEventStore != null)
+			mUIEventStore = ObjUIEventStore.GetComponent<UEventStore>();
+
+		if (ObjUICharacterBuyResult != null)
+			mUICharacterBuyResult = ObjUICharacterBuyResult.GetComponent<UCharacterBuyResult>();
+
+		if (ObjUICharacterLevelUpResult != null)
+			mUICharacterLevelUpResult = ObjUICharacterLevelUpResult.GetComponent<UCharacterLevelUpResult>();
+
+		if (ObjUIHelpFriendList != null)
+			mUIHelpFriendList = ObjUIHelpFriendList.GetComponent<UHelpFriendList>();
+
+		if (ObjUICharBuyDlg != null)
+			mUICharBuyDlg = ObjUICharBuyDlg.GetComponent<UCharBuyDlg>();
+
+		if (ObjUIConditionUpgrade != null)
+			mUIConditionUpgrade = ObjUIConditionUpgrade.GetComponent<UConditionUpgrade>();
+
+		if (ObjUIWeaponRecallTypeSelect != null)
+			mUIWeaponRecallTypeSelect = ObjUIWeaponRecallTypeSelect.GetComponent<UWeaponRecallTypeSelect>();
+
+		if (ObjUIRubyGiftFriendList != null)
+			mUIRubyGiftFriendList = ObjUIRubyGiftFriendList.GetComponent<URubyGiftFriendList>();
+
+		if (ObjUIRankDungeonList != null)
+			mUIRankDungeonList = ObjUIRankDungeonList.GetComponent<URankDungeonList>();
+
+		if (ObjUIRankDungeonItemInfo != null)
+			mUIRankDungeonItemInfo = ObjUIRankDungeonItemInfo.GetComponent<URankDungeonItemInfo>();
+
+		if (ObjUIRankDungeonReward != null)
+			mUIRankDungeonReward = ObjUIRankDungeonReward.GetComponent<URankDungeonReward>();
+
+		if (ObjUICharChangePopup != null)
+			mUICharChangePopup = ObjUICharChangePopup.GetComponent<UCharChangePopup>();
+
+		if (ObjUIHeartGiftFriendList != null)
+			mUIHeartGiftFriendList = ObjUIHeartGiftFriendList.GetComponent<UHeartGiftFriendList>();
+
+		if (ObjUIThanksgivingDay != null)
+			mUIThanksgivingDay = ObjUIThanksgivingDay.GetComponent<UThanksgivingDay>();
+
+		if (ObjUIStoryActStageList != null)
+			mUIStoryActStageList = ObjUIStoryActStageList.GetComponent<UStoryActStageList>();
+
+		if (ObjUIWeaponEnchantSelectList != null)
+			mUIWeaponEnchantSelectList = ObjUIWeaponEnchantSelectList.GetComponent<UWeaponEnchantSelectList>();
+
+        if (ObjUIBeginerSetStore != null)
+            mUIBeginerSetStore = ObjUIBeginerSetStore.GetComponent<UBeginerSetStore>();
+
+        // The common lobby object comes from Global and not from the inspector.
+        mSceneLobbyCommon = Global.GetSceneLobbyCommon();
+	}
+
+	public bool IsOpenEventStore()
+	{
+		// The event store opens only when its component exists, the event flag is set, and it has
+		// items. Returns true only when it was shown.
+		if (mUIEventStore != null && Global.GameData.m_bIsEventStore == true && mUIEventStore.HasItemData())
+		{
+			NGUITools.SetActive(ObjUIEventStore, true);
+			mUIEventStore.SetStoreTimerStart();
+			return true;
+		}
+		return false;
+	}
+
+    public bool IsOpenBeginerSetStore()
+    {
+        if (mUIBeginerSetStore != null && Global.GameData.isShowBeginerSetItems == true && mUIBeginerSetStore.HasItemData())
+        {
+            // If any store tab has StoreListId 52, the beginner set popup is not shown, even when
+            // all the other conditions hold.
+            foreach (var listId in Global.GameData.listStoreTabInfo)
+            {
+                if (listId.StoreListId == 52)
+                    return false;
+            }
+
+            NGUITools.SetActive(ObjUIBeginerSetStore, true);
+            mUIBeginerSetStore.SetStoreTimerStart();
+            return true;
+        }
+
+        return false;
+    }
+
+    public void ServerUpdateRune()
+	{
+		if (mUIRuneHold != null)
+		{
+			mUIRuneHold.refreshUI();
+		}
+
+		// The upgrade dialogs rebuild only while they are open, so hidden dialogs are not
+		// refreshed.
+		if (NGUITools.GetActive(ObjUICharacterUpgradeDlg) == true)
+		{
+			if (mUICharacterUpgradeDlg != null)
+			{
+				mUICharacterUpgradeDlg.ShowDialogBegin();
+			}
+		}
+
+		if (NGUITools.GetActive(ObjUIPetUpgradeDlg) == true)
+		{
+			if (mUIPetUpgradeDlg != null)
+			{
+				mUIPetUpgradeDlg.ShowDialogBegin();		// 펫 강화
+			}
+		}
+
+		if(mUICharInformation != null)
+		{
+			mUICharInformation.characterStatusUpdate();
+		}
+	}
+
+	public void ServerUpdateCharacter()
+	{
+		if (mUICharacterList != null && mUICharacterList.mUICharacterListSelectListBox != null && mUICharacterList.mUICharacterListSelectListBox.CharacterListSelectListBoxInfo != null)
+		{
+			mUICharacterList.mUICharacterListSelectListBox.CharacterListSelectListBoxInfo.GetComponent<UCharacterListSelectListBoxInfo>().RefreshChar();
+		}
+
+        ClientCharacterData charData = Global.GameData.GetCharacterDataByEquipIndex();
+
+        if (charData != null)
+		{
+            mUICharInformation.characterStatusUpdate(charData);
+		}
+	}
+
+	public void ServerUpdatePet()
+	{
+		if (mUICharacterList != null && mUICharacterList.mUIPetListSelectListBox != null && mUICharacterList.mUIPetListSelectListBox.PetListSelectListBoxInfo != null)
+		{
+			mUICharacterList.mUIPetListSelectListBox.PetListSelectListBoxInfo.GetComponent<UPetListSelectListBoxInfo>().refreshPet();
+		}
+
+        ClientPetData petData = Global.GameData.GetPetDataByEquipIndex();
+        if (petData != null)
+		{
+            mUICharInformation.PetStatusUpdate(petData);
+		}
+	}
+
+	public void ServerArtifactEquipUpdate()
+	{
+		if (mUICharacterList != null && mUICharacterList.mUIArtifactEquipSet != null && mUICharacterList.mUIArtifactEquipSet.mUIArtifactEquipSetSlot != null)
+		{
+			mUICharacterList.mUIArtifactEquipSet.mUIArtifactEquipSetSlot.RefreshSymbolEquipList();
+		}
+
+		if (mUICharInformation != null)
+		{
+			mUICharInformation.ArtifactStatusUpdate();
+		}
+	}
+
+	public void ServerArtifactInvenUpdate()
+	{
+		if (mUICharacterList != null && mUICharacterList.mUIArtifactEquipSet != null && mUICharacterList.mUIArtifactEquipSet.mUIArtifactEquipSetInvenList != null)
+		{
+			mUICharacterList.mUIArtifactEquipSet.mUIArtifactEquipSetInvenList.SymbolInvenListBox.GetComponent<USymbolInvenListGridInfo>().RefreshInven();
+		}
+	}
+
+	public void ServerWeaponEquipUpdate()
+	{
+		// The slot list is dereferenced without its own null check.
+		if (mUICharacterList != null && mUICharacterList.mUIWeaponEquipSet != null)
+		{
+			mUICharacterList.mUIWeaponEquipSet.mUIWeaponEquipSetSlot.RefreshWeaponEquipList();
+		}
+	}
+
+	public void ServerWeaponInvenUpdate()
+	{
+		if (mUICharacterList != null && mUICharacterList.mUIWeaponEquipSet != null && mUICharacterList.mUIWeaponEquipSet.mUIWeaponEquipSetInvenList != null)
+		{
+			mUICharacterList.mUIWeaponEquipSet.mUIWeaponEquipSetInvenList.RefreshWeaponInven();
+			mUICharacterList.mUIWeaponEquipSet.mUIWeaponEquipSetInvenList.WeaponInvenListBox.GetComponent<UWeaponInvenListGridInfo>().RefreshInven();
+		}
+	}
+
+	public void OnServerResultNewWeaponinchant(Protocol.WeaponDetail rewardWeapon)
+	{
+		mUIWeaponEnchantResultDlg.ResultNewWeaponEnchant(rewardWeapon);
+		ServerWeaponEquipUpdate();
+		ServerWeaponInvenUpdate();
+	}
+
+	public void OnServerResultSymbolRecall(int artifactID)
+	{
+		mUISymbolRecallResultDlg.ResultSymbolRecallSelect(artifactID);
+		// The inventory chain is used without null checks. The symbol recall reply needs the
+		// character list's artifact panels to be bound.
+		mUICharacterList.mUIArtifactEquipSet.mUIArtifactEquipSetInvenList.RefreshSymbolInven();
+		ServerArtifactInvenUpdate();
+	}
+
+	public void OnServerResultSymboInchant(bool isSuccess, bool isMaxLevel, int artifactID, int existingIndex)
+	{
+		if (mUICharacterList != null && mUICharacterList.mUIArtifactEquipSet != null && mUICharacterList.mUIArtifactEquipSet.mUIArtifactEquipSetInvenList != null)
+		{
+			mUICharacterList.mUIArtifactEquipSet.mUIArtifactEquipSetInvenList.RefreshSymbolInven();
+		}
+
+        mUISymbolMolderResultDlg.ResultEnchant(isSuccess, isMaxLevel, artifactID, existingIndex);
+		// After a symbol enchant, the weapon inventory is also refreshed.
+		ServerWeaponInvenUpdate();
+	}
+
+	public void OnServerResultWeaponRecall(List<int> weaponID)
+	{
+		mUIWeaponRecallResultDlg.ResultRecall(weaponID);
+	}
+
+	public void OnServerResultNewWeaponRecall(List<WeaponDetail> newWeaponID)
+	{
+		mUIWeaponRecallResultDlg.ResultNewRecall(newWeaponID);
+	}
+
+	public void ServerLotteryRune(int slotid1, int slotid2, int isSlotid1Bonus, int isSlotid2Bonus, int isJackpot, int ticketType)
+	{
+		mUIRuneSummonResultDlg.ResultRenuBoxOpen(slotid1, slotid2, isSlotid1Bonus, isSlotid2Bonus, isJackpot, ticketType);
+	}
+
+	public void ServerSentList()
+	{
+		mUIFriendInviteList.FriendInviteListBox.GetComponent<UFriendInviteListGrid>().RefreshUI();
+		mUIHeartGiftFriendList.HeartGiftFriendListListBox.GetComponent<UHeartGiftFriendListGrid>().RefreshUI();
+	}
+
+	public void ServerChangeCharacter()
+	{
+		ClientCharacterData charData = Global.GameData.GetCharacterDataByEquipIndex();
+		if (charData != null)
+		{
+            mUICharInformation.characterStatusUpdate(charData);
+			// 새로운 요일 스테이지 액트 아이콘 변경
+			if (mUIDayofWeekStage != null)
+			{
+				mUIDayofWeekStage.RefreshChangeCharacter(charData.m_characterInfo.Class);
+			}
+
+			if (mUIStoryActStageList != null)
+			{
+				mUIStoryActStageList.RefreshNowTypeList();
+			}
+		}
+
+		// mUICharacterList is dereferenced without a null check. The selected character is
+		// realigned to the equipped index before the list redraws.
+		if (mUICharacterList.mUICharacterListSelectListBox != null)
+		{
+			Global.GameData.SetSelectCharacterDataforEquipIndex();
+			mUICharacterList.mUICharacterListSelectListBox.CharacterListSelectListBoxInfo.GetComponent<UCharacterListSelectListBoxInfo>().RefreshChar();
+		}
+
+		if(mUIRuneHold != null)
+		{
+			mUIRuneHold.refreshUI();
+		}
+	}
+
+	public void ServerChangePet()
+	{
+        ClientPetData petData = Global.GameData.GetPetDataByEquipIndex();
+        if (petData != null)
+		{
+            mUICharInformation.PetStatusUpdate(petData);
+		}
+
+		if (mUICharacterList.mUIPetListSelectListBox != null)
+		{
+			// The selected pet is realigned to the equipped index before the list redraws.
+			Global.GameData.SetSelectPetDataforEquipIndex();
+			mUICharacterList.mUIPetListSelectListBox.PetListSelectListBoxInfo.GetComponent<UPetListSelectListBoxInfo>().refreshPet();
+		}
+	}
+
+	public void ServerBuyStoreItem()
+	{
+		if (mUIReadyStore != null)
+		{
+			// Recomputes the hearts shown in the ready panel after a purchase.
+			mUIReadyStore.UpdateHeart();//실제상점 하트 사용 초기화
+		}		
+	}
+
+	public void ServerHeartTick(int nextHeartSec)
+	{
+		// Restarts the local countdown to the next heart refill from the current time. For
+		// example, if nextHeartSec is 300, IsElapsed becomes true five minutes from now.
+		mNextHeartSecTime.SetEndTime(DateTime.Now, nextHeartSec);
+		// The account display is refreshed only if the common lobby object is already bound. In
+		// Awake this method runs before Init, and so before InitClass sets mSceneLobbyCommon, so
+		// the first display update depends on it already being set.
+		if (mSceneLobbyCommon != null && mSceneLobbyCommon.mUIAccountInfo != null)
+		{
+			mSceneLobbyCommon.mUIAccountInfo.UpdateDisplay(nextHeartSec);
+		}
+	}
+
+	public void ServerStageRank(RES_StageRank res_stagerank)
+	{
+		// The user's rank and every friend's stage rank are reset to 0 first. Anyone missing from
+		// the reply ends with 0 and keeps no stale score.
+		Global.GameData.UserRank = 0;
+
+		for (int i = 0; i < Global.GameData.listFriend.Count; i++)
+			Global.GameData.listFriend[i].StageRank = 0;
+
+		if (res_stagerank != null && res_stagerank.Scores != null)
+		{
+			for (int i = 0; i < res_stagerank.Scores.Count; i++)
+			{
+				Debug.Log(string.Format("KakaoID : {0}    Score : {1}",
+					res_stagerank.Scores[i].HelloGhostID, res_stagerank.Scores[i].Score));
+				// The entry that matches the current user's ID sets UserRank. Every other entry
+				// goes to the friend with that ID.
+				if (Global.GameData.m_strNowKakaoID == res_stagerank.Scores[i].HelloGhostID)
+				{
+					Global.GameData.UserRank = res_stagerank.Scores[i].Score;
+				}
+				else
+				{
+					Global.GameData.SetFriendStageRank(res_stagerank.Scores[i].HelloGhostID, res_stagerank.Scores[i].Score);
+				}
+			}
+		}
+	}
+
+	public void ServerWorldInfo(RES_WorldInfo res_worldinfo)
+	{
+		// As with ranks, the world IDs are reset to 0 first. Only friends present in both the
+		// reply and the dictionary get a value.
+		Global.GameData.UserWorld = 0;
+
+		foreach (var kvp in Global.GameData.m_FriendDictionary.dic)
+			kvp.Value.WorldID = 0;
+
+		// res_worldinfo itself is not checked for null, only its list is.
+		if (res_worldinfo.WorldInfo != null)
+		{
+			for (int i = 0; i < res_worldinfo.WorldInfo.Count; i++)
+			{
+				if (Global.GameData.m_strNowKakaoID == res_worldinfo.WorldInfo[i].Key)
+				{
+					Global.GameData.UserWorld = res_worldinfo.WorldInfo[i].Value;
+				}
+				else
+				{
+					ClientFriendData friendData;
+					if (Global.GameData.m_FriendDictionary.dic.TryGetValue(res_worldinfo.WorldInfo[i].Key, out friendData))
+					{
+						friendData.WorldID = res_worldinfo.WorldInfo[i].Value;
+					}
+				}
+			}
+		}
+
+		// The story list refreshes only for an unlocked world that exists in the world table.
+		if(Global.isCharacterLock(Global.GameData.m_nSelectWorldID) == false)
+		{
+			DBC_Attribute_World world = DBC_Attribute_World.GetById(Global.GameData.m_nSelectWorldID);
+			if (world != null)
+			{
+				mUIStoryActStageList.RefreshAll();
+			}
+		}
+	}
+
+	public void ServerUserDetail(RES_UserDetail detailData)
+	{
+		Global.SetActive(ObjUIFriendInfo, true);
+
+		if (mUIFriendInfo != null)
+		{
+			mUIFriendInfo.setDetailData(detailData);
+		}
+	}
+
+	public void ServerBuyChar(int charID)
+	{
+		NGUITools.SetActive(ObjUICharacterBuyResult, true);
+		if (mUICharacterBuyResult != null)
+		{
+			mUICharacterBuyResult.SetInfo(charID);
+		}
+
+		// 대체 캐릭터 선택
+		ClientCharacterData charData = Global.GameData.GetCharacterDataByID(charID);
+		// If the bought character has the same class as the current selection, the selection moves
+		// to the new character ID.
+		DBC_Attribute_Char classDataByEquipIndex = DBC_Attribute_Char.GetById(Global.GameData.m_nSelectClass);
+		if (charData != null && classDataByEquipIndex != null)
+		{
+			if (charData.m_characterInfo.Class == classDataByEquipIndex.Class)
+			{
+				Global.GameData.m_nSelectClass = charID;
+			}
+		}
+	}
+
+	public void ServerBuyPet(int petID, List<RewardItem> rewardItem)
+	{
+		NGUITools.SetActive(ObjUICharacterBuyResult, true);
+		if (mUICharacterBuyResult != null)
+		{
+			mUICharacterBuyResult.SetInfoPet(petID, rewardItem);
+		}
+	}
+
+	public void ServerUpgradeChar(int charID, ArtifactData rewardArtifact)
+	{
+		NGUITools.SetActive(ObjUICharacterLevelUpResult, true);
+		if (mUICharacterLevelUpResult != null)
+		{
+			mUICharacterLevelUpResult.SetUpgradeInfoChar(charID, rewardArtifact);
+
+	        // The same class swap as ServerBuyChar. It runs only when the level-up result
+	        // component is present.
+	        ClientCharacterData charData = Global.GameData.GetCharacterDataByID(charID);
+	        DBC_Attribute_Char classDataByEquipIndex = DBC_Attribute_Char.GetById(Global.GameData.m_nSelectClass);
+			if (charData != null && classDataByEquipIndex != null)
+			{
+				if (charData.m_characterInfo.Class == classDataByEquipIndex.Class)
+				{
+					Global.GameData.m_nSelectClass = charID;
+				}
+			}
+		}
+	}
+
+	public void ServerUpgradePet(int petID)
+	{
+		NGUITools.SetActive(ObjUICharacterLevelUpResult, true);
+		if (mUICharacterLevelUpResult != null)
+		{
+			mUICharacterLevelUpResult.SetUpgradeInfoPet(petID);
+		}
+	}
+
+	public void ServerUpdateBuyCrystal()
+	{
+		if (mUIRubyGiftFriendList != null)
+		{
+			mUIRubyGiftFriendList.RubyGiftFriendListListBox.GetComponent<URubyGiftFriendListGrid>().RefreshUI();
+		}
+	}
+
+	//메일  
+	public void DeleteMessage(string id)
+	{
+		Global.GameData.RemoveMail(id);
+		// The mail list is rebuilt after each removal so that the grid shows the current set.
+		Global.GameData.MakeMailList();
+		OnRefreshMessageList();
+	}
+
+	// 선물 메일리스트 삭제
+	public void DeleteMessage(List<string> MailId)
+	{
+		// All mails are removed first, then the list is rebuilt once. An empty list just rebuilds
+		// the list and refreshes it.
+		for (int i = 0; i < MailId.Count; i++)
+		{
+			Global.GameData.RemoveMail(MailId[i]);
+		}
+
+		Global.GameData.MakeMailList();
+		OnRefreshMessageList();
+	}
+
+	public void OnRefreshMessageList()
+	{
+		if (mUIMailList != null)
+		{
+			mUIMailList.MailListListBox.GetComponent<UMailListGrid>().RefreshUI();
+		}
+	}
+
+	// 오(Open) 할때만 체크 해줌
+	public bool IsStoryOpendayofWeek()
+	{
+		// Returns true when any lobby panel reports an ongoing state (relation view, labyrinth,
+		// weekly dungeon, rank, time attack, or text scroll). The Open* slide methods return early
+		// on true, so no panel swap starts while one of these is in progress. All six panel
+		// components are dereferenced without null checks, so every one of them must be wired in
+		// the inspector.
+		if (mUIStoryActStageList.IsRelation())
+		{
+			return true;
+		}
+
+		if (mUIRuneHold.IsLabyrinthcOpen())
+		{
+			return true;
+		}
+
+		if (mUIDayofWeekStage.IsWeekDungeon())
+		{
+			return true;
+		}
+
+		// 랭크 던전 활성 상태 확인
+		if (mUIRankDungeonList.IsRank())
+		{
+			return true;
+		}
+
+		// 랭크 던전 결과 창 활성 상태 확인
+		if (mUIRankDungeonItemInfo.IsTimeAttack())
+		{
+			return true;
+		}
+
+		if (mUICharInformation.IsOpenTextScroll() == true)
+		{
+			return true;
+		}
+
+		return false;
+	}
+
+	public bool IsOpenDailyReward(RewardData reward)
+	{
+		// A null reward hides the panel and returns false. Otherwise the method returns what
+		// SetDailyReward returns, or false when the component is missing.
+		if (reward != null)
+		{
+			NGUITools.SetActive(ObjUIDailyReward, true);
+
+			UDailyReward dailyReward = ObjUIDailyReward.GetComponent<UDailyReward>();
+			if (null != dailyReward)
+			{
+				return dailyReward.SetDailyReward(reward);
+			}
+		}
+		else
+		{
+			NGUITools.SetActive(ObjUIDailyReward, false);
+		}
+
+		return false;
+	}
+
+}

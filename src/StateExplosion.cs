@@ -1,0 +1,113 @@
+using UnityEngine;
+
+/// <summary>
+/// Bomb explosion: after the state timer runs out it deals area damage once, plays the effect and
+/// sound, and then goes inert.
+/// </summary>
+public class StateExplosion : FSMState<GameActor>
+{
+    public StateExplosion() { }    // For Factory Method
+
+    #region FSM
+    public override void Enter(GameActor a, int arg)
+    {
+        // 특별하게 행동할 일이 없다.
+    }
+
+    public override void Update(GameActor a)
+    {
+        if (IsNextState())
+        {
+            State_UpdateState(a);
+        }
+    }
+
+    public override void Exit(GameActor a)
+    {
+    }
+
+    public override void UpdateState(GameActor entity)
+    {
+        State_UpdateState(entity);
+    }
+    #endregion
+
+    #region Implement
+    virtual public void State_UpdateState(GameActor entity)
+    {
+        // Sphere Range Damage
+        ExplosionDamage(entity);
+
+        // Explosion
+        Quaternion player_paper_rot = Quaternion.identity;
+        player_paper_rot.eulerAngles = new Vector3(-90f, 0f, 0f);
+        GameParticleManager.Instance.ࠤ(entity.__n0fa7d18222e332af9db8e41d().ࣇ, entity.transform.position, player_paper_rot);
+
+        GameSoundManager.Instance.impactPlay("Item_Bomb", false);
+
+        // 데미지만 주고 비활성화
+        entity.__n88c4c675e8f9eabf69f75905(false);
+        entity.ࢩ(true);
+        entity.__n837e1a43fad6e513ba425855(eState.NONE, 0);
+    }
+
+    private void ExplosionDamage(GameActor entity)
+    {
+        // 클리어 정보 체크
+        GameClearManager.ࡴ.cps(entity);
+
+        // 내 핸들러가 있는 GameActor가 있나?
+        if (GameStageManager.Instance.mGameEventActor == null)
+            return;
+
+        ActorManager am = GameStageManager.Instance.mGameEventActor.actorMng;
+        if (am == null) return;
+
+        // 모든 GameActor를 가져온다
+        System.Collections.Generic.List<GameActor> ActorList = am.GetAllActors();
+
+        foreach (GameActor a in ActorList)
+        {
+            // The bomb itself and other ghost bombs are skipped, so bombs never set each other
+            // off.
+            if (a == entity)  //내자신은 제외
+                continue;
+
+            if (a.__n0fa7d18222e332af9db8e41d().gkc == Type_Entity.GhostBomb)   //폭탄은 제외
+                continue;
+
+            // 해당 액터의 위치가 범위 안에 있나?
+            float distance = Mathf.Abs(Vector3.Distance(entity.transform.position, a.transform.position));
+            // The cast assumes the entity is a BossBombActor; any other actor using this state
+            // throws here.
+            if (distance <= ((BossBombActor)entity).distance)
+            {
+                //있으면 Damage 한다.
+                float damage = entity.__n0fa7d18222e332af9db8e41d().gkf;
+
+                // The stage buff adds to the base damage for actors and for the player alike.
+                if (entity.stageBuffData != null)
+                    damage += entity.stageBuffData.ࢸ;
+
+                a.pDamaged(damage, a.transform.position);
+            }
+        }
+
+        // 단, PlayerActor는 포함 시켜서 처리
+        PlayerActor mPlayer = Global.GetPlayerActor();
+
+        if (null == mPlayer)
+            return;
+
+            float player_dist = Mathf.Abs(Vector3.Distance(mPlayer.transform.position, entity.transform.position));
+            if (player_dist <= ((BossBombActor)entity).distance)
+            {
+                float damage = entity.__n0fa7d18222e332af9db8e41d().gkf;
+                if (entity.stageBuffData != null)
+                    damage += entity.stageBuffData.ࢸ;
+
+                mPlayer.__na34012a7068c7f926fcb3033(damage);
+            }
+    }
+    #endregion
+}

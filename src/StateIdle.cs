@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// Idle actor; when its owner is also idle, both switch to KNOCK together.
+/// </summary>
+public class StateIdle : FSMState<GameActor>
+{
+	public StateIdle()
+	{}
+	
+	public override void Enter(GameActor a , int b)
+	{}
+	
+	public override void Update (GameActor a)
+	{
+		UpdateState(a);
+	}
+
+	public override void Exit(GameActor a)
+	{}
+	 
+	public override void UpdateState(GameActor entity)
+	{
+		if (entity.GetActorBelongTo() != null && entity.GetActorBelongTo().GetState() == eState.IDLE)
+		{
+			entity.GetActorBelongTo().ChangeState(eState.KNOCK);
+			entity.ChangeState(eState.KNOCK);
+		}
+	}
+}

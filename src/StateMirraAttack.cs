@@ -1,0 +1,212 @@
+using UnityEngine;
+
+// 거리 가깝게 끌어당기기,
+
+public class StateMirraAttack : FSMState<GameActor>
+{
+    GameObject m_objAttacker;
+
+    bool m_bAttack = false;
+
+    float m_MoveSpeed;
+    EffectBase m_Skillobj;
+
+    bool start_Attack = false;
+
+    /// <summary>
+    /// 진입
+    /// </summary>
+    /// <param name="entity">GameActor</param>
+    /// <param name="arg">유지 상태 시간 milisecond단위</param>
+    public override void Enter(GameActor entity, int arg)
+    {
+        NextStateDeltaTime = 0;
+        NextStateTime = entity.GetNPCData().lifeTime*0.001f;
+
+        m_bAttack = false;
+		bMoveAttack = false;
+
+		Vector3 VbasePos = GameStageManager.instance.currentStage.GetBasePosition( 1 );
+
+		Type_MoveType Move_type = Type_MoveType.Class_None;
+
+		if(entity.GetNPCData() != null)
+			Move_type = (Type_MoveType)entity.GetNPCData().nMOVE;
+
+		// Unlike the other attacks there's no 0.1 slack, so the actor must be exactly at or past
+		// the base depth to lunge.
+		if( entity.transform.position.z <= VbasePos.z && Move_type != Type_MoveType.FB_Move )
+		{
+			start_Attack = false;
+
+			bMoveAttack = true;
+			NextStateTime = 1.5f;
+
+			GameObject GagePos = Global.FindChildGameObjectOrNull( entity.gameObject, "GaugePos" );
+			
+			if(GagePos != null)
+			{
+				Vector3 vPos = GagePos.transform.position;
+				vPos.y += 0.3f;
+
+				GameObject obj = GameParticleManager.instance.OnCreate( "ExclamationMark", vPos );
+				
+				obj.transform.parent = GagePos.transform;
+			}
+		}
+		else
+		{
+            // The range check comes only on the firing branch, after the lunge test.
+            if (ChackEntityCanAttackPlayZ(entity))
+            {
+                ReturnStateEnd(entity);
+                return;
+            }
+
+            entity.ChangeState( eMecanimState.Attack );
+
+			// It fires only when at least 1.5 ahead of the base.
+			if( entity.transform.position.z >= VbasePos.z + 1.5f )
+			{
+				m_bAttack = true;
+			}
+			else if( entity.transform.position.z < VbasePos.z + 1.5f )
+			{
+				ReturnStateEnd( entity );
+			}
+		}
+    }
+    
+    public override void Update(GameActor am)
+    {
+
+		// After a 0.5 s warning the lunge starts.
+		if( bMoveAttack && NextStateDeltaTime >= 0.5f )
+		{
+			if( start_Attack == false)
+			{
+				am.ChangeState( eMecanimState.MoveAttack );
+				
+				Transform DummyObj = GamePoolManager.instance.DummyMove_Pool.Spawn( "Dummy");
+				
+				if(null != DummyObj)
+				{
+					am.Move_Dummy = DummyObj.gameObject;
+					DummyObj.transform.position = am.transform.position;
+					Animator anime = DummyObj.GetComponent< Animator >();
+					
+					if(null != anime)
+						anime.SetBool( "Attack" , true );
+					
+					am.transform.parent = DummyObj;
+					m_objAttacker = DummyObj.gameObject;
+				}
+				
+				PlayerActor target = Global.GetPlayer();
+				
+				if( null != target )
+				{
+					// Speed is the starting distance divided by 1, covering the gap in about a
+					// second. An 8 unit gap gives 8 units per second.
+					m_MoveSpeed = ( target.transform.position - am.transform.position ).magnitude / 1f;
+				}
+
+				start_Attack = true;
+			}
+			else
+			{
+				PlayerActor target = Global.GetPlayer();
+				
+				if( null == target )
+					return;
+				
+				Vector3 vTarDir = target.transform.position - m_objAttacker.transform.position;
+				Vector3 vPlus = vTarDir.normalized * Time.smoothDeltaTime * m_MoveSpeed;
+				am.transform.position += vPlus;
+			}
+		}
+
+		AnimSpeed = am.GetAnimator ().speed;
+
+        if (IsNextState())
+        {
+			ReturnStateEnd( am );
+        }
+    }
+    
+    // erase effect again when Deceased
+    public override void Exit(GameActor am)
+    {
+		ReturnBaseMoove (am);
+
+        if (null != m_Skillobj)
+        {
+            m_Skillobj.ReturnToDestroy();
+            m_Skillobj = null;
+        }
+    }
+
+    public override void OnShotEvent( GameActor entity , bool keep )
+    {
+		// A lunging actor never casts the weaken.
+		if( bMoveAttack )
+			return;
+
+        if (m_bAttack)
+        {
+            // The cooldown starts before the effect check, so it applies even when no effect name
+            // is set.
+            entity.NextActionTime = Time.time + entity.GetNPCData().skill_cooltime * 0.001f;
+
+            if (0 < entity.GetNPCData().szSKillEff.Length)
+            {
+                GameParticleManager.instance.OnCreate (entity.GetNPCData().szSKillEff, entity.transform.position);
+
+                // Without an actor manager, only the cast effect plays and nothing is weakened.
+                if (null != GameStageManager.instance.currentStage.actorMng)
+                {
+                    GameActor TargetActor = GameStageManager.instance.currentStage.actorMng.FindEntityNearByCriteria(entity.transform.position, entity.gameObject);
+                    // With no nearby actor found, the caster weakens itself.
+                    if (null == TargetActor)
+                        TargetActor = entity;
+
+
+                    GameParticleManager.instance.OnCreate("Mirra_Get_Buff", TargetActor.transform.position);
+
+
+                    // The weaken uses the caster's ability, not the target's.
+                    TargetActor.DoWeaken(entity.GetNPCData().sAbility);
+                }
+            }
+        }
+    }
+
+    public virtual void ReturnStateEnd( GameActor entity )
+    {
+		if( bMoveAttack )
+		{
+			// The player is pushed by the collision size plus the delta size, then the actor
+			// disappears.
+			float distance = entity.GetNPCData().CollisionSize;
+			
+			if( entity.MonsterInfoData != null )
+            distance += entity.MonsterInfoData.deltasize;
+			
+		Global.GetPlayer().OnTargetMoveDistance( distance );
+
+
+            entity.ChangeStateEx( eState.DISAPPEAR );
+		}
+		else
+		{
+			int delayTime = Random.Range ( entity.GetNPCData().nMoveDelayMin, entity.GetNPCData().nMoveDelayMax );
+			
+			entity.ChangeStateEx( eState.MOVE, delayTime );
+		}
+    }   
+
+    public override void UpdateState(GameActor entity)
+    {
+        ReturnStateEnd(entity);
+    }
+}

@@ -1,0 +1,73 @@
+using UnityEngine;
+
+/// <summary>
+/// Ready-move state: like Move, but a won attack roll goes through ATTACK_READY for the charge-up,
+/// using mp_Normal_AttackTime.
+/// </summary>
+public class StateReadyMove : StateMove
+{
+    public override void SetNextState(GameActor entity)
+    {
+        // 처음인 경우 잔류할애들 처리 후에 정리.
+        if (bFirst)
+        {
+            if (null != GameStageManager.Instance.CurWave
+                && null != GameStageManager.Instance.CurWave.actorMng)
+            {
+                // 아직 스테이지에 존재하지 않는 경우 저장 인덱스를 초기화 시켜준다.
+                if (!GameStageManager.Instance.CurWave.actorMng.isExsit(entity))
+                {
+                    GameStageManager.Instance.CurStage.RemoveSavedCoor(entity.SaveIndex);
+                }
+
+                GameStageManager.Instance.CurWave.actorMng.SetNewActor(entity);
+            }
+
+            GameTutorialManager.Get.SetSpawnStep(entity);
+
+            bFirst = false;
+        }
+
+
+        Vector3 _PlayerJoinPos = GameStageManager.Instance.CurStage.GetCoor(1);
+        int iTargetRoll = UnityEngine.Random.Range(0, 100000);
+        
+        // Unlike the base class there is no 0.1 margin, and reaching the join point skips the
+        // skill roll.
+        if (entity.transform.position.z <= _PlayerJoinPos.z)
+        {
+            entity.ActorSetState(eState.ATTACK, 0);
+        }
+        else
+        {
+            int f = entity.GetNPCData().mp_Normal_AttackRate;
+            f += (int)PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.AttackChance, f);
+
+            if (iTargetRoll <= f)
+            {
+                // skill 발동여부
+                if (entity.GetNPCData().Skill_OK != 0 && entity.Skill_Shot_Count < entity.GetNPCData().Skill_Max_Count)
+                {
+                    int iSkillRoll = UnityEngine.Random.Range(0, 100000);
+                    if (iSkillRoll < entity.GetNPCData().Skill_Ratio)
+                    {
+                        entity.ActorSetState(eState.SKILL, entity.GetNPCData().Skill_Index1);
+                        return;
+                    }
+                }
+
+                entity.ActorSetState(eState.ATTACK_READY, entity.GetNPCData().mp_Normal_AttackTime);
+            }
+            else
+            {
+                int pixcel = Random.Range(entity.GetNPCData().mp_Normal_MinTime, entity.GetNPCData().mp_Normal_MaxTime);
+                Enter(entity, pixcel);
+            }
+        }
+    }
+
+    public override void UpdateState(GameActor entity)
+    {
+        SetNextState(entity);
+    }
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// Pauses play and shows the rune-mark hint.
+/// </summary>
+public class StateTutorialRuneMark : FSMTutorialState
+{
+    public override void OnEnter( int arg )
+    {
+        Time.timeScale = 0.0f;
+        GameTutorialManager.Get.TypingImageUI(Type_Tutorial.Tuto_RuneMark);
+    }
+    public override void Update()
+    {
+
+    }
+    public override void Exit()
+    {
+    }
+
+    public override void UpdateState()
+    {
+    }
+
+    public virtual void Enter( int arg )
+    {
+        OnEnter( arg );
+    }
+}

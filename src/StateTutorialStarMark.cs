@@ -1,0 +1,28 @@
+using UnityEngine;
+
+/// <summary>
+/// Pauses play and shows the star-mark hint.
+/// </summary>
+public class StateTutorialStarMark : FSMTutorialState
+{
+    public override void OnEnter( int arg )
+    {
+        Time.timeScale = 0.0f;
+        GameTutorialManager.Get.TypingImageUI(Type_Tutorial.Tuto_StarMark);
+    }
+    public override void Update()
+    {
+
+    }
+    public override void Exit()
+    {
+    }
+
+    public override void UpdateState()
+    {
+    }
+    public virtual void Enter( int arg )
+    {
+        OnEnter( arg );
+    }
+}

@@ -1,0 +1,119 @@
+using UnityEngine;
+
+/// <summary>
+/// Ranking row showing a friend's name, rank, score and profile picture.
+/// </summary>
+public class UResulKakaoSet : MonoBehaviour 
+{
+	private ClientFriendData mData = null;
+
+	private bool bCheckDefaultTex = false;
+	private Texture TextureDefaultData;
+
+	void Awake()
+	{
+		UITexture pTexture = gameObject.GetComponentInChildren<UITexture>();
+		// Remembers the prefab's picture so rows can fall back to it when a friend has no texture.
+		TextureDefaultData = pTexture.mainTexture;
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		if(null == mData)
+			return;
+
+		// Polls until the friend's profile picture has arrived, then applies it once.
+		if(false == bCheckDefaultTex && mData.IsReceiveProfileTexture() == true)
+		{
+			UITexture pTexture = gameObject.GetComponentInChildren<UITexture>();
+			if(pTexture != null)
+			{
+				pTexture.mainTexture = TextureDefaultData;
+				if(mData.TextureData != null)
+				{
+					pTexture.mainTexture = mData.TextureData;
+				}
+
+				bCheckDefaultTex = true;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Null data hides the row.
+	/// </summary>
+	public void SetKakaoData(ClientFriendData data, int order, int high_score)
+	{
+		if(null == data) {
+			NGUITools.SetActive(this.gameObject, false);
+			return;
+		}
+
+		mData = data;
+		UILabel[] labels = gameObject.GetComponentsInChildren<UILabel>();
+		foreach(UILabel l in labels)
+		{
+			switch(l.name)
+			{
+			case "Name":l.text = mData.nickName;break;
+			case "Order":l.text = order.ToString();break;
+			case "Score":l.text = Global.GetScoreNumber(high_score);break;
+			default:break;
+			}
+		}
+
+        // This overload shows the result player's picture, not the friend's, and marks the picture
+        // done so Update won't replace it.
+        bCheckDefaultTex = false;
+        UITexture tex = gameObject.GetComponentInChildren<UITexture>();
+        if( null != tex )
+        {
+            tex.mainTexture = TextureDefaultData;
+            if (null != Global.Result_PlayerData.TextureData)
+            {
+                tex.mainTexture = Global.Result_PlayerData.TextureData;
+            }
+            bCheckDefaultTex = true;
+        }
+	}
+
+	public void SetKakaoData(string kakao_id, int order, int high_score)
+	{
+		// Unknown ids hide the row.
+		if (!Global.Result_PlayerData.FriendData.dicFriends.ContainsKey (kakao_id)) {
+			NGUITools.SetActive(this.gameObject, false);
+			return;
+		}
+
+		mData = Global.Result_PlayerData.FriendData.dicFriends [kakao_id];
+		UILabel[] labels = gameObject.GetComponentsInChildren<UILabel>();
+		foreach(UILabel l in labels)
+		{
+			switch(l.name)
+			{
+			case "Name":l.text = mData.nickName;break;
+			case "Order":l.text = order.ToString();break;
+			case "Score":l.text = Global.GetScoreNumber(high_score);break;
+			default:break;
+			}
+		}
+
+		bCheckDefaultTex = false;
+		UITexture tex = gameObject.GetComponentInChildren<UITexture>();
+		if( null != tex )
+		{
+			tex.mainTexture = TextureDefaultData;
+			// If the picture hasn't arrived yet, bCheckDefaultTex stays false and Update applies
+			// it later.
+			if (true == mData.IsReceiveProfileTexture())
+			{
+				if (null != mData.TextureData)
+				{
+					tex.mainTexture = mData.TextureData;
+				}
+				bCheckDefaultTex = true;
+			}
+		}
+	}
+}

@@ -1,0 +1,260 @@
+using System;
+using UnityEngine;
+using Protocol;
+using Object = UnityEngine.Object;
+
+/// <summary>
+/// Detail dialog for one symbol, opened either from an equipped slot (unequip mode) or from the
+/// inventory (equip mode); the mode decides what OnChange sends.
+/// </summary>
+public class USymbolChangeDlg : MonoBehaviour
+{
+	#region Private Attributes
+	[SerializeField]
+	public GameObject SelectSlotObject;
+
+	[SerializeField]
+	public GameObject ButtonAObject;
+	[SerializeField]
+	public GameObject ButtonBObejct;
+
+	ClientArtifactData mCurArtifactData;	
+
+	UILabel mAcitvateButtonLabel;
+	UILabel mSummonCardName;
+	UILabel mSymbolDescLabel;
+	UISprite mSelectSymbolSprite;
+	UISprite mSelectSymbolSlotSprite;
+
+	eSymbolTargetPanel mTargetPanel;
+	#endregion	
+
+	#region SystemMethod
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+
+	/// <summary>
+	/// Entry from an equipped slot: OnChange will then send the unequip request, and the action
+	/// button gets the unequip caption.
+	/// </summary>
+	public void SelectEnquipItem(ClientArtifactData data)
+	{
+		mTargetPanel = eSymbolTargetPanel.SYMBOL_TARGET_UNEQUIP;
+		mCurArtifactData = data;
+
+		SetInfo();
+
+		Global._SetText( mAcitvateButtonLabel, Global.GetUIString(Type_UIText.ARTIFACT_BUTTON_20) );
+		
+	}
+
+	/// <summary>
+	/// Entry from the inventory: OnChange will then equip the popup's ChoiceItemData into its
+	/// SelectSlotIndex, not the data passed here.
+	/// </summary>
+	public void SelectInvenItem(ClientArtifactData data)
+	{
+		mTargetPanel = eSymbolTargetPanel.SYMBOL_TARGETPANEL_EQUIP;
+		mCurArtifactData = data;
+
+		SetInfo();
+
+		Global._SetText( mAcitvateButtonLabel, Global.GetUIString(Type_UIText.ARTIFACT_BUTTON_02) );
+	}
+
+	// 선택된 디비와 해당되는 오브젝들을 셋팅한다.처음은 NULL값으로 셋팅된다.
+	void SetInfo()
+	{
+		// Null data means nothing is selected: show the default title and text, an empty icon and
+		// the base slot frame, and only button B.
+		if(mCurArtifactData == null )
+		{
+			Global._SetText( mSymbolDescLabel, Global.GetUIString(Type_UIText.ARTIFACT_TEXT_22) );
+			Global._SetText( mSummonCardName, Global.GetUIString(Type_UIText.ARTIFACT_NORMALSUMMON_TITLE) );
+			
+			NGUITools.SetActive(SelectSlotObject, false);
+			NGUITools.SetActive(ButtonAObject, false);
+			NGUITools.SetActive(ButtonBObejct, true);
+
+			Global._SetSprite(mSelectSymbolSprite, string.Empty);
+			Global._SetSprite(mSelectSymbolSlotSprite, "Icon_CHWD_BG_L01");
+		}
+		else
+		{
+			NGUITools.SetActive(SelectSlotObject, true);
+			NGUITools.SetActive(ButtonAObject, true);
+			NGUITools.SetActive(ButtonBObejct, false);
+
+			Global._SetText( mSummonCardName, mCurArtifactData.mArtifactInfo.Name_Eng );
+			Global._SetSprite(mSelectSymbolSprite, mCurArtifactData.mArtifactInfo.Icon);
+			Global._SetSprite(mSelectSymbolSlotSprite, mCurArtifactData.mArtifactInfo.Icon_Base);
+			Global._SetText( mSymbolDescLabel, mCurArtifactData.mArtifactInfo.Summons_script_Eng);
+
+		}		
+	}
+
+	#endregion
+
+	#region ClickEvent
+	#region ButtonObject
+
+	/// <summary>
+	/// Resets the popup's open tab to none first, so the next slot click in USymbolEquip starts the
+	/// equip flow again.
+	/// </summary>
+	public void OnChange()
+	{
+		SceneLobby lobby = Global.GetSceneLobby();
+
+		if (lobby != null ) 
+		{
+			lobby.symbols.symbolPopup.OpenTabPanel = eSymbolPanel.SYMBOLPANEL_NONE;
+		}
+
+		// 액티베이트 상태일때에만
+		if (mTargetPanel == eSymbolTargetPanel.SYMBOL_TARGET_UNEQUIP) 
+		{
+			// All three parts are checked because the loop reads the artifact ID and the server
+			// call needs the slot the symbol sits in.
+			if(mCurArtifactData != null && mCurArtifactData.mArtifactInfo != null && mCurArtifactData.mItemSlot != null )
+            {
+                // Every slot holding this artifact ID gets its own unequip request, so a duplicate
+                // produces several sends.
+                for (int i = 0; i < Global.GameManager.m_TheArtifactSlot.SlotList.Count;i++)
+                {
+                    if (mCurArtifactData.mArtifactInfo.ID == Global.GameManager.m_TheArtifactSlot.SlotList[i].ArtifactID)
+                    {
+                        // 장착 해제
+                        GameNetSendWrapperManager.Instance.Send_ReplaceArtifactSlot(Global.GameManager.m_TheArtifactSlot.SlotList[i].SlotNum, Global.GameManager.m_TheArtifactSlot.SlotList[i].ArtifactID);
+                    }
+                }			
+			}
+		}
+		else if (mTargetPanel == eSymbolTargetPanel.SYMBOL_TARGETPANEL_EQUIP)
+		{			
+			if (lobby != null) 
+			{
+                // An empty or missing mItemSlot counts as not owned and shows a message instead of
+                // sending.
+                if (lobby.symbols.symbolPopup.ChoiceItemData != null && lobby.symbols.symbolPopup.ChoiceItemData.mItemSlot != null && lobby.symbols.symbolPopup.ChoiceItemData.mItemSlot.Count > 0)
+                {
+                    // 해당 소켓에 장착
+                    GameNetSendWrapperManager.Instance.Send_EquipArtifactSlot(lobby.symbols.symbolPopup.SelectSlotIndex, lobby.symbols.symbolPopup.ChoiceItemData.mArtifactInfo.ID);
+				    lobby.symbols.symbolPopup.CloseAct();
+                }
+                else
+                {
+                    UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIString(Type_UIText.ARTIFACT_TEXT_23), UCommonMessageBoxTypeA.eMessageType.Message_OK);
+                }
+			} 
+		}
+		// The dialog hides itself on every path, including after the error message box.
+		NGUITools.SetActive(this.gameObject, false);
+	}
+
+	/// <summary>
+	/// Hides first, then closes the popup, then drops the selected data so a reopen starts empty.
+	/// </summary>
+	public void OnClose()
+	{
+		NGUITools.SetActive(this.gameObject, false);
+		SceneLobby lobby = Global.GetSceneLobby();
+
+		if (lobby != null) 
+		{
+			lobby.symbols.symbolPopup.CloseAct();
+		}
+		
+		Reset();
+	}
+
+	#endregion
+	#endregion
+
+	#region Private Methods
+	void Awake()
+	{
+		Init();
+	}
+
+	/// <summary>
+	/// Child widgets are bound by GameObject name, including inactive ones; a renamed child leaves
+	/// its field null and the _SetText/_SetSprite calls for it have no target.
+	/// </summary>
+	void Init()
+	{
+		UILabel [] allLabel = GetComponentsInChildren<UILabel>(true);
+
+		for (int i = 0; i < allLabel.Length; i++) {
+			var key = allLabel[i].name;
+
+			if(key != null )
+			{
+				switch(key)
+				{
+				case "ChangeLabel":
+					mAcitvateButtonLabel = allLabel[i];
+					break;
+				case "CloseLabel":
+					allLabel[i].text = Global.GetUIString(Type_UIText.ARTIFACT_BUTTON_21);
+					break;
+				case "BTypeCloseLabel":
+					allLabel[i].text = Global.GetUIString(Type_UIText.UI_TEXT_25);
+					break;
+				
+				case "SymbolItemNameLabel":
+					mSummonCardName = allLabel[i];
+					break;					
+				case "SymbolDescLabel":
+					mSymbolDescLabel = allLabel[i];
+					break;
+				}
+			}
+		}
+
+		UISprite [] allSprite = GetComponentsInChildren<UISprite>(true);
+
+		for (int i = 0; i < allSprite.Length; i++) {
+			var key = allSprite[i].name;
+
+			if(key != null )
+			{
+				switch(key)
+				{				
+					case "SelectItemSprite":
+						mSelectSymbolSprite = allSprite[i];
+					break;	
+					case "SelectSlotSprite":
+						mSelectSymbolSlotSprite = allSprite[i];
+					break;	
+				}
+			}
+		}
+
+		// All three groups start hidden; SetInfo shows the right ones once a selection arrives.
+		NGUITools.SetActive(SelectSlotObject, false);
+		NGUITools.SetActive(ButtonAObject, false);
+		NGUITools.SetActive(ButtonBObejct, false);
+	}
+
+	public void Reset()
+	{
+		mCurArtifactData = null;
+
+	}
+	#endregion
+
+	enum eSymbolTargetPanel
+	{
+		SYMBOL_TARGET_UNEQUIP = 0,
+		SYMBOL_TARGETPANEL_EQUIP = 1,
+	}
+}

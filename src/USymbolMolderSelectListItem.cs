@@ -1,0 +1,131 @@
+using UnityEngine;
+
+/// <summary>
+/// List entry for one artifact: fills its labels and sprites from the data and reports clicks to
+/// the owning list.
+/// </summary>
+public class USymbolMolderSelectListItem : MonoBehaviour
+{
+    public GameObject EquipSpriteObject;
+
+   	private USymbolMolderSelectList _owner;
+    private ClientArtifactData _srvArtifact;
+ 
+ 	private UILabel _NameLabel;
+    private UILabel _gradeLabel;
+    private UILabel _countLabel;
+
+	private UISprite _BG;
+    private UISprite _itemSprite;
+
+	/// <summary>
+	/// Looks up children by object name, including inactive ones; a child with an unmatched name
+	/// leaves its field null.
+	/// </summary>
+	private void Init()
+    {
+        UILabel[] listLabel = GetComponentsInChildren<UILabel>(true);
+        for (int i = 0; i < listLabel.Length; ++i)
+        {
+            var name = listLabel[i].name;
+
+            switch (name)
+            {
+                case "SelectButtonLabel": listLabel[i].text = Global.GetUIString(Type_UIText.ARTIFACT_BUTTON_01); break;
+                case "GradeLabel": _NameLabel = listLabel[i]; break;
+                case "ItemNameLabel": _gradeLabel = listLabel[i]; break;
+                case "ItemCountLabel" : _countLabel =listLabel[i]; break;
+            }
+        }
+
+        UISprite[] listSprite = GetComponentsInChildren<UISprite>(true);
+        for (int i = 0; i < listSprite.Length; ++i)
+        {
+            var name = listSprite[i].name;
+
+            switch (name)
+            {
+                case "BG": _BG = listSprite[i]; break;
+                case "ItemSprite": _itemSprite = listSprite[i]; break;
+            }
+        }
+    }
+
+    void Awake()
+    {
+        Init();
+
+		}
+	void Start () {
+	
+			}
+	
+	void Update () {
+	
+			}
+	/// <summary>
+	/// The owner is stored before the null check, so a null artifact keeps whatever this entry
+	/// showed before.
+	/// </summary>
+	public void SetInfo(ClientArtifactData data ,USymbolMolderSelectList owner)
+    {   	
+   		this._owner = owner;
+   		if(data==null)
+   		{
+   			return;
+   			}
+		this._srvArtifact = data;
+
+		DBC_Type_ArtifactGrade grade = DBC_Type_ArtifactGrade.GetById(this._srvArtifact.sAd.Grade);
+		if(grade != null)
+		{
+			Global.SetUIText(this._NameLabel, string.Format( Global.GetUIString(Type_UIText.ARTIFACT_TEXT_39), grade.Name ));
+		}
+
+		// A missing or empty list shows a blank count rather than "0".
+		if(this._srvArtifact.arr != null && this._srvArtifact.arr.Count>0)
+		{
+			Global.SetUIText(this._countLabel, this._srvArtifact.arr.Count.ToString());
+		} else
+		{
+			Global.SetUIText(this._countLabel, string.Empty);
+		}
+
+		Global.SetUIText(this._gradeLabel, this._srvArtifact.sAd.Name_Eng);
+
+   		Global.SetSprite(this._BG, this._srvArtifact.sAd.Icon_Base);
+   		Global.SetSprite(this._itemSprite, this._srvArtifact.sAd.Icon);
+
+		bool artEquipCheck = false;
+   	// Equipped if any slot with an ID above zero holds this artifact's ID; empty slots are
+   	// skipped.
+   	for(int i = 0; i < Global.Player_srvMe.sAH.SlotList.Count; ++i)
+   	{
+   		if(Global.Player_srvMe.sAH.SlotList[i].ArtifactID > 0)
+   		{
+   			if(this._srvArtifact.sAd.ID == Global.Player_srvMe.sAH.SlotList[i].ArtifactID)
+	   		{
+	   			artEquipCheck = true;
+	   			}
+	   		}
+   		}
+
+		if(artEquipCheck)
+		{
+			NGUITools.SetActive(EquipSpriteObject, true);
+			} else
+		{
+			NGUITools.SetActive(EquipSpriteObject, false);
+			}
+		}
+
+    public void OnSelect()
+    {
+    	// Entries that never received data send nothing to the list.
+    	if (this._srvArtifact == null)
+    	{
+    		return;
+    	}
+    	_owner.OnSelect(this._srvArtifact);
+    }
+}

@@ -1,0 +1,459 @@
+using UnityEngine;
+
+/// <summary>
+/// Detail panel for one weapon. Init runs in Awake, so the label, button and slider references are
+/// filled before SetInfo is first called.
+/// </summary>
+public class UWeaponDetail : MonoBehaviour
+{
+	public GameObject Tutorial; 
+
+	public GameObject EnchantButtonObject;
+
+	UILabel AddDamageValue;
+	UILabel StuffValue;
+	UILabel GradeLabel;
+	UILabel WeaponName;
+	UILabel CriticalValue;
+	UILabel LoadRateValue;
+	UILabel NormalAttackValue;
+	UILabel SkillAttackValue;
+
+	UILabel EnchantValue;
+
+	UISlider EnchantGradeProgressBar;
+
+	UIButton EnchantButton;
+	UIButton Equip;
+	
+	ClientWeaponData mWeapon;
+
+	public ClientWeaponData WeaponData
+	{
+		get
+		{
+			return mWeapon;
+		}
+		set
+		{
+			mWeapon = value;
+		}
+	}
+
+	void Awake()
+	{
+		Init();
+	}
+	
+	// Use this for initialization
+	void Start()
+	{
+		
+	}
+	
+	// Update is called once per frame
+	void Update()
+	{
+		
+	}
+
+	void Init()
+	{
+		// Passing true includes inactive children, so widgets on hidden sub-objects are still
+		// found. Matching is by GameObject name. A renamed object leaves its field null, and the
+		// SafeSet helpers then receive null.
+		UILabel[] label = GetComponentsInChildren<UILabel>(true);
+		for (int i = 0; i < label.Length; i++)
+		{
+			switch (label[i].name)
+			{
+			case "EnchantLabel":				label[i].text = Global.GetUIString((int)Type_UIText.UI_TEXT_49); break;
+			case "EquipLabel":					label[i].text = Global.GetUIString((int)Type_UIText.UI_TEXT_50); break;
+			case "CriticalDescLabel":			label[i].text = Global.GetUIString((int)Type_UIText.UI_TEXT_51); break;
+			case "LoadRateDescLabel":			label[i].text = Global.GetUIString((int)Type_UIText.UI_TEXT_52); break;
+			case "NormalAttackDescLabel":		label[i].text = Global.GetUIString((int)Type_UIText.UI_TEXT_53); break;
+			case "SkillAttackDescLabel":		label[i].text = Global.GetUIString((int)Type_UIText.UI_TEXT_54); break;
+				
+			case "AddDamageLabel":						AddDamageValue = label[i];		break;
+			case "StuffDescLabel":						StuffValue = label[i];			break;
+			case "GradeLabel":							GradeLabel = label[i];			break;
+			case "NameLabel":							WeaponName = label[i];			break;
+			case "CriticalLabel":						CriticalValue = label[i];		break;
+			case "LoadRateLabel":						LoadRateValue = label[i];		break;
+			case "NormalAttackLabel":					NormalAttackValue = label[i];	break;
+			case "SkillAttackLabel":					SkillAttackValue = label[i];	break;
+				
+			// The enchant-progress text sits on the object named OopsScoreProgressBarDescLabel.
+			case "OopsScoreProgressBarDescLabel":		EnchantValue = label[i];		break;
+			}
+		}
+		
+		UIButton[] btn = GetComponentsInChildren<UIButton>(true);
+		for (int i = 0; i < btn.Length; i++)
+		{
+			switch (btn[i].name)
+			{
+			case "EnchantButton":						EnchantButton = btn[i];	break;
+			case "EquipButton":							Equip = btn[i];			break;
+			}
+		}
+		
+		UISlider[] slider = GetComponentsInChildren<UISlider>(true);
+		for (int i = 0; i < slider.Length; i++)
+		{
+			switch (slider[i].name)
+			{
+			case "GradeProgressBar":					EnchantGradeProgressBar = slider[i]; break;
+			}
+		}
+
+		// The enchant button stays hidden until SetInfo decides whether the weapon can still be
+		// enchanted.
+		NGUITools.SetActive(EnchantButtonObject, false);
+	}
+
+	/// <summary>
+	/// Fills every field for the given weapon. A null weapon returns at once and leaves the
+	/// previous text in place.
+	/// </summary>
+	public void SetInfo(ClientWeaponData weapon, Vector3 postion)
+	{
+		mWeapon = weapon;
+
+		if (mWeapon == null)
+		{
+			return;
+		}
+
+		// Only x follows the caller. y and z keep the panel's own position. Past 1.2 the panel
+		// shifts left by 1.7, so x = 1.5 becomes -0.2.
+		if (postion.x > 1.2f)
+		{
+			postion.x -= 1.7f;
+		}
+
+		Vector3 tpos = new Vector3(postion.x, this.gameObject.transform.position.y, this.gameObject.transform.position.z);
+		this.gameObject.transform.position = tpos;
+
+		// Stays null when there is no current slot or character info. In that case stats are shown
+		// without comparison and enchant progress is not updated.
+		ClientWeaponData beforeEquippedWeapon = null;
+		var currentCharacter = Global.GameClient.GetCurrentWeaponSlot(Global.GameClient.MainCharacterIndex);
+		if (currentCharacter != null && currentCharacter.CharacterInfo != null)
+		{
+			beforeEquippedWeapon = Global.GameClient.GetWeapon(currentCharacter.CharacterInfo.EquipWeaponDetail);
+		}
+
+		DBC_Type_Weapon weaponType = DBC_Type_Weapon.GetById(mWeapon.Base.WeaponSort);
+		if (weaponType != null)
+		{
+			Global.SafeSetLabel(WeaponName, weaponType.NameENG);
+		}
+		DBC_Type_WeaponRank rank = DBC_Type_WeaponRank.GetById(mWeapon.Base.RankType);
+		DBC_Type_WeaponGrade grade = DBC_Type_WeaponGrade.GetById(mWeapon.Base.Grade);
+		if (rank != null && grade != null)
+		{
+			Global.SafeSetLabel(GradeLabel, string.Format(Global.GetUIString((int)Type_UIText.UI_TEXT_55), rank.Name, grade.Name_Eng));
+		}
+
+		DBC_Type_Entity oopsScore = DBC_Type_Entity.GetById(mWeapon.Base.BonusAttackType);
+		if (oopsScore != null)
+		{
+			// An entity with ID 0 counts as no bonus, so the line is left blank.
+			if (oopsScore.ID == 0)
+			{
+				Global.SafeSetLabel(AddDamageValue, string.Empty);
+			}
+			else
+			{
+				Global.SafeSetLabel(AddDamageValue, string.Format(Global.GetUIString((int)Type_UIText.UI_TEXT_56), oopsScore.Name_Eng, mWeapon.Base.BonusAttackValue));
+			}
+		}
+		else
+		{
+			Global.SafeSetLabel(AddDamageValue, string.Empty);
+		}
+
+		DBC_Item item = DBC_Item.GetById(mWeapon.Base.Power_Material_ID);
+		if (item != null)
+		{
+			Global.SafeSetLabel(StuffValue, string.Format(Global.GetUIString((int)Type_UIText.UI_TEXT_57), item.Item_Name_Eng, mWeapon.Base.Powerup_Material_Count));
+		}
+		else
+		{
+			Global.SafeSetLabel(StuffValue, string.Empty);
+		}
+		
+		if (beforeEquippedWeapon != null)
+		{
+			// The delta is this weapon minus the equipped one. The NGUI colour tags [00ff00]
+			// (green) and [ff0000] (red) close with [-]. A negative delta already carries its
+			// minus sign, so only positive values get an explicit "+".
+			int addDamage = mWeapon.Base.Basic_Damage - beforeEquippedWeapon.Base.Basic_Damage;
+			if (addDamage > 0)
+			{
+				Global.SafeSetLabel(NormalAttackValue, string.Format("{0}[00ff00](+{1})[-]", mWeapon.Base.Basic_Damage, addDamage));
+			}
+			else if (addDamage == 0)
+			{
+				Global.SafeSetLabel(NormalAttackValue, string.Format("{0}", mWeapon.Base.Basic_Damage));
+			}
+			else
+			{
+				Global.SafeSetLabel(NormalAttackValue, string.Format("{0}[ff0000]({1})[-]", mWeapon.Base.Basic_Damage, addDamage));
+			}
+
+			// Only the delta is rounded to two decimals. The base value prints as is.
+			float addHeadShot = mWeapon.Base.HeadShot_Bonus - beforeEquippedWeapon.Base.HeadShot_Bonus;
+			if (addHeadShot > 0)
+			{
+				Global.SafeSetLabel(CriticalValue, string.Format("{0}[00ff00](+{1:0.00})[-]", mWeapon.Base.HeadShot_Bonus, addHeadShot));
+			}
+			else if (addHeadShot == 0)
+			{
+				Global.SafeSetLabel(CriticalValue, string.Format("{0}", mWeapon.Base.HeadShot_Bonus));
+			}
+			else
+			{
+				Global.SafeSetLabel(CriticalValue, string.Format("{0}[ff0000]({1:0.00})[-]", mWeapon.Base.HeadShot_Bonus, addHeadShot));
+			}
+
+			// The colours are inverted here because a longer reload is worse. Reload_Time is
+			// divided by 1000 for display. With 2500 against 2000 the label reads
+			// "2.5[ff0000](+0.5)[-]".
+			int reloadTime = mWeapon.Base.Reload_Time - beforeEquippedWeapon.Base.Reload_Time;
+			if (reloadTime > 0)
+			{
+				Global.SafeSetLabel(LoadRateValue, string.Format("{0}[ff0000](+{1})[-]", mWeapon.Base.Reload_Time / (float)1000, reloadTime / (float)1000));
+			}
+			else if (reloadTime == 0)
+			{
+				Global.SafeSetLabel(LoadRateValue, string.Format("{0}", mWeapon.Base.Reload_Time / (float)1000));
+			}
+			else
+			{
+				Global.SafeSetLabel(LoadRateValue, string.Format("{0}[00ff00]({1})[-]", mWeapon.Base.Reload_Time / (float)1000, reloadTime / (float)1000));
+			}
+
+			int skillAttack = mWeapon.Base.Skill_Damage - beforeEquippedWeapon.Base.Skill_Damage;
+			if (skillAttack > 0)
+			{
+				Global.SafeSetLabel(SkillAttackValue, string.Format("{0}[00ff00](+{1})[-]", mWeapon.Base.Skill_Damage, skillAttack));
+			}
+			else if (skillAttack == 0)
+			{
+				Global.SafeSetLabel(SkillAttackValue, string.Format("{0}", mWeapon.Base.Skill_Damage));
+			}
+			else
+			{
+				Global.SafeSetLabel(SkillAttackValue, string.Format("{0}[ff0000]({1})[-]", mWeapon.Base.Skill_Damage, skillAttack));
+			}
+
+			if (mWeapon != null && mWeapon.Data != null && mWeapon.Base != null)
+			{
+				// Grade 10 is treated as the top grade. It shows MAX with a full bar, and further
+				// down the enchant button is hidden.
+				string enchantlabel = string.Format("{0}/{1}", mWeapon.Data.Point, mWeapon.Base.EnchantSuccessPoint);
+				if (mWeapon.Base.Grade == 10)
+				{
+					enchantlabel = "MAX";
+					Global.SafeSetProgress(EnchantGradeProgressBar, 1.0f, 0);
+				}
+				else
+				{
+					// The ratio is capped at 1 so that surplus points do not overfill the bar.
+					// With 120 points out of 100 the bar stays full while the text still reads
+					// 120/100.
+					float Value = (float)mWeapon.Data.Point / (float)mWeapon.Base.EnchantSuccessPoint;
+					if (Value > 1)
+					{
+						Value = 1.0f;
+					}
+					enchantlabel = string.Format("{0}/{1}", mWeapon.Data.Point, mWeapon.Base.EnchantSuccessPoint);
+					Global.SafeSetProgress(EnchantGradeProgressBar, Value, 0);
+				}
+				Global.SafeSetLabel(EnchantValue, enchantlabel);
+			}
+		}
+		else
+		{
+			Global.SafeSetLabel(NormalAttackValue, string.Format("{0}", mWeapon.Base.Basic_Damage));
+			Global.SafeSetLabel(CriticalValue, string.Format("{0}", mWeapon.Base.HeadShot_Bonus));
+			Global.SafeSetLabel(LoadRateValue, string.Format("{0}", mWeapon.Base.Reload_Time / (float)1000));
+			Global.SafeSetLabel(SkillAttackValue, string.Format("{0}", mWeapon.Base.Skill_Damage));
+		}
+
+		// This runs whether or not an equipped weapon exists. The button visibility always follows
+		// the grade.
+		if (mWeapon.Base.Grade == 10)
+		{
+			NGUITools.SetActive(EnchantButtonObject, false);
+		}
+		else
+		{
+			NGUITools.SetActive(EnchantButtonObject, true);
+		}
+	}
+
+	/// <summary>
+	/// Re-equipping the weapon already worn shows a message instead of sending a request. The
+	/// request is sent only for a character index above 0. The panel is hidden before the request
+	/// goes out.
+	/// </summary>
+	public void OnEquipWeaponButton()
+	{
+		var currentCharacter = Global.GameClient.GetCurrentWeaponSlot(Global.GameClient.MainCharacterIndex);
+		if (currentCharacter != null)
+		{
+			if (mWeapon != null)
+			{
+				if (currentCharacter.CharacterInfo != null)
+				{
+					if (currentCharacter.CharacterInfo.EquipWeaponDetail == mWeapon.Data.UID)
+					{
+						UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIString((int)Type_UIText.WEAPONMESSAGE_TEXT_50), 
+						                                        UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
+					}
+					else
+					{
+						if (mWeapon != null && mWeapon.Base != null && mWeapon.Data != null)
+						{
+							if (Global.GameClient.MainCharacterIndex > 0)
+							{
+								NGUITools.SetActive(this.gameObject, false);
+								GameNetSendWrapperManager.Instance.CS_WEAPON_EQUIP_REQ(Global.GameClient.MainCharacterIndex, mWeapon.Data.UID);
+							}
+						}
+						else
+						{
+							UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIString((int)Type_UIText.WEAPONMESSAGE_TEXT_01), 
+							                                        UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
+						}
+					}
+				}
+				else
+				{
+					UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIString((int)Type_UIText.WEAPONMESSAGE_TEXT_20), 
+					                                        UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
+				}
+			}
+			else
+			{
+				UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIString((int)Type_UIText.WEAPONMESSAGE_TEXT_01), 
+				                                        UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
+			}
+		}
+	}
+	
+	/// <summary>
+	/// Hides this panel and opens the full info table for the same weapon.
+	/// </summary>
+	public void OnWeaponInfoButton()
+	{
+		if (mWeapon != null && mWeapon.Data != null)
+		{
+			NGUITools.SetActive(this.gameObject, false);
+			SceneLobby currentScene = Global.GetCurrentLobbyScene();
+			if (currentScene != null)
+			{
+				NGUITools.SetActive(currentScene.InfoMechTable, true);
+				currentScene.MechInfoTableUI.SetMechInfo(mWeapon, true);
+			}
+		}
+		else
+		{
+			UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIString((int)Type_UIText.WEAPONMESSAGE_TEXT_13), 
+			                                        UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
+		}
+	}
+	
+	/// <summary>
+	/// A weapon at grade 10 only gets a message. Otherwise this panel closes and the enchant table
+	/// opens with the weapon passed on.
+	/// </summary>
+	public void OnWeaponEnchantButton()
+	{
+		if (mWeapon != null && mWeapon.Data != null && mWeapon.Base.Grade == 10)
+		{
+			UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIString((int)Type_UIText.UI_TEXT_167), 
+			                                        UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
+			return;
+		}
+
+		NGUITools.SetActive(this.gameObject, false);
+		SceneLobby currentScene = Global.GetCurrentLobbyScene();
+		if (currentScene != null)
+		{
+			NGUITools.SetActive(currentScene.WeaponEnchantTableUI, true);
+			if (currentScene.WeaponEnchantInfoTableUI != null)
+			{
+				currentScene.WeaponEnchantInfoTableUI.SetWeaponInfo(mWeapon);
+			}
+		}
+	}
+	
+	/// <summary>
+	/// While the weapon tutorial runs, the panel cannot be closed.
+	/// </summary>
+	public void OnClose()
+	{
+		if (GameWeaponTutorial.Instance.IsTutorial() == false)
+		{
+			NGUITools.SetActive(this.gameObject, false);
+		}
+	}
+
+	/// <summary>
+	/// Outside the tutorial both buttons are enabled and the overlay is hidden. Inside it, only the
+	/// enchant-select step disables Equip and shows the overlay. Every other tutorial step leaves
+	/// both buttons enabled.
+	/// </summary>
+	public void SetTutorialButtonCheck()
+	{
+		if (GameWeaponTutorial.Instance.IsTutorial() == false)
+		{
+			if (EnchantButton != null)
+			{
+				EnchantButton.enabled = true;
+			}
+			
+			if (Equip != null)
+			{
+				Equip.enabled = true;
+			}
+			
+			NGUITools.SetActive(Tutorial, false);
+		}
+		else
+		{
+			if (GameWeaponTutorial.Instance.CurrentTutorialState == eWeaponTutorialState.WEAPON_ENCHANT_BUTTON_SELECT)
+			{
+				if (EnchantButton != null)
+				{
+					EnchantButton.enabled = true;
+				}
+				
+				if (Equip != null)
+				{
+					Equip.enabled = false;
+				}
+				
+				NGUITools.SetActive(Tutorial, true);
+			}
+			else
+			{
+				if (EnchantButton != null)
+				{
+					EnchantButton.enabled = true;
+				}
+				
+				if (Equip != null)
+				{
+					Equip.enabled = true;
+				}
+				
+				NGUITools.SetActive(Tutorial, false);
+			}
+		}
+	}
+}

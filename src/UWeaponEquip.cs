@@ -1,0 +1,626 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Panel for the selected character's equipped weapon: icon, rank, damage, reload, critical bonus
+/// and enchant progress, plus left/right stepping through characters.
+/// </summary>
+public class UWeaponEquip : MonoBehaviour {
+	
+	public GameObject WeaponPanel; //ClientWeaponData 보유한 WeaponPanel
+	
+	public GameObject GradeObject;
+	
+	private UWeapon weaponUI;
+	
+	[HideInInspector]
+	private UISprite equipSlotSprite;
+	private UISprite equipItemSprite;
+	private UILabel enchantStepLabel;
+	private UILabel equipGradeLabel;
+	private UILabel equipNameLabel;
+	private UILabel criticalLabel;
+	private UILabel loadRateLabel;
+	private UILabel normalAttackLabel;                                    //현재
+	private UILabel skillAttackLabel;
+	private UILabel gradeLabel;	
+	private UILabel weaponOptionLabel;
+	private UILabel gradePointLabel;
+	private UISlider gradeProgressBar; 		
+	private UILabel charNameLabel;			
+	private UISprite charSprite;
+	
+	//Left, Right Button
+	private UIButton leftButton;
+	private UIButton rightButton;
+
+	public GameObject Tutorial;
+	
+	ClientWeaponData equipWeaponData;
+	public ClientWeaponData EquipWeaponData { get{ return equipWeaponData; } set{ equipWeaponData=value; } }
+	
+	private List<GameObject> objectList = new List<GameObject>();
+	
+	#region LifeCycle
+	void Awake()
+	{
+		this.Initialize();
+	}
+	
+	void Init()
+	{
+		this.CacheComponents();
+	}
+	
+	void GradeOption(int Grade)
+	{
+		this.ApplyGradeOption(Grade);
+	}
+	
+	// Use this for initialization
+	void Start () 
+	{
+		this.RefreshOnStart();
+	}
+
+	void OnEnable()
+	{
+		this.RefreshOnEnable();
+	}
+	#endregion
+	
+	#region UI_Action
+	public void Reset()
+    {
+	}
+	#endregion
+	
+	private void Initialize()
+	{
+		CacheComponents();
+	}
+	
+	private void Update()
+	{
+	}
+	
+	/// <summary>
+	/// Binds fields by child object name, including inactive children; a renamed child leaves its
+	/// field null, and with a repeated name the last match wins.
+	/// </summary>
+	private void CacheComponents()
+	{
+		//Caching this
+		UISprite[] Components = GetComponentsInChildren<UISprite>(true);
+		
+		for(int i = 0; i < Components.Length; i++)
+		{
+			switch(Components[i].name)
+			{
+			case "EquipSlot":				//무기 슬롯
+				equipSlotSprite=Components[i];
+				break;
+			case "EquipItemSprite":			//무기 아이템
+				equipItemSprite=Components[i];
+				break;
+			case "CharSprite":				//현재 배열조에 올라가있는 캐릭터 아이콘
+				charSprite=Components[i];
+				break;
+			}
+		}
+		
+		
+		UILabel[] TextComponents = GetComponentsInChildren<UILabel>(true);
+		
+		for(int i = 0; i < TextComponents.Length; i++)
+		{
+			switch(TextComponents[i].name)
+			{
+			case "EquipInfoDescLabel"	:	//무기 장착
+				TextComponents[i].text = Global.cab(Type_UIText.WEAPON_TEXT_04);
+				break;
+			case "CriticalDescLabel"	:	//크리티컬 HS
+				TextComponents[i].text = Global.cab(Type_UIText.WEAPONMESSAGE_TEXT_09);
+				break;
+			case "LoadRateDescLabel"	:	//장전 (초)
+				TextComponents[i].text = Global.cab(Type_UIText.WEAPONMESSAGE_TEXT_08);
+				break;
+			case "NormalAttackDescLabel":	//일반 공격
+				TextComponents[i].text = Global.cab(Type_UIText.WEAPON_TEXT_07);
+				break;
+			case "SkillAttackDescLabel"	:	//스킬 공격
+				TextComponents[i].text = Global.cab(Type_UIText.WEAPON_TEXT_06);
+				break;
+			case "EnchantStepLabel"		:	//강화 단계
+				enchantStepLabel=TextComponents[i];
+				break;
+			case "EquipGradeLabel"		:	//장비 랭크
+				equipGradeLabel=TextComponents[i];
+				break;
+			case "EquipNameLabel"		:	//장비 이름
+				equipNameLabel=TextComponents[i];
+				break;
+			case "CriticalLabel"		:	//크리티컬
+				criticalLabel=TextComponents[i];
+				break;
+			case "LoadRateLabel"		:	//장전 시간
+				loadRateLabel=TextComponents[i];
+				break;
+			case "NormalAttackLabel"	:	//일반 공격 
+				normalAttackLabel=TextComponents[i];
+				break;
+			case "SkillAttackLabel"		:	//스킬 공격
+				skillAttackLabel=TextComponents[i];
+				break;
+			case "CharNameLabel"		:	//캐릭터 이름
+				charNameLabel=TextComponents[i];
+				break;
+			case "GradeLabel"		:	//등급
+				gradeLabel=TextComponents[i];
+				break;
+			case "WeaponOptionLabel"		:	//무기 추가 설명
+				weaponOptionLabel=TextComponents[i];
+				break;
+			case "OopsScoreProgressBarDescLabel" :	//강화 포인트 텍스트
+				gradePointLabel=TextComponents[i];
+				break;
+			}			
+		}
+		
+		UISlider[] TextureProgressBarComponents =GetComponentsInChildren<UISlider>(true);
+
+		for(int i = 0; i < TextureProgressBarComponents.Length; i++)
+		{
+			switch(TextureProgressBarComponents[i].name)
+			{
+			case "GradeProgressBar":				//강화 프로그레스바
+				gradeProgressBar=TextureProgressBarComponents[i];
+				break;
+			}
+		}
+
+		UIButton[] UiButtons = base.GetComponentsInChildren<UIButton>(true);
+		for(int i = 0; i < UiButtons.Length; i++)
+		{
+			switch(UiButtons[i].name)
+			{
+			case "LeftButton":	
+				leftButton=UiButtons[i];
+				break;
+			case "RightButton":	
+				rightButton=UiButtons[i];
+				break;
+			}
+		}
+		
+		
+		if(WeaponPanel)
+		{
+			weaponUI=WeaponPanel.GetComponent<UWeapon>();
+		}
+
+		// Runs here so the arrow buttons and tutorial overlay match the tutorial state as soon as
+		// references are cached.
+		UpdateTutorialButtons();
+	}
+	
+	private void ApplyGradeOption(int Grade)
+	{
+		//단계별 별개수 
+		switch((Type_WeaponGrade)Grade)
+		{		
+		case Type_WeaponGrade.Star_1:
+			Global.bzs(gradeLabel, "1");
+			break;			
+		case Type_WeaponGrade.Star_2:
+			Global.bzs(gradeLabel, "2");
+			break;			
+		case Type_WeaponGrade.Star_3:
+			Global.bzs(gradeLabel, "3");
+			break;			
+		case Type_WeaponGrade.Star_4:
+			Global.bzs(gradeLabel, "4");
+			break;			
+		case Type_WeaponGrade.Star_5:
+			Global.bzs(gradeLabel, "5");
+			break;			
+		case Type_WeaponGrade.Star_6:
+			Global.bzs(gradeLabel, "6");
+			break;			
+		case Type_WeaponGrade.Star_7:
+			Global.bzs(gradeLabel, "7");
+			break;			
+		case Type_WeaponGrade.Star_8:
+			Global.bzs(gradeLabel, "8");
+			break;			
+		case Type_WeaponGrade.Star_9:
+			Global.bzs(gradeLabel, "9");
+			break;			
+		case Type_WeaponGrade.Star_10:
+			Global.bzs(gradeLabel, "10");
+			break;			
+		default:
+			Global.bzs(gradeLabel, string.Empty);
+			break;
+		}	
+	}
+
+	void RefreshOnStart()
+	{
+		UpdateInfo();
+	}
+	
+	void RefreshOnEnable()
+	{
+		//Set Info
+		UpdateInfo();
+	}
+	
+	/// <summary>
+	/// Rebuilds every field from the currently selected character, so it is called after each
+	/// character change and on Start and OnEnable.
+	/// </summary>
+	public void UpdateInfo()
+	{
+		ClientCharacterData ClientData = Global.gno.cew(Global.gno.gps);
+		
+		if(ClientData != null && ClientData.gnu != null)
+		{
+			EquipWeaponData = Global.gno.cfb(ClientData.gnu.EquipWeaponDetail);
+		}
+		else
+		{
+			EquipWeaponData = null;
+		}
+		
+		// Character icon is drawn full colour only when the character has equipment data;
+		// otherwise it is blacked out.
+		if(ClientData != null && ClientData.gnu != null)
+		{
+			if(charSprite != null)
+			{
+				charSprite.color = new Color(1,1,1,1);
+			}
+		}
+		else
+		{
+			if(charSprite != null)
+			{
+				charSprite.color = new Color(0,0,0,1);
+			}				
+		}	
+		
+		if(EquipWeaponData != null)
+		{
+			Global.bzt(equipSlotSprite, EquipWeaponData.ࢠ.IconBG_Name);
+			
+			// 장비 아이콘
+			Global.bzt(equipItemSprite, EquipWeaponData.ࢠ.Icon_Name);
+			
+			Global.bzs(enchantStepLabel, string.Format(Global.cab(Type_UIText.WEAPON_TEXT_05), EquipWeaponData.ࢠ.Grade));	
+			//장비 등급 
+			DBC_Type_WeaponRank TypeWeaponRank = DBC_Type_WeaponRank.GetById(EquipWeaponData.ࢠ.RankType);
+			if(TypeWeaponRank != null)
+			{
+				Global.bzs(equipGradeLabel, string.Format(Global.cab(Type_UIText.WEAPON_TEXT_03), TypeWeaponRank.Name));				
+			}
+			//장비
+			DBC_Type_Weapon Type_Weapon = DBC_Type_Weapon.GetById(EquipWeaponData.ࢠ.WeaponSort);
+			if(Type_Weapon != null)
+			{
+				Global.bzs(equipNameLabel, Type_Weapon.NameENG);
+			}	
+
+			// Reload time is stored in milliseconds and shown in seconds, e.g. 1500 becomes 1.5.
+			float Reload_Time = EquipWeaponData.ࢠ.Reload_Time / 1000f;
+			// NormalAttackLabel
+			Global.bzs(normalAttackLabel, EquipWeaponData.ࢠ.Basic_Damage.ToString());
+			// CriticalLabel
+			Global.bzs(criticalLabel, EquipWeaponData.ࢠ.HeadShot_Bonus.ToString());			
+			// LoadRateLabel
+			Global.bzs(loadRateLabel, Reload_Time.ToString());			
+			// SkillAttackLabel
+			Global.bzs(skillAttackLabel, EquipWeaponData.ࢠ.Skill_Damage.ToString());
+			// WeaponOptionLabel
+			Global.bzs(weaponOptionLabel, EquipWeaponData.ࢠ.Specialty_Script_Eng);
+			
+			NGUITools.bar(GradeObject, true);
+			ApplyGradeOption(EquipWeaponData.ࢠ.Grade);
+			
+			if(EquipWeaponData != null && EquipWeaponData.ࢺ != null && EquipWeaponData.ࢠ != null)
+			{
+				string textLabel = "";
+				// Grade 10 is the top step: the bar is shown full with "MAX" instead of a point
+				// count.
+				if(EquipWeaponData.ࢠ.Grade == 10)
+				{
+					textLabel = "MAX";
+					Global.ࠨ(gradeProgressBar, 1, 0);
+				}
+				else
+				{
+					// Enchant points over the success threshold are clamped so the bar never
+					// exceeds full, e.g. 120/100 shows a full bar but the label still reads
+					// "120/100".
+					float ProgValue = ((float)EquipWeaponData.ࢺ.Point / (float)EquipWeaponData.ࢠ.EnchantSuccessPoint);
+					
+					if(ProgValue > 1)
+						ProgValue = 1.0f;
+					Global.ࠨ(gradeProgressBar, ProgValue, 0);
+					textLabel = string.Format("{0}/{1}", EquipWeaponData.ࢺ.Point, EquipWeaponData.ࢠ.EnchantSuccessPoint);
+				}
+				Global.bzs(gradePointLabel, textLabel);
+			}
+		}
+		else
+		{
+			// With no weapon, every stat is reset to "0" so no value from the previous character
+			// stays on screen; the option and point labels are not reset here.
+			Global.bzt(equipSlotSprite, "Artifact_Empty");
+			Global.bzt(equipItemSprite, string.Empty);
+			
+			Global.bzs(enchantStepLabel, string.Format(Global.cab(Type_UIText.WEAPON_TEXT_05), 0));	
+			Global.bzs(equipGradeLabel, string.Format(Global.cab(Type_UIText.WEAPON_TEXT_03), 0));				
+			Global.bzs(equipNameLabel, "0");
+			Global.bzs(normalAttackLabel, "0");
+			Global.bzs(criticalLabel, "0");			
+			Global.bzs(loadRateLabel, "0");			
+			Global.bzs(skillAttackLabel, "0");
+			
+			NGUITools.bar(GradeObject, false);
+			ApplyGradeOption(0);						
+		}
+		
+		// Always runs last, so the name label and inventory list follow whatever character
+		// UpdateInfo just read.
+		UpdateCharacterInfo(Global.gno.gps, Global.gno.ࠆ);
+	}
+	
+	/// <summary>
+	/// 슬롯선택시 발생하는 이벤트 
+	/// </summary>
+	public void SelectSlot()
+	{
+		if(weaponUI == null)
+            return;
+
+		if(weaponUI.guc != null)
+			weaponUI.guc.fyn();
+			
+			ClientCharacterData i_CharacterData = Global.gno.cew(Global.gno.gps);
+			if(i_CharacterData != null && i_CharacterData.gnu != null)
+			{
+				ClientWeaponData SelectData = Global.gno.cfb(i_CharacterData.gnu.EquipWeaponDetail);
+				
+				Vector3 effectPosition = equipSlotSprite.gameObject.transform.position + new Vector3(0.85f, 0f, 0f);
+				weaponUI.fsy(SelectData, effectPosition);
+				
+			}
+
+		// Advances the tutorial only when it is waiting for this slot to be picked.
+		if(GameWeaponTutorial.ࠁ.ࡒ == eWeaponTutorialState.WEAPON_ITEM_SELECT)
+		{
+			GameWeaponTutorial.ࠁ.dah();
+		}
+	}
+
+	private void HandleResultChangeWeapon(bool result)
+	{	
+		if(result)
+		{
+		}
+	}
+
+	/// <summary>
+	/// The classChar parameter is not read; the label is built only from the character looked up by
+	/// id.
+	/// </summary>
+	public void UpdateCharacterInfo(int id, int classChar)
+	{
+		ClientCharacterData ClientData =Global.gno.cew(id);
+		
+		if(ClientData != null)
+		{
+			if(ClientData.gnu != null)
+			{
+				ClientWeaponData WeaponData = Global.gno.cfb(ClientData.gnu.EquipWeaponDetail);
+				if(WeaponData != null)
+				{
+					DBC_Type_Class ClassTypeData = DBC_Type_Class.GetById(WeaponData.ࢠ.UsageClass);
+					
+					if(ClassTypeData != null)
+					{
+						string textLabel = string.Empty;
+						
+						// Label reads "name:weapon type" when a weapon is equipped; with no
+						// equipment data the character name is followed by a fixed text in
+						// brackets.
+						textLabel = string.Format("{0}:{1}", ClientData.gnt.Name_Eng, ClassTypeData.WeaponType_ENG);
+						
+						Global.bzs(charNameLabel, textLabel);
+					}
+				}
+			}
+			else
+			{
+				string textLabel = string.Empty;
+				
+				textLabel = string.Format("{0}({1})", ClientData.gnt.Name_Eng, Global.cab(Type_UIText.WEAPON_TEXT_20) );
+				Global.bzs(charNameLabel, textLabel);
+			}
+			//	┌ 캐릭터 보유 정보
+			
+			Global.bzt(charSprite, ClientData.gnt.Icon_Name);
+			
+			SceneLobby lobby = Global.bzw();
+			if(lobby!=null)
+			{
+				if(lobby.gse!=null )
+				{
+					// Refreshes the lobby weapon inventory list from page 0 so it reflects the
+					// newly selected character.
+					if(lobby.gse.gts.guc!=null )
+					{
+						//인벤토리 리스트 갱신
+                        lobby.gse.gts.guc.WeaponInvenListBox.ࡘ(0, Global.gno.cfr());						
+						lobby.gse.gts.guc.WeaponInvenListBox.fzp().ࡑ();
+					}
+				}
+			}
+		}
+	}
+	
+	/// <summary>
+	/// Steps to the previous character in list order, wrapping from the first to the last; nothing
+	/// happens if the current ID is not in the list.
+	/// </summary>
+	public void SelectPrevCharacter()
+	{						
+		for(int i=Global.gno.ࢺ.Count-1; i>=0; --i)
+		{
+			if(Global.gno.gps == Global.gno.ࢺ[i].gnt.ID)
+			{
+				if(0<=(i-1))
+				{
+					ClientCharacterData data = Global.gno.ࢺ[(i-1)];
+					if(data != null)
+					{
+						Global.gno.gps = data.gnt.ID;
+						Global.gno.ࡵ(data.gnt.Class);
+						UpdateCharacterInfo(Global.gno.gps, Global.gno.ࠆ);
+						UpdateInfo();
+					}
+					break;
+				}
+				//마지막 부터~
+				else
+				{
+					ClientCharacterData data = Global.gno.ࢺ[(Global.gno.ࢺ.Count-1)];
+					if(data != null)
+					{
+						Global.gno.gps = data.gnt.ID;
+						Global.gno.ࡵ(data.gnt.Class);
+						UpdateCharacterInfo(Global.gno.gps, Global.gno.ࠆ);
+						UpdateInfo();
+						break;
+					}
+				}
+			}
+		}
+	}
+	
+	/// <summary>
+	/// Steps to the next character, wrapping from the last back to the first; unlike the
+	/// previous-step path, entries are not null-checked.
+	/// </summary>
+	public void SelectNextCharacter()
+	{		
+		for(int i=0; i<Global.gno.ࢺ.Count; ++i)
+		{
+			if(Global.gno.gps == Global.gno.ࢺ[i].gnt.ID)
+			{
+				if(Global.gno.ࢺ.Count > (i+1))
+				{
+					ClientCharacterData data = Global.gno.ࢺ[(i+1)];
+					Global.gno.gps = data.gnt.ID;
+					Global.gno.ࡵ(data.gnt.Class);
+					UpdateCharacterInfo(Global.gno.gps, Global.gno.ࠆ);
+					UpdateInfo();
+					break;
+				}
+				else
+				{
+					ClientCharacterData data = Global.gno.ࢺ[0];
+					Global.gno.gps = data.gnt.ID;
+					Global.gno.ࡵ(data.gnt.Class);
+					UpdateCharacterInfo(Global.gno.gps, Global.gno.ࠆ);
+					UpdateInfo();
+					break;
+				}
+			}
+		}
+	}
+	
+	/// <summary>
+	/// The arrow buttons are disabled only while the tutorial waits for slot selection, so the
+	/// player cannot switch character mid-step; any other state enables them and hides the overlay.
+	/// </summary>
+	public void UpdateTutorialButtons()
+	{		
+		if(GameWeaponTutorial.ࠁ.dac()==false)
+		{
+			if(leftButton)
+			{
+				leftButton.enabled = true;
+			}
+			
+			if(rightButton)
+			{
+				rightButton.enabled = true;
+			}
+			NGUITools.bar(Tutorial, false);
+		}
+		else if(GameWeaponTutorial.ࠁ.ࡒ ==eWeaponTutorialState.WEAPON_ITEM_SELECT)
+		{
+			if(leftButton)
+			{
+				leftButton.enabled = false;
+			}
+			
+			if(rightButton)
+			{
+				rightButton.enabled = false;
+			}
+			
+			NGUITools.bar(Tutorial, true);
+		}
+		else
+		{
+			if(leftButton)
+			{
+				leftButton.enabled = true;
+			}
+			
+			if(rightButton)
+			{
+				rightButton.enabled = true;
+			}
+			NGUITools.bar(Tutorial, false);
+		}
+	}
+
+	public void SetInfo()
+	{
+		this.UpdateInfo();
+	}
+
+	public void OnSelectSlot()
+	{
+		this.SelectSlot();
+	}
+
+	void MsgResultChangeWeapon(bool result)
+	{
+		this.HandleResultChangeWeapon(result);
+	}
+
+	public void SetCharacterInfo(int id, int classChar)
+	{
+		this.UpdateCharacterInfo(id, classChar);
+	}
+
+	public void OnLeftButton()
+	{
+		this.SelectPrevCharacter();
+	}
+
+	public void OnRightButton()
+	{
+		this.SelectNextCharacter();
+	}
+
+	public void SetTutorialButtonCheck()
+	{
+		this.UpdateTutorialButtons();
+	}
+}

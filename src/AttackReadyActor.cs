@@ -3,54 +3,49 @@ using UnityEngine;
 public class AttackReadyActor : GameActor
 {
 	public override
-	void ࠀ()
+	void InitializeFSM()
 	{
-		ࢽ.Unregister();
+		_MyStateMachine.Unregister();
 
-		ࢽ.SetOwner(this);
+		_MyStateMachine.SetOwner(this);
 
-		ࢽ.Configure(new StateSpawn(), eState.SPAWN);
-		ࢽ.Configure(new StateAppear(), eState.APPEAR);
-		ࢽ.Configure(new StateKnock(), eState.KNOCK);
+		_MyStateMachine.Configure(new StateSpawn(), eState.SPAWN);
+		_MyStateMachine.Configure(new StateAppear(), eState.APPEAR);
+		_MyStateMachine.Configure(new StateKnock(), eState.KNOCK);
 
 		// Unlike AttackActor, MOVE and STAY use the Ready variants, and ATTACK_READY has its own
 		// state. The other registrations match.
-		ࢽ.Configure(new StateReadyMove(), eState.MOVE);
-		ࢽ.Configure(new StateReadyStay(), eState.STAY);
+		_MyStateMachine.Configure(new StateReadyMove(), eState.MOVE);
+		_MyStateMachine.Configure(new StateReadyStay(), eState.STAY);
 
-		ࢽ.Configure(new StateReady(), eState.ATTACK_READY);
+		_MyStateMachine.Configure(new StateReady(), eState.ATTACK_READY);
 
 
-		ࢽ.Configure(new StateAttack(), eState.ATTACK);
-		ࢽ.Configure(new StateStun(), eState.STUN);
-		ࢽ.Configure(new StateDie(), eState.DIE);
-		ࢽ.Configure(new StateDisappear(), eState.DISAPPEAR);
-		ࢽ.Configure(new StateNothing(), eState.NONE);
-		ࢽ.Configure(new StateTemptation(), eState.TEMPTATION);
+		_MyStateMachine.Configure(new StateAttack(), eState.ATTACK);
+		_MyStateMachine.Configure(new StateStun(), eState.STUN);
+		_MyStateMachine.Configure(new StateDie(), eState.DIE);
+		_MyStateMachine.Configure(new StateDisappear(), eState.DISAPPEAR);
+		_MyStateMachine.Configure(new StateNothing(), eState.NONE);
+		_MyStateMachine.Configure(new StateTemptation(), eState.TEMPTATION);
 	}
 
 		/// <summary>
 		/// States are registered before base.ࢵ runs.
 		/// </summary>
-		public override void ࢵ()
+		public override void InitActor()
 	{
-		ࠀ();
-		base.ࢵ();
+		InitializeFSM();
+		base.InitActor();
 	}
 
 	void Start()
 	{
 	}
 
-	public override
-	void InitializeFSM()
-	{
-		ࠀ();
-	}
 
 	public override
 	void Init()
 	{
-		ࢵ();
+		InitActor();
 	}
 }

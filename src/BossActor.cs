@@ -289,7 +289,7 @@ public class BossActor : MonoBehaviour
         }
 
         // A height of 0 leaves y unchanged. Any other height keeps the boss 0.5 above it.
-        float fLow = Global.GetHeight(transform.position);
+        float fLow = Global.GetGroundHeight(transform.position);
         if (fLow != 0)
         {
             Vector3 t = transform.position;
@@ -798,7 +798,7 @@ public class BossActor : MonoBehaviour
         {
             GameSoundManager.Instance.PlaySoundEffect(Attribute_Boss.Death_Sound, false);
 
-            Global.ScoreData.ScoreBossKill(Attribute_Boss.ID);
+            Global.CurrentGameResult.ScoreBossKill(Attribute_Boss.ID);
 
             ChangeState(eState.DIE, Attribute_Boss.Death_Anitime);
             // Cancels running skill and storm routines. Queued storm effects are then destroyed so
@@ -809,7 +809,7 @@ public class BossActor : MonoBehaviour
             {
                 foreach (EffectBase _ef in Stom_Effect_List)
                 {
-                    _ef.DestoryEffect();
+                    _ef.Despawn();
                 }
 
                 Stom_Effect_List.Clear();
@@ -983,7 +983,7 @@ public class BossActor : MonoBehaviour
         // step 2 looks for a child named "Shot_Dummy2". A missing child or an effect without
         // EffectBase queues nothing.
         string sht = "Shot_Dummy" + step.ToString();
-        var shot_dummy = Global.FindChildGameObject(this.gameObject, sht);
+        var shot_dummy = Global.FindChildObject(this.gameObject, sht);
         if (null != shot_dummy)
         {
             GameObject oReturnETurn = GameParticleManager.Instance.GetParticle(skill.Skill_Fire_Effect, shot_dummy.transform.position);
@@ -993,8 +993,8 @@ public class BossActor : MonoBehaviour
                 EffectBase _eb = oReturnETurn.GetComponent<EffectBase>();
                 if (null != _eb)
                 {
-                    _eb.bOwner = this.gameObject;
-                    _eb.skill_id = skill.ID;
+                    _eb.TargetCharacter = this.gameObject;
+                    _eb.iSkillID = skill.ID;
 
                     Stom_Effect_List.Add(_eb);
                 }
@@ -1018,7 +1018,7 @@ public class BossActor : MonoBehaviour
 
         for (int i = 0; i < Stom_Effect_List.Count; ++i)
         {
-            Stom_Effect_List[i].ReSetTarget(null, player.transform.position);
+            Stom_Effect_List[i].Init(null, player.transform.position);
 
             yield return new WaitForSeconds(0.5f);
         }
@@ -1050,7 +1050,7 @@ public class BossActor : MonoBehaviour
         else if (_pos.x >= max.x)
             _pos.x = _pos.x - 0.5f;
 
-        _pos.y = Global.GetHeight(_pos) + 0.5f;
+        _pos.y = Global.GetGroundHeight(_pos) + 0.5f;
 
         if (GamePoolManager.Instance.mLootingPool == null)
             return;
@@ -1084,7 +1084,7 @@ public class BossActor : MonoBehaviour
 
             Drop_Item_Infos.RemoveAt(Rand);
 
-            GameObject point = Global.FindChildGameObject(spawn_formation.gameObject, pos_name);
+            GameObject point = Global.FindChildObject(spawn_formation.gameObject, pos_name);
             if (null != point)
             {
                 Transform spawn_item = GamePoolManager.Instance.mLootingPool.Spawn(item.Prefab);

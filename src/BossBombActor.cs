@@ -12,67 +12,67 @@ public class BossBombActor : GameActor
 	/// the countdown in Update triggers.
 	/// </summary>
 	public override
-	void ࠀ()
+	void InitializeFSM()
 	{
-		ࢽ.Unregister();
-		ࢽ.SetOwner(this);
+		_MyStateMachine.Unregister();
+		_MyStateMachine.SetOwner(this);
 
-		ࢽ.Configure(new StateAppear(), eState.APPEAR);
-		ࢽ.Configure(new StateKnock(), eState.KNOCK);
-		ࢽ.Configure(new StateSpawn(), eState.SPAWN);
-		ࢽ.Configure(new StateBombMove(), eState.MOVE);
-		ࢽ.Configure(new StateExplosion(), eState.DISAPPEAR);
-		ࢽ.Configure(new StateBombHit(), eState.HIT);
-		ࢽ.Configure(new StateNothing(), eState.NONE);
-		ࢽ.Configure(new StateStay(), eState.STAY);
-		ࢽ.Configure(new StateTemptation(), eState.TEMPTATION);
+		_MyStateMachine.Configure(new StateAppear(), eState.APPEAR);
+		_MyStateMachine.Configure(new StateKnock(), eState.KNOCK);
+		_MyStateMachine.Configure(new StateSpawn(), eState.SPAWN);
+		_MyStateMachine.Configure(new StateBombMove(), eState.MOVE);
+		_MyStateMachine.Configure(new StateExplosion(), eState.DISAPPEAR);
+		_MyStateMachine.Configure(new StateBombHit(), eState.HIT);
+		_MyStateMachine.Configure(new StateNothing(), eState.NONE);
+		_MyStateMachine.Configure(new StateStay(), eState.STAY);
+		_MyStateMachine.Configure(new StateTemptation(), eState.TEMPTATION);
 	}
 
 	public override
-	void ࢵ()
+	void InitActor()
 	{
-		ࠀ();
+		InitializeFSM();
 
-		bib = gameObject.GetComponent<Animator>();
+		_MyAnimator = gameObject.GetComponent<Animator>();
 
 		// Float Random.Range includes both bounds. The artifact value is added on top of the
 		// rolled speed.
-		gld = UnityEngine.Random.Range(ࡷ.MoveSpeedMin, ࡷ.MoveSpeedMax);
+		MoveSpeed = UnityEngine.Random.Range(_Attribute.MoveSpeedMin, _Attribute.MoveSpeedMax);
 
-		transform.localScale = new Vector3(ࡷ.PrefabScale, ࡷ.PrefabScale, ࡷ.PrefabScale);
+		transform.localScale = new Vector3(_Attribute.PrefabScale, _Attribute.PrefabScale, _Attribute.PrefabScale);
 
 		// 스킬능력치 반영
-		float fValue = PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.MoveSpeed, gld);
+		float fValue = PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.MoveSpeed, MoveSpeed);
 
-		gld += fValue;
+		MoveSpeed += fValue;
 
-		glg = false;
-		gle = false;
+		IsFast = false;
+		IsEnd = false;
 		IsEditorMode = false;
 
 		// glk feeds both ࢣ and the countdown limit checked in Update.
-		glk = ࡷ.MaxHP + glj.gkx;
-		ࢣ = glk;
+		MaxHP = _Attribute.MaxHP + SpawnData.gkx;
+		HP = MaxHP;
 
-		gli = true;
-		if (null != bib )
+		IsVisible = true;
+		if (null != _MyAnimator )
 		{
-			ࢅ = bib.speed;
+			_OrgAnimSpeed = _MyAnimator.speed;
 		}
 
-		GameObject TimeBombObj = Global.ࢲ(gameObject, "Bomb_Time");
+		GameObject TimeBombObj = Global.FindChildObject(gameObject, "Bomb_Time");
 		if (null != TimeBombObj)
 			timeLabel= TimeBombObj.GetComponent<UILabel>();
 
 		//CoolTime
-		glh = 0.0f;
+		LifeTimeSpan = 0.0f;
 
 		//CoolTimeSkill
-		bij = 0.0f;
+		_KnockbackDuration = 0.0f;
 
 		bSkipFSM = false;
 
-		__n837e1a43fad6e513ba425855(eState.SPAWN, glj.ࠆ);
+		ApplyState(eState.SPAWN, SpawnData.ࠆ);
 	}
 
 	void Start()
@@ -84,65 +84,65 @@ public class BossBombActor : GameActor
 	{
 		if (false == IsEditorMode && false == bStopAni)
 		{
-			ࢽ.Update();
+			_MyStateMachine.Update();
 		}
 
 		// bic is a time stamp, and 0 means nothing pending. When it is reached, the animator speed
 		// returns to ࢅ and gld is rolled again from the NPC range.
-		if (0.0f != bic && bic <= Time.time)
+		if (0.0f != _KnockDuration && _KnockDuration <= Time.time)
 		{
-			bib.speed = ࢅ;
-			bic = 0.0f;
+			_MyAnimator.speed = _OrgAnimSpeed;
+			_KnockDuration = 0.0f;
 
-			gld = UnityEngine.Random.Range(ࡷ.MoveSpeedMin, ࡷ.MoveSpeedMax);
+			MoveSpeed = UnityEngine.Random.Range(_Attribute.MoveSpeedMin, _Attribute.MoveSpeedMax);
 
-			if ( null != ࢊ)
+			if ( null != _MyTimerText)
 			{
-				ࢊ.transform.parent = GameParticleManager.grf.gameObject.transform;
+				_MyTimerText.transform.parent = GameParticleManager.Instance.gameObject.transform;
 
-				GameParticleManager.grf.ࠕ(ࢊ);
-				ࢊ = null;
+				GameParticleManager.Instance.ࠕ(_MyTimerText);
+				_MyTimerText = null;
 			}
 		}
 
-		if (0.0f != bii && bii <= Time.time)
+		if (0.0f != _StopDuration && _StopDuration <= Time.time)
 		{
-			bii = 0.0f;
-			ࠋ();
+			_StopDuration = 0.0f;
+			ResumeAnimator();
 		}
 
 		if (TransparentActor)
-			bjb();
+			UpdateTransparency();
 
 		// While glh is 0 there is no countdown. ࢵ sets it to 0, so the timer waits until glh gets
 		// a start time.
-		if (0 == glh)
+		if (0 == LifeTimeSpan)
 		{
 			return;
 		}
 
-		if (ࢭ() == eState.DISAPPEAR)
+		if (GetCurrentState() == eState.DISAPPEAR)
 		{
 			return;
 		}
 
-		float fAccTime = Time.time - glh;
+		float fAccTime = Time.time - LifeTimeSpan;
 
 		// Shows whole seconds left, truncated: glk 10 with 3.7 s elapsed shows 6.
 		if (null != timeLabel)
-			timeLabel.text = ((int)(glk - fAccTime)).ToString();
+			timeLabel.text = ((int)(MaxHP - fAccTime)).ToString();
 
 		// Once DISAPPEAR is set, the check above stops this from firing again on later frames.
-		if (fAccTime > glk)
+		if (fAccTime > MaxHP)
 		{
-			__n837e1a43fad6e513ba425855(eState.DISAPPEAR, 0);
+			ApplyState(eState.DISAPPEAR, 0);
 		}
 	}
 
 	public override
-	void __n88c4c675e8f9eabf69f75905(bool render)
+	void ApplyMeshRenderEnable(bool render)
 	{
-		base.__n88c4c675e8f9eabf69f75905(render);
+		base.ApplyMeshRenderEnable(render);
 
 		if (null != timeLabel)
 			timeLabel.gameObject.SetActive(render);
@@ -161,35 +161,30 @@ public class BossBombActor : GameActor
 	public override
 	void __nbe37883d1819c6cda6548162(float Dmg, Vector3 dmgPos, bool bHead = false)
 	{
-		if (ࢭ() == eState.DIE)
+		if (GetCurrentState() == eState.DIE)
 		{
 			return;
 		}
 
-		if (gll)
+		if (m_IsInvincible)
 		{
 			return;
 		}
 
-		__n837e1a43fad6e513ba425855(eState.HIT, 300);
+		ApplyState(eState.HIT, 300);
 	}
 
-	public override
-	void InitializeFSM()
-	{
-		ࠀ();
-	}
 
 	public override
 	void Init()
 	{
-		ࢵ();
+		InitActor();
 	}
 
 	public override 
 	void SetMeshRenderEnable(bool render)
 	{
-		__n88c4c675e8f9eabf69f75905(render);
+		ApplyMeshRenderEnable(render);
 	}
 
 	private

@@ -5,9 +5,9 @@ public class BossOtherSelfActor : BossActor
 	BossActor m_Boss;
 	public BossActor Boss { get { return m_Boss; } set { m_Boss = value; } }
 
-	public override float CurrentHP
+	public override float Boss_HP
 	{
-		get { return base.CurrentHP; }
+		get { return base.Boss_HP; }
 		set {
 			HP = Mathf.Max( 0.0f, value );
 			// Remaining health as a fraction of max drives the pattern check, e.g. 300 of 1000 HP
@@ -17,24 +17,16 @@ public class BossOtherSelfActor : BossActor
 		}
 	}
 
-	protected override void InitializeFSM()
-	{		
-		SetupStateMachine();        
-	}
 
-	public override void Init()
-	{
-		Initialize();
-	}
 
 	public override void OnDamage( float Dmg, Vector3 dmgPos, bool bWeak = false )
 	{
-		ApplyDamage( Dmg, dmgPos, bWeak );
+		OnHit( Dmg, dmgPos, bWeak );
 	}
 
-	protected override void SetupStateMachine()
+	protected override void InitializeFSM()
 	{
-		base.SetupStateMachine();
+		base.InitializeFSM();
 		FSM.SetOwner(this);
 		FSM.Configure(new StateBossNone(), BossActor.eState.NONE);
 		FSM.Configure(new StateBossSummonSpawn(), BossActor.eState.SPAWN); 
@@ -47,7 +39,7 @@ public class BossOtherSelfActor : BossActor
 		FSM.Configure(new StateBossTemptation(), BossActor.eState.TEMPTATION);
 	}
 
-	public override void Initialize()
+	public override void InitializeActor()
 	{
 		Anim = gameObject.GetComponent<Animator>();
 		
@@ -71,7 +63,7 @@ public class BossOtherSelfActor : BossActor
 		IsEnd = false;
 
 		MappingTable();
-		SetupStateMachine();  
+		InitializeFSM();  
 		//처음에는 보이지 않게
 		SetMeshRenderEnable( false );
 		// Renderers are turned off before entering SPAWN so the copy starts hidden.
@@ -80,7 +72,7 @@ public class BossOtherSelfActor : BossActor
 
 	//Dmg 만큼 체력을 힙니다.
 	//dmgPos 는 뎀지 폰트가 나올 위치
-	public override void ApplyDamage( float Dmg, Vector3 dmgPos, bool bWeak = false )
+	public override void OnHit( float Dmg, Vector3 dmgPos, bool bWeak = false )
 	{
 		// No damage during DIE or SPAWN, so a dying copy is not killed twice and the hidden copy
 		// cannot be hit.
@@ -103,9 +95,9 @@ public class BossOtherSelfActor : BossActor
 		if( null != m_Boss ) {
 			// The real boss loses the same amount and can die from this even while the copy lives
 			// on.
-			m_Boss.CurrentHP = m_Boss.CurrentHP - Dmg;
+			m_Boss.Boss_HP = m_Boss.Boss_HP - Dmg;
 
-			if( m_Boss.CurrentHP <= 0.0f ) {
+			if( m_Boss.Boss_HP <= 0.0f ) {
 				m_Boss.DestroyActor();
 				m_Boss.ChangeState( eState.DIE, m_Boss.Attribute_Boss.Death_Anitime );
 			}
@@ -115,7 +107,7 @@ public class BossOtherSelfActor : BossActor
 		Vector3 popPos = dmgPos;
 		popPos.z -= 3.0f;
 
-		Transform obj_ = GamePoolManager.instance.m_GamePool.Spawn( "ElementText", popPos, Quaternion.identity );
+		Transform obj_ = GamePoolManager.Instance.m_GamePool.Spawn( "ElementText", popPos, Quaternion.identity );
 		if( null != obj_ ) {
 			ElementText ele = obj_.GetComponent< ElementText >();
 			if( null != ele ) {

@@ -13,6 +13,11 @@ public class BroadcastMessageInfo
         set { type = value; }
     }
 
+    /// <summary>
+    /// Display order; PlayerInfo numbers the list so the newest message comes first.
+    /// </summary>
+    public int priorityNum { get; set; }
+
     private string text;
     public string Text
     {

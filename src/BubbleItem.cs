@@ -215,7 +215,7 @@ public class BubbleItem : UnityEngine.MonoBehaviour
 		}
 		else
 		{
-			Global.GetMinePlayerActor().SkillMng.ActivateSkill(Item.SkillID , this.transform.position );
+			Global.GetPlayerActor().SkillMng.ActivateSkill(Item.SkillID , this.transform.position );
 		}
 		
 		DeSpawn();

@@ -49,6 +49,8 @@ public class ClientClossShockData
         set { mPrice = value; }
     }
 
+    public string ProfilURL { get; set; }
+
     public UnityEngine.Texture2D ImageData
     {
         get { return mImageData; }

@@ -215,6 +215,43 @@ public class ClientFriendData
         get { return mFriendLoad;}
         set { mFriendLoad = value; }
     }
+    /// <summary>
+    /// Display name; the ranking reply and the friend lists fill it.
+    /// </summary>
+    public string NickName { get; set; }
+    /// <summary>
+    /// Address of the profile picture that GameImageDownloadManager loads into ImageData.
+    /// </summary>
+    public string ProfilURL { get; set; }
+    /// <summary>
+    /// 1-based place in the friend ranking, set when the list is sorted.
+    /// </summary>
+    public int Rank { get; set; }
+    public int Character_ID { get; set; }
+    public int best_grade_level { get; set; }
+    public int Avatar_ID { get; set; }
+    public int Avatar_Skin_ID { get; set; }
+    public int WorldID { get; set; }
+    public int nCurrentStageID { get; set; }
+    public Protocol.UserInfo data { get; set; }
+    /// <summary>
+    /// When a heart (or invite, for an invite-list entry) was last sent; nextHeartFlag is the wait
+    /// in seconds before the next one.
+    /// </summary>
+    public System.DateTime SentHeartDate { get; set; }
+    public int nextHeartFlag { get; set; }
+    /// <summary>
+    /// True once the friend cannot be sent more (already sent or refused); the send buttons stay
+    /// hidden.
+    /// </summary>
+    public bool mResSendHeart { get; set; }
+    /// <summary>
+    /// True for a friend who plays the game and so can receive hearts and gifts.
+    /// </summary>
+    public bool isConnected { get; set; }
+    public bool isKakaoEnable { get; set; }
+    public bool bIntrudeMultyplay { get; set; }
+
     /*
         이미지 다운로드가 끝났는지 확인합니다.
     */

@@ -21,6 +21,9 @@ public class ClientScoreData
         set { mKakaoID = value; }
     }
 
+    public string NickName { get; set; }
+    public int RecordKillNum { get; set; }
+
     public int Score
     {
         get { return mScore; }

@@ -39,6 +39,14 @@ public class ClientWeaponData
         set { _mClientSideData = value; }
     }
     
+    /// <summary>
+    /// The class that can use this weapon, read from the table row.
+    /// </summary>
+    public int WeaponClass
+    {
+        get { return _mClientSideData.UsageClass; }
+    }
+
     public Protocol.WeaponDetail ServerSideData
     {
         get { return _mServerSideData; }

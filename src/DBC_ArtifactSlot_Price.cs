@@ -46,7 +46,7 @@ public class DBC_ArtifactSlot_Price
 		
 		// The first lookup of a key reads the database. Every later lookup of that key returns the
 		// same instance.
-		tdd = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_ArtifactSlot_Price>(id);
+		tdd = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_ArtifactSlot_Price>(id);
 		DBCTable.Add(key, tdd);
 		return tdd;
 	}
@@ -55,23 +55,23 @@ public class DBC_ArtifactSlot_Price
 	/// </summary>
 	public static DBC_ArtifactSlot_Price First(Expression<Func<DBC_ArtifactSlot_Price, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_ArtifactSlot_Price>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_ArtifactSlot_Price>(predicate);
 	}
 	public static List<DBC_ArtifactSlot_Price> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_ArtifactSlot_Price>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_ArtifactSlot_Price>();
 	}
 	public static List<DBC_ArtifactSlot_Price> Select(Expression<Func<DBC_ArtifactSlot_Price, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_ArtifactSlot_Price>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_ArtifactSlot_Price>(predicate);
 	}
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_ArtifactSlot_Price>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_ArtifactSlot_Price>();
 	}
 	public static long RawCount(Expression<Func<DBC_ArtifactSlot_Price, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_ArtifactSlot_Price>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_ArtifactSlot_Price>(predicate);
 	}
 	
 }

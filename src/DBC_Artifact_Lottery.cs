@@ -34,7 +34,7 @@ public class DBC_Artifact_Lottery
         if (DBCTable.TryGetValue (setId, out ret))
             return ret;
         // A missing row is still stored under its id.
-        ret = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Artifact_Lottery>(id);
+        ret = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Artifact_Lottery>(id);
         // Concurrent first reads of the same id can make Add throw.
         DBCTable.Add (setId, ret);
         return ret;
@@ -43,12 +43,12 @@ public class DBC_Artifact_Lottery
     public static DBC_Artifact_Lottery First (
         Expression<Func<DBC_Artifact_Lottery, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Artifact_Lottery> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Artifact_Lottery> (predicate);
     }
 
     public static List<DBC_Artifact_Lottery> Select ()
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Artifact_Lottery>();
+        return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Artifact_Lottery>();
     }
 
     /// <summary>
@@ -57,17 +57,17 @@ public class DBC_Artifact_Lottery
     public static List<DBC_Artifact_Lottery> Select (
         Expression<Func<DBC_Artifact_Lottery, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Artifact_Lottery> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Artifact_Lottery> (predicate);
     }
 
     public static long RawCount ()
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Artifact_Lottery>();
+        return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Artifact_Lottery>();
     }
 
     public static long RawCount (Expression<Func<DBC_Artifact_Lottery, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Artifact_Lottery> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Artifact_Lottery> (predicate);
     }
 
     #endregion

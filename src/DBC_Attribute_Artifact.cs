@@ -82,7 +82,7 @@ public class DBC_Attribute_Artifact
 			return dBC_Attribute_Artifact;
 		}
 		// The first lookup of a key queries the loader; later lookups never reach it.
-		dBC_Attribute_Artifact = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Attribute_Artifact>(id);
+		dBC_Attribute_Artifact = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Attribute_Artifact>(id);
 		// The cache keeps exactly what came back, including an empty result.
 		DBCTable.Add(key, dBC_Attribute_Artifact);
 		return dBC_Attribute_Artifact;
@@ -90,27 +90,27 @@ public class DBC_Attribute_Artifact
 
 	public static DBC_Attribute_Artifact First(Expression<Func<DBC_Attribute_Artifact, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First(predicate);
 	}
 
 	public static List<DBC_Attribute_Artifact> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Attribute_Artifact>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Attribute_Artifact>();
 	}
 
 	public static List<DBC_Attribute_Artifact> Select(Expression<Func<DBC_Attribute_Artifact, bool>> predicate)
 	{
 		// Select with a predicate neither reads from nor writes to the cache.
-		return DesignTable.Loader.DesignTableLoader.ggt.Select(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select(predicate);
 	}
 
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Attribute_Artifact>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Attribute_Artifact>();
 	}
 
 	public static long RawCount(Expression<Func<DBC_Attribute_Artifact, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count(predicate);
 	}
 }

@@ -43,24 +43,24 @@ public class DBC_Attribute_Barricade
         }
         
         // A null result is cached as well.
-        _entry = DesignTableLoader.ggt.GetById<DBC_Attribute_Barricade>(id);
+        _entry = DesignTableLoader.instance.GetById<DBC_Attribute_Barricade>(id);
         DBCTable.Add(_id, _entry);
         return _entry;
     }
     
     public static DBC_Attribute_Barricade First(System.Linq.Expressions.Expression<Func<DBC_Attribute_Barricade, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First(predicate);
+        return DesignTableLoader.instance.First(predicate);
     }
     
     public static List<DBC_Attribute_Barricade> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Attribute_Barricade>();
+        return DesignTableLoader.instance.Select<DBC_Attribute_Barricade>();
     }
 
     public static List<DBC_Attribute_Barricade> Select(System.Linq.Expressions.Expression<Func<DBC_Attribute_Barricade, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Attribute_Barricade>(predicate);
+        return DesignTableLoader.instance.Select<DBC_Attribute_Barricade>(predicate);
     }
     
     /// <summary>
@@ -68,11 +68,11 @@ public class DBC_Attribute_Barricade
     /// </summary>
     public static long RawCount(System.Linq.Expressions.Expression<Func<DBC_Attribute_Barricade, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count(predicate);
+        return DesignTableLoader.instance.Count(predicate);
     }
 
     public static long RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Attribute_Barricade>();
+        return DesignTableLoader.instance.Count<DBC_Attribute_Barricade>();
     }
 }

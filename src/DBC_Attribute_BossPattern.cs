@@ -47,7 +47,7 @@ public class DBC_Attribute_BossPattern
 		
 		// The loader receives the id exactly as passed. The cache stores the result under the
 		// converted key.
-		tdd = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Attribute_BossPattern>(id);
+		tdd = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Attribute_BossPattern>(id);
 		DBCTable.Add(key, tdd);
 		return tdd;
 	}
@@ -56,23 +56,23 @@ public class DBC_Attribute_BossPattern
 	/// </summary>
 	public static DBC_Attribute_BossPattern First(Expression<Func<DBC_Attribute_BossPattern, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Attribute_BossPattern>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Attribute_BossPattern>(predicate);
 	}
 	public static List<DBC_Attribute_BossPattern> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Attribute_BossPattern>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Attribute_BossPattern>();
 	}
 	public static List<DBC_Attribute_BossPattern> Select(Expression<Func<DBC_Attribute_BossPattern, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Attribute_BossPattern>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Attribute_BossPattern>(predicate);
 	}
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Attribute_BossPattern>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Attribute_BossPattern>();
 	}
 	public static long RawCount(Expression<Func<DBC_Attribute_BossPattern, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Attribute_BossPattern>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Attribute_BossPattern>(predicate);
 	}
 	
 }

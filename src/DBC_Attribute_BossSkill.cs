@@ -34,7 +34,7 @@ public class DBC_Attribute_BossSkill
         if (DBCTable.TryGetValue (setId, out ret))
             return ret;
         // Cached whether or not a row exists for the id.
-        ret = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Attribute_BossSkill>(id);
+        ret = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Attribute_BossSkill>(id);
         // Not guarded against concurrency; a duplicate Add throws.
         DBCTable.Add (setId, ret);
         return ret;
@@ -46,28 +46,28 @@ public class DBC_Attribute_BossSkill
     public static DBC_Attribute_BossSkill First (
         Expression<Func<DBC_Attribute_BossSkill, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Attribute_BossSkill> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Attribute_BossSkill> (predicate);
     }
 
     public static List<DBC_Attribute_BossSkill> Select ()
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Attribute_BossSkill>();
+        return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Attribute_BossSkill>();
     }
 
     public static List<DBC_Attribute_BossSkill> Select (
         Expression<Func<DBC_Attribute_BossSkill, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Attribute_BossSkill> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Attribute_BossSkill> (predicate);
     }
 
     public static long RawCount ()
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Attribute_BossSkill>();
+        return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Attribute_BossSkill>();
     }
 
     public static long RawCount (Expression<Func<DBC_Attribute_BossSkill, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Attribute_BossSkill> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Attribute_BossSkill> (predicate);
     }
 
     #endregion

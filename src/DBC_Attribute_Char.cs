@@ -163,7 +163,7 @@ public class DBC_Attribute_Char
 			return dBC_Attribute_Char;
 		}
 		// Reached only on a cache miss; the untouched id object is what the loader receives.
-		dBC_Attribute_Char = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Attribute_Char>(id);
+		dBC_Attribute_Char = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Attribute_Char>(id);
 		// The entry is stored even if the loader returned nothing, and it is never refreshed
 		// afterwards.
 		DBCTable.Add(key, dBC_Attribute_Char);
@@ -173,27 +173,27 @@ public class DBC_Attribute_Char
 	public static DBC_Attribute_Char First(Expression<Func<DBC_Attribute_Char, bool>> predicate)
 	{
 		// Uncached; each call issues a fresh query through the loader.
-		return DesignTable.Loader.DesignTableLoader.ggt.First(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First(predicate);
 	}
 
 	public static List<DBC_Attribute_Char> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Attribute_Char>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Attribute_Char>();
 	}
 
 	public static List<DBC_Attribute_Char> Select(Expression<Func<DBC_Attribute_Char, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select(predicate);
 	}
 
 	public static long RawCount()
 	{
 		// Counts rows in the table itself, not the entries held in DBCTable.
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Attribute_Char>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Attribute_Char>();
 	}
 
 	public static long RawCount(Expression<Func<DBC_Attribute_Char, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count(predicate);
 	}
 }

@@ -42,19 +42,19 @@ public class DBC_Attribute_ClearItem
         }
         
         // A null result is cached as well.
-        _entry = DesignTableLoader.ggt.GetById<DBC_Attribute_ClearItem>(id);
+        _entry = DesignTableLoader.instance.GetById<DBC_Attribute_ClearItem>(id);
         DBCTable.Add(_id, _entry);
         return _entry;
     }
     
     public static DBC_Attribute_ClearItem First(System.Linq.Expressions.Expression<Func<DBC_Attribute_ClearItem, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First(predicate);
+        return DesignTableLoader.instance.First(predicate);
     }
     
     public static List<DBC_Attribute_ClearItem> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Attribute_ClearItem>();
+        return DesignTableLoader.instance.Select<DBC_Attribute_ClearItem>();
     }
 
     /// <summary>
@@ -62,16 +62,16 @@ public class DBC_Attribute_ClearItem
     /// </summary>
     public static List<DBC_Attribute_ClearItem> Select(System.Linq.Expressions.Expression<Func<DBC_Attribute_ClearItem, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Attribute_ClearItem>(predicate);
+        return DesignTableLoader.instance.Select<DBC_Attribute_ClearItem>(predicate);
     }
     
     public static long RawCount(System.Linq.Expressions.Expression<Func<DBC_Attribute_ClearItem, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count(predicate);
+        return DesignTableLoader.instance.Count(predicate);
     }
 
     public static long RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Attribute_ClearItem>();
+        return DesignTableLoader.instance.Count<DBC_Attribute_ClearItem>();
     }
 }

@@ -23,7 +23,7 @@ public class DBC_Attribute_IngameItem
         }
 
         // Result stored as returned by the loader, including for ids absent from the table.
-        result = DesignTableLoader.ggt.GetById<DBC_Attribute_IngameItem>(id);
+        result = DesignTableLoader.instance.GetById<DBC_Attribute_IngameItem>(id);
         // Entries are never removed, so the first result for an id stays for the whole session.
         DBCTable.Add(key, result);
         return result;
@@ -31,17 +31,17 @@ public class DBC_Attribute_IngameItem
 
     public static DBC_Attribute_IngameItem First(System.Linq.Expressions.Expression<Func<DBC_Attribute_IngameItem, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First<DBC_Attribute_IngameItem>(predicate);
+        return DesignTableLoader.instance.First<DBC_Attribute_IngameItem>(predicate);
     }
 
     public static List<DBC_Attribute_IngameItem> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Attribute_IngameItem>();
+        return DesignTableLoader.instance.Select<DBC_Attribute_IngameItem>();
     }
 
     public static List<DBC_Attribute_IngameItem> Select(System.Linq.Expressions.Expression<Func<DBC_Attribute_IngameItem, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Attribute_IngameItem>(predicate);
+        return DesignTableLoader.instance.Select<DBC_Attribute_IngameItem>(predicate);
     }
 
     /// <summary>
@@ -49,12 +49,12 @@ public class DBC_Attribute_IngameItem
     /// </summary>
     public static long RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Attribute_IngameItem>();
+        return DesignTableLoader.instance.Count<DBC_Attribute_IngameItem>();
     }
 
     public static long RawCount(System.Linq.Expressions.Expression<Func<DBC_Attribute_IngameItem, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count<DBC_Attribute_IngameItem>(predicate);
+        return DesignTableLoader.instance.Count<DBC_Attribute_IngameItem>(predicate);
     }
 
 

@@ -39,7 +39,7 @@ public class DBC_Attribute_NPCAbility
             return ret;
         // Missing rows are cached too, so repeated lookups of an absent id do not reach the loader
         // again.
-        ret = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Attribute_NPCAbility>(id);
+        ret = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Attribute_NPCAbility>(id);
         // Add throws on a duplicate key if another thread cached this id first.
         DBCTable.Add (setId, ret);
         return ret;
@@ -51,18 +51,18 @@ public class DBC_Attribute_NPCAbility
     public static DBC_Attribute_NPCAbility First (
         Expression<Func<DBC_Attribute_NPCAbility, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Attribute_NPCAbility> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Attribute_NPCAbility> (predicate);
     }
 
     public static List<DBC_Attribute_NPCAbility> Select ()
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Attribute_NPCAbility>();
+        return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Attribute_NPCAbility>();
     }
 
     public static List<DBC_Attribute_NPCAbility> Select (
         Expression<Func<DBC_Attribute_NPCAbility, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Attribute_NPCAbility> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Attribute_NPCAbility> (predicate);
     }
 
     /// <summary>
@@ -70,12 +70,12 @@ public class DBC_Attribute_NPCAbility
     /// </summary>
     public static long RawCount ()
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Attribute_NPCAbility>();
+        return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Attribute_NPCAbility>();
     }
 
     public static long RawCount (Expression<Func<DBC_Attribute_NPCAbility, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Attribute_NPCAbility> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Attribute_NPCAbility> (predicate);
     }
 
     #endregion

@@ -39,7 +39,7 @@ public class DBC_Attribute_Rune
 		{
 			return dBC_Attribute_Rune;
 		}
-		dBC_Attribute_Rune = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Attribute_Rune>(id);
+		dBC_Attribute_Rune = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Attribute_Rune>(id);
 		// The result is cached as-is, so a repeated lookup for the same ID returns the same
 		// instance.
 		DBCTable.Add(key, dBC_Attribute_Rune);
@@ -48,28 +48,28 @@ public class DBC_Attribute_Rune
 
 	public static DBC_Attribute_Rune First(Expression<Func<DBC_Attribute_Rune, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First(predicate);
 	}
 
 	public static List<DBC_Attribute_Rune> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Attribute_Rune>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Attribute_Rune>();
 	}
 
 	public static List<DBC_Attribute_Rune> Select(Expression<Func<DBC_Attribute_Rune, bool>> predicate)
 	{
 		// The predicate is passed through unchanged; the rows returned are not placed in the
 		// cache.
-		return DesignTable.Loader.DesignTableLoader.ggt.Select(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select(predicate);
 	}
 
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Attribute_Rune>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Attribute_Rune>();
 	}
 
 	public static long RawCount(Expression<Func<DBC_Attribute_Rune, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count(predicate);
 	}
 }

@@ -61,7 +61,7 @@ public class DBC_Attribute_Skill
 		
 		// Only this miss path reaches the database. After it, the same key is answered from
 		// memory.
-		tdd = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Attribute_Skill>(id);
+		tdd = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Attribute_Skill>(id);
 		DBCTable.Add(key, tdd);
 		return tdd;
 	}
@@ -71,23 +71,23 @@ public class DBC_Attribute_Skill
 	/// </summary>
 	public static DBC_Attribute_Skill First(Expression<Func<DBC_Attribute_Skill, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Attribute_Skill>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Attribute_Skill>(predicate);
 	}
 	public static List<DBC_Attribute_Skill> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Attribute_Skill>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Attribute_Skill>();
 	}
 	public static List<DBC_Attribute_Skill> Select(Expression<Func<DBC_Attribute_Skill, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Attribute_Skill>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Attribute_Skill>(predicate);
 	}
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Attribute_Skill>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Attribute_Skill>();
 	}
 	public static long RawCount(Expression<Func<DBC_Attribute_Skill, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Attribute_Skill>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Attribute_Skill>(predicate);
 	}
 	
 }

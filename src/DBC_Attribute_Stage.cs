@@ -111,7 +111,7 @@ public class DBC_Attribute_Stage
         
         // The result is cached even when no row exists, so the same instance or null is returned
         // on later calls.
-        _entry = DesignTableLoader.ggt.GetById<DBC_Attribute_Stage>(id);
+        _entry = DesignTableLoader.instance.GetById<DBC_Attribute_Stage>(id);
         DBCTable.Add(_id, _entry);
         return _entry;
     }
@@ -121,26 +121,26 @@ public class DBC_Attribute_Stage
     /// </summary>
     public static DBC_Attribute_Stage First(System.Linq.Expressions.Expression<Func<DBC_Attribute_Stage, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First(predicate);
+        return DesignTableLoader.instance.First(predicate);
     }
     
     public static List<DBC_Attribute_Stage> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Attribute_Stage>();
+        return DesignTableLoader.instance.Select<DBC_Attribute_Stage>();
     }
 
     public static List<DBC_Attribute_Stage> Select(System.Linq.Expressions.Expression<Func<DBC_Attribute_Stage, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Attribute_Stage>(predicate);
+        return DesignTableLoader.instance.Select<DBC_Attribute_Stage>(predicate);
     }
     
     public static long RawCount(System.Linq.Expressions.Expression<Func<DBC_Attribute_Stage, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count(predicate);
+        return DesignTableLoader.instance.Count(predicate);
     }
 
     public static long RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Attribute_Stage>();
+        return DesignTableLoader.instance.Count<DBC_Attribute_Stage>();
     }
 }

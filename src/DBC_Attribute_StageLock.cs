@@ -39,7 +39,7 @@ public class DBC_Attribute_StageLock
 			return dBC_Attribute_StageLock;
 		}
 		// This runs only on the first request for a key.
-		dBC_Attribute_StageLock = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Attribute_StageLock>(id);
+		dBC_Attribute_StageLock = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Attribute_StageLock>(id);
 		// Add cannot collide here because TryGetValue just missed; the returned value, even an
 		// empty one, is kept.
 		DBCTable.Add(key, dBC_Attribute_StageLock);
@@ -49,26 +49,26 @@ public class DBC_Attribute_StageLock
 	public static DBC_Attribute_StageLock First(Expression<Func<DBC_Attribute_StageLock, bool>> predicate)
 	{
 		// Goes straight to the loader, bypasses the cache and never fills it.
-		return DesignTable.Loader.DesignTableLoader.ggt.First(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First(predicate);
 	}
 
 	public static List<DBC_Attribute_StageLock> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Attribute_StageLock>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Attribute_StageLock>();
 	}
 
 	public static List<DBC_Attribute_StageLock> Select(Expression<Func<DBC_Attribute_StageLock, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select(predicate);
 	}
 
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Attribute_StageLock>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Attribute_StageLock>();
 	}
 
 	public static long RawCount(Expression<Func<DBC_Attribute_StageLock, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count(predicate);
 	}
 }

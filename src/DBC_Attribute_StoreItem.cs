@@ -62,7 +62,7 @@ public class DBC_Attribute_StoreItem
 			return dBC_Attribute_StoreItem;
 		}
 		// The loader gets the original id object, not the converted key.
-		dBC_Attribute_StoreItem = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Attribute_StoreItem>(id);
+		dBC_Attribute_StoreItem = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Attribute_StoreItem>(id);
 		// Whatever the loader returns is stored, so a later call with the same key returns it
 		// without asking again.
 		DBCTable.Add(key, dBC_Attribute_StoreItem);
@@ -71,26 +71,26 @@ public class DBC_Attribute_StoreItem
 
 	public static DBC_Attribute_StoreItem First(Expression<Func<DBC_Attribute_StoreItem, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First(predicate);
 	}
 
 	public static List<DBC_Attribute_StoreItem> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Attribute_StoreItem>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Attribute_StoreItem>();
 	}
 
 	public static List<DBC_Attribute_StoreItem> Select(Expression<Func<DBC_Attribute_StoreItem, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select(predicate);
 	}
 
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Attribute_StoreItem>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Attribute_StoreItem>();
 	}
 
 	public static long RawCount(Expression<Func<DBC_Attribute_StoreItem, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count(predicate);
 	}
 }

@@ -41,7 +41,7 @@ public class DBC_Attribute_Weapon
         if (DBCTable.TryGetValue (setId, out ret))
             return ret;
         // The result is cached whether or not a row was found.
-        ret = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Attribute_Weapon>(id);
+        ret = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Attribute_Weapon>(id);
         // Two threads missing the same id at once can make this Add throw.
         DBCTable.Add (setId, ret);
         return ret;
@@ -50,28 +50,28 @@ public class DBC_Attribute_Weapon
     public static DBC_Attribute_Weapon First (
         Expression<Func<DBC_Attribute_Weapon, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Attribute_Weapon> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Attribute_Weapon> (predicate);
     }
 
     public static List<DBC_Attribute_Weapon> Select ()
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Attribute_Weapon>();
+        return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Attribute_Weapon>();
     }
 
     public static List<DBC_Attribute_Weapon> Select (
         Expression<Func<DBC_Attribute_Weapon, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Attribute_Weapon> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Attribute_Weapon> (predicate);
     }
 
     public static long RawCount ()
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Attribute_Weapon>();
+        return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Attribute_Weapon>();
     }
 
     public static long RawCount (Expression<Func<DBC_Attribute_Weapon, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Attribute_Weapon> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Attribute_Weapon> (predicate);
     }
 
     #endregion

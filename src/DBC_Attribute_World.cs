@@ -35,7 +35,7 @@ public class DBC_Attribute_World
         if (DBCTable.TryGetValue (setId, out ret))
             return ret;
         // Cached even when the loader finds no row.
-        ret = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Attribute_World>(id);
+        ret = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Attribute_World>(id);
         // Add throws if the same id is cached concurrently between the check and this line.
         DBCTable.Add (setId, ret);
         return ret;
@@ -47,28 +47,28 @@ public class DBC_Attribute_World
     public static DBC_Attribute_World First (
         Expression<Func<DBC_Attribute_World, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Attribute_World> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Attribute_World> (predicate);
     }
 
     public static List<DBC_Attribute_World> Select ()
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Attribute_World>();
+        return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Attribute_World>();
     }
 
     public static List<DBC_Attribute_World> Select (
         Expression<Func<DBC_Attribute_World, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Attribute_World> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Attribute_World> (predicate);
     }
 
     public static long RawCount ()
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Attribute_World>();
+        return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Attribute_World>();
     }
 
     public static long RawCount (Expression<Func<DBC_Attribute_World, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Attribute_World> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Attribute_World> (predicate);
     }
 
     #endregion

@@ -39,14 +39,14 @@ public class DBC_Forbidden_List
         }
         
         // A null result is cached, so a missing ID stays missing until restart.
-        _entry = DesignTableLoader.ggt.GetById<DBC_Forbidden_List>(id);
+        _entry = DesignTableLoader.instance.GetById<DBC_Forbidden_List>(id);
         DBCTable.Add(_id, _entry);
         return _entry;
     }
     
     public static DBC_Forbidden_List First(System.Linq.Expressions.Expression<Func<DBC_Forbidden_List, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First(predicate);
+        return DesignTableLoader.instance.First(predicate);
     }
     
     /// <summary>
@@ -54,21 +54,21 @@ public class DBC_Forbidden_List
     /// </summary>
     public static List<DBC_Forbidden_List> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Forbidden_List>();
+        return DesignTableLoader.instance.Select<DBC_Forbidden_List>();
     }
 
     public static List<DBC_Forbidden_List> Select(System.Linq.Expressions.Expression<Func<DBC_Forbidden_List, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Forbidden_List>(predicate);
+        return DesignTableLoader.instance.Select<DBC_Forbidden_List>(predicate);
     }
     
     public static long RawCount(System.Linq.Expressions.Expression<Func<DBC_Forbidden_List, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count(predicate);
+        return DesignTableLoader.instance.Count(predicate);
     }
 
     public static long RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Forbidden_List>();
+        return DesignTableLoader.instance.Count<DBC_Forbidden_List>();
     }
 }

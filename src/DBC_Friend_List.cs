@@ -39,19 +39,19 @@ public class DBC_Friend_List
         }
         
         // A null result is cached as well.
-        _entry = DesignTableLoader.ggt.GetById<DBC_Friend_List>(id);
+        _entry = DesignTableLoader.instance.GetById<DBC_Friend_List>(id);
         DBCTable.Add(_id, _entry);
         return _entry;
     }
     
     public static DBC_Friend_List First(System.Linq.Expressions.Expression<Func<DBC_Friend_List, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First(predicate);
+        return DesignTableLoader.instance.First(predicate);
     }
     
     public static List<DBC_Friend_List> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Friend_List>();
+        return DesignTableLoader.instance.Select<DBC_Friend_List>();
     }
 
     /// <summary>
@@ -59,16 +59,16 @@ public class DBC_Friend_List
     /// </summary>
     public static List<DBC_Friend_List> Select(System.Linq.Expressions.Expression<Func<DBC_Friend_List, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Friend_List>(predicate);
+        return DesignTableLoader.instance.Select<DBC_Friend_List>(predicate);
     }
     
     public static long RawCount(System.Linq.Expressions.Expression<Func<DBC_Friend_List, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count(predicate);
+        return DesignTableLoader.instance.Count(predicate);
     }
 
     public static long RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Friend_List>();
+        return DesignTableLoader.instance.Count<DBC_Friend_List>();
     }
 }

@@ -47,7 +47,7 @@ public class DBC_Invitation_Reward
 			return tdd;
 		
 		// On a cache miss the original id object, not the converted key, is passed to the loader.
-		tdd = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Invitation_Reward>(id);
+		tdd = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Invitation_Reward>(id);
 		DBCTable.Add(key, tdd);
 		return tdd;
 	}
@@ -56,23 +56,23 @@ public class DBC_Invitation_Reward
 	/// </summary>
 	public static DBC_Invitation_Reward First(Expression<Func<DBC_Invitation_Reward, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Invitation_Reward>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Invitation_Reward>(predicate);
 	}
 	public static List<DBC_Invitation_Reward> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Invitation_Reward>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Invitation_Reward>();
 	}
 	public static List<DBC_Invitation_Reward> Select(Expression<Func<DBC_Invitation_Reward, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Invitation_Reward>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Invitation_Reward>(predicate);
 	}
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Invitation_Reward>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Invitation_Reward>();
 	}
 	public static long RawCount(Expression<Func<DBC_Invitation_Reward, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Invitation_Reward>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Invitation_Reward>(predicate);
 	}
 	
 }

@@ -41,7 +41,7 @@ public class DBC_Item
 			return arrReturn;
 		}
 		
-		arrReturn = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Item>(id);
+		arrReturn = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Item>(id);
 		// Null is cached for IDs that are missing. Add throws if concurrent callers insert the
 		// same key.
 		DBCTable.Add(index, arrReturn);
@@ -50,22 +50,22 @@ public class DBC_Item
 	public static DBC_Item First(Expression<Func<DBC_Item, bool>> predicate)
 	{
 		// Always queries the database and never the cache.
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Item>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Item>(predicate);
 	}	
 	public static List<DBC_Item> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Item>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Item>();
 	}	
 	public static List<DBC_Item> Select(Expression<Func<DBC_Item, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Item>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Item>(predicate);
 	}	
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Item>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Item>();
 	}
 	public static long RawCount(Expression<Func<DBC_Item, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Item>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Item>(predicate);
 	}
 }

@@ -23,7 +23,7 @@ public class DBC_Lottery_Price
             return result;
         }
 
-        result = DesignTableLoader.ggt.GetById<DBC_Lottery_Price>(id);
+        result = DesignTableLoader.instance.GetById<DBC_Lottery_Price>(id);
         // Cached even when the lookup found nothing, so repeated misses cost no further queries.
         DBCTable.Add(key, result);
         return result;
@@ -31,22 +31,22 @@ public class DBC_Lottery_Price
 
     public static DBC_Lottery_Price First(System.Linq.Expressions.Expression<Func<DBC_Lottery_Price, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First<DBC_Lottery_Price>(predicate);
+        return DesignTableLoader.instance.First<DBC_Lottery_Price>(predicate);
     }
 
     public static List<DBC_Lottery_Price> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Lottery_Price>();
+        return DesignTableLoader.instance.Select<DBC_Lottery_Price>();
     }
 
     public static List<DBC_Lottery_Price> Select(System.Linq.Expressions.Expression<Func<DBC_Lottery_Price, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Lottery_Price>(predicate);
+        return DesignTableLoader.instance.Select<DBC_Lottery_Price>(predicate);
     }
 
     public static long RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Lottery_Price>();
+        return DesignTableLoader.instance.Count<DBC_Lottery_Price>();
     }
 
     /// <summary>
@@ -54,7 +54,7 @@ public class DBC_Lottery_Price
     /// </summary>
     public static long RawCount(System.Linq.Expressions.Expression<Func<DBC_Lottery_Price, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count<DBC_Lottery_Price>(predicate);
+        return DesignTableLoader.instance.Count<DBC_Lottery_Price>(predicate);
     }
 
 

@@ -23,7 +23,7 @@ public class DBC_Message_Error
         }
 
         // Loaded once per id; later edits to the row are not picked up by GetById.
-        result = DesignTableLoader.ggt.GetById<DBC_Message_Error>(id);
+        result = DesignTableLoader.instance.GetById<DBC_Message_Error>(id);
         // The same key is never added twice from one thread, because a hit returns above.
         DBCTable.Add(key, result);
         return result;
@@ -31,17 +31,17 @@ public class DBC_Message_Error
 
     public static DBC_Message_Error First(System.Linq.Expressions.Expression<Func<DBC_Message_Error, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First<DBC_Message_Error>(predicate);
+        return DesignTableLoader.instance.First<DBC_Message_Error>(predicate);
     }
 
     public static List<DBC_Message_Error> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Message_Error>();
+        return DesignTableLoader.instance.Select<DBC_Message_Error>();
     }
 
     public static List<DBC_Message_Error> Select(System.Linq.Expressions.Expression<Func<DBC_Message_Error, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Message_Error>(predicate);
+        return DesignTableLoader.instance.Select<DBC_Message_Error>(predicate);
     }
 
     /// <summary>
@@ -49,12 +49,12 @@ public class DBC_Message_Error
     /// </summary>
     public static long RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Message_Error>();
+        return DesignTableLoader.instance.Count<DBC_Message_Error>();
     }
 
     public static long RawCount(System.Linq.Expressions.Expression<Func<DBC_Message_Error, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count<DBC_Message_Error>(predicate);
+        return DesignTableLoader.instance.Count<DBC_Message_Error>(predicate);
     }
 
 

@@ -52,7 +52,7 @@ public class DBC_Message_KaKao
         if( DBCTable.TryGetValue(cacheKey, out designData) == true )
             return designData;
 
-        designData = DesignTableLoader.ggt.GetById<DBC_Message_KaKao>(id);
+        designData = DesignTableLoader.instance.GetById<DBC_Message_KaKao>(id);
         DBCTable.Add(cacheKey, designData);
 
         return designData;        
@@ -64,26 +64,26 @@ public class DBC_Message_KaKao
     /// </summary>
     public static DBC_Message_KaKao First( Expression<Func<DBC_Message_KaKao, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First<DBC_Message_KaKao>(predicate);
+        return DesignTableLoader.instance.First<DBC_Message_KaKao>(predicate);
     }   
 
     public static List<DBC_Message_KaKao> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Message_KaKao>();
+        return DesignTableLoader.instance.Select<DBC_Message_KaKao>();
     }
     
     public static List<DBC_Message_KaKao> Select( Expression<Func<DBC_Message_KaKao, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Message_KaKao>(predicate);   
+        return DesignTableLoader.instance.Select<DBC_Message_KaKao>(predicate);   
     }
 
     public static long  RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Message_KaKao>();
+        return DesignTableLoader.instance.Count<DBC_Message_KaKao>();
     }
 
     public static long  RawCount( Expression<Func<DBC_Message_KaKao, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count<DBC_Message_KaKao>(predicate);
+        return DesignTableLoader.instance.Count<DBC_Message_KaKao>(predicate);
     }
 }      

@@ -34,7 +34,7 @@ public class DBC_Message_Loading
         if (DBCTable.TryGetValue (setId, out ret))
             return ret;
         // A missing row is stored too, so the loader is asked at most once per id.
-        ret = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Message_Loading>(id);
+        ret = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Message_Loading>(id);
         // Add, not an indexer, so a racing duplicate insert throws instead of overwriting.
         DBCTable.Add (setId, ret);
         return ret;
@@ -43,18 +43,18 @@ public class DBC_Message_Loading
     public static DBC_Message_Loading First (
         Expression<Func<DBC_Message_Loading, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Message_Loading> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Message_Loading> (predicate);
     }
 
     public static List<DBC_Message_Loading> Select ()
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Message_Loading>();
+        return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Message_Loading>();
     }
 
     public static List<DBC_Message_Loading> Select (
         Expression<Func<DBC_Message_Loading, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Message_Loading> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Message_Loading> (predicate);
     }
 
     /// <summary>
@@ -62,12 +62,12 @@ public class DBC_Message_Loading
     /// </summary>
     public static long RawCount ()
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Message_Loading>();
+        return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Message_Loading>();
     }
 
     public static long RawCount (Expression<Func<DBC_Message_Loading, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Message_Loading> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Message_Loading> (predicate);
     }
 
     #endregion

@@ -35,7 +35,7 @@ public class DBC_Message_PetComment
         if (DBCTable.TryGetValue (setId, out ret))
             return ret;
         // The loader result is cached even when no row exists for the id.
-        ret = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Message_PetComment>(id);
+        ret = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Message_PetComment>(id);
         // Concurrent first reads of one id can make this Add throw on a duplicate key.
         DBCTable.Add (setId, ret);
         return ret;
@@ -44,12 +44,12 @@ public class DBC_Message_PetComment
     public static DBC_Message_PetComment First (
         Expression<Func<DBC_Message_PetComment, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Message_PetComment> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Message_PetComment> (predicate);
     }
 
     public static List<DBC_Message_PetComment> Select ()
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Message_PetComment>();
+        return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Message_PetComment>();
     }
 
     /// <summary>
@@ -58,17 +58,17 @@ public class DBC_Message_PetComment
     public static List<DBC_Message_PetComment> Select (
         Expression<Func<DBC_Message_PetComment, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Message_PetComment> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Message_PetComment> (predicate);
     }
 
     public static long RawCount ()
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Message_PetComment>();
+        return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Message_PetComment>();
     }
 
     public static long RawCount (Expression<Func<DBC_Message_PetComment, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Message_PetComment> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Message_PetComment> (predicate);
     }
 
     #endregion

@@ -46,19 +46,19 @@ public class DBC_NPC_Looting
         }
         
         // A null result is cached as well.
-        _entry = DesignTableLoader.ggt.GetById<DBC_NPC_Looting>(id);
+        _entry = DesignTableLoader.instance.GetById<DBC_NPC_Looting>(id);
         DBCTable.Add(_id, _entry);
         return _entry;
     }
     
     public static DBC_NPC_Looting First(System.Linq.Expressions.Expression<Func<DBC_NPC_Looting, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First(predicate);
+        return DesignTableLoader.instance.First(predicate);
     }
     
     public static List<DBC_NPC_Looting> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_NPC_Looting>();
+        return DesignTableLoader.instance.Select<DBC_NPC_Looting>();
     }
 
     /// <summary>
@@ -66,16 +66,16 @@ public class DBC_NPC_Looting
     /// </summary>
     public static List<DBC_NPC_Looting> Select(System.Linq.Expressions.Expression<Func<DBC_NPC_Looting, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_NPC_Looting>(predicate);
+        return DesignTableLoader.instance.Select<DBC_NPC_Looting>(predicate);
     }
     
     public static long RawCount(System.Linq.Expressions.Expression<Func<DBC_NPC_Looting, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count(predicate);
+        return DesignTableLoader.instance.Count(predicate);
     }
 
     public static long RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_NPC_Looting>();
+        return DesignTableLoader.instance.Count<DBC_NPC_Looting>();
     }
 }

@@ -40,19 +40,19 @@ public class DBC_NPC_LootingCount
         }
         
         // A null result is cached as well.
-        _entry = DesignTableLoader.ggt.GetById<DBC_NPC_LootingCount>(id);
+        _entry = DesignTableLoader.instance.GetById<DBC_NPC_LootingCount>(id);
         DBCTable.Add(_id, _entry);
         return _entry;
     }
     
     public static DBC_NPC_LootingCount First(System.Linq.Expressions.Expression<Func<DBC_NPC_LootingCount, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First(predicate);
+        return DesignTableLoader.instance.First(predicate);
     }
     
     public static List<DBC_NPC_LootingCount> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_NPC_LootingCount>();
+        return DesignTableLoader.instance.Select<DBC_NPC_LootingCount>();
     }
 
     /// <summary>
@@ -60,16 +60,16 @@ public class DBC_NPC_LootingCount
     /// </summary>
     public static List<DBC_NPC_LootingCount> Select(System.Linq.Expressions.Expression<Func<DBC_NPC_LootingCount, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_NPC_LootingCount>(predicate);
+        return DesignTableLoader.instance.Select<DBC_NPC_LootingCount>(predicate);
     }
     
     public static long RawCount(System.Linq.Expressions.Expression<Func<DBC_NPC_LootingCount, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count(predicate);
+        return DesignTableLoader.instance.Count(predicate);
     }
 
     public static long RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_NPC_LootingCount>();
+        return DesignTableLoader.instance.Count<DBC_NPC_LootingCount>();
     }
 }

@@ -41,7 +41,7 @@ public class DBC_NPC_LootingMark
 			return arrReturn;
 		}
 		
-		arrReturn = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_NPC_LootingMark>(id);
+		arrReturn = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_NPC_LootingMark>(id);
 		// Stores null for missing IDs so they are not queried again. Add throws on a duplicate key
 		// if lookups run concurrently.
 		DBCTable.Add(index, arrReturn);
@@ -50,23 +50,23 @@ public class DBC_NPC_LootingMark
 	public static DBC_NPC_LootingMark First(Expression<Func<DBC_NPC_LootingMark, bool>> predicate)
 	{
 		// Direct query that does not use the cache.
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_NPC_LootingMark>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_NPC_LootingMark>(predicate);
 	}	
 	public static List<DBC_NPC_LootingMark> Select()
 	{
 		// Returns every row, with one query per call.
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_NPC_LootingMark>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_NPC_LootingMark>();
 	}	
 	public static List<DBC_NPC_LootingMark> Select(Expression<Func<DBC_NPC_LootingMark, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_NPC_LootingMark>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_NPC_LootingMark>(predicate);
 	}	
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_NPC_LootingMark>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_NPC_LootingMark>();
 	}
 	public static long RawCount(Expression<Func<DBC_NPC_LootingMark, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_NPC_LootingMark>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_NPC_LootingMark>(predicate);
 	}
 }

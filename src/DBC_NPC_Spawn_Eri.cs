@@ -55,7 +55,7 @@ public class DBC_NPC_Spawn_Eri
 			return arrReturn;
 		}
 		
-		arrReturn = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_NPC_Spawn_Eri>(id);
+		arrReturn = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_NPC_Spawn_Eri>(id);
 		// A missing row is cached as null. A racing duplicate Add throws.
 		DBCTable.Add(index, arrReturn);
 		return arrReturn;		
@@ -63,23 +63,23 @@ public class DBC_NPC_Spawn_Eri
 	public static DBC_NPC_Spawn_Eri First(Expression<Func<DBC_NPC_Spawn_Eri, bool>> predicate)
 	{
 		// Not cached, so it always hits the database.
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_NPC_Spawn_Eri>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_NPC_Spawn_Eri>(predicate);
 	}	
 	public static List<DBC_NPC_Spawn_Eri> Select()
 	{
 		// Reads the full table each time it is called.
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Eri>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_NPC_Spawn_Eri>();
 	}	
 	public static List<DBC_NPC_Spawn_Eri> Select(Expression<Func<DBC_NPC_Spawn_Eri, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Eri>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_NPC_Spawn_Eri>(predicate);
 	}	
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Eri>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_NPC_Spawn_Eri>();
 	}
 	public static long RawCount(Expression<Func<DBC_NPC_Spawn_Eri, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Eri>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_NPC_Spawn_Eri>(predicate);
 	}
 }

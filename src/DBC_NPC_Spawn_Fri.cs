@@ -30,7 +30,7 @@ public class DBC_NPC_Spawn_Fri
 
         // A miss goes to the loader; whatever it returns for an absent id is cached under that key
         // too.
-        result = DesignTableLoader.ggt.GetById<DBC_NPC_Spawn_Fri>(id);
+        result = DesignTableLoader.instance.GetById<DBC_NPC_Spawn_Fri>(id);
         // Add, not the indexer: two threads missing on the same key at once would make the second
         // Add throw, as Dictionary is not thread-safe.
         DBCTable.Add(key, result);
@@ -42,17 +42,17 @@ public class DBC_NPC_Spawn_Fri
     /// </summary>
     public static DBC_NPC_Spawn_Fri First(System.Linq.Expressions.Expression<Func<DBC_NPC_Spawn_Fri, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First<DBC_NPC_Spawn_Fri>(predicate);
+        return DesignTableLoader.instance.First<DBC_NPC_Spawn_Fri>(predicate);
     }
 
     public static List<DBC_NPC_Spawn_Fri> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Fri>();
+        return DesignTableLoader.instance.Select<DBC_NPC_Spawn_Fri>();
     }
 
     public static List<DBC_NPC_Spawn_Fri> Select(System.Linq.Expressions.Expression<Func<DBC_NPC_Spawn_Fri, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Fri>(predicate);
+        return DesignTableLoader.instance.Select<DBC_NPC_Spawn_Fri>(predicate);
     }
 
     /// <summary>
@@ -60,12 +60,12 @@ public class DBC_NPC_Spawn_Fri
     /// </summary>
     public static long RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Fri>();
+        return DesignTableLoader.instance.Count<DBC_NPC_Spawn_Fri>();
     }
 
     public static long RawCount(System.Linq.Expressions.Expression<Func<DBC_NPC_Spawn_Fri, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Fri>(predicate);
+        return DesignTableLoader.instance.Count<DBC_NPC_Spawn_Fri>(predicate);
     }
 
 

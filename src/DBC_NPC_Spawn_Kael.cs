@@ -45,7 +45,7 @@ public class DBC_NPC_Spawn_Kael {
 		DBC_NPC_Spawn_Kael ret = null;
         int uid = Convert.ToInt32(id);
         if (!DBCTable.TryGetValue(uid, out ret)) {
-            ret = DesignTableLoader.ggt.GetById<DBC_NPC_Spawn_Kael>(id);
+            ret = DesignTableLoader.instance.GetById<DBC_NPC_Spawn_Kael>(id);
             DBCTable.Add(uid, ret);
         }
 
@@ -56,22 +56,22 @@ public class DBC_NPC_Spawn_Kael {
 	/// Predicate queries run against the database on each call and do not fill the id cache.
 	/// </summary>
 	public static DBC_NPC_Spawn_Kael First(Expression<System.Func<DBC_NPC_Spawn_Kael, bool>> predicate) {
-		return DesignTableLoader.ggt.First<DBC_NPC_Spawn_Kael>(predicate);
+		return DesignTableLoader.instance.First<DBC_NPC_Spawn_Kael>(predicate);
 	}
 	
 	public static List<DBC_NPC_Spawn_Kael> Select() {
-		return DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Kael>();
+		return DesignTableLoader.instance.Select<DBC_NPC_Spawn_Kael>();
 	}
 	 
 	public static List<DBC_NPC_Spawn_Kael> Select(Expression<System.Func<DBC_NPC_Spawn_Kael, bool>> predicate) {
-		return DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Kael>(predicate);
+		return DesignTableLoader.instance.Select<DBC_NPC_Spawn_Kael>(predicate);
 	}
 	
 	public static long RawCount() {
-		return DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Kael>();
+		return DesignTableLoader.instance.Count<DBC_NPC_Spawn_Kael>();
 	}
 	
 	public static long RawCount(Expression<System.Func<DBC_NPC_Spawn_Kael, bool>> predicate) {
-		return  DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Kael>(predicate);
+		return  DesignTableLoader.instance.Count<DBC_NPC_Spawn_Kael>(predicate);
 	}
 }

@@ -37,7 +37,7 @@ public class DBC_NPC_Spawn_Mon
             return ret;
         // Whatever the loader returns, including a missing result, is stored and reused for this
         // id.
-        ret = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_NPC_Spawn_Mon>(id);
+        ret = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_NPC_Spawn_Mon>(id);
         // Add throws if another thread cached the id after the TryGetValue check.
         DBCTable.Add (setId, ret);
         return ret;
@@ -49,18 +49,18 @@ public class DBC_NPC_Spawn_Mon
     public static DBC_NPC_Spawn_Mon First (
         Expression<Func<DBC_NPC_Spawn_Mon, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_NPC_Spawn_Mon> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.First<DBC_NPC_Spawn_Mon> (predicate);
     }
 
     public static List<DBC_NPC_Spawn_Mon> Select ()
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Mon>();
+        return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_NPC_Spawn_Mon>();
     }
 
     public static List<DBC_NPC_Spawn_Mon> Select (
         Expression<Func<DBC_NPC_Spawn_Mon, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Mon> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_NPC_Spawn_Mon> (predicate);
     }
 
     /// <summary>
@@ -68,12 +68,12 @@ public class DBC_NPC_Spawn_Mon
     /// </summary>
     public static long RawCount ()
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Mon>();
+        return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_NPC_Spawn_Mon>();
     }
 
     public static long RawCount (Expression<Func<DBC_NPC_Spawn_Mon, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Mon> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_NPC_Spawn_Mon> (predicate);
     }
 
     #endregion

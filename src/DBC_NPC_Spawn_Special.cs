@@ -38,7 +38,7 @@ public class DBC_NPC_Spawn_Special
             return ret;
         // A missing row is still cached, so a later call for the same id returns the cached result
         // without asking the loader again.
-        ret = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_NPC_Spawn_Special>(id);
+        ret = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_NPC_Spawn_Special>(id);
         // Not thread-safe: two threads missing the same id can both reach Add, and the second Add
         // throws on the duplicate key.
         DBCTable.Add (setId, ret);
@@ -51,18 +51,18 @@ public class DBC_NPC_Spawn_Special
     public static DBC_NPC_Spawn_Special First (
         Expression<Func<DBC_NPC_Spawn_Special, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_NPC_Spawn_Special> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.First<DBC_NPC_Spawn_Special> (predicate);
     }
 
     public static List<DBC_NPC_Spawn_Special> Select ()
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Special>();
+        return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_NPC_Spawn_Special>();
     }
 
     public static List<DBC_NPC_Spawn_Special> Select (
         Expression<Func<DBC_NPC_Spawn_Special, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Special> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_NPC_Spawn_Special> (predicate);
     }
 
     /// <summary>
@@ -70,12 +70,12 @@ public class DBC_NPC_Spawn_Special
     /// </summary>
     public static long RawCount ()
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Special>();
+        return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_NPC_Spawn_Special>();
     }
 
     public static long RawCount (Expression<Func<DBC_NPC_Spawn_Special, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Special> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_NPC_Spawn_Special> (predicate);
     }
 
     #endregion

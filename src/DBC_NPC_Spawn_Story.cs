@@ -83,7 +83,7 @@ public class DBC_NPC_Spawn_Story
         if( DBCTable.TryGetValue(cacheKey, out designData) == true )
             return designData;
 
-        designData = DesignTableLoader.ggt.GetById<DBC_NPC_Spawn_Story>(id);
+        designData = DesignTableLoader.instance.GetById<DBC_NPC_Spawn_Story>(id);
         DBCTable.Add(cacheKey, designData);
 
         return designData;        
@@ -91,12 +91,12 @@ public class DBC_NPC_Spawn_Story
 
     public static DBC_NPC_Spawn_Story First( Expression<Func<DBC_NPC_Spawn_Story, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First<DBC_NPC_Spawn_Story>(predicate);
+        return DesignTableLoader.instance.First<DBC_NPC_Spawn_Story>(predicate);
     }   
 
     public static List<DBC_NPC_Spawn_Story> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Story>();
+        return DesignTableLoader.instance.Select<DBC_NPC_Spawn_Story>();
     }
     
     /// <summary>
@@ -105,12 +105,12 @@ public class DBC_NPC_Spawn_Story
     /// </summary>
     public static List<DBC_NPC_Spawn_Story> Select( Expression<Func<DBC_NPC_Spawn_Story, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Story>(predicate);   
+        return DesignTableLoader.instance.Select<DBC_NPC_Spawn_Story>(predicate);   
     }
 
     public static long  RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Story>();
+        return DesignTableLoader.instance.Count<DBC_NPC_Spawn_Story>();
     }
 
     /// <summary>
@@ -119,6 +119,6 @@ public class DBC_NPC_Spawn_Story
     /// </summary>
     public static long  RawCount( Expression<Func<DBC_NPC_Spawn_Story, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Story>(predicate);
+        return DesignTableLoader.instance.Count<DBC_NPC_Spawn_Story>(predicate);
     }
 }      

@@ -81,7 +81,7 @@ public class DBC_NPC_Spawn_Thu
         if( DBCTable.TryGetValue(cacheKey, out designData) == true )
             return designData;
 
-        designData = DesignTableLoader.ggt.GetById<DBC_NPC_Spawn_Thu>(id);
+        designData = DesignTableLoader.instance.GetById<DBC_NPC_Spawn_Thu>(id);
         DBCTable.Add(cacheKey, designData);
 
         return designData;        
@@ -89,12 +89,12 @@ public class DBC_NPC_Spawn_Thu
 
     public static DBC_NPC_Spawn_Thu First( Expression<Func<DBC_NPC_Spawn_Thu, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First<DBC_NPC_Spawn_Thu>(predicate);
+        return DesignTableLoader.instance.First<DBC_NPC_Spawn_Thu>(predicate);
     }   
 
     public static List<DBC_NPC_Spawn_Thu> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Thu>();
+        return DesignTableLoader.instance.Select<DBC_NPC_Spawn_Thu>();
     }
     
     /// <summary>
@@ -103,12 +103,12 @@ public class DBC_NPC_Spawn_Thu
     /// </summary>
     public static List<DBC_NPC_Spawn_Thu> Select( Expression<Func<DBC_NPC_Spawn_Thu, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Thu>(predicate);   
+        return DesignTableLoader.instance.Select<DBC_NPC_Spawn_Thu>(predicate);   
     }
 
     public static long  RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Thu>();
+        return DesignTableLoader.instance.Count<DBC_NPC_Spawn_Thu>();
     }
 
     /// <summary>
@@ -117,6 +117,6 @@ public class DBC_NPC_Spawn_Thu
     /// </summary>
     public static long  RawCount( Expression<Func<DBC_NPC_Spawn_Thu, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Thu>(predicate);
+        return DesignTableLoader.instance.Count<DBC_NPC_Spawn_Thu>(predicate);
     }
 }      

@@ -60,7 +60,7 @@ public class DBC_NPC_Spawn_Tue
         }
         
         // On a miss the row is read once and stored, including a null result.
-        _entry = DesignTableLoader.ggt.GetById<DBC_NPC_Spawn_Tue>(id);
+        _entry = DesignTableLoader.instance.GetById<DBC_NPC_Spawn_Tue>(id);
         DBCTable.Add(_id, _entry);
         return _entry;
     }
@@ -70,26 +70,26 @@ public class DBC_NPC_Spawn_Tue
     /// </summary>
     public static DBC_NPC_Spawn_Tue First(System.Linq.Expressions.Expression<Func<DBC_NPC_Spawn_Tue, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First(predicate);
+        return DesignTableLoader.instance.First(predicate);
     }
     
     public static List<DBC_NPC_Spawn_Tue> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Tue>();
+        return DesignTableLoader.instance.Select<DBC_NPC_Spawn_Tue>();
     }
 
     public static List<DBC_NPC_Spawn_Tue> Select(System.Linq.Expressions.Expression<Func<DBC_NPC_Spawn_Tue, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Tue>(predicate);
+        return DesignTableLoader.instance.Select<DBC_NPC_Spawn_Tue>(predicate);
     }
     
     public static long RawCount(System.Linq.Expressions.Expression<Func<DBC_NPC_Spawn_Tue, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count(predicate);
+        return DesignTableLoader.instance.Count(predicate);
     }
 
     public static long RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Tue>();
+        return DesignTableLoader.instance.Count<DBC_NPC_Spawn_Tue>();
     }
 }

@@ -65,7 +65,7 @@ public class DBC_NPC_Spawn_Tutorial
         }
         
         // The loader result is cached even when it is null.
-        _entry = DesignTableLoader.ggt.GetById<DBC_NPC_Spawn_Tutorial>(id);
+        _entry = DesignTableLoader.instance.GetById<DBC_NPC_Spawn_Tutorial>(id);
         DBCTable.Add(_id, _entry);
         return _entry;
     }
@@ -75,26 +75,26 @@ public class DBC_NPC_Spawn_Tutorial
     /// </summary>
     public static DBC_NPC_Spawn_Tutorial First(System.Linq.Expressions.Expression<Func<DBC_NPC_Spawn_Tutorial, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First(predicate);
+        return DesignTableLoader.instance.First(predicate);
     }
     
     public static List<DBC_NPC_Spawn_Tutorial> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Tutorial>();
+        return DesignTableLoader.instance.Select<DBC_NPC_Spawn_Tutorial>();
     }
 
     public static List<DBC_NPC_Spawn_Tutorial> Select(System.Linq.Expressions.Expression<Func<DBC_NPC_Spawn_Tutorial, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Tutorial>(predicate);
+        return DesignTableLoader.instance.Select<DBC_NPC_Spawn_Tutorial>(predicate);
     }
     
     public static long RawCount(System.Linq.Expressions.Expression<Func<DBC_NPC_Spawn_Tutorial, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count(predicate);
+        return DesignTableLoader.instance.Count(predicate);
     }
 
     public static long RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Tutorial>();
+        return DesignTableLoader.instance.Count<DBC_NPC_Spawn_Tutorial>();
     }
 }

@@ -57,7 +57,7 @@ public class DBC_NPC_Spawn_Wed
 			return arrReturn;
 		}
 		
-		arrReturn = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_NPC_Spawn_Wed>(id);
+		arrReturn = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_NPC_Spawn_Wed>(id);
 		// A null result is cached permanently. Concurrent first lookups of the same ID can make
 		// Add throw.
 		DBCTable.Add(index, arrReturn);
@@ -66,23 +66,23 @@ public class DBC_NPC_Spawn_Wed
 	public static DBC_NPC_Spawn_Wed First(Expression<Func<DBC_NPC_Spawn_Wed, bool>> predicate)
 	{
 		// Queries the database each call with no caching.
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_NPC_Spawn_Wed>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_NPC_Spawn_Wed>(predicate);
 	}	
 	public static List<DBC_NPC_Spawn_Wed> Select()
 	{
 		// Loads the entire table on every call.
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Wed>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_NPC_Spawn_Wed>();
 	}	
 	public static List<DBC_NPC_Spawn_Wed> Select(Expression<Func<DBC_NPC_Spawn_Wed, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Wed>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_NPC_Spawn_Wed>(predicate);
 	}	
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Wed>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_NPC_Spawn_Wed>();
 	}
 	public static long RawCount(Expression<Func<DBC_NPC_Spawn_Wed, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Wed>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_NPC_Spawn_Wed>(predicate);
 	}
 }

@@ -58,7 +58,7 @@ public class DBC_NPC_Spawn_Weekend
 			return arrReturn;
 		}
 		
-		arrReturn = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_NPC_Spawn_Weekend>(id);
+		arrReturn = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_NPC_Spawn_Weekend>(id);
 		// Caches null for a missing ID, so that ID never triggers another query. Add throws if two
 		// callers race on the same new ID.
 		DBCTable.Add(index, arrReturn);
@@ -67,23 +67,23 @@ public class DBC_NPC_Spawn_Weekend
 	public static DBC_NPC_Spawn_Weekend First(Expression<Func<DBC_NPC_Spawn_Weekend, bool>> predicate)
 	{
 		// Uncached, so repeated spawn queries each hit the database.
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_NPC_Spawn_Weekend>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_NPC_Spawn_Weekend>(predicate);
 	}	
 	public static List<DBC_NPC_Spawn_Weekend> Select()
 	{
 		// Returns every row in one list, which costs as much as the whole table.
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Weekend>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_NPC_Spawn_Weekend>();
 	}	
 	public static List<DBC_NPC_Spawn_Weekend> Select(Expression<Func<DBC_NPC_Spawn_Weekend, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Weekend>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_NPC_Spawn_Weekend>(predicate);
 	}	
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Weekend>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_NPC_Spawn_Weekend>();
 	}
 	public static long RawCount(Expression<Func<DBC_NPC_Spawn_Weekend, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Weekend>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_NPC_Spawn_Weekend>(predicate);
 	}
 }

@@ -44,7 +44,7 @@ public class DBC_NPC_Spawn_Zaha {
 		DBC_NPC_Spawn_Zaha ret = null;
         int uid = Convert.ToInt32(id);
         if (!DBCTable.TryGetValue(uid, out ret)) {
-            ret = DesignTableLoader.ggt.GetById<DBC_NPC_Spawn_Zaha>(id);
+            ret = DesignTableLoader.instance.GetById<DBC_NPC_Spawn_Zaha>(id);
             DBCTable.Add(uid, ret);
         }
 
@@ -56,22 +56,22 @@ public class DBC_NPC_Spawn_Zaha {
 	/// call.
 	/// </summary>
 	public static DBC_NPC_Spawn_Zaha First(Expression<System.Func<DBC_NPC_Spawn_Zaha, bool>> predicate) {
-		return DesignTableLoader.ggt.First<DBC_NPC_Spawn_Zaha>(predicate);
+		return DesignTableLoader.instance.First<DBC_NPC_Spawn_Zaha>(predicate);
 	}
 	
 	public static List<DBC_NPC_Spawn_Zaha> Select() {
-		return DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Zaha>();
+		return DesignTableLoader.instance.Select<DBC_NPC_Spawn_Zaha>();
 	}
 	 
 	public static List<DBC_NPC_Spawn_Zaha> Select(Expression<System.Func<DBC_NPC_Spawn_Zaha, bool>> predicate) {
-		return DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Zaha>(predicate);
+		return DesignTableLoader.instance.Select<DBC_NPC_Spawn_Zaha>(predicate);
 	}
 	
 	public static long RawCount() {
-		return DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Zaha>();
+		return DesignTableLoader.instance.Count<DBC_NPC_Spawn_Zaha>();
 	}
 	
 	public static long RawCount(Expression<System.Func<DBC_NPC_Spawn_Zaha, bool>> predicate) {
-		return  DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Zaha>(predicate);
+		return  DesignTableLoader.instance.Count<DBC_NPC_Spawn_Zaha>(predicate);
 	}
 }

@@ -45,7 +45,7 @@ public class DBC_NPC_Spawn_Zyden {
 		DBC_NPC_Spawn_Zyden ret = null;
         int uid = Convert.ToInt32(id);
         if (!DBCTable.TryGetValue(uid, out ret)) {
-            ret = DesignTableLoader.ggt.GetById<DBC_NPC_Spawn_Zyden>(id);
+            ret = DesignTableLoader.instance.GetById<DBC_NPC_Spawn_Zyden>(id);
             DBCTable.Add(uid, ret);
         }
 
@@ -56,22 +56,22 @@ public class DBC_NPC_Spawn_Zyden {
 	/// Listing a stage's spawns needs Select with a predicate, which runs a fresh query every time.
 	/// </summary>
 	public static DBC_NPC_Spawn_Zyden First(Expression<System.Func<DBC_NPC_Spawn_Zyden, bool>> predicate) {
-		return DesignTableLoader.ggt.First<DBC_NPC_Spawn_Zyden>(predicate);
+		return DesignTableLoader.instance.First<DBC_NPC_Spawn_Zyden>(predicate);
 	}
 	
 	public static List<DBC_NPC_Spawn_Zyden> Select() {
-		return DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Zyden>();
+		return DesignTableLoader.instance.Select<DBC_NPC_Spawn_Zyden>();
 	}
 	 
 	public static List<DBC_NPC_Spawn_Zyden> Select(Expression<System.Func<DBC_NPC_Spawn_Zyden, bool>> predicate) {
-		return DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Zyden>(predicate);
+		return DesignTableLoader.instance.Select<DBC_NPC_Spawn_Zyden>(predicate);
 	}
 	
 	public static long RawCount() {
-		return DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Zyden>();
+		return DesignTableLoader.instance.Count<DBC_NPC_Spawn_Zyden>();
 	}
 	
 	public static long RawCount(Expression<System.Func<DBC_NPC_Spawn_Zyden, bool>> predicate) {
-		return  DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Zyden>(predicate);
+		return  DesignTableLoader.instance.Count<DBC_NPC_Spawn_Zyden>(predicate);
 	}
 }

@@ -28,7 +28,7 @@ public class DBC_Present_List {
 		DBC_Present_List ret = null;
         int uid = Convert.ToInt32(id);
         if (!DBCTable.TryGetValue(uid, out ret)) {
-            ret = DesignTableLoader.ggt.GetById<DBC_Present_List>(id);
+            ret = DesignTableLoader.instance.GetById<DBC_Present_List>(id);
             DBCTable.Add(uid, ret);
         }
 
@@ -39,22 +39,22 @@ public class DBC_Present_List {
 	/// Queries go to the database on every call; only GetById is cached.
 	/// </summary>
 	public static DBC_Present_List First(Expression<System.Func<DBC_Present_List, bool>> predicate) {
-		return DesignTableLoader.ggt.First<DBC_Present_List>(predicate);
+		return DesignTableLoader.instance.First<DBC_Present_List>(predicate);
 	}
 	
 	public static List<DBC_Present_List> Select() {
-		return DesignTableLoader.ggt.Select<DBC_Present_List>();
+		return DesignTableLoader.instance.Select<DBC_Present_List>();
 	}
 	 
 	public static List<DBC_Present_List> Select(Expression<System.Func<DBC_Present_List, bool>> predicate) {
-		return DesignTableLoader.ggt.Select<DBC_Present_List>(predicate);
+		return DesignTableLoader.instance.Select<DBC_Present_List>(predicate);
 	}
 	
 	public static long RawCount() {
-		return DesignTableLoader.ggt.Count<DBC_Present_List>();
+		return DesignTableLoader.instance.Count<DBC_Present_List>();
 	}
 	
 	public static long RawCount(Expression<System.Func<DBC_Present_List, bool>> predicate) {
-		return  DesignTableLoader.ggt.Count<DBC_Present_List>(predicate);
+		return  DesignTableLoader.instance.Count<DBC_Present_List>(predicate);
 	}
 }

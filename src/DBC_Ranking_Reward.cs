@@ -27,7 +27,7 @@ public class DBC_Ranking_Reward {
 		DBC_Ranking_Reward ret = null;
         int uid = Convert.ToInt32(id);
         if (!DBCTable.TryGetValue(uid, out ret)) {
-            ret = DesignTableLoader.ggt.GetById<DBC_Ranking_Reward>(id);
+            ret = DesignTableLoader.instance.GetById<DBC_Ranking_Reward>(id);
             DBCTable.Add(uid, ret);
         }
 
@@ -39,22 +39,22 @@ public class DBC_Ranking_Reward {
 	/// queries are never cached.
 	/// </summary>
 	public static DBC_Ranking_Reward First(Expression<System.Func<DBC_Ranking_Reward, bool>> predicate) {
-		return DesignTableLoader.ggt.First<DBC_Ranking_Reward>(predicate);
+		return DesignTableLoader.instance.First<DBC_Ranking_Reward>(predicate);
 	}
 	
 	public static List<DBC_Ranking_Reward> Select() {
-		return DesignTableLoader.ggt.Select<DBC_Ranking_Reward>();
+		return DesignTableLoader.instance.Select<DBC_Ranking_Reward>();
 	}
 	 
 	public static List<DBC_Ranking_Reward> Select(Expression<System.Func<DBC_Ranking_Reward, bool>> predicate) {
-		return DesignTableLoader.ggt.Select<DBC_Ranking_Reward>(predicate);
+		return DesignTableLoader.instance.Select<DBC_Ranking_Reward>(predicate);
 	}
 	
 	public static long RawCount() {
-		return DesignTableLoader.ggt.Count<DBC_Ranking_Reward>();
+		return DesignTableLoader.instance.Count<DBC_Ranking_Reward>();
 	}
 	
 	public static long RawCount(Expression<System.Func<DBC_Ranking_Reward, bool>> predicate) {
-		return  DesignTableLoader.ggt.Count<DBC_Ranking_Reward>(predicate);
+		return  DesignTableLoader.instance.Count<DBC_Ranking_Reward>(predicate);
 	}
 }

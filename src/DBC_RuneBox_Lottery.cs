@@ -45,7 +45,7 @@ public class DBC_RuneBox_Lottery
         
         // Whatever the loader returns is cached, including null, so a missing ID is not looked up
         // again.
-        _entry = DesignTableLoader.ggt.GetById<DBC_RuneBox_Lottery>(id);
+        _entry = DesignTableLoader.instance.GetById<DBC_RuneBox_Lottery>(id);
         DBCTable.Add(_id, _entry);
         return _entry;
     }
@@ -55,26 +55,26 @@ public class DBC_RuneBox_Lottery
     /// </summary>
     public static DBC_RuneBox_Lottery First(System.Linq.Expressions.Expression<Func<DBC_RuneBox_Lottery, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First(predicate);
+        return DesignTableLoader.instance.First(predicate);
     }
     
     public static List<DBC_RuneBox_Lottery> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_RuneBox_Lottery>();
+        return DesignTableLoader.instance.Select<DBC_RuneBox_Lottery>();
     }
 
     public static List<DBC_RuneBox_Lottery> Select(System.Linq.Expressions.Expression<Func<DBC_RuneBox_Lottery, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_RuneBox_Lottery>(predicate);
+        return DesignTableLoader.instance.Select<DBC_RuneBox_Lottery>(predicate);
     }
     
     public static long RawCount(System.Linq.Expressions.Expression<Func<DBC_RuneBox_Lottery, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count(predicate);
+        return DesignTableLoader.instance.Count(predicate);
     }
 
     public static long RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_RuneBox_Lottery>();
+        return DesignTableLoader.instance.Count<DBC_RuneBox_Lottery>();
     }
 }

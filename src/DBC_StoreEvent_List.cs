@@ -63,7 +63,7 @@ public class DBC_StoreEvent_List
 			return dBC_StoreEvent_List;
 		}
 		// Reached once per distinct key.
-		dBC_StoreEvent_List = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_StoreEvent_List>(id);
+		dBC_StoreEvent_List = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_StoreEvent_List>(id);
 		// Caches even an empty result, so later edits to the database are not seen through
 		// GetById.
 		DBCTable.Add(key, dBC_StoreEvent_List);
@@ -72,27 +72,27 @@ public class DBC_StoreEvent_List
 
 	public static DBC_StoreEvent_List First(Expression<Func<DBC_StoreEvent_List, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First(predicate);
 	}
 
 	public static List<DBC_StoreEvent_List> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_StoreEvent_List>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_StoreEvent_List>();
 	}
 
 	public static List<DBC_StoreEvent_List> Select(Expression<Func<DBC_StoreEvent_List, bool>> predicate)
 	{
 		// Date or weekday filtering must be done with this predicate; GetById applies none.
-		return DesignTable.Loader.DesignTableLoader.ggt.Select(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select(predicate);
 	}
 
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_StoreEvent_List>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_StoreEvent_List>();
 	}
 
 	public static long RawCount(Expression<Func<DBC_StoreEvent_List, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count(predicate);
 	}
 }

@@ -67,7 +67,7 @@ public class DBC_Store_List
 			return dBC_Store_List;
 		}
 		// First access for this key hits the loader with the original id.
-		dBC_Store_List = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Store_List>(id);
+		dBC_Store_List = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Store_List>(id);
 		// Whatever came back is cached permanently for this key.
 		DBCTable.Add(key, dBC_Store_List);
 		return dBC_Store_List;
@@ -75,27 +75,27 @@ public class DBC_Store_List
 
 	public static DBC_Store_List First(Expression<Func<DBC_Store_List, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First(predicate);
 	}
 
 	public static List<DBC_Store_List> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Store_List>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Store_List>();
 	}
 
 	public static List<DBC_Store_List> Select(Expression<Func<DBC_Store_List, bool>> predicate)
 	{
 		// To list only enabled entries, pass a predicate; no filtering happens by default.
-		return DesignTable.Loader.DesignTableLoader.ggt.Select(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select(predicate);
 	}
 
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Store_List>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Store_List>();
 	}
 
 	public static long RawCount(Expression<Func<DBC_Store_List, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count(predicate);
 	}
 }

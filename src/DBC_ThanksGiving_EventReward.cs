@@ -33,7 +33,7 @@ public class DBC_ThanksGiving_EventReward
 			return dBC_ThanksGiving_EventReward;
 		}
 		// Only a cache miss reaches the database.
-		dBC_ThanksGiving_EventReward = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_ThanksGiving_EventReward>(id);
+		dBC_ThanksGiving_EventReward = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_ThanksGiving_EventReward>(id);
 		// Stores the result unconditionally, so a missing row stays missing for the session.
 		DBCTable.Add(key, dBC_ThanksGiving_EventReward);
 		return dBC_ThanksGiving_EventReward;
@@ -41,27 +41,27 @@ public class DBC_ThanksGiving_EventReward
 
 	public static DBC_ThanksGiving_EventReward First(Expression<Func<DBC_ThanksGiving_EventReward, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First(predicate);
 	}
 
 	public static List<DBC_ThanksGiving_EventReward> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_ThanksGiving_EventReward>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_ThanksGiving_EventReward>();
 	}
 
 	public static List<DBC_ThanksGiving_EventReward> Select(Expression<Func<DBC_ThanksGiving_EventReward, bool>> predicate)
 	{
 		// Use this to find rewards by EventCake_Count; GetById only matches on ID.
-		return DesignTable.Loader.DesignTableLoader.ggt.Select(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select(predicate);
 	}
 
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_ThanksGiving_EventReward>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_ThanksGiving_EventReward>();
 	}
 
 	public static long RawCount(Expression<Func<DBC_ThanksGiving_EventReward, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count(predicate);
 	}
 }

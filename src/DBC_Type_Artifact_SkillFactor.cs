@@ -43,7 +43,7 @@ public class DBC_Type_Artifact_SkillFactor
 			return tdd;
 		
 		// The loader gets the original id object. The cache stores the result under the int key.
-		tdd = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_Artifact_SkillFactor>(id);
+		tdd = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_Artifact_SkillFactor>(id);
 		DBCTable.Add(key, tdd);
 		return tdd;
 	}
@@ -52,23 +52,23 @@ public class DBC_Type_Artifact_SkillFactor
 	/// </summary>
 	public static DBC_Type_Artifact_SkillFactor First(Expression<Func<DBC_Type_Artifact_SkillFactor, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Type_Artifact_SkillFactor>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Type_Artifact_SkillFactor>(predicate);
 	}
 	public static List<DBC_Type_Artifact_SkillFactor> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_Artifact_SkillFactor>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_Artifact_SkillFactor>();
 	}
 	public static List<DBC_Type_Artifact_SkillFactor> Select(Expression<Func<DBC_Type_Artifact_SkillFactor, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_Artifact_SkillFactor>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_Artifact_SkillFactor>(predicate);
 	}
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_Artifact_SkillFactor>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_Artifact_SkillFactor>();
 	}
 	public static long RawCount(Expression<Func<DBC_Type_Artifact_SkillFactor, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_Artifact_SkillFactor>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_Artifact_SkillFactor>(predicate);
 	}
 	
 }

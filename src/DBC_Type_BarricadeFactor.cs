@@ -37,7 +37,7 @@ public class DBC_Type_BarricadeFactor
         if( DBCTable.TryGetValue(cacheKey, out designData) == true )
             return designData;
 
-        designData = DesignTableLoader.ggt.GetById<DBC_Type_BarricadeFactor>(id);
+        designData = DesignTableLoader.instance.GetById<DBC_Type_BarricadeFactor>(id);
         DBCTable.Add(cacheKey, designData);
 
         return designData;        
@@ -45,12 +45,12 @@ public class DBC_Type_BarricadeFactor
 
     public static DBC_Type_BarricadeFactor First( Expression<Func<DBC_Type_BarricadeFactor, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First<DBC_Type_BarricadeFactor>(predicate);
+        return DesignTableLoader.instance.First<DBC_Type_BarricadeFactor>(predicate);
     }   
 
     public static List<DBC_Type_BarricadeFactor> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_BarricadeFactor>();
+        return DesignTableLoader.instance.Select<DBC_Type_BarricadeFactor>();
     }
     
     /// <summary>
@@ -59,16 +59,16 @@ public class DBC_Type_BarricadeFactor
     /// </summary>
     public static List<DBC_Type_BarricadeFactor> Select( Expression<Func<DBC_Type_BarricadeFactor, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_BarricadeFactor>(predicate);   
+        return DesignTableLoader.instance.Select<DBC_Type_BarricadeFactor>(predicate);   
     }
 
     public static long  RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_BarricadeFactor>();
+        return DesignTableLoader.instance.Count<DBC_Type_BarricadeFactor>();
     }
 
     public static long  RawCount( Expression<Func<DBC_Type_BarricadeFactor, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_BarricadeFactor>(predicate);
+        return DesignTableLoader.instance.Count<DBC_Type_BarricadeFactor>(predicate);
     }
 }      

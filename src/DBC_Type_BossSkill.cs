@@ -36,7 +36,7 @@ public class DBC_Type_BossSkill
         if( DBCTable.TryGetValue(cacheKey, out designData) == true )
             return designData;
 
-        designData = DesignTableLoader.ggt.GetById<DBC_Type_BossSkill>(id);
+        designData = DesignTableLoader.instance.GetById<DBC_Type_BossSkill>(id);
         DBCTable.Add(cacheKey, designData);
 
         return designData;        
@@ -47,26 +47,26 @@ public class DBC_Type_BossSkill
     /// </summary>
     public static DBC_Type_BossSkill First( Expression<Func<DBC_Type_BossSkill, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First<DBC_Type_BossSkill>(predicate);
+        return DesignTableLoader.instance.First<DBC_Type_BossSkill>(predicate);
     }   
 
     public static List<DBC_Type_BossSkill> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_BossSkill>();
+        return DesignTableLoader.instance.Select<DBC_Type_BossSkill>();
     }
     
     public static List<DBC_Type_BossSkill> Select( Expression<Func<DBC_Type_BossSkill, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_BossSkill>(predicate);   
+        return DesignTableLoader.instance.Select<DBC_Type_BossSkill>(predicate);   
     }
 
     public static long  RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_BossSkill>();
+        return DesignTableLoader.instance.Count<DBC_Type_BossSkill>();
     }
 
     public static long  RawCount( Expression<Func<DBC_Type_BossSkill, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_BossSkill>(predicate);
+        return DesignTableLoader.instance.Count<DBC_Type_BossSkill>(predicate);
     }
 }      

@@ -44,7 +44,7 @@ public class DBC_Type_Class
 			return arrReturn;
 		}
 		
-		arrReturn = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_Class>(id);
+		arrReturn = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_Class>(id);
 		// Nulls are cached too. Add throws on a duplicate key if lookups race.
 		DBCTable.Add(index, arrReturn);
 		return arrReturn;		
@@ -52,22 +52,22 @@ public class DBC_Type_Class
 	public static DBC_Type_Class First(Expression<Func<DBC_Type_Class, bool>> predicate)
 	{
 		// Bypasses the ID cache and queries the database every time.
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Type_Class>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Type_Class>(predicate);
 	}	
 	public static List<DBC_Type_Class> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_Class>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_Class>();
 	}	
 	public static List<DBC_Type_Class> Select(Expression<Func<DBC_Type_Class, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_Class>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_Class>(predicate);
 	}	
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_Class>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_Class>();
 	}
 	public static long RawCount(Expression<Func<DBC_Type_Class, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_Class>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_Class>(predicate);
 	}
 }

@@ -34,7 +34,7 @@ public class DBC_Type_ClearCondition
 			return arrReturn;
 		}
 		
-		arrReturn = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_ClearCondition>(id);
+		arrReturn = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_ClearCondition>(id);
 		// Null from the loader is stored as well, so a missing ID keeps returning null. Two
 		// callers racing on the same new ID make Add throw.
 		DBCTable.Add(index, arrReturn);
@@ -43,22 +43,22 @@ public class DBC_Type_ClearCondition
 	public static DBC_Type_ClearCondition First(Expression<Func<DBC_Type_ClearCondition, bool>> predicate)
 	{
 		// Uncached. Each call runs a query.
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Type_ClearCondition>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Type_ClearCondition>(predicate);
 	}	
 	public static List<DBC_Type_ClearCondition> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_ClearCondition>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_ClearCondition>();
 	}	
 	public static List<DBC_Type_ClearCondition> Select(Expression<Func<DBC_Type_ClearCondition, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_ClearCondition>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_ClearCondition>(predicate);
 	}	
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_ClearCondition>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_ClearCondition>();
 	}
 	public static long RawCount(Expression<Func<DBC_Type_ClearCondition, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_ClearCondition>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_ClearCondition>(predicate);
 	}
 }

@@ -35,7 +35,7 @@ public class DBC_Type_ClearItem
 			return arrReturn;
 		}
 		
-		arrReturn = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_ClearItem>(id);
+		arrReturn = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_ClearItem>(id);
 		// A null result is cached, so a missing ID keeps returning null without a query. A racing
 		// duplicate Add throws.
 		DBCTable.Add(index, arrReturn);
@@ -44,22 +44,22 @@ public class DBC_Type_ClearItem
 	public static DBC_Type_ClearItem First(Expression<Func<DBC_Type_ClearItem, bool>> predicate)
 	{
 		// Always queries the database and ignores the cache.
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Type_ClearItem>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Type_ClearItem>(predicate);
 	}	
 	public static List<DBC_Type_ClearItem> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_ClearItem>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_ClearItem>();
 	}	
 	public static List<DBC_Type_ClearItem> Select(Expression<Func<DBC_Type_ClearItem, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_ClearItem>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_ClearItem>(predicate);
 	}	
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_ClearItem>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_ClearItem>();
 	}
 	public static long RawCount(Expression<Func<DBC_Type_ClearItem, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_ClearItem>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_ClearItem>(predicate);
 	}
 }

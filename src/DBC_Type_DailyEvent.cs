@@ -39,7 +39,7 @@ public class DBC_Type_DailyEvent
         if( DBCTable.TryGetValue(cacheKey, out designData) == true )
             return designData;
 
-        designData = DesignTableLoader.ggt.GetById<DBC_Type_DailyEvent>(id);
+        designData = DesignTableLoader.instance.GetById<DBC_Type_DailyEvent>(id);
         DBCTable.Add(cacheKey, designData);
 
         return designData;        
@@ -50,26 +50,26 @@ public class DBC_Type_DailyEvent
     /// </summary>
     public static DBC_Type_DailyEvent First( Expression<Func<DBC_Type_DailyEvent, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First<DBC_Type_DailyEvent>(predicate);
+        return DesignTableLoader.instance.First<DBC_Type_DailyEvent>(predicate);
     }   
 
     public static List<DBC_Type_DailyEvent> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_DailyEvent>();
+        return DesignTableLoader.instance.Select<DBC_Type_DailyEvent>();
     }
     
     public static List<DBC_Type_DailyEvent> Select( Expression<Func<DBC_Type_DailyEvent, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_DailyEvent>(predicate);   
+        return DesignTableLoader.instance.Select<DBC_Type_DailyEvent>(predicate);   
     }
 
     public static long  RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_DailyEvent>();
+        return DesignTableLoader.instance.Count<DBC_Type_DailyEvent>();
     }
 
     public static long  RawCount( Expression<Func<DBC_Type_DailyEvent, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_DailyEvent>(predicate);
+        return DesignTableLoader.instance.Count<DBC_Type_DailyEvent>(predicate);
     }
 }      

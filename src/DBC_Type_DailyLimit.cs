@@ -34,7 +34,7 @@ public class DBC_Type_DailyLimit
 			return arrReturn;
 		}
 		
-		arrReturn = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_DailyLimit>(id);
+		arrReturn = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_DailyLimit>(id);
 		// Caches null for IDs that are missing. Add throws if another caller inserted the same key
 		// first.
 		DBCTable.Add(index, arrReturn);
@@ -43,22 +43,22 @@ public class DBC_Type_DailyLimit
 	public static DBC_Type_DailyLimit First(Expression<Func<DBC_Type_DailyLimit, bool>> predicate)
 	{
 		// Goes straight to the loader with no caching.
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Type_DailyLimit>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Type_DailyLimit>(predicate);
 	}	
 	public static List<DBC_Type_DailyLimit> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_DailyLimit>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_DailyLimit>();
 	}	
 	public static List<DBC_Type_DailyLimit> Select(Expression<Func<DBC_Type_DailyLimit, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_DailyLimit>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_DailyLimit>(predicate);
 	}	
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_DailyLimit>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_DailyLimit>();
 	}
 	public static long RawCount(Expression<Func<DBC_Type_DailyLimit, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_DailyLimit>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_DailyLimit>(predicate);
 	}
 }

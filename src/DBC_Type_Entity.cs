@@ -39,7 +39,7 @@ public class DBC_Type_Entity
         if( DBCTable.TryGetValue(cacheKey, out designData) == true )
             return designData;
 
-        designData = DesignTableLoader.ggt.GetById<DBC_Type_Entity>(id);
+        designData = DesignTableLoader.instance.GetById<DBC_Type_Entity>(id);
         DBCTable.Add(cacheKey, designData);
 
         return designData;        
@@ -47,17 +47,17 @@ public class DBC_Type_Entity
 
     public static DBC_Type_Entity First( Expression<Func<DBC_Type_Entity, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First<DBC_Type_Entity>(predicate);
+        return DesignTableLoader.instance.First<DBC_Type_Entity>(predicate);
     }   
 
     public static List<DBC_Type_Entity> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_Entity>();
+        return DesignTableLoader.instance.Select<DBC_Type_Entity>();
     }
     
     public static List<DBC_Type_Entity> Select( Expression<Func<DBC_Type_Entity, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_Entity>(predicate);   
+        return DesignTableLoader.instance.Select<DBC_Type_Entity>(predicate);   
     }
 
     /// <summary>
@@ -65,11 +65,11 @@ public class DBC_Type_Entity
     /// </summary>
     public static long  RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_Entity>();
+        return DesignTableLoader.instance.Count<DBC_Type_Entity>();
     }
 
     public static long  RawCount( Expression<Func<DBC_Type_Entity, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_Entity>(predicate);
+        return DesignTableLoader.instance.Count<DBC_Type_Entity>(predicate);
     }
 }      

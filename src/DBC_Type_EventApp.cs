@@ -37,7 +37,7 @@ public class DBC_Type_EventApp
         if( DBCTable.TryGetValue(cacheKey, out designData) == true )
             return designData;
 
-        designData = DesignTableLoader.ggt.GetById<DBC_Type_EventApp>(id);
+        designData = DesignTableLoader.instance.GetById<DBC_Type_EventApp>(id);
         DBCTable.Add(cacheKey, designData);
 
         return designData;        
@@ -45,12 +45,12 @@ public class DBC_Type_EventApp
 
     public static DBC_Type_EventApp First( Expression<Func<DBC_Type_EventApp, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First<DBC_Type_EventApp>(predicate);
+        return DesignTableLoader.instance.First<DBC_Type_EventApp>(predicate);
     }   
 
     public static List<DBC_Type_EventApp> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_EventApp>();
+        return DesignTableLoader.instance.Select<DBC_Type_EventApp>();
     }
     
     /// <summary>
@@ -59,16 +59,16 @@ public class DBC_Type_EventApp
     /// </summary>
     public static List<DBC_Type_EventApp> Select( Expression<Func<DBC_Type_EventApp, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_EventApp>(predicate);   
+        return DesignTableLoader.instance.Select<DBC_Type_EventApp>(predicate);   
     }
 
     public static long  RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_EventApp>();
+        return DesignTableLoader.instance.Count<DBC_Type_EventApp>();
     }
 
     public static long  RawCount( Expression<Func<DBC_Type_EventApp, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_EventApp>(predicate);
+        return DesignTableLoader.instance.Count<DBC_Type_EventApp>(predicate);
     }
 }      

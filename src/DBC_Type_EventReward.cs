@@ -35,7 +35,7 @@ public class DBC_Type_EventReward
         if( DBCTable.TryGetValue(cacheKey, out designData) == true )
             return designData;
 
-        designData = DesignTableLoader.ggt.GetById<DBC_Type_EventReward>(id);
+        designData = DesignTableLoader.instance.GetById<DBC_Type_EventReward>(id);
         DBCTable.Add(cacheKey, designData);
 
         return designData;        
@@ -43,12 +43,12 @@ public class DBC_Type_EventReward
 
     public static DBC_Type_EventReward First( Expression<Func<DBC_Type_EventReward, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First<DBC_Type_EventReward>(predicate);
+        return DesignTableLoader.instance.First<DBC_Type_EventReward>(predicate);
     }   
 
     public static List<DBC_Type_EventReward> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_EventReward>();
+        return DesignTableLoader.instance.Select<DBC_Type_EventReward>();
     }
     
     /// <summary>
@@ -57,16 +57,16 @@ public class DBC_Type_EventReward
     /// </summary>
     public static List<DBC_Type_EventReward> Select( Expression<Func<DBC_Type_EventReward, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_EventReward>(predicate);   
+        return DesignTableLoader.instance.Select<DBC_Type_EventReward>(predicate);   
     }
 
     public static long  RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_EventReward>();
+        return DesignTableLoader.instance.Count<DBC_Type_EventReward>();
     }
 
     public static long  RawCount( Expression<Func<DBC_Type_EventReward, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_EventReward>(predicate);
+        return DesignTableLoader.instance.Count<DBC_Type_EventReward>(predicate);
     }
 }      

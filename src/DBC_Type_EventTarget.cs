@@ -37,7 +37,7 @@ public class DBC_Type_EventTarget
         if( DBCTable.TryGetValue(cacheKey, out designData) == true )
             return designData;
 
-        designData = DesignTableLoader.ggt.GetById<DBC_Type_EventTarget>(id);
+        designData = DesignTableLoader.instance.GetById<DBC_Type_EventTarget>(id);
         DBCTable.Add(cacheKey, designData);
 
         return designData;        
@@ -49,26 +49,26 @@ public class DBC_Type_EventTarget
     /// </summary>
     public static DBC_Type_EventTarget First( Expression<Func<DBC_Type_EventTarget, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First<DBC_Type_EventTarget>(predicate);
+        return DesignTableLoader.instance.First<DBC_Type_EventTarget>(predicate);
     }   
 
     public static List<DBC_Type_EventTarget> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_EventTarget>();
+        return DesignTableLoader.instance.Select<DBC_Type_EventTarget>();
     }
     
     public static List<DBC_Type_EventTarget> Select( Expression<Func<DBC_Type_EventTarget, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_EventTarget>(predicate);   
+        return DesignTableLoader.instance.Select<DBC_Type_EventTarget>(predicate);   
     }
 
     public static long  RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_EventTarget>();
+        return DesignTableLoader.instance.Count<DBC_Type_EventTarget>();
     }
 
     public static long  RawCount( Expression<Func<DBC_Type_EventTarget, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_EventTarget>(predicate);
+        return DesignTableLoader.instance.Count<DBC_Type_EventTarget>(predicate);
     }
 }      

@@ -37,7 +37,7 @@ public class DBC_Type_GameMode
         if( DBCTable.TryGetValue(cacheKey, out designData) == true )
             return designData;
 
-        designData = DesignTableLoader.ggt.GetById<DBC_Type_GameMode>(id);
+        designData = DesignTableLoader.instance.GetById<DBC_Type_GameMode>(id);
         DBCTable.Add(cacheKey, designData);
 
         return designData;        
@@ -45,17 +45,17 @@ public class DBC_Type_GameMode
 
     public static DBC_Type_GameMode First( Expression<Func<DBC_Type_GameMode, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First<DBC_Type_GameMode>(predicate);
+        return DesignTableLoader.instance.First<DBC_Type_GameMode>(predicate);
     }   
 
     public static List<DBC_Type_GameMode> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_GameMode>();
+        return DesignTableLoader.instance.Select<DBC_Type_GameMode>();
     }
     
     public static List<DBC_Type_GameMode> Select( Expression<Func<DBC_Type_GameMode, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_GameMode>(predicate);   
+        return DesignTableLoader.instance.Select<DBC_Type_GameMode>(predicate);   
     }
 
     /// <summary>
@@ -63,11 +63,11 @@ public class DBC_Type_GameMode
     /// </summary>
     public static long  RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_GameMode>();
+        return DesignTableLoader.instance.Count<DBC_Type_GameMode>();
     }
 
     public static long  RawCount( Expression<Func<DBC_Type_GameMode, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_GameMode>(predicate);
+        return DesignTableLoader.instance.Count<DBC_Type_GameMode>(predicate);
     }
 }      

@@ -37,7 +37,7 @@ public class DBC_Type_GlobalAbility
         if( DBCTable.TryGetValue(cacheKey, out designData) == true )
             return designData;
 
-        designData = DesignTableLoader.ggt.GetById<DBC_Type_GlobalAbility>(id);
+        designData = DesignTableLoader.instance.GetById<DBC_Type_GlobalAbility>(id);
         DBCTable.Add(cacheKey, designData);
 
         return designData;        
@@ -49,26 +49,26 @@ public class DBC_Type_GlobalAbility
     /// </summary>
     public static DBC_Type_GlobalAbility First( Expression<Func<DBC_Type_GlobalAbility, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First<DBC_Type_GlobalAbility>(predicate);
+        return DesignTableLoader.instance.First<DBC_Type_GlobalAbility>(predicate);
     }   
 
     public static List<DBC_Type_GlobalAbility> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_GlobalAbility>();
+        return DesignTableLoader.instance.Select<DBC_Type_GlobalAbility>();
     }
     
     public static List<DBC_Type_GlobalAbility> Select( Expression<Func<DBC_Type_GlobalAbility, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_GlobalAbility>(predicate);   
+        return DesignTableLoader.instance.Select<DBC_Type_GlobalAbility>(predicate);   
     }
 
     public static long  RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_GlobalAbility>();
+        return DesignTableLoader.instance.Count<DBC_Type_GlobalAbility>();
     }
 
     public static long  RawCount( Expression<Func<DBC_Type_GlobalAbility, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_GlobalAbility>(predicate);
+        return DesignTableLoader.instance.Count<DBC_Type_GlobalAbility>(predicate);
     }
 }      

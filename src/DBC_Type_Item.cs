@@ -22,7 +22,7 @@ public class DBC_Type_Item {
 		DBC_Type_Item ret = null;
         int uid = Convert.ToInt32(id);
         if (!DBCTable.TryGetValue(uid, out ret)) {
-            ret = DesignTableLoader.ggt.GetById<DBC_Type_Item>(id);
+            ret = DesignTableLoader.instance.GetById<DBC_Type_Item>(id);
             DBCTable.Add(uid, ret);
         }
 
@@ -30,22 +30,22 @@ public class DBC_Type_Item {
 	}
 	
 	public static DBC_Type_Item First(Expression<System.Func<DBC_Type_Item, bool>> predicate) {
-		return DesignTableLoader.ggt.First<DBC_Type_Item>(predicate);
+		return DesignTableLoader.instance.First<DBC_Type_Item>(predicate);
 	}
 	
 	public static List<DBC_Type_Item> Select() {
-		return DesignTableLoader.ggt.Select<DBC_Type_Item>();
+		return DesignTableLoader.instance.Select<DBC_Type_Item>();
 	}
 	 
 	public static List<DBC_Type_Item> Select(Expression<System.Func<DBC_Type_Item, bool>> predicate) {
-		return DesignTableLoader.ggt.Select<DBC_Type_Item>(predicate);
+		return DesignTableLoader.instance.Select<DBC_Type_Item>(predicate);
 	}
 	
 	public static long RawCount() {
-		return DesignTableLoader.ggt.Count<DBC_Type_Item>();
+		return DesignTableLoader.instance.Count<DBC_Type_Item>();
 	}
 	
 	public static long RawCount(Expression<System.Func<DBC_Type_Item, bool>> predicate) {
-		return  DesignTableLoader.ggt.Count<DBC_Type_Item>(predicate);
+		return  DesignTableLoader.instance.Count<DBC_Type_Item>(predicate);
 	}
 }

@@ -23,7 +23,7 @@ public class DBC_Type_ItemUse {
 		DBC_Type_ItemUse ret = null;
         int uid = Convert.ToInt32(id);
         if (!DBCTable.TryGetValue(uid, out ret)) {
-            ret = DesignTableLoader.ggt.GetById<DBC_Type_ItemUse>(id);
+            ret = DesignTableLoader.instance.GetById<DBC_Type_ItemUse>(id);
             DBCTable.Add(uid, ret);
         }
 
@@ -31,22 +31,22 @@ public class DBC_Type_ItemUse {
 	}
 	
 	public static DBC_Type_ItemUse First(Expression<System.Func<DBC_Type_ItemUse, bool>> predicate) {
-		return DesignTableLoader.ggt.First<DBC_Type_ItemUse>(predicate);
+		return DesignTableLoader.instance.First<DBC_Type_ItemUse>(predicate);
 	}
 	
 	public static List<DBC_Type_ItemUse> Select() {
-		return DesignTableLoader.ggt.Select<DBC_Type_ItemUse>();
+		return DesignTableLoader.instance.Select<DBC_Type_ItemUse>();
 	}
 	 
 	public static List<DBC_Type_ItemUse> Select(Expression<System.Func<DBC_Type_ItemUse, bool>> predicate) {
-		return DesignTableLoader.ggt.Select<DBC_Type_ItemUse>(predicate);
+		return DesignTableLoader.instance.Select<DBC_Type_ItemUse>(predicate);
 	}
 	
 	public static long RawCount() {
-		return DesignTableLoader.ggt.Count<DBC_Type_ItemUse>();
+		return DesignTableLoader.instance.Count<DBC_Type_ItemUse>();
 	}
 	
 	public static long RawCount(Expression<System.Func<DBC_Type_ItemUse, bool>> predicate) {
-		return  DesignTableLoader.ggt.Count<DBC_Type_ItemUse>(predicate);
+		return  DesignTableLoader.instance.Count<DBC_Type_ItemUse>(predicate);
 	}
 }

@@ -24,7 +24,7 @@ public class DBC_Type_KakaoMessage {
 		DBC_Type_KakaoMessage ret = null;
         int uid = Convert.ToInt32(id);
         if (!DBCTable.TryGetValue(uid, out ret)) {
-            ret = DesignTableLoader.ggt.GetById<DBC_Type_KakaoMessage>(id);
+            ret = DesignTableLoader.instance.GetById<DBC_Type_KakaoMessage>(id);
             DBCTable.Add(uid, ret);
         }
 
@@ -32,22 +32,22 @@ public class DBC_Type_KakaoMessage {
 	}
 	
 	public static DBC_Type_KakaoMessage First(Expression<System.Func<DBC_Type_KakaoMessage, bool>> predicate) {
-		return DesignTableLoader.ggt.First<DBC_Type_KakaoMessage>(predicate);
+		return DesignTableLoader.instance.First<DBC_Type_KakaoMessage>(predicate);
 	}
 	
 	public static List<DBC_Type_KakaoMessage> Select() {
-		return DesignTableLoader.ggt.Select<DBC_Type_KakaoMessage>();
+		return DesignTableLoader.instance.Select<DBC_Type_KakaoMessage>();
 	}
 	 
 	public static List<DBC_Type_KakaoMessage> Select(Expression<System.Func<DBC_Type_KakaoMessage, bool>> predicate) {
-		return DesignTableLoader.ggt.Select<DBC_Type_KakaoMessage>(predicate);
+		return DesignTableLoader.instance.Select<DBC_Type_KakaoMessage>(predicate);
 	}
 	
 	public static long RawCount() {
-		return DesignTableLoader.ggt.Count<DBC_Type_KakaoMessage>();
+		return DesignTableLoader.instance.Count<DBC_Type_KakaoMessage>();
 	}
 	
 	public static long RawCount(Expression<System.Func<DBC_Type_KakaoMessage, bool>> predicate) {
-		return  DesignTableLoader.ggt.Count<DBC_Type_KakaoMessage>(predicate);
+		return  DesignTableLoader.instance.Count<DBC_Type_KakaoMessage>(predicate);
 	}
 }

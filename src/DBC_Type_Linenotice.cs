@@ -24,7 +24,7 @@ public class DBC_Type_Linenotice {
 		DBC_Type_Linenotice ret = null;
         int uid = Convert.ToInt32(id);
         if (!DBCTable.TryGetValue(uid, out ret)) {
-            ret = DesignTableLoader.ggt.GetById<DBC_Type_Linenotice>(id);
+            ret = DesignTableLoader.instance.GetById<DBC_Type_Linenotice>(id);
             DBCTable.Add(uid, ret);
         }
 
@@ -32,22 +32,22 @@ public class DBC_Type_Linenotice {
 	}
 	
 	public static DBC_Type_Linenotice First(Expression<System.Func<DBC_Type_Linenotice, bool>> predicate) {
-		return DesignTableLoader.ggt.First<DBC_Type_Linenotice>(predicate);
+		return DesignTableLoader.instance.First<DBC_Type_Linenotice>(predicate);
 	}
 	
 	public static List<DBC_Type_Linenotice> Select() {
-		return DesignTableLoader.ggt.Select<DBC_Type_Linenotice>();
+		return DesignTableLoader.instance.Select<DBC_Type_Linenotice>();
 	}
 	 
 	public static List<DBC_Type_Linenotice> Select(Expression<System.Func<DBC_Type_Linenotice, bool>> predicate) {
-		return DesignTableLoader.ggt.Select<DBC_Type_Linenotice>(predicate);
+		return DesignTableLoader.instance.Select<DBC_Type_Linenotice>(predicate);
 	}
 	
 	public static long RawCount() {
-		return DesignTableLoader.ggt.Count<DBC_Type_Linenotice>();
+		return DesignTableLoader.instance.Count<DBC_Type_Linenotice>();
 	}
 	
 	public static long RawCount(Expression<System.Func<DBC_Type_Linenotice, bool>> predicate) {
-		return  DesignTableLoader.ggt.Count<DBC_Type_Linenotice>(predicate);
+		return  DesignTableLoader.instance.Count<DBC_Type_Linenotice>(predicate);
 	}
 }

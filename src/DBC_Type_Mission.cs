@@ -34,7 +34,7 @@ public class DBC_Type_Mission
 			return arrReturn;
 		}
 		
-		arrReturn = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_Mission>(id);
+		arrReturn = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_Mission>(id);
 		// Null from the loader is cached as well. Add, unlike an indexer set, throws on a
 		// duplicate key under concurrent access.
 		DBCTable.Add(index, arrReturn);
@@ -43,22 +43,22 @@ public class DBC_Type_Mission
 	public static DBC_Type_Mission First(Expression<Func<DBC_Type_Mission, bool>> predicate)
 	{
 		// Uncached query against the database.
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Type_Mission>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Type_Mission>(predicate);
 	}	
 	public static List<DBC_Type_Mission> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_Mission>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_Mission>();
 	}	
 	public static List<DBC_Type_Mission> Select(Expression<Func<DBC_Type_Mission, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_Mission>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_Mission>(predicate);
 	}	
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_Mission>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_Mission>();
 	}
 	public static long RawCount(Expression<Func<DBC_Type_Mission, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_Mission>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_Mission>(predicate);
 	}
 }

@@ -35,7 +35,7 @@ public class DBC_Type_MonsterGrade
 			return arrReturn;
 		}
 		
-		arrReturn = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_MonsterGrade>(id);
+		arrReturn = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_MonsterGrade>(id);
 		// Stores the loader's result even when it is null, so a missing grade is never looked up
 		// again. Concurrent first calls for one ID can make Add throw.
 		DBCTable.Add(index, arrReturn);
@@ -44,22 +44,22 @@ public class DBC_Type_MonsterGrade
 	public static DBC_Type_MonsterGrade First(Expression<Func<DBC_Type_MonsterGrade, bool>> predicate)
 	{
 		// Queries directly and bypasses the cache.
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Type_MonsterGrade>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Type_MonsterGrade>(predicate);
 	}	
 	public static List<DBC_Type_MonsterGrade> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_MonsterGrade>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_MonsterGrade>();
 	}	
 	public static List<DBC_Type_MonsterGrade> Select(Expression<Func<DBC_Type_MonsterGrade, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_MonsterGrade>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_MonsterGrade>(predicate);
 	}	
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_MonsterGrade>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_MonsterGrade>();
 	}
 	public static long RawCount(Expression<Func<DBC_Type_MonsterGrade, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_MonsterGrade>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_MonsterGrade>(predicate);
 	}
 }

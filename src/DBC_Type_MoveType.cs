@@ -35,7 +35,7 @@ public class DBC_Type_MoveType
 			return arrReturn;
 		}
 		
-		arrReturn = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_MoveType>(id);
+		arrReturn = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_MoveType>(id);
 		// A null result is cached too, so later lookups of that ID skip the database. Add throws
 		// on a duplicate key if two callers race.
 		DBCTable.Add(index, arrReturn);
@@ -44,22 +44,22 @@ public class DBC_Type_MoveType
 	public static DBC_Type_MoveType First(Expression<Func<DBC_Type_MoveType, bool>> predicate)
 	{
 		// Goes to the database on every call and does not use the ID cache.
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Type_MoveType>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Type_MoveType>(predicate);
 	}	
 	public static List<DBC_Type_MoveType> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_MoveType>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_MoveType>();
 	}	
 	public static List<DBC_Type_MoveType> Select(Expression<Func<DBC_Type_MoveType, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_MoveType>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_MoveType>(predicate);
 	}	
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_MoveType>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_MoveType>();
 	}
 	public static long RawCount(Expression<Func<DBC_Type_MoveType, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_MoveType>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_MoveType>(predicate);
 	}
 }

@@ -36,7 +36,7 @@ public class DBC_Type_Notice
 			return arrReturn;
 		}
 		
-		arrReturn = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_Notice>(id);
+		arrReturn = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_Notice>(id);
 		// Whatever the loader returns is stored, null included, so a missing ID stays cached as
 		// null. Dictionary.Add throws if two callers race past the lookup with the same key.
 		DBCTable.Add(index, arrReturn);
@@ -45,22 +45,22 @@ public class DBC_Type_Notice
 	public static DBC_Type_Notice First(Expression<Func<DBC_Type_Notice, bool>> predicate)
 	{
 		// Not cached, so each call queries the database again.
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Type_Notice>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Type_Notice>(predicate);
 	}	
 	public static List<DBC_Type_Notice> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_Notice>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_Notice>();
 	}	
 	public static List<DBC_Type_Notice> Select(Expression<Func<DBC_Type_Notice, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_Notice>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_Notice>(predicate);
 	}	
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_Notice>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_Notice>();
 	}
 	public static long RawCount(Expression<Func<DBC_Type_Notice, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_Notice>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_Notice>(predicate);
 	}
 }

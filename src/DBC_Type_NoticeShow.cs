@@ -41,7 +41,7 @@ public class DBC_Type_NoticeShow
 			return tdd;
 		
 		// The loader gets the original id object. The cache stores the result under the int key.
-		tdd = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_NoticeShow>(id);
+		tdd = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_NoticeShow>(id);
 		DBCTable.Add(key, tdd);
 		return tdd;
 	}
@@ -50,23 +50,23 @@ public class DBC_Type_NoticeShow
 	/// </summary>
 	public static DBC_Type_NoticeShow First(Expression<Func<DBC_Type_NoticeShow, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Type_NoticeShow>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Type_NoticeShow>(predicate);
 	}
 	public static List<DBC_Type_NoticeShow> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_NoticeShow>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_NoticeShow>();
 	}
 	public static List<DBC_Type_NoticeShow> Select(Expression<Func<DBC_Type_NoticeShow, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_NoticeShow>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_NoticeShow>(predicate);
 	}
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_NoticeShow>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_NoticeShow>();
 	}
 	public static long RawCount(Expression<Func<DBC_Type_NoticeShow, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_NoticeShow>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_NoticeShow>(predicate);
 	}
 	
 }

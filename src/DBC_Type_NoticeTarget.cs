@@ -41,7 +41,7 @@ public class DBC_Type_NoticeTarget
 			return tdd;
 		
 		// The loader gets the original id object. The cache stores the result under the int key.
-		tdd = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_NoticeTarget>(id);
+		tdd = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_NoticeTarget>(id);
 		DBCTable.Add(key, tdd);
 		return tdd;
 	}
@@ -50,23 +50,23 @@ public class DBC_Type_NoticeTarget
 	/// </summary>
 	public static DBC_Type_NoticeTarget First(Expression<Func<DBC_Type_NoticeTarget, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Type_NoticeTarget>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Type_NoticeTarget>(predicate);
 	}
 	public static List<DBC_Type_NoticeTarget> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_NoticeTarget>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_NoticeTarget>();
 	}
 	public static List<DBC_Type_NoticeTarget> Select(Expression<Func<DBC_Type_NoticeTarget, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_NoticeTarget>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_NoticeTarget>(predicate);
 	}
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_NoticeTarget>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_NoticeTarget>();
 	}
 	public static long RawCount(Expression<Func<DBC_Type_NoticeTarget, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_NoticeTarget>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_NoticeTarget>(predicate);
 	}
 	
 }

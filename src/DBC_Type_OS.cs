@@ -39,7 +39,7 @@ public class DBC_Type_OS
 			return tdd;
 		
 		// Reached only on the first lookup of a key. After that the row comes from memory.
-		tdd = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_OS>(id);
+		tdd = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_OS>(id);
 		DBCTable.Add(key, tdd);
 		return tdd;
 	}
@@ -48,23 +48,23 @@ public class DBC_Type_OS
 	/// </summary>
 	public static DBC_Type_OS First(Expression<Func<DBC_Type_OS, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Type_OS>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Type_OS>(predicate);
 	}
 	public static List<DBC_Type_OS> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_OS>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_OS>();
 	}
 	public static List<DBC_Type_OS> Select(Expression<Func<DBC_Type_OS, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_OS>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_OS>(predicate);
 	}
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_OS>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_OS>();
 	}
 	public static long RawCount(Expression<Func<DBC_Type_OS, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_OS>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_OS>(predicate);
 	}
 	
 }

@@ -32,7 +32,7 @@ public class DBC_Type_Pet
 		{
 			return dBC_Type_Pet;
 		}
-		dBC_Type_Pet = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_Pet>(id);
+		dBC_Type_Pet = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_Pet>(id);
 		// Caches the loader's answer, including a missing row.
 		DBCTable.Add(key, dBC_Type_Pet);
 		return dBC_Type_Pet;
@@ -40,27 +40,27 @@ public class DBC_Type_Pet
 
 	public static DBC_Type_Pet First(Expression<Func<DBC_Type_Pet, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First(predicate);
 	}
 
 	public static List<DBC_Type_Pet> Select()
 	{
 		// Returns rows in whatever order the loader yields.
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_Pet>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_Pet>();
 	}
 
 	public static List<DBC_Type_Pet> Select(Expression<Func<DBC_Type_Pet, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select(predicate);
 	}
 
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_Pet>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_Pet>();
 	}
 
 	public static long RawCount(Expression<Func<DBC_Type_Pet, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count(predicate);
 	}
 }

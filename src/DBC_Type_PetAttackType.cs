@@ -31,7 +31,7 @@ public class DBC_Type_PetAttackType
 		{
 			return dBC_Type_PetAttackType;
 		}
-		dBC_Type_PetAttackType = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_PetAttackType>(id);
+		dBC_Type_PetAttackType = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_PetAttackType>(id);
 		// After this Add, the loader is never asked for this key again.
 		DBCTable.Add(key, dBC_Type_PetAttackType);
 		return dBC_Type_PetAttackType;
@@ -39,27 +39,27 @@ public class DBC_Type_PetAttackType
 
 	public static DBC_Type_PetAttackType First(Expression<Func<DBC_Type_PetAttackType, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First(predicate);
 	}
 
 	public static List<DBC_Type_PetAttackType> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_PetAttackType>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_PetAttackType>();
 	}
 
 	public static List<DBC_Type_PetAttackType> Select(Expression<Func<DBC_Type_PetAttackType, bool>> predicate)
 	{
 		// Filtered queries skip the ID cache entirely.
-		return DesignTable.Loader.DesignTableLoader.ggt.Select(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select(predicate);
 	}
 
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_PetAttackType>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_PetAttackType>();
 	}
 
 	public static long RawCount(Expression<Func<DBC_Type_PetAttackType, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count(predicate);
 	}
 }

@@ -33,7 +33,7 @@ public class DBC_Type_PetCondition
 			return dBC_Type_PetCondition;
 		}
 		// Called only when the key is absent from the cache.
-		dBC_Type_PetCondition = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_PetCondition>(id);
+		dBC_Type_PetCondition = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_PetCondition>(id);
 		// Safe from duplicate-key errors because TryGetValue just failed for this key; the result
 		// is stored whatever it is.
 		DBCTable.Add(key, dBC_Type_PetCondition);
@@ -43,26 +43,26 @@ public class DBC_Type_PetCondition
 	public static DBC_Type_PetCondition First(Expression<Func<DBC_Type_PetCondition, bool>> predicate)
 	{
 		// Not cached; results reflect the table at call time.
-		return DesignTable.Loader.DesignTableLoader.ggt.First(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First(predicate);
 	}
 
 	public static List<DBC_Type_PetCondition> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_PetCondition>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_PetCondition>();
 	}
 
 	public static List<DBC_Type_PetCondition> Select(Expression<Func<DBC_Type_PetCondition, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select(predicate);
 	}
 
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_PetCondition>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_PetCondition>();
 	}
 
 	public static long RawCount(Expression<Func<DBC_Type_PetCondition, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count(predicate);
 	}
 }

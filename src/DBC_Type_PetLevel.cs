@@ -31,7 +31,7 @@ public class DBC_Type_PetLevel
 		{
 			return dBC_Type_PetLevel;
 		}
-		dBC_Type_PetLevel = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_PetLevel>(id);
+		dBC_Type_PetLevel = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_PetLevel>(id);
 		// The entry is kept for the session, even when the loader found nothing.
 		DBCTable.Add(key, dBC_Type_PetLevel);
 		return dBC_Type_PetLevel;
@@ -39,27 +39,27 @@ public class DBC_Type_PetLevel
 
 	public static DBC_Type_PetLevel First(Expression<Func<DBC_Type_PetLevel, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First(predicate);
 	}
 
 	public static List<DBC_Type_PetLevel> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_PetLevel>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_PetLevel>();
 	}
 
 	public static List<DBC_Type_PetLevel> Select(Expression<Func<DBC_Type_PetLevel, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select(predicate);
 	}
 
 	public static long RawCount()
 	{
 		// Queries the table through the loader on every call.
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_PetLevel>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_PetLevel>();
 	}
 
 	public static long RawCount(Expression<Func<DBC_Type_PetLevel, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count(predicate);
 	}
 }

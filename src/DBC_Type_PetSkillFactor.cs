@@ -23,7 +23,7 @@ public class DBC_Type_PetSkillFactor {
 		DBC_Type_PetSkillFactor ret = null;
         int uid = Convert.ToInt32(id);
         if (!DBCTable.TryGetValue(uid, out ret)) {
-            ret = DesignTableLoader.ggt.GetById<DBC_Type_PetSkillFactor>(id);
+            ret = DesignTableLoader.instance.GetById<DBC_Type_PetSkillFactor>(id);
             // A row that was not found is stored as well, so later calls with this id skip the
             // loader.
             DBCTable.Add(uid, ret);
@@ -33,22 +33,22 @@ public class DBC_Type_PetSkillFactor {
 	}
 	
 	public static DBC_Type_PetSkillFactor First(Expression<System.Func<DBC_Type_PetSkillFactor, bool>> predicate) {
-		return DesignTableLoader.ggt.First<DBC_Type_PetSkillFactor>(predicate);
+		return DesignTableLoader.instance.First<DBC_Type_PetSkillFactor>(predicate);
 	}
 	
 	public static List<DBC_Type_PetSkillFactor> Select() {
-		return DesignTableLoader.ggt.Select<DBC_Type_PetSkillFactor>();
+		return DesignTableLoader.instance.Select<DBC_Type_PetSkillFactor>();
 	}
 	 
 	public static List<DBC_Type_PetSkillFactor> Select(Expression<System.Func<DBC_Type_PetSkillFactor, bool>> predicate) {
-		return DesignTableLoader.ggt.Select<DBC_Type_PetSkillFactor>(predicate);
+		return DesignTableLoader.instance.Select<DBC_Type_PetSkillFactor>(predicate);
 	}
 	
 	public static long RawCount() {
-		return DesignTableLoader.ggt.Count<DBC_Type_PetSkillFactor>();
+		return DesignTableLoader.instance.Count<DBC_Type_PetSkillFactor>();
 	}
 	
 	public static long RawCount(Expression<System.Func<DBC_Type_PetSkillFactor, bool>> predicate) {
-		return  DesignTableLoader.ggt.Count<DBC_Type_PetSkillFactor>(predicate);
+		return  DesignTableLoader.instance.Count<DBC_Type_PetSkillFactor>(predicate);
 	}
 }

@@ -23,7 +23,7 @@ public class DBC_Type_PetUse {
 		DBC_Type_PetUse ret = null;
         int uid = Convert.ToInt32(id);
         if (!DBCTable.TryGetValue(uid, out ret)) {
-            ret = DesignTableLoader.ggt.GetById<DBC_Type_PetUse>(id);
+            ret = DesignTableLoader.instance.GetById<DBC_Type_PetUse>(id);
             DBCTable.Add(uid, ret);
         }
 
@@ -31,22 +31,22 @@ public class DBC_Type_PetUse {
 	}
 	
 	public static DBC_Type_PetUse First(Expression<System.Func<DBC_Type_PetUse, bool>> predicate) {
-		return DesignTableLoader.ggt.First<DBC_Type_PetUse>(predicate);
+		return DesignTableLoader.instance.First<DBC_Type_PetUse>(predicate);
 	}
 	
 	public static List<DBC_Type_PetUse> Select() {
-		return DesignTableLoader.ggt.Select<DBC_Type_PetUse>();
+		return DesignTableLoader.instance.Select<DBC_Type_PetUse>();
 	}
 	 
 	public static List<DBC_Type_PetUse> Select(Expression<System.Func<DBC_Type_PetUse, bool>> predicate) {
-		return DesignTableLoader.ggt.Select<DBC_Type_PetUse>(predicate);
+		return DesignTableLoader.instance.Select<DBC_Type_PetUse>(predicate);
 	}
 	
 	public static long RawCount() {
-		return DesignTableLoader.ggt.Count<DBC_Type_PetUse>();
+		return DesignTableLoader.instance.Count<DBC_Type_PetUse>();
 	}
 	
 	public static long RawCount(Expression<System.Func<DBC_Type_PetUse, bool>> predicate) {
-		return  DesignTableLoader.ggt.Count<DBC_Type_PetUse>(predicate);
+		return  DesignTableLoader.instance.Count<DBC_Type_PetUse>(predicate);
 	}
 }

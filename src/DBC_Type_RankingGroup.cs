@@ -26,7 +26,7 @@ public class DBC_Type_RankingGroup {
 		DBC_Type_RankingGroup ret = null;
         int uid = Convert.ToInt32(id);
         if (!DBCTable.TryGetValue(uid, out ret)) {
-            ret = DesignTableLoader.ggt.GetById<DBC_Type_RankingGroup>(id);
+            ret = DesignTableLoader.instance.GetById<DBC_Type_RankingGroup>(id);
             // The cache is a plain static Dictionary with no lock, so it assumes calls come from a
             // single thread.
             DBCTable.Add(uid, ret);
@@ -36,22 +36,22 @@ public class DBC_Type_RankingGroup {
 	}
 	
 	public static DBC_Type_RankingGroup First(Expression<System.Func<DBC_Type_RankingGroup, bool>> predicate) {
-		return DesignTableLoader.ggt.First<DBC_Type_RankingGroup>(predicate);
+		return DesignTableLoader.instance.First<DBC_Type_RankingGroup>(predicate);
 	}
 	
 	public static List<DBC_Type_RankingGroup> Select() {
-		return DesignTableLoader.ggt.Select<DBC_Type_RankingGroup>();
+		return DesignTableLoader.instance.Select<DBC_Type_RankingGroup>();
 	}
 	 
 	public static List<DBC_Type_RankingGroup> Select(Expression<System.Func<DBC_Type_RankingGroup, bool>> predicate) {
-		return DesignTableLoader.ggt.Select<DBC_Type_RankingGroup>(predicate);
+		return DesignTableLoader.instance.Select<DBC_Type_RankingGroup>(predicate);
 	}
 	
 	public static long RawCount() {
-		return DesignTableLoader.ggt.Count<DBC_Type_RankingGroup>();
+		return DesignTableLoader.instance.Count<DBC_Type_RankingGroup>();
 	}
 	
 	public static long RawCount(Expression<System.Func<DBC_Type_RankingGroup, bool>> predicate) {
-		return  DesignTableLoader.ggt.Count<DBC_Type_RankingGroup>(predicate);
+		return  DesignTableLoader.instance.Count<DBC_Type_RankingGroup>(predicate);
 	}
 }

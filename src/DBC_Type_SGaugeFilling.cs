@@ -25,7 +25,7 @@ public class DBC_Type_SGaugeFilling {
         if (!DBCTable.TryGetValue(uid, out ret)) {
             // The original object id is passed to the loader, while the cache key is the int, so
             // both must name the same row.
-            ret = DesignTableLoader.ggt.GetById<DBC_Type_SGaugeFilling>(id);
+            ret = DesignTableLoader.instance.GetById<DBC_Type_SGaugeFilling>(id);
             DBCTable.Add(uid, ret);
         }
 
@@ -36,22 +36,22 @@ public class DBC_Type_SGaugeFilling {
 	/// Every query below goes straight to the loader and bypasses the cache.
 	/// </summary>
 	public static DBC_Type_SGaugeFilling First(Expression<System.Func<DBC_Type_SGaugeFilling, bool>> predicate) {
-		return DesignTableLoader.ggt.First<DBC_Type_SGaugeFilling>(predicate);
+		return DesignTableLoader.instance.First<DBC_Type_SGaugeFilling>(predicate);
 	}
 	
 	public static List<DBC_Type_SGaugeFilling> Select() {
-		return DesignTableLoader.ggt.Select<DBC_Type_SGaugeFilling>();
+		return DesignTableLoader.instance.Select<DBC_Type_SGaugeFilling>();
 	}
 	 
 	public static List<DBC_Type_SGaugeFilling> Select(Expression<System.Func<DBC_Type_SGaugeFilling, bool>> predicate) {
-		return DesignTableLoader.ggt.Select<DBC_Type_SGaugeFilling>(predicate);
+		return DesignTableLoader.instance.Select<DBC_Type_SGaugeFilling>(predicate);
 	}
 	
 	public static long RawCount() {
-		return DesignTableLoader.ggt.Count<DBC_Type_SGaugeFilling>();
+		return DesignTableLoader.instance.Count<DBC_Type_SGaugeFilling>();
 	}
 	
 	public static long RawCount(Expression<System.Func<DBC_Type_SGaugeFilling, bool>> predicate) {
-		return  DesignTableLoader.ggt.Count<DBC_Type_SGaugeFilling>(predicate);
+		return  DesignTableLoader.instance.Count<DBC_Type_SGaugeFilling>(predicate);
 	}
 }

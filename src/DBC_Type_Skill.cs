@@ -38,7 +38,7 @@ public class DBC_Type_Skill
 
         // Only a cache miss reaches the database. The result is stored under the converted key, so
         // later calls with the same number return the same instance.
-        designData = DesignTableLoader.ggt.GetById<DBC_Type_Skill>(id);
+        designData = DesignTableLoader.instance.GetById<DBC_Type_Skill>(id);
         DBCTable.Add(cacheKey, designData);
 
         return designData;        
@@ -46,7 +46,7 @@ public class DBC_Type_Skill
 
     public static DBC_Type_Skill First( Expression<Func<DBC_Type_Skill, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First<DBC_Type_Skill>(predicate);
+        return DesignTableLoader.instance.First<DBC_Type_Skill>(predicate);
     }   
 
     /// <summary>
@@ -54,21 +54,21 @@ public class DBC_Type_Skill
     /// </summary>
     public static List<DBC_Type_Skill> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_Skill>();
+        return DesignTableLoader.instance.Select<DBC_Type_Skill>();
     }
     
     public static List<DBC_Type_Skill> Select( Expression<Func<DBC_Type_Skill, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_Skill>(predicate);   
+        return DesignTableLoader.instance.Select<DBC_Type_Skill>(predicate);   
     }
 
     public static long  RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_Skill>();
+        return DesignTableLoader.instance.Count<DBC_Type_Skill>();
     }
 
     public static long  RawCount( Expression<Func<DBC_Type_Skill, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_Skill>(predicate);
+        return DesignTableLoader.instance.Count<DBC_Type_Skill>(predicate);
     }
 }      

@@ -39,7 +39,7 @@ public class DBC_Type_SkillFactor
         if( DBCTable.TryGetValue(cacheKey, out designData) == true )
             return designData;
 
-        designData = DesignTableLoader.ggt.GetById<DBC_Type_SkillFactor>(id);
+        designData = DesignTableLoader.instance.GetById<DBC_Type_SkillFactor>(id);
         DBCTable.Add(cacheKey, designData);
 
         return designData;        
@@ -50,26 +50,26 @@ public class DBC_Type_SkillFactor
     /// </summary>
     public static DBC_Type_SkillFactor First( Expression<Func<DBC_Type_SkillFactor, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First<DBC_Type_SkillFactor>(predicate);
+        return DesignTableLoader.instance.First<DBC_Type_SkillFactor>(predicate);
     }   
 
     public static List<DBC_Type_SkillFactor> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_SkillFactor>();
+        return DesignTableLoader.instance.Select<DBC_Type_SkillFactor>();
     }
     
     public static List<DBC_Type_SkillFactor> Select( Expression<Func<DBC_Type_SkillFactor, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_SkillFactor>(predicate);   
+        return DesignTableLoader.instance.Select<DBC_Type_SkillFactor>(predicate);   
     }
 
     public static long  RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_SkillFactor>();
+        return DesignTableLoader.instance.Count<DBC_Type_SkillFactor>();
     }
 
     public static long  RawCount( Expression<Func<DBC_Type_SkillFactor, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_SkillFactor>(predicate);
+        return DesignTableLoader.instance.Count<DBC_Type_SkillFactor>(predicate);
     }
 }      

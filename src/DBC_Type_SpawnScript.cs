@@ -39,7 +39,7 @@ public class DBC_Type_SpawnScript
         }
         
         // A null result is cached as well.
-        _entry = DesignTableLoader.ggt.GetById<DBC_Type_SpawnScript>(id);
+        _entry = DesignTableLoader.instance.GetById<DBC_Type_SpawnScript>(id);
         DBCTable.Add(_id, _entry);
         return _entry;
     }
@@ -49,26 +49,26 @@ public class DBC_Type_SpawnScript
     /// </summary>
     public static DBC_Type_SpawnScript First(System.Linq.Expressions.Expression<Func<DBC_Type_SpawnScript, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First(predicate);
+        return DesignTableLoader.instance.First(predicate);
     }
     
     public static List<DBC_Type_SpawnScript> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_SpawnScript>();
+        return DesignTableLoader.instance.Select<DBC_Type_SpawnScript>();
     }
 
     public static List<DBC_Type_SpawnScript> Select(System.Linq.Expressions.Expression<Func<DBC_Type_SpawnScript, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_SpawnScript>(predicate);
+        return DesignTableLoader.instance.Select<DBC_Type_SpawnScript>(predicate);
     }
     
     public static long RawCount(System.Linq.Expressions.Expression<Func<DBC_Type_SpawnScript, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count(predicate);
+        return DesignTableLoader.instance.Count(predicate);
     }
 
     public static long RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_SpawnScript>();
+        return DesignTableLoader.instance.Count<DBC_Type_SpawnScript>();
     }
 }

@@ -39,33 +39,33 @@ public class DBC_Type_StageGrade
         }
         
         // A null result is cached as well.
-        _entry = DesignTableLoader.ggt.GetById<DBC_Type_StageGrade>(id);
+        _entry = DesignTableLoader.instance.GetById<DBC_Type_StageGrade>(id);
         DBCTable.Add(_id, _entry);
         return _entry;
     }
     
     public static DBC_Type_StageGrade First(System.Linq.Expressions.Expression<Func<DBC_Type_StageGrade, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First(predicate);
+        return DesignTableLoader.instance.First(predicate);
     }
     
     public static List<DBC_Type_StageGrade> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_StageGrade>();
+        return DesignTableLoader.instance.Select<DBC_Type_StageGrade>();
     }
 
     public static List<DBC_Type_StageGrade> Select(System.Linq.Expressions.Expression<Func<DBC_Type_StageGrade, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_StageGrade>(predicate);
+        return DesignTableLoader.instance.Select<DBC_Type_StageGrade>(predicate);
     }
     
     public static long RawCount(System.Linq.Expressions.Expression<Func<DBC_Type_StageGrade, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count(predicate);
+        return DesignTableLoader.instance.Count(predicate);
     }
 
     public static long RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_StageGrade>();
+        return DesignTableLoader.instance.Count<DBC_Type_StageGrade>();
     }
 }

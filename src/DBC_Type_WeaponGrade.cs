@@ -36,7 +36,7 @@ public class DBC_Type_WeaponGrade
         if (DBCTable.TryGetValue (setId, out ret))
             return ret;
         // The loader result is stored whether or not the row exists.
-        ret = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_WeaponGrade>(id);
+        ret = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_WeaponGrade>(id);
         // Add throws on a duplicate key under concurrent first reads.
         DBCTable.Add (setId, ret);
         return ret;
@@ -45,28 +45,28 @@ public class DBC_Type_WeaponGrade
     public static DBC_Type_WeaponGrade First (
         Expression<Func<DBC_Type_WeaponGrade, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Type_WeaponGrade> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Type_WeaponGrade> (predicate);
     }
 
     public static List<DBC_Type_WeaponGrade> Select ()
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_WeaponGrade>();
+        return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_WeaponGrade>();
     }
 
     public static List<DBC_Type_WeaponGrade> Select (
         Expression<Func<DBC_Type_WeaponGrade, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_WeaponGrade> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_WeaponGrade> (predicate);
     }
 
     public static long RawCount ()
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_WeaponGrade>();
+        return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_WeaponGrade>();
     }
 
     public static long RawCount (Expression<Func<DBC_Type_WeaponGrade, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_WeaponGrade> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_WeaponGrade> (predicate);
     }
 
     #endregion

@@ -35,7 +35,7 @@ public class DBC_Type_WeaponRank
         if (DBCTable.TryGetValue (setId, out ret))
             return ret;
         // Missing rows are stored too.
-        ret = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_WeaponRank>(id);
+        ret = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_WeaponRank>(id);
         // Add throws if the id is cached concurrently.
         DBCTable.Add (setId, ret);
         return ret;
@@ -44,28 +44,28 @@ public class DBC_Type_WeaponRank
     public static DBC_Type_WeaponRank First (
         Expression<Func<DBC_Type_WeaponRank, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Type_WeaponRank> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Type_WeaponRank> (predicate);
     }
 
     public static List<DBC_Type_WeaponRank> Select ()
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_WeaponRank>();
+        return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_WeaponRank>();
     }
 
     public static List<DBC_Type_WeaponRank> Select (
         Expression<Func<DBC_Type_WeaponRank, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_WeaponRank> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_WeaponRank> (predicate);
     }
 
     public static long RawCount ()
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_WeaponRank>();
+        return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_WeaponRank>();
     }
 
     public static long RawCount (Expression<Func<DBC_Type_WeaponRank, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_WeaponRank> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_WeaponRank> (predicate);
     }
 
     #endregion

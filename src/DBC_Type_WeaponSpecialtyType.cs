@@ -36,7 +36,7 @@ public class DBC_Type_WeaponSpecialtyType
         if (DBCTable.TryGetValue (setId, out ret))
             return ret;
         // Whatever the loader returns for the id is cached.
-        ret = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_WeaponSpecialtyType>(id);
+        ret = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_WeaponSpecialtyType>(id);
         // A racing duplicate insert makes Add throw.
         DBCTable.Add (setId, ret);
         return ret;
@@ -45,28 +45,28 @@ public class DBC_Type_WeaponSpecialtyType
     public static DBC_Type_WeaponSpecialtyType First (
         Expression<Func<DBC_Type_WeaponSpecialtyType, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Type_WeaponSpecialtyType> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Type_WeaponSpecialtyType> (predicate);
     }
 
     public static List<DBC_Type_WeaponSpecialtyType> Select ()
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_WeaponSpecialtyType>();
+        return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_WeaponSpecialtyType>();
     }
 
     public static List<DBC_Type_WeaponSpecialtyType> Select (
         Expression<Func<DBC_Type_WeaponSpecialtyType, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_WeaponSpecialtyType> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_WeaponSpecialtyType> (predicate);
     }
 
     public static long RawCount ()
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_WeaponSpecialtyType>();
+        return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_WeaponSpecialtyType>();
     }
 
     public static long RawCount (Expression<Func<DBC_Type_WeaponSpecialtyType, bool>> predicate)
     {
-        return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_WeaponSpecialtyType> (predicate);
+        return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_WeaponSpecialtyType> (predicate);
     }
 
     #endregion

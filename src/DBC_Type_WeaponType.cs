@@ -42,7 +42,7 @@ public class DBC_Type_WeaponType
 			return tdd;
 		
 		// The id is passed to the loader unconverted. The result is cached under the int key.
-		tdd = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_WeaponType>(id);
+		tdd = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_WeaponType>(id);
 		DBCTable.Add(key, tdd);
 		return tdd;
 	}
@@ -51,23 +51,23 @@ public class DBC_Type_WeaponType
 	/// </summary>
 	public static DBC_Type_WeaponType First(Expression<Func<DBC_Type_WeaponType, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Type_WeaponType>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Type_WeaponType>(predicate);
 	}
 	public static List<DBC_Type_WeaponType> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_WeaponType>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_WeaponType>();
 	}
 	public static List<DBC_Type_WeaponType> Select(Expression<Func<DBC_Type_WeaponType, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_WeaponType>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_WeaponType>(predicate);
 	}
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_WeaponType>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_WeaponType>();
 	}
 	public static long RawCount(Expression<Func<DBC_Type_WeaponType, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_WeaponType>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_WeaponType>(predicate);
 	}
 	
 }

@@ -41,7 +41,7 @@ public class DBC_Type_Weekday
 		
 		// The id is passed on unconverted, so the loader must accept whatever type the caller
 		// supplied.
-		tdd = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_Weekday>(id);
+		tdd = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_Weekday>(id);
 		DBCTable.Add(key, tdd);
 		return tdd;
 	}
@@ -50,23 +50,23 @@ public class DBC_Type_Weekday
 	/// </summary>
 	public static DBC_Type_Weekday First(Expression<Func<DBC_Type_Weekday, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Type_Weekday>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Type_Weekday>(predicate);
 	}
 	public static List<DBC_Type_Weekday> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_Weekday>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_Weekday>();
 	}
 	public static List<DBC_Type_Weekday> Select(Expression<Func<DBC_Type_Weekday, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_Weekday>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_Weekday>(predicate);
 	}
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_Weekday>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_Weekday>();
 	}
 	public static long RawCount(Expression<Func<DBC_Type_Weekday, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_Weekday>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_Weekday>(predicate);
 	}
 	
 }

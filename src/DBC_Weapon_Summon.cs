@@ -48,7 +48,7 @@ public class DBC_Weapon_Summon
 			return tdd;
 		
 		// The loader gets the original id object. The cache stores the result under the int key.
-		tdd = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Weapon_Summon>(id);
+		tdd = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Weapon_Summon>(id);
 		DBCTable.Add(key, tdd);
 		return tdd;
 	}
@@ -57,23 +57,23 @@ public class DBC_Weapon_Summon
 	/// </summary>
 	public static DBC_Weapon_Summon First(Expression<Func<DBC_Weapon_Summon, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Weapon_Summon>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Weapon_Summon>(predicate);
 	}
 	public static List<DBC_Weapon_Summon> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Weapon_Summon>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Weapon_Summon>();
 	}
 	public static List<DBC_Weapon_Summon> Select(Expression<Func<DBC_Weapon_Summon, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Weapon_Summon>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Weapon_Summon>(predicate);
 	}
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Weapon_Summon>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Weapon_Summon>();
 	}
 	public static long RawCount(Expression<Func<DBC_Weapon_Summon, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Weapon_Summon>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Weapon_Summon>(predicate);
 	}
 	
 }

@@ -63,7 +63,7 @@ public class DBC_Message_Event
 
 		// Whatever the loader returns is cached as is, so a row that is added to the database
 		// later is not seen for an id already looked up here.
-		ret_dbc = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Message_Event>(id);
+		ret_dbc = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Message_Event>(id);
 		// Add, not the indexer: if a concurrent call cached the same id first, this throws
 		// ArgumentException.
 		DBCTable.Add(intID, ret_dbc);
@@ -77,19 +77,19 @@ public class DBC_Message_Event
 	/// </summary>
 	public static DBC_Message_Event First( Expression<Func<DBC_Message_Event, bool>> predicate )
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Message_Event>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Message_Event>(predicate);
 	}
 
 
 	public static List<DBC_Message_Event> Select( )
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Message_Event>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Message_Event>();
 	}
 
 
 	public static List<DBC_Message_Event> Select( Expression<Func<DBC_Message_Event, bool>> predicate )
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Message_Event>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Message_Event>(predicate);
 	}
 
 	/// <summary>
@@ -97,12 +97,12 @@ public class DBC_Message_Event
 	/// </summary>
 	public static long RawCount( )
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Message_Event>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Message_Event>();
 	}
 
 	public static long RawCount( Expression<Func<DBC_Message_Event, bool>> predicate )
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Message_Event>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Message_Event>(predicate);
 	}
 }
 
@@ -144,7 +144,7 @@ public class DBC_GuestLogin_Setup
 			return ret_dbc;
 		}
 
-		ret_dbc = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_GuestLogin_Setup>(id);
+		ret_dbc = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_GuestLogin_Setup>(id);
 		DBCTable.Add(intID, ret_dbc);
 		return ret_dbc;
 
@@ -152,29 +152,29 @@ public class DBC_GuestLogin_Setup
 
 	public static DBC_GuestLogin_Setup First( Expression<Func<DBC_GuestLogin_Setup, bool>> predicate )
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_GuestLogin_Setup>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_GuestLogin_Setup>(predicate);
 	}
 
 
 	public static List<DBC_GuestLogin_Setup> Select( )
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_GuestLogin_Setup>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_GuestLogin_Setup>();
 	}
 
 
 	public static List<DBC_GuestLogin_Setup> Select( Expression<Func<DBC_GuestLogin_Setup, bool>> predicate )
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_GuestLogin_Setup>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_GuestLogin_Setup>(predicate);
 	}
 
 	public static long RawCount( )
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_GuestLogin_Setup>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_GuestLogin_Setup>();
 	}
 
 	public static long RawCount( Expression<Func<DBC_GuestLogin_Setup, bool>> predicate )
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_GuestLogin_Setup>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_GuestLogin_Setup>(predicate);
 	}
 }
 
@@ -215,7 +215,7 @@ public class DBC_Daily_Present
 			return ret_dbc;
 		}
 
-		ret_dbc = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Daily_Present>(id);
+		ret_dbc = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Daily_Present>(id);
 		DBCTable.Add(intID, ret_dbc);
 		return ret_dbc;
 
@@ -223,29 +223,29 @@ public class DBC_Daily_Present
 
 	public static DBC_Daily_Present First( Expression<Func<DBC_Daily_Present, bool>> predicate )
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Daily_Present>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Daily_Present>(predicate);
 	}
 
 
 	public static List<DBC_Daily_Present> Select( )
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Daily_Present>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Daily_Present>();
 	}
 
 
 	public static List<DBC_Daily_Present> Select( Expression<Func<DBC_Daily_Present, bool>> predicate )
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Daily_Present>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Daily_Present>(predicate);
 	}
 
 	public static long RawCount( )
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Daily_Present>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Daily_Present>();
 	}
 
 	public static long RawCount( Expression<Func<DBC_Daily_Present, bool>> predicate )
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Daily_Present>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Daily_Present>(predicate);
 	}
 }
 
@@ -288,7 +288,7 @@ public class DBC_Attribute_NPCAI
 			return ret_dbc;
 		}
 
-		ret_dbc = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Attribute_NPCAI>(id);
+		ret_dbc = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Attribute_NPCAI>(id);
 		DBCTable.Add(intID, ret_dbc);
 		return ret_dbc;
 
@@ -296,28 +296,28 @@ public class DBC_Attribute_NPCAI
 
 	public static DBC_Attribute_NPCAI First( Expression<Func<DBC_Attribute_NPCAI, bool>> predicate )
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Attribute_NPCAI>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Attribute_NPCAI>(predicate);
 	}
 
 
 	public static List<DBC_Attribute_NPCAI> Select( )
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Attribute_NPCAI>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Attribute_NPCAI>();
 	}
 
 
 	public static List<DBC_Attribute_NPCAI> Select( Expression<Func<DBC_Attribute_NPCAI, bool>> predicate )
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Attribute_NPCAI>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Attribute_NPCAI>(predicate);
 	}
 
 	public static long RawCount( )
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Attribute_NPCAI>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Attribute_NPCAI>();
 	}
 
 	public static long RawCount( Expression<Func<DBC_Attribute_NPCAI, bool>> predicate )
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Attribute_NPCAI>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Attribute_NPCAI>(predicate);
 	}
 }

@@ -57,7 +57,7 @@ public class DBC_Type_Weapon {
 			// Whatever the loader returns is cached as is, with no check. If it returns null for
 			// an absent id, the null is cached and later calls for that key return it without
 			// asking again.
-			data = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_Weapon>(id);
+			data = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_Weapon>(id);
 			// The check above and this Add are not atomic. If two threads miss on the same key,
 			// the second Add throws ArgumentException, so call GetById from one thread.
 			DBCTable.Add(key, data);
@@ -72,7 +72,7 @@ public class DBC_Type_Weapon {
 	/// </summary>
 	public static DBC_Type_Weapon First(System.Linq.Expressions.Expression<System.Func<DBC_Type_Weapon, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Type_Weapon>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Type_Weapon>(predicate);
 	}
 
 	/// <summary>
@@ -81,12 +81,12 @@ public class DBC_Type_Weapon {
 	/// </summary>
 	public static List<DBC_Type_Weapon> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_Weapon>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_Weapon>();
 	}
 
 	public static List<DBC_Type_Weapon> Select(System.Linq.Expressions.Expression<System.Func<DBC_Type_Weapon, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_Weapon>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_Weapon>(predicate);
 	}
 
 	/// <summary>
@@ -95,12 +95,12 @@ public class DBC_Type_Weapon {
 	/// </summary>
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_Weapon>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_Weapon>();
 	}
 
 	public static long RawCount(System.Linq.Expressions.Expression<System.Func<DBC_Type_Weapon, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_Weapon>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_Weapon>(predicate);
 	}
 }
 
@@ -166,7 +166,7 @@ public class DBC_Type_MessageTipText {
 			return data;
 		}
 		else {
-			data = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_MessageTipText>(id);
+			data = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_MessageTipText>(id);
 			DBCTable.Add(key, data);
 			return data;
 		}
@@ -174,27 +174,27 @@ public class DBC_Type_MessageTipText {
 
 	public static DBC_Type_MessageTipText First(System.Linq.Expressions.Expression<System.Func<DBC_Type_MessageTipText, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Type_MessageTipText>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Type_MessageTipText>(predicate);
 	}
 
 	public static List<DBC_Type_MessageTipText> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_MessageTipText>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_MessageTipText>();
 	}
 
 	public static List<DBC_Type_MessageTipText> Select(System.Linq.Expressions.Expression<System.Func<DBC_Type_MessageTipText, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_MessageTipText>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_MessageTipText>(predicate);
 	}
 
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_MessageTipText>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_MessageTipText>();
 	}
 
 	public static long RawCount(System.Linq.Expressions.Expression<System.Func<DBC_Type_MessageTipText, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_MessageTipText>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_MessageTipText>(predicate);
 	}
 }
 
@@ -248,7 +248,7 @@ public class DBC_Type_MessageCreatorText {
 			return data;
 		}
 		else {
-			data = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_MessageCreatorText>(id);
+			data = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_MessageCreatorText>(id);
 			DBCTable.Add(key, data);
 			return data;
 		}
@@ -256,27 +256,27 @@ public class DBC_Type_MessageCreatorText {
 
 	public static DBC_Type_MessageCreatorText First(System.Linq.Expressions.Expression<System.Func<DBC_Type_MessageCreatorText, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Type_MessageCreatorText>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Type_MessageCreatorText>(predicate);
 	}
 
 	public static List<DBC_Type_MessageCreatorText> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_MessageCreatorText>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_MessageCreatorText>();
 	}
 
 	public static List<DBC_Type_MessageCreatorText> Select(System.Linq.Expressions.Expression<System.Func<DBC_Type_MessageCreatorText, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_MessageCreatorText>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_MessageCreatorText>(predicate);
 	}
 
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_MessageCreatorText>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_MessageCreatorText>();
 	}
 
 	public static long RawCount(System.Linq.Expressions.Expression<System.Func<DBC_Type_MessageCreatorText, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_MessageCreatorText>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_MessageCreatorText>(predicate);
 	}
 }
 
@@ -321,7 +321,7 @@ public class DBC_Type_Message {
 			return data;
 		}
 		else {
-			data = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_Message>(id);
+			data = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_Message>(id);
 			DBCTable.Add(key, data);
 			return data;
 		}
@@ -329,27 +329,27 @@ public class DBC_Type_Message {
 
 	public static DBC_Type_Message First(System.Linq.Expressions.Expression<System.Func<DBC_Type_Message, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Type_Message>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Type_Message>(predicate);
 	}
 
 	public static List<DBC_Type_Message> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_Message>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_Message>();
 	}
 
 	public static List<DBC_Type_Message> Select(System.Linq.Expressions.Expression<System.Func<DBC_Type_Message, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_Message>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_Message>(predicate);
 	}
 
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_Message>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_Message>();
 	}
 
 	public static long RawCount(System.Linq.Expressions.Expression<System.Func<DBC_Type_Message, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_Message>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_Message>(predicate);
 	}
 }
 
@@ -389,7 +389,7 @@ public class DBC_Type_Lottery {
 			return data;
 		}
 		else {
-			data = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_Lottery>(id);
+			data = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_Lottery>(id);
 			DBCTable.Add(key, data);
 			return data;
 		}
@@ -397,27 +397,27 @@ public class DBC_Type_Lottery {
 
 	public static DBC_Type_Lottery First(System.Linq.Expressions.Expression<System.Func<DBC_Type_Lottery, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Type_Lottery>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Type_Lottery>(predicate);
 	}
 
 	public static List<DBC_Type_Lottery> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_Lottery>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_Lottery>();
 	}
 
 	public static List<DBC_Type_Lottery> Select(System.Linq.Expressions.Expression<System.Func<DBC_Type_Lottery, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_Lottery>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_Lottery>(predicate);
 	}
 
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_Lottery>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_Lottery>();
 	}
 
 	public static long RawCount(System.Linq.Expressions.Expression<System.Func<DBC_Type_Lottery, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_Lottery>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_Lottery>(predicate);
 	}
 }
 
@@ -461,7 +461,7 @@ public class DBC_Type_CharLevel {
 			return data;
 		}
 		else {
-			data = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_CharLevel>(id);
+			data = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_CharLevel>(id);
 			DBCTable.Add(key, data);
 			return data;
 		}
@@ -469,27 +469,27 @@ public class DBC_Type_CharLevel {
 
 	public static DBC_Type_CharLevel First(System.Linq.Expressions.Expression<System.Func<DBC_Type_CharLevel, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Type_CharLevel>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Type_CharLevel>(predicate);
 	}
 
 	public static List<DBC_Type_CharLevel> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_CharLevel>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_CharLevel>();
 	}
 
 	public static List<DBC_Type_CharLevel> Select(System.Linq.Expressions.Expression<System.Func<DBC_Type_CharLevel, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_CharLevel>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_CharLevel>(predicate);
 	}
 
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_CharLevel>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_CharLevel>();
 	}
 
 	public static long RawCount(System.Linq.Expressions.Expression<System.Func<DBC_Type_CharLevel, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_CharLevel>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_CharLevel>(predicate);
 	}
 }
 
@@ -528,7 +528,7 @@ public class DBC_Type_Cash {
 			return data;
 		}
 		else {
-			data = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_Cash>(id);
+			data = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_Cash>(id);
 			DBCTable.Add(key, data);
 			return data;
 		}
@@ -536,27 +536,27 @@ public class DBC_Type_Cash {
 
 	public static DBC_Type_Cash First(System.Linq.Expressions.Expression<System.Func<DBC_Type_Cash, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Type_Cash>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Type_Cash>(predicate);
 	}
 
 	public static List<DBC_Type_Cash> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_Cash>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_Cash>();
 	}
 
 	public static List<DBC_Type_Cash> Select(System.Linq.Expressions.Expression<System.Func<DBC_Type_Cash, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_Cash>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_Cash>(predicate);
 	}
 
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_Cash>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_Cash>();
 	}
 
 	public static long RawCount(System.Linq.Expressions.Expression<System.Func<DBC_Type_Cash, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_Cash>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_Cash>(predicate);
 	}
 }
 
@@ -595,7 +595,7 @@ public class DBC_Type_Card {
 			return data;
 		}
 		else {
-			data = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_Card>(id);
+			data = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_Card>(id);
 			DBCTable.Add(key, data);
 			return data;
 		}
@@ -603,27 +603,27 @@ public class DBC_Type_Card {
 
 	public static DBC_Type_Card First(System.Linq.Expressions.Expression<System.Func<DBC_Type_Card, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Type_Card>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Type_Card>(predicate);
 	}
 
 	public static List<DBC_Type_Card> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_Card>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_Card>();
 	}
 
 	public static List<DBC_Type_Card> Select(System.Linq.Expressions.Expression<System.Func<DBC_Type_Card, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_Card>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_Card>(predicate);
 	}
 
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_Card>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_Card>();
 	}
 
 	public static long RawCount(System.Linq.Expressions.Expression<System.Func<DBC_Type_Card, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_Card>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_Card>(predicate);
 	}
 }
 
@@ -662,7 +662,7 @@ public class DBC_Type_BossSkillFactor {
 			return data;
 		}
 		else {
-			data = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Type_BossSkillFactor>(id);
+			data = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Type_BossSkillFactor>(id);
 			DBCTable.Add(key, data);
 			return data;
 		}
@@ -670,27 +670,27 @@ public class DBC_Type_BossSkillFactor {
 
 	public static DBC_Type_BossSkillFactor First(System.Linq.Expressions.Expression<System.Func<DBC_Type_BossSkillFactor, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Type_BossSkillFactor>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Type_BossSkillFactor>(predicate);
 	}
 
 	public static List<DBC_Type_BossSkillFactor> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_BossSkillFactor>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_BossSkillFactor>();
 	}
 
 	public static List<DBC_Type_BossSkillFactor> Select(System.Linq.Expressions.Expression<System.Func<DBC_Type_BossSkillFactor, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Type_BossSkillFactor>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Type_BossSkillFactor>(predicate);
 	}
 
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_BossSkillFactor>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_BossSkillFactor>();
 	}
 
 	public static long RawCount(System.Linq.Expressions.Expression<System.Func<DBC_Type_BossSkillFactor, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Type_BossSkillFactor>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Type_BossSkillFactor>(predicate);
 	}
 }
 
@@ -830,7 +830,7 @@ public class DBC_NPC_Spawn_Victoria {
 			return data;
 		}
 		else {
-			data = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_NPC_Spawn_Victoria>(id);
+			data = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_NPC_Spawn_Victoria>(id);
 			DBCTable.Add(key, data);
 			return data;
 		}
@@ -842,27 +842,27 @@ public class DBC_NPC_Spawn_Victoria {
 	/// </summary>
 	public static DBC_NPC_Spawn_Victoria First(System.Linq.Expressions.Expression<System.Func<DBC_NPC_Spawn_Victoria, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_NPC_Spawn_Victoria>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_NPC_Spawn_Victoria>(predicate);
 	}
 
 	public static List<DBC_NPC_Spawn_Victoria> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Victoria>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_NPC_Spawn_Victoria>();
 	}
 
 	public static List<DBC_NPC_Spawn_Victoria> Select(System.Linq.Expressions.Expression<System.Func<DBC_NPC_Spawn_Victoria, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Victoria>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_NPC_Spawn_Victoria>(predicate);
 	}
 
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Victoria>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_NPC_Spawn_Victoria>();
 	}
 
 	public static long RawCount(System.Linq.Expressions.Expression<System.Func<DBC_NPC_Spawn_Victoria, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Victoria>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_NPC_Spawn_Victoria>(predicate);
 	}
 }
 
@@ -992,7 +992,7 @@ public class DBC_NPC_Spawn_Vanhelsing {
 			return data;
 		}
 		else {
-			data = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_NPC_Spawn_Vanhelsing>(id);
+			data = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_NPC_Spawn_Vanhelsing>(id);
 			DBCTable.Add(key, data);
 			return data;
 		}
@@ -1000,27 +1000,27 @@ public class DBC_NPC_Spawn_Vanhelsing {
 
 	public static DBC_NPC_Spawn_Vanhelsing First(System.Linq.Expressions.Expression<System.Func<DBC_NPC_Spawn_Vanhelsing, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_NPC_Spawn_Vanhelsing>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_NPC_Spawn_Vanhelsing>(predicate);
 	}
 
 	public static List<DBC_NPC_Spawn_Vanhelsing> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Vanhelsing>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_NPC_Spawn_Vanhelsing>();
 	}
 
 	public static List<DBC_NPC_Spawn_Vanhelsing> Select(System.Linq.Expressions.Expression<System.Func<DBC_NPC_Spawn_Vanhelsing, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_NPC_Spawn_Vanhelsing>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_NPC_Spawn_Vanhelsing>(predicate);
 	}
 
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Vanhelsing>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_NPC_Spawn_Vanhelsing>();
 	}
 
 	public static long RawCount(System.Linq.Expressions.Expression<System.Func<DBC_NPC_Spawn_Vanhelsing, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_NPC_Spawn_Vanhelsing>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_NPC_Spawn_Vanhelsing>(predicate);
 	}
 }
 
@@ -1104,7 +1104,7 @@ public class DBC_Message_UI {
 			return data;
 		}
 		else {
-			data = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Message_UI>(id);
+			data = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Message_UI>(id);
 			DBCTable.Add(key, data);
 			return data;
 		}
@@ -1112,27 +1112,27 @@ public class DBC_Message_UI {
 
 	public static DBC_Message_UI First(System.Linq.Expressions.Expression<System.Func<DBC_Message_UI, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Message_UI>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Message_UI>(predicate);
 	}
 
 	public static List<DBC_Message_UI> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Message_UI>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Message_UI>();
 	}
 
 	public static List<DBC_Message_UI> Select(System.Linq.Expressions.Expression<System.Func<DBC_Message_UI, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Message_UI>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Message_UI>(predicate);
 	}
 
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Message_UI>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Message_UI>();
 	}
 
 	public static long RawCount(System.Linq.Expressions.Expression<System.Func<DBC_Message_UI, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Message_UI>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Message_UI>(predicate);
 	}
 }
 
@@ -1187,7 +1187,7 @@ public class DBC_Message_Tutorial {
 			return data;
 		}
 		else {
-			data = DesignTable.Loader.DesignTableLoader.ggt.GetById<DBC_Message_Tutorial>(id);
+			data = DesignTable.Loader.DesignTableLoader.instance.GetById<DBC_Message_Tutorial>(id);
 			DBCTable.Add(key, data);
 			return data;
 		}
@@ -1199,26 +1199,26 @@ public class DBC_Message_Tutorial {
 	/// </summary>
 	public static DBC_Message_Tutorial First(System.Linq.Expressions.Expression<System.Func<DBC_Message_Tutorial, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.First<DBC_Message_Tutorial>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.First<DBC_Message_Tutorial>(predicate);
 	}
 
 	public static List<DBC_Message_Tutorial> Select()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Message_Tutorial>();
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Message_Tutorial>();
 	}
 
 	public static List<DBC_Message_Tutorial> Select(System.Linq.Expressions.Expression<System.Func<DBC_Message_Tutorial, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Select<DBC_Message_Tutorial>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Select<DBC_Message_Tutorial>(predicate);
 	}
 
 	public static long RawCount()
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Message_Tutorial>();
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Message_Tutorial>();
 	}
 
 	public static long RawCount(System.Linq.Expressions.Expression<System.Func<DBC_Message_Tutorial, bool>> predicate)
 	{
-		return DesignTable.Loader.DesignTableLoader.ggt.Count<DBC_Message_Tutorial>(predicate);
+		return DesignTable.Loader.DesignTableLoader.instance.Count<DBC_Message_Tutorial>(predicate);
 	}
 }

@@ -7,28 +7,28 @@ public class DraculaActor : GameActor
     override public void InitializeFSM()
     {
         //	초기화할때 혹시 모를 중복 상황에 대비
-        fsm.Unregister();
+        _MyStateMachine.Unregister();
 
         //	state들에서 Actor를 접근하기 위한 owner 객체...
-        fsm.SetOwner(this);
+        _MyStateMachine.SetOwner(this);
 
         // Each eState maps to one state object; a state left unregistered here cannot be entered
         // by this actor.
-        fsm.Configure(new StateSpawn(), GameActor.eState.SPAWN);
-        fsm.Configure(new StateAppear(), GameActor.eState.APPEAR);
-        fsm.Configure(new StateKnock(), GameActor.eState.KNOCK);
-        fsm.Configure(new StateReadyMove(), GameActor.eState.MOVE);
-        fsm.Configure(new StateReadyStay(), GameActor.eState.STAY);
-        fsm.Configure(new StateReady(), GameActor.eState.ATTACK_READY);
+        _MyStateMachine.Configure(new StateSpawn(), GameActor.eState.SPAWN);
+        _MyStateMachine.Configure(new StateAppear(), GameActor.eState.APPEAR);
+        _MyStateMachine.Configure(new StateKnock(), GameActor.eState.KNOCK);
+        _MyStateMachine.Configure(new StateReadyMove(), GameActor.eState.MOVE);
+        _MyStateMachine.Configure(new StateReadyStay(), GameActor.eState.STAY);
+        _MyStateMachine.Configure(new StateReady(), GameActor.eState.ATTACK_READY);
         // StateDraculaAttack stands in for the generic attack under the ATTACK key.
-        fsm.Configure(new StateDraculaAttack(), GameActor.eState.ATTACK);
-        fsm.Configure(new StateStun(), GameActor.eState.STUN);
-        fsm.Configure(new StateDie(), GameActor.eState.DIE);
-        fsm.Configure(new StateDisappear(), GameActor.eState.DISAPPEAR);
+        _MyStateMachine.Configure(new StateDraculaAttack(), GameActor.eState.ATTACK);
+        _MyStateMachine.Configure(new StateStun(), GameActor.eState.STUN);
+        _MyStateMachine.Configure(new StateDie(), GameActor.eState.DIE);
+        _MyStateMachine.Configure(new StateDisappear(), GameActor.eState.DISAPPEAR);
         // EggActor registers no NONE state, so a switch to NONE behaves differently for the two
         // actors.
-        fsm.Configure(new StateNothing(), GameActor.eState.NONE);
-		fsm.Configure(new StateTemptation(), GameActor.eState.TEMPTATION);
+        _MyStateMachine.Configure(new StateNothing(), GameActor.eState.NONE);
+		_MyStateMachine.Configure(new StateTemptation(), GameActor.eState.TEMPTATION);
     }
     override public void Init()
     {

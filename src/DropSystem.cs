@@ -48,7 +48,7 @@ public class DropSystem : MonoBehaviour
 	{
 		if (null != ownerActor)
 		{
-			if (ownerActor.ࢣ <= 0)
+			if (ownerActor.HP <= 0)
 				return;
 
 			if (true == ownerActor.bStopAni)
@@ -72,12 +72,12 @@ public class DropSystem : MonoBehaviour
 	void InitDrop( GameActor actor )
 	{
 		ownerActor = actor;
-		if (actor.glj == null)
+		if (actor.SpawnData == null)
 		{
 			return;
 		}
 
-		DBC_NPC_LootingMark InfoLootingMark = DBC_NPC_LootingMark.GetById(actor.glj.gky);
+		DBC_NPC_LootingMark InfoLootingMark = DBC_NPC_LootingMark.GetById(actor.SpawnData.gky);
 
 		if (null == InfoLootingMark)
 		{
@@ -121,9 +121,9 @@ public class DropSystem : MonoBehaviour
 	{
 		if (null != markObject)
 		{
-			markObject.transform.parent = GamePoolManager.grh.grj.transform;
+			markObject.transform.parent = GamePoolManager.Instance.grj.transform;
 			markObject.transform.localScale = new Vector3(0.003f, 0.003f, 0.003f);
-			GamePoolManager.grh.grj.Despawn(markObject.transform);
+			GamePoolManager.Instance.grj.Despawn(markObject.transform);
 			markObject = null;
 		}
 	}
@@ -131,12 +131,12 @@ public class DropSystem : MonoBehaviour
 	public
 	void RefreshMark()
 	{
-		if (ownerActor.glj == null)
+		if (ownerActor.SpawnData == null)
 		{
 			return;
 		}
 
-		GameObject MarkPos = Global.ࢲ(gameObject, "MarkPos");
+		GameObject MarkPos = Global.FindChildObject(gameObject, "MarkPos");
 		Vector3 dropMarkPos = transform.position;
 		if( null != MarkPos )
 		{
@@ -147,7 +147,7 @@ public class DropSystem : MonoBehaviour
 		// One pooled mark is reused across refreshes; only its sprite name changes.
 		if (null == markObject)
 		{
-			markObject = GamePoolManager.grh.grj.Spawn("Mark", dropMarkPos, Quaternion.identity ).gameObject;
+			markObject = GamePoolManager.Instance.grj.Spawn("Mark", dropMarkPos, Quaternion.identity ).gameObject;
 		}
 
 		if (null != markObject)
@@ -186,7 +186,7 @@ public class DropSystem : MonoBehaviour
 		}
 
 
-		if (GamePoolManager.grh.grj == null)
+		if (GamePoolManager.Instance.grj == null)
 			return;
 
 		DBC_Attribute_IngameItem Info = DBC_Attribute_IngameItem.GetById(drop_id);
@@ -199,11 +199,11 @@ public class DropSystem : MonoBehaviour
 		Vector3 station_right = GameStageManager.grn.gro.dbt(GameStageManager.grn.gro.dbg());
 
 
-		Transform t = GamePoolManager.grh.grj.prefabs[Info.Prefab];
+		Transform t = GamePoolManager.Instance.grj.prefabs[Info.Prefab];
 
 		if (null != t)
 		{
-			Transform i = GamePoolManager.grh.grj.Spawn(t);
+			Transform i = GamePoolManager.Instance.grj.Spawn(t);
 			BubbleItem a = i.GetComponent<BubbleItem>();
 			if (null != a)
 			{
@@ -223,7 +223,7 @@ public class DropSystem : MonoBehaviour
 			}
 			else
 			{
-				GamePoolManager.grh.grj.Despawn(i);
+				GamePoolManager.Instance.grj.Despawn(i);
 			}
 		}
 
@@ -235,7 +235,7 @@ public class DropSystem : MonoBehaviour
 	public virtual
 	void SpawnLootItems()
 	{
-		if (GamePoolManager.grh.grj == null)
+		if (GamePoolManager.Instance.grj == null)
 			return;
 
 		if (0 == dropItemIds.Count)
@@ -245,7 +245,7 @@ public class DropSystem : MonoBehaviour
 		Vector3 station_right = GameStageManager.grn.gro.dbt(GameStageManager.grn.gro.dbg());
 
 		Vector3 vPos = transform.position;
-		// Moves the drop 0.5 back inside the station x range, then places it 0.5 above Global.bzn.
+		// Moves the drop 0.5 back inside the station x range, then places it 0.5 above Global.GetGroundHeight.
 		if (vPos.x <= station_left.x)
 		{
 			vPos.x += 0.5f;
@@ -254,15 +254,15 @@ public class DropSystem : MonoBehaviour
 		{
 			vPos.x -= 0.5f;
 		}
-		vPos.y = Global.bzn(vPos) + 0.5f;
+		vPos.y = Global.GetGroundHeight(vPos) + 0.5f;
 
-		if (GamePoolManager.grh.grj == null)
+		if (GamePoolManager.Instance.grj == null)
 			return;
 
 		// The upper bound is excluded, so names run from Formation_1 to
 		// Formation_(Drop_Formation_Max - 1).
 		string strPrefabName = "Formation_" + UnityEngine.Random.Range(1, GameStageManager.grn.Drop_Formation_Max);
-		Transform Prefab = GamePoolManager.grh.grj.Spawn(strPrefabName, vPos, Quaternion.identity);
+		Transform Prefab = GamePoolManager.Instance.grj.Spawn(strPrefabName, vPos, Quaternion.identity);
 
 		if ( null == Prefab )
 		{
@@ -296,10 +296,10 @@ public class DropSystem : MonoBehaviour
 			dropItemIds.RemoveAt(index);
 
 
-			GameObject posObj = Global.ࢲ(Prefab.gameObject, strPosName);
+			GameObject posObj = Global.FindChildObject(Prefab.gameObject, strPosName);
 			if (null != posObj)
 			{
-				Transform LootedItem = GamePoolManager.grh.grj.Spawn(Info.Prefab);
+				Transform LootedItem = GamePoolManager.Instance.grj.Spawn(Info.Prefab);
 				LootItemInfo InfoLootItem = LootedItem.GetComponent<LootItemInfo>();
 
 				LootedItem.position = transform.position;
@@ -312,7 +312,7 @@ public class DropSystem : MonoBehaviour
 			Invoke("DropItemTutorial", 0.5f);
 		//튜토리얼
 
-		GamePoolManager.grh.grj.Despawn(Prefab);
+		GamePoolManager.Instance.grj.Despawn(Prefab);
 	}
 
 	void ShowLootItemTutorial()
@@ -338,13 +338,13 @@ public class DropSystem : MonoBehaviour
 
 		dropItemIds.Clear();
 		int iDropCountID = 0;
-		if (ownerActor.glj != null)
+		if (ownerActor.SpawnData != null)
 		{
-			iDropCountID = ownerActor.glj.ࡲ;
+			iDropCountID = ownerActor.SpawnData.ࡲ;
 		}
 		else
 		{
-			iDropCountID = ownerActor.__n0fa7d18222e332af9db8e41d().AbilityInfo.DropCountID;
+			iDropCountID = ownerActor.GetNPCData().AbilityInfo.DropCountID;
 		}
 
 		var query = DBC_NPC_LootingCount.Select(d => d.CountID == iDropCountID);
@@ -360,7 +360,7 @@ public class DropSystem : MonoBehaviour
 			rand_cnt += Info.Chance;
 		}
 
-		if (Global.gno.gpy)
+		if (Global.CurrentPlayerInfo.gpy)
 		{
 			// The cast truncates: a count of 3 times 1.5 gives 4.
 			cnt = (int)(cnt * GameClearManager.ࡴ.gqu.GoldCastle_DropCount);
@@ -369,13 +369,13 @@ public class DropSystem : MonoBehaviour
 
 		int iDropID = 0;
 		// Actors with glj use the DropID of the mark currently shown. Others use the ability row.
-		if (ownerActor.glj != null)
+		if (ownerActor.SpawnData != null)
 		{
 			iDropID = dropInfos[markIndex].DropID;
 		}
 		else
 		{
-			iDropID = ownerActor.__n0fa7d18222e332af9db8e41d().AbilityInfo.DropID;
+			iDropID = ownerActor.GetNPCData().AbilityInfo.DropID;
 		}
 		
 
@@ -405,13 +405,13 @@ public class DropSystem : MonoBehaviour
 					DBC_Attribute_IngameItem descItem = DBC_Attribute_IngameItem.GetById(Info.ItemID);
 					if( null != descItem )
 					{
-						// Item_Type 30 spawns only under the Global flags and while Global.ࡀ is
+						// Item_Type 30 spawns only under the Global flags and while Global.Value1 is
 						// below maxTutorialItemCount.
 						if( descItem.Item_Type== 30 )
 						{
-							if( Global.ࡳ == bTEST && false == Global.byq && Global.ࡀ < maxTutorialItemCount )
+							if( Global.Flag2 == bTEST && false == Global.Flag3 && Global.Value1 < maxTutorialItemCount )
 							{
-								Global.ࡀ++;
+								Global.Value1++;
 								SpawnBubbleItem(Info.ItemID);
 							}
 						}

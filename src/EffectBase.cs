@@ -44,6 +44,11 @@ public class EffectBase : MonoBehaviour {
     /// </summary>
     public virtual void Init(GameObject target, Vector3 pick_pos)
     {
+        DoInit(target, pick_pos);
+    }
+
+    public virtual void DoInit(GameObject target, Vector3 pick_pos)
+    {
         TargetCharacterToX = target;
         m_vDestination = pick_pos;
 
@@ -63,6 +68,11 @@ public class EffectBase : MonoBehaviour {
 
     protected virtual void OnArrive()
     {
+        SendDamage();
+    }
+
+    protected virtual void SendDamage()
+    {
         bHit = true;
 
         PlayerActor mPlayer = null;
@@ -81,6 +91,16 @@ public class EffectBase : MonoBehaviour {
             vPos.z = TargetCharacterToX.transform.position.z - 0.5f;
             mPlayer.OnMove(TargetCharacterToX, vPos, 0);
         }
+    }
+
+    // Starts the named start effect (a muzzle flash and the like) at the effect's source.
+    public virtual void OnStartEffect(string effect)
+    {
+        DoStartEffect(effect);
+    }
+
+    public virtual void DoStartEffect(string effect)
+    {
     }
 
     public virtual void OnDespawn()

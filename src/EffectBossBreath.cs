@@ -16,7 +16,7 @@ public class EffectBossBreath : EffectBase {
         if (!bTarget)
             return;
 
-        PlayerActor mPlayer = Global.GetActorPlayer();
+        PlayerActor mPlayer = Global.GetPlayerActor();
 
         float fpx = mPlayer.transform.position.x;
         // While the collider is off during the hit cooldown, only the player's last x is tracked,
@@ -55,7 +55,7 @@ public class EffectBossBreath : EffectBase {
         collider.enabled = true;
         bTarget = true;
 
-        fTargetPosition = Global.GetActorPlayer().transform.position.x;
+        fTargetPosition = Global.GetPlayerActor().transform.position.x;
     }
 
     public override void OnTriggerEnter(Collider enterCollider)
@@ -73,7 +73,7 @@ public class EffectBossBreath : EffectBase {
 
     void OnDamage()
     {
-        PlayerActor mPlayer = Global.GetActorPlayer();
+        PlayerActor mPlayer = Global.GetPlayerActor();
         if (null == mPlayer)
         {
             return;

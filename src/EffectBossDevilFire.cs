@@ -18,7 +18,7 @@ public class EffectBossDevilFire : EffectBase {
 
         Vector3 destination = transform.position + mDir;
 
-        PlayerActor player = Global.GetActorPlayer();
+        PlayerActor player = Global.GetPlayerActor();
         // Damage only when this step crosses the player's y from above, so the check works even
         // with large steps.
         if (transform.position.y > player.transform.position.y)
@@ -72,7 +72,7 @@ public class EffectBossDevilFire : EffectBase {
 
         }
 
-        PlayerActor player = Global.GetActorPlayer();
+        PlayerActor player = Global.GetPlayerActor();
         // Only horizontal distance counts: with Dmg_Radius 1.5, a player 1.2 units away on x is
         // hit regardless of height.
         float fDist = Mathf.Abs(transform.position.x - player.transform.position.x);

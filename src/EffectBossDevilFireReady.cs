@@ -33,7 +33,7 @@ public class EffectBossDevilFireReady : EffectBase {
             return;
         }
 
-        PlayerActor player = Global.GetActorPlayer();
+        PlayerActor player = Global.GetPlayerActor();
         Vector3 dir = Vector3.zero;
         // Moves toward the player only along x, at Speed per second, and stays still when the x
         // positions are equal.
@@ -78,7 +78,7 @@ public class EffectBossDevilFireReady : EffectBase {
 
             // mBossSkill is not null-checked, so iSkillID must refer to an existing skill.
             GameParticleManager.Instance.DoSpawn(mBossSkill.Skill_Fire_Effect, transform.position);
-            PlayerActor player = Global.GetActorPlayer();
+            PlayerActor player = Global.GetPlayerActor();
 
             float fDist = Mathf.Abs(transform.position.x - player.transform.position.x);
 

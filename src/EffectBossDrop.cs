@@ -32,7 +32,7 @@ public class EffectBossDrop : EffectBase {
                 // 플레이어가 있어야하는 고정된 위치
                 // 화살 구르는 방향도 다시 구함.
 
-                GameObject playerpos = Global.GetChildChild(Camera.main.gameObject, "PlayerStartPosition");
+                GameObject playerpos = Global.FindChildObject(Camera.main.gameObject, "PlayerStartPosition");
 
                 Vector3 player_pos = Vector3.zero;
                 player_pos.x = End_Pos.x;
@@ -65,7 +65,7 @@ public class EffectBossDrop : EffectBase {
 
             transform.position += mDir;
 
-            PlayerActor player = Global.GetActorPlayer();
+            PlayerActor player = Global.GetPlayerActor();
             float fCheck = player.transform.position.z - 5f;
 
             if (fCheck > transform.position.z)

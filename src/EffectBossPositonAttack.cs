@@ -65,7 +65,7 @@ public class EffectBossPositonAttack : EffectBase {
     protected override void OnArrive()
     {
         PlayerActor player = null; 
-        player = Global.GetActorPlayer();
+        player = Global.GetPlayerActor();
 
         if (null != player)
         {

@@ -25,14 +25,14 @@ public class EffectBusterGaugeAttack : EffectBase
 
     public override void Despawn()
     {
-        this.DoDespawn();
+        this.OnDespawn();
     }
 
-    public override void DoDespawn()
+    public override void OnDespawn()
     {
         // The looping shot sound must be stopped and returned to its pool here, or it keeps
         // playing after the effect is gone.
-        base.DoDespawn();
+        base.OnDespawn();
         if (null != mShotSE)
         {
             mShotSE.audio.Stop();
@@ -48,7 +48,7 @@ public class EffectBusterGaugeAttack : EffectBase
 
     private void DoHit(GameObject victim, Vector3 pos)
     {
-        Global.GetMainPlayerActor().GetDebuffManager().AddDebuff(base.mID, pos, victim);
+        Global.GetPlayerActor().GetDebuffManager().AddDebuff(base.iSkillID, pos, victim);
     }
 
     public override void Init(GameObject target, Vector3 pick_pos)
@@ -59,14 +59,14 @@ public class EffectBusterGaugeAttack : EffectBase
     public override void DoInit(GameObject target, Vector3 pick_pos)
     {
         base.DoInit(target, pick_pos);
-        DBC_Attribute_Skill byId = DBC_Attribute_Skill.GetById(base.mID);
+        DBC_Attribute_Skill byId = DBC_Attribute_Skill.GetById(base.iSkillID);
         // The sound loops until DoDespawn stops it. A missing skill row would make byId null here.
         mShotSE = GameSoundManager.Instance.PlaySceneSE(byId.Shot_Sound, true);
     }
 
     public override void DoStartEffect(string effect)
     {
-        this.mLocusStart = Global.Get3DChildObjectByName(base.mParent, "Bone_Gun_R_Shot");
+        this.mLocusStart = Global.FindChildObject(base.TargetCharacter, "Bone_Gun_R_Shot");
         if (null != this.mLocusStart)
         {
             this.mParticleObj = GameClassParticleManager.Instance.DoPlayParticle(effect, this.mLocusStart.transform.position, new Vector3(0f, 0f, 0f));

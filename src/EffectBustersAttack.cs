@@ -13,7 +13,7 @@ public class EffectBustersAttack : EffectBase
 
     public override void DoStartEffect(string effect)
     {
-        this.mLocusStart = Global.Get3DChildObjectByName(base.mParent, "Bone_Gun_R_Shot");
+        this.mLocusStart = Global.FindChildObject(base.TargetCharacter, "Bone_Gun_R_Shot");
         if (null != this.mLocusStart)
         {
             this.mLocusEnd = GameClassParticleManager.Instance.DoPlayParticle(effect, this.mLocusStart.transform.position, new Vector3(0f, 0f, 0f));
@@ -39,13 +39,13 @@ public class EffectBustersAttack : EffectBase
             Vector3 vector;
             // It follows a live target object and falls back to the fixed mTarget point when the
             // object is gone.
-            if (null != mTargetObj)
+            if (null != TargetCharacterToX)
             {
-                vector = mTargetObj.transform.position + mPositionOffset;
+                vector = TargetCharacterToX.transform.position + mPositionOffset;
             }
             else
             {
-                vector = mTarget + mPositionOffset;
+                vector = m_vDestination + mPositionOffset;
             }
             Vector3 forward = vector - this.mLocusStart.transform.position;
             base.transform.position = vector;

@@ -16,15 +16,15 @@ public class EffectBustersAttackSub : EffectBustersAttack
 
     public override void DoStartEffect(string effect)
     {
-        this.mHostDummy = Global.Get3DChildObjectByName(base.mParent, "Hit1");
+        this.mHostDummy = Global.FindChildObject(base.TargetCharacter, "Hit1");
         if (null == this.mHostDummy)
         {
-            this.mHostDummy = base.mParent;
+            this.mHostDummy = base.TargetCharacter;
         }
-        this.mTargetDummy = Global.Get3DChildObjectByName(base.mTargetObj, "Hit1");
+        this.mTargetDummy = Global.FindChildObject(base.TargetCharacterToX, "Hit1");
         if (null == this.mTargetDummy)
         {
-            this.mTargetDummy = base.mTargetObj;
+            this.mTargetDummy = base.TargetCharacterToX;
         }
     }
 

@@ -22,12 +22,12 @@ public class EffectBustersHit : EffectBase
 			this.transform.position = m_Target.transform.position + m_OffsetPosition;
 	}
 
-	public override void InitTarget (string effect)
+	public override void DoStartEffect (string effect)
 	{
-		m_Target = Global.GetChild (gameObjectOwner, "Hit1");
+		m_Target = Global.GetChild (TargetCharacter, "Hit1");
 	}
 	public override void OnStartEffect (string effect)
 	{
-		InitTarget (effect);
+		DoStartEffect (effect);
 	}
 }

@@ -12,18 +12,18 @@ public class EffectDanteAttack : EffectBase
 	// Update is called once per frame
 	void Update ()
 	{
-		if (!isRegist)
+		if (!bTarget)
 			return;
 
 		Vector3 sPos = this.transform.position;
-		Vector3 diff = targetPos - sPos;
+		Vector3 diff = m_vDestination - sPos;
 
 		// The step is capped against the remaining distance below, so a fast shot or a long frame
 		// snaps onto targetPos instead of overshooting and oscillating.
 		Vector3 movePos = (diff.normalized * Speed) * Time.smoothDeltaTime;
 		if (diff.magnitude <= movePos.magnitude)
 		{
-			this.transform.position = targetPos;
+			this.transform.position = m_vDestination;
 			SendDamage ();
 			// Damage is sent before Despawn so the shot still holds its victim and owner when the
 			// hit is applied.
@@ -37,16 +37,16 @@ public class EffectDanteAttack : EffectBase
 
 	public override void PreInit (GameObject target, Vector3 pick_pos)
 	{
-		base.PreInit (target, pick_pos);
+		base.DoInit (target, pick_pos);
 		// Rotation is set after base.PreInit because targetPos is only known once the base has
 		// stored it.
-		Vector3 diff = targetPos - this.transform.position;
+		Vector3 diff = m_vDestination - this.transform.position;
 		this.transform.rotation = Quaternion.LookRotation (diff);
 	}
 
-	public override void InitTarget (string effect)
+	public override void DoStartEffect (string effect)
 	{
-		GameObject Muzzle = Global.GetChild (gameObjectOwner, "Bone_Gun_R_Shot");
+		GameObject Muzzle = Global.GetChild (TargetCharacter, "Bone_Gun_R_Shot");
 		Vector3 sPos = this.transform.position;
 		if (null != Muzzle)
 		{
@@ -54,7 +54,7 @@ public class EffectDanteAttack : EffectBase
 		}
 		// The muzzle flash spawns at the gun bone when found, otherwise at the shot's own
 		// position.
-		GameClassParticleManager.instance.CreatePaticle (effect, sPos);
+		GameClassParticleManager.Instance.CreatePaticle (effect, sPos);
 	}
 
 	public override void Init (GameObject target, Vector3 pick_pos)
@@ -64,6 +64,6 @@ public class EffectDanteAttack : EffectBase
 
 	public override void OnStartEffect (string effect)
 	{
-		InitTarget (effect);
+		DoStartEffect (effect);
 	}
 }

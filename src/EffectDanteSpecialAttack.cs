@@ -12,16 +12,16 @@ public class EffectDanteSpecialAttack : EffectBase
 	void Update ()
 	{
 
-		if (!isRegist)
+		if (!bTarget)
 			return;
 
 		Vector3 sPos = this.transform.position;
-		Vector3 diff = targetPos - sPos;
+		Vector3 diff = m_vDestination - sPos;
 
 		Vector3 movePos = (diff.normalized * Speed) * Time.smoothDeltaTime;
 		if (diff.magnitude <= movePos.magnitude)
 		{
-			this.transform.position = targetPos;
+			this.transform.position = m_vDestination;
 			SendDamage ();
 			Despawn ();
 		} else
@@ -33,20 +33,20 @@ public class EffectDanteSpecialAttack : EffectBase
 	
 	public override void PreInit (GameObject target, Vector3 pick_pos)
 	{
-		base.PreInit (target, pick_pos);
-		Vector3 diff = targetPos - this.transform.position;
+		base.DoInit (target, pick_pos);
+		Vector3 diff = m_vDestination - this.transform.position;
 		this.transform.rotation = Quaternion.LookRotation (diff);
 	}
 
-	public override void InitTarget (string effect)
+	public override void DoStartEffect (string effect)
 	{
-		GameObject Muzzle = Global.GetChild (gameObjectOwner, "Bone_Gun_R_Shot");
+		GameObject Muzzle = Global.GetChild (TargetCharacter, "Bone_Gun_R_Shot");
 		Vector3 sPos = this.transform.position;
 		if (null != Muzzle)
 		{
 			sPos = Muzzle.transform.position;
 		}
-		GameClassParticleManager.instance.CreatePaticle (effect, sPos);
+		GameClassParticleManager.Instance.CreatePaticle (effect, sPos);
 	}
 	
 	/// <summary>
@@ -55,13 +55,13 @@ public class EffectDanteSpecialAttack : EffectBase
 	/// </summary>
 	protected override void SendDamage ()
 	{
-		PlayerActor playerActor = gameObjectOwner.GetComponent<PlayerActor> ();
+		PlayerActor playerActor = TargetCharacter.GetComponent<PlayerActor> ();
 		if (null == playerActor)
 			return;
 
-		if (null != victim)
+		if (null != TargetCharacterToX)
 		{
-			DBC_Attribute_Skill entity_Skill = DBC_Attribute_Skill.GetById (skillID);
+			DBC_Attribute_Skill entity_Skill = DBC_Attribute_Skill.GetById (iSkillID);
 			// An unknown skill id aborts without disabling the collider or clearing isRegist.
 			if (null == entity_Skill)
 				return;
@@ -74,7 +74,7 @@ public class EffectDanteSpecialAttack : EffectBase
 			float value = PlayerArtifact.GetValue (Type_Entity.None, Type_Artifact_SkillFactor.SpecialSkillDamage, attack);
 			attack += value;
 
-			ActorPart actorPart = victim.GetComponent<ActorPart> ();
+			ActorPart actorPart = TargetCharacterToX.GetComponent<ActorPart> ();
 			if (null != actorPart)
 			{
 				GameActor monsterActor = actorPart.parentObject.GetComponent<GameActor> ();
@@ -82,17 +82,17 @@ public class EffectDanteSpecialAttack : EffectBase
 				{
 					// A monster part and a boss part are checked independently, so a victim
 					// holding both components would be damaged twice.
-					monsterActor.Damage (attack, transform.position, actorPart.bHead);
+					monsterActor.OnDamage (attack, transform.position, actorPart.bHead);
 				}
 			}
 			
-			BossPartInfo bossPartInfo = victim.GetComponent<BossPartInfo> ();
+			BossPartInfo bossPartInfo = TargetCharacterToX.GetComponent<BossPartInfo> ();
 			if (null != bossPartInfo)
 			{
 				BossActor bossActor = bossPartInfo.bossObject.GetComponent<BossActor> ();
 				if (null != bossActor)
 				{
-					bossActor.Damage (attack, transform.position, bossPartInfo.bWeakPoint);
+					bossActor.OnHit (attack, transform.position, bossPartInfo.bWeakPoint);
 				}
 			}
 		}
@@ -101,7 +101,7 @@ public class EffectDanteSpecialAttack : EffectBase
 		// Update before Despawn runs.
 		if (null != this.collider)
 			this.collider.enabled = false;
-		isRegist = false;
+		bTarget = false;
 	}
 	
 	public override void Init (GameObject target, Vector3 pick_pos)
@@ -111,7 +111,7 @@ public class EffectDanteSpecialAttack : EffectBase
 
 	public override void OnStartEffect (string effect)
 	{
-		InitTarget (effect);
+		DoStartEffect (effect);
 	}
 
 	protected override void OnArrive ()

@@ -13,7 +13,7 @@ public class EffectDanteStunAttack : EffectBase
 	// Update is called once per frame
 	void Update ()
 	{
-		if (!isRegist)
+		if (!bTarget)
 			return;
 
 		// Exact equality holds here because the step below snaps the position onto m_DefaultPos;
@@ -37,34 +37,34 @@ public class EffectDanteStunAttack : EffectBase
 
 	}
 
-	public override void InitTarget (string effect)
+	public override void DoStartEffect (string effect)
 	{
-		GameObject Muzzle = Global.GetChild (gameObjectOwner, "Bone_Gun_R_Shot");
+		GameObject Muzzle = Global.GetChild (TargetCharacter, "Bone_Gun_R_Shot");
 		Vector3 sPos = this.transform.position;
 		if (null != Muzzle)
 		{
 			sPos = Muzzle.transform.position;
 		}
-		GameClassParticleManager.instance.CreatePaticle (effect, sPos);
-		Vector3 diff = targetPos - this.transform.position;
+		GameClassParticleManager.Instance.CreatePaticle (effect, sPos);
+		Vector3 diff = m_vDestination - this.transform.position;
 		// The destination is copied at launch, so later changes to targetPos do not redirect this
 		// shot.
-		m_DefaultPos = targetPos;
+		m_DefaultPos = m_vDestination;
 		this.transform.rotation = Quaternion.LookRotation (diff);
 	}
 
 	void Arrive ()
 	{
-		PlayerActor playerActor = gameObjectOwner.GetComponent<PlayerActor> ();
+		PlayerActor playerActor = TargetCharacter.GetComponent<PlayerActor> ();
 		if (null == playerActor)
 		{
 			// Without a player owner the effect is handed back to the particle manager without
 			// dealing damage.
-			GameClassParticleManager.instance.Receive (this.gameObject);
+			GameClassParticleManager.Instance.Receive (this.gameObject);
 			return;
 		}
 
-		GameObject target = victim;
+		GameObject target = TargetCharacterToX;
 		if (null != target)
 		{
 			ActorPart actorPart = target.GetComponent<ActorPart> ();
@@ -86,15 +86,15 @@ public class EffectDanteStunAttack : EffectBase
 					if (null != monsterActor)
 					{
 						NPCData npcData = monsterActor.GetNPCData ();
-						GameSoundManager.instance.PlayAttachSE (Global.Instance.g_kDefine.Gethit_Sound, 0.2f);
+						GameSoundManager.Instance.PlayAttachSE (Global.CurrentPlayerInfo.g_kDefine.Gethit_Sound, 0.2f);
 						float attack = 1;
 						if (null != npcData)
 						{
 							attack = playerActor.CalcAttack (npcData.iEntityClass, actorPart.bHead);
 						}
-						if (0 != skillID)
+						if (0 != iSkillID)
 						{
-							DBC_Attribute_Skill entity_Skill = DBC_Attribute_Skill.GetById (skillID);
+							DBC_Attribute_Skill entity_Skill = DBC_Attribute_Skill.GetById (iSkillID);
 							if (null != entity_Skill)
 							{
 								// A valid skill replaces the class-based attack entirely rather
@@ -108,14 +108,14 @@ public class EffectDanteStunAttack : EffectBase
 							}
 						}
 						playerActor.Attach (monsterActor.gameObject, arrPos);
-						monsterActor.Damage (attack, arrPos, actorPart.bHead);
+						monsterActor.OnDamage (attack, arrPos, actorPart.bHead);
 
 						// Range(0, 100000) yields 0 to 99999, and the test is inclusive, so a
 						// chance of 100 means 101 in 100000.
 						int chance = UnityEngine.Random.Range (0, 100000);
-						if (chance <= Global.Instance.g_kDefine.MainTarget_StunChance)
+						if (chance <= Global.CurrentPlayerInfo.g_kDefine.MainTarget_StunChance)
 						{
-							monsterActor.FaintSkill (Global.Instance.g_kDefine.MainTarget_StunTime);
+							monsterActor.HandleStun (Global.CurrentPlayerInfo.g_kDefine.MainTarget_StunTime);
 						}
 					}
 				}
@@ -125,9 +125,9 @@ public class EffectDanteStunAttack : EffectBase
 				if (null != bossActor)
 				{
 					float attack = playerActor.CalcAttack ((Type_Entity)bossActor.Attribute_Boss.Entity_Type, bossPartInfo.bWeakPoint);
-					if (0 != skillID)
+					if (0 != iSkillID)
 					{
-						DBC_Attribute_Skill entity_Skill = DBC_Attribute_Skill.GetById (skillID);
+						DBC_Attribute_Skill entity_Skill = DBC_Attribute_Skill.GetById (iSkillID);
 						if (null != entity_Skill)
 						{
 							attack = playerActor.GetEntityValue ()
@@ -137,7 +137,7 @@ public class EffectDanteStunAttack : EffectBase
 									, (float)entity_Skill.MainTarget_Dmg);
 						}
 					}
-					bossActor.Damage (attack, arrPos, bossPartInfo.bWeakPoint);
+					bossActor.OnHit (attack, arrPos, bossPartInfo.bWeakPoint);
 					playerActor.Attach (bossActor.gameObject, arrPos);
 				}
 			}
@@ -147,6 +147,6 @@ public class EffectDanteStunAttack : EffectBase
 	}
 	public override void OnStartEffect (string effect)
 	{
-		InitTarget (effect);
+		DoStartEffect (effect);
 	}
 }

@@ -27,7 +27,7 @@ public class EffectDragonAttack : EffectBase
 	// Update is called once per frame
 	void Update ()
 	{
-		PlayerActor playerActor = gameObjectOwner.GetComponent<PlayerActor> ();
+		PlayerActor playerActor = TargetCharacter.GetComponent<PlayerActor> ();
 		if (null == playerActor)
 			return;
 
@@ -47,7 +47,7 @@ public class EffectDragonAttack : EffectBase
 
 	public override void PreInit (GameObject target, Vector3 pick_pos)
 	{
-		isRegist = true;
+		bTarget = true;
 		lisTarget.Clear ();
 		m_OldSendTime = 0;
 		SetTarget (target);

@@ -18,8 +18,8 @@ public class EffectDragonSpecialAttack : EffectBase
 	
 	public override void PreInit (GameObject target, Vector3 pick_pos)
 	{
-		base.PreInit (target, pick_pos);
-		m_kSkill = DBC_Attribute_Skill.GetById (skillID);
+		base.DoInit (target, pick_pos);
+		m_kSkill = DBC_Attribute_Skill.GetById (iSkillID);
 	}
 	
 	public override void OnTriggerEnter (Collider other)
@@ -33,7 +33,7 @@ public class EffectDragonSpecialAttack : EffectBase
 	
 	void OnTarget (GameObject victim)
 	{
-		PlayerActor playerActor = gameObjectOwner.GetComponent<PlayerActor> ();
+		PlayerActor playerActor = TargetCharacter.GetComponent<PlayerActor> ();
 		if (null == playerActor)
 			return;
 		
@@ -55,7 +55,7 @@ public class EffectDragonSpecialAttack : EffectBase
 				if (null != monsterActor)
 				{
 					NPCData npcData = monsterActor.GetNPCData ();
-					GameSoundManager.instance.PlayAttachSE (Global.Instance.g_kDefine.Gethit_Sound, 0.2f);
+					GameSoundManager.Instance.PlayAttachSE (Global.CurrentPlayerInfo.g_kDefine.Gethit_Sound, 0.2f);
 					int attack = 1; // Normal Attack
 					if (null != npcData)
 					{
@@ -64,7 +64,7 @@ public class EffectDragonSpecialAttack : EffectBase
 					// Only the monster path is scaled by the skill's MainTarget_Dmg; truncation to
 					// int drops fractions, so 7 * 1.5 becomes 10.
 					attack = (int)(attack * m_kSkill.MainTarget_Dmg);
-					monsterActor.Damage (attack, sPos, actorPart.bHead);
+					monsterActor.OnDamage (attack, sPos, actorPart.bHead);
 					playerActor.Attach (monsterActor.gameObject, sPos);
 				}
 			}
@@ -75,7 +75,7 @@ public class EffectDragonSpecialAttack : EffectBase
 			{
 				// Boss parts take the unscaled class attack.
 				int attack = playerActor.CalcAttack ((Type_Entity)bossActor.Attribute_Boss.Entity_Type, bossPartInfo.bWeakPoint);
-				bossActor.Damage (attack, sPos, bossPartInfo.bWeakPoint);
+				bossActor.OnHit (attack, sPos, bossPartInfo.bWeakPoint);
 				playerActor.Attach (bossActor.gameObject, sPos);
 			}
 		}

@@ -17,29 +17,29 @@ public class EffectEriAttack : EffectBase
 	// Update is called once per frame
 	void Update ()
 	{
-		if (!isRegist)
+		if (!bTarget)
 			return;
 
 		// When ready, the shot is parked on the muzzle and waits there until the owner's fire
 		// delay allows another throw.
 		if (m_IsReady)
 		{
-			GameObject Muzzle = Global.GetChild (gameObjectOwner, "Bone_Gun_R_Shot");
+			GameObject Muzzle = Global.GetChild (TargetCharacter, "Bone_Gun_R_Shot");
 			Vector3 arrPos = this.transform.position;
 			if (null != Muzzle)
 			{
 				arrPos = Muzzle.transform.position;
 			}
-			targetPos = arrPos;
+			m_vDestination = arrPos;
 		}
 
 		if (null != targetObj)
-			targetPos = targetObj.transform.position;
+			m_vDestination = targetObj.transform.position;
 
-		if (null == gameObjectOwner)
+		if (null == TargetCharacter)
 			return;
 
-		PlayerActor playerActor = gameObjectOwner.GetComponent<PlayerActor> ();
+		PlayerActor playerActor = TargetCharacter.GetComponent<PlayerActor> ();
 		if (null == playerActor)
 			return;
 
@@ -47,21 +47,21 @@ public class EffectEriAttack : EffectBase
 		// the ready state.
 		if (playerActor.isStopEffect)
 		{
-			GameObject Muzzle = Global.GetChild (gameObjectOwner, "Bone_Gun_R_Shot");
+			GameObject Muzzle = Global.GetChild (TargetCharacter, "Bone_Gun_R_Shot");
 			transform.position = Muzzle.transform.position;
-			targetPos = Muzzle.transform.position;
+			m_vDestination = Muzzle.transform.position;
 			m_IsReady = false;
 			return;
 		}
 
-		if (playerActor.isStopPlayer && Global.Instance.player.isStopEffect)
+		if (playerActor.isStopPlayer && Global.CurrentPlayerInfo.player.isStopEffect)
 		{
 			return;
 		}
 
 
 		Vector3 sPos = this.transform.position;
-		Vector3 diff = targetPos - sPos;
+		Vector3 diff = m_vDestination - sPos;
 		Vector3 movePos = (diff.normalized * Speed) * Time.deltaTime;
 
 		// Arrival alternates roles: reaching the muzzle makes it ready, and a ready shot that may
@@ -69,7 +69,7 @@ public class EffectEriAttack : EffectBase
 		if (movePos.magnitude >= diff.magnitude)
 		{
 			targetObj = null;
-			this.transform.position = targetPos;
+			this.transform.position = m_vDestination;
 			if (m_IsReady)
 			{
 				float fRand = 0;
@@ -87,7 +87,7 @@ public class EffectEriAttack : EffectBase
 					temp.z = role.transform.position.z;
 					temp.y += 0.3f;
 
-					targetPos = temp;
+					m_vDestination = temp;
 					m_IsReady = false;
 
 					playerActor.ResetTime ();
@@ -98,11 +98,11 @@ public class EffectEriAttack : EffectBase
 					// through targetObj until the shot arrives.
 					if (null != enemyObject)
 					{
-						targetPos = enemyObject.transform.position;
+						m_vDestination = enemyObject.transform.position;
 						targetObj = enemyObject;
 					}
 
-					GameSoundManager.instance.PlayAttachSE (playerActor.attribute.Fire_Sound);
+					GameSoundManager.Instance.PlayAttachSE (playerActor.attribute.Fire_Sound);
 				}
 
 			} else
@@ -117,9 +117,9 @@ public class EffectEriAttack : EffectBase
 	
 	public override void PreInit (GameObject target, Vector3 pick_pos)
 	{
-		base.PreInit (target, pick_pos);
+		base.DoInit (target, pick_pos);
 		ColliderOn ();
-		GameSoundManager.instance.PlayAttachSE (Global.Instance.player.attribute.Fire_Sound);
+		GameSoundManager.Instance.PlayAttachSE (Global.CurrentPlayerInfo.player.attribute.Fire_Sound);
 		// isAttached is cleared so the first contact after launch can deal damage.
 		isAttached = false;
 	}
@@ -128,7 +128,7 @@ public class EffectEriAttack : EffectBase
 	{
 		if (null != this.collider)
 			this.collider.enabled = false;
-		this.victim = other.gameObject;
+		this.TargetCharacterToX = other.gameObject;
 		SendDamage ();
 		if (IsInvoking ("ColliderOn"))
 			CancelInvoke ("ColliderOn");
@@ -145,7 +145,7 @@ public class EffectEriAttack : EffectBase
 			ActorPart[] actorParts = gameActor.GetComponentsInChildren<ActorPart> ();
 			if (actorParts.Length > 0)
 			{
-				victim = actorParts [0].gameObject;
+				TargetCharacterToX = actorParts [0].gameObject;
 				SendDamage ();
 				if (null != this.collider)
 					this.collider.enabled = false;
@@ -165,7 +165,7 @@ public class EffectEriAttack : EffectBase
 		}
 		isAttached = true;
 		
-		ActorPart actorPart = victim.GetComponent<ActorPart> ();
+		ActorPart actorPart = TargetCharacterToX.GetComponent<ActorPart> ();
 		
 		// Values 0 to 699 of 1000 pick the head, a 70 percent chance; rescue targets always pick
 		// the head.
@@ -192,27 +192,27 @@ public class EffectEriAttack : EffectBase
 				{
 					if (part.bHead)
 					{
-						victim = part.gameObject;
+						TargetCharacterToX = part.gameObject;
 						break;
 					}
 				} else
 				{
 					if (false == part.bHead)
 					{
-						victim = part.gameObject;
+						TargetCharacterToX = part.gameObject;
 						break;
 					}
 				}
 			}
 		}
 
-		BossPartInfo bossPartInfo = victim.GetComponent<BossPartInfo> ();
+		BossPartInfo bossPartInfo = TargetCharacterToX.GetComponent<BossPartInfo> ();
 		if (null != bossPartInfo)
 		{
 			BossActor bossActor = bossPartInfo.bossObject.GetComponent<BossActor> ();
 			// A boss already at zero HP is skipped, and isAttached stays set until the collider is
 			// re-enabled.
-			if (bossActor != null && bossActor.m_HP <= 0)
+			if (bossActor != null && bossActor.Boss_HP <= 0)
 			{
 				return;
 			}
@@ -224,14 +224,14 @@ public class EffectEriAttack : EffectBase
 				{
 					if (part.bWeakPoint)
 					{
-						victim = part.gameObject;
+						TargetCharacterToX = part.gameObject;
 						break;
 					}
 				} else
 				{
 					if (false == part.bWeakPoint)
 					{
-						victim = part.gameObject;
+						TargetCharacterToX = part.gameObject;
 						break;
 					}
 				}

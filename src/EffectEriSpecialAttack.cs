@@ -35,7 +35,7 @@ public class EffectEriSpecialAttack : EffectBase
 	// Update is called once per frame
 	void Update ()
 	{
-		if (!isRegist)
+		if (!bTarget)
 			return;
 
 		// Zero means the timer is inactive, which also stops a repeated Despawn from a later
@@ -47,10 +47,10 @@ public class EffectEriSpecialAttack : EffectBase
 			return;
 		}
 
-		Vector3 targetPos = this.targetPos;
+		Vector3 targetPos = this.m_vDestination;
 		if (m_IsStep)
 		{
-			targetPos = gameObjectOwner.transform.position;
+			targetPos = TargetCharacter.transform.position;
 		}
 		Vector3 diff = targetPos - this.transform.position;
 		Vector3 movePos = (diff.normalized * Time.smoothDeltaTime) * Speed;
@@ -78,10 +78,10 @@ public class EffectEriSpecialAttack : EffectBase
 
 	public void Init (Vector3 target_pos)
 	{
-		this.targetPos = target_pos;
+		this.m_vDestination = target_pos;
 		// Speed is set so the first leg lasts 0.5 seconds; for example 4 units away gives speed 8.
-		this.Speed = (targetPos - this.transform.position).magnitude / 0.5f; 
-		this.isRegist = true;
+		this.Speed = (m_vDestination - this.transform.position).magnitude / 0.5f; 
+		this.bTarget = true;
 		this.collider.enabled = true;
 		// Skill_ContinueTime is in milliseconds; 3000 gives a lifetime of 3 seconds.
 		m_TotalTime = Time.time + (float)curSkill.Skill_ContinueTime / 1000.0f;
@@ -107,7 +107,7 @@ public class EffectEriSpecialAttack : EffectBase
 	
 	void OnTarget (GameObject victim)
 	{
-		PlayerActor playerActor = gameObjectOwner.GetComponent<PlayerActor> ();
+		PlayerActor playerActor = TargetCharacter.GetComponent<PlayerActor> ();
 		if (null == playerActor)
 			return;
 		
@@ -125,7 +125,7 @@ public class EffectEriSpecialAttack : EffectBase
 			if (null != monsterActor)
 			{
 				NPCData npcData = monsterActor.GetNPCData ();
-				GameSoundManager.instance.PlayAttachSE (playerActor.attribute.Gethit_Sound);
+				GameSoundManager.Instance.PlayAttachSE (playerActor.attribute.Gethit_Sound);
 				int attack = 1; // Normal Attack
 				if (null != npcData)
 				{
@@ -134,7 +134,7 @@ public class EffectEriSpecialAttack : EffectBase
 				// Monster damage is the class attack scaled by the skill's MainTarget_Dmg and
 				// truncated; bosses take the unscaled value.
 				attack = (int)(attack * curSkill.MainTarget_Dmg);
-				monsterActor.Damage (attack, arrPos, actorPart.bHead);
+				monsterActor.OnDamage (attack, arrPos, actorPart.bHead);
 				playerActor.Attach (monsterActor.gameObject, arrPos);
 			}
 		} else if (null != bossPartInfo)
@@ -143,7 +143,7 @@ public class EffectEriSpecialAttack : EffectBase
 			if (null != bossActor)
 			{
 				int attack = playerActor.CalcAttack ((Type_Entity)bossActor.Attribute_Boss.Entity_Type, bossPartInfo.bWeakPoint);
-				bossActor.Damage (attack, arrPos, bossPartInfo.bWeakPoint);
+				bossActor.OnHit (attack, arrPos, bossPartInfo.bWeakPoint);
 				playerActor.Attach (bossActor.gameObject, arrPos);
 			}
 		}

@@ -41,7 +41,7 @@ public class EffectGhostArcTarget : EffectBase {
 
     public override void Init(GameObject target, Vector3 pick_pos)
     {
-        PlayerActor player = Global.GetActorPlayer();
+        PlayerActor player = Global.GetPlayerActor();
         if (null == player)
         {
             OnDespawn();

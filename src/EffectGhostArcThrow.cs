@@ -16,12 +16,12 @@ public class EffectGhostArcThrow : EffectBase
     }
     private void FixedUpdate()
     {
-        if (!MoveStart)
+        if (!bTarget)
             return;
         s_lDelayTime += UnityEngine.Time.deltaTime;
         // Lerp is unclamped, so the position overshoots slightly on the last step before the end
         // check snaps it back to TargetPos.
-        UnityEngine.Vector3 v3LerpPos = UnityEngine.Vector3.Lerp(m_v3StartPos, TargetPos, s_lDelayTime / Travel_Time);
+        UnityEngine.Vector3 v3LerpPos = UnityEngine.Vector3.Lerp(m_v3StartPos, m_vDestination, s_lDelayTime / Travel_Time);
         v3LerpPos.x = v3LerpPos.x + UnityEngine.Vector3.up.x * UnityEngine.Mathf.Sin(UnityEngine.Mathf.Clamp01(s_lDelayTime / Travel_Time) * UnityEngine.Mathf.PI);
         // Only the y term is non-zero since Vector3.up is (0,1,0); the arc peaks 2 units above the
         // straight line at half of Travel_Time.
@@ -33,17 +33,17 @@ public class EffectGhostArcThrow : EffectBase
         // was set.
         if (s_lDelayTime >= Travel_Time)
         {
-            transform.position = TargetPos;
-            EndEffect();
+            transform.position = m_vDestination;
+            OnDespawn();
             return;
         }
     }
     public override void StartEffect(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
     {
-        PlayerActor mainPlayer = Global.GetMainPlayer();
+        PlayerActor mainPlayer = Global.GetPlayerActor();
         if (null == mainPlayer)
         {
-            EndEffect();
+            OnDespawn();
             return;
         }
         this.m_v3StartPos = base.transform.position;
@@ -51,31 +51,31 @@ public class EffectGhostArcThrow : EffectBase
         // followed.
         UnityEngine.Vector3 pos = mainPlayer.transform.position;
         pos.y += 0.3f;
-        TargetPos = pos;
+        m_vDestination = pos;
         // Speed and Travel_Time are tied together: a zero Speed is derived from Travel_Time,
         // otherwise Travel_Time is derived from Speed. For example, 6 units at Speed 3 gives a
         // Travel_Time of 2 seconds.
         if (Speed == 0f)
-            Speed = (TargetPos - base.transform.position).magnitude / Travel_Time;
+            Speed = (m_vDestination - base.transform.position).magnitude / Travel_Time;
         else
-            Travel_Time = (TargetPos - base.transform.position).magnitude / Speed;
+            Travel_Time = (m_vDestination - base.transform.position).magnitude / Speed;
         this.s_lDelayTime = 0f;
-        MoveStart = true;
+        bTarget = true;
     }
-    public override void EndEffect()
+    public override void OnDespawn()
     {
-        MoveStart = false;
+        bTarget = false;
         GameParticleManager.Instance.DespawnEffect(base.gameObject);
         // When Target is a boss, the boss skill's fire effect overrides the actor's own. If
         // neither lookup matches, the empty name is passed to SpawnEffect.
         string strEffectName = string.Empty;
-        GameActor actor = Target.GetComponent<GameActor>();
+        GameActor actor = TargetCharacter.GetComponent<GameActor>();
         if (null != actor)
-            strEffectName = actor.GetAttribute().FireEffect + "_Bomb";
-        BossActor boss = Target.GetComponent<BossActor>();
+            strEffectName = actor.GetNPCData().FireEffect + "_Bomb";
+        BossActor boss = TargetCharacter.GetComponent<BossActor>();
         if (null != boss)
         {
-            DBC_Attribute_BossSkill skill = DBC_Attribute_BossSkill.GetById(BossSkillID);
+            DBC_Attribute_BossSkill skill = DBC_Attribute_BossSkill.GetById(iSkillID);
             if (null != skill)
                 strEffectName = skill.Skill_Fire_Effect + "_Bomb";
         }
@@ -87,10 +87,10 @@ public class EffectGhostArcThrow : EffectBase
         EffectBase eftBase = eftObj.GetComponent<EffectBase>();
         if (null == eftBase)
             return;
-        eftBase.Target = this.Target;
+        eftBase.TargetCharacter = this.TargetCharacter;
         if (null != boss)
-            eftBase.BossSkillID = this.BossSkillID;
-        eftBase.StartEffect(null, UnityEngine.Vector3.zero);
+            eftBase.iSkillID = this.iSkillID;
+        eftBase.DoInit(null, UnityEngine.Vector3.zero);
     }
 
     public override void Init(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
@@ -99,6 +99,6 @@ public class EffectGhostArcThrow : EffectBase
     }
     public override void Despawn()
     {
-        EndEffect();
+        OnDespawn();
     }
 }

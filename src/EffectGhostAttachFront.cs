@@ -29,11 +29,11 @@ public class EffectGhostAttachFront : EffectBase
             child.Effect = this;
             child.EnableCollider(collider.enabled);
         }
-        UnityEngine.GameObject dummy = Global.FindChild(Target, "Shot_Dummy");
+        UnityEngine.GameObject dummy = Global.FindChild(TargetCharacter, "Shot_Dummy");
         if (null != dummy)
             transform.parent = dummy.transform;
         else
-            transform.parent = Target.transform;
+            transform.parent = TargetCharacter.transform;
         // Invoke names the method by string, so renaming OnColliderEnble silently stops the
         // collider from ever being enabled.
         Invoke("OnColliderEnble", 0.2f);
@@ -43,18 +43,18 @@ public class EffectGhostAttachFront : EffectBase
         PlayerActor player = other.gameObject.GetComponent<PlayerActor>();
         if (null == player)
             return;
-        GameActor actor = Target.GetComponent<GameActor>();
+        GameActor actor = TargetCharacter.GetComponent<GameActor>();
         if (null != actor)
         {
-            float dmbase = actor.GetAttribute().Damage;
+            float dmbase = actor.GetNPCData().Damage;
             if (null != actor.CCInfo)
                 dmbase += actor.CCInfo.BonusDamage;
             player.TakeDamage(dmbase);
         }
-        BossActor boss = Target.GetComponent<BossActor>();
+        BossActor boss = TargetCharacter.GetComponent<BossActor>();
         if (null != boss)
         {
-            DBC_Attribute_BossSkill skill = DBC_Attribute_BossSkill.GetById(BossSkillID);
+            DBC_Attribute_BossSkill skill = DBC_Attribute_BossSkill.GetById(iSkillID);
             if (null != skill)
             {
                 float dmg_value = boss.Attribute_Boss.Dmg * skill.Dmg;
@@ -76,7 +76,7 @@ public class EffectGhostAttachFront : EffectBase
         foreach (ChildCollider child in childcolliders)
             child.EnableCollider(collider.enabled);
     }
-    public override void EndEffect()
+    public override void OnDespawn()
     {
         // Pending re-enables are cancelled so a pooled instance is not switched back on after it
         // has been despawned.
@@ -101,6 +101,6 @@ public class EffectGhostAttachFront : EffectBase
     }
     public override void Despawn()
     {
-        EndEffect();
+        OnDespawn();
     }
 }

@@ -29,9 +29,9 @@ public class EffectGhostAttachToPlayer : EffectBase
 
     private void FixedUpdate()
     {
-        if (false == MoveStart)
+        if (false == bTarget)
             return;
-        PlayerActor player = Global.GetMainPlayer();
+        PlayerActor player = Global.GetPlayerActor();
         if (null == player)
             return;
         UnityEngine.Vector3 new_pos = m_v3TargetPos;
@@ -46,7 +46,7 @@ public class EffectGhostAttachToPlayer : EffectBase
         }
         m_v3TargetPos = new_pos;
         UnityEngine.Vector3 target_dir = new_pos - transform.position;
-        Target.transform.rotation = UnityEngine.Quaternion.LookRotation(target_dir);
+        TargetCharacter.transform.rotation = UnityEngine.Quaternion.LookRotation(target_dir);
         m_v3AttackPos = new_pos;
         // While disarmed, the last x is refreshed every step so that a crossing is measured only
         // from the moment the effect re-arms.
@@ -86,23 +86,23 @@ public class EffectGhostAttachToPlayer : EffectBase
     }
     public override void StartEffect(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
     {
-        MoveStart = true;
+        bTarget = true;
         if (null != base.collider)
             base.collider.enabled = true;
-        PlayerActor mainplayer = Global.GetMainPlayer();
+        PlayerActor mainplayer = Global.GetPlayerActor();
         if (null == mainplayer)
         {
-            EndEffect();
+            OnDespawn();
             return;
         }
-        UnityEngine.GameObject dummy = Global.FindChild(Target, "Shot_Dummy");
+        UnityEngine.GameObject dummy = Global.FindChild(TargetCharacter, "Shot_Dummy");
         if (null != dummy)
         {
             transform.position = dummy.transform.position;
             transform.parent = dummy.transform;
         }
         else
-            transform.parent = Target.transform;
+            transform.parent = TargetCharacter.transform;
         // The initial aim is 1.5 to 2.5 units to one side of the player, with each side chosen
         // with even odds.
         int cross = UnityEngine.Random.Range(0,100);
@@ -116,7 +116,7 @@ public class EffectGhostAttachToPlayer : EffectBase
             target_pos.x = UnityEngine.Random.Range(target_pos.x - 1.5f, target_pos.x - 2.5f);
         }
         UnityEngine.Vector3 target_dir = target_pos - transform.position;
-        Target.transform.rotation = UnityEngine.Quaternion.LookRotation(target_dir);
+        TargetCharacter.transform.rotation = UnityEngine.Quaternion.LookRotation(target_dir);
         m_fPlayerLastPosX = mainplayer.transform.position.x;
         m_v3TargetPos = target_pos;
         m_bDisParm = false;
@@ -126,21 +126,21 @@ public class EffectGhostAttachToPlayer : EffectBase
     }
     private void ApplyDamage()
     {
-        PlayerActor player = Global.GetMainPlayer();
+        PlayerActor player = Global.GetPlayerActor();
         if (null == player)
             return;
-        GameActor actor = Target.GetComponent<GameActor>();
+        GameActor actor = TargetCharacter.GetComponent<GameActor>();
         if (null != actor)
         {
-            float dmbase = actor.GetAttribute().Damage;
+            float dmbase = actor.GetNPCData().Damage;
             if (null != actor.CCInfo)
                 dmbase += actor.CCInfo.BonusDamage;
             player.TakeDamage(dmbase);
         }
-        BossActor boss = Target.GetComponent<BossActor>();
+        BossActor boss = TargetCharacter.GetComponent<BossActor>();
         if (null != boss)
         {
-            DBC_Attribute_BossSkill skill = DBC_Attribute_BossSkill.GetById(BossSkillID);
+            DBC_Attribute_BossSkill skill = DBC_Attribute_BossSkill.GetById(iSkillID);
             if (null != skill)
             {
                 float dmg_value = boss.Attribute_Boss.Dmg * skill.Dmg;
@@ -153,9 +153,9 @@ public class EffectGhostAttachToPlayer : EffectBase
         m_bDisParm = false;
         m_fDisParmTime = 0f;
     }
-    public override void EndEffect()
+    public override void OnDespawn()
     {
-        MoveStart = false;
+        bTarget = false;
         if (null != base.collider)
             base.collider.enabled = false;
         GameParticleManager.Instance.DespawnEffect(base.gameObject);
@@ -171,6 +171,6 @@ public class EffectGhostAttachToPlayer : EffectBase
     }
     public override void Despawn()
     {
-        EndEffect();
+        OnDespawn();
     }
 }

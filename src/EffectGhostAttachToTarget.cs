@@ -29,13 +29,13 @@ public class EffectGhostAttachToTarget : EffectBase
 
     private void FixedUpdate()
     {
-        if (false == MoveStart)
+        if (false == bTarget)
             return;
         this.m_fDistance += UnityEngine.Time.deltaTime;
-        float v_fMaxDist = UnityEngine.Vector3.Distance(this.m_v3StartPos, TargetPos);
+        float v_fMaxDist = UnityEngine.Vector3.Distance(this.m_v3StartPos, m_vDestination);
         // Speed is set so that m_fDistance*Speed/v_fMaxDist reaches 1 after fly_time seconds. For
         // example, 1.5 units over an AttackTime of 500 gives a Speed of 3.
-        UnityEngine.Vector3 new_pos = UnityEngine.Vector3.Lerp(this.m_v3StartPos, TargetPos, this.m_fDistance * Speed / v_fMaxDist);
+        UnityEngine.Vector3 new_pos = UnityEngine.Vector3.Lerp(this.m_v3StartPos, m_vDestination, this.m_fDistance * Speed / v_fMaxDist);
         UnityEngine.Vector3 target_dir = transform.position - new_pos;
         // The rotation only updates within the first 1.5 units, which covers the whole sweep since
         // the target is 1.5 away.
@@ -48,10 +48,10 @@ public class EffectGhostAttachToTarget : EffectBase
             // The attacker faces the opposite way to the effect's travel direction, hence the
             // added 180 degrees on y.
             angle.eulerAngles = new UnityEngine.Vector3(0f, angle.eulerAngles.y + 180f, 0f);
-            Target.transform.rotation = angle;
+            TargetCharacter.transform.rotation = angle;
         }
         this.m_v3AttackPos = new_pos;
-        PlayerActor player = Global.GetMainPlayer();
+        PlayerActor player = Global.GetPlayerActor();
         if (null == player)
             return;
         if (false == m_bDisParm)
@@ -88,32 +88,32 @@ public class EffectGhostAttachToTarget : EffectBase
     }
     public override void StartEffect(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
     {
-        MoveStart = true;
+        bTarget = true;
         UnityEngine.Quaternion ang = UnityEngine.Quaternion.identity;
         ang.eulerAngles = new UnityEngine.Vector3(90f, 0f, 0f);
         transform.rotation = ang;
         if (null != base.collider)
             base.collider.enabled = true;
 
-        UnityEngine.GameObject dummy = Global.FindChild(Target, "Shot_Dummy");
+        UnityEngine.GameObject dummy = Global.FindChild(TargetCharacter, "Shot_Dummy");
         if (null != dummy)
         {
             transform.position = dummy.transform.position;
             transform.parent = dummy.transform;
         }
         else
-            transform.parent = Target.transform;
-        PlayerActor mainplayer = Global.GetMainPlayer();
+            transform.parent = TargetCharacter.transform;
+        PlayerActor mainplayer = Global.GetPlayerActor();
         if (null == mainplayer)
         {
-            EndEffect();
+            OnDespawn();
             return;
         }
         m_fPlayerLastPosX = mainplayer.transform.position.x;
         this.m_v3StartPos = transform.position;
         // The sweep is placed at the player's depth, so only x separation decides hits.
         this.m_v3StartPos.z = mainplayer.transform.position.z;
-        GameActor actor = Target.GetComponent<GameActor>();
+        GameActor actor = TargetCharacter.GetComponent<GameActor>();
         UnityEngine.Vector3 target_pos = this.m_v3StartPos;
         if (mainplayer.transform.position.x > this.m_v3StartPos.x)
         {
@@ -123,10 +123,10 @@ public class EffectGhostAttachToTarget : EffectBase
         {
             target_pos.x = this.m_v3StartPos.x - 1.5f;
         }
-        TargetPos = target_pos;
+        m_vDestination = target_pos;
         // AttackTime is in milliseconds. This line needs the Target to have a GameActor, and a
         // zero AttackTime makes the Speed infinite.
-        float fly_time = actor.GetAttribute().AttackTime / 1000f;
+        float fly_time = actor.GetNPCData().AttackTime / 1000f;
         Speed = UnityEngine.Vector3.Distance(m_v3StartPos, target_pos) / fly_time;
         this.m_fDistance = 0f;
         m_bDisParm = false;
@@ -135,21 +135,21 @@ public class EffectGhostAttachToTarget : EffectBase
     }
     private void ApplyDamage()
     {
-        PlayerActor player = Global.GetMainPlayer();
+        PlayerActor player = Global.GetPlayerActor();
         if (null == player)
             return;
-        GameActor actor = Target.GetComponent<GameActor>();
+        GameActor actor = TargetCharacter.GetComponent<GameActor>();
         if (null != actor)
         {
-            float dmbase = actor.GetAttribute().Damage;
+            float dmbase = actor.GetNPCData().Damage;
             if (null != actor.CCInfo)
                 dmbase += actor.CCInfo.BonusDamage;
             player.TakeDamage(dmbase);
         }
-        BossActor boss = Target.GetComponent<BossActor>();
+        BossActor boss = TargetCharacter.GetComponent<BossActor>();
         if (null != boss)
         {
-            DBC_Attribute_BossSkill skill = DBC_Attribute_BossSkill.GetById(BossSkillID);
+            DBC_Attribute_BossSkill skill = DBC_Attribute_BossSkill.GetById(iSkillID);
             if (null != skill)
             {
                 float dmg_value = boss.Attribute_Boss.Dmg * skill.Dmg;
@@ -161,9 +161,9 @@ public class EffectGhostAttachToTarget : EffectBase
         m_bDisParm = false;
         m_fDisParmTime = 0f;
     }
-    public override void EndEffect()
+    public override void OnDespawn()
     {
-        MoveStart = false;
+        bTarget = false;
         if (null != base.collider)
             base.collider.enabled = false;
         GameParticleManager.Instance.DespawnEffect(base.gameObject);
@@ -178,6 +178,6 @@ public class EffectGhostAttachToTarget : EffectBase
     }
     public override void Despawn()
     {
-        EndEffect();
+        OnDespawn();
     }
 }

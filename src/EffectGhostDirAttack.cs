@@ -15,26 +15,26 @@ public class EffectGhostDirAttack : EffectBase
 
     private void FixedUpdate()
     {
-        if (false == MoveStart)
+        if (false == bTarget)
             return;
         UnityEngine.Vector3 new_pos = m_v3AttackDir * Speed * UnityEngine.Time.deltaTime;
         transform.position += new_pos;
         //experience discard distance
-        PlayerActor mainplayer = Global.GetMainPlayer();
+        PlayerActor mainplayer = Global.GetPlayerActor();
         if (null != mainplayer )
         {
             // The effect is discarded once it is 3 units behind the player in z, so misses return
             // to the pool.
             if (transform.position.z < mainplayer.transform.position.z - 3)
             {
-                EndEffect();
+                OnDespawn();
                 return;
             }
         }
     }
     public override void StartEffect(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
     {
-        MoveStart = true;
+        bTarget = true;
         base.collider.enabled = true;
         m_v3AttackDir = transform.forward;
         m_bEffectEnd = false;
@@ -47,19 +47,19 @@ public class EffectGhostDirAttack : EffectBase
         FenceActor fence = other.GetComponent<FenceActor>();
         if (null != player)
         {
-            GameActor actor = Target.GetComponent<GameActor>();
+            GameActor actor = TargetCharacter.GetComponent<GameActor>();
             if (null != actor)
             {
-                float dmbase = actor.GetAttribute().Damage;
+                float dmbase = actor.GetNPCData().Damage;
                 if (null != actor.CCInfo)
                     dmbase += actor.CCInfo.BonusDamage;
                 player.TakeDamage(dmbase);
                 m_bEffectEnd = true;
             }
-            BossActor boss = Target.GetComponent<BossActor>();
+            BossActor boss = TargetCharacter.GetComponent<BossActor>();
             if (null != boss)
             {
-                DBC_Attribute_BossSkill skill = DBC_Attribute_BossSkill.GetById(BossSkillID);
+                DBC_Attribute_BossSkill skill = DBC_Attribute_BossSkill.GetById(iSkillID);
                 if (null != skill)
                 {
                     float dmg_value = boss.Attribute_Boss.Dmg * skill.Dmg;
@@ -77,15 +77,15 @@ public class EffectGhostDirAttack : EffectBase
         }
         // Any trigger ends the effect, including colliders that are neither the player nor a
         // fence.
-        EndEffect();
+        OnDespawn();
     }
-    public override void EndEffect()
+    public override void OnDespawn()
     {
         // The MoveStart guard keeps a second EndEffect from despawning the same pooled object
         // twice.
-        if (false == MoveStart)
+        if (false == bTarget)
             return;
-        MoveStart = false;
+        bTarget = false;
         base.collider.enabled = false;
         GameParticleManager.Instance.DespawnEffect(base.gameObject);
     }
@@ -96,6 +96,6 @@ public class EffectGhostDirAttack : EffectBase
     }
     public override void Despawn()
     {
-        EndEffect();
+        OnDespawn();
     }
 }

@@ -16,34 +16,34 @@ public class EffectGhostFrontAttack : EffectBase
 
     private void FixedUpdate()
     {
-        if (false == MoveStart)
+        if (false == bTarget)
             return;
         UnityEngine.Vector3 new_pos = m_v3AttackVec * Speed * UnityEngine.Time.deltaTime;
         transform.position += new_pos;
         //experience discard distance
-        if (transform.position.z < Global.GetMainPlayer().transform.position.z - 5)
+        if (transform.position.z < Global.GetPlayerActor().transform.position.z - 5)
         {
-            EndEffect();
+            OnDespawn();
         }
     }
     public override void StartEffect(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
     {
-        UnityEngine.Vector3 target_pos = this.Target.transform.position;
+        UnityEngine.Vector3 target_pos = this.TargetCharacter.transform.position;
         // The aim keeps the attacker's x and targets 0.5 units above the player at the player's
         // depth.
-        target_pos.y = Global.GetMainPlayer().transform.position.y + 0.5f;
-        target_pos.z = Global.GetMainPlayer().transform.position.z;
-        TargetPos = target_pos;
+        target_pos.y = Global.GetPlayerActor().transform.position.y + 0.5f;
+        target_pos.z = Global.GetPlayerActor().transform.position.z;
+        m_vDestination = target_pos;
 
         if (Speed == 0f)
-            Speed = (TargetPos - base.transform.position).magnitude / Travel_Time;
+            Speed = (m_vDestination - base.transform.position).magnitude / Travel_Time;
 
         // The direction is fixed at launch, so the shot does not track a moving player.
-        m_v3AttackVec = (TargetPos - base.transform.position).normalized;
+        m_v3AttackVec = (m_vDestination - base.transform.position).normalized;
         if (null != base.collider)
             base.collider.enabled = true;
         m_bEffectEnd = false;
-        MoveStart = true;
+        bTarget = true;
     }
     public override void OnTriggerEnter(UnityEngine.Collider other)
     {
@@ -53,19 +53,19 @@ public class EffectGhostFrontAttack : EffectBase
         FenceActor fence = other.GetComponent<FenceActor>();
         if (null != player)
         {
-            GameActor actor = Target.GetComponent<GameActor>();
+            GameActor actor = TargetCharacter.GetComponent<GameActor>();
             if (null != actor)
             {
-                float dmbase = actor.GetAttribute().Damage;
+                float dmbase = actor.GetNPCData().Damage;
                 if (null != actor.CCInfo)
                     dmbase += actor.CCInfo.BonusDamage;
                 player.TakeDamage(dmbase);
                 m_bEffectEnd = true;
             }
-            BossActor boss = Target.GetComponent<BossActor>();
+            BossActor boss = TargetCharacter.GetComponent<BossActor>();
             if (null != boss)
             {
-                DBC_Attribute_BossSkill skill = DBC_Attribute_BossSkill.GetById(BossSkillID);
+                DBC_Attribute_BossSkill skill = DBC_Attribute_BossSkill.GetById(iSkillID);
                 if (null != skill)
                 {
                     float dmg_value = boss.Attribute_Boss.Dmg * skill.Dmg;
@@ -86,11 +86,11 @@ public class EffectGhostFrontAttack : EffectBase
             m_bEffectEnd = false;
         }
     }
-    public override void EndEffect()
+    public override void OnDespawn()
     {
-        if (false == MoveStart)
+        if (false == bTarget)
             return;
-        MoveStart = false;
+        bTarget = false;
         base.collider.enabled = false;
         GameParticleManager.Instance.DespawnEffect(base.gameObject);
     }
@@ -101,6 +101,6 @@ public class EffectGhostFrontAttack : EffectBase
     }
     public override void Despawn()
     {
-        EndEffect();
+        OnDespawn();
     }
 }

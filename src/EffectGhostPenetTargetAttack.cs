@@ -15,14 +15,14 @@ public class EffectGhostPenetTargetAttack : EffectBase
 
     private void FixedUpdate()
     {
-        if (false == MoveStart)
+        if (false == bTarget)
             return;
         UnityEngine.Vector3 new_pos = m_v3AttackVec * Speed * UnityEngine.Time.deltaTime;
         transform.position += new_pos;
         //experience discard distance
         if (transform.position.z < -20)
         {
-            EndEffect();
+            OnDespawn();
             return;
         }
     }
@@ -32,34 +32,34 @@ public class EffectGhostPenetTargetAttack : EffectBase
         // non-null object.
         UnityEngine.Vector3 target_pos = target.transform.position;
         target_pos.y += 0.5f;
-        TargetPos = target_pos;
+        m_vDestination = target_pos;
 
         if (Speed == 0f)
-            Speed = (TargetPos - base.transform.position).magnitude / Travel_Time;
+            Speed = (m_vDestination - base.transform.position).magnitude / Travel_Time;
 
-        m_v3AttackVec = (TargetPos - base.transform.position).normalized;
+        m_v3AttackVec = (m_vDestination - base.transform.position).normalized;
 
         if (null != base.collider)
             base.collider.enabled = true;
-        MoveStart = true;
+        bTarget = true;
     }
     public override void OnTriggerEnter(UnityEngine.Collider other)
     {
         PlayerActor player = other.gameObject.GetComponent<PlayerActor>();
         if (null == player)
             return;
-        GameActor actor = Target.GetComponent<GameActor>();
+        GameActor actor = TargetCharacter.GetComponent<GameActor>();
         if (null != actor)
         {
-            float dmbase = actor.GetAttribute().Damage;
+            float dmbase = actor.GetNPCData().Damage;
             if (null != actor.CCInfo)
                 dmbase += actor.CCInfo.BonusDamage;
             player.TakeDamage(dmbase);
         }
-        BossActor boss = Target.GetComponent<BossActor>();
+        BossActor boss = TargetCharacter.GetComponent<BossActor>();
         if (null != boss)
         {
-            DBC_Attribute_BossSkill skill = DBC_Attribute_BossSkill.GetById(BossSkillID);
+            DBC_Attribute_BossSkill skill = DBC_Attribute_BossSkill.GetById(iSkillID);
             if (null != skill)
             {
                 float dmg_value = boss.Attribute_Boss.Dmg * skill.Dmg;
@@ -74,11 +74,11 @@ public class EffectGhostPenetTargetAttack : EffectBase
             base.collider.enabled = false;
 
     }
-    public override void EndEffect()
+    public override void OnDespawn()
     {
-        if (false == MoveStart)
+        if (false == bTarget)
             return;
-        MoveStart = false;
+        bTarget = false;
         if (null != base.collider)
             base.collider.enabled = false;
         GameParticleManager.Instance.DespawnEffect(base.gameObject);
@@ -89,6 +89,6 @@ public class EffectGhostPenetTargetAttack : EffectBase
     }
     public override void Despawn()
     {
-        EndEffect();
+        OnDespawn();
     }
 }

@@ -30,12 +30,12 @@ public class EffectGhostPoisonSmoke : EffectBase
 
     private void FixedUpdate()
     {
-        if (false == MoveStart)
+        if (false == bTarget)
             return;
         m_fDelayTime += UnityEngine.Time.deltaTime;
         if (m_fDelayTime >= ExistTime)
         {
-            EndEffect();
+            OnDespawn();
         }
         else
         {
@@ -45,7 +45,7 @@ public class EffectGhostPoisonSmoke : EffectBase
                 return;
 
 
-            PlayerActor player = Global.GetMainPlayer();
+            PlayerActor player = Global.GetPlayerActor();
 
             if (null == player)
                 return;
@@ -98,11 +98,11 @@ public class EffectGhostPoisonSmoke : EffectBase
     }
     public override void StartEffect(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
     {
-        MoveStart = true;
+        bTarget = true;
         m_fDelayTime = 0f;
         // Unlike the other effects, the smoke starts armed and can damage on the first step.
         m_bDisParm = true;
-        PlayerActor player = Global.GetMainPlayer();
+        PlayerActor player = Global.GetPlayerActor();
         if (null == player)
             return;
         m_lAttackPosX = player.transform.position.x;
@@ -110,21 +110,21 @@ public class EffectGhostPoisonSmoke : EffectBase
     }
     private void ApplyDamage()
     {
-        PlayerActor player = Global.GetMainPlayer();
+        PlayerActor player = Global.GetPlayerActor();
         if (null == player)
             return;
-        GameActor actor = Target.GetComponent<GameActor>();
+        GameActor actor = TargetCharacter.GetComponent<GameActor>();
         if (null != actor)
         {
-            float dmbase = actor.GetAttribute().Damage;
+            float dmbase = actor.GetNPCData().Damage;
             if (null != actor.CCInfo)
                 dmbase += actor.CCInfo.BonusDamage;
             player.TakeDamage(dmbase);
         }
-        BossActor boss = Target.GetComponent<BossActor>();
+        BossActor boss = TargetCharacter.GetComponent<BossActor>();
         if (null != boss)
         {
-            DBC_Attribute_BossSkill skill = DBC_Attribute_BossSkill.GetById(BossSkillID);
+            DBC_Attribute_BossSkill skill = DBC_Attribute_BossSkill.GetById(iSkillID);
             if (null != skill)
             {
                 float dmg_value = boss.Attribute_Boss.Dmg * skill.Dmg;
@@ -137,9 +137,9 @@ public class EffectGhostPoisonSmoke : EffectBase
         m_bDisParm = false;
         m_fDisParmTime = 0;
     }
-    public override void EndEffect()
+    public override void OnDespawn()
     {
-        MoveStart = false;
+        bTarget = false;
         GameParticleManager.Instance.DespawnEffect(base.gameObject);
     }
     public override void Init(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
@@ -152,6 +152,6 @@ public class EffectGhostPoisonSmoke : EffectBase
     }
     public override void Despawn()
     {
-        EndEffect();
+        OnDespawn();
     }
 }

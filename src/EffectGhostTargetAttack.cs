@@ -15,20 +15,20 @@ public class EffectGhostTargetAttack : EffectBase
 
     private void FixedUpdate()
     {
-        if (this.IsPlay)
+        if (this.bTarget)
         {
             // FixedUpdate uses Time.deltaTime, which Unity reports as the fixed step inside
             // FixedUpdate, so movement per tick stays constant.
             Vector3 vector = (Vector3) ((this._MoveDirection * this.Speed) * Time.deltaTime);
             base.transform.position += vector;
-            PlayerActor player = Global.GetMainPlayerActor();
+            PlayerActor player = Global.GetPlayerActor();
             if (null != player)
             {
                 // Removed once it is 3 units behind the player on z, so a missed shot does not fly
                 // on forever.
                 if (base.transform.position.z < (player.transform.position.z - 3f))
                 {
-                    this.DoDespawn();
+                    this.OnDespawn();
                 }
             }
         }
@@ -41,30 +41,30 @@ public class EffectGhostTargetAttack : EffectBase
         // Aim is scattered up to 2 units left or right of the target, so repeated shots do not all
         // hit one point.
         position.x = UnityEngine.Random.Range(position.x - 2f, position.x + 2f);
-        this.mTarget = position;
+        this.m_vDestination = position;
         // Speed of zero means "derive it from travel time"; for example a distance of 10 and a
         // Travel_Time of 2 gives a Speed of 5. Once set, a pooled reuse keeps that speed and does
         // not derive it again.
         if (this.Speed == 0f)
         {
-            this.Speed = (this.mTarget - base.transform.position).magnitude / this.Travel_Time;
+            this.Speed = (this.m_vDestination - base.transform.position).magnitude / this.Travel_Time;
         }
         // Direction is fixed here and never recomputed, so the shot does not home in on the
         // target.
-        this._MoveDirection = (this.mTarget - base.transform.position).normalized;
+        this._MoveDirection = (this.m_vDestination - base.transform.position).normalized;
         if (null != base.collider)
         {
             base.collider.enabled = true;
         }
-        this.IsPlay = true;
+        this.bTarget = true;
         // Cleared so an instance reused from the pool takes hits again.
-        this._IsCollision = false;
+        this.bHit = false;
     }
 
     public override void OnTriggerEnter(Collider col)
     {
         // A fence lock sets this flag, and after that the shot ignores any further triggers.
-        if (!this._IsCollision)
+        if (!this.bHit)
         {
             PlayerActor component = col.gameObject.GetComponent<PlayerActor>();
             FenceActor actor2 = col.GetComponent<FenceActor>();
@@ -72,7 +72,7 @@ public class EffectGhostTargetAttack : EffectBase
             {
                 // A parent with a GameActor and one with a BossActor each deal their own damage; a
                 // parent with both deals both.
-                GameActor actor3 = base.mParent.GetComponent<GameActor>();
+                GameActor actor3 = base.TargetCharacter.GetComponent<GameActor>();
                 if (null != actor3)
                 {
                     // Damage is the parent's magic attack plus the atk of its range data when that
@@ -84,10 +84,10 @@ public class EffectGhostTargetAttack : EffectBase
                     }
                     component.DoHitDefence(dmg);
                 }
-                BossActor actor4 = base.mParent.GetComponent<BossActor>();
+                BossActor actor4 = base.TargetCharacter.GetComponent<BossActor>();
                 if (null != actor4)
                 {
-                    DBC_Attribute_BossSkill byId = DBC_Attribute_BossSkill.GetById(base.mID);
+                    DBC_Attribute_BossSkill byId = DBC_Attribute_BossSkill.GetById(base.iSkillID);
                     if (byId != null)
                     {
                         // Boss damage is the boss's base Dmg scaled by the skill row; for example
@@ -104,20 +104,20 @@ public class EffectGhostTargetAttack : EffectBase
             else if (null != actor2)
             {
                 actor2.DoLockOn(base.gameObject);
-                this._IsCollision = true;
+                this.bHit = true;
             }
             // Despawns on any trigger contact, even one that is neither a player nor a fence.
-            this.DoDespawn();
+            this.OnDespawn();
         }
     }
 
-    public override void DoDespawn()
+    public override void OnDespawn()
     {
         // The IsPlay guard makes a repeated despawn (trigger and range check in the same frame)
         // return the particle to the pool only once.
-        if (this.IsPlay)
+        if (this.bTarget)
         {
-            this.IsPlay = false;
+            this.bTarget = false;
             if (null != base.collider)
             {
                 base.collider.enabled = false;
@@ -133,6 +133,6 @@ public class EffectGhostTargetAttack : EffectBase
 
     public override void Despawn()
     {
-        this.DoDespawn();
+        this.OnDespawn();
     }
 }

@@ -14,16 +14,16 @@ public class EffectGhostTargetRotAttack : EffectBase
 
     private void FixedUpdate()
     {
-        if (this.IsPlay)
+        if (this.bTarget)
         {
             Vector3 vector = (Vector3) ((this._MoveDirection * this.Speed) * Time.deltaTime);
             base.transform.position += vector;
-            PlayerActor player = Global.GetMainPlayerActor();
+            PlayerActor player = Global.GetPlayerActor();
             if (null != player)
             {
                 if (base.transform.position.z < (player.transform.position.z - 3f))
                 {
-                    this.DoDespawn();
+                    this.OnDespawn();
                 }
             }
         }
@@ -33,14 +33,14 @@ public class EffectGhostTargetRotAttack : EffectBase
     {
         Vector3 position = target.transform.position;
         position.y += 0.5f;
-        this.mTarget = position;
+        this.m_vDestination = position;
         if (this.Speed == 0f)
         {
             // Zero speed is derived from the time to travel; for example a distance of 12 and a
             // Travel_Time of 3 gives a Speed of 4.
-            this.Speed = (this.mTarget - base.transform.position).magnitude / this.Travel_Time;
+            this.Speed = (this.m_vDestination - base.transform.position).magnitude / this.Travel_Time;
         }
-        this._MoveDirection = (this.mTarget - base.transform.position).normalized;
+        this._MoveDirection = (this.m_vDestination - base.transform.position).normalized;
         // Only the yaw is taken from the flight direction; pitch and roll stay as the prefab set
         // them, so the model does not tilt up or down.
         Vector3 euler = Quaternion.LookRotation(this._MoveDirection).eulerAngles;
@@ -51,14 +51,14 @@ public class EffectGhostTargetRotAttack : EffectBase
         {
             base.collider.enabled = true;
         }
-        this.IsPlay = true;
-        this._IsCollision = false;
+        this.bTarget = true;
+        this.bHit = false;
     }
 
     public override void OnTriggerEnter(Collider col)
     {
         // After a fence lock this flag stops any later trigger from acting.
-        if (!this._IsCollision)
+        if (!this.bHit)
         {
             PlayerActor component = col.gameObject.GetComponent<PlayerActor>();
             FenceActor actor2 = col.GetComponent<FenceActor>();
@@ -66,7 +66,7 @@ public class EffectGhostTargetRotAttack : EffectBase
             {
                 // A GameActor parent and a BossActor parent deal separate damage, and they add up
                 // if both are on the parent.
-                GameActor actor3 = base.mParent.GetComponent<GameActor>();
+                GameActor actor3 = base.TargetCharacter.GetComponent<GameActor>();
                 if (null != actor3)
                 {
                     float dmg = actor3.GetAttr().magic_attack;
@@ -76,10 +76,10 @@ public class EffectGhostTargetRotAttack : EffectBase
                     }
                     component.DoHitDefence(dmg);
                 }
-                BossActor actor4 = base.mParent.GetComponent<BossActor>();
+                BossActor actor4 = base.TargetCharacter.GetComponent<BossActor>();
                 if (null != actor4)
                 {
-                    DBC_Attribute_BossSkill byId = DBC_Attribute_BossSkill.GetById(base.mID);
+                    DBC_Attribute_BossSkill byId = DBC_Attribute_BossSkill.GetById(base.iSkillID);
                     if (byId != null)
                     {
                         // Boss Dmg times the skill's Dmg factor; for example 80 times 2 gives 160.
@@ -95,19 +95,19 @@ public class EffectGhostTargetRotAttack : EffectBase
             else if (null != actor2)
             {
                 actor2.DoLockOn(base.gameObject);
-                this._IsCollision = true;
+                this.bHit = true;
             }
             // Any contact ends the shot, whether or not it hit a player or a fence.
-            this.DoDespawn();
+            this.OnDespawn();
         }
     }
 
-    public override void DoDespawn()
+    public override void OnDespawn()
     {
         // The guard stops a double return to the pool when two paths despawn in one frame.
-        if (this.IsPlay)
+        if (this.bTarget)
         {
-            this.IsPlay = false;
+            this.bTarget = false;
             if (null != base.collider)
             {
                 base.collider.enabled = false;
@@ -123,6 +123,6 @@ public class EffectGhostTargetRotAttack : EffectBase
 
     public override void Despawn()
     {
-        this.DoDespawn();
+        this.OnDespawn();
     }
 }

@@ -13,7 +13,7 @@ public class EffectGhostTimeBomb : EffectBase
 
     private void DoLaunch()
     {
-        PlayerActor player = Global.GetMainPlayerActor();
+        PlayerActor player = Global.GetPlayerActor();
         if (null != player)
         {
             // Only the x distance counts; height and depth are ignored, so the blast acts as a
@@ -21,7 +21,7 @@ public class EffectGhostTimeBomb : EffectBase
             float num = Mathf.Abs((float) (base.transform.position.x - player.transform.position.x));
             if (num < this.mBombRadius)
             {
-                GameActor actor = base.mParent.GetComponent<GameActor>();
+                GameActor actor = base.TargetCharacter.GetComponent<GameActor>();
                 if (null != actor)
                 {
                     // Magic attack plus the range data's atk, for example 30 plus 10 gives 40.
@@ -32,10 +32,10 @@ public class EffectGhostTimeBomb : EffectBase
                     }
                     player.DoHitDefence(magicAttack);
                 }
-                BossActor actor2 = base.mParent.GetComponent<BossActor>();
+                BossActor actor2 = base.TargetCharacter.GetComponent<BossActor>();
                 if (null != actor2)
                 {
-                    DBC_Attribute_BossSkill byId = DBC_Attribute_BossSkill.GetById(base.mID);
+                    DBC_Attribute_BossSkill byId = DBC_Attribute_BossSkill.GetById(base.iSkillID);
                     if (byId != null)
                     {
                         // Boss base Dmg scaled by the skill row's Dmg factor.
@@ -54,15 +54,15 @@ public class EffectGhostTimeBomb : EffectBase
         base.Invoke("Despawn", 1f);
     }
 
-    public override void DoDespawn()
+    public override void OnDespawn()
     {
-        base.IsPlay = false;
+        base.bTarget = false;
         GameParticleManager.Instance.DoDespawnParticle(base.gameObject);
     }
 
     public override void Despawn()
     {
-        this.DoDespawn();
+        this.OnDespawn();
     }
 
     public override void Init(GameObject target, Vector3 pick_pos)
@@ -80,7 +80,7 @@ public class EffectGhostTimeBomb : EffectBase
         this.mLaunchTime = 0f;
         // Reset so a pooled instance can go off again.
         this._IsTimeBomb = false;
-        base.IsPlay = true;
+        base.bTarget = true;
         GameSoundManager.Instance.PlaySceneSE("GhostAttack_Werwolf", false);
     }
 
@@ -90,7 +90,7 @@ public class EffectGhostTimeBomb : EffectBase
 
     private void Update()
     {
-        if (this.IsPlay)
+        if (this.bTarget)
         {
             this.mLaunchTime += Time.deltaTime;
             // Once the flag is set the timer still runs, but the bomb cannot go off a second time.

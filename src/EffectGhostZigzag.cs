@@ -15,21 +15,21 @@ public class EffectGhostZigzag : EffectBase
 
     public override void Despawn()
     {
-        this.DoDespawn();
+        this.OnDespawn();
     }
 
     private void FixedUpdate()
     {
-        if (this.IsPlay)
+        if (this.bTarget)
         {
             Vector3 vector = (Vector3) ((this._MoveDirection * this.Speed) * Time.deltaTime);
             base.transform.position += vector;
-            PlayerActor player = Global.GetMainPlayerActor();
+            PlayerActor player = Global.GetPlayerActor();
             if (null != player)
             {
                 if (base.transform.position.z < (player.transform.position.z - 3f))
                 {
-                    this.DoDespawn();
+                    this.OnDespawn();
                 }
             }
         }
@@ -48,7 +48,7 @@ public class EffectGhostZigzag : EffectBase
         FenceActor actor2 = col.GetComponent<FenceActor>();
         if (null != component)
         {
-            GameActor actor3 = base.mParent.GetComponent<GameActor>();
+            GameActor actor3 = base.TargetCharacter.GetComponent<GameActor>();
             if (null != actor3)
             {
                 float dmg = actor3.GetAttr().magic_attack;
@@ -57,12 +57,12 @@ public class EffectGhostZigzag : EffectBase
                     dmg += actor3.attack_range_data.atk;
                 }
                 component.DoHitDefence(dmg);
-                base._IsCollision = true;
+                base.bHit = true;
             }
-            BossActor actor4 = base.mParent.GetComponent<BossActor>();
+            BossActor actor4 = base.TargetCharacter.GetComponent<BossActor>();
             if (null != actor4)
             {
-                DBC_Attribute_BossSkill byId = DBC_Attribute_BossSkill.GetById(base.mID);
+                DBC_Attribute_BossSkill byId = DBC_Attribute_BossSkill.GetById(base.iSkillID);
                 if (byId != null)
                 {
                     float num2 = actor4.Attribute_Boss.Dmg * byId.Dmg;
@@ -73,21 +73,21 @@ public class EffectGhostZigzag : EffectBase
                         component.GetDebuffManager().AddDebuff(byId.Debuff_Skill, Vector3.zero, null);
                     }
                     component.DoHitDefence(num2);
-                    base._IsCollision = true;
+                    base.bHit = true;
                 }
             }
         }
         else if (null != actor2)
         {
             actor2.DoLockOn(base.gameObject);
-            this._IsCollision = true;
+            this.bHit = true;
         }
-        this.DoDespawn();
+        this.OnDespawn();
     }
 
-    public override void DoDespawn()
+    public override void OnDespawn()
     {
-        if (IsPlay)
+        if (bTarget)
         {
             // The Dummy goes back to its pool before the particle, and the reference is cleared so
             // it is never returned twice.
@@ -96,7 +96,7 @@ public class EffectGhostZigzag : EffectBase
                 GamePoolManager.Instance.Dummy_Pool.Despawn(mDummyObj.transform);
                 mDummyObj = null;
             }
-            IsPlay = false;
+            bTarget = false;
             if (null != base.collider)
             {
                 base.collider.enabled = false;
@@ -113,14 +113,14 @@ public class EffectGhostZigzag : EffectBase
     {
         Vector3 position = target.transform.position;
         position.y += 0.5f;
-        this.mTarget = position;
+        this.m_vDestination = position;
         if (this.Speed == 0f)
         {
             // Zero speed is derived; for example a distance of 9 and a Travel_Time of 3 gives a
             // Speed of 3.
-            this.Speed = (this.mTarget - base.transform.position).magnitude / this.Travel_Time;
+            this.Speed = (this.m_vDestination - base.transform.position).magnitude / this.Travel_Time;
         }
-        this._MoveDirection = (this.mTarget - base.transform.position).normalized;
+        this._MoveDirection = (this.m_vDestination - base.transform.position).normalized;
         if (null != base.collider)
         {
             base.collider.enabled = true;
@@ -142,7 +142,7 @@ public class EffectGhostZigzag : EffectBase
             transform.parent = obj2;
             mDummyObj = obj2.gameObject;
         }
-        this.IsPlay = true;
-        this._IsCollision = false;
+        this.bTarget = true;
+        this.bHit = false;
     }
 }

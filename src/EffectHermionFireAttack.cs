@@ -38,14 +38,14 @@ public class EffectHermionFireAttack : EffectBase
 	// Update is called once per frame
 	void Update ()
 	{
-		if (!isRegist)
+		if (!bTarget)
 			return;
 		
-		Vector3 diff = targetPos - this.transform.position;
+		Vector3 diff = m_vDestination - this.transform.position;
 		Vector3 movePos = (diff.normalized * Time.deltaTime) * Speed;
 		if (movePos.magnitude >= diff.magnitude)
 		{
-			this.transform.position = targetPos;
+			this.transform.position = m_vDestination;
 			SendDamage ();
 			Despawn ();
 		} else
@@ -60,26 +60,26 @@ public class EffectHermionFireAttack : EffectBase
 	/// </summary>
 	protected override void SendDamage ()
 	{
-		if (null == victim)
+		if (null == TargetCharacterToX)
 			return;
 		
-		PlayerActor playerActor = gameObjectOwner.GetComponent<PlayerActor> ();
+		PlayerActor playerActor = TargetCharacter.GetComponent<PlayerActor> ();
 		if (null == playerActor)
 			return;
 
 		Vector3 attachPos = this.transform.position;
-		attachPos.z = victim.transform.position.z - 0.5f;
-		playerActor.AttachHit (victim, attachPos, 2);
+		attachPos.z = TargetCharacterToX.transform.position.z - 0.5f;
+		playerActor.AttachHit (TargetCharacterToX, attachPos, 2);
 		if (m_StunTime)
 		{
-			ActorPart actorPart = victim.GetComponent<ActorPart> ();
+			ActorPart actorPart = TargetCharacterToX.GetComponent<ActorPart> ();
 			// Boss parts and other non-monster victims get the hit effect but never the stun.
 			if (null == actorPart)
 				return;
 			GameActor gameActor = actorPart.parentObject.GetComponent<GameActor> ();
 			if (null == gameActor)
 				return;
-			gameActor.FaintSkill (m_Time);
+			gameActor.HandleStun (m_Time);
 		}
 	}
 

@@ -37,14 +37,14 @@ public class EffectHermionIceAttack : EffectBase
 	// Update is called once per frame
 	void Update ()
 	{
-		if (!isRegist)
+		if (!bTarget)
 			return;
 		
-		Vector3 diff = targetPos - this.transform.position;
+		Vector3 diff = m_vDestination - this.transform.position;
 		Vector3 movePos = (diff.normalized * Time.deltaTime) * Speed;
 		if (movePos.magnitude >= diff.magnitude)
 		{
-			this.transform.position = targetPos;
+			this.transform.position = m_vDestination;
 			SendDamage ();
 			Despawn ();
 		} else
@@ -59,19 +59,19 @@ public class EffectHermionIceAttack : EffectBase
 	/// </summary>
 	protected override void SendDamage ()
 	{
-		if (null == victim)
+		if (null == TargetCharacterToX)
 			return;
 		
-		PlayerActor playerActor = gameObjectOwner.GetComponent<PlayerActor> ();
+		PlayerActor playerActor = TargetCharacter.GetComponent<PlayerActor> ();
 		if (null == playerActor)
 			return;
 
 		Vector3 attachPos = this.transform.position;
-		attachPos.z = victim.transform.position.z - 0.5f;
-		playerActor.AttachHit (victim, attachPos, 1);
+		attachPos.z = TargetCharacterToX.transform.position.z - 0.5f;
+		playerActor.AttachHit (TargetCharacterToX, attachPos, 1);
 		if (m_StunTime)
 		{
-			ActorPart actorPart = victim.GetComponent<ActorPart> ();
+			ActorPart actorPart = TargetCharacterToX.GetComponent<ActorPart> ();
 			// Victims without an ActorPart, such as boss parts, get the hit but no stun.
 			if (null == actorPart)
 				return;

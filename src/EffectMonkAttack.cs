@@ -28,16 +28,16 @@ public class EffectMonkAttack : EffectBase
 		// around the target.
 		if ((diff.magnitude > dir.magnitude))
 		{
-			if ((null == this.gmw))
+			if ((null == this.TargetCharacterToX))
 			{
-				this.Disappear();
+				this.OnDespawn();
 			}
 			else
 			{
 				Vector3 pos = this.gmp;
 				pos.z -= 0.5f;
-				ActorPart ap = this.gmw.GetComponent<ActorPart>();
-				BossPartInfo bpi = this.gmw.GetComponent<BossPartInfo>();
+				ActorPart ap = this.TargetCharacterToX.GetComponent<ActorPart>();
+				BossPartInfo bpi = this.TargetCharacterToX.GetComponent<BossPartInfo>();
 				if ((null != ap))
 				{
 					pos = ap.transform.position;
@@ -51,7 +51,7 @@ public class EffectMonkAttack : EffectBase
 				else
 				{
 					// Execution continues after this call and still reads gmw's transform below.
-					this.Disappear();
+					this.OnDespawn();
 				}
 
 				Quaternion q = Quaternion.identity;
@@ -59,7 +59,7 @@ public class EffectMonkAttack : EffectBase
 				base.transform.rotation = q;
 				base.transform.position = pos;
 				// Parenting makes the stuck effect follow the part as it moves.
-				base.transform.parent = this.gmw.transform;
+				base.transform.parent = this.TargetCharacterToX.transform;
 				this.gmt = false;
 
 				TrailRenderer tr1 = base.GetComponentInChildren<TrailRenderer>();
@@ -85,7 +85,7 @@ public class EffectMonkAttack : EffectBase
 
 	public override void OnStartEffect(string effect)
 	{
-		GameObject part_start = Global.FindChildGameobject(this.gmv, "Bone_Gun_R_Shot");
+		GameObject part_start = Global.FindChildObject(this.TargetCharacter, "Bone_Gun_R_Shot");
 		Vector3 pos = base.transform.position;
 		if ((null != part_start))
 		{
@@ -99,11 +99,11 @@ public class EffectMonkAttack : EffectBase
 	/// <summary>
 	/// Undoes the slow on whichever actor or boss owns the hit part before returning to the base.
 	/// </summary>
-	public override void Disappear()
+	public override void OnDespawn()
 	{
-		if (null != this.gmw)
+		if (null != this.TargetCharacterToX)
 		{
-			ActorPart ap = this.gmw.GetComponent<ActorPart>();
+			ActorPart ap = this.TargetCharacterToX.GetComponent<ActorPart>();
 			if ((null != ap))
 			{
 				GameActor ga = ap.parentObject.GetComponent<GameActor>();
@@ -114,7 +114,7 @@ public class EffectMonkAttack : EffectBase
 			}
 			else
 			{
-				BossPartInfo bpi = this.gmw.GetComponent<BossPartInfo>();
+				BossPartInfo bpi = this.TargetCharacterToX.GetComponent<BossPartInfo>();
 				if (null != bpi)
 				{
 					BossActor ba = bpi.parentObject.GetComponent<BossActor>();
@@ -132,11 +132,11 @@ public class EffectMonkAttack : EffectBase
 			tr.enabled = true;
 		}
 	
-		base.Disappear();
+		base.OnDespawn();
 	}
 
 	public override void Despawn()
 	{
-		this.Disappear();
+		this.OnDespawn();
 	}
 }

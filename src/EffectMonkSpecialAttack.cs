@@ -10,7 +10,7 @@ public class EffectMonkSpecialAttack : EffectBase
 	/// </summary>
 	public override void OnTriggerEnter(Collider other)
 	{
-		PlayerActor pa = this.gmv.GetComponent<PlayerActor>();
+		PlayerActor pa = this.TargetCharacter.GetComponent<PlayerActor>();
 		if ((null == pa)) return;
 		
 		DBC_Attribute_Skill attr = DBC_Attribute_Skill.GetById(this.gms);
@@ -22,22 +22,22 @@ public class EffectMonkSpecialAttack : EffectBase
 			attr.MainTarget_Dmg);
 		
 		// Damage goes to gmw, not to the collider that was entered.
-		ActorPart ap = this.gmw.GetComponent<ActorPart>();
+		ActorPart ap = this.TargetCharacterToX.GetComponent<ActorPart>();
 		if ((null != ap))
 		{
 			GameActor ga = ap.parentObject.GetComponent<GameActor>();
 			if ((null != ga))
 			{
-				ga.Damage(dmg, base.transform.position, ap.bHead);
+				ga.OnDamage(dmg, base.transform.position, ap.bHead);
 			}
 		}
-		BossPartInfo bpi = this.gmw.GetComponent<BossPartInfo>();
+		BossPartInfo bpi = this.TargetCharacterToX.GetComponent<BossPartInfo>();
 		if ((null != bpi))
 		{
 			BossActor ba = bpi.parentObject.GetComponent<BossActor>();
 			if ((null != ba))
 			{
-				ba.Damage(dmg, base.transform.position, bpi.bWeakPoint);
+				ba.OnHit(dmg, base.transform.position, bpi.bWeakPoint);
 			}
 		}
 
@@ -78,7 +78,7 @@ public class EffectMonkSpecialAttack : EffectBase
 		// Removed once it travels past z = 2.
 		if (base.transform.position.z > 2.0f)
 		{
-			this.Disappear();
+			this.OnDespawn();
 		}
 	}
 

@@ -11,7 +11,7 @@ public class EffectPetDirectionSkill : EffectBase
 
     public override void Despawn()
     {
-        this.DoDespawn();
+        this.OnDespawn();
     }
 
     private void Start()
@@ -20,7 +20,7 @@ public class EffectPetDirectionSkill : EffectBase
 
     private void Update()
     {
-        if (this.IsPlay)
+        if (this.bTarget)
         {
             // The collider is turned back on every frame while playing, so the 0.3 second cooldown
             // set on a hit lasts at most one frame.
@@ -37,7 +37,7 @@ public class EffectPetDirectionSkill : EffectBase
             // initialized.
             if (num > 30f)
             {
-                this.DoDespawn();
+                this.OnDespawn();
             }
         }
     }
@@ -49,7 +49,7 @@ public class EffectPetDirectionSkill : EffectBase
 
     public override void OnTriggerEnter(Collider col)
     {
-        DBC_Attribute_PetSkill byId = DBC_Attribute_PetSkill.GetById(base.mID);
+        DBC_Attribute_PetSkill byId = DBC_Attribute_PetSkill.GetById(base.iSkillID);
         if (byId != null)
         {
             ActorPart component = col.gameObject.GetComponent<ActorPart>();
@@ -58,7 +58,7 @@ public class EffectPetDirectionSkill : EffectBase
                 GameActor actor2 = component.parentObject.GetComponent<GameActor>();
                 if (null != actor2)
                 {
-                    actor2.DoHitDefence(byId.Dmg, base.transform.position, component.bHead);
+                    actor2.OnDamage(byId.Dmg, base.transform.position, component.bHead);
                     GameParticleManager.Instance.DoPlayParticle(byId.Skill_Hit_Effect, base.transform.position);
                 }
             }
@@ -68,7 +68,7 @@ public class EffectPetDirectionSkill : EffectBase
                 BossActor actor3 = info2.mParent.GetComponent<BossActor>();
                 if (null != actor3)
                 {
-                    actor3.DoHitDefence(byId.Dmg, base.transform.position, info2.bWeakPoint);
+                    actor3.OnHit(byId.Dmg, base.transform.position, info2.bWeakPoint);
                     GameParticleManager.Instance.DoPlayParticle(byId.Skill_Hit_Effect, base.transform.position);
                 }
             }
@@ -80,11 +80,11 @@ public class EffectPetDirectionSkill : EffectBase
         base.Invoke("ColliderOn", 0.3f);
     }
 
-    public override void DoDespawn()
+    public override void OnDespawn()
     {
-        if (this.IsPlay)
+        if (this.bTarget)
         {
-            this.IsPlay = false;
+            this.bTarget = false;
             base.collider.enabled = false;
             GameParticleManager.Instance.DoDespawnParticle(base.gameObject);
         }
@@ -92,7 +92,7 @@ public class EffectPetDirectionSkill : EffectBase
 
     public override void DoInit(GameObject target, Vector3 pick_pos)
     {
-        this.IsPlay = true;
+        this.bTarget = true;
 
         base.collider.enabled = true;
 

@@ -8,20 +8,20 @@ public class EffectPetShot : EffectBase
 {
     public override void Despawn()
     {
-        this.DoDespawn();
+        this.OnDespawn();
     }
 
-    public override void DoDespawn()
+    public override void OnDespawn()
     {
         GameParticleManager.Instance.DoDespawnParticle(base.gameObject);
     }
 
-    protected override void DoHit()
+    protected override void SendDamage()
     {
-        GameActor actor = this.mTargetObj.GetComponent<GameActor>();
+        GameActor actor = this.TargetCharacterToX.GetComponent<GameActor>();
         if (null != actor)
         {
-            PetActor parent = this.mParent.GetComponent<PetActor>();
+            PetActor parent = this.TargetCharacter.GetComponent<PetActor>();
             if (null != parent)
             {
                 int dmg = parent._PetAttribute.Dmg;
@@ -29,27 +29,27 @@ public class EffectPetShot : EffectBase
                 // integer; for example 50 plus 7.9 gives 57.
                 int value = (int) PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.Pet_Attack, dmg);
                 dmg += value;
-                actor.DoHitDefence(dmg, base.transform.position, false);
+                actor.OnDamage(dmg, base.transform.position, false);
                 GameParticleManager.Instance.DoPlayParticle(parent._PetAttribute.Hit_Effect, base.transform.position);
             }
         }
-        BossActor boss = this.mTargetObj.GetComponent<BossActor>();
+        BossActor boss = this.TargetCharacterToX.GetComponent<BossActor>();
         if (null != boss)
         {
-            PetActor pet = this.mParent.GetComponent<PetActor>();
+            PetActor pet = this.TargetCharacter.GetComponent<PetActor>();
             if (null != pet)
             {
                 int num4 = pet._PetAttribute.Dmg;
                 int num5 = (int) PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.Pet_Attack, num4);
                 num4 += num5;
-                boss.DoHitDefence(num4, base.transform.position, false);
+                boss.OnHit(num4, base.transform.position, false);
                 GameParticleManager.Instance.DoPlayParticle(pet._PetAttribute.Hit_Effect, base.transform.position);
             }
         }
         // IsPlay is cleared before despawning because this class's DoDespawn has no guard of its
         // own.
-        this.IsPlay = false;
-        this.DoDespawn();
+        this.bTarget = false;
+        this.OnDespawn();
     }
 
     protected override void OnArrive()
@@ -63,16 +63,16 @@ public class EffectPetShot : EffectBase
 
     private void Update()
     {
-        if (this.IsPlay)
+        if (this.bTarget)
         {
-            Vector3 vector = this.mTargetObj.transform.position - base.transform.position;
+            Vector3 vector = this.TargetCharacterToX.transform.position - base.transform.position;
             Vector3 vector2 = (Vector3) ((vector.normalized * this.Speed) * Time.smoothDeltaTime);
             // The shot snaps onto the target once this frame's step would pass it, so it never
             // overshoots.
             if (vector2.magnitude > vector.magnitude)
             {
                 // It snaps to mTarget, which this class never sets, not to the moving target.
-                base.transform.position = this.mTarget;
+                base.transform.position = this.m_vDestination;
                 this.DoHit();
             }
             else

@@ -8,38 +8,38 @@ public class EffectPetTargetSkill : EffectBase
 {
     public override void Despawn()
     {
-        this.DoDespawn();
+        this.OnDespawn();
     }
 
-    protected override void DoHit()
+    protected override void SendDamage()
     {
-        DBC_Attribute_PetSkill byId = DBC_Attribute_PetSkill.GetById(base.mID);
+        DBC_Attribute_PetSkill byId = DBC_Attribute_PetSkill.GetById(base.iSkillID);
         if (byId != null)
         {
             Type_PetSkillFactor skill_Factor = (Type_PetSkillFactor) byId.Skill_Factor;
-            ActorPart component = this.mTargetObj.GetComponent<ActorPart>();
+            ActorPart component = this.TargetCharacterToX.GetComponent<ActorPart>();
             if (null != component)
             {
                 GameActor actor2 = component.parentObject.GetComponent<GameActor>();
                 if (null != actor2)
                 {
-                    actor2.DoHitDefence(byId.Dmg, base.transform.position, component.bHead);
+                    actor2.OnDamage(byId.Dmg, base.transform.position, component.bHead);
                     GameParticleManager.Instance.DoPlayParticle(byId.Skill_Hit_Effect, base.transform.position);
                     // Only the TargetAttack factor stuns; monsters use DoStun and bosses use
                     // OnStun, each given 3000.
                     if (skill_Factor == Type_PetSkillFactor.TargetAttack)
                     {
-                        actor2.DoStun(3000);
+                        actor2.HandleStun(3000);
                     }
                 }
             }
-            BossPartInfo info2 = this.mTargetObj.GetComponent<BossPartInfo>();
+            BossPartInfo info2 = this.TargetCharacterToX.GetComponent<BossPartInfo>();
             if (null != info2)
             {
                 BossActor actor3 = info2.mParent.GetComponent<BossActor>();
                 if (null != actor3)
                 {
-                    actor3.DoHitDefence(byId.Dmg, base.transform.position, info2.bWeakPoint);
+                    actor3.OnHit(byId.Dmg, base.transform.position, info2.bWeakPoint);
                     GameParticleManager.Instance.DoPlayParticle(byId.Skill_Hit_Effect, base.transform.position);
                     if (skill_Factor == Type_PetSkillFactor.TargetAttack)
                     {
@@ -49,14 +49,14 @@ public class EffectPetTargetSkill : EffectBase
             }
         }
         // Despawns even when no skill row is found, so a missing id still ends the effect.
-        this.DoDespawn();
+        this.OnDespawn();
     }
 
-    public override void DoDespawn()
+    public override void OnDespawn()
     {
-        if (this.IsPlay)
+        if (this.bTarget)
         {
-            this.IsPlay = false;
+            this.bTarget = false;
             if (null != base.collider)
             {
                 base.collider.enabled = false;
@@ -76,18 +76,18 @@ public class EffectPetTargetSkill : EffectBase
         // live object position instead.
         Vector3 position = target.transform.position;
         position.y += 0.5f;
-        this.mTarget = position;
-        this.mTargetObj = target;
+        this.m_vDestination = position;
+        this.TargetCharacterToX = target;
         if (this.Speed == 0f)
         {
             // Zero speed is derived from Travel_Time, using the distance at launch.
-            this.Speed = (this.mTarget - base.transform.position).magnitude / this.Travel_Time;
+            this.Speed = (this.m_vDestination - base.transform.position).magnitude / this.Travel_Time;
         }
         if (null != base.collider)
         {
             base.collider.enabled = true;
         }
-        this.IsPlay = true;
+        this.bTarget = true;
     }
 
     protected override void OnArrive()
@@ -101,18 +101,18 @@ public class EffectPetTargetSkill : EffectBase
 
     private void Update()
     {
-        if (this.IsPlay)
+        if (this.bTarget)
         {
             if ((base.collider != null) && !base.collider.enabled)
             {
                 base.collider.enabled = true;
             }
-            Vector3 vector = this.mTargetObj.transform.position - base.transform.position;
+            Vector3 vector = this.TargetCharacterToX.transform.position - base.transform.position;
             Vector3 vector2 = (Vector3) ((vector.normalized * this.Speed) * Time.smoothDeltaTime);
             // Uses >= so a step of exactly the remaining distance also counts as arriving.
             if (vector2.magnitude >= vector.magnitude)
             {
-                base.transform.position = this.mTargetObj.transform.position;
+                base.transform.position = this.TargetCharacterToX.transform.position;
                 this.DoHit();
             }
             else

@@ -8,7 +8,7 @@ public class EffectPetTwistSkill : EffectBase
 {
     public override void Despawn()
     {
-        this.DoDespawn();
+        this.OnDespawn();
     }
 
     public override void Init(GameObject target, Vector3 pick_pos)
@@ -20,24 +20,24 @@ public class EffectPetTwistSkill : EffectBase
     {
         Vector3 position = target.transform.position;
         position.y += 0.5f;
-        this.mTarget = position;
-        this.mTargetObj = target;
+        this.m_vDestination = position;
+        this.TargetCharacterToX = target;
         // Zero speed is derived from the distance at launch, for example 6 divided by a
         // Travel_Time of 2 gives 3.
         if (this.Speed == 0f)
         {
-            this.Speed = (this.mTarget - base.transform.position).magnitude / this.Travel_Time;
+            this.Speed = (this.m_vDestination - base.transform.position).magnitude / this.Travel_Time;
         }
         if (null != base.collider)
         {
             base.collider.enabled = true;
         }
-        this.IsPlay = true;
+        this.bTarget = true;
     }
 
     public override void OnTriggerEnter(Collider col)
     {
-        DBC_Attribute_PetSkill byId = DBC_Attribute_PetSkill.GetById(base.mID);
+        DBC_Attribute_PetSkill byId = DBC_Attribute_PetSkill.GetById(base.iSkillID);
         if (byId != null)
         {
             ActorPart component = col.gameObject.GetComponent<ActorPart>();
@@ -46,7 +46,7 @@ public class EffectPetTwistSkill : EffectBase
                 GameActor actor2 = component.parentObject.GetComponent<GameActor>();
                 if (null != actor2)
                 {
-                    actor2.DoHitDefence(byId.Dmg, base.transform.position, component.bHead);
+                    actor2.OnDamage(byId.Dmg, base.transform.position, component.bHead);
                     GameParticleManager.Instance.DoPlayParticle(byId.Skill_Hit_Effect, base.transform.position);
                 }
             }
@@ -56,7 +56,7 @@ public class EffectPetTwistSkill : EffectBase
                 BossActor actor3 = info2.mParent.GetComponent<BossActor>();
                 if (null != actor3)
                 {
-                    actor3.DoHitDefence(byId.Dmg, base.transform.position, info2.bWeakPoint);
+                    actor3.OnHit(byId.Dmg, base.transform.position, info2.bWeakPoint);
                     GameParticleManager.Instance.DoPlayParticle(byId.Skill_Hit_Effect, base.transform.position);
                 }
             }
@@ -77,11 +77,11 @@ public class EffectPetTwistSkill : EffectBase
         this.DoColliderOn();
     }
 
-    public override void DoDespawn()
+    public override void OnDespawn()
     {
-        if (this.IsPlay)
+        if (this.bTarget)
         {
-            this.IsPlay = false;
+            this.bTarget = false;
             if (null != base.collider)
             {
                 base.collider.enabled = false;
@@ -96,21 +96,21 @@ public class EffectPetTwistSkill : EffectBase
 
     private void Update()
     {
-        if (this.IsPlay)
+        if (this.bTarget)
         {
             // The collider is turned on again every frame, which cuts the hit cooldown short.
             if (!base.collider.enabled)
             {
                 base.collider.enabled = true;
             }
-            Vector3 vector = this.mTargetObj.transform.position - base.transform.position;
+            Vector3 vector = this.TargetCharacterToX.transform.position - base.transform.position;
             Vector3 vector2 = (Vector3) ((vector.normalized * this.Speed) * Time.smoothDeltaTime);
             if (vector2.magnitude >= vector.magnitude)
             {
-                base.transform.position = this.mTargetObj.transform.position;
+                base.transform.position = this.TargetCharacterToX.transform.position;
                 // On arrival the effect only despawns; all damage comes from the trigger contacts
                 // on the way.
-                this.DoDespawn();
+                this.OnDespawn();
             }
             else
             {

@@ -36,7 +36,7 @@ public class EffectPriestAttack : EffectBase
 
 	public override void OnStartEffect(string effect)
 	{
-		GameObject part_start = Global.FindChildGameobject(this.gmv, "Bone_Gun_R_Shot");
+		GameObject part_start = Global.FindChildObject(this.TargetCharacter, "Bone_Gun_R_Shot");
 		Vector3 pos = base.transform.position;
 		if ((null != part_start))
 		{

@@ -20,13 +20,13 @@ public class EffectPriestFenceMover : EffectBase
 			return;
 		}
 
-		Vector3 dir = this.gmw.transform.position - base.transform.position;
+		Vector3 dir = this.TargetCharacterToX.transform.position - base.transform.position;
 		Vector3 diff = dir.normalized * this.Speed * Time.smoothDeltaTime;
 		
 		if ((diff.magnitude >= dir.magnitude))
 		{
 			// Target position is read every frame, so a moving fence point is followed.
-			base.transform.position = this.gmw.transform.position;
+			base.transform.position = this.TargetCharacterToX.transform.position;
 			this.OnArrive();
 		}
 		else
@@ -40,7 +40,7 @@ public class EffectPriestFenceMover : EffectBase
 	/// </summary>
 	public override void Init(GameObject target, Vector3 pick_pos)
 	{
-		this.gmw = target;
+		this.TargetCharacterToX = target;
 		this.gmp = pick_pos;
 		this.gmt = true;
 		if ((null != base.collider))
@@ -52,10 +52,10 @@ public class EffectPriestFenceMover : EffectBase
 
 	protected override void OnArrive()
 	{
-		PlayerST23 ps = this.gmv.GetComponent<PlayerST23>();
+		PlayerST23 ps = this.TargetCharacter.GetComponent<PlayerST23>();
 		if ((null != ps))
 		{
-			GameObject fence = ps.GetNextTarget(this.gmw);
+			GameObject fence = ps.GetNextTarget(this.TargetCharacterToX);
 			// No next fence means the path ended: the fence is removed and this effect despawned.
 			if ((null == fence))
 			{
@@ -64,14 +64,14 @@ public class EffectPriestFenceMover : EffectBase
 			}
 			else
 			{
-				this.gmw = fence;
+				this.TargetCharacterToX = fence;
 			}
 		}
 	}
 
 	public override void OnTriggerEnter(Collider other)
 	{
-		PlayerActor pa = this.gmv.GetComponent<PlayerActor>();
+		PlayerActor pa = this.TargetCharacter.GetComponent<PlayerActor>();
 
 		Vector3 pos = base.transform.position;
 		if ((null != pa))
@@ -94,7 +94,7 @@ public class EffectPriestFenceMover : EffectBase
 					{
 						reduce = pa.GetReduceValue(nd.NPC_Type, ap.bHead);
 					}
-					ga.Damage(reduce, hit_pos, ap.bHead);
+					ga.OnDamage(reduce, hit_pos, ap.bHead);
 					pa.CheckFixedEquipEffect(ga.gameObject, hit_pos);
 				}
 			}
@@ -104,7 +104,7 @@ public class EffectPriestFenceMover : EffectBase
 				if ((null != ba))
 				{
 					int reduce = pa.GetReduceValue(ba.Attribute_Boss.Entity_Type, bpi.bWeakPoint);
-					ba.Damage(reduce, hit_pos, bpi.bWeakPoint);
+					ba.OnHit(reduce, hit_pos, bpi.bWeakPoint);
 					pa.CheckFixedEquipEffect(ba.gameObject, hit_pos);
 				}
 			}

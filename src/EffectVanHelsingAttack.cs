@@ -32,19 +32,19 @@ public class EffectVanHelsingAttack : EffectBase
 		float dt = Time.deltaTime;
 		// Outside the tutorial's START step unscaled time is used, so the shot keeps moving while
 		// the game is slowed or paused.
-		if ((GameTutorialStep.START != GameTutorialManager.Get.GetCurrentState()))
+		if ((Type_Tutorial.TutoStart != GameTutorialManager.Get.GetCurrentState()))
 		{
-			dt = RealTime.DeltaTime;
+			dt = RealTime.deltaTime;
 		}
 		
-		if (gmw != null)
+		if (TargetCharacterToX != null)
 		{
-			Vector3 dir = this.gmw.transform.position - base.transform.position;
+			Vector3 dir = this.TargetCharacterToX.transform.position - base.transform.position;
 			Vector3 diff = dir.normalized * this.Speed * dt;
 			
 			if ((diff.magnitude >= dir.magnitude))
 			{
-				base.transform.position = this.gmw.transform.position;
+				base.transform.position = this.TargetCharacterToX.transform.position;
 				gmt = false;
 				this.OnArrive();
 			}
@@ -60,7 +60,7 @@ public class EffectVanHelsingAttack : EffectBase
 			// Untargeted shots are removed past z = 1.
 			if (base.transform.position.z > 1.0f)
 			{
-				this.Disappear();
+				this.OnDespawn();
 			}
 		}
 	}
@@ -73,7 +73,7 @@ public class EffectVanHelsingAttack : EffectBase
 		gmt = true;
 
 		// The collider is only on for untargeted shots; homed shots resolve in OnArrive.
-		if (gmw == null)
+		if (TargetCharacterToX == null)
 		{
 			base.collider.enabled = true;	
 		}
@@ -81,8 +81,8 @@ public class EffectVanHelsingAttack : EffectBase
 		{
 			base.collider.enabled = false;
 			int randVal = UnityEngine.Random.Range(0, 1000);
-			RescueActor pa = gmw.GetComponent<RescueActor>();
-			ActorPart[] parts = gmw.GetComponentsInChildren<ActorPart>();
+			RescueActor pa = TargetCharacterToX.GetComponent<RescueActor>();
+			ActorPart[] parts = TargetCharacterToX.GetComponentsInChildren<ActorPart>();
 			// Out of 1000: roll 0..700 picks the head (about 70%), 1000 for rescue actors always
 			// picks the head.
 			int chance = 700;
@@ -93,7 +93,7 @@ public class EffectVanHelsingAttack : EffectBase
 
 			if (parts.Length == 1)
 			{
-				gmw = parts[0].gameObject;
+				TargetCharacterToX = parts[0].gameObject;
 			}
 			else
 			{
@@ -102,7 +102,7 @@ public class EffectVanHelsingAttack : EffectBase
 					// An active shield blocks: it is taken before head or body.
 					if (p.bShield && p.collider.enabled)
 					{
-						gmw = p.gameObject;
+						TargetCharacterToX = p.gameObject;
 						break;
 					}
 
@@ -112,14 +112,14 @@ public class EffectVanHelsingAttack : EffectBase
 					{
 						if (p.bHead)
 						{
-							gmw = p.gameObject;
+							TargetCharacterToX = p.gameObject;
 						}
 					}
 					else
 					{
 						if (!p.bHead)
 						{
-							gmw = p.gameObject;
+							TargetCharacterToX = p.gameObject;
 						}
 					}
 				}
@@ -127,38 +127,38 @@ public class EffectVanHelsingAttack : EffectBase
 
 			// Boss parts use < while actor parts use <=, so at randVal == chance the two pick
 			// differently.
-			BossPartInfo[] parts2 = gmw.GetComponentsInChildren<BossPartInfo>();
+			BossPartInfo[] parts2 = TargetCharacterToX.GetComponentsInChildren<BossPartInfo>();
 			foreach (BossPartInfo p in parts2)
 			{
 				if (randVal < chance)
 				{
 					if (p.bWeakPoint)
 					{
-						gmw = p.gameObject;
+						TargetCharacterToX = p.gameObject;
 					}
 				}
 				else
 				{
 					if (!p.bWeakPoint)
 					{
-						gmw = p.gameObject;
+						TargetCharacterToX = p.gameObject;
 					}
 				}
 			}
 		}
 
-		if (null != gmw)
+		if (null != TargetCharacterToX)
 		{
-			Vector3 pos = gmw.transform.position;
+			Vector3 pos = TargetCharacterToX.transform.position;
 			pos.z -= 0.5f;
 			TargetParticle = GameParticleManager.Instance.SpawnParticle("Target", pos);
-			TargetParticle.transform.parent = gmw.transform;
+			TargetParticle.transform.parent = TargetCharacterToX.transform;
 		}
 	}
 
 	public override void OnStartEffect(string effect)
 	{
-		GameObject part_start = Global.FindChildGameobject(gmv, "Bone_Gun_R_Shot");
+		GameObject part_start = Global.FindChildObject(TargetCharacter, "Bone_Gun_R_Shot");
 		Vector3 pos = base.transform.position;
 		if ((null != part_start))
 		{
@@ -172,7 +172,7 @@ public class EffectVanHelsingAttack : EffectBase
 	{
 		if (null == other.gameObject)	return;
 
-		gmw = other.gameObject;
+		TargetCharacterToX = other.gameObject;
 		gmt = false;
 
 		OnArrive();
@@ -184,7 +184,7 @@ public class EffectVanHelsingAttack : EffectBase
 		// StunChance is out of 100000; e.g. 25000 stuns when the roll is 0..25000, about 25%.
 		int randVal = UnityEngine.Random.Range(0, 100000);
 
-		ActorPart ap = gmw.GetComponent<ActorPart>();
+		ActorPart ap = TargetCharacterToX.GetComponent<ActorPart>();
 		if ((null != ap))
 		{
 			GameActor ga = ap.parentObject.GetComponent<GameActor>();
@@ -192,11 +192,11 @@ public class EffectVanHelsingAttack : EffectBase
 			{
 				if (randVal <= StunChance)
 				{
-					ga.Stun(StunTime);
+					ga.HandleStun(StunTime);
 				}
 			}
 		}
-		BossPartInfo bpi = gmw.GetComponent<BossPartInfo>();
+		BossPartInfo bpi = TargetCharacterToX.GetComponent<BossPartInfo>();
 		if ((null != bpi))
 		{
 			BossActor ba = bpi.parentObject.GetComponent<BossActor>();
@@ -214,14 +214,14 @@ public class EffectVanHelsingAttack : EffectBase
 			base.collider.enabled = false;
 		}
 		gmt = false;
-		this.Disappear();
+		this.OnDespawn();
 	}
 
-	public override void Disappear()
+	public override void OnDespawn()
 	{
 		// The target marker is parented to the target, so it must be despawned here or it stays on
 		// the enemy.
-		base.Disappear();
+		base.OnDespawn();
 
 		if (null != TargetParticle)
 		{
@@ -232,6 +232,6 @@ public class EffectVanHelsingAttack : EffectBase
 	
 	public override void Despawn()
 	{
-		this.Disappear();
+		this.OnDespawn();
 	}
 }

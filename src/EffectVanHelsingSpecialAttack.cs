@@ -21,19 +21,19 @@ public class EffectVanHelsingSpecialAttack : EffectBase
 		}
 
 		float dt = Time.deltaTime;
-		if ((GameTutorialStep.START != GameTutorialManager.Get.GetCurrentState()))
+		if ((Type_Tutorial.TutoStart != GameTutorialManager.Get.GetCurrentState()))
 		{
-			dt = RealTime.DeltaTime;
+			dt = RealTime.deltaTime;
 		}
 
-		if (gmw != null)
+		if (TargetCharacterToX != null)
 		{
-			Vector3 dir = this.gmw.transform.position - base.transform.position;
+			Vector3 dir = this.TargetCharacterToX.transform.position - base.transform.position;
 			Vector3 diff = dir.normalized * this.Speed * dt;
 			
 			if ((diff.magnitude >= dir.magnitude))
 			{
-				base.transform.position = this.gmw.transform.position;
+				base.transform.position = this.TargetCharacterToX.transform.position;
 				gmt = false;
 				this.OnArrive();
 			}
@@ -48,7 +48,7 @@ public class EffectVanHelsingSpecialAttack : EffectBase
 			base.transform.position += diff;
 			if (base.transform.position.z > 1.0f)
 			{
-				this.Disappear();
+				this.OnDespawn();
 			}
 		}
 	}
@@ -57,9 +57,9 @@ public class EffectVanHelsingSpecialAttack : EffectBase
 	{
 		// base.Init is not called; only gmt and gmw are set here.
 		gmt = true;
-		gmw = target;
+		TargetCharacterToX = target;
 
-		if (gmw == null)
+		if (TargetCharacterToX == null)
 		{
 			base.collider.enabled = true;	
 		}
@@ -67,8 +67,8 @@ public class EffectVanHelsingSpecialAttack : EffectBase
 		{
 			base.collider.enabled = false;
 			int randVal = UnityEngine.Random.Range(0, 1000);
-			RescueActor pa = gmw.GetComponent<RescueActor>();
-			ActorPart[] parts = gmw.GetComponentsInChildren<ActorPart>();
+			RescueActor pa = TargetCharacterToX.GetComponent<RescueActor>();
+			ActorPart[] parts = TargetCharacterToX.GetComponentsInChildren<ActorPart>();
 			// Out of 1000: rolls 0..800 aim at the head; rescue actors always.
 			int chance = 800;
 			if (null != pa)
@@ -78,7 +78,7 @@ public class EffectVanHelsingSpecialAttack : EffectBase
 
 			if (parts.Length == 1)
 			{
-				gmw = parts[0].gameObject;
+				TargetCharacterToX = parts[0].gameObject;
 			}
 			else
 			{
@@ -88,34 +88,34 @@ public class EffectVanHelsingSpecialAttack : EffectBase
 					{
 						if (p.bHead)
 						{
-							gmw = p.gameObject;
+							TargetCharacterToX = p.gameObject;
 						}
 					}
 					else
 					{
 						if (!p.bHead)
 						{
-							gmw = p.gameObject;
+							TargetCharacterToX = p.gameObject;
 						}
 					}
 				}
 			}
 
-			BossPartInfo[] parts2 = gmw.GetComponentsInChildren<BossPartInfo>();
+			BossPartInfo[] parts2 = TargetCharacterToX.GetComponentsInChildren<BossPartInfo>();
 			foreach (BossPartInfo p in parts2)
 			{
 				if (randVal < chance)
 				{
 					if (p.bWeakPoint)
 					{
-						gmw = p.gameObject;
+						TargetCharacterToX = p.gameObject;
 					}
 				}
 				else
 				{
 					if (!p.bWeakPoint)
 					{
-						gmw = p.gameObject;
+						TargetCharacterToX = p.gameObject;
 					}
 				}
 			}
@@ -124,7 +124,7 @@ public class EffectVanHelsingSpecialAttack : EffectBase
 
 	public override void OnStartEffect(string effect)
 	{
-		GameObject part_start = Global.FindChildGameobject(this.gmv, "Bone_Gun_R_Shot");
+		GameObject part_start = Global.FindChildObject(this.TargetCharacter, "Bone_Gun_R_Shot");
 		Vector3 pos = base.transform.position;
 		if ((null != part_start))
 		{
@@ -137,7 +137,7 @@ public class EffectVanHelsingSpecialAttack : EffectBase
 	{
 		if (null == other.gameObject)	return;
 
-		gmw = other.gameObject;
+		TargetCharacterToX = other.gameObject;
 		gmt = false;
 
 		OnArrive();
@@ -145,7 +145,7 @@ public class EffectVanHelsingSpecialAttack : EffectBase
 	
 	protected override void OnArrive()
 	{
-		PlayerActor pa = this.gmv.GetComponent<PlayerActor>();
+		PlayerActor pa = this.TargetCharacter.GetComponent<PlayerActor>();
 		// Returning early leaves the effect alive with gmt already false.
 		if ((null == pa)) return;
 
@@ -164,22 +164,22 @@ public class EffectVanHelsingSpecialAttack : EffectBase
 		// Artifact bonus is added to the base damage, e.g. 100 base with a 20 bonus deals 120.
 		dmg += sub;
 
-		ActorPart ap = gmw.GetComponent<ActorPart>();
+		ActorPart ap = TargetCharacterToX.GetComponent<ActorPart>();
 		if ((null != ap))
 		{
 			GameActor ga = ap.parentObject.GetComponent<GameActor>();
 			if ((null != ga))
 			{
-				ga.Damage(dmg, base.transform.position, ap.bHead);
+				ga.OnDamage(dmg, base.transform.position, ap.bHead);
 			}
 		}
-		BossPartInfo bpi = gmw.GetComponent<BossPartInfo>();
+		BossPartInfo bpi = TargetCharacterToX.GetComponent<BossPartInfo>();
 		if ((null != bpi))
 		{
 			BossActor ba = bpi.parentObject.GetComponent<BossActor>();
 			if ((null != ba))
 			{
-				ba.Damage(dmg, base.transform.position, bpi.bWeakPoint);
+				ba.OnHit(dmg, base.transform.position, bpi.bWeakPoint);
 			}
 		}
 
@@ -188,6 +188,6 @@ public class EffectVanHelsingSpecialAttack : EffectBase
 			base.collider.enabled = false;
 		}
 		gmt = false;
-		this.Disappear();
+		this.OnDespawn();
 	}
 }

@@ -47,7 +47,7 @@ public class EffectVictoriaSpecialAttack : EffectBase
 			}
 			else
 			{
-				this.Disappear();
+				this.OnDespawn();
 			}
 		}
 		else
@@ -85,7 +85,7 @@ public class EffectVictoriaSpecialAttack : EffectBase
 	
 	public override void OnStartEffect(string effect)
 	{
-		GameObject part_start = Global.FindChildGameobject(this.gmv, "Bone_Gun_R_Shot");
+		GameObject part_start = Global.FindChildObject(this.TargetCharacter, "Bone_Gun_R_Shot");
 		Vector3 pos = base.transform.position;
 		if ((null != part_start))
 		{
@@ -96,7 +96,7 @@ public class EffectVictoriaSpecialAttack : EffectBase
 	
 	public override void OnTriggerEnter(Collider other)
 	{
-		PlayerActor pa = this.gmv.GetComponent<PlayerActor>();
+		PlayerActor pa = this.TargetCharacter.GetComponent<PlayerActor>();
 		if ((null == pa)) return;
 		
 		DBC_Attribute_Skill attr = DBC_Attribute_Skill.GetById(this.gms);
@@ -127,7 +127,7 @@ public class EffectVictoriaSpecialAttack : EffectBase
 				GameActor ga = ap.parentObject.GetComponent<GameActor>();
 				if ((null != ga))
 				{
-					ga.Damage(dmg, base.transform.position, ap.bHead);
+					ga.OnDamage(dmg, base.transform.position, ap.bHead);
 					pa.CheckFixedEquipEffect(ga.gameObject, base.transform.position);
 				}
 			}
@@ -139,7 +139,7 @@ public class EffectVictoriaSpecialAttack : EffectBase
 			if ((null != ba))
 			{
 				pa.CheckFixedEquipEffect(ba.gameObject, base.transform.position);
-				ba.Damage(dmg, base.transform.position, bpi.bWeakPoint);
+				ba.OnHit(dmg, base.transform.position, bpi.bWeakPoint);
 			}
 		}
 		
@@ -157,7 +157,7 @@ public class EffectVictoriaSpecialAttack : EffectBase
 		base.collider.enabled = true;
 	}
 	
-	public override void Disappear()
+	public override void OnDespawn()
 	{
 		// Cancel the pending re-enable so a despawned effect does not get its collider switched on
 		// later.
@@ -166,11 +166,11 @@ public class EffectVictoriaSpecialAttack : EffectBase
 			this.CancelInvoke("OnCollider");
 		}
 		
-		base.Disappear();
+		base.OnDespawn();
 	}
 
 	public override void Despawn()
 	{
-		this.Disappear();
+		this.OnDespawn();
 	}
 }

@@ -6,22 +6,22 @@ public class EggActor : GameActor
     override public void InitializeFSM()
     {
         //	초기화할때 혹시 모를 중복 상황에 대비
-        fsm.Unregister();
+        _MyStateMachine.Unregister();
 
         //	state들에서 Actor를 접근하기 위한 owner 객체...
-        fsm.SetOwner(this);
+        _MyStateMachine.SetOwner(this);
 
-        fsm.Configure(new StateSpawn(), GameActor.eState.SPAWN);
-        fsm.Configure(new StateAppear(), GameActor.eState.APPEAR);
-        fsm.Configure(new StateKnock(), GameActor.eState.KNOCK);
-        fsm.Configure(new StateReadyMove(), GameActor.eState.MOVE);
-        fsm.Configure(new StateReadyStay(), GameActor.eState.STAY);
-        fsm.Configure(new StateReady(), GameActor.eState.ATTACK_READY);
-        fsm.Configure(new StateEggSkill(), GameActor.eState.ATTACK);
-        fsm.Configure(new StateStun(), GameActor.eState.STUN);
-        fsm.Configure(new StateDie(), GameActor.eState.DIE);
-        fsm.Configure(new StateDisappear(), GameActor.eState.DISAPPEAR);
-		fsm.Configure(new StateTemptation(), GameActor.eState.TEMPTATION);
+        _MyStateMachine.Configure(new StateSpawn(), GameActor.eState.SPAWN);
+        _MyStateMachine.Configure(new StateAppear(), GameActor.eState.APPEAR);
+        _MyStateMachine.Configure(new StateKnock(), GameActor.eState.KNOCK);
+        _MyStateMachine.Configure(new StateReadyMove(), GameActor.eState.MOVE);
+        _MyStateMachine.Configure(new StateReadyStay(), GameActor.eState.STAY);
+        _MyStateMachine.Configure(new StateReady(), GameActor.eState.ATTACK_READY);
+        _MyStateMachine.Configure(new StateEggSkill(), GameActor.eState.ATTACK);
+        _MyStateMachine.Configure(new StateStun(), GameActor.eState.STUN);
+        _MyStateMachine.Configure(new StateDie(), GameActor.eState.DIE);
+        _MyStateMachine.Configure(new StateDisappear(), GameActor.eState.DISAPPEAR);
+		_MyStateMachine.Configure(new StateTemptation(), GameActor.eState.TEMPTATION);
     }
     override public void Init()
     {

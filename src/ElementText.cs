@@ -62,7 +62,7 @@ public class ElementText : MonoBehaviour
             GamePoolManager.Instance.EffectPool.Despawn(transform);
             return;
         }
-        textLabel.text = Global.FormatNumber(value);
+        textLabel.text = Global.FormatWithComma(value);
         if (bHead)
         {
             textLabel.color = Color.red;

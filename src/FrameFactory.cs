@@ -12,7 +12,9 @@ public class FrameFactory<T>
 	private Frame CurrentFrame;
 	private Frame PreviousFrame;
 
-	private eFrame CurrentFrameIndex;
+	// The game starts in the login frame: the boot scene (SceneLoad) reads this index and loads the
+	// login scene, without FrameLogin.Enter having run.
+	private eFrame CurrentFrameIndex = eFrame.FRAME_LOGIN;
 	private eFrame PreviousFrameIndex;
 
 	protected Dictionary<eFrame, Frame> FrameList = new Dictionary<eFrame, Frame>();

@@ -12,15 +12,15 @@ public class FrameGame : Frame
 		// on.
 		if (0 == arg)
 		{
-			DBC_Attribute_Stage m_CurrentStage = DBC_Attribute_Stage.GetById(Global.GameData.CurrentStage);
+			DBC_Attribute_Stage m_CurrentStage = DBC_Attribute_Stage.GetById(Global.CurrentPlayerInfo.selectStageID);
 			if (null != m_CurrentStage)
 			{
-				Global.ChangeScene(m_CurrentStage.Map_Resource);
+				Global.LoadSceneLevel(m_CurrentStage.Map_Resource);
 			}
 		}
 		else
 		{
-			Global.ChangeScene(arg);
+			Global.LoadSceneLevel(arg);
 		}
 	}
 

@@ -11,11 +11,11 @@ public class FrameLobby : Frame
 		// arg 0 loads the lobby by name; otherwise arg is a scene id.
 		if (0 == arg)
 		{
-			Global.ChangeScene(SceneData.SceneInfo[eScene.SCENE_LOBBY]);
+			Global.LoadSceneLevel(SceneData.SceneInfo[eScene.SCENE_LOBBY]);
 		}
 		else
 		{
-			Global.ChangeScene(arg);
+			Global.LoadSceneLevel(arg);
 		}
 	}
 

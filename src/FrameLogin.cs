@@ -11,11 +11,11 @@ public class FrameLogin : Frame
 		// arg 0 loads the login scene by name; otherwise arg is a scene id.
 		if (0 == arg)
 		{
-			Global.ChangeScene(SceneData.SceneInfo[eScene.SCENE_LOGIN]);
+			Global.LoadSceneLevel(SceneData.SceneInfo[eScene.SCENE_LOGIN]);
 		}
 		else
 		{
-			Global.ChangeScene(arg);
+			Global.LoadSceneLevel(arg);
 		}
 	}
 

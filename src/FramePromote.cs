@@ -11,12 +11,12 @@ public class FramePromote : Frame
 		if (0 == arg)
 		{
 			// Unlike the other frames, the default path loads directly instead of going through
-			// Global.ChangeScene.
+			// Global.LoadSceneLevel.
 			Application.LoadLevel(SceneData.SceneInfo[eScene.SCENE_PROMOTE]);
 		}
 		else
 		{
-			Global.ChangeScene(arg);
+			Global.LoadSceneLevel(arg);
 		}
 	}
 

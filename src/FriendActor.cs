@@ -42,7 +42,7 @@ public class FriendActor : GameActor
     {
         if (!IsEditorMode)
         {
-            fsm.Update();
+            _MyStateMachine.Update();
         }
         base.Update();
     }
@@ -70,7 +70,7 @@ public class FriendActor : GameActor
         {
             // The death is counted before the state changes to DIE; after that, further OnDamage
             // calls return early.
-            Global.ResultManager.AddDeadCount(this);
+            Global.CurrentGameResult.AddDeadCount(this);
 
             SetActStateInfo(eState.DIE, 0);
             SetAniState_Mecanim(eMecanimState.Die);

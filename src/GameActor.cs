@@ -108,7 +108,7 @@ public class GameActor : MonoBehaviour
 
 	private GameActor_Move_Direction _Direction;
 
-    public GameActor_Move_Direction MoveDirection
+    public GameActor_Move_Direction Move_Direction
     {
         get { return _Direction; }
         set { _Direction = value; }
@@ -257,7 +257,7 @@ public class GameActor : MonoBehaviour
 
 		// Without the gauge pool, init stops here. The Stand index, alpha reset, visibility,
 		// shield and knockback fields are then left as they were, and no gauge is created.
-		if( null == GamePoolManager.grh.grj )
+		if( null == GamePoolManager.Instance.grj )
 			return;
 
 		_MyAnimator.SetInteger("Stand", StandIndex );
@@ -298,12 +298,12 @@ public class GameActor : MonoBehaviour
 	protected void CreateGauge()
 	{
 		// Create Gauge
-		Transform trGauge = GamePoolManager.grh.grj.Spawn( "MonsterGauge" );
+		Transform trGauge = GamePoolManager.Instance.grj.Spawn( "MonsterGauge" );
 		if( null != trGauge )
 		{
 			_MyGauge = trGauge.GetComponent<UISlider>( );
 
-			GameObject hit_pos_obj = Global.ࢲ( gameObject, "GaugePos" );
+			GameObject hit_pos_obj = Global.FindChildObject( gameObject, "GaugePos" );
 
 			// A shorter bar is used for weak enemies. It is never wider than the prefab. Example
 			// with scale.x 1: MaxHP 300 gives min(1, 0.25 + 0.5) = 0.75, and MaxHP 600 or more
@@ -325,8 +325,8 @@ public class GameActor : MonoBehaviour
 			{
 				// The tween endpoints are taken after resizing, so the pulse runs from the
 				// shortened width up to 1.5 times that width.
-				ts.ࡋ = _MyGauge.transform.localScale;
-				ts.bdr = _MyGauge.transform.localScale * 1.5f;
+				ts.from = _MyGauge.transform.localScale;
+				ts.to = _MyGauge.transform.localScale * 1.5f;
 			}
 		}
 	}
@@ -353,7 +353,7 @@ public class GameActor : MonoBehaviour
 	{
 	}
 
-	public virtual NPCData GetAttribute()
+	public virtual NPCData GetNPCData()
 	{
 		return _Attribute;
 	}
@@ -383,16 +383,16 @@ public class GameActor : MonoBehaviour
 	{
 		if( null != _MyTimerText )
 		{
-			_MyTimerText.transform.parent = GameParticleManager.grf.gameObject.transform;
-			GameParticleManager.grf.ࠕ( _MyTimerText );
+			_MyTimerText.transform.parent = GameParticleManager.Instance.gameObject.transform;
+			GameParticleManager.Instance.ࠕ( _MyTimerText );
 			_MyTimerText = null;
 		}
 
-		if( null != _MyGauge && null != GamePoolManager.grh.grj )
+		if( null != _MyGauge && null != GamePoolManager.Instance.grj )
 		{
-			_MyGauge.transform.parent = GamePoolManager.grh.grj.transform;
+			_MyGauge.transform.parent = GamePoolManager.Instance.grj.transform;
 			_MyGauge.transform.localScale = orgin_gauge_scale;
-			GamePoolManager.grh.grj.Despawn( _MyGauge.transform );
+			GamePoolManager.Instance.grj.Despawn( _MyGauge.transform );
 			_MyGauge = null;
 		}
 
@@ -489,7 +489,7 @@ public class GameActor : MonoBehaviour
 		Vector3 ptTextPos = dmgPos;
 		ptTextPos.z -= 1.5f;
 
-		Transform trText = GamePoolManager.grh.grj.Spawn( "ElementText", ptTextPos, Quaternion.identity );
+		Transform trText = GamePoolManager.Instance.grj.Spawn( "ElementText", ptTextPos, Quaternion.identity );
 		if( null != trText )
 		{
 			ElementText et = trText.GetComponent<ElementText>( );
@@ -499,7 +499,7 @@ public class GameActor : MonoBehaviour
 
 		if( HP <= 0 )
 		{
-			Global.bzm().ࡺ( this );
+			Global.GetPlayerActor().ࡺ( this );
 
 			// A pending EndHit is cancelled so it cannot switch a dying actor back to the Stand
 			// animation.
@@ -509,7 +509,7 @@ public class GameActor : MonoBehaviour
 			ApplyVisible( true );
 			HandleDeath();
 			ApplyState( eState.DIE, 0 );
-			GameSoundManager.grl.cxd( _Attribute.ࡖ, false );
+			GameSoundManager.Instance.cxd( _Attribute.ࡖ, false );
 		}
 		else
 		{
@@ -519,7 +519,7 @@ public class GameActor : MonoBehaviour
 			// Every non-lethal hit slows the actor for 1000 ms without showing the slow icon. An
 			// existing longer slow is kept.
 			ApplySlow( 1000, false );
-			GameSoundManager.grl.cxd( _Attribute.gkm, false );
+			GameSoundManager.Instance.cxd( _Attribute.gkm, false );
 		}
 
 		MoveCamera mc = Camera.main.GetComponent<MoveCamera>( );
@@ -544,32 +544,32 @@ public class GameActor : MonoBehaviour
 			else if( attackState.bMoveAttack )
 				bRiskShot = true;
 		}
-		Global.gnn.ScoreNPCAdd( _Attribute.gka, bQuickShot, bRiskShot, bHead );
+		Global.CurrentGameResult.ScoreNPCAdd( _Attribute.gka, bQuickShot, bRiskShot, bHead );
 
 		Quaternion effectRot = Quaternion.identity;
 		effectRot.eulerAngles = new Vector3( -90, 0, 0 );
 
 		if( bRiskShot )
         {
-			GameParticleManager.grf.ࠤ( "AllGhost_RiskShot", ptParticlePos, effectRot );
+			GameParticleManager.Instance.ࠤ( "AllGhost_RiskShot", ptParticlePos, effectRot );
         }
 		else if( bQuickShot )
         {
-			GameParticleManager.grf.ࠤ( "AllGhost_QuickShot", ptParticlePos, effectRot );
+			GameParticleManager.Instance.ࠤ( "AllGhost_QuickShot", ptParticlePos, effectRot );
         }
 		else if( bHead )
 		{
 			// The head shot sound plays on a 40% roll, or always when the player's class is 1 or
 			// 7. The head shot effect always plays.
 			int nRandSoundHead = UnityEngine.Random.Range( 0, 100 );
-			if( Global.bzm().ࡽ.Class == 1
-				|| Global.bzm().ࡽ.Class == 7 )
+			if( Global.GetPlayerActor().ࡽ.Class == 1
+				|| Global.GetPlayerActor().ࡽ.Class == 7 )
 				nRandSoundHead = 0;
 
 			if( nRandSoundHead < 40 )
-				GameSoundManager.grl.cxd( "AllGhost_Headshot", false );
+				GameSoundManager.Instance.cxd( "AllGhost_Headshot", false );
 				
-			GameParticleManager.grf.ࠤ( "AllGhost_Headshot", ptParticlePos, effectRot );
+			GameParticleManager.Instance.ࠤ( "AllGhost_Headshot", ptParticlePos, effectRot );
 		}
 	}
 
@@ -586,7 +586,7 @@ public class GameActor : MonoBehaviour
 		Vector3 ptTextPos = dmgPos;
 		ptTextPos.z -= 1.5f;
 
-		Transform trText = GamePoolManager.grh.grj.Spawn( "ElementText", ptTextPos, Quaternion.identity );
+		Transform trText = GamePoolManager.Instance.grj.Spawn( "ElementText", ptTextPos, Quaternion.identity );
 		if( null != trText )
 		{
 			ElementText et = trText.GetComponent<ElementText>( );
@@ -605,7 +605,7 @@ public class GameActor : MonoBehaviour
 
 			ApplyState( eState.DIE, 0 );
 			HandleDeath();
-			GameSoundManager.grl.cxd( _Attribute.ࡖ, false  );
+			GameSoundManager.Instance.cxd( _Attribute.ࡖ, false  );
 		}
 	}
 
@@ -622,7 +622,7 @@ public class GameActor : MonoBehaviour
 		Vector3 ptTextPos = dmgPos;
 		ptTextPos.z -= 1.5f;
 
-		Transform trText = GamePoolManager.grh.grj.Spawn( "ElementText", ptTextPos, Quaternion.identity );
+		Transform trText = GamePoolManager.Instance.grj.Spawn( "ElementText", ptTextPos, Quaternion.identity );
 		if( null != trText )
 		{
 			ElementText et = trText.GetComponent<ElementText>( );
@@ -636,11 +636,11 @@ public class GameActor : MonoBehaviour
 
 			ApplyState( eState.DIE, 0 );
 			HandleDeath();
-			GameSoundManager.grl.cxd( _Attribute.ࡖ, false );
+			GameSoundManager.Instance.cxd( _Attribute.ࡖ, false );
 		}
 		else
 		{
-			GameSoundManager.grl.cxd( _Attribute.gkm, false );
+			GameSoundManager.Instance.cxd( _Attribute.gkm, false );
 		}
 	}
 
@@ -699,8 +699,8 @@ public class GameActor : MonoBehaviour
 
 			if( null != _MyTimerText )
 			{
-				_MyTimerText.transform.parent = GameParticleManager.grf.gameObject.transform;
-				GameParticleManager.grf.ࠕ( _MyTimerText );
+				_MyTimerText.transform.parent = GameParticleManager.Instance.gameObject.transform;
+				GameParticleManager.Instance.ࠕ( _MyTimerText );
 				_MyTimerText = null;
 			}
 		}
@@ -728,7 +728,7 @@ public class GameActor : MonoBehaviour
 
 				if( null != _CopyEffect )
 				{
-					GameParticleManager.grf.ࠕ( _CopyEffect );
+					GameParticleManager.Instance.ࠕ( _CopyEffect );
 					_CopyEffect = null;
 				}
 			}
@@ -861,7 +861,7 @@ public class GameActor : MonoBehaviour
 		if( null != _MyGauge )
 			_MyGauge.gameObject.SetActive( render );
 		
-		GameObject board = Global.ࢲ(gameObject, "BoardSprite");
+		GameObject board = Global.FindChildObject(gameObject, "BoardSprite");
 		if( null != board )
 			board.SetActive( render );
 	}
@@ -1137,7 +1137,7 @@ public class GameActor : MonoBehaviour
 		if( !IsMeshVisible() )
 			return;
 		
-		GameObject targetPart = Global.ࢲ(gameObject, "Hit3");
+		GameObject targetPart = Global.FindChildObject(gameObject, "Hit3");
 		if( null == _MyTimerText )
 		{
 			Vector3 pos = transform.position;
@@ -1148,7 +1148,7 @@ public class GameActor : MonoBehaviour
 			
 			Quaternion effectRot = Quaternion.identity;
 			effectRot.eulerAngles = new Vector3( -20, 0, 0 );
-			_MyTimerText = GameParticleManager.grf.ࠤ( "AllGhost_Slow", pos, effectRot );
+			_MyTimerText = GameParticleManager.Instance.ࠤ( "AllGhost_Slow", pos, effectRot );
 			
 			if( null != _MyTimerText )
 			{
@@ -1229,7 +1229,7 @@ public class GameActor : MonoBehaviour
 		if( e.ValueType != AnimEvents.MethodValueType.STRING )
 			return;
 		
-		GameSoundManager.grl.cxd( e.MethodValue, false );
+		GameSoundManager.Instance.cxd( e.MethodValue, false );
 	}
 	
 	protected virtual void PlayEffectEvent( AnimEvents e )
@@ -1241,7 +1241,7 @@ public class GameActor : MonoBehaviour
 		if( null != e.AttachedObject )
 			pos = e.AttachedObject.transform.position;
 		
-		GameParticleManager.grf.ࠤ( e.MethodValue, pos );
+		GameParticleManager.Instance.ࠤ( e.MethodValue, pos );
 	}
 	
 	protected virtual void HandleShotEvent( AnimEvents e )
@@ -1272,7 +1272,7 @@ public class GameActor : MonoBehaviour
 		Vector3 pos = transform.position;
 		pos.z -= 0.5f;
 		
-		_CopyEffect = GameParticleManager.grf.ࠤ( effect_name, pos );
+		_CopyEffect = GameParticleManager.Instance.ࠤ( effect_name, pos );
 		if( null != _CopyEffect )
 			_CopyEffect.transform.parent = transform;
 	}
@@ -1313,7 +1313,7 @@ public class GameActor : MonoBehaviour
 	{
 		_VisibleSet = b;
 		
-		SceneGame scene_game = Global.ࢣ();
+		SceneGame scene_game = Global.FindGameScene();
 		if( null == scene_game )
 			return;
 		
@@ -1359,7 +1359,7 @@ public class GameActor : MonoBehaviour
 
 	public virtual NPCData GetAttributeNpc()
 	{
-		return GetAttribute( );
+		return GetNPCData( );
 	}
 
 	public virtual void SetAttributeNpc(NPCData attribute)
@@ -1561,4 +1561,41 @@ public class GameActor : MonoBehaviour
 	{
 		ApplyVisible( b );
 	}
+
+	// States are registered by each kind of actor; the base actor has none.
+	public virtual void InitializeFSM()
+	{
+	}
+
+	// Door actors open, close and knock; other actors ignore these.
+	public virtual void OnOpenDoor( bool auto_close )
+	{
+	}
+
+	public virtual void OnCloseDoor()
+	{
+	}
+
+	public virtual void OnKnock()
+	{
+	}
+
+	public bool IsAlive()
+	{
+		return HP > 0 && GetCurrentState() != eState.DIE;
+	}
+
+	public bool IsDead()
+	{
+		return !IsAlive();
+	}
+
+	// Door group the actor was spawned for; 0 when it belongs to none.
+	public int DoorID
+	{
+		get { return _DoorID; }
+		set { _DoorID = value; }
+	}
+
+	private int _DoorID = 0;
 }

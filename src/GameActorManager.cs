@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Pool;
 
 /// <summary>
 /// 모든 액터를 관리한다.
@@ -96,7 +95,7 @@ public class GameActorManager : MonoBehaviour
 
 				// Only actors spawned from wave data carry SpawnInfo, so only they count toward
 				// the kill total used for stage clear.
-				if (null != m_ActorList[i].SpawnInfo)
+				if (null != m_ActorList[i].SpawnData)
 				{
 					GameClearManager.Ins.OnMonsterKill();
 				}
@@ -112,7 +111,7 @@ public class GameActorManager : MonoBehaviour
 				m_ActorList[i].DestroyActor();
 
 				// Cell에서 빠짐.
-				GamePoolManager.Get.m_PoolList.Despawn(m_ActorList[i].transform);
+				GamePoolManager.Instance.m_PoolList.Despawn(m_ActorList[i].transform);
 
 				// stage에서 빠짐.
 				m_ActorList.RemoveAt(i);
@@ -127,7 +126,7 @@ public class GameActorManager : MonoBehaviour
 			if (m_RescueList[i].IsEnd())
 			{
 				// Cell에서 빠짐.
-				GamePoolManager.Get.m_PoolList.Despawn(m_RescueList[i].transform);
+				GamePoolManager.Instance.m_PoolList.Despawn(m_RescueList[i].transform);
 
 				// stage에서 빠짐.
 				m_RescueList.RemoveAt(i);
@@ -155,7 +154,7 @@ public class GameActorManager : MonoBehaviour
 					Boss_Actors[i].DestroyActor();
 
 					// Cell에서 빠짐.
-					GamePoolManager.Get.m_PoolList.Despawn(Boss_Actors[i].transform);
+					GamePoolManager.Instance.m_PoolList.Despawn(Boss_Actors[i].transform);
 
 					// stage에서 빠짐.
 					Boss_Actors.RemoveAt(i);
@@ -207,9 +206,9 @@ public class GameActorManager : MonoBehaviour
 	public void GameOver()
 	{
 		// 주인공 액션 초기화.
-		if( PlayerType.PT_ZAHA == Global.Instance.MyPcInfo.Class )
+		if( PlayerType.PT_ZAHA == Global.CurrentPlayerInfo.MyPcInfo.Class )
 		{
-			((PlayerZaha)Global.Instance.MyPC).OnStopSpecialGauge();
+			((PlayerZaha)Global.CurrentPlayerInfo.MyPC).OnStopSpecialGauge();
 		}
 
 		// 몬스터 액션부터 초기화
@@ -253,7 +252,7 @@ public class GameActorManager : MonoBehaviour
 		if( false == string.IsNullOrEmpty( npcData.prefab_Name ) )
 		{
 			// Spawn
-			Transform newActor = GamePoolManager.Get.m_PoolList.Spawn(npcData.prefab_Name);
+			Transform newActor = GamePoolManager.Instance.m_PoolList.Spawn(npcData.prefab_Name);
 
 			// Spawn이 정상적으로 진행됨.
 			if (null != newActor)
@@ -264,7 +263,7 @@ public class GameActorManager : MonoBehaviour
 				if( null != actor )
 				{
 					int Door_GroupNumber=0;
-					actor.BaseInfo(npcData);
+					actor.SetAttribute(npcData);
             		
 					// With IR set, the door group is chosen at random. Random.Range on ints
 					// excludes the upper bound, so the +1 yields 1..GroupCount inclusive, e.g.
@@ -285,7 +284,7 @@ public class GameActorManager : MonoBehaviour
 					actor.PositionType = info.Pos;
 
                     // 패치처리
-                    actor.SpawnInfo = info;
+                    actor.SpawnData = info;
 
 					// BaseInfo, DoorID, PositionType and SpawnInfo are all set before __SetData
 					// and InvalidateData run.
@@ -317,12 +316,12 @@ public class GameActorManager : MonoBehaviour
 						// The actor is returned to the pool before it enters m_ActorList or the
 						// skip list, so Update never sees it. This return also skips any sub NPC,
 						// boss and tutorial step for this wave entry.
-						GamePoolManager.Get.m_PoolList.Despawn(actor.transform);
+						GamePoolManager.Instance.m_PoolList.Despawn(actor.transform);
 						
 						return;
 					}
 
-					float terrainDistance = Global.GetTerrainDistance( obj_create_door.transform.position );
+					float terrainDistance = Global.GetGroundHeight( obj_create_door.transform.position );
 					
 					// A nonzero terrain distance is lifted by 0.5 units. A zero result means no
 					// terrain reading, and the door's own height is used instead.
@@ -372,7 +371,7 @@ public class GameActorManager : MonoBehaviour
 			if( false == string.IsNullOrEmpty( subNpcData.prefab_Name ) )
 			{
 				// Spawn
-				Transform newActor = GamePoolManager.Get.m_PoolList.Spawn(subNpcData.prefab_Name);
+				Transform newActor = GamePoolManager.Instance.m_PoolList.Spawn(subNpcData.prefab_Name);
 	
 				// Spawn이 정상적으로 진행됨.
 				if (null != newActor)
@@ -382,7 +381,7 @@ public class GameActorManager : MonoBehaviour
 					GameActor actor = newActor.GetComponent<GameActor>();
 					if( null != actor )
 					{
-						actor.BaseInfo(subNpcData);
+						actor.SetAttribute(subNpcData);
 	
 						// Sub NPCs go into the rescue list without a door, position or SpawnInfo,
 						// so the door queries and kill counting never include them.
@@ -408,10 +407,10 @@ public class GameActorManager : MonoBehaviour
 				boss.IsSpawInWave = true;
 				
 				// gauge 
-				Transform gauge = GamePoolManager.Get.m_UIPoolList.Spawn("BossGauge");
+				Transform gauge = GamePoolManager.Instance.m_UIPoolList.Spawn("BossGauge");
 				if( null != gauge )
 				{
-					GameObject gaugePosObj = Global.FindObject( boss.gameObject, "GaugePos");
+					GameObject gaugePosObj = Global.FindChildObject( boss.gameObject, "GaugePos");
 					if( null != gaugePosObj )
 					{
 						gauge.position = gaugePosObj.transform.position;
@@ -466,7 +465,7 @@ public class GameActorManager : MonoBehaviour
 		}
 
 		// spawn.
-		Transform newActor = GamePoolManager.Get.m_PoolList.Spawn(AtbBoss.prefab_Name);
+		Transform newActor = GamePoolManager.Instance.m_PoolList.Spawn(AtbBoss.prefab_Name);
 		if (null == newActor)
 		{
 		    return null;
@@ -479,7 +478,7 @@ public class GameActorManager : MonoBehaviour
 		{
 			// A prefab without BossActor is returned to the pool immediately and never reaches
 			// Boss_Actors.
-			GamePoolManager.Get.m_PoolList.Despawn(newActor);
+			GamePoolManager.Instance.m_PoolList.Despawn(newActor);
 			return null;
 		}
 
@@ -491,7 +490,7 @@ public class GameActorManager : MonoBehaviour
 
 		// The boss goes into Boss_Actors only after InitializeData, so Update and the queries
 		// never see a half-initialised boss.
-		boss_prefab.InitializeData();
+		boss_prefab.InitializeActor();
 		Boss_Actors.Add( boss_prefab );
 		
 		return boss_prefab;
@@ -523,7 +522,7 @@ public class GameActorManager : MonoBehaviour
 		
 		foreach(BossActor boss in Boss_Actors)
 		{
-			if( 0 < boss.GetCurrHp )
+			if( 0 < boss.Boss_HP )
 			{
 				return false;
 			}
@@ -568,16 +567,16 @@ public class GameActorManager : MonoBehaviour
             }
 		}
 		// 주인공 무적 처리 추가
-		Global.Instance.MyPC.imortal = skip;
+		Global.CurrentPlayerInfo.MyPC.imortal = skip;
 		
 		if( skip )
 		{
 			// Immortality lasts 10 seconds on skip and is cleared straight away on unskip.
-			Global.Instance.MyPC.ImortalTime = 10.0f;
+			Global.CurrentPlayerInfo.MyPC.ImortalTime = 10.0f;
 		}
 		else
 		{
-			Global.Instance.MyPC.ImortalTime = 0.0f;
+			Global.CurrentPlayerInfo.MyPC.ImortalTime = 0.0f;
 		}
 
 		// 화면 연출 Effect
@@ -635,7 +634,7 @@ public class GameActorManager : MonoBehaviour
 		if( 0 == actor.DoorID )
 			return false;
 
-		if( null == actor.SpawnInfo )
+		if( null == actor.SpawnData )
 			return false;
 
 		foreach (GameActor other in m_ActorList)
@@ -711,7 +710,7 @@ public class GameActorManager : MonoBehaviour
 			return null;
 		
 		// is compitable Array
-		List<GameActor> target = m_ActorList.FindAll(d => (d.SpawnInfo.PresentID == door));
+		List<GameActor> target = m_ActorList.FindAll(d => (d.SpawnData.PresentID == door));
 
 		if( 0 < target.Count )
 		{
@@ -732,7 +731,7 @@ public class GameActorManager : MonoBehaviour
 		{
 			// Skips actors that are ending, not rendered, in a non-positive state or not
 			// targetable; anything beyond 10000 units is ignored too.
-			if( true == actor.IsEnd() || false == actor.IsRender() || actor.myCT.eState <= 0 || false == actor.Targeting_Active )
+			if( true == actor.IsEnd() || false == actor.IsMeshVisible() || actor.myCT.eState <= 0 || false == actor.Targeting_Active )
 			{
 				continue;
 			}
@@ -772,7 +771,7 @@ public class GameActorManager : MonoBehaviour
 				continue;
 			}
 		
-			if( actor.IsRender() )
+			if( actor.IsMeshVisible() )
 			{
 				float dist = Vector3.Distance(actor.transform.position, pos);
 	
@@ -804,7 +803,7 @@ public class GameActorManager : MonoBehaviour
 			return null;
 		
 		// is compitable Array
-		List<GameActor> target = m_ActorList.FindAll(d => (d.SpawnInfo.PresentID == door));
+		List<GameActor> target = m_ActorList.FindAll(d => (d.SpawnData.PresentID == door));
 
 		return target;
 	}
@@ -846,7 +845,7 @@ public class GameActorManager : MonoBehaviour
 		{
 			// Range is measured on x only, so height and depth do not affect it.
 			if( Mathf.Abs(ref_pos.x - actor.transform.position.x) <= radius
-				&& ( false == actor.IsEnd() && actor.IsRender() && actor.myCT.eState > 0 ) )
+				&& ( false == actor.IsEnd() && actor.IsMeshVisible() && actor.myCT.eState > 0 ) )
 			{
 				ret_list.Add( actor.gameObject );
 			}
@@ -856,7 +855,7 @@ public class GameActorManager : MonoBehaviour
 		{
 			if( null != boss_actor &&
 				Mathf.Abs(ref_pos.x - boss_actor.transform.position.x) <= radius 
-				&& boss_actor.IsRender() && boss_actor.GetCurrHp > 0.0f &&
+				&& boss_actor.IsRender() && boss_actor.Boss_HP > 0.0f &&
 				true == boss_actor.IsTransparentAttack)
 			{
 				ret_list.Add( boss_actor.gameObject );
@@ -869,7 +868,7 @@ public class GameActorManager : MonoBehaviour
 			{
 				if( null != boss_actor &&
 					Mathf.Abs(ref_pos.x - boss_actor2.transform.position.x) <= radius 
-					&& boss_actor2.IsRender() && boss_actor2.GetCurrHp > 0.0f &&
+					&& boss_actor2.IsRender() && boss_actor2.Boss_HP > 0.0f &&
 					true == boss_actor2.IsTransparentAttack)
 				{
 					ret_list.Add( boss_actor2.gameObject );
@@ -880,7 +879,7 @@ public class GameActorManager : MonoBehaviour
 		foreach (GameActor enemy_actor in m_RescueList)
 		{
 			if( Mathf.Abs(ref_pos.x - enemy_actor.transform.position.x) <= radius
-				&& ( false == enemy_actor.IsEnd() && enemy_actor.IsRender() && enemy_actor.myCT.eState > 0 ) )
+				&& ( false == enemy_actor.IsEnd() && enemy_actor.IsMeshVisible() && enemy_actor.myCT.eState > 0 ) )
 			{
 				ret_list.Add( enemy_actor.gameObject );
 			}
@@ -897,7 +896,7 @@ public class GameActorManager : MonoBehaviour
 			Vector3 min_pos = new Vector3(pos.x, pos.y, actor.transform.position.z);
 
 			if( Mathf.Abs(Vector3.Distance(min_pos, actor.transform.position)) <= radius
-				&& ( false == actor.IsEnd() && actor.IsRender() && actor.myCT.eState > 0 ) )
+				&& ( false == actor.IsEnd() && actor.IsMeshVisible() && actor.myCT.eState > 0 ) )
 			{
 				return actor.gameObject;
 			}
@@ -913,7 +912,7 @@ public class GameActorManager : MonoBehaviour
 		foreach (GameActor actor in m_ActorList)
 		{
 			// 보이지 않는 객체는 몬스터는 통과. NPC는 인정
-			if( true == bViewActor && false == actor.IsRender() )
+			if( true == bViewActor && false == actor.IsMeshVisible() )
 			{
 				continue;
 			}
@@ -924,7 +923,7 @@ public class GameActorManager : MonoBehaviour
 			}
 
 			// 쉴드 체력 적용으로 시작
-			actor.OnHp( dmage, actor.transform.position, false );
+			actor.OnDamage( dmage, actor.transform.position, false );
 		}
 
 		foreach (BossActor boss_actor in Boss_Actors)
@@ -938,7 +937,7 @@ public class GameActorManager : MonoBehaviour
 				continue;
 
 			// 쉴드 체력 적용으로 시작
-			boss_actor.OnHp( dmage, boss_actor.transform.position, false );
+			boss_actor.OnHit( dmage, boss_actor.transform.position, false );
 		}
 
 	} // OnAllActorDamage()
@@ -993,7 +992,7 @@ public class GameActorManager : MonoBehaviour
 		foreach (BossActor boss in Boss_Actors)
 		{
 			// A boss at exactly zero HP is skipped; the test uses float equality.
-			if( 0.0f == boss.GetCurrHp )
+			if( 0.0f == boss.Boss_HP )
 			{
 				continue;
 			}
@@ -1013,7 +1012,7 @@ public class GameActorManager : MonoBehaviour
 		// The fast BGM starts one second after the alarm sound.
 		Invoke("FastBGM", 1.0f);
 
-		GameSoundManager.Ins.SFXPlay("Rage_Alarm", false);
+		GameSoundManager.Instance.SFXPlay("Rage_Alarm", false);
 		m_bFuryMode = true;
 
 		// 2012.11.16 분노 게이지 관계 조건으로 재연출.

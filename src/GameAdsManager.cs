@@ -101,7 +101,7 @@ public class GameAdsManager
 
 	public void ShowInterstitial()
 	{
-		if (Global.byo == false)
+		if (Global.NetworkIsPaidUser == false)
 		{
 			if (interstitial.IsLoaded())
 			{
@@ -111,14 +111,14 @@ public class GameAdsManager
 			{
 				Debug.Log("ShowInterstitial  ShowInterstitial interstitial");
 
-				GameFrameManager.gra.cqu(eFrame.FRAME_LOBBY, eScene.SCENE_LOAD);
+				GameFrameManager.Instance.ChangeFrame(eFrame.FRAME_LOBBY, eScene.SCENE_LOAD);
 				Debug.Log("Interstitial is not ready yet.");
 			}
 		}
 		else
 		{
 			Debug.Log("ShowInterstitial Global.IsPaidUser Global.IsPaidUser");
-			GameFrameManager.gra.cqu(eFrame.FRAME_LOBBY, eScene.SCENE_LOAD);
+			GameFrameManager.Instance.ChangeFrame(eFrame.FRAME_LOBBY, eScene.SCENE_LOAD);
 		}
 	}
 
@@ -172,13 +172,13 @@ public class GameAdsManager
 
 	public void HandleInterstitialFailedToLoad(object sender, AdFailedToLoadEventArgs args)
 	{
-		WaitNetworkManager.grw.ࡳ();
+		WaitNetworkManager.Instance.Hide();
 
-		if (Global.byo == false)
+		if (Global.NetworkIsPaidUser == false)
 		{
 			
 			
-			GameFrameManager.gra.cqu(eFrame.FRAME_LOBBY, eScene.SCENE_LOAD);
+			GameFrameManager.Instance.ChangeFrame(eFrame.FRAME_LOBBY, eScene.SCENE_LOAD);
 			
 			
 		}
@@ -198,7 +198,7 @@ public class GameAdsManager
 	public void HandleInterstitialClosed(object sender, System.EventArgs args)
 	{
 		Debug.Log("HandleInterstitialClosed HandleInterstitialClosed");
-		GameFrameManager.gra.cqu(eFrame.FRAME_LOBBY, eScene.SCENE_LOAD);
+		GameFrameManager.Instance.ChangeFrame(eFrame.FRAME_LOBBY, eScene.SCENE_LOAD);
 		Debug.Log("HandleInterstitialClosed event received");
 	}
 

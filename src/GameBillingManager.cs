@@ -74,7 +74,7 @@ public class GameBillingManager : MonoBehaviour {
     public void Init() {
         mStoreDBC = new List<DBC_Store_List>(DBC_Store_List.Select());
 
-        WaitNetworkManager.Instance.WaitNetwork_Elvonix_In();
+        WaitNetworkManager.Instance.Show();
 
         mPurchases = new List<GooglePurchase>();
 
@@ -131,7 +131,7 @@ public class GameBillingManager : MonoBehaviour {
     public void QueryInventory()
     {
         //query for any needed items. this will also load their prices and set them on the product templates
-        List<DBC_Store_List> addProducts = mStoreDBC.FindAll(d => d.OS == (int)eClientOS.Android);
+        List<DBC_Store_List> addProducts = mStoreDBC.FindAll(d => d.OS == (int)Type_OS.AOS);
         addProducts = addProducts.FindAll(d => d.ProductID.Length > 0);
         List<string> products = new List<string>();
         foreach (var add in addProducts)
@@ -149,7 +149,7 @@ public class GameBillingManager : MonoBehaviour {
     void billingNotSupportedEvent(string error) {
         Debug.Log("billingNotSupportedEvent: " + error);
 
-        WaitNetworkManager.Instance.WaitNetwork_Elvonix_Out();
+        WaitNetworkManager.Instance.Hide();
     }
 
     void purchaseCompleteAwaitingVerificationEvent(string purchaseData, string signature) {
@@ -180,7 +180,7 @@ public class GameBillingManager : MonoBehaviour {
 
         mSkuInfo = skus;
 
-        WaitNetworkManager.Instance.WaitNetwork_Elvonix_Out();
+        WaitNetworkManager.Instance.Hide();
 
         // Purchases that were not consumed come back here and are resent to the server, but not
         // during gameplay, where resending is left for later.
@@ -189,7 +189,7 @@ public class GameBillingManager : MonoBehaviour {
             return;
         }
 
-        if (GameFrameManager.Instance.GetCurrentFrame() == eFrame.FRAME_GAME) {
+        if (GameFrameManager.Instance.GetFrameIndex() == eFrame.FRAME_GAME) {
             return;
         }
 
@@ -262,7 +262,7 @@ public class GameBillingManager : MonoBehaviour {
     void purchaseFailedEvent(string error, int response) {
         // In gameplay a failed purchase hands the pending continue purchase back to
         // GameClearManager, passing its current flag.
-        if (GameFrameManager.Instance.GetCurrentFrame() == eFrame.FRAME_GAME) {
+        if (GameFrameManager.Instance.GetFrameIndex() == eFrame.FRAME_GAME) {
             GameClearManager.Instance.SetContinue_Purchase(GameClearManager.Instance.Is_Continue_Purchase);
         }
 

@@ -59,12 +59,12 @@ public class GameBonusStageManager : MonoBehaviour
 		dropId = drop_id;
 		dropIndex = 0;
 
-		GameSoundManager.grl.cxd("Ending_Bonus", false);
+		GameSoundManager.Instance.cxd("Ending_Bonus", false);
 
-		GameObject effect_pos = Global.ࢲ(Camera.main.gameObject, "Effect_Position");
+		GameObject effect_pos = Global.FindChildObject(Camera.main.gameObject, "Effect_Position");
 		if (null != effect_pos)
 		{
-			fireworkEffect = GameParticleManager.grf.ࠤ("Firework_Curtain", effect_pos.transform.position);
+			fireworkEffect = GameParticleManager.Instance.ࠤ("Firework_Curtain", effect_pos.transform.position);
 			if (null != fireworkEffect)
 			{
 				fireworkEffect.transform.parent = effect_pos.transform;
@@ -84,7 +84,7 @@ public class GameBonusStageManager : MonoBehaviour
 		{
 			if (null != fireworkEffect)
 			{
-				GameParticleManager.grf.ࠕ(fireworkEffect);
+				GameParticleManager.Instance.ࠕ(fireworkEffect);
 				fireworkEffect = null;
 			}
 			GameStageManager.grn.grq.ࠑ();
@@ -93,9 +93,9 @@ public class GameBonusStageManager : MonoBehaviour
 		{
 			GameStageManager.grn.ࢩ = true;
 
-			Global.bzm().bpq(PlayerActor.State.VICTORY);
+			Global.GetPlayerActor().bpq(PlayerActor.State.VICTORY);
 
-			GameSoundManager.grl.cxe("Ending_Victory",0.5f);
+			GameSoundManager.Instance.cxe("Ending_Victory",0.5f);
 
 			if (GameTutorialManager.Get.GetCurrentState() == Type_Tutorial.Tuto_Vanhelsing)
 			{
@@ -124,7 +124,7 @@ public class GameBonusStageManager : MonoBehaviour
 		{
 			dropIndex++;
 		}
-		if (null == GamePoolManager.grh.grj)
+		if (null == GamePoolManager.Instance.grj)
 		{
 			return;
 		}
@@ -143,7 +143,7 @@ public class GameBonusStageManager : MonoBehaviour
 		List<GameObject> find_obj = new List<GameObject>();
 		find_obj.Clear();
 
-		Global.bzq(map_obj, map_name, ref find_obj);
+		Global.CollectChildren(map_obj, map_name, ref find_obj);
 
 		if (find_obj.Count == 0)
 		{
@@ -157,18 +157,18 @@ public class GameBonusStageManager : MonoBehaviour
 			return;
 		}
 		Vector3 drop_point = drop_pos.transform.position;
-		GameParticleManager.grf.ࠤ("GiftBox_Death", drop_point);
+		GameParticleManager.Instance.ࠤ("GiftBox_Death", drop_point);
 
-		GameSoundManager.grl.cxd("Fireworks");
+		GameSoundManager.Instance.cxd("Fireworks");
 
 		
 
-		if (GamePoolManager.grh.grj == null)
+		if (GamePoolManager.Instance.grj == null)
 		{
 			return;
 		}
 		string formation_obj = "Formation_" + UnityEngine.Random.Range(1, GameStageManager.grn.Drop_Formation_Max);
-		Transform formation = GamePoolManager.grh.grj.Spawn(formation_obj, drop_point, Quaternion.identity);
+		Transform formation = GamePoolManager.Instance.grj.Spawn(formation_obj, drop_point, Quaternion.identity);
 		if (formation == null)
 		{
 			return;
@@ -191,13 +191,13 @@ public class GameBonusStageManager : MonoBehaviour
 			string drop_name = "Pos_" + i.ToString();
 			dropItemList.RemoveAt(index);
 
-			GameObject formation_child_obj = Global.ࢲ(formation.gameObject, drop_name);
+			GameObject formation_child_obj = Global.FindChildObject(formation.gameObject, drop_name);
 			if (formation_child_obj == null)
 			{
 				continue;
 			}
 
-			Transform loot_item = GamePoolManager.grh.grj.Spawn(drop_item.Prefab) as Transform;
+			Transform loot_item = GamePoolManager.Instance.grj.Spawn(drop_item.Prefab) as Transform;
 			LootItemInfo item_info = loot_item.GetComponent<LootItemInfo>();
 			loot_item.position = drop_point;
 			item_info.cks(drop_item, formation_child_obj.transform.position);
@@ -205,7 +205,7 @@ public class GameBonusStageManager : MonoBehaviour
 			string stage_name = GameStageManager.grn.ࠕ();
 			item_info.gql = stage_name;
 		}
-		GamePoolManager.grh.grj.Despawn(formation);
+		GamePoolManager.Instance.grj.Despawn(formation);
 	}
 
 	private void CalcDropItem()

@@ -45,24 +45,24 @@ public class GameCenterManager
 		if (success)
 		{
 			// 로그인한 사용자 ID 저장!
-			Global.gno.gpm = Social.localUser.id;
-			Global.gno.gpn = Social.localUser.userName;
+			Global.CurrentPlayerInfo.gpm = Social.localUser.id;
+			Global.CurrentPlayerInfo.gpn = Social.localUser.userName;
 			string key = "login_type";
-			GameDataSerializeManager.ࠍ(key, "login_type_apple");
-			if (GameDataSerializeManager.ࢳ("SendAuth", false))
+			GameDataSerializeManager.SetStringUserID(key, "login_type_apple");
+			if (GameDataSerializeManager.GetBool("SendAuth", false))
 			{
-				GameNetSendWrapperManager.gre.cto();
+				GameNetSendWrapperManager.Instance.SendAuth();
 			}
 			else
 			{
-				GameNetSendWrapperManager.gre.ࠈ(Global.gno.gpm);
+				GameNetSendWrapperManager.Instance.SendJoin(Global.CurrentPlayerInfo.gpm);
 			}
 		}
 		else
 		{
 			Debug.Log("Failed to authenticate");
 		}
-		WaitNetworkManager.grw.ࡳ();
+		WaitNetworkManager.Instance.Hide();
 	}
 	public void Logout()
 	{

@@ -64,7 +64,7 @@ public class GameCharacterTutorial : MonoBehaviour
 	{
 		if(null == BalloonLabel)
 		{
-			NGUITools.bar(BalloonPanel, true);
+			NGUITools.SetActive(BalloonPanel, true);
 			
 			UILabel[]	labels	= BalloonPanel.GetComponentsInChildren<UILabel>();
 			
@@ -84,7 +84,7 @@ public class GameCharacterTutorial : MonoBehaviour
 	{
 		// Setting NONE before ButtonActive matters, since ButtonActive reads eState.
 		eState	= eCharTutorialState.NONE;
-		NGUITools.bar(BalloonPanel, false);
+		NGUITools.SetActive(BalloonPanel, false);
 		
 		//	BasicWindow의 ButtonActive()...
 		ButtonActive();
@@ -97,7 +97,7 @@ public class GameCharacterTutorial : MonoBehaviour
 	{
 		eState = eCharTutorialState.BALLOON_START;
 		
-		NGUITools.bar(BalloonPanel, true);
+		NGUITools.SetActive(BalloonPanel, true);
 
 		InitBalloon();
 		
@@ -110,7 +110,7 @@ public class GameCharacterTutorial : MonoBehaviour
 			DBC_Message_Tutorial kDBC = DBC_Message_Tutorial.First(p => p.TutorialType == nTutorialType && p.MentOder == 1);
 			if (kDBC != null)
 			{
-				Global.PrintWordWrapLabel(BalloonLabel, kDBC.Ment_ENG);
+				Global.SetLabelText(BalloonLabel, kDBC.Ment_ENG);
 			}
 		}
 	}
@@ -123,7 +123,7 @@ public class GameCharacterTutorial : MonoBehaviour
 	{
 		eState = eCharTutorialState.BALLOON_RUNE;
 		
-		NGUITools.bar(BalloonPanel, true);
+		NGUITools.SetActive(BalloonPanel, true);
 
 		InitBalloon();
 		
@@ -133,7 +133,7 @@ public class GameCharacterTutorial : MonoBehaviour
 			DBC_Message_Tutorial kDBC = DBC_Message_Tutorial.First(p => p.TutorialType == nTutorialType && p.MentOder == 2);
 			if (kDBC != null)
 			{
-				Global.PrintWordWrapLabel(BalloonLabel, kDBC.Ment_ENG);
+				Global.SetLabelText(BalloonLabel, kDBC.Ment_ENG);
 			}
 		}
 	}
@@ -145,7 +145,7 @@ public class GameCharacterTutorial : MonoBehaviour
 	{
 		eState = eCharTutorialState.RUNEBUTTON;
 
-		NGUITools.bar(BalloonPanel, false);
+		NGUITools.SetActive(BalloonPanel, false);
 		
 		InitBalloon();
 		
@@ -161,7 +161,7 @@ public class GameCharacterTutorial : MonoBehaviour
 	{
 		eState = eCharTutorialState.RUNE_DLG_OPEN;
 
-		NGUITools.bar(BalloonPanel, false);
+		NGUITools.SetActive(BalloonPanel, false);
 		
 		InitBalloon();
 		
@@ -177,7 +177,7 @@ public class GameCharacterTutorial : MonoBehaviour
 	{
 		eState = eCharTutorialState.RUNE_RESULT_DLG_CLOSE;
 
-		NGUITools.bar(BalloonPanel, false);
+		NGUITools.SetActive(BalloonPanel, false);
 		
 		InitBalloon();
 		
@@ -193,7 +193,7 @@ public class GameCharacterTutorial : MonoBehaviour
 	{
 		eState = eCharTutorialState.BALLOON_CHAR_01;
 		
-		NGUITools.bar(BalloonPanel, true);
+		NGUITools.SetActive(BalloonPanel, true);
 
 		InitBalloon();
 		
@@ -204,7 +204,7 @@ public class GameCharacterTutorial : MonoBehaviour
 			
 			if (kDBC != null)
 			{
-				Global.PrintWordWrapLabel(BalloonLabel, kDBC.Ment_ENG);
+				Global.SetLabelText(BalloonLabel, kDBC.Ment_ENG);
 			}
 		}
 	}
@@ -218,7 +218,7 @@ public class GameCharacterTutorial : MonoBehaviour
 		// hidden here.
 		eState = eCharTutorialState.CHAR_UPGRADE_BUTTON;
 
-		NGUITools.bar(BalloonPanel, false);
+		NGUITools.SetActive(BalloonPanel, false);
 		
 		
 		//	BasicWindow의
@@ -232,7 +232,7 @@ public class GameCharacterTutorial : MonoBehaviour
 	{
 		eState = eCharTutorialState.BALLOON_CHAR_02;
 		
-		NGUITools.bar(BalloonPanel, true);
+		NGUITools.SetActive(BalloonPanel, true);
 
 		InitBalloon();
 		
@@ -243,7 +243,7 @@ public class GameCharacterTutorial : MonoBehaviour
 			
 			if (kDBC != null)
 			{
-				Global.PrintWordWrapLabel(BalloonLabel, kDBC.Ment_ENG);
+				Global.SetLabelText(BalloonLabel, kDBC.Ment_ENG);
 			}
 		}
 	}
@@ -255,7 +255,7 @@ public class GameCharacterTutorial : MonoBehaviour
 	{
 		eState = eCharTutorialState.CHAR_UPGRADE;
 
-		NGUITools.bar(BalloonPanel, false);
+		NGUITools.SetActive(BalloonPanel, false);
 		
 		
 		//	BasicWindow의
@@ -284,7 +284,7 @@ public class GameCharacterTutorial : MonoBehaviour
 	{
 		eState = eCharTutorialState.END_UPGRADE_TUTORIAL;
 		
-		NGUITools.bar(BalloonPanel, true);
+		NGUITools.SetActive(BalloonPanel, true);
 
 		InitBalloon();
 		
@@ -295,7 +295,7 @@ public class GameCharacterTutorial : MonoBehaviour
 			
 			if (kDBC != null)
 			{
-				Global.PrintWordWrapLabel(BalloonLabel, kDBC.Ment_ENG);
+				Global.SetLabelText(BalloonLabel, kDBC.Ment_ENG);
 			}
 		}
 		
@@ -310,7 +310,7 @@ public class GameCharacterTutorial : MonoBehaviour
 	{
 		eState = eCharTutorialState.CLOSE_WND;
 
-		NGUITools.bar(BalloonPanel, false);
+		NGUITools.SetActive(BalloonPanel, false);
 		
 
 		//	BasicWindow의
@@ -326,7 +326,7 @@ public class GameCharacterTutorial : MonoBehaviour
 		// refreshed below.
 		eState = eCharTutorialState.NONE;
 
-		NGUITools.bar(BalloonPanel, false);
+		NGUITools.SetActive(BalloonPanel, false);
 		
 		SceneLobby cScene = Global.GetLobbyScene();
 		
@@ -339,9 +339,9 @@ public class GameCharacterTutorial : MonoBehaviour
 		//	BasicWindow의
 		ButtonActive();
 		
-		GameNetSendWrapperManager.instance.LobbyTabNotification();
+		GameNetSendWrapperManager.Instance.SendTick();
 		
-		PopupManager.instance.ClosePopup();
+		PopupManager.Instance.ClosePopup();
 	}
 
 

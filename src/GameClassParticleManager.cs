@@ -14,7 +14,7 @@ public class GameClassParticleManager : MonoBehaviour
 	/// <summary>
 	/// Finds an existing instance, or creates a new GameObject hosting one.
 	/// </summary>
-	public static GameClassParticleManager instance
+	public static GameClassParticleManager Instance
 	{
 		get
 		{
@@ -57,13 +57,13 @@ public class GameClassParticleManager : MonoBehaviour
 
 		// The pool prefab path comes from the class enum name. For example, a class named Warrior
 		// loads "Pool/CharacterPool/GameWarriorPool".
-		Type_Class	class_type	= (Type_Class)Global.GameStateInfo.m_CharInfo.Class;
+		Type_Class	class_type	= (Type_Class)Global.CurrentPlayerAttribute.m_CharInfo.Class;
 		string pool_name = string.Format("Game{0}Pool", class_type.ToString());
 				
 		if (null == m_kPoolObject)
 		{
 			string prefabName = string.Format("Pool/CharacterPool/{0}", pool_name);
-			m_kPoolObject = Global.ResourceLoad(prefabName);
+			m_kPoolObject = Global.LoadPrefab(prefabName);
 		}
 	}
 
@@ -72,7 +72,7 @@ public class GameClassParticleManager : MonoBehaviour
 		// The own class is already served by m_kPoolObject, and an unchanged friend class keeps
 		// its pool. m_eFriendClass starts at the enum's default value, so a request for that value
 		// is skipped until another class has been loaded.
-		if((int)e_class == Global.GameStateInfo.m_CharInfo.Class)
+		if((int)e_class == Global.CurrentPlayerAttribute.m_CharInfo.Class)
 		{
 			return;
 		}
@@ -100,7 +100,7 @@ public class GameClassParticleManager : MonoBehaviour
 		if (null == m_kFriendPoolObject)
 		{
 			string prefabName = string.Format("Pool/CharacterPool/{0}", pool_name);
-			m_kFriendPoolObject = Global.ResourceLoad(prefabName);
+			m_kFriendPoolObject = Global.LoadPrefab(prefabName);
 		}
 
 	}

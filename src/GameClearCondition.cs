@@ -51,7 +51,7 @@ public class GameClearCondition
 			{
 				if(m_ItemCollectTime <= 0)
 				{
-					GameSoundManager.instance.PlaySFX("Clock_Timer", false);
+					GameSoundManager.Instance.PlaySFX("Clock_Timer", false);
 					IsComplete		= true;
 					m_Finished		= true;
 					return true;
@@ -68,7 +68,7 @@ public class GameClearCondition
 			{
 				if(m_ItemCollectTime <= 0)
 				{
-					GameSoundManager.instance.PlaySFX("Clock_Timer", false);
+					GameSoundManager.Instance.PlaySFX("Clock_Timer", false);
 
 					IsComplete		= false;
 					m_Finished		= true;
@@ -98,7 +98,7 @@ public class GameClearCondition
 
 			if(m_TimeTicSoundOffset >= 1)
 			{
-				GameSoundManager.instance.PlaySFX("Clock_Tic", false);
+				GameSoundManager.Instance.PlaySFX("Clock_Tic", false);
 				
 				m_TimeTicSoundOffset	= 0;
 			}
@@ -148,12 +148,12 @@ public class GameClearCondition
 			return;
 		}
 		
-		if (null == GamePoolManager.instance.m_kCrystalPool)
+		if (null == GamePoolManager.Instance.m_kCrystalPool)
 		{
 			return;
 		}
 		
-		Transform kTransform = GamePoolManager.instance.m_kCrystalPool.Spawn(kItemInfo.Prefab);
+		Transform kTransform = GamePoolManager.Instance.m_kCrystalPool.Spawn(kItemInfo.Prefab);
 		if (null == kTransform)
 		{
 			return;
@@ -223,7 +223,7 @@ public class GameClearCondition
 
 			Vector3 pos				= Global.GetPlayerActor().transform.position;
 			pos.y					+= 0.5f;
-			m_kPoisonParticle		= GameParticleManager.instance.Spawner("Character_Poison", pos);
+			m_kPoisonParticle		= GameParticleManager.Instance.Spawner("Character_Poison", pos);
 			m_kPoisonParticle.transform.parent		= Global.GetPlayerActor().transform;
 		}
 		else if(condition == Type_ClearCondition.RuneCollect01 || condition == Type_ClearCondition.RuneCollect02)
@@ -441,9 +441,9 @@ public class GameClearCondition
 		{
 			// The effect is re-parented back under the particle manager before despawning, so it
 			// is not left on the player.
-			m_kPoisonParticle.transform.parent	= GameParticleManager.instance.gameObject.transform;
+			m_kPoisonParticle.transform.parent	= GameParticleManager.Instance.gameObject.transform;
 
-			GameParticleManager.instance.Despawner(m_kPoisonParticle);
+			GameParticleManager.Instance.Despawner(m_kPoisonParticle);
 			m_kPoisonParticle	= null;
 		}
 	}

@@ -186,8 +186,8 @@ public class GameClearManager : MonoBehaviour
         // The pet-revive flag, mission-end flag and pending boss kill must be reset here. This
         // component persists through the singleton, and stale values from the last stage would
         // block deaths, items and runes.
-        NGUITools.bar(Wave_Gauge, true);
-        Global.gnn.WaveClearScorePlus(Stage);
+        NGUITools.SetActive(Wave_Gauge, true);
+        Global.CurrentGameResult.WaveClearScorePlus(Stage);
     }
 
     void UpdateWaveGauge()
@@ -221,7 +221,7 @@ public class GameClearManager : MonoBehaviour
                     SceneGame scene = sceneGame.GetComponent<SceneGame>();
                     if (null != scene)
                     {
-                        string info = string.Format(Global.cab(Type_UIText.UI_TEXT_275), rCnt);
+                        string info = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_275), rCnt);
                         scene.SetInfoLabel(info);
                     }
                 }
@@ -296,7 +296,7 @@ public class GameClearManager : MonoBehaviour
             }
         }
 
-        PlayerActor playerActor = Global.bzm();
+        PlayerActor playerActor = Global.GetPlayerActor();
 
         //펫스킬에 의해 time off되어있으니..buff삭제후 시간 켜줌.
         playerActor.bpg().Debuff.bsm();
@@ -309,7 +309,7 @@ public class GameClearManager : MonoBehaviour
 			GameObject UIGameRoot = GameObject.Find("UIGameRoot");
 			if (null != UIGameRoot)
 			{
-				GameObject obj = Global.ࢲ(UIGameRoot, "SpecialGauge");
+				GameObject obj = Global.FindChildObject(UIGameRoot, "SpecialGauge");
 				if (null != obj)
 				{
 					USpecialGauge gauge = obj.GetComponent<USpecialGauge>();
@@ -363,9 +363,9 @@ public class GameClearManager : MonoBehaviour
                 camera.ࡨ(true); // 보스 퇴장연출
             }
 
-            Global.bzm().bpq(PlayerActor.State.DEFEAT);
+            Global.GetPlayerActor().bpq(PlayerActor.State.DEFEAT);
 
-            GameSoundManager.grl.cxd("Ending_Failed", false);
+            GameSoundManager.Instance.cxd("Ending_Failed", false);
             // The failure result is reported four seconds later, which leaves time for the fail UI
             // and the ending sound.
             Invoke("GameOverOKEvent", 4.0f);
@@ -394,7 +394,7 @@ public class GameClearManager : MonoBehaviour
             camera.ࡨ(true); // 보스 퇴장연출
         }
 
-        PlayerActor playerActor = Global.bzm();
+        PlayerActor playerActor = Global.GetPlayerActor();
         if (null != playerActor)
         {
             playerActor.bpl();
@@ -411,7 +411,7 @@ public class GameClearManager : MonoBehaviour
 					// also skip gmg, ࢩ, the pet revive and the game-over flow.
 					return;
 				}
-				GameObject obj = Global.ࢲ(UIGameRoot, "SpecialGauge");
+				GameObject obj = Global.FindChildObject(UIGameRoot, "SpecialGauge");
 				if (null == obj) {
 					return;
 				}
@@ -437,7 +437,7 @@ public class GameClearManager : MonoBehaviour
             }
         }
 
-        SceneGame scene = Global.ࢣ();
+        SceneGame scene = Global.FindGameScene();
         if (null == scene)
         {
             return;
@@ -448,24 +448,24 @@ public class GameClearManager : MonoBehaviour
         //기본 컨티뉴...패배..스테이지 클리어 조건이 없다.
         GameStageManager.grn.cys();
 
-        GameSoundManager.grl.cxd("Ending_Failed", false);
+        GameSoundManager.Instance.cxd("Ending_Failed", false);
 
         scene.ShowGameOver();
 
         if (null == GameStageManager.grn.grq)
         {
-            // A continue costs 4 crystals, or 2 on RelayDay while Global.ࡌ is false. Players with
+            // A continue costs 4 crystals, or 2 on RelayDay while Global.NetWorkIsDoneDailyEvent is false. Players with
             // fewer crystals go straight to the game-over report.
             int contueP = 4;
-            if (Type_DailyEvent.RelayDay == Global.ࠕ)
+            if (Type_DailyEvent.RelayDay == Global.DailyEventType)
             {
-                if (Global.ࡌ == false)
+                if (Global.NetWorkIsDoneDailyEvent == false)
                 {
                     contueP = 2;
                 }
             }
 
-            if (Global.gno.gpo.Crystal >= contueP)
+            if (Global.CurrentPlayerInfo.gpo.Crystal >= contueP)
             {
                 Invoke("OnContinueUI", 2.0f);
             }
@@ -499,7 +499,7 @@ public class GameClearManager : MonoBehaviour
 
     void ShowSpecialRelayUI()
     {
-		SceneGame scene = Global.ࢣ();
+		SceneGame scene = Global.FindGameScene();
 		if (null == scene) {
 			return;
 		}
@@ -512,7 +512,7 @@ public class GameClearManager : MonoBehaviour
         // timeScale itself.
         Time.timeScale = 0;
 
-		SceneGame scene = Global.ࢣ();
+		SceneGame scene = Global.FindGameScene();
 		if (null == scene) {
 			return;
 		}
@@ -523,7 +523,7 @@ public class GameClearManager : MonoBehaviour
     public void OnPurchaseDefault(bool bContinue)
     {
         Time.timeScale = 0;
-        SceneGame scene = Global.ࢣ();
+        SceneGame scene = Global.FindGameScene();
         if (null != scene)
         {
 
@@ -548,12 +548,12 @@ public class GameClearManager : MonoBehaviour
 
     void OnMissionFailUI()
     {
-        GameNetSendWrapperManager.gre.cud(IsClear);
+        GameNetSendWrapperManager.Instance.SendFinish(IsClear);
     }
 
     public void OnMissionSuccessUI()
     {
-        GameNetSendWrapperManager.gre.cud(IsClear);
+        GameNetSendWrapperManager.Instance.SendFinish(IsClear);
     }
 
     void ContinueOKEvent()
@@ -567,7 +567,7 @@ public class GameClearManager : MonoBehaviour
             return;
         }
 
-        GameNetSendWrapperManager.gre.cur();
+        GameNetSendWrapperManager.Instance.SendRelay();
     }
 
     void ContinueCancelEvent()
@@ -578,7 +578,7 @@ public class GameClearManager : MonoBehaviour
             // still count as cleared.
             condition.gqt = false;
         }
-        SceneGame scene = Global.ࢣ();
+        SceneGame scene = Global.FindGameScene();
         scene.OnMessageBox(MessageBoxType.Relay_Exit, GameOverOKEvent, GameOverCancelEvent, null);
     }
 
@@ -596,8 +596,8 @@ public class GameClearManager : MonoBehaviour
 
         // Both relay methods must run outside network receive handling, because they touch scene
         // and actor state directly.
-        Global.gnp.gmo = Global.gnp.gmn;
-        Global.gnp.ࡂ();
+        Global.CurrentPlayerAttribute.gmo = Global.CurrentPlayerAttribute.gmn;
+        Global.CurrentPlayerAttribute.ࡂ();
 
         if (null != GameStageManager.grn.ࡾ && null != GameStageManager.grn.ࡾ.actorMng)
         {
@@ -621,7 +621,7 @@ public class GameClearManager : MonoBehaviour
             OnBossKill();
         }
 
-        PlayerActor playerActor = Global.bzm();
+        PlayerActor playerActor = Global.GetPlayerActor();
         if (null != playerActor)
         {
             // Class 5 is cast to PlayerEri, so any actor whose ࡽ.Class is 5 must be a PlayerEri.
@@ -648,7 +648,7 @@ public class GameClearManager : MonoBehaviour
     //절대 NetRecv타지 않는 곳에서 사용.
     public void SpecialRelay()
     {
-        SceneGame scene = Global.ࢣ();
+        SceneGame scene = Global.FindGameScene();
         if (null == scene)
         {
             return;
@@ -675,7 +675,7 @@ public class GameClearManager : MonoBehaviour
             OnBossKill();
         }
 
-        PlayerActor playerActor = Global.bzm();
+        PlayerActor playerActor = Global.GetPlayerActor();
         if (null != playerActor)
         {
             MoveCamera camera = Camera.main.GetComponent<MoveCamera>();
@@ -693,7 +693,7 @@ public class GameClearManager : MonoBehaviour
 
     public void GameOverOKEvent()
     {
-        GameNetSendWrapperManager.gre.cud(IsClear);
+        GameNetSendWrapperManager.Instance.SendFinish(IsClear);
     }
 
     public void PurchaseDefaultCrystalOK() {
@@ -706,7 +706,7 @@ public class GameClearManager : MonoBehaviour
         {
             int BID = 0;
             BID = store_list.ID;
-            GameBillingManager.gmq.buc(BID);
+            GameBillingManager.Instance.buc(BID);
         }
     }
 
@@ -715,7 +715,7 @@ public class GameClearManager : MonoBehaviour
     {
         if (Is_Continue_Purchase)
         {
-            SceneGame scene = Global.ࢣ();
+            SceneGame scene = Global.FindGameScene();
             if (null == scene)
             {
                 return;
@@ -733,7 +733,7 @@ public class GameClearManager : MonoBehaviour
     {
         Time.timeScale = 1;
 
-        SceneGame sceneGame = Global.ࢣ();
+        SceneGame sceneGame = Global.FindGameScene();
         if (sceneGame == null)
         {
             return;
@@ -741,7 +741,7 @@ public class GameClearManager : MonoBehaviour
 
         sceneGame.OnSpecialResultOrderInit();
 
-        GameNetSendWrapperManager.gre.ࡢ();
+        GameNetSendWrapperManager.Instance.SendRank();
     }
 
     bool scoreBoastEnabled = false;
@@ -819,13 +819,13 @@ public class GameClearManager : MonoBehaviour
         }
         Time.timeScale = 1;
         Debug.Log("SpecialResultOK  SpecialResultOK");
-		GameAdsManager.gqn.ࡐ();
+		GameAdsManager.Instance.ࡐ();
     }
 
     // 행동 완료 후  일반모드에 따라 베스트 스코어 및 클리어 여부 갱신을 반영한 UI표시
     public void Recv_GameFinish(int score_add, int gold_add, bool clear_first)
     {
-        SceneGame sceneGame = Global.ࢣ();
+        SceneGame sceneGame = Global.FindGameScene();
         if (sceneGame == null)
         {
             return;
@@ -851,7 +851,7 @@ public class GameClearManager : MonoBehaviour
 
             if (IsClear)
             {
-                int KeyCount = Global.gnn.GetKeyCount();
+                int KeyCount = Global.CurrentGameResult.GetKeyCount();
                 // With keys available, the score and gold are held in ScoreAdd and GoldAdd and a
                 // summon request is sent. The result UI is not shown here.
                 if (KeyCount > 0)
@@ -861,7 +861,7 @@ public class GameClearManager : MonoBehaviour
                     
                     Protocol.REQ_StageSummon packet = new Protocol.REQ_StageSummon();
                     packet.StageID = Stage.ID;
-                    NetSendManager.gsb.ࢂ(packet);
+                    NetSendManager.Instance.RequestStageSummon(packet);
                 }
                 else
                 {
@@ -875,7 +875,7 @@ public class GameClearManager : MonoBehaviour
         }
         else //오늘의 주문서방식
         {
-            int KeyCount = Global.gnn.GetKeyCount();
+            int KeyCount = Global.CurrentGameResult.GetKeyCount();
             if (KeyCount > 0)
             {
                 scoreAdd = score_add;
@@ -883,7 +883,7 @@ public class GameClearManager : MonoBehaviour
                 
                 Protocol.REQ_StageSummon packet = new Protocol.REQ_StageSummon();
                 packet.StageID = Stage.ID;
-                NetSendManager.gsb.ࢂ(packet);
+                NetSendManager.Instance.RequestStageSummon(packet);
             }
             else
             {
@@ -983,7 +983,7 @@ public class GameClearManager : MonoBehaviour
     public void OnMonsterKill(GameActor entity)
     {
         if (null == entity ||
-            null == entity.glj)
+            null == entity.SpawnData)
         {
             return;
         }
@@ -1000,7 +1000,7 @@ public class GameClearManager : MonoBehaviour
         {
             // ClearTarget counts only kills whose entity gka value matches the condition's target
             // ࠊ.
-            if (killMonter.ࠊ == entity.__n0fa7d18222e332af9db8e41d().gka)
+            if (killMonter.ࠊ == entity.GetNPCData().gka)
             {
                 killMonter.cop();
             }

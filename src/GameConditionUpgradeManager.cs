@@ -60,7 +60,7 @@ public class GameConditionUpgradeManager : MonoBehaviour
 		m_AvailableCharacterList.Clear();
 		m_AvailablePetList.Clear();
 
-		SceneLobby scene_lobby = Global.ShowSceneLobby();
+		SceneLobby scene_lobby = Global.FindLobbyScene();
 		if (null == scene_lobby)
 			return false;
 
@@ -72,21 +72,21 @@ public class GameConditionUpgradeManager : MonoBehaviour
 		if (count >= 10)
 		{
 			//케릭터 
-			for (int i = 0; i < Global.m_instance.OwnCharacterList.Count; i++)
+			for (int i = 0; i < Global.CurrentPlayerInfo.OwnCharacterList.Count; i++)
 			{
-				ClientCharacterData character = Global.m_instance.OwnCharacterList[i];
-				if (null != character && null != character._DBCItem)
+				ClientCharacterData character = Global.CurrentPlayerInfo.OwnCharacterList[i];
+				if (null != character && null != character.CharacterData)
 				{
-					if (character._DBCItem.Level < 30)
+					if (character.CharacterData.Level < 30)
 					{
-						DBC_Item rune = DBC_Item.GetById(character._DBCItem.Upgrade_Rune01);
+						DBC_Item rune = DBC_Item.GetById(character.CharacterData.Upgrade_Rune01);
 						if (null != rune)
 						{
-							int cnt = Global.m_instance.GetItemUnitCount(rune);
+							int cnt = Global.CurrentPlayerInfo.GetItemUnitCount(rune);
 							// Gold runes are added to the specific rune count, e.g. 4 runes plus 3
 							// gold runes meets an Upgrade_Point of 7.
-							cnt += Global.m_instance.m_profile.GoldRune;
-							if (cnt >= character._DBCItem.Upgrade_Point)
+							cnt += Global.CurrentPlayerInfo.m_profile.GoldRune;
+							if (cnt >= character.CharacterData.Upgrade_Point)
 							{
 								m_AvailableCharacterList.Add (character);
 							}
@@ -96,19 +96,19 @@ public class GameConditionUpgradeManager : MonoBehaviour
 			}
 			
 			//펫
-			for (int i = 0; i < Global.m_instance.OwnPetList.Count; i++)
+			for (int i = 0; i < Global.CurrentPlayerInfo.OwnPetList.Count; i++)
 			{
-				ClientPetData pet = Global.m_instance.OwnPetList[i];
-				if (null != pet && null != pet._DBCItem)
+				ClientPetData pet = Global.CurrentPlayerInfo.OwnPetList[i];
+				if (null != pet && null != pet.Data)
 				{
-					if (pet._DBCItem.Level < 10)
+					if (pet.Data.Level < 10)
 					{
-						DBC_Item rune = DBC_Item.GetById(pet._DBCItem.Upgrade_Rune01);
+						DBC_Item rune = DBC_Item.GetById(pet.Data.Upgrade_Rune01);
 						if (null != rune)
 						{
-							int cnt = Global.m_instance.GetItemUnitCount(rune);
-							cnt += Global.m_instance.m_profile.GoldRune;
-							if (cnt >= pet._DBCItem.Upgrade_Point)
+							int cnt = Global.CurrentPlayerInfo.GetItemUnitCount(rune);
+							cnt += Global.CurrentPlayerInfo.m_profile.GoldRune;
+							if (cnt >= pet.Data.Upgrade_Point)
 							{
 								m_AvailablePetList.Add (pet);
 							}

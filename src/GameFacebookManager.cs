@@ -46,24 +46,24 @@ public class GameFacebookManager
 	{
 		if (FB.IsLoggedIn)
 		{
-			WaitNetworkManager.SharedManager.Hide();
+			WaitNetworkManager.Instance.Hide();
 
             // Login type is stored before the user ID is replaced, so it lands under the previous
             // user's prefix or the bare key.
             string key = "login_type";
             GameDataSerializeManager.SetStringUserID(key, "login_type_facebook");
 
-			Global.m_instance.m_myUserID=FB.UserId;
-			Global.m_instance.m_myName=FB.UserName;
+			Global.CurrentPlayerInfo.m_myUserID=FB.UserId;
+			Global.CurrentPlayerInfo.m_myName=FB.UserName;
 			// SendAuth is a device-wide flag: when set, reconnect to the app server instead of
 			// sending a fresh login request.
 			if(GameDataSerializeManager.GetBool("SendAuth"))
 			{
-                GameNetSendWrapperManager.SharedManager.Send_CS_CONNECT_APP_SERVER_REQ();
+                GameNetSendWrapperManager.Instance.SendAuth();
             }
 			else
 			{
-				GameNetSendWrapperManager.SharedManager.Send_CS_LOGIN_USER_REQ(Global.m_instance.m_myUserID);
+				GameNetSendWrapperManager.Instance.SendJoin(Global.CurrentPlayerInfo.m_myUserID);
 			}
 		}
 		else
@@ -75,12 +75,12 @@ public class GameFacebookManager
 	// Called when the Facebook SDK has shown/hidden itself.
 	private void OnHideUnity(bool isGameShown)
 	{
-		WaitNetworkManager.SharedManager.Hide();
+		WaitNetworkManager.Instance.Hide();
         Debug.Log("Is game showing? " + isGameShown);
 	}
 
 	// Once we've got this far we can login. 
-	private void Login()
+	public void Login()
 	{
 		// Requests the single "user_about_me" permission; LoginCallback handles error, cancel and
 		// success.
@@ -89,7 +89,7 @@ public class GameFacebookManager
 
 	private void LoginCallback(FBResult result)
 	{
-		WaitNetworkManager.SharedManager.Hide();
+		WaitNetworkManager.Instance.Hide();
 
 		if (result.Error != null)
 			Debug.Log("Error Response:\n" + result.Error);
@@ -104,15 +104,15 @@ public class GameFacebookManager
             string key = "login_type";
             GameDataSerializeManager.SetStringUserID(key, "login_type_facebook");
 
-            Global.m_instance.m_myUserID=FB.UserId;
-			Global.m_instance.m_myName=FB.UserName;
+            Global.CurrentPlayerInfo.m_myUserID=FB.UserId;
+			Global.CurrentPlayerInfo.m_myName=FB.UserName;
 			if(GameDataSerializeManager.GetBool("SendAuth"))
 			{
-				GameNetSendWrapperManager.SharedManager.Send_CS_CONNECT_APP_SERVER_REQ();
+				GameNetSendWrapperManager.Instance.SendAuth();
 			}
 			else
 			{
-				GameNetSendWrapperManager.SharedManager.Send_CS_LOGIN_USER_REQ(Global.m_instance.m_myUserID);
+				GameNetSendWrapperManager.Instance.SendJoin(Global.CurrentPlayerInfo.m_myUserID);
 			}
 		}
 	}

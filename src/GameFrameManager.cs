@@ -15,7 +15,7 @@ public class GameFrameManager : MonoBehaviour {
 
     // Singleton object
     private static GameFrameManager m_Instance = null;
-    public static GameFrameManager SharedManager
+    public static GameFrameManager Instance
     {
         get {
             if (null == m_Instance)

@@ -48,16 +48,16 @@ public class GameGooglePlayManager
 	{
 		if (Social.localUser.authenticated)
 		{
-			WaitNetworkManager.SharedManager.Hide();
+			WaitNetworkManager.Instance.Hide();
 
 			//gpm정보 초기화
-			Global.m_instance.m_myUserID=((GooglePlayGames.PlayGamesPlatform)Social.Active).GetUserId();
+			Global.CurrentPlayerInfo.m_myUserID=((GooglePlayGames.PlayGamesPlatform)Social.Active).GetUserId();
 			if(GameDataSerializeManager.GetBool("SendAuth")==true)
 			{
-				GameNetSendWrapperManager.SharedManager.Send_CS_CONNECT_APP_SERVER_REQ();
+				GameNetSendWrapperManager.Instance.SendAuth();
 			}
 			else{
-				GameNetSendWrapperManager.SharedManager.Send_CS_LOGIN_USER_REQ(Global.m_instance.m_myUserID);
+				GameNetSendWrapperManager.Instance.SendJoin(Global.CurrentPlayerInfo.m_myUserID);
 			}
 		}
 		else
@@ -71,12 +71,12 @@ public class GameGooglePlayManager
 	///GooglePlay 로그인 처리
 	///GooglePlay 로그인하고 서버에 gpm 정보를 초기화합니다.
 	///</summary>
-	private void Login()
+	public void Login()
 	{	
 		// A pending sign-in only hides the wait indicator; its callback finishes the flow.
 		if (m_isAuthenticate == true)
 		{
-			WaitNetworkManager.SharedManager.Hide();
+			WaitNetworkManager.Instance.Hide();
 		}
 		else
 		{			
@@ -86,7 +86,7 @@ public class GameGooglePlayManager
 			Social.localUser.Authenticate((bool success) => {
 			// handle success or failure
 				
-				WaitNetworkManager.SharedManager.Hide();
+				WaitNetworkManager.Instance.Hide();
 				m_isAuthenticate = false;
 				
 				if (success == true)
@@ -97,13 +97,13 @@ public class GameGooglePlayManager
                     GameDataSerializeManager.SetString(key, "login_type_gogleplay");
 
                     //gpm정보 초기화
-                    Global.m_instance.m_myUserID=((GooglePlayGames.PlayGamesPlatform)Social.Active).GetUserId();
+                    Global.CurrentPlayerInfo.m_myUserID=((GooglePlayGames.PlayGamesPlatform)Social.Active).GetUserId();
 					if(GameDataSerializeManager.GetBool("SendAuth")==true)
 					{
-						GameNetSendWrapperManager.SharedManager.Send_CS_CONNECT_APP_SERVER_REQ();
+						GameNetSendWrapperManager.Instance.SendAuth();
 					}
 					else{
-						GameNetSendWrapperManager.SharedManager.Send_CS_LOGIN_USER_REQ(Global.m_instance.m_myUserID);
+						GameNetSendWrapperManager.Instance.SendJoin(Global.CurrentPlayerInfo.m_myUserID);
 					}
 				}
 			});

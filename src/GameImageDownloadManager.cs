@@ -39,27 +39,27 @@ public class GameImageDownloadManager : MonoBehaviour
     {
         // Keys are copied with ToList so an Update that changes the dictionary does not break the
         // enumeration.
-        foreach (string key in Global.m_instance.m_friendList.FriendDictionary.Keys.ToList())
+        foreach (string key in Global.CurrentPlayerInfo.m_friendList.FriendDictionary.Keys.ToList())
         {
-            Global.m_instance.m_friendList.FriendDictionary[key].Update();
+            Global.CurrentPlayerInfo.m_friendList.FriendDictionary[key].Update();
         }
 
-        foreach (string key in Global.m_instance.m_friendList.ClosDictionary.Keys.ToList())
+        foreach (string key in Global.CurrentPlayerInfo.m_friendList.ClosDictionary.Keys.ToList())
         {
-            Global.m_instance.m_friendList.ClosDictionary[key].Update();
+            Global.CurrentPlayerInfo.m_friendList.ClosDictionary[key].Update();
         }
     }
 
     public void SetKakaoImageUnLoad(bool unLoad)
     {
-        foreach (string key in Global.m_instance.m_friendList.FriendDictionary.Keys.ToList())
+        foreach (string key in Global.CurrentPlayerInfo.m_friendList.FriendDictionary.Keys.ToList())
         {
-            Global.m_instance.m_friendList.FriendDictionary[key]._ImageUnLoad = unLoad;
+            Global.CurrentPlayerInfo.m_friendList.FriendDictionary[key]._ImageUnLoad = unLoad;
         }
 
-        foreach (string key in Global.m_instance.m_friendList.ClosDictionary.Keys.ToList())
+        foreach (string key in Global.CurrentPlayerInfo.m_friendList.ClosDictionary.Keys.ToList())
         {
-            Global.m_instance.m_friendList.ClosDictionary[key]._ImageUnLoad = unLoad;
+            Global.CurrentPlayerInfo.m_friendList.ClosDictionary[key]._ImageUnLoad = unLoad;
         }
     }
 
@@ -72,58 +72,58 @@ public class GameImageDownloadManager : MonoBehaviour
     {
         // State is set to Download before starting, so a caller checking state does not start a
         // second download.
-        data.m_imageDownloadState = eImageDownloadState.Download;
+        data.mImageDownloadState = eImageDownloadState.Download;
         StartCoroutine(FriendDownloadImage(data));
     }
 
     public IEnumerator PlayerDownloadImage()
     {
-        Global.m_instance.m_imageState = eImageDownloadState.Download;
+        Global.CurrentPlayerInfo.m_imageState = eImageDownloadState.Download;
 
         // On an empty URL or a failed request the state stays Download and is never set to End.
-        if (!string.IsNullOrEmpty(Global.m_instance.m_profileURL))
+        if (!string.IsNullOrEmpty(Global.CurrentPlayerInfo.m_profileURL))
         {
-            WWW wwwPhoto = new WWW(Global.m_instance.m_profileURL);
+            WWW wwwPhoto = new WWW(Global.CurrentPlayerInfo.m_profileURL);
             // Yielding the WWW suspends the coroutine until the request completes.
             yield return wwwPhoto;
             if (string.IsNullOrEmpty(wwwPhoto.error))
             {
-                Global.m_instance.m_profileImage = wwwPhoto.texture;
-                Global.m_instance.m_imageState = eImageDownloadState.End;
+                Global.CurrentPlayerInfo.m_profileImage = wwwPhoto.texture;
+                Global.CurrentPlayerInfo.m_imageState = eImageDownloadState.End;
             }
         }
     }
 
     public IEnumerator FriendDownloadImage(ClientFriendData data)
     {
-        if (!string.IsNullOrEmpty(data.m_photoURL))
+        if (!string.IsNullOrEmpty(data.ProfilURL))
         {
-            WWW wwwPhoto = new WWW(data.m_photoURL);
+            WWW wwwPhoto = new WWW(data.ProfilURL);
             yield return wwwPhoto;
             if (string.IsNullOrEmpty(wwwPhoto.error))
             {
-                data.m_photoImage = wwwPhoto.texture;
-                data.m_imageDownloadState = eImageDownloadState.End;
+                data.ImageData = wwwPhoto.texture;
+                data.mImageDownloadState = eImageDownloadState.End;
             }
         }
     }
 
     public void ClossShockDownloadPhoto(ClientClossShockData data)
     {
-        data.m_eDownloadState = eImageDownloadState.Download;
+        data.mImageDownloadState = eImageDownloadState.Download;
         StartCoroutine(ClossShockDownloadImage(data));
     }
 
     public IEnumerator ClossShockDownloadImage(ClientClossShockData data)
     {
-        if (!string.IsNullOrEmpty(data.m_sPhotoURL))
+        if (!string.IsNullOrEmpty(data.ProfilURL))
         {
-            WWW wwwPhoto = new WWW(data.m_sPhotoURL);
+            WWW wwwPhoto = new WWW(data.ProfilURL);
             yield return wwwPhoto;
             if (string.IsNullOrEmpty(wwwPhoto.error))
             {
-                data.m_Texture = wwwPhoto.texture;
-                data.m_eDownloadState = eImageDownloadState.End;
+                data.ImageData = wwwPhoto.texture;
+                data.mImageDownloadState = eImageDownloadState.End;
             }
         }
     }

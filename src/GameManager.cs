@@ -22,7 +22,7 @@ public class GameManager : MonoBehaviour
     }
 
     // Singleton object
-    public static GameManager SharedManager
+    public static GameManager Instance
     {
         get
         {
@@ -83,7 +83,7 @@ public class GameManager : MonoBehaviour
         }
 
         //서버에 추가할 친구 리스트만들기
-        foreach (var data in Global.m_instance.m_friendList.FriendDictionary)
+        foreach (var data in Global.CurrentPlayerInfo.m_friendList.FriendDictionary)
         {
             string IDFindData = FriendKakaoID_List.Find(d => d == data.Value.m_KakaoID);
             // Find returns null when the ID is absent, which IsNullOrEmpty treats as not saved.
@@ -97,7 +97,7 @@ public class GameManager : MonoBehaviour
         //서버에서 삭제할 친구 리스트만들기
         for (int i = 0; i < FriendKakaoID_List.Count; i++)
         {
-            ClientFriendData friendData = Global.m_instance.ReturnFriendKakao(FriendKakaoID_List[i]);
+            ClientFriendData friendData = Global.CurrentPlayerInfo.ReturnFriendKakao(FriendKakaoID_List[i]);
             if (friendData == null)
             {
                 DelFreidns.Add(FriendKakaoID_List[i]);
@@ -119,9 +119,9 @@ public class GameManager : MonoBehaviour
         }
         GameDataSerializeManager.DeleteKeyUserID("FriendkakaoIDCount");
 
-        GameDataSerializeManager.SetIntUserID("FriendkakaoIDCount", Global.m_instance.m_friendList.FriendDictionary.Count);
+        GameDataSerializeManager.SetIntUserID("FriendkakaoIDCount", Global.CurrentPlayerInfo.m_friendList.FriendDictionary.Count);
         int kakaoID = 0;
-        foreach (var data in Global.m_instance.m_friendList.FriendDictionary)
+        foreach (var data in Global.CurrentPlayerInfo.m_friendList.FriendDictionary)
         {
             // Indexes run from 0 to Count minus 1, matching the reader in ReflashFriendClient.
             string key = string.Format("saveFrendkakaoID_{0}", kakaoID);

@@ -57,9 +57,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             Global.NetWorkDataVersion = res_ver.DataVersion;// 데이터 버전을 가져온다.            
             Global.NetWorkServerVersion = res_ver.ServerVersion;// 서버 버전을 가져온다.
             Global.NetWorkPatchUrl = res_ver.PatchUrl;// 패치 주소를 가져온다.
-            Global.Data.PopupNotices = res_ver.Notices;
+            Global.CurrentPlayerInfo.storeNoticeTableList = res_ver.Notices;
             // The notices list is stored first, and the same list is then passed to the sort call.
-            Global.Data.SortingCharacterStore(Global.Data.PopupNotices);
+            Global.CurrentPlayerInfo.SortingCharacterStore(Global.CurrentPlayerInfo.storeNoticeTableList);
             SceneLogin sceneLogin = Global.GetLoginScene();
             if (null != sceneLogin)
             {
@@ -83,12 +83,12 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcJoin(RES_Join res_join)
     {
-        Global.Data.strKakaotalkID = res_join.KakaoID;
-        NetPlayManager.Instance.Token = res_join.Token;
+        Global.CurrentPlayerInfo.strKakaotalkID = res_join.KakaoID;
+        NetPlayManager.Instance.token = res_join.Token;
 
         // Saves a local flag that authentication has been requested.
         GameDataSerializeManager.SerializeBool("SendAuth", true);
-        GameNetSendWrapperManager.Instance.SendReq_WillAuth();
+        GameNetSendWrapperManager.Instance.SendAuth();
     }
 
     /// <summary>
@@ -106,8 +106,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcAuth(RES_Auth res_auth)
     {
-        NetPlayManager.Instance.Token = res_auth.Token;
-        GameNetSendWrapperManager.Instance.SendReq_Start(Global.Data.GamePlayStageID);
+        NetPlayManager.Instance.token = res_auth.Token;
+        GameNetSendWrapperManager.Instance.SendInit(Global.CurrentPlayerInfo.GamePlayStageID);
     }
 
     /// <summary>
@@ -124,12 +124,12 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcInit(RES_Init res_init)
     {
-        Global.Data.MyUserInfoData = res_init.UserInfoData;
-        Global.Data.MyCharacterInfoData = res_init.CharInfoData;
-        Global.Data.MyPetInfoData = res_init.PetInfoData;
-        Global.Data.MyWeaponInfoData = res_init.WeaponInfoData;
-        Global.Data.MyArtifactInfoData = res_init.ArtifactInfoData;
-        Global.Data.MyOptionInfoData = res_init.OptionInfoData;
+        Global.CurrentPlayerInfo.MyUserInfoData = res_init.UserInfoData;
+        Global.CurrentPlayerInfo.MyCharacterInfoData = res_init.CharInfoData;
+        Global.CurrentPlayerInfo.MyPetInfoData = res_init.PetInfoData;
+        Global.CurrentPlayerInfo.MyWeaponInfoData = res_init.WeaponInfoData;
+        Global.CurrentPlayerInfo.MyArtifactInfoData = res_init.ArtifactInfoData;
+        Global.CurrentPlayerInfo.MyOptionInfoData = res_init.OptionInfoData;
         #region 이벤트 설정 { 
         Global.NetWorkHeartSendDelay = res_init.HeartSendDelay;
         Global.NetWorkCouponEnable = res_init.CouponEnable;
@@ -138,7 +138,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         Global.NetWorkHeartEnable = res_init.HeartEnable;
         Global.NetWorkInviteEnable = res_init.InviteEnable;
         Global.NetWorkInviteDelay = res_init.InviteDelay;
-        Global.NetWorkDailyEvent = res_init.DailyEvent;
+        Global.DailyEventType = res_init.DailyEvent;
         Global.NetWorkDailyEvent2 = res_init.DailyEvent2;
         Global.NetWorkDailyEvent3 = res_init.DailyEvent3;
         Global.NetWorkDailyEvent4 = res_init.DailyEvent4;
@@ -148,7 +148,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         Global.NetWorkIsDoneDailyEvent4 = res_init.IsDoneDailyEvent4;
         // Called after all four daily event values and their done flags are set, so the rebuild
         // sees the new values.
-        Global.ResetDailyEventList();
+        Global.ClearDailyEvents();
         #region 벌에 관한 이벤트 정보 추가
         // The server sends seconds remaining. Adding them to the local clock gives an absolute end
         // time, for example now + 3600 gives one hour from now, so the time spent on the reply
@@ -196,19 +196,19 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
         // GetById's result is used without a null check, so an equipped character ID missing from
         // the table fails on the .Class read two lines below.
-        Global.Data.LeaderCharacter = DBC_Attribute_Char.GetById(res_init.CharInfoData.EquipCharacterID);
+        Global.CurrentPlayerInfo.LeaderCharacter = DBC_Attribute_Char.GetById(res_init.CharInfoData.EquipCharacterID);
         // Both this field and the leader character are taken from EquipCharacterID.
-        Global.Data.CharacterEquipWeaponID = res_init.CharInfoData.EquipCharacterID;
-        Global.Data.SelectClass = Global.Data.LeaderCharacter.Class;
+        Global.CurrentPlayerInfo.CharacterEquipWeaponID = res_init.CharInfoData.EquipCharacterID;
+        Global.CurrentPlayerInfo.SelectClass = Global.CurrentPlayerInfo.LeaderCharacter.Class;
         //아이템 기반으로 맵 넘버 갱신
-        Global.Data.Get_OpenAreaNumber();
+        Global.CurrentPlayerInfo.Get_OpenAreaNumber();
         //로비 무기 소지 갯수 갱신
-        Global.Data.GetLobbyFrieaarm();
-        Global.Data.GetWeaponInvenCurCount();
-        Global.Data.GetArtifactInvenCurCount();
+        Global.CurrentPlayerInfo.GetLobbyFrieaarm();
+        Global.CurrentPlayerInfo.GetWeaponInvenCurCount();
+        Global.CurrentPlayerInfo.GetArtifactInvenCurCount();
         // The friend list is requested here, and its reply (ProcFriend) is what moves the login
         // scene on to the lobby.
-        GameNetSendWrapperManager.Instance.SendReq_Friend();
+        GameNetSendWrapperManager.Instance.SendFriend();
 
         #region 신규유저 종합선물 이벤트
         // The gift callback is optional and is invoked with null.
@@ -242,7 +242,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             foreach (ServerFriendData data in res_friend.Friends)
             {
                 // The same ID is passed as both arguments.
-                Global.Data.FacebookManager.AddFriend(data.HelloGhostID, data.HelloGhostID);
+                Global.CurrentPlayerInfo.FacebookManager.AddFriend(data.HelloGhostID, data.HelloGhostID);
             }
         }
 
@@ -276,11 +276,11 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         {
             foreach (ServerFriendData data in res_friend.Friends)
             {
-                Global.Data.FacebookManager.AddFriend(data.HelloGhostID, data.HelloGhostID);
+                Global.CurrentPlayerInfo.FacebookManager.AddFriend(data.HelloGhostID, data.HelloGhostID);
             }
         }
  
-        GamePlayerListManager.Instance.ResetList();
+        GamePlayerListManager.Instance.UpdateFriendRankData();
     }
 
     /// <summary>
@@ -301,11 +301,11 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         {
             foreach (ScoreServerData data in res_score.Friends)
             {
-                Global.Data.RefreshScore(data.HelloGhostID, data.Score);
+                Global.CurrentPlayerInfo.RefreshScore(data.HelloGhostID, data.Score);
             }
         }
 
-        GamePlayerListManager.Instance.ResetList();
+        GamePlayerListManager.Instance.UpdateFriendRankData();
     }
 
     /// <summary>
@@ -323,15 +323,15 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcStart(RES_Start res_start)
     {
-        Global.Data.MyCharacterInfoData.EquipCharacterID = res_start.CharacterID;
-        Global.Data.MyPetInfoData.EquipPetID = res_start.PetID;
-        Global.Data.MyUserInfoData.Crystal = res_start.Crystal;
-        Global.Data.MyUserInfoData.Heart = res_start.Heart;
-        Global.Data.MyUserInfoData.Gold = res_start.Gold;
+        Global.CurrentPlayerInfo.MyCharacterInfoData.EquipCharacterID = res_start.CharacterID;
+        Global.CurrentPlayerInfo.MyPetInfoData.EquipPetID = res_start.PetID;
+        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_start.Crystal;
+        Global.CurrentPlayerInfo.MyUserInfoData.Heart = res_start.Heart;
+        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_start.Gold;
 
         // Rebuilds the list of items used in this run. Each flag adds one entry with count 1,
         // whatever the amount used.
-        Global.Data.MyGoodsInventoryClearCheck.Clear();
+        Global.CurrentPlayerInfo.MyGoodsInventoryClearCheck.Clear();
 
         DBC_Attribute_StoreItem storeItemData;
 
@@ -344,7 +344,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                 EquipItemAttribute equipItem = new EquipItemAttribute();
                 equipItem.Data = storeItemData;
                 equipItem.Count = 1;
-                Global.Data.MyGoodsInventoryClearCheck.Add(equipItem);
+                Global.CurrentPlayerInfo.MyGoodsInventoryClearCheck.Add(equipItem);
             }
         }
 
@@ -358,7 +358,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                 equipItem.Data = storeItemData;
 
                 equipItem.Count = 1;
-                Global.Data.MyGoodsInventoryClearCheck.Add(equipItem);
+                Global.CurrentPlayerInfo.MyGoodsInventoryClearCheck.Add(equipItem);
             }
         }
 
@@ -371,7 +371,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                 equipItem.Data = storeItemData;
 
                 equipItem.Count = 1;
-                Global.Data.MyGoodsInventoryClearCheck.Add(equipItem);
+                Global.CurrentPlayerInfo.MyGoodsInventoryClearCheck.Add(equipItem);
             }
         }
 
@@ -385,7 +385,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                 equipItem.Data = storeItemData;
 
                 equipItem.Count = 1;
-                Global.Data.MyGoodsInventoryClearCheck.Add(equipItem);
+                Global.CurrentPlayerInfo.MyGoodsInventoryClearCheck.Add(equipItem);
             }
         }
 
@@ -399,35 +399,35 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                 equipItem.Data = storeItemData;
 
                 equipItem.Count = 1;
-                Global.Data.MyGoodsInventoryClearCheck.Add(equipItem);
+                Global.CurrentPlayerInfo.MyGoodsInventoryClearCheck.Add(equipItem);
             }
         }
 
         // The counts are copied after the used-item list is built; none of the checks above read
         // them.
-        Global.Data.MyUserInfoData.ItemCount_CallFriend = res_start.ItemCount_CallFriend;
-        Global.Data.MyUserInfoData.ItemCount_HP = res_start.ItemCount_HP;
-        Global.Data.MyUserInfoData.ItemCount_FenceUp = res_start.ItemCount_FenceUp;
-        Global.Data.MyUserInfoData.ItemCount_Special = res_start.ItemCount_Special;
-        Global.Data.MyUserInfoData.ItemCount_Magnetic = res_start.ItemCount_Magnetic;
-        Global.Data.MyUserInfoData.ItemCount_Flare = res_start.ItemCount_Flare;
-        Global.Data.bMyGoldCastle = res_start.IsGoldCastle;
+        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_CallFriend = res_start.ItemCount_CallFriend;
+        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_HP = res_start.ItemCount_HP;
+        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_FenceUp = res_start.ItemCount_FenceUp;
+        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_Special = res_start.ItemCount_Special;
+        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_Magnetic = res_start.ItemCount_Magnetic;
+        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_Flare = res_start.ItemCount_Flare;
+        Global.CurrentPlayerInfo.isGoldStage = res_start.IsGoldCastle;
 
         // The leader character and pet are refreshed only when a current weapon exists; without
         // one they keep their old values even though the equipped IDs changed.
-        ClientWeaponData weaponData = Global.Data.GetCurrency_WeaponData();
+        ClientWeaponData weaponData = Global.CurrentPlayerInfo.GetCurrency_WeaponData();
         if (weaponData != null)
         {
-            Global.Data.CurrencyClassIndex = weaponData.WeaponClass;
-            Global.Data.LeaderCharacter = DBC_Attribute_Char.GetById(Global.Data.MyCharacterInfoData.EquipCharacterID);
-            Global.Data.LeaderPet = DBC_Attribute_Pet.GetById(Global.Data.MyPetInfoData.EquipPetID);
+            Global.CurrentPlayerInfo.CurrencyClassIndex = weaponData.WeaponClass;
+            Global.CurrentPlayerInfo.LeaderCharacter = DBC_Attribute_Char.GetById(Global.CurrentPlayerInfo.MyCharacterInfoData.EquipCharacterID);
+            Global.CurrentPlayerInfo.LeaderPet = DBC_Attribute_Pet.GetById(Global.CurrentPlayerInfo.MyPetInfoData.EquipPetID);
         }       
 
-        Global.Data.boxGarage = false;
+        Global.CurrentPlayerInfo.boxGarage = false;
 
         // The frame switch is requested before the counter is saved, so the counter is not in
         // place until after that call returns.
-        GameFrameManager.Instance.SetFrameChange(eFrame.FRAME_GAME, eScene.SCENE_LOAD);
+        GameFrameManager.Instance.ChangeFrame(eFrame.FRAME_GAME, eScene.SCENE_LOAD);
     // 강화 전에 게임을 진행할 시기 게임 처음 다시 시작하고 유가업 메시지 띄우기
         int iCount = GameDataSerializeManager.DeserializeInt("GameConditionUpgradeCount", 0);
         iCount++;
@@ -449,7 +449,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcArtifactSlotOpen(RES_ArtifactSlotOpen res_artifactslotopen)
     {
-        ArtifactSlotData slotData = Global.Data.GetSlotData(res_artifactslotopen.SlotNum);
+        ArtifactSlotData slotData = Global.CurrentPlayerInfo.GetSlotData(res_artifactslotopen.SlotNum);
         if (slotData == null)
         {
             ArtifactSlotData newSlotData = new ArtifactSlotData();
@@ -457,9 +457,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             // A new slot is marked with the NotEmptySlot value as its ArtifactID.
             newSlotData.ArtifactID = (int)Type_ArtifactActionNumber.NotEmptySlot;
 
-            Global.Data.MyArtifactInfoData.SlotList.Add(newSlotData);
+            Global.CurrentPlayerInfo.MyArtifactInfoData.SlotList.Add(newSlotData);
 
-            Global.Data.MyUserInfoData.Crystal = res_artifactslotopen.Crystal;
+            Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_artifactslotopen.Crystal;
 
             SceneLobby lobbyScene = Global.GetLobbyScene();
             if (lobbyScene != null)
@@ -484,9 +484,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcArtifactEquip(RES_ArtifactEquip res_artifactequip)
     {
-        Global.Data.MyArtifactInfoData.SlotList = res_artifactequip.SlotList;
-        Global.Data.MyArtifactInfoData.ArtifactDataList = res_artifactequip.ArtifactDataList;
-        Global.Data.GetArtifactInvenCurCount();
+        Global.CurrentPlayerInfo.MyArtifactInfoData.SlotList = res_artifactequip.SlotList;
+        Global.CurrentPlayerInfo.MyArtifactInfoData.ArtifactDataList = res_artifactequip.ArtifactDataList;
+        Global.CurrentPlayerInfo.GetArtifactInvenCurCount();
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (lobbyScene != null)
         {
@@ -509,9 +509,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcArtifactUnEquip(RES_ArtifactUnEquip res_ArtifactUnEquip)
     {
-        Global.Data.MyArtifactInfoData.SlotList = res_ArtifactUnEquip.SlotList;
-        Global.Data.MyArtifactInfoData.ArtifactDataList = res_ArtifactUnEquip.ArtifactDataList;
-        Global.Data.GetArtifactInvenCurCount();
+        Global.CurrentPlayerInfo.MyArtifactInfoData.SlotList = res_ArtifactUnEquip.SlotList;
+        Global.CurrentPlayerInfo.MyArtifactInfoData.ArtifactDataList = res_ArtifactUnEquip.ArtifactDataList;
+        Global.CurrentPlayerInfo.GetArtifactInvenCurCount();
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (lobbyScene != null)
         {
@@ -535,15 +535,15 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcNewWeaponEquip(RES_EquipNewWeapon res_weaponequip)
     {
-        Global.Data.MyWeaponInfoData.WeaponDetailList = res_weaponequip.WeaponDetailList;
+        Global.CurrentPlayerInfo.MyWeaponInfoData.WeaponDetailList = res_weaponequip.WeaponDetailList;
 
-        ClientCharacterData characterData = Global.Data.GetCharacterData(res_weaponequip.CharacterID);
+        ClientCharacterData characterData = Global.CurrentPlayerInfo.GetCharacterData(res_weaponequip.CharacterID);
         if (characterData != null)
         {
-            characterData.CharInfoData.EquipWeaponDetail = res_weaponequip.WeaponUID;
+            characterData.PacketCharacterData.EquipWeaponDetail = res_weaponequip.WeaponUID;
         }
 
-        Global.Data.GetWeaponInvenCurCount();
+        Global.CurrentPlayerInfo.GetWeaponInvenCurCount();
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (null != lobbyScene)
@@ -568,21 +568,21 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcBuyCharacter(RES_BuyCharacter res_buycharacter)
     {
-        Global.Data.MyUserInfoData.Gold = res_buycharacter.Gold;
-        Global.Data.MyUserInfoData.Crystal = res_buycharacter.Crystal;
-        Global.Data.MyCharacterInfoData.CharDataList = res_buycharacter.CharDataList;
-        Global.Data.MyArtifactInfoData.SlotList = res_buycharacter.SlotList;
+        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_buycharacter.Gold;
+        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_buycharacter.Crystal;
+        Global.CurrentPlayerInfo.MyCharacterInfoData.CharDataList = res_buycharacter.CharDataList;
+        Global.CurrentPlayerInfo.MyArtifactInfoData.SlotList = res_buycharacter.SlotList;
 
         if (res_buycharacter.AddWeaponDetail != null)
         {
-            Global.Data.AddMyWeaponWithData(res_buycharacter.AddWeaponDetail);
+            Global.CurrentPlayerInfo.AddMyWeaponWithData(res_buycharacter.AddWeaponDetail);
         }
 
-        Global.Data.GetLobbyFrieaarm();
+        Global.CurrentPlayerInfo.GetLobbyFrieaarm();
 		// Each purchase reply saves the inventory after currencies and lists are updated, so the
 		// save holds the new totals.
 		GameManager.Instance.SaveGoodsInventory();
-        Global.Data.GetArtifactInvenCurCount();
+        Global.CurrentPlayerInfo.GetArtifactInvenCurCount();
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
 
@@ -610,21 +610,21 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcBuyPet(RES_BuyPet res_buypet)
     {
-        Global.Data.MyUserInfoData.Gold = res_buypet.Gold;
-        Global.Data.MyPetInfoData.PetDataList = res_buypet.PetDataList;
-        Global.Data.MyUserInfoData.Crystal = res_buypet.Crystal;
+        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_buypet.Gold;
+        Global.CurrentPlayerInfo.MyPetInfoData.PetDataList = res_buypet.PetDataList;
+        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_buypet.Crystal;
 
 		GameManager.Instance.SaveGoodsInventory();
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
 
-        Global.Data.GetLobbyLeaderPetID();
+        Global.CurrentPlayerInfo.GetLobbyLeaderPetID();
         // The server is asked to equip the new pet only when no pet is equipped after the refresh
         // above.
-        if (Global.Data.GetMyPetData() == null)
+        if (Global.CurrentPlayerInfo.GetMyPetData() == null)
         {
 
-            GameNetSendWrapperManager.Instance.SendReq_SelectPet(res_buypet.PetID); // 자동적으로 착용하게
+            GameNetSendWrapperManager.Instance.SendSelectPet(res_buypet.PetID); // 자동적으로 착용하게
         }
 
         #region 등장 펫
@@ -648,17 +648,17 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             if (res_buypet.RewardItems[i].RewardCharacterData != null) // 리워드아이디들에 캐릭터 데이터가 있음
             {
                 //캐릭터 리스트에 추가
-                Global.Data.AddCharacterData(res_buypet.RewardItems[i].RewardCharacterId, res_buypet.RewardItems[i].RewardCharacterData);
+                Global.CurrentPlayerInfo.AddCharacterData(res_buypet.RewardItems[i].RewardCharacterId, res_buypet.RewardItems[i].RewardCharacterData);
                 isCharacterUpdate = true;
             }
             if (res_buypet.RewardItems[i].RewardWeaponDetail != null)
             {
-                Global.Data.AddMyWeaponWithData(res_buypet.RewardItems[i].RewardWeaponDetail);
+                Global.CurrentPlayerInfo.AddMyWeaponWithData(res_buypet.RewardItems[i].RewardWeaponDetail);
                 isWeaponUpdate = true;
             }
             if (res_buypet.RewardItems[i].RewardArtifactData != null)
             {
-                Global.Data.AddArtifactData(res_buypet.RewardItems[i].RewardArtifactData);
+                Global.CurrentPlayerInfo.AddArtifactData(res_buypet.RewardItems[i].RewardArtifactData);
                 isArtifactUpdate = true;
             }
             if (res_buypet.RewardItems[i].ArtifactSlotData != null)
@@ -667,21 +667,21 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                 // artifact slot reward types.
                 if ((res_buypet.RewardItems[i].RewardType == ItemRewardType.SecondArtifactSlot) || (res_buypet.RewardItems[i].RewardType == ItemRewardType.ThirdArtifactSlot))
                 {
-                    Global.Data.MyArtifactInfoData.SlotList = res_buypet.RewardItems[i].ArtifactSlotData;
+                    Global.CurrentPlayerInfo.MyArtifactInfoData.SlotList = res_buypet.RewardItems[i].ArtifactSlotData;
                    
                 }
             }
         }
 
         // The reward summary is stored before the popup that shows it.
-        Global.Data.SetBoxItemReward(res_buypet.RewardItems);
+        Global.CurrentPlayerInfo.SetBoxItemReward(res_buypet.RewardItems);
         PopupManager.Instance.ShowPet();
 
         // The flags make each count and list box refresh run once, however many rewards of that
         // kind arrived.
         if (isCharacterUpdate == true)
         {
-            Global.Data.GetLobbyFrieaarm();
+            Global.CurrentPlayerInfo.GetLobbyFrieaarm();
             if (lobbyScene != null && null != lobbyScene.AccessoryControl.GarageAccessoryPopup_CharacterList)
             {
                 lobbyScene.AccessoryControl.GarageAccessoryPopup_CharacterList.CharacterListSelectListBoxInfo.GetDataProvider().updateAll();
@@ -689,7 +689,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         }
         if (isWeaponUpdate == true)
         {
-            Global.Data.GetWeaponInvenCurCount();
+            Global.CurrentPlayerInfo.GetWeaponInvenCurCount();
             if (lobbyScene != null && null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon && null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon.Weapon)
             {
                 lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon.Weapon.GetWeaponInvenListBox().SelectChange();
@@ -697,7 +697,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         }
         if (isArtifactUpdate == true)
         {
-            Global.Data.GetArtifactInvenCurCount();
+            Global.CurrentPlayerInfo.GetArtifactInvenCurCount();
             if (lobbyScene != null && null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol && null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact)
             {
                 lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact.GetSymbolInvenListBox().UpdateSymbolListBox();
@@ -720,12 +720,12 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcBuyArtifact(RES_BuyArtifact res_buyartifact)
     {
-        Global.Data.MyUserInfoData.Crystal = res_buyartifact.Crystal;
-        Global.Data.MyUserInfoData.Gold = res_buyartifact.Gold;
-        Global.Data.MyUserInfoData.NormalArtifactTicket = res_buyartifact.NormalArtifactTicket;
-        Global.Data.MyUserInfoData.RareArtifactTicket = res_buyartifact.RareArtifactTicket;
-        Global.Data.MyArtifactInfoData.ArtifactDataList = res_buyartifact.ArtifactDataList;
-        Global.Data.GetArtifactInvenCurCount();
+        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_buyartifact.Crystal;
+        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_buyartifact.Gold;
+        Global.CurrentPlayerInfo.MyUserInfoData.NormalArtifactTicket = res_buyartifact.NormalArtifactTicket;
+        Global.CurrentPlayerInfo.MyUserInfoData.RareArtifactTicket = res_buyartifact.RareArtifactTicket;
+        Global.CurrentPlayerInfo.MyArtifactInfoData.ArtifactDataList = res_buyartifact.ArtifactDataList;
+        Global.CurrentPlayerInfo.GetArtifactInvenCurCount();
 
 		GameManager.Instance.SaveGoodsInventory();
 
@@ -760,13 +760,13 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcBuyNewWeapon(RES_BuyNewWeapon res_buyweapon)
     {
-        Global.Data.MyUserInfoData.Crystal = res_buyweapon.Crystal;
-        Global.Data.MyUserInfoData.Gold = res_buyweapon.Gold;
-        Global.Data.MyWeaponInfoData.WeaponDetailList = res_buyweapon.AllWeaponDeatilList;
-        Global.Data.MyUserInfoData.NormalWeaponTicket = res_buyweapon.NormalWeaponTicket;
-        Global.Data.MyUserInfoData.RareWeaponTicket = res_buyweapon.RareWeaponTicket;
+        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_buyweapon.Crystal;
+        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_buyweapon.Gold;
+        Global.CurrentPlayerInfo.MyWeaponInfoData.WeaponDetailList = res_buyweapon.AllWeaponDeatilList;
+        Global.CurrentPlayerInfo.MyUserInfoData.NormalWeaponTicket = res_buyweapon.NormalWeaponTicket;
+        Global.CurrentPlayerInfo.MyUserInfoData.RareWeaponTicket = res_buyweapon.RareWeaponTicket;
 
-        Global.Data.GetWeaponInvenCurCount();
+        Global.CurrentPlayerInfo.GetWeaponInvenCurCount();
 
 		GameManager.Instance.SaveGoodsInventory();
 
@@ -796,25 +796,25 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcArtifactEnchant(RES_ArtifactEnchant res_artifactinchant)
     {
-        Global.Data.MyUserInfoData.Crystal = res_artifactinchant.Crystal;
-        Global.Data.MyUserInfoData.Gold = res_artifactinchant.Gold;
-        Global.Data.MyUserInfoData.NormalArtifactTicket = res_artifactinchant.NormalArtifactTicket;
-        Global.Data.MyUserInfoData.RareArtifactTicket = res_artifactinchant.RareArtifactTicket;
-        Global.Data.MyArtifactInfoData.ArtifactDataList = res_artifactinchant.ArtifactDataList;
-        Global.Data.GetArtifactInvenCurCount();
+        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_artifactinchant.Crystal;
+        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_artifactinchant.Gold;
+        Global.CurrentPlayerInfo.MyUserInfoData.NormalArtifactTicket = res_artifactinchant.NormalArtifactTicket;
+        Global.CurrentPlayerInfo.MyUserInfoData.RareArtifactTicket = res_artifactinchant.RareArtifactTicket;
+        Global.CurrentPlayerInfo.MyArtifactInfoData.ArtifactDataList = res_artifactinchant.ArtifactDataList;
+        Global.CurrentPlayerInfo.GetArtifactInvenCurCount();
 
 		GameManager.Instance.SaveGoodsInventory();
 
         // The gain must be read before the stored value is overwritten, for example 120 received
         // minus 100 stored gives 20. It is negative if the server value is lower.
-        int iIncrenseOopsPoint = res_artifactinchant.OopsPoint - Global.Data.MyUserInfoData.OopsPoint;
-        Global.Data.MyUserInfoData.OopsPoint = res_artifactinchant.OopsPoint;
+        int iIncrenseOopsPoint = res_artifactinchant.OopsPoint - Global.CurrentPlayerInfo.MyUserInfoData.OopsPoint;
+        Global.CurrentPlayerInfo.MyUserInfoData.OopsPoint = res_artifactinchant.OopsPoint;
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (lobbyScene != null)
         {
             // The symbol popup chain is not null-checked here, unlike the other handlers.
-            lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact.GetSymbolInvenListBox().ChangeSelectList(0, Global.Data.GetMyEquipArtifactData());
+            lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact.GetSymbolInvenListBox().ChangeSelectList(0, Global.CurrentPlayerInfo.GetMyEquipArtifactData());
             lobbyScene.OnServerResultSymboInchant(res_artifactinchant.IsSuccess, res_artifactinchant.IsSendTicket, res_artifactinchant.RewardArtifactID, iIncrenseOopsPoint);
         }
     }
@@ -833,11 +833,11 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcNewWeaponEnchant(RES_NewWeaponEnchant res_weaponinchant)
     {
-        Global.Data.MyUserInfoData.Crystal = res_weaponinchant.Crystal;
-        Global.Data.MyUserInfoData.Gold = res_weaponinchant.Gold;
-        Global.Data.MyWeaponInfoData.WeaponDetailList = res_weaponinchant.WeaponDetailList;
-        Global.Data.GetLobbyFrieaarm();
-        Global.Data.GetWeaponInvenCurCount();
+        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_weaponinchant.Crystal;
+        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_weaponinchant.Gold;
+        Global.CurrentPlayerInfo.MyWeaponInfoData.WeaponDetailList = res_weaponinchant.WeaponDetailList;
+        Global.CurrentPlayerInfo.GetLobbyFrieaarm();
+        Global.CurrentPlayerInfo.GetWeaponInvenCurCount();
 
 		GameManager.Instance.SaveGoodsInventory();
 
@@ -865,31 +865,31 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcUpgradeCharacter(RES_UpgradeCharacter res_upgradecharacter)
     {
-        Global.Data.MyCharacterInfoData = res_upgradecharacter.InfoData;
+        Global.CurrentPlayerInfo.MyCharacterInfoData = res_upgradecharacter.InfoData;
 
-        Global.Data.MyArtifactInfoData.SlotList = res_upgradecharacter.SlotList;
-        Global.Data.MyUserInfoData.BlueRune = res_upgradecharacter.BlueRune;
-        Global.Data.MyUserInfoData.RedRune = res_upgradecharacter.RedRune;
-        Global.Data.MyUserInfoData.GreenRune = res_upgradecharacter.GreenRune;
-        Global.Data.MyUserInfoData.PurpleRune = res_upgradecharacter.PurpleRune;
+        Global.CurrentPlayerInfo.MyArtifactInfoData.SlotList = res_upgradecharacter.SlotList;
+        Global.CurrentPlayerInfo.MyUserInfoData.BlueRune = res_upgradecharacter.BlueRune;
+        Global.CurrentPlayerInfo.MyUserInfoData.RedRune = res_upgradecharacter.RedRune;
+        Global.CurrentPlayerInfo.MyUserInfoData.GreenRune = res_upgradecharacter.GreenRune;
+        Global.CurrentPlayerInfo.MyUserInfoData.PurpleRune = res_upgradecharacter.PurpleRune;
         // The server's BlackRune is stored in GreyRune.
-        Global.Data.MyUserInfoData.GreyRune = res_upgradecharacter.BlackRune;
-        Global.Data.MyUserInfoData.GoldRune = res_upgradecharacter.GoldRune;
+        Global.CurrentPlayerInfo.MyUserInfoData.GreyRune = res_upgradecharacter.BlackRune;
+        Global.CurrentPlayerInfo.MyUserInfoData.GoldRune = res_upgradecharacter.GoldRune;
 
         if (res_upgradecharacter.RewardArtifact != null)
         {
-            Global.Data.AddArtifactData(res_upgradecharacter.RewardArtifact);
-            Global.Data.GetArtifactInvenCurCount();
+            Global.CurrentPlayerInfo.AddArtifactData(res_upgradecharacter.RewardArtifact);
+            Global.CurrentPlayerInfo.GetArtifactInvenCurCount();
         }
-        Global.Data.GetLobbyFrieaarm();
+        Global.CurrentPlayerInfo.GetLobbyFrieaarm();
 		GameManager.Instance.SaveGoodsInventory();
 
 
-        Global.Data.LeaderCharacter = DBC_Attribute_Char.GetById(Global.Data.MyCharacterInfoData.EquipCharacterID);
-        Global.Data.CharacterEquipWeaponID = Global.Data.MyCharacterInfoData.EquipCharacterID;
+        Global.CurrentPlayerInfo.LeaderCharacter = DBC_Attribute_Char.GetById(Global.CurrentPlayerInfo.MyCharacterInfoData.EquipCharacterID);
+        Global.CurrentPlayerInfo.CharacterEquipWeaponID = Global.CurrentPlayerInfo.MyCharacterInfoData.EquipCharacterID;
         // Here the class index comes from the leader character's class, while other handlers take
         // it from the current weapon.
-        Global.Data.CurrencyClassIndex = Global.Data.LeaderCharacter.Class;
+        Global.CurrentPlayerInfo.CurrencyClassIndex = Global.CurrentPlayerInfo.LeaderCharacter.Class;
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
 
@@ -927,19 +927,19 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcUpgradePet(RES_UpgradePet res_upgradepet)
     {
-        Global.Data.MyPetInfoData = res_upgradepet.InfoData;
-        Global.Data.MyUserInfoData.BlueRune = res_upgradepet.BlueRune;
-        Global.Data.MyUserInfoData.RedRune = res_upgradepet.RedRune;
-        Global.Data.MyUserInfoData.GreenRune = res_upgradepet.GreenRune;
-        Global.Data.MyUserInfoData.PurpleRune = res_upgradepet.PurpleRune;
+        Global.CurrentPlayerInfo.MyPetInfoData = res_upgradepet.InfoData;
+        Global.CurrentPlayerInfo.MyUserInfoData.BlueRune = res_upgradepet.BlueRune;
+        Global.CurrentPlayerInfo.MyUserInfoData.RedRune = res_upgradepet.RedRune;
+        Global.CurrentPlayerInfo.MyUserInfoData.GreenRune = res_upgradepet.GreenRune;
+        Global.CurrentPlayerInfo.MyUserInfoData.PurpleRune = res_upgradepet.PurpleRune;
         // BlackRune from the server is stored in GreyRune.
-        Global.Data.MyUserInfoData.GreyRune = res_upgradepet.BlackRune;
-        Global.Data.MyUserInfoData.GoldRune = res_upgradepet.GoldRune;
-        Global.Data.GetLobbyLeaderPetID();
+        Global.CurrentPlayerInfo.MyUserInfoData.GreyRune = res_upgradepet.BlackRune;
+        Global.CurrentPlayerInfo.MyUserInfoData.GoldRune = res_upgradepet.GoldRune;
+        Global.CurrentPlayerInfo.GetLobbyLeaderPetID();
 		GameManager.Instance.SaveGoodsInventory();
 
 
-        Global.Data.LeaderPet = DBC_Attribute_Pet.GetById(Global.Data.MyPetInfoData.EquipPetID);
+        Global.CurrentPlayerInfo.LeaderPet = DBC_Attribute_Pet.GetById(Global.CurrentPlayerInfo.MyPetInfoData.EquipPetID);
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
 
@@ -970,15 +970,15 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcSelectCharacter(RES_SelectCharacter res_selectcharacter)
     {
-        Global.Data.MyCharacterInfoData.EquipCharacterID = res_selectcharacter.EquipCharacterID;
-        Global.Data.LeaderCharacter = DBC_Attribute_Char.GetById(Global.Data.MyCharacterInfoData.EquipCharacterID);
-        Global.Data.CharacterEquipWeaponID = Global.Data.MyCharacterInfoData.EquipCharacterID;
-        Global.Data.SelectClass = Global.Data.LeaderCharacter.Class;
-        Global.Data.LastClass = Global.Data.LeaderCharacter.Class;
-        ClientWeaponData weaponData = Global.Data.GetCurrency_WeaponData();
+        Global.CurrentPlayerInfo.MyCharacterInfoData.EquipCharacterID = res_selectcharacter.EquipCharacterID;
+        Global.CurrentPlayerInfo.LeaderCharacter = DBC_Attribute_Char.GetById(Global.CurrentPlayerInfo.MyCharacterInfoData.EquipCharacterID);
+        Global.CurrentPlayerInfo.CharacterEquipWeaponID = Global.CurrentPlayerInfo.MyCharacterInfoData.EquipCharacterID;
+        Global.CurrentPlayerInfo.SelectClass = Global.CurrentPlayerInfo.LeaderCharacter.Class;
+        Global.CurrentPlayerInfo.LastClass = Global.CurrentPlayerInfo.LeaderCharacter.Class;
+        ClientWeaponData weaponData = Global.CurrentPlayerInfo.GetCurrency_WeaponData();
         if (weaponData != null)
         {
-            Global.Data.CurrencyClassIndex = weaponData.WeaponClass;
+            Global.CurrentPlayerInfo.CurrencyClassIndex = weaponData.WeaponClass;
             
         }
         SceneLobby lobbyScene = Global.GetLobbyScene();
@@ -999,8 +999,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcSelectPet(RES_SelectPet res_selectpet)
     {
-        Global.Data.MyPetInfoData.EquipPetID = res_selectpet.EquipPetID;
-        Global.Data.LeaderPet = DBC_Attribute_Pet.GetById(Global.Data.MyPetInfoData.EquipPetID);
+        Global.CurrentPlayerInfo.MyPetInfoData.EquipPetID = res_selectpet.EquipPetID;
+        Global.CurrentPlayerInfo.LeaderPet = DBC_Attribute_Pet.GetById(Global.CurrentPlayerInfo.MyPetInfoData.EquipPetID);
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (lobbyScene != null)
@@ -1023,14 +1023,14 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcBuyStoreItem(RES_BuyStoreItem res_storeitem)
     {
-        Global.Data.MyUserInfoData.Gold = res_storeitem.Gold;
-        Global.Data.MyUserInfoData.Crystal = res_storeitem.Crystal;
-        Global.Data.MyUserInfoData.ItemCount_CallFriend = res_storeitem.ItemCount_CallFriend;
-        Global.Data.MyUserInfoData.ItemCount_HP = res_storeitem.ItemCount_HP;
-        Global.Data.MyUserInfoData.ItemCount_FenceUp = res_storeitem.ItemCount_FenceUp;
-        Global.Data.MyUserInfoData.ItemCount_Special = res_storeitem.ItemCount_Special;
-        Global.Data.MyUserInfoData.ItemCount_Magnetic = res_storeitem.ItemCount_Magnetic;
-        Global.Data.MyUserInfoData.ItemCount_Flare = res_storeitem.ItemCount_Flare;
+        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_storeitem.Gold;
+        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_storeitem.Crystal;
+        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_CallFriend = res_storeitem.ItemCount_CallFriend;
+        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_HP = res_storeitem.ItemCount_HP;
+        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_FenceUp = res_storeitem.ItemCount_FenceUp;
+        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_Special = res_storeitem.ItemCount_Special;
+        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_Magnetic = res_storeitem.ItemCount_Magnetic;
+        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_Flare = res_storeitem.ItemCount_Flare;
 
 		GameManager.Instance.SaveGoodsInventory();
 
@@ -1056,8 +1056,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcUpgradeAccountAbillity(RES_UpgradeAccountAbillity res_abillity)
     {
-        Global.Data.MyUserInfoData.Gold = res_abillity.Gold;
-        Global.Data.MyUserInfoData.Crystal = res_abillity.Crystal;
+        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_abillity.Gold;
+        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_abillity.Crystal;
 
 		GameManager.Instance.SaveGoodsInventory();
     }
@@ -1094,8 +1094,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcTick(RES_Tick res_tick)
     {
-        Global.Data.MyUserInfoData.Heart = res_tick.Heart;
-        Global.NetWorkDailyEvent = res_tick.DailyEvent;
+        Global.CurrentPlayerInfo.MyUserInfoData.Heart = res_tick.Heart;
+        Global.DailyEventType = res_tick.DailyEvent;
         Global.NetWorkIsDoneDailyEvent = res_tick.IsDoneDailyEvent;
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
@@ -1142,47 +1142,47 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     {
 
         // The saved result is cleared first, so nothing from the previous run is left in it.
-        Global.Data.MyGoodsInventory.ClearSaveResult();
+        Global.CurrentPlayerInfo.MyGoodsInventory.ClearSaveResult();
 
-        Global.Data.MyUserInfoData.ItemCount_CallFriend = res_finish.ItemCount_CallFriend;
-        Global.Data.MyUserInfoData.ItemCount_HP = res_finish.ItemCount_HP;
-        Global.Data.MyUserInfoData.ItemCount_FenceUp = res_finish.ItemCount_FenceUp;
-        Global.Data.MyUserInfoData.ItemCount_Special = res_finish.ItemCount_Special;
-        Global.Data.MyUserInfoData.ItemCount_Magnetic = res_finish.ItemCount_Magnetic;
-        Global.Data.MyUserInfoData.ItemCount_Flare = res_finish.ItemCount_Flare;
+        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_CallFriend = res_finish.ItemCount_CallFriend;
+        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_HP = res_finish.ItemCount_HP;
+        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_FenceUp = res_finish.ItemCount_FenceUp;
+        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_Special = res_finish.ItemCount_Special;
+        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_Magnetic = res_finish.ItemCount_Magnetic;
+        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_Flare = res_finish.ItemCount_Flare;
 
-        Global.Data.MyUserInfoData.Heart = res_finish.GameLastFinishInfo.Heart;
-        Global.Data.MyUserInfoData.Gold = res_finish.GameLastFinishInfo.Gold;
-        Global.Data.MyUserInfoData.Crystal = res_finish.GameLastFinishInfo.Crystal;
-        Global.Data.MyUserInfoData.HighScoreCharacter = res_finish.GameLastFinishInfo.HighScoreCharacter;
+        Global.CurrentPlayerInfo.MyUserInfoData.Heart = res_finish.GameLastFinishInfo.Heart;
+        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_finish.GameLastFinishInfo.Gold;
+        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_finish.GameLastFinishInfo.Crystal;
+        Global.CurrentPlayerInfo.MyUserInfoData.HighScoreCharacter = res_finish.GameLastFinishInfo.HighScoreCharacter;
 
         // The rune gain is the server total minus the stored total, so it has to be computed
         // before the assignments below, for example 15 received minus 12 stored gives 3.
-        Global.Data.LotteryBlueRune = res_finish.BlueRune - Global.Data.MyUserInfoData.BlueRune;
-        Global.Data.LotteryRedRune = res_finish.RedRune - Global.Data.MyUserInfoData.RedRune;
-        Global.Data.LotteryGreenRune = res_finish.GreenRune - Global.Data.MyUserInfoData.GreenRune;
-        Global.Data.LotteryPurpleRune = res_finish.PurpleRune - Global.Data.MyUserInfoData.PurpleRune;
-        Global.Data.LotteryGreyRune = res_finish.GreyRune - Global.Data.MyUserInfoData.GreyRune;
-        Global.Data.LotteryGoldRune = res_finish.GoldRune - Global.Data.MyUserInfoData.GoldRune;
+        Global.CurrentPlayerInfo.LotteryBlueRune = res_finish.BlueRune - Global.CurrentPlayerInfo.MyUserInfoData.BlueRune;
+        Global.CurrentPlayerInfo.LotteryRedRune = res_finish.RedRune - Global.CurrentPlayerInfo.MyUserInfoData.RedRune;
+        Global.CurrentPlayerInfo.LotteryGreenRune = res_finish.GreenRune - Global.CurrentPlayerInfo.MyUserInfoData.GreenRune;
+        Global.CurrentPlayerInfo.LotteryPurpleRune = res_finish.PurpleRune - Global.CurrentPlayerInfo.MyUserInfoData.PurpleRune;
+        Global.CurrentPlayerInfo.LotteryGreyRune = res_finish.GreyRune - Global.CurrentPlayerInfo.MyUserInfoData.GreyRune;
+        Global.CurrentPlayerInfo.LotteryGoldRune = res_finish.GoldRune - Global.CurrentPlayerInfo.MyUserInfoData.GoldRune;
 
-        Global.Data.MyUserInfoData.BlueRune = res_finish.BlueRune;
-        Global.Data.MyUserInfoData.RedRune = res_finish.RedRune;
-        Global.Data.MyUserInfoData.GreenRune = res_finish.GreenRune;
-        Global.Data.MyUserInfoData.PurpleRune = res_finish.PurpleRune;
-        Global.Data.MyUserInfoData.GreyRune = res_finish.GreyRune;
-        Global.Data.MyUserInfoData.GoldRune = res_finish.GoldRune;
-        Global.Data.MyUserInfoData.RuneTicket = res_finish.RuneTicket;
-        Global.Data.MyUserInfoData.NormalArtifactTicket = res_finish.NormalArtifactTicket;
-        Global.Data.MyUserInfoData.RareArtifactTicket = res_finish.RareArtifactTicket;
-        Global.Data.MyUserInfoData.NormalWeaponTicket = res_finish.NormalWeaponTicket;
-        Global.Data.MyUserInfoData.RareWeaponTicket = res_finish.RareWeaponTicket;
+        Global.CurrentPlayerInfo.MyUserInfoData.BlueRune = res_finish.BlueRune;
+        Global.CurrentPlayerInfo.MyUserInfoData.RedRune = res_finish.RedRune;
+        Global.CurrentPlayerInfo.MyUserInfoData.GreenRune = res_finish.GreenRune;
+        Global.CurrentPlayerInfo.MyUserInfoData.PurpleRune = res_finish.PurpleRune;
+        Global.CurrentPlayerInfo.MyUserInfoData.GreyRune = res_finish.GreyRune;
+        Global.CurrentPlayerInfo.MyUserInfoData.GoldRune = res_finish.GoldRune;
+        Global.CurrentPlayerInfo.MyUserInfoData.RuneTicket = res_finish.RuneTicket;
+        Global.CurrentPlayerInfo.MyUserInfoData.NormalArtifactTicket = res_finish.NormalArtifactTicket;
+        Global.CurrentPlayerInfo.MyUserInfoData.RareArtifactTicket = res_finish.RareArtifactTicket;
+        Global.CurrentPlayerInfo.MyUserInfoData.NormalWeaponTicket = res_finish.NormalWeaponTicket;
+        Global.CurrentPlayerInfo.MyUserInfoData.RareWeaponTicket = res_finish.RareWeaponTicket;
 
 		GameManager.Instance.SaveGoodsInventory();
 
-        Global.Data.SuccessStage = res_finish.IsStageComplete;
-        Global.NetWorkDailyEvent = res_finish.DailyEvent;
+        Global.CurrentPlayerInfo.SuccessStage = res_finish.IsStageComplete;
+        Global.DailyEventType = res_finish.DailyEvent;
         Global.NetWorkIsDoneDailyEvent = res_finish.IsDoneDailyEvent;
-        Global.NetWorkDailyEventList = res_finish.DailyEventList;
+        Global.DailyEvents = res_finish.DailyEventList;
 
         #region 벌 이벤트 횟수 초기화
         Global.ThanksGivingTotalCount = res_finish.TotalThanksGivingCount;
@@ -1230,27 +1230,27 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         // the clear screen that this clear is new.
         if (res_finish.IsStageComplete == true)
         {
-            if (Global.Data.StageList.Find(d => d.StageID == Global.Data.CurrentStageID) == null)
+            if (Global.CurrentPlayerInfo.StageList.Find(d => d.StageID == Global.CurrentPlayerInfo.CurrentStageID) == null)
             {
                 StageData stageData = new StageData();
-                stageData.StageID = Global.Data.CurrentStageID;
+                stageData.StageID = Global.CurrentPlayerInfo.CurrentStageID;
                 stageData.Score = res_finish.GameLastFinishInfo.HighScore;
-                Global.Data.StageList.Add(stageData);
+                Global.CurrentPlayerInfo.StageList.Add(stageData);
 
                 isCurrentStageUpdate = true;
             }
 
             // The cleared stage ID is saved under a key made from the map ID, for example
             // "SuccessStage_3".
-            string successstage = string.Format("SuccessStage_{0}", Global.Data.GamePlayMapID);
+            string successstage = string.Format("SuccessStage_{0}", Global.CurrentPlayerInfo.GamePlayMapID);
 
-            GameDataSerializeManager.SerializeInt(successstage, Global.Data.CurrentStageID);
+            GameDataSerializeManager.SerializeInt(successstage, Global.CurrentPlayerInfo.CurrentStageID);
 
-            Global.Data.boxStageShop = false;
+            Global.CurrentPlayerInfo.boxStageShop = false;
         }
         else
         {
-            Global.Data.boxStageShop = true;
+            Global.CurrentPlayerInfo.boxStageShop = true;
         }
 
         #region 강화 전에 게임을 진행할 시기 강제 강화 5회 
@@ -1259,11 +1259,11 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         int iRamdom = UnityEngine.Random.Range(0, 2);
         if (iRamdom > 0)
         {
-            Global.Data.boxUpgrade = true;
+            Global.CurrentPlayerInfo.boxUpgrade = true;
         }
         else
         {
-            Global.Data.boxUpgrade = false;
+            Global.CurrentPlayerInfo.boxUpgrade = false;
         }
         #endregion 강화 전에 게임을 진행할 시기 강제 강화 5회 
 
@@ -1276,37 +1276,37 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             if (reward.RewardCharacterId != 0 && reward.RewardCharacterData != null) // 리워드 아이디들에 캐릭터 데이터가 있으면
             {
                 GameDataSerializeManager.SerializeInt("NewCharacter", 1);
-                Global.Data.AddCharacterData(reward.RewardCharacterId, reward.RewardCharacterData); // 캐릭터 리스트에 추가
+                Global.CurrentPlayerInfo.AddCharacterData(reward.RewardCharacterId, reward.RewardCharacterData); // 캐릭터 리스트에 추가
             }
             if (reward.RewardWeaponDetail != null)
             {
                 GameDataSerializeManager.SerializeInt("NewWeapon", 1);
-                Global.Data.AddMyWeaponWithData(reward.RewardWeaponDetail);
+                Global.CurrentPlayerInfo.AddMyWeaponWithData(reward.RewardWeaponDetail);
             }
             if (reward.RewardArtifactData != null)
             {
                 GameDataSerializeManager.SerializeInt("NewAritfact", 1);
-                Global.Data.AddArtifactData(reward.RewardArtifactData);
+                Global.CurrentPlayerInfo.AddArtifactData(reward.RewardArtifactData);
             }
             // An empty slot list is skipped, so it never wipes the current slots.
             if (reward.ArtifactSlotData != null && reward.ArtifactSlotData.Count > 0)
             {
-                Global.Data.MyArtifactInfoData.SlotList = reward.ArtifactSlotData;
+                Global.CurrentPlayerInfo.MyArtifactInfoData.SlotList = reward.ArtifactSlotData;
             }
         }
 
-		Global.Data.GetLobbyFrieaarm();
-		Global.Data.GetArtifactInvenCurCount();
-		Global.Data.GetWeaponInvenCurCount();
+		Global.CurrentPlayerInfo.GetLobbyFrieaarm();
+		Global.CurrentPlayerInfo.GetArtifactInvenCurCount();
+		Global.CurrentPlayerInfo.GetWeaponInvenCurCount();
 
-		Global.Data.BindCheckWeaponFrie(Global.Data.CurrencyClassIndex);
+		Global.CurrentPlayerInfo.BindCheckWeaponFrie(Global.CurrentPlayerInfo.CurrencyClassIndex);
 
-        Global.Data.SetBoxItemReward(res_finish.RewardItems);
+        Global.CurrentPlayerInfo.SetBoxItemReward(res_finish.RewardItems);
         #endregion
 
         // Only in the game frame; a finish reply that arrives elsewhere updates data without
         // showing a result.
-        if (GameFrameManager.Instance.GetFrame() == eFrame.FRAME_GAME)
+        if (GameFrameManager.Instance.GetFrameIndex() == eFrame.FRAME_GAME)
         {
             GameClearManager.Instance.OnServerGameStageComplete(res_finish.AddScore, res_finish.AddGold, isCurrentStageUpdate, res_finish);
         }
@@ -1327,17 +1327,17 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcBuyCrystal(RES_BuyCrystal res_buycrystal)
     {
-        Global.Data.MyUserInfoData.Crystal = res_buycrystal.Crystal;
-        Global.Data.MyUserInfoData.Gold = res_buycrystal.Gold;
-        Global.Data.MyUserInfoData.Heart = res_buycrystal.Heart;
-        Global.Data.MyUserInfoData.RuneTicket = res_buycrystal.Rune_Ticket;
+        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_buycrystal.Crystal;
+        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_buycrystal.Gold;
+        Global.CurrentPlayerInfo.MyUserInfoData.Heart = res_buycrystal.Heart;
+        Global.CurrentPlayerInfo.MyUserInfoData.RuneTicket = res_buycrystal.Rune_Ticket;
 
         // Clears the pending product for this store ID before the purchase report further down is
         // sent.
         GameBillingManager.Instance.ResetBuyProductID(res_buycrystal.StoreID);
 
-        Global.Data.bBuyCrystal = true;
-        Global.Data.BuyCrystalCheck = true;
+        Global.CurrentPlayerInfo.bBuyCrystal = true;
+        Global.CurrentPlayerInfo.BuyCrystalCheck = true;
 
         DBC_Store_List storeData = DBC_Store_List.GetById(res_buycrystal.StoreID);
 
@@ -1347,9 +1347,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         {
             // First throws if no message of this type exists.
             var resultStory = DBC_Message_KaKao.First(d => d.KakaoMessageType == (int)Type_Kakao.KakaoTalk_Send_HeartBuy_Message);
-            string strSendMessage = string.Format(resultStory.Context, Global.Data.GetMyNickName());
+            string strSendMessage = string.Format(resultStory.Context, Global.CurrentPlayerInfo.GetMyNickName());
 
-            ClientFriendData clientFriendData = Global.Data.GetPlayer(res_buycrystal.FriendID);
+            ClientFriendData clientFriendData = Global.CurrentPlayerInfo.GetPlayer(res_buycrystal.FriendID);
             
 
             if (null != clientFriendData)
@@ -1359,7 +1359,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
                 if (storeData != null)
                 {
-                    string strMessage = string.Format(Global.GetTextTable(Type_UIText.UI_TEXT_191), clientFriendData.NickNameData);
+                    string strMessage = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_191), clientFriendData.NickName);
                     UCommonMessageBoxTypeA.Instance.SendMsg(strMessage, UCommonMessageBoxTypeA.eMessageType.Message_OK);
                 }
             }
@@ -1377,22 +1377,22 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                 {
                     // Joins up to three item parts with ", ", each as name plus count. If the
                     // first item is missing, the text begins with ", ".
-                    strMessage = string.Format ( Global.GetTextTable( Type_UIText.WEAPON_TEXT_11), singleItem.Item_Name_Eng + " " +storeData.Count01.ToString() );
+                    strMessage = string.Format ( Global.GetUIText( Type_UIText.WEAPON_TEXT_11), singleItem.Item_Name_Eng + " " +storeData.Count01.ToString() );
                 }
                 if (doubleItem != null)
                 {
-                    strMessage += ", " + string.Format(Global.GetTextTable(Type_UIText.WEAPON_TEXT_11), doubleItem.Item_Name_Eng + " " + storeData.Count02.ToString());
+                    strMessage += ", " + string.Format(Global.GetUIText(Type_UIText.WEAPON_TEXT_11), doubleItem.Item_Name_Eng + " " + storeData.Count02.ToString());
                 }
                 if (tripleItem != null)
                 {
-                    strMessage += ", " + string.Format(Global.GetTextTable(Type_UIText.WEAPON_TEXT_11), tripleItem.Item_Name_Eng + " " + storeData.Count03.ToString());
+                    strMessage += ", " + string.Format(Global.GetUIText(Type_UIText.WEAPON_TEXT_11), tripleItem.Item_Name_Eng + " " + storeData.Count03.ToString());
                 }
-                string strResult = string.Format(Global.GetTextTable(Type_UIText.STORE_RESULT_MESSAGE_01), strMessage);
+                string strResult = string.Format(Global.GetUIText(Type_UIText.STORE_RESULT_MESSAGE_01), strMessage);
                 // The confirm callback reopens the clear screen when the purchase was made during
                 // a game.
                 UCommonMessageBoxTypeA.Instance.SendMsg(strResult, UCommonMessageBoxTypeA.eMessageType.Message_OK, RecvBuyConfirm);
                 GameDataSerializeManager.SerializeInt("BuyEventStore", 1);
-                Global.Data.MyBoxGoods.IsEventBuy = true;
+                Global.CurrentPlayerInfo.MyBoxGoods.IsEventBuy = true;
             }
         }
         GameBillingManager.Instance.SendPurchaseReport();
@@ -1412,7 +1412,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     private void RecvBuyConfirm(bool ok)
     {
-        if (GameFrameManager.Instance.GetFrame() == eFrame.FRAME_GAME)
+        if (GameFrameManager.Instance.GetFrameIndex() == eFrame.FRAME_GAME)
         {
             GameClearManager.Instance.OpenComplate();
         }
@@ -1429,14 +1429,14 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcBuyGold(RES_BuyGold res_buygold)
     {
-        Global.Data.MyUserInfoData.Gold = res_buygold.Gold;
-        Global.Data.MyUserInfoData.Crystal = res_buygold.Crystal;
+        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_buygold.Gold;
+        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_buygold.Crystal;
 
         DBC_Store_List storeData = DBC_Store_List.GetById(res_buygold.StoreID);
         if (storeData != null)
         {
             string strMessage = string.Empty;
-            strMessage = string.Format(Global.GetTextTable(Type_UIText.STORE_RESULT_MESSAGE_01), storeData.Name_ENG);
+            strMessage = string.Format(Global.GetUIText(Type_UIText.STORE_RESULT_MESSAGE_01), storeData.Name_ENG);
             UCommonMessageBoxTypeA.Instance.SendMsg(strMessage, UCommonMessageBoxTypeA.eMessageType.Message_OK);
         }
 
@@ -1454,15 +1454,15 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcBuyHeart(RES_BuyHeart res_buyheart)
     {
-        Global.Data.MyUserInfoData.Gold = res_buyheart.Gold;
-        Global.Data.MyUserInfoData.Crystal = res_buyheart.Crystal;
-        Global.Data.MyUserInfoData.Heart = res_buyheart.Heart;
+        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_buyheart.Gold;
+        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_buyheart.Crystal;
+        Global.CurrentPlayerInfo.MyUserInfoData.Heart = res_buyheart.Heart;
 
         DBC_Store_List storeData = DBC_Store_List.GetById(res_buyheart.StoreID);
         if (storeData != null)
         {
             string strMessage = string.Empty;
-            strMessage = string.Format(Global.GetTextTable(Type_UIText.STORE_RESULT_MESSAGE_01), storeData.Name_ENG);
+            strMessage = string.Format(Global.GetUIText(Type_UIText.STORE_RESULT_MESSAGE_01), storeData.Name_ENG);
             UCommonMessageBoxTypeA.Instance.SendMsg(strMessage, UCommonMessageBoxTypeA.eMessageType.Message_OK);
         }
 
@@ -1480,8 +1480,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcBuyKey(RES_BuyKey res_buykey)
     {
-        Global.Data.MyUserInfoData.Gold = res_buykey.Gold;
-        Global.Data.MyUserInfoData.Crystal = res_buykey.Crystal;
+        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_buykey.Gold;
+        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_buykey.Crystal;
 
 		GameManager.Instance.SaveGoodsInventory();
     }
@@ -1497,16 +1497,16 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcMessageList(RES_Message res_message)
     {
-        Global.Data.MessageList = res_message.MessageList;
+        Global.CurrentPlayerInfo.MessageList = res_message.MessageList;
         // The count is taken from the list, so a null MessageList throws here.
-        Global.Data.iMessageCount = Global.Data.MessageList.Count;
-        Global.Data.GetMessageboxList();
+        Global.CurrentPlayerInfo.iMessageCount = Global.CurrentPlayerInfo.MessageList.Count;
+        Global.CurrentPlayerInfo.GetMessageboxList();
         GameManager.Instance.SaveGoodsInventory();
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (null != lobbyScene)
         {
-            lobbyScene.MailControl.MailListListBox.GetDataProvider().ChangeSelectList(0, Global.Data.GetMyMessageList());
+            lobbyScene.MailControl.MailListListBox.GetDataProvider().ChangeSelectList(0, Global.CurrentPlayerInfo.GetMyMessageList());
         }
     }
 
@@ -1521,7 +1521,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcMessageCount(RES_MCount res_messageCount)
     {
-        Global.Data.iMessageCount = res_messageCount.MCount;
+        Global.CurrentPlayerInfo.iMessageCount = res_messageCount.MCount;
         GameManager.Instance.SaveGoodsInventory();
     }
 
@@ -1609,7 +1609,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
 
-        List<string> messageIDs = Global.Data.AcceptMessageAllIDs;
+        List<string> messageIDs = Global.CurrentPlayerInfo.AcceptMessageAllIDs;
         if (messageIDs != null)
         {
             messageIDs.Remove(res_accept.MessageID);
@@ -1622,7 +1622,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             if (0 < messageIDs.Count)
             {
                 // Always sends the first ID left, so the order follows the list.
-                GameNetSendWrapperManager.Instance.SendReq_Accept(Global.Data.AcceptMessageAllIDs[0], false);
+                GameNetSendWrapperManager.Instance.SendMessageAcceptAll(Global.CurrentPlayerInfo.AcceptMessageAllIDs[0], false);
             }
             else
             {
@@ -1666,129 +1666,129 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                     case Type_Item.Pet:
                         {
                             PetData pData = Newtonsoft.Json.JsonConvert.DeserializeObject<PetData>(kvp.Value);
-                            Global.Data.AddPet(pData, itemData);
+                            Global.CurrentPlayerInfo.AddPet(pData, itemData);
                         }
                         break;
                     case Type_Item.Artifact:
                         {
                             ArtifactData pData = Newtonsoft.Json.JsonConvert.DeserializeObject<ArtifactData>(kvp.Value);
-                            Global.Data.AddArtifact(pData, itemData);
+                            Global.CurrentPlayerInfo.AddArtifact(pData, itemData);
                         }
                         break;
                     case Type_Item.IngameItem:
                         {
-                            Global.Data.AcceptIngameItem(Convert.ToInt32(kvp.Value), itemData);
+                            Global.CurrentPlayerInfo.AcceptIngameItem(Convert.ToInt32(kvp.Value), itemData);
                         }
                         break;
                     case Type_Item.StoreItem:
                         {
-                            Global.Data.AddMyGoodsInventory(Convert.ToInt32(kvp.Value), itemData);
+                            Global.CurrentPlayerInfo.AddMyGoodsInventory(Convert.ToInt32(kvp.Value), itemData);
                         }
                         break;
                     case Type_Item.Gold:
                         {
-                            Global.Data.AcceptGold(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptGold(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.Crystal:
                         {
-                            Global.Data.AcceptCrystal(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptCrystal(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.Heart:
                         {
-                            Global.Data.AcceptHeart(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptHeart(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.Cash:
                         {
-                            Global.Data.AcceptCash(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptCash(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.OopsPoint:
                         {
-                            Global.Data.AcceptOopsPoint(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptOopsPoint(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.Rune_Lottery:
                         {
-                            Global.Data.AcceptRuneTicket(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptRuneTicket(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.Normal_Artifact_Summon:
                         {
-                            Global.Data.AcceptNormalArtifactTicket(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptNormalArtifactTicket(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.Rare_Artifact_Summon:
                         {
-                            Global.Data.AcceptRareArtifactTicket(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptRareArtifactTicket(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.Rune_Red:
                         {
-                            Global.Data.AcceptRedRune(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptRedRune(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.Rune_Green:
                         {
-                            Global.Data.AcceptGreenRune(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptGreenRune(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.Rune_Blue:
                         {
-                            Global.Data.AcceptBlueRune(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptBlueRune(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.Rune_Grey:
                         {
                             // The Grey rune item type goes into the black rune store.
-                            Global.Data.AcceptBlackRune(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptBlackRune(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.Rune_Purple:
                         {
-                            Global.Data.AcceptPurpleRune(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptPurpleRune(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.Rune_Gold:
                         {
-                            Global.Data.AcceptGoldRune(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptGoldRune(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.Ticket_4Area:
                         {
-                            Global.Data.AcceptTicket_4Area(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptTicket_4Area(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.Ticket_5Area:
                         {
-                            Global.Data.AcceptTicket_5Area(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptTicket_5Area(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.ScoreJewel:
                         {
-                            Global.Data.AcceptScoreJewel(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptScoreJewel(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.DropBomb:
                         {
-                            Global.Data.AcceptDropBomb(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptDropBomb(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.SpecailBall:
                         {
-                            Global.Data.AcceptSpecailBall(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptSpecailBall(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.Normal_Weapon_Summon: // 일반 무기해금권
                         {
-                            Global.Data.AcceptNormalWeaponTicket(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptNormalWeaponTicket(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.Rare_Weapon_Summon: // 희귀무기해금권
                         {
-                            Global.Data.AcceptRareWeaponTicket(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptRareWeaponTicket(Convert.ToInt32(kvp.Value));
                         }
                         break;
                 }
@@ -1820,7 +1820,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             }
         }
 
-        GameNetSendWrapperManager.Instance.SendReq_CheckList();
+        GameNetSendWrapperManager.Instance.SendCheck();
     }
 
     /// <summary>
@@ -1834,12 +1834,12 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcInvite(RES_Invite res_invite)
     {
-        Global.Data.MyUserInfoData.ItemCount_CallFriend = res_invite.ItemCount_CallFriend;
-        Global.Data.MyUserInfoData.FriendCallStack = res_invite.FriendCallStack;
+        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_CallFriend = res_invite.ItemCount_CallFriend;
+        Global.CurrentPlayerInfo.MyUserInfoData.FriendCallStack = res_invite.FriendCallStack;
         // NextHeart from the server sets the heart timer; the invite timer uses the delay from
         // init.
-        Global.Data.SetSentHeart(res_invite.FriendID, res_invite.NextHeart, DateTime.Now);
-        Global.Data.SetFriendInviteTime(res_invite.FriendID, Global.NetWorkInviteDelay, DateTime.Now);
+        Global.CurrentPlayerInfo.SetSentHeart(res_invite.FriendID, res_invite.NextHeart, DateTime.Now);
+        Global.CurrentPlayerInfo.SetFriendInviteTime(res_invite.FriendID, Global.NetWorkInviteDelay, DateTime.Now);
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (lobbyScene != null && lobbyScene.FriendInviteButtonPopup != null)
         {
@@ -1855,7 +1855,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         {
             lobbyScene.StageScreenController.InformationAreaRefreshInfo();
         }
-        GameNetSendWrapperManager.Instance.SendReq_CheckList();
+        GameNetSendWrapperManager.Instance.SendCheck();
     }
 
     /// <summary>
@@ -1869,12 +1869,12 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcHeart(RES_Heart res_heart)
     {
-        Global.Data.MyUserInfoData.ItemCount_CallFriend = res_heart.ItemCount_CallFriend;
-        Global.Data.MyUserInfoData.FriendCallStack = res_heart.FriendCallStack;
-        ClientFriendData player = Global.Data.GetPlayer(res_heart.FriendID);
+        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_CallFriend = res_heart.ItemCount_CallFriend;
+        Global.CurrentPlayerInfo.MyUserInfoData.FriendCallStack = res_heart.FriendCallStack;
+        ClientFriendData player = Global.CurrentPlayerInfo.GetPlayer(res_heart.FriendID);
 
         // The heart timer restarts with the delay from init, starting now.
-        Global.Data.SetSentHeart(res_heart.FriendID, Global.NetWorkHeartSendDelay, DateTime.Now);
+        Global.CurrentPlayerInfo.SetSentHeart(res_heart.FriendID, Global.NetWorkHeartSendDelay, DateTime.Now);
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (lobbyScene != null && lobbyScene.FriendInviteButtonPopup != null)
@@ -1898,22 +1898,22 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcLotteryRune(RES_LotteryRune res_lotteryrune)
     {
-        Global.Data.MyUserInfoData.Crystal = res_lotteryrune.Crystal;
-        Global.Data.MyUserInfoData.Gold = res_lotteryrune.Gold;
-        Global.Data.MyUserInfoData.RuneTicket = res_lotteryrune.RuneTicket;
-        Global.Data.MyUserInfoData.BlueRune = res_lotteryrune.BlueRune;
-        Global.Data.MyUserInfoData.RedRune = res_lotteryrune.RedRune;
-        Global.Data.MyUserInfoData.GreenRune = res_lotteryrune.GreenRune;
-        Global.Data.MyUserInfoData.PurpleRune = res_lotteryrune.PurpleRune;
-        Global.Data.MyUserInfoData.GreyRune = res_lotteryrune.GreyRune;
-        Global.Data.MyUserInfoData.GoldRune = res_lotteryrune.GoldRune;
+        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_lotteryrune.Crystal;
+        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_lotteryrune.Gold;
+        Global.CurrentPlayerInfo.MyUserInfoData.RuneTicket = res_lotteryrune.RuneTicket;
+        Global.CurrentPlayerInfo.MyUserInfoData.BlueRune = res_lotteryrune.BlueRune;
+        Global.CurrentPlayerInfo.MyUserInfoData.RedRune = res_lotteryrune.RedRune;
+        Global.CurrentPlayerInfo.MyUserInfoData.GreenRune = res_lotteryrune.GreenRune;
+        Global.CurrentPlayerInfo.MyUserInfoData.PurpleRune = res_lotteryrune.PurpleRune;
+        Global.CurrentPlayerInfo.MyUserInfoData.GreyRune = res_lotteryrune.GreyRune;
+        Global.CurrentPlayerInfo.MyUserInfoData.GoldRune = res_lotteryrune.GoldRune;
 
-        Global.Data.LotteryBlueRune = res_lotteryrune.LotteryBlueRune;
-        Global.Data.LotteryRedRune = res_lotteryrune.LotteryRedRune;
-        Global.Data.LotteryGreenRune = res_lotteryrune.LotteryGreenRune;
-        Global.Data.LotteryPurpleRune = res_lotteryrune.LotteryPurpleRune;
-        Global.Data.LotteryGreyRune = res_lotteryrune.LotteryGreyRune;
-        Global.Data.LotteryGoldRune = res_lotteryrune.LotteryGoldRune;
+        Global.CurrentPlayerInfo.LotteryBlueRune = res_lotteryrune.LotteryBlueRune;
+        Global.CurrentPlayerInfo.LotteryRedRune = res_lotteryrune.LotteryRedRune;
+        Global.CurrentPlayerInfo.LotteryGreenRune = res_lotteryrune.LotteryGreenRune;
+        Global.CurrentPlayerInfo.LotteryPurpleRune = res_lotteryrune.LotteryPurpleRune;
+        Global.CurrentPlayerInfo.LotteryGreyRune = res_lotteryrune.LotteryGreyRune;
+        Global.CurrentPlayerInfo.LotteryGoldRune = res_lotteryrune.LotteryGoldRune;
 		GameManager.Instance.SaveGoodsInventory();
 
         GameObject resourceObject = GameObject.Find("SceneLobby");
@@ -1944,12 +1944,12 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     {
         if (res_stage.StageList != null)
         {
-            Global.Data.StageList = res_stage.StageList;
+            Global.CurrentPlayerInfo.StageList = res_stage.StageList;
         }
 
         if (res_stage.UnlockList != null)
         {
-            Global.Data.StageUnLockList = res_stage.UnlockList;
+            Global.CurrentPlayerInfo.StageUnLockList = res_stage.UnlockList;
         }
     }
 
@@ -1969,10 +1969,10 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     {
         if (res_storelist.StoreList != null)
         {
-            Global.Data.StoreList = res_storelist.StoreList;
+            Global.CurrentPlayerInfo.StoreList = res_storelist.StoreList;
         }
 
-        Global.Data.SetGoldStoreInformation();
+        Global.CurrentPlayerInfo.SetGoldStoreInformation();
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (lobbyScene != null)
@@ -2006,12 +2006,12 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     {
         for (int i = 0; i < res_sentlist.HeartSentList.Count; i++)
         {
-            Global.Data.SetSentHeart(res_sentlist.HeartSentList[i].UserID, Global.NetWorkHeartSendDelay, res_sentlist.HeartSentList[i].SentTime);
+            Global.CurrentPlayerInfo.SetSentHeart(res_sentlist.HeartSentList[i].UserID, Global.NetWorkHeartSendDelay, res_sentlist.HeartSentList[i].SentTime);
         }
 
         for (int i = 0; i < res_sentlist.InvitedList.Count; i++)
         {
-            Global.Data.SetFriendInviteTime(res_sentlist.InvitedList[i].UserID, Global.NetWorkInviteDelay, res_sentlist.InvitedList[i].InvitedDate);
+            Global.CurrentPlayerInfo.SetFriendInviteTime(res_sentlist.InvitedList[i].UserID, Global.NetWorkInviteDelay, res_sentlist.InvitedList[i].InvitedDate);
         }
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
@@ -2034,7 +2034,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcLeave(RES_Leave res_leave)
     {
-        Global.NetWorkGoHome();
+        Global.ClearLoginAndReturn();
     }
 
     /// <summary>
@@ -2048,7 +2048,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcProud(RES_Proud res_proud)
     {
-        Global.Data.MyUserInfoData.Gold = res_proud.Gold;
+        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_proud.Gold;
 
         Debug.Log("RecvProud  RecvProud");
         GameAdsManager.Instance.AdsOneDayCheck();
@@ -2109,7 +2109,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcCoupon(RES_Coupon res_coupon)
     {
-        string strResult = string.Format(Global.GetTextTable(Type_UIText.RECV_COUPON_MESSAGE_01));
+        string strResult = string.Format(Global.GetUIText(Type_UIText.RECV_COUPON_MESSAGE_01));
         UCommonMessageBoxTypeA.Instance.SendMsg(strResult, UCommonMessageBoxTypeA.eMessageType.Message_OK);
     }
 
@@ -2124,7 +2124,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcRelay(RES_Relay res_relay)
     {
-        Global.Data.MyUserInfoData.Crystal = res_relay.Crystal;
+        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_relay.Crystal;
 
         GameClearManager.Instance.UpdateResultAssetData();
 
@@ -2142,7 +2142,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcNick(RES_Nick res_nick)
     {
-        Global.Data.MyUserInfoData.NickName = res_nick.NickName;
+        Global.CurrentPlayerInfo.MyUserInfoData.NickName = res_nick.NickName;
         SceneLogin loginScene = Global.GetLoginScene();
         if (loginScene != null)
         {
@@ -2176,7 +2176,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             return;
         }
 
-        Global.Data.MyGoodsInventory.UseKeyCount(); // 서버 인덱스 하나 줄임
+        Global.CurrentPlayerInfo.MyGoodsInventory.UseKeyCount(); // 서버 인덱스 하나 줄임
         sceneGame.OnSummonItem(res_summon.SummonItems);
     }
 
@@ -2193,12 +2193,12 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     {
         if (res_summonitem.WeaponDetail != null)
         {
-            Global.Data.AddMyWeaponWithData(res_summonitem.WeaponDetail);
-            Global.Data.GetWeaponInvenCurCount();
+            Global.CurrentPlayerInfo.AddMyWeaponWithData(res_summonitem.WeaponDetail);
+            Global.CurrentPlayerInfo.GetWeaponInvenCurCount();
         }
 
-        Global.Data.MyUserInfoData.Gold = res_summonitem.TotalGold;
-        Global.Data.MyUserInfoData.Crystal = res_summonitem.TotalCrystal;
+        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_summonitem.TotalGold;
+        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_summonitem.TotalCrystal;
     }
 
     /// <summary>
@@ -2231,9 +2231,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcCallFriend(RES_CallFriend res_callfriend)
     {
-        Global.Data.MyUserInfoData.Crystal = res_callfriend.Crystal;
+        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_callfriend.Crystal;
 
-        SceneGame sceneGame = Global.GetGameScene();
+        SceneGame sceneGame = Global.FindGameScene();
         if (null != sceneGame)
         {
             sceneGame.OnFriendSelectUI(res_callfriend.FriendId, res_callfriend.FriendCharId);
@@ -2260,8 +2260,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     public void ProcRank(RES_Rank res_rank)
     {
         #region 랭킹에 모든 친구 및 유저 데이터 추가
-        Global.Data.FacebookManager.rankfriendlist.Clear();
-        Global.Data.rankscorelist.Clear();
+        Global.CurrentPlayerInfo.FacebookManager.rankfriendlist.Clear();
+        Global.CurrentPlayerInfo.rankscorelist.Clear();
 
         if (res_rank.RankList != null)
         {
@@ -2269,17 +2269,17 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             {
                 RankInfo rankInfo = res_rank.RankList[i];
                 ClientFriendData friendData = new ClientFriendData();
-                friendData.HelloGhostID = string.Empty;
+                friendData.KakaoHello = string.Empty;
                 friendData.ProfilURL = rankInfo.CharImg;
-                friendData.NickNameData = rankInfo.NickName;
+                friendData.NickName = rankInfo.NickName;
                 friendData.NickName = rankInfo.NickName;
                 // Keyed by nickname, so two ranked users with the same name throw on Add.
-                Global.Data.FacebookManager.rankfriendlist.Add(friendData.NickName, friendData);
+                Global.CurrentPlayerInfo.FacebookManager.rankfriendlist.Add(friendData.NickName, friendData);
 
                 ClientScoreData clientScoreData = new ClientScoreData();
-                clientScoreData.strName = rankInfo.NickName;
+                clientScoreData.NickName = rankInfo.NickName;
                 clientScoreData.Score = rankInfo.Score;
-                Global.Data.rankscorelist.Add(clientScoreData);
+                Global.CurrentPlayerInfo.rankscorelist.Add(clientScoreData);
 
             }
         }
@@ -2288,12 +2288,12 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         #region 친구 점수 셋팅 및 리프래쉬
         if (res_rank.FriendList != null)
         {
-            Global.Data.MyScore = 0;
+            Global.CurrentPlayerInfo.MyScore = 0;
 
             // 점수 초기화
-            for (int i = 0; i < Global.Data.MyPlayers.Count; ++i)
+            for (int i = 0; i < Global.CurrentPlayerInfo.MyPlayers.Count; ++i)
             {
-                Global.Data.MyPlayers[i].Score = 0;
+                Global.CurrentPlayerInfo.MyPlayers[i].Score = 0;
             }
 
             if (res_rank.FriendList != null)
@@ -2301,13 +2301,13 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                 for (int i = 0; i < res_rank.FriendList.Count; ++i)
                 {
                     // The player's own row is picked out by matching the stored account ID.
-                    if (Global.Data.strKakaotalkID == res_rank.FriendList[i].HelloGhostID)
+                    if (Global.CurrentPlayerInfo.strKakaotalkID == res_rank.FriendList[i].HelloGhostID)
                     {
-                        Global.Data.MyScore = res_rank.FriendList[i].Score;
+                        Global.CurrentPlayerInfo.MyScore = res_rank.FriendList[i].Score;
                     }
                     else
                     {
-                        Global.Data.RefreshScore(res_rank.FriendList[i].HelloGhostID, res_rank.FriendList[i].Score);
+                        Global.CurrentPlayerInfo.RefreshScore(res_rank.FriendList[i].HelloGhostID, res_rank.FriendList[i].Score);
                     }
                 }
             }
@@ -2315,8 +2315,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         #endregion
 
         #region 스코어 리프래쉬하고 넘김
-        GamePlayerListManager.Instance.ResetList();
-        GameRankDungeonPlayerListManager.Instance.UpdateRefreshIcon();
+        GamePlayerListManager.Instance.UpdateFriendRankData();
+        GameRankDungeonPlayerListManager.Instance.UpdateFriendRankData();
         #endregion
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
@@ -2325,9 +2325,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             lobbyScene.RankPopupInfoSet(res_rank.Reward, res_rank.Grade, res_rank.IsOpen, res_rank.EndSecond);
         }
 
-        if( GameFrameManager.Instance.GetFrame() == eFrame.FRAME_GAME )
+        if( GameFrameManager.Instance.GetFrameIndex() == eFrame.FRAME_GAME )
         {
-            SceneGame sceneGame = Global.GetGameScene();
+            SceneGame sceneGame = Global.FindGameScene();
             if( null != sceneGame )
             {
                 sceneGame.OnSpecialResultOrder();
@@ -2368,15 +2368,15 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcReview(RES_Review res_review)
     {
-        if (Global.Data.MyUserInfoData.Crystal != res_review.Crystal)
+        if (Global.CurrentPlayerInfo.MyUserInfoData.Crystal != res_review.Crystal)
         {
-            int addcrystal = res_review.Crystal - Global.Data.MyUserInfoData.Crystal;
-            string message = string.Format(Global.GetTextTable(Type_UIText.UI_TEXT_170), addcrystal);
+            int addcrystal = res_review.Crystal - Global.CurrentPlayerInfo.MyUserInfoData.Crystal;
+            string message = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_170), addcrystal);
             UCommonMessageBoxTypeA.Instance.SendMsg(message, UCommonMessageBoxTypeA.eMessageType.Message_OK);
-            Global.Data.MyUserInfoData.Crystal = res_review.Crystal;
+            Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_review.Crystal;
         }
         GameManager.Instance.SaveGoodsInventory();
-        Global.Data.MyUserInfoData.IsRewardReview = true; // 일단 보상을 받았다고 보고 리뷰창을 무조건 꺼버린다.
+        Global.CurrentPlayerInfo.MyUserInfoData.IsRewardReview = true; // 일단 보상을 받았다고 보고 리뷰창을 무조건 꺼버린다.
     }
 
     /// <summary>
@@ -2398,16 +2398,16 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
         if (lobbyScene != null && res_check.RewardList != null)
         {
-            if (Global.Data.MyRewardDataList != null && Global.Data.MyRewardDataList.Count > 0) 
+            if (Global.CurrentPlayerInfo.MyRewardDataList != null && Global.CurrentPlayerInfo.MyRewardDataList.Count > 0) 
             {
                 foreach (RewardData rewardData in res_check.RewardList)
                 {
-                    Global.Data.MyRewardDataList.Add(rewardData);
+                    Global.CurrentPlayerInfo.MyRewardDataList.Add(rewardData);
                 }
             }
             else
             {
-                Global.Data.MyRewardDataList = res_check.RewardList;
+                Global.CurrentPlayerInfo.MyRewardDataList = res_check.RewardList;
             }
            
         }
@@ -2470,8 +2470,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcShockReward(RES_ShockReward res_reward)
     {
-        Global.Data.MyUserInfoData.Crystal = res_reward.Crystal;
-        string strMeta = string.Format(Global.GetTextTable(Type_UIText.UI_TEXT239), res_reward.AddCrystal);
+        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_reward.Crystal;
+        string strMeta = string.Format(Global.GetUIText(Type_UIText.UI_TEXT239), res_reward.AddCrystal);
         UCommonMessageBoxTypeA.Instance.SendMsg(strMeta, UCommonMessageBoxTypeA.eMessageType.Message_OK);
         GameManager.Instance.SaveGoodsInventory();
     }
@@ -2488,7 +2488,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     public void ProcMaintenance(RES_Maintenance res_msg)
     {
         // The text table string gets day, hour and minute as format arguments 0, 1 and 2.
-        string strDate = string.Format(Global.GetTextTable(Type_UIText.UI_TEXT_322), res_msg.MaintenanceTime.Day, res_msg.MaintenanceTime.Hour, res_msg.MaintenanceTime.Minute);
+        string strDate = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_322), res_msg.MaintenanceTime.Day, res_msg.MaintenanceTime.Hour, res_msg.MaintenanceTime.Minute);
         string strMessage = string.Format("{0}\n{1}", res_msg.Message, strDate);
 
         UCommonMessageBoxTypeA.Instance.SendMsg(strMessage, UCommonMessageBoxTypeA.eMessageType.Message_OK);

@@ -3,7 +3,7 @@ using System.Linq;
 using Protocol;
 
 /// <summary>
-/// Thin wrapper that builds one request object per server call and hands it to NetSendManager.gsb.
+/// Thin wrapper that builds one request object per server call and hands it to NetSendManager.Instance.
 /// Each Send method only fills fields; the transport and reply handling live behind the per-request
 /// send methods.
 /// </summary>
@@ -16,9 +16,9 @@ public class GameNetSendWrapperManager : MonoBehaviour {
     /// <summary>
     /// Lazily creates a hidden GameObject on first access and keeps it across scene loads, so every
     /// scene shares the same instance. An instance placed in a scene by hand is not looked up here,
-    /// unlike GameParticleManager.grf.
+    /// unlike GameParticleManager.Instance.
     /// </summary>
-    public static GameNetSendWrapperManager gre {
+    public static GameNetSendWrapperManager Instance {
 
         get {
 			if (null == sInstance_) {
@@ -36,36 +36,36 @@ public class GameNetSendWrapperManager : MonoBehaviour {
 
     public void SendVersion() {
         REQ_Ver req = new REQ_Ver();
-        req.ClientVersion = GameManager.grb.crp();
+        req.ClientVersion = GameManager.Instance.crp();
         req.DataVersion = "1.0";
         req.OSInfo = SystemInfo.operatingSystem;
         // Country and DataVersion are sent as fixed values regardless of device locale.
         req.Country = "kor";
 
-        NetSendManager.gsb.ࡡ(req);
+        NetSendManager.Instance.RequestVer(req);
     }
 
     public void SendJoin(string ID) {
         REQ_Join req = new REQ_Join();
         req.KakaoID = ID;
 
-        NetSendManager.gsb.ࠈ(req);
+        NetSendManager.Instance.RequestJoin(req);
     }
 
     public void SendAuth() {
         // Runs before the fields below are read, so any account or token state it prepares is in
         // place when the request copies gpm and ࢵ.
-        Global.gno.ࡰ();
+        Global.CurrentPlayerInfo.ࡰ();
 
         REQ_Auth req = new REQ_Auth();
-        req.KakaoID = Global.gno.gpm;
-        req.KakaoToken = Global.gno.ࢵ;
+        req.KakaoID = Global.CurrentPlayerInfo.gpm;
+        req.KakaoToken = Global.CurrentPlayerInfo.ࢵ;
         req.DeviceName = SystemInfo.deviceModel;
-        req.AppID = GameManager.grb.ࠨ();
+        req.AppID = GameManager.Instance.ࠨ();
         req.OsInfo = SystemInfo.operatingSystem;
-        req.ClientVersion = GameManager.grb.crp();
+        req.ClientVersion = GameManager.Instance.crp();
 
-        NetSendManager.gsb.dgg(req);
+        NetSendManager.Instance.RequestAuth(req);
     }
 
     public void SendInit(string profile) {
@@ -74,7 +74,7 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         // WeaponConvert is always sent as true from this path.
         req.WeaponConvert = true;
 
-        NetSendManager.gsb.dgh(req);
+        NetSendManager.Instance.RequestInit(req);
     }
 
     #region 친구 갱신은 전투후 돈걷는다
@@ -82,17 +82,17 @@ public class GameNetSendWrapperManager : MonoBehaviour {
     {
         // Same preparation as SendFriend, but no request is sent when both lists are empty, and
         // nothing else happens in that case.
-        GameManager.grb.crr(false);
+        GameManager.Instance.crr(false);
 
-        if (GameManager.grb.AddFriends.Count > 0 || GameManager.grb.DelFreidns.Count > 0)
+        if (GameManager.Instance.AddFriends.Count > 0 || GameManager.Instance.DelFreidns.Count > 0)
         {
             REQ_Friend req = new REQ_Friend();
             // ToList copies the pending lists, so later edits to AddFriends or DelFreidns do not
             // change what is already queued in this request.
-            req.AddFriends = GameManager.grb.AddFriends.ToList();
-            req.DelFreidns = GameManager.grb.DelFreidns.ToList();
+            req.AddFriends = GameManager.Instance.AddFriends.ToList();
+            req.DelFreidns = GameManager.Instance.DelFreidns.ToList();
 
-            NetSendManager.gsb.ࠒ(req);
+            NetSendManager.Instance.RequestFriendRefresh(req);
         }
     }
     #endregion
@@ -101,19 +101,19 @@ public class GameNetSendWrapperManager : MonoBehaviour {
     public void SendFriend()
     {
         // The request is built only when at least one friend was added or removed.
-        GameManager.grb.crr(false);
+        GameManager.Instance.crr(false);
 
-        if (GameManager.grb.AddFriends.Count > 0 || GameManager.grb.DelFreidns.Count > 0)
+        if (GameManager.Instance.AddFriends.Count > 0 || GameManager.Instance.DelFreidns.Count > 0)
         {
             REQ_Friend req = new REQ_Friend();
-            req.AddFriends = GameManager.grb.AddFriends.ToList();
-            req.DelFreidns = GameManager.grb.DelFreidns.ToList();
+            req.AddFriends = GameManager.Instance.AddFriends.ToList();
+            req.DelFreidns = GameManager.Instance.DelFreidns.ToList();
 
-            NetSendManager.gsb.ࢢ(req);
+            NetSendManager.Instance.RequestFriend(req);
         }
         else
         {
-            SceneLogin var = Global.bzv();
+            SceneLogin var = Global.FindLoginScene();
             if (var != null)
             {
                 var.ReadyLobby();
@@ -126,26 +126,26 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         REQ_Score req = new REQ_Score();
         req.All = all;
 
-        NetSendManager.gsb.dgi(req);
+        NetSendManager.Instance.RequestScore(req);
     }
 
     public void SendStart() {
         REQ_Start req = new REQ_Start();
-        // Character, pet, stage and artifact slots are read from the current Global.gno state at
+        // Character, pet, stage and artifact slots are read from the current Global.CurrentPlayerInfo state at
         // call time, so equipment must be settled before starting.
-        req.CharacterID = Global.gno.ࡒ.EquipCharacterID;
-        req.PetID = Global.gno.gpp.EquipPetID;
-        req.StageID = Global.gno.gpt;
-        req.EquipArtifactList = Global.gno.ࢇ.SlotList;
+        req.CharacterID = Global.CurrentPlayerInfo.ࡒ.EquipCharacterID;
+        req.PetID = Global.CurrentPlayerInfo.gpp.EquipPetID;
+        req.StageID = Global.CurrentPlayerInfo.gpt;
+        req.EquipArtifactList = Global.CurrentPlayerInfo.ࢇ.SlotList;
 
-        NetSendManager.gsb.ࢀ(req);
+        NetSendManager.Instance.RequestStart(req);
     }
 
     public void SendArtifactSlotOpen(int slotIndex) {
         REQ_ArtifactSlotOpen req = new REQ_ArtifactSlotOpen();
         req.SlotNum = slotIndex;
 
-        NetSendManager.gsb.ࡘ(req);
+        NetSendManager.Instance.RequestArtifactSlotOpen(req);
     }
 
     public void SendArtifactEquip(int slotIndex, int id) {
@@ -153,7 +153,7 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         req.SlotNum = slotIndex;
         req.ArtifactID = id;
 
-        NetSendManager.gsb.ࣇ(req);
+        NetSendManager.Instance.RequestArtifactEquip(req);
     }
 
     public void SendNewWeaponEquip(int charID, ulong id) {
@@ -161,14 +161,14 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         req.CharacterID = charID;
         req.WeaponUID = id;
 
-        NetSendManager.gsb.dgj(req);
+        NetSendManager.Instance.RequestEquipNewWeapon(req);
     }
 
     public void SendBuyCharacter(int id) {
         REQ_BuyCharacter req = new REQ_BuyCharacter();
         req.ItemID = id;
 
-        NetSendManager.gsb.dgk(req);
+        NetSendManager.Instance.RequestBuyCharacter(req);
     }
 
     public void SendBuyPet(int id,bool changeBuy) {
@@ -177,14 +177,14 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         req.IsChangeType = changeBuy;
         
 
-        NetSendManager.gsb.ࡖ(req);
+        NetSendManager.Instance.RequestBuyPet(req);
     }
 
     public void SendBuyArtifact(int priceID) {
         REQ_BuyArtifact req = new REQ_BuyArtifact();
         req.LotteryPriceID = priceID;
 
-        NetSendManager.gsb.dgl(req);
+        NetSendManager.Instance.RequestBuyArtifact(req);
     }
 
     public void SendBuyNewWeapon(int type, int priceID) {
@@ -194,7 +194,7 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         req.WeaponType = (Type_WeaponType)type;
         req.LotteryPriceID = priceID;
 
-        NetSendManager.gsb.ࣄ(req);
+        NetSendManager.Instance.RequestBuyNewWeapon(req);
     }
 
     public void SendArtifactEnchant(int baseSymboID, int elementArtifactID) {
@@ -202,7 +202,7 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         req.BaseArfifactID = baseSymboID;
         req.ElementArtifactID = elementArtifactID;
 
-        NetSendManager.gsb.ࡉ(req);
+        NetSendManager.Instance.RequestArtifactEnchant(req);
     }
 
     /// <summary>
@@ -215,7 +215,7 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         req.ElementWeaponUID = elementId;
         req.PowerUpPriceType = powUpPriceType;
 
-        NetSendManager.gsb.dgm(req);
+        NetSendManager.Instance.RequestNewWeaponEnchant(req);
     }
 
     public void SendUpgradeCharacter(int charID, int itemID, int itemCount) {
@@ -224,14 +224,14 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         req.ItemID = itemID;
         req.ItemCount = itemCount;
 
-        NetSendManager.gsb.dgn(req);
+        NetSendManager.Instance.RequestUpgradeCharacter(req);
     }
 
     public void SendSelectCharacter(int ID) {
         REQ_SelectCharacter req = new REQ_SelectCharacter();
         req.CharID = ID;
 
-        NetSendManager.gsb.dgp(req);
+        NetSendManager.Instance.RequestSelectCharacter(req);
     }
 
     public void SendUpgradePet(int petID, int itemID, int itemCount) {
@@ -240,45 +240,45 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         req.ItemID = itemID;
         req.ItemCount = itemCount;
 
-        NetSendManager.gsb.dgo(req);
+        NetSendManager.Instance.RequestUpgradePet(req);
     }
 
     public void SendSelectPet(int ID) {
         REQ_SelectPet req = new REQ_SelectPet();
         req.PetID = ID;
 
-        NetSendManager.gsb.dgq(req);
+        NetSendManager.Instance.RequestSelectPet(req);
     }
 
     public void SendBuyStoreItem(int ID) {
         REQ_BuyStoreItem req = new REQ_BuyStoreItem();
         req.ItemID = ID;
 
-        NetSendManager.gsb.dgr(req);
+        NetSendManager.Instance.RequestBuyStoreItem(req);
     }
 
     public void SendUpgradeAccountAbillity(Type_GlobalAbility type) {
         REQ_UpgradeAccountAbillity req = new REQ_UpgradeAccountAbillity();
         req.AbilityType = type;
 
-        NetSendManager.gsb.ࣁ(req);
+        NetSendManager.Instance.RequestUpgradeAccountAbillity(req);
     }
 
     public void SendUserDetail(string ID) {
         REQ_UserDetail req = new REQ_UserDetail();
         req.HelloGhostID = ID;
 
-        NetSendManager.gsb.dgs(req);
+        NetSendManager.Instance.RequestUserDetail(req);
     }
 
     public void SendTick() {
         REQ_Tick req = new REQ_Tick();
-        NetSendManager.gsb.ࢋ(req);
+        NetSendManager.Instance.RequestTick(req);
     }
 
     public void SendFinish(bool waveComplete) {
-		// Finishing a stage goes through Global.gnn rather than building a request here.
-		Global.gnn.SendFinish(waveComplete);
+		// Finishing a stage goes through Global.CurrentGameResult rather than building a request here.
+		Global.CurrentGameResult.SendFinish(waveComplete);
     }
 
     /// <summary>
@@ -298,7 +298,7 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         req.FriendID = friendID;
         req.NIAPResultJson = niapResultJson;
         req.NIAPExtraValueJson = niapExtraValueJson;
-        NetSendManager.gsb.ࡊ(req);
+        NetSendManager.Instance.RequestBuyCrystal(req);
     }
 
     public void SendBuyGold(int index)
@@ -306,7 +306,7 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         REQ_BuyGold req = new REQ_BuyGold();
         req.StoreID = index;
 
-        NetSendManager.gsb.dgt(req);
+        NetSendManager.Instance.RequestBuyGold(req);
     }
 
     public void SendBuyHeart(int index)
@@ -314,7 +314,7 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         REQ_BuyHeart req = new REQ_BuyHeart();
         req.StoreID = index;
 
-        NetSendManager.gsb.dgu(req);
+        NetSendManager.Instance.RequestBuyHeart(req);
     }
 
     public void SendBuyKey(int index)
@@ -322,19 +322,19 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         REQ_BuyKey req = new REQ_BuyKey();
         req.StoreID = index;
 
-        NetSendManager.gsb.dgv(req);
+        NetSendManager.Instance.RequestBuyKey(req);
     }
 
     public void SendMessageList() {
         REQ_Message req = new REQ_Message();
 
-        NetSendManager.gsb.dgw(req);
+        NetSendManager.Instance.RequestMessageList(req);
     }
 
     public void SendMessageCount() {
         REQ_MCount req = new REQ_MCount();
 
-        NetSendManager.gsb.ࡽ(req);
+        NetSendManager.Instance.RequestMessageCount(req);
     }
 
     public void SendMessageAccept(string messageID, bool delete) {
@@ -342,7 +342,7 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         req.MessageID = messageID;
         req.Delete = delete;
 
-        NetSendManager.gsb.dgx(req);
+        NetSendManager.Instance.RequestMessageAccept(req);
     }
 
     /// <summary>
@@ -354,21 +354,21 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         req.MessageID = messageID;
         req.Delete = delete;
 
-        NetSendManager.gsb.ࢨ(req);
+        NetSendManager.Instance.RequestMessageAcceptAll(req);
     }
 
     public void SendCheckIn(int choice) {
         REQ_CheckIn req = new REQ_CheckIn();
         req.Choice = choice;
 
-        NetSendManager.gsb.dgy(req);
+        NetSendManager.Instance.RequestCheckIn(req);
     }
 
     public void SendInvite(string kakaoID) {
         REQ_Invite req = new REQ_Invite();
         req.FriendID = kakaoID;
 
-        NetSendManager.gsb.ࠀ(req);
+        NetSendManager.Instance.RequestInvite(req);
 
         Debug.Log("SendInvite");
     }
@@ -382,84 +382,84 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         REQ_Heart req = new REQ_Heart();
         req.HelloGhostID = kakaoID;
 
-        NetSendManager.gsb.dgz(req);
+        NetSendManager.Instance.RequestHeartNotWait(req);
     }
 
     public void SendHeart(string kakaoID) {
         REQ_Heart req = new REQ_Heart();
         req.HelloGhostID = kakaoID;
 
-        NetSendManager.gsb.dha(req);
+        NetSendManager.Instance.RequestHeart(req);
     }
 
     public void SendLotteryRune(int typeID) {
         REQ_LotteryRune req = new REQ_LotteryRune();
         req.LotteryPriceID = typeID;
 
-        NetSendManager.gsb.dhb(req);
+        NetSendManager.Instance.RequestLotteryRune(req);
     }
 
     public void SendStage() {
         REQ_StageInfo req = new REQ_StageInfo();
 
-        NetSendManager.gsb.ࠅ(req);
+        NetSendManager.Instance.RequestStage(req);
     }
 
     public void SendStoreList() {
         REQ_StoreList req = new REQ_StoreList();
 
-        NetSendManager.gsb.ࡏ(req);
+        NetSendManager.Instance.RequestStoreList(req);
     }
 
     public void SendSentList() {
         REQ_SentList req = new REQ_SentList();
 
-        NetSendManager.gsb.dhc(req);
+        NetSendManager.Instance.RequestSentList(req);
     }
 
     public void SendLeave() {
         REQ_Leave req = new REQ_Leave();
 
-        NetSendManager.gsb.ࠉ(req);
+        NetSendManager.Instance.RequestLeave(req);
     }
 
     public void SendProud(string userID) {
         REQ_Proud req = new REQ_Proud();
         req.HelloGhostID = userID;
 
-        NetSendManager.gsb.ࡳ(req);
+        NetSendManager.Instance.RequestProud(req);
     }
 
     public void SendGiveCrystal(string userID) {
         REQ_GiveCrystal req = new REQ_GiveCrystal();
         req.FriendID = userID;
 
-        NetSendManager.gsb.dhd(req);
+        NetSendManager.Instance.RequestGiveCrystal(req);
     }
 
     public void SendOption() {
         REQ_Option req = new REQ_Option();
-        req.PushAlarm = Global.ࡑ;
+        req.PushAlarm = Global.bPushAllow;
 
-        // When Global.gno.ࡾ is set, ReceiveHeart is forced to false; otherwise the stored
+        // When Global.CurrentPlayerInfo.ࡾ is set, ReceiveHeart is forced to false; otherwise the stored
         // gpr.ReceiveHeart setting is sent.
         bool receiveHeart = false;
-        if (Global.gno.ࡾ) {
+        if (Global.CurrentPlayerInfo.ࡾ) {
             receiveHeart = false;
         }
         else {
-            receiveHeart = Global.gno.gpr.ReceiveHeart;
+            receiveHeart = Global.CurrentPlayerInfo.gpr.ReceiveHeart;
         }
         req.ReceiveHeart = receiveHeart;
 
-        NetSendManager.gsb.ࢹ(req);
+        NetSendManager.Instance.RequestOption(req);
     }
 
     public void SendStageRank(int stageID) {
         REQ_StageRank req = new REQ_StageRank();
         req.StageID = stageID;
 
-        NetSendManager.gsb.dhe(req);
+        NetSendManager.Instance.RequestStageRank(req);
     }
 
     public void SendWorldInfo(int actID) {
@@ -468,7 +468,7 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         // The act id is sent as the WorldID field.
         req.WorldID = actID;
 
-        NetSendManager.gsb.ࢭ(req);
+        NetSendManager.Instance.RequestWorldInfo(req);
     }
 
     public void SendArtifactUnEquip(int slotNum, int id)
@@ -477,7 +477,7 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         req.SlotNum = slotNum;
         req.ArtifactID = id;
 
-        NetSendManager.gsb.ࣂ(req);
+        NetSendManager.Instance.RequestArtifactUnEquip(req);
     }
 
     public void SendCoupon(string number) {
@@ -485,22 +485,22 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         REQ_Coupon req = new REQ_Coupon();
         req.CouponNum = number;
 
-        NetSendManager.gsb.dhf(req);
+        NetSendManager.Instance.RequestCoupon(req);
     }
 
     public void SendRelay() {
         REQ_Relay req = new REQ_Relay();
-        NetSendManager.gsb.dhg(req);
+        NetSendManager.Instance.RequestRelay(req);
     }
 
     public void SendNick(string nickName) {
         REQ_Nick req = new REQ_Nick();
         req.NickName = nickName;
-        // Nick and Recommend both attach the local user's id from Global.gno.gpm in addition to
+        // Nick and Recommend both attach the local user's id from Global.CurrentPlayerInfo.gpm in addition to
         // the nickname.
-        req.HelloGhostID = Global.gno.gpm;
+        req.HelloGhostID = Global.CurrentPlayerInfo.gpm;
 
-        NetSendManager.gsb.ࡇ(req);
+        NetSendManager.Instance.RequestNick(req);
     }
 
     public void SendStageSummon(int stageID)
@@ -508,7 +508,7 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         REQ_StageSummon req = new REQ_StageSummon();
         req.StageID = stageID;
 
-        NetSendManager.gsb.ࢂ(req);
+        NetSendManager.Instance.RequestStageSummon(req);
     }
 
     public void SendStageSummonItem(int stageID)
@@ -516,7 +516,7 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         REQ_StageSummonItem req = new REQ_StageSummonItem();
         req.StageID = stageID;
 
-        NetSendManager.gsb.ࡩ(req);
+        NetSendManager.Instance.RequestStageSummonItem(req);
     }
 
     public void SendStageUnLockInfo(int stageID)
@@ -524,7 +524,7 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         REQ_UnlockInfo req = new REQ_UnlockInfo();
         req.StageID = stageID;
 
-        NetSendManager.gsb.dhh(req);
+        NetSendManager.Instance.RequestStageUnLockInfo(req);
     }
 
     public void SendStageUnLock(int unLockType, int stageID, string friendID)
@@ -534,7 +534,7 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         req.StageID = stageID;
         req.FriendID = friendID;
 
-        NetSendManager.gsb.ࡀ(req);
+        NetSendManager.Instance.RequestStageUnLock(req);
     }
 
     public void SendCallFriend(int stageId, string friendId, int friendCharId, int friendWeaponId)
@@ -545,55 +545,55 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         req.FriendCharId = friendCharId;
         req.FriendWeaponId = friendWeaponId;
 
-        NetSendManager.gsb.ࢊ(req);
+        NetSendManager.Instance.RequestCallFriend(req);
     }
 
     public void SendRank() {
         REQ_Rank req = new REQ_Rank();
-        NetSendManager.gsb.dhi(req);
+        NetSendManager.Instance.RequestRank(req);
     }
 
     public void SendRankReward() {
         REQ_RankReward req = new REQ_RankReward();
-        NetSendManager.gsb.dhj(req);
+        NetSendManager.Instance.RequestRankReward(req);
     }
 
     public void SendReview() {
         REQ_Review req = new REQ_Review();
-        NetSendManager.gsb.dhk(req);
+        NetSendManager.Instance.RequestReview(req);
     }
 
     public void SendCheck() {
         REQ_Check req = new REQ_Check();
-        NetSendManager.gsb.dhl(req);
+        NetSendManager.Instance.RequestCheck(req);
     }
 
     public void SendRequest(string kakaoID) {
         REQ_Request req = new REQ_Request();
         req.FriendID = kakaoID;
-        NetSendManager.gsb.dhm(req);
+        NetSendManager.Instance.RequestFriendRequest(req);
     }
 
     public void SendRecommend(string nickName) {
         REQ_Recommend req = new REQ_Recommend();
         req.NickName = nickName;
-        req.HelloGhostID = Global.gno.gpm;
+        req.HelloGhostID = Global.CurrentPlayerInfo.gpm;
 
-        NetSendManager.gsb.ࡻ(req);
+        NetSendManager.Instance.RequestRecommend(req);
     }
 
     public void SendShockReward() {
         REQ_ShockReward req = new REQ_ShockReward();
-        req.UserKey = Global.byl;
-        req.AppKey = Global.bym;
+        req.UserKey = Global.Text1;
+        req.AppKey = Global.Code;
 
-        NetSendManager.gsb.dhn(req);
+        NetSendManager.Instance.RequestShockReward(req);
     }
 
     public void SendMaintenance() {
         REQ_Maintenance req = new REQ_Maintenance();
 
-        NetSendManager.gsb.dho(req);
+        NetSendManager.Instance.RequestMaintenance(req);
     }
 
     #endregion

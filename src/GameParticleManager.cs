@@ -12,7 +12,7 @@ public class GameParticleManager : MonoBehaviour {
 
     private static GameParticleManager sInstance_ = null;
 
-    public static GameParticleManager grf {
+    public static GameParticleManager Instance {
 
         get {
             if (null == sInstance_) {
@@ -44,7 +44,7 @@ public class GameParticleManager : MonoBehaviour {
         if (null == mParticleObject) {
 
             string path = "Pool/GameParticlePool";
-            mParticleObject = Global.ࡏ(path);
+            mParticleObject = Global.LoadPrefab(path);
         }
     }
 

@@ -41,14 +41,14 @@ public class GamePetConditionBuyManager : MonoBehaviour
     /// </summary>
     public ClientPetData RandomCheckBuy()
     {
-        for (int nIndex = 0; nIndex < Global.m_resultWnd.PreBuyPetList.Count; nIndex++)
+        for (int nIndex = 0; nIndex < Global.CurrentPlayerInfo.PreBuyPetList.Count; nIndex++)
         {
-            if (Global.m_resultWnd.PreBuyPetList[nIndex].m_kPetAttribute.Level == 0)
+            if (Global.CurrentPlayerInfo.PreBuyPetList[nIndex].m_kPetAttribute.Level == 0)
             {
                 // The condition lives on the level-1 row of the same Class. First is given a
                 // predicate, so a Class with no level-1 row can stop the loop rather than skip the
                 // pet.
-                DBC_Attribute_Pet petData = DBC_Attribute_Pet.First(d => d.Level == 1 && d.Class == Global.m_resultWnd.PreBuyPetList[nIndex].m_kPetAttribute.Class);
+                DBC_Attribute_Pet petData = DBC_Attribute_Pet.First(d => d.Level == 1 && d.Class == Global.CurrentPlayerInfo.PreBuyPetList[nIndex].m_kPetAttribute.Class);
 
                 if (IsCanBuy(petData))
                 {
@@ -57,7 +57,7 @@ public class GamePetConditionBuyManager : MonoBehaviour
                     //지난이벤트에 주운 펫이 있다면(진짜 드물겠지만) 다시 출연안시키기위해
                     if (false == GameDataSerializeManager.GetBool(key))
                     {
-                        return Global.m_resultWnd.PreBuyPetList[nIndex];
+                        return Global.CurrentPlayerInfo.PreBuyPetList[nIndex];
                     }
                 }
             }
@@ -117,7 +117,7 @@ public class GamePetConditionBuyManager : MonoBehaviour
         if (null != map)
         {
             //wordID에있는 clear cach를 불러온다
-            int max_count = Global.m_resultWnd.GetStageClearCache(map.ID);
+            int max_count = Global.CurrentPlayerInfo.GetStageClearCache(map.ID);
             if (max_count >= petData.ConditionValue02)
             {
                 return true;
@@ -128,7 +128,7 @@ public class GamePetConditionBuyManager : MonoBehaviour
     bool IsAcquireCharacter(DBC_Attribute_Pet petData)
     {
         // ConditionValue01 is the class bound and ConditionValue02 the count required.
-        int count = Global.m_resultWnd.GetOwnCharacterCountBelowClass(petData.ConditionValue01);
+        int count = Global.CurrentPlayerInfo.GetOwnCharacterCountBelowClass(petData.ConditionValue01);
         if (count >= petData.ConditionValue02)
         {
             return true;
@@ -138,7 +138,7 @@ public class GamePetConditionBuyManager : MonoBehaviour
     bool IsAcquireStar(DBC_Attribute_Pet petData)
     {
         // Only ConditionValue01 is read here: the total star count it must reach.
-        int star = Global.m_resultWnd.GetTotalCharacterStarCount();
+        int star = Global.CurrentPlayerInfo.GetTotalCharacterStarCount();
         if (star >= petData.ConditionValue01)
         {
             return true;
@@ -148,7 +148,7 @@ public class GamePetConditionBuyManager : MonoBehaviour
 
     bool IsAcquireArtifact(DBC_Attribute_Pet petData)
     {
-        int count = Global.m_resultWnd.GetOwnArtifactCountBelowLevel(petData.ConditionValue01);
+        int count = Global.CurrentPlayerInfo.GetOwnArtifactCountBelowLevel(petData.ConditionValue01);
         if (count >= petData.ConditionValue02)
         {
             return true;
@@ -159,7 +159,7 @@ public class GamePetConditionBuyManager : MonoBehaviour
     {
         // Passes when the player's highest-level pet is at least ConditionValue01; with no pets,
         // false.
-        DBC_Attribute_Pet Pet = Global.m_resultWnd.GetMyPetMaxLevel();
+        DBC_Attribute_Pet Pet = Global.CurrentPlayerInfo.GetMyPetMaxLevel();
         if (null != Pet && Pet.Level >= petData.ConditionValue01)
         {
             return true;
@@ -169,7 +169,7 @@ public class GamePetConditionBuyManager : MonoBehaviour
 
     bool IsAcquireWeapon(DBC_Attribute_Pet petData)
     {
-        int count = Global.m_resultWnd.GetOwnWeaponCountBelowLevel(petData.ConditionValue01);
+        int count = Global.CurrentPlayerInfo.GetOwnWeaponCountBelowLevel(petData.ConditionValue01);
         if (count >= petData.ConditionValue02)
         {
             return true;

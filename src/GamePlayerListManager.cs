@@ -46,7 +46,7 @@ public class GamePlayerListManager
     /// </summary>
     public ClientUserScoreInfo GetAt(int index)
     {
-        return m_PlayerList.Find(d => d.Index == index);
+        return m_PlayerList.Find(d => d.mRanking == index);
     }
 
     public ClientUserScoreInfo GetAtByIndex(int index)
@@ -60,27 +60,27 @@ public class GamePlayerListManager
     /// </summary>
     public void UpdateFriendRankData()
     {
-        List<ClientScoreData> friend_rank = Global.m_resultWnd.RankList;
+        List<ClientScoreData> friend_rank = Global.CurrentPlayerInfo.RankList;
         Clear();
 
         foreach (ClientScoreData score_data in friend_rank)
         {
             // FindFriend is called a second time below for the entry that passes this check.
-            if (null == Global.m_resultWnd.FindFriend(score_data.NickName))
+            if (null == Global.CurrentPlayerInfo.FindFriend(score_data.NickName))
                 continue;
 
             ClientUserScoreInfo user = new ClientUserScoreInfo();
-            user.m_kScoreData = score_data;
-            user.m_kFriendData = Global.m_resultWnd.FindFriend(score_data.NickName);
+            user.mClientScoreData = score_data;
+            user.mClientFriendData = Global.CurrentPlayerInfo.FindFriend(score_data.NickName);
             m_PlayerList.Add(user);
         }
 
         ClientUserScoreInfo pUser = new ClientUserScoreInfo();
-        pUser.m_kScoreData = new ClientScoreData();
-        pUser.m_kFriendData = new ClientFriendData();
-        pUser.m_kScoreData.NickName = Global.m_resultWnd.m_mynickName;
-        pUser.m_kScoreData.Score = Global.m_resultWnd.m_myHighScore;
-        pUser.m_kFriendData.NickName = Global.m_resultWnd.m_mynickName;
+        pUser.mClientScoreData = new ClientScoreData();
+        pUser.mClientFriendData = new ClientFriendData();
+        pUser.mClientScoreData.NickName = Global.CurrentPlayerInfo.m_mynickName;
+        pUser.mClientScoreData.Score = Global.CurrentPlayerInfo.m_myHighScore;
+        pUser.mClientFriendData.NickName = Global.CurrentPlayerInfo.m_mynickName;
         // The player is added on every rebuild, so the list always holds at least one entry.
         m_PlayerList.Add(pUser);
 
@@ -96,15 +96,15 @@ public class GamePlayerListManager
 
     public void UpdatePlayerInfo()
     {
-        ClientUserScoreInfo pUser = FindData(Global.m_resultWnd.m_mynickName);
+        ClientUserScoreInfo pUser = FindData(Global.CurrentPlayerInfo.m_mynickName);
 
         if (null == pUser)
             return;
 
-        pUser.m_kFriendData.NickName = Global.m_resultWnd.m_mynickName;
-        pUser.m_kFriendData.Character_ID = Global.m_resultWnd.GetSelectCharacterIDBySocket();
-        pUser.m_kFriendData.Avatar_ID = Global.m_resultWnd.m_nAvatarID;
-        pUser.m_kFriendData.Avatar_Skin_ID = Global.m_resultWnd.m_nAvatarSkinID;
+        pUser.mClientFriendData.NickName = Global.CurrentPlayerInfo.m_mynickName;
+        pUser.mClientFriendData.Character_ID = Global.CurrentPlayerInfo.GetSelectCharacterIDBySocket();
+        pUser.mClientFriendData.Avatar_ID = Global.CurrentPlayerInfo.m_nAvatarID;
+        pUser.mClientFriendData.Avatar_Skin_ID = Global.CurrentPlayerInfo.m_nAvatarSkinID;
     }
 
     /// <summary>
@@ -116,19 +116,19 @@ public class GamePlayerListManager
         SortingRank(m_PlayerList);
         for (int i = 0; i < m_PlayerList.Count; i++)
         {
-            m_PlayerList[i].Index = i;
-            m_PlayerList[i].m_kFriendData.Rank = i + 1;
+            m_PlayerList[i].mRanking = i;
+            m_PlayerList[i].mClientFriendData.Rank = i + 1;
         }
     }
 
     public ClientUserScoreInfo GetUserData(int rank)
     {
-        return m_PlayerList.Find(d => d.m_kFriendData.Rank == rank);
+        return m_PlayerList.Find(d => d.mClientFriendData.Rank == rank);
     }
 
     public ClientUserScoreInfo FindData(string nickname)
     {
-        return m_PlayerList.Find(d => d.m_kFriendData.NickName == nickname);
+        return m_PlayerList.Find(d => d.mClientFriendData.NickName == nickname);
     }
 
     public ClientUserScoreInfo Find(string nickname)
@@ -141,10 +141,10 @@ public class GamePlayerListManager
     /// </summary>
     public int FindRank(string nickname)
     {
-        ClientUserScoreInfo pInfo = m_PlayerList.Find(d => d.m_kFriendData.NickName == nickname);
+        ClientUserScoreInfo pInfo = m_PlayerList.Find(d => d.mClientFriendData.NickName == nickname);
         if (null != pInfo)
         {
-            return pInfo.m_kFriendData.Rank;
+            return pInfo.mClientFriendData.Rank;
         }
         return 0;
     }
@@ -154,10 +154,10 @@ public class GamePlayerListManager
     /// </summary>
     public int FindScore(string nickname)
     {
-        ClientUserScoreInfo pInfo = m_PlayerList.Find(d => d.m_kFriendData.NickName == nickname);
+        ClientUserScoreInfo pInfo = m_PlayerList.Find(d => d.mClientFriendData.NickName == nickname);
         if (null != pInfo)
         {
-            return pInfo.m_kScoreData.Score;
+            return pInfo.mClientScoreData.Score;
         }
         return 0;
     }
@@ -170,17 +170,17 @@ public class GamePlayerListManager
     {
         playerList.Sort(delegate(ClientUserScoreInfo com1, ClientUserScoreInfo com2)
         {
-            if (com1.m_kScoreData.Score > com2.m_kScoreData.Score)
+            if (com1.mClientScoreData.Score > com2.mClientScoreData.Score)
                 return -1;
-            else if (com1.m_kScoreData.Score < com2.m_kScoreData.Score)
+            else if (com1.mClientScoreData.Score < com2.mClientScoreData.Score)
                 return 1;
             else
             {
-                if (com1.m_kScoreData.NickName == com2.m_kScoreData.NickName)
+                if (com1.mClientScoreData.NickName == com2.mClientScoreData.NickName)
                     return 0;
-                else if (Global.m_resultWnd.m_mynickName == com1.m_kScoreData.NickName)
+                else if (Global.CurrentPlayerInfo.m_mynickName == com1.mClientScoreData.NickName)
                     return -1;
-                else if (Global.m_resultWnd.m_mynickName == com2.m_kScoreData.NickName)
+                else if (Global.CurrentPlayerInfo.m_mynickName == com2.mClientScoreData.NickName)
                     return 1;
                 return 0;
             }
@@ -197,17 +197,17 @@ public class GameRankDungeonPlayerListManager
     private List<ClientUserScoreInfo> m_PlayerList = new List<ClientUserScoreInfo>();
 
 
-    static GameRankDungeonPlayerListManager Instance = null;
-    public static GameRankDungeonPlayerListManager Get
+    static GameRankDungeonPlayerListManager m_instance = null;
+    public static GameRankDungeonPlayerListManager Instance
     {
         get
         {
-            if (Instance == null)
+            if (m_instance == null)
             {
-                Instance = new GameRankDungeonPlayerListManager();
-                Instance.Init();
+                m_instance = new GameRankDungeonPlayerListManager();
+                m_instance.Init();
             }
-            return Instance;
+            return m_instance;
         }
     }
 
@@ -228,7 +228,7 @@ public class GameRankDungeonPlayerListManager
 
     public ClientUserScoreInfo GetAt(int index)
     {
-        return m_PlayerList.Find(d => d.Index == index);
+        return m_PlayerList.Find(d => d.mRanking == index);
     }
 
     public ClientUserScoreInfo GetAtByIndex(int index)
@@ -238,18 +238,18 @@ public class GameRankDungeonPlayerListManager
 
     public void UpdateFriendRankData()
     {
-        List<ClientScoreData> friend_rank = Global.m_resultWnd.GuildDropoutRankList;
+        List<ClientScoreData> friend_rank = Global.CurrentPlayerInfo.GuildDropoutRankList;
         Clear();
 
         foreach (ClientScoreData score_data in friend_rank)
         {
             //랭킹에 있는 사람이 친구창이 없으면
-            if (null == Global.m_resultWnd.FindFriend1(score_data.NickName))
+            if (null == Global.CurrentPlayerInfo.FindFriend1(score_data.NickName))
                 continue;
 
             ClientUserScoreInfo user = new ClientUserScoreInfo();
-            user.m_kScoreData = score_data;
-            user.m_kFriendData = Global.m_resultWnd.FindFriend1(score_data.NickName);
+            user.mClientScoreData = score_data;
+            user.mClientFriendData = Global.CurrentPlayerInfo.FindFriend1(score_data.NickName);
             m_PlayerList.Add(user);
         }
         SortByHighScore();
@@ -262,15 +262,15 @@ public class GameRankDungeonPlayerListManager
 
     public void UpdatePlayerInfo()
     {
-        ClientUserScoreInfo pUser = FindData(Global.m_resultWnd.m_mynickName);
+        ClientUserScoreInfo pUser = FindData(Global.CurrentPlayerInfo.m_mynickName);
 
         if (null == pUser)
             return;
 
-        pUser.m_kFriendData.NickName = Global.m_resultWnd.m_mynickName;
-        pUser.m_kFriendData.Character_ID = Global.m_resultWnd.GetSelectCharacterIDBySocket();
+        pUser.mClientFriendData.NickName = Global.CurrentPlayerInfo.m_mynickName;
+        pUser.mClientFriendData.Character_ID = Global.CurrentPlayerInfo.GetSelectCharacterIDBySocket();
         // Unlike the friend list, Avatar_Skin_ID is not refreshed here.
-        pUser.m_kFriendData.Avatar_ID = Global.m_resultWnd.m_nAvatarID;
+        pUser.mClientFriendData.Avatar_ID = Global.CurrentPlayerInfo.m_nAvatarID;
     }
 
     public void SortByHighScore()
@@ -278,19 +278,19 @@ public class GameRankDungeonPlayerListManager
         SortingRank(m_PlayerList);
         for (int i = 0; i < m_PlayerList.Count; i++)
         {
-            m_PlayerList[i].Index = i;
-            m_PlayerList[i].m_kFriendData.Rank = i + 1;
+            m_PlayerList[i].mRanking = i;
+            m_PlayerList[i].mClientFriendData.Rank = i + 1;
         }
     }
 
     public ClientUserScoreInfo GetUserData(int rank)
     {
-        return m_PlayerList.Find(d => d.m_kFriendData.Rank == rank);
+        return m_PlayerList.Find(d => d.mClientFriendData.Rank == rank);
     }
 
     public ClientUserScoreInfo FindData(string nickname)
     {
-        return m_PlayerList.Find(d => d.m_kFriendData.NickName == nickname);
+        return m_PlayerList.Find(d => d.mClientFriendData.NickName == nickname);
     }
 
     public ClientUserScoreInfo Find(string nickname)
@@ -300,20 +300,20 @@ public class GameRankDungeonPlayerListManager
 
     public int FindRank(string nickname)
     {
-        ClientUserScoreInfo pInfo = m_PlayerList.Find(d => d.m_kFriendData.NickName == nickname);
+        ClientUserScoreInfo pInfo = m_PlayerList.Find(d => d.mClientFriendData.NickName == nickname);
         if (null != pInfo)
         {
-            return pInfo.m_kFriendData.Rank;
+            return pInfo.mClientFriendData.Rank;
         }
         return 0;
     }
 
     public int FindScore(string nickname)
     {
-        ClientUserScoreInfo pInfo = m_PlayerList.Find(d => d.m_kFriendData.NickName == nickname);
+        ClientUserScoreInfo pInfo = m_PlayerList.Find(d => d.mClientFriendData.NickName == nickname);
         if (null != pInfo)
         {
-            return pInfo.m_kScoreData.Score;
+            return pInfo.mClientScoreData.Score;
         }
         return 0;
     }
@@ -322,17 +322,17 @@ public class GameRankDungeonPlayerListManager
     {
         playerList.Sort(delegate(ClientUserScoreInfo com1, ClientUserScoreInfo com2)
         {
-            if (com1.m_kScoreData.Score > com2.m_kScoreData.Score)
+            if (com1.mClientScoreData.Score > com2.mClientScoreData.Score)
                 return -1;
-            else if (com1.m_kScoreData.Score < com2.m_kScoreData.Score)
+            else if (com1.mClientScoreData.Score < com2.mClientScoreData.Score)
                 return 1;
             else
             {
-                if (com1.m_kScoreData.NickName == com2.m_kScoreData.NickName)
+                if (com1.mClientScoreData.NickName == com2.mClientScoreData.NickName)
                     return 0;
-                else if (Global.m_resultWnd.myProfile.NickName == com1.m_kScoreData.NickName)
+                else if (Global.CurrentPlayerInfo.myProfile.NickName == com1.mClientScoreData.NickName)
                     return -1;
-                else if (Global.m_resultWnd.myProfile.NickName == com2.m_kScoreData.NickName)
+                else if (Global.CurrentPlayerInfo.myProfile.NickName == com2.mClientScoreData.NickName)
                     return 1;
                 return 0;
             }

@@ -53,7 +53,7 @@ public class GamePoolManager : MonoBehaviour
         if ( null == m_itempool )
         {
             string pool_name = "Pool/GameItemPool";
-            GameObject item_pool = Global.LoadPool( pool_name );
+            GameObject item_pool = Global.LoadPrefab( pool_name );
             if ( null != item_pool )
             {
                 m_itempool = item_pool.GetComponent<PathologicalGames.SpawnPool>();
@@ -86,7 +86,7 @@ public class GamePoolManager : MonoBehaviour
                     if (!m_mainpool.prefabPools.ContainsKey(ability.prefab_Name))
                     {
                         string actorpath = "Prefabs/Ghost/" + ability.prefab_Name;
-                        GameObject actor = Global.ResourceLoad(actorpath);
+                        GameObject actor = Global.LoadPrefab(actorpath);
                         if ( null != actor )
                         {
                             //prefabs를 만들고
@@ -116,7 +116,7 @@ public class GamePoolManager : MonoBehaviour
                 if (!m_mainpool.prefabPools.ContainsKey(stData.prefab_Name))
                 {
                     string actorpath = "Prefabs/Ghost/" + stData.prefab_Name;
-                    GameObject actor = Global.ResourceLoad(actorpath);
+                    GameObject actor = Global.LoadPrefab(actorpath);
                     if (null != actor)
                     {
                         PrefabPool actorObj = new PrefabPool(actor.transform);
@@ -135,7 +135,7 @@ public class GamePoolManager : MonoBehaviour
                             if (!m_mainpool.prefabPools.ContainsKey(summonData.prefab_Name))
                             {
                                 actorpath = "Prefabs/Ghost/" + summonData.prefab_Name;
-                                GameObject summonActor = Global.ResourceLoad(actorpath);
+                                GameObject summonActor = Global.LoadPrefab(actorpath);
                                 if (null != summonActor)
                                 {
                                     PrefabPool summonObj = new PrefabPool(summonActor.transform);
@@ -150,13 +150,13 @@ public class GamePoolManager : MonoBehaviour
             }
         }
 
-        DBC_Attribute_Pet myPet = Global.m_playerInfo.m_EquipPet;
+        DBC_Attribute_Pet myPet = Global.CurrentPlayerAttribute.m_EquipPet;
 
         // The equipped pet loads from the Pet folder, not Ghost; no pet means nothing to load.
         if (myPet != null && false == m_mainpool.prefabPools.ContainsKey(myPet.Prefab_Name))
         {
             string actorpath = "Prefabs/Pet/" + myPet.Prefab_Name;
-            GameObject actor = Global.ResourceLoad(actorpath);
+            GameObject actor = Global.LoadPrefab(actorpath);
             if (actor != null)
             {
                 PrefabPool stActorObj = new PrefabPool(actor.transform);
@@ -167,7 +167,7 @@ public class GamePoolManager : MonoBehaviour
         if (false == m_mainpool.prefabPools.ContainsKey("MiniMapActor"))
         {
             string actorpath = "UI/MiniMap/MiniMapActor";
-            GameObject actor = Global.ResourceLoad(actorpath);
+            GameObject actor = Global.LoadPrefab(actorpath);
             if ( null != actor )
             {
                 PrefabPool Actor = new PrefabPool(actor.transform);
@@ -211,7 +211,7 @@ public class GamePoolManager : MonoBehaviour
                 {
                     string bossPath = "Prefabs/Ghost/" + dataBoss.prefab_Name;
 
-                    GameObject boss = Global.ResourceLoad(bossPath);
+                    GameObject boss = Global.LoadPrefab(bossPath);
 
                     if (null != boss)
                     {
@@ -234,7 +234,7 @@ public class GamePoolManager : MonoBehaviour
                 if (!m_mainpool.prefabPools.ContainsKey(summonData.prefab_Name))
                 {
                     string summonpath = "Prefabs/Ghost/" + summonData.prefab_Name;
-                    GameObject summon = Global.ResourceLoad(summonpath);
+                    GameObject summon = Global.LoadPrefab(summonpath);
                     if (summon != null)
                     {
                         PrefabPool summonObj = new PrefabPool(summon.transform);
@@ -249,7 +249,7 @@ public class GamePoolManager : MonoBehaviour
                 if (!m_mainpool.prefabPools.ContainsKey(summonBoss.prefab_Name))
                 {
                     string summonpath = "Prefabs/Ghost/" + summonBoss.prefab_Name;
-                    GameObject summon = Global.ResourceLoad(summonpath);
+                    GameObject summon = Global.LoadPrefab(summonpath);
                     if (summon != null)
                     {
                         PrefabPool summonObj = new PrefabPool(summon.transform);

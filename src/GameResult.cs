@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Protocol;
-using TableData;
 using UnityEngine;
 
 
@@ -156,7 +155,7 @@ public class GameResult
             SceneGame scene = go.GetComponent<SceneGame>();
             if (null != scene)
             {                
-                scene.SetTalk(Global.GetString(Type_UIText.INGAME_TEXT_08) );
+                scene.SetTalk(Global.GetUIText(Type_UIText.INGAME_TEXT_08) );
             }
         }
     }
@@ -275,12 +274,12 @@ public class GameResult
         if (quick_shot)
         {
             plus_score = (int)((float)npc.Score * 1.5f);
-            text = string.Format(Global.GetString(Type_UIText.UI_TEXT_203), Global.GetInComString(plus_score));
+            text = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_203), Global.FormatWithComma(plus_score));
         }
         else if (risk_shot)
         {
             plus_score = (int)npc.Score * 2;
-            text = string.Format(Global.GetString(Type_UIText.UI_TEXT_204), Global.GetInComString(plus_score));
+            text = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_204), Global.FormatWithComma(plus_score));
         }
 
         if (head_shot)
@@ -292,9 +291,9 @@ public class GameResult
             plus_score += (int)headGain;
 
             if (quick_shot)
-                text = string.Format(Global.GetString(Type_UIText.UI_TEXT_205), Global.GetInComString(plus_score));
+                text = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_205), Global.FormatWithComma(plus_score));
             else if (risk_shot)
-                text = string.Format(Global.GetString(Type_UIText.UI_TEXT_206), Global.GetInComString(plus_score));
+                text = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_206), Global.FormatWithComma(plus_score));
         }
 
         if (text.Length > 0)
@@ -429,8 +428,8 @@ public class GameResult
 
         CalculateScore(waveComplete);
 
-        protocol.StageID = Global.Instance.StageID;
-        protocol.PlayCharacter = Global.Instance.ClientDataService.EquipCharacterID;
+        protocol.StageID = Global.CurrentPlayerInfo.StageID;
+        protocol.PlayCharacter = Global.CurrentPlayerInfo.ClientDataService.EquipCharacterID;
 
         protocol.PlayScore = (int)BaseScore.Get() + (int)WaveClearScore.Get();   // 이건 실제 Score 점수
         protocol.PlayGold = GetResultGold();
@@ -460,7 +459,7 @@ public class GameResult
 
         protocol.ThanksGivingCount = GetEventItemCount();
 
-        NetSendManager.Instance.SendMessage(protocol);
+        NetSendManager.Instance.RequestFinish(protocol);
     }
     // ---------------------------------------------
     public void SaveResult( bool wave_success )
@@ -470,7 +469,7 @@ public class GameResult
         GameDataSerializeManager.SetBool("SaveResult", true);
 
         GameDataSerializeManager.SetBool("Wave_Success", wave_success);
-        GameDataSerializeManager.SetInt("Stage", Global.Instance.StageID);
+        GameDataSerializeManager.SetInt("Stage", Global.CurrentPlayerInfo.StageID);
         GameDataSerializeManager.SetInt("BaseScore", (int)BaseScore.Get());
         GameDataSerializeManager.SetInt("WaveClearScore", (int)WaveClearScore.Get());  
         GameDataSerializeManager.SetInt("ResultScore", ResultScore);
@@ -520,7 +519,7 @@ public class GameResult
 
         bool wave_success = GameDataSerializeManager.GetBool("Wave_Success", false);
 
-        Global.Instance.StageID = GameDataSerializeManager.GetInt("Stage", 0);
+        Global.CurrentPlayerInfo.StageID = GameDataSerializeManager.GetInt("Stage", 0);
 
         if (BaseScore == null)
             BaseScore = new SafeInt64();

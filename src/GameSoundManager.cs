@@ -57,7 +57,7 @@ public class GameSoundManager : MonoBehaviour
         {
             string strtPoolObjectName = string.Format("Pool/{0}", EditorPoolName);
 
-            SpawnPool = Global.LoadObjectNotLoadName(strtPoolObjectName);
+            SpawnPool = Global.LoadPrefab(strtPoolObjectName);
         }
     }
 
@@ -98,7 +98,7 @@ public class GameSoundManager : MonoBehaviour
 			{
                 GameObject CPool = null;
                 string url = "Sounds/" + var;
-                CPool = Global.LoadObject(url);
+                CPool = Global.LoadPrefab(url);
 
 				if(null != CPool)
 				{
@@ -312,7 +312,7 @@ public class GameSoundManager : MonoBehaviour
             {
                 GameObject CPool = null;
                 string url = "Sounds/" + var;
-                CPool = Global.LoadObject(url);
+                CPool = Global.LoadPrefab(url);
 
                 if (null != CPool)
                 {

@@ -55,7 +55,7 @@ public class GameSpecialStageManager : MonoBehaviour
 	//스페셜 스테이지에 필요한 스테이지를 만들고 시작 부분
 	public void Init()
 	{
-		Type_Class eClass = (Type_Class)Global.gameData.ESelectClass.Class;
+		Type_Class eClass = (Type_Class)Global.CurrentPlayerInfo.ESelectClass.Class;
 		m_UseClass.Add(eClass);
 
 		m_nPlayStageCount = 0;
@@ -99,7 +99,7 @@ public class GameSpecialStageManager : MonoBehaviour
 	public bool IsAddableChar()
 	{
 		// Cap is 3, or fewer when the player owns fewer characters; e.g. 2 owned gives a cap of 2.
-		int maxCount = Mathf.Min( 3, Global.userData.CharacterData.CharDataList.Count );
+		int maxCount = Mathf.Min( 3, Global.CurrentPlayerInfo.CharacterData.CharDataList.Count );
 		if( m_UseClass.Count >= maxCount ) {
 			return false;
 		}
@@ -111,7 +111,7 @@ public class GameSpecialStageManager : MonoBehaviour
 	{
         // The argument is not used; the class currently selected in game data is added, so a
         // repeat selection is stored twice.
-        Type_Class eMyclass = (Type_Class)Global.gameData.ESelectClass.Class;
+        Type_Class eMyclass = (Type_Class)Global.CurrentPlayerInfo.ESelectClass.Class;
         m_UseClass.Add(eMyclass);
 	}
 	
@@ -125,7 +125,7 @@ public class GameSpecialStageManager : MonoBehaviour
 			GameStageManager.Instance.waveController = null;
 		}
 
-		SceneGame activeScene = Global.CurrentSceneGameController;
+		SceneGame activeScene = Global.FindGameScene();
 		if(null != activeScene)
 		{
 			activeScene.ShowMissionSuccess();
@@ -153,7 +153,7 @@ public class GameSpecialStageManager : MonoBehaviour
 			m_nTotalScore += scorecount;
 			
 			// 기록 갱신
-			Global.resultManager.ScoreSpecialClear(m_curStage);
+			Global.CurrentGameResult.ScoreSpecialClear(m_curStage);
 		}
 		
 		// 끝임
@@ -161,7 +161,7 @@ public class GameSpecialStageManager : MonoBehaviour
 		{
 			EndWave();
 			GameStageManager.Instance.AllGameOver = true;
-			Global.GetMainActor().SetActorState( PlayerActor.State.VICTORY );
+			Global.GetPlayerActor().SetActorState( PlayerActor.State.VICTORY );
 			GameSoundManager.Instance.PlayDelay("Ending_Victory", 0.5f);
 			// The 2 s delay lets the victory pose and the 0.5 s delayed sound start before the
 			// clear screen.
@@ -170,8 +170,8 @@ public class GameSpecialStageManager : MonoBehaviour
 		}
 		else
 		{
-			if (null != Global.GetMainActor())
-				Global.GetMainActor().DelaySpawn = true;
+			if (null != Global.GetPlayerActor())
+				Global.GetPlayerActor().DelaySpawn = true;
 
 			MoveCamera myCam = Camera.main.GetComponent<MoveCamera>();
 
@@ -191,10 +191,10 @@ public class GameSpecialStageManager : MonoBehaviour
 				GameStageManager.Instance.startButton();
 			}
 
-			if (null != Global.GetMainActor())
+			if (null != Global.GetPlayerActor())
 			{
-				GameObject playerStartPostion = Global.GetGameObjectToName(Camera.main.gameObject, "PlayerStartPosition");
-				GameObject playerEndPosition = Global.GetGameObjectToName(Camera.main.gameObject, "PlayerEndPostion");
+				GameObject playerStartPostion = Global.FindChildObject(Camera.main.gameObject, "PlayerStartPosition");
+				GameObject playerEndPosition = Global.FindChildObject(Camera.main.gameObject, "PlayerEndPostion");
 				Vector3 startPos = playerStartPostion.transform.position;
 				Vector3 endPos = playerEndPosition.transform.position;
 
@@ -202,19 +202,19 @@ public class GameSpecialStageManager : MonoBehaviour
 
 				// Player goes halfway between start and end markers on x, but keeps the start
 				// marker's y and z.
-				Global.GetMainActor().transform.position = new Vector3 ( middlePos.x,
+				Global.GetPlayerActor().transform.position = new Vector3 ( middlePos.x,
 				                                                        playerStartPostion.transform.position.y,
 				                                                        playerStartPostion.transform.position.z );
 
 				// Parenting to the camera makes the player move with it.
-				Global.GetMainActor().transform.parent = Camera.main.transform;
+				Global.GetPlayerActor().transform.parent = Camera.main.transform;
 
 				Camera.main.transform.position = new Vector3 ( (myCam.m_vMin.x + myCam.m_vMax.x) / 2.0f,
 				                                              Camera.main.transform.position.y,
 				                                              Camera.main.transform.position.z);
 
 				
-				Global.GetMainActor().DelaySpawn = false;
+				Global.GetPlayerActor().DelaySpawn = false;
 			}
 		}
 

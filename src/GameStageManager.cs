@@ -154,7 +154,7 @@ public class GameStageManager : MonoBehaviour
 	
 	public void StartWaveUI()
 	{
-		SceneGame gameSceneInstance = Global.GameSceneInstance;
+		SceneGame gameSceneInstance = Global.FindGameScene();
 		if (null == gameSceneInstance)
 			return;
 
@@ -205,7 +205,7 @@ public class GameStageManager : MonoBehaviour
 		// Resets the call counter, time scale and ending flags first, so an early return below
 		// still leaves them in their fresh-level state.
 		Global.MethodCallCount = 0;
-		StageIndex = Global.Lobby_SelectStageNumber;
+		StageIndex = Global.CurrentPlayerInfo.selectStageID;
 		Time.timeScale = 1f;
 		m_bEndfieldStage = false;
 		SpecialEnding = false;
@@ -403,13 +403,13 @@ public class GameStageManager : MonoBehaviour
 		// Restores normal speed after a table error, whatever state the game was left in.
 		Time.timeScale = 1f;
 		Debug.Log("InitError  InitError");
-		GameAdsManager.Get.RequestAdvertisingFinish();
+		GameAdsManager.Instance.RequestAdvertisingFinish();
 	}
 	
 	public void InitPoolManager(DBC_Attribute_Stage stage)
 	{
-		GameSoundManager.Get.InitSoundPool(Approch_Time_List, stage);
-		GamePoolManager.Get.Init(Approch_Time_List, stage);
+		GameSoundManager.Instance.InitSoundPool(Approch_Time_List, stage);
+		GamePoolManager.Instance.Init(Approch_Time_List, stage);
 		m_bStageLoaded = true;
 	}
 	
@@ -490,21 +490,21 @@ public class GameStageManager : MonoBehaviour
 			return;
 		}
 		
-		DBC_Attribute_Pet pet = Global.PetManager.Get_SelectPet;
+		DBC_Attribute_Pet pet = Global.CurrentPlayerAttribute.Get_SelectPet;
 		if (pet == null)
 		{
 			m_bPetTrigger = true;
 			return;
 		}
 		
-		if(GamePoolManager.Get.SpawnPool == null)
+		if(GamePoolManager.Instance.SpawnPool == null)
 		{
 			return;
 		}
 
 		if (null == m_DropPetActor)
 		{
-			Transform t = GamePoolManager.Get.SpawnPool.Spawn(pet.Prefab_Name);
+			Transform t = GamePoolManager.Instance.SpawnPool.Spawn(pet.Prefab_Name);
 			if (null == t)
 			{
 				return;
@@ -523,7 +523,7 @@ public class GameStageManager : MonoBehaviour
 			// call spawned.
 			if (pet.ID != m_DropPetActor.GetPetInfo.ID)
 			{
-				GamePoolManager.Get.SpawnPool.Despawn(m_DropPetActor.transform);
+				GamePoolManager.Instance.SpawnPool.Despawn(m_DropPetActor.transform);
 				m_DropPetActor = null;
 				ResetPet();
 			}
@@ -557,12 +557,12 @@ public class GameStageManager : MonoBehaviour
 			return;
 		}
 		
-		if(GamePoolManager.Get.SpawnPool == null)
+		if(GamePoolManager.Instance.SpawnPool == null)
 		{
 			return;
 		}
 		
-		GamePoolManager.Get.SpawnPool.Despawn(m_DropPetActor.transform);
+		GamePoolManager.Instance.SpawnPool.Despawn(m_DropPetActor.transform);
 		m_DropPetActor = null;
 	}
 	
@@ -587,7 +587,7 @@ public class GameStageManager : MonoBehaviour
 	
 	public void StartBGM()
 	{
-		if (!Global.Sound_Play)
+		if (!Global.IsPlayBGM)
 		{
 			return;
 		}
@@ -596,7 +596,7 @@ public class GameStageManager : MonoBehaviour
 		// object outlives the clip and can be restarted later through its AudioSource.
 		if (null == m_objBgm)
 		{
-			m_objBgm = GameSoundManager.Get.PlaySound("BGM_Ingame1", true);
+			m_objBgm = GameSoundManager.Instance.PlaySound("BGM_Ingame1", true);
 			if (null != m_objBgm)
 			{
 				var source = m_objBgm.GetComponent<AudioSource>();
@@ -642,7 +642,7 @@ public class GameStageManager : MonoBehaviour
 			}
 			// The normal music object is handed back and the reference is cleared, so the next
 			// StartBGM creates a fresh one.
-			GameSoundManager.Get.OffSoundActor(m_objBgm.transform);
+			GameSoundManager.Instance.OffSoundActor(m_objBgm.transform);
 			m_objBgm = null;
 		}
 		
@@ -651,7 +651,7 @@ public class GameStageManager : MonoBehaviour
 			// 새로 악을 플레이한다.
 			if (null == m_objBgm)
 			{
-				m_objBgm = GameSoundManager.Get.PlaySound("BGM_Boss1", true);
+				m_objBgm = GameSoundManager.Instance.PlaySound("BGM_Boss1", true);
 			}
 			
 			if (null != m_objBgm && null != m_objBgm.audio)

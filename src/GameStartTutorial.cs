@@ -77,7 +77,7 @@ public class GameStartTutorial : MonoBehaviour
 			DBC_Message_Tutorial MentVocabulary	= DBC_Message_Tutorial.First(d => ( (d.TutorialType == (int)Type_Tutorial.TutoStart) && (d.MentOder	== index) ) );
 			if( MentVocabulary != null )
 			{
-				Global.SetText ( BalloonLabel, MentVocabulary.Ment_ENG );
+				Global.SetLabelText ( BalloonLabel, MentVocabulary.Ment_ENG );
 			}
 		}
 	}
@@ -88,7 +88,7 @@ public class GameStartTutorial : MonoBehaviour
 	public bool IsTutorial()
 	{
 		if (false == GameDataSerializeManager.GetBoolDataSerialize("StartTutorial", false))
-			if (0 == Global.gStageDataScene._SelectStageTabelData.Count)
+			if (0 == Global.CurrentPlayerInfo._SelectStageTabelData.Count)
 				return true;
 		return false;
 	}
@@ -110,7 +110,7 @@ public class GameStartTutorial : MonoBehaviour
 	
 	public void OnTouch()
 	{
-		SceneLobby _lobbyInstance = Global.LobbySceneInstance;
+		SceneLobby _lobbyInstance = Global.FindLobbyScene();
 
 		// Both lobby buttons are disabled on every touch. Steps 2 and 3 then re-enable one of
 		// them, which unlocks the buttons one at a time.
@@ -161,7 +161,7 @@ public class GameStartTutorial : MonoBehaviour
 	{
 		if (IsTutorial())
 		{
-			SceneLobby _lobbyInstance = Global.LobbySceneInstance;
+			SceneLobby _lobbyInstance = Global.FindLobbyScene();
 			
 			if( _lobbyInstance.ColLoginRewardPopup != null )
 			{

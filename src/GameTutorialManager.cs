@@ -1,5 +1,3 @@
-using DataTable;
-using ObjectInfo.Action;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -534,7 +532,7 @@ public class GameTutorialManager : MonoBehaviour {
             {
                 // The whole line is shown at once; the player is flagged as in a tutorial talk
                 // until a click clears the flag.
-                Global.GetPlayer().IsTutorialTalk = true;
+                Global.GetPlayerActor().IsTutorialTalk = true;
                 label.text = message.Ment_ENG;
             }
         }
@@ -546,7 +544,7 @@ public class GameTutorialManager : MonoBehaviour {
     /// </summary>
     IEnumerator UpdateTypeText(string text, UILabel label)
     {
-        Global.GetPlayer().IsTutorialTalk = true;
+        Global.GetPlayerActor().IsTutorialTalk = true;
         label.text = string.Empty;
         foreach (char letter in text.ToCharArray())
         {
@@ -555,7 +553,7 @@ public class GameTutorialManager : MonoBehaviour {
             yield return StartCoroutine(CoroutineUtil.WaitForRealSeconds(this.TypingGap));
             label.text += letter;
         }
-        Global.GetPlayer().IsTutorialTalk = false;
+        Global.GetPlayerActor().IsTutorialTalk = false;
     }
 
     public void OnMinimapHighlight()
@@ -597,7 +595,7 @@ public class GameTutorialManager : MonoBehaviour {
                 return;
             }
         }
-        PlayerActor player = Global.GetPlayer();
+        PlayerActor player = Global.GetPlayerActor();
         // Character tutorials run only for the matching class number; with no player the class
         // check is skipped and the tutorial may start.
         if (state == Type_Tutorial.Tuto_Victoria)
@@ -741,7 +739,7 @@ public class GameTutorialManager : MonoBehaviour {
             this.StopAllCoroutines();
             label.text = string.Empty;
             label.text = message.Ment_ENG;
-            Global.GetPlayer().IsTutorialTalk = false;
+            Global.GetPlayerActor().IsTutorialTalk = false;
             return;
         }
         // On the last step, the state returns to None first and the tutorial is marked complete
@@ -765,7 +763,7 @@ public class GameTutorialManager : MonoBehaviour {
         }
         else if (Type_Talk_Datas[currentstate].Count > StateStep)
         {
-            Global.GetPlayer().IsTutorialTalk = false;
+            Global.GetPlayerActor().IsTutorialTalk = false;
             StateStep++;
             ChangeState(currentstate);
         }

@@ -283,7 +283,7 @@ public class GameWaveManager : MonoBehaviour{
 		
 		bBossIng = true;
 
-		m_goWarning = GameSoundManager.grl.cxd("Rage_Alarm", true);
+		m_goWarning = GameSoundManager.Instance.cxd("Rage_Alarm", true);
 		
 		GameObject goScene = GameObject.Find( "SceneGame" );
 		if( null != goScene )
@@ -420,7 +420,7 @@ public class GameWaveManager : MonoBehaviour{
 	{
 		ShowPositions.Clear();
 		
-		Vector3 position = Global.bzm().transform.position;
+		Vector3 position = Global.GetPlayerActor().transform.position;
 		
 		// Integer halving gives 2*max+1 pillars spaced 1.5 units apart. For example, a count of 5
 		// or 4 gives max 2 and pillars at x offsets -3 to +3.
@@ -438,16 +438,16 @@ public class GameWaveManager : MonoBehaviour{
 			// Moving away during the 2 s before FireFirewall avoids the hit.
 			ShowPositions.Add(ShowPos);
 			
-			GameParticleManager.grf.ࠤ( AttributeStageInfo.Firewall_ReadyEffect , ShowPos , qt );
+			GameParticleManager.Instance.ࠤ( AttributeStageInfo.Firewall_ReadyEffect , ShowPos , qt );
 		}
 		
-		GameSoundManager.grl.cxd("Player_Handicap_Firepillar", false);
+		GameSoundManager.Instance.cxd("Player_Handicap_Firepillar", false);
 		Invoke("FireFirewall",2.0f);
 	}
 	
 	void FireFirewall()
 	{
-		PlayerActor myPlayerActor = Global.bzm();
+		PlayerActor myPlayerActor = Global.GetPlayerActor();
 		
 		Vector3 myPlayerPos = myPlayerActor.transform.position;
 		
@@ -459,7 +459,7 @@ public class GameWaveManager : MonoBehaviour{
 			// Only horizontal distance counts. The player takes damage once for each pillar within
 			// Firewall_Radius, so overlapping pillars stack.
 			float height = Mathf.Abs( myPlayerPos.x-ShowPos.x);
-			GameParticleManager.grf.ࠤ( AttributeStageInfo.Firewall_Effect , ShowPos_origin );
+			GameParticleManager.Instance.ࠤ( AttributeStageInfo.Firewall_Effect , ShowPos_origin );
 			{
 				if( myPlayerActor.gmg == false && height <= AttributeStageInfo.Firewall_Radius )
 				{

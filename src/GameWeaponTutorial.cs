@@ -57,7 +57,7 @@ public class GameWeaponTutorial : MonoBehaviour {
 		if(BalloonLabel == null)
 		{
 			//활성화
-			NGUITools.bar(BalloonPanel, true);
+			NGUITools.SetActive(BalloonPanel, true);
 			//말풍선과 글 찾기
 			UILabel[] labels = BalloonPanel.GetComponentsInChildren<UILabel>();
 			for(int i = 0; i < labels.Length; ++i)
@@ -72,7 +72,7 @@ public class GameWeaponTutorial : MonoBehaviour {
 	public void Reset()
 	{
 		TutorialState = eWeaponTutorialState.NONE;
-		NGUITools.bar(BalloonPanel, false);
+		NGUITools.SetActive(BalloonPanel, false);
 		ButtonActive();
 	}
 
@@ -86,7 +86,7 @@ public class GameWeaponTutorial : MonoBehaviour {
 	public void StartTutorial()
 	{
 		TutorialState = eWeaponTutorialState.BALLOON_START;
-		NGUITools.bar(BalloonPanel, true);
+		NGUITools.SetActive(BalloonPanel, true);
 		StartBalloon();
 		if (BalloonLabel != null)
 		{
@@ -97,7 +97,7 @@ public class GameWeaponTutorial : MonoBehaviour {
 			
 			if (item != null)
 			{
-				Global.bzs(BalloonLabel, item.Ment_ENG);
+				Global.SetLabelText(BalloonLabel, item.Ment_ENG);
 			}
 		}
 		// Called after every state change so lobby buttons are refreshed for the new state.
@@ -107,7 +107,7 @@ public class GameWeaponTutorial : MonoBehaviour {
 	void BalloonWeaponButton()
 	{
         TutorialState = eWeaponTutorialState.BALLOON_WEAPON_BUTTON;
-        NGUITools.bar(BalloonPanel, true);
+        NGUITools.SetActive(BalloonPanel, true);
 		StartBalloon();
 		if (BalloonLabel != null)
 		{
@@ -116,7 +116,7 @@ public class GameWeaponTutorial : MonoBehaviour {
 			
 			if (item != null)
 			{
-				Global.bzs(BalloonLabel, item.Ment_ENG);
+				Global.SetLabelText(BalloonLabel, item.Ment_ENG);
 			}
 		}
 		ButtonActive();
@@ -125,14 +125,14 @@ public class GameWeaponTutorial : MonoBehaviour {
 	void WeaponButton()
 	{
 		TutorialState = eWeaponTutorialState.WEAPON_BUTTON;
-        NGUITools.bar(BalloonPanel, false);
+        NGUITools.SetActive(BalloonPanel, false);
         ButtonActive();
     }
 	
 	void BalloonWeapon()
 	{
 		TutorialState = eWeaponTutorialState.BALLOON_WEAPON;
-        NGUITools.bar(BalloonPanel, true);
+        NGUITools.SetActive(BalloonPanel, true);
 		StartBalloon();
 		if (BalloonLabel != null)
 		{
@@ -141,7 +141,7 @@ public class GameWeaponTutorial : MonoBehaviour {
 			
 			if (item != null)
 			{
-				Global.bzs(BalloonLabel, item.Ment_ENG);
+				Global.SetLabelText(BalloonLabel, item.Ment_ENG);
 			}
 		}
 		ButtonActive();
@@ -150,10 +150,10 @@ public class GameWeaponTutorial : MonoBehaviour {
 	void WeaponItemSelect()
 	{
         TutorialState = eWeaponTutorialState.WEAPON_ITEM_SELECT;
-        NGUITools.bar(BalloonPanel, false);
+        NGUITools.SetActive(BalloonPanel, false);
         ButtonActive();
 		
-		SceneLobby pScene = Global.bzw();
+		SceneLobby pScene = Global.FindLobbyScene();
 		// The inventory list is refreshed only when the whole lobby chain exists. Otherwise the
 		// state still advances.
 		if(pScene != null && pScene.gse.gts != null && pScene.gse.gts.guc != null)
@@ -165,10 +165,10 @@ public class GameWeaponTutorial : MonoBehaviour {
 	public void WeaponEnchantButtonSelect()
 	{
         TutorialState = eWeaponTutorialState.WEAPON_ENCHANT_BUTTON_SELECT;
-        NGUITools.bar(BalloonPanel, false);
+        NGUITools.SetActive(BalloonPanel, false);
         ButtonActive();
 		
-		SceneLobby pScene = Global.bzw();
+		SceneLobby pScene = Global.FindLobbyScene();
 		if(pScene != null && pScene.gse.gts != null && pScene.gse.gts.guc != null)
 		{
 			pScene.gse.gts.guc.WeaponInvenListBox.fzp().ࡑ();
@@ -178,7 +178,7 @@ public class GameWeaponTutorial : MonoBehaviour {
 	void BalloonWeaponEnchantDlg()
 	{
         TutorialState = eWeaponTutorialState.BALLOON_WEAPON_ENCHANT_DLG;
-        NGUITools.bar(BalloonPanel, true);
+        NGUITools.SetActive(BalloonPanel, true);
 		StartBalloon();
 		if (BalloonLabel != null)
 		{
@@ -187,7 +187,7 @@ public class GameWeaponTutorial : MonoBehaviour {
 			
 			if (item != null)
 			{
-				Global.bzs(BalloonLabel, item.Ment_ENG);
+				Global.SetLabelText(BalloonLabel, item.Ment_ENG);
 			}
 		}
 		ButtonActive();
@@ -196,27 +196,27 @@ public class GameWeaponTutorial : MonoBehaviour {
 	void StuffSlotSelect()
 	{
         TutorialState = eWeaponTutorialState.WEAPON_STUFF_SLOT_SELECT;
-        NGUITools.bar(BalloonPanel, false);
+        NGUITools.SetActive(BalloonPanel, false);
         ButtonActive();
     }
 	
 	void WeaponEnchantSelect()
 	{
         TutorialState = eWeaponTutorialState.WEAPON_ENCHANT_SELECT;
-        NGUITools.bar(BalloonPanel, false);
+        NGUITools.SetActive(BalloonPanel, false);
         ButtonActive();
     }
 
 	void StuffSelect()
 	{
         TutorialState = eWeaponTutorialState.WEAPON_STUFF_SELECT;
-        NGUITools.bar(BalloonPanel, false);
+        NGUITools.SetActive(BalloonPanel, false);
         ButtonActive();
     }
 	
 	public void EndEnchantTutorial()
 	{
-		NGUITools.bar(BalloonPanel, true);
+		NGUITools.SetActive(BalloonPanel, true);
 		TutorialState = eWeaponTutorialState.END_TUTORIAL;
 		StartBalloon();
 		if (BalloonLabel != null)
@@ -226,7 +226,7 @@ public class GameWeaponTutorial : MonoBehaviour {
 			
 			if (item != null)
 			{
-				Global.bzs(BalloonLabel, item.Ment_ENG);
+				Global.SetLabelText(BalloonLabel, item.Ment_ENG);
 			}
 		}
 		ButtonActive();
@@ -235,11 +235,11 @@ public class GameWeaponTutorial : MonoBehaviour {
 	public void EndTutorial()
 	{
 		TutorialState = eWeaponTutorialState.NONE;
-		NGUITools.bar(BalloonPanel, false);
+		NGUITools.SetActive(BalloonPanel, false);
 		ButtonActive();
 		
 		// Clears the popup wait flag so the lobby popup queue can continue after the tutorial.
-		GameNetSendWrapperManager.gre.cuc();
+		GameNetSendWrapperManager.Instance.SendTick();
 		PopupManager.Instance.PopupEventEnd();
 	}
 	
@@ -299,7 +299,7 @@ public class GameWeaponTutorial : MonoBehaviour {
 	
 	public void ButtonActive()
 	{
-		SceneLobby pScene = Global.bzw();
+		SceneLobby pScene = Global.FindLobbyScene();
 		if( null != pScene)
 		{
 			pScene.gsc.ࢊ();
@@ -309,7 +309,7 @@ public class GameWeaponTutorial : MonoBehaviour {
             pScene.ࡰ.fwi();
 		}
 		
-		SceneLobbyCommon pScene2 = Global.bzx();
+		SceneLobbyCommon pScene2 = Global.FindLobbyCommonScene();
 		if( null != pScene2)
 		{
 			if(null != pScene2.ࡸ)

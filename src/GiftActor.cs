@@ -6,21 +6,21 @@ using UnityEngine;
 /// </summary>
 public class GiftActor : GameActor
 {
-    public override void ࠀ()
+    public override void InitializeFSM()
     {
-        ࢽ.Unregister();
-        ࢽ.SetOwner(this);
+        _MyStateMachine.Unregister();
+        _MyStateMachine.SetOwner(this);
 
         // STAND uses the in-air move state because the gift rides the dummy instead of walking.
-        ࢽ.Configure(new StateMoveInAir(), eState.STAND);   // Stand 공중 대기
-        ࢽ.Configure(new StateGoldDie(), eState.DIE);
-        ࢽ.Configure(new StateNothing(), eState.NONE);
-        ࢽ.Configure(new StateRescueDisappear(), eState.DISAPPEAR);
+        _MyStateMachine.Configure(new StateMoveInAir(), eState.STAND);   // Stand 공중 대기
+        _MyStateMachine.Configure(new StateGoldDie(), eState.DIE);
+        _MyStateMachine.Configure(new StateNothing(), eState.NONE);
+        _MyStateMachine.Configure(new StateRescueDisappear(), eState.DISAPPEAR);
     }
-    public override void ࢵ()
+    public override void InitActor()
     {
-        ࠀ();
-        animator = gameObject.GetComponent<Animator>();
+        InitializeFSM();
+        _MyAnimator = gameObject.GetComponent<Animator>();
         bDie = false;
         bRescue = false;
         IsEditorMode = false;
@@ -29,17 +29,17 @@ public class GiftActor : GameActor
         // earlier life.
         MaxHP = NPCData.gke;
         Skill_Shot_Count = 0;
-        ࠎ = 0f;
-        ࢡ = null;
+        m_Copy_Duration = 0f;
+        _CopyEffect = null;
         bStopAni = false;
-        flicker = false;
+        m_IsInvincible = false;
 
-        if (stageBuffData != null)
-            MaxHP += stageBuffData.gkx;
+        if (SpawnData != null)
+            MaxHP += SpawnData.gkx;
 
-        Current_HP = MaxHP;
-        mAnimationSpeed = animator.speed;
-        gli = true;
+        HP = MaxHP;
+        _OrgAnimSpeed = _MyAnimator.speed;
+        IsVisible = true;
 
         // Move Dummy 잡기
         if (null == GamePoolManager.Instance.PoolManager)
@@ -66,7 +66,7 @@ public class GiftActor : GameActor
             if (rand_value == 0)
             {
                 dummy_animator.SetFloat("Dir", -1f);
-                animator.SetFloat("Dir", -1f);
+                _MyAnimator.SetFloat("Dir", -1f);
             }
             else
             {
@@ -74,7 +74,7 @@ public class GiftActor : GameActor
                 // Only the right-moving case shifts the start point, to 3 units right of the
                 // camera; the left case keeps the room position.
                 start_pos.x = mCamera.position.x + 3;
-                animator.SetFloat("Dir", 1f);
+                _MyAnimator.SetFloat("Dir", 1f);
             }
 
             // Dummy 는 좌우만 움직인다. 
@@ -89,22 +89,22 @@ public class GiftActor : GameActor
             gameObject.transform.parent = Move_Dummy.transform;
         }
 
-        bij = 0;
+        _KnockbackDuration = 0;
 
         // FSM 을 강제로 스킵할일 있는 케이스는 없으므로 false 다.
         bSkipFSM = false;
 
-        ࡂ();
+        CreateDropSystem();
 
         // STAND is entered with arg 0, so timing is left to the state's own default.
-        __n837e1a43fad6e513ba425855(eState.STAND, 0);
-        biw();
+        ApplyState(eState.STAND, 0);
+        CreateGauge();
     }
 
     public override void __nbe37883d1819c6cda6548162(float Dmg, Vector3 dmgPos, bool bHead = false)
     {
         // 이미 Dead 했습니다. 
-        if (Current_HP <= 0)
+        if (HP <= 0)
         {
             // Extra hits after death are ignored, so the kill is reported and the dummy is
             // despawned only once.
@@ -112,11 +112,11 @@ public class GiftActor : GameActor
         }
 
         // 이미 Die 했습니다.
-        if (ࢭ() == eState.DIE)
+        if (GetCurrentState() == eState.DIE)
             return;
 
         // flicker Effect인데 Hit 로 인한 충돌 검사가 발생하면 안됨.
-        if (flicker)
+        if (m_IsInvincible)
         {
             // Hits are ignored while flicker is set.
             return;
@@ -130,21 +130,21 @@ public class GiftActor : GameActor
         }
 
         // 체력 감소.
-        Current_HP = Current_HP - (int)(Dmg);
+        HP = HP - (int)(Dmg);
 
         // Call is Damage ...
-        base.__nbe37883d1819c6cda6548162(Dmg, dmgPos, bHead);
+        base.ApplyDamage(Dmg, dmgPos, bHead);
 
-        if (Current_HP <= 0)
+        if (HP <= 0)
         {
             // The kill is reported to the player before the DIE transition.
             Global.GetPlayerActor().ࡺ(this);
 
             // FSM Die
-            __n837e1a43fad6e513ba425855(eState.DIE, 0);
+            ApplyState(eState.DIE, 0);
 
             // 내 하위에 Effect 배치.
-            __n55706b038ff7c04248a6c523();
+            HandleDrop();
 
             if (bSkipFSM)
             {
@@ -164,9 +164,9 @@ public class GiftActor : GameActor
         else
         {
             // Hit Effect
-            if (null != animator)
+            if (null != _MyAnimator)
             {
-                pAni(eMecanimState.Hit);
+                ApplyAni(eMecanimState.Hit);
 
                 // 일정 시간이 지나면 다시 Move 상태로 전환. 
                 Invoke("EndHit", 0.5f);
@@ -183,12 +183,8 @@ public class GiftActor : GameActor
     }
 
     #region Implements Interface
-    public override void InitializeFSM()
-    {
-        ࠀ();
-    }
 
-    public override void Init() { ࢵ(); }
+    public override void Init() { InitActor(); }
     public override void OnDamage(float Dmg, Vector3 dmgPos, bool bHead = false)
     {
         // 데미지 처리

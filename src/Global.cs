@@ -217,44 +217,112 @@ public class Global
     /// </summary>
     public static void CreateRewardInfo( GameObject panel )
     {
-        GameNetSendWrapperManager.gre.cuw();
+        GameNetSendWrapperManager.Instance.SendCheck();
 
         if ( CurrentRewardInfo != null )
         {
-            PopupManager.ࡑ.ࡦ();
+            PopupManager.Instance.PopupEventEnd();
             return;
         }
 
         // The RewardInfo is assigned before the popup step runs, so a second call made while the
         // popup is open takes the early-return path.
         CurrentRewardInfo = new RewardInfo();
-        CurrentRewardInfo.ࢰ = panel;
-        PopupManager.ࡑ.ࡦ();
+        CurrentRewardInfo.UI = panel;
+        PopupManager.Instance.PopupEventEnd();
+    }
+
+    // Values the server sends with the version reply (RES_Ver) and the init, tick and finish
+    // replies (RES_Init/RES_Tick/RES_Finish); the screens read them from here.
+    public static string NetWorkClientVersion;
+    public static string NetWorkDataVersion;
+    public static string NetWorkServerVersion;
+    public static string NetWorkPatchUrl;
+    public static int NetWorkHeartSendDelay;
+    public static int NetWorkInviteDelay;
+    public static bool NetWorkCouponEnable;
+    public static bool NetworkIsPaidUser;
+    public static bool NetWorkGiftEnable;
+    public static bool NetWorkHeartEnable;
+    public static bool NetWorkInviteEnable;
+    public static Type_DailyEvent NetWorkDailyEvent2;
+    public static Type_DailyEvent NetWorkDailyEvent3;
+    public static Type_DailyEvent NetWorkDailyEvent4;
+    public static bool NetWorkIsDoneDailyEvent;
+    public static bool NetWorkIsDoneDailyEvent2;
+    public static bool NetWorkIsDoneDailyEvent3;
+    public static bool NetWorkIsDoneDailyEvent4;
+    public static bool NetWorkEventCharChange;
+    public static bool NetWorkIsDoneEventCharChange;
+    public static bool NetWorkIsEventCharChangeFirstReward;
+    public static bool NetWorkIsEventCharChangeSecondReward;
+    public static bool NetWorkIsEventCharChangeRewardFinish;
+    public static DateTime ThanksGivingEventDate;
+    public static int ThanksGivingTotalCount;
+    public static bool ThanksGivingIsMaxGrade;
+    public static bool SummerEventIsDoneEvent;
+    public static int SummerEventPlayTimeSec;
+    public static int SummerEventPlayTimeRewardStep;
+    public static int NextHeartSec;
+    // Called with null once the init reply is stored, when a screen has set it.
+    public static Action<object> NetworkNewUserGift;
+
+    // Option settings, read from the saved preferences by the setup screen and the sound manager.
+    public static bool IsPlayBGM = true;
+    public static bool IsPlayEffectSound = true;
+    public static bool bPushAllow = true;
+    public static bool bVibration = true;
+    public static bool bScreenFullFlag = false;
+
+    public static bool IsTutorial = false;
+    public static bool bTemporaryUser = false;
+    public static bool GameClear = false;
+    public static bool GameKakaoMode = false;
+    public static bool TestMode = false;
+    public static bool m_bPlayingHuntingDungeon = false;
+    public static bool EventResultStageItem = false;
+    public static bool IsShowGameBoast = false;
+    public static bool Daily_Event_Event = false;
+    public static bool LotteryGoldRune = false;
+    public static int MethodCallCount = 0;
+    public const int ONEMINUTE = 60;
+
+    // The callers show no value these steps produce; they are kept as the calls the scenes make.
+    public static void GenerateRandomSequence()
+    {
+    }
+
+    public static void BossGameMisssionCountReset()
+    {
+    }
+
+    public static void SetLoading()
+    {
     }
 
     public static UIScore CurrentScoreUI
     {
-        get { return Singleton<UIScore>.gnb; }
+        get { return Singleton<UIScore>.Instance; }
     }    
 
     public static GameResult CurrentGameResult
     {
-        get { return Singleton<GameResult>.gnb; }
+        get { return Singleton<GameResult>.Instance; }
     }
 
     public static PlayerActor GetPlayerActor()
     {
-        return CurrentPlayerAttribute.gmp;
+        return CurrentPlayerAttribute.playerActor;
     }
     
     public static PlayerInfo CurrentPlayerInfo
     {
-        get { return Singleton<PlayerInfo>.gnb; }
+        get { return Singleton<PlayerInfo>.Instance; }
     }
 
     public static PlayerAttributeInfo CurrentPlayerAttribute
     {
-        get { return Singleton<PlayerAttributeInfo>.gnb; }
+        get { return Singleton<PlayerAttributeInfo>.Instance; }
     }
     
     /// <summary>
@@ -463,7 +531,7 @@ public class Global
     {
         // arg is cast to eScene and used as the map key. A value with no entry throws
         // KeyNotFoundException.
-        Application.LoadLevel(SceneData.ࡨ[(eScene)arg]);
+        Application.LoadLevel(SceneData.SceneInfo[(eScene)arg]);
     }
 
     public static void LoadSceneLevel(string levelname)
@@ -582,16 +650,16 @@ public class Global
 
         if (state)
         {
-            if (!NGUITools.bau(obj))
+            if (!NGUITools.GetActive(obj))
             {
-                NGUITools.bar(obj, true);
+                NGUITools.SetActive(obj, true);
             }
         }
         else
         {
-            if (NGUITools.bau(obj))
+            if (NGUITools.GetActive(obj))
             {
-                NGUITools.bar(obj, false);
+                NGUITools.SetActive(obj, false);
             }
         }
     }
@@ -641,8 +709,8 @@ public class Global
             if (null != resMng)
             {
                 // The saved full-screen flag defaults to false when it was never stored.
-                bool isFullScreen = GameDataSerializeManager.ࡴ("FULL_SCREEN", false);
-                resMng.day(isFullScreen);
+                bool isFullScreen = GameDataSerializeManager.GetBoolUserID("FULL_SCREEN", false);
+                resMng.SetFullScreen(isFullScreen);
             }
         }
     }
@@ -717,7 +785,7 @@ public class Global
         {
             case Type_Item.Gold:
                 {
-                    if (CurrentPlayerInfo.gpo.Gold >= price)
+                    if (CurrentPlayerInfo.user.Gold >= price)
                     {
                         return true;
                     }
@@ -725,7 +793,7 @@ public class Global
                 break;
             case Type_Item.Crystal:
                 {
-                    if (CurrentPlayerInfo.gpo.Crystal >= price)
+                    if (CurrentPlayerInfo.user.Crystal >= price)
                     {
                         return true;
                     }
@@ -733,7 +801,7 @@ public class Global
                 break;
             case Type_Item.Heart:
                 {
-                    if (CurrentPlayerInfo.gpo.Heart >= price)
+                    if (CurrentPlayerInfo.user.Heart >= price)
                     {
                         return true;
                     }
@@ -741,7 +809,7 @@ public class Global
                 break;
             case Type_Item.Normal_Artifact_Summon:
                 {
-                    if (CurrentPlayerInfo.gpo.NormalArtifactTicket >= price)
+                    if (CurrentPlayerInfo.user.NormalArtifactTicket >= price)
                     {
                         return true;
                     }
@@ -749,7 +817,7 @@ public class Global
                 break;
             case Type_Item.Rare_Artifact_Summon:
                 {
-                    if (CurrentPlayerInfo.gpo.RareArtifactTicket >= price)
+                    if (CurrentPlayerInfo.user.RareArtifactTicket >= price)
                     {
                         return true;
                     }
@@ -757,7 +825,7 @@ public class Global
                 break;
             case Type_Item.Normal_Weapon_Summon:
                 {
-                    if (CurrentPlayerInfo.gpo.NormalWeaponTicket >= price)
+                    if (CurrentPlayerInfo.user.NormalWeaponTicket >= price)
                     {
                         return true;
                     }
@@ -765,7 +833,7 @@ public class Global
                 break;
             case Type_Item.Rare_Weapon_Summon:
                 {
-                    if (CurrentPlayerInfo.gpo.RareWeaponTicket >= price)
+                    if (CurrentPlayerInfo.user.RareWeaponTicket >= price)
                     {
                         return true;
                     }
@@ -791,37 +859,37 @@ public class Global
         {
             case Type_Item.Gold:
                 {
-                    UCommonMessageBoxTypeA.ࡸ.SendMsg(GetUITableString(Type_UIText.UI_TEXT_18), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, (bool result) => { HandleGoldStoreResult(result); });
+                    UCommonMessageBoxTypeA.Instance.SendMsg(GetUITableString(Type_UIText.UI_TEXT_18), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, (bool result) => { HandleGoldStoreResult(result); });
                 }
                 break;
             case Type_Item.Crystal:
                 {
-                    UCommonMessageBoxTypeA.ࡸ.SendMsg(GetUITableString(Type_UIText.UI_TEXT_47), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, (bool result) => { HandleCrystalStoreResult(result); });
+                    UCommonMessageBoxTypeA.Instance.SendMsg(GetUITableString(Type_UIText.UI_TEXT_47), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, (bool result) => { HandleCrystalStoreResult(result); });
                 }
                 break;
             case Type_Item.Heart:
                 {
-                    UCommonMessageBoxTypeA.ࡸ.SendMsg(GetUITableString(Type_UIText.UI_TEXT_228), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, (bool result) => { HandleHeartStoreResult(result); });
+                    UCommonMessageBoxTypeA.Instance.SendMsg(GetUITableString(Type_UIText.UI_TEXT_228), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, (bool result) => { HandleHeartStoreResult(result); });
                 }
                 break;
             case Type_Item.Normal_Artifact_Summon:
                 {
-                    UCommonMessageBoxTypeA.ࡸ.SendMsg(GetUITableString(Type_UIText.UI_TEXT_272), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
+                    UCommonMessageBoxTypeA.Instance.SendMsg(GetUITableString(Type_UIText.UI_TEXT_272), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
                 }
                 break;
             case Type_Item.Rare_Artifact_Summon:
                 {
-                    UCommonMessageBoxTypeA.ࡸ.SendMsg(GetUITableString(Type_UIText.UI_TEXT_271), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
+                    UCommonMessageBoxTypeA.Instance.SendMsg(GetUITableString(Type_UIText.UI_TEXT_271), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
                 }
                 break;
             case Type_Item.Normal_Weapon_Summon:
                 {
-                    UCommonMessageBoxTypeA.ࡸ.SendMsg(GetUITableString(Type_UIText.UI_TEXT_274), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
+                    UCommonMessageBoxTypeA.Instance.SendMsg(GetUITableString(Type_UIText.UI_TEXT_274), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
                 }
                 break;
             case Type_Item.Rare_Weapon_Summon:
                 {
-                    UCommonMessageBoxTypeA.ࡸ.SendMsg(GetUITableString(Type_UIText.UI_TEXT_272), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
+                    UCommonMessageBoxTypeA.Instance.SendMsg(GetUITableString(Type_UIText.UI_TEXT_272), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
                 }
                 break;
         }
@@ -898,7 +966,7 @@ public class Global
         if (null != designDataObject)
         {
             DesignData designData = designDataObject.GetComponent<DesignData>();
-            DesignTable.Loader.DesignTableLoader.pu(designData.DatabaseFile.name, designData.DatabaseFile.bytes, designData.Password);
+            DesignTable.Loader.DesignTableLoader.Init(designData.DatabaseFile.name, designData.DatabaseFile.bytes, designData.Password);
         }
 
         IsDesignTableLoaded = true;
@@ -907,16 +975,16 @@ public class Global
     public static void ClearLoginAndReturn()
     {        
         // These keys are cleared before the login-type branch, so both logout paths reset them.
-        GameDataSerializeManager.cqf("TermsOK");
-        GameDataSerializeManager.cqf("SendAuth");
+        GameDataSerializeManager.DeleteKey("TermsOK");
+        GameDataSerializeManager.DeleteKey("SendAuth");
 
-        CurrentPlayerInfo.ࠌ();
+        CurrentPlayerInfo.DataClear();
 
         // Skips the platform logout once, then clears the flag so the next logout does the full
         // sign-out.
         if (SkipPlatformLogout == true)
         {
-            GameFrameManager.gra.cqu(eFrame.FRAME_LOGIN, eScene.SCENE_LOAD);
+            GameFrameManager.Instance.ChangeFrame(eFrame.FRAME_LOGIN, eScene.SCENE_LOAD);
             SkipPlatformLogout = false;
         }
         else
@@ -924,8 +992,8 @@ public class Global
             string tempKey = "login_type";
             // The stored key is removed before it is dispatched, so a failed platform logout is
             // not retried on the next call. An empty or unknown value skips every platform call.
-            string value = GameDataSerializeManager.cqm(tempKey, string.Empty);
-            GameDataSerializeManager.cqf(tempKey);
+            string value = GameDataSerializeManager.GetStringUserID(tempKey, string.Empty);
+            GameDataSerializeManager.DeleteKey(tempKey);
 
             if (value != null)
             {
@@ -949,18 +1017,18 @@ public class Global
                         case 3:
                             break;
                         case 0:
-                            GameFacebookManager.ࡗ.cqt();
+                            GameFacebookManager.Machine.Logout();
                             break;
                         case 1:
-                            GameGooglePlayManager.ࡣ.ࢸ();
+                            GameGooglePlayManager.Machine.Logout();
                             break;
                         case 2:
-                            GameCenterManager.gqp.Logout();
+                            GameCenterManager.Instance.Logout();
                             break;
                     }
                 }
             }
-            GameFrameManager.gra.cqu(eFrame.FRAME_LOGIN, eScene.SCENE_LOAD);
+            GameFrameManager.Instance.ChangeFrame(eFrame.FRAME_LOGIN, eScene.SCENE_LOAD);
         }
     }
 

@@ -25,7 +25,7 @@ public class ItemTakeEffect : UnityEngine.MonoBehaviour
 		// Nothing moves until mTakeIndecator is set, and Init does not set it.
 		if(mTakeIndecator != null)
 		{
-			Vector3 vTargetPos			=	Global.GetMinePlayerActor().gameObject.transform.position;
+			Vector3 vTargetPos			=	Global.GetPlayerActor().gameObject.transform.position;
 			Vector3 dirhForward			=	(vTargetPos - this.transform.position);
 			Vector3 dirhNormal			=	dirhForward.normalized;
 			Vector3 mov					=	dirhNormal*mMoveSpeed*Time.deltaTime;
@@ -48,7 +48,7 @@ public class ItemTakeEffect : UnityEngine.MonoBehaviour
 	
 	void TakeItem()
 	{
-		PlayerSkill skill	= Global.GetMinePlayerActor().SkillMng;
+		PlayerSkill skill	= Global.GetPlayerActor().SkillMng;
 		if( null != skill )
 		{
 			skill.ActivateSkill( mSkillID, transform.position );

@@ -93,7 +93,7 @@ public class LootItemInfo : UnityEngine.MonoBehaviour
 				transform.position = CloseTargetPos;
 
 				//Update start pos;
-				GameObject PlayerStartPos	=	Global.GetChildGameObject( Camera.main.gameObject,  "PlayerStartPosition");
+				GameObject PlayerStartPos	=	Global.GetChildObject( Camera.main.gameObject,  "PlayerStartPosition");
 				Vector3 v = Vector3.zero;
 				v.x = CloseTargetPos.x;
 				v.y = PlayerStartPos.transform.position.y + 0.5f;
@@ -118,10 +118,10 @@ public class LootItemInfo : UnityEngine.MonoBehaviour
 		}
 		else
 		{
-			PlayerActor tPlayer = Global.GetMinePlayerActor();
+			PlayerActor tPlayer = Global.GetPlayerActor();
 			if (null == tPlayer)	return;
 
-			GameObject headDummy = Global.GetChildGameObject(tPlayer.gameObject, "HeadDummy");
+			GameObject headDummy = Global.GetChildObject(tPlayer.gameObject, "HeadDummy");
 
 			Vector3 vTargetPos		=	tPlayer.transform.position;
 
@@ -200,7 +200,7 @@ public class LootItemInfo : UnityEngine.MonoBehaviour
 
 		// With no magnet buff the range falls back to 1.5, and the artifact bonus is added after
 		// that.
-		LootingDistance			=	Global.GetMinePlayerActor().SkillMng.buff_info.Get_rush(Type_SkillFactor.Magnet);
+		LootingDistance			=	Global.GetPlayerActor().SkillMng.buff_info.Get_rush(Type_SkillFactor.Magnet);
 		if(LootingDistance == 0)
 			LootingDistance = 1.5f;
 		
@@ -284,13 +284,13 @@ public class LootItemInfo : UnityEngine.MonoBehaviour
 
 		if( this.Item != null && (Item.Get_Effect).Length > 0)
 		{
-			float curTime = Global.GetMinePlayerActor().m_fLastGetItemEffectTime;
+			float curTime = Global.GetPlayerActor().m_fLastGetItemEffectTime;
 			// Get-item effects are limited to one every 0.5 s for each player, so picking up many
 			// items at once does not stack them.
 			if( (curTime == 0.0f) ||  ((Time.time - curTime) >= 0.5f) )
 			{
 				GameParticleManager.Instance.Show(Item.Get_Effect, this.transform.position);
-				Global.GetMinePlayerActor().m_fLastGetItemEffectTime = Time.time;
+				Global.GetPlayerActor().m_fLastGetItemEffectTime = Time.time;
 			}
 		}
 		getEffect.Init(Item);

@@ -6,41 +6,37 @@ using UnityEngine;
 /// </summary>
 public class MirraActor : GameActor
 {
-    public override void ࠀ()
+    public override void InitializeFSM()
     {
-        ࢽ.Unregister();
-        ࢽ.SetOwner(this);
+        _MyStateMachine.Unregister();
+        _MyStateMachine.SetOwner(this);
 
-        ࢽ.Configure(new StateSpawn(), eState.SPAWN);               // Spawn State
-        ࢽ.Configure(new StateAppear(), eState.APPEAR);             // Appear State
-        ࢽ.Configure(new StateKnock(), eState.KNOCK);               // Knock State
-        ࢽ.Configure(new StateMove(), eState.MOVE);                 // Move State
-        ࢽ.Configure(new StateStay(), eState.STAY);                 // Stay State (Left or Right)
-        ࢽ.Configure(new StateMirraAttack(), eState.ATTACK);            // Attack State
-        ࢽ.Configure(new StateStun(), eState.STUN);                 // Stun State
-        ࢽ.Configure(new StateDie(), eState.DIE);                   // Die State
-        ࢽ.Configure(new StateDisappear(), eState.DISAPPEAR);       // Disappear State
+        _MyStateMachine.Configure(new StateSpawn(), eState.SPAWN);               // Spawn State
+        _MyStateMachine.Configure(new StateAppear(), eState.APPEAR);             // Appear State
+        _MyStateMachine.Configure(new StateKnock(), eState.KNOCK);               // Knock State
+        _MyStateMachine.Configure(new StateMove(), eState.MOVE);                 // Move State
+        _MyStateMachine.Configure(new StateStay(), eState.STAY);                 // Stay State (Left or Right)
+        _MyStateMachine.Configure(new StateMirraAttack(), eState.ATTACK);            // Attack State
+        _MyStateMachine.Configure(new StateStun(), eState.STUN);                 // Stun State
+        _MyStateMachine.Configure(new StateDie(), eState.DIE);                   // Die State
+        _MyStateMachine.Configure(new StateDisappear(), eState.DISAPPEAR);       // Disappear State
 
-        ࢽ.Configure(new StateTemptation(), eState.TEMPTATION);     // Temptation State
+        _MyStateMachine.Configure(new StateTemptation(), eState.TEMPTATION);     // Temptation State
     }
 
-    public override void ࢵ()
+    public override void InitActor()
     {
-        ࠀ();
+        InitializeFSM();
         // The states are configured before the base init runs, so the base init finds the full
         // state table in place.
-        base.ࢵ();
+        base.InitActor();
     }
 
     #region Implements Interface...
-    public override void InitializeFSM()
-    {
-        ࠀ();
-    }
 
     public override void Init()
     {
-        ࢵ();
+        InitActor();
     }
     #endregion
 };

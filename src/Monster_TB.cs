@@ -23,7 +23,7 @@ public class DBC_Attribute_Boss
         }
 
         // One loader query per distinct id; later calls return the same shared object.
-        result = DesignTableLoader.ggt.GetById<DBC_Attribute_Boss>(id);
+        result = DesignTableLoader.instance.GetById<DBC_Attribute_Boss>(id);
         // Concurrent first lookups of one id would make the second Add throw; call from one
         // thread.
         DBCTable.Add(key, result);
@@ -32,7 +32,7 @@ public class DBC_Attribute_Boss
 
     public static DBC_Attribute_Boss First(System.Linq.Expressions.Expression<Func<DBC_Attribute_Boss, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First<DBC_Attribute_Boss>(predicate);
+        return DesignTableLoader.instance.First<DBC_Attribute_Boss>(predicate);
     }
 
     /// <summary>
@@ -40,17 +40,17 @@ public class DBC_Attribute_Boss
     /// </summary>
     public static List<DBC_Attribute_Boss> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Attribute_Boss>();
+        return DesignTableLoader.instance.Select<DBC_Attribute_Boss>();
     }
 
     public static List<DBC_Attribute_Boss> Select(System.Linq.Expressions.Expression<Func<DBC_Attribute_Boss, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Attribute_Boss>(predicate);
+        return DesignTableLoader.instance.Select<DBC_Attribute_Boss>(predicate);
     }
 
     public static long RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Attribute_Boss>();
+        return DesignTableLoader.instance.Count<DBC_Attribute_Boss>();
     }
 
     /// <summary>
@@ -58,7 +58,7 @@ public class DBC_Attribute_Boss
     /// </summary>
     public static long RawCount(System.Linq.Expressions.Expression<Func<DBC_Attribute_Boss, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count<DBC_Attribute_Boss>(predicate);
+        return DesignTableLoader.instance.Count<DBC_Attribute_Boss>(predicate);
     }
 
 
@@ -129,7 +129,7 @@ public class DBC_Artifact_Enchant
             return result;
         }
 
-        result = DesignTableLoader.ggt.GetById<DBC_Artifact_Enchant>(id);
+        result = DesignTableLoader.instance.GetById<DBC_Artifact_Enchant>(id);
         // Rows are cached per id; Select queries the table again on every call and does not use
         // these cached rows.
         DBCTable.Add(key, result);
@@ -138,27 +138,27 @@ public class DBC_Artifact_Enchant
 
     public static DBC_Artifact_Enchant First(System.Linq.Expressions.Expression<Func<DBC_Artifact_Enchant, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First<DBC_Artifact_Enchant>(predicate);
+        return DesignTableLoader.instance.First<DBC_Artifact_Enchant>(predicate);
     }
 
     public static List<DBC_Artifact_Enchant> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Artifact_Enchant>();
+        return DesignTableLoader.instance.Select<DBC_Artifact_Enchant>();
     }
 
     public static List<DBC_Artifact_Enchant> Select(System.Linq.Expressions.Expression<Func<DBC_Artifact_Enchant, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Artifact_Enchant>(predicate);
+        return DesignTableLoader.instance.Select<DBC_Artifact_Enchant>(predicate);
     }
 
     public static long RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Artifact_Enchant>();
+        return DesignTableLoader.instance.Count<DBC_Artifact_Enchant>();
     }
 
     public static long RawCount(System.Linq.Expressions.Expression<Func<DBC_Artifact_Enchant, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count<DBC_Artifact_Enchant>(predicate);
+        return DesignTableLoader.instance.Count<DBC_Artifact_Enchant>(predicate);
     }
 
 

@@ -39,7 +39,7 @@ public class MoveCamera : MonoBehaviour {
 		Global.SetLoading();
 
         // DB 로드
-        Global.gDBManager.Init();
+        Global.LoadDesignTable();
     }
 
 	private void Start () {

@@ -59,7 +59,7 @@ public class MoveTutorial : MonoBehaviour
       switch (labels[i].name.ToString())
       {
         case "Move_Tutorial_Label":
-          labels[i].text = Global.GetUIString(Type_UIText.UI_TEXT_305);
+          labels[i].text = Global.GetUIText(Type_UIText.UI_TEXT_305);
           break;
 
         default:
@@ -76,7 +76,7 @@ public class MoveTutorial : MonoBehaviour
 
 	void Update ()
   {
-    PlayerActor player = Global.GetControlActor();
+    PlayerActor player = Global.GetPlayerActor();
 
     if (player == null)
     {
@@ -90,7 +90,7 @@ public class MoveTutorial : MonoBehaviour
       Animator animator = player.Animator();
       if (animator != null)
       {
-        animator.Update(RealTime.DeltaTime);
+        animator.Update(RealTime.deltaTime);
       }
     }
     
@@ -300,15 +300,15 @@ public class MoveTutorial : MonoBehaviour
 
         if (stage != null)
         {
-          Global.selectedStage.SelectStageTableID = stage.ID;
+          Global.CurrentPlayerInfo.SelectStageTableID = stage.ID;
         }
         else
         {
-          Global.selectedStage.SelectStageTableID = _StageID;
+          Global.CurrentPlayerInfo.SelectStageTableID = _StageID;
         }
 
         GameDataSerializeManager.SetTutorial(Type_Tutorial.Tuto_Vanhelsing.ToString(), true);
-        GameFrameManager.SingleTone.CreateFrame(eFrame.FRAME_LOBBY, eScene.SCENE_LOAD);
+        GameFrameManager.Instance.ChangeFrame(eFrame.FRAME_LOBBY, eScene.SCENE_LOAD);
         break;
       default:
         break;
@@ -322,7 +322,7 @@ public class MoveTutorial : MonoBehaviour
   private void FirstStep()
   {
     Time.timeScale = 1;
-    PlayerActor _Player = Global.GetControlActor();
+    PlayerActor _Player = Global.GetPlayerActor();
     if (null != _Player)
     {
       // bStop is cleared again in MoveExplain and MoveRight and set again in MoveEnd. bDestroyFlag
@@ -434,16 +434,16 @@ public class MoveTutorial : MonoBehaviour
       switch (labels[i].name.ToString())
       {
         case "HP_Label":
-          labels[i].text = Global.GetUIString(Type_UIText.UI_TEXT235);
+          labels[i].text = Global.GetUIText(Type_UIText.UI_TEXT235);
           break;
         case "Mission_Label":
-          labels[i].text = Global.GetUIString(Type_UIText.UI_TEXT236);
+          labels[i].text = Global.GetUIText(Type_UIText.UI_TEXT236);
           break;
         case "Gold_Label":
-          labels[i].text = Global.GetUIString(Type_UIText.UI_TEXT237);
+          labels[i].text = Global.GetUIText(Type_UIText.UI_TEXT237);
           break;
         case "Score_Label":
-          labels[i].text = Global.GetUIString(Type_UIText.UI_TEXT238);
+          labels[i].text = Global.GetUIText(Type_UIText.UI_TEXT238);
           break;
         default:
           break;
@@ -496,7 +496,7 @@ public class MoveTutorial : MonoBehaviour
   /// </summary>
   private void MoveExplain()
   {
-    PlayerActor _Player = Global.GetControlActor();
+    PlayerActor _Player = Global.GetPlayerActor();
     NGUITools.SetActive(GameTutorialManager.Get.Indicate_Hand_UI, true);
 
     // No null check here, unlike the lookup further down, so this path assumes a control actor
@@ -524,7 +524,7 @@ public class MoveTutorial : MonoBehaviour
 
     NGUITools.SetActive(Move_Indicate, true);
 
-    PlayerActor player = Global.GetControlActor();
+    PlayerActor player = Global.GetPlayerActor();
     if (null != player)
     {
       CurrentXPosition = player.transform.position.x;
@@ -553,7 +553,7 @@ public class MoveTutorial : MonoBehaviour
 
     NGUITools.SetActive(Move_Indicate, true);
 
-    PlayerActor player = Global.GetControlActor();
+    PlayerActor player = Global.GetPlayerActor();
     if (null != player)
     {
       CurrentXPosition = player.transform.position.x;
@@ -572,7 +572,7 @@ public class MoveTutorial : MonoBehaviour
   {
     InitUI();
     NGUITools.SetActive(GameTutorialManager.Get.Indicate_Hand_UI, false);
-    PlayerActor player = Global.GetControlActor();
+    PlayerActor player = Global.GetPlayerActor();
     if (null != player)
     {
       player.bStop = true;
@@ -692,7 +692,7 @@ public class MoveTutorial : MonoBehaviour
       IsClickEnable = true;
       if (null != actor)
       {
-        actor.OnSetState(eState.ATTACK);
+        actor.ApplyState(eState.ATTACK);
       }
     }
     else if (CurrentStep == 7)
@@ -776,7 +776,7 @@ public class MoveTutorial : MonoBehaviour
 
   private void ShotEnable()
   {
-    PlayerActor player = Global.GetControlActor();
+    PlayerActor player = Global.GetPlayerActor();
     if (null != player)
     {
       player.bDestroyFlag = false;
@@ -865,7 +865,7 @@ public class MoveTutorial : MonoBehaviour
         Next_Order++;
         
         // Sets the player's bDestroyFlag during the bubble panel. SetSkillStart clears it again.
-        Global.GetControlActor().bDestroyFlag = true;
+        Global.GetPlayerActor().bDestroyFlag = true;
       }
     }
   }
@@ -966,7 +966,7 @@ public class MoveTutorial : MonoBehaviour
   public void SetSkillStart()
   {
     Time.timeScale = 1;
-    Global.GetControlActor().bDestroyFlag = false;
+    Global.GetPlayerActor().bDestroyFlag = false;
     InitUI();
   }
 
@@ -1278,7 +1278,7 @@ public class MoveTutorial : MonoBehaviour
         }
         else if(PlayStep_3 == 1)
         {
-          PlayerActor _Player = Global.GetControlActor();
+          PlayerActor _Player = Global.GetPlayerActor();
           if (_Player != null)
             _Player.bStop = false;
 

@@ -50,6 +50,10 @@ public static class NetConnetUrl
 	
 	static int idx_beta = 0;
 	static int idx_real = 0;
+
+	// The game server's address that every request goes to. It is a setting: the start (--server)
+	// and the tests set it to a server on this machine; the addresses listed above are not used.
+	public static string Url { get; set; } = "http://127.0.0.1:15000";
 	
 	static bool isBetaServer
 	{

@@ -1,6 +1,3 @@
-using TelvoRio.Net;
-using TelvoRio.Net.OpCode;
-using ProtoBuf;
 using UnityEngine;
 
 /// <summary>
@@ -33,224 +30,224 @@ public class NetRecvManager
   /// </summary>
   public void HandleVer(Protocol.RES_Ver res_ver)
   {
-    GameNetRecvWrapperManager.grd.csb(res_ver);
+    GameNetRecvWrapperManager.Instance.RecvVer(res_ver);
   }
 
   public void HandleJoin(Protocol.RES_Join res_join)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.csc(res_join);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvJoin(res_join);
   }
 
   public void HandleAuth(Protocol.RES_Auth res_auth)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ࢷ(res_auth);
-    // Sent after ࢷ has handled the auth reply, so it reports gpm as ࢷ leaves it.
-    ADBrixManager.__n4c549fc886831de6030e6859().__nc2af1c7f4bb596d6643f855e(Global.gno.gpm);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvAuth(res_auth);
+    // Sent after RecvAuth has handled the auth reply, so it reports gpm as RecvAuth leaves it.
+    ADBrixManager.GetInstance().__nc2af1c7f4bb596d6643f855e(Global.CurrentPlayerInfo.gpm);
   }
 
   public void HandleInit(Protocol.RES_Init res_init)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.csd(res_init);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvInit(res_init);
   }
 
   public void HandleFriend(Protocol.RES_Friend res_friend)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.cse(res_friend);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvFriend(res_friend);
   }
 
   public void HandleFriendRefresh(Protocol.RES_Friend res_friend)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ࣇ(res_friend);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvFriendRefresh(res_friend);
   }
 
   public void HandleScore(Protocol.RES_Score res_score)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.csf(res_score);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvScore(res_score);
   }
 
   public void HandleStart(Protocol.RES_Start res_start)
   {
-    WaitNetworkManager.grw.ࡳ();
+    WaitNetworkManager.Instance.Hide();
     // Both the wrapper call and the stage start event use the stage start reply; the event reads
-    // gpt only after ࢱ has run.
-    GameNetRecvWrapperManager.grd.ࢱ(res_start);
+    // gpt only after RecvStart has run.
+    GameNetRecvWrapperManager.Instance.RecvStart(res_start);
 
     //----adbrix----
-    ADBrixManager.__n4c549fc886831de6030e6859().__nf299791cddd3d6664f667084("StageStart", Global.gno.gpt.ToString());
+    ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("StageStart", Global.CurrentPlayerInfo.gpt.ToString());
     //----adbrix----
   }
 
   public void HandleArtifactSlotOpen(Protocol.RES_ArtifactSlotOpen res_artifactslotopen)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.csg(res_artifactslotopen);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvArtifactSlotOpen(res_artifactslotopen);
 
     //-------adbrix---------
-    if (Global.gno.gpo.Crystal != res_artifactslotopen.Crystal)
+    if (Global.CurrentPlayerInfo.gpo.Crystal != res_artifactslotopen.Crystal)
     {
-      ADBrixManager.__n4c549fc886831de6030e6859().__n01ba4719c80b6fe911b091a7("OneTimeSlotOpenCrystal", string.Empty);
+      ADBrixManager.GetInstance().SendUA("OneTimeSlotOpenCrystal", string.Empty);
     }
     //-------adbrix---------
   }
 
   public void HandleArtifactEquip(Protocol.RES_ArtifactEquip res_artifactequip)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.csh(res_artifactequip);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvArtifactEquip(res_artifactequip);
   }
 
   public void HandleNewWeaponEquip(Protocol.RES_EquipNewWeapon res_weaponequip)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.csj(res_weaponequip);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvNewWeaponEquip(res_weaponequip);
   }
 
   public void HandleBuyCharacter(Protocol.RES_BuyCharacter res_buycharacter)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ࡣ(res_buycharacter);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvBuyCharacter(res_buycharacter);
 
     //-------adbrix---------
-    ADBrixManager.__n4c549fc886831de6030e6859().__n01ba4719c80b6fe911b091a7("OneTimeBuyCharacter", string.Empty);
+    ADBrixManager.GetInstance().SendUA("OneTimeBuyCharacter", string.Empty);
     //-------adbrix---------
   }
 
   public void HandleBuyPet(Protocol.RES_BuyPet res_buypet)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.csk(res_buypet);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvBuyPet(res_buypet);
 
     //-------adbrix---------
-    ADBrixManager.__n4c549fc886831de6030e6859().__n01ba4719c80b6fe911b091a7("OneTimeBuyPet", string.Empty);
+    ADBrixManager.GetInstance().SendUA("OneTimeBuyPet", string.Empty);
     //-------adbrix---------
   }
 
   public void HandleBuyArtifact(Protocol.RES_BuyArtifact res_symbol)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ࣅ(res_symbol);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvBuyArtifact(res_symbol);
 
     //-------adbrix---------
-    if (Global.gno.gpo.Crystal != res_symbol.Crystal)
+    if (Global.CurrentPlayerInfo.gpo.Crystal != res_symbol.Crystal)
     {
-      ADBrixManager.__n4c549fc886831de6030e6859().__n01ba4719c80b6fe911b091a7("OneTimeBuyArtifactCrystal", string.Empty);
+      ADBrixManager.GetInstance().SendUA("OneTimeBuyArtifactCrystal", string.Empty);
     }
     else
     {
-      ADBrixManager.__n4c549fc886831de6030e6859().__n01ba4719c80b6fe911b091a7("OneTimeBuyArtifact", string.Empty);
+      ADBrixManager.GetInstance().SendUA("OneTimeBuyArtifact", string.Empty);
     }
     //-------adbrix---------
   }
 
   public void HandleBuyNewWeapon(Protocol.RES_BuyNewWeapon res_weapon)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.csl(res_weapon);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvBuyNewWeapon(res_weapon);
 
     //-------adbrix---------
-    if (Global.gno.gpo.Crystal != res_weapon.Crystal)
+    if (Global.CurrentPlayerInfo.gpo.Crystal != res_weapon.Crystal)
     {
-      ADBrixManager.__n4c549fc886831de6030e6859().__n01ba4719c80b6fe911b091a7("OneTimeBuyWeaponCrystal", string.Empty);
+      ADBrixManager.GetInstance().SendUA("OneTimeBuyWeaponCrystal", string.Empty);
     }
     else
     {
-      ADBrixManager.__n4c549fc886831de6030e6859().__n01ba4719c80b6fe911b091a7("OneTimeBuyWeapon", string.Empty);
+      ADBrixManager.GetInstance().SendUA("OneTimeBuyWeapon", string.Empty);
     }
     //-------adbrix---------
   }
 
   public void HandleArtifactEnchant(Protocol.RES_ArtifactEnchant res_artifactinchant)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.csm(res_artifactinchant);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvArtifactEnchant(res_artifactinchant);
 
     //-------adbrix---------
-    ADBrixManager.__n4c549fc886831de6030e6859().__n01ba4719c80b6fe911b091a7("OneTimeEnchantArtifact", string.Empty);
+    ADBrixManager.GetInstance().SendUA("OneTimeEnchantArtifact", string.Empty);
     //-------adbrix---------
   }
 
   public void HandleNewWeaponEnchant(Protocol.RES_NewWeaponEnchant res_weaponinchant)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.csn(res_weaponinchant);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvNewWeaponEnchant(res_weaponinchant);
 
     //-------adbrix---------
-    if (res_weaponinchant.Crystal != Global.gno.gpo.Crystal)
+    if (res_weaponinchant.Crystal != Global.CurrentPlayerInfo.gpo.Crystal)
     {
-      ADBrixManager.__n4c549fc886831de6030e6859().__n01ba4719c80b6fe911b091a7("OneTimeUpgradeWeaponCrystal", string.Empty);
+      ADBrixManager.GetInstance().SendUA("OneTimeUpgradeWeaponCrystal", string.Empty);
     }
     else
     {
-      ADBrixManager.__n4c549fc886831de6030e6859().__n01ba4719c80b6fe911b091a7("OneTimeUpgradeWeapon", string.Empty);
+      ADBrixManager.GetInstance().SendUA("OneTimeUpgradeWeapon", string.Empty);
     }
     //-------adbrix---------
   }
 
   public void HandleUpgradeCharacter(Protocol.RES_UpgradeCharacter res_upgradecharacter)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ࡁ(res_upgradecharacter);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvUpgradeCharacter(res_upgradecharacter);
 
     //-------adbrix---------
-    ADBrixManager.__n4c549fc886831de6030e6859().__n01ba4719c80b6fe911b091a7("OneTimeUpgradeCharacter", string.Empty);
+    ADBrixManager.GetInstance().SendUA("OneTimeUpgradeCharacter", string.Empty);
     // Reports the ID from before the upgrade (OldCharID), not the resulting character.
-    ADBrixManager.__n4c549fc886831de6030e6859().__nf299791cddd3d6664f667084("CharacterUpgrade", res_upgradecharacter.OldCharID.ToString());
+    ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("CharacterUpgrade", res_upgradecharacter.OldCharID.ToString());
     //-------adbrix---------
   }
 
   public void HandleUpgradePet(Protocol.RES_UpgradePet res_upgradepet)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.cso(res_upgradepet);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvUpgradePet(res_upgradepet);
 
     //-------adbrix---------
-    ADBrixManager.__n4c549fc886831de6030e6859().__n01ba4719c80b6fe911b091a7("OneTimeUpgradePet", string.Empty);
+    ADBrixManager.GetInstance().SendUA("OneTimeUpgradePet", string.Empty);
     // Reports the ID from before the upgrade (OldPetID), not the resulting pet.
-    ADBrixManager.__n4c549fc886831de6030e6859().__nf299791cddd3d6664f667084("PetUpgrade", res_upgradepet.OldPetID.ToString());
+    ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("PetUpgrade", res_upgradepet.OldPetID.ToString());
     //-------adbrix---------
   }
 
   public void HandleSelectCharacter(Protocol.RES_SelectCharacter res_selectcharacter)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ࢋ(res_selectcharacter);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvSelectCharacter(res_selectcharacter);
   }
 
   public void HandleSelectPet(Protocol.RES_SelectPet res_selectpet)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ࢢ(res_selectpet);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvSelectPet(res_selectpet);
   }
 
   public void HandleBuyStoreItem(Protocol.RES_BuyStoreItem res_buystoreitem)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.csp(res_buystoreitem);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvBuyStoreItem(res_buystoreitem);
 
     //-------adbrix---------
-    ADBrixManager.__n4c549fc886831de6030e6859().__n01ba4719c80b6fe911b091a7("OneTimeBuyStoreItem", string.Empty);
+    ADBrixManager.GetInstance().SendUA("OneTimeBuyStoreItem", string.Empty);
     // Both events fire on every store item reply, without checking the reply; ItemID is sent as
     // its numeric text.
-    ADBrixManager.__n4c549fc886831de6030e6859().__nf299791cddd3d6664f667084("ItemBuyStoreItem", res_buystoreitem.ItemID.ToString());
+    ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("ItemBuyStoreItem", res_buystoreitem.ItemID.ToString());
     //-------adbrix---------
   }
 
   public void HandleUpgradeAccountAbillity(Protocol.RES_UpgradeAccountAbillity res_abillity)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.csq(res_abillity);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvUpgradeAccountAbillity(res_abillity);
   }
 
   public void HandleUserDetail(Protocol.RES_UserDetail res_userdetail)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.csr(res_userdetail);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvUserDetail(res_userdetail);
   }
 
   /// <summary>
@@ -259,91 +256,91 @@ public class NetRecvManager
   /// </summary>
   public void HandleTick(Protocol.RES_Tick res_tick)
   {
-    GameNetRecvWrapperManager.grd.ࠕ(res_tick);
+    GameNetRecvWrapperManager.Instance.RecvTick(res_tick);
   }
 
   public void HandleFinish(Protocol.RES_Finish res_finish)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.css(res_finish);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvFinish(res_finish);
 
     //----adbrix----
     if (res_finish.IsStageComplete)
     {
-      ADBrixManager.__n4c549fc886831de6030e6859().__nd896684e87382922e4162b89(Global.gno.gpt);
-      ADBrixManager.__n4c549fc886831de6030e6859().__nf299791cddd3d6664f667084("StageEnd", Global.gno.gpt.ToString());
+      ADBrixManager.GetInstance().__nd896684e87382922e4162b89(Global.CurrentPlayerInfo.gpt);
+      ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("StageEnd", Global.CurrentPlayerInfo.gpt.ToString());
     }
     else
     {
-      ADBrixManager.__n4c549fc886831de6030e6859().__nf299791cddd3d6664f667084("StageFail", Global.gno.gpt.ToString());
+      ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("StageFail", Global.CurrentPlayerInfo.gpt.ToString());
     }
     //----adbrix----
   }
 
   public void HandleBuyCrystal(Protocol.RES_BuyCrystal res_buycrystal)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.cst(res_buycrystal);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvBuyCrystal(res_buycrystal);
     DBC_Store_List dBC_Store_List = DBC_Store_List.GetById(res_buycrystal.StoreID);
 
     //---adbrix---
     if (dBC_Store_List != null)
     {
-      ADBrixManager.__n4c549fc886831de6030e6859().__n01ba4719c80b6fe911b091a7("OneTimeBuyCrystal", string.Empty);
-      ADBrixManager.__n4c549fc886831de6030e6859().__nd9d1623e9b9586f34cff0ea2(dBC_Store_List.Name_ENG, string.Empty);
+      ADBrixManager.GetInstance().SendUA("OneTimeBuyCrystal", string.Empty);
+      ADBrixManager.GetInstance().__nd9d1623e9b9586f34cff0ea2(dBC_Store_List.Name_ENG, string.Empty);
     }
     //---adbrix---
   }
 
   public void HandleBuyGold(Protocol.RES_BuyGold res_buygold)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ࡷ(res_buygold);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvBuyGold(res_buygold);
 
     //---------adbrix----------
-    ADBrixManager.__n4c549fc886831de6030e6859().__n01ba4719c80b6fe911b091a7("OneTimeBuyGold", string.Empty);
+    ADBrixManager.GetInstance().SendUA("OneTimeBuyGold", string.Empty);
     // The StoreID is sent as raw numeric text, with no store list lookup here, unlike
     // HandleBuyCrystal.
-    ADBrixManager.__n4c549fc886831de6030e6859().__nf299791cddd3d6664f667084("ItemGoldBuy", res_buygold.StoreID.ToString());
+    ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("ItemGoldBuy", res_buygold.StoreID.ToString());
     //---------adbrix----------
   }
 
   public void HandleBuyHeart(Protocol.RES_BuyHeart res_buyheart)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.csv(res_buyheart);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvBuyHeart(res_buyheart);
 
     //-----------adbrix----------
-    ADBrixManager.__n4c549fc886831de6030e6859().__n01ba4719c80b6fe911b091a7("OnetimeBuyHeart", string.Empty);
-    ADBrixManager.__n4c549fc886831de6030e6859().__nf299791cddd3d6664f667084("ItemHeartBuy", res_buyheart.StoreID.ToString());
+    ADBrixManager.GetInstance().SendUA("OnetimeBuyHeart", string.Empty);
+    ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("ItemHeartBuy", res_buyheart.StoreID.ToString());
     //-----------adbrix----------
   }
 
   public void HandleBuyKey(Protocol.RES_BuyKey res_buykey)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.csw(res_buykey);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvBuyKey(res_buykey);
   }
 
   public void HandleMessageList(Protocol.RES_Message res_message)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ࠃ(res_message);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvMessageList(res_message);
   }
 
   public void HandleMessageCount(Protocol.RES_MCount res_messageCount)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ࡄ(res_messageCount);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvMessageCount(res_messageCount);
   }
 
   public void HandleMessageAccept(Protocol.RES_Accept res_accept)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.csx(res_accept);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvMessageAccept(res_accept);
 
     //----adbrix----
-    ADBrixManager.__n4c549fc886831de6030e6859().__nf299791cddd3d6664f667084("MailObtain", res_accept.ItemType.ToString());
+    ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("MailObtain", res_accept.ItemType.ToString());
     //----adbrix----
   }
 
@@ -353,32 +350,32 @@ public class NetRecvManager
   /// </summary>
   public void HandleMessageAcceptAll(Protocol.RES_Accept res_accept)
   {
-    GameNetRecvWrapperManager.grd.ࡽ(res_accept);
+    GameNetRecvWrapperManager.Instance.RecvMessageAcceptAll(res_accept);
 
     //----adbrix----
-    ADBrixManager.__n4c549fc886831de6030e6859().__nf299791cddd3d6664f667084("MailObtainAll", string.Empty);
+    ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("MailObtainAll", string.Empty);
     //----adbrix----
   }
 
   public void HandleCheckIn(Protocol.RES_CheckIn res_checkin)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ࡩ(res_checkin);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvCheckIn(res_checkin);
 
     //-----adbrix-----
-    ADBrixManager.__n4c549fc886831de6030e6859().__nf299791cddd3d6664f667084("CheckIn", string.Empty);
+    ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("CheckIn", string.Empty);
     //-----adbrix-----
   }
 
   public void HandleInvite(Protocol.RES_Invite res_invite)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.csz(res_invite);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvInvite(res_invite);
 
     //------adbrix-----
-    ADBrixManager.__n4c549fc886831de6030e6859().__n01ba4719c80b6fe911b091a7("OneTimeInvite", string.Empty);
+    ADBrixManager.GetInstance().SendUA("OneTimeInvite", string.Empty);
     // The one-time and per-action invite events are both sent on every invite reply.
-    ADBrixManager.__n4c549fc886831de6030e6859().__nf299791cddd3d6664f667084("KakaoInvite", string.Empty);
+    ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("KakaoInvite", string.Empty);
     //------adbrix-----
   }
 
@@ -388,71 +385,71 @@ public class NetRecvManager
   /// </summary>
   public void HandleHeartNotWait(Protocol.RES_Heart res_heart)
   {
-    GameNetRecvWrapperManager.grd.cta(res_heart);
+    GameNetRecvWrapperManager.Instance.RecvHeart(res_heart);
   }
 
   public void HandleHeart(Protocol.RES_Heart res_heart)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.cta(res_heart);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvHeart(res_heart);
 
     //-------adbrix---------
-    ADBrixManager.__n4c549fc886831de6030e6859().__n01ba4719c80b6fe911b091a7("OneTimeHeart", string.Empty);
-    ADBrixManager.__n4c549fc886831de6030e6859().__nf299791cddd3d6664f667084("HeartSend", string.Empty);
+    ADBrixManager.GetInstance().SendUA("OneTimeHeart", string.Empty);
+    ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("HeartSend", string.Empty);
     //-------adbrix---------
   }
 
   public void HandleLotteryRune(Protocol.RES_LotteryRune res_lotteryrune)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ࠨ(res_lotteryrune);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvLotteryRune(res_lotteryrune);
 
     //-------adbrix-------
-    if (res_lotteryrune.Crystal != Global.gno.gpo.Crystal)
+    if (res_lotteryrune.Crystal != Global.CurrentPlayerInfo.gpo.Crystal)
     {
-      ADBrixManager.__n4c549fc886831de6030e6859().__n01ba4719c80b6fe911b091a7("OneTimeLotteryRuneCrystal", string.Empty);
+      ADBrixManager.GetInstance().SendUA("OneTimeLotteryRuneCrystal", string.Empty);
     }
     else
     {
-      ADBrixManager.__n4c549fc886831de6030e6859().__n01ba4719c80b6fe911b091a7("OneTimeLotteryRune", string.Empty);
+      ADBrixManager.GetInstance().SendUA("OneTimeLotteryRune", string.Empty);
     }
     //-------adbrix-------
   }
 
   public void HandleStage(Protocol.RES_StageInfo res_stage)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ctb(res_stage);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvStage(res_stage);
   }
 
   public void HandleStoreList(Protocol.RES_StoreList res_storelist)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ctc(res_storelist);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvStoreList(res_storelist);
   }
 
   public void HandleSentList(Protocol.RES_SentList res_sentlist)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ࡎ(res_sentlist);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvSentList(res_sentlist);
   }
 
   public void HandleLeave(Protocol.RES_Leave res_leave)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ࢅ(res_leave);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvLeave(res_leave);
   }
 
   public void HandleProud(Protocol.RES_Proud res_proud)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ctd(res_proud);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvProud(res_proud);
   }
 
   public void HandleGiveCrystal(Protocol.RES_GiveCrystal res_giveCrystal)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.RecvGiveCrystal(res_giveCrystal);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvGiveCrystal(res_giveCrystal);
 
     // Same lookup as HandleBuyCrystal. Only the named-item event is sent here, with no
     // OneTimeBuyCrystal event, so gifted crystals are reported apart from purchases.
@@ -461,21 +458,21 @@ public class NetRecvManager
     //---adbrix---
     if (dBC_Store_List != null)
     {
-      ADBrixManager.__n4c549fc886831de6030e6859().__nd9d1623e9b9586f34cff0ea2(dBC_Store_List.Name_ENG, string.Empty);
+      ADBrixManager.GetInstance().__nd9d1623e9b9586f34cff0ea2(dBC_Store_List.Name_ENG, string.Empty);
     }
     //---adbrix---
   }
 
   public void HandleOption(Protocol.RES_Option res_option)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.RecvOption(res_option);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvOption(res_option);
   }
 
   public void HandleStageRank(Protocol.RES_StageRank res_stagerank)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ࢎ(res_stagerank);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvStageRank(res_stagerank);
   }
 
   /// <summary>
@@ -483,96 +480,96 @@ public class NetRecvManager
   /// </summary>
   public void HandleWorldInfo(Protocol.RES_WorldInfo res_worldinfo)
   {
-    GameNetRecvWrapperManager.grd.ࠔ(res_worldinfo);
+    GameNetRecvWrapperManager.Instance.RecvWorldInfo(res_worldinfo);
   }
 
   public void HandleArtifactUnEquip(Protocol.RES_ArtifactUnEquip res_ArtifactUnEquip)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.csi(res_ArtifactUnEquip);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvArtifactUnEquip(res_ArtifactUnEquip);
   }
 
   public void HandleCoupon(Protocol.RES_Coupon res_coupon)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ࠤ(res_coupon);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvCoupon(res_coupon);
 
     //-------adbrix--------
-    ADBrixManager.__n4c549fc886831de6030e6859().__n01ba4719c80b6fe911b091a7("OneTimeCoupon", string.Empty);
+    ADBrixManager.GetInstance().SendUA("OneTimeCoupon", string.Empty);
     //-------adbrix--------
   }
 
   public void HandleRelay(Protocol.RES_Relay res_relay)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.cte(res_relay);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvRelay(res_relay);
   }
 
   public void HandleNick(Protocol.RES_Nick res_nick)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ࡇ(res_nick);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvNick(res_nick);
   }
 
   public void HandleStageSummon(Protocol.RES_StageSummon res_summon)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ctf(res_summon);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvSummon(res_summon);
   }
 
   public void HandleStageSummonItem(Protocol.RES_StageSummonItem res_summonitem)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ctg(res_summonitem);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvSummonItem(res_summonitem);
 
 
     //----------adbrix-------
-    ADBrixManager.__n4c549fc886831de6030e6859().__nf299791cddd3d6664f667084("StageSummon", string.Empty);
+    ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("StageSummon", string.Empty);
     //----------adbrix-------
   }
 
   public void HandleStageUnLockInfo(Protocol.RES_UnlockInfo res_unlockinfo)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.RecvStageUnLockInfo(res_unlockinfo);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvStageUnLockInfo(res_unlockinfo);
   }
 
   public void HandleStageUnLock(Protocol.RES_UnlockStage res_unlockstage)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.RecvStageUnLock(res_unlockstage);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvStageUnLock(res_unlockstage);
 
     //-----adbrix-----
-    ADBrixManager.__n4c549fc886831de6030e6859().__n01ba4719c80b6fe911b091a7("OneTimeStageUnlock", string.Empty);
+    ADBrixManager.GetInstance().SendUA("OneTimeStageUnlock", string.Empty);
     //-----adbrix-----
   }
 
   public void HandleCallFriend(Protocol.RES_CallFriend res_callfriend)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ࢇ(res_callfriend);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvCallFriend(res_callfriend);
 
     //-----adbrix----
-    ADBrixManager.__n4c549fc886831de6030e6859().__n01ba4719c80b6fe911b091a7("OneTimeCallFriend", string.Empty);
+    ADBrixManager.GetInstance().SendUA("OneTimeCallFriend", string.Empty);
     //-----adbrix----
   }
 
   public void HandleRank(Protocol.RES_Rank res_rank)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.cth(res_rank);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvRank(res_rank);
   }
 
   public void HandleRankReward(Protocol.RES_RankReward res_rankreward)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.cti(res_rankreward);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvRankReward(res_rankreward);
   }
 
   public void HandleReview(Protocol.RES_Review res_review)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ࡘ(res_review);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvReview(res_review);
   }
 
   /// <summary>
@@ -580,31 +577,31 @@ public class NetRecvManager
   /// </summary>
   public void HandleCheck(Protocol.RES_Check res_check)
   {
-    GameNetRecvWrapperManager.grd.ctj(res_check);
+    GameNetRecvWrapperManager.Instance.RecvCheck(res_check);
   }
 
   public void HandleRequest(Protocol.RES_Request res_request)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.RecvRequest(res_request);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvRequest(res_request);
   }
 
   public void HandleRecommend(Protocol.RES_Recommend res_recommend)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ࠎ(res_recommend);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvRecommend(res_recommend);
   }
 
   public void HandleShockReward(Protocol.RES_ShockReward res_reward)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ctk(res_reward);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvShockReward(res_reward);
   }
 
   public void HandleMaintenance(Protocol.RES_Maintenance res_msg)
   {
-    WaitNetworkManager.grw.ࡳ();
-    GameNetRecvWrapperManager.grd.ࢣ(res_msg);
+    WaitNetworkManager.Instance.Hide();
+    GameNetRecvWrapperManager.Instance.RecvMaintenance(res_msg);
   }
 
 

@@ -28,7 +28,7 @@ public class NetRevcFailManager {
 
 	public void ResultFailInfo(Protocol.HelloGhostError error)
 	{
-		WaitNetworkManager.Instance.StartWaitOff();
+		WaitNetworkManager.Instance.Hide();
 
 		m_fnErrorMsg(error);
 	}
@@ -39,10 +39,10 @@ public class NetRevcFailManager {
 	/// </summary>
 	public void m_fnErrorMsgInfo(Protocol.HelloGhostError error)
 	{
-		WaitNetworkManager.Instance.StartWaitOff();
+		WaitNetworkManager.Instance.Hide();
 		
 		if (error == null) {
-			string Msg = Global.GetString(Type_UIText.UI_TEXT_321);
+			string Msg = Global.GetUIText(Type_UIText.UI_TEXT_321);
 			UCommonMessageBoxTypeA.Instance.SendMsg(Msg, UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
 
 			return;
@@ -54,14 +54,14 @@ public class NetRevcFailManager {
 		{
 		case (int)eResultCode.GD_LOGIN_FAIL_WRONG_VERSION:
 		{
-			SceneLogin login = Global.FindSceneLogin ();
+			SceneLogin login = Global.FindLoginScene ();
 			if(login != null) {
 				login.NewVersion();
 			}
 		}break;
 		case ConstantNetwork.GD_KO_GET_OVER:
 		{
-			GameNetSendWrapperManager.Instance.SendGameOverRequest();
+			GameNetSendWrapperManager.Instance.SendMaintenance();
 		}break;
 		default:
 		{
@@ -87,12 +87,12 @@ public class NetRevcFailManager {
 	public void m_fnLeaveResultInfo(bool result)
 	{
 		if (result) {
-			GameNetSendWrapperManager.Instance.cto();
+			GameNetSendWrapperManager.Instance.SendAuth();
 		} else {
 			GameDataSerializeManager.DeleteKey("TermsOK");
-			Global.GetPlayerInfo.ResetPlayerInfo();
+			Global.CurrentPlayerInfo.ResetPlayerInfo();
 			
-			SceneLogin login = Global.FindSceneLogin ();
+			SceneLogin login = Global.FindLoginScene ();
 			if(login != null) {
 				login.StartLogin();
 			}
@@ -102,7 +102,7 @@ public class NetRevcFailManager {
 	//lobby로그인 실패
 	public void m_fnAuthFailErrorMsgInfo(Protocol.HelloGhostError error)
 	{
-		WaitNetworkManager.Instance.StartWaitOff();
+		WaitNetworkManager.Instance.Hide();
 
 		m_fnErrorMsg(error);
 	}
@@ -110,7 +110,7 @@ public class NetRevcFailManager {
 	//lobby 닉네임 뽑기 실패
 	public void m_fnAuthFailNickErrorMsgInfo(Protocol.HelloGhostError error)
 	{
-		WaitNetworkManager.Instance.StartWaitOff();
+		WaitNetworkManager.Instance.Hide();
 		
 		m_fnErrorMsg(error);
 	}
@@ -118,18 +118,18 @@ public class NetRevcFailManager {
 	//아티펙트 강화 실패시
 	public void ResultArtifactInchantFailInfo(Protocol.HelloGhostError error)
 	{
-		WaitNetworkManager.Instance.StartWaitOff();
+		WaitNetworkManager.Instance.Hide();
 
 		m_fnErrorMsg(error);
 
 		GameObject uiLobbyRootObj = GameObject.Find("UILobbyRoot");
 
 		if( uiLobbyRootObj != null ) {
-			uiLobbyRootObj = Global.FindChildGameObject(uiLobbyRootObj, "SymbolMolderResultDlg");
+			uiLobbyRootObj = Global.FindChildObject(uiLobbyRootObj, "SymbolMolderResultDlg");
 			NGUITools.SetActive(uiLobbyRootObj, false);
 		}
 
-		Global.GetPlayerInfo.PopUpPurchaseGem();
+		Global.CurrentPlayerInfo.PopUpPurchaseGem();
 
 		GameObject sceneLobbyObj = GameObject.Find("SceneLobby");
 		if(sceneLobbyObj != null)
@@ -145,18 +145,18 @@ public class NetRevcFailManager {
 	//무기 강화 실패시
 	public void ResultWeaponInchantFailInfo(Protocol.HelloGhostError error)
 	{
-		WaitNetworkManager.Instance.StartWaitOff();
+		WaitNetworkManager.Instance.Hide();
 		
 		m_fnErrorMsg (error);
 		
 		GameObject uiLobbyRootObj = GameObject.Find ("UILobbyRoot");
 		
 		if( uiLobbyRootObj != null ) {
-			uiLobbyRootObj = Global.FindChildGameObject(uiLobbyRootObj, "WeaponEnchantResultDlg");
+			uiLobbyRootObj = Global.FindChildObject(uiLobbyRootObj, "WeaponEnchantResultDlg");
 			NGUITools.SetActive(uiLobbyRootObj, false);
 		}
 
-		Global.GetPlayerInfo.PopUpPurchaseGem();
+		Global.CurrentPlayerInfo.PopUpPurchaseGem();
 
 		GameObject sceneLobbyObj = GameObject.Find ("SceneLobby");
 		if(sceneLobbyObj != null)
@@ -173,14 +173,14 @@ public class NetRevcFailManager {
 	//게임 시작 실패시 //젬 없어서 구매창 떳을때//
 	public void ResultStartFailInfo(Protocol.HelloGhostError error)
 	{
-		WaitNetworkManager.Instance.StartWaitOff();
+		WaitNetworkManager.Instance.Hide();
 		
 		m_fnErrorMsg(error);
 	}
 
 	private void OnResultGameStartMsgBoxInfo(bool result)
 	{
-		if (GameFrameManager.Instance.CurrentState == eFrame.FRAME_GAME) {
+		if (GameFrameManager.Instance.GetFrameIndex() == eFrame.FRAME_GAME) {
 			Debug.Log("OnResultGameStartMsgBox  OnResultGameStartMsgBox");
 
 			GameAdsManager.Instance.ShowVideoAd();
@@ -190,7 +190,7 @@ public class NetRevcFailManager {
 	//아이템 구매 실패시
 	public void m_fnResultBuyStoreItemByIndexInfo(Protocol.HelloGhostError error)
 	{
-		WaitNetworkManager.Instance.StartWaitOff();
+		WaitNetworkManager.Instance.Hide();
 		
 		m_fnErrorMsg(error);
 	}
@@ -203,10 +203,10 @@ public class NetRevcFailManager {
 	{
 		switch(error.ErrorCode) {
 		case 610:
-			WaitNetworkManager.Instance.StartWaitOff();
+			WaitNetworkManager.Instance.Hide();
 			break;
 		case ConstantNetwork.GD_KO_GET_OVER:
-			GameNetSendWrapperManager.Instance.SendGameOverRequest();
+			GameNetSendWrapperManager.Instance.SendMaintenance();
 			break;
 		}
 
@@ -218,14 +218,14 @@ public class NetRevcFailManager {
 	//부활석 구매 실패시
 	public void ResultBuyArtifactInfo(Protocol.HelloGhostError error)
 	{
-		WaitNetworkManager.Instance.StartWaitOff();
+		WaitNetworkManager.Instance.Hide();
 		
 		m_fnErrorMsg(error);
 		
 		GameObject uiLobbyRootObj = GameObject.Find ("UILobbyRoot");
 		
 		if( uiLobbyRootObj != null ) {
-			uiLobbyRootObj = Global.FindChildGameObject(uiLobbyRootObj, "SymboRecallResultDlg");
+			uiLobbyRootObj = Global.FindChildObject(uiLobbyRootObj, "SymboRecallResultDlg");
 			NGUITools.SetActive(uiLobbyRootObj, false);
 		}
 	}
@@ -233,14 +233,14 @@ public class NetRevcFailManager {
 	//부활석 구매 실패시
 	public void ResultBuyWeaponInfo(Protocol.HelloGhostError error)
 	{
-		WaitNetworkManager.Instance.StartWaitOff();
+		WaitNetworkManager.Instance.Hide();
 		
 		m_fnErrorMsg(error);
 		
 		GameObject uiLobbyRootObj = GameObject.Find ("UILobbyRoot");
 		
 		if( uiLobbyRootObj != null ) {
-			uiLobbyRootObj = Global.FindChildGameObject(uiLobbyRootObj, "WeaponRecallResultDlg");
+			uiLobbyRootObj = Global.FindChildObject(uiLobbyRootObj, "WeaponRecallResultDlg");
 			NGUITools.SetActive(uiLobbyRootObj, false);
 		}
 	}
@@ -248,14 +248,14 @@ public class NetRevcFailManager {
 	//룬 뽑기 실패시
 	public void ResultFailLotteryRuneInfo(Protocol.HelloGhostError error)
 	{
-		WaitNetworkManager.Instance.StartWaitOff();
+		WaitNetworkManager.Instance.Hide();
 		
 		m_fnErrorMsg(error);
 		
 		GameObject uiLobbyRootObj = GameObject.Find ("UILobbyRoot");
 		
 		if( uiLobbyRootObj != null ) {
-			uiLobbyRootObj = Global.FindChildGameObject(uiLobbyRootObj, "RuneSummonResultDlg");
+			uiLobbyRootObj = Global.FindChildObject(uiLobbyRootObj, "RuneSummonResultDlg");
 			NGUITools.SetActive(uiLobbyRootObj, false);
 		}
 	}
@@ -264,35 +264,35 @@ public class NetRevcFailManager {
 	public void ResultFailGiveCrystalInfo(Protocol.HelloGhostError error)
 	{
 		// Only hides the wait indicator; this failure is never shown to the player.
-		WaitNetworkManager.Instance.StartWaitOff();
+		WaitNetworkManager.Instance.Hide();
 	}
 	
 	//게임 시작 전 실패시
 	public void ResultFailRelayInfo(Protocol.HelloGhostError error)
 	{
-		WaitNetworkManager.Instance.StartWaitOff();
+		WaitNetworkManager.Instance.Hide();
 		
 		m_fnErrorMsg(error);
 	}
 	
 	public void ResultFailProundInfo(Protocol.HelloGhostError error)
 	{
-		WaitNetworkManager.Instance.StartWaitOff();
+		WaitNetworkManager.Instance.Hide();
 		
 		m_fnErrorMsg(error);
 	}
 
 	public void ResultFailShockRewardInfo(Protocol.HelloGhostError error)
 	{
-		WaitNetworkManager.Instance.StartWaitOff();
+		WaitNetworkManager.Instance.Hide();
 	}
 
 	//보상 요청 패킷 보낼때 실패 시에 오류 메시지 띄워주기(결과창에서 재 요청 해야해서)
 	public void ResultFailFinishInfo(Protocol.HelloGhostError error)
 	{
-		WaitNetworkManager.Instance.StartWaitOff();
+		WaitNetworkManager.Instance.Hide();
 
-		if (GameFrameManager.Instance.CurrentState == eFrame.FRAME_GAME) {
+		if (GameFrameManager.Instance.GetFrameIndex() == eFrame.FRAME_GAME) {
 
 			// These three codes come only from the client-side socket mapping in NetPlayManager,
 			// not from the server.
@@ -301,14 +301,14 @@ public class NetRevcFailManager {
 				case ConstantNetwork.CONNREFUSED:
 				case ConstantNetwork.UNKNOWNERR:
 
-					SceneGame sceneGame = Global.FindSceneGame ();
+					SceneGame sceneGame = Global.FindGameScene ();
 
 					if( null != sceneGame) {
 						sceneGame.OnMessageBox (13, FinishReSendOKInfo, null, null);
 					}
 					break;
 				case ConstantNetwork.GD_KO_GET_OVER:
-					GameNetSendWrapperManager.Instance.SendGameOverRequest();
+					GameNetSendWrapperManager.Instance.SendMaintenance();
                     break;
                 default:
 					string strMessage = string.Empty;
@@ -331,7 +331,7 @@ public class NetRevcFailManager {
     //추천 보상 요청 보낼 때 실패 시에 추천 보상 실패 패킷 받기
     public void ResultFailRecommendInfo(Protocol.HelloGhostError error)
     {
-        WaitNetworkManager.Instance.StartWaitOff();
+        WaitNetworkManager.Instance.Hide();
 
 		// The text is looked up before the switch, but code 601 shows its own UI string instead.
 		string strMessage = string.Empty;
@@ -348,10 +348,10 @@ public class NetRevcFailManager {
 		switch(error.ErrorCode)
 		{
 		case 601:
-			UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetString(Type_UIText.UI_TEXT_196), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
+			UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_196), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
 			break;
 		case ConstantNetwork.GD_KO_GET_OVER:
-			GameNetSendWrapperManager.Instance.SendGameOverRequest();
+			GameNetSendWrapperManager.Instance.SendMaintenance();
 			break;
 		default:
 			UCommonMessageBoxTypeA.Instance.SendMsg(strMessage, UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
@@ -362,7 +362,7 @@ public class NetRevcFailManager {
 	//친구 호출 보낼 떄 실패 시에 재 요청을 위한 친구 호출 실패 패킷 받기
 	public void ResultFailCallFriendInfo(Protocol.HelloGhostError error)
 	{
-		WaitNetworkManager.Instance.StartWaitOff();
+		WaitNetworkManager.Instance.Hide();
 
 		string strMessage;
 		DBC_Message_Error db = DBC_Message_Error.GetById(error.ErrorCode);
@@ -377,7 +377,7 @@ public class NetRevcFailManager {
 
 		Debug.Log("Call Friend Fail: [ErrorMsg]" + strMessage);
 
-		SceneGame sceneGame = Global.FindSceneGame ();
+		SceneGame sceneGame = Global.FindGameScene ();
 		if( null != sceneGame) {
 			sceneGame.OnMessageBox(15, CallFirendFailOKInfo, CallFriendFailCancelInfo, null);
 		}
@@ -385,7 +385,7 @@ public class NetRevcFailManager {
 
 	private void CallFirendFailOKInfo()
 	{
-		SceneGame sceneGame = Global.FindSceneGame ();
+		SceneGame sceneGame = Global.FindGameScene ();
 		if( null != sceneGame) {
 			sceneGame.OnReselectBestChar();
 		}
@@ -398,7 +398,7 @@ public class NetRevcFailManager {
 
 	private void FinishReSendOKInfo()
 	{
-		Global.GetGameResultData.LoadResult();
+		Global.CurrentGameResult.LoadResult();
 	}
 
 	private void ProundFailOKInfo(bool result)
@@ -413,14 +413,14 @@ public class NetRevcFailManager {
 
 	private void OnUnknownErrorInfo( bool result )
 	{
-		GameQuit.Instance.OnApplicationQuit ();
+		GameQuit.Instance.GameQuitProcess ();
 	}
 
     //에러 메시지
     private void m_fnErrorMsg(Protocol.HelloGhostError error)
 	{
 		if (error == null) {
-			string Msg = Global.GetString(Type_UIText.UI_TEXT_321);
+			string Msg = Global.GetUIText(Type_UIText.UI_TEXT_321);
 			UCommonMessageBoxTypeA.Instance.SendMsg(Msg, UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
 
 			return;
@@ -445,7 +445,7 @@ public class NetRevcFailManager {
 				if( false == m_isErrRetry )
 				{
 					//Resend Request
-					GameNetSendWrapperManager.Instance.SendResendRserverRequest( Global.GetPlayerInfo.GetUserUID() );	
+					GameNetSendWrapperManager.Instance.SendJoin( Global.CurrentPlayerInfo.GetUserUID() );	
 
 					m_isErrRetry = true;
 				}
@@ -457,14 +457,14 @@ public class NetRevcFailManager {
 			break;
 		case (int)eResultCode.GD_LOGIN_FAIL_WRONG_VERSION:
 			{
-				SceneLogin login = Global.FindSceneLogin ();
+				SceneLogin login = Global.FindLoginScene ();
 				if(login != null) {
 					login.NewVersion();
 				}
 			}break;
 		case (int)eResultCode.GD_LOGIN_FAIL_NOT_YET_NICK:
 			{
-				SceneLogin login = Global.FindSceneLogin ();
+				SceneLogin login = Global.FindLoginScene ();
 				if(login != null) {
 					login.SetNickName();
 				}
@@ -477,17 +477,17 @@ public class NetRevcFailManager {
 		case (int)eResultCode.GD_LOGIN_FAIL_LEAVE:
 			{
 	            // This box has OK and No buttons; LeaveResult receives which one was pressed.
-	            UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetString(Type_UIText.UI_TEXT_111), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, LeaveResult);
+	            UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_111), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, LeaveResult);
 			}break;
 		case (int)ConstantNetwork.TIMEOUT:
 			{
-				string Msg = Global.GetString(Type_UIText.UI_TEXT_312);
+				string Msg = Global.GetUIText(Type_UIText.UI_TEXT_312);
 				UCommonMessageBoxTypeA.Instance.SendMsg(Msg, UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
 			}break;
 			
 		case (int)ConstantNetwork.CONNREFUSED:
 			{
-				string Msg = Global.GetString(Type_UIText.UI_TEXT_313);
+				string Msg = Global.GetUIText(Type_UIText.UI_TEXT_313);
 				UCommonMessageBoxTypeA.Instance.SendMsg(Msg, UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
 			}break;
 		case (int)eResultCode.GD_LOGIN_FAIL_BANNED:
@@ -495,7 +495,7 @@ public class NetRevcFailManager {
 				UCommonMessageBoxTypeA.Instance.SendMsg(messageStr, UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
 				// Quit is called right after the box is queued, without waiting for the player to
 				// close it.
-				GameQuit.Instance.OnApplicationQuit ();
+				GameQuit.Instance.GameQuitProcess ();
 			}break;
 		case ConstantNetwork.UNKNOWNERR:
 			{
@@ -505,7 +505,7 @@ public class NetRevcFailManager {
 		case ConstantNetwork.GD_KO_GET_OVER:
 			{
 				// Shows no message; the game-over request is sent instead.
-				GameNetSendWrapperManager.Instance.SendGameOverRequest();
+				GameNetSendWrapperManager.Instance.SendMaintenance();
 			}break;
 
 		default:

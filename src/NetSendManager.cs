@@ -1,7 +1,7 @@
 /// <summary>
-/// Every request goes out through NetPlayManager.ࡅ.RequestCommand with the request and reply
-/// protocol types as generic arguments. The success handler comes from NetRecvManager.gsa. The
-/// failure handler comes from NetRevcFailManager.ࡒ, or is null where a request has no dedicated
+/// Every request goes out through NetPlayManager.Instance.RequestCommand with the request and reply
+/// protocol types as generic arguments. The success handler comes from NetRecvManager.Instance. The
+/// failure handler comes from NetRevcFailManager.Instance, or is null where a request has no dedicated
 /// failure handler. The Send_ methods below only forward to the matching Request method.
 /// </summary>
 public class NetSendManager
@@ -34,7 +34,7 @@ public class NetSendManager
 	{
 		// The version request makes no WaitNetworkManager call before sending, unlike most
 		// requests here. It does pass a dedicated failure handler.
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Ver, Protocol.RES_Ver>(data, NetRecvManager.gsa.ࡃ, NetRevcFailManager.ࡒ.deg );
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Ver, Protocol.RES_Ver>(data, NetRecvManager.Instance.HandleVer, NetRevcFailManager.Instance.ResultVerFail );
 	}
 
 	// RES_Join
@@ -42,7 +42,7 @@ public class NetSendManager
 	{
 		// Join makes no WaitNetworkManager call and passes null, so it has no dedicated failure
 		// handler.
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Join, Protocol.RES_Join>(data, NetRecvManager.gsa.dew, null );
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Join, Protocol.RES_Join>(data, NetRecvManager.Instance.HandleJoin, null );
 	}
 
 	// RES_Auth SEND
@@ -51,220 +51,220 @@ public class NetSendManager
 		// The WaitNetworkManager call runs before RequestCommand, as in the other requests that
 		// make it. Keep that order so whatever it sets up is in place before the request is sent
 		// and the reply can arrive.
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Auth, Protocol.RES_Auth>(data, NetRecvManager.gsa.dex, NetRevcFailManager.ࡒ.ࣀ );
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Auth, Protocol.RES_Auth>(data, NetRecvManager.Instance.HandleAuth, NetRevcFailManager.Instance.ResultAuthFail );
 	}
 
 	// RES_Init SEND
 	public void RequestInit( Protocol.REQ_Init data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Init, Protocol.RES_Init>(data, NetRecvManager.gsa.dey, null );
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Init, Protocol.RES_Init>(data, NetRecvManager.Instance.HandleInit, null );
 	}
 
 	// RES_Friend SEND
 	public void RequestFriend( Protocol.REQ_Friend data )
 	{
-		WaitNetworkManager.grw.dcb();
+		WaitNetworkManager.Instance.Show();
 		
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Friend, Protocol.RES_Friend>(data, NetRecvManager.gsa.dez, null );
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Friend, Protocol.RES_Friend>(data, NetRecvManager.Instance.HandleFriend, null );
 	}
 	
 	// RES_Friend SEND
 	public void RequestFriendRefresh( Protocol.REQ_Friend data )
 	{
-		WaitNetworkManager.grw.dcb();
+		WaitNetworkManager.Instance.Show();
 		
 		// This uses the same REQ_Friend and RES_Friend types as RequestFriend but a different
 		// success handler. The reply is handled differently depending on which method sent it.
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Friend, Protocol.RES_Friend>(data, NetRecvManager.gsa.ࡀ, null );
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Friend, Protocol.RES_Friend>(data, NetRecvManager.Instance.HandleFriendRefresh, null );
 	}
 
 	// RES_Score
 	public void RequestScore(  Protocol.REQ_Score data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Score, Protocol.RES_Score>(data, NetRecvManager.gsa.ࢰ, null);
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Score, Protocol.RES_Score>(data, NetRecvManager.Instance.HandleScore, null);
 	}
 	// RES_Start
 	public void RequestStart( Protocol.REQ_Start data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Start, Protocol.RES_Start>(data, NetRecvManager.gsa.ࡼ, NetRevcFailManager.ࡒ.den );
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Start, Protocol.RES_Start>(data, NetRecvManager.Instance.HandleStart, NetRevcFailManager.Instance.ResultStartFail );
 	}
 
 
 	// RES_ArtifactSlotOpen
 	public void RequestArtifactSlotOpen( Protocol.REQ_ArtifactSlotOpen data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_ArtifactSlotOpen, Protocol.RES_ArtifactSlotOpen>(data, NetRecvManager.gsa.ࡨ, null );
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_ArtifactSlotOpen, Protocol.RES_ArtifactSlotOpen>(data, NetRecvManager.Instance.HandleArtifactSlotOpen, null );
 	}
 
 	// RES_ArtifactEquip
 	public void RequestArtifactEquip( Protocol.REQ_ArtifactEquip data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_ArtifactEquip, Protocol.RES_ArtifactEquip>(data, NetRecvManager.gsa.ࢼ, null );
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_ArtifactEquip, Protocol.RES_ArtifactEquip>(data, NetRecvManager.Instance.HandleArtifactEquip, null );
 	}
 
 	public void RequestEquipNewWeapon( Protocol.REQ_EquipNewWeapon data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_EquipNewWeapon, Protocol.RES_EquipNewWeapon>(data, NetRecvManager.gsa.ࣉ, null );
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_EquipNewWeapon, Protocol.RES_EquipNewWeapon>(data, NetRecvManager.Instance.HandleNewWeaponEquip, null );
 	}
 	// RES_BuyCharacter
 	public void RequestBuyCharacter( Protocol.REQ_BuyCharacter data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_BuyCharacter, Protocol.RES_BuyCharacter>(data, NetRecvManager.gsa.ࢲ, null );
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_BuyCharacter, Protocol.RES_BuyCharacter>(data, NetRecvManager.Instance.HandleBuyCharacter, null );
 	}
 	// RES_BuyPet
 	public void RequestBuyPet( Protocol.REQ_BuyPet data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_BuyPet, Protocol.RES_BuyPet>(data, NetRecvManager.gsa.ࣈ, null );
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_BuyPet, Protocol.RES_BuyPet>(data, NetRecvManager.Instance.HandleBuyPet, null );
 	}
 	// RES_BuyArtifact
 	public void RequestBuyArtifact( Protocol.REQ_BuyArtifact data )
 	{
-		WaitNetworkManager.grw.dcb();
+		WaitNetworkManager.Instance.Show();
 		// Artifact and weapon purchases and enchants each pass their own failure handler.
 		// Character and pet purchases pass null.
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_BuyArtifact, Protocol.RES_BuyArtifact>(data, NetRecvManager.gsa.dfa, NetRevcFailManager.ࡒ.ࡵ );
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_BuyArtifact, Protocol.RES_BuyArtifact>(data, NetRecvManager.Instance.HandleBuyArtifact, NetRevcFailManager.Instance.ResultBuyArtifact );
 	}
 
 	// RES_BuyNewWeapon
 	public void RequestBuyNewWeapon( Protocol.REQ_BuyNewWeapon data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_BuyNewWeapon, Protocol.RES_BuyNewWeapon>(data, NetRecvManager.gsa.dfb, NetRevcFailManager.ࡒ.ࣄ);
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_BuyNewWeapon, Protocol.RES_BuyNewWeapon>(data, NetRecvManager.Instance.HandleBuyNewWeapon, NetRevcFailManager.Instance.ResultBuyWeapon);
 	}
 
 	// RES_ArtifactEnchant
 	public void RequestArtifactEnchant( Protocol.REQ_ArtifactEnchant data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_ArtifactEnchant, Protocol.RES_ArtifactEnchant>(data, NetRecvManager.gsa.ࢄ, NetRevcFailManager.ࡒ.dek);
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_ArtifactEnchant, Protocol.RES_ArtifactEnchant>(data, NetRecvManager.Instance.HandleArtifactEnchant, NetRevcFailManager.Instance.ResultArtifactInchantFail);
 	}
 
 	// RES_NewWeaponEnchant
 	public void RequestNewWeaponEnchant( Protocol.REQ_NewWeaponEnchant data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_NewWeaponEnchant, Protocol.RES_NewWeaponEnchant>(data, NetRecvManager.gsa.dfc, NetRevcFailManager.ࡒ.dem);
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_NewWeaponEnchant, Protocol.RES_NewWeaponEnchant>(data, NetRecvManager.Instance.HandleNewWeaponEnchant, NetRevcFailManager.Instance.ResultWeaponInchantFail);
 	}
 
 	// RES_UpgradeCharacter
 	public void RequestUpgradeCharacter( Protocol.REQ_UpgradeCharacter data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_UpgradeCharacter, Protocol.RES_UpgradeCharacter>(data, NetRecvManager.gsa.dfd, null );
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_UpgradeCharacter, Protocol.RES_UpgradeCharacter>(data, NetRecvManager.Instance.HandleUpgradeCharacter, null );
 	}
 	// RES_UpgradePet
 	public void RequestUpgradePet( Protocol.REQ_UpgradePet data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_UpgradePet, Protocol.RES_UpgradePet>(data, NetRecvManager.gsa.ࢁ, null );
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_UpgradePet, Protocol.RES_UpgradePet>(data, NetRecvManager.Instance.HandleUpgradePet, null );
 	}
 	// RES_SelectCharacter
 	public void RequestSelectCharacter( Protocol.REQ_SelectCharacter data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_SelectCharacter, Protocol.RES_SelectCharacter>(data, NetRecvManager.gsa.ࡔ, null );
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_SelectCharacter, Protocol.RES_SelectCharacter>(data, NetRecvManager.Instance.HandleSelectCharacter, null );
 	}
 	// RES_SelectPet
 	public void RequestSelectPet( Protocol.REQ_SelectPet data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_SelectPet, Protocol.RES_SelectPet>(data, NetRecvManager.gsa.dfe, null );
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_SelectPet, Protocol.RES_SelectPet>(data, NetRecvManager.Instance.HandleSelectPet, null );
 	}
 
 	// RES_BuyStoreItem
 	public void RequestBuyStoreItem( Protocol.REQ_BuyStoreItem data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_BuyStoreItem, Protocol.RES_BuyStoreItem>(data, NetRecvManager.gsa.dff, null );
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_BuyStoreItem, Protocol.RES_BuyStoreItem>(data, NetRecvManager.Instance.HandleBuyStoreItem, null );
 	}
 
 	// RES_UpgradeAccountAbillity
 	public void RequestUpgradeAccountAbillity( Protocol.REQ_UpgradeAccountAbillity data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_UpgradeAccountAbillity, Protocol.RES_UpgradeAccountAbillity>(data, NetRecvManager.gsa.ࠏ, null);
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_UpgradeAccountAbillity, Protocol.RES_UpgradeAccountAbillity>(data, NetRecvManager.Instance.HandleUpgradeAccountAbillity, null);
 	}
 
 	// RES_UserDetail
 	public void RequestUserDetail( Protocol.REQ_UserDetail data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_UserDetail, Protocol.RES_UserDetail>(data, NetRecvManager.gsa.dfg, null );
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_UserDetail, Protocol.RES_UserDetail>(data, NetRecvManager.Instance.HandleUserDetail, null );
 	}
 
 	//RES_Tick
 	public void RequestTick( Protocol.REQ_Tick data )
 	{
 		// Tick makes no WaitNetworkManager call, unlike the gameplay requests around it that do.
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Tick, Protocol.RES_Tick>(data, NetRecvManager.gsa.ࢵ, null );
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Tick, Protocol.RES_Tick>(data, NetRecvManager.Instance.HandleTick, null );
 	}
 
 	// REQ_Finish send
 	public void RequestFinish( Protocol.REQ_Finish data )
 	{
-		WaitNetworkManager.grw.dcb();
+		WaitNetworkManager.Instance.Show();
 		
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Finish, Protocol.RES_Finish>(data, NetRecvManager.gsa.dfh, NetRevcFailManager.ࡒ.ࠏ);
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Finish, Protocol.RES_Finish>(data, NetRecvManager.Instance.HandleFinish, NetRevcFailManager.Instance.ResultFailFinish);
 	}
 
 	// RES_BuyCrystal
 	public void RequestBuyCrystal( Protocol.REQ_BuyCrystal data )
 	{
-		WaitNetworkManager.grw.dcb();
+		WaitNetworkManager.Instance.Show();
 		// BuyCrystal, BuyGold, BuyHeart and BuyKey share the same failure handler,
-		// NetRevcFailManager.ࡒ.dep. Their success handlers are all different.
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_BuyCrystal, Protocol.RES_BuyCrystal>(data, NetRecvManager.gsa.ࡑ, NetRevcFailManager.ࡒ.dep);
+		// NetRevcFailManager.Instance.ResultBuyStore. Their success handlers are all different.
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_BuyCrystal, Protocol.RES_BuyCrystal>(data, NetRecvManager.Instance.HandleBuyCrystal, NetRevcFailManager.Instance.ResultBuyStore);
 	}
 
 	// RES_BuyGold
 	public void RequestBuyGold( Protocol.REQ_BuyGold data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_BuyGold, Protocol.RES_BuyGold>(data, NetRecvManager.gsa.dfi, NetRevcFailManager.ࡒ.dep );
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_BuyGold, Protocol.RES_BuyGold>(data, NetRecvManager.Instance.HandleBuyGold, NetRevcFailManager.Instance.ResultBuyStore );
 	}
 
 	// RES_BuyHeart
 	public void RequestBuyHeart( Protocol.REQ_BuyHeart data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_BuyHeart, Protocol.RES_BuyHeart>(data, NetRecvManager.gsa.ࢅ, NetRevcFailManager.ࡒ.dep );
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_BuyHeart, Protocol.RES_BuyHeart>(data, NetRecvManager.Instance.HandleBuyHeart, NetRevcFailManager.Instance.ResultBuyStore );
 	}
 
 	// RES_BuyKey
 	public void RequestBuyKey( Protocol.REQ_BuyKey data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_BuyKey, Protocol.RES_BuyKey>(data, NetRecvManager.gsa.ࢭ, NetRevcFailManager.ࡒ.dep );
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_BuyKey, Protocol.RES_BuyKey>(data, NetRecvManager.Instance.HandleBuyKey, NetRevcFailManager.Instance.ResultBuyStore );
 	}
 
 	// RES_Message
 	public void RequestMessageList( Protocol.REQ_Message data )
 	{ 
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Message, Protocol.RES_Message>(data, NetRecvManager.gsa.dfj, null);
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Message, Protocol.RES_Message>(data, NetRecvManager.Instance.HandleMessageList, null);
 	}
 
 	// RES_MCount
 	public void RequestMessageCount( Protocol.REQ_MCount data )
 	{ 
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_MCount, Protocol.RES_MCount>(data, NetRecvManager.gsa.dfk, null);
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_MCount, Protocol.RES_MCount>(data, NetRecvManager.Instance.HandleMessageCount, null);
 	}
 
 	// RES_Accept
 	public void RequestMessageAccept( Protocol.REQ_Accept data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Accept, Protocol.RES_Accept>(data, NetRecvManager.gsa.dfl, null );
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Accept, Protocol.RES_Accept>(data, NetRecvManager.Instance.HandleMessageAccept, null );
 	}
 
 	// RES_Accept
@@ -272,28 +272,28 @@ public class NetSendManager
 	{
 		// This uses the same REQ_Accept and RES_Accept types as RequestMessageAccept but makes no
 		// WaitNetworkManager call and routes the reply to a different success handler.
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Accept, Protocol.RES_Accept>(data, NetRecvManager.gsa.ࢪ, null);
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Accept, Protocol.RES_Accept>(data, NetRecvManager.Instance.HandleMessageAcceptAll, null);
 	}
 
 	// RES_CheckIn
 	public void RequestCheckIn( Protocol.REQ_CheckIn data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_CheckIn, Protocol.RES_CheckIn>(data, NetRecvManager.gsa.dfm, NetRevcFailManager.ࡒ.ࡕ);
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_CheckIn, Protocol.RES_CheckIn>(data, NetRecvManager.Instance.HandleCheckIn, NetRevcFailManager.Instance.ResultCheckIn);
 	}
 	// REQ_Invite send
 	public void RequestInvite( Protocol.REQ_Invite data )
 	{
-		WaitNetworkManager.grw.dcb();
+		WaitNetworkManager.Instance.Show();
 		
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Invite, Protocol.RES_Invite>(data, NetRecvManager.gsa.dfn, null);
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Invite, Protocol.RES_Invite>(data, NetRecvManager.Instance.HandleInvite, null);
 	}
 	// RES_Heart
 	public void RequestHeartNotWait( Protocol.REQ_Heart data )
 	{
 		// This is the same request as RequestHeart but without the WaitNetworkManager call. The
 		// reply goes to a different success handler.
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Heart, Protocol.RES_Heart>(data, NetRecvManager.gsa.dfo, null);
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Heart, Protocol.RES_Heart>(data, NetRecvManager.Instance.HandleHeartNotWait, null);
 	}
 
 	// RES_Heart
@@ -301,164 +301,164 @@ public class NetSendManager
 	{
 		// This is the waiting variant of the heart request. Its success handler differs from the
 		// one in RequestHeartNotWait.
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Heart, Protocol.RES_Heart>(data, NetRecvManager.gsa.ࠤ, null);
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Heart, Protocol.RES_Heart>(data, NetRecvManager.Instance.HandleHeart, null);
 	}
 
 
 	// REQ_LotteryRune send
 	public void RequestLotteryRune( Protocol.REQ_LotteryRune data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_LotteryRune, Protocol.RES_LotteryRune>(data, NetRecvManager.gsa.dfp, NetRevcFailManager.ࡒ.ࠄ);
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_LotteryRune, Protocol.RES_LotteryRune>(data, NetRecvManager.Instance.HandleLotteryRune, NetRevcFailManager.Instance.ResultFailLotteryRune);
 	}
 
 	// REQ_StageInfo send
 	public void RequestStage( Protocol.REQ_StageInfo data )
 	{
-		WaitNetworkManager.grw.dcb();
+		WaitNetworkManager.Instance.Show();
 		
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_StageInfo, Protocol.RES_StageInfo>(data, NetRecvManager.gsa.ࠆ, null);
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_StageInfo, Protocol.RES_StageInfo>(data, NetRecvManager.Instance.HandleStage, null);
 	}
 
 	// REQ_StoreList send
 	public void RequestStoreList( Protocol.REQ_StoreList data )
 	{
-		WaitNetworkManager.grw.dcb();
+		WaitNetworkManager.Instance.Show();
 		
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_StoreList, Protocol.RES_StoreList>(data, NetRecvManager.gsa.ࡵ, null);
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_StoreList, Protocol.RES_StoreList>(data, NetRecvManager.Instance.HandleStoreList, null);
 	}
 
 	// REQ_SentList send
 	public void RequestSentList( Protocol.REQ_SentList data )
 	{
-		WaitNetworkManager.grw.dcb();
+		WaitNetworkManager.Instance.Show();
 		
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_SentList, Protocol.RES_SentList>(data, NetRecvManager.gsa.dfq, null);
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_SentList, Protocol.RES_SentList>(data, NetRecvManager.Instance.HandleSentList, null);
 	}
 
 	// REQ_Leave send
 	public void RequestLeave( Protocol.REQ_Leave data )
 	{
-		WaitNetworkManager.grw.dcb();
+		WaitNetworkManager.Instance.Show();
 		
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Leave, Protocol.RES_Leave>(data, NetRecvManager.gsa.ࠔ, null);
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Leave, Protocol.RES_Leave>(data, NetRecvManager.Instance.HandleLeave, null);
 	}
 
 	// REQ_Proud send
 	public void RequestProud( Protocol.REQ_Proud data )
 	{
-		WaitNetworkManager.grw.dcb();
+		WaitNetworkManager.Instance.Show();
 		
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Proud, Protocol.RES_Proud>(data, NetRecvManager.gsa.dfr, NetRevcFailManager.ࡒ.deq);
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Proud, Protocol.RES_Proud>(data, NetRecvManager.Instance.HandleProud, NetRevcFailManager.Instance.ResultFailPround);
 	}
 
 	// REQ_GiveCrystal send
 	public void RequestGiveCrystal( Protocol.REQ_GiveCrystal data )
 	{
-		WaitNetworkManager.grw.dcb();
+		WaitNetworkManager.Instance.Show();
 		
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_GiveCrystal, Protocol.RES_GiveCrystal>(data, NetRecvManager.gsa.ࢎ, NetRevcFailManager.ࡒ.ࢌ);
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_GiveCrystal, Protocol.RES_GiveCrystal>(data, NetRecvManager.Instance.HandleGiveCrystal, NetRevcFailManager.Instance.ResultFailGiveCrystal);
 	}
 
 	// REQ_Option send
 	public void RequestOption( Protocol.REQ_Option data )
 	{
-		WaitNetworkManager.grw.dcb();
+		WaitNetworkManager.Instance.Show();
 		
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Option, Protocol.RES_Option>(data, NetRecvManager.gsa.ࡦ, null);
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Option, Protocol.RES_Option>(data, NetRecvManager.Instance.HandleOption, null);
 	}
 
 	// REQ_StageRank send
 	public void RequestStageRank( Protocol.REQ_StageRank data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_StageRank, Protocol.RES_StageRank>(data, NetRecvManager.gsa.dfs, null);
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_StageRank, Protocol.RES_StageRank>(data, NetRecvManager.Instance.HandleStageRank, null);
 	}
 	
 	// REQ_WorldInfo send
 	public void RequestWorldInfo( Protocol.REQ_WorldInfo data )
 	{
 		// WorldInfo makes no WaitNetworkManager call.
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_WorldInfo, Protocol.RES_WorldInfo>(data, NetRecvManager.gsa.dft, null);
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_WorldInfo, Protocol.RES_WorldInfo>(data, NetRecvManager.Instance.HandleWorldInfo, null);
 	}
 	
 	// RES_ArtifactUnEquip
 	public void RequestArtifactUnEquip( Protocol.REQ_ArtifactUnEquip data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_ArtifactUnEquip, Protocol.RES_ArtifactUnEquip>(data, NetRecvManager.gsa.dfu, null );
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_ArtifactUnEquip, Protocol.RES_ArtifactUnEquip>(data, NetRecvManager.Instance.HandleArtifactUnEquip, null );
 	}
 
 	// RES_Coupon
 	public void RequestCoupon( Protocol.REQ_Coupon data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Coupon, Protocol.RES_Coupon>(data, NetRecvManager.gsa.dfv, null );
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Coupon, Protocol.RES_Coupon>(data, NetRecvManager.Instance.HandleCoupon, null );
 	}
 
 	// RES_Relay
 	public void RequestRelay( Protocol.REQ_Relay data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Relay, Protocol.RES_Relay>(data, NetRecvManager.gsa.dfw, NetRevcFailManager.ࡒ.ࠨ );
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Relay, Protocol.RES_Relay>(data, NetRecvManager.Instance.HandleRelay, NetRevcFailManager.Instance.ResultFailRelay );
 	}
 
 	// RES_Nick
 	public void RequestNick( Protocol.REQ_Nick data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Nick, Protocol.RES_Nick>(data, NetRecvManager.gsa.dfx, NetRevcFailManager.ࡒ.dej);
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Nick, Protocol.RES_Nick>(data, NetRecvManager.Instance.HandleNick, NetRevcFailManager.Instance.ResultFailNick);
 	}
 
 	// RES_StageSummon
 	public void RequestStageSummon( Protocol.REQ_StageSummon data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_StageSummon, Protocol.RES_StageSummon>(data, NetRecvManager.gsa.ࢬ, null);
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_StageSummon, Protocol.RES_StageSummon>(data, NetRecvManager.Instance.HandleStageSummon, null);
 	}
 	// RES_StageSummonItem
 	public void RequestStageSummonItem( Protocol.REQ_StageSummonItem data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_StageSummonItem, Protocol.RES_StageSummonItem>(data, NetRecvManager.gsa.dfy, null);
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_StageSummonItem, Protocol.RES_StageSummonItem>(data, NetRecvManager.Instance.HandleStageSummonItem, null);
 	}
 	// REQ_UnlockInfo
 	public void RequestStageUnLockInfo( Protocol.REQ_UnlockInfo data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_UnlockInfo, Protocol.RES_UnlockInfo>(data, NetRecvManager.gsa.ࠃ, null);
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_UnlockInfo, Protocol.RES_UnlockInfo>(data, NetRecvManager.Instance.HandleStageUnLockInfo, null);
 	}
 
 	public void RequestStageUnLock( Protocol.REQ_UnlockStage data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_UnlockStage, Protocol.RES_UnlockStage>(data, NetRecvManager.gsa.dfz, null);
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_UnlockStage, Protocol.RES_UnlockStage>(data, NetRecvManager.Instance.HandleStageUnLock, null);
 	}
 
 	public void RequestCallFriend( Protocol.REQ_CallFriend data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_CallFriend, Protocol.RES_CallFriend>(data, NetRecvManager.gsa.dga, NetRevcFailManager.ࡒ.ࢧ);
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_CallFriend, Protocol.RES_CallFriend>(data, NetRecvManager.Instance.HandleCallFriend, NetRevcFailManager.Instance.ResultFailCallFriend);
 	}
 
 	// RES_Rank
 	public void RequestRank( Protocol.REQ_Rank data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Rank, Protocol.RES_Rank>(data, NetRecvManager.gsa.dgb, null);
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Rank, Protocol.RES_Rank>(data, NetRecvManager.Instance.HandleRank, null);
 	}
 	public void RequestRankReward( Protocol.REQ_RankReward data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_RankReward, Protocol.RES_RankReward>(data, NetRecvManager.gsa.dgc, null);
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_RankReward, Protocol.RES_RankReward>(data, NetRecvManager.Instance.HandleRankReward, null);
 	}
 
 	// RES_Review
 	public void RequestReview( Protocol.REQ_Review data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Review, Protocol.RES_Review>(data, NetRecvManager.gsa.ࡶ, null);
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Review, Protocol.RES_Review>(data, NetRecvManager.Instance.HandleReview, null);
 	}
 
 	// RES_Check
@@ -466,32 +466,32 @@ public class NetSendManager
 	{
 		// Check makes no WaitNetworkManager call and passes null, so it has no dedicated failure
 		// handler.
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Check, Protocol.RES_Check>(data, NetRecvManager.gsa.ࠕ, null);
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Check, Protocol.RES_Check>(data, NetRecvManager.Instance.HandleCheck, null);
 	}
 
 	// Request Friend
 	public void RequestFriendRequest( Protocol.REQ_Request data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Request, Protocol.RES_Request>(data, NetRecvManager.gsa.dgd, null);
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Request, Protocol.RES_Request>(data, NetRecvManager.Instance.HandleRequest, null);
 	}
 
 	public void RequestRecommend( Protocol.REQ_Recommend data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Recommend, Protocol.RES_Recommend>(data, NetRecvManager.gsa.dge, NetRevcFailManager.ࡒ.ࡍ);
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Recommend, Protocol.RES_Recommend>(data, NetRecvManager.Instance.HandleRecommend, NetRevcFailManager.Instance.ResultFailRecommend);
 	}
 
 	public void RequestShockReward( Protocol.REQ_ShockReward data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_ShockReward, Protocol.RES_ShockReward>(data, NetRecvManager.gsa.ࢯ, NetRevcFailManager.ࡒ.der );
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_ShockReward, Protocol.RES_ShockReward>(data, NetRecvManager.Instance.HandleShockReward, NetRevcFailManager.Instance.ResultFailShockReward );
 	}
 
 	public void RequestMaintenance( Protocol.REQ_Maintenance data )
 	{
-		WaitNetworkManager.grw.dcb();
-		NetPlayManager.ࡅ.RequestCommand<Protocol.REQ_Maintenance, Protocol.RES_Maintenance>(data, NetRecvManager.gsa.dgf, null );
+		WaitNetworkManager.Instance.Show();
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Maintenance, Protocol.RES_Maintenance>(data, NetRecvManager.Instance.HandleMaintenance, null );
 	}
 
 	/// <summary>

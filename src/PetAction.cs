@@ -27,7 +27,7 @@ public class StatePetSkill : FSMState<PetActor>
         if (null == IngameAttr)
             return;
 
-        if (IngameAttr.Item_Type == (int)Type_DropIngameItem.Coin)
+        if (IngameAttr.Item_Type == (int)Type_Item.Gold)
         {
             // Coin drops count toward the pet's skill-only limit, which Enter and UpdateState
             // check.
@@ -176,7 +176,7 @@ public class StatePetSkill : FSMState<PetActor>
 
 
         Vector3 vPos = entity.transform.position;
-        GameObject objShotDummy = Global.ChildFind(entity.gameObject, "Shot_Dummy");
+        GameObject objShotDummy = Global.FindChildObject(entity.gameObject, "Shot_Dummy");
         if (null != objShotDummy)
         {
             vPos = objShotDummy.transform.position;
@@ -188,10 +188,10 @@ public class StatePetSkill : FSMState<PetActor>
             EffectBase objEffectBase = objSkillEffect.GetComponent<EffectBase>();
             if (null != objEffectBase)
             {
-                objEffectBase.parent_object     = entity.gameObject;
-                objEffectBase.skillid         = petSkillAttribute.ID;
+                objEffectBase.TargetCharacter     = entity.gameObject;
+                objEffectBase.iSkillID         = petSkillAttribute.ID;
                 // The effect is handed the chosen part and its current position as its target.
-                objEffectBase.FinishCalled(objTargetEnemy, objTargetEnemy.transform.position);  //초기화호 출동 
+                objEffectBase.Init(objTargetEnemy, objTargetEnemy.transform.position);  //초기화호 출동 
             }
         }
     }
@@ -212,7 +212,7 @@ public class StatePetSkill : FSMState<PetActor>
         {
             // Only actors that are alive, have HP left and have appeared can be hit. Actors that
             // have not spawned in yet are left out.
-            if (actor.IsAlive() && actor.CurHP > 0 && actor.m_bAppear == true)
+            if (actor.IsAlive() && actor.HP > 0 && actor.m_bAppear == true)
             {
 
                 Vector3 vTarget = actor.transform.position;
@@ -224,7 +224,7 @@ public class StatePetSkill : FSMState<PetActor>
                 float ESdistance = Mathf.Abs(Vector3.Distance(vTarget, vPlayer));
                 if (ESdistance <= petSkillAttribute.Dmg_Radius)
                 {
-                    actor.ATK(petSkillAttribute.Dmg, actor.transform.position, false);
+                    actor.OnDamage(petSkillAttribute.Dmg, actor.transform.position, false);
                 }
             }
         }
@@ -274,7 +274,7 @@ public class StatePetSkill : FSMState<PetActor>
             GameActor enemy = m_targetAttackObject.GetComponent<GameActor>();
             if (null != enemy)
             {
-                enemy.ATK(petSkillAttribute.Dmg, entity.transform.position, false);
+                enemy.OnDamage(petSkillAttribute.Dmg, entity.transform.position, false);
             }
             MoveSkill(entity);
         }
@@ -294,7 +294,7 @@ public class StatePetSkill : FSMState<PetActor>
             return;
 
         Vector3 vPos = entity.transform.position;
-        GameObject objShotDummy = Global.ChildFind(entity.gameObject, "Shot_Dummy");
+        GameObject objShotDummy = Global.FindChildObject(entity.gameObject, "Shot_Dummy");
         if (null != objShotDummy)
         {
             vPos = objShotDummy.transform.position;
@@ -305,11 +305,11 @@ public class StatePetSkill : FSMState<PetActor>
             EffectBase objEffectBase = objSkillEffect.GetComponent<EffectBase>();
             if (null != objEffectBase)
             {
-                objEffectBase.parent_object = entity.gameObject;
-                objEffectBase.skillid = petSkillAttribute.ID;
+                objEffectBase.TargetCharacter = entity.gameObject;
+                objEffectBase.iSkillID = petSkillAttribute.ID;
                 // A directional skill has no target, so the effect gets null and a zero position
                 // and fires in the direction the pet faces.
-                objEffectBase.FinishCalled(null, Vector3.zero);  //초기화호 출동 
+                objEffectBase.Init(null, Vector3.zero);  //초기화호 출동 
             }
         }
     }
@@ -493,8 +493,8 @@ public class StatePetSkill : FSMState<PetActor>
             case Type_PetSkillFactor.Buff_Survive:
                 {
                     // Skill_Value is used directly as the player's HP recovery time.
-                    Global.playerActor.m_fHPRecoveryTime = petSkillAttribute.Skill_Value;
-                    Global.playerActor.AppendRecoveryHP();
+                    Global.GetPlayerActor().m_fHPRecoveryTime = petSkillAttribute.Skill_Value;
+                    Global.GetPlayerActor().AppendRecoveryHP();
 
                     GameStageManager.Instance.bAlwaysShowBoss = false; //(스테이지 연출 BOSS 살려두면 한방에 넘어가서 일단 많도록 스킬쓸 때 연출 중지)
 
@@ -514,7 +514,7 @@ public class StatePetSkill : FSMState<PetActor>
                 break;
             case Type_PetSkillFactor.Buff_Demage:
                 {
-                    PlayerActor player = Global.FindPlayerActor();
+                    PlayerActor player = Global.GetPlayerActor();
                     if(null != player)
                         player.playerWeapon().SetStateMode(petSkillAttribute.Skill_Value, Vector3.zero, null);
                 }
@@ -527,7 +527,7 @@ public class StatePetSkill : FSMState<PetActor>
             || fSkillFactor == Type_PetSkillFactor.Stun
             || fSkillFactor == Type_PetSkillFactor.Buff_Demage)
         {
-            GameObject objSkillPos = Global.ChildFind(Camera.main.gameObject, "Effect_Position");
+            GameObject objSkillPos = Global.FindChildObject(Camera.main.gameObject, "Effect_Position");
             if (null != objSkillPos)
             {
                 GameObject objSkillEffect = GameParticleManager.Instance.Append(petSkillAttribute.Skill_Fire_Effect, objSkillPos.transform.position);
@@ -616,7 +616,7 @@ public class StatePetAttack : FSMState<PetActor>
         GameActor enemy = entity.m_TargetEnemy.GetComponent<GameActor>();
         if (null != enemy)
         {
-            if (enemy.CurHP <= 0 || false == enemy.m_bAppear)
+            if (enemy.HP <= 0 || false == enemy.m_bAppear)
             {
                 UpdateState(entity);
                 return;
@@ -630,7 +630,7 @@ public class StatePetAttack : FSMState<PetActor>
         BossActor boss = entity.m_TargetEnemy.GetComponent<BossActor>();
         if (null != boss)
         {
-            if (boss.m_HP <= 0 || false == boss.IsTransparentAttack)
+            if (boss.Boss_HP <= 0 || false == boss.IsTransparentAttack)
             {
                 UpdateState(entity);
                 return;
@@ -681,7 +681,7 @@ public class StatePetAttack : FSMState<PetActor>
             GameActor enemy = entity.m_TargetEnemy.GetComponent<GameActor>();
             if (null != enemy)
             {
-                if (enemy.CurHP <= 0 || false == enemy.m_bAppear)
+                if (enemy.HP <= 0 || false == enemy.m_bAppear)
                 {
                     UpdateState(entity);
                     return;
@@ -690,7 +690,7 @@ public class StatePetAttack : FSMState<PetActor>
             BossActor boss = entity.m_TargetEnemy.GetComponent<BossActor>();
             if (null != boss)
             {
-                if (boss.m_HP <= 0 || false == boss.IsTransparentAttack)
+                if (boss.Boss_HP <= 0 || false == boss.IsTransparentAttack)
                 {
                     UpdateState(entity);
                     return;
@@ -699,7 +699,7 @@ public class StatePetAttack : FSMState<PetActor>
 
             Vector3 vPosTarget = entity.m_TargetEnemy.transform.position;
             Vector3 vPetPos = entity.transform.position;
-            GameObject objShotDummy = Global.ChildFind(entity.gameObject, "Shot_Dummy");
+            GameObject objShotDummy = Global.FindChildObject(entity.gameObject, "Shot_Dummy");
             if (null != objShotDummy)
             {
                 vPetPos = objShotDummy.transform.position;
@@ -716,8 +716,8 @@ public class StatePetAttack : FSMState<PetActor>
                         EffectBase objEffectBase = objSkillEffect.GetComponent<EffectBase>();
                         if (null != objEffectBase)
                         {
-                            objEffectBase.parent_object = entity.gameObject;
-                            objEffectBase.FinishCalled(entity.m_TargetEnemy, entity.m_TargetEnemy.transform.position);  //초기화호출
+                            objEffectBase.TargetCharacter = entity.gameObject;
+                            objEffectBase.Init(entity.m_TargetEnemy, entity.m_TargetEnemy.transform.position);  //초기화호출
                             if (keep)
                                 m_objEffectBase = objEffectBase;
                         }
@@ -733,11 +733,11 @@ public class StatePetAttack : FSMState<PetActor>
                 AttackPoint += valueArtifact;
                 if (null != enemy)
                 {
-                    enemy.ATK(AttackPoint, entity.m_TargetEnemy.transform.position, false);
+                    enemy.OnDamage(AttackPoint, entity.m_TargetEnemy.transform.position, false);
                 }
                 else if (null != boss)
                 {
-                    boss.ATK(AttackPoint, entity.m_TargetEnemy.transform.position, false);
+                    boss.OnHit(AttackPoint, entity.m_TargetEnemy.transform.position, false);
                 }
                 Vector3 targetTop = entity.m_TargetEnemy.transform.position;
                 targetTop.y += 0.7f;
@@ -882,7 +882,7 @@ public class StatePetMove : FSMState<PetActor>
 
         Vector3 vMonsterPos = a.transform.position;
         // Every frame the pet is snapped to the ground height at its position.
-        float height = Global.bzn(vMonsterPos);
+        float height = Global.GetGroundHeight(vMonsterPos);
         vMonsterPos.y = height;
         a.transform.position = vMonsterPos;
     }
@@ -983,7 +983,7 @@ public class StatePetTired : FSMState<PetActor>
                 {
                     pszBalloon.text = summonInfo;
 
-                    GameObject objBalloonPos = Global.ChildFind(entity.gameObject, "Balloon_Pos");
+                    GameObject objBalloonPos = Global.FindChildObject(entity.gameObject, "Balloon_Pos");
                     if (null != objBalloonPos)
                     {
                         objBalloon.transform.position = objBalloonPos.transform.position;

@@ -228,7 +228,7 @@ public class PetActor : MonoBehaviour
 		{
 			position = e.AttachedObject.transform.position;
 		}
-		GameParticleManager.grf.ࠤ(e.MethodValue, position);
+		GameParticleManager.Instance.ࠤ(e.MethodValue, position);
 	}
 
 	protected virtual void PlaySound(AnimEvents e)
@@ -237,7 +237,7 @@ public class PetActor : MonoBehaviour
 		{
 			return;
 		}
-		GameSoundManager.grl.cxd(e.MethodValue, false);
+		GameSoundManager.Instance.cxd(e.MethodValue, false);
 	}
 
 	/// <summary>
@@ -323,13 +323,13 @@ public class PetActor : MonoBehaviour
 		float limitZ = GameStageManager.grn.gro.dbt(1).z;
 		foreach (GameActor actor in all_monsters)
 		{
-			if (actor.ࢭ() == eState.SPAWN || actor.ࢭ() == eState.NONE ||
-				actor.ࢭ() == eState.KNOCK || actor.ࢭ() == eState.APPEAR ||
-				actor.ࢭ() == eState.DISAPPEAR)
+			if (actor.GetCurrentState() == eState.SPAWN || actor.GetCurrentState() == eState.NONE ||
+				actor.GetCurrentState() == eState.KNOCK || actor.GetCurrentState() == eState.APPEAR ||
+				actor.GetCurrentState() == eState.DISAPPEAR)
 			{
 				continue;
 			}
-			if (actor.ࢭ() == eState.ATTACK)
+			if (actor.GetCurrentState() == eState.ATTACK)
 			{
 				FSMState<GameActor> atk_state = actor.GetState(eState.ATTACK);
 				if (atk_state != null)
@@ -348,8 +348,8 @@ public class PetActor : MonoBehaviour
 					continue;
 				}
 			}
-			if (!(actor.bjc() && actor.ࢣ > 0 &&
-				!actor.__n054e54d3bb394f2c067f24dc() && actor.gli))
+			if (!(actor.IsMeshVisible() && actor.HP > 0 &&
+				!actor.GetEnd() && actor.IsVisible))
 			{
 				continue;
 			}

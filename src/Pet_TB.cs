@@ -26,7 +26,7 @@ public class DBC_Attribute_PetSkill
         }
 
         // Reached only on a cache miss; afterwards the same key never queries again.
-        result = DesignTableLoader.ggt.GetById<DBC_Attribute_PetSkill>(id);
+        result = DesignTableLoader.instance.GetById<DBC_Attribute_PetSkill>(id);
         // Two callers missing on one key at once would make the second Add throw; the cache
         // assumes a single thread.
         DBCTable.Add(key, result);
@@ -38,7 +38,7 @@ public class DBC_Attribute_PetSkill
     /// </summary>
     public static DBC_Attribute_PetSkill First(System.Linq.Expressions.Expression<Func<DBC_Attribute_PetSkill, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First<DBC_Attribute_PetSkill>(predicate);
+        return DesignTableLoader.instance.First<DBC_Attribute_PetSkill>(predicate);
     }
 
     /// <summary>
@@ -47,22 +47,22 @@ public class DBC_Attribute_PetSkill
     /// </summary>
     public static List<DBC_Attribute_PetSkill> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Attribute_PetSkill>();
+        return DesignTableLoader.instance.Select<DBC_Attribute_PetSkill>();
     }
 
     public static List<DBC_Attribute_PetSkill> Select(System.Linq.Expressions.Expression<Func<DBC_Attribute_PetSkill, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Attribute_PetSkill>(predicate);
+        return DesignTableLoader.instance.Select<DBC_Attribute_PetSkill>(predicate);
     }
 
     public static long RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Attribute_PetSkill>();
+        return DesignTableLoader.instance.Count<DBC_Attribute_PetSkill>();
     }
 
     public static long RawCount(System.Linq.Expressions.Expression<Func<DBC_Attribute_PetSkill, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count<DBC_Attribute_PetSkill>(predicate);
+        return DesignTableLoader.instance.Count<DBC_Attribute_PetSkill>(predicate);
     }
 
 
@@ -111,7 +111,7 @@ public class DBC_Attribute_Pet
             return result;
         }
 
-        result = DesignTableLoader.ggt.GetById<DBC_Attribute_Pet>(id);
+        result = DesignTableLoader.instance.GetById<DBC_Attribute_Pet>(id);
         // Cached object is shared by every caller; changing one of its properties changes it for
         // all later GetById calls.
         DBCTable.Add(key, result);
@@ -120,12 +120,12 @@ public class DBC_Attribute_Pet
 
     public static DBC_Attribute_Pet First(System.Linq.Expressions.Expression<Func<DBC_Attribute_Pet, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First<DBC_Attribute_Pet>(predicate);
+        return DesignTableLoader.instance.First<DBC_Attribute_Pet>(predicate);
     }
 
     public static List<DBC_Attribute_Pet> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Attribute_Pet>();
+        return DesignTableLoader.instance.Select<DBC_Attribute_Pet>();
     }
 
     /// <summary>
@@ -133,17 +133,17 @@ public class DBC_Attribute_Pet
     /// </summary>
     public static List<DBC_Attribute_Pet> Select(System.Linq.Expressions.Expression<Func<DBC_Attribute_Pet, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Attribute_Pet>(predicate);
+        return DesignTableLoader.instance.Select<DBC_Attribute_Pet>(predicate);
     }
 
     public static long RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Attribute_Pet>();
+        return DesignTableLoader.instance.Count<DBC_Attribute_Pet>();
     }
 
     public static long RawCount(System.Linq.Expressions.Expression<Func<DBC_Attribute_Pet, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count<DBC_Attribute_Pet>(predicate);
+        return DesignTableLoader.instance.Count<DBC_Attribute_Pet>(predicate);
     }
 
 

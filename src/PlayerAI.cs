@@ -108,7 +108,7 @@ public class PlayerAI : MonoBehaviour
 				AttackTarget = null;
 			} else {
 				BossActor b = AttackTarget.GetComponent<BossActor> ();
-				if ((b != null) && (b._Hp <= 0f)) {
+				if ((b != null) && (b.Boss_HP <= 0f)) {
 					AttackTarget = null;
 				}
 			}
@@ -140,7 +140,7 @@ public class PlayerAI : MonoBehaviour
 
 		for (int i = (start_main - 1); i <= (start_main + 1); i++) {
 			GameActor mob = GameStageManager.Instance.ActiveStage.actorMng.Get_Collider (i);
-			if ((null != mob) && mob.Is_Alive () && (mob._Data.Hp > 0) && (mob.Target_Area_Visible == true)) {
+			if ((null != mob) && mob.IsAlive () && (mob._Data.Hp > 0) && (mob.Target_Area_Visible == true)) {
 				AttackTarget = mob.gameObject;
 				return;
 			}
@@ -148,7 +148,7 @@ public class PlayerAI : MonoBehaviour
 
 		foreach (BossActor bo in GameStageManager.Instance.ActiveStage.actorMng.Boss_Actors)
 		{
-			if ((null != bo) && (bo.IsTransparentAttack == true) && (bo._Hp > 0f)) {
+			if ((null != bo) && (bo.IsTransparentAttack == true) && (bo.Boss_HP > 0f)) {
 				AttackTarget = bo.gameObject;
 				break;
 			}
@@ -169,7 +169,7 @@ public class PlayerAI : MonoBehaviour
 	public void InstantCharacter()
     {
 		string path = "Prefabs/Player/" + _DataInfo.Prefab_Name;
-		GameObject instance = Global.InstantCharacter (path);
+		GameObject instance = Global.InstantiatePrefab (path);
 
 		GameClassParticleManager.Instance.Create_etcClassCash ((Type_Class)_DataInfo.Class);
 

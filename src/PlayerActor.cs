@@ -45,7 +45,7 @@ public class PlayerActor : MonoBehaviour
             {
                 if (null != _networkShield)
                 {
-                    GameParticleManager.Get.DestroyParticle(_networkShield);
+                    GameParticleManager.Instance.DestroyParticle(_networkShield);
                     _networkShield = null;
                 }
             }
@@ -153,7 +153,7 @@ public class PlayerActor : MonoBehaviour
         _regenTime += Time.deltaTime;
         if (_regenTime >= 1.0f)
         {
-            Global.GP_Player.HpPlus(_regeneration);
+            Global.CurrentPlayerAttribute.HpPlus(_regeneration);
             _regenTime = 0.0f;
         }
     }
@@ -312,7 +312,7 @@ public class PlayerActor : MonoBehaviour
                 Vector3 endMard = GameStageManager.Get._static_obj.GetMardPosition(1);
                 endMard.x = Camera.main.transform.position.x;
                 endMard.z += 3.0f;
-                endMard.y = Global.GetGroundPointY(endMard) + 0.2f;
+                endMard.y = Global.GetGroundHeight(endMard) + 0.2f;
 
                 _vikmovepositon = endMard;
                 // Speed is chosen so that the player covers the distance to the victory point in
@@ -399,7 +399,7 @@ public class PlayerActor : MonoBehaviour
             {
                 touchStartpos = gesture.GetTouchToWorldPoint(gesture.pickedObject.transform.position.z, true);
             }
-            Global.GP_Player.HPTouchStart(pickedobj, touchStartpos);
+            Global.CurrentPlayerAttribute.HPTouchStart(pickedobj, touchStartpos);
 
         }
 
@@ -681,7 +681,7 @@ public class PlayerActor : MonoBehaviour
 
     private void OnSound(AnimEvents e)
     {
-        GameSoundManager.Get.StopAndPlaySound(e.MethodValue, false);
+        GameSoundManager.Instance.StopAndPlaySound(e.MethodValue, false);
     }
     private void OnEffect(AnimEvents e)
     {
@@ -689,7 +689,7 @@ public class PlayerActor : MonoBehaviour
         if (e.AttachedObject != null)
             vPos = e.AttachedObject.transform.position;
 
-        GameClassParticleManager.Get.CreateParticle(e.MethodValue, vPos);
+        GameClassParticleManager.Instance.CreateParticle(e.MethodValue, vPos);
     }
     #endregion
     #region Virtual Move
@@ -822,18 +822,18 @@ public class PlayerActor : MonoBehaviour
             if (null != parentActor)
             {
                 // Dead actors are skipped so corpses give no sound, effect or extra damage.
-                if (parentActor._curHp <= 0)
+                if (parentActor.HP <= 0)
                     return;
 
-                NPCData data = parentActor.getNPCData();
+                NPCData data = parentActor.GetNPCData();
 
-                GameSoundManager.Get.StopAndPlaySound(Global.GP_Player.Character.Gethit_Sound, 0.2f, false);
+                GameSoundManager.Instance.StopAndPlaySound(Global.CurrentPlayerAttribute.Character.Gethit_Sound, 0.2f, false);
                 int damage = 1;
                 if (data != null)
                     damage = CalcDamage(data.EntityType, part.bHead);
 
                 HitEffect(parentActor.gameObject, pos, hit_type);
-                parentActor.BulletHit(damage, pos, part.bHead);
+                parentActor.OnDamage(damage, pos, part.bHead);
             }
         }
         else if (null != bpart_info)
@@ -841,13 +841,13 @@ public class PlayerActor : MonoBehaviour
             BossActor bossActor = bpart_info._bossActor.GetComponent<BossActor>();
             if (null != bossActor)
             {
-                if (bossActor.Current_HP <= 0)
+                if (bossActor.Boss_HP <= 0)
                     return;
 
                 int damage = CalcDamage((Type_Entity)(bossActor.Attribute_Boss.Entity_Type), bpart_info.bWeakPoint);
 
                 HitEffect(bossActor.gameObject, pos, hit_type);
-                bossActor.BossTakeDamage(damage, pos, bpart_info.bWeakPoint);
+                bossActor.OnHit(damage, pos, bpart_info.bWeakPoint);
             }
         }
     }
@@ -861,8 +861,8 @@ public class PlayerActor : MonoBehaviour
         Camera uicam = NGUITools.FindCameraForLayer(LayerMask.NameToLayer("GUI"));
         viewpos = uicam.ViewportToWorldPoint(viewpos);
         viewpos.z = 0f;
-        GameClassParticleManager.Get.CreateParticle(Charactor.Gethit_Effect, viewpos);
-        GameSoundManager.Get.StopAndPlaySound(Charactor.Gethit_Sound, false);
+        GameClassParticleManager.Instance.CreateParticle(Charactor.Gethit_Effect, viewpos);
+        GameSoundManager.Instance.StopAndPlaySound(Charactor.Gethit_Sound, false);
     }
 
     //CalcDamageInit
@@ -989,7 +989,7 @@ public class PlayerActor : MonoBehaviour
                     {
                         // Removes items from the list returned by the manager; if that list is
                         // shared with the manager, dead actors vanish from it too.
-                        if (gameactorList[i]._curHp <= 0)
+                        if (gameactorList[i].HP <= 0)
                             gameactorList.RemoveAt(i);
                     }
                     if (gameactorList.Count > 0)
@@ -1011,7 +1011,7 @@ public class PlayerActor : MonoBehaviour
                 continue;
             if (false == IsCamInScreen(item.transform.position))
                 continue;
-            if (item._curHp <= 0)
+            if (item.HP <= 0)
                 continue;
             if (item._bCanAttackMode == false)
                 continue;
@@ -1157,8 +1157,8 @@ public class PlayerActor : MonoBehaviour
                 return;
             }
             // Damage is cast to int before negation, so fractions are dropped: 4.9 becomes 4.
-            Global.GP_Player.HpPlus(-(int)dmg);
-            if (Global.GP_Player._iHp <= 0)
+            Global.CurrentPlayerAttribute.HpPlus(-(int)dmg);
+            if (Global.CurrentPlayerAttribute._iHp <= 0)
             {
                 GameClearManager.Get.OnDefeat();
             }
@@ -1169,14 +1169,14 @@ public class PlayerActor : MonoBehaviour
 
                 if (null != pobj)
                 {
-                    GameObject go2 = GameParticleManager.Get.CreateParticle("Character_Gethit", pobj.transform.position);
+                    GameObject go2 = GameParticleManager.Instance.CreateParticle("Character_Gethit", pobj.transform.position);
                     go2.transform.parent = pobj.transform;
                 }
 
 
 
             }
-            if (true == Global.bMobileVibrate)
+            if (true == Global.bVibration)
             {
                 Handheld.Vibrate();
             }
@@ -1198,10 +1198,10 @@ public class PlayerActor : MonoBehaviour
         // already zero or below.
         if (!imortal)
         {
-            Global.GP_Player.HpPlus(-(int)dmg );
+            Global.CurrentPlayerAttribute.HpPlus(-(int)dmg );
         }
 
-        if (Global.GP_Player._iHp <= 0)
+        if (Global.CurrentPlayerAttribute._iHp <= 0)
         {
             GameClearManager.Get.OnDefeat();
         }
@@ -1222,16 +1222,16 @@ public class PlayerActor : MonoBehaviour
         if (null != GameStageManager.Get && GameStageManager.Get._isBossDead)
             return;
 
-        NPCData data = death_actor.getNPCData();
+        NPCData data = death_actor.GetNPCData();
         if (data == null)
             return;
         // Heals by an artifact share of the killed NPC's max health; a result of zero after
         // truncation heals nothing.
-        int bloody = (int)(PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.Blood, (float)(death_actor.getNPCData().Health)));
+        int bloody = (int)(PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.Blood, (float)(death_actor.GetNPCData().Health)));
         if (bloody != 0)
-            Global.GP_Player.HpPlus(bloody);
+            Global.CurrentPlayerAttribute.HpPlus(bloody);
         GameClearManager.Get.AddScore(death_actor);
-        Global.GP_Score.ScoreNPCKill(data.Type);
+        Global.CurrentGameResult.ScoreNPCKill(data.Type);
     }
 
 
@@ -1360,7 +1360,7 @@ public class PlayerActor : MonoBehaviour
         // The reload sound is played only for a positive time; the timer and UI are still reset.
         if (t > 0.0f)
         {
-            GameSoundManager.Get.Play(Active_Charactor.Reload_Sound, t, false);
+            GameSoundManager.Instance.Play(Active_Charactor.Reload_Sound, t, false);
         }
 
         // Marks the start of the reload that IsReload measures from.
@@ -1474,10 +1474,10 @@ public class PlayerActor : MonoBehaviour
         else
         {
             transform.position = _petStartposition;
-            GameParticleManager.Get.CreateParticle("Friend_Appear", _petStartposition);
-            GameSoundManager.Get.StopAndPlaySound("StoreItem_Friend", false);
+            GameParticleManager.Instance.CreateParticle("Friend_Appear", _petStartposition);
+            GameSoundManager.Instance.StopAndPlaySound("StoreItem_Friend", false);
 
-            Transform nameui = GamePoolManager._instance.m_preGro.Spawn("FriendName");
+            Transform nameui = GamePoolManager.Instance.m_preGro.Spawn("FriendName");
             if (null != nameui)
             {
                 AI_NameUI = nameui.gameObject;
@@ -1489,7 +1489,7 @@ public class PlayerActor : MonoBehaviour
             SetTransparency();
         }
 
-        GameSoundManager.Get.SetCharacterSound(Charactor);
+        GameSoundManager.Instance.SetCharacterSound(Charactor);
         // Input and skills stay blocked until StartWave runs after the intro turn or right away in
         // relay mode.
         _ignoreTalk = true;
@@ -1596,7 +1596,7 @@ public class PlayerActor : MonoBehaviour
             // effects do not pile up.
             if (null != _networkShield)
             {
-                GameParticleManager.Get.DestroyParticle(_networkShield);
+                GameParticleManager.Instance.DestroyParticle(_networkShield);
                 _networkShield = null;
             }
 
@@ -1617,14 +1617,14 @@ public class PlayerActor : MonoBehaviour
                 GameObject head = Global.FindChild(gameObject, "HeadDummy");
                 if (null != head)
                 {
-                    _networkShield = GameParticleManager.Get.CreateParticle("Sheild", head.transform.position);
+                    _networkShield = GameParticleManager.Instance.CreateParticle("Sheild", head.transform.position);
                     _networkShield.transform.parent = head.transform;
                 }
                 else
                 {
                     Vector3 shieldpos = transform.position;
                     shieldpos.y += 0.5f;
-                    _networkShield = GameParticleManager.Get.CreateParticle("Sheild", shieldpos);
+                    _networkShield = GameParticleManager.Instance.CreateParticle("Sheild", shieldpos);
                     _networkShield.transform.parent = transform;
                 }
             }
@@ -1639,6 +1639,11 @@ public class PlayerActor : MonoBehaviour
     {
     }
 
+    // Heroes that show a target marker remove it here; the base hero has none.
+    public virtual void RemoveTargetEffect()
+    {
+    }
+
     #endregion
 
     #region EnemyData
@@ -1646,7 +1651,7 @@ public class PlayerActor : MonoBehaviour
     {
         if (null != AI_NameUI)
         {
-            GamePoolManager._instance.m_preGro.Despawn(AI_NameUI.transform);
+            GamePoolManager.Instance.m_preGro.Despawn(AI_NameUI.transform);
             AI_NameUI = null;
         }
     }

@@ -13,11 +13,11 @@ public class PlayerAilee : PlayerActor
 	{
 	}
 
-	public override bool OnPickAttack(Vector3 pickPos, GameObject pickObject)
+	public override bool Attack(Vector3 pickPos, GameObject pickObject)
 	{
 		// The base check runs first. Its refusal, or a limit break in progress, means no shot and
 		// a false return.
-		if(false == base.OnPickAttack(pickPos, pickObject) )
+		if(false == base.Attack(pickPos, pickObject) )
 		{
 			return false;
 		}
@@ -147,7 +147,7 @@ public class PlayerAilee : PlayerActor
 				GameActor a = attack_part_info.parentObject.GetComponent<GameActor>();
 				if( null != a )
 				{
-					NPCData data = a._Get_Data();
+					NPCData data = a.GetNPCData();
 					Type_Entity entity_type = data._Entity;
 					int attack_point = 1;
 					if(data != null)
@@ -159,7 +159,7 @@ public class PlayerAilee : PlayerActor
 
 					if (true == apply_stun)
 					{
-						a.Stun (_RuntimeData.MainTarget_StunTime);
+						a.HandleStun (_RuntimeData.MainTarget_StunTime);
 					}
 				}
 			}
@@ -193,16 +193,16 @@ public class PlayerAilee : PlayerActor
 
 			if( apply_stun == true)
 			{
-				target.Stun (_RuntimeData.SubTarget_StunTime);
+				target.HandleStun (_RuntimeData.SubTarget_StunTime);
 			}
 		}
 
-		GameSoundManager.Instance.PlaySFX(Global.BalanceTable.Gethit_Sound, 0.1f, false);
+		GameSoundManager.Instance.PlaySFX(Global.CurrentPlayerAttribute.Char.Gethit_Sound, 0.1f, false);
 
 		return true;
 	}
 
-	protected override void OnGestureDrag(Gesture gesture)
+	protected override void TouchDown(Gesture gesture)
 	{
         if(true == isEason)
         {
@@ -299,9 +299,4 @@ public class PlayerAilee : PlayerActor
 		
 	}
 
-	protected override void TouchDown(Gesture gesture)
-	{
-		// A touch-down is treated as a zero-length drag, so a tap can move the character at once.
-		OnGestureDrag(gesture);
-	}
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Global = GameSetting;
 using System.Collections.Generic;
 
 /// <summary>
@@ -18,7 +17,7 @@ public class PlayerArtifact
         // adding to it.
         Equip_Artifact.Clear();
 
-        foreach (Protocol.ArtifactSlotData data in Global.gSoul.ArtifactInfo.SlotList)
+        foreach (Protocol.ArtifactSlotData data in Global.CurrentPlayerInfo.ArtifactInfo.SlotList)
         {
             DBC_Attribute_Artifact artifact = DBC_Attribute_Artifact.GetById(data.ArtifactID);
             // Slots whose relic id has no table row are skipped.
@@ -43,7 +42,7 @@ public class PlayerArtifact
         foreach (var item in result)
         {
             Type_Class user = (Type_Class)item.ApplyChar;
-            if(user != Type_Class.None && user != (Type_Class)Global.MainChar.Char.Class) continue;
+            if(user != Type_Class.None && user != (Type_Class)Global.CurrentPlayerAttribute.Char.Class) continue;
             Type_Entity monster = (Type_Entity)item.ApplyMonster;
             if(monster != Type_Entity.None && monster != entity) continue;
 
@@ -63,7 +62,7 @@ public class PlayerArtifact
     /// </summary>
     public static bool IsArtifactScore()
     {
-        foreach (Protocol.ArtifactSlotData data in Global.gSoul.ArtifactInfo.SlotList)
+        foreach (Protocol.ArtifactSlotData data in Global.CurrentPlayerInfo.ArtifactInfo.SlotList)
         {
             DBC_Attribute_Artifact artifact = DBC_Attribute_Artifact.GetById(data.ArtifactID);
             if(artifact == null) continue;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Global = GameSetting;
 using System.Collections.Generic;
 
 public class EquipItemAttribute
@@ -145,7 +144,7 @@ public class PlayerAttributeInfo
 
 		string prefab_name = "Prefabs/Player/" + m_Char.Prefab_Name;
 
-		GameObject obj_Player = Global.LoadAndCreateObject(prefab_name);
+		GameObject obj_Player = Global.InstantiatePrefab(prefab_name);
 
         GameClassParticleManager.Instance.DestroyClassParticle();
         
@@ -175,14 +174,14 @@ public class PlayerAttributeInfo
 
 			// Store item 6 is added for flares on every call. m_EquipItemList is never cleared
 			// here, so calling this again adds duplicate entries.
-			if( Global.gSoul.StoreItemList != null && Global.gSoul.StoreItemList.ItemCount_Flare > 0)
+			if( Global.CurrentPlayerInfo.StoreItemList != null && Global.CurrentPlayerInfo.StoreItemList.ItemCount_Flare > 0)
 			{
 				DBC_Attribute_StoreItem item_Attr = DBC_Attribute_StoreItem.GetById( 6 );
 				if(item_Attr != null)
 				{
 					EquipItemAttribute tempEquipItem = new EquipItemAttribute();
 					tempEquipItem.Attribute = item_Attr;
-					tempEquipItem.ItemCount = Global.gSoul.StoreItemList.ItemCount_Flare;
+					tempEquipItem.ItemCount = Global.CurrentPlayerInfo.StoreItemList.ItemCount_Flare;
 					
 					m_EquipItemList.Add(tempEquipItem);
 				}
@@ -210,7 +209,7 @@ public class PlayerAttributeInfo
 				if(null == ui_Root)
 					return;
 				
-				GameObject objSpecialSkillGauge = Global.GetChildGameObject(ui_Root, "SpecialGauge");
+				GameObject objSpecialSkillGauge = Global.GetChildObject(ui_Root, "SpecialGauge");
 				if(null == objSpecialSkillGauge)
 					return;
 

@@ -105,8 +105,8 @@ public class PlayerBuff {
             info.Value = value;
             info.EndTime = 0.0f;
 
-            var head = Global.FindChildInRecursively(Global.GetLocalCharacter().gameObject, "HeadDummy");
-            var pos = Global.GetLocalCharacter().transform.position;
+            var head = Global.FindChildObject(Global.GetPlayerActor().gameObject, "HeadDummy");
+            var pos = Global.GetPlayerActor().transform.position;
             if (null != head)
                 pos = head.transform.position;
 
@@ -117,7 +117,7 @@ public class PlayerBuff {
                     if (null != head)
                         info.Aura.transform.parent = head.transform;
                     else
-                        info.Aura.transform.parent = Global.GetLocalCharacter().transform;
+                        info.Aura.transform.parent = Global.GetPlayerActor().transform;
                 }
             }
 

@@ -76,7 +76,7 @@ public class PlayerDebuff {
 
                 m_VecBuff.RemoveAt(i);
             } else if (info.TimeCount >= info.DelayTime / 1000) {
-                var actor = Global.GetLocalCharacter();
+                var actor = Global.GetPlayerActor();
                 switch (info.Factor) {
                 // Only the Hp factor has a per-tick effect; other factors only wait for expiry.
                 case Type_SkillFactor.Hp:
@@ -122,8 +122,8 @@ public class PlayerDebuff {
         info.DelayTime = (float)skill.Cool_Time;
         info.TimeCount = 0;
 
-        var head = Global.FindChildInRecursively(Global.GetLocalCharacter().gameObject, "HeadDummy");
-        var pos = Global.GetLocalCharacter().transform.position;
+        var head = Global.FindChildObject(Global.GetPlayerActor().gameObject, "HeadDummy");
+        var pos = Global.GetPlayerActor().transform.position;
         if (null != head)
             pos = head.transform.position;
 
@@ -133,7 +133,7 @@ public class PlayerDebuff {
                 if (null != head)
                     info.Aura.transform.parent = head.transform;
                 else
-                    info.Aura.transform.parent = Global.GetLocalCharacter().transform;
+                    info.Aura.transform.parent = Global.GetPlayerActor().transform;
             }
         }
 

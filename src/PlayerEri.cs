@@ -38,12 +38,12 @@ public class PlayerEri : PlayerActor
 	{
 	}
 
-	override public void OnInit( bool relay = false )
+	override public void Init( bool relay = false )
 	{
 		m_bWeaponInit = false;
 		CreateWeapon();
 
-		base.OnInit( relay );
+		base.Init( relay );
 	}
 
 	public void CreateWeapon()
@@ -74,14 +74,14 @@ public class PlayerEri : PlayerActor
 				m_Effect[i].transform.parent = Bone_Shot.transform;
 				// Colliders stay off so waiting shots cannot hit anything.
 				m_Effect[i].collider.enabled = false;
-				m_Effect[i].m_LocalObject = gameObject;
+				m_Effect[i].TargetCharacter = gameObject;
 			}
 		}
 	}
 
-	override public void OnStartWave()
+	override public void StartWave()
 	{
-		base.OnStartWave();
+		base.StartWave();
 
 		m_nCurrentAttackCount = 0;
 
@@ -111,7 +111,7 @@ public class PlayerEri : PlayerActor
 
 		// Detached before firing so the shot no longer follows the gun.
 		m_Effect[m_nCurrentAttackCount].transform.parent = null;
-		m_Effect[m_nCurrentAttackCount].Shoot( null, pickPos );
+		m_Effect[m_nCurrentAttackCount].Init( null, pickPos );
 
 		PlayShotAnimation();
 
@@ -128,13 +128,13 @@ public class PlayerEri : PlayerActor
 		}
 	}
 
-	public override void OnDestroyWeapon()
+	public override void Destory()
 	{
 		for ( int i = 0; i < m_Effect.Length; i++ )
 		{
 			if ( m_Effect[i] != null )
 			{
-				m_Effect[i].DestroyEffect();
+				m_Effect[i].Despawn();
 				m_Effect[i] = null;
 			}
 		}
@@ -155,7 +155,7 @@ public class PlayerEri : PlayerActor
 			{
 				if ( null != m_Effect[i] )
 				{
-					m_Effect[i].DestroyEffect();
+					m_Effect[i].Despawn();
 					m_Effect[i] = null;
 				}
 			}
@@ -174,7 +174,7 @@ public class PlayerEri : PlayerActor
 					// Only living, spawned enemies not already charmed or stunned are switched, so
 					// a stun is never overwritten and the charm is not restarted each frame.
 					if ( iniPlayerActorList[i].IsSpawned()
-						&& iniPlayerActorList[i].CurrentHP > 0
+						&& iniPlayerActorList[i].HP > 0
 						&& iniPlayerActorList[i].GetState() != eState.TEMPTATION
 						&& iniPlayerActorList[i].GetState() != eState.STUN )
 					{
@@ -185,7 +185,7 @@ public class PlayerEri : PlayerActor
 				var obj = GameStageManager.Instance.CurrentStage.actorMng.Boss_Actors;
 				foreach ( BossActor ba in obj )
 				{
-					if ( ba.GetCurrentState() != eState.SPAWN && ba.m_fHP > 0.0f && ba.GetCurrentState() != eState.TEMPTATION  && ba.GetCurrentState() != eState.STUN   )
+					if ( ba.GetCurrentState() != eState.SPAWN && ba.Boss_HP > 0.0f && ba.GetCurrentState() != eState.TEMPTATION  && ba.GetCurrentState() != eState.STUN   )
 					{
 						ba.ChangeState( eState.TEMPTATION, 0 );
 					}
@@ -195,7 +195,7 @@ public class PlayerEri : PlayerActor
 	}
 
 
-	protected override void OnTouchStart( Gesture gesture )
+	protected override void TouchStart( Gesture gesture )
 	{
 		if ( m_bPause )
 		{
@@ -245,17 +245,13 @@ public class PlayerEri : PlayerActor
 
 		if ( !gradeTouch )
 		{
-			Global.Instance.CheckHoldTime( gesture.pickObject );
+			Global.CurrentPlayerInfo.CheckHoldTime( gesture.pickObject );
 		}//if !gradeTouch
 
 		// Records whether this finger is a move finger, which later touches check.
 		m_CurGestureInfo.Add( fingerIndex, gradeTouch );
 	}
 
-	public override void Init( bool relay = false )
-	{
-		OnInit( relay );
-	}
 
 	public void InitWeapon()
 	{
@@ -264,26 +260,14 @@ public class PlayerEri : PlayerActor
 
 	public override void SetSpecialMode( bool b )
 	{
-		OnSetSpecialMode( b );
+		base.SetSpecialMode( b );
 	}
 
-	public override void StartWave()
-	{
-		OnStartWave();
-	}
 
 	private void InitShot()
 	{
 		this.FireShot();
 	}
 
-	public override void DestroyWeapon()
-	{
-		OnDestroyWeapon();
-	}
 
-	protected override void TouchStart( Gesture gesture )
-	{
-		OnTouchStart( gesture );
-	}
 }

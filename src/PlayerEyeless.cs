@@ -79,9 +79,9 @@ public class PlayerEyeless : PlayerActor
 				ec.fStunTime = m_cs_Data.MainTarget_Slowtime;
 			}
 
-			ec.m_LocalObject = gameObject;
+			ec.TargetCharacter = gameObject;
 
-			ec.Shoot( pickObj, pickPos );
+			ec.Init( pickObj, pickPos );
 		}
 	}
 
@@ -112,9 +112,9 @@ public class PlayerEyeless : PlayerActor
 				ec.fStunTime = m_cs_Data.MainTarget_StunTime;
 			}
 
-			ec.m_LocalObject = gameObject;
+			ec.TargetCharacter = gameObject;
 
-			ec.Shoot( pickObj, pickPos );
+			ec.Init( pickObj, pickPos );
 		}
 	}
 
@@ -153,7 +153,7 @@ public class PlayerEyeless : PlayerActor
 
 			if ( ec != null )
 			{
-				ec.m_LocalObject = gameObject;
+				ec.TargetCharacter = gameObject;
 				ec.m_TargetObject = pickObj;
 				ec.m_StartPostion = gameObject.transform.position;
 				ec.m_TargetPosition = pickPos;
@@ -222,7 +222,7 @@ public class PlayerEyeless : PlayerActor
 
 				if ( sub_ec != null )
 				{
-					sub_ec.m_LocalObject = currentTargetObject;
+					sub_ec.TargetCharacter = currentTargetObject;
 					sub_ec.m_TargetObject = actorObj.gameObject;
 
 					sub_ec.Play( m_WeaponData.WeaponStart_Effect );
@@ -240,7 +240,7 @@ public class PlayerEyeless : PlayerActor
 		{
 			nHitType = GetHitType( npcData.Grade, ap.bHead );
 		}
-		ga.Damage( nHitType, pickPos, ap.bHead );
+		ga.OnDamage( nHitType, pickPos, ap.bHead );
 
 		//맞은 적도 데미지 처리
 		ApplyHitEffect( ga.gameObject, pickPos, 0 );
@@ -251,7 +251,7 @@ public class PlayerEyeless : PlayerActor
 			// Damage shrinks with each link: with 100 base damage and a factor of 0.5 the targets
 			// take 50, 25, 12; the cast truncates toward zero.
 			iDamage = (int)( (float)iDamage * m_cs_Data.SubTarget_Damage );
-			target.Damage( iDamage, target.transform.position, false );
+			target.OnDamage( iDamage, target.transform.position, false );
 
 			ApplyHitEffect( target.gameObject, target.transform.position, 0 );
 		}

@@ -48,7 +48,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
                 {
                     // Effects with an EffectBase are shut down through it; anything else goes back
                     // to the particle manager.
-                    _pEffect.ForceDisable();
+                    _pEffect.Despawn();
                 }
                 else
                 {
@@ -99,7 +99,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
                     EffectBase _pEffect = pEffect.GetComponent<EffectBase>();
                     if (null != _pEffect)
                     {
-                        _pEffect.ForceDisable();
+                        _pEffect.Despawn();
                     }
                     else
                     {
@@ -114,7 +114,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
                     pAuraGOEffect = null;
                 }
 
-                Type_Class eClass = (Type_Class)Global.Instance.CharacterClass.Char.Class;
+                Type_Class eClass = (Type_Class)Global.CurrentPlayerInfo.CharacterClass.Char.Class;
 
 				switch (eClass)
 				{
@@ -126,7 +126,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
 					GameObject pUIGameRoot = GameObject.Find("UIGameRoot");
 					if( null != pUIGameRoot )
 					{
-						GameObject pSpecialGauge = Global.FindChildInRecursively( pUIGameRoot, "SpecialGauge" );
+						GameObject pSpecialGauge = Global.FindChildObject( pUIGameRoot, "SpecialGauge" );
 						if( null != pSpecialGauge )
 						{
 							USpecialGauge uSpecialGauge = pSpecialGauge.GetComponent<USpecialGauge>();
@@ -163,7 +163,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
             EffectBase _pEffect = pEffect.GetComponent<EffectBase>();
             if (null != _pEffect)
             {
-                _pEffect.ForceDisable();
+                _pEffect.Despawn();
             }
             else
             {
@@ -181,7 +181,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
         if (null == pUIGameRoot)
             return;
 
-        GameObject pWidget = Global.FindChildInRecursively(pUIGameRoot, "SpecialGauge");
+        GameObject pWidget = Global.FindChildObject(pUIGameRoot, "SpecialGauge");
         if (null == pWidget)
             return;
 
@@ -202,7 +202,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
     /// </summary>
     public void OnInvoke()
     {
-        Type_Class eClass = (Type_Class)Global.Instance.CharacterClass.Char.Class;
+        Type_Class eClass = (Type_Class)Global.CurrentPlayerInfo.CharacterClass.Char.Class;
 
         switch (eClass)
         {
@@ -219,7 +219,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
                 {
                     // Victoria fires VictoriaSkill at once and then every Cool_Time/1000 seconds
                     // until the duration ends in Update.
-                    Global.GetLocalCharacter().SetBuffSkill(true);
+                    Global.GetPlayerActor().SetBuffSkill(true);
                     fCount = 0;
                     fTotalTime = (float)Skill.Skill_ContinueTime / 1000.0f;
                     InvokeRepeating("VictoriaSkill", 0, (float)Skill.Cool_Time / 1000.0f);
@@ -245,7 +245,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
         // Skill Aura Effect
         if (Skill.Skill_Aura_Effect.Length > 0)
         {
-            var dummy = Global.FindChildInRecursively(transform.gameObject, "AuraDummy");
+            var dummy = Global.FindChildObject(transform.gameObject, "AuraDummy");
             Vector3 position = transform.position;
             if (null != dummy)
                 position = dummy.transform.position;
@@ -278,7 +278,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
         if (null == pSceneGame)
             return;
 
-        GameObject pGOSkillStart = Global.FindChildInRecursively(pSceneGame.CharacterStatePanel, "SkillStart");
+        GameObject pGOSkillStart = Global.FindChildObject(pSceneGame.CharacterStatePanel, "SkillStart");
         if (null == pGOSkillStart)
             return;
 
@@ -290,7 +290,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
 
             if (sprite.name.Equals("Portrait"))
             {
-				sprite.spriteName = Global.GetLocalCharacter().CharAttribute.Icon + "1";
+				sprite.spriteName = Global.GetPlayerActor().CharAttribute.Icon + "1";
             }
         }
 
@@ -314,7 +314,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
         if (null == pSceneGame)
             return;
 
-        GameObject pGOSkillStart = Global.FindChildInRecursively(pSceneGame.CharacterStatePanel, "SkillStart");
+        GameObject pGOSkillStart = Global.FindChildObject(pSceneGame.CharacterStatePanel, "SkillStart");
         if (null == pGOSkillStart)
             return;
 
@@ -328,7 +328,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
 
     void TanteSkill()
     {
-        PlayerActor actor = Global.GetLocalCharacter();
+        PlayerActor actor = Global.GetPlayerActor();
         if (null == actor)
             return;
 
@@ -344,7 +344,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
 
     void MonkSkill()
     {
-        PlayerActor actor = Global.GetLocalCharacter();
+        PlayerActor actor = Global.GetPlayerActor();
         if (null == actor)
             return;
 
@@ -363,7 +363,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
         if (null == pUIGameRoot)
             return;
 
-        GameObject pSpecialGauge = Global.FindChildInRecursively(pUIGameRoot, "SpecialGauge");
+        GameObject pSpecialGauge = Global.FindChildObject(pUIGameRoot, "SpecialGauge");
         if (null == pSpecialGauge)
             return;
 
@@ -382,7 +382,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
         fCount = 0;
         fTotalTime = (float)Skill.Skill_ContinueTime / 1000.0f;
 
-        GameObject pDummy = Global.FindChildInRecursively(transform.gameObject, "Bone_Gun_R_Shot");
+        GameObject pDummy = Global.FindChildObject(transform.gameObject, "Bone_Gun_R_Shot");
         Vector3 position = transform.position;
         if (null != pDummy)
             position = pDummy.transform.position;
@@ -395,13 +395,13 @@ public class PlayerGaugeSkill : MonoBehaviour {
             EffectBase pEffectBase = pEffe.GetComponent<EffectBase>();
             if (pEffectBase != null)
             {
-                pEffectBase.m_AttackUnit = gameObject;
+                pEffectBase.TargetCharacter = gameObject;
                 pEffectBase.m_vPosition = position;
                 // The effect is given Skill_Start_Effect as data, while Skill_Main_Effect is the
                 // prefab.
-                pEffectBase.LoadData(Skill.Skill_Start_Effect);
-                pEffectBase.m_SkillID = Skill.ID;
-                pEffectBase.CallEffect(null, Vector3.zero);
+                pEffectBase.OnStartEffect(Skill.Skill_Start_Effect);
+                pEffectBase.iSkillID = Skill.ID;
+                pEffectBase.Init(null, Vector3.zero);
             }
         }
     }
@@ -422,11 +422,11 @@ public class PlayerGaugeSkill : MonoBehaviour {
 
     void VictoriaSkill()
     {
-        PlayerActor pPlayerActor = Global.GetLocalCharacter();
+        PlayerActor pPlayerActor = Global.GetPlayerActor();
         if (null == pPlayerActor)
             return;
 
-        GameObject pDummy = Global.FindChildInRecursively(gameObject, "Bone_Gun_R_Shot");
+        GameObject pDummy = Global.FindChildObject(gameObject, "Bone_Gun_R_Shot");
         Vector3 position = transform.position;
         if (null != pDummy)
             position = pDummy.transform.position;
@@ -465,7 +465,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
 
     void EriSkill()
     {
-        PlayerActor actor = Global.GetLocalCharacter();
+        PlayerActor actor = Global.GetPlayerActor();
         if (null == actor)
             return;
 
@@ -479,7 +479,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
 
     void DragonSkill()
     {
-        PlayerActor actor = Global.GetLocalCharacter();
+        PlayerActor actor = Global.GetPlayerActor();
         if (null == actor)
             return;
 
@@ -504,7 +504,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
             return;
 
         PlayerAI pPlayerAI = tfClone.GetComponent<PlayerAI>();
-        pPlayerAI.pData = DBC_Attribute_Char.GetById(Global.Instance.CharacterClass.Char.ID);
+        pPlayerAI.pData = DBC_Attribute_Char.GetById(Global.CurrentPlayerInfo.CharacterClass.Char.ID);
         pPlayerAI.OwnerID = pPlayerActor.Base.ID;
         pPlayerAI.Init();
         // The helper lives as long as the skill, in seconds.
@@ -534,7 +534,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
         if (null == pUIGameRoot)
             return;
 
-        GameObject pWidget = Global.FindChildInRecursively(pUIGameRoot, "SpecialGauge");
+        GameObject pWidget = Global.FindChildObject(pUIGameRoot, "SpecialGauge");
         if (null == pWidget)
             return;
 
@@ -545,7 +545,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
             float fGaugePercent = Mathf.Max(0.0f, (fTotalTime - fCount) / fTotalTime);
             specialGauge.UpdateGauge(fGaugePercent);
 
-            Type_Class eClass = (Type_Class)Global.Instance.CharacterClass.Char.Class;
+            Type_Class eClass = (Type_Class)Global.CurrentPlayerInfo.CharacterClass.Char.Class;
 
 			switch (eClass)
 			{
@@ -557,7 +557,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
         }
 
         // Talk.
-        string strText = string.Format(Global.GetTextTable(Type_UIText.UI_TEXT_208), (int)(fTotalTime - fCount));
+        string strText = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_208), (int)(fTotalTime - fCount));
 
         GameObject pGBSceneGame = GameObject.Find("SceneGame");
         if (null != pGBSceneGame)

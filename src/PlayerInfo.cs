@@ -186,6 +186,8 @@ public class PlayerInfo
     public int selectStageType { get { return m_SelectStageType; } set { m_SelectStageType = value; } }
     public int selectWorldIndex { get { return m_SelectWorldIndex; } set { m_SelectWorldIndex = value; } }
     public int selectActIndex { get { return m_SelectActIndex; } set { m_SelectActIndex = value; } }
+    // Set from the start reply (RES_Start.IsGoldCastle); the boot scene then loads the gold castle map.
+    public bool isGoldStage;
     public int rank { get { return _rank; } set { _rank = value; } }
     public bool isShowedStoryStage { get { return m_bIsShowedStoryStage; } set { m_bIsShowedStoryStage = value; } }
     public bool isShowedLockZane { get { return m_bIsShowedLockZane; } set { m_bIsShowedLockZane = value; } }
@@ -232,8 +234,8 @@ public class PlayerInfo
     {
         if (clientfriendInfo != null)
         {              
-            clientfriendInfo.m_FriendList.Clear();
-            clientfriendInfo.m_InviteFriendList.Clear();
+            clientfriendInfo.FriendList.Clear();
+            clientfriendInfo.FriendSendList.Clear();
         }    
 
         if (friendPageList != null) friendPageList.Clear();
@@ -275,7 +277,7 @@ public class PlayerInfo
 
     public ClientScoreData GetScoreData(string kakaoID)
     {
-        return _clientScoreList.Find(d => d.kakaoID == kakaoID);
+        return _clientScoreList.Find(d => d.KakaoID == kakaoID);
     }
 
     /// <summary>
@@ -285,9 +287,9 @@ public class PlayerInfo
     {
         for (int i = 0; i < _clientScoreList.Count; i++)
         {
-            if (_clientScoreList[i].kakaoID == kakaoID)
+            if (_clientScoreList[i].KakaoID == kakaoID)
             {
-                _clientScoreList[i].highScore = score;
+                _clientScoreList[i].Score = score;
             }
         }
     }
@@ -319,19 +321,19 @@ public class PlayerInfo
 
     public void SetHeartSentTime(string kakaoID , int nextHeartTime , DateTime sendTime )
     {
-        if(clientfriendInfo.m_FriendList.ContainsKey(kakaoID))
+        if(clientfriendInfo.FriendList.ContainsKey(kakaoID))
         {
-            clientfriendInfo.m_FriendList[kakaoID].nextHeartFlag = nextHeartTime;
-            clientfriendInfo.m_FriendList[kakaoID].heartSentTime = sendTime;
+            clientfriendInfo.FriendList[kakaoID].nextHeartFlag = nextHeartTime;
+            clientfriendInfo.FriendList[kakaoID].SentHeartDate = sendTime;
         }
     }
 
     public void SetInvitedTime(string kakaoID, int nextIviteTime, DateTime invitedTime)
     {
-        if (clientfriendInfo.m_InviteFriendList.ContainsKey(kakaoID))
+        if (clientfriendInfo.FriendSendList.ContainsKey(kakaoID))
         {
-            clientfriendInfo.m_InviteFriendList[kakaoID].nextInviteFlag = nextIviteTime;
-            clientfriendInfo.m_InviteFriendList[kakaoID].invitedTime = invitedTime;
+            clientfriendInfo.FriendSendList[kakaoID].nextHeartFlag = nextIviteTime;
+            clientfriendInfo.FriendSendList[kakaoID].SentHeartDate = invitedTime;
         }
     }
 
@@ -349,7 +351,7 @@ public class PlayerInfo
 
         if (data != null)
         {
-            return data.userName;
+            return data.NickName;
         }
 
         return string.Empty;
@@ -360,13 +362,13 @@ public class PlayerInfo
     {
         for (int i = 0; i < list.Count; i++)
         {
-            ClientFriendData clientFriend = GetClientFriendData(list[i].kakaoID);
+            ClientFriendData clientFriend = GetClientFriendData(list[i].KakaoID);
 
             if (clientFriend == null)
                 continue;
         }
 
-        GamePlayerListManager.Instance.updateTeamMateBase();
+        GamePlayerListManager.Instance.UpdateFriendRankData();
     }
 
     /// <summary>
@@ -388,7 +390,7 @@ public class PlayerInfo
     {
         ClientFriendData data = null;
 
-        if (!clientfriendInfo.m_FriendList.TryGetValue(kakaoFriendID, out data ))
+        if (!clientfriendInfo.FriendList.TryGetValue(kakaoFriendID, out data ))
         {
             return null;
         }
@@ -400,7 +402,7 @@ public class PlayerInfo
     {
         ClientFriendData data = null;
 
-        if (!clientfriendInfo.m_BestFriendList.TryGetValue(kakaoFriendID, out data))
+        if (!clientfriendInfo.FriendFromList.TryGetValue(kakaoFriendID, out data))
         {
             return null;
         }
@@ -412,7 +414,7 @@ public class PlayerInfo
     {
         ClientFriendData data = null;
 
-        if (!clientfriendInfo.m_InviteFriendList.TryGetValue(kakaoFriendID, out data))
+        if (!clientfriendInfo.FriendSendList.TryGetValue(kakaoFriendID, out data))
         {
             return null;
         }
@@ -461,7 +463,7 @@ public class PlayerInfo
 
             if (data != null)
             {
-                if (data._charData.Class == typeClass)
+                if (data.CharacterData.Class == typeClass)
                 {
                     return data;
                 }
@@ -498,17 +500,17 @@ public class PlayerInfo
 
     public ClientPetData GetClientPetDataIndex(int index)
     {
-        return _clientPetList.Find(d => d.SlotIndex == index);
+        return _clientPetList.Find(d => d.WarehouseSlotIndex == index);
     }
 
     public ClientCharacterData GetClientCharacterDataID(int id)
     {
-        return _clientCharactorList.Find(d => d._charData.ID == id);        
+        return _clientCharactorList.Find(d => d.CharacterData.ID == id);        
     }
 
     public ClientPetData GetPetStoreDataID(int id)
     {
-        return _clientPetList.Find(d => d._petData.ID == id);
+        return _clientPetList.Find(d => d.Data.ID == id);
     }
 
     /// <summary>
@@ -518,17 +520,17 @@ public class PlayerInfo
     /// </summary>
     public bool isContainSymbol(ClientArtifactData symbol)
     {
-        if (symbol.symbolData == null)
+        if (symbol.ArtifactData == null)
         {
             return false;
         }
 
         // This reads symbolData.Count, the owned quantity, not a list length.
-        int count = symbol.symbolData.Count;
+        int count = symbol.ArtifactData.Count;
 
         for (int i = 0; i < artifact.SlotList.Count; i++)
         {
-            if (artifact.SlotList[i].ArtifactID == symbol.baseArtifact.ID)
+            if (artifact.SlotList[i].ArtifactID == symbol.ArtifactAttribute.ID)
             {
                 count--;
             }
@@ -561,7 +563,7 @@ public class PlayerInfo
 
     public ClientArtifactData GetClientArtifactData(int id)
     {
-        return clientArtifactList.Find(d => d.baseArtifact.ID == id);
+        return clientArtifactList.Find(d => d.ArtifactAttribute.ID == id);
     }
 
     public Protocol.ArtifactData GetArtifactData(int id)
@@ -578,9 +580,9 @@ public class PlayerInfo
     {
         ClientCharacterData clichar = GetCurrentCharacter();
 
-        if (clichar != null && clichar.charInfo != null)
+        if (clichar != null && clichar.PacketCharacterData != null)
         {
-            return GetClientWeaponData(clichar.charInfo.EquipWeaponDetail);
+            return GetClientWeaponData(clichar.PacketCharacterData.EquipWeaponDetail);
         }
 
         return null;
@@ -595,7 +597,7 @@ public class PlayerInfo
 
         if (clichar != null)
         {
-            return clichar.charInfo.EquipWeaponDetail;
+            return clichar.PacketCharacterData.EquipWeaponDetail;
         }
 
         return 0;
@@ -603,12 +605,12 @@ public class PlayerInfo
 
     public ClientWeaponData GetClientWeaponData(ulong id)
     {
-        return _clientWeaponList.Find(d => d._weapon.UID == id);
+        return _clientWeaponList.Find(d => d.ServerSideData.UID == id);
     }
 
     public ClientWeaponData GetClientWeaponDataClass(int index)
     {
-        return m_WeaponBasedOnClassList.Find(d => d.m_Index == index);
+        return m_WeaponBasedOnClassList.Find(d => d.DataIndex == index);
     }
 
     /// <summary>
@@ -620,7 +622,7 @@ public class PlayerInfo
 
         if (baseWeapon != null)
         {
-            ClientWeaponData data = _clientWeaponList.Find(d => d.baseWeapon.WeaponSort == baseWeapon.WeaponSort && d.baseWeapon.Grade > baseWeapon.Grade);
+            ClientWeaponData data = _clientWeaponList.Find(d => d.ClientSideData.WeaponSort == baseWeapon.WeaponSort && d.ClientSideData.Grade > baseWeapon.Grade);
 
             if (data != null)
             {
@@ -645,9 +647,9 @@ public class PlayerInfo
         if (weaponData != null)
         {
             ClientWeaponData clientData = new ClientWeaponData();
-            clientData.isNew = true;
-            clientData.baseWeapon = weaponData;
-            clientData._weapon = data;
+            clientData.ChildParsed = true;
+            clientData.ClientSideData = weaponData;
+            clientData.ServerSideData = data;
             _clientWeaponList.Add(clientData);
         }
     }
@@ -659,47 +661,47 @@ public class PlayerInfo
 
     public MessagePageInfo GetMessagePageData(int index)
     {
-        return this.messageInvenPageInfo.Find(d => d.pageIndex == index);
+        return this.messageInvenPageInfo.Find(d => d.PageIndex == index);
     }
 
     public FriendPageInfo GetFriendPageData(int index)
     {
-        return this.friendPageList.Find(d => d.pageIndex == index);
+        return this.friendPageList.Find(d => d.PageIndex == index);
     }
 
     public InviteFriendPageInfo GetInviteFriendPageData(int index)
     {
-        return this.InviteFriendPageList.Find(d => d.pageIndex == index);
+        return this.InviteFriendPageList.Find(d => d.PageIndex == index);
     }
 
     public ArtifactInvenPageInfo GetSymbolInvenPageData(int index)
     {
-        return this.artifactInvenPageList.Find(d => d.pageIndex == index);
+        return this.artifactInvenPageList.Find(d => d.Index == index);
     }
 
     public WeaponInvenPageInfo GetWeaponInvenPageData(int index)
     {
-        return weaponInvenPageList.Find(d => d.pageIndex == index);
+        return weaponInvenPageList.Find(d => d.Page == index);
     }
 
     public ClientStoreItemData GetGoldStoreData(int index)
     {
-        return this._clientGoldStoreList.Find(d => d.index == index);
+        return this._clientGoldStoreList.Find(d => d.DataIndex == index);
     }
 
     public ClientStoreItemData GetHeartStoreData(int index)
     {
-        return this._clientHeartStoreList.Find(d => d.index == index);
+        return this._clientHeartStoreList.Find(d => d.DataIndex == index);
     }
 
     public ClientStoreItemData GetRubyStoreData(int index)
     {
-        return this._clientRubyStoreList.Find(d => d.index == index);
+        return this._clientRubyStoreList.Find(d => d.DataIndex == index);
     }
 
     public ClientStoreItemData GetRubyGiftStoreData(int index)
     {
-        return this._clientRubyGiftStoreList.Find(d => d.index == index);
+        return this._clientRubyGiftStoreList.Find(d => d.DataIndex == index);
     }
 
     public int GetGoldStoreCount()
@@ -740,7 +742,7 @@ public class PlayerInfo
     {
         for (int i = 0; i < m_WeaponBasedOnClassList.Count; i++)
         {
-            if(m_WeaponBasedOnClassList[i]._weapon != null)
+            if(m_WeaponBasedOnClassList[i].ServerSideData != null)
             {
                 return true;
             }
@@ -822,7 +824,7 @@ public class PlayerInfo
 
             if (data != null)
             {
-                if (data.StageTableName == (int)Type_StageTable.Story)
+                if (data.StageTableName == (int)Type_SpawnScript.NPC_Spawn_Story)
                 {
                     clearStarSum += CalculateStarScore(playerSTageList[i].Score, data.PerfectScore);
                 }
@@ -930,7 +932,7 @@ public class PlayerInfo
 
         for (int i = 0; i < _clientWeaponList.Count; i++)
         {
-            if (_clientWeaponList[i].baseWeapon.Grade >= grade)
+            if (_clientWeaponList[i].ClientSideData.Grade >= grade)
             {
                 count++;
             }
@@ -989,7 +991,7 @@ public class PlayerInfo
     {
         if (Global.isNameChanged)
         {
-            Global.g_PID.nickName = Global.g_PID.user.NickName;           
+            Global.CurrentPlayerInfo.nickName = Global.CurrentPlayerInfo.user.NickName;           
         }
     }
 
@@ -997,7 +999,7 @@ public class PlayerInfo
     {
         for (int i = 0; i < clientCharactorList.Count; i++)
         {
-            _clientCharactorList[i].m_IsClear = true;;
+            _clientCharactorList[i].ChildParsed = true;;
         }
     }
 
@@ -1013,13 +1015,13 @@ public class PlayerInfo
 
             if (data != null)
             {
-                int curModeIDIndex = clientCharactorList.FindIndex(d => d._charData.Class == data.Class);
+                int curModeIDIndex = clientCharactorList.FindIndex(d => d.CharacterData.Class == data.Class);
                 
                 if (curModeIDIndex != -1)
                 {
-                    _clientCharactorList[curModeIDIndex]._charData = data;
-                    _clientCharactorList[curModeIDIndex].charInfo = element.Value;
-                    _clientCharactorList[curModeIDIndex].m_IsClear = true;
+                    _clientCharactorList[curModeIDIndex].CharacterData = data;
+                    _clientCharactorList[curModeIDIndex].PacketCharacterData = element.Value;
+                    _clientCharactorList[curModeIDIndex].ChildParsed = true;
                 }
             }
         }
@@ -1058,12 +1060,12 @@ public class PlayerInfo
 
             if (charData != null)
             {
-                if(charData.charInfo != null)
+                if(charData.PacketCharacterData != null)
                 {
-                    ClientWeaponData weaponClient = Global.g_PID.GetClientWeaponData(charData.charInfo.EquipWeaponDetail);
+                    ClientWeaponData weaponClient = Global.CurrentPlayerInfo.GetClientWeaponData(charData.PacketCharacterData.EquipWeaponDetail);
                     if (weaponClient != null)
                     {
-                        m_FriendWeaponID = weaponClient.baseWeapon.ID;
+                        m_FriendWeaponID = weaponClient.ClientSideData.ID;
                     }
                 }
             }
@@ -1076,22 +1078,22 @@ public class PlayerInfo
         // Only slots with charInfo set count as owned; placeholder slots have it null.
         for (int i = 0; i < clientCharactorList.Count; i++)
         {
-            if (clientCharactorList[i].charInfo != null)
+            if (clientCharactorList[i].PacketCharacterData != null)
             {
-                if (maxLevel < clientCharactorList[i]._charData.Level)
+                if (maxLevel < clientCharactorList[i].CharacterData.Level)
                 {
-                    maxLevel = clientCharactorList[i]._charData.Level;
+                    maxLevel = clientCharactorList[i].CharacterData.Level;
                 }
             }
         }
 
         for (int i = 0; i < clientCharactorList.Count; i++)
         {
-            if (clientCharactorList[i].charInfo != null)
+            if (clientCharactorList[i].PacketCharacterData != null)
             {
-                if (maxLevel == clientCharactorList[i]._charData.Level)
+                if (maxLevel == clientCharactorList[i].CharacterData.Level)
                 {
-                    mainList.Add(clientCharactorList[i]._charData.ID);
+                    mainList.Add(clientCharactorList[i].CharacterData.ID);
                 }
             }
         }
@@ -1103,12 +1105,12 @@ public class PlayerInfo
             ClientCharacterData charLevelData = GetClientCharacterDataID(m_FriendEquipCharLevel);
             if (charLevelData != null)
             {
-                if (charLevelData.charInfo != null)
+                if (charLevelData.PacketCharacterData != null)
                 {
-                    ClientWeaponData weaponClient = Global.g_PID.GetClientWeaponData(charLevelData.charInfo.EquipWeaponDetail);
+                    ClientWeaponData weaponClient = Global.CurrentPlayerInfo.GetClientWeaponData(charLevelData.PacketCharacterData.EquipWeaponDetail);
                     if (weaponClient != null)
                     {
-                        m_FriendWeaponLevel = weaponClient.baseWeapon.ID;
+                        m_FriendWeaponLevel = weaponClient.ClientSideData.ID;
                     }
                 }
             }
@@ -1166,8 +1168,8 @@ public class PlayerInfo
                 if (charData != null)
                 {
                     ClientCharacterData clientData = new ClientCharacterData();
-                    clientData._charData = charData;
-                    clientData.charInfo = null;
+                    clientData.CharacterData = charData;
+                    clientData.PacketCharacterData = null;
                     clientData.SlotIndex = slideCount;
                     slideCount++;
                     clientCharactorList.Add(clientData);
@@ -1182,7 +1184,7 @@ public class PlayerInfo
     {
         for (int i = 0; i < clientPetList.Count; i++)
         {
-            _clientPetList[i].m_IsClear = true;
+            _clientPetList[i].ParsePetBranch = true;
         }
     }
 
@@ -1197,13 +1199,13 @@ public class PlayerInfo
 
             if (data != null)
             {
-                int curModeIDIndex = this._clientPetList.FindIndex(d => d._petData.Class == data.Class);
+                int curModeIDIndex = this._clientPetList.FindIndex(d => d.Data.Class == data.Class);
 
                 if (curModeIDIndex != -1)
                 {
-                    _clientPetList[curModeIDIndex]._petData = data;
-                    _clientPetList[curModeIDIndex].petInfo = element.Value;
-                    _clientPetList[curModeIDIndex].m_IsClear = true;
+                    _clientPetList[curModeIDIndex].Data = data;
+                    _clientPetList[curModeIDIndex].PacketPetData = element.Value;
+                    _clientPetList[curModeIDIndex].ParsePetBranch = true;
                 }
             }
         }
@@ -1232,7 +1234,7 @@ public class PlayerInfo
     {
         _clientPetList.Clear();
 
-        Global.g_gameStartPlayerInfo.PetData = DBC_Attribute_Pet.GetById(pet.EquipPetID);
+        Global.CurrentPlayerAttribute.PetData = DBC_Attribute_Pet.GetById(pet.EquipPetID);
 
         int slideCount = 0;
 
@@ -1247,9 +1249,9 @@ public class PlayerInfo
                 if (petData != null)
                 {
                     ClientPetData clientData = new ClientPetData();
-                    clientData._petData = petData;
-                    clientData.petInfo = null;
-                    clientData.SlotIndex = slideCount;
+                    clientData.Data = petData;
+                    clientData.PacketPetData = null;
+                    clientData.WarehouseSlotIndex = slideCount;
                     slideCount++;
                     _clientPetList.Add(clientData);
                 }
@@ -1264,7 +1266,7 @@ public class PlayerInfo
     public void SortingArtifactList(List<ClientArtifactData> com)
     {
         com.Sort(delegate(ClientArtifactData com1, ClientArtifactData com2) {
-            return com2.baseArtifact.Grade.CompareTo(com1.baseArtifact.Grade);
+            return com2.ArtifactAttribute.Grade.CompareTo(com1.ArtifactAttribute.Grade);
         });
     }
 
@@ -1286,8 +1288,8 @@ public class PlayerInfo
                 if (baseArtifact != null)
                 {
                     ClientArtifactData clientData = new ClientArtifactData();
-                    clientData.baseArtifact = baseArtifact;
-                    clientData.symbolData = artifact.ArtifactDataList[i];
+                    clientData.ArtifactAttribute = baseArtifact;
+                    clientData.ArtifactData = artifact.ArtifactDataList[i];
                     clientArtifactList.Add(clientData);
                 }
             }
@@ -1305,13 +1307,13 @@ public class PlayerInfo
         for (int i = 0; i < baseArtifactList.Count; i++)
         {
             // Skips table artifacts already present as owned, so each artifact ID appears once.
-            int dataIdx = clientArtifactList.FindIndex(d => d.baseArtifact.ID == baseArtifactList[i].ID);
+            int dataIdx = clientArtifactList.FindIndex(d => d.ArtifactAttribute.ID == baseArtifactList[i].ID);
 
             if (dataIdx == -1)
             {
                 ClientArtifactData clientData = new ClientArtifactData();
-                clientData.baseArtifact = baseArtifactList[i];
-                clientData.symbolData = null;
+                clientData.ArtifactAttribute = baseArtifactList[i];
+                clientData.ArtifactData = null;
                 clientArtifactList.Add(clientData);
             }
         }
@@ -1402,7 +1404,7 @@ public class PlayerInfo
     public void UpdateWeaponClass(int classChar)
     {
         m_WeaponBasedOnClassList.Clear();
-        m_WeaponBasedOnClassList = _clientWeaponList.FindAll(d => d.baseWeapon.UsageClass == classChar);
+        m_WeaponBasedOnClassList = _clientWeaponList.FindAll(d => d.ClientSideData.UsageClass == classChar);
 
         if (m_WeaponBasedOnClassList.Count > 1)
         {
@@ -1420,7 +1422,7 @@ public class PlayerInfo
     public void SortingWeapon(List<ClientWeaponData> com)
     {
         com.Sort(delegate(ClientWeaponData com1, ClientWeaponData com2) {
-            return com1.baseWeapon.RankType.CompareTo(com2.baseWeapon.RankType);
+            return com1.ClientSideData.RankType.CompareTo(com2.ClientSideData.RankType);
         });
     }
 
@@ -1437,8 +1439,8 @@ public class PlayerInfo
             if (data != null)
             {
                 ClientWeaponData clientData = new ClientWeaponData();
-                clientData.baseWeapon = data;
-                clientData._weapon = weapon.WeaponDetailList[i];
+                clientData.ClientSideData = data;
+                clientData.ServerSideData = weapon.WeaponDetailList[i];
                 _clientWeaponList.Add(clientData);
             }
         }
@@ -1460,7 +1462,7 @@ public class PlayerInfo
             messageList.RemoveAt(DeleteMailIdx);
         }
 
-        Global.g_PID.messageCount = messageList.Count;
+        Global.CurrentPlayerInfo.messageCount = messageList.Count;
     }
 
     public void SetMailList()
@@ -1493,7 +1495,7 @@ public class PlayerInfo
 
                 if (pageInfo != null)
                 {
-                    pageInfo.pageIndex = pagecount;
+                    pageInfo.Index = pagecount;
                     artifactInvenPageList.Add(pageInfo);
                     pagecount++;
                 }
@@ -1501,7 +1503,7 @@ public class PlayerInfo
 
             if (pageInfo != null)
             {
-                pageInfo.symbolID.Add(clientArtifactList[i].baseArtifact.ID);
+                pageInfo.Items.Add(clientArtifactList[i].ArtifactAttribute.ID);
             }
 
             datacount++;
@@ -1532,7 +1534,7 @@ public class PlayerInfo
 
                 if (pageInfo != null)
                 {
-                    pageInfo.pageIndex = pageCount;
+                    pageInfo.Page = pageCount;
                     weaponInvenPageList.Add(pageInfo);
                     pageCount++;
                 }
@@ -1540,7 +1542,7 @@ public class PlayerInfo
 
             if (pageInfo != null)
             {
-                pageInfo.weaponID.Add(m_WeaponBasedOnClassList[i]._weapon.UID);
+                pageInfo.List.Add(m_WeaponBasedOnClassList[i].ServerSideData.UID);
             }
 
             dataCount++;
@@ -1561,7 +1563,7 @@ public class PlayerInfo
 
         FriendPageInfo pageInfo = null;
 
-        foreach (var element in clientfriendInfo.m_FriendList)
+        foreach (var element in clientfriendInfo.FriendList)
         {
             int remainCout = friendDataCount % maxCount;
 
@@ -1571,7 +1573,7 @@ public class PlayerInfo
 
                 if (pageInfo != null)
                 {
-                    pageInfo.pageIndex = friendPageCount;
+                    pageInfo.PageIndex = friendPageCount;
                     _friendPageList.Add(pageInfo);
                     friendPageCount++;
                 }
@@ -1579,7 +1581,7 @@ public class PlayerInfo
 
             if(pageInfo != null)
             {
-                pageInfo.id.Add(element.Value.id);
+                pageInfo.SendIDver.Add(element.Value.KakaoID);
             }
             
             friendDataCount++;
@@ -1600,7 +1602,7 @@ public class PlayerInfo
 
         InviteFriendPageInfo pageInfo = null;
 
-        foreach (var element in clientfriendInfo.m_InviteFriendList)
+        foreach (var element in clientfriendInfo.FriendSendList)
         {
             int remainCout = friendDataCount % maxCount;
 
@@ -1610,7 +1612,7 @@ public class PlayerInfo
 
                 if (pageInfo != null)
                 {
-                    pageInfo.pageIndex = friendPageCount;
+                    pageInfo.PageIndex = friendPageCount;
                     _InviteFriendPageList.Add(pageInfo);
                     friendPageCount++;
                 }
@@ -1618,7 +1620,7 @@ public class PlayerInfo
 
             if (pageInfo != null)
             {
-                pageInfo.id.Add(element.Value.id);
+                pageInfo.SendIDver.Add(element.Value.KakaoID);
             }
 
             friendDataCount++;
@@ -1651,7 +1653,7 @@ public class PlayerInfo
 
                     if (pageInfo != null)
                     {
-                        pageInfo.pageIndex = pagecount;
+                        pageInfo.PageIndex = pagecount;
                         messageInvenPageInfo.Add(pageInfo);
                         pagecount++;
                     }
@@ -1659,7 +1661,7 @@ public class PlayerInfo
 
                 if (pageInfo != null)
                 {
-                    pageInfo.id.Add(messageList[i].Id);
+                    pageInfo.RevicedIDver.Add(messageList[i].Id);
                 }
 
                 datacount++;
@@ -1679,18 +1681,18 @@ public class PlayerInfo
         _clientRubyStoreList.Clear();
         _clientRubyGiftStoreList.Clear();
 
-        for (int i = 0; i < Global.g_PID.goldStoreItemIDList.Count; i++)
+        for (int i = 0; i < Global.CurrentPlayerInfo.goldStoreItemIDList.Count; i++)
         {
-            int storeItemData = Global.g_PID.goldStoreItemIDList[i];
+            int storeItemData = Global.CurrentPlayerInfo.goldStoreItemIDList[i];
 
             DBC_Store_List storeItem = DBC_Store_List.GetById(storeItemData);
 
             if (storeItem != null)
             {
-                if (storeItem.SurpriseFlag == false && (storeItem.OS == (int)eOS.AND))
+                if (storeItem.SurpriseFlag == false && (storeItem.OS == (int)Type_OS.AOS))
                 {
                     ClientStoreItemData clientStore = new ClientStoreItemData();
-                    clientStore.storeItemData = storeItem;
+                    clientStore.StoreData = storeItem;
 
                     switch ((Type_StoreTab)storeItem.Tab)
                     {
@@ -1713,22 +1715,22 @@ public class PlayerInfo
         
         for (int i = 0; i < _clientGoldStoreList.Count; i++)
         {
-            _clientGoldStoreList[i].index = i;
+            _clientGoldStoreList[i].DataIndex = i;
         }
 
         for (int i = 0; i < _clientHeartStoreList.Count; i++)
         {
-            _clientHeartStoreList[i].index = i;
+            _clientHeartStoreList[i].DataIndex = i;
         }
 
         for (int i = 0; i < _clientRubyStoreList.Count; i++)
         {
-            _clientRubyStoreList[i].index = i;
+            _clientRubyStoreList[i].DataIndex = i;
         }
 
         for (int i = 0; i < _clientRubyGiftStoreList.Count; i++)
         {
-            _clientRubyGiftStoreList[i].index = i;
+            _clientRubyGiftStoreList[i].DataIndex = i;
         }
     }
 
@@ -1742,7 +1744,7 @@ public class PlayerInfo
 
         UpdatePet();
 
-        SceneLobby scene = Global.GetSceneLobby();
+        SceneLobby scene = Global.FindLobbyScene();
 
         if (scene != null)
         {
@@ -1778,22 +1780,22 @@ public class PlayerInfo
         switch(rewardType)
         {
             case Type_StoreItem.Friend_Help:
-                Global.g_PID.user.ItemCount_CallFriend = count;
+                Global.CurrentPlayerInfo.user.ItemCount_CallFriend = count;
                 break;
             case Type_StoreItem.HP_UP:
-                Global.g_PID.user.ItemCount_HP = count;
+                Global.CurrentPlayerInfo.user.ItemCount_HP = count;
                 break;
             case Type_StoreItem.Chance_UP:
-                Global.g_PID.user.ItemCount_FenceUp = count;
+                Global.CurrentPlayerInfo.user.ItemCount_FenceUp = count;
                 break;
             case Type_StoreItem.Special_UP:
-                Global.g_PID.user.ItemCount_Special = count;
+                Global.CurrentPlayerInfo.user.ItemCount_Special = count;
                 break;
             case Type_StoreItem.Magnet:
-                Global.g_PID.user.ItemCount_Magnetic = count;
+                Global.CurrentPlayerInfo.user.ItemCount_Magnetic = count;
                 break;
             case Type_StoreItem.Flare:
-                Global.g_PID.user.ItemCount_Flare = count;
+                Global.CurrentPlayerInfo.user.ItemCount_Flare = count;
                 break;
         }
     }
@@ -1804,19 +1806,19 @@ public class PlayerInfo
     /// </summary>
     public void AcceptGold(int count)
     {
-        Global.g_PID.user.Gold = count;
+        Global.CurrentPlayerInfo.user.Gold = count;
         GameManager.Instance.Refresh();
     }
 
     public void AcceptCrystal(int count)
     {
-        Global.g_PID.user.Crystal = count;
+        Global.CurrentPlayerInfo.user.Crystal = count;
         GameManager.Instance.Refresh();
     }
 
     public void AcceptHeart(int count) 
     {
-        Global.g_PID.user.Heart = count;
+        Global.CurrentPlayerInfo.user.Heart = count;
         GameManager.Instance.Refresh();
     }
 
@@ -1824,14 +1826,14 @@ public class PlayerInfo
 
     public void AcceptOopsPoint(int count)
     {
-        Global.g_PID.user.OopsPoint = count;
+        Global.CurrentPlayerInfo.user.OopsPoint = count;
     }
 
     //룬뽑기
     public void AcceptRune_Lottery(int count)
     {
-        Global.g_PID.user.RuneTicket = count;
-        SceneLobby scene = Global.GetSceneLobby();
+        Global.CurrentPlayerInfo.user.RuneTicket = count;
+        SceneLobby scene = Global.FindLobbyScene();
 
         if (scene != null)
         {
@@ -1845,13 +1847,13 @@ public class PlayerInfo
     //일반유물소환
     public void AcceptNormal_Artifact_Summon(int count)
     {
-        Global.g_PID.user.NormalArtifactTicket = count;
+        Global.CurrentPlayerInfo.user.NormalArtifactTicket = count;
     }
 
     //희귀유물소환
     public void AcceptRare_Artifact_Summon(int count)
     {
-        Global.g_PID.user.RareArtifactTicket = count;
+        Global.CurrentPlayerInfo.user.RareArtifactTicket = count;
     }
 
     //룬
@@ -1860,11 +1862,11 @@ public class PlayerInfo
         // Stores how many red runes this reward added, taken as the new total minus the old total.
         // It has to run before user.RedRune is overwritten, or the difference would always be 0.
         // Example: 5 held, server sends 8, so recvRuneCount becomes 3.
-        Global.g_PID.recvRuneCount = count - Global.g_PID.user.RedRune;
+        Global.CurrentPlayerInfo.recvRuneCount = count - Global.CurrentPlayerInfo.user.RedRune;
 
-        Global.g_PID.user.RedRune = count;
+        Global.CurrentPlayerInfo.user.RedRune = count;
 
-        SceneLobby scene = Global.GetSceneLobby();
+        SceneLobby scene = Global.FindLobbyScene();
 
         if (scene != null)
         {
@@ -1877,11 +1879,11 @@ public class PlayerInfo
     {
         // Same delta rule as red runes: this must come before GreenRune is overwritten. The delta
         // lands in greenstone.
-        Global.g_PID.greenstone = count - Global.g_PID.user.GreenRune;
+        Global.CurrentPlayerInfo.greenstone = count - Global.CurrentPlayerInfo.user.GreenRune;
 
-        Global.g_PID.user.GreenRune = count;
+        Global.CurrentPlayerInfo.user.GreenRune = count;
 
-        SceneLobby scene = Global.GetSceneLobby();
+        SceneLobby scene = Global.FindLobbyScene();
 
         if (scene != null)
         {
@@ -1894,11 +1896,11 @@ public class PlayerInfo
     {
         // Delta must be taken before BlueRune is overwritten. Example: 2 held, 6 received, so
         // bluestone becomes 4.
-        Global.g_PID.bluestone = count - Global.g_PID.user.BlueRune;
+        Global.CurrentPlayerInfo.bluestone = count - Global.CurrentPlayerInfo.user.BlueRune;
 
-        Global.g_PID.user.BlueRune = count;
+        Global.CurrentPlayerInfo.user.BlueRune = count;
 
-        SceneLobby scene = Global.GetSceneLobby();
+        SceneLobby scene = Global.FindLobbyScene();
 
         if (scene != null)
         {
@@ -1910,11 +1912,11 @@ public class PlayerInfo
     public void AcceptRune_Grey(int count)
     {
         // Delta must be taken before GreyRune is overwritten; the result lands in greystone.
-        Global.g_PID.greystone = count - Global.g_PID.user.GreyRune;
+        Global.CurrentPlayerInfo.greystone = count - Global.CurrentPlayerInfo.user.GreyRune;
 
-        Global.g_PID.user.GreyRune = count;
+        Global.CurrentPlayerInfo.user.GreyRune = count;
 
-        SceneLobby scene = Global.GetSceneLobby();
+        SceneLobby scene = Global.FindLobbyScene();
 
         if (scene != null)
         {
@@ -1926,11 +1928,11 @@ public class PlayerInfo
     public void AcceptRune_Purple(int count)
     {
         // Delta must be taken before PurpleRune is overwritten; the result lands in purplestone.
-        Global.g_PID.purplestone = count - Global.g_PID.user.PurpleRune;
+        Global.CurrentPlayerInfo.purplestone = count - Global.CurrentPlayerInfo.user.PurpleRune;
 
-        Global.g_PID.user.PurpleRune = count;
+        Global.CurrentPlayerInfo.user.PurpleRune = count;
 
-        SceneLobby scene = Global.GetSceneLobby();
+        SceneLobby scene = Global.FindLobbyScene();
 
         if (scene != null)
         {
@@ -1942,11 +1944,11 @@ public class PlayerInfo
     public void AcceptRune_Gold(int count)
     {
         // Delta must be taken before GoldRune is overwritten; the result lands in goldstone.
-        Global.g_PID.goldstone = count - Global.g_PID.user.GoldRune;
+        Global.CurrentPlayerInfo.goldstone = count - Global.CurrentPlayerInfo.user.GoldRune;
 
-        Global.g_PID.user.GoldRune = count;
+        Global.CurrentPlayerInfo.user.GoldRune = count;
 
-        SceneLobby scene = Global.GetSceneLobby();
+        SceneLobby scene = Global.FindLobbyScene();
 
         if (scene != null)
         {
@@ -1963,17 +1965,17 @@ public class PlayerInfo
 
     public void AcceptNormal_Weapon_Summon(int count)
     {
-        Global.g_PID.user.NormalWeaponTicket = count;
+        Global.CurrentPlayerInfo.user.NormalWeaponTicket = count;
     }
 
     public void AcceptRare_Weapon_Summon(int count)
     {
-        Global.g_PID.user.RareWeaponTicket = count;
+        Global.CurrentPlayerInfo.user.RareWeaponTicket = count;
     }
 
     public void AcceptCallFriend(int count)
     {
-        Global.g_PID.user.Crystal = count;
+        Global.CurrentPlayerInfo.user.Crystal = count;
     }
 
     public int GetRedStone(DBC_Item item)
@@ -1981,22 +1983,22 @@ public class PlayerInfo
         switch ((Type_Item)item.Item_Type)
         {
             case Type_Item.Rune_Red:
-                return Global.g_PID.user.RedRune;
+                return Global.CurrentPlayerInfo.user.RedRune;
 
             case Type_Item.Rune_Green:
-                return Global.g_PID.user.GreenRune;
+                return Global.CurrentPlayerInfo.user.GreenRune;
 
             case Type_Item.Rune_Blue:
-	            return Global.g_PID.user.BlueRune;
+	            return Global.CurrentPlayerInfo.user.BlueRune;
 
             case Type_Item.Rune_Grey:
-	            return Global.g_PID.user.GreyRune;
+	            return Global.CurrentPlayerInfo.user.GreyRune;
 
             case Type_Item.Rune_Purple:
-	            return Global.g_PID.user.PurpleRune;
+	            return Global.CurrentPlayerInfo.user.PurpleRune;
 
             case Type_Item.Rune_Gold:
-                return Global.g_PID.user.GoldRune;
+                return Global.CurrentPlayerInfo.user.GoldRune;
 
             default:
                 return 0;
@@ -2043,7 +2045,7 @@ public class PlayerInfo
 
     public void InitStoryStage()
     {
-        int worldID = (int)Type_StageTable.Story;
+        int worldID = (int)Type_SpawnScript.NPC_Spawn_Story;
 
         DBC_Attribute_World worldData = DBC_Attribute_World.First(d => d.SpawnTableType == worldID);
 
@@ -2059,12 +2061,12 @@ public class PlayerInfo
     /// </summary>
     public bool GetisStroyStage()
     {
-        int cheatStage = (int)(Type_StageTable.Story);
+        int cheatStage = (int)(Type_SpawnScript.NPC_Spawn_Story);
         DBC_Attribute_Stage curLevelTable = DBC_Attribute_Stage.First(d => (d.StageTableName == cheatStage) && (d.Map_Level == 1));
 
         if (curLevelTable != null)
         {
-            if (playerSTageList.Count == 0 && !GameDataSerializeManager.HasSavedGameData(Type_Tutorial.Tuto_Vanhelsing.ToString(), false) && Global.g_PID.selectStageID == curLevelTable.ID)
+            if (playerSTageList.Count == 0 && !GameDataSerializeManager.HasSavedGameData(Type_Tutorial.Tuto_Vanhelsing.ToString(), false) && Global.CurrentPlayerInfo.selectStageID == curLevelTable.ID)
             {
                 return true;
             }

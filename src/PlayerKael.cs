@@ -92,7 +92,7 @@ public class PlayerKael : PlayerActor {
 
 				if( null != aa )
 				{
-					if( aa.isDie() || aa.attack_count <= 0 || !aa.isAttackEnabled )
+					if( aa.IsDead() || aa.attack_count <= 0 || !aa.isAttackEnabled )
 						AutoTarget = null;
 				}
 				else
@@ -101,7 +101,7 @@ public class PlayerKael : PlayerActor {
 
 					if( null != ba )
 					{
-						if( ba.IsEnd || ba.CurHP <= 0 || !ba.IsTransparentAttack )
+						if( ba.IsEnd || ba.Boss_HP <= 0 || !ba.IsTransparentAttack )
 							AutoTarget = null;
 					}
 				}
@@ -193,7 +193,7 @@ public class PlayerKael : PlayerActor {
 
 				if( null != ga )
 				{
-					if( ga.attack_count <= 0 || ga.enabled == false || ga.isDie() || ga.isAttackEnabled == false )
+					if( ga.attack_count <= 0 || ga.enabled == false || ga.IsDead() || ga.isAttackEnabled == false )
 					{
 						autoTarget = null;
 						return;
@@ -242,7 +242,7 @@ public class PlayerKael : PlayerActor {
 
 				if( null != ba )
 				{
-					if( ba.CurHP <= 0 || !ba.IsTransparentAttack )
+					if( ba.Boss_HP <= 0 || !ba.IsTransparentAttack )
 					{
 						autoTarget = null;
 						return;
@@ -291,7 +291,7 @@ public class PlayerKael : PlayerActor {
 		}
 	}
 
-	public override bool OnGestureTab(Vector3 pickPos, GameObject pickObj)
+	public override bool Attack(Vector3 pickPos, GameObject pickObj)
 	{
 		if( null != pickObj )
 		{
@@ -324,7 +324,7 @@ public class PlayerKael : PlayerActor {
 
 				if( null != boss )
 				{
-					if( boss.CurHP <= 0 )
+					if( boss.Boss_HP <= 0 )
 					{
 						pickObj = null;
 					}
@@ -338,7 +338,7 @@ public class PlayerKael : PlayerActor {
 		}
 
 		// The stun counter only advances on taps the base class accepted.
-		if( !base.OnGestureTab(pickPos, pickObj) ) return false;
+		if( !base.Attack(pickPos, pickObj) ) return false;
 
 		temp_bullet_count++;
 
@@ -525,7 +525,7 @@ public class PlayerKael : PlayerActor {
 
 	void SpecialShotEvent(AnimEvents e)
 	{
-		GameObject weaponFirePos = Global.FindChildDFS( this.gameObject, "Bone_Gun_R_Shot");
+		GameObject weaponFirePos = Global.FindChildObject( this.gameObject, "Bone_Gun_R_Shot");
 
 		Vector3 fire_pos = this.transform.position;
 
@@ -560,21 +560,21 @@ public class PlayerKael : PlayerActor {
 
 			if( null != eb )
 			{
-				eb.shotActor = this.gameObject;
+				eb.TargetCharacter = this.gameObject;
 				eb.shotPos = this.gameObject.transform.position;
 				eb.magnify = data.Special_Skill;
 
 				if( null != ray_obj )
 				{
-					eb.DirectionAttack(ray_obj, ray_obj.transform.position);
+					eb.Init(ray_obj, ray_obj.transform.position);
 				}
 				else
 				{
 					Vector3 target = fire_pos + this.transform.forward * 20;
 
-					eb.DirectionAttack(null, target);
+					eb.Init(null, target);
 				}
-				eb.StartGunFireEffect(data.WeaponStart_Effect);
+				eb.OnStartEffect(data.WeaponStart_Effect);
 			}
 		}
 	}
@@ -633,7 +633,7 @@ public class PlayerKael : PlayerActor {
 
 		last_shot_time = Time.time;
 
-		GameObject weaponFirePos = Global.FindChildDFS( this.gameObject, "Bone_Gun_R_Shot");
+		GameObject weaponFirePos = Global.FindChildObject( this.gameObject, "Bone_Gun_R_Shot");
 
 		Vector3 fire_pos = this.transform.position;
 
@@ -658,12 +658,12 @@ public class PlayerKael : PlayerActor {
 
 				if( null != eb )
 				{
-					eb.shotActor = this.gameObject;
+					eb.TargetCharacter = this.gameObject;
 					eb.shotPos = this.gameObject.transform.position;
 					eb.magnify = 0;
 
-					eb.DirectionAttack(victim, hit_pos);
-					eb.StartGunFireEffect(data.PowerBullet_Start_Effect);
+					eb.Init(victim, hit_pos);
+					eb.OnStartEffect(data.PowerBullet_Start_Effect);
 				}
 			}
 		}
@@ -680,12 +680,12 @@ public class PlayerKael : PlayerActor {
 
 				if( null != eb )
 				{
-					eb.shotActor = this.gameObject;
+					eb.TargetCharacter = this.gameObject;
 					eb.shotPos = this.gameObject.transform.position;
 					eb.magnify = data.Special_Skill;
 
-					eb.DirectionAttack(victim, hit_pos);
-					eb.StartGunFireEffect(data.WeaponStart_Effect);
+					eb.Init(victim, hit_pos);
+					eb.OnStartEffect(data.WeaponStart_Effect);
 				}
 			}
 		}
@@ -752,7 +752,7 @@ public class PlayerKael : PlayerActor {
 			
 			if( Global.s_game.OnGestureTab(pickObj) )
 			{
-				OnGestureTab(wp, pickObj);
+				Attack(wp, pickObj);
 			}
 		}
 		
@@ -810,11 +810,11 @@ public class PlayerKael : PlayerActor {
 
 		if( null != obj )
 		{
-			OnGestureTab(obj.transform.position, obj);
+			Attack(obj.transform.position, obj);
 		}
 	}
 
-	public override void DestroyWeapon()
+	public override void Destory()
 	{
 		RemoveTargetEffect();
 	}

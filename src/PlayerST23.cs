@@ -40,7 +40,7 @@ public class PlayerST23 : PlayerActor {
 				EffectBase eb = fences[i].point.GetComponent<EffectBase>();
 
 				if( null != eb )
-					eb.EndEffect();
+					eb.OnDespawn();
 				else
 					GameClassParticleManager.Instance.deleteParticle(fences[i].point);
 
@@ -52,7 +52,7 @@ public class PlayerST23 : PlayerActor {
 				EffectBase eb = fenceMovers[i].GetComponent<EffectBase>();
 
 				if( null != eb )
-					eb.EndEffect();
+					eb.OnDespawn();
 				else
 					GameClassParticleManager.Instance.deleteParticle(fenceMovers[i]);
 
@@ -70,7 +70,7 @@ public class PlayerST23 : PlayerActor {
 					EffectBase eb = fences[i].point.GetComponent<EffectBase>();
 
 					if( null != eb )
-						eb.EndEffect();
+						eb.OnDespawn();
 					else
 						GameClassParticleManager.Instance.deleteParticle(fences[i].point);
 
@@ -106,20 +106,20 @@ public class PlayerST23 : PlayerActor {
 
 			if( null != epfm )
 			{
-				epfm.shotActor = this.gameObject;
+				epfm.TargetCharacter = this.gameObject;
 
-				epfm.DirectionAttack(fences[1].point, fences[1].point.transform.position);
+				epfm.Init(fences[1].point, fences[1].point.transform.position);
 
 				fenceMovers.Add(obj);
 			}
 		}
 	}
 
-	public override bool OnGestureTab(Vector3 pickPos, GameObject pickObj)
+	public override bool Attack(Vector3 pickPos, GameObject pickObj)
 	{
-		if( !base.OnGestureTab(pickPos, pickObj) ) return false;
+		if( !base.Attack(pickPos, pickObj) ) return false;
 
-		GameObject weaponFirePos = Global.FindChildDFS( this.gameObject, "Bone_Gun_R_Shot");
+		GameObject weaponFirePos = Global.FindChildObject( this.gameObject, "Bone_Gun_R_Shot");
 
 		Vector3 fire_pos = this.transform.position;
 
@@ -143,12 +143,12 @@ public class PlayerST23 : PlayerActor {
 
 			if( null != eb )
 			{
-				eb.shotActor = this.gameObject;
+				eb.TargetCharacter = this.gameObject;
 				eb.movePos = pickPos;
 
-				eb.DirectionAttack(pickObj, pickPos);
+				eb.Init(pickObj, pickPos);
 				
-				eb.StartGunFireEffect(data.WeaponStart_Effect);
+				eb.OnStartEffect(data.WeaponStart_Effect);
 			}
 		}
 		
@@ -201,7 +201,7 @@ public class PlayerST23 : PlayerActor {
 		if( IsSpecialSkill() )
 			return;
 
-		if( Global.vibeTest )
+		if( Global.bVibration )
 			Handheld.Vibrate();
 
 		if( skill_shield > 0 )
@@ -215,7 +215,7 @@ public class PlayerST23 : PlayerActor {
 		
 		Invoke("Stand", 0.5f);
 		
-		GameObject particle_obj = Global.FindChildDFS(Camera.main.gameObject, "Effect_Position");
+		GameObject particle_obj = Global.FindChildObject(Camera.main.gameObject, "Effect_Position");
 		
 		if( null != particle_obj )
 		{
@@ -223,9 +223,9 @@ public class PlayerST23 : PlayerActor {
 		}
 		
 		if( !imortal )
-			Global.player_info.CurHP(-(int)dmg);
+			Global.CurrentPlayerAttribute.CurHP(-(int)dmg);
 		
-		if( Global.player_info.cur_hp <= 0 )
+		if( Global.CurrentPlayerAttribute.cur_hp <= 0 )
 		{
 			GameClearManager.Instance.GameEnd();
 		}

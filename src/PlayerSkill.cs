@@ -149,7 +149,7 @@ public class PlayerSkill : MonoBehaviour {
                         int exitNo = GameStageManager.Instance.DungeonManager.GetDoorNo(pos);
                         GameActor ga = GameStageManager.Instance.StageInstance.actorMng.GetDoorActorByNo(exitNo);
                         if (ga != null && ga.IsAlive()) {
-                            ga.BeAttacked(val, ga.transform.position, false);
+                            ga.OnDamage(val, ga.transform.position, false);
                         }
                     }
 
@@ -166,7 +166,7 @@ public class PlayerSkill : MonoBehaviour {
                         damage = (int)(damage * all_skill[id].MainTarget_Dmg);
                         GameActor actor1 = victim.GetComponent<GameActor>();
                         if (null != actor1) {
-                            actor1.BeAttacked(damage, pos, false);
+                            actor1.OnDamage(damage, pos, false);
                         }
                     }
 
@@ -184,7 +184,7 @@ public class PlayerSkill : MonoBehaviour {
                             // the UI root or gauge is missing.
                             return;
                         }
-                        GameObject go_gauge = Global.GetChildByName(gobj, "SpecialGauge");
+                        GameObject go_gauge = Global.FindChildObject(gobj, "SpecialGauge");
                         if (null == go_gauge) {
                             return;
                         }
@@ -229,7 +229,7 @@ public class PlayerSkill : MonoBehaviour {
             case Type_SkillFactor.Slow:
                 // The slow effect is pinned to the camera's clock anchor when that anchor exists;
                 // otherwise the given position is kept.
-                GameObject go = Global.GetChildByName(Camera.main.gameObject, "Clock_Position");
+                GameObject go = Global.FindChildObject(Camera.main.gameObject, "Clock_Position");
                 if (null != go) {
                     pos = go.transform.position;
                     rot = go.transform.rotation;
@@ -276,7 +276,7 @@ public class PlayerSkill : MonoBehaviour {
                 break;
             case Type_SkillFactor.Stun:
                 GameObject clone = null;
-                GameObject obj_pos = Global.GetChildByName(Camera.main.gameObject, "Effect_Position");
+                GameObject obj_pos = Global.FindChildObject(Camera.main.gameObject, "Effect_Position");
                 if (null != obj_pos) {
                     clone = GameParticleManager.Instance.EmitterParticle(skill.EffectName, obj_pos.transform.position, rot);
                     if (null != clone) {
@@ -336,7 +336,7 @@ public class PlayerSkill : MonoBehaviour {
     int GetSkillFactor(Type_SkillFactor f) {
         switch (f) {
             case Type_SkillFactor.Gold:
-                return Global.Reward.GetCurrentGold();
+                return Global.CurrentGameResult.GetCurrentGold();
             case Type_SkillFactor.Attack:
             case Type_SkillFactor.EveryAttack:
             case Type_SkillFactor.AcrossBomb:
@@ -353,7 +353,7 @@ public class PlayerSkill : MonoBehaviour {
             case Type_SkillFactor.Hp:
                 return Global.PlayerActor.M_Hp;
             case Type_SkillFactor.Score:
-                return Global.Reward.GetCurrentScore();
+                return Global.CurrentGameResult.GetCurrentScore();
         }
 
         return 0;

@@ -31,7 +31,7 @@ public class PlayerVanHelsingky : PlayerActor
 			RemoveTargetEffect();
 		}
 	}
-	public override void DestroyWeapon()
+	public override void Destory()
 	{
 		RemoveTargetEffect();
 	}
@@ -68,7 +68,7 @@ public class PlayerVanHelsingky : PlayerActor
 
 		if (UseFollowPet)
 		{
-			if (Global.GetFollowPlayer().IsDown)
+			if (Global.GetPlayerActor().IsDown)
 			{
 				return false;
 			}
@@ -126,7 +126,7 @@ public class PlayerVanHelsingky : PlayerActor
 			if (actorCol.Count == 0)
 			{
 				//기지 위치 타게팅..
-				Fire(pred_target_pos);
+				Attack(pred_target_pos);
 
 				if (null == m_TargetEffect)
 				{
@@ -155,7 +155,7 @@ public class PlayerVanHelsingky : PlayerActor
 						{
 							// Bosses that are dead or not currently attackable are skipped and
 							// don't update the nearest distance.
-							if (boss.m_currHp <= 0.0f || false == boss.IsTransparentAttack)
+							if (boss.Boss_HP <= 0.0f || false == boss.IsTransparentAttack)
 							{
 								continue;
 							}
@@ -165,7 +165,7 @@ public class PlayerVanHelsingky : PlayerActor
 
 						if (null != actor)
 						{
-							if (actor.hp <= 0 || false == actor.bCanAttacked)
+							if (actor.HP <= 0 || false == actor.bCanAttacked)
 							{
 								continue;
 							}
@@ -190,13 +190,13 @@ public class PlayerVanHelsingky : PlayerActor
 					
 					m_TargetEffect.transform.position = pred_target_pos;
 
-					Fire(opt_target.transform.position, opt_target);
+					Attack(opt_target.transform.position, opt_target);
 
 					m_ShowEffectTime = 0.3f;
 				}
 				else
 				{
-					Fire(pred_target_pos);
+					Attack(pred_target_pos);
 
 					if (null == m_TargetEffect)
 					{
@@ -233,7 +233,7 @@ public class PlayerVanHelsingky : PlayerActor
 		m_TargetEffect = null;
 		m_ShowEffectTime = 0.0f;
 	}
-	public override bool Fire(Vector3 pickPos, GameObject pickObj = null)
+	public override bool Attack(Vector3 pickPos, GameObject pickObj = null)
 	{
 		if (IsInvoking("Stand"))
 		{
@@ -255,7 +255,7 @@ public class PlayerVanHelsingky : PlayerActor
 		}
 		ShowBullet(fire_count);
 
-		GameObject shotMuzzle = Global.FindChildGameObject(this.gameObject, "Bone_Gun_R_Shot");
+		GameObject shotMuzzle = Global.FindChildObject(this.gameObject, "Bone_Gun_R_Shot");
 		Vector3 shot_start = this.transform.position;
 		if(null != shotMuzzle)
 		{
@@ -287,20 +287,20 @@ public class PlayerVanHelsingky : PlayerActor
 			EffectBase effectBase = magic.GetComponent<EffectBase>();
 			if (null != effectBase)
 			{
-				effectBase.origin = this.gameObject;
+				effectBase.TargetCharacter = this.gameObject;
 				effectBase.origin_pos = this.gameObject.transform.position;
 
 				if (IsSkillUse())
 				{
 					effectBase.user_skill = tableData.Special_Skill;
-					effectBase.StartAction(pickObj, pickPos);
+					effectBase.Init(pickObj, pickPos);
 				}
 				else
 				{
-					effectBase.StartAction(pickObj, pickPos);
+					effectBase.Init(pickObj, pickPos);
 					((EffectVanHelsingAttack)effectBase).SetStunInfo(1.0f, tableData.MainTarget_StunChance, tableData.MainTarget_StunTime);
 				}
-				effectBase.StartLoadWeaponAction(weaponInfo.WeaponStart_Effect);
+				effectBase.OnStartEffect(weaponInfo.WeaponStart_Effect);
 			}
 		}
 
@@ -352,7 +352,7 @@ public class PlayerVanHelsingky : PlayerActor
 		}
 		if(false == bMove )
 		{
-			Global.GameMng.ISValidAttackTarget(gesture.pickedObject);
+			Global.CurrentPlayerAttribute.ISValidAttackTarget(gesture.pickedObject);
 		}
 		m_TouchStack.Add(index, bMove);
 	}

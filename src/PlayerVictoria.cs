@@ -51,7 +51,7 @@ public class PlayerVictoria : PlayerActor
 
 			if (null != actor)
 			{
-				if (actor.IsDie() || actor.hp <= 0 || !actor.bCanAttacked)
+				if (actor.IsDead() || actor.HP <= 0 || !actor.bCanAttacked)
 				{
 					AutoTarget = null;
 				}
@@ -62,7 +62,7 @@ public class PlayerVictoria : PlayerActor
 
 				if (null != boss)
 				{
-					if (boss.IsEnd || boss.m_currHp <= 0.0f || !boss.IsTransparentAttack)
+					if (boss.IsEnd || boss.Boss_HP <= 0.0f || !boss.IsTransparentAttack)
 					{
 						AutoTarget = null;
 					}
@@ -139,9 +139,9 @@ public class PlayerVictoria : PlayerActor
 			m_bAutoTouch = false;
 		}
 	}
-	public override bool Fire(Vector3 pickPos, GameObject pickObj = null)
+	public override bool Attack(Vector3 pickPos, GameObject pickObj = null)
 	{
-		if (false == Global.GameMng.ISValidAttackTarget(pickObj))
+		if (false == Global.CurrentPlayerAttribute.ISValidAttackTarget(pickObj))
 		{
 			return false;
 		}
@@ -151,7 +151,7 @@ public class PlayerVictoria : PlayerActor
 			SceneGame scene = Global.GetSceneGame();
 			if (null != scene)
 			{
-				scene.SetInfoLabel(Global.GetUIString(Type_UIText.UI_TEXT_900));
+				scene.SetInfoLabel(Global.GetUIText(Type_UIText.UI_TEXT_900));
 			}
 			GameSoundManager.Instance.PlaySFX("Char_GaugeEmpty");
 			return false;
@@ -200,7 +200,7 @@ public class PlayerVictoria : PlayerActor
 	}
 	public bool AutoPickup()
 	{
-		if (UseFollowPet && Global.GetFollowPlayer().IsDown)
+		if (UseFollowPet && Global.GetPlayerActor().IsDown)
 		{
 			return false;
 		}
@@ -392,7 +392,7 @@ public class PlayerVictoria : PlayerActor
 			// A manual touch cancels auto attack; TouchUp restores it from the saved AutoAttack
 			// setting.
 			AutoAttack = false;
-			if (Fire(pick3dPos, pickObj))
+			if (Attack(pick3dPos, pickObj))
 			{
 				if(null != force_effect)
 				{
@@ -456,7 +456,7 @@ public class PlayerVictoria : PlayerActor
 					SceneGame scene = Global.GetSceneGame();
 					if (null != scene)
 					{
-						scene.SetInfoLabel(Global.GetUIString(Type_UIText.UI_TEXT_900));
+						scene.SetInfoLabel(Global.GetUIText(Type_UIText.UI_TEXT_900));
 					}
 					GameSoundManager.Instance.PlaySFX("Char_GaugeEmpty");
 					m_ForceNotiSended = true;
@@ -501,7 +501,7 @@ public class PlayerVictoria : PlayerActor
 				this.transform.rotation = Quaternion.LookRotation(v);
 			}
 			GameObject victim = GetPickeGameObject(gesture.position);
-			Global.GameMng.ISValidAttackTarget(victim);
+			Global.CurrentPlayerAttribute.ISValidAttackTarget(victim);
 			DamageAction(victim, pick3dPos);
 
 			//이 경우엔 이동하지는 않는다.
@@ -524,8 +524,8 @@ public class PlayerVictoria : PlayerActor
 		Vector3 pos = this.transform.position;
 		pos.x = hit_point.x - m_MoveTargetX;
 
-		GameObject lower_pos = Global.FindChildGameObject(Camera.main.gameObject, "PlayerStartPosition");
-		GameObject upper_pos = Global.FindChildGameObject(Camera.main.gameObject, "PlayerEndPostion");
+		GameObject lower_pos = Global.FindChildObject(Camera.main.gameObject, "PlayerStartPosition");
+		GameObject upper_pos = Global.FindChildObject(Camera.main.gameObject, "PlayerEndPostion");
 
 		//이동하려는 위치가 갈수있는 구간을 넘어설 경우 갈수 있는 최대 구간 위치로 교정
 		if (pos.x < lower_pos.transform.position.x)
@@ -625,7 +625,7 @@ public class PlayerVictoria : PlayerActor
 		}
 
 		GameObject targeting = GetTarget(AutoTarget);
-		if (null != targeting && false == Fire(targeting.transform.position, targeting))
+		if (null != targeting && false == Attack(targeting.transform.position, targeting))
 		{
 			AutoTarget = null;
 		}
@@ -689,14 +689,14 @@ public class PlayerVictoria : PlayerActor
                 if (null != gameActor)
                 {
                     NPCData data = gameActor.GetNPCData();
-                    GameSoundManager.Instance.PlaySFX(Global.GameMng.CurrentStageMainCharacter.Gethit_Sound, 0.2f);
+                    GameSoundManager.Instance.PlaySFX(Global.CurrentPlayerAttribute.CurrentStageMainCharacter.Gethit_Sound, 0.2f);
                     int bul_num = 1;
                     if (data != null)
                     {
                         bul_num = GetDamageForPlayer(data.Npc_Type, ap.bHead);
                     }
                     
-                    gameActor.OnStrike(bul_num, hit_pos2, ap.bHead);
+                    gameActor.OnDamage(bul_num, hit_pos2, ap.bHead);
 					ShowAttackMark(gameActor.gameObject, hit_pos2);
 
 					//기력 감소
@@ -713,7 +713,7 @@ public class PlayerVictoria : PlayerActor
 				int bul_num = GetDamageForPlayer((Type_Entity)ba.Attribute_Boss.Entity_Type, blp.bWeakPoint);
 				ShowAttackMark(ba.gameObject, hit_pos2);
 
-				ba.OnStrike(bul_num, hit_pos2, blp.bWeakPoint);
+				ba.OnHit(bul_num, hit_pos2, blp.bWeakPoint);
 
 				//기력 감소
 				m_Force = m_Force - tableData.Victoria_ForceHitUse;

@@ -23,7 +23,7 @@ public class PlayerZaha : PlayerActor
 
 	}
 
-	override public void __n07a346ae752eca8850f352f3 ()
+	override public void Destory ()
 	{
 		ClearCharms ();
 	}
@@ -33,7 +33,7 @@ public class PlayerZaha : PlayerActor
 		// Destroys each charm effect before removing its entry, iterating backwards so removal by
 		// index stays valid.
 		for (int i = AttachedList.Count - 1; i >= 0; i--) {
-			AttachedList [i].Effect.__n9af7f7df4457fb3d23708ef9 ();
+			AttachedList [i].Effect.Despawn ();
 			AttachedList.RemoveAt (i);
 		}
 	}
@@ -49,7 +49,7 @@ public class PlayerZaha : PlayerActor
 				// is allowed.
 				List<Attached_Object_Info> value = AttachedList.FindAll (d => d.Target == PartObject);
 				foreach (Attached_Object_Info info in value) {
-					info.Effect.__n9af7f7df4457fb3d23708ef9 ();
+					info.Effect.Despawn ();
 					AttachedList.Remove (info);
 				}
 			}
@@ -65,7 +65,7 @@ public class PlayerZaha : PlayerActor
 		base.ࡦ ();
 
 		if (AutoAttack) {
-			__nf7423b7d229f7848bbbe2f63 ();
+			AutoTargeting ();
 			AutoTarget = null;
 		}
 
@@ -80,20 +80,20 @@ public class PlayerZaha : PlayerActor
 				if (null != ga) {
 					// Charms on parts whose actor has no health left are dropped without
 					// exploding; live actors keep their animation paused while tagged.
-					if (ga.ࢣ <= 0) {
-						info2.Effect.__n9af7f7df4457fb3d23708ef9 ();
+					if (ga.HP <= 0) {
+						info2.Effect.Despawn ();
 						AttachedList.RemoveAt (i);
 						continue;
 					} else if (!ga.bStopAni) {
-						ga.ࠔ ();
+						ga.PauseAnimator ();
 					}
 				}
 			}
 			BossPartInfo Part2 = info2.Target.GetComponent<BossPartInfo> ();
 			if (null != Part2) {
 				BossActor ba = Part2.gjy.GetComponent<BossActor> ();
-				if (null != ba && ba.gjw <= 0f) {
-					info2.Effect.__n9af7f7df4457fb3d23708ef9 ();
+				if (null != ba && ba.Boss_HP <= 0f) {
+					info2.Effect.Despawn ();
 					AttachedList.RemoveAt (i);
 					continue;
 				}
@@ -107,21 +107,21 @@ public class PlayerZaha : PlayerActor
 		}
 	}
 
-	override public void __n93aac98595359108a93db07b (bool relay = false)
+	override public void Init (bool relay = false)
 	{
-		base.__n93aac98595359108a93db07b (relay);
+		base.Init (relay);
 
 		// Resets the auto-attack delay so auto targeting can fire immediately after init.
 		AutoAttackDelay = 0.0f;
 	}
 
-	override public bool __nf513ff1393fcc12efd9140b4 (Vector3 pickPos, GameObject pickObj)
+	override public bool Attack (Vector3 pickPos, GameObject pickObj)
 	{
 		if (gmh) {
 			return false;
 		}
 
-		if (gmj && Global.bzm ().gmh) {
+		if (gmj && Global.GetPlayerActor ().gmh) {
 			return false;
 		}
 
@@ -157,7 +157,7 @@ public class PlayerZaha : PlayerActor
 		bpq (PlayerActor.State.ATTACK);
 		Invoke ("Stand", 0.5f);
 
-		GameObject shotpos = Global.ࢲ (gameObject, "Bone_Gun_R_Shot");
+		GameObject shotpos = Global.FindChildObject (gameObject, "Bone_Gun_R_Shot");
 		Vector3 pos = gameObject.transform.position;
 		if (null != shotpos) {
 			pos = shotpos.transform.position;
@@ -170,17 +170,17 @@ public class PlayerZaha : PlayerActor
 		Vector3 targetPos = pickPos;
 		targetPos.z -= 0.5f;
 
-		GameParticleManager.grf.ࠤ ("Target03", targetPos);
+		GameParticleManager.Instance.ࠤ ("Target03", targetPos);
 
-		GameObject effectobj = GameClassParticleManager.gqs.cnz (gmf.Weapon_Effect, pos, rotation);
+		GameObject effectobj = GameClassParticleManager.Instance.cnz (gmf.Weapon_Effect, pos, rotation);
 
 		EffectBase Special = effectobj.GetComponent<EffectBase> ();
 		if (null != Special) {
-			GameSoundManager.grl.cxd (ࡽ.Fire_Sound, false);
+			GameSoundManager.Instance.cxd (ࡽ.Fire_Sound, false);
 		
-			Special.gmv = gameObject;
-			Special.__nea0add9a514e94de9abd0ba7 (pickObj, pickPos);
-			Special.ࢷ (gmf.WeaponStart_Effect);
+			Special.TargetCharacter = gameObject;
+			Special.Init (pickObj, pickPos);
+			Special.OnStartEffect (gmf.WeaponStart_Effect);
 		}
 		ShotCount++;
 		bpw (ShotCount);
@@ -190,16 +190,16 @@ public class PlayerZaha : PlayerActor
 			ActorPart Part = pickObj.GetComponent<ActorPart> ();
 			if (null != Part) {
 				GameActor ga = Part.parentObject.GetComponent<GameActor> ();
-				if (null != ga && ga.ࢣ > 0) {
+				if (null != ga && ga.HP > 0) {
 					bHit = true;
-					ga.ࠔ ();
+					ga.PauseAnimator ();
 				}
 				GameTutorialManager.Get.SetSpawnActorClick (pickObj);
 			} else {
 				BossPartInfo BossPart = pickObj.GetComponent<BossPartInfo> ();
 				if (null != BossPart) {
 					BossActor ba = BossPart.gjy.GetComponent<BossActor> ();
-					if (null != ba && ba.gjw > 0) {
+					if (null != ba && ba.Boss_HP > 0) {
 						bHit = true;
 						ba.OnSlow (SlowRate);
 					}
@@ -215,7 +215,7 @@ public class PlayerZaha : PlayerActor
 				AttachedList.Add (Info);
 			} else {
 				if (null != Special) {
-					Special.gmw = null;
+					Special.TargetCharacterToX = null;
 				}
 			}
 		}
@@ -240,14 +240,14 @@ public class PlayerZaha : PlayerActor
 		for (int i = AttachedList.Count - 1; i >= 0; i--) {
 			if (AttachedList [i].Target == obj) {
 				AliveCount++;
-				AttachedList [i].Effect.__n9af7f7df4457fb3d23708ef9 ();
+				AttachedList [i].Effect.Despawn ();
 				AttachedList.RemoveAt (i);
 				continue;
 			} else {
 				ActorPart OtherPart = AttachedList [i].Target.GetComponent<ActorPart> ();
 				if (null != OtherPart && null != Part && OtherPart.parentObject == Part.parentObject) {
 					AliveCount++;
-					AttachedList [i].Effect.__n9af7f7df4457fb3d23708ef9 ();
+					AttachedList [i].Effect.Despawn ();
 					AttachedList.RemoveAt (i);
 					continue;
 				} else {
@@ -255,14 +255,14 @@ public class PlayerZaha : PlayerActor
 					if (null != Part3 && null != Part2 &&
 				    Part3.gjy == Part2.gjy) {
 						AliveCount++;
-						AttachedList [i].Effect.__n9af7f7df4457fb3d23708ef9 ();
+						AttachedList [i].Effect.Despawn ();
 						AttachedList.RemoveAt (i);
 						continue;
 					}
 				}
 			}
 		}
-		ࢢ (obj, obj.transform.position, AliveCount);
+		SendDamage (obj, obj.transform.position, AliveCount);
 	}
 
 	public void ExplodeAllCharms ()
@@ -287,12 +287,12 @@ public class PlayerZaha : PlayerActor
 		
 			// Each charm passes the total tagged count minus one, e.g. four tagged targets give
 			// each explosion a count of 3, and a single charm gives 0.
-			ࢢ (info.Target, info.Effect.transform.position, AliveCount - 1); 
-			info.Effect.__n9af7f7df4457fb3d23708ef9 ();
+			SendDamage (info.Target, info.Effect.transform.position, AliveCount - 1); 
+			info.Effect.Despawn ();
 			AttachedList.RemoveAt (i);
 		}	
 
-		GameSoundManager.grl.cxd (ࡽ.Gethit_Sound, false);
+		GameSoundManager.Instance.cxd (ࡽ.Gethit_Sound, false);
 	}
 
 	/// <summary>
@@ -338,7 +338,7 @@ public class PlayerZaha : PlayerActor
 		return false;
 	}
 
-	override public void ࢢ (GameObject victim, Vector3 hit_pos, int count)
+	override public void SendDamage (GameObject victim, Vector3 hit_pos, int count)
 	{	
 		// The synergy count is capped at 3, so at most three extra tagged targets raise the
 		// damage.
@@ -348,7 +348,7 @@ public class PlayerZaha : PlayerActor
 		BossPartInfo info2 = victim.GetComponent<BossPartInfo> ();
 		if (null != info) {
 			GameActor actor = info.parentObject.GetComponent<GameActor> ();
-			NPCData data = actor.__n0fa7d18222e332af9db8e41d ();
+			NPCData data = actor.GetNPCData ();
 			if (data != null) {
 				Damage = ࠅ (data.gkc, info.bHead);
 			}
@@ -368,55 +368,55 @@ public class PlayerZaha : PlayerActor
 			// A shielded part takes the shield hit instead, and no damage is applied to its actor.
 			if (info.bShield) {
 				info.ࡺ (this);
-				ࣅ (victim, pos, 0);
+				HitEffect (victim, pos, 0);
 			} else {
 				GameActor ga = info.parentObject.GetComponent<GameActor> ();
 				if (null != ga) {
-					ga.__nbe37883d1819c6cda6548162 (Damage, pos, info.bHead);
-					ࣅ (ga.gameObject, pos, 0);
+					ga.ApplyDamage (Damage, pos, info.bHead);
+					HitEffect (ga.gameObject, pos, 0);
 				}
 			}
 		} else if (null != info2) {
 			BossActor ba = info2.gjy.GetComponent<BossActor> ();
 			if (null != ba) {
-				ࣅ (ba.gameObject, pos, 0);
-				ba.__n95096b1e9509386d2b7812c3 (Damage, pos, info2.bWeakPoint);
+				HitEffect (ba.gameObject, pos, 0);
+				ba.OnHit (Damage, pos, info2.bWeakPoint);
 			}
 		}
 		
 	}
 
-	override public void ࣅ (GameObject victim, Vector3 pos, int hit_type = 0)
+	override public void HitEffect (GameObject victim, Vector3 pos, int hit_type = 0)
 	{
 		Vector3 pos2 = pos;
 
 		// Projects the world hit point through the main camera into the GUI camera so the hit
 		// effect shows on the GUI layer at z 0.
 		Vector3 world_clickpos = Camera.main.WorldToViewportPoint (pos2);
-		Camera gui_camera = NGUITools.ࡪ (LayerMask.NameToLayer ("GUI"));
+		Camera gui_camera = NGUITools.FindCameraForLayer (LayerMask.NameToLayer ("GUI"));
 		world_clickpos = gui_camera.ViewportToWorldPoint (world_clickpos);
 		world_clickpos.z = 0f;
 		
-		GameClassParticleManager.gqs.cnz (ࡽ.Gethit_Effect, world_clickpos);
+		GameClassParticleManager.Instance.cnz (ࡽ.Gethit_Effect, world_clickpos);
 	}
 
-	override public void __nd0d67f9a7687520917920773 (bool b)
+	override public void SetSpecialMode (bool b)
 	{
-		base.__nd0d67f9a7687520917920773 (b);
+		base.SetSpecialMode (b);
 
 		// Entering special mode attaches the screen effect to the camera's Effect_Position child;
 		// leaving it releases the effect.
 		if (b) {
-			GameObject obj = Global.ࢲ (Camera.main.gameObject, "Effect_Position");
+			GameObject obj = Global.FindChildObject (Camera.main.gameObject, "Effect_Position");
 			if (null != obj) {
-				SpecialEffect = GameClassParticleManager.gqs.cnz ("Monk_Special", obj.transform.position);
+				SpecialEffect = GameClassParticleManager.Instance.cnz ("Monk_Special", obj.transform.position);
 				if (null != SpecialEffect) {
 					SpecialEffect.transform.parent = obj.transform;
 				}
 			}
 		} else {
 			if (null != SpecialEffect) {
-				GameClassParticleManager.gqs.ࣅ (SpecialEffect);
+				GameClassParticleManager.Instance.HitEffect (SpecialEffect);
 				SpecialEffect = null;
 			}
 		}
@@ -426,7 +426,7 @@ public class PlayerZaha : PlayerActor
 		}
 	}
 	
-	override protected void __nf7423b7d229f7848bbbe2f63 ()
+	override protected void AutoTargeting ()
 	{
 		if (AutoAttackDelay > 0.0f) {
 			return;
@@ -456,16 +456,12 @@ public class PlayerZaha : PlayerActor
 		GameObject Target = bqg (AutoTarget);
 		if (null!=Target)
 		{
-			__nf513ff1393fcc12efd9140b4 (Target.transform.position, Target);
+			Attack (Target.transform.position, Target);
 			// After an auto shot the next automatic attempt waits two shot intervals.
 			AutoAttackDelay = ShotInterval * 2;
 		}
 	}
 
-	override public void DestroyWeapon ()
-	{
-		__n07a346ae752eca8850f352f3 ();
-	}
 
 	public void RemoveAllCharm ()
 	{
@@ -479,10 +475,6 @@ public class PlayerZaha : PlayerActor
 		self.ClearCharmsOn(obj);
 	}
 
-	public override void Init (bool relay = false)
-	{
-		__n93aac98595359108a93db07b( relay);
-	}
 
 	void ExplosionCharm (GameObject obj)
 	{
@@ -496,23 +488,7 @@ public class PlayerZaha : PlayerActor
 		self.ExplodeAllCharms();
 	}
 
-	public override void SendDamage (GameObject victim, Vector3 hit_pos, int count)
-	{
-		ࢢ(victim, hit_pos, count);
-	}
 
-	public override void HitEffect (GameObject victim, Vector3 pos, int hit_type = 0)
-	{
-		ࣅ(victim, pos, hit_type);
-	}
 
-	public override void SetSpecialMode (bool b)
-	{
-		__nd0d67f9a7687520917920773(b);
-	}
 
-	protected override void AutoTargeting ()
-	{
-		__nf7423b7d229f7848bbbe2f63();
-	}
 }

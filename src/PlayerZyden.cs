@@ -59,11 +59,11 @@ public class PlayerZyden : PlayerActor
 			if(null == m_SkillInfo) 
 				return;
 			
-			GameObject cameraObj = Global.FindChildGameObject( Camera.main.gameObject, "RainEffect_Position"); 
+			GameObject cameraObj = Global.FindChildObject( Camera.main.gameObject, "RainEffect_Position"); 
 			if ( null == cameraObj ) 
 				return;
 			
-			m_goSkillObj = GameClassParticleManager.instance.Spawn(m_SkillInfo.Skill_Main_Effect, cameraObj.transform.position);
+			m_goSkillObj = GameClassParticleManager.Instance.Spawn(m_SkillInfo.Skill_Main_Effect, cameraObj.transform.position);
 			if ( null == m_goSkillObj )
 				return;
 			
@@ -76,7 +76,7 @@ public class PlayerZyden : PlayerActor
 			if ( null == m_goSkillObj )
 				return;
 			
-			GameClassParticleManager.instance.DeSpawn(m_goSkillObj);
+			GameClassParticleManager.Instance.DeSpawn(m_goSkillObj);
 			m_goSkillObj = null;
 		}		
 	}
@@ -109,15 +109,15 @@ public class PlayerZyden : PlayerActor
 							{
 								// Only actors that are alive with HP above zero are hit; bosses
 								// below are hit with no such check.
-								monsterActors[i].Damage( m_fMainTargetValue, monsterActors[i].transform.position, false );
-								GameClassParticleManager.instance.Spawn(m_SkillInfo.Skill_Hit_Effect, monsterActors[i].transform.position);
+								monsterActors[i].OnDamage( m_fMainTargetValue, monsterActors[i].transform.position, false );
+								GameClassParticleManager.Instance.Spawn(m_SkillInfo.Skill_Hit_Effect, monsterActors[i].transform.position);
 							}
 						}
 						
 						foreach( BossActor eachBoss in GameStageManager.instance.gameOnPlay.actorMng.Boss_Actors )
 						{
-							eachBoss.Damage( m_fMainTargetValue, eachBoss.transform.position, false );
-							GameClassParticleManager.instance.Spawn(m_SkillInfo.Skill_Hit_Effect, eachBoss.transform.position);
+							eachBoss.OnHit( m_fMainTargetValue, eachBoss.transform.position, false );
+							GameClassParticleManager.Instance.Spawn(m_SkillInfo.Skill_Hit_Effect, eachBoss.transform.position);
 						}
 						
 						// The timer is reset to zero rather than reduced by the interval, so
@@ -150,7 +150,7 @@ public class PlayerZyden : PlayerActor
 				BossActor tempObj = AutoTarget.GetComponent<BossActor>();
 				if(null != tempObj)
 				{
-					if( tempObj.IsEnd || tempObj.m_fHp <= 0f || !tempObj.IsTransparentAttack)
+					if( tempObj.IsEnd || tempObj.Boss_HP <= 0f || !tempObj.IsTransparentAttack)
 					{
 						EnableFire(false);
 						AutoTarget = null;
@@ -167,7 +167,7 @@ public class PlayerZyden : PlayerActor
 		{
 			if(m_fCrntPartical > 0)
 			{
-				// This assumes m_goGunEffect was already spawned by an earlier FireCheck.
+				// This assumes m_goGunEffect was already spawned by an earlier Attack.
 				EffectDragonAttack effectAttack = m_goGunEffect.GetComponent<EffectDragonAttack>();
 				if(null != effectAttack)
 				{
@@ -271,7 +271,7 @@ public class PlayerZyden : PlayerActor
 		}
 	}
 	
-	public override bool FireCheck(Vector3 pickPos, GameObject pickObj)
+	public override bool Attack(Vector3 pickPos, GameObject pickObj)
 	{
 		// Firing starts only on a monster and only with at least one second's worth of drain left
 		// in the gauge.
@@ -295,7 +295,7 @@ public class PlayerZyden : PlayerActor
 		}
 		else
 		{
-			m_goGunSoundObj = GameSoundManager.instance.PlayNewSound( m_DBCData.Fire_Sound ,true);
+			m_goGunSoundObj = GameSoundManager.Instance.PlayNewSound( m_DBCData.Fire_Sound ,true);
 			if(m_goGunSoundObj != null)
 			{
 				SoundAutoDestruct destruct = m_goGunSoundObj.GetComponent<SoundAutoDestruct>();
@@ -334,7 +334,7 @@ public class PlayerZyden : PlayerActor
 		
 		transform.rotation = hitDir;
 		
-		GameObject muzzleObj = Global.FindChildGameObject( gameObject, "Bone_Gun_R_Shot");
+		GameObject muzzleObj = Global.FindChildObject( gameObject, "Bone_Gun_R_Shot");
 		
 		Vector3 CreatePos = transform.position;
 		
@@ -352,7 +352,7 @@ public class PlayerZyden : PlayerActor
 		if(null == m_goGunEffect)
 		{
 			//MuzzleFire
-			m_goGunEffect = GameClassParticleManager.instance.Spawn(DBCData.Weapon_Effect, CreatePos, transform.rotation);
+			m_goGunEffect = GameClassParticleManager.Instance.Spawn(DBCData.Weapon_Effect, CreatePos, transform.rotation);
 			if ( null != m_goGunEffect  )				
 			{
 				m_goGunEffect.transform.parent = transform;
@@ -360,8 +360,8 @@ public class PlayerZyden : PlayerActor
 				EffectBase gunEffect = m_goGunEffect.GetComponent<EffectBase>();
 				if(null != gunEffect)
 				{
-					gunEffect.AttakedActor = gameObject;
-					gunEffect.SetTarget(pickObj,pickPos);
+					gunEffect.TargetCharacter = gameObject;
+					gunEffect.Init(pickObj,pickPos);
 				}
 			}
 		}
@@ -454,7 +454,7 @@ public class PlayerZyden : PlayerActor
 			}
 			
 			// Only one finger can own firing; m_nAutoAttackFinger is -1 when none does.
-			if( m_nAutoAttackFinger == -1 && FireCheck( ScreenPos, target ) )
+			if( m_nAutoAttackFinger == -1 && Attack( ScreenPos, target ) )
 			{
 				AutoAttack = GameDataSerializeManager.Get( "AutoAttack", false );
 				
@@ -495,7 +495,7 @@ public class PlayerZyden : PlayerActor
 					return;
 				}
 				
-				if(m_bIsAlreadySetDummy && Global.GetPlayer().IsSpecialMode)
+				if(m_bIsAlreadySetDummy && Global.GetPlayerActor().IsSpecialMode)
 				{
 					EnableFire(false);
 					if(null != m_goGunSoundObj)
@@ -522,7 +522,7 @@ public class PlayerZyden : PlayerActor
 				{
 					GameObject hitObj = GetPickedTarget(gesture.position);
 					// This assumes m_goGunEffect exists, since a fire finger is only recorded
-					// after FireCheck succeeds.
+					// after Attack succeeds.
 					EffectDragonAttack effectAttack = m_goGunEffect.GetComponent<EffectDragonAttack>();
 					if(null != effectAttack)
 					{
@@ -562,8 +562,8 @@ public class PlayerZyden : PlayerActor
 				, transform.position.y
 				, transform.position.z);
 			
-			GameObject StartPos = Global.FindChildGameObject(Camera.main.gameObject,"PlayerStartPosition");
-			GameObject EndPos = Global.FindChildGameObject(Camera.main.gameObject,"PlayerEndPostion");
+			GameObject StartPos = Global.FindChildObject(Camera.main.gameObject,"PlayerStartPosition");
+			GameObject EndPos = Global.FindChildObject(Camera.main.gameObject,"PlayerEndPostion");
 
 			if( transform.position.x < StartPos.transform.position.x )
 			{
@@ -706,7 +706,7 @@ public class PlayerZyden : PlayerActor
 		GameObject hitObj = GetHitObject(AutoTarget);
 		if(null != hitObj)
 		{
-			if(!FireCheck(hitObj.transform.position, hitObj))
+			if(!Attack(hitObj.transform.position, hitObj))
 			{
 				EnableFire(false);
 				AutoTarget = null;

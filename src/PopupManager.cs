@@ -58,7 +58,7 @@ public class PopupManager : MonoBehaviour {
 			return;
 		
 		//! 구매 가능 노티스
-		if(Global.gnk != null && Global.gnk.Count > 0)
+		if(Global.RewardItems != null && Global.RewardItems.Count > 0)
 		{
 			if(ShowBuyNotice () == true)
 				m_bPopupWaitState = true;
@@ -67,7 +67,7 @@ public class PopupManager : MonoBehaviour {
 		}
 		
 		//! 비동기 이벤트 출력
-		if(Global.gnl != null && Global.gnl.Count > 0)
+		if(Global.RewardDataList != null && Global.RewardDataList.Count > 0)
 		{
 			if(ShowAsyncEvent () == true)
 				m_bPopupWaitState = true;
@@ -128,13 +128,13 @@ public class PopupManager : MonoBehaviour {
 	{
 		// The head notice is removed whether or not it was shown. Skipped notices roll straight on
 		// to the next one.
-		if( Global.gnj.brc( Global.gnk[0] ))
+		if( Global.CurrentRewardInfo.ShowRewardInfoUI( Global.RewardItems[0] ))
 		{
-			Global.gnk.RemoveAt( 0 );
+			Global.RewardItems.RemoveAt( 0 );
 			return true;
 		}
 
-		Global.gnk.RemoveAt( 0 );
+		Global.RewardItems.RemoveAt( 0 );
 		ShowPopup();
 		return false;
 	}
@@ -144,13 +144,13 @@ public class PopupManager : MonoBehaviour {
 	//
 	private bool ShowAsyncEvent()
 	{
-		SceneLobby lobbyScene = Global.bzw();
+		SceneLobby lobbyScene = Global.FindLobbyScene();
 		if(null == lobbyScene)
 			return false;
 
-		if (lobbyScene.dnd(Global.gnl[0]))
+		if (lobbyScene.dnd(Global.RewardDataList[0]))
 		{
-			Global.gnl.RemoveAt(0);
+			Global.RewardDataList.RemoveAt(0);
 			return true;
 		}
 		ShowPopup();
@@ -159,7 +159,7 @@ public class PopupManager : MonoBehaviour {
 
 	private bool CheckLobbyNotice()
 	{
-		SceneLobby lobbyScene = Global.bzw();
+		SceneLobby lobbyScene = Global.FindLobbyScene();
 		if(null != lobbyScene && lobbyScene.ࣅ())
 			return true;
 
@@ -168,7 +168,7 @@ public class PopupManager : MonoBehaviour {
 
 	private bool CheckLobbyEvent()
 	{
-		SceneLobby lobbyScene = Global.bzw();
+		SceneLobby lobbyScene = Global.FindLobbyScene();
 		if(null != lobbyScene && lobbyScene.ࢱ())
 			return true;
 
@@ -177,19 +177,19 @@ public class PopupManager : MonoBehaviour {
 	
 	private bool ShowPetConditionMessage()
 	{
-		ClientPetData temPat = GamePetConditionBuyManager.grg.cuy();
+		ClientPetData temPat = GamePetConditionBuyManager.Instance.RandomCheckBuy();
 		
 		if(temPat != null)
 		{
 			string messageText = string.Empty;
 			string checBuyKey = string.Empty;
 			
-			messageText = System.String.Format(Global.cab(Type_UIText.UI_TEXT_117),temPat.goq.English_Name);
-			checBuyKey = string.Format("CheckBuy={0}",temPat.goq.English_Name);
+			messageText = System.String.Format(Global.GetUIText(Type_UIText.UI_TEXT_117),temPat.Data.English_Name);
+			checBuyKey = string.Format("CheckBuy={0}",temPat.Data.English_Name);
 			
-			GameDataSerializeManager.cqk(checBuyKey,true);
+			GameDataSerializeManager.SetBoolUserID(checBuyKey,true);
 			
-			UCommonMessageBoxTypeA.ࡸ.SendMsg(messageText, UCommonMessageBoxTypeA.eMessageType.Message_OK, new System.Action<bool>(ResultPetConditionMessage));
+			UCommonMessageBoxTypeA.Instance.SendMsg(messageText, UCommonMessageBoxTypeA.eMessageType.Message_OK, new System.Action<bool>(ResultPetConditionMessage));
 			return true;
 		}
 		
@@ -202,19 +202,19 @@ public class PopupManager : MonoBehaviour {
 	/// </summary>
 	public void ResultPetConditionMessage( bool result )
 	{
-		ClientPetData temPat = GamePetConditionBuyManager.grg.cuy();
+		ClientPetData temPat = GamePetConditionBuyManager.Instance.RandomCheckBuy();
 		
 		if(temPat != null)
 		{
 			string messageText = string.Empty;
 			string checBuyKey = string.Empty;
 			
-			messageText = System.String.Format(Global.cab(Type_UIText.UI_TEXT_117),temPat.goq.English_Name);
-			checBuyKey = string.Format("CheckBuy={0}",temPat.goq.English_Name);
+			messageText = System.String.Format(Global.GetUIText(Type_UIText.UI_TEXT_117),temPat.Data.English_Name);
+			checBuyKey = string.Format("CheckBuy={0}",temPat.Data.English_Name);
 			
-			GameDataSerializeManager.cqk(checBuyKey,true);
+			GameDataSerializeManager.SetBoolUserID(checBuyKey,true);
 			
-			UCommonMessageBoxTypeA.ࡸ.SendMsg(messageText, UCommonMessageBoxTypeA.eMessageType.Message_OK, new System.Action<bool>(ResultPetConditionMessage));
+			UCommonMessageBoxTypeA.Instance.SendMsg(messageText, UCommonMessageBoxTypeA.eMessageType.Message_OK, new System.Action<bool>(ResultPetConditionMessage));
 		
 			return;
 		}
@@ -224,8 +224,8 @@ public class PopupManager : MonoBehaviour {
 	
 	private bool ShowAttendance()
 	{
-		int attendanceIndex = Global.gno.cfv(Global.gno.gpv);
-		SceneLobby lobbyScene = Global.bzw();
+		int attendanceIndex = Global.CurrentPlayerInfo.cfv(Global.CurrentPlayerInfo.gpv);
+		SceneLobby lobbyScene = Global.FindLobbyScene();
 		
 		if(null != lobbyScene)
 		{
@@ -240,11 +240,11 @@ public class PopupManager : MonoBehaviour {
 		string attendanceKey = "ReviewCancel";
 		// Asks for a review only when it is not yet rewarded, gpd holds at least 3 entries and the
 		// player has not declined before.
-		if(Global.gno.gpo.IsRewardReview == false 
-		   && Global.gno.gpd.Count >= 3
-		   && GameDataSerializeManager.ࡴ(attendanceKey,false) == false)
+		if(Global.CurrentPlayerInfo.gpo.IsRewardReview == false 
+		   && Global.CurrentPlayerInfo.gpd.Count >= 3
+		   && GameDataSerializeManager.GetBoolUserID(attendanceKey,false) == false)
 		{
-			UCommonMessageBoxTypeA.ࡸ.SendMsg(Global.cab(Type_UIText.UI_TEXT_168), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, new System.Action<bool>(OnResultReview ));
+			UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_168), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, new System.Action<bool>(OnResultReview ));
 			
 			return true;
 		}
@@ -259,7 +259,7 @@ public class PopupManager : MonoBehaviour {
 		if(result == true)
 		{
 			//리뷰 창을 띄우고 웹에서 리뷰하도록 유도함
-			string Review = Global.cab(Type_UIText.UI_TEXT_319);
+			string Review = Global.GetUIText(Type_UIText.UI_TEXT_319);
 			Application.OpenURL(Review);
 			//패킷을 보낼때까지 웹창을 종료시키지 않게 처리
 			Invoke("ReviewSend", 2f);
@@ -268,18 +268,18 @@ public class PopupManager : MonoBehaviour {
 		else
 		{
 			// Declining is stored persistently, so the review request never shows again.
-			GameDataSerializeManager.cqk("ReviewCancel",true);
+			GameDataSerializeManager.SetBoolUserID("ReviewCancel",true);
 		}
 	}
 	
 	public void ReviewSend()
 	{
-		GameNetSendWrapperManager.gre.ࠆ();
+		GameNetSendWrapperManager.Instance.SendReview();
 	}
 	
 	private bool CheckConditionUpgrade()
 	{
-		return GameConditionUpgradeManager.ࣉ.cqe();
+		return GameConditionUpgradeManager.Get.CheckConditionUpgrade();
 	}
 	#endregion
 }

@@ -6,37 +6,33 @@ using UnityEngine;
 /// </summary>
 public class ReaperActor : AttackReadyActor
 {
-    public override void ࠀ()
+    public override void InitializeFSM()
     {
-        ࢽ.Unregister();
-        ࢽ.SetOwner(this);
+        _MyStateMachine.Unregister();
+        _MyStateMachine.SetOwner(this);
 
-        ࢽ.Configure(new StateSpawn(), eState.SPAWN);               // Spawn State
-        ࢽ.Configure(new StateAppear(), eState.APPEAR);             // Appear State
-        ࢽ.Configure(new StateKnock(), eState.KNOCK);               // Knock State
-        ࢽ.Configure(new StateReadyMove(), eState.MOVE);            // Move State
+        _MyStateMachine.Configure(new StateSpawn(), eState.SPAWN);               // Spawn State
+        _MyStateMachine.Configure(new StateAppear(), eState.APPEAR);             // Appear State
+        _MyStateMachine.Configure(new StateKnock(), eState.KNOCK);               // Knock State
+        _MyStateMachine.Configure(new StateReadyMove(), eState.MOVE);            // Move State
 
         //  AttackReady State 로 들어 왔을 때만 쓸수 있는 State
-        ࢽ.Configure(new StateReadyStay(), eState.STAY);            // Stay State (Left or Right)
-        ࢽ.Configure(new StateReady(), eState.ATTACK_READY);        // Attack Ready State
-        ࢽ.Configure(new StateAttack(), eState.ATTACK);             // Attack State
-        ࢽ.Configure(new StateReaperSkill(), eState.SKILL);             // Skill State
+        _MyStateMachine.Configure(new StateReadyStay(), eState.STAY);            // Stay State (Left or Right)
+        _MyStateMachine.Configure(new StateReady(), eState.ATTACK_READY);        // Attack Ready State
+        _MyStateMachine.Configure(new StateAttack(), eState.ATTACK);             // Attack State
+        _MyStateMachine.Configure(new StateReaperSkill(), eState.SKILL);             // Skill State
         
         // 강시 공용 State
-        ࢽ.Configure(new StateStun(), eState.STUN);                 // Stun State
-        ࢽ.Configure(new StateDie(), eState.DIE);                   // Die State
-        ࢽ.Configure(new StateDisappear(), eState.DISAPPEAR);       // Disappear State
+        _MyStateMachine.Configure(new StateStun(), eState.STUN);                 // Stun State
+        _MyStateMachine.Configure(new StateDie(), eState.DIE);                   // Die State
+        _MyStateMachine.Configure(new StateDisappear(), eState.DISAPPEAR);       // Disappear State
 
         // Non Use..
-        ࢽ.Configure(new StateNothing(), eState.NONE);
+        _MyStateMachine.Configure(new StateNothing(), eState.NONE);
 
-        ࢽ.Configure(new StateTemptation(), eState.TEMPTATION);
+        _MyStateMachine.Configure(new StateTemptation(), eState.TEMPTATION);
     }
 
     #region Implements Interface...
-    public override void InitializeFSM()
-    {
-        ࠀ();
-    }
     #endregion
 };

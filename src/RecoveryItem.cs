@@ -46,7 +46,7 @@ public class RecoveryItem : UnityEngine.MonoBehaviour
 		Vector3 mov					=	Speed*Velo*Time.smoothDeltaTime;
 		this.transform.position		+=	mov;
 
-		float des					=	Global.GetTerrainHeight( this.transform.position );
+		float des					=	Global.GetGroundHeight( this.transform.position );
 		// Lands once it is within 0.3 of the terrain height below it.
 		if(this.transform.position.y < des+0.3f)
 		{
@@ -110,7 +110,7 @@ public class RecoveryItem : UnityEngine.MonoBehaviour
 	{
 		GameParticleManager.Instance.Show(mItemTable.Get_Effect , this.transform.position );		
 		GameSoundManager.Instance.PlayItemSound(mItemTable.Get_Sound , false);
-		Global.GetMinePlayerActor().SkillMng.ActivateSkill(mItemTable.SkillID , this.transform.position );
+		Global.GetPlayerActor().SkillMng.ActivateSkill(mItemTable.SkillID , this.transform.position );
 		
 		DeSpawn();
 	}

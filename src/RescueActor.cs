@@ -6,37 +6,37 @@ using UnityEngine;
 /// </summary>
 public class RescueActor : GameActor
 {
-    public override void ࠀ()
+    public override void InitializeFSM()
     {
-        ࢽ.Unregister();
-        ࢽ.SetOwner(this);
+        _MyStateMachine.Unregister();
+        _MyStateMachine.SetOwner(this);
 
-        ࢽ.Configure(new StateMoveInAir(), eState.STAND);   // Stand 공중 대기
-        ࢽ.Configure(new StateMoveInGround(), eState.RUN);   // Run 지상 이동
-        ࢽ.Configure(new StateLanding(), eState.LANDING);   // Landing State
-        ࢽ.Configure(new StateRescue(), eState.DISAPPEARGOOD);
-        ࢽ.Configure(new StateCry(), eState.DIE);
-        ࢽ.Configure(new StateNothing(), eState.NONE);
-        ࢽ.Configure(new StateRescueDisappear(), eState.DISAPPEAR);
+        _MyStateMachine.Configure(new StateMoveInAir(), eState.STAND);   // Stand 공중 대기
+        _MyStateMachine.Configure(new StateMoveInGround(), eState.RUN);   // Run 지상 이동
+        _MyStateMachine.Configure(new StateLanding(), eState.LANDING);   // Landing State
+        _MyStateMachine.Configure(new StateRescue(), eState.DISAPPEARGOOD);
+        _MyStateMachine.Configure(new StateCry(), eState.DIE);
+        _MyStateMachine.Configure(new StateNothing(), eState.NONE);
+        _MyStateMachine.Configure(new StateRescueDisappear(), eState.DISAPPEAR);
     }
-    public override void ࢵ()
+    public override void InitActor()
     {
-        ࠀ();
+        InitializeFSM();
         // Scale is applied uniformly from one NPC data value on every init.
         gameObject.transform.localScale = new Vector3(NPCData.gkl, NPCData.gkl, NPCData.gkl);
-        animator = gameObject.GetComponent<Animator>();
+        _MyAnimator = gameObject.GetComponent<Animator>();
         bDie = false;
         bRescue = false;
         IsEditorMode = false;
         
         MaxHP = NPCData.gke;
 
-        if (stageBuffData != null)
-            MaxHP += stageBuffData.gkx;
+        if (SpawnData != null)
+            MaxHP += SpawnData.gkx;
 
-        Current_HP = MaxHP;
-        mAnimationSpeed = animator.speed;
-        gli = true;
+        HP = MaxHP;
+        _OrgAnimSpeed = _MyAnimator.speed;
+        IsVisible = true;
 
         // Move Dummy 잡기
         if (null == GamePoolManager.Instance.PoolManager)
@@ -61,13 +61,13 @@ public class RescueActor : GameActor
             if (rand_value == 0)
             {
                 dummy_animator.SetFloat("Dir", -1f);
-                animator.SetFloat("Dir", -1f);
+                _MyAnimator.SetFloat("Dir", -1f);
             }
             else
             {
                 dummy_animator.SetFloat("Dir", 1f);
                 start_pos.x = mCamera.position.x + 3;
-                animator.SetFloat("Dir", 1f);
+                _MyAnimator.SetFloat("Dir", 1f);
             }
 
             // Dummy 는 좌우만 움직인다. 
@@ -85,17 +85,17 @@ public class RescueActor : GameActor
         bSkipFSM = false;
         bStopAni = false;
 
-        bij = 0;
+        _KnockbackDuration = 0;
 
         // STAND is entered even if the dummy spawn failed.
-        __n837e1a43fad6e513ba425855(eState.STAND, 0);
+        ApplyState(eState.STAND, 0);
     }
 
     protected override void Update()
     {
         // StateManager_Template를 구현한 반드시 FSM StateManager에서 주기적으로 구동 시켜 줘야 하는 Update다.
         if (!IsEditorMode && !bStopAni)
-            ࢽ.Update();
+            _MyStateMachine.Update();
 
         // 시체애니 실행시각이 되면 플레이
         if (0 != deadDelayTime && deadDelayTime <= Time.time)
@@ -118,14 +118,14 @@ public class RescueActor : GameActor
         }
 
         // 이미 Die 했습니다.
-        if (ࢭ() == eState.DIE)
+        if (GetCurrentState() == eState.DIE)
             return;
 
         // HEAD SHOT이 아님
         if (!bHead)
         {
             // FSM Die
-            __n837e1a43fad6e513ba425855(eState.DIE, 0);
+            ApplyState(eState.DIE, 0);
 
             // Parent 관계를 초기화 한다. 
             gameObject.transform.parent = GamePoolManager.Instance.mEffectList.transform;
@@ -141,16 +141,16 @@ public class RescueActor : GameActor
         }
 
         // 체력 감소.
-        Current_HP = Current_HP - (int)(Dmg);
+        HP = HP - (int)(Dmg);
         // Call is Damage ...
-        base.__nbe37883d1819c6cda6548162(Dmg, dmgPos, bHead);
-        if (Current_HP <= 0)
+        base.ApplyDamage(Dmg, dmgPos, bHead);
+        if (HP <= 0)
         {
             Global.GetPlayerActor().ࡺ(this);
             gameObject.transform.parent = GamePoolManager.Instance.mEffectList.transform;
 
             // FSM : Landing -> Die
-            __n837e1a43fad6e513ba425855(eState.LANDING, 0);
+            ApplyState(eState.LANDING, 0);
 
             //  Burn Effect
             Quaternion paper_rot = Quaternion.identity;
@@ -175,9 +175,9 @@ public class RescueActor : GameActor
         else
         {
             // Hit Effect
-            if (null != animator)
+            if (null != _MyAnimator)
             {
-                pAni(eMecanimState.Hit);
+                ApplyAni(eMecanimState.Hit);
 
                 // 일정 시간이 지나면 다시 Move 상태로 전환. 
                 Invoke("EndHit", 0.2f);
@@ -185,9 +185,9 @@ public class RescueActor : GameActor
         }
     }
 
-    protected override void __n7ef525cedd2bf926bec5d43a()
+    protected override void HandleEndHit()
     {
-        pAni(eMecanimState.Stand);
+        ApplyAni(eMecanimState.Stand);
     }
 
     public override void OnSlow(int slowRatio, bool bFilpping = true)
@@ -196,12 +196,8 @@ public class RescueActor : GameActor
     }
 
     #region Implements Interface
-    public override void InitializeFSM()
-    {
-        ࠀ();
-    }
 
-    public override void Init() { ࢵ(); }
+    public override void Init() { InitActor(); }
 
     public override void OnDamage(float Dmg, Vector3 dmgPos, bool bHead = false)
     {
@@ -214,7 +210,7 @@ public class RescueActor : GameActor
     /// </summary>
     protected override void EndHit()
     {
-        __n7ef525cedd2bf926bec5d43a();
+        HandleEndHit();
     }
     #endregion
 }

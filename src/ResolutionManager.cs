@@ -24,14 +24,14 @@ public class ResolutionManager : UnityEngine.MonoBehaviour
 	/// </summary>
 	private void OnEnable()
 	{
-		Global.IsBgmOn = GameDataSerializeManager.GetBool("BGM", true);
-		Global.IsEffectSoundOn = GameDataSerializeManager.GetBool("EFFECT_SOUND", true);
+		Global.IsPlayBGM = GameDataSerializeManager.GetBool("BGM", true);
+		Global.IsPlayEffectSound = GameDataSerializeManager.GetBool("EFFECT_SOUND", true);
 		
-		Global.IsPushAllowed = GameDataSerializeManager.GetBool("PUSH_ALLOW", true);
-		Global.IsVibrationOn = GameDataSerializeManager.GetBool("VIBRATION", true);
-		Global.IsFullScreen = GameDataSerializeManager.GetBool("FULL_SCREEN", false);
+		Global.bPushAllow = GameDataSerializeManager.GetBool("PUSH_ALLOW", true);
+		Global.bVibration = GameDataSerializeManager.GetBool("VIBRATION", true);
+		Global.bScreenFullFlag = GameDataSerializeManager.GetBool("FULL_SCREEN", false);
 		
-		SetFullScreen(Global.IsFullScreen);
+		SetFullScreen(Global.bScreenFullFlag);
 	}
 
 	public void SetFullScreen(bool b)

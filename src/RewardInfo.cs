@@ -28,13 +28,13 @@ public class RewardInfo
 
         // A weapon that is already equipped sends no request, so pressing the button twice after
         // equipping does nothing.
-        if (this.mEquipInfo.gnu.EquipWeaponDetail == this.mWeaponUID)
+        if (this.mEquipInfo.PacketCharacterData.EquipWeaponDetail == this.mWeaponUID)
             return;
 
         // Only the request is sent here. The equipped state in mEquipInfo.gnu is not changed
         // locally, so the duplicate check above depends on the game data being updated from the
         // reply.
-        GameNetSendWrapperManager.Instance.SendGameEventItemEquip(this.mEquipInfo.gnt.ID, this.mWeaponUID);
+        GameNetSendWrapperManager.Instance.SendNewWeaponEquip(this.mEquipInfo.CharacterData.ID, this.mWeaponUID);
         return;
     }
 
@@ -55,7 +55,7 @@ public class RewardInfo
         {
             UILabel titleLabel = Title.GetComponentInChildren<UILabel>();
             if (null != titleLabel)
-                titleLabel.text = Global.GetString(Type_UIText.UI_TEXT_278);
+                titleLabel.text = Global.GetUIText(Type_UIText.UI_TEXT_278);
         }
 
         // The checks run in a fixed priority order and the first match wins, so an item carrying
@@ -106,13 +106,13 @@ public class RewardInfo
         {
             if (item.RewardType == ItemRewardType.SecondArtifactSlot)
             {
-                UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetString(Type_UIText.UI_TEXT232), UCommonMessageBoxTypeA.eMessageType.Message_OK, OnMsgBtn);
+                UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT232), UCommonMessageBoxTypeA.eMessageType.Message_OK, OnMsgBtn);
                 return true;
             }
 
             if (item.RewardType == ItemRewardType.ThirdArtifactSlot)
             {
-                UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetString(Type_UIText.UI_TEXT233), UCommonMessageBoxTypeA.eMessageType.Message_OK, OnMsgBtn);
+                UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT233), UCommonMessageBoxTypeA.eMessageType.Message_OK, OnMsgBtn);
                 return true;
             }
         }
@@ -185,12 +185,12 @@ public class RewardInfo
             mEquipInfo = null;
             // Only the first account whose class equals the weapon's usage class is used for the
             // comparison and for equipping.
-            if ( null != GameInfo.Instance.AccountList.Find(d => d.gnt.Class == weaponAttribute.UsageClass) )
-                mEquipInfo = GameInfo.Instance.AccountList.Find(d => d.gnt.Class == weaponAttribute.UsageClass);
+            if ( null != PlayerInfo.Instance.AccountList.Find(d => d.gnt.Class == weaponAttribute.UsageClass) )
+                mEquipInfo = PlayerInfo.Instance.AccountList.Find(d => d.gnt.Class == weaponAttribute.UsageClass);
 
             ClientWeaponData curWeaponInfo = null;
-            if( null != mEquipInfo && null != mEquipInfo.gnu )
-                curWeaponInfo = GameInfo.Instance.GameWeaponData(mEquipInfo.gnu.EquipWeaponDetail);
+            if( null != mEquipInfo && null != mEquipInfo.PacketCharacterData )
+                curWeaponInfo = PlayerInfo.Instance.GameWeaponData(mEquipInfo.PacketCharacterData.EquipWeaponDetail);
             
             // The UID of the won weapon is the one equipped by OnEquipClick.
             mWeaponUID = weaponDetail.UID;
@@ -218,24 +218,24 @@ public class RewardInfo
                             // Example: a new weapon with 120 damage against an equipped one with
                             // 150 gives -30, shown as "120(-30)"; against 100 it gives +20, shown
                             // as "120(+20)".
-                            basic_Damage_Diff = weaponAttribute.Basic_Damage - curWeaponInfo.weaponAttributeData.Basic_Damage;
+                            basic_Damage_Diff = weaponAttribute.Basic_Damage - curWeaponInfo.ClientSideData.Basic_Damage;
                         }
 
                         // With no character of the usage class, only the damage is shown and no
                         // difference is given.
                         if (null == mEquipInfo)
                         {
-                            label[i].text = string.Format("{0} {1}", Global.GetString (Type_UIText.UI_TEXT_107), weaponAttribute.Basic_Damage);
+                            label[i].text = string.Format("{0} {1}", Global.GetUIText (Type_UIText.UI_TEXT_107), weaponAttribute.Basic_Damage);
                         }
                         else if (basic_Damage_Diff >= 0)
                         {
-                            label[i].text = string.Format("{0} {1}(+{2})", Global.GetString (Type_UIText.UI_TEXT_107), weaponAttribute.Basic_Damage, basic_Damage_Diff);
+                            label[i].text = string.Format("{0} {1}(+{2})", Global.GetUIText (Type_UIText.UI_TEXT_107), weaponAttribute.Basic_Damage, basic_Damage_Diff);
                         }
                         else
                         {
                             // A negative value already carries its minus sign, so no sign is added
                             // in this format.
-                            label[i].text = string.Format("{0} {1}({2})", Global.GetString (Type_UIText.UI_TEXT_107), weaponAttribute.Basic_Damage, basic_Damage_Diff);
+                            label[i].text = string.Format("{0} {1}({2})", Global.GetUIText (Type_UIText.UI_TEXT_107), weaponAttribute.Basic_Damage, basic_Damage_Diff);
                         }
                         break;
                     case "Weapon_Detail_Label":
@@ -247,33 +247,33 @@ public class RewardInfo
                         // UI_TEXT_80 with a per-source string, and unlisted types leave the title
                         // empty.
                         if (rewardtype == ItemRewardType.Stage)                        
-                            stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_81), Global.GetString (Type_UIText.LOBBY_05));                        
+                            stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_81), Global.GetUIText (Type_UIText.LOBBY_05));                        
                         else
                         {
                             switch (rewardtype)
                             {
                                 case ItemRewardType.Eri:                                
-                                    stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_209));
+                                    stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_209));
                                     break;
 
                                 case ItemRewardType.Kael:                                
-                                    stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_210));
+                                    stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_210));
                                     break;
                                                             
                                 case ItemRewardType.Victoria:
-                                    stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_211));      
+                                    stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_211));      
                                     break;
                                                             
                                 case ItemRewardType.Zaha:    
-                                    stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_212));
+                                    stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_212));
                                     break;
                                     
                                 case ItemRewardType.Zyden:
-                                    stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_213));
+                                    stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_213));
                                     break;
                                     
                                 case ItemRewardType.MaxLevel:                                
-                                    stringName = string.Format(Global.GetString(Type_UIText.UI_TEXT_80), Global.GetString(Type_UIText.UI_TEXT_214));
+                                    stringName = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_80), Global.GetUIText(Type_UIText.UI_TEXT_214));
                                     break;
                                     
                                 default:
@@ -299,7 +299,7 @@ public class RewardInfo
             {
                 // The equip button is enabled only when the player owns a weapon with this id,
                 // which is checked against the player's weapon list.
-                if (GameInfo.Instance.HasSameWeapon(weaponAttribute.ID))
+                if (PlayerInfo.Instance.HasSameWeapon(weaponAttribute.ID))
                 {
                     script.SetWeaponEquipButtonEnable();
                 }
@@ -456,33 +456,33 @@ public class RewardInfo
                     case "TitleLabel":
                         string stringName = string.Empty;
                         if (rewardtype == ItemRewardType.Stage)                        
-                            stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_81), Global.GetString (Type_UIText.LOBBY_07));                        
+                            stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_81), Global.GetUIText (Type_UIText.LOBBY_07));                        
                         else
                         {
                             switch (rewardtype)
                             {
                                 case ItemRewardType.Eri:                                
-                                    stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_209));
+                                    stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_209));
                                     break;
 
                                 case ItemRewardType.Kael:                                
-                                    stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_210));
+                                    stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_210));
                                     break;
                                                             
                                 case ItemRewardType.Victoria:
-                                    stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_211));      
+                                    stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_211));      
                                     break;
                                                             
                                 case ItemRewardType.Zaha:    
-                                    stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_212));
+                                    stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_212));
                                     break;
                                     
                                 case ItemRewardType.Zyden:
-                                    stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_213));
+                                    stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_213));
                                     break;
                                     
                                 case ItemRewardType.MaxLevel:                                
-                                    stringName = string.Format(Global.GetString(Type_UIText.UI_TEXT_80), Global.GetString(Type_UIText.UI_TEXT_214));
+                                    stringName = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_80), Global.GetUIText(Type_UIText.UI_TEXT_214));
                                     break;
                                     
                                 default:
@@ -529,7 +529,7 @@ public class RewardInfo
                 if( null != posObj ) {
                     // The prefab path is built from the table's Prefab_Name under Prefabs/Player.
                     string resPath = "Prefabs/Player/" + data.Prefab_Name;
-				    GameObject obj3d = Global.CreateBundleGameObject (resPath);
+				    GameObject obj3d = Global.InstantiatePrefab (resPath);
 				    if (null != obj3d) {
 
                         // The model is placed at the camera's Pos child so it appears in the
@@ -579,7 +579,7 @@ public class RewardInfo
                         label[i].text = string.Empty;
                         break;
                     case "Kind_Label":
-                        label[i].text = Global.GetString(Type_UIText.InGAME_TEXT_13);
+                        label[i].text = Global.GetUIText(Type_UIText.InGAME_TEXT_13);
                         break;
                     case "Name_Label":
                         label[i].text = data.Name_Eng;
@@ -587,33 +587,33 @@ public class RewardInfo
                     case "TitleLabel":
                         string stringName = string.Empty;
                         if (rewardtype == ItemRewardType.Stage)                        
-                            stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_81), Global.GetString (Type_UIText.UI_TEXT_215));                        
+                            stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_81), Global.GetUIText (Type_UIText.UI_TEXT_215));                        
                         else
                         {
                             switch (rewardtype)
                             {
                                 case ItemRewardType.Eri:                                
-                                    stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_209));
+                                    stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_209));
                                     break;
 
                                 case ItemRewardType.Kael:                                
-                                    stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_210));
+                                    stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_210));
                                     break;
                                                             
                                 case ItemRewardType.Victoria:
-                                    stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_211));      
+                                    stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_211));      
                                     break;
                                                             
                                 case ItemRewardType.Zaha:    
-                                    stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_212));
+                                    stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_212));
                                     break;
                                     
                                 case ItemRewardType.Zyden:
-                                    stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_213));
+                                    stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_213));
                                     break;
                                     
                                 case ItemRewardType.MaxLevel:                                
-                                    stringName = string.Format(Global.GetString(Type_UIText.UI_TEXT_80), Global.GetString(Type_UIText.UI_TEXT_214));
+                                    stringName = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_80), Global.GetUIText(Type_UIText.UI_TEXT_214));
                                     break;
                                     
                                 default:
@@ -685,38 +685,38 @@ public class RewardInfo
                         label[i].text = string.Empty;
                         break;
                     case "Name_Label":
-                        label[i].text = string.Format (Global.GetString (Type_UIText.UI_TEXT_110), count);
+                        label[i].text = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_110), count);
                         break;
                     case "TitleLabel":
                         string stringName = string.Empty;
                         if (rewardtype == ItemRewardType.Stage)                        
-                            stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_81), Global.GetString (Type_UIText.CRYSTAL_TITLE_01));                        
+                            stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_81), Global.GetUIText (Type_UIText.CRYSTAL_TITLE_01));                        
                         else
                         {
                             switch (rewardtype)
                             {
                                 case ItemRewardType.Eri:                                
-                                    stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_209));
+                                    stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_209));
                                     break;
 
                                 case ItemRewardType.Kael:                                
-                                    stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_210));
+                                    stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_210));
                                     break;
                                                             
                                 case ItemRewardType.Victoria:
-                                    stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_211));      
+                                    stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_211));      
                                     break;
                                                             
                                 case ItemRewardType.Zaha:    
-                                    stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_212));
+                                    stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_212));
                                     break;
                                     
                                 case ItemRewardType.Zyden:
-                                    stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_213));
+                                    stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_213));
                                     break;
                                     
                                 case ItemRewardType.MaxLevel:                                
-                                    stringName = string.Format(Global.GetString(Type_UIText.UI_TEXT_80), Global.GetString(Type_UIText.UI_TEXT_214));
+                                    stringName = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_80), Global.GetUIText(Type_UIText.UI_TEXT_214));
                                     break;
                                     
                                 default:
@@ -731,7 +731,7 @@ public class RewardInfo
     }        
 
     /// <summary>
-    /// Shows a gold reward. The amount text comes from Global.GetMyGoldUnit, followed by the gold
+    /// Shows a gold reward. The amount text comes from Global.FormatWithComma, followed by the gold
     /// title string.
     /// </summary>
     void ShowGoldUI(int count, ItemRewardType rewardtype)
@@ -790,38 +790,38 @@ public class RewardInfo
                         label[i].text = string.Empty;
                         break;
                     case "Name_Label":
-                        label[i].text = Global.GetMyGoldUnit(count) + " " + Global.GetString (Type_UIText.GOLD_TITLE_01);
+                        label[i].text = Global.FormatWithComma(count) + " " + Global.GetUIText (Type_UIText.GOLD_TITLE_01);
                         break;
                     case "TitleLabel":
                         string stringName = string.Empty;
                         if (rewardtype == ItemRewardType.Stage)                        
-                            stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_81), Global.GetString (Type_UIText.GOLD_TITLE_01));                        
+                            stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_81), Global.GetUIText (Type_UIText.GOLD_TITLE_01));                        
                         else
                         {
                             switch (rewardtype)
                             {
                                 case ItemRewardType.Eri:                                
-                                    stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_209));
+                                    stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_209));
                                     break;
 
                                 case ItemRewardType.Kael:                                
-                                    stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_210));
+                                    stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_210));
                                     break;
                                                             
                                 case ItemRewardType.Victoria:
-                                    stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_211));      
+                                    stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_211));      
                                     break;
                                                             
                                 case ItemRewardType.Zaha:    
-                                    stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_212));
+                                    stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_212));
                                     break;
                                     
                                 case ItemRewardType.Zyden:
-                                    stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_213));
+                                    stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_213));
                                     break;
                                     
                                 case ItemRewardType.MaxLevel:                                
-                                    stringName = string.Format(Global.GetString(Type_UIText.UI_TEXT_80), Global.GetString(Type_UIText.UI_TEXT_214));
+                                    stringName = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_80), Global.GetUIText(Type_UIText.UI_TEXT_214));
                                     break;
                                     
                                 default:
@@ -901,7 +901,7 @@ public class RewardInfo
 					}
 					// When the lookup for the type fails, resPath stays empty and the creation
 					// call is made with an empty path.
-					itemObj = Global.CreateBundleGameObject (resPath);
+					itemObj = Global.InstantiatePrefab (resPath);
 
 				    if (null != itemObj) {
 					    itemObj.transform.position = posObj.transform.position;
@@ -991,11 +991,11 @@ public class RewardInfo
 				case "Kind_Label":
                     if (item_info.Item_Type == 1)
                     {
-						label [i].text = Global.GetString (Type_UIText.InGAME_TEXT_13);
+						label [i].text = Global.GetUIText (Type_UIText.InGAME_TEXT_13);
                     }
                     else if (item_info.Item_Type == 2)
                     {
-						label[i].text = Global.GetString (Type_UIText.InGAME_TEXT_13);
+						label[i].text = Global.GetUIText (Type_UIText.InGAME_TEXT_13);
                     }
                     else if (item_info.Item_Type == 26)
                     {
@@ -1004,32 +1004,32 @@ public class RewardInfo
                         ClientCharacterData equippedData = null;
 
 
-                        if (null != GameInfo.Instance.AccountList.Find(d => d.gnt.Class == weaponAttribute.UsageClass))
-                            equippedData = GameInfo.Instance.AccountList.Find(d => d.gnt.Class == weaponAttribute.UsageClass);
+                        if (null != PlayerInfo.Instance.AccountList.Find(d => d.gnt.Class == weaponAttribute.UsageClass))
+                            equippedData = PlayerInfo.Instance.AccountList.Find(d => d.gnt.Class == weaponAttribute.UsageClass);
 
                         ClientWeaponData curWeaponInfo = null;
-                        if (null != equippedData && null != equippedData.gnu)
+                        if (null != equippedData && null != equippedData.PacketCharacterData)
                         {
-                            curWeaponInfo = GameInfo.Instance.GameWeaponData(equippedData.gnu.EquipWeaponDetail);
+                            curWeaponInfo = PlayerInfo.Instance.GameWeaponData(equippedData.PacketCharacterData.EquipWeaponDetail);
                         }
 
                         int basic_Damage_Diff = weaponAttribute.Basic_Damage;
                         if (null != curWeaponInfo)
                         {
-                            basic_Damage_Diff = weaponAttribute.Basic_Damage - curWeaponInfo.weaponAttributeData.Basic_Damage;
+                            basic_Damage_Diff = weaponAttribute.Basic_Damage - curWeaponInfo.ClientSideData.Basic_Damage;
                         }
 
                         if (null == equippedData)
                         {
-                            label[i].text = string.Format("{0} {1}", Global.GetString (Type_UIText.UI_TEXT_107), weaponAttribute.Basic_Damage);
+                            label[i].text = string.Format("{0} {1}", Global.GetUIText (Type_UIText.UI_TEXT_107), weaponAttribute.Basic_Damage);
                         }
                         else if (basic_Damage_Diff >= 0)
                         {
-                            label[i].text = string.Format("{0} {1}(+{2})", Global.GetString (Type_UIText.UI_TEXT_107), weaponAttribute.Basic_Damage, basic_Damage_Diff);
+                            label[i].text = string.Format("{0} {1}(+{2})", Global.GetUIText (Type_UIText.UI_TEXT_107), weaponAttribute.Basic_Damage, basic_Damage_Diff);
                         }
                         else
                         {
-                            label[i].text = string.Format("{0} {1}({2})", Global.GetString (Type_UIText.UI_TEXT_107), weaponAttribute.Basic_Damage, basic_Damage_Diff);
+                            label[i].text = string.Format("{0} {1}({2})", Global.GetUIText (Type_UIText.UI_TEXT_107), weaponAttribute.Basic_Damage, basic_Damage_Diff);
                         }
 		            }
                     else if (item_info.Item_Type == 3)
@@ -1125,7 +1125,7 @@ public class RewardInfo
                         case Type_Item.DropBomb:
                         case Type_Item.Normal_Weapon_Summon:
                         case Type_Item.Rare_Weapon_Summon:
-                            label[i].text += string.Format(Global.GetString(Type_UIText.UI_TEXT_145), item_count);
+                            label[i].text += string.Format(Global.GetUIText(Type_UIText.UI_TEXT_145), item_count);
 					        break;
 
                         default:
@@ -1154,29 +1154,29 @@ public class RewardInfo
 				case "TitleLabel":
                     string stringName = string.Empty;
                     if (rewardtype == ItemRewardType.Stage)                        
-                        stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_81), Global.GetString (Type_UIText.GOLD_TITLE_01));                        
+                        stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_81), Global.GetUIText (Type_UIText.GOLD_TITLE_01));                        
                     else
                     {
                         switch (rewardtype)
                         {
                             case ItemRewardType.Eri:                                
-                                stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_209));
+                                stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_209));
                                 break;
 
                             case ItemRewardType.Kael:                                
-                                stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_210));
+                                stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_210));
                                 break;
                                                             
                             case ItemRewardType.Victoria:
-                                stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_211));      
+                                stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_211));      
                                 break;
                                                             
                             case ItemRewardType.Zaha:    
-                                stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_212));
+                                stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_212));
                                 break;
                                     
                             case ItemRewardType.Zyden:
-                                stringName = string.Format (Global.GetString (Type_UIText.UI_TEXT_80), Global.GetString (Type_UIText.UI_TEXT_213));
+                                stringName = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_80), Global.GetUIText (Type_UIText.UI_TEXT_213));
                                 break;
 
                             case ItemRewardType.ThanksGiving:
@@ -1185,7 +1185,7 @@ public class RewardInfo
                                 // and an unmatched pair leaves the title empty.
                                 DBC_ThanksGiving_EventReward data = DBC_ThanksGiving_EventReward.First(d => d.Reward_Item == item_id && d.Reward_Count == item_count);
                                 if( null != data ) {
-                                    stringName = string.Format(Global.GetString(Type_UIText.UI_TEXT_264), data.EventCake_Count);
+                                    stringName = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_264), data.EventCake_Count);
                                 }
                                 else {
                                     stringName = string.Empty;
@@ -1193,7 +1193,7 @@ public class RewardInfo
                                 break;
 
                             case ItemRewardType.MaxLevel:                                
-                                stringName = string.Format(Global.GetString(Type_UIText.UI_TEXT_80), Global.GetString(Type_UIText.UI_TEXT_214));
+                                stringName = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_80), Global.GetUIText(Type_UIText.UI_TEXT_214));
                                 break;
                                     
                             default:

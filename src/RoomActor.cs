@@ -16,7 +16,7 @@ public class RoomActor : GameActor
 
     void Start()
     {
-        Anim = GetComponent<Animator>();
+        _MyAnimator = GetComponent<Animator>();
         // States must be configured before the first ChangeState or IDLE would not be found.
         InitializeFSM();
 
@@ -26,30 +26,30 @@ public class RoomActor : GameActor
     // Update is called once per frame
     protected override void Update()
     {
-        m_FSM.Update();
+        _MyStateMachine.Update();
     }
 
     // 첫 상태를 만들어 준다.
     public override void InitializeFSM()
     {
         // Clearing first lets InitializeFSM run again without duplicate registrations.
-        m_FSM.Unregister();
-        m_FSM.SetOwner(this);
-        m_FSM.Configure(new RoomStateIdle(), eState.IDLE);
-        m_FSM.Configure(new RoomStateKnock(), eState.KNOCK);
-        m_FSM.Configure(new RoomStateOpen(), eState.OPEN);
-        m_FSM.Configure(new RoomStateClose(), eState.CLOSE);
+        _MyStateMachine.Unregister();
+        _MyStateMachine.SetOwner(this);
+        _MyStateMachine.Configure(new RoomStateIdle(), eState.IDLE);
+        _MyStateMachine.Configure(new RoomStateKnock(), eState.KNOCK);
+        _MyStateMachine.Configure(new RoomStateOpen(), eState.OPEN);
+        _MyStateMachine.Configure(new RoomStateClose(), eState.CLOSE);
     }
 
     // 문 상태를 연다.
     public override void OnOpenDoor(bool auto_close)
     {
         // Already open: skip, so the lamp is not reset again.
-        if (Anim.GetBool("Open") == true) return;
+        if (_MyAnimator.GetBool("Open") == true) return;
 
         // Knock is cleared so the animator leaves the knocking pose when the door opens.
-        Anim.SetBool("Knock", false);
-        Anim.SetBool("Open", true);
+        _MyAnimator.SetBool("Knock", false);
+        _MyAnimator.SetBool("Open", true);
         if (m_LampActor != null)
         {
             m_LampActor.OnIdle();
@@ -58,8 +58,8 @@ public class RoomActor : GameActor
     // 문 상태를 닫는다.
     public override void OnCloseDoor()
     {
-        Anim.SetBool("Knock", false); 
-        Anim.SetBool("Open", false);
+        _MyAnimator.SetBool("Knock", false); 
+        _MyAnimator.SetBool("Open", false);
         if (m_LampActor != null)
         {
             m_LampActor.OnIdle();
@@ -69,7 +69,7 @@ public class RoomActor : GameActor
     // 문 상태를 노크한다.
     public override void OnKnock()
     {
-        Anim.SetBool("Knock", true);
+        _MyAnimator.SetBool("Knock", true);
         if (m_LampActor != null)
         {
             m_LampActor.OnKnock();

@@ -86,7 +86,7 @@ public class RoomManager : UnityEngine.MonoBehaviour
         rocks.Clear();
         // Every ROCK is turned on before the loop hides the one under each found door, so only
         // rocks outside doors stay visible.
-        Global.FindChildrenByName(obj, "ROCK", ref rocks);
+        Global.CollectChildren(obj, "ROCK", ref rocks);
         foreach (GameObject r in rocks)
         {
             r.SetActive(true);
@@ -141,7 +141,7 @@ public class RoomManager : UnityEngine.MonoBehaviour
         {
             // Fences are enabled only when the current equipment has an attribute with Data.ID 3.
             // Hit effect and sound are copied from MapInfo in both cases.
-            EquipItemAttribute attr = Global.CurrentEquip._Attributes.Find(d => d.Data.ID == 3);
+            EquipItemAttribute attr = Global.CurrentPlayerAttribute._Attributes.Find(d => d.Data.ID == 3);
 
             if (null != sg)
             {
@@ -219,9 +219,9 @@ public class RoomManager : UnityEngine.MonoBehaviour
             mc.UpdateBounds();
         }
 
-        if (null != Global.GetPlayer())
+        if (null != Global.GetPlayerActor())
         {
-            Global.GetPlayer().InitPosition();
+            Global.GetPlayerActor().InitPosition();
             mc.FollowPlayer = true;
         }
     }
@@ -278,7 +278,7 @@ public class RoomManager : UnityEngine.MonoBehaviour
             return;
 
 
-        PlayerActor pa = Global.GetPlayer();
+        PlayerActor pa = Global.GetPlayerActor();
         if (null == pa)
             return;
 

@@ -85,7 +85,7 @@ public class SceneGame : BaseScene {
 		Application.targetFrameRate = -1;
 		
 		//서버와 동기화 & 최초 데이터 로드
-		Global.ReqStageInit();
+		Global.LoadDesignTable();
 		
 		Screen.sleepTimeout = SleepTimeout.SystemSetting;
 	}
@@ -115,7 +115,7 @@ public class SceneGame : BaseScene {
 			{
 				// Holding Escape on Android sends the quit prompt again on every frame while the
 				// key is held.
-				UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIString(Type_UIText.OUT_TEXT), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnGameQuitResult);
+				UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.OUT_TEXT), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnGameQuitResult);
 			}
 		}
 	}
@@ -124,7 +124,7 @@ public class SceneGame : BaseScene {
 	{
 		if(result == true)
 		{
-			GameQuit.Instance.OnQuitResult();
+			GameQuit.Instance.GameQuitProcess();
 		}
 	}
 	
@@ -171,7 +171,7 @@ public class SceneGame : BaseScene {
 		
 		// The player is made immortal on every pause, even during a tutorial, before the tutorial
 		// check returns.
-		PlayerActor ingameplayer = Global.GetPlayer();
+		PlayerActor ingameplayer = Global.GetPlayerActor();
 		if(ingameplayer != null)
 			ingameplayer.OnPlayerImmotal();
 
@@ -259,7 +259,7 @@ public class SceneGame : BaseScene {
 		{
 			// Fill ratio of the HP gauge, for example 30 of 120 HP gives 0.25. Both values are
 			// cast to float so the division is not done in integers.
-			float hpgauge_value = (float)Global.GameCharcterInfo.nowhp / (float)Global.GameCharcterInfo.maxhp;
+			float hpgauge_value = (float)Global.CurrentPlayerAttribute.nowhp / (float)Global.CurrentPlayerAttribute.maxhp;
 			UCharacterPoint character = CharacterStatePanel.GetComponent<UCharacterPoint>();
 			if(null != character)
 			{
@@ -270,7 +270,7 @@ public class SceneGame : BaseScene {
 	
 	public void WaveStart()
 	{
-		if(Global.DailyEvent != Type_DailyEvent.None && !Global.IsLimitCrystalDay)
+		if(Global.DailyEventType != Type_DailyEvent.None && !Global.NetWorkIsDoneDailyEvent)
 		{
 			NGUITools.SetActive(DailyEvent_Panel, true);
 			
@@ -339,10 +339,10 @@ public class SceneGame : BaseScene {
 				}
 				break;	
 			case "OKButtonLabel":
-				label.text = Global.GetUIString(Type_UIText.INGAME_BUTTON_01);
+				label.text = Global.GetUIText(Type_UIText.INGAME_BUTTON_01);
 				break;	
 			case "MissionTitle":
-				label.text =  Global.GetUIString(Type_UIText.UI_TEXT_295);
+				label.text =  Global.GetUIText(Type_UIText.UI_TEXT_295);
 				break;
 			}
 		}
@@ -445,14 +445,14 @@ public class SceneGame : BaseScene {
 	/// </summary>
 	public void OnMissionResult(bool bsuccess, int score_add, int gold_add)
 	{
-		Result_Gold = Global.GameResultInfo.GetResultGold() + gold_add;
-		Result_Score = Global.GameResultInfo.GetCurrentScore();
+		Result_Gold = Global.CurrentGameResult.GetResultGold() + gold_add;
+		Result_Score = Global.CurrentGameResult.GetCurrentScore();
 		if(bsuccess == true)
 		{
 			// The stage clear bonus and the event bonus are added to the score only on success.
 			// Clear_Score below is still filled on failure, but the result screen shows it only on
 			// success.
-			Result_Score = Result_Score + Global.GameResultInfo.GetClearStageScore() + score_add;
+			Result_Score = Result_Score + Global.CurrentGameResult.GetClearStageScore() + score_add;
 		}
 
 		bEventScore = false;
@@ -461,7 +461,7 @@ public class SceneGame : BaseScene {
 			bEventScore = true;
 		}
 
-		Clear_Score = Global.GameResultInfo.GetClearStageScore() + score_add;
+		Clear_Score = Global.CurrentGameResult.GetClearStageScore() + score_add;
 		bSuccess = bsuccess;
 
 		NGUITools.SetActive(ResultPanel, true);
@@ -485,34 +485,34 @@ public class SceneGame : BaseScene {
 		GameObject Event_Title = Global.GetChild(ResultPanel, "EventItem");
 		if(null != Event_Title)
 		{
-			bool bCheck = Global.GameResultInfo.GetEventItemCount() > 0 ? true : false;
+			bool bCheck = Global.CurrentGameResult.GetEventItemCount() > 0 ? true : false;
 			NGUITools.SetActive(Event_Title, Global.EventResultStageItem && bCheck);
 		}
 		
 		
 		
 		// Copy of the server rank list, so adding the player's own entry and sorting never change
-		// Global.GameUserScore.UserRank.
-		List<ClientScoreData> Score_List = new List<ClientScoreData>(Global.GameUserScore.UserRank);
+		// Global.CurrentPlayerInfo.UserRank.
+		List<ClientScoreData> Score_List = new List<ClientScoreData>(Global.CurrentPlayerInfo.UserRank);
 
 		
 		
 		ClientScoreData my_data = new ClientScoreData();
-		my_data.nUserID 	= Global.GameUserScore.CharacterID;
+		my_data.KakaoID 	= Global.CurrentPlayerInfo.CharacterID;
 
 		bool bHighScore = false;
 		//최고기록 한적이 있다...
-		if(Result_Score > Global.GameUserScore.Score)
+		if(Result_Score > Global.CurrentPlayerInfo.Score)
 		{
 			bHighScore = true;
-			my_data.nScore		= Result_Score;
+			my_data.Score		= Result_Score;
 			
-			Global.GameUserScore.Score = Result_Score;
-			GamePlayerListManager.GetInstance().RandomPlayerList();
+			Global.CurrentPlayerInfo.Score = Result_Score;
+			GamePlayerListManager.Instance.UpdateFriendRankData();
 		}
 		else
 		{
-			my_data.nScore 		= Global.GameUserScore.Score;
+			my_data.Score 		= Global.CurrentPlayerInfo.Score;
 		}
 		
 		Score_List.Add(my_data);
@@ -521,7 +521,7 @@ public class SceneGame : BaseScene {
 		if(null != Mission)
 		{
 			UILabel Event_Label = Mission.GetComponentInChildren<UILabel>();
-			if(Global.DailyEvent != Type_DailyEvent.None && !Global.IsLimitCrystalDay && bsuccess == true)
+			if(Global.DailyEventType != Type_DailyEvent.None && !Global.NetWorkIsDoneDailyEvent && bsuccess == true)
 			{							
 				NGUITools.SetActive(Mission ,true);
 				
@@ -530,7 +530,7 @@ public class SceneGame : BaseScene {
 					Event_Label.text = string.Empty;
 				}
 												
-				switch(Global.DailyEvent)
+				switch(Global.DailyEventType)
 				{
 				case Type_DailyEvent.GoldDay:
 				case Type_DailyEvent.RuneDay:
@@ -547,29 +547,29 @@ public class SceneGame : BaseScene {
 				case Type_DailyEvent.SkillDay:	
 				case Type_DailyEvent.EnchantDay:	
 				case Type_DailyEvent.RelayDay:					
-					DBC_Message_Event data = DBC_Message_Event.First(d => d.EventType == (int)Global.DailyEvent);
+					DBC_Message_Event data = DBC_Message_Event.First(d => d.EventType == (int)Global.DailyEventType);
 					if(data != null && null != Event_Label)
 					{
 						Event_Label.text = data.ResultScriptNormal_Eng;
 					}
 					break;
 				case Type_DailyEvent.StageScoreDay:
-					DBC_Message_Event data1 = DBC_Message_Event.First(d => d.EventType == (int)Global.DailyEvent);
-					if(data1 != null && null != Event_Label && Global.ReceivedDailyEvent != null)
+					DBC_Message_Event data1 = DBC_Message_Event.First(d => d.EventType == (int)Global.DailyEventType);
+					if(data1 != null && null != Event_Label && Global.DailyEvents != null)
 					{
-						Event_Label.text = string.Format(data1.ResultScriptNormal_Eng, my_data.nScore);
+						Event_Label.text = string.Format(data1.ResultScriptNormal_Eng, my_data.Score);
 					}
 					break;	
 				case Type_DailyEvent.TotalScoreDay:
-					DBC_Message_Event data2 = DBC_Message_Event.First(d => d.EventType == (int)Global.DailyEvent);
-					if(data2 != null && null != Event_Label && Global.ReceivedDailyEvent != null)
+					DBC_Message_Event data2 = DBC_Message_Event.First(d => d.EventType == (int)Global.DailyEventType);
+					if(data2 != null && null != Event_Label && Global.DailyEvents != null)
 					{
 						
-						int index = Global.ReceivedDailyEvent.FindIndex(d => d.Key == Global.DailyEvent);
+						int index = Global.DailyEvents.FindIndex(d => d.Key == Global.DailyEventType);
 						if(index != -1)
 						{
-							var total_data = Global.ReceivedDailyEvent[index];
-							Event_Label.text = string.Format(data2.ResultScriptNormal_Eng, Global.GetNumString(total_data.Value));
+							var total_data = Global.DailyEvents[index];
+							Event_Label.text = string.Format(data2.ResultScriptNormal_Eng, Global.FormatWithComma(total_data.Value));
 						}
 						else
 						{
@@ -580,13 +580,13 @@ public class SceneGame : BaseScene {
 				case Type_DailyEvent.KillDay:
 				case Type_DailyEvent.BossKillDay:
 				case Type_DailyEvent.PlayCountDay:
-					DBC_Message_Event data3 = DBC_Message_Event.First(d => d.EventType == (int)Global.DailyEvent);
-					if(data3 != null && null != Event_Label && Global.ReceivedDailyEvent != null)
+					DBC_Message_Event data3 = DBC_Message_Event.First(d => d.EventType == (int)Global.DailyEventType);
+					if(data3 != null && null != Event_Label && Global.DailyEvents != null)
 					{
-						int index = Global.ReceivedDailyEvent.FindIndex(d => d.Key == Global.DailyEvent);
+						int index = Global.DailyEvents.FindIndex(d => d.Key == Global.DailyEventType);
 						if(index != -1)
 						{
-							var total_data = Global.ReceivedDailyEvent[index];
+							var total_data = Global.DailyEvents[index];
 							Event_Label.text = string.Format(data3.ResultScriptNormal_Eng, total_data.Value);
 						}
 						else
@@ -610,7 +610,7 @@ public class SceneGame : BaseScene {
 		{
 			List<GameObject> starenables = new List<GameObject>();
 			starenables.Clear();
-			Global.GetChildList(StarObject , "EnableStar" , ref starenables);
+			Global.CollectChildren(StarObject , "EnableStar" , ref starenables);
 			foreach(GameObject starenable in starenables)
 			{
 				NGUITools.SetActive(starenable, false);
@@ -654,7 +654,7 @@ public class SceneGame : BaseScene {
 		
 		//체력 크리스탈
 		List<GameObject> CrystalCounts = new List<GameObject>();
-		Global.GetChildList(ResultPanel , "AddRunCount" , ref CrystalCounts);
+		Global.CollectChildren(ResultPanel , "AddRunCount" , ref CrystalCounts);
 		foreach(GameObject CrystalCount in CrystalCounts)
 		{
 			NGUITools.SetActive(CrystalCount, false);
@@ -667,11 +667,11 @@ public class SceneGame : BaseScene {
 			switch(label_all.name)
 			{
 			case "Kill_Bonus_Title":
-				label_all.text = Global.GetUIString(Type_UIText.UI_TEXT_297);
+				label_all.text = Global.GetUIText(Type_UIText.UI_TEXT_297);
 
 				break;
 			case "Stage_Bonus_Title":
-				label_all.text = Global.GetUIString(Type_UIText.UI_TEXT_298);
+				label_all.text = Global.GetUIText(Type_UIText.UI_TEXT_298);
 				break;
 			}
 		}
@@ -696,17 +696,17 @@ public class SceneGame : BaseScene {
 			return;
 		}
 			
-		if(null != Global.GameUserScore.UserRank && null != RankObject)
+		if(null != Global.CurrentPlayerInfo.UserRank && null != RankObject)
 		{
 			//정렬
 			if(Score_List.Count > 1)
 			{
 				Score_List.Sort((ClientScoreData s1, ClientScoreData s2)=>
-                                { return s2.nScore.CompareTo(s1.nScore);});
+                                { return s2.Score.CompareTo(s1.Score);});
 			}
 			
 			//자기 자신 인덱스 찾기.
-			int my_client_index = Score_List.FindIndex(d => d.nUserID == my_data.nUserID);			
+			int my_client_index = Score_List.FindIndex(d => d.KakaoID == my_data.KakaoID);			
 			List<ClientScoreData> client_list = new List<ClientScoreData>(); 
 			client_list.Clear();
 			
@@ -760,7 +760,7 @@ public class SceneGame : BaseScene {
 			}
 					 	
 			//내 꺼 인덱스 찾기
-			int rank_index = client_list.FindIndex(d => d.nUserID == Global.GameUserScore.CharacterID);
+			int rank_index = client_list.FindIndex(d => d.KakaoID == Global.CurrentPlayerInfo.CharacterID);
 			//내가 몇등인지 
 			int playerRank = my_client_index + 1;
 			
@@ -782,21 +782,21 @@ public class SceneGame : BaseScene {
 				}
 					
 				
-				if(client_list[i].nUserID == Global.GameUserScore.CharacterID)
+				if(client_list[i].KakaoID == Global.CurrentPlayerInfo.CharacterID)
 				{
 					ClientFriendData friend = new ClientFriendData();
-					friend.data 		= Global.GetUserInfo();
-					friend.kakaoName 	= Global.GameUserFriendData.kakaoName;
-					// Global.GameUserScore.Score was already raised to Result_Score above when a
+					friend.data 		= Global.CurrentPlayerInfo.user;
+					friend.NickName 	= Global.CurrentPlayerInfo.kakaoName;
+					// Global.CurrentPlayerInfo.Score was already raised to Result_Score above when a
 					// new high score was set, so this comparison is false by now and the stored
 					// best score is what is shown.
-					if(Result_Score > Global.GameUserScore.Score)
+					if(Result_Score > Global.CurrentPlayerInfo.Score)
 					{
 						resulkakao.InitKakaoScore(friend, playerRank, Result_Score);
 					}
 					else
 					{
-						resulkakao.InitKakaoScore(friend, playerRank, Global.GameUserScore.Score);
+						resulkakao.InitKakaoScore(friend, playerRank, Global.CurrentPlayerInfo.Score);
 					}
 				}
 				else
@@ -805,7 +805,7 @@ public class SceneGame : BaseScene {
 					// the player's slot. For example, with the player ranked 5th in slot 1, slot 0
 					// shows 4 and slot 2 shows 6.
 					int current_rank = playerRank + i - rank_index;
-					resulkakao.InitKakaoScore(client_list[i].nUserID, current_rank,client_list[i].nScore);
+					resulkakao.InitKakaoScore(client_list[i].KakaoID, current_rank,client_list[i].Score);
 				}
 			}
 			
@@ -813,7 +813,7 @@ public class SceneGame : BaseScene {
 			if(bHighScore == true && client_list.Count > rank_index + 1)
 			{
 				GameClearManager.Instance.bUnknownStage = true;
-				GameClearManager.Instance.ScoreID = client_list[rank_index+1].nUserID;
+				GameClearManager.Instance.ScoreID = client_list[rank_index+1].KakaoID;
 			}
 		}
 		
@@ -834,13 +834,13 @@ public class SceneGame : BaseScene {
 			switch(label.name)
 			{			
 			case "ConfirmBtnLabel":
-				label.text = Global.GetUIString(Type_UIText.INGAME_BUTTON_01);;
+				label.text = Global.GetUIText(Type_UIText.INGAME_BUTTON_01);;
 				break;			
 			case "Level":
 				label.text = GameClearManager.Instance.CurrentStageData.Map_Level.ToString();
 				break;
 			case "Score_Result_Title":
-				label.text =Global.GetUIString(Type_UIText.INGAME_TEXT_03) + " : ";
+				label.text =Global.GetUIText(Type_UIText.INGAME_TEXT_03) + " : ";
 				break;	
 			case "Score_Result":
 				if(bSuccess == true)
@@ -852,23 +852,23 @@ public class SceneGame : BaseScene {
 					}
 					else
 					{
-						label.text = Global.GetNumString(Result_Score);
+						label.text = Global.FormatWithComma(Result_Score);
 					}
 				}
 				if(bSuccess == false)
 				{
-					label.text = Global.GetNumString(Result_Score)  + " " +  Global.GetUIString(Type_UIText.FAIL_USE_TEXT_02);
+					label.text = Global.FormatWithComma(Result_Score)  + " " +  Global.GetUIText(Type_UIText.FAIL_USE_TEXT_02);
 				}
 				break;			
 			case "Base_Score":
 				UTextDirect textdiirect1 =(label.gameObject).GetComponent<UTextDirect>();
 				if(null != textdiirect1)
 				{
-					textdiirect1.SetTextDirect(Global.GameResultInfo.GetCurrentScore());
+					textdiirect1.SetTextDirect(Global.CurrentGameResult.GetCurrentScore());
 				}
 				else
 				{
-					label.text = Global.GetNumString(Global.GameResultInfo.GetCurrentScore());
+					label.text = Global.FormatWithComma(Global.CurrentGameResult.GetCurrentScore());
 				}
 				break;		
 			case "Stage_Bonus_Score":
@@ -885,7 +885,7 @@ public class SceneGame : BaseScene {
 				{
 					if(bSuccess == true)
 					{
-						label.text = Global.GetNumString(Clear_Score);						
+						label.text = Global.FormatWithComma(Clear_Score);						
 					}
 				}
 				break;
@@ -897,14 +897,14 @@ public class SceneGame : BaseScene {
 				}
 				else
 				{
-					label.text = Global.GetNumString(Result_Gold);
+					label.text = Global.FormatWithComma(Result_Gold);
 				}
 				break;
 			case "AddGoldCount":
 				// Result_Gold already holds gold_add from OnMissionResult, so subtracting the base
 				// gold gives back that extra amount. The label is shown only when the amount is
 				// positive.
-				int gold_add = Result_Gold - Global.GameResultInfo.GetResultGold();
+				int gold_add = Result_Gold - Global.CurrentGameResult.GetResultGold();
 				if(gold_add > 0)
 				{
 					NGUITools.SetActive(label.gameObject, true);
@@ -916,11 +916,11 @@ public class SceneGame : BaseScene {
 				}
 				break;
 			case "Gold_Result_Title":
-				label.text = Global.GetUIString(Type_UIText.INGAME_TEXT_07);
+				label.text = Global.GetUIText(Type_UIText.INGAME_TEXT_07);
 				break;			
 			case "Rune_Blue_Count":
-				int get_blue_count = Global.GameResultInfo.GetRunCount((int)Type_RunItem.BLUE_CRYSTAL);
-				int blue_count = Global.GameUserScore.NormalCrystal;
+				int get_blue_count = Global.CurrentGameResult.GetRunCount((int)Type_Item.Rune_Blue);
+				int blue_count = Global.CurrentPlayerInfo.NormalCrystal;
 				
 				GameObject AddRunCount_Blue = Global.GetChild(label.gameObject , "AddRunCount");
 				if(null != AddRunCount_Blue )
@@ -959,8 +959,8 @@ public class SceneGame : BaseScene {
 				}
 				break;
 			case "Rune_Gold_Count":
-				int get_gold_count = Global.GameResultInfo.GetRunCount((int)Type_RunItem.GOLD_CRYSTAL);
-				int gold_count = Global.GameUserScore.ClearCrystal;
+				int get_gold_count = Global.CurrentGameResult.GetRunCount((int)Type_Item.Rune_Gold);
+				int gold_count = Global.CurrentPlayerInfo.ClearCrystal;
 				
 				GameObject AddRunCount_Gold = Global.GetChild(label.gameObject , "AddRunCount");
 				if(null != AddRunCount_Gold )
@@ -996,8 +996,8 @@ public class SceneGame : BaseScene {
 				}
 				break;
 			case "Rune_Green_Count":
-				int get_green_count = Global.GameResultInfo.GetRunCount((int)Type_RunItem.GREEN_CRYSTAL);
-				int green_count = Global.GameUserScore.MapCrystal;
+				int get_green_count = Global.CurrentGameResult.GetRunCount((int)Type_Item.Rune_Green);
+				int green_count = Global.CurrentPlayerInfo.MapCrystal;
 				
 				GameObject AddRunCount_Green = Global.GetChild(label.gameObject , "AddRunCount");
 				if(null != AddRunCount_Green )
@@ -1034,8 +1034,8 @@ public class SceneGame : BaseScene {
 				}
 				break;
 			case "Rune_Grey_Count":
-				int get_grey_count = Global.GameResultInfo.GetRunCount((int)Type_RunItem.GRAY_CRYSTAL);
-				int grey_count = Global.GameUserScore.BossCrystal;
+				int get_grey_count = Global.CurrentGameResult.GetRunCount((int)Type_Item.Rune_Grey);
+				int grey_count = Global.CurrentPlayerInfo.BossCrystal;
 				
 				GameObject AddRunCount_Grey = Global.GetChild(label.gameObject , "AddRunCount");
 				if(null != AddRunCount_Grey )
@@ -1071,8 +1071,8 @@ public class SceneGame : BaseScene {
 				}
 				break;
 			case "Rune_Purple_Count":
-				int get_purple_count = Global.GameResultInfo.GetRunCount((int)Type_RunItem.PURPLE_CRYSTAL);
-				int purple_count = Global.GameUserScore.TotalCrystal;
+				int get_purple_count = Global.CurrentGameResult.GetRunCount((int)Type_Item.Rune_Purple);
+				int purple_count = Global.CurrentPlayerInfo.TotalCrystal;
 				
 				GameObject AddRunCount_Purple = Global.GetChild(label.gameObject , "AddRunCount");
 				if(null != AddRunCount_Purple )
@@ -1109,8 +1109,8 @@ public class SceneGame : BaseScene {
 				}
 				break;
 			case "Rune_Red_Count":
-				int get_red_count = Global.GameResultInfo.GetRunCount((int)Type_RunItem.RED_CRYSTAL);
-				int red_count = Global.GameUserScore.RedCrystal;
+				int get_red_count = Global.CurrentGameResult.GetRunCount((int)Type_Item.Rune_Red);
+				int red_count = Global.CurrentPlayerInfo.RedCrystal;
 				
 				GameObject AddRunCount_Red = Global.GetChild(label.gameObject , "AddRunCount");
 				if(null != AddRunCount_Red )
@@ -1146,10 +1146,10 @@ public class SceneGame : BaseScene {
 				}
 				break;		
 			case "EventItemLabel":
-				int event_count  = Global.GameResultInfo.GetEventItemCount();
+				int event_count  = Global.CurrentGameResult.GetEventItemCount();
 				if(event_count > 0 && Global.EventResultStageItem == true)
 				{
-					label.text = string.Format(Global.GetUIString(Type_UIText.WEAPON_TEXT_11), event_count);
+					label.text = string.Format(Global.GetUIText(Type_UIText.WEAPON_TEXT_11), event_count);
 				}
 				break;
 			}
@@ -1172,7 +1172,7 @@ public class SceneGame : BaseScene {
 					switch(Fail_Commet_Label.name)
 					{
 					case "Ment":
-						Fail_Commet_Label.text = Global.GetUIString(Type_UIText.UI_TEXT_106);
+						Fail_Commet_Label.text = Global.GetUIText(Type_UIText.UI_TEXT_106);
 						break;
 					}
 				}
@@ -1184,7 +1184,7 @@ public class SceneGame : BaseScene {
 		if(bSuccess == false) return;
 		
 		int StarCount = 0;
-		StarCount = Global.GameUserScore.CheckStarCount(Result_Score, GameClearManager.Instance.CurrentStageData.PerfectScore);
+		StarCount = Global.CurrentPlayerInfo.CheckStarCount(Result_Score, GameClearManager.Instance.CurrentStageData.PerfectScore);
 
 		StartCoroutine(StarDirect(StarCount));
 	}
@@ -1202,7 +1202,7 @@ public class SceneGame : BaseScene {
 			List<GameObject> EnableStars = new List<GameObject>();
 			EnableStars.Clear();
 			
-			Global.GetChildList(StarObject , "EnableStar" , ref EnableStars);
+			Global.CollectChildren(StarObject , "EnableStar" , ref EnableStars);
 			
 			for(int i = 1; i <= count ; i++)
 			{
@@ -1235,8 +1235,8 @@ public class SceneGame : BaseScene {
 		
 		// A raid result uses GetResultScore, not the current score plus clear bonus as
 		// OnMissionResult does. It is kept in Special_Result for the later high score check.
-		int result_score = Global.GameResultInfo.GetResultScore() + score_add;
-		int result_gold = Global.GameResultInfo.GetResultGold() + gold_add;
+		int result_score = Global.CurrentGameResult.GetResultScore() + score_add;
+		int result_gold = Global.CurrentGameResult.GetResultGold() + gold_add;
 		
 		Special_Result = result_score;
 		
@@ -1260,7 +1260,7 @@ public class SceneGame : BaseScene {
 			switch(label.name)
 			{
 			case "Score_Result_Title":
-				label.text = Global.GetUIString(Type_UIText.INGAME_TEXT_03);
+				label.text = Global.GetUIText(Type_UIText.INGAME_TEXT_03);
 				break;
 			case "Score_Result":
 				UTextDirect textdiirect =(label.gameObject).GetComponent<UTextDirect>();
@@ -1270,7 +1270,7 @@ public class SceneGame : BaseScene {
 				}
 				else
 				{
-					label.text = Global.GetNumString(result_score);
+					label.text = Global.FormatWithComma(result_score);
 				}
 				break;
 			case "Gold_Result":
@@ -1281,83 +1281,83 @@ public class SceneGame : BaseScene {
 				}
 				else
 				{
-					label.text = Global.GetNumString(result_gold);
+					label.text = Global.FormatWithComma(result_gold);
 				}
 				break;
 			case "Gold_Result_Title":
-				label.text = Global.GetUIString(Type_UIText.INGAME_TEXT_07);
+				label.text = Global.GetUIText(Type_UIText.INGAME_TEXT_07);
 				break;			
 			case "Rune_Blue_Count":
 				UTextDirect textdiirect2 =(label.gameObject).GetComponent<UTextDirect>();
 				if(null != textdiirect2)
 				{
-					textdiirect2.SetTextDirect(Global.GameResultInfo.GetRunCount((int)Type_RunItem.BLUE_CRYSTAL));
+					textdiirect2.SetTextDirect(Global.CurrentGameResult.GetRunCount((int)Type_Item.Rune_Blue));
 				}
 				else
 				{
-					label.text = Global.GameResultInfo.GetRunCount((int)Type_RunItem.BLUE_CRYSTAL).ToString();
+					label.text = Global.CurrentGameResult.GetRunCount((int)Type_Item.Rune_Blue).ToString();
 				}
 				break;
 			case "Rune_Gold_Count":
 				UTextDirect textdiirect3 =(label.gameObject).GetComponent<UTextDirect>();
 				if(null != textdiirect3)
 				{
-					textdiirect3.SetTextDirect(Global.GameResultInfo.GetRunCount((int)Type_RunItem.GOLD_CRYSTAL));
+					textdiirect3.SetTextDirect(Global.CurrentGameResult.GetRunCount((int)Type_Item.Rune_Gold));
 				}
 				else
 				{
-					label.text = Global.GameResultInfo.GetRunCount((int)Type_RunItem.GOLD_CRYSTAL).ToString();
+					label.text = Global.CurrentGameResult.GetRunCount((int)Type_Item.Rune_Gold).ToString();
 				}
 				break;
 			case "Rune_Green_Count":
 				UTextDirect textdiirect4 =(label.gameObject).GetComponent<UTextDirect>();
 				if(null != textdiirect4)
 				{
-					textdiirect4.SetTextDirect(Global.GameResultInfo.GetRunCount((int)Type_RunItem.GREEN_CRYSTAL));
+					textdiirect4.SetTextDirect(Global.CurrentGameResult.GetRunCount((int)Type_Item.Rune_Green));
 				}
 				else
 				{
-					label.text = Global.GameResultInfo.GetRunCount((int)Type_RunItem.GREEN_CRYSTAL).ToString();
+					label.text = Global.CurrentGameResult.GetRunCount((int)Type_Item.Rune_Green).ToString();
 				}
 				break;
 			case "Rune_Grey_Count":
 				UTextDirect textdiirect5 =(label.gameObject).GetComponent<UTextDirect>();
 				if(null != textdiirect5)
 				{
-					textdiirect5.SetTextDirect(Global.GameResultInfo.GetRunCount((int)Type_RunItem.GRAY_CRYSTAL));
+					textdiirect5.SetTextDirect(Global.CurrentGameResult.GetRunCount((int)Type_Item.Rune_Grey));
 				}
 				else
 				{
-					label.text = Global.GameResultInfo.GetRunCount((int)Type_RunItem.GRAY_CRYSTAL).ToString();
+					label.text = Global.CurrentGameResult.GetRunCount((int)Type_Item.Rune_Grey).ToString();
 				}
 				break;
 			case "Rune_Purple_Count":
 				UTextDirect textdiirect6 =(label.gameObject).GetComponent<UTextDirect>();
 				if(null != textdiirect6)
 				{
-					textdiirect6.SetTextDirect(Global.GameResultInfo.GetRunCount((int)Type_RunItem.PURPLE_CRYSTAL));
+					textdiirect6.SetTextDirect(Global.CurrentGameResult.GetRunCount((int)Type_Item.Rune_Purple));
 				}
 				else
 				{
-					label.text = Global.GameResultInfo.GetRunCount((int)Type_RunItem.PURPLE_CRYSTAL).ToString();
+					label.text = Global.CurrentGameResult.GetRunCount((int)Type_Item.Rune_Purple).ToString();
 				}
 				break;
 			case "Rune_Red_Count":
 				UTextDirect textdiirect7 =(label.gameObject).GetComponent<UTextDirect>();
 				if(null != textdiirect7)
 				{
-					textdiirect7.SetTextDirect(Global.GameResultInfo.GetRunCount((int)Type_RunItem.RED_CRYSTAL));
+					textdiirect7.SetTextDirect(Global.CurrentGameResult.GetRunCount((int)Type_Item.Rune_Red));
 				}
 				else
 				{
-					label.text = Global.GameResultInfo.GetRunCount((int)Type_RunItem.RED_CRYSTAL).ToString();
+					label.text = Global.CurrentGameResult.GetRunCount((int)Type_Item.Rune_Red).ToString();
 				}
 				break;
 			case "Ment":
-				label.text = Global.GetUIString(Type_UIText.UI_TEXT_307);
+				label.text = Global.GetUIText(Type_UIText.UI_TEXT_307);
 				break;
 			case "ConfirmLabel":
-				label.text = Global.GetUIString(Type_UIText.INGAME_BUTTON_01);
+				label.text = Global.GetUIText(Type_UIText.INGAME_BUTTON_01);
 				break;
 			}
 		}
@@ -1369,13 +1369,13 @@ public class SceneGame : BaseScene {
 	{
 		if(null != HighScore_Obj )
 		{
-			ClientUserScoreInfo info = GamePlayerListManager.Instance.GetPlayerInfo(Global.GameUserScore.CharacterID);
+			ClientUserScoreInfo info = GamePlayerListManager.Instance.FindData(Global.CurrentPlayerInfo.CharacterID);
 			
 			if(info != null)
 			{
 				// The high score badge appears only when this raid result beats the score held in
 				// the player list for this character.
-				if(Special_Result > info.playerInfo.nScore)
+				if(Special_Result > info.mClientScoreData.Score)
 				{
 					NGUITools.SetActive(HighScore_Obj, true);
 					
@@ -1403,19 +1403,19 @@ public class SceneGame : BaseScene {
 			switch(label.name)
 			{
 			case "RankInfoLabel":
-				label.text = Global.GetUIString(Type_UIText.RANKING_TITLE_03);
+				label.text = Global.GetUIText(Type_UIText.RANKING_TITLE_03);
 				break;
 			case "TitleLabel":
-				label.text = Global.GetUIString(Type_UIText.RANKING_TITLE_01);
+				label.text = Global.GetUIText(Type_UIText.RANKING_TITLE_01);
 				break;
 			case "RankTopLabel":
-				label.text = Global.GetUIString(Type_UIText.RANKING_TITLE_02);
+				label.text = Global.GetUIText(Type_UIText.RANKING_TITLE_02);
 				break;
 			case "MentLabel":
-				label.text = Global.GetUIString(Type_UIText.RANKING_TEXT_01);
+				label.text = Global.GetUIText(Type_UIText.RANKING_TEXT_01);
 				break;
 			case "ConfirmLabel":
-				label.text = Global.GetUIString(Type_UIText.NOTICEVIEW_02);
+				label.text = Global.GetUIText(Type_UIText.NOTICEVIEW_02);
 				break;
 			}
 		}	
@@ -1594,12 +1594,12 @@ public class SceneGame : BaseScene {
 					// crystals. The count is 4, or 2 on a relay event day that is not a limited
 					// crystal day.
 					int enter_count = 4;
-					if(Global.DailyEvent == Type_DailyEvent.RelayDay && !Global.IsLimitCrystalDay)
+					if(Global.DailyEventType == Type_DailyEvent.RelayDay && !Global.NetWorkIsDoneDailyEvent)
 					{
 						enter_count = 2;
 					}
 					
-					label.text = string.Format(data.Context_Eng, enter_count,Global.GameUserScore.Crystal);
+					label.text = string.Format(data.Context_Eng, enter_count,Global.CurrentPlayerInfo.Crystal);
 				}
 				else
 				{
@@ -1610,9 +1610,9 @@ public class SceneGame : BaseScene {
 				label.text = string.Empty;
 				if(table == (int)Type_FixedMessageUI.STAGE_START_CANCEL || table == (int)Type_FixedMessageUI.STAGE_START_CONTINUE)
 				{
-					if(Global.DailyEvent == Type_DailyEvent.RelayDay && !Global.IsLimitCrystalDay)
+					if(Global.DailyEventType == Type_DailyEvent.RelayDay && !Global.NetWorkIsDoneDailyEvent)
 					{
-						int nevent = (int)Global.DailyEvent;
+						int nevent = (int)Global.DailyEventType;
 										
 						var event_data = DBC_Message_Event.First(d => d.EventType == nevent);
 						if(event_data != null)
@@ -1658,13 +1658,13 @@ public class SceneGame : BaseScene {
 			switch(label.name)
 			{
 			case "TitleLabel":
-				label.text = Global.GetUIString(Type_UIText.CHAR_TITLE_02);
+				label.text = Global.GetUIText(Type_UIText.CHAR_TITLE_02);
 				break;
 			case "NoLabel":
-				label.text =  Global.GetUIString(Type_UIText.UI_TEXT_15);
+				label.text =  Global.GetUIText(Type_UIText.UI_TEXT_15);
 				break;
 			case "YesLabel":
-				label.text = Global.GetUIString(Type_UIText.UI_TEXT_142);
+				label.text = Global.GetUIText(Type_UIText.UI_TEXT_142);
 				break;
 			case "MsgLabel":			
 				label.text = msg;
@@ -1830,7 +1830,7 @@ public class SceneGame : BaseScene {
 		// lowest-label search above therefore covers all labels added since the last Init.
 		Infomation_Labels.Add(InfoLabel);
 		
-		Global.SetUpLabel(label, s);
+		Global.SetLabelText(label, s);
 		
 		TweenAlpha alpha = InfoLabel.GetComponentInChildren<TweenAlpha>();
 		if(null != alpha)
@@ -1856,8 +1856,8 @@ public class SceneGame : BaseScene {
 		GameStageManager.GetInstance().SetGameStart();
 		
 		//조건체크
-		var equip_list = Global.GameCharcterInfo.EquipItems;		
-		var find_item = equip_list.Find(d => d.BasicInfo.ID == (int)Type_UpgradeItem.FRIEND);
+		var equip_list = Global.CurrentPlayerAttribute.EquipItems;		
+		var find_item = equip_list.Find(d => d.BasicInfo.ID == (int)Type_StoreItem.Friend_Help);
 
 		if(find_item != null)
 		{
@@ -1867,10 +1867,10 @@ public class SceneGame : BaseScene {
 				UCallFriend callfriend = Root.GetComponentInChildren<UCallFriend>();
 				if(null != callfriend)
 				{
-					callfriend.nUserID = Global.GameUserScore.CharacterID;
-					callfriend.nFriendCharctorID = Global.GameUserFriendData.currentInfo.baseInfo.ID;					
+					callfriend.nUserID = Global.CurrentPlayerInfo.CharacterID;
+					callfriend.nFriendCharctorID = Global.CurrentPlayerInfo.currentInfo.baseInfo.ID;					
 					callfriend.kakaName = string.Empty;		
-					callfriend.characterID = Global.GameCharcterInfo.characterinfo.ID;
+					callfriend.characterID = Global.CurrentPlayerAttribute.characterinfo.ID;
 					callfriend.OnKakaoDlg(true);
 				}
 			}
@@ -1938,11 +1938,11 @@ public class SceneGame : BaseScene {
 	/// </summary>
 	public bool OnClearBoast()
 	{
-		//Global.GameUserFriendData.FriendList 게임에서 초대할수 있는 친구 리스트
-		//Global.GameUserFriendData.GameFriendData 초대 가능 & 이미 게임에 있는 친구 리스트		
+		//Global.CurrentPlayerInfo.FriendList 게임에서 초대할수 있는 친구 리스트
+		//Global.CurrentPlayerInfo.GameFriendData 초대 가능 & 이미 게임에 있는 친구 리스트		
 		
 		
-		Dictionary<string,ClientFriendData> all_dic = Global.GameUserFriendData.FriendList;
+		Dictionary<string,ClientFriendData> all_dic = Global.CurrentPlayerInfo.FriendList;
 		List<ClientFriendData> friend_list = new List<ClientFriendData>(all_dic.Values);
 		
 		// A list count is never negative, so this check never returns. Empty lists are handled
@@ -2023,7 +2023,7 @@ public class SceneGame : BaseScene {
 			UILabel title_text = title.GetComponentInChildren<UILabel>();
 			if(null != title_text)
 			{
-				title_text.text = Global.GetUIString(Type_UIText.INGAME_BOAST_TITLE_02);
+				title_text.text = Global.GetUIText(Type_UIText.INGAME_BOAST_TITLE_02);
 			}
 		}
 		
@@ -2033,7 +2033,7 @@ public class SceneGame : BaseScene {
 			UILabel msg_label = msg.GetComponentInChildren<UILabel>();
 			if(null != msg_label)
 			{
-				msg_label.text = Global.GetUIString(Type_UIText.INGAME_BOAST_TEXT_01);
+				msg_label.text = Global.GetUIText(Type_UIText.INGAME_BOAST_TEXT_01);
 			}
 		}
 
@@ -2043,8 +2043,8 @@ public class SceneGame : BaseScene {
 		if(null != MineScore)
 		{
 			ClientFriendData friend = new ClientFriendData();
-			friend.data 		 = Global.GetUserInfo();
-			friend.kakaoName         = Global.GameUserFriendData.kakaoName;
+			friend.data 		 = Global.CurrentPlayerInfo.user;
+			friend.NickName         = Global.CurrentPlayerInfo.kakaoName;
 			
 			friend.nCurrentStageID = GameClearManager.Instance.CurrentStageData.ID;
 			//자신쪽을 친구화면으로 배치
@@ -2059,7 +2059,7 @@ public class SceneGame : BaseScene {
 			UBoastBtnEvent boast = BoastDlgPanel.GetComponent<UBoastBtnEvent>();
 			if(null != boast)
 			{
-				boast.nJoinID = friend_list[FriendId].nUserID;
+				boast.nJoinID = friend_list[FriendId].KakaoHello;
 			}
 			
 			FriendScore.InitKakaoBoast(friend_list[FriendId] , false);
@@ -2096,8 +2096,8 @@ public class SceneGame : BaseScene {
 		}		
 		
 		ClientFriendData friendData = null;
-		if(Global.GameUserFriendData.FriendList.ContainsKey(GameClearManager.Instance.ScoreID) == true)
-			friendData = Global.GameUserFriendData.FriendList[GameClearManager.Instance.ScoreID];
+		if(Global.CurrentPlayerInfo.FriendList.ContainsKey(GameClearManager.Instance.ScoreID) == true)
+			friendData = Global.CurrentPlayerInfo.FriendList[GameClearManager.Instance.ScoreID];
 		if(null == friendData)
 			return false;
     
@@ -2121,7 +2121,7 @@ public class SceneGame : BaseScene {
 			UILabel title_text = title.GetComponentInChildren<UILabel>();
 			if(null != title_text)
 			{
-				title_text.text = Global.GetUIString(Type_UIText.INGAME_BOAST_TITLE_01);
+				title_text.text = Global.GetUIText(Type_UIText.INGAME_BOAST_TITLE_01);
 			}
 		}
 		
@@ -2131,7 +2131,7 @@ public class SceneGame : BaseScene {
 			UILabel msg_label = msg.GetComponentInChildren<UILabel>();
 			if(null != msg_label)
 			{
-				msg_label.text = Global.GetUIString(Type_UIText.INGAME_BOAST_TEXT_01);
+				msg_label.text = Global.GetUIText(Type_UIText.INGAME_BOAST_TEXT_01);
 			}
 		}
 		

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using K_OGF.GameDefine;
 
 public class SceneLoad : BaseScene
 {
@@ -17,7 +16,7 @@ public class SceneLoad : BaseScene
         // vSync is turned off first because with vSync on Unity ignores targetFrameRate.
         Application.targetFrameRate = 40;
         Init();
-        Global.DoCopyPasNG();
+        Global.LoadDesignTable();
         // Keeps the screen awake for the whole session, not only this scene.
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
     }
@@ -37,7 +36,7 @@ public class SceneLoad : BaseScene
     {
         if (StartLoad)
         {
-            switch (GameFrameManager.instance.gameFrame)
+            switch (GameFrameManager.Instance.GetFrameIndex())
             {
                 case eFrame.FRAME_PROMOTE:
                     PushScene(eScene.SCENE_PROMOTE);
@@ -62,7 +61,7 @@ public class SceneLoad : BaseScene
 
     void LoadStage()
     {
-        DBC_Attribute_World attribute = DBC_Attribute_World.GetById(Global.gStageData.world_id);
+        DBC_Attribute_World attribute = DBC_Attribute_World.GetById(Global.CurrentPlayerInfo.selectWorldIndex);
 
         if (attribute != null)
         {
@@ -79,10 +78,10 @@ public class SceneLoad : BaseScene
             }
             else
             {
-                stage = DBC_Attribute_Stage.GetById(Global.gStageData.stage_id);
+                stage = DBC_Attribute_Stage.GetById(Global.CurrentPlayerInfo.selectStageID);
                 if (stage != null)
                 {
-                    if (Global.gStageData.isGoldStage)
+                    if (Global.CurrentPlayerInfo.isGoldStage)
                         PushScene("GameGoldCastleScene");
                     else
                         PushScene(stage.Map_Resource);
@@ -119,7 +118,7 @@ public class SceneLoad : BaseScene
     public void PushSceneAsync(eScene scene)
     {
         // Started by string name, so renaming LoadLevel breaks this call without a compile error.
-        StartCoroutine("LoadLevel", SceneData.SceneName[scene]);
+        StartCoroutine("LoadLevel", SceneData.SceneInfo[scene]);
     }
     public void PushSceneAsync(string scene)
     {
@@ -127,7 +126,7 @@ public class SceneLoad : BaseScene
     }
     public void PushSceneAdditiveAsync(eScene scene)
     {
-        StartCoroutine("LoadLevelAdditive", SceneData.SceneName[scene]);
+        StartCoroutine("LoadLevelAdditive", SceneData.SceneInfo[scene]);
     }
     public void PushSceneAdditiveAsync(string scene)
     {
@@ -135,7 +134,7 @@ public class SceneLoad : BaseScene
     }
     public void PushScene(eScene scene)
     {
-        Application.LoadLevel(SceneData.SceneName[scene]);
+        Application.LoadLevel(SceneData.SceneInfo[scene]);
     }
     public void PushScene(string scene)
     {
@@ -143,7 +142,7 @@ public class SceneLoad : BaseScene
     }
     public void PushSceneAdditive(eScene scene)
     {
-        Application.LoadLevelAdditive(SceneData.SceneName[scene]);
+        Application.LoadLevelAdditive(SceneData.SceneInfo[scene]);
     }
     public void PushSceneAdditive(string scene)
     {

@@ -156,21 +156,21 @@ public class SceneLobby : BaseScene
         // The screen sleep timeout goes back to the device setting while in the lobby.
         Screen.sleepTimeout = SleepTimeout.SystemSetting;
 
-		Global.CheckCountryWorldID();
+		Global.LoadDesignTable();
 
 		// 클래스 초기 설정
-		Global.GameData.Init();
+		Global.CurrentPlayerInfo.Init();
 
 		// Starts the heart countdown before any server reply arrives, using the last value held in
 		// Global.
 		ServerHeartTick(Global.NextHeartSec);
 
 		// 서버와 최신 상태로 만들려면....
-		GameNetSendWrapperManager.instance.CS_Add_EssentialInfo();
-		GameNetSendWrapperManager.instance.CS_Add_CharacterInformation();
-		GameNetSendWrapperManager.instance.CS_Add_EmporiumList();
-		GameNetSendWrapperManager.instance.CS_Add_UserOption();
-		GameNetSendWrapperManager.instance.CS_Add_NoticeList();
+		GameNetSendWrapperManager.Instance.SendStage();
+		GameNetSendWrapperManager.Instance.SendTick();
+		GameNetSendWrapperManager.Instance.SendStoreList();
+		GameNetSendWrapperManager.Instance.SendOption();
+		GameNetSendWrapperManager.Instance.SendMessageCount();
 
 		// vSync is turned off so that targetFrameRate takes effect. With vSync on, Unity ignores
 		// targetFrameRate. This caps the lobby at 40 frames per second.
@@ -190,12 +190,12 @@ public class SceneLobby : BaseScene
 	{
 		StartBGM();
 
-		GameBillingManager.instance.SetGBDialogOption();
+		GameBillingManager.Instance.SetGBDialogOption();
 
 		// 종료 됐다가 돌아왔을때 리프레시
 		var result = GameDataSerializeManager.GetBool("SaveResult", false);
 		if (result == true)
-			Global.GameDataClassInit.LoadResult();
+			Global.CurrentGameResult.LoadResult();
 	}
 
 	public void StartBGM()
@@ -204,7 +204,7 @@ public class SceneLobby : BaseScene
 		// music handle is held yet. This stops repeated calls from layering a second track.
 		if ( GameDataSerializeManager.GetBool("BGM", true) == true && mBGM == null )
 		{
-			mBGM = GameSoundManager.instance.PlayBGM("BGM_Lobby_UI", true);
+			mBGM = GameSoundManager.Instance.PlayBGM("BGM_Lobby_UI", true);
 		}		
 	}
 
@@ -214,7 +214,7 @@ public class SceneLobby : BaseScene
 		{
 			// The handle is cleared after stopping so that StartBGM can play the track again
 			// later.
-			GameSoundManager.instance.StopBGM(mBGM.transform);
+			GameSoundManager.Instance.StopBGM(mBGM.transform);
 
 			mBGM = null;
 		}
@@ -232,7 +232,7 @@ public class SceneLobby : BaseScene
 			if (Input.GetKey(KeyCode.Escape))
 			{
 				// 종료 팝업, UI 닫기 등...
-				UCommonMessageBoxTypeA.instance.SendMsg(Global.GetText(Type_UIText.OUT_TEXT), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnGameQuitResult);
+				UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.OUT_TEXT), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnGameQuitResult);
 			}
 		}
 	}
@@ -246,11 +246,11 @@ public class SceneLobby : BaseScene
 		// When the refill time passes, the countdown is restarted from the cached
 		// Global.NextHeartSec and character information is requested again. The server reply then
 		// carries the real heart count and the next interval.
-		if (mNextHeartSecTime.IsElapsed())
+		if (mNextHeartSecTime.IsEnd())
 		{
 			ServerHeartTick(Global.NextHeartSec);
 
-			GameNetSendWrapperManager.instance.CS_Add_CharacterInformation();
+			GameNetSendWrapperManager.Instance.SendTick();
 		}
 	}
 
@@ -260,7 +260,7 @@ public class SceneLobby : BaseScene
 		{
 			// The quit runs only when the player confirms. A false result leaves the lobby as it
 			// is.
-			GameQuit.instance.SaveAndQuit();
+			GameQuit.Instance.GameQuitProcess();
 		}
 	}
 
@@ -272,7 +272,7 @@ public class SceneLobby : BaseScene
 			// does not animate, so the slide-in would not be visible without this step.
 			if (NGUITools.GetActive(wnd) == false)
 			{
-				Global.SetActive(wnd, true);
+				Global.SetActiveState(wnd, true);
 			}
 
 			TweenPosition WndTween = wnd.GetComponent<TweenPosition>();
@@ -353,8 +353,8 @@ public class SceneLobby : BaseScene
 
 		// Character information is refreshed before the story list opens, so that stage gating
 		// uses current data.
-		GameNetSendWrapperManager.instance.CS_Add_CharacterInformation();
-		GameNetSendWrapperManager.instance.SC_Receive_BGM();
+		GameNetSendWrapperManager.Instance.SendTick();
+		GameNetSendWrapperManager.Instance.SendStage();
 
 		mWndLockGameObject.Add(ObjUIStoryActStageList);
 
@@ -368,7 +368,7 @@ public class SceneLobby : BaseScene
 		CloseWndList();
 
 		// The selected world is saved as "SelectAct" so it can be restored later.
-		GameDataSerializeManager.SetInt("SelectAct", Global.GameData.m_nSelectWorldID);
+		GameDataSerializeManager.SetInt("SelectAct", Global.CurrentPlayerInfo.m_nSelectWorldID);
 
 		// SetUpStory runs after the slide starts and before the stage request is sent. The stage
 		// reply then fills the list that was just set up. This line has no null check, unlike the
@@ -376,7 +376,7 @@ public class SceneLobby : BaseScene
 		mUIStoryActStageList.SetUpStory();
 
 		// 액트 스테이지 정보, 자신 스테이지 탐, 스테이지 리스트 등
-		GameNetSendWrapperManager.instance.CS_Add_StageInformation(Global.GameData.m_nSelectWorldID);
+		GameNetSendWrapperManager.Instance.SendWorldInfo(Global.CurrentPlayerInfo.m_nSelectWorldID);
 
 		// The start tutorial is reopened only while the intro tutorial is active and the saved
 		// "TutorialStateStep" is below 3, which means it has not finished. The step defaults to 0.
@@ -391,7 +391,7 @@ public class SceneLobby : BaseScene
 		if (IsStoryOpendayofWeek())
 			return;
 
-		GameNetSendWrapperManager.instance.CS_Add_CharacterInformation();
+		GameNetSendWrapperManager.Instance.SendTick();
 
 		mWndLockGameObject.Add(ObjUIRankDungeonList);
 		mWndLockGameObject.Add(ObjUICharInformation);
@@ -408,8 +408,8 @@ public class SceneLobby : BaseScene
 		// skipped when the rank list component is missing.
 		if (mUIRankDungeonList != null)
 		{
-			GamePlayerListManager.instance.RefreshRankDungeonState();
-			GameNetSendWrapperManager.instance.CS_Add_RankDungeonInfo();
+			GamePlayerListManager.Instance.UpdateFriendRankData();
+			GameNetSendWrapperManager.Instance.SendRank();
 		}
 	}
 
@@ -435,7 +435,7 @@ public class SceneLobby : BaseScene
 
 	public void OpenRankDungeonReward(int rank, int grade)
 	{
-		Global.SetActive(ObjUIRankDungeonReward, true);
+		Global.SetActiveState(ObjUIRankDungeonReward, true);
 
 		if (mUIRankDungeonReward != null)
 		{
@@ -451,7 +451,7 @@ public class SceneLobby : BaseScene
 
 	public void OpenCharChangePopup(DBC_Attribute_World world)
 	{
-		Global.SetActive(ObjUICharChangePopup, true);
+		Global.SetActiveState(ObjUICharChangePopup, true);
 
 		if (mUICharChangePopup != null)
 		{
@@ -466,12 +466,12 @@ public class SceneLobby : BaseScene
 		GameCharacterTutorial.instance.EndActTutorial();
 		GameWeaponTutorial.instance.EndActTutorial();
 		// 캐릭터 강화 튜토리얼
-		ClientCharacterData charData = Global.GameData.GetCharacterDataByEquipIndex();
-		ClientWeaponData weaponData = Global.GameData.GetWeaponDataByEquipIndex();
+		ClientCharacterData charData = Global.CurrentPlayerInfo.GetCharacterDataByEquipIndex();
+		ClientWeaponData weaponData = Global.CurrentPlayerInfo.GetWeaponDataByEquipIndex();
 
 		// The tutorial is chosen from the stage whose world matches the selected world and whose
 		// Map_Level equals the level just cleared. If no stage matches, the method returns false.
-		var tutoStage = Global.GameData.listStage.Find(d => d.WorldID == Global.GameData.m_nSelectWorldID && d.Map_Level == clearLevel);
+		var tutoStage = Global.CurrentPlayerInfo.listStage.Find(d => d.WorldID == Global.CurrentPlayerInfo.m_nSelectWorldID && d.Map_Level == clearLevel);
 		if (tutoStage != null)
 		{
 			switch((Type_Tutorial)tutoStage.UI_Tutorial)
@@ -485,7 +485,7 @@ public class SceneLobby : BaseScene
 					// The character tutorial shows only while the equipped character is still at
 					// level 1. charData is used without a null check, so an equipped character
 					// must exist.
-					if(charData.m_characterInfo.Level == 1)
+					if(charData.CharacterData.Level == 1)
 					{
 						GameCharacterTutorial.instance.ShowTutorialStep1();
 						return true;
@@ -498,7 +498,7 @@ public class SceneLobby : BaseScene
 					GameDataSerializeManager.SetBool("Tuto_Weapon", true);
 					// The weapon tutorial shows only for a grade 1 weapon that can be upgraded.
 					// weaponData must not be null here.
-					if (weaponData.m_WeaponData.Grade == 1 && Global.GameData.IsUpgradeWeapon())
+					if (weaponData.ClientSideData.Grade == 1 && Global.CurrentPlayerInfo.IsUpgradeWeapon())
 					{
 						GameWeaponTutorial.instance.ShowTutorialStep1();
 						return true;
@@ -515,13 +515,13 @@ public class SceneLobby : BaseScene
 	{
 		// Returns early while a character tutorial step is active. Otherwise the method does
 		// nothing.
-		if (GameCharacterTutorial.instance.tutorialStep != TutorialStateStep.step_none)
+		if (GameCharacterTutorial.instance.tutorialStep != eCharTutorialState.NONE)
 			return;
 	}
 
 	private void OpenCharacterList(eCharacterListSelectTab tab)
 	{
-		Global.SetActive(ObjUICharacterList, true);
+		Global.SetActiveState(ObjUICharacterList, true);
 
 		if (mUICharacterList != null)
 		{
@@ -531,10 +531,10 @@ public class SceneLobby : BaseScene
 
 	private void OpenStore(eStoreSelectTab tab)
 	{
-		Global.SetActive(ObjUIStoreList, true);
+		Global.SetActiveState(ObjUIStoreList, true);
 		// Essential info is requested each time the store opens, so currency and store data are
 		// refreshed.
-		GameNetSendWrapperManager.instance.CS_Add_EssentialInfo();
+		GameNetSendWrapperManager.Instance.SendStage();
 
 		if (mUIStoreList != null)
 		{
@@ -601,21 +601,21 @@ public class SceneLobby : BaseScene
 
 	public void OnReadyOpen()
 	{
-        Global.SetActive(ObjUIReadyStore, true);
+        Global.SetActiveState(ObjUIReadyStore, true);
         // The ready panel is shown right away and the ready info for the selected stage is filled
         // in from the server reply.
-        GameNetSendWrapperManager.instance.CS_Add_StageReadyInfo(Global.GameData.m_nSelectStageID);
+        GameNetSendWrapperManager.Instance.SendStageRank(Global.CurrentPlayerInfo.m_nSelectStageID);
 	}
 
 	public void OnReadyRankDungen()
 	{
-		Global.SetActive(ObjUIReadyStore, true);
+		Global.SetActiveState(ObjUIReadyStore, true);
 	}
 
 	public void OnReadyBack()
 	{
-		Global.SetActive(ObjUICharInformation, true);
-		Global.SetActive(ObjUIReadyStore, false);
+		Global.SetActiveState(ObjUICharInformation, true);
+		Global.SetActiveState(ObjUIReadyStore, false);
 
 		if ( mUIRuneHold != null)
 		{
@@ -626,7 +626,7 @@ public class SceneLobby : BaseScene
 	public void OnCharacterUpgradeDlgOpen()
 	{
 		// Nothing opens if the equipped character ID is not found.
-		ClientCharacterData gameData = Global.GameData.GetCharacterDataByID(Global.GameData.m_EquipInfo.EquipCharacterID);
+		ClientCharacterData gameData = Global.CurrentPlayerInfo.GetCharacterDataByID(Global.CurrentPlayerInfo.m_EquipInfo.EquipCharacterID);
 		if (gameData != null)
 		{
 			OpenCharacterUpgrade(gameData);
@@ -635,7 +635,7 @@ public class SceneLobby : BaseScene
 
 	public void OpenCharacterUpgrade(ClientCharacterData data)
 	{
-		Global.SetActive(ObjUICharacterUpgradeDlg, true);
+		Global.SetActiveState(ObjUICharacterUpgradeDlg, true);
 
 		if (mUICharacterUpgradeDlg != null)
 		{
@@ -646,7 +646,7 @@ public class SceneLobby : BaseScene
 	public void OnPetUpgradeDlgOpen()
 	{
 		// Nothing opens if the equipped pet ID is not found.
-		ClientPetData gameData = Global.GameData.GetPetDataByID(Global.GameData.m_PetEquipInfo.EquipPetID);
+		ClientPetData gameData = Global.CurrentPlayerInfo.GetPetDataByID(Global.CurrentPlayerInfo.m_PetEquipInfo.EquipPetID);
 		if (gameData != null)
 		{
 			OpenPetUpgrade(gameData);
@@ -655,7 +655,7 @@ public class SceneLobby : BaseScene
 
 	public void OpenPetUpgrade(ClientPetData data)
 	{
-		Global.SetActive(ObjUIPetUpgradeDlg, true);
+		Global.SetActiveState(ObjUIPetUpgradeDlg, true);
 
 		if (mUIPetUpgradeDlg != null)
 		{
@@ -677,18 +677,18 @@ public class SceneLobby : BaseScene
 	{
 		// Friend data is requested before the panel shows. The list refreshes through
 		// ServerSentList when the reply arrives.
-		GameNetSendWrapperManager.instance.CS_Add_FriendInformation();
-		Global.SetActive(ObjUIFriendInviteList, true);
+		GameNetSendWrapperManager.Instance.SendSentList();
+		Global.SetActiveState(ObjUIFriendInviteList, true);
 	}
 
 	public void OnSetupOpen()
 	{
-		Global.SetActive(ObjUISetup, true);
+		Global.SetActiveState(ObjUISetup, true);
 	}
 
 	public void OnRuneSummonOpen()
 	{
-		Global.SetActive(ObjUIRuneSummon, true);
+		Global.SetActiveState(ObjUIRuneSummon, true);
 
 		if (mUIRuneSummon != null)
 		{
@@ -700,24 +700,24 @@ public class SceneLobby : BaseScene
 	{
 		// The mail list is requested before the panel shows. The list refreshes through
 		// OnRefreshMessageList.
-		GameNetSendWrapperManager.instance.CS_Add_MailList();
-		Global.SetActive(ObjUIMailList, true);
+		GameNetSendWrapperManager.Instance.SendMessageList();
+		Global.SetActiveState(ObjUIMailList, true);
 	}
 
 	public void OnHeartGiftOpen()
 	{
-		GameNetSendWrapperManager.instance.CS_Add_FriendInformation();
-		Global.SetActive(ObjUIHeartGiftFriendList, true);
+		GameNetSendWrapperManager.Instance.SendSentList();
+		Global.SetActiveState(ObjUIHeartGiftFriendList, true);
 	}
 
 	public void OnFriendHelpListOpen()
 	{
-		Global.SetActive(ObjUIHelpFriendList, true);
+		Global.SetActiveState(ObjUIHelpFriendList, true);
 	}
 
 	public void OnCharBuyDlgOpen(ClientCharacterData charData)
 	{
-		Global.SetActive(ObjUICharBuyDlg, true);
+		Global.SetActiveState(ObjUICharBuyDlg, true);
 
 		if (mUICharBuyDlg != null)
 		{
@@ -727,12 +727,12 @@ public class SceneLobby : BaseScene
 
 	public void OnConditionUpgradeOpen()
 	{
-		Global.SetActive(ObjUIConditionUpgrade, true);
+		Global.SetActiveState(ObjUIConditionUpgrade, true);
 	}
 
 	public void OnThanksgivingDayOpen()
 	{
-		Global.SetActive(ObjUIThanksgivingDay, true);
+		Global.SetActiveState(ObjUIThanksgivingDay, true);
 	}
 
     private void Init()
@@ -743,41 +743,41 @@ public class SceneLobby : BaseScene
 		InitClass();
 
 		// 아뮬렛 교체창
-		Global.SetActive(ObjUISymbolChangeSlotDlg, false);
-		Global.SetActive(ObjUISymbolSlotOpen, false);  // 아뮬렛 슬롯 시네마틱 연출 창	
-		Global.SetActive(ObjUISymbolMolderDlg, false);
-		Global.SetActive(ObjUISymbolMolderResultDlg, false);
-		Global.SetActive(ObjUISymbolRecallResultDlg, false);
+		Global.SetActiveState(ObjUISymbolChangeSlotDlg, false);
+		Global.SetActiveState(ObjUISymbolSlotOpen, false);  // 아뮬렛 슬롯 시네마틱 연출 창	
+		Global.SetActiveState(ObjUISymbolMolderDlg, false);
+		Global.SetActiveState(ObjUISymbolMolderResultDlg, false);
+		Global.SetActiveState(ObjUISymbolRecallResultDlg, false);
 
-		Global.SetActive(ObjUIWeaponEnchantDlg, false);
-		Global.SetActive(ObjUIWeaponEnchantResultDlg, false);
-        Global.SetActive(ObjUIWeaponRecallResultDlg, false);
-		Global.SetActive(ObjUIWeaponInfoDlg, false);
+		Global.SetActiveState(ObjUIWeaponEnchantDlg, false);
+		Global.SetActiveState(ObjUIWeaponEnchantResultDlg, false);
+        Global.SetActiveState(ObjUIWeaponRecallResultDlg, false);
+		Global.SetActiveState(ObjUIWeaponInfoDlg, false);
 
-		Global.SetActive(ObjUICharInformation, true);
-		Global.SetActive(ObjUIRuneHold, true);
+		Global.SetActiveState(ObjUICharInformation, true);
+		Global.SetActiveState(ObjUIRuneHold, true);
 		
-		Global.SetActive(ObjUIFriendInfo, false);
-		Global.SetActive(ObjUIStoreList, false);
-		Global.SetActive(ObjUICharacterList, false);
-		Global.SetActive(ObjUIMailList, false);
-		Global.SetActive(ObjUISetup, false);
-		Global.SetActive(ObjUIRuneSummon, false);
-		Global.SetActive(ObjUICharacterUpgradeDlg, false);
-		Global.SetActive(ObjUIPetUpgradeDlg, false);
-		Global.SetActive(ObjUIFriendInviteList, false);
-		Global.SetActive(ObjUIHeartGiftFriendList, false);
-		Global.SetActive(ObjUIReadyStore, false);
-		Global.SetActive(ObjUIRuneSummonResultDlg, false);
-		Global.SetActive(ObjUICharacterBuyResult, false);
-		Global.SetActive(ObjUICharacterLevelUpResult, false);
-		Global.SetActive(ObjUIExtraPopup, false);
-		Global.SetActive(ObjUIHelpFriendList, false);
-		Global.SetActive(ObjUICharBuyDlg, false);	
-		Global.SetActive(ObjUIDailyReward, false);
-		Global.SetActive(ObjUIThanksgivingDay, false);
-        Global.SetActive(ObjUIWeaponEnchantSelectList, false);
-        Global.SetActive(ObjUIBeginerSetStore, false);
+		Global.SetActiveState(ObjUIFriendInfo, false);
+		Global.SetActiveState(ObjUIStoreList, false);
+		Global.SetActiveState(ObjUICharacterList, false);
+		Global.SetActiveState(ObjUIMailList, false);
+		Global.SetActiveState(ObjUISetup, false);
+		Global.SetActiveState(ObjUIRuneSummon, false);
+		Global.SetActiveState(ObjUICharacterUpgradeDlg, false);
+		Global.SetActiveState(ObjUIPetUpgradeDlg, false);
+		Global.SetActiveState(ObjUIFriendInviteList, false);
+		Global.SetActiveState(ObjUIHeartGiftFriendList, false);
+		Global.SetActiveState(ObjUIReadyStore, false);
+		Global.SetActiveState(ObjUIRuneSummonResultDlg, false);
+		Global.SetActiveState(ObjUICharacterBuyResult, false);
+		Global.SetActiveState(ObjUICharacterLevelUpResult, false);
+		Global.SetActiveState(ObjUIExtraPopup, false);
+		Global.SetActiveState(ObjUIHelpFriendList, false);
+		Global.SetActiveState(ObjUICharBuyDlg, false);	
+		Global.SetActiveState(ObjUIDailyReward, false);
+		Global.SetActiveState(ObjUIThanksgivingDay, false);
+        Global.SetActiveState(ObjUIWeaponEnchantSelectList, false);
+        Global.SetActiveState(ObjUIBeginerSetStore, false);
     }
 
     private void InitClass()
@@ -912,14 +912,14 @@ public class SceneLobby : BaseScene
             mUIBeginerSetStore = ObjUIBeginerSetStore.GetComponent<UBeginerSetStore>();
 
         // The common lobby object comes from Global and not from the inspector.
-        mSceneLobbyCommon = Global.GetSceneLobbyCommon();
+        mSceneLobbyCommon = Global.FindLobbyCommonScene();
 	}
 
 	public bool IsOpenEventStore()
 	{
 		// The event store opens only when its component exists, the event flag is set, and it has
 		// items. Returns true only when it was shown.
-		if (mUIEventStore != null && Global.GameData.m_bIsEventStore == true && mUIEventStore.HasItemData())
+		if (mUIEventStore != null && Global.CurrentPlayerInfo.m_bIsEventStore == true && mUIEventStore.HasItemData())
 		{
 			NGUITools.SetActive(ObjUIEventStore, true);
 			mUIEventStore.SetStoreTimerStart();
@@ -930,11 +930,11 @@ public class SceneLobby : BaseScene
 
     public bool IsOpenBeginerSetStore()
     {
-        if (mUIBeginerSetStore != null && Global.GameData.isShowBeginerSetItems == true && mUIBeginerSetStore.HasItemData())
+        if (mUIBeginerSetStore != null && Global.CurrentPlayerInfo.isShowBeginerSetItems == true && mUIBeginerSetStore.HasItemData())
         {
             // If any store tab has StoreListId 52, the beginner set popup is not shown, even when
             // all the other conditions hold.
-            foreach (var listId in Global.GameData.listStoreTabInfo)
+            foreach (var listId in Global.CurrentPlayerInfo.listStoreTabInfo)
             {
                 if (listId.StoreListId == 52)
                     return false;
@@ -983,10 +983,10 @@ public class SceneLobby : BaseScene
 	{
 		if (mUICharacterList != null && mUICharacterList.mUICharacterListSelectListBox != null && mUICharacterList.mUICharacterListSelectListBox.CharacterListSelectListBoxInfo != null)
 		{
-			mUICharacterList.mUICharacterListSelectListBox.CharacterListSelectListBoxInfo.GetComponent<UCharacterListSelectListBoxInfo>().RefreshChar();
+			mUICharacterList.mUICharacterListSelectListBox.CharacterListSelectListBoxInfo.GetComponent<UCharacterListSelectListBox>().RefreshChar();
 		}
 
-        ClientCharacterData charData = Global.GameData.GetCharacterDataByEquipIndex();
+        ClientCharacterData charData = Global.CurrentPlayerInfo.GetCharacterDataByEquipIndex();
 
         if (charData != null)
 		{
@@ -998,10 +998,10 @@ public class SceneLobby : BaseScene
 	{
 		if (mUICharacterList != null && mUICharacterList.mUIPetListSelectListBox != null && mUICharacterList.mUIPetListSelectListBox.PetListSelectListBoxInfo != null)
 		{
-			mUICharacterList.mUIPetListSelectListBox.PetListSelectListBoxInfo.GetComponent<UPetListSelectListBoxInfo>().refreshPet();
+			mUICharacterList.mUIPetListSelectListBox.PetListSelectListBoxInfo.GetComponent<UPetListSelectListBox>().refreshPet();
 		}
 
-        ClientPetData petData = Global.GameData.GetPetDataByEquipIndex();
+        ClientPetData petData = Global.CurrentPlayerInfo.GetPetDataByEquipIndex();
         if (petData != null)
 		{
             mUICharInformation.PetStatusUpdate(petData);
@@ -1025,7 +1025,7 @@ public class SceneLobby : BaseScene
 	{
 		if (mUICharacterList != null && mUICharacterList.mUIArtifactEquipSet != null && mUICharacterList.mUIArtifactEquipSet.mUIArtifactEquipSetInvenList != null)
 		{
-			mUICharacterList.mUIArtifactEquipSet.mUIArtifactEquipSetInvenList.SymbolInvenListBox.GetComponent<USymbolInvenListGridInfo>().RefreshInven();
+			mUICharacterList.mUIArtifactEquipSet.mUIArtifactEquipSetInvenList.SymbolInvenListBox.GetComponent<USymbolInvenListBox>().RefreshInven();
 		}
 	}
 
@@ -1043,7 +1043,7 @@ public class SceneLobby : BaseScene
 		if (mUICharacterList != null && mUICharacterList.mUIWeaponEquipSet != null && mUICharacterList.mUIWeaponEquipSet.mUIWeaponEquipSetInvenList != null)
 		{
 			mUICharacterList.mUIWeaponEquipSet.mUIWeaponEquipSetInvenList.RefreshWeaponInven();
-			mUICharacterList.mUIWeaponEquipSet.mUIWeaponEquipSetInvenList.WeaponInvenListBox.GetComponent<UWeaponInvenListGridInfo>().RefreshInven();
+			mUICharacterList.mUIWeaponEquipSet.mUIWeaponEquipSetInvenList.WeaponInvenListBox.GetComponent<UWeaponInvenListBox>().RefreshInven();
 		}
 	}
 
@@ -1092,20 +1092,20 @@ public class SceneLobby : BaseScene
 
 	public void ServerSentList()
 	{
-		mUIFriendInviteList.FriendInviteListBox.GetComponent<UFriendInviteListGrid>().RefreshUI();
-		mUIHeartGiftFriendList.HeartGiftFriendListListBox.GetComponent<UHeartGiftFriendListGrid>().RefreshUI();
+		mUIFriendInviteList.FriendInviteListBox.GetComponent<UFriendInviteListBox>().RefreshUI();
+		mUIHeartGiftFriendList.HeartGiftFriendListListBox.GetComponent<UHeartGiftFriendListListBox>().RefreshUI();
 	}
 
 	public void ServerChangeCharacter()
 	{
-		ClientCharacterData charData = Global.GameData.GetCharacterDataByEquipIndex();
+		ClientCharacterData charData = Global.CurrentPlayerInfo.GetCharacterDataByEquipIndex();
 		if (charData != null)
 		{
             mUICharInformation.characterStatusUpdate(charData);
 			// 새로운 요일 스테이지 액트 아이콘 변경
 			if (mUIDayofWeekStage != null)
 			{
-				mUIDayofWeekStage.RefreshChangeCharacter(charData.m_characterInfo.Class);
+				mUIDayofWeekStage.RefreshChangeCharacter(charData.CharacterData.Class);
 			}
 
 			if (mUIStoryActStageList != null)
@@ -1118,8 +1118,8 @@ public class SceneLobby : BaseScene
 		// realigned to the equipped index before the list redraws.
 		if (mUICharacterList.mUICharacterListSelectListBox != null)
 		{
-			Global.GameData.SetSelectCharacterDataforEquipIndex();
-			mUICharacterList.mUICharacterListSelectListBox.CharacterListSelectListBoxInfo.GetComponent<UCharacterListSelectListBoxInfo>().RefreshChar();
+			Global.CurrentPlayerInfo.SetSelectCharacterDataforEquipIndex();
+			mUICharacterList.mUICharacterListSelectListBox.CharacterListSelectListBoxInfo.GetComponent<UCharacterListSelectListBox>().RefreshChar();
 		}
 
 		if(mUIRuneHold != null)
@@ -1130,7 +1130,7 @@ public class SceneLobby : BaseScene
 
 	public void ServerChangePet()
 	{
-        ClientPetData petData = Global.GameData.GetPetDataByEquipIndex();
+        ClientPetData petData = Global.CurrentPlayerInfo.GetPetDataByEquipIndex();
         if (petData != null)
 		{
             mUICharInformation.PetStatusUpdate(petData);
@@ -1139,8 +1139,8 @@ public class SceneLobby : BaseScene
 		if (mUICharacterList.mUIPetListSelectListBox != null)
 		{
 			// The selected pet is realigned to the equipped index before the list redraws.
-			Global.GameData.SetSelectPetDataforEquipIndex();
-			mUICharacterList.mUIPetListSelectListBox.PetListSelectListBoxInfo.GetComponent<UPetListSelectListBoxInfo>().refreshPet();
+			Global.CurrentPlayerInfo.SetSelectPetDataforEquipIndex();
+			mUICharacterList.mUIPetListSelectListBox.PetListSelectListBoxInfo.GetComponent<UPetListSelectListBox>().refreshPet();
 		}
 	}
 
@@ -1171,10 +1171,10 @@ public class SceneLobby : BaseScene
 	{
 		// The user's rank and every friend's stage rank are reset to 0 first. Anyone missing from
 		// the reply ends with 0 and keeps no stale score.
-		Global.GameData.UserRank = 0;
+		Global.CurrentPlayerInfo.UserRank = 0;
 
-		for (int i = 0; i < Global.GameData.listFriend.Count; i++)
-			Global.GameData.listFriend[i].StageRank = 0;
+		for (int i = 0; i < Global.CurrentPlayerInfo.listFriend.Count; i++)
+			Global.CurrentPlayerInfo.listFriend[i].StageRank = 0;
 
 		if (res_stagerank != null && res_stagerank.Scores != null)
 		{
@@ -1184,13 +1184,13 @@ public class SceneLobby : BaseScene
 					res_stagerank.Scores[i].HelloGhostID, res_stagerank.Scores[i].Score));
 				// The entry that matches the current user's ID sets UserRank. Every other entry
 				// goes to the friend with that ID.
-				if (Global.GameData.m_strNowKakaoID == res_stagerank.Scores[i].HelloGhostID)
+				if (Global.CurrentPlayerInfo.m_strNowKakaoID == res_stagerank.Scores[i].HelloGhostID)
 				{
-					Global.GameData.UserRank = res_stagerank.Scores[i].Score;
+					Global.CurrentPlayerInfo.UserRank = res_stagerank.Scores[i].Score;
 				}
 				else
 				{
-					Global.GameData.SetFriendStageRank(res_stagerank.Scores[i].HelloGhostID, res_stagerank.Scores[i].Score);
+					Global.CurrentPlayerInfo.SetFriendStageRank(res_stagerank.Scores[i].HelloGhostID, res_stagerank.Scores[i].Score);
 				}
 			}
 		}
@@ -1200,9 +1200,9 @@ public class SceneLobby : BaseScene
 	{
 		// As with ranks, the world IDs are reset to 0 first. Only friends present in both the
 		// reply and the dictionary get a value.
-		Global.GameData.UserWorld = 0;
+		Global.CurrentPlayerInfo.UserWorld = 0;
 
-		foreach (var kvp in Global.GameData.m_FriendDictionary.dic)
+		foreach (var kvp in Global.CurrentPlayerInfo.m_FriendDictionary.dic)
 			kvp.Value.WorldID = 0;
 
 		// res_worldinfo itself is not checked for null, only its list is.
@@ -1210,14 +1210,14 @@ public class SceneLobby : BaseScene
 		{
 			for (int i = 0; i < res_worldinfo.WorldInfo.Count; i++)
 			{
-				if (Global.GameData.m_strNowKakaoID == res_worldinfo.WorldInfo[i].Key)
+				if (Global.CurrentPlayerInfo.m_strNowKakaoID == res_worldinfo.WorldInfo[i].Key)
 				{
-					Global.GameData.UserWorld = res_worldinfo.WorldInfo[i].Value;
+					Global.CurrentPlayerInfo.UserWorld = res_worldinfo.WorldInfo[i].Value;
 				}
 				else
 				{
 					ClientFriendData friendData;
-					if (Global.GameData.m_FriendDictionary.dic.TryGetValue(res_worldinfo.WorldInfo[i].Key, out friendData))
+					if (Global.CurrentPlayerInfo.m_FriendDictionary.dic.TryGetValue(res_worldinfo.WorldInfo[i].Key, out friendData))
 					{
 						friendData.WorldID = res_worldinfo.WorldInfo[i].Value;
 					}
@@ -1226,9 +1226,9 @@ public class SceneLobby : BaseScene
 		}
 
 		// The story list refreshes only for an unlocked world that exists in the world table.
-		if(Global.isCharacterLock(Global.GameData.m_nSelectWorldID) == false)
+		if(Global.isCharacterLock(Global.CurrentPlayerInfo.m_nSelectWorldID) == false)
 		{
-			DBC_Attribute_World world = DBC_Attribute_World.GetById(Global.GameData.m_nSelectWorldID);
+			DBC_Attribute_World world = DBC_Attribute_World.GetById(Global.CurrentPlayerInfo.m_nSelectWorldID);
 			if (world != null)
 			{
 				mUIStoryActStageList.RefreshAll();
@@ -1238,7 +1238,7 @@ public class SceneLobby : BaseScene
 
 	public void ServerUserDetail(RES_UserDetail detailData)
 	{
-		Global.SetActive(ObjUIFriendInfo, true);
+		Global.SetActiveState(ObjUIFriendInfo, true);
 
 		if (mUIFriendInfo != null)
 		{
@@ -1255,15 +1255,15 @@ public class SceneLobby : BaseScene
 		}
 
 		// 대체 캐릭터 선택
-		ClientCharacterData charData = Global.GameData.GetCharacterDataByID(charID);
+		ClientCharacterData charData = Global.CurrentPlayerInfo.GetCharacterDataByID(charID);
 		// If the bought character has the same class as the current selection, the selection moves
 		// to the new character ID.
-		DBC_Attribute_Char classDataByEquipIndex = DBC_Attribute_Char.GetById(Global.GameData.m_nSelectClass);
+		DBC_Attribute_Char classDataByEquipIndex = DBC_Attribute_Char.GetById(Global.CurrentPlayerInfo.m_nSelectClass);
 		if (charData != null && classDataByEquipIndex != null)
 		{
-			if (charData.m_characterInfo.Class == classDataByEquipIndex.Class)
+			if (charData.CharacterData.Class == classDataByEquipIndex.Class)
 			{
-				Global.GameData.m_nSelectClass = charID;
+				Global.CurrentPlayerInfo.m_nSelectClass = charID;
 			}
 		}
 	}
@@ -1286,13 +1286,13 @@ public class SceneLobby : BaseScene
 
 	        // The same class swap as ServerBuyChar. It runs only when the level-up result
 	        // component is present.
-	        ClientCharacterData charData = Global.GameData.GetCharacterDataByID(charID);
-	        DBC_Attribute_Char classDataByEquipIndex = DBC_Attribute_Char.GetById(Global.GameData.m_nSelectClass);
+	        ClientCharacterData charData = Global.CurrentPlayerInfo.GetCharacterDataByID(charID);
+	        DBC_Attribute_Char classDataByEquipIndex = DBC_Attribute_Char.GetById(Global.CurrentPlayerInfo.m_nSelectClass);
 			if (charData != null && classDataByEquipIndex != null)
 			{
-				if (charData.m_characterInfo.Class == classDataByEquipIndex.Class)
+				if (charData.CharacterData.Class == classDataByEquipIndex.Class)
 				{
-					Global.GameData.m_nSelectClass = charID;
+					Global.CurrentPlayerInfo.m_nSelectClass = charID;
 				}
 			}
 		}
@@ -1311,16 +1311,16 @@ public class SceneLobby : BaseScene
 	{
 		if (mUIRubyGiftFriendList != null)
 		{
-			mUIRubyGiftFriendList.RubyGiftFriendListListBox.GetComponent<URubyGiftFriendListGrid>().RefreshUI();
+			mUIRubyGiftFriendList.RubyGiftFriendListListBox.GetComponent<URubyGiftFriendListListBox>().RefreshUI();
 		}
 	}
 
 	//메일  
 	public void DeleteMessage(string id)
 	{
-		Global.GameData.RemoveMail(id);
+		Global.CurrentPlayerInfo.RemoveMail(id);
 		// The mail list is rebuilt after each removal so that the grid shows the current set.
-		Global.GameData.MakeMailList();
+		Global.CurrentPlayerInfo.MakeMailList();
 		OnRefreshMessageList();
 	}
 
@@ -1331,10 +1331,10 @@ public class SceneLobby : BaseScene
 		// the list and refreshes it.
 		for (int i = 0; i < MailId.Count; i++)
 		{
-			Global.GameData.RemoveMail(MailId[i]);
+			Global.CurrentPlayerInfo.RemoveMail(MailId[i]);
 		}
 
-		Global.GameData.MakeMailList();
+		Global.CurrentPlayerInfo.MakeMailList();
 		OnRefreshMessageList();
 	}
 
@@ -1342,7 +1342,7 @@ public class SceneLobby : BaseScene
 	{
 		if (mUIMailList != null)
 		{
-			mUIMailList.MailListListBox.GetComponent<UMailListGrid>().RefreshUI();
+			mUIMailList.MailListListBox.GetComponent<UMailListListBox>().RefreshUI();
 		}
 	}
 

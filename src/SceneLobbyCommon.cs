@@ -15,7 +15,7 @@ public class SceneLobbyCommon : BaseScene
    	private SceneLobby lobby = null;
 
     public UTopInfo mTopInfo { get; protected set; }
-    public UNoticeAttendanceCardEvent mNoticeAttendanceCardEvent { get; protected set; }
+    public UNoticeAttendanceCardEventResult mNoticeAttendanceCardEvent { get; protected set; }
     public UNoticeEventInvite mNoticeEventInvite { get; protected set; }
     public UNoticeText mUNoticeText { get; protected set; }
     public UNoticeEvent mUNoticeEvent { get; protected set; }
@@ -36,7 +36,7 @@ public class SceneLobbyCommon : BaseScene
         
         // Only a lobby entered from a frame other than the game runs the notice chain. Returning
         // from a game shows either the result event (tutorial) or the store that was last open.
-        if(GameFrameManager.Instance.GetCurFrame() != eFrame.FRAME_GAME)
+        if(GameFrameManager.Instance.GetFrameIndex() != eFrame.FRAME_GAME)
         {
             ShowNoticePopup();
         }
@@ -46,7 +46,7 @@ public class SceneLobbyCommon : BaseScene
                 lobby.ShowGameResultEvent();
             else
             {
-                SceneLobby lobby = Global.GetSceneLobby();
+                SceneLobby lobby = Global.FindLobbyScene();
                 if(null != lobby)
                     Global.OpenStore(lobby.m_curStoreId);
             }
@@ -74,7 +74,7 @@ public class SceneLobbyCommon : BaseScene
 
         if(AttendanceObject != null)
         {
-            mNoticeAttendanceCardEvent = AttendanceObject.GetComponent<UNoticeAttendanceCardEvent>();
+            mNoticeAttendanceCardEvent = AttendanceObject.GetComponent<UNoticeAttendanceCardEventResult>();
         }
 
         if(TextNoticeObject != null)
@@ -99,7 +99,7 @@ public class SceneLobbyCommon : BaseScene
 
         // The lobby reference is fetched once here. UpdateEventStore and UpdateBeginerSetStore
         // rely on it, and skip refreshing the lobby UI if it is null.
-        lobby = Global.GetSceneLobby();
+        lobby = Global.FindLobbyScene();
     }
 
     /// <summary>
@@ -157,19 +157,19 @@ public class SceneLobbyCommon : BaseScene
     {
         // The list is rebuilt from scratch on every call, so an ID removed from SurpriseStoreID
         // also drops out of the store.
-        Global.GameNotice.StoreListSurprise.Clear();
-        if(Global.GameNotice.SurpriseStoreID != null)
+        Global.CurrentPlayerInfo.StoreListSurprise.Clear();
+        if(Global.CurrentPlayerInfo.SurpriseStoreID != null)
         {
-            for( int i = 0; i < Global.GameNotice.SurpriseStoreID.Count; i++)
+            for( int i = 0; i < Global.CurrentPlayerInfo.SurpriseStoreID.Count; i++)
             {
-                int packageID = Global.GameNotice.SurpriseStoreID[i];	
+                int packageID = Global.CurrentPlayerInfo.SurpriseStoreID[i];	
                 DBC_Store_List packageData = DBC_Store_List.GetById(packageID);
                 const int OS = 1;					
                 // A package is kept only if its row exists, it is flagged as a surprise package
                 // and its OS column equals 1. An ID with no matching row is skipped silently.
                 if(packageData != null && packageData.SurpriseFlag == true && packageData.OS == OS)
                 {
-                    Global.GameNotice.StoreListSurprise.Add(packageData);	
+                    Global.CurrentPlayerInfo.StoreListSurprise.Add(packageData);	
                 }
             }
         }
@@ -185,14 +185,14 @@ public class SceneLobbyCommon : BaseScene
 	public void UpdateBeginerSetStore()
 	{
 		// Cleared first so repeated calls never add the beginner package twice.
-		Global.GameNotice.StoreListBeginner.Clear();
+		Global.CurrentPlayerInfo.StoreListBeginner.Clear();
 		// The beginner package is added only once surprise IDs have arrived, even though it does
 		// not use them.
-		if(Global.GameNotice.SurpriseStoreID != null)
+		if(Global.CurrentPlayerInfo.SurpriseStoreID != null)
 		{
 			const int StepID = 52;			//초보자 패키지 StepID 등록된게 해당 StoreID밖에 없음..
 			DBC_Store_List packageData = DBC_Store_List.GetById(StepID);
-			Global.GameNotice.StoreListBeginner.Add(packageData);	
+			Global.CurrentPlayerInfo.StoreListBeginner.Add(packageData);	
 		}
         
         if(null != lobby && lobby.mUAssaultBeginnerEvent != null)
@@ -206,16 +206,16 @@ public class SceneLobbyCommon : BaseScene
     {
         // Walks GpGameNotice in server order from NoticeIndex. Each call either shows one popup or
         // moves past entries until the list runs out.
-        if(Global.GameNotice.GpGameNotice != null
-            && Global.GameNotice.GpGameNotice.Count > 0
-            && Global.GameNotice.GpGameNotice.Count > NoticeIndex)
+        if(Global.CurrentPlayerInfo.GpGameNotice != null
+            && Global.CurrentPlayerInfo.GpGameNotice.Count > 0
+            && Global.CurrentPlayerInfo.GpGameNotice.Count > NoticeIndex)
         {
             // Only Notice and Event entries belong to the lobby. Other types, such as WebUrl, are
             // skipped here and are handled by the promotion scene.
-            if(Global.GameNotice.GpGameNotice[NoticeIndex].Type == Type_Notice.Notice
-                || Global.GameNotice.GpGameNotice[NoticeIndex].Type == Type_Notice.Event)
+            if(Global.CurrentPlayerInfo.GpGameNotice[NoticeIndex].Type == Type_Notice.Notice
+                || Global.CurrentPlayerInfo.GpGameNotice[NoticeIndex].Type == Type_Notice.Event)
             {
-                Protocol.NoticeInfo Info = Global.GameNotice.GpGameNotice[NoticeIndex];
+                Protocol.NoticeInfo Info = Global.CurrentPlayerInfo.GpGameNotice[NoticeIndex];
                 Debug.Log(Info.Message);
                 // An Info.Show value not listed in the switch neither shows a popup nor advances
                 // NoticeIndex, so the chain stops at that entry.
@@ -260,7 +260,7 @@ public class SceneLobbyCommon : BaseScene
         NoticeIndex++;
         if(TextNoticeObject != null)
         {
-            Global.SetActive(TextNoticeObject, true);
+            Global.SetActiveState(TextNoticeObject, true);
             UNoticeText text = TextNoticeObject.GetComponent<UNoticeText>();
             
             if(text != null)
@@ -291,7 +291,7 @@ public class SceneLobbyCommon : BaseScene
             {
                 if(TextNoticeObject != null)
                 {
-                    Global.SetActive(TextNoticeObject, true);
+                    Global.SetActiveState(TextNoticeObject, true);
                     UNoticeText text = TextNoticeObject.GetComponent<UNoticeText>();
                     if(text != null)
                     {
@@ -310,7 +310,7 @@ public class SceneLobbyCommon : BaseScene
             else
             {
                 DateTime date = System.DateTime.Now;
-                string lastTimeString = GameDataSerializeManager.GetStringDefaultBlank("NoticeTextPopup"+Info.ID);
+                string lastTimeString = GameDataSerializeManager.GetString("NoticeTextPopup"+Info.ID);
                 // The value stored under this key must parse as a DateTime, or Parse throws.
                 DateTime lastTime = DateTime.Parse(lastTimeString);
                 // TimeSpan.Days counts whole 24-hour periods, not calendar days. Stored 22:00 and
@@ -320,7 +320,7 @@ public class SceneLobbyCommon : BaseScene
                 {
                     if(TextNoticeObject != null)
                     {
-                        Global.SetActive(TextNoticeObject, true);
+                        Global.SetActiveState(TextNoticeObject, true);
                         UNoticeText text = TextNoticeObject.GetComponent<UNoticeText>();
 
                         if(text != null)
@@ -360,7 +360,7 @@ public class SceneLobbyCommon : BaseScene
         {
             if(TextNoticeObject != null)
             {
-                Global.SetActive(TextNoticeObject, true);
+                Global.SetActiveState(TextNoticeObject, true);
                 UNoticeText text = TextNoticeObject.GetComponent<UNoticeText>();
                 if(text != null)
                 {
@@ -387,7 +387,7 @@ public class SceneLobbyCommon : BaseScene
     {
         // The panel is activated even when its component is missing. The check-in data is applied
         // only when the component exists.
-        Global.SetActive(AttendanceObject, true);
+        Global.SetActiveState(AttendanceObject, true);
         if(mNoticeAttendanceCardEvent != null)
         {
             mNoticeAttendanceCardEvent.SetData(res_checkin.CheckInResult, res_checkin.CheckInKeep);
@@ -403,7 +403,7 @@ public class SceneLobbyCommon : BaseScene
         {
             if(obj.Invitation_Count == res_invite.InviteCount)
             {
-                Global.SetActive(InviteObject, true);
+                Global.SetActiveState(InviteObject, true);
                 if(mNoticeEventInvite != null)
                 {
                     mNoticeEventInvite.SetData(obj, res_invite.InviteCount);
@@ -411,7 +411,7 @@ public class SceneLobbyCommon : BaseScene
                 
                 // The reward request is sent after the panel is filled, and only when a matching
                 // row exists.
-                GameNetSendWrapperManager.Instance.SendInvitationReward();
+                GameNetSendWrapperManager.Instance.SendCheck();
                 break;
             }
         }
@@ -419,7 +419,7 @@ public class SceneLobbyCommon : BaseScene
 
     public void OpenCouponEvent()
     {
-        Global.SetActive(CouponEventObject, true);
+        Global.SetActiveState(CouponEventObject, true);
     }
     #endregion
 }

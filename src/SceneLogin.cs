@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using AssemblyCSharp;
 
 /// <summary>
 /// Login flow in order: terms, then the login method saved from the last session, then nickname or
@@ -47,13 +46,13 @@ public class SceneLogin : BaseScene
         QualitySettings.vSyncCount = 0;
         Application.targetFrameRate = 40;
         Screen.sleepTimeout = -1;
-        // The database is opened before Init, because Init fills labels with Global.GetString.
-        Global.OpenDB();
+        // The database is opened before Init, because Init fills labels with Global.GetUIText.
+        Global.LoadDesignTable();
         // With no connection, a message box appears whose callback quits the game. With a
         // connection, the notice list is requested, and CheckNoticePromote later reads it.
         CheckNetwork();
         //Notice Init
-        Global.GameNotice.Init();
+        Global.CurrentPlayerInfo.Init();
         
         // Init hides all panels and disables the opening tweens. The initial-state label stays up
         // until StartGame.
@@ -138,7 +137,7 @@ public class SceneLogin : BaseScene
         if (GameDataSerializeManager.GetBool("WebLinkNoticeOneDay", false) == true)
         {
             DateTime date = System.DateTime.Now;
-            string lastTimeString = GameDataSerializeManager.GetStringDefaultBlank("WebLinkNoticeCloseTime");
+            string lastTimeString = GameDataSerializeManager.GetString("WebLinkNoticeCloseTime");
             DateTime lastTime = DateTime.Parse(lastTimeString);
             TimeSpan diff = date - lastTime;
             if (diff.Days > 0)
@@ -157,18 +156,18 @@ public class SceneLogin : BaseScene
     //서버 홍보 공지
     private bool CheckNoticePromote()
     {
-        if (Global.GameNotice.GpGameNotice == null)
+        if (Global.CurrentPlayerInfo.storeNoticeTableList == null)
         {
             return false;
         }
         
         // The first due WebUrl entry is enough. Entries of other types, or with an unlisted Show
         // value, are ignored.
-        for (int i = 0; i < Global.GameNotice.GpGameNotice.Count; i++ )
+        for (int i = 0; i < Global.CurrentPlayerInfo.storeNoticeTableList.Count; i++ )
         {
-            if (Global.GameNotice.GpGameNotice[i].Type == Type_Notice.WebUrl)
+            if (Global.CurrentPlayerInfo.storeNoticeTableList[i].Type == Type_Notice.WebUrl)
             {
-                Protocol.NoticeInfo Info = Global.GameNotice.GpGameNotice[i];
+                Protocol.NoticeInfo Info = Global.CurrentPlayerInfo.storeNoticeTableList[i];
                 switch (Info.Show)
                 {
                     case Type_NoticeShow.EveryTime:
@@ -222,7 +221,7 @@ public class SceneLogin : BaseScene
             else
             {
                 DateTime date = System.DateTime.Now;
-                string lastTimeString = GameDataSerializeManager.GetStringDefaultBlank("WebNotice" + Info.ID);
+                string lastTimeString = GameDataSerializeManager.GetString("WebNotice" + Info.ID);
                 DateTime lastTime = DateTime.Parse(lastTimeString);
                 TimeSpan diff = date - lastTime;
                 if (diff.Days > 0)
@@ -297,7 +296,7 @@ public class SceneLogin : BaseScene
 
             if (TermsScript != null)
             {
-                TermsScript.SetDefaultTerms();
+                TermsScript.ActivateWebView();
             }
         }
 
@@ -319,9 +318,9 @@ public class SceneLogin : BaseScene
         {
             // The stored flag is set only when UTerms reports success. Otherwise a message box
             // appears and the terms panel stays open.
-            if (TermsScript.OnButtonOK() == false)
+            if (TermsScript.IsConfirm() == false)
             {
-                UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetString(Type_UIText.CONTRACT_POPUP_02), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
+                UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.CONTRACT_POPUP_02), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
             }
             else
             {
@@ -360,7 +359,7 @@ public class SceneLogin : BaseScene
             switch (Labels[idx].name)
             {
                 case "InitStateLabel":
-                    Labels[idx].text = Global.GetString(Type_UIText.UI_TEXT_19);
+                    Labels[idx].text = Global.GetUIText(Type_UIText.UI_TEXT_19);
                 break;
             }
         }
@@ -375,7 +374,7 @@ public class SceneLogin : BaseScene
     {
         if (TermsScript != null)
         {
-            TermsScript.SetDefaultLogin();
+            TermsScript.DeactivateWebView();
         }
         CheckLogin();
     }
@@ -436,9 +435,9 @@ public class SceneLogin : BaseScene
         // box is shown either way.
         if(Global.GameClear)
         {
-            Global.GameNotice.UserNick = nickName;
+            Global.CurrentPlayerInfo.nickName = nickName;
         }
-        string msg = string.Format(Global.GetString(Type_UIText.UI_TEXT_01), nickName);
+        string msg = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_01), nickName);
         UCommonMessageBoxTypeA.Instance.SendMsg(msg, UCommonMessageBoxTypeA.eMessageType.Message_OK, OnResultNickName);
 
         NGUITools.SetActive(NickPanel, false);
@@ -446,7 +445,7 @@ public class SceneLogin : BaseScene
     
     public void SuccessRecommendationName()
     {
-        UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetString(Type_UIText.UI_TEXT_197), UCommonMessageBoxTypeA.eMessageType.Message_OK, OnResultRecommend);
+        UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_197), UCommonMessageBoxTypeA.eMessageType.Message_OK, OnResultRecommend);
         NGUITools.SetActive(RecommendationNamePanel, false);
     }
     
@@ -455,12 +454,12 @@ public class SceneLogin : BaseScene
     /// </summary>
     private void OnResultNickName(bool result)
     {
-        GameNetSendWrapperManager.Instance.SendGuideStep();
+        GameNetSendWrapperManager.Instance.SendAuth();
     }
     
     private void OnResultRecommend(bool result)
     {
-        GameNetSendWrapperManager.Instance.SendGuideStep();
+        GameNetSendWrapperManager.Instance.SendAuth();
     }
 
     public void OpenningStart()
@@ -479,7 +478,7 @@ public class SceneLogin : BaseScene
             OpennigManager openActros = OpenigActors.GetComponent<OpennigManager>();
             if(openActros != null)
             {
-                openActros.StartAction();
+                openActros.OpenningStart();
             }
         }
     }
@@ -494,17 +493,17 @@ public class SceneLogin : BaseScene
         {
             case NetworkReachability.ReachableViaCarrierDataNetwork:
             {
-                GameNetSendWrapperManager.Instance.SendGetNoticeInfo();
+                GameNetSendWrapperManager.Instance.SendVersion();
             }
                 break;
             case NetworkReachability.ReachableViaLocalAreaNetwork:
             {
-                GameNetSendWrapperManager.Instance.SendGetNoticeInfo();
+                GameNetSendWrapperManager.Instance.SendVersion();
             }
                 break;
             case NetworkReachability.NotReachable:
             {
-                string msg = Global.GetString(Type_UIText.UI_TEXT_315);
+                string msg = Global.GetUIText(Type_UIText.UI_TEXT_315);
                 UCommonMessageBoxTypeA.Instance.SendMsg(msg, UCommonMessageBoxTypeA.eMessageType.Message_OK, ResultNetworkState);
             }
                 break;
@@ -519,7 +518,7 @@ public class SceneLogin : BaseScene
     public void NewVersion()
     {
         string msg = string.Empty;
-        msg = Global.GetString(Type_UIText.UI_TEXT_317);
+        msg = Global.GetUIText(Type_UIText.UI_TEXT_317);
         UCommonMessageBoxTypeA.Instance.SendMsg(msg, UCommonMessageBoxTypeA.eMessageType.Message_OK, OnNewVersion);
     }
 
@@ -528,7 +527,7 @@ public class SceneLogin : BaseScene
     /// </summary>
     void OnNewVersion(bool result)
     {
-        string StoreURL = Global.GetString(Type_UIText.UI_TEXT_319);
+        string StoreURL = Global.GetUIText(Type_UIText.UI_TEXT_319);
         Application.OpenURL(StoreURL);
 
         GameQuit.Instance.GameQuitProcess();
@@ -575,14 +574,14 @@ public class SceneLogin : BaseScene
     void LoginFacebook()
     {
         // A waiting indicator covers the screen while the platform sign-in is in progress.
-        WaitNetworkManager.Instance.ShowWaitNetwork();
-        GameFacebookManager.Instance.Login();
+        WaitNetworkManager.Instance.Show();
+        GameFacebookManager.Machine.Login();
     }
 
     void LoginGooglePlay()
     {
-        WaitNetworkManager.Instance.ShowWaitNetwork();
-        GameGooglePlayManager.Instance.Login();
+        WaitNetworkManager.Instance.Show();
+        GameGooglePlayManager.Machine.Login();
     }
     
     void LoginPC()
@@ -592,8 +591,8 @@ public class SceneLogin : BaseScene
     
     void LoginApple()
     {
-        WaitNetworkManager.Instance.ShowWaitNetwork();
-        GameCenterManager.Instance.LoginGameCenter();
+        WaitNetworkManager.Instance.Show();
+        GameCenterManager.Instance.Login();
     }
     #endregion
 }

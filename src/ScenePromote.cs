@@ -12,7 +12,7 @@ public class ScenePromote : MonoBehaviour
     
     private void Awake()
     {
-        Global.OpenDB();
+        Global.LoadDesignTable();
         QualitySettings.vSyncCount = 0;
         Application.targetFrameRate = 40;
         Init();
@@ -58,15 +58,15 @@ public class ScenePromote : MonoBehaviour
     
     public void ShowNoticePopup()
     {
-        if (Global.GameNotice.GpGameNotice != null
-            && Global.GameNotice.GpGameNotice.Count > 0
-            && Global.GameNotice.GpGameNotice.Count > NoticeIndex)
+        if (Global.CurrentPlayerInfo.storeNoticeTableList != null
+            && Global.CurrentPlayerInfo.storeNoticeTableList.Count > 0
+            && Global.CurrentPlayerInfo.storeNoticeTableList.Count > NoticeIndex)
         {
             // Only WebUrl entries are shown here. All other types are skipped, because the lobby
             // shows them.
-            if (Global.GameNotice.GpGameNotice[NoticeIndex].Type == Type_Notice.WebUrl)
+            if (Global.CurrentPlayerInfo.storeNoticeTableList[NoticeIndex].Type == Type_Notice.WebUrl)
             {
-                Protocol.NoticeInfo Info = Global.GameNotice.GpGameNotice[NoticeIndex];
+                Protocol.NoticeInfo Info = Global.CurrentPlayerInfo.storeNoticeTableList[NoticeIndex];
                 switch (Info.Show)
                 {
                     case Type_NoticeShow.EveryTime:
@@ -102,7 +102,7 @@ public class ScenePromote : MonoBehaviour
         NoticeIndex++;
         if (WebNoticePanel != null)
         {
-            Global.SetActive(WebNoticePanel, true);
+            Global.SetActiveState(WebNoticePanel, true);
             WebNotification Web = WebNoticePanel.GetComponent<WebNotification>();
             if (Web != null)
             {
@@ -131,7 +131,7 @@ public class ScenePromote : MonoBehaviour
             {
                 if (WebNoticePanel != null)
                 {
-                    Global.SetActive(WebNoticePanel, true);
+                    Global.SetActiveState(WebNoticePanel, true);
                     WebNotification Web = WebNoticePanel.GetComponent<WebNotification>();
                     if (Web != null)
                     {
@@ -151,7 +151,7 @@ public class ScenePromote : MonoBehaviour
             else
             {
                 DateTime date = System.DateTime.Now;
-                string lastTimeString = GameDataSerializeManager.GetStringDefaultBlank("WebNotice" + Info.ID);
+                string lastTimeString = GameDataSerializeManager.GetString("WebNotice" + Info.ID);
                 DateTime lastTime = DateTime.Parse(lastTimeString);
                 // A whole 24-hour gap is needed before the notice is shown again, not just a
                 // change of date. The stored value must parse as a DateTime.
@@ -160,7 +160,7 @@ public class ScenePromote : MonoBehaviour
                 {
                     if (WebNoticePanel != null)
                     {
-                        Global.SetActive(WebNoticePanel, true);
+                        Global.SetActiveState(WebNoticePanel, true);
                         WebNotification Web = WebNoticePanel.GetComponent<WebNotification>();
                         if (Web != null)
                         {
@@ -197,7 +197,7 @@ public class ScenePromote : MonoBehaviour
         {
             if (WebNoticePanel != null)
             {
-                Global.SetActive(WebNoticePanel, true);
+                Global.SetActiveState(WebNoticePanel, true);
                 WebNotification Web = WebNoticePanel.GetComponent<WebNotification>();
                 if (Web != null)
                 {

@@ -41,10 +41,10 @@ public class ShieldPart : ActorPart
             if (null != target)
             {
                 // An owner that is already dead takes no extra damage through the shield.
-                if (target.Current_HP <= 0)
+                if (target.HP <= 0)
                     return;
 
-                NPCData npc_data = target.__n0fa7d18222e332af9db8e41d();
+                NPCData npc_data = target.GetNPCData();
 
                 // 체력 감소.
                 int damagePoint = 1;
@@ -56,7 +56,7 @@ public class ShieldPart : ActorPart
 
                 attacker.ࣅ(target.gameObject, base.transform.position, 0);
 
-                target.__nbe37883d1819c6cda6548162(damagePoint, base.transform.position, bHead);
+                target.ApplyDamage(damagePoint, base.transform.position, bHead);
             }
         }
     }

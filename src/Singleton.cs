@@ -5,7 +5,7 @@ class Singleton<T> where T : new()
 {
 	private static T _inst;
 	
-	public static T gnb
+	public static T Instance
 	{
 		get
 		{

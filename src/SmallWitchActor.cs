@@ -5,31 +5,31 @@ using UnityEngine;
 /// </summary>
 public class SmallWitchActor : GameActor
 {
-    public override void ࠀ()
+    public override void InitializeFSM()
     {
-        ࢽ.Unregister();
-        ࢽ.SetOwner(this);
+        _MyStateMachine.Unregister();
+        _MyStateMachine.SetOwner(this);
 
-        ࢽ.Configure(new StateSpawn(), eState.SPAWN);               // Spawn State
-        ࢽ.Configure(new StateAppear(), eState.APPEAR);             // Appear State
-        ࢽ.Configure(new StateKnock(), eState.KNOCK);               // Knock State
-        ࢽ.Configure(new StateMove(), eState.MOVE);                 // Move State
-        ࢽ.Configure(new StateStay(), eState.STAY);                 // Stay State (Left or Right)
-        ࢽ.Configure(new StateShieldSkill(), eState.ATTACK);            // Attack State
-        ࢽ.Configure(new StateStun(), eState.STUN);                 // Stun State
-        ࢽ.Configure(new StateDie(), eState.DIE);                   // Die State
-        ࢽ.Configure(new StateDisappear(), eState.DISAPPEAR);       // Disappear State
+        _MyStateMachine.Configure(new StateSpawn(), eState.SPAWN);               // Spawn State
+        _MyStateMachine.Configure(new StateAppear(), eState.APPEAR);             // Appear State
+        _MyStateMachine.Configure(new StateKnock(), eState.KNOCK);               // Knock State
+        _MyStateMachine.Configure(new StateMove(), eState.MOVE);                 // Move State
+        _MyStateMachine.Configure(new StateStay(), eState.STAY);                 // Stay State (Left or Right)
+        _MyStateMachine.Configure(new StateShieldSkill(), eState.ATTACK);            // Attack State
+        _MyStateMachine.Configure(new StateStun(), eState.STUN);                 // Stun State
+        _MyStateMachine.Configure(new StateDie(), eState.DIE);                   // Die State
+        _MyStateMachine.Configure(new StateDisappear(), eState.DISAPPEAR);       // Disappear State
 
         // Non Use..
-        ࢽ.Configure(new StateNothing(), eState.NONE);
+        _MyStateMachine.Configure(new StateNothing(), eState.NONE);
 
-        ࢽ.Configure(new StateTemptation(), eState.TEMPTATION);
+        _MyStateMachine.Configure(new StateTemptation(), eState.TEMPTATION);
     }
 
-    public override void ࢵ()
+    public override void InitActor()
     {
-        ࠀ();
-        base.ࢵ();
+        InitializeFSM();
+        base.InitActor();
     }
 
 	// Use this for initialization
@@ -38,14 +38,10 @@ public class SmallWitchActor : GameActor
 	}
 
     #region Implements Interface...
-    public override void InitializeFSM()
-    {
-        ࠀ();
-    }
 
     public override void Init()
     {
-        ࢵ();
+        InitActor();
     }
     #endregion
 };

@@ -28,7 +28,7 @@ public class StateAIAttack : FSMState<PlayerAI>
 		}
 		NextStateDeltaTime = 0.0f;
 
-		PlayerActor player = Global.GetPlayer ();
+		PlayerActor player = Global.GetPlayerActor ();
 		if ( (null != player) && (player.IsPause == true))
 		{
 			ChangeState_Ready(entity);
@@ -79,7 +79,7 @@ public class StateAIAttack : FSMState<PlayerAI>
 				
 			if (null != target_hit_colider)
 			{
-				entity._AIOwner.OnPickAttack (target_hit_colider.transform.position, target_hit_colider.gameObject);
+				entity._AIOwner.Attack (target_hit_colider.transform.position, target_hit_colider.gameObject);
 				target_hit_object = target_hit_colider.gameObject;
 			}
 			else
@@ -122,7 +122,7 @@ public class StateAIAttack : FSMState<PlayerAI>
 					}
 
 					if (null != target_part) {
-						if (!entity._AIOwner.OnPickAttack (target_part.transform.position, target_part.gameObject)) {
+						if (!entity._AIOwner.Attack (target_part.transform.position, target_part.gameObject)) {
 							ChangeState_Ready (entity);
 						}
 					} else {
@@ -149,7 +149,7 @@ public class StateAIAttack : FSMState<PlayerAI>
 					if (timer < 0f)
 					{
 						timer = 0.3f;
-						entity._AIOwner.OnPickAttack (target_hit_object.transform.position, target_hit_object);
+						entity._AIOwner.Attack (target_hit_object.transform.position, target_hit_object);
 						entity.Update_Target ();
 					}
 				}

@@ -16,7 +16,7 @@ public class StateAppear : FSMState<GameActor>
     override public void Update(GameActor a)
     {
         // MecanimSpeed
-        AnimSpeed = a.ࢶ().speed;
+        AnimSpeed = a.GetAnimator().speed;
 
         // FSM 체크해서 State를 벗어나는 경우면
         if (IsNextState())
@@ -26,7 +26,7 @@ public class StateAppear : FSMState<GameActor>
     }
     virtual public void State_Exit(GameActor entity)
     {
-        if (entity.stageBuffData != null)
+        if (entity.SpawnData != null)
         {
             // Called only when stage buffs are present.
             GameClearManager.ࡴ.ࢠ();
@@ -50,8 +50,8 @@ public class StateAppear : FSMState<GameActor>
     }
     virtual public void State_UpdateState(GameActor entity)
     {
-        entity.__n88c4c675e8f9eabf69f75905(true);
-        entity.ࡂ();
+        entity.ApplyMeshRenderEnable(true);
+        entity.CreateDropSystem();
         RoomManager roomMng = GameStageManager.Instance.RoomManager;
 
         // Room Data 값은 SetActive 전에 설정되어 있다. 
@@ -73,9 +73,9 @@ public class StateAppear : FSMState<GameActor>
 
         // 강시의 StateMoveControl 방식이, StateController_Ready 이면서 Timer 가 맞지 않을 경우가 있으므로 
         // Idle에서 Timer를 계산 해 준다.
-        int tempTime = Random.Range(entity.__n0fa7d18222e332af9db8e41d().ࢂ, entity.__n0fa7d18222e332af9db8e41d().ࢯ);
+        int tempTime = Random.Range(entity.GetNPCData().ࢂ, entity.GetNPCData().ࢯ);
 
-        entity.__n837e1a43fad6e513ba425855(eState.MOVE, tempTime);
+        entity.ApplyState(eState.MOVE, tempTime);
     }
     virtual public void State_Enter(GameActor entity, int arg)
     {

@@ -49,7 +49,7 @@ public class StateAttack : FSMState<GameActor>
             // the dash covers the last second.
             NextStateTime = 1.5f;   // mecanim의 ChargeUp 상태에 해당하는 길이.
 
-            GameObject _ManagusTail = Global.FindTeamObject(entity.gameObject, "GaugePos");
+            GameObject _ManagusTail = Global.FindChildObject(entity.gameObject, "GaugePos");
             if (null != _ManagusTail)
             {
                 Vector3 _vpos = _ManagusTail.transform.position;
@@ -63,7 +63,7 @@ public class StateAttack : FSMState<GameActor>
         {
             // The attack pose plays even when the actor moves on right away, so it is seen at
             // least briefly.
-            entity.SetMecanimState(eMecanimState.Attack);   /// 맨 이미지를 위해서 공격 모션을 취함.
+            entity.ApplyAni(eMecanimState.Attack);   /// 맨 이미지를 위해서 공격 모션을 취함.
 
             //////최초 등장시 시작 위치가 이미 공격 범위 안에 들어온 경우 
             if (entity.transform.position.z >= _playerJoinPos.z + 1.5f)
@@ -83,7 +83,7 @@ public class StateAttack : FSMState<GameActor>
 
     public override void Update(GameActor a)
     {
-        AnimSpeed = a.GetMecanim().speed;
+        AnimSpeed = a.GetAnimator().speed;
         if (IsNextState())
             SetNextState(a);
 
@@ -92,7 +92,7 @@ public class StateAttack : FSMState<GameActor>
         {
             if (!bMoveAttackInited)
             {
-                a.SetMecanimState(eMecanimState.MoveAttack);
+                a.ApplyAni(eMecanimState.MoveAttack);
 
                 Transform goTrans = GamePoolManager.Instance.attackPool.Spawn("Dummy");
                 if (null != goTrans)
@@ -111,7 +111,7 @@ public class StateAttack : FSMState<GameActor>
 
                     goDummy = goTrans.gameObject;
                 }
-                PlayerActor _pact = Global.GetLocalPlayer();
+                PlayerActor _pact = Global.GetPlayerActor();
                 if (null != _pact)
                     MoveAttack_Speed = (_pact.transform.position - a.transform.position).magnitude / 1f;
 
@@ -121,7 +121,7 @@ public class StateAttack : FSMState<GameActor>
             }
             else
             {
-                PlayerActor _pact = Global.GetLocalPlayer();
+                PlayerActor _pact = Global.GetPlayerActor();
                 if (null == _pact)
                     return;
 
@@ -133,7 +133,7 @@ public class StateAttack : FSMState<GameActor>
 
                 a.transform.position += MoveMent;
                 //회전
-                Vector3 dir = Global.GetLocalPlayer().transform.position - a.transform.position;
+                Vector3 dir = Global.GetPlayerActor().transform.position - a.transform.position;
                 dir.Normalize();
                 Vector3 eulerAngles = Quaternion.LookRotation(dir).eulerAngles;
                 // Only the yaw follows the player; pitch and roll are kept so the actor stays
@@ -175,7 +175,7 @@ public class StateAttack : FSMState<GameActor>
         // 액터가 없어질 때 파티클 제거.
         if (null != skillEffectBase)
         {
-            skillEffectBase.EffectDestroy();
+            skillEffectBase.Despawn();
             skillEffectBase = null;
         }
 
@@ -204,7 +204,7 @@ public class StateAttack : FSMState<GameActor>
                 // 0.
                 entity.transform.rotation = q;
 
-                GameObject go_ShotObject = Global.FindTeamObject(entity.gameObject, "Shot_Dummy");
+                GameObject go_ShotObject = Global.FindChildObject(entity.gameObject, "Shot_Dummy");
 
                 Vector3 createPos = entity.transform.position;
                 if (null != go_ShotObject)
@@ -238,8 +238,8 @@ public class StateAttack : FSMState<GameActor>
 
                     if (null != eff)
                     {
-                        eff.Owner = entity.gameObject;
-                        eff.SendCommand(Global.GetLocalPlayer().gameObject, Vector3.zero);
+                        eff.TargetCharacter = entity.gameObject;
+                        eff.Init(Global.GetPlayerActor().gameObject, Vector3.zero);
                     }
                 }
             }
@@ -264,14 +264,14 @@ public class StateAttack : FSMState<GameActor>
 
             // The out-speed and artifact bonus are handed to the player as time, and then the
             // rushing actor disappears.
-            Global.GetLocalPlayer().ApplyMoveAttack2OutgameTime(vOut_Speed);
-            entity.ActorSetState(eState.DISAPPEAR, 0);
+            Global.GetPlayerActor().ApplyMoveAttack2OutgameTime(vOut_Speed);
+            entity.ApplyState(eState.DISAPPEAR, 0);
         }
         else
         {
             ///이동시 시간 lmrt 이동 시간을 공유
             int pixcel = UnityEngine.Random.Range(entity.GetNPCData().mp_Normal_MinTime, entity.GetNPCData().mp_Normal_MaxTime);
-            entity.ActorSetState(eState.MOVE, pixcel);
+            entity.ApplyState(eState.MOVE, pixcel);
         }
     }
 

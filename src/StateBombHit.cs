@@ -33,13 +33,13 @@ public class StateBombHit : FSMState<GameActor>
         mSpeed = mMax_distance / NextStateTime;
 
         // 피격 애니를 뛰어 준다.
-        entity.pAni(eMecanimState.Hit);
+        entity.ApplyAni(eMecanimState.Hit);
     }
 
     public override void Update(GameActor a)
     {
         // MecanimSpeed
-        AnimSpeed = a.ࢶ().speed;
+        AnimSpeed = a.GetAnimator().speed;
 
         // FSM 체크해서 State를 벗어나는 경우면 
         if (IsNextState())
@@ -67,9 +67,9 @@ public class StateBombHit : FSMState<GameActor>
     virtual public void State_UpdateState(GameActor entity)
     {
         // The next MOVE duration is random in milliseconds, between two NPC data values.
-        int tempTime = Random.Range(entity.__n0fa7d18222e332af9db8e41d().ࢂ, entity.__n0fa7d18222e332af9db8e41d().ࢯ);
+        int tempTime = Random.Range(entity.GetNPCData().ࢂ, entity.GetNPCData().ࢯ);
 
-        entity.__n837e1a43fad6e513ba425855(eState.MOVE, tempTime);
+        entity.ApplyState(eState.MOVE, tempTime);
     }
     #endregion
 }

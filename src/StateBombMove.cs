@@ -46,7 +46,7 @@ public class StateBombMove : FSMState<GameActor>
             // 강시는 Forword로 밀어 준다. 
             if (entity.transform.position.z >= back_right.z)
             {
-                entity.mMove_Dir = GameActor_Move_Direction.Move_Forward;
+                entity.Move_Direction = GameActor_Move_Direction.Move_Forward;
 
                 m_MoveVector = new Vector3(0f, 0f, -1f);
                 NextStateTime = 0.5f;
@@ -54,7 +54,7 @@ public class StateBombMove : FSMState<GameActor>
             }
             else
             {
-                NPCData npc_data = entity.__n0fa7d18222e332af9db8e41d();
+                NPCData npc_data = entity.GetNPCData();
 
                 switch ((Type_MoveType)npc_data.gkq)
                 {
@@ -64,18 +64,18 @@ public class StateBombMove : FSMState<GameActor>
                         // the back, and keeps its current direction in between.
                         if (entity.transform.position.z <= front_z.z)
                         {
-                            entity.mMove_Dir = GameActor_Move_Direction.Move_Backward;
+                            entity.Move_Direction = GameActor_Move_Direction.Move_Backward;
                             m_MoveVector = new Vector3(0f, 0f, 1f);
                         }
                         else if (entity.transform.position.z >= back_right.z - 5)
                         {
-                            entity.mMove_Dir = GameActor_Move_Direction.Move_Forward;
+                            entity.Move_Direction = GameActor_Move_Direction.Move_Forward;
                             m_MoveVector = new Vector3(0f, 0f, -1f);
                         }
                         else
                         {
                             // 현재 앞으로 오는 중이면
-                            if (entity.mMove_Dir == GameActor_Move_Direction.Move_Forward)
+                            if (entity.Move_Direction == GameActor_Move_Direction.Move_Forward)
                                 m_MoveVector = new Vector3(0f, 0f, -1f);
                             else
                                 m_MoveVector = new Vector3(0f, 0f, 1f);
@@ -92,32 +92,32 @@ public class StateBombMove : FSMState<GameActor>
                         int random_value = Random.Range(0, 100000);
 
                         // Forwrod Move 확률
-                        int each_value = entity.__n0fa7d18222e332af9db8e41d().gks;
+                        int each_value = entity.GetNPCData().gks;
 
-                        entity.mMove_Dir = GameActor_Move_Direction.Stay;
+                        entity.Move_Direction = GameActor_Move_Direction.Stay;
 
                         // The comparison uses <=, so each band includes one extra value at its
                         // top.
                         if (random_value <= (each_value + total_percent))
                         {
-                            entity.mMove_Dir = GameActor_Move_Direction.Move_Forward;
+                            entity.Move_Direction = GameActor_Move_Direction.Move_Forward;
                             m_MoveVector = new Vector3(0f, 0f, -1f);
                         }
                         else
                         {
                             total_percent = total_percent + each_value;
                             // Left Move 확률
-                             each_value = entity.__n0fa7d18222e332af9db8e41d().ࡸ;
+                             each_value = entity.GetNPCData().ࡸ;
 
                              if (random_value <= (each_value + total_percent))
                              {
-                                 entity.mMove_Dir = GameActor_Move_Direction.Move_Left;
+                                 entity.Move_Direction = GameActor_Move_Direction.Move_Left;
                                  m_MoveVector = new Vector3(-1f, 0f, 0f);
 
                                  // 왼쪽으로 가는 상태에서 가장 왼쪽으로 가버렸으면
                                  if (entity.transform.position.x <= back_right.x)
                                 {
-                                    entity.mMove_Dir = GameActor_Move_Direction.Move_Right;
+                                    entity.Move_Direction = GameActor_Move_Direction.Move_Right;
                                     m_MoveVector = new Vector3(1f, 0f, 0f);
                                 }
                              }
@@ -125,17 +125,17 @@ public class StateBombMove : FSMState<GameActor>
                              {
                                  total_percent = total_percent + each_value;
                                  // Right Move 확률
-                                 each_value = entity.__n0fa7d18222e332af9db8e41d().ࢽ;
+                                 each_value = entity.GetNPCData().ࢽ;
 
                                  if (random_value <= (each_value + total_percent))
                                  {
-                                     entity.mMove_Dir = GameActor_Move_Direction.Move_Right;
+                                     entity.Move_Direction = GameActor_Move_Direction.Move_Right;
                                      m_MoveVector = new Vector3(1f, 0f, 0f);
 
                                      // 오른쪽으로 가는 상태에서 가장 오른쪽으로 가버렸으면
                                      if (entity.transform.position.x >= back_left.x)
                                      {
-                                         entity.mMove_Dir = GameActor_Move_Direction.Move_Left;
+                                         entity.Move_Direction = GameActor_Move_Direction.Move_Left;
                                          m_MoveVector = new Vector3(-1f, 0f, 0f);
                                      }
                                  }
@@ -143,17 +143,17 @@ public class StateBombMove : FSMState<GameActor>
                                  {
                                      total_percent = total_percent + each_value;
                                      // Backward Move 확률
-                                     each_value = entity.__n0fa7d18222e332af9db8e41d().gkt;
+                                     each_value = entity.GetNPCData().gkt;
 
                                      if (random_value <= (each_value + total_percent))
                                      {
-                                         entity.mMove_Dir = GameActor_Move_Direction.Move_Backward;
+                                         entity.Move_Direction = GameActor_Move_Direction.Move_Backward;
                                          m_MoveVector = new Vector3(0f, 0f, 1f);
 
                                          // Forward로 밀고 있는 중에 가장 앞으로 갔으면 최소 값도 적용해 줍니다.
                                          if (entity.transform.position.z >= back_right.z - 5)
                                          {
-                                             entity.mMove_Dir = GameActor_Move_Direction.Move_Forward;
+                                             entity.Move_Direction = GameActor_Move_Direction.Move_Forward;
                                              m_MoveVector = new Vector3(0f, 0f, -1f);
                                          }
                                      }
@@ -171,22 +171,22 @@ public class StateBombMove : FSMState<GameActor>
             }
 
             // 강시의 StateMoveControl 방식이, StateController_Real 는 Idle이나 Staying이면 Stand로 처리 해주고, 
-            if (entity.mMove_Dir == GameActor_Move_Direction.Stay)
-                entity.pAni(eMecanimState.Stand);
+            if (entity.Move_Direction == GameActor_Move_Direction.Stay)
+                entity.ApplyAni(eMecanimState.Stand);
             // 움직이는 방식이면 마찬가지로 그 방향에 따라서 움직이게 해준다.
             else
             { 
                 // 애니메이션 방향 처리
-                entity.ࢶ().SetFloat("Dir", m_MoveVector.x);
+                entity.GetAnimator().SetFloat("Dir", m_MoveVector.x);
                 // The animator's Dir takes the x of the move vector, so forward and backward moves
                 // send 0.
-                entity.pAni(eMecanimState.Move);
+                entity.ApplyAni(eMecanimState.Move);
             }
     }
 
     public override void Update(GameActor a)
     {
-        AnimSpeed = a.ࢶ().speed;
+        AnimSpeed = a.GetAnimator().speed;
 
         if (IsNextState())
         {
@@ -194,7 +194,7 @@ public class StateBombMove : FSMState<GameActor>
         }
         else
         {
-            if (a.mMove_Dir == GameActor_Move_Direction.Stay)
+            if (a.Move_Direction == GameActor_Move_Direction.Stay)
                 return;
 
             float moveSpeed = a.RitaMoveSpeed;
@@ -214,33 +214,33 @@ public class StateBombMove : FSMState<GameActor>
             Vector3 back_right = GameStageManager.Instance.RoomManager.GetRoomPos(GameStageManager.Instance.RoomManager.GetMaxRoom()).transform.position;
 
             // Forward 
-            if (a.mMove_Dir == GameActor_Move_Direction.Move_Forward)
+            if (a.Move_Direction == GameActor_Move_Direction.Move_Forward)
             {
                 if (final_pos.z < front_z.z)
                     final_pos.z = front_z.z;
             }
             // Backward
-            else if (a.mMove_Dir == GameActor_Move_Direction.Move_Backward)
+            else if (a.Move_Direction == GameActor_Move_Direction.Move_Backward)
             {
                 // Backward movement stops 1.5 units in front of room 1's z.
                 if (final_pos.z > back_left.z - 1.5)
                     final_pos.z = back_left.z - 1.5f;
             }
             // Left
-            else if (a.mMove_Dir == GameActor_Move_Direction.Move_Left)
+            else if (a.Move_Direction == GameActor_Move_Direction.Move_Left)
             {
                 if (final_pos.x < back_left.x)
                     final_pos.x = back_left.x;
             }
             // Right
-            else if (a.mMove_Dir == GameActor_Move_Direction.Move_Right)
+            else if (a.Move_Direction == GameActor_Move_Direction.Move_Right)
             {
                 if (final_pos.x > back_right.x)
                     final_pos.x = back_right.x;
             }
 
             // Ground Floor 의 Collider 값을 추적 해 들어 간다.
-            float yPos = Global.GetFloorPos(final_pos);
+            float yPos = Global.GetGroundHeight(final_pos);
 
             // 땅바닥이면
             if (yPos != 0)
@@ -281,7 +281,7 @@ public class StateBombMove : FSMState<GameActor>
             
         }
 
-        int tempTime = Random.Range(entity.__n0fa7d18222e332af9db8e41d().ࢂ, entity.__n0fa7d18222e332af9db8e41d().ࢯ);
+        int tempTime = Random.Range(entity.GetNPCData().ࢂ, entity.GetNPCData().ࢯ);
 
         // The state re-enters itself with a new random time instead of changing state.
         State_Enter(entity, tempTime);

@@ -61,10 +61,10 @@ public class StateBossAttack : FSMState<BossActor> {
 		if ( null != pEffect ) {			
 			EffectBase eb = pEffect.GetComponent<EffectBase>();
 			if ( null != eb ) {
-				eb.m_pCreateActorObj	= entity.gameObject;
-				eb.nBossSkillID			= m_pData.ID;
+				eb.TargetCharacter	= entity.gameObject;
+				eb.iSkillID			= m_pData.ID;
 				
-				eb.SetTargetObj( pPlayerActor.gameObject, Vector3.zero );
+				eb.Init( pPlayerActor.gameObject, Vector3.zero );
 			}
 		}
 		// 보스 회전
@@ -100,10 +100,10 @@ public class StateBossAttack : FSMState<BossActor> {
 			if ( null != pEffect ) {
 				EffectBase eb = pEffect.GetComponent<EffectBase>();
 				if ( null != eb ) {
-					eb.m_pCreateActorObj	= entity.gameObject;
-					eb.nBossSkillID			= m_pData.ID;
+					eb.TargetCharacter	= entity.gameObject;
+					eb.iSkillID			= m_pData.ID;
 					
-					eb.SetTargetObj( pPlayerActor.gameObject, vecTargetPos );
+					eb.Init( pPlayerActor.gameObject, vecTargetPos );
 				}
 			}
 		}
@@ -158,10 +158,10 @@ public class StateBossAttack : FSMState<BossActor> {
 				// m_pDevilFireEffect so it can be removed when the state ends or the pattern moves
 				// on.
 				eb.transform.parent		= entity.transform;				
-				eb.m_pCreateActorObj	= entity.gameObject;
-				eb.nBossSkillID			= m_pData.ID;
+				eb.TargetCharacter	= entity.gameObject;
+				eb.iSkillID			= m_pData.ID;
 				
-				eb.SetTargetObj( pPlayerActor.gameObject, Vector3.zero );
+				eb.Init( pPlayerActor.gameObject, Vector3.zero );
 			}
 		}
 	}
@@ -228,8 +228,8 @@ public class StateBossAttack : FSMState<BossActor> {
 		if ( null != pStormChg ) {
 			EffectBase eb = pStormChg.GetComponent<EffectBase>();
 			if ( null != eb ) {				
-				eb.m_pCreateActorObj	= entity.gameObject;
-				eb.nBossSkillID			= m_pData.ID;
+				eb.TargetCharacter	= entity.gameObject;
+				eb.iSkillID			= m_pData.ID;
 
 				( (EffectBossDevilFireReady) eb ).SetAutoDestroy( 3.0f );
 			}
@@ -275,8 +275,8 @@ public class StateBossAttack : FSMState<BossActor> {
 		GameParticleManager.Instance.CreateWorldParticleType( m_pData.SummonEffect, pos );
 
 		// 보스 셋팅
-		bosOtherSelf.m_pCreateBoss = entity;
-		bosOtherSelf.Spawn_NPC();
+		bosOtherSelf.Boss = entity;
+		bosOtherSelf.InitializeActor();
 		entity.CloneBossAdd( bosOtherSelf );
 	}
 
@@ -297,9 +297,9 @@ public class StateBossAttack : FSMState<BossActor> {
 		if ( null != pEffect ) {			
 			EffectBase eb = pEffect.GetComponent<EffectBase>();
 			if ( null != eb ) {
-				eb.m_pCreateActorObj	= entity.gameObject;
-				eb.nBossSkillID			= m_pData.ID;
-				eb.SetTargetObj( null, TargetPos );
+				eb.TargetCharacter	= entity.gameObject;
+				eb.iSkillID			= m_pData.ID;
+				eb.Init( null, TargetPos );
 			}
 		}
 	}
@@ -330,10 +330,10 @@ public class StateBossAttack : FSMState<BossActor> {
 			EffectBase eb = pLaserStart.GetComponent<EffectBase>();
 			m_pDevilFireEffect = pLaserStart;
 			if ( null != eb ) {
-				eb.m_pCreateActorObj	= entity.gameObject;
-				eb.nBossSkillID			= m_pData.ID;
+				eb.TargetCharacter	= entity.gameObject;
+				eb.iSkillID			= m_pData.ID;
 				
-				eb.SetTargetObj( Global.GetPlayerActor().gameObject, Vector3.zero );
+				eb.Init( Global.GetPlayerActor().gameObject, Vector3.zero );
 			}
 		}
 	}
@@ -615,7 +615,7 @@ public class StateBossAttack : FSMState<BossActor> {
 		if ( null != m_pDevilFireEffect ) {
 			EffectBase eb = m_pDevilFireEffect.GetComponent<EffectBase>();
 			if ( null != eb ) {
-				eb.DestroySelf();
+				eb.Despawn();
 			}
 			else {
 				GameParticleManager.Instance.PushGamePoolParticle( m_pDevilFireEffect );
@@ -626,7 +626,7 @@ public class StateBossAttack : FSMState<BossActor> {
 		
 		foreach( GameActor pActor in m_ListSummonActor ) {
 			if ( pActor.m_Group_ID > 0 ) {
-				pActor.StateChange( eState.APPEAR, 0 );
+				pActor.ApplyState( eState.APPEAR, 0 );
 			}
 		}
 		
@@ -637,7 +637,7 @@ public class StateBossAttack : FSMState<BossActor> {
 		if ( null != m_pDevilFireEffect ) {
 			EffectBase eb = m_pDevilFireEffect.GetComponent<EffectBase>();
 			if ( null != eb ) {
-				eb.DestroySelf();
+				eb.Despawn();
 			}
 			else {
 				GameParticleManager.Instance.PushGamePoolParticle( m_pDevilFireEffect );
@@ -663,7 +663,7 @@ public class StateBossAttack : FSMState<BossActor> {
 				if ( 0 == pAttackInfo.Ready_Time ) {
 					foreach( GameActor pActor in m_ListSummonActor ) {
 						if ( pActor.m_Group_ID > 0 ) {
-							pActor.StateChange( eState.APPEAR, 0 );
+							pActor.ApplyState( eState.APPEAR, 0 );
 						}
 					}
 					

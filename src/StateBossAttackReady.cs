@@ -54,7 +54,7 @@ public class StateBossAttackReady : FSMState<BossActor>
 		}
 
 		bool ShowReadySkillEffect = false;
-		PlayerActor player = Global.GetPlayer();
+		PlayerActor player = Global.GetPlayerActor();
 
 		Meat_Pos = Vector3.zero;
 
@@ -66,7 +66,7 @@ public class StateBossAttackReady : FSMState<BossActor>
 				// Target stands Melee_Distance minus 0.2 ahead of the player on z, with height
 				// taken from the ground at that point.
 				Meat_Pos = new Vector3(player.transform.position.x, 0, player.transform.position.z + Skill.Melee_Distance - 0.2f);
-				Meat_Pos.y = Global.GetHeight(Meat_Pos);
+				Meat_Pos.y = Global.GetGroundHeight(Meat_Pos);
 
 				// Speed chosen so the slide ends as the wind-up ends: 6 units over 1.5 s gives 4
 				// units per second. A zero NextStateTime makes this divide by zero.
@@ -108,7 +108,7 @@ public class StateBossAttackReady : FSMState<BossActor>
 			{
 				Vector3 shotdummypos = entity.transform.position;
 
-				GameObject Shot_Dummy_GameObject = Global.FindChildGameObject(entity.gameObject, "Shot_Dummy");
+				GameObject Shot_Dummy_GameObject = Global.FindChildObject(entity.gameObject, "Shot_Dummy");
 				if (null != Shot_Dummy_GameObject )
 				{
 					shotdummypos = Shot_Dummy_GameObject.transform.position;

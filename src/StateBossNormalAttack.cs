@@ -5,13 +5,13 @@ using UnityEngine;
 /// </summary>
 public class StateBossNormalAttack : StateBossAttack
 {
-	public override void InitState(BossActor entity, int arg)
+	public override void Enter(BossActor entity, int arg)
 	{
 		int SkillID = entity.GetPattern().Skill;
-		_Skill = DBC_Attribute_BossSkill.GetById(SkillID);
-		if (_Skill == null)
+		m_pData = DBC_Attribute_BossSkill.GetById(SkillID);
+		if (m_pData == null)
 		{
-			ChangeNextState(entity);
+			NextPattern(entity);
 			return;
 		}
 
@@ -20,22 +20,22 @@ public class StateBossNormalAttack : StateBossAttack
 		if (arg != 0)
 			NextStateTime = arg * 0.001f;
 		else
-			NextStateTime = _Skill.Skill_ContinueTime * 0.001f;
+			NextStateTime = m_pData.Skill_ContinueTime * 0.001f;
 
 		// Timer reset here so a re-entry starts the full attack duration.
 		NextStateDeltaTime = 0f;
 
 		// Move가 도중에 바뀌더라도, 처음 패턴대로 처리.
-		_BeforeState = entity.eStep;
+		m_ePrevStep = entity.eStep;
 
 		entity.ChangeAni(eMecanimState.Attack);
 
-		switch((Type_BossSkill)_Skill.Skill_Type)
+		switch((Type_BossSkill)m_pData.Skill_Type)
 		{
 		case Type_BossSkill.Move_Attack:
 		{
 			Vector3 attack_pos = entity.transform.position;
-			GameObject Shot_Dummy_GameObject = Global.FindChildGameObject(entity.gameObject, "Shot_Dummy");
+			GameObject Shot_Dummy_GameObject = Global.FindChildObject(entity.gameObject, "Shot_Dummy");
 			if (null != Shot_Dummy_GameObject)
 			{
 				attack_pos = Shot_Dummy_GameObject.transform.position;
@@ -46,7 +46,7 @@ public class StateBossNormalAttack : StateBossAttack
 			}
 			
 
-			_ActiveAttackEffect = GameParticleManager.Instance.PlayParticle(_Skill.Skill_Fire_Effect, attack_pos);
+			_ActiveAttackEffect = GameParticleManager.Instance.PlayParticle(m_pData.Skill_Fire_Effect, attack_pos);
 
 			if (null != _ActiveAttackEffect)
 			{
@@ -54,7 +54,7 @@ public class StateBossNormalAttack : StateBossAttack
 			}
 
 
-			Vector3 vec = Global.GetPlayer().transform.position - entity.transform.position;
+			Vector3 vec = Global.GetPlayerActor().transform.position - entity.transform.position;
 			vec.y = 0;
 			// Faces the player on the ground plane; y is zeroed so the boss does not tilt.
 			entity.transform.rotation = Quaternion.LookRotation(vec);
@@ -62,12 +62,12 @@ public class StateBossNormalAttack : StateBossAttack
 		break;
 		case Type_BossSkill.Position:
 			{
-				PlayerActor player = Global.GetPlayer();
+				PlayerActor player = Global.GetPlayerActor();
 				Vector3 Boss_Pos = entity.transform.position;
 				Boss_Pos.z = player.transform.position.z;
 				entity.Attack_Position_List.Clear();
 				// Same layout as the wind-up: markers 1.5 apart along x, always an odd count.
-				int SideCount = _Skill.Position_Count / 2;
+				int SideCount = m_pData.Position_Count / 2;
 				for(int i = -SideCount; i <= SideCount; ++i)
 				{
 					Vector3 attack_pos = Boss_Pos;
@@ -79,7 +79,7 @@ public class StateBossNormalAttack : StateBossAttack
 				foreach(var item in entity.Attack_Position_List)
 				{
 					Vector3 attack_pos = item;
-					GameParticleManager.Instance.PlayParticle(_Skill.Skill_Ready_Effect, attack_pos, rotation);
+					GameParticleManager.Instance.PlayParticle(m_pData.Skill_Ready_Effect, attack_pos, rotation);
 				}
 			}
 			break;
@@ -95,10 +95,10 @@ public class StateBossNormalAttack : StateBossAttack
 		Projectile_List.Clear();
 	}
 
-	protected override void SpawnProjectileToWave(BossActor entity)
+	protected override void Ranged_3WayTargetSkill(BossActor entity)
 	{
 
-		GameObject Shot_Dummy_GameObject = Global.FindChildGameObject(entity.gameObject, "Shot_Dummy");
+		GameObject Shot_Dummy_GameObject = Global.FindChildObject(entity.gameObject, "Shot_Dummy");
 		Vector3 shotdummypos = entity.transform.position;
 		if (null != Shot_Dummy_GameObject )
 		{
@@ -112,7 +112,7 @@ public class StateBossNormalAttack : StateBossAttack
 			Quaternion rotation = Quaternion.identity;
 			rotation.eulerAngles = new Vector3(0, 180 + (i * 10) + entity.transform.rotation.eulerAngles.y, 0);
 
-			GameObject go = GameParticleManager.Instance.PlayParticle(_Skill.Skill_Fire_Effect, shotdummypos, rotation);
+			GameObject go = GameParticleManager.Instance.PlayParticle(m_pData.Skill_Fire_Effect, shotdummypos, rotation);
 			EffectBase projectile = null;
 			if (null != go)
 			{
@@ -120,22 +120,14 @@ public class StateBossNormalAttack : StateBossAttack
 				if(null!=projectile)
 				{
 					// Owner and skill id tag the projectile with its source and damage skill.
-					projectile.Owner = entity.gameObject;
-					projectile.SkillID = _Skill.ID;
+					projectile.TargetCharacter = entity.gameObject;
+					projectile.iSkillID = m_pData.ID;
 					
-					projectile.SetTargetObject(Global.GetPlayer().gameObject, Vector3.zero);
+					projectile.Init(Global.GetPlayerActor().gameObject, Vector3.zero);
 				}
 			}
 		}
 	}
 
 	// 이벤트 등을 위한 오버라이딩용
-	public override void Enter(BossActor entity, int arg)
-	{
-		InitState(entity, arg);
-	}
-	protected override void Ranged_3WayTargetSkill(BossActor entity)
-	{
-		SpawnProjectileToWave(entity);
-	}
 }

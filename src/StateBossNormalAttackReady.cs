@@ -26,7 +26,7 @@ public class StateBossNormalAttackReady : StateBossAttackReady
 		entity.ChangeAni(eMecanimState.Attack_Ready);
 
 		bool ShowReadySkillEffect = false;
-		PlayerActor player = Global.GetPlayer();
+		PlayerActor player = Global.GetPlayerActor();
 
 		Meat_Pos = Vector3.zero;
 
@@ -37,7 +37,7 @@ public class StateBossNormalAttackReady : StateBossAttackReady
 
 				// Same slide target as the boss wind-up: player z plus Melee_Distance minus 0.2.
 				Meat_Pos = new Vector3(player.transform.position.x, 0, player.transform.position.z + Skill.Melee_Distance - 0.2f);
-				Meat_Pos.y = Global.GetHeight(Meat_Pos);
+				Meat_Pos.y = Global.GetGroundHeight(Meat_Pos);
 
 				// Speed is distance over wind-up time, so the slide ends with it; zero time
 				// divides by zero.
@@ -76,7 +76,7 @@ public class StateBossNormalAttackReady : StateBossAttackReady
 			{
 				Vector3 shotdummypos = entity.transform.position;
 
-				GameObject Shot_Dummy_GameObject = Global.FindChildGameObject(entity.gameObject, "Shot_Dummy");
+				GameObject Shot_Dummy_GameObject = Global.FindChildObject(entity.gameObject, "Shot_Dummy");
 				if (null != Shot_Dummy_GameObject )
 				{
 					shotdummypos = Shot_Dummy_GameObject.transform.position;

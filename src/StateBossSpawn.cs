@@ -32,7 +32,7 @@ public class StateBossSpawn : FSMState<BossActor>
 
 		NextStateDeltaTime = 0;
 
-		PlayerActor _Player = Global.GetPlayer();
+		PlayerActor _Player = Global.GetPlayerActor();
 		if (null != _Player )
 		{
 			_Player.ShowPlayerInfoUI();
@@ -54,7 +54,7 @@ public class StateBossSpawn : FSMState<BossActor>
 		// 카메라 추적 모드 초기화
 		AnimSpeed = 1f;
 
-		GameObject CameraDummy = Global.FindChildGameObject(entity.gameObject, "Dummy_Camera");
+		GameObject CameraDummy = Global.FindChildObject(entity.gameObject, "Dummy_Camera");
 		// Fly-in speed chosen so the trip takes one second: 12 units away gives 12 units per
 		// second.
 		if (null != CameraDummy)
@@ -85,7 +85,7 @@ public class StateBossSpawn : FSMState<BossActor>
 
 	public override void Update(BossActor a)
 	{
-		GameObject CameraDummy = Global.FindChildGameObject(a.gameObject, "Dummy_Camera");
+		GameObject CameraDummy = Global.FindChildObject(a.gameObject, "Dummy_Camera");
 
 		// Counted here directly, since the camera phases reset it between stages.
 		NextStateDeltaTime += Time.deltaTime;
@@ -181,7 +181,7 @@ public class StateBossSpawn : FSMState<BossActor>
 		Camera.main.transform.rotation = CamRotation;
 		Camera.main.transform.position = CamPosition;
 
-		PlayerActor _Player = Global.GetPlayer();
+		PlayerActor _Player = Global.GetPlayerActor();
 		if (null != _Player )
 		{
 			_Player.HidePlayerInfoUI();

@@ -19,7 +19,7 @@ public class StateBossStun : FSMState<BossActor>
 		entity.ChangeAni(eMecanimState.Stun);
 
 		
-		GameObject Hit3_GameObject = Global.FindChildGameObject(entity.gameObject, "Hit3");
+		GameObject Hit3_GameObject = Global.FindChildObject(entity.gameObject, "Hit3");
 		
 
 		// If a stun effect is still live from a previous stun, it is kept rather than doubled.

@@ -23,7 +23,7 @@ public class StateBossTemptation : FSMState<BossActor>
     /// </summary>
     public override void Update(BossActor owner)
     {
-		PlayerActor player = Global.bzm();
+		PlayerActor player = Global.GetPlayerActor();
 		PlayerEri eri = player.gameObject.GetComponent<PlayerEri>();
 
         if (eri.blx == null)

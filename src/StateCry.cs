@@ -21,7 +21,7 @@ public class StateCry : FSMState<GameActor>
 		}
 		NextStateDeltaTime = 0.0f;
 		
-		entity.SetAnimatorState(eMecanimState.WrongHit);
+		entity.ApplyAni(eMecanimState.WrongHit);
 	}
 	
 	public override void Update (GameActor a)

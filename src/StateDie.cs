@@ -19,7 +19,7 @@ public class StateDie : FSMState<GameActor>
         NextStateDeltaTime = 0f;
         entity.bStopAni = false;
         // Animation speed is reset so a slowed or stopped animation cannot stall the death motion.
-        entity.GetMecanim().speed = 1f;
+        entity.GetAnimator().speed = 1f;
 
         ActorPart[] _ActorPartList = entity.GetComponentsInChildren<ActorPart>();
         foreach (ActorPart _part in _ActorPartList)
@@ -29,7 +29,7 @@ public class StateDie : FSMState<GameActor>
         if (entity.IsBossLootEffect())
             entity.SpawnBossLootEffect(false);
 
-        entity.SetMecanimState(eMecanimState.Die);
+        entity.ApplyAni(eMecanimState.Die);
 
         bVanish = false;
 
@@ -83,6 +83,6 @@ public class StateDie : FSMState<GameActor>
         entity.EnableDestroyTimer(false);
         entity.DestroyEntity(true);
         entity.ActorDisableCollider(true);
-        entity.ActorSetState(eState.NONE, 0);
+        entity.ApplyState(eState.NONE, 0);
     }
 }

@@ -47,10 +47,10 @@ public class StateDisappear : FSMState<GameActor>
 
     public virtual void SetNextState(GameActor entity)
     {
-        entity.SetMecanimState(eMecanimState.Stand);
+        entity.ApplyAni(eMecanimState.Stand);
 
         entity.EnableDestroyTimer(false);
         entity.ActorDisableCollider(true);
-        entity.ActorSetState(eState.NONE, 0);
+        entity.ApplyState(eState.NONE, 0);
     }
 }

@@ -44,7 +44,7 @@ public class StateDraculaAttack : FSMState<GameActor>
 			bMoveAttack = true;
 			NextStateTime = 1.5f;
 
-			GameObject GagePos = Global.FindChildGameObjectOrNull( entity.gameObject, "GaugePos" );
+			GameObject GagePos = Global.GetChildObject( entity.gameObject, "GaugePos" );
 
 
 			if(GagePos != null)
@@ -52,7 +52,7 @@ public class StateDraculaAttack : FSMState<GameActor>
 				Vector3 vPos = GagePos.transform.position;
 				vPos.y += 0.3f;
 
-				GameObject obj = GameParticleManager.instance.OnCreate( "ExclamationMark", vPos );
+				GameObject obj = GameParticleManager.Instance.OnCreate( "ExclamationMark", vPos );
 
 				obj.transform.parent = GagePos.transform;
 			}
@@ -92,7 +92,7 @@ public class StateDraculaAttack : FSMState<GameActor>
 			{
 				am.ChangeState( eMecanimState.MoveAttack );
 
-				Transform DummyObj = GamePoolManager.instance.DummyMove_Pool.Spawn( "Dummy");
+				Transform DummyObj = GamePoolManager.Instance.DummyMove_Pool.Spawn( "Dummy");
 
 				if(null != DummyObj)
 				{
@@ -109,7 +109,7 @@ public class StateDraculaAttack : FSMState<GameActor>
 					m_objAttacker = DummyObj.gameObject;
 				}
 
-				PlayerActor target = Global.GetPlayer();
+				PlayerActor target = Global.GetPlayerActor();
 
 				if( null != target )
 				{
@@ -122,7 +122,7 @@ public class StateDraculaAttack : FSMState<GameActor>
 			}
 			else
 			{
-				PlayerActor target = Global.GetPlayer();
+				PlayerActor target = Global.GetPlayerActor();
 
 				if( null == target )
 					return;
@@ -149,7 +149,7 @@ public class StateDraculaAttack : FSMState<GameActor>
 
         if (null != m_Skillobj)
         {
-            m_Skillobj.ReturnToDestroy();
+            m_Skillobj.Despawn();
             m_Skillobj = null;
         }
     }
@@ -169,7 +169,7 @@ public class StateDraculaAttack : FSMState<GameActor>
             {
                 GameObject obj;
 
-                GameObject objShotDummy = Global.FindChildGameObjectOrNull(entity.gameObject, "Shot_Dummy");
+                GameObject objShotDummy = Global.GetChildObject(entity.gameObject, "Shot_Dummy");
 
                 Vector3 vPos = entity.transform.position;
 
@@ -183,7 +183,7 @@ public class StateDraculaAttack : FSMState<GameActor>
 
                     rotation.eulerAngles = new Vector3(0f , n * 10f , 0f);
 
-                    obj = GameParticleManager.instance.OnCreate(entity.GetNPCData().szSKillEff, vPos , rotation);
+                    obj = GameParticleManager.Instance.OnCreate(entity.GetNPCData().szSKillEff, vPos , rotation);
 
                     if (null != obj)
                     {
@@ -197,8 +197,8 @@ public class StateDraculaAttack : FSMState<GameActor>
 
                         if (null != Eff)
                         {
-                            Eff.m_objOwner = entity.gameObject;
-                            Eff.OnSetTarget(Global.GetPlayer().gameObject, Vector3.zero);
+                            Eff.TargetCharacter = entity.gameObject;
+                            Eff.Init(Global.GetPlayerActor().gameObject, Vector3.zero);
                         }
                     }
                 }
@@ -217,15 +217,15 @@ public class StateDraculaAttack : FSMState<GameActor>
 			if( entity.MonsterInfoData != null )
             distance += entity.MonsterInfoData.deltasize;
 
-		Global.GetPlayer().OnTargetMoveDistance( distance );
+		Global.GetPlayerActor().OnTargetMoveDistance( distance );
 
 
-            entity.ChangeStateEx( eState.DISAPPEAR );
+            entity.ApplyState( eState.DISAPPEAR );
 		}
 		else
 		{
 			int delayTime = Random.Range ( entity.GetNPCData().nMoveDelayMin, entity.GetNPCData().nMoveDelayMax );
-			entity.ChangeStateEx( eState.MOVE, delayTime );
+			entity.ApplyState( eState.MOVE, delayTime );
 		}
     }   
 

@@ -54,14 +54,14 @@ public class StateEggSkill : FSMState<GameActor>
 			bMoveAttack = true;
 			NextStateTime = 1.5f;
 
-			GameObject GagePos = Global.FindChildGameObjectOrNull( entity.gameObject, "GaugePos" );
+			GameObject GagePos = Global.GetChildObject( entity.gameObject, "GaugePos" );
 
 			if(GagePos != null)
 			{
 				Vector3 vPos = GagePos.transform.position;
 				vPos.y += 0.3f;
 
-				GameObject obj = GameParticleManager.instance.OnCreate( "ExclamationMark", vPos );
+				GameObject obj = GameParticleManager.Instance.OnCreate( "ExclamationMark", vPos );
 				
 				obj.transform.parent = GagePos.transform;
 			}
@@ -97,7 +97,7 @@ public class StateEggSkill : FSMState<GameActor>
 				{
 					am.ChangeState( eMecanimState.MoveAttack );
 
-					Transform DummyObj = GamePoolManager.instance.DummyMove_Pool.Spawn( "Dummy");
+					Transform DummyObj = GamePoolManager.Instance.DummyMove_Pool.Spawn( "Dummy");
 
 					if(null != DummyObj)
 					{
@@ -112,7 +112,7 @@ public class StateEggSkill : FSMState<GameActor>
 						m_objAttacker = DummyObj.gameObject;
 					}
 
-					PlayerActor target = Global.GetPlayer();
+					PlayerActor target = Global.GetPlayerActor();
 
 					if( null != target )
 					{
@@ -125,7 +125,7 @@ public class StateEggSkill : FSMState<GameActor>
 				}
 				else
 				{
-					PlayerActor target = Global.GetPlayer();
+					PlayerActor target = Global.GetPlayerActor();
 					
 					if( null == target )
 						return;
@@ -139,7 +139,7 @@ public class StateEggSkill : FSMState<GameActor>
 		else
 		{
 			 // When not lunging, the actor turns each frame to face the player by yaw only.
-			 Vector3 vTarLook = ( Global.GetPlayer(). transform.position - am.transform.position );
+			 Vector3 vTarLook = ( Global.GetPlayerActor(). transform.position - am.transform.position );
 				vTarLook.Normalize( );
 				Vector3 vTarRot = Quaternion.LookRotation( vTarLook ).eulerAngles;
 				vTarRot.x = am.transform.rotation.eulerAngles.x;
@@ -164,7 +164,7 @@ public class StateEggSkill : FSMState<GameActor>
 	
 		if (null != m_Skillobj)
         {
-            m_Skillobj.ReturnToDestroy();
+            m_Skillobj.Despawn();
             m_Skillobj = null;
         }
     }
@@ -192,7 +192,7 @@ public class StateEggSkill : FSMState<GameActor>
             if (0 < entity.GetNPCData().szSKillEff.Length)
             {
                 // 걍 캐릭터의 방향이 뭘보고 있던지 간에 Player을 바라보게 만든다.
-                Vector3 vTarLook = (Global.GetPlayer().transform.position - entity.transform.position);
+                Vector3 vTarLook = (Global.GetPlayerActor().transform.position - entity.transform.position);
                 vTarLook.Normalize();
                 Vector3 vTarRot = Quaternion.LookRotation(vTarLook).eulerAngles;
                 vTarRot.x = entity.transform.rotation.eulerAngles.x;
@@ -200,7 +200,7 @@ public class StateEggSkill : FSMState<GameActor>
                 entity.transform.rotation = Quaternion.Euler(vTarRot);
 
 
-                GameObject objShotDummy = Global.FindChildGameObjectOrNull(entity.gameObject, "Shot_Dummy");
+                GameObject objShotDummy = Global.GetChildObject(entity.gameObject, "Shot_Dummy");
 
                 Vector3 vPos = entity.transform.position;
 
@@ -212,7 +212,7 @@ public class StateEggSkill : FSMState<GameActor>
 				// forward axis.
 				rotation.eulerAngles = new Vector3(0f, entity.transform.rotation.eulerAngles.y - 180f, 0f);
 
-                GameObject obj = GameParticleManager.instance.OnCreate(entity.GetNPCData().szSKillEff, vPos , rotation);
+                GameObject obj = GameParticleManager.Instance.OnCreate(entity.GetNPCData().szSKillEff, vPos , rotation);
                 if (null != obj)
                 {
                     EffectBase Eff = obj.GetComponent<EffectBase>();
@@ -224,8 +224,8 @@ public class StateEggSkill : FSMState<GameActor>
 
                     if (null != Eff)
                     {
-                        Eff.m_objOwner = entity.gameObject;
-                        Eff.OnSetTarget(Global.GetPlayer().gameObject, Vector3.zero);
+                        Eff.TargetCharacter = entity.gameObject;
+                        Eff.Init(Global.GetPlayerActor().gameObject, Vector3.zero);
                     }
                 }
             }
@@ -243,15 +243,15 @@ public class StateEggSkill : FSMState<GameActor>
 			if( entity.MonsterInfoData != null )
             distance += entity.MonsterInfoData.deltasize;
 
-            Global.GetPlayer().OnTargetMoveDistance( distance );
+            Global.GetPlayerActor().OnTargetMoveDistance( distance );
          
 
-            entity.ChangeStateEx( eState.DISAPPEAR );
+            entity.ApplyState( eState.DISAPPEAR );
         }
         else
         {
             int delayTime = Random.Range(entity.GetNPCData().nMoveDelayMin, entity.GetNPCData().nMoveDelayMax);
-            entity.ChangeStateEx(eState.MOVE, delayTime);
+            entity.ApplyState(eState.MOVE, delayTime);
         }
     }   
 

@@ -41,14 +41,14 @@ public class StateExplosion : FSMState<GameActor>
         // Explosion
         Quaternion player_paper_rot = Quaternion.identity;
         player_paper_rot.eulerAngles = new Vector3(-90f, 0f, 0f);
-        GameParticleManager.Instance.ࠤ(entity.__n0fa7d18222e332af9db8e41d().ࣇ, entity.transform.position, player_paper_rot);
+        GameParticleManager.Instance.ࠤ(entity.GetNPCData().ࣇ, entity.transform.position, player_paper_rot);
 
         GameSoundManager.Instance.impactPlay("Item_Bomb", false);
 
         // 데미지만 주고 비활성화
-        entity.__n88c4c675e8f9eabf69f75905(false);
-        entity.ࢩ(true);
-        entity.__n837e1a43fad6e513ba425855(eState.NONE, 0);
+        entity.ApplyMeshRenderEnable(false);
+        entity.SetEndFlag(true);
+        entity.ApplyState(eState.NONE, 0);
     }
 
     private void ExplosionDamage(GameActor entity)
@@ -60,7 +60,7 @@ public class StateExplosion : FSMState<GameActor>
         if (GameStageManager.Instance.mGameEventActor == null)
             return;
 
-        ActorManager am = GameStageManager.Instance.mGameEventActor.actorMng;
+        GameActorManager am = GameStageManager.Instance.mGameEventActor.actorMng;
         if (am == null) return;
 
         // 모든 GameActor를 가져온다
@@ -73,7 +73,7 @@ public class StateExplosion : FSMState<GameActor>
             if (a == entity)  //내자신은 제외
                 continue;
 
-            if (a.__n0fa7d18222e332af9db8e41d().gkc == Type_Entity.GhostBomb)   //폭탄은 제외
+            if (a.GetNPCData().gkc == Type_Entity.GhostBomb)   //폭탄은 제외
                 continue;
 
             // 해당 액터의 위치가 범위 안에 있나?
@@ -83,11 +83,11 @@ public class StateExplosion : FSMState<GameActor>
             if (distance <= ((BossBombActor)entity).distance)
             {
                 //있으면 Damage 한다.
-                float damage = entity.__n0fa7d18222e332af9db8e41d().gkf;
+                float damage = entity.GetNPCData().gkf;
 
                 // The stage buff adds to the base damage for actors and for the player alike.
-                if (entity.stageBuffData != null)
-                    damage += entity.stageBuffData.ࢸ;
+                if (entity.SpawnData != null)
+                    damage += entity.SpawnData.ࢸ;
 
                 a.pDamaged(damage, a.transform.position);
             }
@@ -102,9 +102,9 @@ public class StateExplosion : FSMState<GameActor>
             float player_dist = Mathf.Abs(Vector3.Distance(mPlayer.transform.position, entity.transform.position));
             if (player_dist <= ((BossBombActor)entity).distance)
             {
-                float damage = entity.__n0fa7d18222e332af9db8e41d().gkf;
-                if (entity.stageBuffData != null)
-                    damage += entity.stageBuffData.ࢸ;
+                float damage = entity.GetNPCData().gkf;
+                if (entity.SpawnData != null)
+                    damage += entity.SpawnData.ࢸ;
 
                 mPlayer.__na34012a7068c7f926fcb3033(damage);
             }

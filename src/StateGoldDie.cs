@@ -67,7 +67,7 @@ public class StateGoldDie : FSMState<GameActor>
 				rotation.eulerAngles = new Vector3 (-90f , 0f , 0f);
 				Vector3 vPos = me.transform.position;
 
-				GameParticleManager.instance.OnCreate(me.GetNPCData().szDieEff,vPos, rotation);
+				GameParticleManager.Instance.OnCreate(me.GetNPCData().szDieEff,vPos, rotation);
 
 				me.SpawnDeathResource();
 
@@ -94,7 +94,7 @@ public class StateGoldDie : FSMState<GameActor>
 
 		entity.DestroyActor ();
 
-		entity.ChangeStateEx( eState.NONE, 0 );
+		entity.ApplyState( eState.NONE, 0 );
 
 
     }   

@@ -34,6 +34,6 @@ public class StateKnock : FSMState<GameActor>
 
     public virtual void SetNextState(GameActor entity)
     {
-        entity.ActorSetState(eState.APPEAR, 0);
+        entity.ApplyState(eState.APPEAR, 0);
     }
 }

@@ -13,7 +13,7 @@ public class StateLanding : FSMState<GameActor>
 	
 	public override void Enter(GameActor entity,int arg)
 	{
-		entity.SetAnimatorState(eMecanimState.Landing);
+		entity.ApplyAni(eMecanimState.Landing);
 		
 		ActorPart[] parts = entity.GetComponentsInChildren<ActorPart>();
 		
@@ -25,7 +25,7 @@ public class StateLanding : FSMState<GameActor>
 			}
 		}
 		
-		mY_ground = Global.GetMapHeight(entity.transform.position);
+		mY_ground = Global.GetGroundHeight(entity.transform.position);
 		// The speed is set so any height is covered in 0.3 seconds, for example 3 units fall at 10
 		// units per second.
 		lSpeed = Mathf.Abs(( entity.transform.position.y - mY_ground ) / 0.3f);

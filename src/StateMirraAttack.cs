@@ -42,14 +42,14 @@ public class StateMirraAttack : FSMState<GameActor>
 			bMoveAttack = true;
 			NextStateTime = 1.5f;
 
-			GameObject GagePos = Global.FindChildGameObjectOrNull( entity.gameObject, "GaugePos" );
+			GameObject GagePos = Global.GetChildObject( entity.gameObject, "GaugePos" );
 			
 			if(GagePos != null)
 			{
 				Vector3 vPos = GagePos.transform.position;
 				vPos.y += 0.3f;
 
-				GameObject obj = GameParticleManager.instance.OnCreate( "ExclamationMark", vPos );
+				GameObject obj = GameParticleManager.Instance.OnCreate( "ExclamationMark", vPos );
 				
 				obj.transform.parent = GagePos.transform;
 			}
@@ -87,7 +87,7 @@ public class StateMirraAttack : FSMState<GameActor>
 			{
 				am.ChangeState( eMecanimState.MoveAttack );
 				
-				Transform DummyObj = GamePoolManager.instance.DummyMove_Pool.Spawn( "Dummy");
+				Transform DummyObj = GamePoolManager.Instance.DummyMove_Pool.Spawn( "Dummy");
 				
 				if(null != DummyObj)
 				{
@@ -102,7 +102,7 @@ public class StateMirraAttack : FSMState<GameActor>
 					m_objAttacker = DummyObj.gameObject;
 				}
 				
-				PlayerActor target = Global.GetPlayer();
+				PlayerActor target = Global.GetPlayerActor();
 				
 				if( null != target )
 				{
@@ -115,7 +115,7 @@ public class StateMirraAttack : FSMState<GameActor>
 			}
 			else
 			{
-				PlayerActor target = Global.GetPlayer();
+				PlayerActor target = Global.GetPlayerActor();
 				
 				if( null == target )
 					return;
@@ -141,7 +141,7 @@ public class StateMirraAttack : FSMState<GameActor>
 
         if (null != m_Skillobj)
         {
-            m_Skillobj.ReturnToDestroy();
+            m_Skillobj.Despawn();
             m_Skillobj = null;
         }
     }
@@ -160,7 +160,7 @@ public class StateMirraAttack : FSMState<GameActor>
 
             if (0 < entity.GetNPCData().szSKillEff.Length)
             {
-                GameParticleManager.instance.OnCreate (entity.GetNPCData().szSKillEff, entity.transform.position);
+                GameParticleManager.Instance.OnCreate (entity.GetNPCData().szSKillEff, entity.transform.position);
 
                 // Without an actor manager, only the cast effect plays and nothing is weakened.
                 if (null != GameStageManager.instance.currentStage.actorMng)
@@ -171,7 +171,7 @@ public class StateMirraAttack : FSMState<GameActor>
                         TargetActor = entity;
 
 
-                    GameParticleManager.instance.OnCreate("Mirra_Get_Buff", TargetActor.transform.position);
+                    GameParticleManager.Instance.OnCreate("Mirra_Get_Buff", TargetActor.transform.position);
 
 
                     // The weaken uses the caster's ability, not the target's.
@@ -192,16 +192,16 @@ public class StateMirraAttack : FSMState<GameActor>
 			if( entity.MonsterInfoData != null )
             distance += entity.MonsterInfoData.deltasize;
 			
-		Global.GetPlayer().OnTargetMoveDistance( distance );
+		Global.GetPlayerActor().OnTargetMoveDistance( distance );
 
 
-            entity.ChangeStateEx( eState.DISAPPEAR );
+            entity.ApplyState( eState.DISAPPEAR );
 		}
 		else
 		{
 			int delayTime = Random.Range ( entity.GetNPCData().nMoveDelayMin, entity.GetNPCData().nMoveDelayMax );
 			
-			entity.ChangeStateEx( eState.MOVE, delayTime );
+			entity.ApplyState( eState.MOVE, delayTime );
 		}
     }   
 

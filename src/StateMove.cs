@@ -143,18 +143,18 @@ public class StateMove : FSMState<GameActor>
 
         if (entity.Move_Direction == GameActor_Move_Direction.Stay)
         {
-            entity.SetMecanimState(eMecanimState.Stand);
+            entity.ApplyAni(eMecanimState.Stand);
         }
         else
         {
-            entity.GetMecanim().SetFloat("Dir", moveDirection.x);
-            entity.SetMecanimState(eMecanimState.Move);
+            entity.GetAnimator().SetFloat("Dir", moveDirection.x);
+            entity.ApplyAni(eMecanimState.Move);
         }
     }
 
     public override void Update(GameActor a)
     {
-        AnimSpeed = a.GetMecanim().speed;
+        AnimSpeed = a.GetAnimator().speed;
         if (IsNextState())
         {
             SetNextState(a);
@@ -192,7 +192,7 @@ public class StateMove : FSMState<GameActor>
                 _newPos.x = _SpawnRegionLeft.x;
 
             {
-                float fHeight = Global.GetFloorPositionY(_newPos);
+                float fHeight = Global.GetGroundHeight(_newPos);
 
                 // A floor height of 0 counts as no floor found, and the join height is used
                 // instead.
@@ -210,10 +210,10 @@ public class StateMove : FSMState<GameActor>
             a.transform.position = _newPos;
 
             //회전
-            PlayerActor _pact = Global.GetLocalPlayer();
+            PlayerActor _pact = Global.GetPlayerActor();
             if (null != _pact)
             {
-                Vector3 dir = Global.GetLocalPlayer().transform.position - a.transform.position;
+                Vector3 dir = Global.GetPlayerActor().transform.position - a.transform.position;
                 dir.Normalize();
                 Vector3 eulerAngles = Quaternion.LookRotation(dir).eulerAngles;
                 eulerAngles.x = a.transform.rotation.eulerAngles.x;
@@ -284,7 +284,7 @@ public class StateMove : FSMState<GameActor>
                 int iSkillRoll = UnityEngine.Random.Range(0, 100000);
                 if (iSkillRoll < entity.GetNPCData().Skill_Ratio)
                 {
-                    entity.ActorSetState(eState.SKILL, entity.GetNPCData().Skill_Index1);
+                    entity.ApplyState(eState.SKILL, entity.GetNPCData().Skill_Index1);
                     return;
                 }
             }
@@ -292,7 +292,7 @@ public class StateMove : FSMState<GameActor>
             if (entity.HP <= 0)
                 Debug.Log(string.Format("Death {0}, ChangeState to Attack", entity.name));
             else
-                entity.ActorSetState(eState.ATTACK, 0);
+                entity.ApplyState(eState.ATTACK, 0);
         }
         else
         {

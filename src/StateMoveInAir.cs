@@ -11,7 +11,7 @@ public class StateMoveInAir : FSMState<GameActor>
 	
 	public override void Enter(GameActor entity,int arg)
 	{
-		entity.SetAnimatorState(eMecanimState.Stand);
+		entity.ApplyAni(eMecanimState.Stand);
 	}
 	
 	public override void Update (GameActor a)
@@ -35,16 +35,16 @@ public class StateMoveInAir : FSMState<GameActor>
 	public override void UpdateState(GameActor entity)
 	{
 		// Cleanup runs only when the pool exists, but NONE is set either way.
-		if (null != GamePoolManager.gInstance.FootObjPool)
+		if (null != GamePoolManager.Instance.FootObjPool)
 		{
-	    	entity.transform.parent = GamePoolManager.gInstance.FootObjPool.transform;
+	    	entity.transform.parent = GamePoolManager.Instance.FootObjPool.transform;
 	    	
 		    RescueActor actorObj = entity.GetComponent<RescueActor>();
 		    if (null != actorObj)
 		    {
 		    	if (null != actorObj.Move_Dummy)
 		    	{
-		    		GamePoolManager.gInstance.FootPool.Despawn(actorObj.Move_Dummy.transform);
+		    		GamePoolManager.Instance.FootPool.Despawn(actorObj.Move_Dummy.transform);
 		    		actorObj.Move_Dummy = null;
 		    	}
 		    }

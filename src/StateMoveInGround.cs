@@ -33,7 +33,7 @@ public class StateMoveInGround : FSMState<GameActor>
 		
 		Animator anim = entity.GetAnimator();
 		
-		entity.SetAnimatorState(eMecanimState.Move);
+		entity.ApplyAni(eMecanimState.Move);
 		
 		if (null != anim)
 		{

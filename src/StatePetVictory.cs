@@ -58,7 +58,7 @@ public class StatePetVictory : FSMState<PetActor>
 			// The pet is kept on the ground every frame by resetting y to the land height after
 			// the flat x/z move.
 			Vector3 new_position = entity.transform.position;
-			float height = Global.GetLandHeight (new_position);
+			float height = Global.GetGroundHeight (new_position);
 			new_position.y = height;
 			entity.transform.position = new_position;
 		}

@@ -18,7 +18,7 @@ public class StateReady : FSMState<GameActor>
 
         if (entity.GetNPCData().make_Effect_CreateCharge.Length > 0)
         {
-            GameObject go_ShotObject = Global.FindTeamObject(entity.gameObject, "Shot_Dummy");
+            GameObject go_ShotObject = Global.FindChildObject(entity.gameObject, "Shot_Dummy");
             if (null != go_ShotObject)
             {
                 Quaternion q = Quaternion.identity;
@@ -42,12 +42,12 @@ public class StateReady : FSMState<GameActor>
             }
         }
 
-        entity.SetMecanimState(eMecanimState.Attack_Ready);
+        entity.ApplyAni(eMecanimState.Attack_Ready);
     }
 
     public override void Update(GameActor a)
     {
-        AnimSpeed = a.GetMecanim().speed;
+        AnimSpeed = a.GetAnimator().speed;
         if (IsNextState())
         {
             SetNextState(a);
@@ -70,7 +70,7 @@ public class StateReady : FSMState<GameActor>
 
     public virtual void SetNextState(GameActor entity)
     {
-        entity.ActorSetState(eState.ATTACK, 0);
+        entity.ApplyState(eState.ATTACK, 0);
         return;
     }
 }

@@ -36,7 +36,7 @@ public class StateReadyMove : StateMove
         // skill roll.
         if (entity.transform.position.z <= _PlayerJoinPos.z)
         {
-            entity.ActorSetState(eState.ATTACK, 0);
+            entity.ApplyState(eState.ATTACK, 0);
         }
         else
         {
@@ -51,12 +51,12 @@ public class StateReadyMove : StateMove
                     int iSkillRoll = UnityEngine.Random.Range(0, 100000);
                     if (iSkillRoll < entity.GetNPCData().Skill_Ratio)
                     {
-                        entity.ActorSetState(eState.SKILL, entity.GetNPCData().Skill_Index1);
+                        entity.ApplyState(eState.SKILL, entity.GetNPCData().Skill_Index1);
                         return;
                     }
                 }
 
-                entity.ActorSetState(eState.ATTACK_READY, entity.GetNPCData().mp_Normal_AttackTime);
+                entity.ApplyState(eState.ATTACK_READY, entity.GetNPCData().mp_Normal_AttackTime);
             }
             else
             {

@@ -13,19 +13,19 @@ public class StateReadyStay : FSMState<GameActor>
             NextStateTime = 0.1f;
         NextStateDeltaTime = 0f;
 
-        entity.SetMecanimState(eMecanimState.Stand);
+        entity.ApplyAni(eMecanimState.Stand);
     }
 
     public override void Update(GameActor a)
     {
-        AnimSpeed = a.GetMecanim().speed;
+        AnimSpeed = a.GetAnimator().speed;
         if (IsNextState())
         {
             SetNextState(a);
         }
 
         //회전
-        Vector3 dir = Global.GetLocalPlayer().transform.position - a.transform.position;
+        Vector3 dir = Global.GetPlayerActor().transform.position - a.transform.position;
         dir.Normalize();
         Vector3 eulerAngles = Quaternion.LookRotation(dir).eulerAngles;
         eulerAngles.x = a.transform.rotation.eulerAngles.x;
@@ -45,6 +45,6 @@ public class StateReadyStay : FSMState<GameActor>
     public virtual void SetNextState(GameActor entity)
     {
         int pixcel = Random.Range(entity.GetNPCData().mp_Normal_MinTime, entity.GetNPCData().mp_Normal_MaxTime);
-        entity.ActorSetState(eState.MOVE, pixcel);
+        entity.ApplyState(eState.MOVE, pixcel);
     }
 }

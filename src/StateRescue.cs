@@ -44,7 +44,7 @@ public class StateRescue : FSMState<GameActor>
 		GameClearManager.gInstance.AddRescueNum();
 
 		// スコア入手のため.
-		Global.gGameMain.ScoreNPCKill( entity._Entityinfo.MasterID );
+		Global.CurrentGameResult.ScoreNPCKill( entity._Entityinfo.MasterID );
 
 		// サンキュー♪専用.
 		GameObject sceneGame_go = GameObject.Find("SceneGame");
@@ -53,7 +53,7 @@ public class StateRescue : FSMState<GameActor>
 		if( null == sceneGame_go ) return;
 		SceneGame sceneGame = sceneGame_go.GetComponent<SceneGame>();
 		if( null == sceneGame ) return;
-		sceneGame.SetRescueTalk( string.Format(Global.GetCommonText( Type_UIText.UI_TEXT_207 ) , entity._Entityinfo.Name ) );
+		sceneGame.SetRescueTalk( string.Format(Global.GetUIText( Type_UIText.UI_TEXT_207 ) , entity._Entityinfo.Name ) );
 		
 		entity.Freeze(false);
 		entity.SetVisible(true);

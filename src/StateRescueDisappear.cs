@@ -44,13 +44,13 @@ public class StateRescueDisappear : FSMState<GameActor>
 	 
 	public override void UpdateState(GameActor entity)
 	{
-		if (null != GamePoolManager.gInstance.FootObjPool)
+		if (null != GamePoolManager.Instance.FootObjPool)
 		{
-	    	entity.transform.parent = GamePoolManager.gInstance.FootObjPool.transform;
+	    	entity.transform.parent = GamePoolManager.Instance.FootObjPool.transform;
 	    	
 		    if (null != entity.Move_Dummy)
 		    {
-		    	GamePoolManager.gInstance.FootPool.Despawn(entity.Move_Dummy.transform);
+		    	GamePoolManager.Instance.FootPool.Despawn(entity.Move_Dummy.transform);
 		    	entity.Move_Dummy = null;
 		    }
 		    

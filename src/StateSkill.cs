@@ -38,7 +38,7 @@ public class StateReaperSkill : FSMState<GameActor>
 		
 		curActorList.Clear();
 		
-		entity.SetAnimatorState( eMecanimState.Skill );
+		entity.ApplyAni( eMecanimState.Skill );
 	}
 	
 	public override void Update (GameActor a)
@@ -92,7 +92,7 @@ public class StateReaperSkill : FSMState<GameActor>
 		
 		for(int i = 1 ; i <= skillInfo.SkillEffect_Value ; i++)
 		{
-			Transform sp = GamePoolManager.gInstance.FootObjPool.Spawn(npcData.PrefabPath);
+			Transform sp = GamePoolManager.Instance.FootObjPool.Spawn(npcData.PrefabPath);
 			if (sp != null)
 			{
 				GameActor actor = sp.GetComponent<GameActor>();
@@ -102,13 +102,13 @@ public class StateReaperSkill : FSMState<GameActor>
 				// Init is called a second time after UnivalID and UnitGroupRelationID are set.
 				actor.Init();  // 生まれたばっか.
 				Vector3 pos = entity.transform.position;
-				GameObject posGO = Global.GetChildGameObject( entity.gameObject , "Pos" + i.ToString() );
+				GameObject posGO = Global.GetChildObject( entity.gameObject , "Pos" + i.ToString() );
 				if( null != posGO )
 				{
 					pos = posGO.transform.position;
 					// The spawn point is lifted 0.5 above the ground; the spawn effect below takes
 					// it back down to ground level.
-					pos.y = Global.GetMapHeight(pos) + 0.5f;
+					pos.y = Global.GetGroundHeight(pos) + 0.5f;
 				}
 				Quaternion quaternion = Quaternion.identity;
 				// Minions turn 180 degrees around Y.
@@ -123,7 +123,7 @@ public class StateReaperSkill : FSMState<GameActor>
 
 				// スポーン時エフェクト再生.
 				pos.y -= 0.5f;
-				GameParticleManager.gInstance.ParticleShow( skillInfo.Skill_Start_Effect , pos );
+				GameParticleManager.Instance.ParticleShow( skillInfo.Skill_Start_Effect , pos );
 				
 				if( null != GameStageManager.gInstance.curScene && null != GameStageManager.gInstance.curScene.actorMng )
 				{
@@ -229,14 +229,14 @@ public class StateShieldSkill : FSMState<GameActor>
 			NextStateTime = 1.5f;
 			
 			// ゲージ位置を取得.
-			GameObject gazePosGO = Global.GetChildGameObject( entity.gameObject , "GaugePos" );
+			GameObject gazePosGO = Global.GetChildObject( entity.gameObject , "GaugePos" );
 			if( null != gazePosGO )
 			{
 				Vector3 gazePos = gazePosGO.transform.position;
 				gazePos.y += 0.3f;
 				
 				// !パーティクル再生.
-				GameObject ClickMark = GameParticleManager.gInstance.ParticleShow( "ExclamationMark" , gazePos );
+				GameObject ClickMark = GameParticleManager.Instance.ParticleShow( "ExclamationMark" , gazePos );
 				ClickMark.transform.parent = gazePosGO.transform;
 			}
 		}
@@ -249,7 +249,7 @@ public class StateShieldSkill : FSMState<GameActor>
 				return;
 			}
 
-			entity.SetAnimatorState(eMecanimState.Attack);
+			entity.ApplyAni(eMecanimState.Attack);
 			
 			// Only actors at least 1.5 beyond the passive z fire; closer ones move on at once.
 			if(entity.transform.position.z >= pvPos.z + 1.5f)
@@ -272,9 +272,9 @@ public class StateShieldSkill : FSMState<GameActor>
 			// 移動攻撃開始.
 			if( !bFired )
 			{
-				a.SetAnimatorState( eMecanimState.MoveAttack );
+				a.ApplyAni( eMecanimState.MoveAttack );
 
-				Transform sp = GamePoolManager.gInstance.FootPool.Spawn("Dummy");
+				Transform sp = GamePoolManager.Instance.FootPool.Spawn("Dummy");
 				if (null != sp)
 				{
 					a.Move_Dummy = sp.gameObject;
@@ -293,7 +293,7 @@ public class StateShieldSkill : FSMState<GameActor>
 					mDummy = sp.gameObject;
 				}
 				
-				PlayerActor player = Global.GetPlayer();
+				PlayerActor player = Global.GetPlayerActor();
 				if (null != player)
 				{
 					// Dividing by 1.0 makes the speed cover the current distance in about one
@@ -306,7 +306,7 @@ public class StateShieldSkill : FSMState<GameActor>
 			// 執行下.
 			else
 			{
-				PlayerActor player = Global.GetPlayer();
+				PlayerActor player = Global.GetPlayerActor();
 				if (null == player)
 				{
 					return;
@@ -335,14 +335,14 @@ public class StateShieldSkill : FSMState<GameActor>
 		{
 			// When either pool is missing, the actor is not reparented and the dummy is not
 			// returned.
-			if (null == GamePoolManager.gInstance.FootObjPool) return;
-			if (null == GamePoolManager.gInstance.FootPool) return;
+			if (null == GamePoolManager.Instance.FootObjPool) return;
+			if (null == GamePoolManager.Instance.FootPool) return;
 			
-			entity.transform.parent = GamePoolManager.gInstance.FootObjPool.transform;
+			entity.transform.parent = GamePoolManager.Instance.FootObjPool.transform;
 
 			if (null != mDummy)
 			{
-				GamePoolManager.gInstance.FootPool.Despawn(mDummy.transform);
+				GamePoolManager.Instance.FootPool.Despawn(mDummy.transform);
 				mDummy = null;
 			}
 		}
@@ -388,7 +388,7 @@ public class StateShieldSkill : FSMState<GameActor>
 				skillAtk += entity.BuffStatusInfo.AddAtk;
 			}
 			
-			PlayerActor player = Global.GetPlayer();
+			PlayerActor player = Global.GetPlayerActor();
 			if (null != player)
 			{
 				player.OnDamage(skillAtk);

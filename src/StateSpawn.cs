@@ -45,7 +45,7 @@ public class StateSpawn : FSMState<GameActor>
         // Without an artifact the actor stays in SPAWN.
         if (entity.mArtifact != null)
         {
-            entity.ActorSetState(eState.KNOCK, entity.mArtifact.saveTime);
+            entity.ApplyState(eState.KNOCK, entity.mArtifact.saveTime);
         }
     }
 }

@@ -53,6 +53,6 @@ public class StateStay : FSMState<GameActor>
 	{
         // The stand ends with a move whose delay is drawn from the NPC's configured range.
         int delayTime = Random.Range ( entity.GetNPCData().nMoveDelayMin, entity.GetNPCData().nMoveDelayMax );
-		entity.ChangeStateEx( eState.MOVE, delayTime );
+		entity.ApplyState( eState.MOVE, delayTime );
     }   
 }

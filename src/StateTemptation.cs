@@ -18,7 +18,7 @@ public class StateTemptation : FSMState<GameActor>
     
     public override void Update(GameActor am)
     {
-        PlayerActor pa = Global.GetPlayer();
+        PlayerActor pa = Global.GetPlayerActor();
 		PlayerEri pe = pa.gameObject.GetComponent<PlayerEri>();
 
 		// With no decoy to follow, the state ends at once and falls back to moving.
@@ -53,7 +53,7 @@ public class StateTemptation : FSMState<GameActor>
 
     public override void UpdateState(GameActor entity)
     {
-		entity.ChangeStateEx( eState.MOVE);
+		entity.ApplyState( eState.MOVE);
     }
 
     public override void Exit(GameActor a)

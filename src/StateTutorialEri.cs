@@ -9,7 +9,7 @@ public class StateTutorialEri : FSMTutorialState
     private bool m_IsShown = false;
     public override void OnEnter( int arg )
     {
-        PlayerActor playerActor = Global.GetPlayer();
+        PlayerActor playerActor = Global.GetPlayerActor();
         switch (GameTutorialManager.Get.StateStep)
         {
             // Step 1 locks the player and stops spawning before showing the hint.
@@ -109,7 +109,7 @@ public class StateTutorialEri : FSMTutorialState
         {
             if (m_IsShown == false)
             {
-                PlayerActor playerActor = Global.GetPlayer();
+                PlayerActor playerActor = Global.GetPlayerActor();
                 if (playerActor.IsInvoking("RepeatTalkRotation") == false)
                 {
                     m_IsShown = true;

@@ -12,7 +12,7 @@ public class StateTutorialKael : FSMTutorialState
             // Steps 1 and 5 share setup: lock movement, stop spawning, pause and show the hint.
             case 1:
             case 5:
-                Global.GetPlayer().IsLockMove = true;
+                Global.GetPlayerActor().IsLockMove = true;
                 GameStageManager.Instance.SpawnManager.IsStopSpawn = true;
                 Time.timeScale = 0.0f;
                 GameTutorialManager.Get.TypingImageUI(Type_Tutorial.Tuto_Kael);
@@ -46,7 +46,7 @@ public class StateTutorialKael : FSMTutorialState
                         GameTutorialManager.Get.IsSpawn = false;
                         GameTutorialManager.Get.Tutorial_Actors.Clear();
                         GameStageManager.Instance.SpawnManager.IsStopSpawn = false;
-                        Global.GetPlayer().IsLockMove = true;
+                        Global.GetPlayerActor().IsLockMove = true;
                         Time.timeScale = 0.0f;
                         GameTutorialManager.Get.TypingImageUI(Type_Tutorial.Tuto_Kael);
                     }
@@ -56,7 +56,7 @@ public class StateTutorialKael : FSMTutorialState
                         Time.timeScale = 1.0f;
                         // Indicator shown here is kept over the first tracked actor by Update.
                         NGUITools.SetActive( GameTutorialManager.Get.GameActorIndicate_UI, true );
-                        Global.GetPlayer().IsLockMove = false;
+                        Global.GetPlayerActor().IsLockMove = false;
                     }
                 }
                 break;
@@ -65,12 +65,12 @@ public class StateTutorialKael : FSMTutorialState
                 {
                     // The player ends this branch locked; the unlock is overridden a few lines
                     // below.
-                    Global.GetPlayer().IsLockMove = false;
+                    Global.GetPlayerActor().IsLockMove = false;
                     GameTutorialManager.Get.InitUI();
                     GameTutorialManager.Get.IsDeath = false;
                     GameTutorialManager.Get.IsSpawn = false;
                     GameStageManager.Instance.SpawnManager.IsStopSpawn = false;
-                    Global.GetPlayer().IsLockMove = true;
+                    Global.GetPlayerActor().IsLockMove = true;
                     Time.timeScale = 0.0f;
                     GameTutorialManager.Get.TypingImageUI(Type_Tutorial.Tuto_Kael);
                 }
@@ -100,7 +100,7 @@ public class StateTutorialKael : FSMTutorialState
                     // player to prompt moving.
                     if (GameTutorialManager.Get.IsSpawnActorClick == false)
                     {
-                        Global.GetPlayer().IsLockMove = false;
+                        Global.GetPlayerActor().IsLockMove = false;
                         GameTutorialManager.Get.InitUI();
                         NGUITools.SetActive(GameTutorialManager.Get.GameActorIndicate_UI, true);
                     }
@@ -139,7 +139,7 @@ public class StateTutorialKael : FSMTutorialState
         {
             if (GameTutorialManager.Get.PlayerMoveIndicate_UI.activeSelf == true)
             {
-                Vector3 Pos = Global.GetPlayer().transform.position;
+                Vector3 Pos = Global.GetPlayerActor().transform.position;
                 // Raised 1 world unit so the indicator sits above the player.
                 Pos.y += 1.0f;
 

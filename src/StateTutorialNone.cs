@@ -8,7 +8,7 @@ public class StateTutorialNone : FSMTutorialState
     public override void OnEnter( int arg )
     {
         Time.timeScale = 1.0f;
-        Global.GetPlayer().IsLockAttack = false;
+        Global.GetPlayerActor().IsLockAttack = false;
         GameTutorialManager.Get.InitUI();
 
         // 준비된 상태가 있다면 바로 전환해준다.

@@ -1,8 +1,7 @@
 using UnityEngine;
-using Melmeren;
 
 /// <summary>
-/// Tutorial steps for this hero; each Enter_State branches on GameTutorialManager.Get.StateStep,
+/// Tutorial steps for this hero; each OnEnter branches on GameTutorialManager.Get.StateStep,
 /// not on arg, and sets time scale, input lock and UI for that step.
 /// </summary>
 public class StateTutorialVictoria : FSMTutorialState {
@@ -18,16 +17,16 @@ public class StateTutorialVictoria : FSMTutorialState {
 	bool isSwtichPosDot = false;
 
 	public virtual void Enter(int arg){
-		Enter_State ( arg );
+		OnEnter ( arg );
 	}
 
-	public override void Enter_State(int arg)
+	public override void OnEnter(int arg)
 	{
 		switch(GameTutorialManager.Get.StateStep)
 		{
 		case 1:
 		{
-			Global.GetPlayer().IsInputLocked = true;
+			Global.GetPlayerActor().IsInputLocked = true;
 			GameStageManager.Get.mFSM.mHealthMode = true;
 
 			// With timeScale 0 play stops and Time.deltaTime is 0, so the tutorial text is shown
@@ -37,7 +36,7 @@ public class StateTutorialVictoria : FSMTutorialState {
 		}break;
 		case 2:
 		{			
-			Global.GetPlayer().IsInputLocked = true;
+			Global.GetPlayerActor().IsInputLocked = true;
 			GameStageManager.Get.mFSM.mHealthMode = true;
 			
 			Time.timeScale = 0;
@@ -57,7 +56,7 @@ public class StateTutorialVictoria : FSMTutorialState {
 				Time.timeScale = 0;
 				GameTutorialManager.Get.IsSpawn = false;
 
-				Global.GetPlayer().IsInputLocked = false;
+				Global.GetPlayerActor().IsInputLocked = false;
 				GameTutorialManager.Get.TypingImageUI(Type_Tutorial.Tuto_Victoria);
 			}else
 			{
@@ -90,7 +89,7 @@ public class StateTutorialVictoria : FSMTutorialState {
 			}else
 			{				
 				GameTutorialManager.Get.InitUI();
-				Global.GetPlayer().IsInputLocked = false;
+				Global.GetPlayerActor().IsInputLocked = false;
 				Time.timeScale = 1;
 				NGUITools.SetActive(GameTutorialManager.Get.Indicate_Hand_UI, true);				
 				// Resetting mGaugePad makes Update recompute the sweep bounds from the current
@@ -136,7 +135,7 @@ public class StateTutorialVictoria : FSMTutorialState {
 				// The sweep is restarted here without unpausing; while timeScale stays 0,
 				// deltaTime is 0 and the hand does not move.
 				mGaugePad = false;				
-				Global.GetPlayer().IsInputLocked = false;
+				Global.GetPlayerActor().IsInputLocked = false;
 				
 				GameTutorialManager.Get.IsSpawn = false;
 			}else

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Melmeren;
 
 /// <summary>
 /// Tutorial steps for this hero; the marker here tracks the first tutorial actor rather than
@@ -8,16 +7,16 @@ using Melmeren;
 public class StateTutorialZaha : FSMTutorialState {
 	
 	public virtual void Enter(int arg){
-		Enter_State ( arg );
+		OnEnter ( arg );
 	}
 
-	public override void Enter_State(int arg)
+	public override void OnEnter(int arg)
 	{	
 		switch(GameTutorialManager.Get.StateStep)
 		{
 		case 1:
 		{
-			Global.GetPlayer().IsInputLocked = true;
+			Global.GetPlayerActor().IsInputLocked = true;
 			GameStageManager.Get.mFSM.mHealthMode = true;
 			
 			Time.timeScale = 0;
@@ -51,7 +50,7 @@ public class StateTutorialZaha : FSMTutorialState {
 				GameTutorialManager.Get.IsSpawn = false;
 				GameTutorialManager.Get.Tutorial_Actors.Clear();
 				GameStageManager.Get.mFSM.mHealthMode = false;
-				Global.GetPlayer().IsInputLocked = true;
+				Global.GetPlayerActor().IsInputLocked = true;
 			}else if(GameTutorialManager.Get.IsSpawn)
 			{
 				GameTutorialManager.Get.InitUI();
@@ -66,20 +65,20 @@ public class StateTutorialZaha : FSMTutorialState {
 				GameTutorialManager.Get.InitUI();
 				Time.timeScale = 1;
 				NGUITools.SetActive(GameTutorialManager.Get.GameActorIndicate_UI, true);
-				Global.GetPlayer().IsInputLocked = false;
+				Global.GetPlayerActor().IsInputLocked = false;
 			}
 		}break;
 		case 4:
 		{
 			if(GameTutorialManager.Get.IsDeath)
 			{
-				Global.GetPlayer().IsInputLocked = false;
+				Global.GetPlayerActor().IsInputLocked = false;
 				GameTutorialManager.Get.InitUI();
 				GameTutorialManager.Get.IsDeath = false;
 				GameTutorialManager.Get.IsSpawn = false;
 				GameStageManager.Get.mFSM.mHealthMode = false;
 
-				Global.GetPlayer().IsInputLocked = false;
+				Global.GetPlayerActor().IsInputLocked = false;
 				Time.timeScale = 0;
 				GameTutorialManager.Get.TypingImageUI(Type_Tutorial.Tuto_Zaha);
 			}else
@@ -87,7 +86,7 @@ public class StateTutorialZaha : FSMTutorialState {
 				GameTutorialManager.Get.InitUI();
 				Time.timeScale = 1;
 				NGUITools.SetActive(GameTutorialManager.Get.GameActorIndicate_UI, true);
-				Global.GetPlayer().IsInputLocked = false;
+				Global.GetPlayerActor().IsInputLocked = false;
 			}
 		}break;
 		}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Melmeren;
 
 /// <summary>
 /// Tutorial steps for this hero; like the Victoria steps but also locks skills and sweeps the hand
@@ -18,13 +17,13 @@ public class StateTutorialZyden : FSMTutorialState {
 	bool isSwtichPosDot = false;
 
 	public virtual void Enter(int arg){
-		Enter_State ( arg );
+		OnEnter ( arg );
 	}
 
-	public override void Enter_State(int arg)
+	public override void OnEnter(int arg)
 	{
 		// Looked up once per entry and used by every branch below.
-		PlayerActor mPlayer = Global.GetPlayer();
+		PlayerActor mPlayer = Global.GetPlayerActor();
 
 		switch(GameTutorialManager.Get.StateStep)
 		{

@@ -25,15 +25,15 @@ public class TestButton : MonoBehaviour {
 	/// </summary>
 	public void OnClick()
 	{	
-		Global.GetInstance().ImortalTime = 99999.0f;
-		Global.GetInstance().imortal = true;    
+		Global.GetPlayerActor().ImortalTime = 99999.0f;
+		Global.GetPlayerActor().imortal = true;    
 	
 		Time.timeScale = 10.0f;
 		
 		
 		for(		int  i = 0 ; i < 10; ++i)
 		{
-			Global.g_clientEventManager.AddEventItem();
+			Global.CurrentGameResult.AddEventItem();
 		}
 	}
 }

@@ -19,7 +19,7 @@ public class TouchLobbyStartListener : UnityEngine.MonoBehaviour
 			switch(label_name)
 			{
 				case "ScreenTouchLabel":
-					label.text = Global.GetUIString(Type_UIText.TITLE_08);
+					label.text = Global.GetUIText(Type_UIText.TITLE_08);
 					break;
 			}
 		}

@@ -75,7 +75,7 @@ public class UActorVisibleUI : MonoBehaviour {
 		{
 			// The image is returned to the pool and the reference is cleared so it is not used
 			// again.
-			GamePoolManager.GetInstance().PoolManager.Despawn(visible_image.transform);
+			GamePoolManager.Instance.PoolManager.Despawn(visible_image.transform);
 			visible_image = null;
 		}
 	}
@@ -163,7 +163,7 @@ public class UActorVisibleUI : MonoBehaviour {
 		
 		if( bLeft)
 		{	
-			Transform temp_trans = GamePoolManager.GetInstance().PoolManager.Spawn("LeftVisible");
+			Transform temp_trans = GamePoolManager.Instance.PoolManager.Spawn("LeftVisible");
 			
 			if( null != temp_trans)
 			{
@@ -173,7 +173,7 @@ public class UActorVisibleUI : MonoBehaviour {
 		}
 		else
 		{
-			Transform temp_trans = GamePoolManager.GetInstance().PoolManager.Spawn("RightVisible");
+			Transform temp_trans = GamePoolManager.Instance.PoolManager.Spawn("RightVisible");
 			
 			if( null != temp_trans)
 			{

@@ -19,11 +19,11 @@ public class UArtifactSlotItem : MonoBehaviour
   	/// </summary>
   	public void SetInfo ()
 	{
-        Protocol.ArtifactSlotData slotData =  Global.gApp.GetArtifactSlotData(SlotIndex);
+        Protocol.ArtifactSlotData slotData =  Global.CurrentPlayerInfo.GetArtifactSlotData(SlotIndex);
         if (null == slotData || slotData.ArtifactID == 0)
         {
-            Global.SetSpriteSafe(ItemSprite, string.Empty);
-            Global.SetSpriteSafe(ItemBGSprite, "Icon_CHWD_BG_L01");
+            Global.SetSpriteName(ItemSprite, string.Empty);
+            Global.SetSpriteName(ItemBGSprite, "Icon_CHWD_BG_L01");
 
         }
         else if (slotData.ArtifactID != 0)
@@ -32,8 +32,8 @@ public class UArtifactSlotItem : MonoBehaviour
 
             if (null != atr)
             {
-                Global.SetSpriteSafe(ItemSprite, atr.Icon);
-                Global.SetSpriteSafe(ItemBGSprite, atr.Icon_Base);
+                Global.SetSpriteName(ItemSprite, atr.Icon);
+                Global.SetSpriteName(ItemBGSprite, atr.Icon_Base);
             }
                         
         }

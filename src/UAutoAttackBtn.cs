@@ -17,7 +17,7 @@ public class UAutoAttackBtn : MonoBehaviour
     public void ApplyToUI()
     {
 
-        Type_Class nClass = (Type_Class)Global.GetInstance().ActorInfo.Class;
+        Type_Class nClass = (Type_Class)Global.GetPlayerActor().ActorInfo.Class;
 
 
         // The button is hidden whenever the state is applied.
@@ -30,14 +30,14 @@ public class UAutoAttackBtn : MonoBehaviour
         bool bValue = GameDataSerializeManager.Load("AutoAttack", false);
 
         UIToggle ButtonTog = GetComponent<UIToggle>();
-        if (null != ButtonTog && null != Global.GetInstance())
+        if (null != ButtonTog && null != Global.GetPlayerActor())
         {
             ButtonTog.value = bValue;
             bInit = true;
 
             // The saved value is mirrored into the global flag so that gameplay matches the
             // toggle.
-            Global.GetInstance().AutoAttack = bValue;
+            Global.GetPlayerActor().AutoAttack = bValue;
         }
 
         UILabel[] labels = this.GetComponentsInChildren<UILabel>(true);
@@ -77,10 +77,10 @@ public class UAutoAttackBtn : MonoBehaviour
         {
             // Pressing the button sets the flag to false and saves false, whatever the toggle now
             // shows.
-            Global.GetInstance().AutoAttack = false;
+            Global.GetPlayerActor().AutoAttack = false;
 
 
-            GameDataSerializeManager.Save("AutoAttack", Global.GetInstance().AutoAttack);
+            GameDataSerializeManager.Save("AutoAttack", Global.GetPlayerActor().AutoAttack);
 
         }
 

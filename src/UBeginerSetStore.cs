@@ -93,13 +93,13 @@ public class UBeginerSetStore : MonoBehaviour
     }
     public void SetInfo()
     {
-        if (Global.gApp.cashList.Count > 0)
+        if (Global.CurrentPlayerInfo.cashList.Count > 0)
         {
             // Range with int bounds excludes the maximum, so any index in the list can be picked;
             // with an empty list nothing is set and the labels keep their prefab text.
-            int rand = UnityEngine.Random.Range(0, Global.gApp.cashList.Count);
+            int rand = UnityEngine.Random.Range(0, Global.CurrentPlayerInfo.cashList.Count);
 
-            mCurStoreInfo = Global.gApp.cashList[rand];
+            mCurStoreInfo = Global.CurrentPlayerInfo.cashList[rand];
 
             if (null == mCurStoreInfo)
                 return;
@@ -109,35 +109,35 @@ public class UBeginerSetStore : MonoBehaviour
             DBC_Item item = DBC_Item.GetById(mCurStoreInfo.ItemID01);
             if (null != item)
             {
-                Global.SetText(mGoodsLabel1, string.Format(Global.GetUIText(Type_UIText.EVENT_STORE_TEXT_01),
+                Global.SetLabelText(mGoodsLabel1, string.Format(Global.GetUIText(Type_UIText.EVENT_STORE_TEXT_01),
                     item.Item_Name_Eng,mCurStoreInfo.Count01));
 
-                Global.SetSpriteSafe(mGoodsSprite1, item.Icon);
+                Global.SetSpriteName(mGoodsSprite1, item.Icon);
             }
 
             item = DBC_Item.GetById(mCurStoreInfo.ItemID02);
             if (null != item)
             {
-                Global.SetText(mGoodsLabel2, string.Format(Global.GetUIText(Type_UIText.EVENT_STORE_TEXT_01),
+                Global.SetLabelText(mGoodsLabel2, string.Format(Global.GetUIText(Type_UIText.EVENT_STORE_TEXT_01),
                     item.Item_Name_Eng, mCurStoreInfo.Count02));
 
-                Global.SetSpriteSafe(mGoodsSprite2, item.Icon);
+                Global.SetSpriteName(mGoodsSprite2, item.Icon);
             }
 
             item = DBC_Item.GetById(mCurStoreInfo.ItemID03);
             if (null != item)
             {
-                Global.SetText(mGoodsLabel3, string.Format(Global.GetUIText(Type_UIText.EVENT_STORE_TEXT_01),
+                Global.SetLabelText(mGoodsLabel3, string.Format(Global.GetUIText(Type_UIText.EVENT_STORE_TEXT_01),
                     item.Item_Name_Eng, mCurStoreInfo.Count03));
 
-                Global.SetSpriteSafe(mGoodsSprite3, item.Icon);
+                Global.SetSpriteName(mGoodsSprite3, item.Icon);
             }
 
             // Price_Type is looked up as an item ID; its type name goes into the price text.
             item = DBC_Item.GetById(mCurStoreInfo.Price_Type);
             if (null != item)
             {
-                Global.SetText(mPriceLabel, string.Format(Global.GetUIText(Type_UIText.EVENT_STORE_TEXT_02),
+                Global.SetLabelText(mPriceLabel, string.Format(Global.GetUIText(Type_UIText.EVENT_STORE_TEXT_02),
                     item.Item_Type_Eng, mCurStoreInfo.Price));
             }
         }
@@ -160,7 +160,7 @@ public class UBeginerSetStore : MonoBehaviour
 
         PopupManager.Instance.DeletePopup();
 
-        Global.gApp.NetWorking = false;
+        Global.CurrentPlayerInfo.NetWorking = false;
     }
     public void OnBuy()
     {

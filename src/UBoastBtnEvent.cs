@@ -14,13 +14,13 @@ public class UBoastBtnEvent : MonoBehaviour {
     public void BoastKakaoMsg()
     {
         // Nothing happens when UserID does not match a known friend.
-        ClientFriendData hellohelper =  Global.GetClientFriendManager().GetClientFriendData(UserID);
+        ClientFriendData hellohelper =  Global.CurrentPlayerInfo.GetClientFriendData(UserID);
         if(hellohelper != null)
 	    {
             SceneGame scene = Global.GetSceneGame();
             if (scene != null)
             {
-                string strmsg = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_174), hellohelper.Nickname);
+                string strmsg = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_174), hellohelper.NickName);
                 // OK sends the Proud request; Cancel starts the remaining-rush ad.
                 scene.OnKakaoMessageBox(strmsg, new SceneGame.Button_OK(KakaoMsgSendOK), new SceneGame.Button_Cancel(KakaoMsgSendCancel));
 			}
@@ -32,25 +32,25 @@ public class UBoastBtnEvent : MonoBehaviour {
         Protocol.REQ_Proud req = new Protocol.REQ_Proud();
         // The request carries the same UserID that was used to find the friend.
         req.HelloGhostID = UserID;
-        NetSendManager.GetInstance().SendMessage(req);
+        NetSendManager.Instance.RequestProud(req);
 	}
 
 	void KakaoMsgSendCancel()
 	{
         Debug.Log("KakaoMsgSendCancel  KakaoMsgSendCancel");
-        GameAdsManager.GetInstance().Start_RemainRushAD();
+        GameAdsManager.Instance.Start_RemainRushAD();
 	}
 
 	void ResutBoastMessageBox(bool resutl) {
 
         Debug.Log("ResutBoastMessageBox  ResutBoastMessageBox");
-        GameAdsManager.GetInstance().Start_RemainRushAD();
+        GameAdsManager.Instance.Start_RemainRushAD();
 
 	}
 
 	public void BoastCancleBtn() {
         Debug.Log("BoastCancleBtn  BoastCancleBtn");
-        GameAdsManager.GetInstance().Start_RemainRushAD();
+        GameAdsManager.Instance.Start_RemainRushAD();
         
     }
 

@@ -33,10 +33,10 @@ public class UBoastKakaoSet : MonoBehaviour {
 			return;
 		}
 
-		if( !bInitTex && kakaoFriendData.IsFriendTexture() ){
+		if( !bInitTex && kakaoFriendData.checkImageDataType() ){
 			UITexture uiTex = gameObject.GetComponentInChildren<UITexture>();
 			if (null != uiTex) {
-				uiTex.mainTexture = kakaoFriendData.ScreenShotTex;
+				uiTex.mainTexture = kakaoFriendData.ImageData;
 				bInitTex = true;
 			}
 		}
@@ -59,15 +59,15 @@ public class UBoastKakaoSet : MonoBehaviour {
 
 		// 닉네임 얻기
 		if( data != null ){
-			kakaoFriendData = Global.GameInstance.GetKakaoFriendData( data.AccountID );
+			kakaoFriendData = Global.CurrentGameResult.GetKakaoFriendData( data.KakaoID );
 		}
 
 		if( is_player ){
-			name = Global.GameInstance.GetNickName();
+			name = Global.CurrentGameResult.GetNickName();
 		}
 		else {
 			if( kakaoFriendData != null ){
-				name = kakaoFriendData.nick_name;
+				name = kakaoFriendData.NickName;
 			}
 			else {
 				name = Global.GetUIText( Type_UIText.PLAYER_NAME_UNKNOWN );  // "UnKnown";
@@ -96,11 +96,11 @@ public class UBoastKakaoSet : MonoBehaviour {
 						break;
 					case 1:
 						if( is_player ){
-							int killPos = GamePlayerListManager.Instance.GetRankingPos( Global.GameInstance.My_PlayerID );
-							comp.text = string.Format( Global.GetUIText(Type_UIText.INGAME_BOAST_TEXT_04), Global.GameInstance.Score, killPos);
+							int killPos = GamePlayerListManager.Instance.FindRank( Global.CurrentGameResult.My_PlayerID );
+							comp.text = string.Format( Global.GetUIText(Type_UIText.INGAME_BOAST_TEXT_04), Global.CurrentGameResult.Score, killPos);
 						}
 						else {
-							int killPos = GamePlayerListManager.Instance.GetRankingPos( data.AccountID );
+							int killPos = GamePlayerListManager.Instance.FindRank( data.KakaoID );
 							comp.text = string.Format( Global.GetUIText(Type_UIText.INGAME_BOAST_TEXT_05), data.RecordKillNum, killPos);
 						}
 						break;
@@ -116,12 +116,12 @@ public class UBoastKakaoSet : MonoBehaviour {
 		UITexture texComp = gameObject.GetComponentInChildren<UITexture>();
 		if (null != texComp) {
 			if( is_player ) {
-				texComp.mainTexture = Global.GameInstance.UserScreenShot;
+				texComp.mainTexture = Global.CurrentGameResult.UserScreenShot;
 				bInitTex = true;
 			}
 			else {
-				if( kakaoFriendData != null && kakaoFriendData.IsFriendTexture() ){
-					texComp.mainTexture = kakaoFriendData.ScreenShotTex;
+				if( kakaoFriendData != null && kakaoFriendData.checkImageDataType() ){
+					texComp.mainTexture = kakaoFriendData.ImageData;
 					bInitTex = true;
 				}
 				else {
@@ -149,7 +149,7 @@ public class UBoastKakaoSet : MonoBehaviour {
 
 		UILabel[] comps = gameObject.GetComponentsInChildren<UILabel>();
 
-		DBC_Attribute_Stage stageAttribute =  DBC_Attribute_Stage.GetById( kakaoFriendData.unique_stage_id );
+		DBC_Attribute_Stage stageAttribute =  DBC_Attribute_Stage.GetById( kakaoFriendData.nCurrentStageID );
 		string stageName = string.Empty;
 		if (null != stageAttribute) {
 			DBC_Type_SpawnScript spawn = DBC_Type_SpawnScript.GetById( stageAttribute.StageTableName );
@@ -173,7 +173,7 @@ public class UBoastKakaoSet : MonoBehaviour {
 				if (s_setStringToInt.TryGetValue( labelName, out nType ) ) {
 					switch( nType ){
 					case 0:
-						comp.text = kakaoFriendData.nick_name;
+						comp.text = kakaoFriendData.NickName;
 						break;
 					case 1:
 						if( is_player ){
@@ -206,12 +206,12 @@ public class UBoastKakaoSet : MonoBehaviour {
 		UITexture texComp = gameObject.GetComponentInChildren<UITexture>();
 		if (null != texComp) {
 			if( is_player ) {
-				texComp.mainTexture = Global.GameInstance.UserScreenShot;
+				texComp.mainTexture = Global.CurrentGameResult.UserScreenShot;
 				bInitTex = true;
 			}
 			else {
-				if(kakaoFriendData.IsFriendTexture() ){
-					texComp.mainTexture = kakaoFriendData.ScreenShotTex;
+				if(kakaoFriendData.checkImageDataType() ){
+					texComp.mainTexture = kakaoFriendData.ImageData;
 					bInitTex = true;
 				}
 				else {

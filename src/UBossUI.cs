@@ -32,7 +32,7 @@ public class UBossUI : MonoBehaviour {
 
 		// The portrait is only refreshed on show; assign boss before enabling.
 		if( b ){
-			GameObject port = Global. GetChildGameObject( gameObject, "Portait"); 
+			GameObject port = Global. GetChildObject( gameObject, "Portait"); 
 			if (null != port) {
 				BossActor boss =  this.boss;
 				if (null != boss) {
@@ -47,9 +47,9 @@ public class UBossUI : MonoBehaviour {
 
 
 	void _SetRate ( float v ) {
-		GameObject hp_bar_1 = Global.GetChildGameObject (gameObject, "HP_1");
-		GameObject hp_bar_2 = Global.GetChildGameObject (gameObject, "HP_2");
-		GameObject hp_bar_3 = Global.GetChildGameObject (gameObject, "HP_3");
+		GameObject hp_bar_1 = Global.GetChildObject (gameObject, "HP_1");
+		GameObject hp_bar_2 = Global.GetChildObject (gameObject, "HP_2");
+		GameObject hp_bar_3 = Global.GetChildObject (gameObject, "HP_3");
 
 		// Splits one 0..1 health rate across three bars, each covering a third. For v = 0.5: last
 		// 0, mid 0.5, first 1.

@@ -98,32 +98,32 @@ public class UBuySlotItem : MonoBehaviour
         {
             case 1:
                 {
-                    SetInfo(attribute , Global.gApp.employedData.ItemCount_CallFriend);
+                    SetInfo(attribute , Global.CurrentPlayerInfo.employedData.ItemCount_CallFriend);
                     break;
                 }
             case 2:
                 {
-                    SetInfo(attribute, Global.gApp.employedData.ItemCount_HP);
+                    SetInfo(attribute, Global.CurrentPlayerInfo.employedData.ItemCount_HP);
                     break;
                 }
              case 3:
                  {
-                     SetInfo(attribute, Global.gApp.employedData.ItemCount_FenceUp);
+                     SetInfo(attribute, Global.CurrentPlayerInfo.employedData.ItemCount_FenceUp);
                      break;
                  }
              case 4:
                  {
-                     SetInfo(attribute, Global.gApp.employedData.ItemCount_Special);
+                     SetInfo(attribute, Global.CurrentPlayerInfo.employedData.ItemCount_Special);
                      break;
                  }
              case 5:
                  {
-                     SetInfo(attribute, Global.gApp.employedData.ItemCount_Magnetic);
+                     SetInfo(attribute, Global.CurrentPlayerInfo.employedData.ItemCount_Magnetic);
                      break;
                  }
              case 6:
                  {
-                     SetInfo(attribute, Global.gApp.employedData.ItemCount_Flare);
+                     SetInfo(attribute, Global.CurrentPlayerInfo.employedData.ItemCount_Flare);
                      break;
                  }
 
@@ -144,23 +144,23 @@ public class UBuySlotItem : MonoBehaviour
         // previous values.
         if (null == mAttribute)
         {
-            Global.SetSpriteSafe(mItemSprite, string.Empty);
+            Global.SetSpriteName(mItemSprite, string.Empty);
             return;
         }
 
-        Global.SetSpriteSafe(mItemSprite, mAttribute.Icon);
+        Global.SetSpriteName(mItemSprite, mAttribute.Icon);
 
         // Both branches print the same number; zero shows as "0".
         if (mItemCount != 0)
         {
-            Global.SetText(mItemCountLabel, mItemCount.ToString());
+            Global.SetLabelText(mItemCountLabel, mItemCount.ToString());
         }
         else
         {
-            Global.SetText(mItemCountLabel, "0");
+            Global.SetLabelText(mItemCountLabel, "0");
         }
 
-        Global.SetText(mItemNameLabel,mAttribute.Name_Eng);
+        Global.SetLabelText(mItemNameLabel,mAttribute.Name_Eng);
 
     }
 }

@@ -61,7 +61,7 @@ public class UCallFriend : MonoBehaviour {
 
 	public void OnClick() {
 
-		PlayerActor player = Global.GetPlayer ();
+		PlayerActor player = Global.GetPlayerActor ();
 
 		if (null != player) {
 			// Clicks are ignored during stun and interval states so the ally doesn't appear at
@@ -82,10 +82,10 @@ public class UCallFriend : MonoBehaviour {
 		GameObject player_ai = null;
 		if (player_ai == null) {
 			string prefab_path = "Prefabs/Player/AI_Player";
-			player_ai = Global.CreateObject( prefab_path );
+			player_ai = Global.InstantiatePrefab( prefab_path );
 		}
 
-		Global.GameInstance.SetCallFriend (FriendCharName);
+		Global.CurrentGameResult.SetCallFriend (FriendCharName);
 
 		if (null == player_ai) {
 			return;

@@ -98,7 +98,7 @@ public class UCardSummonMng : MonoBehaviour {
 
 		REQ_StageSummonItem req = new REQ_StageSummonItem();
 		req.StageID = GameClearManager.Instance.stage_attribute.ID;
-		NetSendManager.Instance.ItemSummonSel( req );
+		NetSendManager.Instance.RequestStageSummonItem( req );
 	}
 
 	/// <summary>
@@ -107,7 +107,7 @@ public class UCardSummonMng : MonoBehaviour {
 	public void OnSummonEnd(){
 		// The re-pick offer appears only after exactly one pick and with at least 5 crystals;
 		// otherwise Confirm alone is centered at x = 0.
-		if (Summon_Count == 1 && Global.GameInstance.GetMyGameUser().Crystal >= 5 ) {
+		if (Summon_Count == 1 && Global.CurrentGameResult.GetMyGameUser().Crystal >= 5 ) {
 
 			NGUITools.SetActive (ReSummon_Btn, true);
 			NGUITools.SetActive (Cofirm_Btn, true);
@@ -188,12 +188,12 @@ public class UCardSummonMng : MonoBehaviour {
 
 		// With keys left the next draw is requested from the server; otherwise the result screen
 		// follows.
-		if (Global.GameInstance.GetKeyCount () > 0) {
+		if (Global.CurrentGameResult.GetKeyCount () > 0) {
 			scene_script.OffSummon();
 			
 			REQ_StageSummon req = new REQ_StageSummon();
 			req.StageID = GameClearManager.Instance.stage_attribute.ID;
-			NetSendManager.Instance.ItemSummon( req );
+			NetSendManager.Instance.RequestStageSummon( req );
 		} else {
 			scene_script.OffSummon();
 			if (GameStageManager.Instance.SpecialMission == null) {

@@ -32,23 +32,23 @@ public class UCharBuyDlg : MonoBehaviour
 
         // Applies only when class info exists and CharInfo is null, meaning the character is not
         // yet owned.
-        if (null != mCharData && null != mCharData.ClassInfo && null == mCharData.CharInfo)
+        if (null != mCharData && null != mCharData.CharacterData && null == mCharData.PacketCharacterData)
         {
-            int iClass = mCharData.ClassInfo.Class;
+            int iClass = mCharData.CharacterData.Class;
             // First is given a level 1 predicate; attr is dereferenced without a null check, so
             // each class needs a level 1 row.
             DBC_Attribute_Char attr = DBC_Attribute_Char.First(d => d.Level == 1 && d.Class == iClass);
-            Global.SetText(mBuyDescLabel, attr.Buy_Benefit_Eng);
+            Global.SetLabelText(mBuyDescLabel, attr.Buy_Benefit_Eng);
 
             DBC_Item item = DBC_Item.GetById(attr.PriceType);
             if (null != item)
             {
                 // Price text and currency icon are set only when the price item resolves.
-                Global.SetText(mBuyLabel, attr.Price.ToString());
-                Global.SetSpriteSafe(mPriceItemSprite, item.Icon);
+                Global.SetLabelText(mBuyLabel, attr.Price.ToString());
+                Global.SetSpriteName(mPriceItemSprite, item.Icon);
             }
 
-            Global.SetSpriteSafe(mCharSprite, attr.Icon_Name);
+            Global.SetSpriteName(mCharSprite, attr.Icon_Name);
         }
     }
 
@@ -119,9 +119,9 @@ public class UCharBuyDlg : MonoBehaviour
     {
         // Repeats the SetInfo condition and lookup so the buy acts on the same level 1 row that
         // was displayed.
-        if (null != mCharData && null != mCharData.ClassInfo && null == mCharData.CharInfo) 
+        if (null != mCharData && null != mCharData.CharacterData && null == mCharData.PacketCharacterData) 
         {
-            int iClass = mCharData.ClassInfo.Class;
+            int iClass = mCharData.CharacterData.Class;
             DBC_Attribute_Char attr = DBC_Attribute_Char.First(d => d.Level == 1 && d.Class == iClass);
             DBC_Item item = DBC_Item.GetById(attr.PriceType);
 
@@ -133,14 +133,14 @@ public class UCharBuyDlg : MonoBehaviour
 
                     // The dialog closes and the request is sent only when the player can pay;
                     // otherwise an error for that currency is shown and the dialog stays open.
-                    if (Global.CheckPriceMoney(item, attr.Price))
+                    if (Global.HasEnoughCurrency(item, attr.Price))
                     {
                         NGUITools.SetActive(this.gameObject, false);
-                        GameNetSendWrapperManager.Instance.CharBuy(attr.Buy_Char);
+                        GameNetSendWrapperManager.Instance.SendBuyCharacter(attr.Buy_Char);
                     }
                     else
                     {
-                        Global.ShowCheckPriceMoneyError(item);
+                        Global.ShowNotEnoughCurrencyMessage(item);
                     }
                 }
             }

@@ -36,14 +36,14 @@ public class UCharChangePopup : MonoBehaviour
                 // The UI text is a format string taking the world name then the base class name.
                 tmpStr = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_162), world.NameENG, basicClass.Name_Eng);
 
-                Global.SetText(mFarmTositeLabel, tmpStr);
+                Global.SetLabelText(mFarmTositeLabel, tmpStr);
             }
 
             // Icon comes from the level 1 row of the world's base class.
             var cj = DBC_Attribute_Char.First(d => d.Class == world.BaseClass && d.Level == 1);
             if (null != cj)
             {
-                Global.SetSpriteSafe(mCharSprite, cj.Icon_Name);
+                Global.SetSpriteName(mCharSprite, cj.Icon_Name);
             }
         }
 

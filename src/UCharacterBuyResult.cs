@@ -166,20 +166,20 @@ public class UCharacterBuyResult : MonoBehaviour
         if (null != mCharAttribute)
         {
 
-            Global.SetText(mCharHpLabel, string.Format("HP {0}", mCharAttribute.MaxHP) );
-            Global.SetText(mCharAttack01Label,string.Format(Global.GetUIText(Type_UIText.UI_TEXT_03),mCharAttribute.Damage));
-            Global.SetText(mCharAttack02Label, mCharAttribute.Weapon_Script_Eng);
-            Global.SetText(mCharNameLabel, mCharAttribute.Name_Eng);
+            Global.SetLabelText(mCharHpLabel, string.Format("HP {0}", mCharAttribute.MaxHP) );
+            Global.SetLabelText(mCharAttack01Label,string.Format(Global.GetUIText(Type_UIText.UI_TEXT_03),mCharAttribute.Damage));
+            Global.SetLabelText(mCharAttack02Label, mCharAttribute.Weapon_Script_Eng);
+            Global.SetLabelText(mCharNameLabel, mCharAttribute.Name_Eng);
 
-            Global.SetSpriteSafe( mCharSprite, mCharAttribute.Icon_Name);
+            Global.SetSpriteName( mCharSprite, mCharAttribute.Icon_Name);
 
             var item = DBC_Item.GetById(mCharAttribute.Client_BasicWeapon);
 
             if (null != item)
             {
-                Global.SetSpriteSafe(mOptionSprite02, item.Icon);
+                Global.SetSpriteName(mOptionSprite02, item.Icon);
                 // Both option sprites show the same basic weapon icon.
-                Global.SetSpriteSafe(mOptionSprite03, item.Icon);
+                Global.SetSpriteName(mOptionSprite03, item.Icon);
             }
         }
 
@@ -206,10 +206,10 @@ public class UCharacterBuyResult : MonoBehaviour
         mPetAttribute = DBC_Attribute_Pet.GetById(id);
         if (null != mPetAttribute)
         {
-            Global.SetText(mCharNameLabel, mPetAttribute.English_Name);
-            Global.SetSpriteSafe(mCharSprite, mPetAttribute.Icon);
-            Global.SetText(mPetAttackLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_03), mPetAttribute.Dmg));
-            Global.SetText(mPetOptionLabel, mPetAttribute.Script_Shot_Eng);
+            Global.SetLabelText(mCharNameLabel, mPetAttribute.English_Name);
+            Global.SetSpriteName(mCharSprite, mPetAttribute.Icon);
+            Global.SetLabelText(mPetAttackLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_03), mPetAttribute.Dmg));
+            Global.SetLabelText(mPetOptionLabel, mPetAttribute.Script_Shot_Eng);
         }
 
         Invoke("ShowAttributePet", 1.5f);
@@ -232,7 +232,7 @@ public class UCharacterBuyResult : MonoBehaviour
         // cleared on enable.
         if (null != mCharAttribute)
         {
-			SceneLobby sceneLobby = Global.GetScene();
+			SceneLobby sceneLobby = Global.FindLobbyScene();
 			if( null != sceneLobby )
 			{
 				sceneLobby.setChanges( mCharAttribute.ID, null);    
@@ -250,7 +250,7 @@ public class UCharacterBuyResult : MonoBehaviour
 			// it.
 			if( RewardItems.Count>0 )
 			{
-				Global.gExtraGettingItems = RewardItems;
+				Global.RewardItems = RewardItems;
 				
 				PopupManager.Instance.OpenExtraDrop();
 			}

@@ -175,18 +175,18 @@ public class UCharacterLevelUpResult : MonoBehaviour
 
         if (null != cData)
         {
-            Global.PrintUI(mLevelLabel, cData.Level.ToString());
-            Global.PrintUIIconBySprite(mCharSprite, cData.Icon_Name);
+            Global.SetLabelText(mLevelLabel, cData.Level.ToString());
+            Global.SetSpriteName(mCharSprite, cData.Icon_Name);
 
             DBC_Item itemCharWeaponData = DBC_Item.GetById(cData.Client_BasicWeapon);
             if (null != itemCharWeaponData)
             {
-                Global.PrintUIIconBySprite(mCharWeaponIconSprite, itemCharWeaponData.Icon);
+                Global.SetSpriteName(mCharWeaponIconSprite, itemCharWeaponData.Icon);
             }
 			
-			Global.PrintUI(mCharHPLabel, string.Format("HP {0}", cData.MaxHP));
-            Global.PrintUI(mCharAttackLabel01, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_03), cData.Damage));
-            Global.PrintUI(mCharAttackLabel02, cData.Weapon_Script_Eng);
+			Global.SetLabelText(mCharHPLabel, string.Format("HP {0}", cData.MaxHP));
+            Global.SetLabelText(mCharAttackLabel01, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_03), cData.Damage));
+            Global.SetLabelText(mCharAttackLabel02, cData.Weapon_Script_Eng);
         }
 
         // The method names are strings and are resolved by Invoke at runtime, which is why the
@@ -209,10 +209,10 @@ public class UCharacterLevelUpResult : MonoBehaviour
 
         if (null != pData)
         {
-            Global.PrintUI(mLevelLabel, pData.Level.ToString());
-            Global.PrintUIIconBySprite(mCharSprite, pData.Icon);
-            Global.PrintUI(mPetAttackLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_03), pData.Dmg));
-            Global.PrintUI(mPetOptionLabel, pData.Script_Shot_Eng);
+            Global.SetLabelText(mLevelLabel, pData.Level.ToString());
+            Global.SetSpriteName(mCharSprite, pData.Icon);
+            Global.SetLabelText(mPetAttackLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_03), pData.Dmg));
+            Global.SetLabelText(mPetOptionLabel, pData.Script_Shot_Eng);
         }
 
         Invoke("ShowLevelSprite", 0.5f);
@@ -250,12 +250,12 @@ public class UCharacterLevelUpResult : MonoBehaviour
             item.RewardArtifactData = mRewardArtifact;
 
             // The tooltip list is created lazily, so Clear and Add below never run on null.
-            if (null == Global.GReward_icon_tooltip)
+            if (null == Global.RewardItems)
             {
-                Global.GReward_icon_tooltip = new List<RewardItem>();
+                Global.RewardItems = new List<RewardItem>();
             }
 
-            if (null == Global.RewardData)
+            if (null == Global.RewardDataList)
             {
                 SceneLobby lobby = Global.GetLobbyScene();
 
@@ -266,8 +266,8 @@ public class UCharacterLevelUpResult : MonoBehaviour
             }
 
             // Only this one reward item is listed, and any earlier content is dropped.
-            Global.GReward_icon_tooltip.Clear();
-            Global.GReward_icon_tooltip.Add(item);
+            Global.RewardItems.Clear();
+            Global.RewardItems.Add(item);
 
 
             PopupManager.Instance.ShowRewardPopup();

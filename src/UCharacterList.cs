@@ -97,20 +97,20 @@ public class UCharacterList : MonoBehaviour
             switch ((eCharacterListSelectTab)i)
             {
                 case eCharacterListSelectTab.SELECT_CHARACTER:
-                    bgObject = Global.FindObject(CharacterToggle, "bg");
-                    checkObject = Global.FindObject(CharacterToggle, "check");
+                    bgObject = Global.FindChildObject(CharacterToggle, "bg");
+                    checkObject = Global.FindChildObject(CharacterToggle, "check");
                     break;
                 case eCharacterListSelectTab.SELECT_PET:
-                    bgObject = Global.FindObject(PetToggle, "bg");
-                    checkObject = Global.FindObject(PetToggle, "check");
+                    bgObject = Global.FindChildObject(PetToggle, "bg");
+                    checkObject = Global.FindChildObject(PetToggle, "check");
                     break;
                 case eCharacterListSelectTab.SELECT_SYMBOL:
-                    bgObject = Global.FindObject(SymbolToggle, "bg");
-                    checkObject = Global.FindObject(SymbolToggle, "check");
+                    bgObject = Global.FindChildObject(SymbolToggle, "bg");
+                    checkObject = Global.FindChildObject(SymbolToggle, "check");
                     break;
                 case eCharacterListSelectTab.SELECT_WEAPON:
-                    bgObject = Global.FindObject(WeaponToggle, "bg");
-                    checkObject = Global.FindObject(WeaponToggle, "check");
+                    bgObject = Global.FindChildObject(WeaponToggle, "bg");
+                    checkObject = Global.FindChildObject(WeaponToggle, "check");
                     break;
             }
 

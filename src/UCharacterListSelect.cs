@@ -21,14 +21,14 @@ public class UCharacterListSelect : MonoBehaviour
     private void Start()
     {
         // The initial table size comes from the full character count.
-        CharacterListSelectListBoxInfo.UpdateTableView(0, Global.ClientCharacterManager.Count());
+        CharacterListSelectListBoxInfo.UpdateTableView(0, Global.CurrentPlayerInfo.Count());
     }
 
     void OnEnable()
     {
         // The count is read on every enable, so the label is current each time the tab is shown.
-        int characterCount = Global.ClientCharacterManager.CountFromInventory();
-        Global.PrintUI(CharStarCountLabel, characterCount.ToString());
+        int characterCount = Global.CurrentPlayerInfo.CountFromInventory();
+        Global.SetLabelText(CharStarCountLabel, characterCount.ToString());
     }
 
     /// <summary>
@@ -37,7 +37,7 @@ public class UCharacterListSelect : MonoBehaviour
     /// </summary>
     bool SetCharacterItemCallback(int index, GameObject itemObject, bool forceUpdate)
     {
-        ClientCharacterData itemdata = Global.ClientCharacterManager.GetCharacterFromIndex(index);
+        ClientCharacterData itemdata = Global.CurrentPlayerInfo.GetCharacterFromIndex(index);
 
         if (null == itemdata)
         {

@@ -1,4 +1,3 @@
-using Spine;
 using System.Linq;
 using UnityEngine;
 
@@ -80,7 +79,7 @@ public class UCharacterListSelectItem : MonoBehaviour
 
     public void OnBuyButton()
     {
-        SceneLobby obj = Global.GetSceneLobby();
+        SceneLobby obj = Global.FindLobbyScene();
         if (null != obj)
         {
             obj.BuyCharacter(CurrentCharacterData);
@@ -105,7 +104,7 @@ public class UCharacterListSelectItem : MonoBehaviour
     {
         // Throws if no data has been assigned yet, because CurrentCharacterData is read without a
         // null check.
-        GameNetSendWrapperManager.Instance.SendCS_CHAR_CHANGE_CHARACTER_REQ(CurrentCharacterData.Character.ID);
+        GameNetSendWrapperManager.Instance.SendSelectCharacter(CurrentCharacterData.CharacterData.ID);
     }
 
     public void Refresh()
@@ -123,7 +122,7 @@ public class UCharacterListSelectItem : MonoBehaviour
     {
         // CurrentCharacterData == data compares references, so a new object with the same hero
         // still counts as a change.
-        if (false == forceUpdate && false == GameCharacterTutorial.Instance.IsTutorial() && false == data.IsUpdate && CurrentCharacterData == data)
+        if (false == forceUpdate && false == GameCharacterTutorial.Instance.IsTutorial() && false == data.ChildParsed && CurrentCharacterData == data)
         {
             return false;
         }
@@ -146,28 +145,28 @@ public class UCharacterListSelectItem : MonoBehaviour
 
         // Clears the dirty flag before drawing, so a later Refresh with the same object is skipped
         // until something sets IsUpdate again.
-        data.IsUpdate = false;
+        data.ChildParsed = false;
         CurrentCharacterData = data;
 
         // Reset first so a recycled row that showed the active hero stops spinning unless the
         // check below sets it again.
         m_isCurrentCharacter = false;
 
-        Global.SetText(m_name, CurrentCharacterData.Character.Name_Eng);
-        Global.SetSprite(m_charSprite, CurrentCharacterData.Character.Icon_Name);
+        Global.SetLabelText(m_name, CurrentCharacterData.CharacterData.Name_Eng);
+        Global.SetSpriteName(m_charSprite, CurrentCharacterData.CharacterData.Icon_Name);
 
-        DBC_Item dbcData = DBC_Item.GetById(CurrentCharacterData.Character.Client_BasicWeapon);
+        DBC_Item dbcData = DBC_Item.GetById(CurrentCharacterData.CharacterData.Client_BasicWeapon);
         if (null != dbcData)
         {
-            Global.SetSprite(m_runeItemSprite, dbcData.Icon);
+            Global.SetSpriteName(m_runeItemSprite, dbcData.Icon);
         }
 
-        ClientCharacterData currentCharacterData = Global.GameData.GetCurrentCharacterData();
+        ClientCharacterData currentCharacterData = Global.CurrentPlayerInfo.GetCurrentCharacterData();
         if(null != currentCharacterData)
         {
             // Compares by ID, not by reference, because the game's current data object can differ
             // from the one given to this row.
-            if(currentCharacterData.Character.ID == CurrentCharacterData.Character.ID)
+            if(currentCharacterData.CharacterData.ID == CurrentCharacterData.CharacterData.ID)
             {
                 NGUITools.SetActive(LoopSpriteObject, true);
                 m_isCurrentCharacter = true;
@@ -197,7 +196,7 @@ public class UCharacterListSelectItem : MonoBehaviour
         }
         else
         {
-            if (Global.GameData.IsCharacterOwnerById(CurrentCharacterData.Character.ID))
+            if (Global.CurrentPlayerInfo.IsCharacterOwnerById(CurrentCharacterData.CharacterData.ID))
             {
                 OwnedOption(CurrentCharacterData);
             }
@@ -220,7 +219,7 @@ public class UCharacterListSelectItem : MonoBehaviour
         NGUITools.SetActive(MaxLevelCharacter, false);
 
         int lv = 1;
-        int classNumber = data.Character.Class;
+        int classNumber = data.CharacterData.Class;
 
         // Reads the level 1 row for this class; a null result hides the buy and unlock parts and
         // leaves the stat labels unchanged.
@@ -230,7 +229,7 @@ public class UCharacterListSelectItem : MonoBehaviour
         {
             NGUITools.SetActive(UnLockCharacterObject, true);
 
-            Global.SetText(m_unLockCharacterDescLabel, characterInfo.Acq_Condition_Eng);
+            Global.SetLabelText(m_unLockCharacterDescLabel, characterInfo.Acq_Condition_Eng);
 
             // PriceType is used as an item ID; without a matching item there is no icon, so the
             // buy button is hidden.
@@ -238,8 +237,8 @@ public class UCharacterListSelectItem : MonoBehaviour
 
             if (null != req_Item)
             {
-                Global.SetText(m_buyPriceLabel, characterInfo.Price.ToString());
-                Global.SetSprite(m_buyItemSprite, req_Item.Icon);
+                Global.SetLabelText(m_buyPriceLabel, characterInfo.Price.ToString());
+                Global.SetSpriteName(m_buyItemSprite, req_Item.Icon);
                 NGUITools.SetActive(BuyButtonObject, true);
             }
             else
@@ -247,9 +246,9 @@ public class UCharacterListSelectItem : MonoBehaviour
                 NGUITools.SetActive(BuyButtonObject, false);
             }
 
-            Global.SetText(m_level, string.Format("Lv:{0}", characterInfo.Level));
-            Global.SetText(m_attack , string.Format(Global.GetText(Type_UIText.UI_TEXT_04), characterInfo.Damage));
-            Global.SetText(m_hp, characterInfo.MaxHP.ToString());
+            Global.SetLabelText(m_level, string.Format("Lv:{0}", characterInfo.Level));
+            Global.SetLabelText(m_attack , string.Format(Global.GetUIText(Type_UIText.UI_TEXT_04), characterInfo.Damage));
+            Global.SetLabelText(m_hp, characterInfo.MaxHP.ToString());
         }
         else
         {
@@ -276,40 +275,40 @@ public class UCharacterListSelectItem : MonoBehaviour
 
         // Below level 30 the upgrade button and progress bar show; at 30 or more the max-level
         // label replaces them.
-        if (30 > data.Character.Level)
+        if (30 > data.CharacterData.Level)
         {
             NGUITools.SetActive(MaxLevelCharacter, false);
             NGUITools.SetActive(ReinforcementButtonObject, true);
 
             // A zero or missing rune point count hides the bar foreground instead of showing an
             // empty fill.
-            if (null != data.CharacterOption && data.CharacterOption.RunePoint > 0)
+            if (null != data.PacketCharacterData && data.PacketCharacterData.RunePoint > 0)
             {
                 // Fill ratio, e.g. 30 rune points of a 120 Upgrade_Point cost gives 0.25; an
                 // Upgrade_Point of 0 gives infinity or NaN.
-                float percent = (float)data.CharacterOption.RunePoint / (float)data.Character.Upgrade_Point;
+                float percent = (float)data.PacketCharacterData.RunePoint / (float)data.CharacterData.Upgrade_Point;
 
-                Global.SetSliderValue(m_reinforcementProgressBar, percent);
+                Global.SetSliderProgress(m_reinforcementProgressBar, percent);
                 NGUITools.SetActive(ProgressForeground, true);
             }
             else
             {
-                Global.SetSliderValue(m_reinforcementProgressBar, 0);
+                Global.SetSliderProgress(m_reinforcementProgressBar, 0);
                 NGUITools.SetActive(ProgressForeground, false);
             }
 
-            Global.SetText(m_level, string.Format("Lv:{0}", data.Character.Level));
-            Global.SetText(m_attack, string.Format(Global.GetText(Type_UIText.UI_TEXT_04), data.Character.Damage));
-            Global.SetText(m_hp, data.Character.MaxHP.ToString());
+            Global.SetLabelText(m_level, string.Format("Lv:{0}", data.CharacterData.Level));
+            Global.SetLabelText(m_attack, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_04), data.CharacterData.Damage));
+            Global.SetLabelText(m_hp, data.CharacterData.MaxHP.ToString());
         }
         else
         {
             NGUITools.SetActive(MaxLevelCharacter, true);
             NGUITools.SetActive(ReinforcementButtonObject, false);
 
-            Global.SetText(m_maxLevelDescLabel, string.Format(Global.GetText(Type_UIText.UI_TEXT_96), data.Character.Level));
-            Global.SetText(m_attack, string.Format(Global.GetText(Type_UIText.UI_TEXT_04), data.Character.Damage));
-            Global.SetText(m_hp, data.Character.MaxHP.ToString());
+            Global.SetLabelText(m_maxLevelDescLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_96), data.CharacterData.Level));
+            Global.SetLabelText(m_attack, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_04), data.CharacterData.Damage));
+            Global.SetLabelText(m_hp, data.CharacterData.MaxHP.ToString());
         }
     }
 
@@ -330,36 +329,36 @@ public class UCharacterListSelectItem : MonoBehaviour
         NGUITools.SetActive(SelectButtonObject, true);
 
 
-        if (30 > data.Character.Level)
+        if (30 > data.CharacterData.Level)
         {
             NGUITools.SetActive(MaxLevelCharacter, false);
             NGUITools.SetActive(ReinforcementButtonObject, true);
 
-            if (null != data.CharacterOption && data.CharacterOption.RunePoint > 0)
+            if (null != data.PacketCharacterData && data.PacketCharacterData.RunePoint > 0)
             {
-                float percent = (float)data.CharacterOption.RunePoint / (float)data.Character.Upgrade_Point;
+                float percent = (float)data.PacketCharacterData.RunePoint / (float)data.CharacterData.Upgrade_Point;
 
-                Global.SetSliderValue(m_reinforcementProgressBar, percent);
+                Global.SetSliderProgress(m_reinforcementProgressBar, percent);
                 NGUITools.SetActive(ProgressForeground, true);
             }
             else
             {
-                Global.SetSliderValue(m_reinforcementProgressBar, 0);
+                Global.SetSliderProgress(m_reinforcementProgressBar, 0);
                 NGUITools.SetActive(ProgressForeground, false);
             }
 
-            Global.SetText(m_level, string.Format("Lv:{0}", data.Character.Level));
-            Global.SetText(m_attack, string.Format(Global.GetText(Type_UIText.UI_TEXT_04), data.Character.Damage));
-            Global.SetText(m_hp, data.Character.MaxHP.ToString());
+            Global.SetLabelText(m_level, string.Format("Lv:{0}", data.CharacterData.Level));
+            Global.SetLabelText(m_attack, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_04), data.CharacterData.Damage));
+            Global.SetLabelText(m_hp, data.CharacterData.MaxHP.ToString());
         }
         else
         {
             NGUITools.SetActive(MaxLevelCharacter, true);
             NGUITools.SetActive(ReinforcementButtonObject, false);
 
-            Global.SetText(m_maxLevelDescLabel, string.Format(Global.GetText(Type_UIText.UI_TEXT_96), data.Character.Level));
-            Global.SetText(m_attack, string.Format(Global.GetText(Type_UIText.UI_TEXT_04), data.Character.Damage));
-            Global.SetText(m_hp, data.Character.MaxHP.ToString());
+            Global.SetLabelText(m_maxLevelDescLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_96), data.CharacterData.Level));
+            Global.SetLabelText(m_attack, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_04), data.CharacterData.Damage));
+            Global.SetLabelText(m_hp, data.CharacterData.MaxHP.ToString());
         }
     }
 
@@ -388,32 +387,32 @@ public class UCharacterListSelectItem : MonoBehaviour
             {
                 case "BuyButtonLable":
                     {
-                        labels[i].text = Global.GetText(Type_UIText.CHAR_BUTTON_04);
+                        labels[i].text = Global.GetUIText(Type_UIText.CHAR_BUTTON_04);
                     }
                     break;
                 case "ReinforcementButtonLable":
                     {
-                        labels[i].text = Global.GetText(Type_UIText.CHART_BUTTON_02);
+                        labels[i].text = Global.GetUIText(Type_UIText.CHART_BUTTON_02);
                     }
                     break;
                 case "UseRuneEquipLabel":
                     {
-                        labels[i].text = Global.GetText(Type_UIText.CHAR_TEXT_03);
+                        labels[i].text = Global.GetUIText(Type_UIText.CHAR_TEXT_03);
                     }
                     break;
                 case "SelectButtonLabel":
                     {
-                        labels[i].text = Global.GetText(Type_UIText.CHAR_BUTTON_03);
+                        labels[i].text = Global.GetUIText(Type_UIText.CHAR_BUTTON_03);
                     }
                     break;
                 case "ChoiceCharacterLabel":
                     {
-                        labels[i].text = Global.GetText(Type_UIText.UI_TEXT_283);
+                        labels[i].text = Global.GetUIText(Type_UIText.UI_TEXT_283);
                     }
                     break;
                 case "UnLockButtonLabel":
                     {
-                        labels[i].text = Global.GetText(Type_UIText.UI_TEXT_284);
+                        labels[i].text = Global.GetUIText(Type_UIText.UI_TEXT_284);
                     }
                     break;
                 case "MaxLevelDescLabel":

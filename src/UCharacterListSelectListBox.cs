@@ -16,23 +16,13 @@ public class UCharacterListSelectListBox : UListBoxInfoBase
         mGH.Init(ScrollRangePanel, ScrollGrid, ListBoxItem, funcUpdateItem);
         last_pos = ScrollRangePanel.transform.localPosition;
     }
-    
-    public virtual void Update()
-    {
-        ListMove();
-    }
-
-    public virtual void ChangeItemPosition(int nIndex, int nCount)
-    {
-        SetListIndex(nIndex, nCount);
-    }
 
     public UCharacterListSelectGridHelper GetGridHelper()
     {
         return mGH;
     }
 
-    public override void ListMove()
+    public override void Update()
     {
         if (null == ScrollRangePanel)
         {
@@ -54,7 +44,7 @@ public class UCharacterListSelectListBox : UListBoxInfoBase
     /// Records the position after the jump so the next ListMove does not refresh near-cells a
     /// second time for the same move.
     /// </summary>
-    public override void SetListIndex(int nIndex, int nCount)
+    public override void ChangeItemPosition(int nIndex, int nCount)
     {
         mGH.SetIndex(nIndex, nCount);
         last_pos = ScrollRangePanel.transform.localPosition;

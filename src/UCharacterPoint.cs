@@ -40,13 +40,13 @@ public class UCharacterPoint : MonoBehaviour {
 					case 0:
 						UTextDirect gold_score = comp.gameObject.GetComponent<UTextDirect>();
 						if( null != gold_score ){
-							gold_score.SetData( Global.GameInstance.GetCurrentGold() );
+							gold_score.SetData( Global.CurrentGameResult.GetCurrentGold() );
 						}
 						break;
 					case 1:
 						UTextDirect score = comp.gameObject.GetComponent<UTextDirect>();
 						if( null != score ){
-							score.SetData( Global.GameInstance.GetCurrentScore() );
+							score.SetData( Global.CurrentGameResult.GetCurrentScore() );
 						}
 						break;
 					}
@@ -56,7 +56,7 @@ public class UCharacterPoint : MonoBehaviour {
 	}
 
 	void _InitPortrait() {
-		PlayerActor player = Global.GetPlayer ();
+		PlayerActor player = Global.GetPlayerActor ();
 
 		if (null == player) {
 			return;
@@ -88,7 +88,7 @@ public class UCharacterPoint : MonoBehaviour {
 		//-------------------------
 		// 특수 미션이 걸려있다면
 
-		int Max_Portrait_Count = Mathf.Min (3, Global.GameInstance.CurrentSaveData.CharDataList.Count);
+		int Max_Portrait_Count = Mathf.Min (3, Global.CurrentGameResult.CurrentSaveData.CharDataList.Count);
 		for (int i = 0; i < 3; ++i) {
 			NGUITools.SetActive( Portrait_List[i], true);
 			UISprite uiElement = Portrait_List [i].GetComponent< UISprite>();
@@ -141,15 +141,15 @@ public class UCharacterPoint : MonoBehaviour {
 		// 자기 캐릭터 
 		int nSummonCharCount = Max_Portrait_Count - (nSpawnCount + 1);
 		for (int i = 0; i < nSummonCharCount; ++i) {
-			foreach( KeyValuePair<int, CharacterData> pair in Global.GameInstance.CurrentSaveData.CharDataList ){
-				ClientCharacterData clientCharData = Global.GameInstance.GetClientCharacterData(pair.Key);
+			foreach( KeyValuePair<int, CharacterData> pair in Global.CurrentGameResult.CurrentSaveData.CharDataList ){
+				ClientCharacterData clientCharData = Global.CurrentGameResult.GetClientCharacterData(pair.Key);
 
 				// clientCharData is dereferenced here before its null check below.
-				if (clientCharData.ClassAttribute.Class == player.Attribute.Class) {
+				if (clientCharData.CharacterData.Class == player.Attribute.Class) {
 					continue;
 				}
 
-				Type_Class charClass = (Type_Class)clientCharData.ClassAttribute.Class;
+				Type_Class charClass = (Type_Class)clientCharData.CharacterData.Class;
 				if (setClass.Contains(charClass)) {
 					continue;
 				}
@@ -159,9 +159,9 @@ public class UCharacterPoint : MonoBehaviour {
 				if( null != clientCharData ){
 					UISprite uiSprite2 = Portrait_List[i+1].GetComponent<UISprite>();
 					if( null != uiSprite2){				
-						uiSprite2.spriteName =  clientCharData.ClassAttribute.Icon + "1";
+						uiSprite2.spriteName =  clientCharData.CharacterData.Icon + "1";
 					}
-					setClass.Add((Type_Class)clientCharData.ClassAttribute.Class);
+					setClass.Add((Type_Class)clientCharData.CharacterData.Class);
 					break;
 				}
 			}
@@ -169,13 +169,13 @@ public class UCharacterPoint : MonoBehaviour {
 	}
 
 	void _SetPortrait( float rate ) {
-		PlayerActor player = Global.GetPlayer ();
+		PlayerActor player = Global.GetPlayerActor ();
 
 		if (null == player) {
 			return;
 		}
 
-		GameObject portrait_object = Global.GetChildGameObject (gameObject, "Portrait");
+		GameObject portrait_object = Global.GetChildObject (gameObject, "Portrait");
 
 		if (null == portrait_object) {
 			return;
@@ -209,7 +209,7 @@ public class UCharacterPoint : MonoBehaviour {
 	}
 
 	void _UpdateGauge(float rate) {
-		GameObject player_hp = Global.GetChildGameObject( gameObject, "HP" );
+		GameObject player_hp = Global.GetChildObject( gameObject, "HP" );
 		
 		if (null == player_hp) {
 			return;		
@@ -228,7 +228,7 @@ public class UCharacterPoint : MonoBehaviour {
 
 	// 생명력 게이지 초기화.
 	void _InitGauge(bool bAdd){
-		GameObject uiGaugeObj = Global.GetChildGameObject( gameObject, "HP" );
+		GameObject uiGaugeObj = Global.GetChildObject( gameObject, "HP" );
 		
 		if (null == uiGaugeObj) {
 			return;		
@@ -236,7 +236,7 @@ public class UCharacterPoint : MonoBehaviour {
 
 		// Widens the bar with max HP, capped at double: 2700 HP gives 1.5. Multiplies the current
 		// scale, so each call compounds.
-		float rateBonus = Mathf.Min(2.0f, Global.GameInstance.Game_MaxHP/ 1800.0f);
+		float rateBonus = Mathf.Min(2.0f, Global.CurrentGameResult.Game_MaxHP/ 1800.0f);
 		Vector3 scale = uiGaugeObj.transform.localScale;
 		scale.x *= rateBonus;
 		uiGaugeObj.transform.localScale = scale;

@@ -53,9 +53,9 @@ public class UCharacterSelect : MonoBehaviour
 
         // Only heroes that have both a protocol entry and client data get a row; ones without
         // client data are skipped.
-        foreach (KeyValuePair<int, Protocol.CharacterData> charData in Global.GameData.PlayerCharacterData.CharDataList)
+        foreach (KeyValuePair<int, Protocol.CharacterData> charData in Global.CurrentPlayerInfo.PlayerCharacterData.CharDataList)
         {
-            ClientCharacterData clientCharData = Global.GameData.GetCharacterData(charData.Key);
+            ClientCharacterData clientCharData = Global.CurrentPlayerInfo.GetCharacterData(charData.Key);
             if (null != clientCharData)
             {
                 GameObject charSelItem = NGUITools.AddChild(CharacterSelectGrid, CharacterSelectItem);
@@ -111,17 +111,17 @@ public class UCharacterSelect : MonoBehaviour
                 {
                    case 0:
                         {
-                            labels[i].text = Global.GetText(Type_UIText.CHAR_CHANGE_TEXT_01);
+                            labels[i].text = Global.GetUIText(Type_UIText.CHAR_CHANGE_TEXT_01);
                         }
                         break;
                    case 1:
                         {
-                            labels[i].text = Global.GetText(Type_UIText.CHAR_CHANGE_TEXT_02);
+                            labels[i].text = Global.GetUIText(Type_UIText.CHAR_CHANGE_TEXT_02);
                         }
                         break;
                    case 2:
                         {
-                            labels[i].text = Global.GetText(Type_UIText.UI_TEXT_306);
+                            labels[i].text = Global.GetUIText(Type_UIText.UI_TEXT_306);
                         }
                         break;
                 }
@@ -171,10 +171,10 @@ public class UCharacterSelect : MonoBehaviour
 
         // FindItemData's result is dereferenced without a check, so the picked hero must have an
         // equipped weapon that can be found.
-        Global.GameRequestData.requestMainWeaponId = Global.GameData.FindItemData(m_currentSelected.CharacterOption.EquipWeaponDetail).itemId;
-        Global.GameRequestData.requestMainCharacter = m_currentSelected.Character;
-        GameStageManager.Instance.MainStageInfo.SetChapterClass((Type_Class)m_currentSelected.Character.Class);
-        Global.GameRequestData.HandleRequestChangeCharacter(true);
+        Global.CurrentPlayerInfo.requestMainWeaponId = Global.CurrentPlayerInfo.FindItemData(m_currentSelected.PacketCharacterData.EquipWeaponDetail).itemId;
+        Global.CurrentPlayerInfo.requestMainCharacter = m_currentSelected.CharacterData;
+        GameStageManager.Instance.MainStageInfo.SetChapterClass((Type_Class)m_currentSelected.CharacterData.Class);
+        Global.CurrentPlayerInfo.HandleRequestChangeCharacter(true);
         // The pick is cleared after the request so reopening the popup starts with no selection.
         m_currentSelected = null;
         GameClearManager.Instance.CheckQuestClear();

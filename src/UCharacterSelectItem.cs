@@ -50,7 +50,7 @@ public class UCharacterSelectItem : MonoBehaviour
         CurrentCharacterData = charData;
 
         // Lock state is fixed when the data is set and is not re-read on RefreshInfo.
-        m_isLockCharacter = GameStageManager.Instance.MainStageInfo.IsClosedClass((Type_Class)CurrentCharacterData.Character.Class);
+        m_isLockCharacter = GameStageManager.Instance.MainStageInfo.IsClosedClass((Type_Class)CurrentCharacterData.CharacterData.Class);
 
         Init();
 
@@ -82,7 +82,7 @@ public class UCharacterSelectItem : MonoBehaviour
                 {
                    case 0:
                         {
-                            labels[i].text = Global.GetText(Type_UIText.CHAR_SELECT_TEXT_01);
+                            labels[i].text = Global.GetUIText(Type_UIText.CHAR_SELECT_TEXT_01);
                         }
                         break;
                    case 1:
@@ -120,7 +120,7 @@ public class UCharacterSelectItem : MonoBehaviour
                             m_charSprite = sprites[i];
                             // The sprite name is the hero's Icon with "1" appended, so the atlas
                             // must contain that suffixed name.
-                            m_charSprite.spriteName = CurrentCharacterData.Character.Icon + "1";
+                            m_charSprite.spriteName = CurrentCharacterData.CharacterData.Icon + "1";
 
                             if (m_isLockCharacter)
                             {
@@ -150,7 +150,7 @@ public class UCharacterSelectItem : MonoBehaviour
                 btn.collider.enabled = false;
             }
 
-            Global.SetText(m_selectButtonLabel, Global.GetText(Type_UIText.UI_TEXT_201));
+            Global.SetLabelText(m_selectButtonLabel, Global.GetUIText(Type_UIText.UI_TEXT_201));
 
             NGUITools.SetActive(CurrentCharacterObject, false);
             NGUITools.SetActive(SelectButtonObject, true);
@@ -162,7 +162,7 @@ public class UCharacterSelectItem : MonoBehaviour
         }
         else
         {
-            Global.SetText(m_selectButtonLabel, string.Format(Global.GetText(Type_UIText.CHAR_SELECT_TEXT_02), CurrentCharacterData.Character.Name_Eng));
+            Global.SetLabelText(m_selectButtonLabel, string.Format(Global.GetUIText(Type_UIText.CHAR_SELECT_TEXT_02), CurrentCharacterData.CharacterData.Name_Eng));
 
             NGUITools.SetActive(CurrentCharacterObject, false);
             NGUITools.SetActive(SelectButtonObject, true);

@@ -123,21 +123,21 @@ public void OnCharacterNext()
 	//캐릭터 소유 리스트...
 	List<int> MyCharID = new List<int>();
 
-	for(int i = 0; i < Global.GameNetObject.CharacterDataList.Count; i++)
+	for(int i = 0; i < Global.CurrentPlayerInfo.CharacterDataList.Count; i++)
 	{
-		if(Global.GameNetObject.CharacterDataList[i].charData != null)
+		if(Global.CurrentPlayerInfo.CharacterDataList[i].charData != null)
 		{
-			MyCharID.Add( Global.GameNetObject.CharacterDataList[i].charInfo.ID );
+			MyCharID.Add( Global.CurrentPlayerInfo.CharacterDataList[i].charInfo.ID );
 		}
 	}
 	// With zero or one owned character there is nothing to cycle to, so no request is sent.
 	if( MyCharID.Count <= 1 )
 		return;
 
-	ClientCharacterData MyClientCharData = Global.GameNetObject.GetLeaderCharacterData();
+	ClientCharacterData MyClientCharData = Global.CurrentPlayerInfo.GetLeaderCharacterData();
 	if( MyClientCharData != null )
 	{
-		int CurrentCharID = Global.GameNetObject.GetLeaderCharacterData().charInfo.ID;//내 케릭터 
+		int CurrentCharID = Global.CurrentPlayerInfo.GetLeaderCharacterData().charInfo.ID;//내 케릭터 
 
 		//차례대로 다음 캐릭터 선정..
 		int NextCharID = 0;
@@ -158,7 +158,7 @@ public void OnCharacterNext()
 
 		// 0 means the leader was not found in the owned list, and then no request is sent.
 		if(NextCharID != 0)
-			GameNetSendWrapperManager.Instance.CS_CHARACTER_LEADER_REQ(NextCharID);
+			GameNetSendWrapperManager.Instance.SendSelectCharacter(NextCharID);
 
 	}
 }
@@ -168,11 +168,11 @@ public void OnPetNext()
 	//캐릭터 소유 리스트...
 	List<int> MyPetID = new List<int>();
 
-	for(int i = 0; i < Global.GameNetObject.PetDataList.Count; i++)
+	for(int i = 0; i < Global.CurrentPlayerInfo.PetDataList.Count; i++)
 	{
-		if(Global.GameNetObject.PetDataList[i].PetData != null)
+		if(Global.CurrentPlayerInfo.PetDataList[i].PetData != null)
 		{
-			MyPetID.Add( Global.GameNetObject.PetDataList[i].PetInfo.ID );
+			MyPetID.Add( Global.CurrentPlayerInfo.PetDataList[i].PetInfo.ID );
 		}
 	}
 	
@@ -180,11 +180,11 @@ public void OnPetNext()
 	if( MyPetID.Count <= 1 )
 		return;
 	
-	ClientPetData MyClientPetData = Global.GameNetObject.GetLeaderPetData();
+	ClientPetData MyClientPetData = Global.CurrentPlayerInfo.GetLeaderPetData();
 
 	if( MyClientPetData != null )
 	{
-		int CurrentPetID = Global.GameNetObject.GetLeaderPetData().PetInfo.ID;//내 케릭터 
+		int CurrentPetID = Global.CurrentPlayerInfo.GetLeaderPetData().PetInfo.ID;//내 케릭터 
 		//차례대로 다음 캐릭터 선정..
 		int NextPetID = 0;
 		
@@ -203,7 +203,7 @@ public void OnPetNext()
 		}
 		
 		if(NextPetID != 0)
-			GameNetSendWrapperManager.Instance.CS_PET_LEADER_REQ(NextPetID);
+			GameNetSendWrapperManager.Instance.SendSelectPet(NextPetID);
 	}
 }
 
@@ -213,8 +213,8 @@ public void OnPetNext()
 /// </summary>
 void OnEnable()
 {
-	ClientPetData PData = Global.GameNetObject.GetLeaderPetData();
-	ClientCharacterData CData = Global.GameNetObject.GetLeaderCharacterData();
+	ClientPetData PData = Global.CurrentPlayerInfo.GetLeaderPetData();
+	ClientCharacterData CData = Global.CurrentPlayerInfo.GetLeaderCharacterData();
 
 	UpdatePetInfo( PData );
 	UpdateCharacterInfo( CData );
@@ -226,7 +226,7 @@ void Init()
 {
 	if(CacheActorRootPool == null) {
 		string poolPath = "Pool/PreviewActorPool";
-		GameObject poolRoot = Global.ResourceLoad(poolPath);//PreviewActorPool.prefab
+		GameObject poolRoot = Global.LoadPrefab(poolPath);//PreviewActorPool.prefab
 		if(null != poolRoot) {
 			CacheActorRootPool = poolRoot.GetComponent<SpawnPool>();
 		}
@@ -376,14 +376,14 @@ public void SetArtifactInfo()
 public void UpdateDailyEvnet()
 {
 	//일일 미셥
-    if(Global.DALIY_EVENT_TYPE != 0 && !Global.DALIY_EVENT_CLEAR)
+    if(Global.DailyEventType != 0 && !Global.NetWorkIsDoneDailyEvent)
     	{
     	   //활성화
     	   NGUITools.SetActive(ClearSpriteObejct, false);
 
 			// Both event branches look up the same message; the cleared state differs only by also
 			// showing the clear sprite.
-			DBC_Message_Event EventData = DBC_Message_Event.GetById( (int)Global.DALIY_EVENT_TYPE ); //소개 스크립트의 검색
+			DBC_Message_Event EventData = DBC_Message_Event.GetById( (int)Global.DailyEventType ); //소개 스크립트의 검색
 
 			if(EventData != null)
 			{
@@ -392,17 +392,17 @@ public void UpdateDailyEvnet()
 				
 				// Both the uncleared and cleared states show the banner only when message data
 				// exists for the event type.
-				Global.Start_SafeText(CharDailyEvnetSubTitleLabel, EventData.LobbySubScript_Eng);
-				Global.Start_SafeText(CharDailyEvnetTitleLabel, EventData.LobbyTitleScript_Eng);
+				Global.SetLabelText(CharDailyEvnetSubTitleLabel, EventData.LobbySubScript_Eng);
+				Global.SetLabelText(CharDailyEvnetTitleLabel, EventData.LobbyTitleScript_Eng);
 			}else{
 				//데이터가 없음..
 				NGUITools.SetActive(DayEvnetObject, false);
 			}
     	}
-    else if(Global.DALIY_EVENT_TYPE != 0 && Global.DALIY_EVENT_CLEAR)
+    else if(Global.DailyEventType != 0 && Global.NetWorkIsDoneDailyEvent)
     	{
     	   //비활성화..
-    	   DBC_Message_Event EventData = DBC_Message_Event.GetById( (int)Global.DALIY_EVENT_TYPE ); //소개 스크립트의 검색
+    	   DBC_Message_Event EventData = DBC_Message_Event.GetById( (int)Global.DailyEventType ); //소개 스크립트의 검색
     	   
 			if(EventData != null)
 			{
@@ -410,8 +410,8 @@ public void UpdateDailyEvnet()
 				NGUITools.SetActive(ClearSpriteObejct, true);
 				NGUITools.SetActive(DayEvnetObject, true);
 				
-				Global.Start_SafeText(CharDailyEvnetSubTitleLabel, EventData.LobbySubScript_Eng);
-				Global.Start_SafeText(CharDailyEvnetTitleLabel, EventData.LobbyTitleScript_Eng);
+				Global.SetLabelText(CharDailyEvnetSubTitleLabel, EventData.LobbySubScript_Eng);
+				Global.SetLabelText(CharDailyEvnetTitleLabel, EventData.LobbyTitleScript_Eng);
 			}else{
 				//데이터가 없음..
 				NGUITools.SetActive(ClearSpriteObejct, false);
@@ -433,7 +433,7 @@ public void UpdateDailyEvnet()
 		// sprite.
 		NGUITools.SetActive(ThanksgivingDayEvent, true);
 
-        if(Global.Daily_Event_Complete)  // 완료를 하였을 경우..
+        if(Global.ThanksGivingIsMaxGrade)  // 완료를 하였을 경우..
               NGUITools.SetActive(ThanksgivingDayClearSpriteObject, true);
         else
               NGUITools.SetActive(ThanksgivingDayClearSpriteObject, false);
@@ -467,9 +467,9 @@ public void UpdateCharacterInfo(ClientCharacterData data)
 		}
 		
 		// An empty prefab name skips the preview but still updates the labels below.
-		if(clientCharacterData.charInfo.Prefab_Name.Length > 0)
+		if(clientCharacterData.CharacterData.Prefab_Name.Length > 0)
 		{
-			Transform PrefabTransform = CacheActorRootPool.prefabs[clientCharacterData.charInfo.Prefab_Name];
+			Transform PrefabTransform = CacheActorRootPool.prefabs[clientCharacterData.CharacterData.Prefab_Name];
 			
 			if(PrefabTransform != null)
 			{
@@ -495,18 +495,18 @@ public void UpdateCharacterInfo(ClientCharacterData data)
 	
 	
 	//데이터를 갱신..
-	if(clientCharacterData.charData != null)
+	if(clientCharacterData.PacketCharacterData != null)
 	{
 		string Temp = string.Empty;
 		// NGUI color markup shows the level in yellow, for example "Name [ffff00]LV5[-]".
-		Temp = string.Format("{0} [ffff00]LV{1}[-]", clientCharacterData.charInfo.Name_Eng, clientCharacterData.charInfo.Level);
-		Global.Start_SafeText(CharName_Label, Temp);
+		Temp = string.Format("{0} [ffff00]LV{1}[-]", clientCharacterData.CharacterData.Name_Eng, clientCharacterData.CharacterData.Level);
+		Global.SetLabelText(CharName_Label, Temp);
 		
 		// This is the fraction of upgrade points collected. For example, RunePoint 30 of
 		// Upgrade_Point 120 gives 0.25.
-		float percent = (float)clientCharacterData.charData.RunePoint / (float)clientCharacterData.charInfo.Upgrade_Point;
+		float percent = (float)clientCharacterData.PacketCharacterData.RunePoint / (float)clientCharacterData.CharacterData.Upgrade_Point;
 
-		Global.SetProgressBarValue(CharUpgradeSilder, percent);
+		Global.SetSliderProgress(CharUpgradeSilder, percent);
 
 		// The foreground is hidden at 0 so that an empty bar shows no sliver.
 		if(percent > 0)
@@ -543,9 +543,9 @@ public void UpdatePetInfo(ClientPetData data)
 			CacheActorRootPool.Despawn(PetActorTransform);
 		}
 		
-		if(clientPetData.PetInfo.Prefab_Name.Length > 0)
+		if(clientPetData.Data.Prefab_Name.Length > 0)
 		{
-			Transform PrefabTransform = CacheActorRootPool.prefabs[clientPetData.PetInfo.Prefab_Name];
+			Transform PrefabTransform = CacheActorRootPool.prefabs[clientPetData.Data.Prefab_Name];
 			
 			if(PrefabTransform != null)
 			{
@@ -573,15 +573,15 @@ public void UpdatePetInfo(ClientPetData data)
 	
 	
 	//데이터를 갱신..
-	if(clientPetData.PetData != null)
+	if(clientPetData.PacketPetData != null)
 	{
 		string Temp = string.Empty;
-		Temp = string.Format("{0} [ffff00]LV{1}[-]", clientPetData.PetInfo.English_Name, clientPetData.PetInfo.Level);
-		Global.Start_SafeText(PetName_Label, Temp);
+		Temp = string.Format("{0} [ffff00]LV{1}[-]", clientPetData.Data.English_Name, clientPetData.Data.Level);
+		Global.SetLabelText(PetName_Label, Temp);
 		
-		float percent = (float)clientPetData.PetData.RunePoint / (float)clientPetData.PetInfo.Upgrade_Point;
+		float percent = (float)clientPetData.PacketPetData.RunePoint / (float)clientPetData.Data.Upgrade_Point;
 		
-		Global.SetProgressBarValue(PetUpgradeSilder, percent);
+		Global.SetSliderProgress(PetUpgradeSilder, percent);
 		
 		NGUITools.SetActive( PetNextButtonObject, true );
 
@@ -636,9 +636,9 @@ public void StoreNewCheck()
 }
 public void OnCharLevelUp()
 {
-	if(clientCharacterData != null && clientCharacterData.charData != null)
+	if(clientCharacterData != null && clientCharacterData.PacketCharacterData != null)
 	{
-		SceneLobby sceneLobby = Global.GetSceneLobby();
+		SceneLobby sceneLobby = Global.FindLobbyScene();
 		
 		if(null != sceneLobby)
 		{
@@ -650,7 +650,7 @@ public void OnCharLevelUp()
 
 public void OnPetBuy()
 {
-	SceneLobby sceneLobby = Global.GetSceneLobby();
+	SceneLobby sceneLobby = Global.FindLobbyScene();
 	
 	if(null != sceneLobby)
 	{
@@ -660,9 +660,9 @@ public void OnPetBuy()
 
 public void OnPetLevelUp()
 {
-	if(clientPetData != null && clientPetData.PetData != null)
+	if(clientPetData != null && clientPetData.PacketPetData != null)
 	{
-		SceneLobby sceneLobby = Global.GetSceneLobby();
+		SceneLobby sceneLobby = Global.FindLobbyScene();
 		
 		if(null != sceneLobby)
 		{
@@ -677,31 +677,31 @@ public void OnPetLevelUp()
 /// </summary>
 public void UpdateGrade()
 {
-		if(clientCharacterData != null && clientCharacterData.charInfo != null && clientCharacterData.charData != null)
+		if(clientCharacterData != null && clientCharacterData.CharacterData != null && clientCharacterData.PacketCharacterData != null)
 	{
 		string Temp = string.Empty;
-		Temp = string.Format("{0}[ffff00]LV{1}[-]", clientCharacterData.charInfo.Name_Eng, clientCharacterData.charInfo.Level);
-		Global.Start_SafeText(CharName_Label, Temp);
+		Temp = string.Format("{0}[ffff00]LV{1}[-]", clientCharacterData.CharacterData.Name_Eng, clientCharacterData.CharacterData.Level);
+		Global.SetLabelText(CharName_Label, Temp);
 		
-		float percent = (float)clientCharacterData.charData.RunePoint / (float)clientCharacterData.charInfo.Upgrade_Point;
+		float percent = (float)clientCharacterData.PacketCharacterData.RunePoint / (float)clientCharacterData.CharacterData.Upgrade_Point;
 		
-		Global.SetProgressBarValue(CharUpgradeSilder, percent);
+		Global.SetSliderProgress(CharUpgradeSilder, percent);
 	}else{
 		// Without character data, the name and bar are cleared; the pet side has no such fallback.
-		Global.Start_SafeText(CharName_Label, string.Empty);
+		Global.SetLabelText(CharName_Label, string.Empty);
 			
-		Global.SetProgressBarValue(CharUpgradeSilder, (0.0f));
+		Global.SetSliderProgress(CharUpgradeSilder, (0.0f));
 	}
 	
-		if(clientPetData != null && clientPetData.PetInfo != null && clientPetData.PetData != null)
+		if(clientPetData != null && clientPetData.Data != null && clientPetData.PacketPetData != null)
 	{
 		string Temp = string.Empty;
-		Temp = string.Format("{0}[ffff00]LV{1}[-]", clientPetData.PetInfo.English_Name, clientPetData.PetInfo.Level);
-		Global.Start_SafeText(PetName_Label, Temp);
+		Temp = string.Format("{0}[ffff00]LV{1}[-]", clientPetData.Data.English_Name, clientPetData.Data.Level);
+		Global.SetLabelText(PetName_Label, Temp);
 		
-		float percent = (float)clientPetData.PetData.RunePoint / (float)clientPetData.PetInfo.Upgrade_Point;
+		float percent = (float)clientPetData.PacketPetData.RunePoint / (float)clientPetData.Data.Upgrade_Point;
 		
-		Global.SetProgressBarValue(PetUpgradeSilder, percent);
+		Global.SetSliderProgress(PetUpgradeSilder, percent);
 	}
 }
  #endregion 

@@ -148,7 +148,7 @@ public partial class UCharacterUpgradeDlg : MonoBehaviour
     void RuneAddLeft()
     {
         // At level 31 with the bar already full, nothing more is spent unless isFirstClear is set.
-        if (m_ClientCharData.gnt.Level == 31 && !isFirstClear && progressValue >= 1)
+        if (m_ClientCharData.CharacterData.Level == 31 && !isFirstClear && progressValue >= 1)
             return;
 
         if (progressValue < 1)
@@ -165,7 +165,7 @@ public partial class UCharacterUpgradeDlg : MonoBehaviour
                     tempTotalUsingCount += leftUsingItemGain;
                     leftUsingItemGain = 0;
                 }
-                else if (m_ClientCharData.gnt.Upgrade_Point > (gainLv + plusTimeInt))
+                else if (m_ClientCharData.CharacterData.Upgrade_Point > (gainLv + plusTimeInt))
                 {
                     gainLv += plusTimeInt;
                     tempTotalUsingCount += plusTimeInt;
@@ -173,7 +173,7 @@ public partial class UCharacterUpgradeDlg : MonoBehaviour
                 }
                 else
                 {
-                    plusTimeInt = m_ClientCharData.gnt.Upgrade_Point - gainLv;
+                    plusTimeInt = m_ClientCharData.CharacterData.Upgrade_Point - gainLv;
                     gainLv += plusTimeInt;
                     tempTotalUsingCount += plusTimeInt;
                     leftUsingItemGain -= plusTimeInt;
@@ -181,9 +181,9 @@ public partial class UCharacterUpgradeDlg : MonoBehaviour
 
                 // SetProgress updates progressValue, which is the value checked at the top of this
                 // method and in Update to stop filling.
-                SetProgress(gainLv, m_ClientCharData.gnt.Upgrade_Point);
+                SetProgress(gainLv, m_ClientCharData.CharacterData.Upgrade_Point);
 
-                Global.SetUIText(_labelLeftCurrentRuneLv, string.Format(Global.GetUIString(Type_UIText.UI_TEXT_31), leftUsingItemGain));
+                Global.SetLabelText(_labelLeftCurrentRuneLv, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_31), leftUsingItemGain));
             }
         }
         else
@@ -208,7 +208,7 @@ public partial class UCharacterUpgradeDlg : MonoBehaviour
     /// </summary>
     void RuneAddRight()
     {
-        if (m_ClientCharData.gnt.Level == 30 && !isFirstClear && progressValue >= 1)
+        if (m_ClientCharData.CharacterData.Level == 30 && !isFirstClear && progressValue >= 1)
             return;
         if (progressValue < 1)
         {
@@ -224,7 +224,7 @@ public partial class UCharacterUpgradeDlg : MonoBehaviour
                     rightSendTotalUsingCount += RightUsingItemGain;
                     RightUsingItemGain = 0;
                 }
-                else if(m_ClientCharData.gnt.Upgrade_Point > gainLv + plusTimeInt)
+                else if(m_ClientCharData.CharacterData.Upgrade_Point > gainLv + plusTimeInt)
                 {
                     gainLv += plusTimeInt;
                     rightSendTotalUsingCount += plusTimeInt;
@@ -232,14 +232,14 @@ public partial class UCharacterUpgradeDlg : MonoBehaviour
                 }
                 else
                 {
-                    plusTimeInt = m_ClientCharData.gnt.Upgrade_Point - gainLv;
+                    plusTimeInt = m_ClientCharData.CharacterData.Upgrade_Point - gainLv;
                     gainLv += plusTimeInt;
                     rightSendTotalUsingCount += plusTimeInt;
                     RightUsingItemGain -= plusTimeInt;
                 }
-                SetProgress(gainLv, m_ClientCharData.gnt.Upgrade_Point);
+                SetProgress(gainLv, m_ClientCharData.CharacterData.Upgrade_Point);
 
-                Global.SetUIText(_labelRightCurrentRuneLv, string.Format(Global.GetUIString(Type_UIText.UI_TEXT_31), RightUsingItemGain));
+                Global.SetLabelText(_labelRightCurrentRuneLv, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_31), RightUsingItemGain));
             }
         }
         else
@@ -308,13 +308,13 @@ public partial class UCharacterUpgradeDlg : MonoBehaviour
         if (runePoint <= 0 )
         {
             progressValue = 0;
-            Global.SetUIText(_labelProgress, string.Format("{0}/{1} ({2:P0})", runePoint, maxPoint, 0));
-            Global.SetSlideGauge(_sliderEnhanceSlideBar, 0);
+            Global.SetLabelText(_labelProgress, string.Format("{0}/{1} ({2:P0})", runePoint, maxPoint, 0));
+            Global.SetSliderProgress(_sliderEnhanceSlideBar, 0);
         }
-        else if (m_ClientCharData.gnt.Level == 30 && maxPoint <= runePoint)
+        else if (m_ClientCharData.CharacterData.Level == 30 && maxPoint <= runePoint)
         {
-            Global.SetUIText(_labelProgress, "max");
-            Global.SetSlideGauge(_sliderEnhanceSlideBar, 1);
+            Global.SetLabelText(_labelProgress, "max");
+            Global.SetSliderProgress(_sliderEnhanceSlideBar, 1);
         }
         else
         {
@@ -323,13 +323,13 @@ public partial class UCharacterUpgradeDlg : MonoBehaviour
             // value, so any value of 1 or more counts as full.
             if (progressValue > 1)
             {
-                Global.SetUIText(_labelProgress, string.Format("{0}/{1} ({2:P0})", runePoint, maxPoint, 1f));
-                Global.SetSlideGauge(_sliderEnhanceSlideBar, 1);
+                Global.SetLabelText(_labelProgress, string.Format("{0}/{1} ({2:P0})", runePoint, maxPoint, 1f));
+                Global.SetSliderProgress(_sliderEnhanceSlideBar, 1);
             }
             else
             {
-                Global.SetUIText(_labelProgress, string.Format("{0}/{1} ({2:P0})", runePoint, maxPoint, progressValue));
-                Global.SetSlideGauge(_sliderEnhanceSlideBar, progressValue);
+                Global.SetLabelText(_labelProgress, string.Format("{0}/{1} ({2:P0})", runePoint, maxPoint, progressValue));
+                Global.SetSliderProgress(_sliderEnhanceSlideBar, progressValue);
             }
         }
     }
@@ -378,11 +378,11 @@ public partial class UCharacterUpgradeDlg : MonoBehaviour
 
             if (tempTotalUsingCount > 0)
             {
-                selCharID = m_ClientCharData.gnt.ID;
-                selRuneType = m_ClientCharData.gnt.Upgrade_Rune01;
+                selCharID = m_ClientCharData.CharacterData.ID;
+                selRuneType = m_ClientCharData.CharacterData.Upgrade_Rune01;
                 // The left button always reports against Upgrade_Rune01 and the right button
                 // against Upgrade_Rune02.
-                GameNetSendWrapperManager.Instance.AddSwitchGroup(selCharID, selRuneType, tempTotalUsingCount);// 아이템 올려주기
+                GameNetSendWrapperManager.Instance.SendUpgradeCharacter(selCharID, selRuneType, tempTotalUsingCount);// 아이템 올려주기
                 tempTotalUsingCount = 0;
             }
         }
@@ -400,9 +400,9 @@ public partial class UCharacterUpgradeDlg : MonoBehaviour
 
             if (rightSendTotalUsingCount > 0)
             {
-                selCharID = m_ClientCharData.gnt.ID;
-                selRuneType = m_ClientCharData.gnt.Upgrade_Rune02;
-                GameNetSendWrapperManager.Instance.AddSwitchGroup(selCharID, selRuneType, rightSendTotalUsingCount);// 아이템 올려주기
+                selCharID = m_ClientCharData.CharacterData.ID;
+                selRuneType = m_ClientCharData.CharacterData.Upgrade_Rune02;
+                GameNetSendWrapperManager.Instance.SendUpgradeCharacter(selCharID, selRuneType, rightSendTotalUsingCount);// 아이템 올려주기
                 rightSendTotalUsingCount = 0;
             }
         }
@@ -425,19 +425,19 @@ public partial class UCharacterUpgradeDlg : MonoBehaviour
             switch (strName)
             {
                 case "CharacterSelectDescLabel"://"캐릭터 강화"
-                    labels[i].text = Global.GetUIString(Type_UIText.CHAR_INTENSIFY_TEXT_01);
+                    labels[i].text = Global.GetUIText(Type_UIText.CHAR_INTENSIFY_TEXT_01);
                     break;
                 case "BuyButtonLabel"://"구매하기"
-                    labels[i].text = Global.GetUIString(Type_UIText.UI_TEXT_13);
+                    labels[i].text = Global.GetUIText(Type_UIText.UI_TEXT_13);
                     break;
                 case "ItemDescLabel"://"캐릭터 현재 상태"
-                    labels[i].text = Global.GetUIString(Type_UIText.UI_TEXT_14);
+                    labels[i].text = Global.GetUIText(Type_UIText.UI_TEXT_14);
                     break;
                 case "CharacterUpgradeDlgLabel":
-                    labels[i].text = Global.GetUIString(Type_UIText.UI_TEXT_288);
+                    labels[i].text = Global.GetUIText(Type_UIText.UI_TEXT_288);
                     break;
                 case "Tutorial_Left_Label":
-                    labels[i].text = Global.GetUIString(Type_UIText.UI_TEXT_304);
+                    labels[i].text = Global.GetUIText(Type_UIText.UI_TEXT_304);
                     break;
                 case "EnhanceProgressLabel":
                     _labelProgress = labels[i];
@@ -636,7 +636,7 @@ public partial class UCharacterUpgradeDlg : MonoBehaviour
     #region 구매
     public void OnBuyButton()
     {
-        SceneLobby sceneLobby = Global._GetScene() as SceneLobby;
+        SceneLobby sceneLobby = Global.FindLobbyScene() as SceneLobby;
         if (sceneLobby != null)
             sceneLobby.IsRuneOrderBought(m_ClientCharData);
     }

@@ -32,7 +32,7 @@ public class UCollectDirect : MonoBehaviour {
 		if(vel.magnitude  >= dir.magnitude)
 		{
 			this.transform.position = target.transform.position;
-			GameSoundManager.GetInstance().PlayItemSound("Get_ClearItem" , false);
+			GameSoundManager.Instance.PlayItemSound("Get_ClearItem" , false);
 			Activate_Target();
 		}
 		else
@@ -55,7 +55,7 @@ public class UCollectDirect : MonoBehaviour {
 	{
 		target.enabled = true;
 		bMove = false;	
-		GameParticleManager.GetInstance().StopEffect(this.gameObject);
+		GameParticleManager.Instance.StopEffect(this.gameObject);
 	}
 	
 	// Update is called once per frame

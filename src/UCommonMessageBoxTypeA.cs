@@ -92,15 +92,15 @@ public class UCommonMessageBoxTypeA : MonoBehaviour
             {
                 case "EmptyMessageBoxTitle":
                 case "MessageBoxTitle":
-                    labels[i].text = Global.GetUIString(Type_UIText.UI_TEXT_323);
+                    labels[i].text = Global.GetUIText(Type_UIText.UI_TEXT_323);
                     break;
 
                 case "MBCancelButtonLabel":
-                    labels[i].text = Global.GetUIString(Type_UIText.UI_TEXT_15);
+                    labels[i].text = Global.GetUIText(Type_UIText.UI_TEXT_15);
                     break;
                 case "MBOKButtonLabel":
                 case "OKButtonLabel":
-                    labels[i].text = Global.GetUIString(Type_UIText.UI_TEXT_25);
+                    labels[i].text = Global.GetUIText(Type_UIText.UI_TEXT_25);
                     break;
             }
 
@@ -173,7 +173,7 @@ public class UCommonMessageBoxTypeA : MonoBehaviour
         MsgType = type;
         //텍스트 설정
         UILabel label = ActiveMsgBoxObjc.transform.FindChild("Message").GetComponent<UILabel>();
-        Global.SetUIText(label, strText);
+        Global.SetLabelText(label, strText);
 
         if (handler != null)
         {

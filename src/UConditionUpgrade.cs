@@ -42,7 +42,7 @@ public class UConditionUpgrade : MonoBehaviour
             switch (strName)
             {
                 case "CloseLabel":
-                    labels[i].text = Global.GetUIString(Type_UIText.UI_TEXT_15);
+                    labels[i].text = Global.GetUIText(Type_UIText.UI_TEXT_15);
                     break;
                 case "OKLabel":
                     _LabelTitle = labels[i];
@@ -65,14 +65,14 @@ public class UConditionUpgrade : MonoBehaviour
 
         if (m_CharData != null)
         {
-            Global.SetUIText(_LabelTitle, Global.GetUIString(Type_UIText.UI_TEXT_58));
+            Global.SetLabelText(_LabelTitle, Global.GetUIText(Type_UIText.UI_TEXT_58));
 
             string strText = string.Empty;
             // Shows the level the target needs to reach, which is one above its current level. A
             // level 4 character gives 5.
-            strText = string.Format(Global.GetUIString(Type_UIText.UI_TEXT_59), charData.gnt.Name_Eng, (charData.gnt.Level + 1));
-            Global.SetUIText(_LabelClassDesc, strText);
-            Global.SetUIText(_LabelCondition, Global.GetUIString(Type_UIText.UI_TEXT_60));
+            strText = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_59), charData.CharacterData.Name_Eng, (charData.CharacterData.Level + 1));
+            Global.SetLabelText(_LabelClassDesc, strText);
+            Global.SetLabelText(_LabelCondition, Global.GetUIText(Type_UIText.UI_TEXT_60));
         }
     }
 
@@ -84,12 +84,12 @@ public class UConditionUpgrade : MonoBehaviour
 
         if (m_PetData != null)
         {
-            Global.SetUIText(_LabelTitle, Global.GetUIString(Type_UIText.UI_TEXT_58));
+            Global.SetLabelText(_LabelTitle, Global.GetUIText(Type_UIText.UI_TEXT_58));
 
             string strText = string.Empty;
-            strText = string.Format(Global.GetUIString(Type_UIText.UI_TEXT_59), petData.goq.English_Name, (petData.goq.Level + 1));
-            Global.SetUIText(_LabelClassDesc, strText);
-            Global.SetUIText(_LabelCondition, Global.GetUIString(Type_UIText.UI_TEXT_61));
+            strText = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_59), petData.Data.English_Name, (petData.Data.Level + 1));
+            Global.SetLabelText(_LabelClassDesc, strText);
+            Global.SetLabelText(_LabelCondition, Global.GetUIText(Type_UIText.UI_TEXT_61));
         }
     }
 
@@ -101,19 +101,19 @@ public class UConditionUpgrade : MonoBehaviour
 
         if (m_WeaponData != null)
         {
-            Global.SetUIText(_LabelTitle, Global.GetUIString(Type_UIText.UI_TEXT_62));
+            Global.SetLabelText(_LabelTitle, Global.GetUIText(Type_UIText.UI_TEXT_62));
 
-            DBC_Type_Weapon typeWeapon =  DBC_Type_Weapon.GetById(weaponData.Tw.WeaponSort);
+            DBC_Type_Weapon typeWeapon =  DBC_Type_Weapon.GetById(weaponData.ClientSideData.WeaponSort);
             // If the weapon type is unknown, the description is left as it was from the last use
             // of this pop-up.
             if(typeWeapon != null)
             {
                 string strText = string.Empty;
-                strText = string.Format(Global.GetUIString(Type_UIText.UI_TEXT_63), typeWeapon.NameENG, (weaponData.Tw.Grade + 1));
-                Global.SetUIText(_LabelClassDesc, strText);
+                strText = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_63), typeWeapon.NameENG, (weaponData.ClientSideData.Grade + 1));
+                Global.SetLabelText(_LabelClassDesc, strText);
             }
 
-            Global.SetUIText(_LabelCondition, Global.GetUIString(Type_UIText.UI_TEXT_64));
+            Global.SetLabelText(_LabelCondition, Global.GetUIText(Type_UIText.UI_TEXT_64));
         }
     }
 
@@ -130,7 +130,7 @@ public class UConditionUpgrade : MonoBehaviour
         // scene is not the lobby.
         NGUITools.SetActive(gameObject, false);
 
-        SceneLobby sceneLobby = Global._GetScene() as SceneLobby;
+        SceneLobby sceneLobby = Global.FindLobbyScene() as SceneLobby;
         if (sceneLobby == null)
             return;
 
@@ -150,11 +150,11 @@ public class UConditionUpgrade : MonoBehaviour
             {
                 // Selects the character that uses this weapon before the upgrade screen opens. If
                 // no such character exists, the current selection stays.
-                ClientCharacterData charData = Global.GoodsHolder.GetCharData(m_WeaponData.Tw.UsageClass);
+                ClientCharacterData charData = Global.CurrentPlayerInfo.GetCharData(m_WeaponData.ClientSideData.UsageClass);
                 if (charData != null)
                 {
-                    Global.GoodsHolder.LastCharacterIDToPlay = charData.gnt.ID;
-                    Global.GoodsHolder.SelectCharacterClassType(charData.gnt.Class);
+                    Global.CurrentPlayerInfo.LastCharacterIDToPlay = charData.CharacterData.ID;
+                    Global.CurrentPlayerInfo.SelectCharacterClassType(charData.CharacterData.Class);
                 }
 
                 sceneLobby.DlgUseEquipmentLobby.SetMoveUpgradeWeapon(m_WeaponData);

@@ -17,13 +17,13 @@ public class UContinue : MonoBehaviour {
 		NGUITools.SetActive(gameObject, false);
 
 		// Removes the sword actor and resets the next equipment to character 1101 before reviving.
-		Destroy( Global.GameInstance.SwordActor.gameObject );
-		Global.GameInstance.nextEquip = DBC_Attribute_Char.GetById( 1101 );
-		Global.GameInstance.SwordActor = null;
-		Global.GameInstance.IsSwordActive( false );
+		Destroy( Global.CurrentGameResult.SwordActor.gameObject );
+		Global.CurrentGameResult.nextEquip = DBC_Attribute_Char.GetById( 1101 );
+		Global.CurrentGameResult.SwordActor = null;
+		Global.CurrentGameResult.IsSwordActive( false );
 
-		Global.GetPlayer().RebrithCharacter ();
-		Global.GameInstance.Rebirth();
+		Global.GetPlayerActor().RebrithCharacter ();
+		Global.CurrentGameResult.Rebirth();
 
 		// Restores time possibly paused by the continue prompt.
 		Time.timeScale = 1;

@@ -25,7 +25,7 @@ public class UCountUI : MonoBehaviour {
 				GameStageManager.Instance.CameraEffectWidget.endCameEffect();
 			}
 
-			Global.GetPlayer().isCountWait = false;
+			Global.GetPlayerActor().isCountWait = false;
 
 			NGUITools.SetActive( gameObject, false );
 		} else {

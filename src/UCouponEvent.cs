@@ -60,11 +60,11 @@ public class UCouponEvent : MonoBehaviour
 				// appears without this popup.
 				NGUITools.SetActive(this.gameObject, false);
 				
-				GameNetSendWrapperManager.Instance.SendC2WCouponUse(strInput);
+				GameNetSendWrapperManager.Instance.SendCoupon(strInput);
 			}
 			else
 			{
-				UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetString(Type_UIText.EVNET_COUPON_TEXT_02), 
+				UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.EVNET_COUPON_TEXT_02), 
 												UCommonMessageBoxTypeA.eMessageType.Message_OK);
 			}
 		}
@@ -80,16 +80,16 @@ public class UCouponEvent : MonoBehaviour
 			switch(szName)
 			{
 			case "CloseButtonLabel":
-				labelList[i].text = Global.GetString(Type_UIText.NOTICE_EVNET_BUTTON_01);
+				labelList[i].text = Global.GetUIText(Type_UIText.NOTICE_EVNET_BUTTON_01);
 				break;
 			case "OKButtonLabel":
-				labelList[i].text = Global.GetString(Type_UIText.NOTICE_EVNET_BUTTON_02);
+				labelList[i].text = Global.GetUIText(Type_UIText.NOTICE_EVNET_BUTTON_02);
 				break;
 			case "TitleLabel":
-				labelList[i].text = Global.GetString(Type_UIText.NOTICE_EVNET_TEXT_01);
+				labelList[i].text = Global.GetUIText(Type_UIText.NOTICE_EVNET_TEXT_01);
 				break;
 			case "CouponInputLabel":
-				labelList[i].text = Global.GetString(Type_UIText.EVNET_COUPON_TEXT_01);
+				labelList[i].text = Global.GetUIText(Type_UIText.EVNET_COUPON_TEXT_01);
 				// The input label starts with placeholder text, so OnOK sees that text's length
 				// until the player types.
 				_inputLabel = labelList[i];

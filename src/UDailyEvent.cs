@@ -22,9 +22,9 @@ public class UDailyEvent : MonoBehaviour
     {
         ItemSprite.enabled = true;
         MarkSprite.enabled = true;
-        // The event table is matched on the integer value of Global.gDailyEventType, so both must
+        // The event table is matched on the integer value of Global.DailyEventType, so both must
         // use the same numbering.
-        int iDailyEvent = (int)Global.gDailyEventType;
+        int iDailyEvent = (int)Global.DailyEventType;
         DBC_Message_Event pkEventTable =
             DBC_Message_Event.First(d => d.EventType == iDailyEvent);
         if (null != MentLabel)
@@ -35,7 +35,7 @@ public class UDailyEvent : MonoBehaviour
         ItemSprite.enabled = true;
         // Only these five event types have an item icon; for any other type the item sprite stays
         // hidden and only the mark and text show.
-        switch (Global.gDailyEventType)
+        switch (Global.DailyEventType)
         {
             case Type_DailyEvent.FriendShipDay:
             case Type_DailyEvent.FenceUpItemDay:

@@ -19,27 +19,27 @@ public class UDailyReward : MonoBehaviour
         }
         if (gameObject.activeSelf == false)
         {
-            Global.SetActive(gameObject,true);
+            Global.SetActiveState(gameObject,true);
         }
-        GameObject title = Global.GetChildGameObject(gameObject, "Title");
+        GameObject title = Global.GetChildObject(gameObject, "Title");
         if (null != title)
         {
             UILabel mlabel = title.GetComponentInChildren<UILabel>();
             if (null != mlabel)
             {
-                mlabel.text = Global.GetString(Type_UIText.UI_TEXT_278);
+                mlabel.text = Global.GetUIText(Type_UIText.UI_TEXT_278);
             }
         }
-        GameObject confirmLabel = Global.GetChildGameObject(gameObject,"ConfirmLabel");
+        GameObject confirmLabel = Global.GetChildObject(gameObject,"ConfirmLabel");
         if (null != confirmLabel)
         {
             UILabel pkUilable = confirmLabel.GetComponent<UILabel>();
             if (null != pkUilable)
             {
-                pkUilable.text = Global.GetString(Type_UIText.INGAME_BUTTON_01);
+                pkUilable.text = Global.GetUIText(Type_UIText.INGAME_BUTTON_01);
             }
         }
-        GameObject Msg = Global.GetChildGameObject(gameObject, "Msg");
+        GameObject Msg = Global.GetChildObject(gameObject, "Msg");
         if (null != Msg)
         {
             // All four attribute tables are looked up by the same RefID, so which of them returns
@@ -69,7 +69,7 @@ public class UDailyReward : MonoBehaviour
                     }
                 }
                 GameObject pkCharacterTextureObb
-                     = Global.GetChildGameObject(Msg, "Character_Texture");
+                     = Global.GetChildObject(Msg, "Character_Texture");
                 if (null != pkCharacterTextureObb)
                 {
                     pkCharacterTextureObb.SetActive(true);
@@ -81,7 +81,7 @@ public class UDailyReward : MonoBehaviour
                 if (null != pkUserCharacterCameraObj)
                 {
                     GameObject UserCharacterTargetPosObj = 
-                        Global.GetChildGameObject(pkUserCharacterCameraObj, "Pos");
+                        Global.GetChildObject(pkUserCharacterCameraObj, "Pos");
                     if (null != UserCharacterTargetPosObj)
                     {
                         GameObject pkSpActor = null;
@@ -103,7 +103,7 @@ public class UDailyReward : MonoBehaviour
                         }
                         // ActorModelName stays empty when the attribute row is missing, so the
                         // spawn is also called with an empty path in that case.
-                        pkSpActor = Global.SpawnPrefab(ActorModelName);
+                        pkSpActor = Global.InstantiatePrefab(ActorModelName);
                         if (null != pkSpActor)
                         {
                             pkSpActor.transform.position = UserCharacterTargetPosObj.transform.position;
@@ -128,7 +128,7 @@ public class UDailyReward : MonoBehaviour
             else
             {
                 GameObject pkCharacterTextureObb
-                     = Global.GetChildGameObject(Msg, "Character_Texture");
+                     = Global.GetChildObject(Msg, "Character_Texture");
                 if (null != pkCharacterTextureObb)
                 {
                     pkCharacterTextureObb.SetActive(false);
@@ -196,52 +196,52 @@ public class UDailyReward : MonoBehaviour
                     case "Kind_Label":
                         if (pkIntemTable.Item_Type == 1)
                         {
-                            Second[i].text = Global.GetString(Type_UIText.InGAME_TEXT_13);
+                            Second[i].text = Global.GetUIText(Type_UIText.InGAME_TEXT_13);
                         }
                         else if (pkIntemTable.Item_Type == 2)
                         {
-                            Second[i].text = Global.GetString(Type_UIText.InGAME_TEXT_13);
+                            Second[i].text = Global.GetUIText(Type_UIText.InGAME_TEXT_13);
                         }
                         else if (pkIntemTable.Item_Type == 26)
                         {
                             // The comparison is made against the weapon currently equipped by the
                             // owned character whose class matches the weapon's UsageClass.
                             ClientCharacterData pkClass =
-                                Global.mGameDataManager.MyCharacterInfoList.Find(
+                                Global.CurrentPlayerInfo.MyCharacterInfoList.Find(
                                     d => d.ClientCharacterTable.Class==pkAttributeWeapon.UsageClass);
                             ClientWeaponData mWeaponInfo = null;
-                            if (null != pkClass && null != pkClass.pkPlayerInformation)
+                            if (null != pkClass && null != pkClass.PacketCharacterData)
                             {
                                 mWeaponInfo =
-                                    Global.mGameDataManager.MyWeaponInforList(
-                                    pkClass.pkPlayerInformation.EquipWeaponDetail);
+                                    Global.CurrentPlayerInfo.MyWeaponInforList(
+                                    pkClass.PacketCharacterData.EquipWeaponDetail);
                             }
                             // BM is the gain over that equipped weapon; for example 120 against an
                             // equipped 100 shows "120(+20)", and against 150 shows "120(-30)".
                             int BM = pkAttributeWeapon.Basic_Damage;
                             if (null != mWeaponInfo)
                             {
-                                BM = pkAttributeWeapon.Basic_Damage - mWeaponInfo.mWeaponTable.Basic_Damage;
+                                BM = pkAttributeWeapon.Basic_Damage - mWeaponInfo.ClientSideData.Basic_Damage;
                             }
                             // When no owned character matches the class, only the base damage is
                             // shown with no difference.
                             if (pkClass == null)
                             {
                                 Second[i].text = string.Format("{0} {1}",
-                                    Global.GetString(Type_UIText.UI_TEXT_107),
+                                    Global.GetUIText(Type_UIText.UI_TEXT_107),
                                     pkAttributeWeapon.Basic_Damage);
                             }
                             else if(BM >= 0)
                             {
                                 Second[i].text = string.Format("{0} {1}(+{2})",
-                                    Global.GetString(Type_UIText.UI_TEXT_107),
+                                    Global.GetUIText(Type_UIText.UI_TEXT_107),
                                     pkAttributeWeapon.Basic_Damage,
                                     BM );
                             }
                             else
                             {
                                 Second[i].text = string.Format("{0} {1}({2})",
-                                    Global.GetString(Type_UIText.UI_TEXT_107),
+                                    Global.GetUIText(Type_UIText.UI_TEXT_107),
                                     pkAttributeWeapon.Basic_Damage,
                                     BM);
                             }
@@ -354,7 +354,7 @@ public class UDailyReward : MonoBehaviour
     }
     public void OnClose()
     {
-        Global.SetActive(gameObject, false);
+        Global.SetActiveState(gameObject, false);
         PopupManager.Instance.Clear();
     }
 }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Linq;
-using Shared;
 using Protocol;
 
 
@@ -41,7 +40,7 @@ public class UDayofWeekItem : MonoBehaviour
 	{
 		// The button only responds once at least five stage records are present in the player's
 		// stage data.
-		if(5 <= GameInfo.Instance.StageDataList.Count)
+		if(5 <= PlayerInfo.Instance.StageDataList.Count)
 		{
 			this.SelectAct();
 		}
@@ -69,7 +68,7 @@ public class UDayofWeekItem : MonoBehaviour
 	
 	private void SelectAct()
 	{
-		int nStageTableType = Global.GetDaysOfWeek(); 
+		int nStageTableType = Global.GetDayOfWeekValue(); 
 	
 		// First with a predicate is called on the table; the null check below treats a missing
 		// weekday match as "do nothing".
@@ -78,7 +77,7 @@ public class UDayofWeekItem : MonoBehaviour
 		if(null != worldDesignData)
 		{							
 			_nActIndex = (int)worldDesignData.ID;
-			GameInfo.Instance.RunningWorldID = _nActIndex;
+			PlayerInfo.Instance.RunningWorldID = _nActIndex;
 			
 			// _scriptSceneLobby stays null if no "SceneLobby" object existed when Awake ran.
 			_scriptSceneLobby.AttachWorldStageScreen();

@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
 using Protocol;
-using Shared;
-using ClientCommon;
 
 
 
@@ -62,7 +60,7 @@ public class UDayofWeekStage : MonoBehaviour
 			switch(szName)
 			{
 			case "CharChangeLabel":
-				labelList[i].text = Global.GetString(Type_UIText.WOLRD_BUTTON_02);
+				labelList[i].text = Global.GetUIText(Type_UIText.WOLRD_BUTTON_02);
 				break;
 			case "DayofWeekStageTitelLabel":
 				_titleLabel = labelList[i];
@@ -100,15 +98,15 @@ public class UDayofWeekStage : MonoBehaviour
 	{
 		// The running world ID is looked up by key, so SetInfo must be called after RunningWorldID
 		// has been set, as UDayofWeekItem does.
-		DBC_Attribute_World worldDesignData = DBC_Attribute_World.GetByFieldUsingKeyString(1, GameInfo.Instance.RunningWorldID);
+		DBC_Attribute_World worldDesignData = DBC_Attribute_World.GetByFieldUsingKeyString(1, PlayerInfo.Instance.RunningWorldID);
 		
 		if (null != worldDesignData)
 		{						
 			// Title
-			Global.SetString(_titleLabel, worldDesignData.NameENG);
+			Global.SetLabelText(_titleLabel, worldDesignData.NameENG);
 			
 			// Stage
-			int nLevel = GameInfo.Instance.GetWorldLevel(worldDesignData.SpawnTableType);
+			int nLevel = PlayerInfo.Instance.GetWorldLevel(worldDesignData.SpawnTableType);
 			
 			for(int i = 0; i < StageList.Count; ++i)
 			{
@@ -125,11 +123,11 @@ public class UDayofWeekStage : MonoBehaviour
 	
 	public void SelectCharacterClass(int selectClass)
 	{
-		ClientCharacterData scriptClientCharacter = GameInfo.Instance.GetCharacterData(selectClass);
+		ClientCharacterData scriptClientCharacter = PlayerInfo.Instance.GetCharacterData(selectClass);
 			
 		if(null != scriptClientCharacter)
 		{
-			Global.SetSprites(_charSprite, scriptClientCharacter.Data.Icon_Name);			
+			Global.SetSliderProgress(_charSprite, scriptClientCharacter.CharacterData.Icon_Name);			
 		}	
 	}
 		
@@ -170,13 +168,13 @@ public class UDayofWeekStage : MonoBehaviour
 	
 	public void OnBackButton()
 	{
-		SceneLobby scriptSceneLobby = Global.GetSceneLobby();
+		SceneLobby scriptSceneLobby = Global.FindLobbyScene();
 
 		if(null != scriptSceneLobby)
 		{
 			// Going back restores the running world to the world being played before the screen is
 			// detached.
-			GameInfo.Instance.RunningWorldID = GameInfo.Instance.PlayingWorldID;
+			PlayerInfo.Instance.RunningWorldID = PlayerInfo.Instance.PlayingWorldID;
 			scriptSceneLobby.DeattachWorldStageScreen();
 		}
 	}

@@ -1,7 +1,5 @@
 using UnityEngine;
 using Protocol;
-using Shared;
-using ClientCommon;
 
 
 
@@ -75,11 +73,11 @@ public class UDayofWeekStageItem : MonoBehaviour
 			}
 		}
 		
-		_focusObject	= Global.FindChildGameObject(this.gameObject, "FocusSprite");
-		_openObject		= Global.FindChildGameObject(this.gameObject, "OpenLevelSprite");
-		_closeObject	= Global.FindChildGameObject(this.gameObject, "CloseLevelSprite");
+		_focusObject	= Global.FindChildObject(this.gameObject, "FocusSprite");
+		_openObject		= Global.FindChildObject(this.gameObject, "OpenLevelSprite");
+		_closeObject	= Global.FindChildObject(this.gameObject, "CloseLevelSprite");
 		
-		_charSpriteObject = Global.FindChildGameObject(this.gameObject, "CharSpriteObject");
+		_charSpriteObject = Global.FindChildObject(this.gameObject, "CharSpriteObject");
 		
 		GameObject sceneLobby = GameObject.Find("SceneLobby");
 	
@@ -143,7 +141,7 @@ public class UDayofWeekStageItem : MonoBehaviour
 									
 			if(null != _attributeStageData)
 			{
-				Global.SetString(_stageLabel, _attributeStageData.Map_Level.ToString());
+				Global.SetLabelText(_stageLabel, _attributeStageData.Map_Level.ToString());
 
 			}
 		}
@@ -164,12 +162,12 @@ public class UDayofWeekStageItem : MonoBehaviour
 	{		
 		if (_attributeStageData != null)
 		{
-			StageData stageData = GameInfo.Instance.StageDataList.Find((StageData d) => { return (d.StageID == _attributeStageData.ID); });
+			StageData stageData = PlayerInfo.Instance.StageDataList.Find((StageData d) => { return (d.StageID == _attributeStageData.ID); });
 			
 			if (null != stageData)
 			{
 				// Star counts outside 1 to 3, including 0, leave the bar at 0.
-				int star = GameInfo.Instance.GetStarCount(stageData.Score, _attributeStageData.PerfectScore);
+				int star = PlayerInfo.Instance.GetStarCount(stageData.Score, _attributeStageData.PerfectScore);
 				
 				float starRate = 0.0f;
 				
@@ -187,16 +185,16 @@ public class UDayofWeekStageItem : MonoBehaviour
 					starRate = 1.0f;
 				}
 				
-				Global.SetSprites(_scoreSprite, starRate, 1);
+				Global.SetSliderProgress(_scoreSprite, starRate, 1);
 			}
 			else
 			{
-				Global.SetSprites(_scoreSprite, 0.0f, 1);
+				Global.SetSliderProgress(_scoreSprite, 0.0f, 1);
 			}
 		}
 		else
 		{
-			Global.SetSprites(_scoreSprite, 0.0f, 1);
+			Global.SetSliderProgress(_scoreSprite, 0.0f, 1);
 		}
 	}
 	
@@ -208,12 +206,12 @@ public class UDayofWeekStageItem : MonoBehaviour
 			// later ones show a warning.
 			if(_attributeStageData.Map_Level > _nOpenNextStageLevel)
 			{
-				UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetString(Type_UIText.WOLRD_TEXT_02), 
+				UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.WOLRD_TEXT_02), 
 													UCommonMessageBoxTypeA.eMessageType.Message_OK);
 			}
 			else
 			{				
-				GameInfo.Instance.SelectStageID = _attributeStageData.ID;
+				PlayerInfo.Instance.SelectStageID = _attributeStageData.ID;
 				
 				if(null != _scriptSceneLobby)
 				{
@@ -223,7 +221,7 @@ public class UDayofWeekStageItem : MonoBehaviour
 		}
 		else
 		{
-			UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetString(Type_UIText.UI_TEXT_01), 
+			UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_01), 
 													UCommonMessageBoxTypeA.eMessageType.Message_OK);
 		}
 	}

@@ -49,7 +49,7 @@ public class UDesignTablePatch : MonoBehaviour
 			switch(szName)
 			{
 			case "NameLabel":
-				labelList[i].text = Global.GetString(Type_UIText.UI_TEXT_19);
+				labelList[i].text = Global.GetUIText(Type_UIText.UI_TEXT_19);
 				break;
 			}
 		}

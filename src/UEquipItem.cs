@@ -12,7 +12,7 @@ public class UEquipItem : MonoBehaviour
         for (int index = 1; index <= 5; ++index)
         {
             string SpriteName = "Item_" + index.ToString();
-            GameObject pkItem = Global.GetChildGameObject(gameObject, SpriteName);
+            GameObject pkItem = Global.GetChildObject(gameObject, SpriteName);
             Item.Add(pkItem);
         }
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Shared;
 
 
 
@@ -51,13 +50,13 @@ public class UEventStore : MonoBehaviour
 			switch(szName)
 			{
 			case "BuyButtonLabel":
-				labelList[i].text = Global.GetString(Type_UIText.EVENT_STORE_BUTTON_01);
+				labelList[i].text = Global.GetUIText(Type_UIText.EVENT_STORE_BUTTON_01);
 				break;
 			case "EventStoreTitleLabel":
-				labelList[i].text = Global.GetString(Type_UIText.EVENT_STORE_TEXT_04);
+				labelList[i].text = Global.GetUIText(Type_UIText.EVENT_STORE_TEXT_04);
 				break;
 			case "WarningLabel":
-				labelList[i].text = Global.GetString(Type_UIText.UI_TEXT_287);
+				labelList[i].text = Global.GetUIText(Type_UIText.UI_TEXT_287);
 				break;
 			case "PriceLabel":
 				_labelPrice = labelList[i];
@@ -100,13 +99,13 @@ public class UEventStore : MonoBehaviour
 	
 	public void SetInfo()
 	{
-		if(GameInfo.Instance.EventStoreData.Count > 0)
+		if(PlayerInfo.Instance.EventStoreData.Count > 0)
 		{			
 			// Random.Range with int arguments excludes the upper bound, so the index is always a
 			// valid position in the list.
-			int index = UnityEngine.Random.Range(0, GameInfo.Instance.EventStoreData.Count);
+			int index = UnityEngine.Random.Range(0, PlayerInfo.Instance.EventStoreData.Count);
 			
-			_storeData = GameInfo.Instance.EventStoreData[index];
+			_storeData = PlayerInfo.Instance.EventStoreData[index];
 			
 			if(null == _storeData)
 			{
@@ -116,41 +115,41 @@ public class UEventStore : MonoBehaviour
 			DBC_Item findData1 = DBC_Item.GetById(_storeData.ItemID01);
 			if(null != findData1)
 			{
-				Global.SetString(_labelGoods1, string.Format(Global.GetString(Type_UIText.EVENT_STORE_TEXT_01), 
+				Global.SetLabelText(_labelGoods1, string.Format(Global.GetUIText(Type_UIText.EVENT_STORE_TEXT_01), 
 																findData1.Item_Name_Eng, 
 																_storeData.Count01));
 				
-				Global.SetSprites(_SpriteGoods1, findData1.Icon);
+				Global.SetSliderProgress(_SpriteGoods1, findData1.Icon);
 			}
 			
 			DBC_Item findData2 = DBC_Item.GetById(_storeData.ItemID02);
 			if(null != findData2)
 			{
-				Global.SetString(_labelGoods2, string.Format(Global.GetString(Type_UIText.EVENT_STORE_TEXT_01), 
+				Global.SetLabelText(_labelGoods2, string.Format(Global.GetUIText(Type_UIText.EVENT_STORE_TEXT_01), 
 																findData2.Item_Name_Eng, 
 																_storeData.Count02));
 				
-				Global.SetSprites(_SpriteGoods2, findData2.Icon);
+				Global.SetSliderProgress(_SpriteGoods2, findData2.Icon);
 			}
 			
 			DBC_Item findData3 = DBC_Item.GetById(_storeData.ItemID03);
 			if(null != findData3)
 			{
-				Global.SetString(_labelGoods3, string.Format(Global.GetString(Type_UIText.EVENT_STORE_TEXT_01), 
+				Global.SetLabelText(_labelGoods3, string.Format(Global.GetUIText(Type_UIText.EVENT_STORE_TEXT_01), 
 																findData3.Item_Name_Eng, 
 																_storeData.Count03));
 				
-				Global.SetSprites(_SpriteGoods3, findData3.Icon);
+				Global.SetSliderProgress(_SpriteGoods3, findData3.Icon);
 			}
 			
-			Global.SetString(_labelPrice, string.Format(Global.GetString(Type_UIText.UI_TEXT_329), 
+			Global.SetLabelText(_labelPrice, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_329), 
 															GameBillingManager.Instance.FindProductName(_storeData.ProductID)));
 		}
 	}	
 	
 	public void OnClose()
 	{
-		UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetString(Type_UIText.EVENT_STORE_TEXT_03), 
+		UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.EVENT_STORE_TEXT_03), 
 												UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, 
 												OnCloseResult);
 	}
@@ -194,7 +193,7 @@ public class UEventStore : MonoBehaviour
 	
 	public bool IsShowEventStore()
 	{
-		if(GameInfo.Instance.EventStoreData.Count > 0)
+		if(PlayerInfo.Instance.EventStoreData.Count > 0)
 		{						
 			if(GameDataSerializeManager.LoadBool("BuyEventStore"))
 			{		

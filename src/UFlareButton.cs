@@ -48,13 +48,13 @@ public class UFlareButton : MonoBehaviour
     public void SetInitFlareButton()
     {            
         bool bView = true;
-        PlayerActor pkPlayer = Global.GetPlayer();
+        PlayerActor pkPlayer = Global.GetPlayerActor();
         if (null != pkPlayer && pkPlayer.bLobbyPreview)
         {
             bView = false;
         }   
         // The equipped flare is the first equipped item with UseType 3.
-        m_pkEquipItem = Global.mItemDataManager.EquipItemAttributeList.Find(d => d.pkBaseItemInformation.UseType == 3);        
+        m_pkEquipItem = Global.CurrentPlayerAttribute.EquipItemAttributeList.Find(d => d.pkBaseItemInformation.UseType == 3);        
 
         // In lobby preview the artifact bonus is not added, so only the equipped item counts.
         if(bView)
@@ -68,7 +68,7 @@ public class UFlareButton : MonoBehaviour
             return;
         }
 
-        int CurUseCnt = Global.mInGameDataManager.GetUseFlareCount();
+        int CurUseCnt = Global.CurrentGameResult.GetUseFlareCount();
         if (null != m_pkEquipItem)
         {
             // When the equipped item's uses are exactly spent, the button closes even if artifact
@@ -113,7 +113,7 @@ public class UFlareButton : MonoBehaviour
         if ( null == GameStageManager.Instance.mActorManager.actorMng)
             return;
 
-        if(Global.GetPlayer().m_bZoomInZoomOut)
+        if(Global.GetPlayerActor().m_bZoomInZoomOut)
         {
             return;
         }
@@ -124,7 +124,7 @@ public class UFlareButton : MonoBehaviour
         DBC_Attribute_StoreItem StoreItemTable = DBC_Attribute_StoreItem.GetById(6);
         if ( null != StoreItemTable )
         {
-            Global.GetPlayer().GetSkillManager().ProcessSkill(StoreItemTable.SkillID, Vector3.zero, null);
+            Global.GetPlayerActor().GetSkillManager().ProcessSkill(StoreItemTable.SkillID, Vector3.zero, null);
             GameSoundManager.Instance.PlayUiSound(StoreItemTable.UseSound);
         }
         int TotalCnt = 0;
@@ -135,14 +135,14 @@ public class UFlareButton : MonoBehaviour
         // Artifact flares are spent first; used flares are only counted once they are gone.
         if (m_iArtifactItemFlareCount <= 0)
         {
-            Global.mInGameDataManager.OnFlare();        
+            Global.CurrentGameResult.OnFlare();        
         }
         else
         {
             m_iArtifactItemFlareCount--;
         }
         TotalCnt += (int)m_iArtifactItemFlareCount;
-        int CurUseCnt = Global.mInGameDataManager.GetUseFlareCount();
+        int CurUseCnt = Global.CurrentGameResult.GetUseFlareCount();
 
         if (CurUseCnt >= TotalCnt)
         {

@@ -58,9 +58,9 @@ public class UFriendInfo : MonoBehaviour
     /// </summary>
     void Update()
     {
-        if (mFriendInfo != null && !m_Refresh && mFriendInfo.IsTexture())
+        if (mFriendInfo != null && !m_Refresh && mFriendInfo.checkImageDataType())
         {
-            KakaoImage.mainTexture = mFriendInfo.KakaoImageTexture;
+            KakaoImage.mainTexture = mFriendInfo.ImageData;
             m_Refresh = true;
         }
     }
@@ -72,7 +72,7 @@ public class UFriendInfo : MonoBehaviour
     {
         // The friend is looked up by ID; if the container does not know this ID the popup keeps
         // its previous contents and buttons.
-        mFriendInfo = Global.mClientFriendContainer.GetFriendInfo(detailData.HelloGhostID);
+        mFriendInfo = Global.CurrentPlayerInfo.GetFriendInfo(detailData.HelloGhostID);
         if (mFriendInfo == null)
         {
             return;
@@ -80,15 +80,15 @@ public class UFriendInfo : MonoBehaviour
 
         mIsGiftCrystal = detailData.GiftCrystal;
 
-        Global.SetLabelText(NameLabel, string.Format(Global.GetUIText(Type_UIText.FRIENDINFO_TEXT_06), mFriendInfo.FriendName));
+        Global.SetLabelText(NameLabel, string.Format(Global.GetUIText(Type_UIText.FRIENDINFO_TEXT_06), mFriendInfo.NickName));
         Global.SetLabelText(HighScoreLabel, string.Format(Global.GetUIText(Type_UIText.FRIENDINFO_TEXT_01), detailData.HighScore));
         Global.SetLabelText(RetentionCharLabel, string.Format(Global.GetUIText(Type_UIText.FRIENDINFO_TEXT_02), detailData.CharacterCount));
         // With no picture yet, show the default image captured in Init and let Update replace it
         // later.
-        if (mFriendInfo.IsTexture())
+        if (mFriendInfo.checkImageDataType())
         {
             m_Refresh = true;
-            KakaoImage.mainTexture = mFriendInfo.KakaoImageTexture;
+            KakaoImage.mainTexture = mFriendInfo.ImageData;
         }
         else
         {
@@ -99,7 +99,7 @@ public class UFriendInfo : MonoBehaviour
 		// An offline friend gets no action buttons at all; the close button is the only way out.
 		if (mFriendInfo.isConnected)
 		{
-			SceneLobby lobby = Global.GetCurrentSceneLobby();
+			SceneLobby lobby = Global.FindLobbyScene();
 			// Without a lobby scene the buttons keep whatever state they had before.
 			if (lobby != null)
 			{
@@ -111,9 +111,9 @@ public class UFriendInfo : MonoBehaviour
 					NGUITools.SetActive(GiftButtonObject, false);
 					NGUITools.SetActive(TeaseButtonObject, false);
 					// If SendHelpList is null the help button keeps its previous state.
-					if (Global.mClientFriendContainer.SendHelpList != null)
+					if (Global.CurrentPlayerInfo.SendHelpList != null)
 					{
-						int isSearchIndex = Global.mClientFriendContainer.SendHelpList.FindIndex(ParsingInstaceID);
+						int isSearchIndex = Global.CurrentPlayerInfo.SendHelpList.FindIndex(ParsingInstaceID);
 						if (isSearchIndex == -1)
 						{
 							NGUITools.SetActive(HelpButtonObject, true);
@@ -128,9 +128,9 @@ public class UFriendInfo : MonoBehaviour
 				{
 					NGUITools.SetActive(HelpButtonObject, false);
 
-					// Gift and tease are offered only when Global.mIsFirstPlay is set; the heart
+					// Gift and tease are offered only when Global.NetWorkGiftEnable is set; the heart
 					// button depends only on the heart event flag.
-					if (Global.mIsFirstPlay)
+					if (Global.NetWorkGiftEnable)
 					{
 						NGUITools.SetActive(GiftButtonObject, true);
 						NGUITools.SetActive(TeaseButtonObject, true);
@@ -141,7 +141,7 @@ public class UFriendInfo : MonoBehaviour
 						NGUITools.SetActive(TeaseButtonObject, false);
 					}
 					
-					if (Global.mEventHeart == true)
+					if (Global.NetWorkHeartEnable == true)
 					{
 						NGUITools.SetActive(HeartButtonObject, true);
 					}
@@ -255,7 +255,7 @@ public class UFriendInfo : MonoBehaviour
             }
             else
             {
-                UCommonMessageBoxTypeA.mInstance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_114), UCommonMessageBoxTypeA.eMessageType.Message_OK);
+                UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_114), UCommonMessageBoxTypeA.eMessageType.Message_OK);
             }
         }
     }
@@ -272,13 +272,13 @@ public class UFriendInfo : MonoBehaviour
             // friend.
             if (mFriendInfo.mResSendHeart == false)
             {
-                string errString = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_21), mFriendInfo.FriendName);
+                string errString = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_21), mFriendInfo.NickName);
                 // The request is only sent after the player confirms in the OK/NO box.
-                UCommonMessageBoxTypeA.mInstance.SendMsg(errString, UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnResultHelpSend);
+                UCommonMessageBoxTypeA.Instance.SendMsg(errString, UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnResultHelpSend);
             }
             else
             {
-                UCommonMessageBoxTypeA.mInstance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_113), UCommonMessageBoxTypeA.eMessageType.Message_OK);
+                UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_113), UCommonMessageBoxTypeA.eMessageType.Message_OK);
             }
         }
     }
@@ -293,12 +293,12 @@ public class UFriendInfo : MonoBehaviour
         {
             if (mFriendInfo.mResSendHeart == false)
             {
-                string errString = string.Format(Global.GetUIText(Type_UIText.HEARTSEND_TEXT_02), mFriendInfo.FriendName);
-                UCommonMessageBoxTypeA.mInstance.SendMsg(errString, UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnResultHeartSend);
+                string errString = string.Format(Global.GetUIText(Type_UIText.HEARTSEND_TEXT_02), mFriendInfo.NickName);
+                UCommonMessageBoxTypeA.Instance.SendMsg(errString, UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnResultHeartSend);
             }
             else
             {
-                UCommonMessageBoxTypeA.mInstance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_113), UCommonMessageBoxTypeA.eMessageType.Message_OK);
+                UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_113), UCommonMessageBoxTypeA.eMessageType.Message_OK);
             }
         }
     }
@@ -307,7 +307,7 @@ public class UFriendInfo : MonoBehaviour
     {
         if (result && mFriendInfo != null)
         {
-            GameNetSendWrapperManager.Instance.Send_REQ_CHARACTERHEARTSEND(mFriendInfo.FriendHelloGhostID);
+            GameNetSendWrapperManager.Instance.SendHeart(mFriendInfo.KakaoHello);
             NGUITools.SetActive(this.gameObject, false);
         }
     }
@@ -321,7 +321,7 @@ public class UFriendInfo : MonoBehaviour
         if (result && mFriendInfo != null)
         {
             // The popup closes right after sending, without waiting for the server reply.
-            GameNetSendWrapperManager.Instance.Send_REQ_SENDHELP(3, Global.mClientFriendContainer.mAuthUserID, mFriendInfo.FriendHelloGhostID);
+            GameNetSendWrapperManager.Instance.SendStageUnLock(3, Global.CurrentPlayerInfo.mAuthUserID, mFriendInfo.KakaoHello);
             NGUITools.SetActive(this.gameObject, false);
         }
     }
@@ -337,17 +337,17 @@ public class UFriendInfo : MonoBehaviour
             {
                 if (mFriendInfo != null)
                 {
-                    string messageBoxMsg = string.Format(Global.GetUIText(Type_UIText.FRIENDINFO_TEXT_03), mFriendInfo.FriendName);
-                    UCommonMessageBoxTypeA.mInstance.SendMsg(messageBoxMsg, UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnTeaseResult);
+                    string messageBoxMsg = string.Format(Global.GetUIText(Type_UIText.FRIENDINFO_TEXT_03), mFriendInfo.NickName);
+                    UCommonMessageBoxTypeA.Instance.SendMsg(messageBoxMsg, UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnTeaseResult);
                 }
                 else
                 {
-                    UCommonMessageBoxTypeA.mInstance.SendMsg(Global.GetUIText(Type_UIText.FRIENDINFO_TEXT_04), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnTeaseResult);
+                    UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.FRIENDINFO_TEXT_04), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnTeaseResult);
                 }
             }
             else
             {
-                UCommonMessageBoxTypeA.mInstance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_113), UCommonMessageBoxTypeA.eMessageType.Message_OK);
+                UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_113), UCommonMessageBoxTypeA.eMessageType.Message_OK);
             }
         }
     }
@@ -358,17 +358,17 @@ public class UFriendInfo : MonoBehaviour
         {
             // A tease is allowed only once ServerTime plus one minute has passed; otherwise a wait
             // message is shown and nothing is sent.
-            InviteChecker.SetSecond(mFriendInfo.ServerTime, Global.ONEMINUTE);
+            InviteChecker.SetEndTime(mFriendInfo.RemindDate, Global.ONEMINUTE);
             if (InviteChecker.IsEnd())
             {
                 // Stamping the local time restarts the one-minute cooldown for this friend.
-                mFriendInfo.ServerTime = System.DateTime.Now;
-                GameNetSendWrapperManager.Instance.Send_REQ_TEASE(mFriendInfo.FriendHelloGhostID);
+                mFriendInfo.RemindDate = System.DateTime.Now;
+                GameNetSendWrapperManager.Instance.SendProud(mFriendInfo.KakaoHello);
                 NGUITools.SetActive(this.gameObject, false);
             }
             else
             {
-                UCommonMessageBoxTypeA.mInstance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_112), UCommonMessageBoxTypeA.eMessageType.Message_OK);
+                UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_112), UCommonMessageBoxTypeA.eMessageType.Message_OK);
             }
         }
     }
@@ -386,6 +386,6 @@ public class UFriendInfo : MonoBehaviour
     /// </summary>
     bool ParsingInstaceID(string d)
     {
-        return d == mFriendInfo.FriendHelloGhostID;
+        return d == mFriendInfo.KakaoHello;
     }
 }

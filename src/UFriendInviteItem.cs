@@ -36,9 +36,9 @@ public class UFriendInviteItem : MonoBehaviour
     EndTimeUtil InviteChecker = new EndTimeUtil();
     void Update()
     {
-        if (mInvitFriendInfo != null && !m_Refresh && mInvitFriendInfo.IsTexture())
+        if (mInvitFriendInfo != null && !m_Refresh && mInvitFriendInfo.checkImageDataType())
         {
-            KakaoImage.mainTexture = mInvitFriendInfo.KakaoImageTexture;
+            KakaoImage.mainTexture = mInvitFriendInfo.ImageData;
             m_Refresh = true;
         }
     }
@@ -58,13 +58,13 @@ public class UFriendInviteItem : MonoBehaviour
 
         if (NameLabel != null)
         {
-            NameLabel.text = mInvitFriendInfo.FriendName;
+            NameLabel.text = mInvitFriendInfo.NickName;
         }
 
-        if (mInvitFriendInfo.IsTexture())
+        if (mInvitFriendInfo.checkImageDataType())
         {
             m_Refresh = true;
-            KakaoImage.mainTexture = mInvitFriendInfo.KakaoImageTexture;
+            KakaoImage.mainTexture = mInvitFriendInfo.ImageData;
         }
         else
         {
@@ -137,7 +137,7 @@ public class UFriendInviteItem : MonoBehaviour
         if (mInvitFriendInfo != null)
         {
             ///보내기
-            UCommonMessageBoxTypeA.mInstance.SendMsg(string.Format(Global.GetUIText(Type_UIText.INVITE_TEXT_06), mInvitFriendInfo.FriendName), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnResultHeartSend);
+            UCommonMessageBoxTypeA.Instance.SendMsg(string.Format(Global.GetUIText(Type_UIText.INVITE_TEXT_06), mInvitFriendInfo.NickName), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnResultHeartSend);
         }
 	}
 
@@ -148,7 +148,7 @@ public class UFriendInviteItem : MonoBehaviour
     {
         if (result)
         {
-            GameNetSendWrapperManager.Instance.Send_REQ_HEARTSEND(mInvitFriendInfo.FriendHelloGhostID);
+            GameNetSendWrapperManager.Instance.SendInvite(mInvitFriendInfo.KakaoHello);
         }
     }
 
@@ -165,7 +165,7 @@ public class UFriendInviteItem : MonoBehaviour
             // once HeartSendCheckTime has passed since SendHeartTime.
             if (!(mInvitFriendInfo.mResSendHeart) && (mInvitFriendInfo.isConnected))
             {
-                InviteChecker.SetSecond(mInvitFriendInfo.SendHeartTime, Global.HeartSendCheckTime);
+                InviteChecker.SetEndTime(mInvitFriendInfo.SentHeartDate, Global.NetWorkHeartSendDelay);
                 if (InviteChecker.IsEnd()) //짧은시간내에 다시 누르는 경우를 방지(서버에서 초대를 보낼수 있는 조건을 체크한다.)
                 {
                     NGUITools.SetActive(SendHeartButtonObject, true);

@@ -31,7 +31,7 @@ public class UFriendInviteList : MonoBehaviour
     void Start()
     {
         // Starts on page 0 of the container's invite pages.
-        FriendInviteListBox.Refresh(0, Global.mClientFriendContainer.GetInviteFriendMaxPage());   
+        FriendInviteListBox.Refresh(0, Global.CurrentPlayerInfo.GetInviteFriendMaxPage());   
     }
 
     /// <summary>
@@ -55,7 +55,7 @@ public class UFriendInviteList : MonoBehaviour
 
     bool UpdateItemHandler(int index, GameObject itemObject, bool forceUpdate)
     {
-        InviteFriendPageInfo data = Global.mClientFriendContainer.GetInviteFriendPageInfo(index);
+        InviteFriendPageInfo data = Global.CurrentPlayerInfo.GetInviteFriendPageInfo(index);
         if (data == null)
         {
             return false;
@@ -91,7 +91,7 @@ public class UFriendInviteList : MonoBehaviour
                 {
                     // One dot per page, filled for the current page; with 3 pages on page 1 this
                     // gives ○●○.
-                    for (int page = 0; page < Global.mClientFriendContainer.GetInviteFriendMaxPage(); ++page)
+                    for (int page = 0; page < Global.CurrentPlayerInfo.GetInviteFriendMaxPage(); ++page)
                     {
                         if (page == item.mFriendListData.Page)
                         {
@@ -190,7 +190,7 @@ public class UFriendInviteList : MonoBehaviour
 
 		// Only one of the event and non-event headers is shown, chosen once at startup from the
 		// invite event flag.
-		if (Global.mEventInvite == true)
+		if (Global.NetWorkInviteEnable == true)
 		{
 			NGUITools.SetActive(InviteEvent, true);
 			NGUITools.SetActive(InviteNoEvent, false);
@@ -236,7 +236,7 @@ public class UFriendInviteList : MonoBehaviour
                 // Page 0 is the left bound; pressing left there only recenters.
                 if (item.mFriendListData.Page > 0)
                 {
-                    FriendInviteListBox.Refresh(item.mFriendListData.Page - 1, Global.mClientFriendContainer.GetInviteFriendMaxPage());
+                    FriendInviteListBox.Refresh(item.mFriendListData.Page - 1, Global.CurrentPlayerInfo.GetInviteFriendMaxPage());
                 }
             }
 
@@ -254,9 +254,9 @@ public class UFriendInviteList : MonoBehaviour
             if (item != null)
             {
                 // The last page is MaxPage - 1; pressing right there only recenters.
-                if(item.mFriendListData.Page < Global.mClientFriendContainer.GetInviteFriendMaxPage() - 1)
+                if(item.mFriendListData.Page < Global.CurrentPlayerInfo.GetInviteFriendMaxPage() - 1)
                 {
-                    FriendInviteListBox.Refresh(item.mFriendListData.Page + 1, Global.mClientFriendContainer.GetInviteFriendMaxPage());
+                    FriendInviteListBox.Refresh(item.mFriendListData.Page + 1, Global.CurrentPlayerInfo.GetInviteFriendMaxPage());
                 }
             }
 
@@ -284,7 +284,7 @@ public class UFriendInviteList : MonoBehaviour
                     NGUITools.SetActive(LeftButtonObject, true);
                 }
 
-                if (item.mFriendListData.Page == Global.mClientFriendContainer.GetInviteFriendMaxPage() - 1)
+                if (item.mFriendListData.Page == Global.CurrentPlayerInfo.GetInviteFriendMaxPage() - 1)
                 {
                     NGUITools.SetActive(RightButtonObject, false);
                 }

@@ -28,7 +28,7 @@ public class UFriendInviteListBox : UListBoxInfoBase
 	/// Per-frame tick; does nothing until a scroll panel is assigned, then lets the helper do any
 	/// pending redraw first.
 	/// </summary>
-	public override void ࡤ()
+	public override void Update()
 	{
 		if (this.ScrollRangePanel == null)
 		{
@@ -48,7 +48,7 @@ public class UFriendInviteListBox : UListBoxInfoBase
 	/// Jumps the list to an index and records the new panel position so the jump itself does not
 	/// trigger the move check in the next tick.
 	/// </summary>
-	public override void ࡘ(int nIndex, int nCount)
+	public override void ChangeItemPosition(int nIndex, int nCount)
 	{
 		this.gridHelper.ࡰ(nIndex, nCount);
 		this.lastPanelPosition = this.ScrollRangePanel.transform.localPosition;
@@ -62,16 +62,6 @@ public class UFriendInviteListBox : UListBoxInfoBase
 	public void Init(UFriendInviteGridHelper.UpdateItemFunc funcUpdateItem)
 	{
 		this.SetupGridHelper(funcUpdateItem);
-	}
-
-	public virtual void Update()
-	{
-		this.ࡤ();
-	}
-
-	public virtual void ChangeItemPosition(int nIndex, int nCount)
-	{
-		this.ࡘ(nIndex, nCount);
 	}
 
 	public UFriendInviteGridHelper GetGridHelper()

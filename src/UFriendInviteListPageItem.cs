@@ -53,12 +53,12 @@ public class UFriendInviteListPageItem : MonoBehaviour {
 		// slots as it has entries.
 		for (int i = 0; i < this.InviteFriendListObject.Count; i++)
 		{
-			if (i < this.PageInfo.gov.Count)
+			if (i < this.PageInfo.SendIDver.Count)
 			{
-				NGUITools.bar(this.InviteFriendListObject[i], true);
+				NGUITools.SetActive(this.InviteFriendListObject[i], true);
 				// A slot whose friend lookup returns null stays visible but keeps whatever it
 				// showed before.
-				ClientFriendData clientFriendData = Global.gno.cer(this.PageInfo.gov[i]);
+				ClientFriendData clientFriendData = Global.CurrentPlayerInfo.cer(this.PageInfo.SendIDver[i]);
 				if (clientFriendData != null)
 				{
 					this.inviteItems[i].ࡂ(clientFriendData);
@@ -66,7 +66,7 @@ public class UFriendInviteListPageItem : MonoBehaviour {
 			}
 			else
 			{
-				NGUITools.bar(this.InviteFriendListObject[i], false);
+				NGUITools.SetActive(this.InviteFriendListObject[i], false);
 			}
 		}
 	}

@@ -33,32 +33,32 @@ public class UFriendSelect : MonoBehaviour
             {
                 case "ConfirmBtnLabel":
                     {
-                        label.text = Global.GetString( Type_UIText.INGAME_BUTTON_01 );
+                        label.text = Global.GetUIText( Type_UIText.INGAME_BUTTON_01 );
                     }
                     break;
 
                 case "GotchaBtnLabel":
                     {
-                        label.text = Global.GetString( Type_UIText.UI_TEXT_277 );
+                        label.text = Global.GetUIText( Type_UIText.UI_TEXT_277 );
                     }
                     break;
 
                 case "TitleLabel":
                     {
-                        label.text = Global.GetString(Type_UIText.UI_TEXT_296);
+                        label.text = Global.GetUIText(Type_UIText.UI_TEXT_296);
                     }
                     break;
             }
         }
 
-        if( Global.GameInfo.SpecialSkillPointData.FriendDatas == null )
+        if( Global.CurrentPlayerInfo.SpecialSkillPointData.FriendDatas == null )
             return false;
 
-        EquipItemAttribute skillEquip = Global.UserInfo.EquipmentList.Find( d => d.ItemData.ID == 1 );
+        EquipItemAttribute skillEquip = Global.CurrentPlayerAttribute.EquipmentList.Find( d => d.ItemData.ID == 1 );
         if( skillEquip == null )
             return false;
 
-        if( Global.GameInfo.SpecialSkillPointData.FriendDatas.Count <= 0 )
+        if( Global.CurrentPlayerInfo.SpecialSkillPointData.FriendDatas.Count <= 0 )
         {
             Debug.Log("No Friend List");
             return false;
@@ -66,7 +66,7 @@ public class UFriendSelect : MonoBehaviour
 
         // Copied so that removing friends already asked for (GotChaBestChar) leaves the shared
         // game data untouched.
-        m_FriendDatas = new Dictionary<string, ClientFriendData>(Global.GameInfo.SpecialSkillPointData.FriendDatas);
+        m_FriendDatas = new Dictionary<string, ClientFriendData>(Global.CurrentPlayerInfo.SpecialSkillPointData.FriendDatas);
         return SetBestSummonMember( );
     }
 
@@ -77,15 +77,15 @@ public class UFriendSelect : MonoBehaviour
 
         if (null == m_SelFriendData) return;
 
-        if (false == m_SelFriendData.IsTextureLoaded()) return;
+        if (false == m_SelFriendData.checkImageDataType()) return;
 
-        GameObject texOrg = Global.FindChildGameObject(this.gameObject, "Picture");
+        GameObject texOrg = Global.FindChildObject(this.gameObject, "Picture");
         if (null != texOrg)
         {
             UITexture mainTex = texOrg.GetComponentInChildren<UITexture>();
             if (null != mainTex)
             {
-                mainTex.mainTexture = m_SelFriendData.friend_texture;
+                mainTex.mainTexture = m_SelFriendData.ImageData;
                 m_TextureFinish = true;
             }
         }
@@ -101,7 +101,7 @@ public class UFriendSelect : MonoBehaviour
         // Walks backwards so RemoveAt does not shift the indices still to be checked.
         for (int i = keylist.Count - 1; i >= 0; --i)
         {
-            if (m_FriendDatas[keylist[i]].grade_point == 0 || m_FriendDatas[keylist[i]].grade_level == 0)
+            if (m_FriendDatas[keylist[i]].Character_ID == 0 || m_FriendDatas[keylist[i]].best_grade_level == 0)
             {
                 keylist.RemoveAt(i);
             }
@@ -118,7 +118,7 @@ public class UFriendSelect : MonoBehaviour
         string kakao = keylist[random];
 
         // grade_point is used here as the character ID passed on to ShowTargetMember.
-        int char_id = Global.GameInfo.SpecialSkillPointData.FriendDatas[kakao].grade_point;
+        int char_id = Global.CurrentPlayerInfo.SpecialSkillPointData.FriendDatas[kakao].grade_point;
 
         return ShowTargetMember( false, char_id, kakao );
     }
@@ -149,7 +149,7 @@ public class UFriendSelect : MonoBehaviour
         // 1. 게임 그룹에서 0 데이터 제외
         foreach (var item in m_FriendDatas)
         {
-            DBC_Attribute_Char charData = DBC_Attribute_Char.GetById(item.Value.best_grade_point);
+            DBC_Attribute_Char charData = DBC_Attribute_Char.GetById(item.Value.Character_ID);
             if (null == charData) continue;
 
             BEST_FRIEND tmp;
@@ -173,7 +173,7 @@ public class UFriendSelect : MonoBehaviour
                 {
                     // Removes friends whose best_grade_point or best_grade_level is 0; if every
                     // one at this level is removed, the search moves on to the next lower level.
-                    if (m_FriendDatas[levelMax[j].kakao].best_grade_point == 0 || m_FriendDatas[levelMax[j].kakao].best_grade_level == 0)
+                    if (m_FriendDatas[levelMax[j].kakao].Character_ID == 0 || m_FriendDatas[levelMax[j].kakao].best_grade_level == 0)
                     {
                         levelMax.RemoveAt(j);
                     }
@@ -211,7 +211,7 @@ public class UFriendSelect : MonoBehaviour
             return false;
         }
 
-        GameObject gotchaBtn = Global.FindChildGameObject(this.gameObject, "GotchaBtn");
+        GameObject gotchaBtn = Global.FindChildObject(this.gameObject, "GotchaBtn");
         if( null != gotchaBtn  )
         {
             if( true == is_best )
@@ -219,7 +219,7 @@ public class UFriendSelect : MonoBehaviour
             else if( null != gotchaBtn )
             {
                 // Reselect is offered only when the user has at least 4 crystals.
-                if( Global.GameInfo.UserData.Crystal < 4 )
+                if( Global.CurrentPlayerInfo.UserData.Crystal < 4 )
                     NGUITools.SetActive( gotchaBtn, false );
                 else
                     NGUITools.SetActive( gotchaBtn, true );
@@ -233,23 +233,23 @@ public class UFriendSelect : MonoBehaviour
 
         // The popup is already active by now, so returning false here leaves it open and does not
         // fill in its labels.
-        if (false == Global.GameInfo.SpecialSkillPointData.FriendDatas.ContainsKey(friend_kakao))
+        if (false == Global.CurrentPlayerInfo.SpecialSkillPointData.FriendDatas.ContainsKey(friend_kakao))
             return false;
 
-        m_SelFriendData = Global.GameInfo.SpecialSkillPointData.FriendDatas[friend_kakao];
+        m_SelFriendData = Global.CurrentPlayerInfo.SpecialSkillPointData.FriendDatas[friend_kakao];
 
         string resultfailtext = string.Empty;
 
         if( false == is_best )
         {
-            resultfailtext = string.Format(Global.GetString(Type_UIText.INGAME_TITLE_11), m_SelFriendData.kakao_nickname, charData.Name_Eng);
+            resultfailtext = string.Format(Global.GetUIText(Type_UIText.INGAME_TITLE_11), m_SelFriendData.NickName, charData.Name_Eng);
         }
         else
         {
-            resultfailtext = string.Format(Global.GetString(Type_UIText.INGAME_TITLE_12), m_SelFriendData.kakao_nickname, charData.Name_Eng);
+            resultfailtext = string.Format(Global.GetUIText(Type_UIText.INGAME_TITLE_12), m_SelFriendData.NickName, charData.Name_Eng);
         }
 
-        GameObject target_member_text_obj = Global.FindChildGameObject(this.gameObject, "MsgLabel");
+        GameObject target_member_text_obj = Global.FindChildObject(this.gameObject, "MsgLabel");
         if (null != target_member_text_obj)
         {
             UILabel targetMemberText = target_member_text_obj.GetComponent<UILabel>();
@@ -259,7 +259,7 @@ public class UFriendSelect : MonoBehaviour
             }
         }
 
-        GameObject tergetObj = Global.FindChildGameObject(this.gameObject, "Character");
+        GameObject tergetObj = Global.FindChildObject(this.gameObject, "Character");
         if (null != tergetObj)
         {
             UISprite targetSprite = tergetObj.GetComponent<UISprite>();
@@ -269,22 +269,22 @@ public class UFriendSelect : MonoBehaviour
             }
         }
 
-        GameObject targetPic = Global.FindChildGameObject(this.gameObject, "Picture");
+        GameObject targetPic = Global.FindChildObject(this.gameObject, "Picture");
         if (null != targetPic)
         {
             UITexture userItemPic = targetPic.GetComponentInChildren<UITexture>();
 
             if (null != userItemPic)
             {
-                if (m_SelFriendData.IsTextureLoaded())
+                if (m_SelFriendData.checkImageDataType())
                 {
-                    userItemPic.mainTexture = m_SelFriendData.friend_texture;
+                    userItemPic.mainTexture = m_SelFriendData.ImageData;
                     m_TextureFinish = true;
                 }
             }
         }
 
-        GameObject gradeObj = Global.FindChildGameObject(this.gameObject, "Grade");
+        GameObject gradeObj = Global.FindChildObject(this.gameObject, "Grade");
         if (null != gradeObj)
         {
             UILabel gradelabel = gradeObj.GetComponent<UILabel>();
@@ -307,15 +307,15 @@ public class UFriendSelect : MonoBehaviour
             UCallFriend callFriend = gameRoot.GetComponentInChildren<UCallFriend>();
             if (null != callFriend)
             {
-                callFriend.CallFriend_texture = m_SelFriendData.friend_picture;
+                callFriend.CallFriend_texture = m_SelFriendData.ImageData;
                 callFriend.CallFriendCharID = charData.ID;
-                callFriend.CallFriendKakao = m_SelFriendData.kakao_nickname;
+                callFriend.CallFriendKakao = m_SelFriendData.NickName;
                 // The level handed to UCallFriend must come from the same source as char_id:
                 // best_grade_level for a best pick, grade_level otherwise.
                 if (true == is_best)
                     callFriend.CallFriendLevel = m_SelFriendData.best_grade_level;
                 else
-                    callFriend.CallFriendLevel = m_SelFriendData.grade_level;
+                    callFriend.CallFriendLevel = m_SelFriendData.best_grade_level;
                 callFriend.Init(true);
             }
         }

@@ -168,7 +168,7 @@ public class UGameClear : MonoBehaviour {
 				item  = item_group.GetComponent<UCollectItem>();
 				if( null != item_group)
 				{
-					GameObject label_obj = Global.FindChildGameObject(item_group , "ProgressLabel");
+					GameObject label_obj = Global.FindChildObject(item_group , "ProgressLabel");
 					if(null != label_obj)
 					{
 						UILabel plbael = label_obj.GetComponent<UILabel>();
@@ -193,19 +193,19 @@ public class UGameClear : MonoBehaviour {
 		
 		// This runs after every case, so the success stamp starts hidden whichever condition was
 		// set up.
-		GameObject mission_success = Global.FindChildGameObject(PurposeLabelUI , "SuccessStamp");
+		GameObject mission_success = Global.FindChildObject(PurposeLabelUI , "SuccessStamp");
 		NGUITools.SetActive(mission_success , false);
 	}
 	
 	public void CompleteMission()
 	{
-		GameObject mission_success = Global.FindChildGameObject(PurposeLabelUI , "SuccessStamp");
+		GameObject mission_success = Global.FindChildObject(PurposeLabelUI , "SuccessStamp");
 		
 		// The activeSelf check makes the stamp sound and tween play only once, even if this is
 		// called again.
 		if(  null != mission_success && false == mission_success.activeSelf)
 		{
-			GameSoundManager.GetInstance().PlayItemSound("Mission_Stamp" , false);
+			GameSoundManager.Instance.PlayItemSound("Mission_Stamp" , false);
 			
 			 NGUITools.SetActive(mission_success , true);
 			TweenScale scale_tween = mission_success.GetComponent<TweenScale>();
@@ -350,7 +350,7 @@ public class UGameClear : MonoBehaviour {
 	
 		if( null != item_group)
 		{
-			GameObject label_obj = Global.FindChildGameObject(item_group , "ProgressLabel");
+			GameObject label_obj = Global.FindChildObject(item_group , "ProgressLabel");
 			if(null != label_obj)
 			{
 				UILabel plbael = label_obj.GetComponent<UILabel>();

@@ -46,7 +46,7 @@ public class UGameOver : MonoBehaviour
 				UILabel loseText = GameOver_Obj.GetComponentInChildren<UILabel>();
 				if( null != loseText )
 				{
-					loseText.text = Global.GetString(Type_UIText.UI_TEXT_308);
+					loseText.text = Global.GetUIText(Type_UIText.UI_TEXT_308);
 				}	
 			}
 			break;

@@ -131,7 +131,7 @@ public class UGamebleItem : MonoBehaviour
 
 			if (null != chrClass && null != wpType) 
 			{
-				typeLabel.text = string.Format (Global.GetString (Type_UIText.UI_TEXT_200), wpType.Name_Eng, chrClass.Name_Eng);
+				typeLabel.text = string.Format (Global.GetUIText (Type_UIText.UI_TEXT_200), wpType.Name_Eng, chrClass.Name_Eng);
 			}
         }
 
@@ -153,13 +153,13 @@ public class UGamebleItem : MonoBehaviour
 		UILabel nameLabel = ItemNameObj.GetComponent<UILabel>();
 		if( null != nameLabel )
 		{
-			nameLabel.text = Global.GetString(Type_UIText.GOLD_TITLE_01);
+			nameLabel.text = Global.GetUIText(Type_UIText.GOLD_TITLE_01);
 		}
 
         UILabel priceLabel = ItemLabelObj.GetComponent<UILabel>();
         if (null != priceLabel)
         {
-			priceLabel.text = Global.ConvertCommaString( gold );
+			priceLabel.text = Global.FormatWithComma( gold );
         }
 
         UISprite gradeSprite = ItemGradeObj.GetComponent<UISprite>();

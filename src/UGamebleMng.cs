@@ -58,7 +58,7 @@ public class UGamebleMng : MonoBehaviour
 			copy_list.RemoveAt(index);	
 		}
 
-		GameObject SummonLabel = Global.GetChildGameObject( ReSummon_Btn, "SummonLabel" );
+		GameObject SummonLabel = Global.GetChildObject( ReSummon_Btn, "SummonLabel" );
 		if( null != SummonLabel )
 		{
 			UILabel lb_component = SummonLabel.GetComponent<UILabel>();
@@ -97,11 +97,11 @@ public class UGamebleMng : MonoBehaviour
 		{
 			// Shows one more than the stored key count, so the current box pick appears to count
 			// as a key.
-			int key_count = Global.mPlayerBaseAttri.GetKeyCount() + 1;
+			int key_count = Global.CurrentGameResult.GetKeyCount() + 1;
 			lb.text = string.Format(Global.GetUIText( Type_UIText.UI_TEXT_176 ), key_count );
 		}
 
-		if( Global.mDailyEventType == Type_DailyEvent.KeyDay )
+		if( Global.DailyEventType == Type_DailyEvent.KeyDay )
 		{
 			NGUITools.SetActiveSelf( Event_Obj, true );
 
@@ -274,7 +274,7 @@ public class UGamebleMng : MonoBehaviour
 
 		REQ_StageSummonItem req = new REQ_StageSummonItem();
 		req.StageID = GameClearManager.Instance.mStage.ID;
-		NetSendManager.Instance.SendObject( req );				
+		NetSendManager.Instance.RequestStageSummonItem( req );				
 	}
 
 
@@ -317,7 +317,7 @@ public class UGamebleMng : MonoBehaviour
 	/// </summary>
 	public void OnReSummonClick()
 	{
-		if (Global.mPlayerAbillity.Crystal < 5)
+		if (Global.CurrentPlayerInfo.Crystal < 5)
 		{
 			GameClearManager.Instance.ShowAddCrystalEvent(false);
 			return;
@@ -372,13 +372,13 @@ public class UGamebleMng : MonoBehaviour
 
         // With keys left, a new summon is requested from the server; otherwise the stage result
         // screen opens, picking the special result when a mode state exists.
-        if (Global.mPlayerBaseAttri.GetKeyCount() > 0)
+        if (Global.CurrentGameResult.GetKeyCount() > 0)
         {
             sceneGame.OffSummon();
 
             REQ_StageSummon req = new REQ_StageSummon();
             req.StageID = GameClearManager.Instance.mStage.ID;
-            NetSendManager.Instance.SendObject(req);
+            NetSendManager.Instance.RequestStageSummon(req);
         }
         else
         {

@@ -51,11 +51,11 @@ public class UGoldGetEffect : MonoBehaviour
 		{
 			if( mItemType == Type_Item.Gold )
 			{
-				Global.mPlayerBaseAttri.GoldItemPlus(ingameItem.ID);
+				Global.CurrentGameResult.GoldItemPlus(ingameItem.ID);
 			}
             else if (mItemType == Type_Item.ScoreJewel)
             { 
-                Global.mPlayerBaseAttri.ScoreItemPlus(ingameItem.ID);
+                Global.CurrentGameResult.ScoreItemPlus(ingameItem.ID);
             }
             else if (mItemType == Type_Item.SpecailBall)
             {
@@ -75,16 +75,16 @@ public class UGoldGetEffect : MonoBehaviour
             }
             else if (mItemType == Type_Item.SummonKey)
             {
-                Global.mPlayerBaseAttri.AddKeyCount();
+                Global.CurrentGameResult.AddKeyCount();
             }
             else if (mItemType == Type_Item.Event_Bubble)
             {
-                Global.mPlayerBaseAttri.AddEventItem();
+                Global.CurrentGameResult.AddEventItem();
             }
 			else
 			{
 				// Every other item type counts as a rune: the rune box closes again when it lands.
-				Global.mPlayerBaseAttri.RunePlue(ingameItem.Item_Type);
+				Global.CurrentGameResult.RunePlue(ingameItem.Item_Type);
 
 				GameObject go = GameObject.Find( "UIGameRoot" );
 				if( null == go )
@@ -92,7 +92,7 @@ public class UGoldGetEffect : MonoBehaviour
 					return;
 				}
 
-				GameObject box = Global.GetChildGameObject( go, "Rune" );
+				GameObject box = Global.GetChildObject( go, "Rune" );
 				if( null == box )
 				{
 					return;
@@ -121,7 +121,7 @@ public class UGoldGetEffect : MonoBehaviour
                     return;
                 }
                 
-                GameObject box = Global.GetChildGameObject( go, "Rune" );
+                GameObject box = Global.GetChildObject( go, "Rune" );
                 if( null == box )
                 {
                     return;
@@ -182,7 +182,7 @@ public class UGoldGetEffect : MonoBehaviour
 			find_obj = "Rune";
 		}
 
-		GameObject obj =Global.GetChildGameObject( go, find_obj );
+		GameObject obj =Global.GetChildObject( go, find_obj );
 		if( null == obj )
 		{
 			return;

@@ -25,7 +25,7 @@ public class UGoldStore : MonoBehaviour
 	/// </summary>
 	private bool UpdateStoreItem(int index, GameObject itemObject, bool forceUpdate)
 	{
-		ClientStoreItemData clientStoreItemData = Global.gno.cfk(index);
+		ClientStoreItemData clientStoreItemData = Global.CurrentPlayerInfo.cfk(index);
 		if (clientStoreItemData == null)
 		{
 			return false;
@@ -46,31 +46,31 @@ public class UGoldStore : MonoBehaviour
 	private void RefreshEventInfo()
 	{
 		bool hasRegularItem = false;
-		for (int i = 0; i < Global.gno.ࠎ.Count; i++)
+		for (int i = 0; i < Global.CurrentPlayerInfo.ࠎ.Count; i++)
 		{
-			if (string.IsNullOrEmpty(Global.gno.ࠎ[i].ࢰ.RateDiscount))
+			if (string.IsNullOrEmpty(Global.CurrentPlayerInfo.ࠎ[i].ࢰ.RateDiscount))
 			{
 				hasRegularItem = true;
 				break;
 			}
 		}
-		if (Global.ࠓ)
+		if (Global.NetWorkCouponEnable)
 		{
-			NGUITools.bar(this.CouponButtonObject, true);
+			NGUITools.SetActive(this.CouponButtonObject, true);
 		}
 		else
 		{
-			NGUITools.bar(this.CouponButtonObject, false);
+			NGUITools.SetActive(this.CouponButtonObject, false);
 		}
 		// Both branches set the same text, so the label reads the same whether or not any pack is
 		// undiscounted.
 		if (hasRegularItem)
 		{
-			Global.bzs(this.eventLabel, Global.cab(Type_UIText.UI_TEXT_69));
+			Global.SetLabelText(this.eventLabel, Global.GetUIText(Type_UIText.UI_TEXT_69));
 		}
 		else
 		{
-			Global.bzs(this.eventLabel, Global.cab(Type_UIText.UI_TEXT_69));
+			Global.SetLabelText(this.eventLabel, Global.GetUIText(Type_UIText.UI_TEXT_69));
 		}
 	}
 
@@ -123,10 +123,10 @@ public class UGoldStore : MonoBehaviour
 					switch (index)
 					{
 					case 0:
-						componentsInChildren[i].text = Global.cab(Type_UIText.STORE_PAYMENT_EVENT_TEXT);
+						componentsInChildren[i].text = Global.GetUIText(Type_UIText.STORE_PAYMENT_EVENT_TEXT);
 						break;
 					case 1:
-						componentsInChildren[i].text = Global.cab(Type_UIText.GOLD_BUTTON_01);
+						componentsInChildren[i].text = Global.GetUIText(Type_UIText.GOLD_BUTTON_01);
 						break;
 					case 2:
 						this.eventLabel = componentsInChildren[i];

@@ -41,24 +41,24 @@ public class UGoldStoreItem : MonoBehaviour
 		this.storeItemData = data;
 		if (this.storeItemData != null)
 		{
-			Global.bzs(this.nameLabel, this.storeItemData.ࢰ.Name_ENG);
-			Global.bzt(this.itemSprite, this.storeItemData.ࢰ.Icon);
+			Global.SetLabelText(this.nameLabel, this.storeItemData.StoreData.Name_ENG);
+			Global.SetSpriteName(this.itemSprite, this.storeItemData.StoreData.Icon);
 			// The price icon is only replaced when the price type resolves to an item; otherwise
 			// the previous icon stays.
-			DBC_Item byId = DBC_Item.GetById(this.storeItemData.ࢰ.Price_Type);
+			DBC_Item byId = DBC_Item.GetById(this.storeItemData.StoreData.Price_Type);
 			if (byId != null)
 			{
-				Global.bzt(this.priceItemSprite, byId.Icon);
+				Global.SetSpriteName(this.priceItemSprite, byId.Icon);
 			}
-			Global.bzs(this.priceLabel, this.storeItemData.ࢰ.Price.ToString());
+			Global.SetLabelText(this.priceLabel, this.storeItemData.StoreData.Price.ToString());
 			// The event badge shows only when the entry has a non-empty discount rate.
-			if (string.IsNullOrEmpty(this.storeItemData.ࢰ.RateDiscount))
+			if (string.IsNullOrEmpty(this.storeItemData.StoreData.RateDiscount))
 			{
-				NGUITools.bar(this.EventSpriteObject, false);
+				NGUITools.SetActive(this.EventSpriteObject, false);
 			}
 			else
 			{
-				NGUITools.bar(this.EventSpriteObject, true);
+				NGUITools.SetActive(this.EventSpriteObject, true);
 			}
 		}
 	}
@@ -102,7 +102,7 @@ public class UGoldStoreItem : MonoBehaviour
 					switch (index)
 					{
 					case 0:
-						componentsInChildren[i].text = Global.cab(Type_UIText.STORE_PAYMENT_EVENT_TEXT);
+						componentsInChildren[i].text = Global.GetUIText(Type_UIText.STORE_PAYMENT_EVENT_TEXT);
 						break;
 					case 1:
 						this.nameLabel = componentsInChildren[i];
@@ -163,8 +163,8 @@ public class UGoldStoreItem : MonoBehaviour
 	public void ShowBuyConfirm()
 	{
 		string message = string.Empty;
-		message = string.Format(Global.cab(Type_UIText.GOLD_TEXT_04), this.storeItemData.ࢰ.Name_ENG);
-		UCommonMessageBoxTypeA.ࡸ.SendMsg(message, UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, new System.Action<bool>(this.HandleBuyConfirm));
+		message = string.Format(Global.GetUIText(Type_UIText.GOLD_TEXT_04), this.storeItemData.StoreData.Name_ENG);
+		UCommonMessageBoxTypeA.Instance.SendMsg(message, UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, new System.Action<bool>(this.HandleBuyConfirm));
 	}
 
 	/// <summary>
@@ -174,7 +174,7 @@ public class UGoldStoreItem : MonoBehaviour
 	{
 		if (result)
 		{
-            GameNetSendWrapperManager.gre.ࣅ(this.storeItemData.ࢰ.ID);
+            GameNetSendWrapperManager.Instance.SendBuyGold(this.storeItemData.StoreData.ID);
 		}
 	}
 

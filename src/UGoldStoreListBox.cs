@@ -23,7 +23,7 @@ public class UGoldStoreListBox : UListBoxInfoBase
 		this.lastPanelPosition = this.ScrollRangePanel.transform.localPosition;
 	}
 
-	public override void ࡤ()
+	public override void Update()
 	{
 		if (this.ScrollRangePanel == null)
 		{
@@ -43,7 +43,7 @@ public class UGoldStoreListBox : UListBoxInfoBase
 	/// Records the panel position after the jump so the next tick does not count the jump as a
 	/// scroll.
 	/// </summary>
-	public override void ࡘ(int nIndex, int nCount)
+	public override void ChangeItemPosition(int nIndex, int nCount)
 	{
 		this.gridHelper.MoveToIndex(nIndex, nCount);
 		this.lastPanelPosition = this.ScrollRangePanel.transform.localPosition;
@@ -57,16 +57,6 @@ public class UGoldStoreListBox : UListBoxInfoBase
 	public void Init(UGoldStoreListGridHelper.UpdateItemFunc funcUpdateItem)
 	{
 		this.SetupGridHelper(funcUpdateItem);
-	}
-
-	public virtual void Update()
-	{
-		this.ࡤ();
-	}
-
-	public virtual void ChangeItemPosition(int nIndex, int nCount)
-	{
-		this.ࡘ(nIndex, nCount);
 	}
 
 	public UGoldStoreListGridHelper GetGridHelper()

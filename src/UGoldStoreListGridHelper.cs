@@ -153,7 +153,7 @@ public class UGoldStoreListGridHelper
 						}
 						continue;
 					}
-					if (!NGUITools.bau(gameObject))
+					if (!NGUITools.GetActive(gameObject))
 					{
 						this.itemPool.euw(gameObject);
 					}

@@ -160,7 +160,7 @@ public class UHeartGiftFriendGridHelper
 						}
 						continue;
 					}
-					if (!NGUITools.bau(gameObject))
+					if (!NGUITools.GetActive(gameObject))
 					{
 						this.itemPool.euw(gameObject);
 					}

@@ -44,9 +44,9 @@ public class UHeartGiftFriendItem : MonoBehaviour
 	/// </summary>
 	private void UpdateProfileTexture()
 	{
-		if (this.friendData != null && !this.isProfileTextureSet && this.friendData.cbk())
+		if (this.friendData != null && !this.isProfileTextureSet && this.friendData.checkImageDataType())
 		{
-			this.profileTexture.mainTexture = this.friendData.gny;
+			this.profileTexture.mainTexture = this.friendData.ImageData;
 			this.isProfileTextureSet = true;
 		}
 	}
@@ -60,14 +60,14 @@ public class UHeartGiftFriendItem : MonoBehaviour
 		this.friendData = data;
 		if (this.userNameLabel != null)
 		{
-			this.userNameLabel.text = this.friendData.ࢦ;
+			this.userNameLabel.text = this.friendData.NickName;
 		}
 		// Uses the profile image if ready, otherwise the default texture, with the flag telling
 		// Update whether to keep polling.
-		if (this.friendData.cbk())
+		if (this.friendData.checkImageDataType())
 		{
 			this.isProfileTextureSet = true;
-			this.profileTexture.mainTexture = this.friendData.gny;
+			this.profileTexture.mainTexture = this.friendData.ImageData;
 		}
 		else
 		{
@@ -112,7 +112,7 @@ public class UHeartGiftFriendItem : MonoBehaviour
 					switch (index)
 					{
 					case 0:
-						componentsInChildren[i].text = Global.cab(Type_UIText.HEARTSEND_BUTTON_02);
+						componentsInChildren[i].text = Global.GetUIText(Type_UIText.HEARTSEND_BUTTON_02);
 						break;
 					case 1:
 						this.userNameLabel = componentsInChildren[i];
@@ -160,14 +160,14 @@ public class UHeartGiftFriendItem : MonoBehaviour
 			this.defaultTexture = this.profileTexture.mainTexture;
 		}
 		// The send button starts hidden until RefreshSendButton decides from friend data.
-		NGUITools.bar(this.SendHeartButtonObject, false);
+		NGUITools.SetActive(this.SendHeartButtonObject, false);
 	}
 
 	public void RequestUserInfo()
 	{
 		if (this.friendData != null)
 		{
-            GameNetSendWrapperManager.gre.ࢸ(this.friendData.ࡦ);
+            GameNetSendWrapperManager.Instance.SendUserDetail(this.friendData.KakaoHello);
 		}
 	}
 
@@ -175,8 +175,8 @@ public class UHeartGiftFriendItem : MonoBehaviour
 	{
 		if (this.friendData != null)
 		{
-			string message = string.Format(Global.cab(Type_UIText.HEARTSEND_TEXT_02), this.friendData.ࢦ);
-			UCommonMessageBoxTypeA.ࡸ.SendMsg(message, UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, new System.Action<bool>(this.HandleHeartSendConfirm));
+			string message = string.Format(Global.GetUIText(Type_UIText.HEARTSEND_TEXT_02), this.friendData.NickName);
+			UCommonMessageBoxTypeA.Instance.SendMsg(message, UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, new System.Action<bool>(this.HandleHeartSendConfirm));
 		}
 	}
 
@@ -187,7 +187,7 @@ public class UHeartGiftFriendItem : MonoBehaviour
 	{
 		if (result && this.friendData != null)
 		{
-            GameNetSendWrapperManager.gre.cuk(this.friendData.ࡦ);
+            GameNetSendWrapperManager.Instance.SendHeart(this.friendData.KakaoHello);
 		}
 	}
 
@@ -197,29 +197,29 @@ public class UHeartGiftFriendItem : MonoBehaviour
 	/// </summary>
 	public void RefreshSendButton()
 	{
-		if (Global.ࠑ)
+		if (Global.NetWorkHeartEnable)
 		{
 			if (this.friendData != null)
 			{
-				if (this.friendData.ࢪ || !this.friendData.gok)
+				if (this.friendData.mResSendHeart || !this.friendData.isConnected)
 				{
-					NGUITools.bar(this.SendHeartButtonObject, false);
+					NGUITools.SetActive(this.SendHeartButtonObject, false);
 					return;
 				}
-				this.endTimeUtil.gbf(this.friendData.ࡁ, this.friendData.goa);
-				if (this.endTimeUtil.gbh())
+				this.endTimeUtil.SetEndTime(this.friendData.SentHeartDate, this.friendData.nextHeartFlag);
+				if (this.endTimeUtil.IsEnd())
 				{
-					NGUITools.bar(this.SendHeartButtonObject, true);
+					NGUITools.SetActive(this.SendHeartButtonObject, true);
 				}
 				else
 				{
-					NGUITools.bar(this.SendHeartButtonObject, false);
+					NGUITools.SetActive(this.SendHeartButtonObject, false);
 				}
 			}
 		}
 		else
 		{
-			NGUITools.bar(this.SendHeartButtonObject, false);
+			NGUITools.SetActive(this.SendHeartButtonObject, false);
 		}
 	}
 

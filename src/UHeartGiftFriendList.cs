@@ -24,7 +24,7 @@ public class UHeartGiftFriendList : MonoBehaviour
 	/// </summary>
 	bool UpdateItem(int index, GameObject itemObject, bool forceUpdate)
 	{
-		FriendPageInfo pageInfo = Global.GetFriendPageInfo(index);
+		FriendPageInfo pageInfo = Global.CurrentPlayerInfo.GetFriendPageData(index);
 
 		if (pageInfo == null)
 		{
@@ -46,7 +46,7 @@ public class UHeartGiftFriendList : MonoBehaviour
 	{
 		// Scrolls to page 0; ClientFriendCount is used here as the page count, the same bound the
 		// dots and buttons use.
-		HeartGiftFriendListListBox.ChangeItemPosition(0, Global.ClientFriendCount);
+		HeartGiftFriendListListBox.ChangeItemPosition(0, Global.CurrentPlayerInfo.GetHeartGiftFriendPageCount());
 	}
 
 	void OnEnable()
@@ -78,9 +78,9 @@ public class UHeartGiftFriendList : MonoBehaviour
                 {
                     // One dot per index below ClientFriendCount; the filled dot marks the page
                     // whose Data.Index matches, e.g. 3 pages on page 1 gives ○●○.
-                    for (int i = 0; i < Global.ClientFriendCount; ++i)
+                    for (int i = 0; i < Global.CurrentPlayerInfo.GetHeartGiftFriendPageCount(); ++i)
                     {
-                        if (i == pageItem.Data.Index)
+                        if (i == pageItem.Data.PageIndex)
                         {
                             CurrentPageLabel.text += "●";
                         }
@@ -129,9 +129,9 @@ public class UHeartGiftFriendList : MonoBehaviour
 		{
 			UHeartGiftFriendListPageItem pageItem = CenterObject.GetComponent<UHeartGiftFriendListPageItem>();
             // Stops at page 0; on the first page only a recenter happens.
-            if (pageItem != null && pageItem.Data.Index > 0)
+            if (pageItem != null && pageItem.Data.PageIndex > 0)
 			{
-				HeartGiftFriendListListBox.ChangeItemPosition(pageItem.Data.Index - 1, Global.ClientFriendCount);
+				HeartGiftFriendListListBox.ChangeItemPosition(pageItem.Data.PageIndex - 1, Global.CurrentPlayerInfo.GetHeartGiftFriendPageCount());
 			}
 
 			CenterOnChild.Recenter();
@@ -148,9 +148,9 @@ public class UHeartGiftFriendList : MonoBehaviour
 			UHeartGiftFriendListPageItem pageItem = CenterObject.GetComponent<UHeartGiftFriendListPageItem>();
             // Upper bound is ClientFriendCount - 1, matching how SetPageButton hides the right
             // button.
-            if (pageItem != null && pageItem.Data.Index < Global.ClientFriendCount - 1)
+            if (pageItem != null && pageItem.Data.PageIndex < Global.CurrentPlayerInfo.GetHeartGiftFriendPageCount() - 1)
 			{
-				HeartGiftFriendListListBox.ChangeItemPosition(pageItem.Data.Index + 1, Global.ClientFriendCount);
+				HeartGiftFriendListListBox.ChangeItemPosition(pageItem.Data.PageIndex + 1, Global.CurrentPlayerInfo.GetHeartGiftFriendPageCount());
 			}
 
 			CenterOnChild.Recenter();
@@ -168,7 +168,7 @@ public class UHeartGiftFriendList : MonoBehaviour
 		    UHeartGiftFriendListPageItem pageItem = CenterObject.GetComponent<UHeartGiftFriendListPageItem>();            
             if (pageItem != null && pageItem.Data != null)
             {
-                if (pageItem.Data.Index == 0)
+                if (pageItem.Data.PageIndex == 0)
                 {
                     NGUITools.SetActive(LeftButtonObject, false);
                 }
@@ -177,7 +177,7 @@ public class UHeartGiftFriendList : MonoBehaviour
                     NGUITools.SetActive(LeftButtonObject, true);
                 }
 
-                if (pageItem.Data.Index == Global.ClientFriendCount - 1)
+                if (pageItem.Data.PageIndex == Global.CurrentPlayerInfo.GetHeartGiftFriendPageCount() - 1)
                 {
                     NGUITools.SetActive(RightButtonObject, false);
                 }

@@ -32,7 +32,7 @@ public class UHeartGiftFriendListListBox : UListBoxInfoBase
 	}
 
 	// Update
-	public virtual void Update()
+	public override void Update()
 	{
         if (ScrollRangePanel == null)
         {
@@ -51,7 +51,7 @@ public class UHeartGiftFriendListListBox : UListBoxInfoBase
     }
 
 	// 아이템 리스트 위치 변경
-	public virtual void ChangeItemPosition(int nIndex, int nCount)
+	public override void ChangeItemPosition(int nIndex, int nCount)
 	{
 		m_GridHelper.ChangePosition(nIndex, nCount);
 

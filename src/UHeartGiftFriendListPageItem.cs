@@ -57,12 +57,12 @@ public class UHeartGiftFriendListPageItem : MonoBehaviour
 		// 모두 잠근다.
 		for (int i = 0; i < FriendListObject.Count; ++i)
 		{
-			if (i < Data.FriendIndexList.Count)
+			if (i < Data.SendIDver.Count)
 			{
 				NGUITools.SetActive (FriendListObject [i], true);
 
 				// A slot whose friend data is missing stays active with its earlier contents.
-				ClientFriendData fd = Global.GetClientFriendData(Data.FriendIndexList[i]);
+				ClientFriendData fd = Global.CurrentPlayerInfo.GetClientFriendData(Data.SendIDver[i]);
 				if (fd != null)
 				{
 					m_ComponentList [i].ChangeInfo (fd);

@@ -23,7 +23,7 @@ public class UHeartStore : MonoBehaviour
 	/// </summary>
 	bool UpdateItem(int index, GameObject itemObject, bool forceUpdate)
 	{
-		ClientStoreItemData StoreInfo =	Global.GetClientStoreItemData(index);
+		ClientStoreItemData StoreInfo =	Global.CurrentPlayerInfo.GetHeartStoreData(index);
 
 		if (StoreInfo == null)
 		{
@@ -45,16 +45,16 @@ public class UHeartStore : MonoBehaviour
     {
 		// Set when at least one item has no RateDiscount, meaning not every item is on sale.
 		bool hasNoDiscountItem = false;
-		for (int i = 0; i < Global.ClientStoreItemDataList.Count; ++i)
+		for (int i = 0; i < Global.CurrentPlayerInfo.clientHeartStoreList.Count; ++i)
 		{
-			if (string.IsNullOrEmpty(Global.ClientStoreItemDataList[i].ItemData.RateDiscount))
+			if (string.IsNullOrEmpty(Global.CurrentPlayerInfo.clientHeartStoreList[i].StoreData.RateDiscount))
 			{
 				hasNoDiscountItem = true;
 				break;
 			}
 		}
 
-		if (Global.IsEventStore)
+		if (Global.NetWorkCouponEnable)
 		{
 			NGUITools.SetActive(CouponButtonObject, true);
 		}
@@ -66,11 +66,11 @@ public class UHeartStore : MonoBehaviour
 		if (hasNoDiscountItem)
 		{
 			// Both branches currently set the same text.
-			Global.SetUIText(EventLabel, Global.GetUIText(Type_UIText.UI_TEXT_66));
+			Global.SetLabelText(EventLabel, Global.GetUIText(Type_UIText.UI_TEXT_66));
 		}
 		else
 		{
-			Global.SetUIText(EventLabel, Global.GetUIText(Type_UIText.UI_TEXT_66));
+			Global.SetLabelText(EventLabel, Global.GetUIText(Type_UIText.UI_TEXT_66));
 		}
     }
 

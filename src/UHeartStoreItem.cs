@@ -35,21 +35,21 @@ public class UHeartStoreItem : MonoBehaviour
 
         if (m_StoreItemData != null)
         {
-            Global.SetUIText(NameLabel, m_StoreItemData.ItemData.Name_ENG);
-            Global.ChangeIcon(ItemSprite, m_StoreItemData.ItemData.Icon);
+            Global.SetLabelText(NameLabel, m_StoreItemData.StoreData.Name_ENG);
+            Global.SetSpriteName(ItemSprite, m_StoreItemData.StoreData.Icon);
 
             // Price_Type is looked up as an item id to get the currency icon; if no such item
             // exists, the old currency icon remains.
-            DBC_Item itemData = DBC_Item.GetById(m_StoreItemData.ItemData.Price_Type);
+            DBC_Item itemData = DBC_Item.GetById(m_StoreItemData.StoreData.Price_Type);
             if (itemData != null)
             {
-                Global.ChangeIcon(PriceItemSprite, itemData.Icon);
+                Global.SetSpriteName(PriceItemSprite, itemData.Icon);
             }
-            Global.SetUIText(PriceLabel, m_StoreItemData.ItemData.Price.ToString());
+            Global.SetLabelText(PriceLabel, m_StoreItemData.StoreData.Price.ToString());
 
             // A non-empty RateDiscount is what marks an item as on sale; the value itself is not
             // shown here.
-            if (string.IsNullOrEmpty(m_StoreItemData.ItemData.RateDiscount))
+            if (string.IsNullOrEmpty(m_StoreItemData.StoreData.RateDiscount))
             {
                 NGUITools.SetActive(EventSpriteObject, false);
             }
@@ -115,7 +115,7 @@ public class UHeartStoreItem : MonoBehaviour
         // 구매 확인 메시지 표시
         string buyMsg = string.Empty;
         // HEART_TEXT_03 is a format string whose {0} receives the item name.
-        buyMsg = string.Format(Global.GetUIText(Type_UIText.HEART_TEXT_03), m_StoreItemData.ItemData.Name_ENG);
+        buyMsg = string.Format(Global.GetUIText(Type_UIText.HEART_TEXT_03), m_StoreItemData.StoreData.Name_ENG);
         UCommonMessageBoxTypeA.Instance.SendMsg(buyMsg, UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnBuyResult);
     }
 
@@ -125,7 +125,7 @@ public class UHeartStoreItem : MonoBehaviour
         {
             // The request is sent only after the player confirms OK, and the item ID is read at
             // that moment.
-            GameNetSendWrapperManager.NetSend.Send_CG_HEARTSHOP_BUY_ITEM_REQ(m_StoreItemData.ItemData.ID);
+            GameNetSendWrapperManager.Instance.SendBuyHeart(m_StoreItemData.StoreData.ID);
         }
     }
 }

@@ -34,7 +34,7 @@ public class UHeartStoreListBox : UListBoxInfoBase
     }
 
     // Update
-    public virtual void Update()
+    public override void Update()
     {
         if (ScrollRangePanel == null)
         {
@@ -53,7 +53,7 @@ public class UHeartStoreListBox : UListBoxInfoBase
     }
 
     // 아이템 리스트 위치 변경
-    public virtual void ChangeItemPosition(int nIndex, int nCount)
+    public override void ChangeItemPosition(int nIndex, int nCount)
     {
         m_GridHelper.ChangePosition(nIndex, nCount);
 

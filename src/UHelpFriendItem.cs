@@ -1,8 +1,4 @@
 using UnityEngine;
-using DBDefine;
-using DBData;
-using DBUtil;
-using DBUtil.Excel;
 
 /// <summary>
 /// One row in a help-friend page. It shows a friend's nickname and profile image and offers a
@@ -60,10 +56,10 @@ public class UHelpFriendItem : MonoBehaviour {
 	void Update()
 	{
 		// KakaoImage 계속 확인해서 셋팅...
-		if( m_friendData != null && m_kakaoSet == false && m_friendData.IsKakaoEntireResGetComplet() ) {
+		if( m_friendData != null && m_kakaoSet == false && m_friendData.checkImageDataType() ) {
 			// This polls every frame until the friend's image resources report complete, then
 			// applies the image once. The placeholder from Init stays shown until then.
-			m_textureKakaoImage.mainTexture = m_friendData.KakaoImage;
+			m_textureKakaoImage.mainTexture = m_friendData.ImageData;
 			m_kakaoSet = true;
 		}
 	}
@@ -88,9 +84,9 @@ public class UHelpFriendItem : MonoBehaviour {
 
 		// m_textureKakaoImage is found by child name in Init. If no child is named "KakaoImage",
 		// these assignments throw.
-		if( m_friendData.IsKakaoEntireResGetComplet() ){
+		if( m_friendData.checkImageDataType() ){
 			m_kakaoSet = true;
-			m_textureKakaoImage.mainTexture = m_friendData.KakaoImage;
+			m_textureKakaoImage.mainTexture = m_friendData.ImageData;
 		}
 		else{
 			m_kakaoSet = false;
@@ -101,8 +97,8 @@ public class UHelpFriendItem : MonoBehaviour {
 
 		// The button is hidden when this friend's PublicID is already in the accept list. If the
 		// list is null, the button keeps whatever state it last had.
-		if( Global._gameSite._friendHelpAcceptData != null ) {
-			int nFindIndex = Global._gameSite._friendHelpAcceptData.FindIndex (e => e == m_friendData.PublicID);
+		if( Global.CurrentPlayerInfo._friendHelpAcceptData != null ) {
+			int nFindIndex = Global.CurrentPlayerInfo._friendHelpAcceptData.FindIndex (e => e == m_friendData.PublicID);
 			if( nFindIndex == -1 ) {
 				NGUITools.SetActive(SendHelpButtonObject, true);
 			}
@@ -157,7 +153,7 @@ public class UHelpFriendItem : MonoBehaviour {
 	public void OnUserInfoButton()
 	{
 		if (m_friendData != null) {
-			GameNetSendWrapperManager.Get.SendSearchFollower(m_friendData.PublicID);
+			GameNetSendWrapperManager.Instance.SendUserDetail(m_friendData.KakaoHello);
 		}
 	}
 
@@ -169,7 +165,7 @@ public class UHelpFriendItem : MonoBehaviour {
 	{
 		if( m_friendData != null ) {
 			string szMessage = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_21), m_friendData.NickName);
-			UCommonMessageBoxTypeA.Get.SendMsg(szMessage, UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnResultHelpSend);
+			UCommonMessageBoxTypeA.Instance.SendMsg(szMessage, UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnResultHelpSend);
 		}
 	}
 
@@ -180,7 +176,7 @@ public class UHelpFriendItem : MonoBehaviour {
 	private void OnResultHelpSend(bool result)
 	{
 		if ( result && m_friendData != null) {
-			GameNetSendWrapperManager.Get.SendSocialFavorReceive( 3, Global._gameSite.curplanetID, m_friendData.PublicID);
+			GameNetSendWrapperManager.Instance.SendStageUnLock( 3, Global.CurrentPlayerInfo.curplanetID, m_friendData.KakaoHello);
 		}
 	}
 }

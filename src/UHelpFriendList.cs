@@ -1,7 +1,4 @@
 using UnityEngine;
-using DBDefine;
-using DBData;
-using DBUtil;
 
 /// <summary>
 /// A paged, horizontally centred list of help-friend pages with left and right buttons and a dot
@@ -44,7 +41,7 @@ public class UHelpFriendList : MonoBehaviour {
 	
 		// This starts at page 0 with the page count known at Start. The list is not rebuilt here
 		// if the count changes later.
-		HelpFriendListListBox.ChangeItemPosition (0, Global._gameSite.GetPageCount ());
+		HelpFriendListListBox.ChangeItemPosition (0, Global.CurrentPlayerInfo.GetPageCount ());
 	}
 
 	void OnEnable()
@@ -72,7 +69,7 @@ public class UHelpFriendList : MonoBehaviour {
 	{
 		// This is the grid's fill callback. Returning false tells the helper that the index has no
 		// page or the object has no page item.
-		FriendPageInfo pageInfo = Global._gameSite.GetPageInfo(index);
+		FriendPageInfo pageInfo = Global.CurrentPlayerInfo.GetPageInfo(index);
 		if( pageInfo == null ) {
 			return false;
 		}
@@ -101,8 +98,8 @@ public class UHelpFriendList : MonoBehaviour {
 				UHelpFriendListPageItem item = m_centeredObject.GetComponent<UHelpFriendListPageItem>() as UHelpFriendListPageItem;
 				if( item != null && item._pageInfo != null) {
 				
-					for( int i = 0; i < Global._gameSite.GetPageCount(); i++ ) {
-						if( i == item._pageInfo.PageNumber ) {
+					for( int i = 0; i < Global.CurrentPlayerInfo.GetPageCount(); i++ ) {
+						if( i == item._pageInfo.PageIndex ) {
 							m_labelCurrentPage.text += "●";
 						}
 						else
@@ -162,8 +159,8 @@ public class UHelpFriendList : MonoBehaviour {
 			UHelpFriendListPageItem item = m_centeredObject.GetComponent<UHelpFriendListPageItem>() as UHelpFriendListPageItem;
 			// Unlike SetPageButton, this does not check _pageInfo for null before reading
 			// PageNumber.
-			if( item != null && item._pageInfo.PageNumber > 0 ) {
-				HelpFriendListListBox.ChangeItemPosition(item._pageInfo.PageNumber -1, Global._gameSite.GetPageCount());
+			if( item != null && item._pageInfo.PageIndex > 0 ) {
+				HelpFriendListListBox.ChangeItemPosition(item._pageInfo.PageIndex -1, Global.CurrentPlayerInfo.GetPageCount());
 			}
 			m_centerOnChild.Recenter();
 			UpdateCurrentPage();
@@ -181,8 +178,8 @@ public class UHelpFriendList : MonoBehaviour {
 			UHelpFriendListPageItem item = m_centeredObject.GetComponent<UHelpFriendListPageItem>() as UHelpFriendListPageItem;
 			// The last valid page number is count − 1, so with 3 pages the Right button stops at
 			// page 2.
-			if( item != null && item._pageInfo.PageNumber < Global._gameSite.GetPageCount()-1 ) {
-				HelpFriendListListBox.ChangeItemPosition(item._pageInfo.PageNumber +1, Global._gameSite.GetPageCount());
+			if( item != null && item._pageInfo.PageIndex < Global.CurrentPlayerInfo.GetPageCount()-1 ) {
+				HelpFriendListListBox.ChangeItemPosition(item._pageInfo.PageIndex +1, Global.CurrentPlayerInfo.GetPageCount());
 			}
 			m_centerOnChild.Recenter();
 			UpdateCurrentPage();
@@ -201,14 +198,14 @@ public class UHelpFriendList : MonoBehaviour {
 		if( m_centeredObject !=null) {
 			UHelpFriendListPageItem item = m_centeredObject.GetComponent<UHelpFriendListPageItem>() as UHelpFriendListPageItem;
 			if( item != null && item._pageInfo != null ) {
-				if( item._pageInfo.PageNumber == 0 ) {
+				if( item._pageInfo.PageIndex == 0 ) {
 					NGUITools.SetActive(LeftButtonObject, false);
 				}
 				else
 				{
 					NGUITools.SetActive(LeftButtonObject, true);
 				}
-				if( item._pageInfo.PageNumber == Global._gameSite.GetPageCount()-1 ) {
+				if( item._pageInfo.PageIndex == Global.CurrentPlayerInfo.GetPageCount()-1 ) {
 					NGUITools.SetActive(RightButtonObject, false);
 				}
 				else

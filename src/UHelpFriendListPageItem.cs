@@ -1,9 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using DBDefine;
-using DBData;
-using DBUtil;
-using DBUtil.Excel;
 
 /// <summary>
 /// One page of the help-friend list. Slot i shows the i-th friend of the page, and unused slots are
@@ -80,11 +76,11 @@ public class UHelpFriendListPageItem : MonoBehaviour {
 		for( int i = 0; i < FriendListObject.Count; i++ ) {
 			// A page with more friends than slots shows only the first FriendListObject.Count
 			// friends.
-			if( i < _pageInfo._friendList.Count ) {
+			if( i < _pageInfo.SendIDver.Count ) {
 				
 				NGUITools.SetActive(FriendListObject[i], true);
 				
-				ClientFriendData friendData = Global._gameSite.GetFriendData(_pageInfo._friendList[i]);
+				ClientFriendData friendData = Global.CurrentPlayerInfo.GetFriendData(_pageInfo.SendIDver[i]);
 				if( friendData != null ) {
 					// If the friend data is missing, the slot stays active with the previous
 					// contents.

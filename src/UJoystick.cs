@@ -37,8 +37,8 @@ public class UJoystick : MonoBehaviour
 		position.x += DirX * Speed * Time.deltaTime;
 
 		//start, end position
-		GameObject left_point =Global.GetChildGameObject(Camera.main.gameObject, "PlayerStartPosition" ) as GameObject;
-		GameObject right_point =Global.GetChildGameObject(Camera.main.gameObject, "PlayerEndPostion" ) as GameObject;
+		GameObject left_point =Global.GetChildObject(Camera.main.gameObject, "PlayerStartPosition" ) as GameObject;
+		GameObject right_point =Global.GetChildObject(Camera.main.gameObject, "PlayerEndPostion" ) as GameObject;
 
 		// Keeps the player between the two markers parented to the camera.
 		if (position.x < left_point.transform.position.x)

@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using DBDefine;
-using DBData;
-using DBUtil;
 
 /// <summary>
 /// The loading screen. It shows a random tip and picks which panel is visible from the current
@@ -65,8 +62,8 @@ public class ULoad : MonoBehaviour {
 		}
 
 		// In game, the mission-success panel and the tip show only when the mission is completed.
-		if( GameFrameManager.Get.GetCurrnetFrameState() == eFrame.FRAME_GAME ) {
-			if( Global._gameSite.bMissionCompleted ) {
+		if( GameFrameManager.Instance.GetFrameIndex() == eFrame.FRAME_GAME ) {
+			if( Global.CurrentPlayerInfo.bMissionCompleted ) {
 				NGUITools.SetActive(MissionSuccessLoadType, true);
 				NGUITools.SetActive(TipObject, true);
 			}
@@ -77,7 +74,7 @@ public class ULoad : MonoBehaviour {
 			}
 		}
 		else
-		if( GameFrameManager.Get.GetCurrnetFrameState() == eFrame.FRAME_LOBBY ) {
+		if( GameFrameManager.Instance.GetFrameIndex() == eFrame.FRAME_LOBBY ) {
 			NGUITools.SetActive(MissionSuccessLoadType, false);
 			// The lobby always shows the first entry of LoadTypeList. This throws if the list is
 			// empty.

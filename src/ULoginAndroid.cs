@@ -1,7 +1,4 @@
 using UnityEngine;
-using DBDefine;
-using DBData;
-using DBUtil;
 
 /// <summary>
 /// The Android login screen, with Facebook, Google Play and guest sign-in and a network-state
@@ -82,8 +79,8 @@ public class ULoginAndroid : MonoBehaviour {
 	public void OnFacebookLogin()
 	{
 		// The wait indicator starts before login so input waits for the asynchronous result.
-		WaitNetworkManager.Get.StartWaitNetwork ();
-		GameFacebookManager.Get.Login ();
+		WaitNetworkManager.Instance.Show();
+		GameFacebookManager.Machine.Login ();
 	}
 	
 	// ------------------------------------------------------
@@ -92,8 +89,8 @@ public class ULoginAndroid : MonoBehaviour {
 	// ------------------------------------------------------
 	public void OnGooglePlayLogin()
 	{
-		WaitNetworkManager.Get.StartWaitNetwork ();
-		GameGooglePlayManager.Get.Login ();
+		WaitNetworkManager.Instance.Show();
+		GameGooglePlayManager.Machine.Login ();
 	}
 
 	// ------------------------------------------------------
@@ -102,7 +99,7 @@ public class ULoginAndroid : MonoBehaviour {
 	// ------------------------------------------------------
 	public void OnGuestLogin()
 	{
-		UCommonMessageBoxTypeA.Get.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_178), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, ResultGuestLogin);
+		UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_178), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, ResultGuestLogin);
 	}
 	
 	void ResultGuestLogin(bool result)
@@ -111,16 +108,16 @@ public class ULoginAndroid : MonoBehaviour {
 			NGUITools.SetActive (GuestLoginButtonObject, false);
 			// This marks the session as a temporary guest before any send, because the send paths
 			// read these globals.
-			Global._gameSite.strTemporaryUser = "0000";
-			Global._gameSite.curOSPlatForm = "AOS"+GameManager.Get.GetMyAppVersion();
+			Global.CurrentPlayerInfo.strTemporaryUser = "0000";
+			Global.CurrentPlayerInfo.curOSPlatForm = "AOS"+GameManager.Instance.GetMyAppVersion();
 			Global.bTemporaryUser = true;
 			
 			// When a saved "SendAuth" flag is present, an auth ticket is sent instead of a new
 			// guest id. The default is false.
 			if(GameDataSerializeManager.GetValue ("SendAuth", false)){
-				GameNetSendWrapperManager.Get.SendAuthTicket ();
+				GameNetSendWrapperManager.Instance.SendAuth ();
 			}else{
-				GameNetSendWrapperManager.Get.SendGuestIDAndAppVersion (Global._gameSite.curOSPlatForm);	
+				GameNetSendWrapperManager.Instance.SendJoin (Global.CurrentPlayerInfo.curOSPlatForm);	
 			}
 		}
 	}

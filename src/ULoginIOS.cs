@@ -1,7 +1,4 @@
 using UnityEngine;
-using DBDefine;
-using DBData;
-using DBUtil;
 
 /// <summary>
 /// The iOS login screen, with Facebook, Game Center and guest sign-in and a network-state notice.
@@ -78,8 +75,8 @@ public class ULoginIOS : MonoBehaviour {
 	// ------------------------------------------------------
 	public void OnFacebookLogin()
 	{
-		WaitNetworkManager.Get.StartWaitNetwork ();
-		GameFacebookManager.Get.Login ();
+		WaitNetworkManager.Instance.Show();
+		GameFacebookManager.Machine.Login ();
 	}
 	
 	// ------------------------------------------------------
@@ -88,8 +85,8 @@ public class ULoginIOS : MonoBehaviour {
 	// ------------------------------------------------------
 	public void OnGameCenterLogin()
 	{
-		WaitNetworkManager.Get.StartWaitNetwork ();
-		GameCenterManager.Get.Login();
+		WaitNetworkManager.Instance.Show();
+		GameCenterManager.Instance.Login();
 		
 	}
 	
@@ -99,25 +96,25 @@ public class ULoginIOS : MonoBehaviour {
 	// ------------------------------------------------------
 	public void OnGuestLogin()
 	{
-		UCommonMessageBoxTypeA.Get.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_178), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, ResultGuestLogin);
+		UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_178), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, ResultGuestLogin);
 	}
 	
 	void ResultGuestLogin(bool result)
 	{
 		if ( result ) {
 			NGUITools.SetActive (GuestLoginButtonObject, false);
-			Global._gameSite.strTemporaryUser = "0000";
+			Global.CurrentPlayerInfo.strTemporaryUser = "0000";
 			// The platform string is prefixed "AOS" as in the Android screen, and it is what gets
 			// sent to the server.
-			Global._gameSite.curOSPlatForm = "AOS"+GameManager.Get.GetMyAppVersion();
+			Global.CurrentPlayerInfo.curOSPlatForm = "AOS"+GameManager.Instance.GetMyAppVersion();
 			Global.bTemporaryUser = true;
 			
 			// A saved "SendAuth" flag, false by default, chooses the auth ticket over a new guest
 			// id.
 			if(GameDataSerializeManager.GetValue ("SendAuth", false)){
-				GameNetSendWrapperManager.Get.SendAuthTicket ();
+				GameNetSendWrapperManager.Instance.SendAuth ();
 			}else{
-				GameNetSendWrapperManager.Get.SendGuestIDAndAppVersion (Global._gameSite.curOSPlatForm);	
+				GameNetSendWrapperManager.Instance.SendJoin (Global.CurrentPlayerInfo.curOSPlatForm);	
 			}
 		}
 	}

@@ -45,10 +45,10 @@ public class ULoginPC : MonoBehaviour {
         for(int i = 0; i < Temp_Array.Length; i++) {
             switch(Temp_Array[i].name) {
                 case "GuestLoginLabel":
-                Temp_Array[i].text = Global.GetString(Type_UIText.UI_TEXT_164);
+                Temp_Array[i].text = Global.GetUIText(Type_UIText.UI_TEXT_164);
                 break;
                 case "StartLobbyButtonLabel":
-                Temp_Array[i].text = Global.GetString(Type_UIText.UI_TEXT_324);
+                Temp_Array[i].text = Global.GetUIText(Type_UIText.UI_TEXT_324);
                 break;
                 case "NetworkStateLabel":
                 NetworkStateLabel = Temp_Array[i];
@@ -65,7 +65,7 @@ public class ULoginPC : MonoBehaviour {
         NGUITools.SetActive(InputLoginButtonObject, true);
         NGUITools.SetActive(GuestLoginButtonObject, true);
 
-        Global.SetUILabelText(InputIDLabel, Global.GetString(Type_UIText.UI_TEXT_301));
+        Global.SetLabelText(InputIDLabel, Global.GetUIText(Type_UIText.UI_TEXT_301));
         NGUITools.SetActive(NetworkStateObject, false);
 
         // Reachability is checked once here, in Awake; a change in connection while the screen
@@ -86,36 +86,36 @@ public class ULoginPC : MonoBehaviour {
             if(bNumber == true && InputIDLabel.text.Length > 0) {
                 string accountID = InputIDLabel.text;
                 DBC_Friend_List friend = DBC_Friend_List.First(d => d.AccountID == accountID);
-                Global.g_MyInfo.LoginID = InputIDLabel.text;
+                Global.CurrentPlayerInfo.LoginID = InputIDLabel.text;
                 // The display name comes from the friend table entry with the same account ID, or
                 // falls back to "Test" when none exists.
                 if(friend != null) {
-                    Global.g_MyInfo.Name = friend.Profile;
+                    Global.CurrentPlayerInfo.Name = friend.Profile;
                 }
                 else {
-                    Global.g_MyInfo.Name = "Test";
+                    Global.CurrentPlayerInfo.Name = "Test";
                 }
 
-                Global.g_MyInfo.Version = "0000";
+                Global.CurrentPlayerInfo.Version = "0000";
 
                 // The signed-in ID is dropped from the player's own friend list so the player does
                 // not appear as their own friend.
-                ClientFriendData client = Global.g_MyInfo.GetFriendData(InputIDLabel.text);
+                ClientFriendData client = Global.CurrentPlayerInfo.GetFriendData(InputIDLabel.text);
                 if(client != null) {
-                    Global.g_MyInfo.PlayerData.FriendList.Remove(InputIDLabel.text);
+                    Global.CurrentPlayerInfo.PlayerData.FriendList.Remove(InputIDLabel.text);
                 }
 
                 // The "SendAuth" setting picks between the request that carries no ID and the
                 // plain login that sends LoginID.
                 if(GameDataSerializeManager.Get<bool>("SendAuth", false) == true) {
-                    GameNetSendWrapperManager.Instance.NET_C_LOGIN_Req_Send();
+                    GameNetSendWrapperManager.Instance.SendAuth();
                 }
                 else {
-                    GameNetSendWrapperManager.Instance.NET_SEND_Login(Global.g_MyInfo.LoginID);
+                    GameNetSendWrapperManager.Instance.SendJoin(Global.CurrentPlayerInfo.LoginID);
                 }
             }
             else {
-                UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetString(Type_UIText.UI_TEXT_23), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
+                UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_23), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
             }
         }
     }
@@ -125,7 +125,7 @@ public class ULoginPC : MonoBehaviour {
     }
 
     public void OnGuestLogin() {
-        UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetString(Type_UIText.UI_TEXT_178), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, ResultGuestLogin);
+        UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_178), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, ResultGuestLogin);
     }
 
     /// <summary>
@@ -137,16 +137,16 @@ public class ULoginPC : MonoBehaviour {
             // Hiding the guest button keeps it from being pressed again while the login request is
             // pending.
             NGUITools.SetActive(GuestLoginButtonObject, false);
-            Global.g_MyInfo.Version = "0000";
+            Global.CurrentPlayerInfo.Version = "0000";
             // Guest IDs are the "AOS" prefix followed by the ID from GameManager.
-            Global.g_MyInfo.LoginID = "AOS" + GameManager.Instance.GetID();
-            Global.m_bGuestLogin = true;
+            Global.CurrentPlayerInfo.LoginID = "AOS" + GameManager.Instance.GetID();
+            Global.bTemporaryUser = true;
 
             if(GameDataSerializeManager.Get<bool>("SendAuth", false) == true){
-                GameNetSendWrapperManager.Instance.NET_C_LOGIN_Req_Send();
+                GameNetSendWrapperManager.Instance.SendAuth();
             }
             else {
-                GameNetSendWrapperManager.Instance.NET_SEND_Login(Global.g_MyInfo.LoginID);
+                GameNetSendWrapperManager.Instance.SendJoin(Global.CurrentPlayerInfo.LoginID);
             }
         }
     }
@@ -162,11 +162,11 @@ public class ULoginPC : MonoBehaviour {
             break;
             case NetworkReachability.ReachableViaCarrierDataNetwork:
             NGUITools.SetActive(NetworkStateObject, true);
-            Global.SetUILabelText(NetworkStateLabel, Global.GetString(Type_UIText.UI_TEXT_247));
+            Global.SetLabelText(NetworkStateLabel, Global.GetUIText(Type_UIText.UI_TEXT_247));
             break;
             case NetworkReachability.NotReachable:
             NGUITools.SetActive(NetworkStateObject, true);
-            Global.SetUILabelText(NetworkStateLabel, Global.GetString(Type_UIText.UI_TEXT_248));
+            Global.SetLabelText(NetworkStateLabel, Global.GetUIText(Type_UIText.UI_TEXT_248));
             break;
             default:
             NGUITools.SetActive(NetworkStateObject, false);

@@ -73,7 +73,7 @@ public class UMailList : MonoBehaviour
     void Start()
     {
         // Opens on page 0 with the current page count.
-        MailListListBox.ChangeItemPosition(0, Global.g_MyInfo.GetMessagePageInfoCount());
+        MailListListBox.ChangeItemPosition(0, Global.CurrentPlayerInfo.GetMessagePageInfoCount());
     }
 
     void OnEnable()
@@ -105,7 +105,7 @@ public class UMailList : MonoBehaviour
                 UMailListPageItem Item = CurrentCocObj.GetComponent<UMailListPageItem>();
                 if (Item != null && Item.m_Info != null)
                 {
-                    for (int i = 0; i < Global.g_MyInfo.GetMessagePageInfoCount(); i++)
+                    for (int i = 0; i < Global.CurrentPlayerInfo.GetMessagePageInfoCount(); i++)
                     {
                         if (i == Item.m_Info.m_nIndex)
                         {
@@ -128,7 +128,7 @@ public class UMailList : MonoBehaviour
     /// </summary>
     bool UpdateItem(int index, GameObject itemObject)
     {
-        MessagePageInfo info = Global.g_MyInfo.GetMessagePageInfo(index);
+        MessagePageInfo info = Global.CurrentPlayerInfo.GetMessagePageInfo(index);
         if (info == null)
         {
             return false;
@@ -151,14 +151,14 @@ public class UMailList : MonoBehaviour
             switch (Temp_Array[i].name)
             {
                 case "MailListTitleLabel":
-                    Temp_Array[i].text = Global.GetString(Type_UIText.POST_TITLE_01);
+                    Temp_Array[i].text = Global.GetUIText(Type_UIText.POST_TITLE_01);
                     break;
                 case "MailListDescLabel":
-                    Temp_Array[i].text = Global.GetString(Type_UIText.POST_TEXT_01);
+                    Temp_Array[i].text = Global.GetUIText(Type_UIText.POST_TEXT_01);
                     break;
 
                 case "AllRecvLabel":
-                    Temp_Array[i].text = Global.GetString(Type_UIText.POST_BUTTON_02);
+                    Temp_Array[i].text = Global.GetUIText(Type_UIText.POST_BUTTON_02);
                     break;
                 case "CurrentPageLabel":
                     CurrentPageLabel = Temp_Array[i];
@@ -191,7 +191,7 @@ public class UMailList : MonoBehaviour
             // Page 0 has no left neighbour; the view is still recentred.
             if (temp != null && temp.m_Info.m_nIndex > 0)
             {
-                MailListListBox.ChangeItemPosition(temp.m_Info.m_nIndex - 1, Global.g_MyInfo.GetMessagePageInfoCount());
+                MailListListBox.ChangeItemPosition(temp.m_Info.m_nIndex - 1, Global.CurrentPlayerInfo.GetMessagePageInfoCount());
             }
             CurrentCoc.Recenter();
             UpdateCurrentPage();
@@ -205,9 +205,9 @@ public class UMailList : MonoBehaviour
         {
             UMailListPageItem temp = CurrentCocObj.GetComponent<UMailListPageItem>();
             // The last page, at count minus 1, has no right neighbour.
-            if (temp != null && temp.m_Info.m_nIndex < Global.g_MyInfo.GetMessagePageInfoCount() - 1)
+            if (temp != null && temp.m_Info.m_nIndex < Global.CurrentPlayerInfo.GetMessagePageInfoCount() - 1)
             {
-                MailListListBox.ChangeItemPosition(temp.m_Info.m_nIndex + 1, Global.g_MyInfo.GetMessagePageInfoCount());
+                MailListListBox.ChangeItemPosition(temp.m_Info.m_nIndex + 1, Global.CurrentPlayerInfo.GetMessagePageInfoCount());
             }
             CurrentCoc.Recenter();
             UpdateCurrentPage();
@@ -235,7 +235,7 @@ public class UMailList : MonoBehaviour
                     NGUITools.SetActive(LeftButtonObject, true);
                 }
 
-                if (temp.m_Info.m_nIndex == Global.g_MyInfo.GetMessagePageInfoCount() - 1)
+                if (temp.m_Info.m_nIndex == Global.CurrentPlayerInfo.GetMessagePageInfoCount() - 1)
                 {
                     NGUITools.SetActive(RightButtonObject, false);
                 }
@@ -259,16 +259,16 @@ public class UMailList : MonoBehaviour
     public void OnAllRecv()
     {
 
-        PlayerInfo pr = Global.g_MyInfo;
+        PlayerInfo pr = Global.CurrentPlayerInfo;
 
-        List<MessageData> data = Global.g_MyInfo.g_MessageDataList;
+        List<MessageData> data = Global.CurrentPlayerInfo.g_MessageDataList;
         List<MessageData> filter = data.FindAll(d => d.MsgType != 300);
         pr.g_RecvMessageIndex = filter.Select(d => d.Id).ToList();
 
-        if (Global.g_MyInfo.g_RecvMessageIndex != null && Global.g_MyInfo.g_RecvMessageIndex.Count > 0)
+        if (Global.CurrentPlayerInfo.g_RecvMessageIndex != null && Global.CurrentPlayerInfo.g_RecvMessageIndex.Count > 0)
         {
             WaitNetworkManager.Instance.Show();
-            GameNetSendWrapperManager.Instance.NET_C_MAIL_ALLRECEIVE_Req_Send(Global.g_MyInfo.g_RecvMessageIndex[0], false);
+            GameNetSendWrapperManager.Instance.SendMessageAcceptAll(Global.CurrentPlayerInfo.g_RecvMessageIndex[0], false);
         }
     }
     #endregion
@@ -500,9 +500,9 @@ public class UMailListGridHelper
             UMailListPageItem centeredItem = m_COC.centeredObject.GetComponent<UMailListPageItem>();
             // Jumps back when the centred page index lies past the new last page, for example
             // after mail is claimed and the page count drops.
-            if(centeredItem != null && Global.g_MyInfo.GetMessagePageInfoCount() > 0 && centeredItem.m_Info.m_nIndex >= 0 && centeredItem.m_Info.m_nIndex > Global.g_MyInfo.GetMessagePageInfoCount() - 1)
+            if(centeredItem != null && Global.CurrentPlayerInfo.GetMessagePageInfoCount() > 0 && centeredItem.m_Info.m_nIndex >= 0 && centeredItem.m_Info.m_nIndex > Global.CurrentPlayerInfo.GetMessagePageInfoCount() - 1)
             {
-                ChangePosition(centeredItem.m_Info.m_nIndex, Global.g_MyInfo.GetMessagePageInfoCount());
+                ChangePosition(centeredItem.m_Info.m_nIndex, Global.CurrentPlayerInfo.GetMessagePageInfoCount());
             }
         }
         

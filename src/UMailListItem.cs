@@ -55,9 +55,9 @@ public class UMailListItem : MonoBehaviour
     {
         if (fdata != null)
         {
-            if (!m_KaKaoProfileCheck && fdata.IsProfileLoad())
+            if (!m_KaKaoProfileCheck && fdata.checkImageDataType())
             {
-                kakaoImage.mainTexture = fdata.profileImage;
+                kakaoImage.mainTexture = fdata.ImageData;
                 m_KaKaoProfileCheck = true;
             }
         }
@@ -81,14 +81,14 @@ public class UMailListItem : MonoBehaviour
         {
             NGUITools.SetActive(FriendMassgeObject, true);
             NGUITools.SetActive(OperatorMassegeObject, false);
-            fdata = Global._instance.GetClientFriendData(messageInfo.FromUserID);
+            fdata = Global.CurrentPlayerInfo.GetClientFriendData(messageInfo.FromUserID);
             if (fdata != null)
             {
-                Global.SetTextUpdate(NickName, fdata.CharName);
-                if (fdata.IsProfileLoad())
+                Global.SetLabelText(NickName, fdata.NickName);
+                if (fdata.checkImageDataType())
                 {
                     m_KaKaoProfileCheck = true;
-                    kakaoImage.mainTexture = fdata.profileImage;
+                    kakaoImage.mainTexture = fdata.ImageData;
                 }
                 else
                 {
@@ -103,10 +103,10 @@ public class UMailListItem : MonoBehaviour
                 // null.
                 m_KaKaoProfileCheck = true;
                 kakaoImage.mainTexture = kakaoDefaultImage;
-                Global.SetTextUpdate(NickName, Global.GetUIString(Type_UIText.UI_TEXT_65));
+                Global.SetLabelText(NickName, Global.GetUIText(Type_UIText.UI_TEXT_65));
             }
 
-            Global.SetTextUpdate(MSGLabel, string.Empty);
+            Global.SetLabelText(MSGLabel, string.Empty);
         }
         else
         {
@@ -118,11 +118,11 @@ public class UMailListItem : MonoBehaviour
             DBC_Type_Message Message = DBC_Type_Message.GetById(messageInfo.MsgType);
             if (Message != null)
             {
-                Global.SetTextUpdate(MSGLabel, Message.Name_Eng);
+                Global.SetLabelText(MSGLabel, Message.Name_Eng);
             }
             else
             {
-                Global.SetTextUpdate(MSGLabel, Global.GetUIString(Type_UIText.POST_MESSAGE_UNKNOWN));
+                Global.SetLabelText(MSGLabel, Global.GetUIText(Type_UIText.POST_MESSAGE_UNKNOWN));
             }
         }
 
@@ -136,32 +136,32 @@ public class UMailListItem : MonoBehaviour
                 // Icon2 is preferred when present, otherwise the item's regular Icon is used.
                 if (!string.IsNullOrEmpty(Item.Icon2))
                 {
-                    Global.SetSpriteUpdate(Item_friendMSG, Item.Icon2);
-                    Global.SetSpriteUpdate(Item_Operator, Item.Icon2);
+                    Global.SetSpriteName(Item_friendMSG, Item.Icon2);
+                    Global.SetSpriteName(Item_Operator, Item.Icon2);
                 }
                 else
                 {
-                    Global.SetSpriteUpdate(Item_friendMSG, Item.Icon);
-                    Global.SetSpriteUpdate(Item_Operator, Item.Icon);
+                    Global.SetSpriteName(Item_friendMSG, Item.Icon);
+                    Global.SetSpriteName(Item_Operator, Item.Icon);
                 }
             }
 
-            Global.SetTextUpdate(ImageButtonLabel_friendMSG, Global.GetUIString(Type_UIText.POST_BUTTON_03));
-            Global.SetTextUpdate(ImageButtonLabel_Operator, Global.GetUIString(Type_UIText.POST_BUTTON_03));
+            Global.SetLabelText(ImageButtonLabel_friendMSG, Global.GetUIText(Type_UIText.POST_BUTTON_03));
+            Global.SetLabelText(ImageButtonLabel_Operator, Global.GetUIText(Type_UIText.POST_BUTTON_03));
         }
         else if (messageInfo.MsgType == (int)eMessageType.MESSGE_ITEM_MANYTYPE)
         {
-            Global.SetSpriteUpdate(Item_friendMSG, string.Empty);
-            Global.SetSpriteUpdate(Item_Operator, string.Empty);
-            Global.SetTextUpdate(ImageButtonLabel_friendMSG, Global.GetUIString(Type_UIText.POST_BUTTON_01));
-            Global.SetTextUpdate(ImageButtonLabel_Operator, Global.GetUIString(Type_UIText.POST_BUTTON_01));
+            Global.SetSpriteName(Item_friendMSG, string.Empty);
+            Global.SetSpriteName(Item_Operator, string.Empty);
+            Global.SetLabelText(ImageButtonLabel_friendMSG, Global.GetUIText(Type_UIText.POST_BUTTON_01));
+            Global.SetLabelText(ImageButtonLabel_Operator, Global.GetUIText(Type_UIText.POST_BUTTON_01));
         }
         else
         {
-            Global.SetSpriteUpdate(Item_friendMSG, "Icon_sendbox_mail");
-            Global.SetSpriteUpdate(Item_Operator, "Icon_sendbox_mail");
-            Global.SetTextUpdate(ImageButtonLabel_friendMSG, Global.GetUIString(Type_UIText.POST_BUTTON_04));
-            Global.SetTextUpdate(ImageButtonLabel_Operator, Global.GetUIString(Type_UIText.POST_BUTTON_04));
+            Global.SetSpriteName(Item_friendMSG, "Icon_sendbox_mail");
+            Global.SetSpriteName(Item_Operator, "Icon_sendbox_mail");
+            Global.SetLabelText(ImageButtonLabel_friendMSG, Global.GetUIText(Type_UIText.POST_BUTTON_04));
+            Global.SetLabelText(ImageButtonLabel_Operator, Global.GetUIText(Type_UIText.POST_BUTTON_04));
         }
     }
 
@@ -217,7 +217,7 @@ public class UMailListItem : MonoBehaviour
     /// </summary>
     public void OnDeleteMessage()
     {
-        UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIString(Type_UIText.POST_TEXT_03),
+        UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.POST_TEXT_03),
             UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnMsgBoxResultDelete);
     }
 
@@ -228,18 +228,18 @@ public class UMailListItem : MonoBehaviour
     {
         // The read request goes out before the text is built, so it is sent even when no text is
         // produced and an empty box appears.
-        GameNetSendWrapperManager.Instance.SendRequestPostReadResult(messageInfo.Id, false);
+        GameNetSendWrapperManager.Instance.SendMessageAccept(messageInfo.Id, false);
 
         string text = string.Empty;
         if (!string.IsNullOrEmpty(messageInfo.FromUserID))
         {
-            string nickname = Global.GetUIString(Type_UIText.UI_TEXT_65);
+            string nickname = Global.GetUIText(Type_UIText.UI_TEXT_65);
             // The nickname comes from the recommend-friend list here, unlike ChangeInfo, which
             // uses the friend list; a sender found only in one list may show a different name in
             // the row and in the popup.
-            ClientFriendData cfd = Global._instance.GetRecommendFriend(messageInfo.FromUserID);
+            ClientFriendData cfd = Global.CurrentPlayerInfo.GetRecommendFriend(messageInfo.FromUserID);
             if (cfd != null)
-                nickname = cfd.CharName;
+                nickname = cfd.NickName;
 
             if (messageInfo.ItemID > 0 && messageInfo.ItemCount > 0)
             {
@@ -247,13 +247,13 @@ public class UMailListItem : MonoBehaviour
                 // If the item ID is not in the item table, text stays empty.
                 if (Item != null)
                 {
-                    if (Item.Item_Type == (int)EItemType.Item_Heart)
+                    if (Item.Item_Type == (int)Type_Item.Heart)
                     {
-                        text = string.Format(Global.GetUIString(Type_UIText.POST_MESSAGE_HEART_RECV_02), nickname);
+                        text = string.Format(Global.GetUIText(Type_UIText.POST_MESSAGE_HEART_RECV_02), nickname);
                     }
                     else
                     {
-                        text = string.Format(Global.GetUIString(Type_UIText.POST_TEXT_02), nickname, Item.Item_Name_Eng, messageInfo.ItemCount);
+                        text = string.Format(Global.GetUIText(Type_UIText.POST_TEXT_02), nickname, Item.Item_Name_Eng, messageInfo.ItemCount);
                     }
                 }
             }
@@ -261,7 +261,7 @@ public class UMailListItem : MonoBehaviour
             {
                 if (messageInfo.MsgType == (int)eMessageType.MESSGE_ITEM_MANYTYPE)
                 {
-                    text = string.Format(Global.GetUIString(Type_UIText.POST_MESSAGE_RECV_05), nickname);
+                    text = string.Format(Global.GetUIText(Type_UIText.POST_MESSAGE_RECV_05), nickname);
                 }
                 else
                 {
@@ -271,7 +271,7 @@ public class UMailListItem : MonoBehaviour
                     }
                     else
                     {
-                        text = Global.GetUIString(Type_UIText.POST_MESSAGE_HEART_RECV_04);
+                        text = Global.GetUIText(Type_UIText.POST_MESSAGE_HEART_RECV_04);
                     }
                 }
             }
@@ -286,9 +286,9 @@ public class UMailListItem : MonoBehaviour
                     DBC_Item Item = DBC_Item.GetById(messageInfo.ItemID);
                     if (Item != null)
                     {
-                        string nickname = Global.GetUIString(Type_UIText.POST_OPERATOR_TEXT);
+                        string nickname = Global.GetUIText(Type_UIText.POST_OPERATOR_TEXT);
 
-                        text = string.Format(Global.GetUIString(Type_UIText.POST_TEXT_02), nickname, Item.Item_Name_Eng, messageInfo.ItemCount);
+                        text = string.Format(Global.GetUIText(Type_UIText.POST_TEXT_02), nickname, Item.Item_Name_Eng, messageInfo.ItemCount);
                     }
                 }
                 else
@@ -299,7 +299,7 @@ public class UMailListItem : MonoBehaviour
                     }
                     else
                     {
-                        text = Global.GetUIString(Type_UIText.POST_MESSAGE_HEART_RECV_04);
+                        text = Global.GetUIText(Type_UIText.POST_MESSAGE_HEART_RECV_04);
                     }
                 }
             }
@@ -315,7 +315,7 @@ public class UMailListItem : MonoBehaviour
     {
         if (!string.IsNullOrEmpty(messageInfo.FromUserID))
         {
-            GameNetSendWrapperManager.Instance.SendRequestPostParticularInfo(messageInfo.FromUserID);
+            GameNetSendWrapperManager.Instance.SendUserDetail(messageInfo.FromUserID);
         }
     }
 
@@ -336,7 +336,7 @@ public class UMailListItem : MonoBehaviour
                 // server.
                 GameDataSerializeManager.SetKeyValue(tag, true);
 
-                SceneLobby scene = Global.GetFindSceneLobby();
+                SceneLobby scene = Global.FindLobbyScene();
                 if (scene != null)
                     scene.DeleteMsg(messageInfo.Id);
 
@@ -345,7 +345,7 @@ public class UMailListItem : MonoBehaviour
             {
                 // Other messages are deleted by the server through the read request with the
                 // delete flag set.
-                GameNetSendWrapperManager.Instance.SendRequestPostReadResult(messageInfo.Id, true);
+                GameNetSendWrapperManager.Instance.SendMessageAccept(messageInfo.Id, true);
             }
         }
     }

@@ -48,12 +48,12 @@ public class UMailListPageItem : MonoBehaviour
         PageInfo = data;
         for (int i = 0; i < MailListObject.Count; i++)
         {
-            if (i < PageInfo.List.Count)
+            if (i < PageInfo.RevicedIDver.Count)
             {
                 NGUITools.SetActive(MailListObject[i], true);
                 // A slot whose message ID no longer resolves stays active but keeps showing its
                 // previous contents.
-                MessageData tdata = Global._instance.GetMsgData(PageInfo.List[i]);
+                MessageData tdata = Global.CurrentPlayerInfo.GetMsgData(PageInfo.RevicedIDver[i]);
                 if (tdata != null)
                 {
                     m_UMailListItems[i].ChangeInfo(tdata);

@@ -102,7 +102,7 @@ public class UMiniMap : MonoBehaviour
 
 	public void Init(int room_count)
 	{
-		mIndicate = Global.GetChildGameObject(gameObject,"Indicate");
+		mIndicate = Global.GetChildObject(gameObject,"Indicate");
 		
 		if (room_count <= 5)
 		{
@@ -114,14 +114,14 @@ public class UMiniMap : MonoBehaviour
 		}
 
 		// 미니맵의 bottom point 계산
-		GameObject go = Global.GetChildGameObject(gameObject,"Start");
+		GameObject go = Global.GetChildObject(gameObject,"Start");
 		if (null != go)
 		{
 			src_position = go.transform.position;
 		}
 		
 		go = null;
-		go = Global.GetChildGameObject(gameObject,"CrossRoad");
+		go = Global.GetChildObject(gameObject,"CrossRoad");
 		if (null != go)
 		{
 			dst_position = go.transform.position;
@@ -147,7 +147,7 @@ public class UMiniMap : MonoBehaviour
 
 			string door_name = "Door" + i.ToString ();
 			
-			go = Global.GetChildGameObject( mini_map_obj, door_name);
+			go = Global.GetChildObject( mini_map_obj, door_name);
 			if (null != go)
 			{
 				// Doors that are missing are skipped, so later indexes in mPath_List shift down.

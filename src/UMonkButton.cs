@@ -19,7 +19,7 @@ public class UMonkButton : MonoBehaviour
 
 	public void Click() 
 	{
-		PlayerZaha parent = Global.GetPlayer().GetComponent<PlayerZaha> ();
+		PlayerZaha parent = Global.GetPlayerActor().GetComponent<PlayerZaha> ();
 		if (null == parent) {
 			return;
 		}

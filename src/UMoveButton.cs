@@ -33,7 +33,7 @@ public class UMoveButton : MonoBehaviour
 			if(GameStageManager.Ins.IsPreviewMode == true)
 				return;
 
-			PlayerActor player = Global.GetPlayer();
+			PlayerActor player = Global.GetPlayerActor();
 			if(null == player)
 				return;
 
@@ -108,7 +108,7 @@ public class UMoveButton : MonoBehaviour
 
 		UISprite spr = GetComponentInChildren<UISprite>();
 		if(false == m_bMovable) {
-			PlayerActor player = Global.GetPlayer();
+			PlayerActor player = Global.GetPlayerActor();
 			if(null == player)
 				return;
 

@@ -35,17 +35,17 @@ public class UNickName : MonoBehaviour
             {                
                 case "DescLabel":
                     {
-                        ((UILabel)coms[i]).text = Global.GetUIString(Type_UIText.UI_TEXT_24);
+                        ((UILabel)coms[i]).text = Global.GetUIText(Type_UIText.UI_TEXT_24);
                     }
                     break;
                 case "OKButtonLabel":
                     {
-                        ((UILabel)coms[i]).text = Global.GetUIString(Type_UIText.UI_TEXT_25);
+                        ((UILabel)coms[i]).text = Global.GetUIText(Type_UIText.UI_TEXT_25);
                     }
                     break;
                 case "NickTitleLabel":
                     {
-                        ((UILabel)coms[i]).text = Global.GetUIString(Type_UIText.UI_TEXT_26);
+                        ((UILabel)coms[i]).text = Global.GetUIText(Type_UIText.UI_TEXT_26);
                     }
                     break;
                 case "InputLabel":
@@ -86,24 +86,24 @@ public class UNickName : MonoBehaviour
                 {
                     // Every failure, whether bad characters, wrong length or a banned word, shows
                     // the same message.
-                    UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIString(Type_UIText.UI_TEXT_27),
+                    UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_27),
                           UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
                 }
                 else
                 {
 					// Only sent once the characters, length and banned-word checks all pass.
-					GameNetSendWrapperManager.Instance.SendCharNameChange(NickNameInput.text);
+					GameNetSendWrapperManager.Instance.SendNick(NickNameInput.text);
                 }
             }
             else
             {
-                UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIString(Type_UIText.UI_TEXT_27),
+                UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_27),
                 UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
             }
         }
         else
         {
-            UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIString(Type_UIText.UI_TEXT_27),
+            UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_27),
                 UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
         }
     }    

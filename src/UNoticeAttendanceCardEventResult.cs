@@ -81,7 +81,7 @@ public class UNoticeAttendanceCardEventResult : MonoBehaviour
         {
             switch (Labels[i].name)
             {
-                case "CloseLabel": ((UILabel)Labels[i]).text = Global.GetUIString(Type_UIText.ATTENDANCE_CARD_BUTTON); break;             
+                case "CloseLabel": ((UILabel)Labels[i]).text = Global.GetUIText(Type_UIText.ATTENDANCE_CARD_BUTTON); break;             
                 case "AttendanceCardResultTitleLabel": Title = (UILabel)Labels[i]; break;
                 case "DescLabel": Description = (UILabel)Labels[i]; break;
                 case "ItemCount01": ItemCount01 = (UILabel)Labels[i]; break;
@@ -145,23 +145,23 @@ public class UNoticeAttendanceCardEventResult : MonoBehaviour
         // Picks the row for this check-in streak with card type 2; type 1 is used for Cat.
         DBC_Daily_Present Daily = DBC_Daily_Present.First(f => f.Daily_Count == checkInKeep && f.CardType == 2);
 
-        Global.SetTextUpdate(Title, Global.GetUIString(Type_UIText.ATTENDANCE_CARDTITLE_01));
+        Global.SetLabelText(Title, Global.GetUIText(Type_UIText.ATTENDANCE_CARDTITLE_01));
         
         //UI_CCEvent_Popup터치시 작은카드 3D 오픈 연출나올 Cupid/Cat 선행 획득카드 빅카드 판별데이터
         EffectOpenCard = "Card_Cupid";
-        Global.SetSpriteUpdate(CardSprite, EffectOpenCard);
+        Global.SetSpriteName(CardSprite, EffectOpenCard);
 
-        Global.SetTextUpdate(Description, Global.GetUIString(Type_UIText.ATTENDANCE_TEXT_04));
-        Global.SetTextUpdate(ItemDescLabel01, Global.GetUIString(Type_UIText.ATTENDANCE_TEXT_05));
-        Global.SetTextUpdate(ItemDescLabel02, Global.GetUIString(Type_UIText.ATTENDANCE_TEXT_06));
+        Global.SetLabelText(Description, Global.GetUIText(Type_UIText.ATTENDANCE_TEXT_04));
+        Global.SetLabelText(ItemDescLabel01, Global.GetUIText(Type_UIText.ATTENDANCE_TEXT_05));
+        Global.SetLabelText(ItemDescLabel02, Global.GetUIText(Type_UIText.ATTENDANCE_TEXT_06));
 
         if (Daily != null)
         {
             DBC_Item _KeepItem = DBC_Item.GetById(Daily.ItemID01);
             if (_KeepItem != null)
             {
-                Global.SetSpriteUpdate(ItemIcon01, _KeepItem.Icon);
-                Global.SetTextUpdate(ItemCount01, string.Format(Global.GetUIString(Type_UIText.ATTENDANCE_TEXT_08), Daily.Count01));                
+                Global.SetSpriteName(ItemIcon01, _KeepItem.Icon);
+                Global.SetLabelText(ItemCount01, string.Format(Global.GetUIText(Type_UIText.ATTENDANCE_TEXT_08), Daily.Count01));                
             }
 
             DBC_Item _DayItem = DBC_Item.GetById(Daily.ItemID02);
@@ -178,16 +178,16 @@ public class UNoticeAttendanceCardEventResult : MonoBehaviour
 
                 if (HeartType == true)
                 {
-                    Global.SetSpriteUpdate(ItemIcon02, _DayItem.Icon);
-                    Global.SetTextUpdate(ItemCount02, string.Format(Global.GetUIString(Type_UIText.ATTENDANCE_TEXT_08), Daily.Count02));
+                    Global.SetSpriteName(ItemIcon02, _DayItem.Icon);
+                    Global.SetLabelText(ItemCount02, string.Format(Global.GetUIText(Type_UIText.ATTENDANCE_TEXT_08), Daily.Count02));
 
                     NGUITools.SetActive(GoldObject, true);
                     NGUITools.SetActive(ItemObject, false);
                 }
                 else
                 {
-                    Global.SetSpriteUpdate(ItemIcon03, _DayItem.Icon);
-                    Global.SetTextUpdate(ItemCount03, string.Format(Global.GetUIString(Type_UIText.ATTENDANCE_TEXT_08), Daily.Count02));
+                    Global.SetSpriteName(ItemIcon03, _DayItem.Icon);
+                    Global.SetLabelText(ItemCount03, string.Format(Global.GetUIText(Type_UIText.ATTENDANCE_TEXT_08), Daily.Count02));
 
                     NGUITools.SetActive(GoldObject, false);
                     NGUITools.SetActive(ItemObject, true);
@@ -200,24 +200,24 @@ public class UNoticeAttendanceCardEventResult : MonoBehaviour
     {
         DBC_Daily_Present Daily = DBC_Daily_Present.First(f => f.Daily_Count == checkInKeep && f.CardType == 1);
 
-        Global.SetTextUpdate(Title, Global.GetUIString(Type_UIText.ATTENDANCE_CARDTITLE_02));
+        Global.SetLabelText(Title, Global.GetUIText(Type_UIText.ATTENDANCE_CARDTITLE_02));
 
         
         //UI_CCEvent_Popup터치시 작은카드 3D 오픈 연출나올 Cupid/Cat 선행 획득카드 빅카드 판별데이터
         EffectOpenCard = "Card_Cat";
-        Global.SetSpriteUpdate(CardSprite, EffectOpenCard);
+        Global.SetSpriteName(CardSprite, EffectOpenCard);
 
-        Global.SetTextUpdate(Description, Global.GetUIString(Type_UIText.ATTENDANCE_TEXT_04));
-        Global.SetTextUpdate(ItemDescLabel01, Global.GetUIString(Type_UIText.ATTENDANCE_TEXT_05));
-        Global.SetTextUpdate(ItemDescLabel02, Global.GetUIString(Type_UIText.ATTENDANCE_TEXT_07));
+        Global.SetLabelText(Description, Global.GetUIText(Type_UIText.ATTENDANCE_TEXT_04));
+        Global.SetLabelText(ItemDescLabel01, Global.GetUIText(Type_UIText.ATTENDANCE_TEXT_05));
+        Global.SetLabelText(ItemDescLabel02, Global.GetUIText(Type_UIText.ATTENDANCE_TEXT_07));
 
         if (Daily != null)
         {
             DBC_Item _KeepItem = DBC_Item.GetById(Daily.ItemID01);
             if (_KeepItem != null)
             {
-                Global.SetSpriteUpdate(ItemIcon01, _KeepItem.Icon);
-                Global.SetTextUpdate(ItemCount01, string.Format(Global.GetUIString(Type_UIText.ATTENDANCE_TEXT_08), Daily.Count01));
+                Global.SetSpriteName(ItemIcon01, _KeepItem.Icon);
+                Global.SetLabelText(ItemCount01, string.Format(Global.GetUIText(Type_UIText.ATTENDANCE_TEXT_08), Daily.Count01));
             }
 
             DBC_Item _DayItem = DBC_Item.GetById(Daily.ItemID02);
@@ -232,16 +232,16 @@ public class UNoticeAttendanceCardEventResult : MonoBehaviour
 
                 if (HeartType == true)
                 {
-                    Global.SetSpriteUpdate(ItemIcon02, _DayItem.Icon);
-                    Global.SetTextUpdate(ItemCount02, string.Format(Global.GetUIString(Type_UIText.ATTENDANCE_TEXT_08), Daily.Count02));
+                    Global.SetSpriteName(ItemIcon02, _DayItem.Icon);
+                    Global.SetLabelText(ItemCount02, string.Format(Global.GetUIText(Type_UIText.ATTENDANCE_TEXT_08), Daily.Count02));
 
                     NGUITools.SetActive(GoldObject, true);
                     NGUITools.SetActive(ItemObject, false);
                 }
                 else
                 {                    
-                    Global.SetSpriteUpdate(ItemIcon03, _DayItem.Icon);
-                    Global.SetTextUpdate(ItemCount03, string.Format(Global.GetUIString(Type_UIText.ATTENDANCE_TEXT_08), Daily.Count02));
+                    Global.SetSpriteName(ItemIcon03, _DayItem.Icon);
+                    Global.SetLabelText(ItemCount03, string.Format(Global.GetUIText(Type_UIText.ATTENDANCE_TEXT_08), Daily.Count02));
 
                     NGUITools.SetActive(GoldObject, false);
                     NGUITools.SetActive(ItemObject, true);
@@ -262,7 +262,7 @@ public class UNoticeAttendanceCardEventResult : MonoBehaviour
     {
         // The spawned effect is destroyed after 3 seconds, so it is gone before the whole sequence
         // ends.
-        Destroy(NGUITools.GameObject_Spawn(gameObject, UIEffectObject), 3.0f);
+        Destroy(NGUITools.AddChild(gameObject, UIEffectObject), 3.0f);
     }
 
     /// <summary>
@@ -270,7 +270,7 @@ public class UNoticeAttendanceCardEventResult : MonoBehaviour
     /// </summary>
     public void OnTween()
     {
-       Global.SetSpriteUpdate(EffectCardSprite, EffectOpenCard);
+       Global.SetSpriteName(EffectCardSprite, EffectOpenCard);
     }
 
     

@@ -28,7 +28,7 @@ public class UNoticeEvent : UNoticePopup
     /// </summary>
     public void ShowPopup(Protocol.NoticeInfo Info, bool SaveInfo)
     {
-        Global.SetTextUpdate(NoticeLable, Info.Message);
+        Global.SetLabelText(NoticeLable, Info.Message);
         NGUITools.SetActive(gameObject, true);
 
         if (SaveInfo == true)
@@ -49,9 +49,9 @@ public class UNoticeEvent : UNoticePopup
             switch (coms[i].name)
             {                
                 case "NoticeLabel": NoticeLable = (UILabel)coms[i]; break;
-                case "CloseButtonLabel": ((UILabel)coms[i]).text = Global.GetUIString(Type_UIText.NOTICE_EVNET_BUTTON_01); break;
-                case "OkButtonLabel": ((UILabel)coms[i]).text = Global.GetUIString(Type_UIText.NOTICE_EVNET_BUTTON_02); break;
-                case "TitleLabel": ((UILabel)coms[i]).text = Global.GetUIString(Type_UIText.NOTICE_EVNET_TEXT_01); break;
+                case "CloseButtonLabel": ((UILabel)coms[i]).text = Global.GetUIText(Type_UIText.NOTICE_EVNET_BUTTON_01); break;
+                case "OkButtonLabel": ((UILabel)coms[i]).text = Global.GetUIText(Type_UIText.NOTICE_EVNET_BUTTON_02); break;
+                case "TitleLabel": ((UILabel)coms[i]).text = Global.GetUIText(Type_UIText.NOTICE_EVNET_TEXT_01); break;
             }
         }
     }

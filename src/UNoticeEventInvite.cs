@@ -49,7 +49,7 @@ public class UNoticeEventInvite : UNoticePopup
 			switch (label.name)
 			{
 				case "CloseButtonLabel":
-					label.text = Global.GetText(Type_UIText.EVNET_INVITE_BUTTON_01);
+					label.text = Global.GetUIText(Type_UIText.EVNET_INVITE_BUTTON_01);
 					break;
 				case "TitleLabel":
 					m_lblInviteDescription = label;
@@ -67,7 +67,7 @@ public class UNoticeEventInvite : UNoticePopup
 	/// </summary>
 	public void SetInfo(DBC_Invitation_Reward invite, int inviteCount)
 	{
-		Global.UpdateLabelText(m_lblInviteDescription, string.Format(Global.GetText(Type_UIText.EVNET_INVITE_TEXT_02), inviteCount));
+		Global.SetLabelText(m_lblInviteDescription, string.Format(Global.GetUIText(Type_UIText.EVNET_INVITE_TEXT_02), inviteCount));
 
 		string rewardText = string.Empty;
 
@@ -122,7 +122,7 @@ public class UNoticeEventInvite : UNoticePopup
 		}
 
 		// If no slot qualifies, the template is filled with an empty string.
-		Global.UpdateLabelText(m_lblInviteReward, string.Format(Global.GetText(Type_UIText.EVNET_INVITE_TEXT_01), rewardText));
+		Global.SetLabelText(m_lblInviteReward, string.Format(Global.GetUIText(Type_UIText.EVNET_INVITE_TEXT_01), rewardText));
 	}
 
 	//---------------------------------------------------------------------------

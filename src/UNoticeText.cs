@@ -36,14 +36,14 @@ public class UNoticeText : UNoticePopup
 		// Event notices get their own title; every other notice type shares the generic one.
 		if (info.Type == Type_Notice.Event)
 		{
-			Global.UpdateLabelText(m_lblTitle, Global.GetText(Type_UIText.NOTICE_EVNET_TEXT_01));
+			Global.SetLabelText(m_lblTitle, Global.GetUIText(Type_UIText.NOTICE_EVNET_TEXT_01));
 		}
 		else
 		{
-			Global.UpdateLabelText(m_lblTitle, Global.GetText(Type_UIText.NOTICE_TEXT_01));
+			Global.SetLabelText(m_lblTitle, Global.GetUIText(Type_UIText.NOTICE_TEXT_01));
 		}
 
-		Global.UpdateLabelText(m_lblNotiveText, info.Message);
+		Global.SetLabelText(m_lblNotiveText, info.Message);
 		
 		NGUITools.SetActive(gameObject, true);
 
@@ -69,7 +69,7 @@ public class UNoticeText : UNoticePopup
 					m_lblNotiveText = label;
 					break;
 				case "CloseButtonLabel":
-					label.text = Global.GetText(Type_UIText.NOTICE_BUTTON_01);
+					label.text = Global.GetUIText(Type_UIText.NOTICE_BUTTON_01);
 					break;
 				case "TitleLabel":
 					m_lblTitle = label;
@@ -86,7 +86,7 @@ public class UNoticeText : UNoticePopup
 
 		// Closing hands control back to the lobby scene so it can go on with its login dialog
 		// sequence.
-		SceneLobbyCommon currentScene = Global.GetCurrentScene();
+		SceneLobbyCommon currentScene = Global.FindLobbyCommonScene();
 		if (currentScene != null)
 		{
 			currentScene.ContinueShowLoginDialog();

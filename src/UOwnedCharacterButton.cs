@@ -37,14 +37,14 @@ public class UOwnedCharacterButton : MonoBehaviour
 			return;
 		}
 
-		Global.UpdateSpriteImage(CharSprite, m_charData.CharTable.Icon_Name2);
+		Global.SetSpriteName(CharSprite, m_charData.CharacterData.Icon_Name2);
 
 		SetSelect();
 	}
 	public void SetSelect()
 	{
 		// Compares table ids, while OnSelectCharacter compares user character ids.
-		if (Global.GameInfo.GetMyCharacterData().CharTable.ID == m_charData.CharTable.ID)
+		if (Global.CurrentPlayerInfo.GetMyCharacterData().CharTable.ID == m_charData.CharacterData.ID)
 		{
 			NGUITools.SetActive(SelectSpriteObject, true);
 		}
@@ -58,9 +58,9 @@ public class UOwnedCharacterButton : MonoBehaviour
 	public void OnSelectCharacter()
 	{
 		// Sends a change request only when this button is not the current character.
-		if (Global.GameInfo.GetMyCharacterData().UserCharacterData.ID != m_charData.UserCharacterData.ID)
+		if (Global.CurrentPlayerInfo.GetMyCharacterData().UserCharacterData.ID != m_charData.CharacterData.ID)
 		{
-			GameNetSendWrapperManager.Instance.RequestChangeCharacter(m_charData.CharTable.ID);
+			GameNetSendWrapperManager.Instance.SendSelectCharacter(m_charData.CharacterData.ID);
 		}
 	}
 

@@ -35,7 +35,7 @@ public class UPause : MonoBehaviour
 			// Time stops here; GiveupConfirm restores it, while continue leaves it to the
 			// countdown UI.
 			Time.timeScale = 0.0f;
-			Global.GetPlayer().IsPause = true;
+			Global.GetPlayerActor().IsPause = true;
 			parent.ResetCountUI();
 			parent.OnMessageBox(4, GameContinue, Giveup, null);
 		}
@@ -73,7 +73,7 @@ public class UPause : MonoBehaviour
 	void GiveupConfirm() 
 	{
 		Time.timeScale = 1.0f;
-		GameFrameManager.Ins.OpenFrame(eFrame.FRAME_LOBBY, eScene.SCENE_LOAD);
+		GameFrameManager.Instance.ChangeFrame(eFrame.FRAME_LOBBY, eScene.SCENE_LOAD);
 	}
 
 	void GiveupCancel() 

@@ -25,6 +25,6 @@ public class UPauseDlg : MonoBehaviour
 	{
 		// Restores timeScale before leaving so the lobby does not start paused.
 		Time.timeScale = 1.0f;		
-		GameFrameManager.Instance.Change2Scene(eFrame.FRAME_LOBBY, eScene.SCENE_LOAD);		
+		GameFrameManager.Instance.ChangeFrame(eFrame.FRAME_LOBBY, eScene.SCENE_LOAD);		
 	}
 }

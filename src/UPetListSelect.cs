@@ -16,7 +16,7 @@ public class UPetListSelect : MonoBehaviour {
 	private void Start()
 	{
 		// Fills the list from index 0 up to the owned or season pet count.
-		PetListSelectListBoxInfo.UpdateListCount(0, Global.GameInfo.GetOwnedOrSeasonPetMaxCount());
+		PetListSelectListBoxInfo.UpdateListCount(0, Global.CurrentPlayerInfo.GetOwnedOrSeasonPetMaxCount());
 	}
 
 	/// <summary>
@@ -29,8 +29,8 @@ public class UPetListSelect : MonoBehaviour {
 
 	void UpdateStarCountTotalCount()
 	{
-		int totalStarCount = Global.GameInfo.GetTotalStarCountForPetPanel();
-		Global.UpdateLabelText(m_petStarCountLabel, totalStarCount.ToString());
+		int totalStarCount = Global.CurrentPlayerInfo.GetTotalStarCountForPetPanel();
+		Global.SetLabelText(m_petStarCountLabel, totalStarCount.ToString());
 	}
 
 	/// <summary>
@@ -39,7 +39,7 @@ public class UPetListSelect : MonoBehaviour {
 	/// </summary>
 	private bool _UpdateItem(int index, GameObject itemObject, bool forceUpdate)
 	{
-		ClientPetData petData = Global.GameInfo.GetOwnedOrSeasonPetListByIndex(index);
+		ClientPetData petData = Global.CurrentPlayerInfo.GetOwnedOrSeasonPetListByIndex(index);
 		if (null == petData)
 			return false;
 
@@ -68,7 +68,7 @@ public class UPetListSelect : MonoBehaviour {
 			switch (label.name)
 			{
 				case "CharDescLabel":
-					label.text = Global.GetText(Type_UIText.PET_TEXT_02);
+					label.text = Global.GetUIText(Type_UIText.PET_TEXT_02);
 					break;
 				case "PetStarCountLabel":
 					m_petStarCountLabel = label;

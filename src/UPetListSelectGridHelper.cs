@@ -187,7 +187,7 @@ public class UPetListSelectGridHelper
 				
 				// An item whose callback deactivated it or that is still cached is taken out of
 				// the cache and shown.
-				if (!NGUITools.IsActive(itemObject))
+				if (!NGUITools.GetActive(itemObject))
 				{
 					m_objectPool.ReallocItem(itemObject);
 				}

@@ -84,7 +84,7 @@ public class UPetListSelectItem : MonoBehaviour
         // Price is always read from the level 1 attribute row of the pet's class, the same row
         // NotOwnedOption shows.
         int level = 1;
-        int Class = this.thisInfo.StaticData.Class;
+        int Class = this.thisInfo.Data.Class;
         DBC_Attribute_Pet dbAttribute =
             DBC_Attribute_Pet.First(d => d.Level == level && d.Class == Class);
 
@@ -99,14 +99,14 @@ public class UPetListSelectItem : MonoBehaviour
             {
                 // Only a confirm box is shown here; the purchase itself is sent from OnBuyResult
                 // when the player accepts.
-                if (Global.CheckCanBuy(dBC_Item, dbAttribute.ChangePrice))
+                if (Global.HasEnoughCurrency(dBC_Item, dbAttribute.ChangePrice))
                 {
-                    UCommonMessageBoxTypeA.instance.SendMsg(thisInfo.StaticData.Message_Script1_Eng,
+                    UCommonMessageBoxTypeA.Instance.SendMsg(thisInfo.Data.Message_Script1_Eng,
                         UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, this.OnBuyResult);
                 }
                 else
                 {
-                    Global.LackOfCurrency(dBC_Item); // 재화부족
+                    Global.ShowNotEnoughCurrencyMessage(dBC_Item); // 재화부족
                 }
             }
         }
@@ -115,14 +115,14 @@ public class UPetListSelectItem : MonoBehaviour
             DBC_Item dBC_Item = DBC_Item.GetById(dbAttribute.PriceType);
             if (dBC_Item != null)
             {
-                if (Global.CheckCanBuy(dBC_Item, dbAttribute.Price))
+                if (Global.HasEnoughCurrency(dBC_Item, dbAttribute.Price))
                 {
-                    UCommonMessageBoxTypeA.instance.SendMsg(thisInfo.StaticData.Message_Script1_Eng,
+                    UCommonMessageBoxTypeA.Instance.SendMsg(thisInfo.Data.Message_Script1_Eng,
                         UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, this.OnBuyResult);
                 }
                 else
                 {
-                    Global.LackOfCurrency(dBC_Item); // 재화부족
+                    Global.ShowNotEnoughCurrencyMessage(dBC_Item); // 재화부족
                 }
             }
         }
@@ -130,7 +130,7 @@ public class UPetListSelectItem : MonoBehaviour
     // 이벤트 챙기러가기 버튼 클릭
     public void OnInviteButton()
     {
-        SceneLobby sceneLobby = Global.GetSceneLobby();
+        SceneLobby sceneLobby = Global.FindLobbyScene();
 
         if (sceneLobby != null)
         {
@@ -155,13 +155,13 @@ public class UPetListSelectItem : MonoBehaviour
         {
             // The shop item is found by RefID equal to the pet ID plus one and Item_Type 2; if no
             // row matches, nothing is sent.
-            int id = this.thisInfo.StaticData.ID + 1;
+            int id = this.thisInfo.Data.ID + 1;
             DBC_Item dBC_Item = DBC_Item.First(d => d.RefID == id && d.Item_Type == 2);
             if (dBC_Item != null)
             {
                 // The star flag is passed so the request uses the same price kind the player
                 // confirmed.
-                GameNetSendWrapperManager.GetInst().SendBuyItem(dBC_Item.ID, isBuyStarType);
+                GameNetSendWrapperManager.Instance.SendBuyPet(dBC_Item.ID, isBuyStarType);
             }
               
         }
@@ -170,7 +170,7 @@ public class UPetListSelectItem : MonoBehaviour
     // 서버에게 이 pet을 선택했다고 알린다.
     public void OnSelectButton()
     {
-        GameNetSendWrapperManager.GetInst().SendSelectPet(this.thisInfo.StaticData.ID);
+        GameNetSendWrapperManager.Instance.SendSelectPet(this.thisInfo.Data.ID);
     }
 
     /// <summary>
@@ -188,7 +188,7 @@ public class UPetListSelectItem : MonoBehaviour
     private bool CheckChangeInfo(ClientPetData data, bool forceUpdate)
     {
         // The object casts force a reference comparison, ignoring any overloaded equality.
-        if (false == forceUpdate && false == data.IsChanged && (object)this.thisInfo == (object)data)
+        if (false == forceUpdate && false == data.ParsePetBranch && (object)this.thisInfo == (object)data)
         {
             return false;
         }
@@ -205,21 +205,21 @@ public class UPetListSelectItem : MonoBehaviour
             return;
         }    
         // Cleared before drawing so the next unforced call with the same data is skipped.
-        data.IsChanged = false;
+        data.ParsePetBranch = false;
 
         this.thisInfo = data;
         // Reset first so a recycled entry does not keep spinning for a pet it no longer shows.
         this.isChoice = false;
         
-        Global.SetLabel(this.nameLabel, thisInfo.StaticData.English_Name);
-        Global.LoadSprite(this.petIconSprite, thisInfo.StaticData.Icon);
+        Global.SetLabelText(this.nameLabel, thisInfo.Data.English_Name);
+        Global.SetSpriteName(this.petIconSprite, thisInfo.Data.Icon);
 
-        ClientPetData choicePetdata = Global.GameContent.GetChoicePetData();
+        ClientPetData choicePetdata = Global.CurrentPlayerInfo.GetChoicePetData();
         // With no chosen pet, isChoice stays false from the reset above and the entry falls
         // through to the owned or not-owned layout.
         if (choicePetdata != null)
         {
-            if (choicePetdata.StaticData.ID == this.thisInfo.StaticData.ID)
+            if (choicePetdata.Data.ID == this.thisInfo.Data.ID)
             {
                 NGUITools.SetActive(this.LoopSpriteObject, true);
                 this.isChoice = true;
@@ -245,7 +245,7 @@ public class UPetListSelectItem : MonoBehaviour
         {
             this.ChoiceCharacter(this.thisInfo);
         }
-        else if (Global.GameContent.CheckHavePetById(this.thisInfo.StaticData.ID))
+        else if (Global.CurrentPlayerInfo.CheckHavePetById(this.thisInfo.Data.ID))
         {
             this.OwnedOption(this.thisInfo);
         }
@@ -270,38 +270,38 @@ public class UPetListSelectItem : MonoBehaviour
         NGUITools.SetActive(this.EventObject, false);
         NGUITools.SetActive(this.StarObject, false);
 
-        if (data.StaticData.Level < 10)
+        if (data.Data.Level < 10)
         {
             NGUITools.SetActive(this.MaxLevelCharacter, false);
             NGUITools.SetActive(this.ReinforcementButton, true);
 
             // 펫 강화점수를 슬라이드바로 연출한다.
-            if (data.ClientInfo != null &&
-                data.ClientInfo.RunePoint > 0)
+            if (data.PacketPetData != null &&
+                data.PacketPetData.RunePoint > 0)
             {
                 // Fill ratio of rune points to the points needed, e.g. 30 of 120 gives 0.25.
-                float t = (float)(data.ClientInfo.RunePoint) / (float)(data.StaticData.Upgrade_Point);
-                Global.SetPogressbarStandard(this.ReinforceProgressBar, t, 0);
+                float t = (float)(data.PacketPetData.RunePoint) / (float)(data.Data.Upgrade_Point);
+                Global.SetSliderProgress(this.ReinforceProgressBar, t, 0);
                 NGUITools.SetActive(this.ProgressForeground, true);
             }
             else
             {
-                Global.SetPogressbarStandard(this.ReinforceProgressBar, 0f, 0);
+                Global.SetSliderProgress(this.ReinforceProgressBar, 0f, 0);
                 NGUITools.SetActive(this.ProgressForeground, false);
             }
 
             //강화 정보
-            Global.SetLabel(this.levelLabel, string.Format("Lv{0}", data.StaticData.Level));
-            Global.SetLabel(this.AttackLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_29), data.StaticData.Dmg));
-            Global.SetLabel(this.shotLabel, data.StaticData.Script_Shot_Eng);
+            Global.SetLabelText(this.levelLabel, string.Format("Lv{0}", data.Data.Level));
+            Global.SetLabelText(this.AttackLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_29), data.Data.Dmg));
+            Global.SetLabelText(this.shotLabel, data.Data.Script_Shot_Eng);
         }
         else
         {
             NGUITools.SetActive(this.MaxLevelCharacter, true);
             NGUITools.SetActive(this.ReinforcementButton, false);
-            Global.SetLabel(this.maxLevelDescLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_96), data.StaticData.Level));
-            Global.SetLabel(this.AttackLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_29), data.StaticData.Dmg));
-            Global.SetLabel(this.shotLabel, data.StaticData.Script_Shot_Eng);
+            Global.SetLabelText(this.maxLevelDescLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_96), data.Data.Level));
+            Global.SetLabelText(this.AttackLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_29), data.Data.Dmg));
+            Global.SetLabelText(this.shotLabel, data.Data.Script_Shot_Eng);
         }
     }
 
@@ -321,7 +321,7 @@ public class UPetListSelectItem : MonoBehaviour
         NGUITools.SetActive(this.StarObject, false);
 
         int level = 1;
-        int Class = data.StaticData.Class;
+        int Class = data.Data.Class;
         DBC_Attribute_Pet dbAttribute =
             DBC_Attribute_Pet.First(d => d.Level == level && d.Class == Class);
 
@@ -332,7 +332,7 @@ public class UPetListSelectItem : MonoBehaviour
             if (!(string.IsNullOrEmpty(dbAttribute.Acq_Condition)))
             {
                 NGUITools.SetActive(this.UnLockCharacter, true);
-                Global.SetLabel(this.unLockCharacterDescLabel, dbAttribute.Acq_Condition_ENG);
+                Global.SetLabelText(this.unLockCharacterDescLabel, dbAttribute.Acq_Condition_ENG);
             }
             else
             {
@@ -344,7 +344,7 @@ public class UPetListSelectItem : MonoBehaviour
             if (dbAttribute.GiveType == 1)
             {
                 // Decides star pricing and stores it for OnBuyButton.
-                this.isBuyStarType = GamePetConditionBuyManager.GetInst().CheckBuyConditionPetType(dbAttribute);
+                this.isBuyStarType = GamePetConditionBuyManager.Instance.IsCanBuy(dbAttribute);
                 if (this.isBuyStarType)
                 {
                     // Star pricing hides the unlock condition even when one was set above.
@@ -355,8 +355,8 @@ public class UPetListSelectItem : MonoBehaviour
                     DBC_Item dBC_Item = DBC_Item.GetById(dbAttribute.ChangePriceType);
                     if (dBC_Item != null)
                     {
-                        Global.SetLabel(this.buyPriceLabel, dbAttribute.ChangePrice.ToString());
-                        Global.LoadSprite(this.BuyItemIconSprite, dBC_Item.Icon);
+                        Global.SetLabelText(this.buyPriceLabel, dbAttribute.ChangePrice.ToString());
+                        Global.SetSpriteName(this.BuyItemIconSprite, dBC_Item.Icon);
                     }
 
                 }
@@ -367,8 +367,8 @@ public class UPetListSelectItem : MonoBehaviour
                     {
                         NGUITools.SetActive(this.BuyButton, true);
                         NGUITools.SetActive(this.InviteButton, false);
-                        Global.SetLabel(this.buyPriceLabel, dbAttribute.Price.ToString());
-                        Global.LoadSprite(this.BuyItemIconSprite, dBC_Item.Icon);
+                        Global.SetLabelText(this.buyPriceLabel, dbAttribute.Price.ToString());
+                        Global.SetSpriteName(this.BuyItemIconSprite, dBC_Item.Icon);
                     }
                     else
                     {
@@ -383,7 +383,7 @@ public class UPetListSelectItem : MonoBehaviour
                 // Condition type 3 shows the player's current star count next to the price.
                 if (dbAttribute.PriceChange_ConditionType == 3)// true면 별
                 {
-                    Global.SetLabel(this.starCountLabel, Global.GameContent.GetAccountStarCount().ToString());
+                    Global.SetLabelText(this.starCountLabel, Global.CurrentPlayerInfo.GetAccountStarCount().ToString());
                     NGUITools.SetActive(this.StarObject, true);
                 }
                 else
@@ -407,9 +407,9 @@ public class UPetListSelectItem : MonoBehaviour
             }
 
             //강화 정보
-            Global.SetLabel(this.levelLabel, string.Format("Lv{0}",dbAttribute.Level));
-            Global.SetLabel(this.AttackLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_29), dbAttribute.Dmg));
-            Global.SetLabel(this.shotLabel, dbAttribute.Script_Shot_Eng);
+            Global.SetLabelText(this.levelLabel, string.Format("Lv{0}",dbAttribute.Level));
+            Global.SetLabelText(this.AttackLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_29), dbAttribute.Dmg));
+            Global.SetLabelText(this.shotLabel, dbAttribute.Script_Shot_Eng);
         }
         else
         {
@@ -433,36 +433,36 @@ public class UPetListSelectItem : MonoBehaviour
         NGUITools.SetActive(this.EventObject, false);
         NGUITools.SetActive(this.StarObject, false);
 
-        if (data.StaticData.Level < 10)
+        if (data.Data.Level < 10)
         {
             NGUITools.SetActive(this.MaxLevelCharacter, false);
             NGUITools.SetActive(this.ReinforcementButton, true);
 
             // 펫 강화점수를 슬라이드바로 연출한다.
-            if (data.ClientInfo.RunePoint > 0)
+            if (data.PacketPetData.RunePoint > 0)
             {
-                float t = (float)(data.ClientInfo.RunePoint) / (float)(data.StaticData.Upgrade_Point);
-                Global.SetPogressbarStandard(this.ReinforceProgressBar, t, 0);
+                float t = (float)(data.PacketPetData.RunePoint) / (float)(data.Data.Upgrade_Point);
+                Global.SetSliderProgress(this.ReinforceProgressBar, t, 0);
                 NGUITools.SetActive(this.ProgressForeground, true);
             }
             else
             {
-                Global.SetPogressbarStandard(this.ReinforceProgressBar, 0f, 0);
+                Global.SetSliderProgress(this.ReinforceProgressBar, 0f, 0);
                 NGUITools.SetActive(this.ProgressForeground, false);
             }
 
             //강화 정보
-            Global.SetLabel(this.levelLabel, string.Format("Lv{0}", data.StaticData.Level));
-            Global.SetLabel(this.AttackLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_29), data.StaticData.Dmg));
-            Global.SetLabel(this.shotLabel, data.StaticData.Script_Shot_Eng);
+            Global.SetLabelText(this.levelLabel, string.Format("Lv{0}", data.Data.Level));
+            Global.SetLabelText(this.AttackLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_29), data.Data.Dmg));
+            Global.SetLabelText(this.shotLabel, data.Data.Script_Shot_Eng);
         }
         else
         {
             NGUITools.SetActive(this.MaxLevelCharacter, true);
             NGUITools.SetActive(this.ReinforcementButton, false);
-            Global.SetLabel(this.maxLevelDescLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_96), data.StaticData.Level));
-            Global.SetLabel(this.AttackLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_29), data.StaticData.Dmg));
-            Global.SetLabel(this.shotLabel, data.StaticData.Script_Shot_Eng);
+            Global.SetLabelText(this.maxLevelDescLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_96), data.Data.Level));
+            Global.SetLabelText(this.AttackLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_29), data.Data.Dmg));
+            Global.SetLabelText(this.shotLabel, data.Data.Script_Shot_Eng);
         }
     }
 

@@ -24,12 +24,7 @@ public class UPetListSelectListBox : UListBoxInfoBase
         this.prevPosition = this.ScrollRangePanel.transform.localPosition;
     }
 
-    public virtual void Update()
-    {
-        this.Proc();
-    }
-
-    public override void Proc()
+    public override void Update()
     {
         if (null == this.ScrollRangePanel)
         {
@@ -37,7 +32,6 @@ public class UPetListSelectListBox : UListBoxInfoBase
         }
 
         this.gridHelper.Update();
-
 
         // Refreshes visible items only after the panel moved more than about 2.2 units (squared
         // distance 5), so tiny bounce motion does not cause constant updates.
@@ -48,12 +42,7 @@ public class UPetListSelectListBox : UListBoxInfoBase
         }
     }
 
-    public virtual void ChangeItemPosition(int nIndex, int nCount)
-    {
-        this.ResetPostion(nIndex, nCount);
-    }
-
-    public override void ResetPostion(int nIndex, int nCount)
+    public override void ChangeItemPosition(int nIndex, int nCount)
     {
         this.gridHelper.SetSelectedItem(nIndex, nCount);
         // Stores the position after the jump so that move does not also count as a scroll in Proc.

@@ -371,7 +371,7 @@ public class UPetUpgradeDlg : MonoBehaviour
 	{
 		// At level 10, a full gauge that was not already full when the dialog opened stops feeding
 		// altogether.
-		if (mPetData.Attribute.Level == 10 && false == maxUpgrade && runePoint >= 1f) {
+		if (mPetData.Data.Level == 10 && false == maxUpgrade && runePoint >= 1f) {
 			return;
 		}
 		
@@ -387,19 +387,19 @@ public class UPetUpgradeDlg : MonoBehaviour
 					totalUpgradeLeftCount += upgradeLeftCount;
 					upgradeLeftCount = 0;
 				} else {
-					if (mPetData.Attribute.Upgrade_Point > userHaveItemPoint + tTime) {
+					if (mPetData.Data.Upgrade_Point > userHaveItemPoint + tTime) {
 						userHaveItemPoint += tTime;
 						totalUpgradeLeftCount += tTime;
 						upgradeLeftCount -= tTime; 
 					} else {
-						tTime = (int)mPetData.Attribute.Upgrade_Point - userHaveItemPoint;
+						tTime = (int)mPetData.Data.Upgrade_Point - userHaveItemPoint;
 						userHaveItemPoint += (int)tTime;
 						totalUpgradeLeftCount += (int)tTime;
 						upgradeLeftCount -= tTime; 
 					}
 				}
-				SetProgress((float)userHaveItemPoint, (float)mPetData.Attribute.Upgrade_Point);
-				Global._SetText(mLeftRuneLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_31), upgradeLeftCount));
+				SetProgress((float)userHaveItemPoint, (float)mPetData.Data.Upgrade_Point);
+				Global.SetLabelText(mLeftRuneLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_31), upgradeLeftCount));
 			}
 		} else if(maxUpgrade == true) {
 			if (upgradeLeftCount > 0) {
@@ -414,7 +414,7 @@ public class UPetUpgradeDlg : MonoBehaviour
 	/// </summary>
 	void RuneAddRight()
 	{
-		if (mPetData.Attribute.Level == 10 && false == maxUpgrade && runePoint >= 1f) {
+		if (mPetData.Data.Level == 10 && false == maxUpgrade && runePoint >= 1f) {
 			return;
 		}
 
@@ -429,19 +429,19 @@ public class UPetUpgradeDlg : MonoBehaviour
 					totalUpgradeRightCount += upgradeRightCount;
 					upgradeRightCount = 0;
 				} else {
-					if (mPetData.Attribute.Upgrade_Point > userHaveItemPoint + tTime) {
+					if (mPetData.Data.Upgrade_Point > userHaveItemPoint + tTime) {
 						userHaveItemPoint += tTime;
 						totalUpgradeRightCount += tTime;
 						upgradeRightCount -= tTime; 
 					} else {
-						tTime = (int)mPetData.Attribute.Upgrade_Point - userHaveItemPoint;
+						tTime = (int)mPetData.Data.Upgrade_Point - userHaveItemPoint;
 						userHaveItemPoint += (int)tTime;
 						totalUpgradeRightCount += (int)tTime;
 						upgradeRightCount -= tTime; 
 					}
 				}
-				SetProgress((float)userHaveItemPoint, (float)mPetData.Attribute.Upgrade_Point);
-				Global._SetText(mRightRuneLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_31), upgradeRightCount));
+				SetProgress((float)userHaveItemPoint, (float)mPetData.Data.Upgrade_Point);
+				Global.SetLabelText(mRightRuneLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_31), upgradeRightCount));
 			}
 		}  else if(maxUpgrade == true) {
 			if (upgradeRightCount > 0) {
@@ -494,22 +494,22 @@ public class UPetUpgradeDlg : MonoBehaviour
 	/// </summary>
 	public void UpdateInfo()
 	{
-		if (null == mPetData.Attribute) {
+		if (null == mPetData.Data) {
 			return;
 		}
 		
 		ClientPetData tCurrentPet = new ClientPetData ();
 		ClientPetData tNextPet = new ClientPetData ();
 
-		if (null != mPetData.PetInfo) {
+		if (null != mPetData.PacketPetData) {
 			
-			int tLevel = mPetData.Attribute.Level + 1;
-			int tChar = mPetData.Attribute.Class;
+			int tLevel = mPetData.Data.Level + 1;
+			int tChar = mPetData.Data.Class;
 			
 			tCurrentPet = mPetData;
 			// First throws if no row matches, so the table needs a row for this class at level +
 			// 1; the null branch below is reached only when it returns null.
-			tNextPet.Attribute = DBC_Attribute_Pet.First (d => d.Level == tLevel && d.Class == tChar);
+			tNextPet.Data = DBC_Attribute_Pet.First (d => d.Level == tLevel && d.Class == tChar);
 			
 			NGUITools.SetActive(Upgrade, true);
 			NGUITools.SetActive(BuyOption, false);
@@ -519,43 +519,43 @@ public class UPetUpgradeDlg : MonoBehaviour
 			NGUITools.SetActive(Upgrade, false);
 
 			int tLevel = 1;
-			int tChar = mPetData.Attribute.Class;
+			int tChar = mPetData.Data.Class;
 			
 			// This is a reference to mPetData, so assigning the level 1 attribute replaces
 			// mPetData.Attribute itself.
 			tCurrentPet = mPetData;
-			tCurrentPet.Attribute = DBC_Attribute_Pet.First (d => d.Level == tLevel && d.Class == tChar);
+			tCurrentPet.Data = DBC_Attribute_Pet.First (d => d.Level == tLevel && d.Class == tChar);
 			
 			{
 				int tNextLevel = 2;
-				tNextPet.Attribute = DBC_Attribute_Pet.First (d => d.Level == tNextLevel && d.Class == tChar);
+				tNextPet.Data = DBC_Attribute_Pet.First (d => d.Level == tNextLevel && d.Class == tChar);
 				
 				//구매 방식에 따라 구매하기 UI를 다르게 노출시켜줌
-				if (null != tCurrentPet.Attribute) {
-					if(tCurrentPet.Attribute.GiveType == 1) {
+				if (null != tCurrentPet.Data) {
+					if(tCurrentPet.Data.GiveType == 1) {
 						//구매 방식
-						DBC_Item tItem = DBC_Item.GetById(tCurrentPet.Attribute.PriceType);
+						DBC_Item tItem = DBC_Item.GetById(tCurrentPet.Data.PriceType);
 						if(null != tItem) {
 							NGUITools.SetActive(Upgrade, false);
 							NGUITools.SetActive(BuyOption, true);
 							NGUITools.SetActive(InviteButton, false);
 
 							//게릴라 쿠폰이 등록이된 펫이라면
-							isPetBuyMoney = GamePetConditionBuyManager.Instance.IsCouponRegisted (tCurrentPet.Attribute);
+							isPetBuyMoney = GamePetConditionBuyManager.Instance.IsCanBuy (tCurrentPet.Data);
 							// While a coupon is registered the price comes from ChangePrice and
 							// ChangePriceType, and OnBuyButton passes the same flag to the server.
 							if(true == isPetBuyMoney) {
-								tItem = DBC_Item.GetById(tCurrentPet.Attribute.ChangePriceType);
+								tItem = DBC_Item.GetById(tCurrentPet.Data.ChangePriceType);
 								if(null != tItem) {
-									Global._SetText(mPriceLabel, tCurrentPet.Attribute.ChangePrice.ToString());
-									Global._SetSprite(mPriceSprite, tItem.Icon);
+									Global.SetLabelText(mPriceLabel, tCurrentPet.Data.ChangePrice.ToString());
+									Global.SetSpriteName(mPriceSprite, tItem.Icon);
 								}
 							}else {
-								Global._SetText(mPriceLabel, tCurrentPet.Attribute.Price.ToString());
-								Global._SetSprite(mPriceSprite, tItem.Icon);
+								Global.SetLabelText(mPriceLabel, tCurrentPet.Data.Price.ToString());
+								Global.SetSpriteName(mPriceSprite, tItem.Icon);
 							}
 						}
-					} else if((tCurrentPet.Attribute.GiveType == 2)){
+					} else if((tCurrentPet.Data.GiveType == 2)){
 						NGUITools.SetActive(Upgrade, false);
 						NGUITools.SetActive(BuyOption, false);
 						NGUITools.SetActive(InviteButton, true);
@@ -573,38 +573,38 @@ public class UPetUpgradeDlg : MonoBehaviour
 		}
 	
 
-		Global._SetText (mPetDescLabel, tCurrentPet.Attribute.Script_Eng);
+		Global.SetLabelText (mPetDescLabel, tCurrentPet.Data.Script_Eng);
 
-		if (null != tCurrentPet.Attribute) {
-			Global._SetText (mCurrentLevelLabel, string.Format (Global.GetUIText (Type_UIText.CHAR_INTENSIFY_TEXT_02), tCurrentPet.Attribute.English_Name, tCurrentPet.Attribute.Level));
-			Global._SetText (mCurrentAttackLabel, string.Format (Global.GetUIText (Type_UIText.UI_TEXT_03), tCurrentPet.Attribute.Dmg));
-			Global._SetText (mCurrentSpecialLabel, tCurrentPet.Attribute.Script_Shot_Eng);
+		if (null != tCurrentPet.Data) {
+			Global.SetLabelText (mCurrentLevelLabel, string.Format (Global.GetUIText (Type_UIText.CHAR_INTENSIFY_TEXT_02), tCurrentPet.Data.English_Name, tCurrentPet.Data.Level));
+			Global.SetLabelText (mCurrentAttackLabel, string.Format (Global.GetUIText (Type_UIText.UI_TEXT_03), tCurrentPet.Data.Dmg));
+			Global.SetLabelText (mCurrentSpecialLabel, tCurrentPet.Data.Script_Shot_Eng);
 
-			DBC_Item tRune = DBC_Item.GetById (tCurrentPet.Attribute.Upgrade_Rune01);
+			DBC_Item tRune = DBC_Item.GetById (tCurrentPet.Data.Upgrade_Rune01);
 			if (null != tRune) {
 				mRuneSprite.spriteName = tRune.Icon;
 			}
 
 		} else {
-			Global._SetText (mCurrentLevelLabel, string.Empty);
-			Global._SetText (mCurrentAttackLabel, "0");
-			Global._SetText (mCurrentSpecialLabel, Global.GetUIText (Type_UIText.UI_TEXT_09));
+			Global.SetLabelText (mCurrentLevelLabel, string.Empty);
+			Global.SetLabelText (mCurrentAttackLabel, "0");
+			Global.SetLabelText (mCurrentSpecialLabel, Global.GetUIText (Type_UIText.UI_TEXT_09));
 		}
 
 
-		if (null != tNextPet.Attribute) {
-			Global._SetText (mNextLevelLabel, string.Format (Global.GetUIText(Type_UIText.CHAR_INTENSIFY_TEXT_02), tNextPet.Attribute.English_Name, tNextPet.Attribute.Level));
-			Global._SetText (mNextAttackLabel, string.Format (Global.GetUIText(Type_UIText.UI_TEXT_03), tNextPet.Attribute.Dmg));
-			Global._SetText (mNextSpecialLabel, tNextPet.Attribute.Script_Shot_Eng);
-			Global._SetText (mNextOptionLabel, string.Empty);
+		if (null != tNextPet.Data) {
+			Global.SetLabelText (mNextLevelLabel, string.Format (Global.GetUIText(Type_UIText.CHAR_INTENSIFY_TEXT_02), tNextPet.Data.English_Name, tNextPet.Data.Level));
+			Global.SetLabelText (mNextAttackLabel, string.Format (Global.GetUIText(Type_UIText.UI_TEXT_03), tNextPet.Data.Dmg));
+			Global.SetLabelText (mNextSpecialLabel, tNextPet.Data.Script_Shot_Eng);
+			Global.SetLabelText (mNextOptionLabel, string.Empty);
 			NGUITools.SetActive(NextSprite, true);
 		} else {
 			// No next level: the current level label reads MAX and every action panel is hidden.
-			Global._SetText (mCurrentLevelLabel, "MAX");
-			Global._SetText (mNextLevelLabel, string.Empty);
-			Global._SetText (mNextAttackLabel, "0");
-			Global._SetText (mNextSpecialLabel, Global.GetUIText (Type_UIText.UI_TEXT_09));
-			Global._SetText (mNextOptionLabel, Global.GetUIText (Type_UIText.UI_TEXT_12));
+			Global.SetLabelText (mCurrentLevelLabel, "MAX");
+			Global.SetLabelText (mNextLevelLabel, string.Empty);
+			Global.SetLabelText (mNextAttackLabel, "0");
+			Global.SetLabelText (mNextSpecialLabel, Global.GetUIText (Type_UIText.UI_TEXT_09));
+			Global.SetLabelText (mNextOptionLabel, Global.GetUIText (Type_UIText.UI_TEXT_12));
 			NGUITools.SetActive(NextSprite, false);
 
 			NGUITools.SetActive (Upgrade, false);
@@ -616,23 +616,23 @@ public class UPetUpgradeDlg : MonoBehaviour
 		totalUpgradeLeftCount = 0; 
 		userHaveItemPoint = 0;
 
-		if (null != tCurrentPet.PetInfo) {
-			userHaveItemPoint = tCurrentPet.PetInfo.RunePoint;
+		if (null != tCurrentPet.PacketPetData) {
+			userHaveItemPoint = tCurrentPet.PacketPetData.RunePoint;
 		}
 
 		// Opened with the gauge already full; RuneAdd then treats the first hold differently.
-		if (userHaveItemPoint >= mPetData.Attribute.Upgrade_Point) {
+		if (userHaveItemPoint >= mPetData.Data.Upgrade_Point) {
 			maxUpgrade = true;
 		}
 
-		SetProgress ((float)userHaveItemPoint, (float)mPetData.Attribute.Upgrade_Point);
-		Global._SetSprite (mPetSprite, mPetData.Attribute.Icon);
+		SetProgress ((float)userHaveItemPoint, (float)mPetData.Data.Upgrade_Point);
+		Global.SetSpriteName (mPetSprite, mPetData.Data.Icon);
 
-		DBC_Item tRune01 = DBC_Item.GetById (mPetData.Attribute.Upgrade_Rune01);
+		DBC_Item tRune01 = DBC_Item.GetById (mPetData.Data.Upgrade_Rune01);
 		if (null != tRune01) {
-			upgradeLeftCount = Global.GetItemCount(tRune01);
+			upgradeLeftCount = Global.CurrentPlayerInfo.GetRedStone(tRune01);
 			mLeftRuneSprite.spriteName = tRune01.Icon;
-			Global._SetText (mLeftRuneLabel, string.Format (Global.GetUIText(Type_UIText.PET_INTENSIFY_TEXT_03), upgradeLeftCount));
+			Global.SetLabelText (mLeftRuneLabel, string.Format (Global.GetUIText(Type_UIText.PET_INTENSIFY_TEXT_03), upgradeLeftCount));
 
 			DBC_Attribute_Rune tAttr01 = DBC_Attribute_Rune.GetById(tRune01.RefID);
 			if(null != tAttr01) {
@@ -640,11 +640,11 @@ public class UPetUpgradeDlg : MonoBehaviour
 			}
 		}
 
-		DBC_Item tRune02 = DBC_Item.GetById (mPetData.Attribute.Upgrade_Rune02);
+		DBC_Item tRune02 = DBC_Item.GetById (mPetData.Data.Upgrade_Rune02);
 		if (null != tRune02) {
-			upgradeRightCount = Global.GetItemCount(tRune02);
+			upgradeRightCount = Global.CurrentPlayerInfo.GetRedStone(tRune02);
 			mRightRuneSprite.spriteName = tRune02.Icon;
-			Global._SetText (mRightRuneLabel, string.Format (Global.GetUIText(Type_UIText.PET_INTENSIFY_TEXT_03), upgradeRightCount));
+			Global.SetLabelText (mRightRuneLabel, string.Format (Global.GetUIText(Type_UIText.PET_INTENSIFY_TEXT_03), upgradeRightCount));
 
 			DBC_Attribute_Rune tAttr01 = DBC_Attribute_Rune.GetById(tRune02.RefID);
 			if(null != tAttr01) {
@@ -662,15 +662,15 @@ public class UPetUpgradeDlg : MonoBehaviour
 		// Zero or negative points return early, which also keeps maxPoint from being divided.
 		if (runePoint <= 0f) {
 			this.runePoint = 0;
-			Global._SetText(mRuneGauge, string.Format ("{0}/{1} ({2:P0})", runePoint, maxPoint, 0));
-			Global._SetSlider (mEnhanceProgressBar, 0, 0);
+			Global.SetLabelText(mRuneGauge, string.Format ("{0}/{1} ({2:P0})", runePoint, maxPoint, 0));
+			Global.SetSliderProgress (mEnhanceProgressBar, 0, 0);
 			return;
 		}
 
 		//펫 10렙 장작 완료됐을때 값은 0 보다 커야 하면서 max 상태임 max를 체크해서 그 값을 노출
-		if (mPetData.Attribute.Level == 10 && maxPoint <= runePoint) {
-			Global._SetText(mRuneGauge, "max");
-			Global._SetSlider (mEnhanceProgressBar, 1f, 0);
+		if (mPetData.Data.Level == 10 && maxPoint <= runePoint) {
+			Global.SetLabelText(mRuneGauge, "max");
+			Global.SetSliderProgress (mEnhanceProgressBar, 1f, 0);
 
 			return;
 		}
@@ -679,11 +679,11 @@ public class UPetUpgradeDlg : MonoBehaviour
 
 		// The shown percent is capped at 100% while the raw points can go above maxPoint.
 		if (this.runePoint > 1) {
-			Global._SetText(mRuneGauge, string.Format ("{0}/{1} ({2:P0})", runePoint, maxPoint, 1f));
-			Global._SetSlider (mEnhanceProgressBar, 1, 0);
+			Global.SetLabelText(mRuneGauge, string.Format ("{0}/{1} ({2:P0})", runePoint, maxPoint, 1f));
+			Global.SetSliderProgress (mEnhanceProgressBar, 1, 0);
 		} else {
-			Global._SetText(mRuneGauge, string.Format ("{0}/{1} ({2:P0})", runePoint, maxPoint, this.runePoint));
-			Global._SetSlider (mEnhanceProgressBar, this.runePoint, 0);
+			Global.SetLabelText(mRuneGauge, string.Format ("{0}/{1} ({2:P0})", runePoint, maxPoint, this.runePoint));
+			Global.SetSliderProgress (mEnhanceProgressBar, this.runePoint, 0);
 		}
 	}
 
@@ -712,9 +712,9 @@ public class UPetUpgradeDlg : MonoBehaviour
 
 			//이중 체크
 			if (totalUpgradeLeftCount > 0) {
-				effectPetID = mPetData.Attribute.ID;
-				effectItemID = mPetData.Attribute.Upgrade_Rune01;
-				GameNetSendWrapperManager.Instance.SENDWRAPPER_GA037_C_GAME_RUNE_POINT_UPGRADE ((int)effectPetID, (int)effectItemID, (int)totalUpgradeLeftCount);
+				effectPetID = mPetData.Data.ID;
+				effectItemID = mPetData.Data.Upgrade_Rune01;
+				GameNetSendWrapperManager.Instance.SendUpgradePet ((int)effectPetID, (int)effectItemID, (int)totalUpgradeLeftCount);
 				totalUpgradeLeftCount = 0;
 			}
 		}
@@ -728,9 +728,9 @@ public class UPetUpgradeDlg : MonoBehaviour
 
 			//이중 체크
 			if (totalUpgradeRightCount > 0) {
-				effectPetID = mPetData.Attribute.ID;
-				effectItemID = mPetData.Attribute.Upgrade_Rune02;
-				GameNetSendWrapperManager.Instance.SENDWRAPPER_GA037_C_GAME_RUNE_POINT_UPGRADE ((int)effectPetID, (int)effectItemID, (int)totalUpgradeRightCount);
+				effectPetID = mPetData.Data.ID;
+				effectItemID = mPetData.Data.Upgrade_Rune02;
+				GameNetSendWrapperManager.Instance.SendUpgradePet ((int)effectPetID, (int)effectItemID, (int)totalUpgradeRightCount);
 				totalUpgradeRightCount = 0;
 			}
 		}
@@ -739,7 +739,7 @@ public class UPetUpgradeDlg : MonoBehaviour
 	public void OnBuyButton()
 	{
 		DBC_Item tItem;
-		int tPetID = mPetData.Attribute.ID;
+		int tPetID = mPetData.Data.ID;
 		
 		// The item sold is the type-2 item whose RefID is this pet's ID; if there is none, nothing
 		// is sent and the dialog stays open.
@@ -747,13 +747,13 @@ public class UPetUpgradeDlg : MonoBehaviour
 		
 		if (null != tItem) {
 			NGUITools.SetActive(gameObject, false);
-			GameNetSendWrapperManager.Instance.SENDWRAPPER_GA039_C_GAME_STEALER_BUY ((int)tItem.ID, isPetBuyMoney);
+			GameNetSendWrapperManager.Instance.SendBuyPet ((int)tItem.ID, isPetBuyMoney);
 		}
 	}
 
 	public void OnInvateButton()
 	{
-		SceneLobby sceneLobby = Global.GetSceneLobby ();
+		SceneLobby sceneLobby = Global.FindLobbyScene ();
 		if (null != sceneLobby) {
 			sceneLobby.OpenDungeonLobby ();
 		}

@@ -118,11 +118,11 @@ public class URankDungeonItem : MonoBehaviour
 
 		mClientUserScoreInfo = data;
 		
-		Global._SetText(mNameLabel, mClientUserScoreInfo.UserInfo.NickName);
-		Global._SetText(mRankLabel, mClientUserScoreInfo.UserInfo.Rank.ToString());
-		Global._SetText(mScoreLabel, mClientUserScoreInfo.ScoreInfo.Score.ToString());
+		Global.SetLabelText(mNameLabel, mClientUserScoreInfo.mClientFriendData.NickName);
+		Global.SetLabelText(mRankLabel, mClientUserScoreInfo.mClientFriendData.Rank.ToString());
+		Global.SetLabelText(mScoreLabel, mClientUserScoreInfo.mClientScoreData.Score.ToString());
 
-		DBC_Attribute_Char tChar = DBC_Attribute_Char.GetById (mClientUserScoreInfo.UserInfo.CharID);
+		DBC_Attribute_Char tChar = DBC_Attribute_Char.GetById (mClientUserScoreInfo.mClientFriendData.Character_ID);
 		
 		if (null != tChar) {
 			mCharSprite.spriteName = tChar.Icon_Name2;

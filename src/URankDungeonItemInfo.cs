@@ -66,7 +66,7 @@ public class URankDungeonItemInfo : MonoBehaviour
         DBC_Type_RankingGroup typeRankingGroup = DBC_Type_RankingGroup.GetById(grade);
         if (typeRankingGroup != null)
         {
-            Global.SetUILabelText(_descLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_144), typeRankingGroup.Name_Eng));
+            Global.SetLabelText(_descLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_144), typeRankingGroup.Name_Eng));
         }
 
         DBC_Ranking_Reward gold00 = null;
@@ -137,19 +137,19 @@ public class URankDungeonItemInfo : MonoBehaviour
         if (reward == null || item == null)
             return;
 
-        Global.SetUILabelText(rewardCountLabele, string.Format("x{0}", reward.RewardCount));
+        Global.SetLabelText(rewardCountLabele, string.Format("x{0}", reward.RewardCount));
 
         // Items of these five types show their name with an empty sprite. All other items show
         // their icon with an empty name, so each slot shows only one of the two.
         if (item.Item_Type == 13 || item.Item_Type == 14 || item.Item_Type == 28 || item.Item_Type == 29 || item.Item_Type == 12)
         {
-            Global.SetUISpriteEmptySelect(itemSprite, string.Empty);
-            Global.SetUILabelText(itemNameLabel, item.Item_Name_Eng);
+            Global.SetSpriteName(itemSprite, string.Empty);
+            Global.SetLabelText(itemNameLabel, item.Item_Name_Eng);
         }
         else
         {
-            Global.SetUISpriteEmptySelect(itemSprite, item.Icon);
-            Global.SetUILabelText(itemNameLabel, string.Empty);
+            Global.SetSpriteName(itemSprite, item.Icon);
+            Global.SetLabelText(itemNameLabel, string.Empty);
         }
     }
 

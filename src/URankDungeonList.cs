@@ -29,7 +29,7 @@ public class URankDungeonList : MonoBehaviour
         // Rows are filled on demand through UpdateChildItem. The list starts at the top with the
         // manager's current count.
         RankDungeonListBoxInfo.Init(new URankDungeonListGridHelper.UpdateItemFunc(UpdateChildItem));
-        RankDungeonListBoxInfo.ChangeItemPosition(0, GameRankDungeonPlayerListManager.Instance.GetCount());
+        RankDungeonListBoxInfo.ChangeItemPosition(0, GameRankDungeonPlayerListManager.Instance.Count());
     }
 
     /// <summary>
@@ -56,7 +56,7 @@ public class URankDungeonList : MonoBehaviour
     /// </summary>
     private bool UpdateChildItem(int index, GameObject itemObject, bool forceUpdate)
     {
-        var characterRankInfo = GameRankDungeonPlayerListManager.Instance.GetData(index);
+        var characterRankInfo = GameRankDungeonPlayerListManager.Instance.GetAt(index);
         if (characterRankInfo == null)
         {
             return false;
@@ -127,7 +127,7 @@ public class URankDungeonList : MonoBehaviour
         {
             var delta = _remainTimeDateTime - DateTime.Now;
             var timeText = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_140), delta.Days, delta.Hours, delta.Minutes);
-            Global.SetUILabelText(_remainTimeLabel, timeText);
+            Global.SetLabelText(_remainTimeLabel, timeText);
         }
     }
 
@@ -139,13 +139,13 @@ public class URankDungeonList : MonoBehaviour
 
         if (attributeWorld != null)
         {     
-            Global.WorldEnter.SetWorld = attributeWorld.ID;
+            Global.CurrentPlayerInfo.SetWorld = attributeWorld.ID;
 
             DBC_Attribute_Stage attributeStage = DBC_Attribute_Stage.First(t => t.StageTableName.Equals(GlobalInstanceFunction.WORLD_TYPE_RANKING_DUNGEON) && t.Map_Level.Equals(0));
 
             if (attributeStage != null)
             {
-                Global.WorldEnter.SetStage = attributeStage.ID;
+                Global.CurrentPlayerInfo.SetStage = attributeStage.ID;
 
                 var worldStageSelect = Global.GetWorldStageSelect();
                 if (worldStageSelect != null)
@@ -158,12 +158,12 @@ public class URankDungeonList : MonoBehaviour
 
     public void OnRewardButton()
     {
-        GameNetSendWrapperManager.Instance.SendPacketRRankingRewardIn();
+        GameNetSendWrapperManager.Instance.SendRankReward();
     }
 
     public void OnRewordItemInfo()
     {
-        SceneLobby sceneLobby = Global.GetSceneLobby();
+        SceneLobby sceneLobby = Global.FindLobbyScene();
         if (sceneLobby != null)
         {
             sceneLobby.ShowRankDungeonItemInfo(_rankingGroup);
@@ -227,35 +227,35 @@ public class URankDungeonList : MonoBehaviour
         DBC_Type_RankingGroup typeRankingGroup = DBC_Type_RankingGroup.GetById(_rankingGroup);
         if (typeRankingGroup != null)
         {
-            Global.SetUILabelText(_groupLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_141), typeRankingGroup.Name_Eng));
+            Global.SetLabelText(_groupLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_141), typeRankingGroup.Name_Eng));
         }
 
         // The list is scrolled so the player's row sits about two rows below the top. At index 10
         // the top becomes 8. Lists of three or fewer, and the first three ranks, stay at the top.
-        if (GameRankDungeonPlayerListManager.Instance.GetCount() > 3)
+        if (GameRankDungeonPlayerListManager.Instance.Count() > 3)
         {
-            int characterIndex = GameRankDungeonPlayerListManager.Instance.GetIndexFromName(Global.GameClientUser.Character.NickName);
+            int characterIndex = GameRankDungeonPlayerListManager.Instance.FindRank(Global.CurrentPlayerInfo.Character.NickName);
 
             if (characterIndex == 0)
             {
-                RankDungeonListBoxInfo.ChangeItemPosition(0, GameRankDungeonPlayerListManager.Instance.GetCount());
+                RankDungeonListBoxInfo.ChangeItemPosition(0, GameRankDungeonPlayerListManager.Instance.Count());
             }
-            else if (characterIndex == GameRankDungeonPlayerListManager.Instance.GetCount())
+            else if (characterIndex == GameRankDungeonPlayerListManager.Instance.Count())
             {
-                RankDungeonListBoxInfo.ChangeItemPosition(characterIndex - 3, GameRankDungeonPlayerListManager.Instance.GetCount());
+                RankDungeonListBoxInfo.ChangeItemPosition(characterIndex - 3, GameRankDungeonPlayerListManager.Instance.Count());
             }
             else if (characterIndex > 2)
             {
-                RankDungeonListBoxInfo.ChangeItemPosition(characterIndex - 2, GameRankDungeonPlayerListManager.Instance.GetCount());
+                RankDungeonListBoxInfo.ChangeItemPosition(characterIndex - 2, GameRankDungeonPlayerListManager.Instance.Count());
             }
             else
             {
-                RankDungeonListBoxInfo.ChangeItemPosition(0, GameRankDungeonPlayerListManager.Instance.GetCount());
+                RankDungeonListBoxInfo.ChangeItemPosition(0, GameRankDungeonPlayerListManager.Instance.Count());
             }
         }
         else
         {
-            RankDungeonListBoxInfo.ChangeItemPosition(0, GameRankDungeonPlayerListManager.Instance.GetCount());
+            RankDungeonListBoxInfo.ChangeItemPosition(0, GameRankDungeonPlayerListManager.Instance.Count());
         }
     }
 
@@ -289,12 +289,12 @@ public class URankDungeonList : MonoBehaviour
 
     public void OnBackButton()
     {
-        SceneLobby sceneLobby = Global.GetSceneLobby();
+        SceneLobby sceneLobby = Global.FindLobbyScene();
         if (sceneLobby != null)
         {
             // The world choice is set back to the one picked before this screen, then the lobby
             // closes it.
-            Global.WorldEnter.SetWorld = Global.WorldEnter.PrevSelectWorldID;
+            Global.CurrentPlayerInfo.SetWorld = Global.CurrentPlayerInfo.PrevSelectWorldID;
             sceneLobby.SelRankDungeon_Close_Click();
         }
     }

@@ -99,85 +99,85 @@ public class URankDungeonReward : MonoBehaviour
 					string strGroupValue = string.Empty;
 					// The format takes the group name first and the rank second.
 					strGroupValue = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_258), groupName.Name_Eng, rank);
-					Global.SetString(gIrank, strGroupValue);
+					Global.SetLabelText(gIrank, strGroupValue);
 				}
 
 				// 보상 데이터를 설정한다.
-				Global.SetUISprite(gIicon, item.Icon);
-				Global.SetString(gIname, item.Item_Name_Eng);
-				Global.SetString(gIcount, string.Format("X{0}",rankReward.RewardCount));
+				Global.SetSpriteName(gIicon, item.Icon);
+				Global.SetLabelText(gIname, item.Item_Name_Eng);
+				Global.SetLabelText(gIcount, string.Format("X{0}",rankReward.RewardCount));
 
 				// 보상에 맞게 정보를 넣어야 한다..
 				switch ((Type_Item)item.Item_Type)
 				{
 				case Type_Item.Gold:		//	재화
 					{
-						Global.GetPlayer().PlayerGold.Gold += rankReward.RewardCount;
+						Global.GetPlayerActor().PlayerGold.Gold += rankReward.RewardCount;
 					}
 					break;
 				case Type_Item.Crystal:		//	캐쉬
 					{
-						Global.GetPlayer().PlayerGold.Crystal += rankReward.RewardCount;
+						Global.GetPlayerActor().PlayerGold.Crystal += rankReward.RewardCount;
 					}
 					break;
 				case Type_Item.Heart:		//	하트
 					{
-						Global.GetPlayer().PlayerGold.Heart += rankReward.RewardCount;
+						Global.GetPlayerActor().PlayerGold.Heart += rankReward.RewardCount;
 					}
 					break;
 				case Type_Item.Rune_Lottery:
 					{
-						Global.GetPlayer().PlayerGold.RuneTicket += rankReward.RewardCount;
+						Global.GetPlayerActor().PlayerGold.RuneTicket += rankReward.RewardCount;
 					}
 					break;
 				case Type_Item.Normal_Artifact_Summon:
 					{
-						Global.GetPlayer().PlayerGold.NormalArtifactTicket += rankReward.RewardCount;
+						Global.GetPlayerActor().PlayerGold.NormalArtifactTicket += rankReward.RewardCount;
 					}
 					break;
 				case Type_Item.Rare_Artifact_Summon:
 					{
-						Global.GetPlayer().PlayerGold.RareArtifactTicket += rankReward.RewardCount;
+						Global.GetPlayerActor().PlayerGold.RareArtifactTicket += rankReward.RewardCount;
 					}
 					break;
 				case Type_Item.Rune_Red:
 					{
-						Global.GetPlayer().PlayerGold.RedRune += rankReward.RewardCount;
+						Global.GetPlayerActor().PlayerGold.RedRune += rankReward.RewardCount;
 					}
 					break;
 				case Type_Item.Rune_Green:
 					{
-						Global.GetPlayer().PlayerGold.GreenRune += rankReward.RewardCount;
+						Global.GetPlayerActor().PlayerGold.GreenRune += rankReward.RewardCount;
 					}
 					break;
 				case Type_Item.Rune_Blue:
 					{
-						Global.GetPlayer().PlayerGold.BlueRune += rankReward.RewardCount;
+						Global.GetPlayerActor().PlayerGold.BlueRune += rankReward.RewardCount;
 					}
 					break;
 				case Type_Item.Rune_Grey:
 					{
-						Global.GetPlayer().PlayerGold.GreyRune += rankReward.RewardCount;
+						Global.GetPlayerActor().PlayerGold.GreyRune += rankReward.RewardCount;
 					}
 					break;
 				case Type_Item.Rune_Purple:
 					{
-						Global.GetPlayer().PlayerGold.PurpleRune += rankReward.RewardCount;
+						Global.GetPlayerActor().PlayerGold.PurpleRune += rankReward.RewardCount;
 					}
 					break;
 				case Type_Item.Rune_Gold:
 					{
-						Global.GetPlayer().PlayerGold.GoldRune += rankReward.RewardCount;
+						Global.GetPlayerActor().PlayerGold.GoldRune += rankReward.RewardCount;
 					}
 					break;
 				case Type_Item.Normal_Weapon_Summon:
 					{
-						Global.GetPlayer().PlayerGold.NormalWeaponTicket += rankReward.RewardCount;
+						Global.GetPlayerActor().PlayerGold.NormalWeaponTicket += rankReward.RewardCount;
 					}
 					break;
 				case Type_Item.Rare_Weapon_Summon:
 					{
-						Global.GetPlayer().PlayerGold.RareWeaponTicket += rankReward.RewardCount;
+						Global.GetPlayerActor().PlayerGold.RareWeaponTicket += rankReward.RewardCount;
 					}
 					break;
 				default:
@@ -197,7 +197,7 @@ public class URankDungeonReward : MonoBehaviour
 				// 1 : 설명 2 : 데이터!
 				string strGroupValue = string.Empty;
 				strGroupValue = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_258), groupName.Name_Eng, rank);
-				Global.SetString(gIrank, strGroupValue);
+				Global.SetLabelText(gIrank, strGroupValue);
 			}
 		}
 
@@ -233,7 +233,7 @@ public class URankDungeonReward : MonoBehaviour
 		}
 
 		// 현재 UI를 갱신한다.
-		GameManager.GetInstance().RefreshCurrUILabel();
+		GameManager.Instance.RefreshCurrUILabel();
 	}
 
 	/// <summary>

@@ -44,7 +44,7 @@ public class UReadyStore : MonoBehaviour
 	
 	private void OnEnable()
 	{
-		GameObject selNode = Global.SafeFind(gameObject, "ItemBuyCheckbox_2");
+		GameObject selNode = Global.FindChildObject(gameObject, "ItemBuyCheckbox_2");
 		if (null != selNode)
 		{
 			OnCheck(selNode);
@@ -169,7 +169,7 @@ public class UReadyStore : MonoBehaviour
 		//아이템 목록을 가져온다..
 		for(int i=1; i <= 6; i++)
 		{		
-			GameObject tObj = Global.SafeFind(gameObject, string.Format("ItemBuyCheckbox_{0}", i));
+			GameObject tObj = Global.FindChildObject(gameObject, string.Format("ItemBuyCheckbox_{0}", i));
 			UBuySlotItem uItem = tObj.GetComponent<UBuySlotItem>();
 			if (uItem)
 			{
@@ -183,7 +183,7 @@ public class UReadyStore : MonoBehaviour
 		NGUITools.SetActive(ClearSpriteObject, false);
 
 		#if !UNITY_IPHONE
-			if(!Global.mIsSkipAD)
+			if(!Global.NetworkIsPaidUser)
 				NGUITools.SetActive(ADLabelObject, true);
 			else
 				NGUITools.SetActive(ADLabelObject, false);				
@@ -204,13 +204,13 @@ public class UReadyStore : MonoBehaviour
 			if (storeRewardItem != null)
 			{
 				// 선택한 아이템을 표시해 준다.
-				Global.SetUISprite(gIBuyPriceIcon, storeRewardItem.Icon);
+				Global.SetSpriteName(gIBuyPriceIcon, storeRewardItem.Icon);
 			}
 			
-			Global.SetString(gIBuyPrice, oStoreItem.Price.ToString());
-			Global.SetString(gIGoldHoldCount, Global.GetPlayer().PlayerGold.Gold.ToString());
+			Global.SetLabelText(gIBuyPrice, oStoreItem.Price.ToString());
+			Global.SetLabelText(gIGoldHoldCount, Global.GetPlayerActor().PlayerGold.Gold.ToString());
 
-			Global.SetString(gISelectItemDesc, oStoreItem.IOS_Script_Eng);
+			Global.SetLabelText(gISelectItemDesc, oStoreItem.IOS_Script_Eng);
 
 			// 선택을 할 수 있게 볼 수 있게 해야 된다.
 			NGUITools.SetActive(BuyButtonObject, true);
@@ -231,31 +231,31 @@ public class UReadyStore : MonoBehaviour
 		DBC_Attribute_StoreItem storeItem5 = DBC_Attribute_StoreItem.GetById(5);
 		DBC_Attribute_StoreItem storeItem6 = DBC_Attribute_StoreItem.GetById(6);
 
-		SetItemSlot(storeItem1, Global.GetPlayer().PlayerGold.ItemCount_CallFriend);
-		SetItemSlot(storeItem2, Global.GetPlayer().PlayerGold.ItemCount_HP);
-		SetItemSlot(storeItem3, Global.GetPlayer().PlayerGold.ItemCount_FenceUp);
-		SetItemSlot(storeItem4, Global.GetPlayer().PlayerGold.ItemCount_Special);
-		SetItemSlot(storeItem5, Global.GetPlayer().PlayerGold.ItemCount_Magnetic);
-		SetItemSlot(storeItem6, Global.GetPlayer().PlayerGold.ItemCount_Flare);
+		SetItemSlot(storeItem1, Global.GetPlayerActor().PlayerGold.ItemCount_CallFriend);
+		SetItemSlot(storeItem2, Global.GetPlayerActor().PlayerGold.ItemCount_HP);
+		SetItemSlot(storeItem3, Global.GetPlayerActor().PlayerGold.ItemCount_FenceUp);
+		SetItemSlot(storeItem4, Global.GetPlayerActor().PlayerGold.ItemCount_Special);
+		SetItemSlot(storeItem5, Global.GetPlayerActor().PlayerGold.ItemCount_Magnetic);
+		SetItemSlot(storeItem6, Global.GetPlayerActor().PlayerGold.ItemCount_Flare);
 
 		// 스테이지 정보가 있는 경우
-		oStageInfo = DBC_Attribute_Stage.GetById(Global.GetPlayer().CurSelectStageID);
+		oStageInfo = DBC_Attribute_Stage.GetById(Global.GetPlayerActor().CurSelectStageID);
 		if (null != oStageInfo)
 		{
-			Global.SetString(gITitle, oStageInfo.StageTitle_Eng);
+			Global.SetLabelText(gITitle, oStageInfo.StageTitle_Eng);
 
 			if (oStageInfo.StageTableName == 5)
 			{
-				Global.SetString(gIStage, Global.GetUIText(Type_UIText.UI_TEXT_185));
+				Global.SetLabelText(gIStage, Global.GetUIText(Type_UIText.UI_TEXT_185));
 			}
 			else
 			{
-				Global.SetString(gIStage, string.Format("STAGE:{0}", oStageInfo.Map_Level));
+				Global.SetLabelText(gIStage, string.Format("STAGE:{0}", oStageInfo.Map_Level));
 			}
-			Global.SetString(gISyonp, oStageInfo.SyonpScript_Eng);
-			Global.SetString(gIGoldHoldCount, Global.GetPlayer().PlayerGold.Gold.ToString());
+			Global.SetLabelText(gISyonp, oStageInfo.SyonpScript_Eng);
+			Global.SetLabelText(gIGoldHoldCount, Global.GetPlayerActor().PlayerGold.Gold.ToString());
 
-			if (Global.GetPlayer().CanClearStage(oStageInfo.ID))
+			if (Global.GetPlayerActor().CanClearStage(oStageInfo.ID))
 			{
 				NGUITools.SetActive(ClearSpriteObject, true);
 			}
@@ -272,20 +272,20 @@ public class UReadyStore : MonoBehaviour
 				DBC_Item itemInfo = DBC_Item.GetById(oStageInfo.OneTime_RewardItemID);
 				if (null != itemInfo)
 				{
-					Global.SetString(gIClearMissionDesc, string.Format(Global.GetUIText(Type_UIText.UI_TEXT234), itemInfo.Item_Name_Eng, 1));
+					Global.SetLabelText(gIClearMissionDesc, string.Format(Global.GetUIText(Type_UIText.UI_TEXT234), itemInfo.Item_Name_Eng, 1));
 				}
 			}
 			else if (oStageInfo.OneTime_RewardCrystal > 0)
 			{
 				NGUITools.SetActive(ClearMissionDescObject, true);
 
-				Global.SetString(gIClearMissionDesc, string.Format(Global.GetUIText(Type_UIText.UI_TEXT234), Global.GetUIText(Type_UIText.CRYSTAL_TITLE_01), oStageInfo.OneTime_RewardCrystal));
+				Global.SetLabelText(gIClearMissionDesc, string.Format(Global.GetUIText(Type_UIText.UI_TEXT234), Global.GetUIText(Type_UIText.CRYSTAL_TITLE_01), oStageInfo.OneTime_RewardCrystal));
 			}
 			else if (oStageInfo.OneTime_RewardGold > 0)
 			{
 				NGUITools.SetActive(ClearMissionDescObject, true);
 
-				Global.SetString(gIClearMissionDesc, string.Format(Global.GetUIText(Type_UIText.UI_TEXT234), Global.GetUIText(Type_UIText.GOLD_TITLE_01), oStageInfo.OneTime_RewardGold));
+				Global.SetLabelText(gIClearMissionDesc, string.Format(Global.GetUIText(Type_UIText.UI_TEXT234), Global.GetUIText(Type_UIText.GOLD_TITLE_01), oStageInfo.OneTime_RewardGold));
 			}
 			else
 			{
@@ -313,48 +313,48 @@ public class UReadyStore : MonoBehaviour
 	public void OnGameStart()
 	{		
 		// Start 버튼 누르고 Tutorial 팝업 보여준다.
-		if (Global.GetPlayer().PlayerGold.Heart > 0)
+		if (Global.GetPlayerActor().PlayerGold.Heart > 0)
 		{
 			// 정보가 잘 되었은 경우
-			ClientWeaponData curWeapon = Global.GetPlayer().GetCurrMainWeapon();
+			ClientWeaponData curWeapon = Global.GetPlayerActor().GetCurrMainWeapon();
 			if (curWeapon != null)
 			{
 				// 튜토리얼인지 확인을 하고 튜토리얼 맵이면 튜토리얼 맵을 보여준다.
-				if (Global.GetPlayer().IsTutorial())
+				if (Global.GetPlayerActor().IsTutorial())
 				{
 					// 튜토리얼 스테이지를 가져와서 설정한다.
 					DBC_Attribute_Stage tutorialStageInfo = DBC_Attribute_Stage.First(d => d.StageTableName == 15);
 					if (null != tutorialStageInfo)
 					{
-						Global.mIsTutorialState = true;
+						Global.IsTutorial = true;
 
-						Global.GetPlayer().CurSelectStageID = tutorialStageInfo.ID;
+						Global.GetPlayerActor().CurSelectStageID = tutorialStageInfo.ID;
 
-						UCommonMessageBoxTypeA.GetInstance().SendMsg( Global.GetUIText(Type_UIText.UI_TEXT243), UCommonMessageBoxTypeA.eMessageType.Message_OK, OnTutorialStart);
+						UCommonMessageBoxTypeA.Instance.SendMsg( Global.GetUIText(Type_UIText.UI_TEXT243), UCommonMessageBoxTypeA.eMessageType.Message_OK, OnTutorialStart);
 					}
 					else
 					{
-						Global.mIsTutorialState = false;
+						Global.IsTutorial = false;
 						// 튜토리얼 정보가 없으면 그냥 시작한다.
-						GameNetSendWrapperManager.GetInstance().SendStageStart();
+						GameNetSendWrapperManager.Instance.SendStart();
 					}
 				}
 				else
 				{
-					Global.mIsTutorialState = false;
+					Global.IsTutorial = false;
 
 					// 그냥 넘어 가면 된다.
-					GameNetSendWrapperManager.GetInstance().SendStageStart();
+					GameNetSendWrapperManager.Instance.SendStart();
 				}
 			}
 			else
 			{
-				UCommonMessageBoxTypeA.GetInstance().SendMsg( Global.GetUIText(Type_UIText.UI_TEXT_251), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
+				UCommonMessageBoxTypeA.Instance.SendMsg( Global.GetUIText(Type_UIText.UI_TEXT_251), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
 			}
 		}
 		else
 		{
-			UCommonMessageBoxTypeA.GetInstance().SendMsg( Global.GetUIText(Type_UIText.UI_TEXT_228), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
+			UCommonMessageBoxTypeA.Instance.SendMsg( Global.GetUIText(Type_UIText.UI_TEXT_228), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
 		}
 	}
 	
@@ -362,14 +362,14 @@ public class UReadyStore : MonoBehaviour
 	public void OnTutorialStart(bool result)
 	{
 		// 전달 값을 공유화시킨다.
-		Global.GetStageSelectInfo().m_CurSelectWeaponAttributeTable = DBC_Attribute_Weapon.GetById(4171);	// 화염
+		Global.CurrentPlayerAttribute.m_CurSelectWeaponAttributeTable = DBC_Attribute_Weapon.GetById(4171);	// 화염
 
 		//초기 캐릭이라고 보면 된다.
-		Global.GetStageSelectInfo().m_CurSelectCharAttributeTable = DBC_Attribute_Char.GetById(1101);
+		Global.CurrentPlayerAttribute.m_CurSelectCharAttributeTable = DBC_Attribute_Char.GetById(1101);
 		//초기 펫.. 이라고 보면 된다.
-		Global.GetStageSelectInfo().m_CurSelectPetattributeTable = DBC_Attribute_Pet.GetById(Global.GetPlayer().PlayerCharPet.EquipPetID);
+		Global.CurrentPlayerAttribute.m_CurSelectPetattributeTable = DBC_Attribute_Pet.GetById(Global.GetPlayerActor().PlayerCharPet.EquipPetID);
 
-		GameFrameManager.GetInstance().ReqFrameChange(eFrame.FRAME_GAME, eScene.SCENE_LOAD);
+		GameFrameManager.Instance.ChangeFrame(eFrame.FRAME_GAME, eScene.SCENE_LOAD);
 	}
 	
 	//상점에서 구매를 할 때 실행한다.
@@ -381,7 +381,7 @@ public class UReadyStore : MonoBehaviour
 			DBC_Item buyItem = DBC_Item.GetById(oStoreItem.ItemID);
 			if (null != buyItem)
 			{
-				GameNetSendWrapperManager.GetInstance().SendReqItemBuy(buyItem.ID);
+				GameNetSendWrapperManager.Instance.SendBuyStoreItem(buyItem.ID);
 			}
 		}
 	}

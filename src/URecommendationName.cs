@@ -53,7 +53,7 @@ public class URecommendationName : MonoBehaviour
 
 		// 불건전한 문자열 체크용 클래스
 		oForbidder = new ForbidName();
-		oForbidder.LoadCSVData();
+		oForbidder.Initialize();
 	}
 
 	public void OnOK()
@@ -72,22 +72,22 @@ public class URecommendationName : MonoBehaviour
 				if (null == oForbidder)
 				{
 					oForbidder = new ForbidName();
-					oForbidder.LoadCSVData();
+					oForbidder.Initialize();
 				}
 
 				// 필터링 체크
-				if (oForbidder.IsFiltering(gIName.text))
+				if (oForbidder.IsBlackListNickname(gIName.text))
 				{
-					UCommonMessageBoxTypeA.GetInstance().SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_27), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
+					UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_27), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
 				}
 				else
 				{
-					GameNetSendWrapperManager.GetInstance().SendReqNameChange( gIName.text);
+					GameNetSendWrapperManager.Instance.SendRecommend( gIName.text);
 				}
 			}
 			else
 			{
-				UCommonMessageBoxTypeA.GetInstance().SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_27), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
+				UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_27), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
 			}
 		}
 	}
@@ -96,6 +96,6 @@ public class URecommendationName : MonoBehaviour
 	{
 		// Skips naming, hides this window and asks for stage info without sending a name change.
 		NGUITools.SetActive(this.gameObject, false);
-		GameNetSendWrapperManager.GetInstance().SendReqStageInfoMe();		
+		GameNetSendWrapperManager.Instance.SendAuth();		
 	}
 }

@@ -16,7 +16,7 @@ public class UReload : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		PlayerActor actor = Global.GetPlayer();
+		PlayerActor actor = Global.GetPlayerActor();
 		if(null == actor) {
 			return;
 		}

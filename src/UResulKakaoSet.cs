@@ -24,15 +24,15 @@ public class UResulKakaoSet : MonoBehaviour
 			return;
 
 		// Polls until the friend's profile picture has arrived, then applies it once.
-		if(false == bCheckDefaultTex && mData.IsReceiveProfileTexture() == true)
+		if(false == bCheckDefaultTex && mData.checkImageDataType() == true)
 		{
 			UITexture pTexture = gameObject.GetComponentInChildren<UITexture>();
 			if(pTexture != null)
 			{
 				pTexture.mainTexture = TextureDefaultData;
-				if(mData.TextureData != null)
+				if(mData.ImageData != null)
 				{
-					pTexture.mainTexture = mData.TextureData;
+					pTexture.mainTexture = mData.ImageData;
 				}
 
 				bCheckDefaultTex = true;
@@ -56,9 +56,9 @@ public class UResulKakaoSet : MonoBehaviour
 		{
 			switch(l.name)
 			{
-			case "Name":l.text = mData.nickName;break;
+			case "Name":l.text = mData.NickName;break;
 			case "Order":l.text = order.ToString();break;
-			case "Score":l.text = Global.GetScoreNumber(high_score);break;
+			case "Score":l.text = Global.FormatWithComma(high_score);break;
 			default:break;
 			}
 		}
@@ -70,9 +70,9 @@ public class UResulKakaoSet : MonoBehaviour
         if( null != tex )
         {
             tex.mainTexture = TextureDefaultData;
-            if (null != Global.Result_PlayerData.TextureData)
+            if (null != Global.CurrentPlayerInfo.TextureData)
             {
-                tex.mainTexture = Global.Result_PlayerData.TextureData;
+                tex.mainTexture = Global.CurrentPlayerInfo.TextureData;
             }
             bCheckDefaultTex = true;
         }
@@ -81,20 +81,20 @@ public class UResulKakaoSet : MonoBehaviour
 	public void SetKakaoData(string kakao_id, int order, int high_score)
 	{
 		// Unknown ids hide the row.
-		if (!Global.Result_PlayerData.FriendData.dicFriends.ContainsKey (kakao_id)) {
+		if (!Global.CurrentPlayerInfo.FriendData.dicFriends.ContainsKey (kakao_id)) {
 			NGUITools.SetActive(this.gameObject, false);
 			return;
 		}
 
-		mData = Global.Result_PlayerData.FriendData.dicFriends [kakao_id];
+		mData = Global.CurrentPlayerInfo.FriendData.dicFriends [kakao_id];
 		UILabel[] labels = gameObject.GetComponentsInChildren<UILabel>();
 		foreach(UILabel l in labels)
 		{
 			switch(l.name)
 			{
-			case "Name":l.text = mData.nickName;break;
+			case "Name":l.text = mData.NickName;break;
 			case "Order":l.text = order.ToString();break;
-			case "Score":l.text = Global.GetScoreNumber(high_score);break;
+			case "Score":l.text = Global.FormatWithComma(high_score);break;
 			default:break;
 			}
 		}
@@ -106,11 +106,11 @@ public class UResulKakaoSet : MonoBehaviour
 			tex.mainTexture = TextureDefaultData;
 			// If the picture hasn't arrived yet, bCheckDefaultTex stays false and Update applies
 			// it later.
-			if (true == mData.IsReceiveProfileTexture())
+			if (true == mData.checkImageDataType())
 			{
-				if (null != mData.TextureData)
+				if (null != mData.ImageData)
 				{
-					tex.mainTexture = mData.TextureData;
+					tex.mainTexture = mData.ImageData;
 				}
 				bCheckDefaultTex = true;
 			}

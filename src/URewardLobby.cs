@@ -9,10 +9,10 @@ public class URewardLobby : MonoBehaviour {
 		{
 			// Both close paths hide the equip confirm. Equipping happens only when a lobby scene
 			// exists.
-			Global.SetActive(lobby.lConfirmEquip, false);
+			Global.SetActiveState(lobby.lConfirmEquip, false);
 		}
 
-		PopupManager.GetInstance().CloseRewardConfirm();
+		PopupManager.Instance.CloseRewardConfirm();
 	}
 
 	public void OnEquipClick()
@@ -20,10 +20,10 @@ public class URewardLobby : MonoBehaviour {
 		SceneLobby lobby = Global.GetLobbyScene();
 		if (null != lobby)
 		{
-			Global.SetActive(lobby.lConfirmEquip, false);
+			Global.SetActiveState(lobby.lConfirmEquip, false);
 			Global.GetEquipManager().OnEquipWeapon();
 		}
 		
-		PopupManager.GetInstance().CloseRewardConfirm();
+		PopupManager.Instance.CloseRewardConfirm();
 	}
 }

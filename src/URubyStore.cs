@@ -35,7 +35,7 @@ public class URubyStore : MonoBehaviour
     /// </summary>
     private bool OnRuby_UpdateItem(int index, GameObject itemObject, bool forceUpdate)
     {
-        ClientStoreItemData itemData = Global.Instance.GetStoreItemData(index);
+        ClientStoreItemData itemData = Global.CurrentPlayerInfo.GetStoreItemData(index);
 
         if (itemData == null)
         {
@@ -49,7 +49,7 @@ public class URubyStore : MonoBehaviour
         }
 
         // Gift data may be null; the item then ignores gift confirmation.
-        ClientStoreItemData itemGiftData = Global.Instance.GetStoreGiftItemData(index);
+        ClientStoreItemData itemGiftData = Global.CurrentPlayerInfo.GetStoreGiftItemData(index);
 
         itemScript.ChangeInfo(itemData, itemGiftData, forceUpdate);
 
@@ -62,16 +62,16 @@ public class URubyStore : MonoBehaviour
         // text either way.
         bool bFlip = false;
 
-        for (int nIdx = 0; nIdx < Global.Instance._RubyPackageSortByCategoryList.Count; ++nIdx)
+        for (int nIdx = 0; nIdx < Global.CurrentPlayerInfo._RubyPackageSortByCategoryList.Count; ++nIdx)
         {
-            if (string.IsNullOrEmpty(Global.Instance._RubyPackageSortByCategoryList[nIdx].itemData.RateDiscount))
+            if (string.IsNullOrEmpty(Global.CurrentPlayerInfo._RubyPackageSortByCategoryList[nIdx].itemData.RateDiscount))
             {
                 bFlip = true;
                 break;
             }
         }
 
-        if (Global._bShowDailyEvent == true)
+        if (Global.NetWorkCouponEnable == true)
         {
             NGUITools.SetActive(CouponButtonObject, true);
         }
@@ -82,9 +82,9 @@ public class URubyStore : MonoBehaviour
 
         // Only the payback-day event, while not flagged active, can replace the label with its
         // event table script.
-        if (Global._bActiveDailyEvent == false && Global._IsDailyEvent == Type_DailyEvent.PayBackDay)
+        if (Global.NetWorkIsDoneDailyEvent == false && Global.DailyEventType == Type_DailyEvent.PayBackDay)
         {
-            DBC_Message_Event data = DBC_Message_Event.GetById((int)Global._IsDailyEvent);
+            DBC_Message_Event data = DBC_Message_Event.GetById((int)Global.DailyEventType);
 
             if(data != null)
             {
@@ -92,20 +92,20 @@ public class URubyStore : MonoBehaviour
             }
             else if (bFlip)
             {
-                Global.SetLabelText(EventLabel, Global.GetUIString(Type_UIText.UI_TEXT_70)); //! 이벤트
+                Global.SetLabelText(EventLabel, Global.GetUIText(Type_UIText.UI_TEXT_70)); //! 이벤트
             }
             else
             {
-                Global.SetLabelText(EventLabel, Global.GetUIString(Type_UIText.UI_TEXT_70));
+                Global.SetLabelText(EventLabel, Global.GetUIText(Type_UIText.UI_TEXT_70));
             }
         }
         else if (bFlip)
         {
-            Global.SetLabelText(EventLabel, Global.GetUIString(Type_UIText.UI_TEXT_70)); //! 이벤트
+            Global.SetLabelText(EventLabel, Global.GetUIText(Type_UIText.UI_TEXT_70)); //! 이벤트
         }
         else
         {
-            Global.SetLabelText(EventLabel, Global.GetUIString(Type_UIText.UI_TEXT_70)); //! 이벤트
+            Global.SetLabelText(EventLabel, Global.GetUIText(Type_UIText.UI_TEXT_70)); //! 이벤트
         }
     }
     #endregion
@@ -142,13 +142,13 @@ public class URubyStore : MonoBehaviour
             {
                 case "BonusStoreButtonLabel":
                     {
-                        labelArray[i].text = Global.GetUIString(Type_UIText.CRYSTAL_BUTTON_02);
+                        labelArray[i].text = Global.GetUIText(Type_UIText.CRYSTAL_BUTTON_02);
 
                         break;
                     }
                 case "CouponButtonLabel":
                     {
-                        labelArray[i].text = Global.GetUIString(Type_UIText.CRYSTAL_BUTTON_03);
+                        labelArray[i].text = Global.GetUIText(Type_UIText.CRYSTAL_BUTTON_03);
 
                         break;
                     }

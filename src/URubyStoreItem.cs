@@ -41,24 +41,24 @@ public class URubyStoreItem : MonoBehaviour
 
         if (m_itemData != null)
         {
-            Global.SetLabelText(NameLabelInfo, m_itemData.itemData.Name_ENG);
-            Global.SetItemImageAtlas(ProductSpriteInfo, m_itemData.itemData.Icon);		// // 먼저이미지 체크-> 아틀라스이미지
+            Global.SetLabelText(NameLabelInfo, m_itemData.StoreData.Name_ENG);
+            Global.SetSpriteName(ProductSpriteInfo, m_itemData.StoreData.Icon);		// // 먼저이미지 체크-> 아틀라스이미지
 
             // Price text is only set when the price type has an item table row; otherwise the
             // label keeps its previous text.
-            DBC_Item itemInfo = DBC_Item.GetById(m_itemData.itemData.Price_Type);
+            DBC_Item itemInfo = DBC_Item.GetById(m_itemData.StoreData.Price_Type);
 
             if (itemInfo != null)
             {
                 string szPriceString = string.Empty;
 
-                szPriceString = GameBillingManager.Instance.getRubyPackageFormatedPriceString(m_itemData.itemData.ProductID);
+                szPriceString = GameBillingManager.Instance.getRubyPackageFormatedPriceString(m_itemData.StoreData.ProductID);
 
                 Global.SetLabelText(PriceLabelInfo, szPriceString);
             }
 
             // The event sprite marks packages that carry a discount rate.
-            if (string.IsNullOrEmpty(m_itemData.itemData.RateDiscount))
+            if (string.IsNullOrEmpty(m_itemData.StoreData.RateDiscount))
             {
                 NGUITools.SetActive(EventSpriteObject, false);
             }
@@ -82,7 +82,7 @@ public class URubyStoreItem : MonoBehaviour
             {
                 case "EventDescLabel":
                     {
-                        labelArray[i].text = Global.GetUIString(Type_UIText.STORE_PAYMENT_EVENT_TEXT);
+                        labelArray[i].text = Global.GetUIText(Type_UIText.STORE_PAYMENT_EVENT_TEXT);
 
                         break;
                     }
@@ -129,7 +129,7 @@ public class URubyStoreItem : MonoBehaviour
     /// </summary>
     public void OnBuy()
     {
-        string szMessage = string.Format(Global.GetUIString(Type_UIText.CRYSTAL_TEXT_02), m_itemData.itemData.Name_ENG);
+        string szMessage = string.Format(Global.GetUIText(Type_UIText.CRYSTAL_TEXT_02), m_itemData.StoreData.Name_ENG);
 
         // Purchase starts only from the confirm callback with true.
         UCommonMessageBoxTypeA.Instance.SendMsg(szMessage, UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnBuyResult);
@@ -139,7 +139,7 @@ public class URubyStoreItem : MonoBehaviour
     {
         if (result)
         {
-            GameBillingManager.Instance.onBuyRuby(m_itemData.itemData.ID);
+            GameBillingManager.Instance.onBuyRuby(m_itemData.StoreData.ID);
         }
     }
     #endregion
@@ -147,7 +147,7 @@ public class URubyStoreItem : MonoBehaviour
     #region 선물 하기
     public void OnSendRubyFriendGift()
     {
-        string szMessage = string.Format(Global.GetUIString(Type_UIText.CRYSTAL_GIFT_TEXT_01), m_itemData.itemData.Name_ENG);
+        string szMessage = string.Format(Global.GetUIText(Type_UIText.CRYSTAL_GIFT_TEXT_01), m_itemData.StoreData.Name_ENG);
 
         UCommonMessageBoxTypeA.Instance.SendMsg(szMessage, UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnGiftResult);
     }

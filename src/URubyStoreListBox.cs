@@ -24,13 +24,8 @@ public class URubyStoreListBox : UListBoxInfoBase
         // Baseline for detecting scroll movement in Process.
         m_vScrollPos = ScrollRangePanel.transform.localPosition;
     }
-    
-    public virtual void Update()
-    {
-        Process();
-    }
 
-    public override void Process()
+    public override void Update()
     {
         if (ScrollRangePanel == null)
         {
@@ -49,17 +44,11 @@ public class URubyStoreListBox : UListBoxInfoBase
         }
     }
 
-    public override void ChangePosition(int nIndex, int nCount)
+    public override void ChangeItemPosition(int nIndex, int nCount)
     {
         GetGridHelper().ChangePosition(nIndex, nCount);
         // Resets the baseline after the jump so it is not counted as a scroll and redrawn twice.
         m_vScrollPos = ScrollRangePanel.transform.localPosition;
-    }
-
-    //! 구현부 파라미터
-    public virtual void ChangeItemPosition(int nIndex, int nCount)
-    {
-        ChangePosition(nIndex, nCount);
     }
 
     public URubyStoreListGridHelper GetGridHelper()

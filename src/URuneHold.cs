@@ -105,114 +105,114 @@ public class URuneHold : MonoBehaviour {
 		showTime = 0f;
 
 		// Each bar fills at 3000 runes of its colour, so 1500 gives 0.5. A count above 3000 gives
-		// a value over 1, and whatever clamping happens is left to Global.UISet.
-		float blackFillAmount = (float)Global.GameUser.OwnRune.GreyRune / 3000f;
-		float blueFillAmount = (float)Global.GameUser.OwnRune.BlueRune / 3000f;
-		float greenFillAmount = (float)Global.GameUser.OwnRune.GreenRune / 3000f;
-		float purpleFillAmount = (float)Global.GameUser.OwnRune.PurpleRune / 3000f;
-		float redFillAmount = (float)Global.GameUser.OwnRune.RedRune / 3000f;
-		float goldFillAmount = (float)Global.GameUser.OwnRune.GoldRune / 3000f;
+		// a value over 1, and whatever clamping happens is left to Global.SetSliderProgress.
+		float blackFillAmount = (float)Global.CurrentPlayerInfo.OwnRune.GreyRune / 3000f;
+		float blueFillAmount = (float)Global.CurrentPlayerInfo.OwnRune.BlueRune / 3000f;
+		float greenFillAmount = (float)Global.CurrentPlayerInfo.OwnRune.GreenRune / 3000f;
+		float purpleFillAmount = (float)Global.CurrentPlayerInfo.OwnRune.PurpleRune / 3000f;
+		float redFillAmount = (float)Global.CurrentPlayerInfo.OwnRune.RedRune / 3000f;
+		float goldFillAmount = (float)Global.CurrentPlayerInfo.OwnRune.GoldRune / 3000f;
 		
-		Global.UISet(RuneBlackProgressBar, blackFillAmount, 0);
-		Global.UISet(RuneBlueProgressBar, blueFillAmount, 0);
-		Global.UISet(RuneGreenProgressBar, greenFillAmount, 0);
-		Global.UISet(RunePurpleProgressBar, purpleFillAmount, 0);
-		Global.UISet(RuneRedProgressBar, redFillAmount, 0);
-		Global.UISet(RuneGoldProgressBar, goldFillAmount, 0);
+		Global.SetSliderProgress(RuneBlackProgressBar, blackFillAmount, 0);
+		Global.SetSliderProgress(RuneBlueProgressBar, blueFillAmount, 0);
+		Global.SetSliderProgress(RuneGreenProgressBar, greenFillAmount, 0);
+		Global.SetSliderProgress(RunePurpleProgressBar, purpleFillAmount, 0);
+		Global.SetSliderProgress(RuneRedProgressBar, redFillAmount, 0);
+		Global.SetSliderProgress(RuneGoldProgressBar, goldFillAmount, 0);
 		
-		Global.SetUILable(Label_BlackRuneCount, Global.GameUser.OwnRune.GreyRune.ToString() );
-		Global.SetUILable(Label_BlueRuneCount, Global.GameUser.OwnRune.BlueRune.ToString() );
-		Global.SetUILable(Label_GreenRuneCount, Global.GameUser.OwnRune.GreenRune.ToString() );
-		Global.SetUILable(Label_PurpleRuneCount, Global.GameUser.OwnRune.PurpleRune.ToString() );
-		Global.SetUILable(Label_RedRuneCount, Global.GameUser.OwnRune.RedRune.ToString() );
-		Global.SetUILable(Label_GoldRuneCount, Global.GameUser.OwnRune.GoldRune.ToString() );
+		Global.SetLabelText(Label_BlackRuneCount, Global.CurrentPlayerInfo.OwnRune.GreyRune.ToString() );
+		Global.SetLabelText(Label_BlueRuneCount, Global.CurrentPlayerInfo.OwnRune.BlueRune.ToString() );
+		Global.SetLabelText(Label_GreenRuneCount, Global.CurrentPlayerInfo.OwnRune.GreenRune.ToString() );
+		Global.SetLabelText(Label_PurpleRuneCount, Global.CurrentPlayerInfo.OwnRune.PurpleRune.ToString() );
+		Global.SetLabelText(Label_RedRuneCount, Global.CurrentPlayerInfo.OwnRune.RedRune.ToString() );
+		Global.SetLabelText(Label_GoldRuneCount, Global.CurrentPlayerInfo.OwnRune.GoldRune.ToString() );
 		
 		
 		// Each gained count is shown once and then reset to zero on the user object. A second
 		// SetInfo before new gains hides the "+N" label again.
-		if (Global.GameUser.addBlackRuneCount > 0)
+		if (Global.CurrentPlayerInfo.addBlackRuneCount > 0)
 		{
-			Global.SetUILable( Label_AddBlackRuneCount, string.Format("+{0}", Global.GameUser.addBlackRuneCount) );
-			Global.GameUser.addBlackRuneCount = 0;
+			Global.SetLabelText( Label_AddBlackRuneCount, string.Format("+{0}", Global.CurrentPlayerInfo.addBlackRuneCount) );
+			Global.CurrentPlayerInfo.addBlackRuneCount = 0;
 			NGUITools.SetActive(AddBlackRuneCountLabelObject, true);
 			bShow = true;
 		}
 		else
 		{
-			Global.SetUILable( Label_AddBlackRuneCount, string.Empty );
+			Global.SetLabelText( Label_AddBlackRuneCount, string.Empty );
 			NGUITools.SetActive(AddBlackRuneCountLabelObject, false);
 		}
 		
-		if (Global.GameUser.addBlueRuneCount > 0)
+		if (Global.CurrentPlayerInfo.addBlueRuneCount > 0)
 		{
-			Global.SetUILable( Label_AddBlueRuneCount, string.Format("+{0}", Global.GameUser.addBlueRuneCount) );
-			Global.GameUser.addBlueRuneCount = 0;
+			Global.SetLabelText( Label_AddBlueRuneCount, string.Format("+{0}", Global.CurrentPlayerInfo.addBlueRuneCount) );
+			Global.CurrentPlayerInfo.addBlueRuneCount = 0;
 			NGUITools.SetActive(AddBlueRuneCountLabelObject, true);
 			bShow = true;
 		}
 		else
 		{
-			Global.SetUILable( Label_AddBlueRuneCount, string.Empty );
+			Global.SetLabelText( Label_AddBlueRuneCount, string.Empty );
 			NGUITools.SetActive(AddBlueRuneCountLabelObject, false);
 		}
 		
-		if (Global.GameUser.addGreenRuneCount > 0)
+		if (Global.CurrentPlayerInfo.addGreenRuneCount > 0)
 		{
-			Global.SetUILable( Label_AddGreenRuneCount, string.Format("+{0}", Global.GameUser.addGreenRuneCount) );
-			Global.GameUser.addGreenRuneCount = 0;
+			Global.SetLabelText( Label_AddGreenRuneCount, string.Format("+{0}", Global.CurrentPlayerInfo.addGreenRuneCount) );
+			Global.CurrentPlayerInfo.addGreenRuneCount = 0;
 			NGUITools.SetActive(AddGreenRuneCountLabelObject, true);
 			bShow = true;
 		}
 		else
 		{
-			Global.SetUILable( Label_AddGreenRuneCount, string.Empty );
+			Global.SetLabelText( Label_AddGreenRuneCount, string.Empty );
 			NGUITools.SetActive(AddGreenRuneCountLabelObject, false);
 		}
 		
-		if (Global.GameUser.addPurpleRuneCount > 0)
+		if (Global.CurrentPlayerInfo.addPurpleRuneCount > 0)
 		{
-			Global.SetUILable( Label_AddPurpleRuneCount, string.Format("+{0}", Global.GameUser.addPurpleRuneCount) );
-			Global.GameUser.addPurpleRuneCount = 0;
+			Global.SetLabelText( Label_AddPurpleRuneCount, string.Format("+{0}", Global.CurrentPlayerInfo.addPurpleRuneCount) );
+			Global.CurrentPlayerInfo.addPurpleRuneCount = 0;
 			NGUITools.SetActive(AddPurpleRuneCountLabelObject, true);
 			bShow = true;
 		}
 		else
 		{
-			Global.SetUILable( Label_AddPurpleRuneCount, string.Empty );
+			Global.SetLabelText( Label_AddPurpleRuneCount, string.Empty );
 			NGUITools.SetActive(AddPurpleRuneCountLabelObject, false);
 		}
 		
-		if (Global.GameUser.addRedRuneCount > 0)
+		if (Global.CurrentPlayerInfo.addRedRuneCount > 0)
 		{
-			Global.SetUILable( Label_AddRedRuneCount, string.Format("+{0}", Global.GameUser.addRedRuneCount) );
-			Global.GameUser.addRedRuneCount = 0;
+			Global.SetLabelText( Label_AddRedRuneCount, string.Format("+{0}", Global.CurrentPlayerInfo.addRedRuneCount) );
+			Global.CurrentPlayerInfo.addRedRuneCount = 0;
 			NGUITools.SetActive(AddRedRuneCountLabelObject, true);
 			bShow = true;
 		}
 		else
 		{
-			Global.SetUILable( Label_AddRedRuneCount, string.Empty );
+			Global.SetLabelText( Label_AddRedRuneCount, string.Empty );
 			NGUITools.SetActive(AddRedRuneCountLabelObject, false);
 		}
 		
-		if (Global.GameUser.addGoldRuneCount > 0)
+		if (Global.CurrentPlayerInfo.addGoldRuneCount > 0)
 		{
-			Global.SetUILable( Label_AddGoldRuneCount, string.Format("+{0}", Global.GameUser.addGoldRuneCount) );
-			Global.GameUser.addGoldRuneCount = 0;
+			Global.SetLabelText( Label_AddGoldRuneCount, string.Format("+{0}", Global.CurrentPlayerInfo.addGoldRuneCount) );
+			Global.CurrentPlayerInfo.addGoldRuneCount = 0;
 			NGUITools.SetActive(AddGoldRuneCountLabelObject, true);
 			bShow = true;
 		}
 		else
 		{
-			Global.SetUILable( Label_AddGoldRuneCount, string.Empty );
+			Global.SetLabelText( Label_AddGoldRuneCount, string.Empty );
 			NGUITools.SetActive(AddGoldRuneCountLabelObject, false);
 		}
 		
-		if (Global.GameUser.OwnRune.RuneTicket > 0)
+		if (Global.CurrentPlayerInfo.OwnRune.RuneTicket > 0)
 		{
 			NGUITools.SetActive(Label_FreeTicketCountObject, true);
-			string ticketInfo = string.Format(Global.GetString(Type_UIText.LOBBY_04), Global.GameUser.OwnRune.RuneTicket);
-			Global.SetUILable(Label_FreeTicketCount, ticketInfo);
+			string ticketInfo = string.Format(Global.GetUIText(Type_UIText.LOBBY_04), Global.CurrentPlayerInfo.OwnRune.RuneTicket);
+			Global.SetLabelText(Label_FreeTicketCount, ticketInfo);
 			// A free ticket also sets bShow, which starts the hide timer. The timer never hides
 			// the ticket label, though.
 			bShow = true;
@@ -222,7 +222,7 @@ public class URuneHold : MonoBehaviour {
 			NGUITools.SetActive(Label_FreeTicketCountObject, false);
 		}
 		
-		Global.SetUILable(Label_LevelName, string.Format(Global.GetString(Type_UIText.LOBBY_13), Global.GameUser.OwnRune.NickName));
+		Global.SetLabelText(Label_LevelName, string.Format(Global.GetUIText(Type_UIText.LOBBY_13), Global.CurrentPlayerInfo.OwnRune.NickName));
 	}
 	
 	
@@ -239,22 +239,22 @@ public class URuneHold : MonoBehaviour {
 				Label_LevelName = uilabels[i];
 				break;
 			case "RuneExplainLabel":
-				uilabels[i].text = Global.GetString(Type_UIText.LOBBY_14);
+				uilabels[i].text = Global.GetUIText(Type_UIText.LOBBY_14);
 				break;
 			case "GameReadyButtonLabel":
-				uilabels[i].text = Global.GetString(Type_UIText.LOBBY_17);
+				uilabels[i].text = Global.GetUIText(Type_UIText.LOBBY_17);
 				break;
 			case "RuneSummonButtonLabel":
-				uilabels[i].text = Global.GetString(Type_UIText.LOBBY_16);
+				uilabels[i].text = Global.GetUIText(Type_UIText.LOBBY_16);
 				break;
 			case "GameDungeonButtonLabel":
-				uilabels[i].text = Global.GetString(Type_UIText.UI_TEXT_280);
+				uilabels[i].text = Global.GetUIText(Type_UIText.UI_TEXT_280);
 				break;
 			case "GameNextButtonLabel":		
-				uilabels[i].text = Global.GetString(Type_UIText.UI_TEXT_279);
+				uilabels[i].text = Global.GetUIText(Type_UIText.UI_TEXT_279);
 				break;
 			case "StoryDungeonButtonLabel":
-				uilabels[i].text = Global.GetString(Type_UIText.UI_TEXT_302);
+				uilabels[i].text = Global.GetUIText(Type_UIText.UI_TEXT_302);
 				break;
 			case "Label_FreeTicketCount":
 				Label_FreeTicketCount = uilabels[i];
@@ -441,26 +441,26 @@ public class URuneHold : MonoBehaviour {
 	/// </summary>
 	public void OnNextStage()
 	{
-		GameNetSendWrapperManager.Instance.SendAffinityGiftRequest();
+		GameNetSendWrapperManager.Instance.SendCheck();
 
-		Global.GameUser.CurrentWorldId = Stage_Attribute.WorldID;
-		Global.GameUser.CurrentStageId = Stage_Attribute.ID;
+		Global.CurrentPlayerInfo.CurrentWorldId = Stage_Attribute.WorldID;
+		Global.CurrentPlayerInfo.CurrentStageId = Stage_Attribute.ID;
 		// This is one past the highest cleared level in the world. A stage whose Map_Level is
 		// above it is still locked and only raises a message.
-		int nowStageLevel = Global.GameUser.GetCurrentStageLevel(Global.GameUser.CurrentWorldId) + 1;
+		int nowStageLevel = Global.CurrentPlayerInfo.GetCurrentStageLevel(Global.CurrentPlayerInfo.CurrentWorldId) + 1;
 		
 		if (Stage_Attribute.Map_Level > nowStageLevel)
 		{
-			UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetString(Type_UIText.WOLRD_TEXT_02),
+			UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.WOLRD_TEXT_02),
 			                                       UCommonMessageBoxTypeA.eMessageType.Message_OK);
 		}
 		else
 		{
 			// The select position is saved per world id, and it must be stored before the lobby
 			// moves to the next world view.
-			GameDataSerializeManager.SaveGameData(string.Format("ActSelectPosiont_{0}", Global.GameUser.CurrentWorldId), nowStageLevel);
+			GameDataSerializeManager.SaveGameData(string.Format("ActSelectPosiont_{0}", Global.CurrentPlayerInfo.CurrentWorldId), nowStageLevel);
 
-			SceneLobby lobby = Global.GetSceneObject() as SceneLobby;
+			SceneLobby lobby = Global.FindLobbyScene() as SceneLobby;
 			
 			if (lobby != null)
 			{
@@ -471,7 +471,7 @@ public class URuneHold : MonoBehaviour {
 
 	public void OnStoryDungeonButton()
 	{
-		SceneLobby lobby = Global.GetSceneObject() as SceneLobby;
+		SceneLobby lobby = Global.FindLobbyScene() as SceneLobby;
 		
 		if (lobby != null)
 		{
@@ -480,7 +480,7 @@ public class URuneHold : MonoBehaviour {
 			// First throws if no world has SpawnTableType 16, so at least one such row must exist.
 			DBC_Attribute_World attribute_World = DBC_Attribute_World.First(ws => ws.SpawnTableType == stageTinytaionType);
 
-			Global.GameUser.CurrentWorldId = attribute_World.ID;
+			Global.CurrentPlayerInfo.CurrentWorldId = attribute_World.ID;
 
 			// This only raises the saved tutorial step to 2 and never lowers a step already past
 			// it.

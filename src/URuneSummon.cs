@@ -41,11 +41,11 @@ public class URuneSummon : MonoBehaviour {
 			switch(uilabels[i].name)
 			{
 			case "RuneSummonTitleLabel":
-				uilabels[i].text = Global.GetString(Type_UIText.RUNE_TITLE_01);
+				uilabels[i].text = Global.GetUIText(Type_UIText.RUNE_TITLE_01);
 				break;
 			
 			case "RuneBoxOpenLabel":
-				uilabels[i].text = Global.GetString(Type_UIText.RUNE_BUTTON_03);
+				uilabels[i].text = Global.GetUIText(Type_UIText.RUNE_BUTTON_03);
 				break;
 			
 			case "RuneBoxOpenDescLabel":
@@ -94,11 +94,11 @@ public class URuneSummon : MonoBehaviour {
 
 	public void SetInfo()
 	{
-		Global.SetUILable(Label_ticketCount, Global.GameUser.OwnRune.RuneTicket.ToString());
+		Global.SetLabelText(Label_ticketCount, Global.CurrentPlayerInfo.OwnRune.RuneTicket.ToString());
 
-		if (Global.GameUser.OwnRune.RuneTicket > 0)
+		if (Global.CurrentPlayerInfo.OwnRune.RuneTicket > 0)
 		{
-			Global.SetUILable(Label_boxOpenInfo, Global.GetString(Type_UIText.RUNE_TEXT_22));
+			Global.SetLabelText(Label_boxOpenInfo, Global.GetUIText(Type_UIText.RUNE_TEXT_22));
 
 			// With tickets, price 6 is used only if the player holds at least its Price in
 			// tickets. Otherwise it falls back to price 5, while the description text still shows
@@ -106,7 +106,7 @@ public class URuneSummon : MonoBehaviour {
 			lotteryPrice = DBC_Lottery_Price.GetById(6);
 
 			// lotteryPrice is dereferenced here without a null check, so price row 6 must exist.
-			if (Global.GameUser.OwnRune.RuneTicket < lotteryPrice.Price)
+			if (Global.CurrentPlayerInfo.OwnRune.RuneTicket < lotteryPrice.Price)
 			{
 				lotteryPrice = DBC_Lottery_Price.GetById(5);
 			}
@@ -116,7 +116,7 @@ public class URuneSummon : MonoBehaviour {
 			lotteryPrice = DBC_Lottery_Price.GetById(5);
 			if (lotteryPrice != null)
 			{
-				Global.SetUILable(Label_boxOpenInfo, string.Format(Global.GetString(Type_UIText.RUNE_TEXT_23), lotteryPrice.Price));
+				Global.SetLabelText(Label_boxOpenInfo, string.Format(Global.GetUIText(Type_UIText.RUNE_TEXT_23), lotteryPrice.Price));
 			}
 		}
 
@@ -128,10 +128,10 @@ public class URuneSummon : MonoBehaviour {
 			
 			if (dbcItem != null)
 			{
-				Global.SetUISprite(Price_openItemSprite, dbcItem.Icon);
+				Global.SetSpriteName(Price_openItemSprite, dbcItem.Icon);
 			}
 			
-			Global.SetUILable(Label_openPriceCount, lotteryPrice.Price.ToString());
+			Global.SetLabelText(Label_openPriceCount, lotteryPrice.Price.ToString());
 		}
 	}
 
@@ -140,7 +140,7 @@ public class URuneSummon : MonoBehaviour {
 	/// </summary>
 	public void OnReunBoxOpen()
 	{
-		string useRuneAppMsg = Global.GetString(Type_UIText.RUNE_TEXT_01);
+		string useRuneAppMsg = Global.GetUIText(Type_UIText.RUNE_TEXT_01);
 
 		if (lotteryPrice != null)
 		{
@@ -152,7 +152,7 @@ public class URuneSummon : MonoBehaviour {
 				// box, and the blind is raised first.
 				if (GameCharacterTutorial.Instance.IsTutorial())
 				{            
-					SceneLobby lobby = Global.GetSceneObject() as SceneLobby;
+					SceneLobby lobby = Global.FindLobbyScene() as SceneLobby;
 
 					if (null != lobby)
 					{
@@ -175,11 +175,11 @@ public class URuneSummon : MonoBehaviour {
 				
 				if (dbcItem != null)
 				{
-					if (Global.CheckItemEnough(dbcItem, lotteryPrice.Price))
+					if (Global.HasEnoughCurrency(dbcItem, lotteryPrice.Price))
 					{
 						if (GameCharacterTutorial.Instance.IsTutorial())
 						{            
-							SceneLobby lobby = Global.GetSceneObject() as SceneLobby;
+							SceneLobby lobby = Global.FindLobbyScene() as SceneLobby;
 							
 							if (null != lobby)
 							{
@@ -198,7 +198,7 @@ public class URuneSummon : MonoBehaviour {
 					{
 						// When the player cannot pay, the dialog is closed as the message box
 						// opens.
-						Global.ShowNotExistItemMessageBox(dbcItem);
+						Global.ShowNotEnoughCurrencyMessage(dbcItem);
 						NGUITools.SetActive(gameObject, false);
 					}
 				}
@@ -213,7 +213,7 @@ public class URuneSummon : MonoBehaviour {
 	{
 		if (result)
 		{
-			SceneLobby lobby = Global.GetSceneObject() as SceneLobby;
+			SceneLobby lobby = Global.FindLobbyScene() as SceneLobby;
 
 			if (null != lobby)
 			{

@@ -92,19 +92,19 @@ public class URuneSummonResultDlg : MonoBehaviour
 			{
 				if (name == "DelayMessageLabel")
 				{
-					labels[i].text = Global.GetString(Type_UIText.RUNE_TEXT_02);
+					labels[i].text = Global.GetUIText(Type_UIText.RUNE_TEXT_02);
 				}
 				else if (name == "ResultMessageMessageLabel")
 				{
-					labels[i].text = Global.GetString(Type_UIText.RUNE_TEXT_09);
+					labels[i].text = Global.GetUIText(Type_UIText.RUNE_TEXT_09);
 				}
 				else if (name == "CloseButtonLabel")
 				{
-					labels[i].text = Global.GetString(Type_UIText.RUNE_BUTTON_06);
+					labels[i].text = Global.GetUIText(Type_UIText.RUNE_BUTTON_06);
 				}
 				else if (name == "BonusDescLabel")
 				{
-					labels[i].text = Global.GetString(Type_UIText.UI_TEXT_95);
+					labels[i].text = Global.GetUIText(Type_UIText.UI_TEXT_95);
 				}
 				else if (name == "BlueRuneNameLabel")
 				{
@@ -221,7 +221,7 @@ public class URuneSummonResultDlg : MonoBehaviour
 		// With a null box no request is sent, so the dialog stays on the waiting message.
 		if (null != mCurrentRuneBox)
 		{
-			GameNetSendWrapperManager.Instance.Send_RUNE_INVEN_INFO_REQ((int)mCurrentRuneBox.ID);
+			GameNetSendWrapperManager.Instance.SendLotteryRune((int)mCurrentRuneBox.ID);
 		}
 
         fCurrentRotation = 0.0f;
@@ -306,12 +306,12 @@ public class URuneSummonResultDlg : MonoBehaviour
 
 		// Each label here is written from a different colour's count than its name says; changing
 		// this mapping changes what the player sees for each colour.
-		Global.SetUIText(mGoldRuneLabel, string.Format(Global.GetString(Type_UIText.RUNE_TEXT_05), mRedRune));
-		Global.SetUIText(mBlueRuneLabel, mBlueRune.ToString());
-		Global.SetUIText(mGreenRuneLabel, mGreenRune.ToString());
-		Global.SetUIText(mGreyRuneLabel, mPurpleRune.ToString());
-		Global.SetUIText(mPurpleRuneLabel, mGreyRune.ToString());
-		Global.SetUIText(mRedRuneLabel, mGoldRune.ToString());
+		Global.SetLabelText(mGoldRuneLabel, string.Format(Global.GetUIText(Type_UIText.RUNE_TEXT_05), mRedRune));
+		Global.SetLabelText(mBlueRuneLabel, mBlueRune.ToString());
+		Global.SetLabelText(mGreenRuneLabel, mGreenRune.ToString());
+		Global.SetLabelText(mGreyRuneLabel, mPurpleRune.ToString());
+		Global.SetLabelText(mPurpleRuneLabel, mGreyRune.ToString());
+		Global.SetLabelText(mRedRuneLabel, mGoldRune.ToString());
 
 	}
 	

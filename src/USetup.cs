@@ -49,7 +49,7 @@ public class USetup : MonoBehaviour
 
             if (null != message)
             {
-                Global.SetUIText(CreatorDescLabel, message.Text_Eng);
+                Global.SetLabelText(CreatorDescLabel, message.Text_Eng);
             }
             fmessageTick = 0.0f;
         }
@@ -75,51 +75,51 @@ public class USetup : MonoBehaviour
             {
                 if (name == "SetupTitleLabel")
                 {
-                    labels[i].text = Global.GetString(Type_UIText.OPTION_TITLE_01);
+                    labels[i].text = Global.GetUIText(Type_UIText.OPTION_TITLE_01);
                 }
                 else if (name == "CouponButtonLabel")
                 {
-                    labels[i].text = Global.GetString(Type_UIText.OPTION_BUTTON_05);
+                    labels[i].text = Global.GetUIText(Type_UIText.OPTION_BUTTON_05);
                 }
                 else if (name == "GameHelpButtonLabel")
                 {
-                    labels[i].text = Global.GetString(Type_UIText.OPTION_BUTTON_04);
+                    labels[i].text = Global.GetUIText(Type_UIText.OPTION_BUTTON_04);
                 }
                 else if (name == "LogOutLabel")
                 {
-                    labels[i].text = Global.GetString(Type_UIText.OPTION_BUTTON_07);
+                    labels[i].text = Global.GetUIText(Type_UIText.OPTION_BUTTON_07);
                 }
                 else if (name == "SecessionLabel")
                 {
-                    labels[i].text = Global.GetString(Type_UIText.OPTION_TEXT_16);
+                    labels[i].text = Global.GetUIText(Type_UIText.OPTION_TEXT_16);
                 }
                 else if (name == "BackgroundMusicLabel")
                 {
-                    labels[i].text = Global.GetString(Type_UIText.OPTION_TEXT_09);
+                    labels[i].text = Global.GetUIText(Type_UIText.OPTION_TEXT_09);
                 }
                 else if (name == "EffectSoundLabel")
                 {
-                    labels[i].text = Global.GetString(Type_UIText.OPTION_TEXT_10);
+                    labels[i].text = Global.GetUIText(Type_UIText.OPTION_TEXT_10);
                 }
                 else if (name == "PushRecvRecvLabel")
                 {
-                    labels[i].text = Global.GetString(Type_UIText.OPTION_TEXT_12);
+                    labels[i].text = Global.GetUIText(Type_UIText.OPTION_TEXT_12);
                 }
                 else if (name == "ScreenRatioLabel")
                 {
-                    labels[i].text = Global.GetString(Type_UIText.OPTION_TEXT_13);
+                    labels[i].text = Global.GetUIText(Type_UIText.OPTION_TEXT_13);
                 }
                 else if (name == "OffToggleLabel")
                 {
-					labels[i].text = Global.GetString(Type_UIText.OPTION_BUTTON_03);
+					labels[i].text = Global.GetUIText(Type_UIText.OPTION_BUTTON_03);
                 }
                 else if (name == "OnToggleLabel")
                 {
-					labels[i].text = Global.GetString(Type_UIText.OPTION_BUTTON_02);
+					labels[i].text = Global.GetUIText(Type_UIText.OPTION_BUTTON_02);
                 }
                 else if (name == "TutorialButtonLabel")
                 {
-                    labels[i].text = Global.GetString(Type_UIText.UI_TEXT_175);
+                    labels[i].text = Global.GetUIText(Type_UIText.UI_TEXT_175);
                 }
                 else if (name == "AppCenterIDLabel")
                 {
@@ -135,56 +135,56 @@ public class USetup : MonoBehaviour
                 }
 				else if (name == "vibrationLabel")
 				{
-					labels[i].text = Global.GetString(Type_UIText.UI_TEXT_281);
+					labels[i].text = Global.GetUIText(Type_UIText.UI_TEXT_281);
 				}
 				else if (name == "UnregisterLabel")
 				{
-					labels[i].text = Global.GetString(Type_UIText.UI_TEXT_282);
+					labels[i].text = Global.GetUIText(Type_UIText.UI_TEXT_282);
 				}
 			}
         }
 
         // Missing keys fall back to defaults: on for BGM, effects, push and vibration, off for
         // full screen.
-        Global.bShortBGM = GameDataSerializeManager.Instance.GetBool("BGM", true);
+        Global.IsPlayBGM = GameDataSerializeManager.Instance.GetBool("BGM", true);
         UIToggle[] BGM_toggles = BGM_obj.GetComponentsInChildren<UIToggle>(true);
         foreach (UIToggle toggle in BGM_toggles)
         {
             // Any toggle whose name lacks "Off" is treated as the on side of the pair.
             if (false == toggle.name.Contains("Off"))
             {
-                toggle.value = Global.bShortBGM;
+                toggle.value = Global.IsPlayBGM;
             }
             else
             {
-                toggle.value = !Global.bShortBGM;
+                toggle.value = !Global.IsPlayBGM;
             }
         }
 
-        Global.bEffectSoundFlag = GameDataSerializeManager.Instance.GetBool("EFFECT_SOUND", true);
+        Global.IsPlayEffectSound = GameDataSerializeManager.Instance.GetBool("EFFECT_SOUND", true);
         UIToggle[] effectSound_toggles = Effect_Sound_obj.GetComponentsInChildren<UIToggle>(true);
         foreach (UIToggle toggle in effectSound_toggles)
         {
             if (false == toggle.name.Contains("Off"))
             {
-                toggle.value = Global.bEffectSoundFlag;
+                toggle.value = Global.IsPlayEffectSound;
             }
             else
             {
-                toggle.value = !Global.bEffectSoundFlag;
+                toggle.value = !Global.IsPlayEffectSound;
             }
         }
 
 		// On the REAL server this is always false, elsewhere it follows the server setting; the
 		// value is not read later in this method.
 		bool bAbleRecvHeart = false;
-		if (NetConfig.eSERVER_DIVISION.REAL == Global.GameConfigInfo.CurrentServerDivision)
+		if (NetConfig.eSERVER_DIVISION.REAL == Global.CurrentPlayerInfo.CurrentServerDivision)
 		{
 			bAbleRecvHeart = false;
 		}
 		else
 		{
-			bAbleRecvHeart = Global.GameConfigInfo.ServerSetting.ReceiveHeart;
+			bAbleRecvHeart = Global.CurrentPlayerInfo.ServerSetting.ReceiveHeart;
 		}
 
         Global.bPushAllow = GameDataSerializeManager.Instance.GetBool("PUSH_ALLOW", true);
@@ -230,10 +230,10 @@ public class USetup : MonoBehaviour
 		}
 
 		// The localized format string receives the client version as its argument.
-		string version = string.Format(Global.GetString(Type_UIText.OPTION_TEXT_14), GameManager.Instance.GetClientVersion());
-		Global.SetUIText(VersionLabel, version);
+		string version = string.Format(Global.GetUIText(Type_UIText.OPTION_TEXT_14), GameManager.Instance.GetClientVersion());
+		Global.SetLabelText(VersionLabel, version);
 
-		if (false == Global.bCoupon)
+		if (false == Global.NetWorkCouponEnable)
 		{
 			NGUITools.SetActive(CouponButtonObject, false);
 		}
@@ -256,7 +256,7 @@ public class USetup : MonoBehaviour
 
         if (null != message)
         {
-            Global.SetUIText(CreatorDescLabel, message.Text_Eng);
+            Global.SetLabelText(CreatorDescLabel, message.Text_Eng);
         }
 	}
 
@@ -270,14 +270,14 @@ public class USetup : MonoBehaviour
 	/// </summary>
 	public void OnClose()
 	{
-        GameNetSendWrapperManager.Instance.Send_USER_SETTINGS_REQ();
+        GameNetSendWrapperManager.Instance.SendOption();
 
         NGUITools.SetActive(this.gameObject, false);
     }
 
     public void OnLogout()
     {
-        UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetString(Type_UIText.UI_TEXT_104), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnLogoutResult);
+        UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_104), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnLogoutResult);
     }
 
     /// <summary>
@@ -287,13 +287,13 @@ public class USetup : MonoBehaviour
     {
         if (true == result)
         {
-            Global.RetunToLogin();
+            Global.ClearLoginAndReturn();
         }
     }
 
     public void OnUnregister()
     {
-        UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetString(Type_UIText.OPTION_TEXT_18), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnUnregisterResult);
+        UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.OPTION_TEXT_18), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnUnregisterResult);
     }
     /// <summary>
     /// Account removal is sent only after the player confirms.
@@ -302,7 +302,7 @@ public class USetup : MonoBehaviour
     {
         if(true == result)
         {
-            GameNetSendWrapperManager.Instance.Send_USER_UNREGISTER_REQ();
+            GameNetSendWrapperManager.Instance.SendLeave();
         }
     }
 
@@ -312,7 +312,7 @@ public class USetup : MonoBehaviour
         // form request_custom_fields_21642545.
         string url = "https://support.example/hc/ko/requests/new?request";	
 
-        url += string.Format("_custom_fields_21642545={0}", Global.GameConfigInfo.Account_Player_id);
+        url += string.Format("_custom_fields_21642545={0}", Global.CurrentPlayerInfo.Account_Player_id);
         url += string.Format("&request_custom_fields_21642565={0}", GameManager.Instance.GetClientVersion());
         url += string.Format("&request_custom_fields_21595079={0}", SystemInfo.deviceModel);
         url += string.Format("&request_custom_fields_21642575={0}", SystemInfo.operatingSystem);
@@ -367,19 +367,19 @@ public class USetup : MonoBehaviour
         {
             if (true == toggle.name.Contains("On"))
             {
-                Global.bShortBGM = toggle.value;
+                Global.IsPlayBGM = toggle.value;
             }
 
         }
 
-        GameDataSerializeManager.Instance.SetBool("BGM", Global.bShortBGM);
+        GameDataSerializeManager.Instance.SetBool("BGM", Global.IsPlayBGM);
 
         // Changes music at once only when a lobby scene exists; elsewhere the saved flag takes
         // effect later.
-        SceneLobby lobby = Global.GetGameSceneLobby();
+        SceneLobby lobby = Global.FindLobbyScene();
         if (null != lobby)
 		{
-			if (true == Global.bShortBGM)
+			if (true == Global.IsPlayBGM)
 			{
                 lobby.PlayShortBGM();
             }
@@ -420,12 +420,12 @@ public class USetup : MonoBehaviour
         {
             if (true == toggle.name.Contains("On"))
             {
-                Global.bEffectSoundFlag = toggle.value;
+                Global.IsPlayEffectSound = toggle.value;
             }
 
         }
 
-        GameDataSerializeManager.Instance.SetBool("EFFECT_SOUND", Global.bEffectSoundFlag);
+        GameDataSerializeManager.Instance.SetBool("EFFECT_SOUND", Global.IsPlayEffectSound);
     }
 
     public void OnPushAllow(GameObject obj)
@@ -469,7 +469,7 @@ public class USetup : MonoBehaviour
 		if (before != Global.bPushAllow)
 		{
 			GameDataSerializeManager.Instance.SetBool("PUSH_ALLOW", Global.bPushAllow);
-			GameNetSendWrapperManager.Instance.Send_USER_SETTINGS_REQ();
+			GameNetSendWrapperManager.Instance.SendOption();
 		}
     }
 
@@ -509,7 +509,7 @@ public class USetup : MonoBehaviour
         GameDataSerializeManager.Instance.SetBool("FULL_SCREEN", Global.bScreenFullFlag);
 
 		// Applies the new screen mode at once after saving it.
-		Global.UpdateScreenSize();
+		Global.ApplySavedResolution();
     }
 
 	public void OnVibration(GameObject obj)

@@ -37,7 +37,7 @@ public class USpecialGauge : MonoBehaviour
 		TimeStampEnable(false);
 
 		// Class 3 has no special gauge; class 5 needs 3 slots, the rest 5.
-		if(Global.Result_SelectCard.Data.Class == 3)
+		if(Global.CurrentPlayerAttribute.Data.Class == 3)
 		{
 			NGUITools.SetActive (Special_Button.gameObject, false);
 			NGUITools.SetActive (Gauges, false);
@@ -45,7 +45,7 @@ public class USpecialGauge : MonoBehaviour
 			return;
 		}
 		gaugeSize = 5;
-		if (Global.Result_SelectCard.Data.Class == 5) {
+		if (Global.CurrentPlayerAttribute.Data.Class == 5) {
 			gaugeSize = 3;
 		}
 
@@ -53,7 +53,7 @@ public class USpecialGauge : MonoBehaviour
 		NGUITools.SetActive (Gauges, true);
 
 		bool isEnableGauge = true;
-		PlayerActor user = Global.GetPlayer ();
+		PlayerActor user = Global.GetPlayerActor ();
 		if (null != user && user.IsProduceSkill == true)
 		{
 			isEnableGauge = false;	// 모욕 사용 중일때 초기화 하지 않는다.
@@ -82,10 +82,10 @@ public class USpecialGauge : MonoBehaviour
 	
 	public void OnStartItem()
 	{
-		if (Global.Result_SelectCard.Data.Class == 3)
+		if (Global.CurrentPlayerAttribute.Data.Class == 3)
 			return;
 		gaugeSize = 5;
-		if (Global.Result_SelectCard.Data.Class == 5) {
+		if (Global.CurrentPlayerAttribute.Data.Class == 5) {
 			gaugeSize = 3;
 		}
 		TimeStampEnable (false);
@@ -110,7 +110,7 @@ public class USpecialGauge : MonoBehaviour
 			UISprite spr = special_btn.GetComponent<UISprite>();
 			if(null != spr)
 			{
-				string sprName = "Special_" + ((Type_Class)Global.GetPlayer().Data.Class).ToString();
+				string sprName = "Special_" + ((Type_Class)Global.GetPlayerActor().Data.Class).ToString();
 				if(false == spr.spriteName.Equals(sprName))
 				{
 					spr.spriteName = sprName;
@@ -169,7 +169,7 @@ public class USpecialGauge : MonoBehaviour
 				UISprite spr = special_btn.GetComponent<UISprite>();
 				if(null != spr)
 				{
-					string sprName = "Special_" + ((Type_Class)Global.GetPlayer().Data.Class).ToString();
+					string sprName = "Special_" + ((Type_Class)Global.GetPlayerActor().Data.Class).ToString();
 					if(false == spr.spriteName.Equals(sprName))
 					{
 						spr.spriteName = sprName;
@@ -178,7 +178,7 @@ public class USpecialGauge : MonoBehaviour
 			}
 
 			NGUITools.SetActive(Special_Button.gameObject, true);
-			GameParticleManager.Inst.AddParticle ("Special_Button_Start" , Special_Button.transform.position);
+			GameParticleManager.Instance.AddParticle ("Special_Button_Start" , Special_Button.transform.position);
 		}
 	}
 
@@ -224,7 +224,7 @@ public class USpecialGauge : MonoBehaviour
 		if (null == GameStageManager.Ins.PortalBoss) {
 			return;
 		}
-		PlayerActor player = Global.GetPlayer();
+		PlayerActor player = Global.GetPlayerActor();
 		if (null == player) {
 			return;
 		}

@@ -68,9 +68,9 @@ public class UStageFriendRankItem : MonoBehaviour
 
         if (_info != null)
         {
-            if (_IsDownloaded == false && _info.Char.IsTextureFriendImage() == true)
+            if (_IsDownloaded == false && _info.mClientFriendData.checkImageDataType() == true)
             {
-                _KakaoImage.mainTexture = _info.Char.FriendImage;
+                _KakaoImage.mainTexture = _info.mClientFriendData.ImageData;
                 _IsDownloaded = true;
             }
         }
@@ -88,10 +88,10 @@ public class UStageFriendRankItem : MonoBehaviour
 
         _info = data;
 
-        Global.SetUILabelText(_NameLabel, _info.Char.Name);
+        Global.SetLabelText(_NameLabel, _info.mClientFriendData.NickName);
         // The rank label shows the character level, not a ranking position.
-        Global.SetUILabelText(_RankLabel, string.Format("{0}", _info.Char.Lv));
-        Global.SetUILabelText(_ScoreLabel, string.Format("{0}", _info.Score.StageScore));
+        Global.SetLabelText(_RankLabel, string.Format("{0}", _info.mClientFriendData.Rank));
+        Global.SetLabelText(_ScoreLabel, string.Format("{0}", _info.mClientScoreData.Score));
 
         if (_RankDungeon == false)
         {
@@ -99,10 +99,10 @@ public class UStageFriendRankItem : MonoBehaviour
             NGUITools.SetActive(KakaoImageObject, true);
             NGUITools.SetActive(CharSpriteObject, false);
 
-            if (_info.Char.IsTextureFriendImage() == true)
+            if (_info.mClientFriendData.checkImageDataType() == true)
             {
                 _IsDownloaded = true;
-                _KakaoImage.mainTexture = _info.Char.FriendImage;
+                _KakaoImage.mainTexture = _info.mClientFriendData.ImageData;
 
             }
             else
@@ -119,7 +119,7 @@ public class UStageFriendRankItem : MonoBehaviour
             NGUITools.SetActive(CharSpriteObject, true);
 
             // An unknown attribute id falls back to a fixed sprite name.
-            DBC_Attribute_Char Data = DBC_Attribute_Char.GetById(_info.Char.AttributeID);
+            DBC_Attribute_Char Data = DBC_Attribute_Char.GetById(_info.mClientFriendData.Character_ID);
             if (Data != null)
             {
                 _CharSprite.spriteName = Data.Icon_Name2;

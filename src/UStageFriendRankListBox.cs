@@ -21,7 +21,7 @@ public class UStageFriendRankListBox : UListBoxInfoBase
         _GridHelper.Init(ScrollRangePanel, ScrollGrid, ListBoxItem, funcUpdateItem);
         _InitPosition = ScrollRangePanel.transform.localPosition;
     }
-    public virtual void Update()
+    public override void Update()
     {
         if (ScrollRangePanel == null)
         {
@@ -39,7 +39,7 @@ public class UStageFriendRankListBox : UListBoxInfoBase
         }
     }
 
-    public virtual void ChangeItemPosition(int nIndex, int nCount)
+    public override void ChangeItemPosition(int nIndex, int nCount)
     {
         _GridHelper.ChangePosition(nIndex, nCount);
         // Rebaselined after a programmatic jump so the drag check does not trigger a second

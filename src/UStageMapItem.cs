@@ -67,12 +67,12 @@ public class UStageMapItem : MonoBehaviour
             int loadedCount = 0;
             for (int i = 0; i < friendList.Count; i++)
             {
-                if (friendList[i].IsTextureFriendImage())
+                if (friendList[i].checkImageDataType())
                 {
                     loadedCount++;
                     // Relies on there being at least as many photo slots as friends; friendList is
                     // capped at 4 for this reason.
-                    _KakaoImages[i].mainTexture = friendList[i].FriendImage;
+                    _KakaoImages[i].mainTexture = friendList[i].ImageData;
                 }
             }
             _loadKakaoFriendImageCount = loadedCount;
@@ -204,18 +204,18 @@ public class UStageMapItem : MonoBehaviour
     {
         if (_StageStruct == null)
         {
-            UCommonMessageBoxTypeA.INST.SendMsg(Global.GetText(Type_UIText.UI_TEXT_02), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
+            UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_02), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
             return;
         }
 
         // Remembers the chosen stage level per act so the map can return to it.
         GameDataSerializeManager.SaveKeyValue(
-            string.Format("ActSelectPosiont_{0}", Global.UserManager.IndunEntranceActID),
+            string.Format("ActSelectPosiont_{0}", Global.CurrentPlayerInfo.IndunEntranceActID),
             _StageStruct.Map_Level
         );
 
         DBC_Attribute_Stage data = _StageStruct;
-        Global.UserManager.LatelyStageID = data.ID;
+        Global.CurrentPlayerInfo.LatelyStageID = data.ID;
         if (_RefSceneLobby != null)
         {
             GameStartTutorial.Instance.MarkPointOnClickStageItem();
@@ -230,7 +230,7 @@ public class UStageMapItem : MonoBehaviour
             // Only stages up to one past the cleared level can be entered.
             if (_StageStruct.Map_Level > _UnLockLevel)
             {
-                UCommonMessageBoxTypeA.INST.SendMsg(Global.GetText(Type_UIText.WOLRD_TEXT_02), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
+                UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.WOLRD_TEXT_02), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
             }
             else
             {
@@ -239,7 +239,7 @@ public class UStageMapItem : MonoBehaviour
         }
         else
         {
-            UCommonMessageBoxTypeA.INST.SendMsg(Global.GetText(Type_UIText.UI_TEXT_02), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
+            UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_02), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
         }
     }
 
@@ -266,7 +266,7 @@ public class UStageMapItem : MonoBehaviour
         NGUITools.SetActive(_CharSpriteObject, false);
         if (_StageStruct != null)
         {
-            Global.SetUILabelText(_LevelLabel, _StageStruct.Map_Level.ToString());
+            Global.SetLabelText(_LevelLabel, _StageStruct.Map_Level.ToString());
         }
 
         if (_StageStruct != null)
@@ -294,7 +294,7 @@ public class UStageMapItem : MonoBehaviour
                     if (_StageLockAttribute != null)
                     {
                         // A lock row is ignored once the user has cleared that lock.
-                        if (Global.UserManager.IsClearStageLock(_StageStruct.ID))
+                        if (Global.CurrentPlayerInfo.IsClearStageLock(_StageStruct.ID))
                         {
                             _StageLockAttribute = null;
                         }
@@ -334,11 +334,11 @@ public class UStageMapItem : MonoBehaviour
     {
         if (_StageStruct != null)
         {
-            Protocol.StageData Result = Global.UserManager.StagePlayData.Find(FindConditionFunc);
+            Protocol.StageData Result = Global.CurrentPlayerInfo.StagePlayData.Find(FindConditionFunc);
             if (Result != null)
             {
                 // Grades 1 to 3 fill the bar by thirds; any other grade leaves it empty.
-                int grade = Global.UserManager.GetStageClearGrade(Result.Score, _StageStruct.PerfectScore);
+                int grade = Global.CurrentPlayerInfo.GetStageClearGrade(Result.Score, _StageStruct.PerfectScore);
                 float data = 0;
                 if (grade == 1)
                 {
@@ -353,12 +353,12 @@ public class UStageMapItem : MonoBehaviour
                     data = 1f;
                 }
 
-                Global.SetUISliderValue(_StartCountSlider, data, 1);
+                Global.SetSliderProgress(_StartCountSlider, data, 1);
                 return;
             }
         }
 
-        Global.SetUISliderValue(_StartCountSlider, 0, 1);
+        Global.SetSliderProgress(_StartCountSlider, 0, 1);
     }
 
     private bool FindConditionFunc(Protocol.StageData d)
@@ -432,7 +432,7 @@ public class UStageMapItem : MonoBehaviour
     public void RefreshKakaoImage()
     {
         friendList.Clear();
-        foreach (var data in Global.UserManager.SocialInfo.StageFriendInfo.Values)
+        foreach (var data in Global.CurrentPlayerInfo.SocialInfo.StageFriendInfo.Values)
         {
             if(_StageStruct != null) {
                 //해당 스테이지의 클리어 랭킹 리스트 프로필만 켜두기
@@ -452,8 +452,8 @@ public class UStageMapItem : MonoBehaviour
 
         for(int i=0; i < friendList.Count; i++)
         {
-            Debug.Log(friendList[i].Name);
-            Debug.Log(friendList[i].FriendID);
+            Debug.Log(friendList[i].NickName);
+            Debug.Log(friendList[i].KakaoID);
         }
 
         // Resetting the count makes Update assign the textures of the newly chosen friends.

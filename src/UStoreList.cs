@@ -201,30 +201,30 @@ public class UStoreList : MonoBehaviour {
 			switch (name)
 			{
 			case "GoldUncheckTitleLabel":
-				allUILabels[i].text = Global._STR(Type_UIText.GOLD_TITLE_01);
+				allUILabels[i].text = Global.GetUIText(Type_UIText.GOLD_TITLE_01);
 				break;
 			case "GoldCheckTitleLabel":
-				allUILabels[i].text = Global._STR(Type_UIText.GOLD_TITLE_01);
+				allUILabels[i].text = Global.GetUIText(Type_UIText.GOLD_TITLE_01);
 				break;
 			case "HeartUncheckTitleLabel":
-				allUILabels[i].text = Global._STR(Type_UIText.HEART_TITLE_01);
+				allUILabels[i].text = Global.GetUIText(Type_UIText.HEART_TITLE_01);
 				break;
 			case "HeartCheckTitleLabel":
-				allUILabels[i].text = Global._STR(Type_UIText.HEART_TITLE_01);
+				allUILabels[i].text = Global.GetUIText(Type_UIText.HEART_TITLE_01);
 				break;
 			case "RubyUncheckTitleLabel":
-				allUILabels[i].text = Global._STR(Type_UIText.CRYSTAL_TITLE_01);
+				allUILabels[i].text = Global.GetUIText(Type_UIText.CRYSTAL_TITLE_01);
 				break;
 			// The case strings must match the label object names exactly, including the "Titel"
 			// spelling used here.
 			case "RubyCheckTitelLabel":
-				allUILabels[i].text = Global._STR(Type_UIText.CRYSTAL_TITLE_01);
+				allUILabels[i].text = Global.GetUIText(Type_UIText.CRYSTAL_TITLE_01);
 				break;
 			case "RubyGiftUncheckTitleLabel":
-				allUILabels[i].text = Global._STR(Type_UIText.CRYSTAL_GIFT_TITLE_01);
+				allUILabels[i].text = Global.GetUIText(Type_UIText.CRYSTAL_GIFT_TITLE_01);
 				break;
 			case "RubyGiftCheckTitelLabel":
-				allUILabels[i].text = Global._STR(Type_UIText.CRYSTAL_GIFT_TITLE_01);
+				allUILabels[i].text = Global.GetUIText(Type_UIText.CRYSTAL_GIFT_TITLE_01);
 				break;
 			};
 		}
@@ -266,19 +266,19 @@ public class UStoreList : MonoBehaviour {
 		{
 			// Scrolls each list back to slot 0. The count comes from the tween list's per-shop
 			// maximum slot count. Lists whose script is null are skipped.
-			RubyListScript.RubyStoreListBoxBoxInfo.RepositionToItemList( 0, Global._TweenGameList.GetRubyShopItemSlotMaxCount() );
+			RubyListScript.RubyStoreListBoxBoxInfo.RepositionToItemList( 0, Global.CurrentPlayerInfo.GetRubyShopItemSlotMaxCount() );
 		}
 		if(GoldListScript != null)
 		{
-			GoldListScript.GoldStoreListBoxBoxInfo.RepositionToItemList(0, Global._TweenGameList.GetGoldShopItemSlotMaxCount());
+			GoldListScript.GoldStoreListBoxBoxInfo.RepositionToItemList(0, Global.CurrentPlayerInfo.GetGoldShopItemSlotMaxCount());
 		}
 		if( HeartListScript != null )
 		{
-			HeartListScript.HeartStoreListBoxBoxInfo.RepositionToItemList( 0, Global._TweenGameList.GetHeartShopItemSlotMaxCount() );
+			HeartListScript.HeartStoreListBoxBoxInfo.RepositionToItemList( 0, Global.CurrentPlayerInfo.GetHeartShopItemSlotMaxCount() );
 		}
 		if( RubyGiftListScript != null )
 		{
-			RubyGiftListScript.RubyGiftStoreListBoxBoxInfo.RepositionToItemList( 0, Global._TweenGameList.GetRubyGiftShopItemSlotMaxCount());
+			RubyGiftListScript.RubyGiftStoreListBoxBoxInfo.RepositionToItemList( 0, Global.CurrentPlayerInfo.GetRubyGiftShopItemSlotMaxCount());
 		}
     }
 

@@ -49,13 +49,13 @@ public class UStoryActStageList : MonoBehaviour
             switch (name)
             {
                 case "CharChangeLabel":
-                    allUILabels[i].text = Global._STR( Type_UIText.WOLRD_BUTTON_02);
+                    allUILabels[i].text = Global.GetUIText( Type_UIText.WOLRD_BUTTON_02);
                     break;
                 case "DayofweekDungeonButtonLabel":
-                    allUILabels[i].text = Global._STR( Type_UIText.UI_TEXT_299 );
+                    allUILabels[i].text = Global.GetUIText( Type_UIText.UI_TEXT_299 );
                     break;
 				case "SpecialDungeonButtonLabel":
-				allUILabels[i].text = Global._STR( Type_UIText.UI_TEXT_185 );
+				allUILabels[i].text = Global.GetUIText( Type_UIText.UI_TEXT_185 );
 					break;
                 case "StageMapTitelLabel":
                     m_ActTitelLabel = allUILabels[i];
@@ -92,15 +92,15 @@ public class UStoryActStageList : MonoBehaviour
 
     public void SetInfo()
     {
-        int mostLastStage = Global._CGameDataManager.GetLastStageLevelByWorld(Global._CGameDataManager.SelectWorldID);
+        int mostLastStage = Global.CurrentPlayerInfo.GetLastStageLevelByWorld(Global.CurrentPlayerInfo.SelectWorldID);
 
-        DBC_Attribute_World requestMap = DBC_Attribute_World.GetById(Global._CGameDataManager.SelectWorldID);
+        DBC_Attribute_World requestMap = DBC_Attribute_World.GetById(Global.CurrentPlayerInfo.SelectWorldID);
 
         if (requestMap != null)
-            Global._SetStrLabelText(m_ActTitelLabel, requestMap.NameENG);
+            Global.SetLabelText(m_ActTitelLabel, requestMap.NameENG);
 
         // The saved position is stored per world ID. The value 0 counts as "nothing saved".
-        int savedStageIndex = GameDataSerializeManager.GetData(string.Format("ActSelectPosiont_{0}", Global._CGameDataManager.SelectWorldID), 0);
+        int savedStageIndex = GameDataSerializeManager.GetData(string.Format("ActSelectPosiont_{0}", Global.CurrentPlayerInfo.SelectWorldID), 0);
 
         // With nothing saved, the map opens on the page holding the last cleared stage. For
         // example, a last stage of 23 gives index 22, which is page 20–29.
@@ -125,16 +125,16 @@ public class UStoryActStageList : MonoBehaviour
         // the front without gaps. There must be at least as many buttons as such characters, or
         // the indexing throws.
         int index = 0;
-        for (int i = 0; i < Global._CGameDataManager.mArChatacterInfo.Count; ++i)
+        for (int i = 0; i < Global.CurrentPlayerInfo.mArChatacterInfo.Count; ++i)
         {
-            if (Global._CGameDataManager.mArChatacterInfo[i].SpawnPoint != null)
+            if (Global.CurrentPlayerInfo.mArChatacterInfo[i].SpawnPoint != null)
             {
                 NGUITools.SetActive(OwnedCharacterList[index], true);
 
                 UOwnedCharacterButton temp = OwnedCharacterList[index].GetComponent<UOwnedCharacterButton>();
                 if (temp != null)
                 {
-                    temp.SetInfo(Global._CGameDataManager.mArChatacterInfo[i]);
+                    temp.SetInfo(Global.CurrentPlayerInfo.mArChatacterInfo[i]);
                 }  
                 ++index;
             }
@@ -150,7 +150,7 @@ public class UStoryActStageList : MonoBehaviour
         for (int i = startStageLevel; i < startStageLevel+10; ++ i )
         {
             // Map_Level is 1-based while i is 0-based, hence the +1.
-            DBC_Attribute_Stage findData = Global._CGameDataManager.StageHuntingList.Find(d => d.Map_Level == i+1);
+            DBC_Attribute_Stage findData = Global.CurrentPlayerInfo.StageHuntingList.Find(d => d.Map_Level == i+1);
             if (findData != null)
             {
                 // Assumes StageItemList holds at least 10 slots. Slots with no matching stage are
@@ -178,10 +178,10 @@ public class UStoryActStageList : MonoBehaviour
 
     public void SelectCharacterClass(int selectClass)
     {
-        ClientCharacterData charIndex = Global._CGameDataManager.GetCharacterInListByClass(selectClass);
+        ClientCharacterData charIndex = Global.CurrentPlayerInfo.GetCharacterInListByClass(selectClass);
         if (charIndex != null)
         {
-            Global.SetSpriteFile(m_SprCharacter, charIndex.DB.Icon_Name);
+            Global.SetSpriteName(m_SprCharacter, charIndex.CharacterData.Icon_Name);
         }
     }
 
@@ -211,15 +211,15 @@ public class UStoryActStageList : MonoBehaviour
 
     public void OnDayofWeekDungeonButton()
     {
-        SceneLobby sceneLobby = Global.GetSceneLobby();
+        SceneLobby sceneLobby = Global.FindLobbyScene();
         if (sceneLobby != null)
         {
             DBC_Attribute_World weeklySpawnTableWorld = DBC_Attribute_World.First(d => d.SpawnTableType == (int)SpawnPointManager.eSpawnTableType.Weekly_Dungeon);
             if( weeklySpawnTableWorld != null )
             {
 				// Remembers the current world before switching, so the lobby can return to it.
-				Global._CGameDataManager.LastSelectedWorldID = Global._CGameDataManager.SelectWorldID;
-                Global._CGameDataManager.SelectWorldID = weeklySpawnTableWorld.ID;
+				Global.CurrentPlayerInfo.LastSelectedWorldID = Global.CurrentPlayerInfo.SelectWorldID;
+                Global.CurrentPlayerInfo.SelectWorldID = weeklySpawnTableWorld.ID;
                 sceneLobby.OnClicked_WorldWeeklyButton();
             }
         }
@@ -227,10 +227,10 @@ public class UStoryActStageList : MonoBehaviour
 
     public void OnSpecialDungeonButton()
 	{
-		SceneLobby sceneLobby = Global.GetSceneLobby();
+		SceneLobby sceneLobby = Global.FindLobbyScene();
 		if( sceneLobby != null )
 		{
-			Global._CGameDataManager.LastSelectedWorldID = Global._CGameDataManager.SelectWorldID;
+			Global.CurrentPlayerInfo.LastSelectedWorldID = Global.CurrentPlayerInfo.SelectWorldID;
 			sceneLobby.OnClicked_WorldSpecialButton();
 		}
 	}
@@ -249,7 +249,7 @@ public class UStoryActStageList : MonoBehaviour
 
     public void OnLeftStageGroup()
     {
-        int mostLastStage = Global._CGameDataManager.GetLastStageLevelByWorld(Global._CGameDataManager.SelectWorldID);
+        int mostLastStage = Global.CurrentPlayerInfo.GetLastStageLevelByWorld(Global.CurrentPlayerInfo.SelectWorldID);
         // Paging left stops at index 0.
         if (m_StageIndex - 10 >= 0)
         {
@@ -260,10 +260,10 @@ public class UStoryActStageList : MonoBehaviour
 
     public void OnRightStageGroup()
     {
-        int mostLastStage = Global._CGameDataManager.GetLastStageLevelByWorld(Global._CGameDataManager.SelectWorldID);
+        int mostLastStage = Global.CurrentPlayerInfo.GetLastStageLevelByWorld(Global.CurrentPlayerInfo.SelectWorldID);
         // Paging right is allowed while the next page start is at most the stage count. With
         // exactly 20 stages, index 10 can move to 20, which is a page showing no stages.
-        if (m_StageIndex + 10 <= Global._CGameDataManager.StageHuntingList.Count)
+        if (m_StageIndex + 10 <= Global.CurrentPlayerInfo.StageHuntingList.Count)
         {
             m_StageIndex = m_StageIndex + 10;
             SetStageInfo(m_StageIndex, mostLastStage);

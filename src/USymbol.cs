@@ -74,7 +74,7 @@ public class USymbol : MonoBehaviour
             {
                 case "SymbolDescLabel":
                     m_SymbolDescLabel = alllabels[i];
-                    alllabels[i].text = Global._STR(Type_UIText.ARTIFACT_TEXT_20);
+                    alllabels[i].text = Global.GetUIText(Type_UIText.ARTIFACT_TEXT_20);
                     break;
 
                 case "DayEventLabel":
@@ -128,30 +128,30 @@ public class USymbol : MonoBehaviour
         // The event notice is never shown while a hunting dungeon is being played.
         if( false == Global.m_bPlayingHuntingDungeon )
         {
-			if( Global.m_eDailyEventInfomation == Type_DailyEvent.LotteryDay )
+			if( Global.DailyEventType == Type_DailyEvent.LotteryDay )
 			{
 				// The event row is looked up by the numeric value of the daily event enum. If the
 				// row is missing, the notice is hidden.
-				DBC_Message_Event dbcData = DBC_Message_Event.GetById( (int)Global.m_eDailyEventInfomation );
+				DBC_Message_Event dbcData = DBC_Message_Event.GetById( (int)Global.DailyEventType );
 				if( dbcData != null )
 				{
 					NGUITools.SetActive( DayEventObject, true );
 					// On LotteryDay the notice uses the weapon-list text. On CompositionDay it
 					// uses the artifact-list text.
-					Global._SetStrLabelText( m_DayEventLabel, dbcData.WeaponListScript_Eng );
+					Global.SetLabelText( m_DayEventLabel, dbcData.WeaponListScript_Eng );
 				}
 				else
 				{
 					NGUITools.SetActive( DayEventObject, false );
 				}
 			}
-			else if( Global.m_eDailyEventInfomation == Type_DailyEvent.CompositionDay )
+			else if( Global.DailyEventType == Type_DailyEvent.CompositionDay )
 			{                
-                DBC_Message_Event dbcData = DBC_Message_Event.GetById((int)Global.m_eDailyEventInfomation);
+                DBC_Message_Event dbcData = DBC_Message_Event.GetById((int)Global.DailyEventType);
                 if (dbcData != null)
                 {
                     NGUITools.SetActive(DayEventObject, true);
-                    Global._SetStrLabelText(m_DayEventLabel, dbcData.ArtifactListScript_Eng);
+                    Global.SetLabelText(m_DayEventLabel, dbcData.ArtifactListScript_Eng);
                 }
                 else
                 {
@@ -185,11 +185,11 @@ public class USymbol : MonoBehaviour
         // Passing null restores the default hint text that Init set.
         if (m_SelectedSymbolData != null)
         {
-            Global._SetStrLabelText(m_SymbolDescLabel, m_SelectedSymbolData.DB.Balloon_script_Eng);
+            Global.SetLabelText(m_SymbolDescLabel, m_SelectedSymbolData.ArtifactAttribute.Balloon_script_Eng);
         }
         else
         {
-            Global._SetStrLabelText(m_SymbolDescLabel, Global._STR(Type_UIText.ARTIFACT_TEXT_20));
+            Global.SetLabelText(m_SymbolDescLabel, Global.GetUIText(Type_UIText.ARTIFACT_TEXT_20));
         }
     }
 
@@ -199,11 +199,11 @@ public class USymbol : MonoBehaviour
         // The equip dialog opens only for a symbol that has DB data and at least one socket.
         // Otherwise an OK-only message box is shown.
         if( m_SelectedSymbolData != null 
-            && m_SelectedSymbolData.DB != null 
-            && m_SelectedSymbolData.SocketList != null
-            && m_SelectedSymbolData.SocketList.Count > 0 )
+            && m_SelectedSymbolData.ArtifactAttribute != null 
+            && m_SelectedSymbolData.ArtifactData != null
+            && m_SelectedSymbolData.ArtifactData.Count > 0 )
         {            
-            SceneLobby scene = Global.GetSceneLobby();
+            SceneLobby scene = Global.FindLobbyScene();
             if (scene != null)
             {
                 NGUITools.SetActive(scene.MessageBox_EquipSymbol, true);
@@ -211,23 +211,23 @@ public class USymbol : MonoBehaviour
         }
 		else
 		{
-			UCommonMessageBoxTypeA.Instance.SendMsg(Global._STR(Type_UIText.ARTIFACT_TEXT_21), UCommonMessageBoxTypeA.eMessageType.Message_OK);
+			UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.ARTIFACT_TEXT_21), UCommonMessageBoxTypeA.eMessageType.Message_OK);
 		}
     }
 
     // 특수 심볼 소환 버튼
     public void OnMolderSymbolDlgOpen()
     {
-        SceneLobby scene = Global.GetSceneLobby();
+        SceneLobby scene = Global.FindLobbyScene();
         if (scene != null)
         {
             // 선택확인창
             if (m_SelectedSymbolData != null 
-                && m_SelectedSymbolData.SocketList != null )
+                && m_SelectedSymbolData.ArtifactData != null )
             {
                 // The level check applies only when a symbol with a socket list is selected. With
                 // no selection, the dialog opens without preset info.
-                if(Global._CGameDataManager.CanEqipSymbol( m_SelectedSymbolData ) == true)
+                if(Global.CurrentPlayerInfo.CanEqipSymbol( m_SelectedSymbolData ) == true)
                 {
                     NGUITools.SetActive(scene.MessageBox_MolderSymbol, true);
                     if (m_SelectedSymbolData != null && scene.SymbolAdvancedRecallScript != null)
@@ -239,7 +239,7 @@ public class USymbol : MonoBehaviour
                 // 장착할수있는 레벨
                 else
                 {
-                    UCommonMessageBoxTypeA.Instance.SendMsg(Global._STR(Type_UIText.ARTIFACT_TEXT_44), UCommonMessageBoxTypeA.eMessageType.Message_OK);
+                    UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.ARTIFACT_TEXT_44), UCommonMessageBoxTypeA.eMessageType.Message_OK);
                 }
             }
             else
@@ -255,7 +255,7 @@ public class USymbol : MonoBehaviour
 
 		// Price row 4 is used while a rare ticket is held, otherwise row 3.
 		// OnMsgBoxResultAdvancedSymbolRecall must send the matching work type, 4 or 3.
-		if (Global._CGameDataManager.CharacterEquipment.RareArtifactTicket > 0)
+		if (Global.CurrentPlayerInfo.CharacterEquipment.RareArtifactTicket > 0)
 		{
             priceData = DBC_Lottery_Price.GetById(4);
         }
@@ -270,17 +270,17 @@ public class USymbol : MonoBehaviour
             DBC_Item priceItem = DBC_Item.GetById(priceData.PriceType);
             // Affordability is checked before confirming. The confirm box is shown only when a
             // lobby scene exists.
-            if (Global.CheckMyHasItem(priceItem, priceData.Price) == true)
+            if (Global.HasEnoughCurrency(priceItem, priceData.Price) == true)
             {
-                SceneLobby scene = Global.GetSceneLobby();
+                SceneLobby scene = Global.FindLobbyScene();
                 if (scene != null)
                 {
-                    UCommonMessageBoxTypeA.Instance.SendMsg(Global._STR(Type_UIText.ARTIFACT_EXPERTSUMMON_TEXT_01), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnMsgBoxResultAdvancedSymbolRecall);
+                    UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.ARTIFACT_EXPERTSUMMON_TEXT_01), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnMsgBoxResultAdvancedSymbolRecall);
                 }
             }
             else
             {
-                Global.ShowToastIncompleteHasItem(priceItem);
+                Global.ShowNotEnoughCurrencyMessage(priceItem);
             }
         }
 	}
@@ -289,7 +289,7 @@ public class USymbol : MonoBehaviour
 	{
 		if( result )
 		{
-			SceneLobby scene = Global.GetSceneLobby();
+			SceneLobby scene = Global.FindLobbyScene();
 			if (scene != null)
 			{
 				NGUITools.SetActive(scene.MessageBox_RequestSymbolRecall, true);
@@ -302,7 +302,7 @@ public class USymbol : MonoBehaviour
 			// The ticket count is read again when the confirmation arrives, not taken from the
 			// earlier price lookup. The chosen work type follows whatever count the player holds
 			// at the time of the reply.
-			if( Global._CGameDataManager.CharacterEquipment.RareArtifactTicket <= 0 )
+			if( Global.CurrentPlayerInfo.CharacterEquipment.RareArtifactTicket <= 0 )
 			{
 				workType = 3;
 			}
@@ -310,7 +310,7 @@ public class USymbol : MonoBehaviour
 			{
 				workType = 4;
 			}
-            GameNetSendWrapperManager.Instance.Send_ArtifactWorks(workType);
+            GameNetSendWrapperManager.Instance.SendBuyArtifact(workType);
 		}
 	}
 
@@ -320,7 +320,7 @@ public class USymbol : MonoBehaviour
 
 		// Price row 2 is used while a normal ticket is held, otherwise row 1. This matches work
 		// type 2 or 1 in OnMsgBoxResultSymbolRecall.
-		if (Global._CGameDataManager.CharacterEquipment.NormalArtifactTicket > 0)
+		if (Global.CurrentPlayerInfo.CharacterEquipment.NormalArtifactTicket > 0)
 		{
             priceData = DBC_Lottery_Price.GetById(2);
         }
@@ -332,17 +332,17 @@ public class USymbol : MonoBehaviour
         if (priceData != null)
         {
             DBC_Item priceItem = DBC_Item.GetById(priceData.PriceType);
-            if (Global.CheckMyHasItem(priceItem, priceData.Price) == true)
+            if (Global.HasEnoughCurrency(priceItem, priceData.Price) == true)
             {
-                SceneLobby scene = Global.GetSceneLobby();
+                SceneLobby scene = Global.FindLobbyScene();
                 if (scene != null)
                 {
-                    UCommonMessageBoxTypeA.Instance.SendMsg(Global._STR(Type_UIText.ARTIFACT_NORMALSUMMON_TEXT_01), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnMsgBoxResultSymbolRecall);
+                    UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.ARTIFACT_NORMALSUMMON_TEXT_01), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnMsgBoxResultSymbolRecall);
                 }
             }
             else
             {
-                Global.ShowToastIncompleteHasItem(priceItem);
+                Global.ShowNotEnoughCurrencyMessage(priceItem);
             }
         }
     }
@@ -351,7 +351,7 @@ public class USymbol : MonoBehaviour
 	{
 		if( result )
 		{
-			SceneLobby scene = Global.GetSceneLobby();
+			SceneLobby scene = Global.FindLobbyScene();
 			if (scene != null)
 			{
 				NGUITools.SetActive(scene.MessageBox_RequestSymbolRecall, true);
@@ -362,7 +362,7 @@ public class USymbol : MonoBehaviour
 			int workType = 0;
 
 			// The ticket count is re-read at confirmation time, as in the advanced summon.
-			if( Global._CGameDataManager.CharacterEquipment.NormalArtifactTicket <= 0 )
+			if( Global.CurrentPlayerInfo.CharacterEquipment.NormalArtifactTicket <= 0 )
 			{
 				workType = 1;
 			}
@@ -370,7 +370,7 @@ public class USymbol : MonoBehaviour
 			{
 				workType = 2;
 			}
-			GameNetSendWrapperManager.Instance.Send_ArtifactWorks(workType);
+			GameNetSendWrapperManager.Instance.SendBuyArtifact(workType);
 		}
 	}
 }

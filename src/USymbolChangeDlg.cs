@@ -52,7 +52,7 @@ public class USymbolChangeDlg : MonoBehaviour
 
 		SetInfo();
 
-		Global._SetText( mAcitvateButtonLabel, Global.GetUIString(Type_UIText.ARTIFACT_BUTTON_20) );
+		Global.SetLabelText( mAcitvateButtonLabel, Global.GetUIText(Type_UIText.ARTIFACT_BUTTON_20) );
 		
 	}
 
@@ -67,7 +67,7 @@ public class USymbolChangeDlg : MonoBehaviour
 
 		SetInfo();
 
-		Global._SetText( mAcitvateButtonLabel, Global.GetUIString(Type_UIText.ARTIFACT_BUTTON_02) );
+		Global.SetLabelText( mAcitvateButtonLabel, Global.GetUIText(Type_UIText.ARTIFACT_BUTTON_02) );
 	}
 
 	// 선택된 디비와 해당되는 오브젝들을 셋팅한다.처음은 NULL값으로 셋팅된다.
@@ -77,15 +77,15 @@ public class USymbolChangeDlg : MonoBehaviour
 		// the base slot frame, and only button B.
 		if(mCurArtifactData == null )
 		{
-			Global._SetText( mSymbolDescLabel, Global.GetUIString(Type_UIText.ARTIFACT_TEXT_22) );
-			Global._SetText( mSummonCardName, Global.GetUIString(Type_UIText.ARTIFACT_NORMALSUMMON_TITLE) );
+			Global.SetLabelText( mSymbolDescLabel, Global.GetUIText(Type_UIText.ARTIFACT_TEXT_22) );
+			Global.SetLabelText( mSummonCardName, Global.GetUIText(Type_UIText.ARTIFACT_NORMALSUMMON_TITLE) );
 			
 			NGUITools.SetActive(SelectSlotObject, false);
 			NGUITools.SetActive(ButtonAObject, false);
 			NGUITools.SetActive(ButtonBObejct, true);
 
-			Global._SetSprite(mSelectSymbolSprite, string.Empty);
-			Global._SetSprite(mSelectSymbolSlotSprite, "Icon_CHWD_BG_L01");
+			Global.SetSpriteName(mSelectSymbolSprite, string.Empty);
+			Global.SetSpriteName(mSelectSymbolSlotSprite, "Icon_CHWD_BG_L01");
 		}
 		else
 		{
@@ -93,10 +93,10 @@ public class USymbolChangeDlg : MonoBehaviour
 			NGUITools.SetActive(ButtonAObject, true);
 			NGUITools.SetActive(ButtonBObejct, false);
 
-			Global._SetText( mSummonCardName, mCurArtifactData.mArtifactInfo.Name_Eng );
-			Global._SetSprite(mSelectSymbolSprite, mCurArtifactData.mArtifactInfo.Icon);
-			Global._SetSprite(mSelectSymbolSlotSprite, mCurArtifactData.mArtifactInfo.Icon_Base);
-			Global._SetText( mSymbolDescLabel, mCurArtifactData.mArtifactInfo.Summons_script_Eng);
+			Global.SetLabelText( mSummonCardName, mCurArtifactData.ArtifactAttribute.Name_Eng );
+			Global.SetSpriteName(mSelectSymbolSprite, mCurArtifactData.ArtifactAttribute.Icon);
+			Global.SetSpriteName(mSelectSymbolSlotSprite, mCurArtifactData.ArtifactAttribute.Icon_Base);
+			Global.SetLabelText( mSymbolDescLabel, mCurArtifactData.ArtifactAttribute.Summons_script_Eng);
 
 		}		
 	}
@@ -112,7 +112,7 @@ public class USymbolChangeDlg : MonoBehaviour
 	/// </summary>
 	public void OnChange()
 	{
-		SceneLobby lobby = Global.GetSceneLobby();
+		SceneLobby lobby = Global.FindLobbyScene();
 
 		if (lobby != null ) 
 		{
@@ -124,16 +124,16 @@ public class USymbolChangeDlg : MonoBehaviour
 		{
 			// All three parts are checked because the loop reads the artifact ID and the server
 			// call needs the slot the symbol sits in.
-			if(mCurArtifactData != null && mCurArtifactData.mArtifactInfo != null && mCurArtifactData.mItemSlot != null )
+			if(mCurArtifactData != null && mCurArtifactData.ArtifactAttribute != null && mCurArtifactData.ArtifactData != null )
             {
                 // Every slot holding this artifact ID gets its own unequip request, so a duplicate
                 // produces several sends.
-                for (int i = 0; i < Global.GameManager.m_TheArtifactSlot.SlotList.Count;i++)
+                for (int i = 0; i < Global.CurrentPlayerInfo.m_TheArtifactSlot.SlotList.Count;i++)
                 {
-                    if (mCurArtifactData.mArtifactInfo.ID == Global.GameManager.m_TheArtifactSlot.SlotList[i].ArtifactID)
+                    if (mCurArtifactData.ArtifactAttribute.ID == Global.CurrentPlayerInfo.m_TheArtifactSlot.SlotList[i].ArtifactID)
                     {
                         // 장착 해제
-                        GameNetSendWrapperManager.Instance.Send_ReplaceArtifactSlot(Global.GameManager.m_TheArtifactSlot.SlotList[i].SlotNum, Global.GameManager.m_TheArtifactSlot.SlotList[i].ArtifactID);
+                        GameNetSendWrapperManager.Instance.SendArtifactUnEquip(Global.CurrentPlayerInfo.m_TheArtifactSlot.SlotList[i].SlotNum, Global.CurrentPlayerInfo.m_TheArtifactSlot.SlotList[i].ArtifactID);
                     }
                 }			
 			}
@@ -147,12 +147,12 @@ public class USymbolChangeDlg : MonoBehaviour
                 if (lobby.symbols.symbolPopup.ChoiceItemData != null && lobby.symbols.symbolPopup.ChoiceItemData.mItemSlot != null && lobby.symbols.symbolPopup.ChoiceItemData.mItemSlot.Count > 0)
                 {
                     // 해당 소켓에 장착
-                    GameNetSendWrapperManager.Instance.Send_EquipArtifactSlot(lobby.symbols.symbolPopup.SelectSlotIndex, lobby.symbols.symbolPopup.ChoiceItemData.mArtifactInfo.ID);
+                    GameNetSendWrapperManager.Instance.SendArtifactEquip(lobby.symbols.symbolPopup.SelectSlotIndex, lobby.symbols.symbolPopup.ChoiceItemData.mArtifactInfo.ID);
 				    lobby.symbols.symbolPopup.CloseAct();
                 }
                 else
                 {
-                    UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIString(Type_UIText.ARTIFACT_TEXT_23), UCommonMessageBoxTypeA.eMessageType.Message_OK);
+                    UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.ARTIFACT_TEXT_23), UCommonMessageBoxTypeA.eMessageType.Message_OK);
                 }
 			} 
 		}
@@ -166,7 +166,7 @@ public class USymbolChangeDlg : MonoBehaviour
 	public void OnClose()
 	{
 		NGUITools.SetActive(this.gameObject, false);
-		SceneLobby lobby = Global.GetSceneLobby();
+		SceneLobby lobby = Global.FindLobbyScene();
 
 		if (lobby != null) 
 		{
@@ -204,10 +204,10 @@ public class USymbolChangeDlg : MonoBehaviour
 					mAcitvateButtonLabel = allLabel[i];
 					break;
 				case "CloseLabel":
-					allLabel[i].text = Global.GetUIString(Type_UIText.ARTIFACT_BUTTON_21);
+					allLabel[i].text = Global.GetUIText(Type_UIText.ARTIFACT_BUTTON_21);
 					break;
 				case "BTypeCloseLabel":
-					allLabel[i].text = Global.GetUIString(Type_UIText.UI_TEXT_25);
+					allLabel[i].text = Global.GetUIText(Type_UIText.UI_TEXT_25);
 					break;
 				
 				case "SymbolItemNameLabel":

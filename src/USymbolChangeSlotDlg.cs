@@ -24,19 +24,19 @@ public class USymbolChangeSlotDlg : MonoBehaviour {
 				switch(key)
 				{
 				case "OneSlotButtonLabel":
-					allLabel[i].text = Global.GetUIString(Type_UIText.ARTIFACT_BUTTON_09);
+					allLabel[i].text = Global.GetUIText(Type_UIText.ARTIFACT_BUTTON_09);
 					break;
 				case "SecondSlotButtonLabel":
-					allLabel[i].text = Global.GetUIString(Type_UIText.ARTIFACT_BUTTON_10);
+					allLabel[i].text = Global.GetUIText(Type_UIText.ARTIFACT_BUTTON_10);
 					break;
 				case "ThirdSlotButtonLabel":
-					allLabel[i].text = Global.GetUIString(Type_UIText.ARTIFACT_BUTTON_11);
+					allLabel[i].text = Global.GetUIText(Type_UIText.ARTIFACT_BUTTON_11);
 					break;				
 				case "MessageDescLabel":
-					allLabel[i].text = Global.GetUIString(Type_UIText.ARTIFACT_TEXT_06);	
+					allLabel[i].text = Global.GetUIText(Type_UIText.ARTIFACT_TEXT_06);	
 					break;
 				case "SymbolItemNameLabel":
-					allLabel[i].text = Global.GetUIString(Type_UIText.ARTIFACT_TITLE_02);
+					allLabel[i].text = Global.GetUIText(Type_UIText.ARTIFACT_TITLE_02);
 					break;
 				}
 			}
@@ -60,7 +60,7 @@ public class USymbolChangeSlotDlg : MonoBehaviour {
 	public void OnClose()
 	{
 		NGUITools.SetActive(this.gameObject, false);
-		SceneLobby lobby = Global.GetSceneLobby();
+		SceneLobby lobby = Global.FindLobbyScene();
 
 		if (lobby != null && lobby.symbols.symbolPopup != null ) 
 		{
@@ -76,11 +76,11 @@ public class USymbolChangeSlotDlg : MonoBehaviour {
 	/// </summary>
 	public void OnFirstSlotButton()
 	{
-		Protocol.ArtifactSlotData data = Global.GameManager.GetArtifactDataBySlot(0);	
+		Protocol.ArtifactSlotData data = Global.CurrentPlayerInfo.GetArtifactDataBySlot(0);	
 
 		if( data == null )
 		{
-			UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIString(Type_UIText.ARTIFACT_TEXT_24), UCommonMessageBoxTypeA.eMessageType.Message_OK);
+			UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.ARTIFACT_TEXT_24), UCommonMessageBoxTypeA.eMessageType.Message_OK);
 			return;
 		}
 		else
@@ -88,12 +88,12 @@ public class USymbolChangeSlotDlg : MonoBehaviour {
 			// The dialog is hidden before the send, so it closes even when the lobby or popup is
 			// missing and nothing is sent.
 			NGUITools.SetActive(this.gameObject, false);
-			SceneLobby lobby = Global.GetSceneLobby();
+			SceneLobby lobby = Global.FindLobbyScene();
 			
 			if (lobby != null && lobby.symbols.symbolPopup != null ) 
 			{
 				// 첫번째 슬롯
-				GameNetSendWrapperManager.Instance.Send_EquipArtifactSlot(0, lobby.symbols.symbolPopup.ChoiceItemData.mArtifactInfo.ID);
+				GameNetSendWrapperManager.Instance.SendArtifactEquip(0, lobby.symbols.symbolPopup.ChoiceItemData.mArtifactInfo.ID);
 				lobby.symbols.symbolPopup.CloseAct();
 			}			
 		}			
@@ -104,22 +104,22 @@ public class USymbolChangeSlotDlg : MonoBehaviour {
 	/// </summary>
 	public void OnSecondSlotButton()
 	{
-		Protocol.ArtifactSlotData data = Global.GameManager.GetArtifactDataBySlot(1);	
+		Protocol.ArtifactSlotData data = Global.CurrentPlayerInfo.GetArtifactDataBySlot(1);	
 
 		if( data == null )
 		{
-			UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIString(Type_UIText.ARTIFACT_TEXT_24), UCommonMessageBoxTypeA.eMessageType.Message_OK);
+			UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.ARTIFACT_TEXT_24), UCommonMessageBoxTypeA.eMessageType.Message_OK);
 			return;
 		}
 		else
 		{
 			NGUITools.SetActive(this.gameObject, false);
-			SceneLobby lobby = Global.GetSceneLobby();
+			SceneLobby lobby = Global.FindLobbyScene();
 			
 			if (lobby != null && lobby.symbols.symbolPopup != null ) 
 			{
 				// 두번째 슬롯
-				GameNetSendWrapperManager.Instance.Send_EquipArtifactSlot(1, lobby.symbols.symbolPopup.ChoiceItemData.mArtifactInfo.ID);
+				GameNetSendWrapperManager.Instance.SendArtifactEquip(1, lobby.symbols.symbolPopup.ChoiceItemData.mArtifactInfo.ID);
 				lobby.symbols.symbolPopup.CloseAct();
 			}			
 		}			
@@ -130,22 +130,22 @@ public class USymbolChangeSlotDlg : MonoBehaviour {
 	/// </summary>
 	public void OnThirdSlotButton()
 	{
-		Protocol.ArtifactSlotData data = Global.GameManager.GetArtifactDataBySlot(2);	
+		Protocol.ArtifactSlotData data = Global.CurrentPlayerInfo.GetArtifactDataBySlot(2);	
 		
 		if( data == null )
 		{
-			UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIString(Type_UIText.ARTIFACT_TEXT_24), UCommonMessageBoxTypeA.eMessageType.Message_OK);
+			UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.ARTIFACT_TEXT_24), UCommonMessageBoxTypeA.eMessageType.Message_OK);
 			return;
 		}
 		else
 		{
 			NGUITools.SetActive(this.gameObject, false);
-			SceneLobby lobby = Global.GetSceneLobby();
+			SceneLobby lobby = Global.FindLobbyScene();
 			
 			if (lobby != null && lobby.symbols.symbolPopup != null ) 
 			{
 				// 세번째 슬롯
-				GameNetSendWrapperManager.Instance.Send_EquipArtifactSlot(2, lobby.symbols.symbolPopup.ChoiceItemData.mArtifactInfo.ID);
+				GameNetSendWrapperManager.Instance.SendArtifactEquip(2, lobby.symbols.symbolPopup.ChoiceItemData.mArtifactInfo.ID);
 				lobby.symbols.symbolPopup.CloseAct();
 			}			
 		}			

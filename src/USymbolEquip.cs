@@ -132,19 +132,19 @@ public class USymbolEquip : MonoBehaviour
                  switch (key)
                  {
                      case "DescLabel":
-                         allLabel[i].text = Global.GetUIString(Type_UIText.ARTIFACT_TEXT_03);
+                         allLabel[i].text = Global.GetUIText(Type_UIText.ARTIFACT_TEXT_03);
                          break;
                      case "SymbolMixLabel":
-                         allLabel[i].text = Global.GetUIString(Type_UIText.ARTIFACT_BUTTON_05);
+                         allLabel[i].text = Global.GetUIText(Type_UIText.ARTIFACT_BUTTON_05);
                          break;
                      case "OneCloseSlotLabel":
-                         allLabel[i].text = Global.GetUIString(Type_UIText.ARTIFACT_BUTTON_03);
+                         allLabel[i].text = Global.GetUIText(Type_UIText.ARTIFACT_BUTTON_03);
                          break;
                      case "ThreeCloseSlotLabel":
-						 allLabel[ i ].text = Global.GetUIString(Type_UIText.ARTIFACT_BUTTON_03);
+						 allLabel[ i ].text = Global.GetUIText(Type_UIText.ARTIFACT_BUTTON_03);
                          break;
                      case "TwoCloseSlotLabel":
-						 allLabel[ i ].text = Global.GetUIString(Type_UIText.ARTIFACT_BUTTON_03);
+						 allLabel[ i ].text = Global.GetUIText(Type_UIText.ARTIFACT_BUTTON_03);
                          break;                
                      case "TwoOpenDescLabel":
                          mTwoOpenTextLabel = allLabel[i];
@@ -195,20 +195,20 @@ public class USymbolEquip : MonoBehaviour
     {
          // UI셋팅. 값이 있으면 Active, 없으면 아이콘 리스트 다시 변경
 
-        Global._SetSprite(slotSpriteinstances[0], string.Empty);
-        Global._SetSprite(slotSpriteinstances[1], string.Empty);
-        Global._SetSprite(slotSpriteinstances[2], string.Empty);
+        Global.SetSpriteName(slotSpriteinstances[0], string.Empty);
+        Global.SetSpriteName(slotSpriteinstances[1], string.Empty);
+        Global.SetSpriteName(slotSpriteinstances[2], string.Empty);
 
-        Global._SetSprite(mOneSlot, "Icon_CHWD_BG_L01");
-        Global._SetSprite(mTwoSlot, "Icon_CHWD_BG_L01");
-        Global._SetSprite(mThreeSlot, "Icon_CHWD_BG_L01");
+        Global.SetSpriteName(mOneSlot, "Icon_CHWD_BG_L01");
+        Global.SetSpriteName(mTwoSlot, "Icon_CHWD_BG_L01");
+        Global.SetSpriteName(mThreeSlot, "Icon_CHWD_BG_L01");
         
-        Global._SetText(mOneNameLabel, string.Empty);
-        Global._SetText(mTwoNameLabel, string.Empty);
-        Global._SetText(mThreeNameLabel, string.Empty);
+        Global.SetLabelText(mOneNameLabel, string.Empty);
+        Global.SetLabelText(mTwoNameLabel, string.Empty);
+        Global.SetLabelText(mThreeNameLabel, string.Empty);
 
         // 슬롯 데이터 갖고와서 있으면
-        Protocol.ArtifactSlotData data0 = Global.GameManager.GetArtifactDataBySlot(0);
+        Protocol.ArtifactSlotData data0 = Global.CurrentPlayerInfo.GetArtifactDataBySlot(0);
         // A non-null slot record means the slot is unlocked: show the name area and hide the
         // unlock-price group.
         if (data0 != null)
@@ -224,14 +224,14 @@ public class USymbolEquip : MonoBehaviour
 
                 if (artifactData != null)
                 {
-                    Global._SetSprite(slotSpriteinstances[0], artifactData.Icon);
-                    Global._SetSprite(mOneSlot, artifactData.Icon_Base);
-                    Global._SetText(mOneNameLabel, artifactData.Name_Eng);                    
+                    Global.SetSpriteName(slotSpriteinstances[0], artifactData.Icon);
+                    Global.SetSpriteName(mOneSlot, artifactData.Icon_Base);
+                    Global.SetLabelText(mOneNameLabel, artifactData.Name_Eng);                    
                 }                
             }
             else
             {
-                Global._SetText(mOneNameLabel, string.Empty);                  
+                Global.SetLabelText(mOneNameLabel, string.Empty);                  
             }           
         }
         else
@@ -250,14 +250,14 @@ public class USymbolEquip : MonoBehaviour
 
                 if (buySttributeData != null)
                 {
-                    Global._SetSprite(mOnePriceItemSprite, buySttributeData.Icon);
+                    Global.SetSpriteName(mOnePriceItemSprite, buySttributeData.Icon);
                 }
                 // Slot 0's price row has no condition text; only slots 1 and 2 show one.
-                Global._SetText(mOneMixPriceLabel, priceData.Price.ToString());
+                Global.SetLabelText(mOneMixPriceLabel, priceData.Price.ToString());
             }
         }          
 
-        Protocol.ArtifactSlotData data1 = Global.GameManager.GetArtifactDataBySlot(1);
+        Protocol.ArtifactSlotData data1 = Global.CurrentPlayerInfo.GetArtifactDataBySlot(1);
         if (data1 != null)
         {
             NGUITools.SetActive(TwoName, true);
@@ -269,14 +269,14 @@ public class USymbolEquip : MonoBehaviour
 
                 if (artifactData != null)
                 {
-                    Global._SetSprite(slotSpriteinstances[1], artifactData.Icon);
-                    Global._SetSprite(mTwoSlot, artifactData.Icon_Base);
-                    Global._SetText(mTwoNameLabel, artifactData.Name_Eng);
+                    Global.SetSpriteName(slotSpriteinstances[1], artifactData.Icon);
+                    Global.SetSpriteName(mTwoSlot, artifactData.Icon_Base);
+                    Global.SetLabelText(mTwoNameLabel, artifactData.Name_Eng);
                 }
             }
             else
             {
-                Global._SetText(mTwoNameLabel, string.Empty);
+                Global.SetLabelText(mTwoNameLabel, string.Empty);
             }
         }
         else
@@ -291,17 +291,17 @@ public class USymbolEquip : MonoBehaviour
                 DBC_Item buySttributeData = DBC_Item.GetById(priceData.PriceType);
                 if (buySttributeData != null)
                 {
-                    Global._SetSprite(mTwoPriceItemSprite, buySttributeData.Icon);
+                    Global.SetSpriteName(mTwoPriceItemSprite, buySttributeData.Icon);
                 }
 
                 // Slot 1's price goes to mThreeMixPriceLabel, which Init bound to the child named
                 // TwoPriceLabel.
-                Global._SetText(mThreeMixPriceLabel, priceData.Price.ToString());
-                Global._SetText(mTwoOpenTextLabel, priceData.Condition_Script_ENG);
+                Global.SetLabelText(mThreeMixPriceLabel, priceData.Price.ToString());
+                Global.SetLabelText(mTwoOpenTextLabel, priceData.Condition_Script_ENG);
             }
         }           
 
-        Protocol.ArtifactSlotData data2 = Global.GameManager.GetArtifactDataBySlot(2);
+        Protocol.ArtifactSlotData data2 = Global.CurrentPlayerInfo.GetArtifactDataBySlot(2);
         if (data2 != null)
         {
             NGUITools.SetActive(ThreeName, true);
@@ -313,14 +313,14 @@ public class USymbolEquip : MonoBehaviour
 
                 if (artifactData != null)
                 {
-                    Global._SetSprite(slotSpriteinstances[2], artifactData.Icon);
-                    Global._SetSprite(mThreeSlot, artifactData.Icon_Base);
-                    Global._SetText(mThreeNameLabel, artifactData.Name_Eng);
+                    Global.SetSpriteName(slotSpriteinstances[2], artifactData.Icon);
+                    Global.SetSpriteName(mThreeSlot, artifactData.Icon_Base);
+                    Global.SetLabelText(mThreeNameLabel, artifactData.Name_Eng);
                 }
             }
             else
             {
-                Global._SetText(mThreeNameLabel, string.Empty);
+                Global.SetLabelText(mThreeNameLabel, string.Empty);
             }
         }
         else
@@ -335,13 +335,13 @@ public class USymbolEquip : MonoBehaviour
 
                 if (buySttributeData != null)
                 {
-                    Global._SetSprite(mThreePriceItemSprite, buySttributeData.Icon);
+                    Global.SetSpriteName(mThreePriceItemSprite, buySttributeData.Icon);
                 }
 
                 // Slot 2's price goes to mTwoMixPriceLabel, which Init bound to the child named
                 // ThreePriceLabel.
-                Global._SetText(mTwoMixPriceLabel, priceData.Price.ToString());
-                Global._SetText(mThreeOpenTextLabel, priceData.Condition_Script_ENG);
+                Global.SetLabelText(mTwoMixPriceLabel, priceData.Price.ToString());
+                Global.SetLabelText(mThreeOpenTextLabel, priceData.Condition_Script_ENG);
             }
         }   
     }
@@ -371,14 +371,14 @@ public class USymbolEquip : MonoBehaviour
     /// </summary>
     public void OnSymbolMix()
     {
-		SceneLobby lobby = Global.GetSceneLobby ();
+		SceneLobby lobby = Global.FindLobbyScene ();
 
 		if( lobby != null )
 		{    
             // mCurrSymbolPannel is not null-checked here, unlike in SelectSlot and SlotOpen.
             if (mCurrSymbolPannel.ChoiceItemData != null && mCurrSymbolPannel.ChoiceItemData.mItemSlot != null)
             {
-                if (Global.GameManager.CheckCurrSymbolPay(mCurrSymbolPannel.ChoiceItemData))
+                if (Global.CurrentPlayerInfo.CheckCurrSymbolPay(mCurrSymbolPannel.ChoiceItemData))
                 {
                     NGUITools.SetActive(lobby.ChangeSymbolSlotDlg, true);
 
@@ -388,7 +388,7 @@ public class USymbolEquip : MonoBehaviour
                 else
                 {
                     // 교환할 재료가 부족합니다.
-                    UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIString(Type_UIText.ARTIFACT_TEXT_44), UCommonMessageBoxTypeA.eMessageType.Message_OK);
+                    UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.ARTIFACT_TEXT_44), UCommonMessageBoxTypeA.eMessageType.Message_OK);
 
                 }
             }
@@ -419,7 +419,7 @@ public class USymbolEquip : MonoBehaviour
         if (mCurrSymbolPannel == null)
             return;
 
-        SceneLobby lobby = Global.GetSceneLobby();
+        SceneLobby lobby = Global.FindLobbyScene();
 
         if (lobby != null)
         {
@@ -446,14 +446,14 @@ public class USymbolEquip : MonoBehaviour
 
         mCurrSymbolPannel.SelectSlotIndex = slotIndex;
 
-        Protocol.ArtifactSlotData data = Global.GameManager.GetArtifactDataBySlot(slotIndex);
+        Protocol.ArtifactSlotData data = Global.CurrentPlayerInfo.GetArtifactDataBySlot(slotIndex);
             
         // 선택한 슬롯에 아이템이 있으면
         if (data != null)
         {
-            ClientArtifactData clientArtifacieData = Global.GameManager.GetClientArtifactData(data.ArtifactID);
+            ClientArtifactData clientArtifacieData = Global.CurrentPlayerInfo.GetClientArtifactData(data.ArtifactID);
 
-            SceneLobby lobby = Global.GetSceneLobby();
+            SceneLobby lobby = Global.FindLobbyScene();
 
             if (lobby != null)
             {                

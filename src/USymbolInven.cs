@@ -36,7 +36,7 @@ public class USymbolInven : MonoBehaviour
     {
         // Scrolls to page 0 in Start rather than Awake so the panel's clip region is settled; the
         // page count serves only as the clamp upper bound.
-        SymbolInvenListBox.ChangeItemPosition(0, Global.GameClient.GetArtifactInvenPageCount());
+        SymbolInvenListBox.ChangeItemPosition(0, Global.CurrentPlayerInfo.GetArtifactInvenPageCount());
         return;
     }
 
@@ -169,7 +169,7 @@ public class USymbolInven : MonoBehaviour
 
         DBC_Lottery_Price normalPrice = null;
         DBC_Lottery_Price rarePrice = null;
-        if (Global.GameClient.ArtifactInfo.NormalArtifactTicket > 0)
+        if (Global.CurrentPlayerInfo.ArtifactInfo.NormalArtifactTicket > 0)
         {
             // GetById is assumed to return a row here; a missing price row would throw on
             // PriceType.
@@ -181,7 +181,7 @@ public class USymbolInven : MonoBehaviour
                 Global.SetSpriteName(m_spriteSymbolRecall, item.Icon);
             }
 
-            string Ticket = string.Format("x{0}", Global.GameClient.ArtifactInfo.NormalArtifactTicket);
+            string Ticket = string.Format("x{0}", Global.CurrentPlayerInfo.ArtifactInfo.NormalArtifactTicket);
             Global.SetLabelText(m_labelSymbolPrice, Ticket);
         }
         else
@@ -197,7 +197,7 @@ public class USymbolInven : MonoBehaviour
             Global.SetLabelText(m_labelSymbolPrice, normalPrice.Price.ToString());
         }
 
-        if (Global.GameClient.ArtifactInfo.RareArtifactTicket > 0)
+        if (Global.CurrentPlayerInfo.ArtifactInfo.RareArtifactTicket > 0)
         {
             rarePrice = DBC_Lottery_Price.GetById(4);
 
@@ -207,7 +207,7 @@ public class USymbolInven : MonoBehaviour
                 Global.SetSpriteName(m_spriteAdvancedSymbol, item.Icon);
             }
 
-            string Ticket = string.Format("x{0}", Global.GameClient.ArtifactInfo.RareArtifactTicket);
+            string Ticket = string.Format("x{0}", Global.CurrentPlayerInfo.ArtifactInfo.RareArtifactTicket);
             Global.SetLabelText(m_labelAdvancedPrice, Ticket);
         }
         else
@@ -245,18 +245,18 @@ public class USymbolInven : MonoBehaviour
                 {
                     mSymbol.mCurrentPanel = eSymbolPanel.SYMBOLPANEL_INVEN;
                     mSymbol.SetSelectSymbol(symbol);
-                    GradeOption(symbol.mInfo);
+                    GradeOption(symbol.ArtifactAttribute);
                 }
                 break;
             case eSymbolPanel.SYMBOLPANEL_INVEN:
                 {
                     mSymbol.SetSelectSymbol(symbol);
-                    GradeOption(symbol.mInfo);
+                    GradeOption(symbol.ArtifactAttribute);
                 }
                 break;
             case eSymbolPanel.SYMBOLPANEL_EQUIP:
                 {
-                    if (symbol != null && symbol.mList != null)
+                    if (symbol != null && symbol.ArtifactData != null)
                     {
                         mSymbol.SetSelectSymbol(symbol);
 
@@ -275,11 +275,11 @@ public class USymbolInven : MonoBehaviour
     /// </summary>
     bool CheckSymbol(ClientArtifactData symbol)
     {
-        int candidateount = symbol.mList.Count;
+        int candidateount = symbol.ArtifactData.Count;
 
-        for (int i = 0; i < Global.GameClient.ArtifactInfo.SlotList.Count; ++i )
+        for (int i = 0; i < Global.CurrentPlayerInfo.ArtifactInfo.SlotList.Count; ++i )
         {
-            if(Global.GameClient.ArtifactInfo.SlotList[i].ArtifactID == symbol.mInfo.ID)
+            if(Global.CurrentPlayerInfo.ArtifactInfo.SlotList[i].ArtifactID == symbol.ArtifactAttribute.ID)
             {
                 candidateount--;
             }
@@ -316,7 +316,7 @@ public class USymbolInven : MonoBehaviour
         }
         else
         {
-            UCommonMessageBoxTypeA.msgBox.SendMsg(Global.GetUIText(Type_UIText.ARTIFACT_TEXT_23), UCommonMessageBoxTypeA.eMessageType.Message_OK);
+            UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.ARTIFACT_TEXT_23), UCommonMessageBoxTypeA.eMessageType.Message_OK);
         }
     }
 
@@ -334,7 +334,7 @@ public class USymbolInven : MonoBehaviour
         if (mSymbol != null && mSymbol.mCurrentPanel == eSymbolPanel.SYMBOLPANEL_INVEN)
             mSymbol.CheckSymbol();
 
-        ArtifactInvenPageInfo pageInfo = Global.GameClient.GetArtifactInvenPage(index);
+        ArtifactInvenPageInfo pageInfo = Global.CurrentPlayerInfo.GetArtifactInvenPage(index);
         if (pageInfo == null)
             return false;
 
@@ -373,9 +373,9 @@ public class USymbolInven : MonoBehaviour
                 USymbolInvenPageItem item = mPrevitem.GetComponent<USymbolInvenPageItem>();
                 if (item != null && item.gua != null)
                 {
-                    for (int i = 0; i < Global.GameClient.GetArtifactInvenPageCount(); ++i)
+                    for (int i = 0; i < Global.CurrentPlayerInfo.GetArtifactInvenPageCount(); ++i)
                     {
-                        m_labelCurrentPage.text += (i == item.gua.nPageNum ? "●" : "○");
+                        m_labelCurrentPage.text += (i == item.gua.Index ? "●" : "○");
                     }
                 }
             }

@@ -42,35 +42,35 @@ public class USymbolInvenItem : MonoBehaviour
             return;
 
         mData = data;
-        if (mData.mInfo == null)
+        if (mData.ArtifactAttribute == null)
             return;
 
         // A null mList means the symbol is not collected, so the empty background is used; an
         // empty non-null list still keeps the symbol's own background.
-        if (mData.mList != null)
-            Global.SetSpriteName(m_spriteBack, mData.mInfo.Icon_Base);
+        if (mData.ArtifactData != null)
+            Global.SetSpriteName(m_spriteBack, mData.ArtifactAttribute.Icon_Base);
         else
             Global.SetSpriteName(m_spriteBack, "Artifact_BG_E");
 
-        Global.SetLabelText(m_labelSymbolName, mData.mInfo.Name_Eng);
+        Global.SetLabelText(m_labelSymbolName, mData.ArtifactAttribute.Name_Eng);
 
-        if (mData.mList == null || mData.mList.Count == 0)
+        if (mData.ArtifactData == null || mData.ArtifactData.Count == 0)
         {
             Global.SetSpriteName(m_spriteSymbol, string.Empty);
             Global.SetLabelText(m_labelSymbol, string.Empty);
         }
         else
         {
-            Global.SetSpriteName(m_spriteSymbol, mData.mInfo.Icon);
-            Global.SetLabelText(m_labelSymbol, mData.mList.Count.ToString());
+            Global.SetSpriteName(m_spriteSymbol, mData.ArtifactAttribute.Icon);
+            Global.SetLabelText(m_labelSymbol, mData.ArtifactData.Count.ToString());
         }
 
         bool bEquip = false;
         // Slot IDs of 0 or less are empty slots and are never matched as equipped.
-        for (int i = 0; i < Global.GameClient.ArtifactInfo.SlotList.Count; ++i)
+        for (int i = 0; i < Global.CurrentPlayerInfo.ArtifactInfo.SlotList.Count; ++i)
         {
-            if (Global.GameClient.ArtifactInfo.SlotList[i].ArtifactID > 0 &&
-                mData.mInfo.ID == Global.GameClient.ArtifactInfo.SlotList[i].ArtifactID)
+            if (Global.CurrentPlayerInfo.ArtifactInfo.SlotList[i].ArtifactID > 0 &&
+                mData.ArtifactAttribute.ID == Global.CurrentPlayerInfo.ArtifactInfo.SlotList[i].ArtifactID)
             {
                 bEquip = true;
             }

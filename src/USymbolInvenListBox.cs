@@ -18,7 +18,7 @@ public class USymbolInvenListBox : UListBoxInfoBase
         w_pos = ScrollRangePanel.transform.localPosition;
     }
 
-    public virtual void Update()
+    public override void Update()
     {
         if (ScrollRangePanel == null)
             return;
@@ -40,7 +40,7 @@ public class USymbolInvenListBox : UListBoxInfoBase
     /// The stored position is reset after the jump so the jump alone does not also trigger the
     /// movement check.
     /// </summary>
-    public virtual void ChangeItemPosition(int nIndex, int nCount)
+    public override void ChangeItemPosition(int nIndex, int nCount)
     {
         gridHelper.ChangePosition(nIndex, nCount);
         w_pos = ScrollRangePanel.transform.localPosition;

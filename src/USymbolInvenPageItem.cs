@@ -56,12 +56,12 @@ public class USymbolInvenPageItem : MonoBehaviour
         {
             // Slots past the page's skillList count are hidden. An ID with no client data leaves
             // that slot showing its previous contents.
-            if (i < m_ArtifactData.skillList.Count)
+            if (i < m_ArtifactData.Items.Count)
             {
                 NGUITools.SetActive(SymbolInvenList[i], true);
                 mSymbolInvenItemList[i].SetOwner(this);
 
-                ClientArtifactData data1 = Global.GameClient.GetArtifactInfo(m_ArtifactData.skillList[i]);
+                ClientArtifactData data1 = Global.CurrentPlayerInfo.GetArtifactInfo(m_ArtifactData.Items[i]);
                 if (data1 != null)
                 {
                     mSymbolInvenItemList[i].ChangeInfo(data1, forceUpdate);

@@ -50,31 +50,31 @@ public class USymbolMolderDlg : MonoBehaviour
 			switch( name )
 			{
 			case "MoulderButtonLabel":
-				Labels[ i ].text = Global.GetUIString( Type_UIText.ARTIFACT_TEXT_30 );
+				Labels[ i ].text = Global.GetUIText( Type_UIText.ARTIFACT_TEXT_30 );
 				break;
 			case "OopsScoreDescLabel":
-				Labels[ i ].text = Global.GetUIString( Type_UIText.ARTIFACT_TEXT_31 );
+				Labels[ i ].text = Global.GetUIText( Type_UIText.ARTIFACT_TEXT_31 );
 				break;
 			case "MoulderSymbolTitleLabel":
-				Labels[ i ].text = Global.GetUIString( Type_UIText.ARTIFACT_TEXT_32 );
+				Labels[ i ].text = Global.GetUIText( Type_UIText.ARTIFACT_TEXT_32 );
 				break;
 			case "MolderSymbolDlgDescLabel":
-				Labels[ i ].text = Global.GetUIString( Type_UIText.ARTIFACT_TEXT_29 );
+				Labels[ i ].text = Global.GetUIText( Type_UIText.ARTIFACT_TEXT_29 );
 				break;
 			case "StandardSymbolLabel":
-				Labels[ i ].text = Global.GetUIString( Type_UIText.ARTIFACT_TEXT_33 );
+				Labels[ i ].text = Global.GetUIText( Type_UIText.ARTIFACT_TEXT_33 );
 				break;
 			case "StandardSelectDescLabel":
-				Labels[ i ].text = Global.GetUIString( Type_UIText.ARTIFACT_TEXT_34 );
+				Labels[ i ].text = Global.GetUIText( Type_UIText.ARTIFACT_TEXT_34 );
 				break;
 			case "StuffSymbolLabel":
-				Labels[ i ].text = Global.GetUIString( Type_UIText.ARTIFACT_TEXT_35 );
+				Labels[ i ].text = Global.GetUIText( Type_UIText.ARTIFACT_TEXT_35 );
 				break;
 			case "StuffSelectLabel":
-				Labels[ i ].text = Global.GetUIString( Type_UIText.ARTIFACT_TEXT_34 );
+				Labels[ i ].text = Global.GetUIText( Type_UIText.ARTIFACT_TEXT_34 );
 				break;
 			case "OopsDescLabel":
-				Labels[ i ].text = Global.GetUIString( Type_UIText.ARTIFACT_TEXT_37 );
+				Labels[ i ].text = Global.GetUIText( Type_UIText.ARTIFACT_TEXT_37 );
 				break;
 			case "PriceLabel":
 				_labelPrice = Labels[ i ];
@@ -83,11 +83,11 @@ public class USymbolMolderDlg : MonoBehaviour
 				_labelOopsScore = Labels[ i ];
 				break;
 			case "StuffSymbolDescLabel":
-				Labels[ i ].text = Global.GetUIString( Type_UIText.ARTIFACT_TEXT_36 );
+				Labels[ i ].text = Global.GetUIText( Type_UIText.ARTIFACT_TEXT_36 );
 				_labelStuffSymbolDesc = Labels[ i ];
 				break;
 			case "StandardSymbolDescLabel":
-				Labels[ i ].text = Global.GetUIString( Type_UIText.ARTIFACT_TEXT_45 );
+				Labels[ i ].text = Global.GetUIText( Type_UIText.ARTIFACT_TEXT_45 );
 				_labelStandardSymbolDesc = Labels[ i ];
 				break;
 			default:
@@ -147,29 +147,29 @@ public class USymbolMolderDlg : MonoBehaviour
 	{
 		if( SelectAttributeOne != null )
 		{
-			Global.SetSprite( _spriteItemOne, SelectAttributeOne.Attribute.Icon );
-			Global.SetSprite( _spriteItemOneBG, SelectAttributeOne.Attribute.Icon_Base );
+			Global.SetSpriteName( _spriteItemOne, SelectAttributeOne.ArtifactAttribute.Icon );
+			Global.SetSpriteName( _spriteItemOneBG, SelectAttributeOne.ArtifactAttribute.Icon_Base );
 			NGUITools.SetActive( StandardSelectDescLabel, false );
-			Global.SetLabelString( _labelStandardSymbolDesc, SelectAttributeOne.Attribute.Name_Eng );
+			Global.SetLabelText( _labelStandardSymbolDesc, SelectAttributeOne.ArtifactAttribute.Name_Eng );
 		}
 		else
 		{
-			Global.SetSprite( _spriteItemOne, string.Empty );
-			Global.SetSprite( _spriteItemOneBG, string.Empty );
+			Global.SetSpriteName( _spriteItemOne, string.Empty );
+			Global.SetSpriteName( _spriteItemOneBG, string.Empty );
 			NGUITools.SetActive( StandardSelectDescLabel, true );
 		}
 
 		if( SelectAttributeTwo != null )
 		{
-			Global.SetSprite( _spriteItemTwo, SelectAttributeTwo.Attribute.Icon );
-			Global.SetSprite( _spriteItemTwoBG, SelectAttributeTwo.Attribute.Icon_Base );
+			Global.SetSpriteName( _spriteItemTwo, SelectAttributeTwo.ArtifactAttribute.Icon );
+			Global.SetSpriteName( _spriteItemTwoBG, SelectAttributeTwo.ArtifactAttribute.Icon_Base );
 			NGUITools.SetActive( StuffSelectDescLabel, false );
-			Global.SetLabelString( _labelStuffSymbolDesc, SelectAttributeTwo.Attribute.Name_Eng );
+			Global.SetLabelText( _labelStuffSymbolDesc, SelectAttributeTwo.ArtifactAttribute.Name_Eng );
 		}
 		else
 		{
-			Global.SetSprite( _spriteItemTwo, string.Empty );
-			Global.SetSprite( _spriteItemTwoBG, string.Empty );
+			Global.SetSpriteName( _spriteItemTwo, string.Empty );
+			Global.SetSpriteName( _spriteItemTwoBG, string.Empty );
 			if( SelectAttributeOne != null )
 				NGUITools.SetActive( StuffSelectDescLabel, true );
 			else
@@ -182,37 +182,37 @@ public class USymbolMolderDlg : MonoBehaviour
 			// The cost row is the first enchant entry whose grade matches the base symbol. The
 			// material is listed only at the same grade, so the base grade alone decides the
 			// price.
-			var attribute = DBC_Artifact_Enchant.First(d => d.Enchant_Grade == SelectAttributeOne.Attribute.Grade);
+			var attribute = DBC_Artifact_Enchant.First(d => d.Enchant_Grade == SelectAttributeOne.ArtifactAttribute.Grade);
 			if( attribute != null )
 			{
 				var item = DBC_Item.GetById( attribute.PriceType );
 				if( item != null )
 				{
-					Global.SetSprite( _spritePrice, item.Icon );
+					Global.SetSpriteName( _spritePrice, item.Icon );
 				}
 				
-				Global.SetLabelString( _labelPrice, attribute.Price.ToString() );
+				Global.SetLabelText( _labelPrice, attribute.Price.ToString() );
 			}
 		}
 		else
 		{
 			NGUITools.SetActive( MoulderButtonObject, false );
-			Global.SetSprite( _spritePrice, string.Empty );
-			Global.SetLabelString( _labelPrice, string.Empty );
+			Global.SetSpriteName( _spritePrice, string.Empty );
+			Global.SetLabelText( _labelPrice, string.Empty );
 		}
 
 		// The failure gauge is fixed at a maximum of 200. For example, 50 points shows "50/200"
 		// and a slider value of 0.25. Values above 200 push the slider past 1.
-		Global.SetLabelString( _labelOopsScore, string.Format( "{0}/{1}", Global.ArtifactData.OopsInfo.OopsPoint, 200 ) );
-		float progress = (float)Global.ArtifactData.OopsInfo.OopsPoint / (float)200;
-		Global.SetSlider( _sliderOops, progress, 0 );
+		Global.SetLabelText( _labelOopsScore, string.Format( "{0}/{1}", Global.CurrentPlayerInfo.OopsInfo.OopsPoint, 200 ) );
+		float progress = (float)Global.CurrentPlayerInfo.OopsInfo.OopsPoint / (float)200;
+		Global.SetSliderProgress( _sliderOops, progress, 0 );
 	}
 
 	public void OnClose()
 	{
 		NGUITools.SetActive( gameObject, false );
 		
-		SceneLobby lobby = Global.GetSceneLobby();
+		SceneLobby lobby = Global.FindLobbyScene();
 		if( lobby != null )
 		{
 			lobby.itemEnchant.mListSelectView.SetRefreshTable();
@@ -234,12 +234,12 @@ public class USymbolMolderDlg : MonoBehaviour
 
 		if( _labelStuffSymbolDesc != null )
 		{
-			_labelStuffSymbolDesc.text = Global.GetUIString( Type_UIText.ARTIFACT_TEXT_36 );
+			_labelStuffSymbolDesc.text = Global.GetUIText( Type_UIText.ARTIFACT_TEXT_36 );
 		}
 		
 		if( _labelStandardSymbolDesc != null )
 		{
-			_labelStandardSymbolDesc.text = Global.GetUIString( Type_UIText.ARTIFACT_TEXT_45 );
+			_labelStandardSymbolDesc.text = Global.GetUIText( Type_UIText.ARTIFACT_TEXT_45 );
 		}
 	}
 
@@ -277,14 +277,14 @@ public class USymbolMolderDlg : MonoBehaviour
 	/// </summary>
 	public void Molder()
 	{
-		if( SelectAttributeOne != null && SelectAttributeOne.Item != null &&
-		   SelectAttributeOne.Attribute.Grade == 4 ) 
+		if( SelectAttributeOne != null && SelectAttributeOne.ArtifactData != null &&
+		   SelectAttributeOne.ArtifactAttribute.Grade == 4 ) 
 		{
-			UCommonMessageBoxTypeA.Instance.SendMsg( Global.GetUIString( Type_UIText.ARTIFACT_TEXT_25 ), UCommonMessageBoxTypeA.eMessageType.Message_OK, null );
+			UCommonMessageBoxTypeA.Instance.SendMsg( Global.GetUIText( Type_UIText.ARTIFACT_TEXT_25 ), UCommonMessageBoxTypeA.eMessageType.Message_OK, null );
 			return;
 		}
 		
-		UCommonMessageBoxTypeA.Instance.SendMsg( Global.GetUIString( Type_UIText.ARTIFACT_TEXT_26 ), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, ResultMolderSymbol );
+		UCommonMessageBoxTypeA.Instance.SendMsg( Global.GetUIText( Type_UIText.ARTIFACT_TEXT_26 ), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, ResultMolderSymbol );
 	}
 
 	/// <summary>
@@ -296,20 +296,20 @@ public class USymbolMolderDlg : MonoBehaviour
 	{
 		if( result == false ) return;
 
-		var buff = DBC_Artifact_Enchant.First(d => d.Enchant_Grade == SelectAttributeOne.Attribute.Grade);
+		var buff = DBC_Artifact_Enchant.First(d => d.Enchant_Grade == SelectAttributeOne.ArtifactAttribute.Grade);
 		if( buff != null )
 		{
 			var item = DBC_Item.GetById( buff.PriceType );
 			if( item != null )
 			{
-				if( Global.CheckItemCount( item, buff.Price ) == true )
+				if( Global.HasEnoughCurrency( item, buff.Price ) == true )
 				{
 					// Both slots are dereferenced here, so this path assumes Setinfo's two-slot
 					// condition still holds.
-					GameNetSendWrapperManager.Instance.Send_Artifact_Enchant( SelectAttributeOne.Attribute.ID, SelectAttributeTwo.Attribute.ID );
+					GameNetSendWrapperManager.Instance.SendArtifactEnchant( SelectAttributeOne.ArtifactAttribute.ID, SelectAttributeTwo.ArtifactAttribute.ID );
 					NGUITools.SetActive( gameObject, false );
 
-					SceneLobby lobby = Global.GetSceneLobby();
+					SceneLobby lobby = Global.FindLobbyScene();
 					if( lobby != null )
 					{
 						NGUITools.SetActive( lobby.ItemEnchantDlg, true );
@@ -320,7 +320,7 @@ public class USymbolMolderDlg : MonoBehaviour
 				}
 				else
 				{
-					Global.ShowItemToBuy( item );
+					Global.ShowNotEnoughCurrencyMessage( item );
 				}
 			}
 		}
@@ -333,13 +333,13 @@ public class USymbolMolderDlg : MonoBehaviour
 	/// </summary>
 	public void SelectOne()
 	{
-		if( Global.ArtifactData.IsExistUnSelectSymbol() == false )
+		if( Global.CurrentPlayerInfo.IsExistUnSelectSymbol() == false )
 		{
-			UCommonMessageBoxTypeA.Instance.SendMsg( Global.GetUIString( Type_UIText.ARTIFACT_TEXT_27 ), UCommonMessageBoxTypeA.eMessageType.Message_OK, null );
+			UCommonMessageBoxTypeA.Instance.SendMsg( Global.GetUIText( Type_UIText.ARTIFACT_TEXT_27 ), UCommonMessageBoxTypeA.eMessageType.Message_OK, null );
 			return;
 		}
 		
-		SceneLobby lobby = Global.GetSceneLobby();
+		SceneLobby lobby = Global.FindLobbyScene();
 		if( lobby != null && lobby.symbolMolderSelectList != null )
 		{
 			NGUITools.SetActive( lobby.ToggleButtonObject, true );
@@ -356,17 +356,17 @@ public class USymbolMolderDlg : MonoBehaviour
 	{
 		if( SelectAttributeOne == null )
 		{
-			UCommonMessageBoxTypeA.Instance.SendMsg( Global.GetUIString( Type_UIText.ARTIFACT_TEXT_28 ), UCommonMessageBoxTypeA.eMessageType.Message_OK, null );
+			UCommonMessageBoxTypeA.Instance.SendMsg( Global.GetUIText( Type_UIText.ARTIFACT_TEXT_28 ), UCommonMessageBoxTypeA.eMessageType.Message_OK, null );
 			return;
 		}
 		
-		if( Global.ArtifactData.ExistSameSymbol( SelectAttributeOne.Attribute ) == false )
+		if( Global.CurrentPlayerInfo.ExistSameSymbol( SelectAttributeOne.ArtifactAttribute ) == false )
 		{
-			UCommonMessageBoxTypeA.Instance.SendMsg( Global.GetUIString( Type_UIText.ARTIFACT_TEXT_27 ), UCommonMessageBoxTypeA.eMessageType.Message_OK, null );
+			UCommonMessageBoxTypeA.Instance.SendMsg( Global.GetUIText( Type_UIText.ARTIFACT_TEXT_27 ), UCommonMessageBoxTypeA.eMessageType.Message_OK, null );
 			return;
 		}
 		
-		SceneLobby lobby = Global.GetSceneLobby();
+		SceneLobby lobby = Global.FindLobbyScene();
 		if( lobby != null && lobby.symbolMolderSelectList != null )
 		{
 			NGUITools.SetActive( lobby.ToggleButtonObject, true );

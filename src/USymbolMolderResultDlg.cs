@@ -76,7 +76,7 @@ public class USymbolMolderResultDlg : MonoBehaviour
 			switch( name )
 			{
 			case "DelayMessageLabel":
-				Labels[ i ].text = Global.GetUIString( Type_UIText.ARTIFACT_TEXT_41 );
+				Labels[ i ].text = Global.GetUIText( Type_UIText.ARTIFACT_TEXT_41 );
 				break;
 			case "RatingLabel":
 				_labelgrade = Labels[ i ];
@@ -159,9 +159,9 @@ public class USymbolMolderResultDlg : MonoBehaviour
 				NGUITools.SetActive( ResultFailDescLabelObject, false );
 				NGUITools.SetActive( DelayMessageLabelObject, false );
 				
-				Global.SetSprite( _spriteitem, attribute.Icon );
-				Global.SetLabelString( _labelitemname, string.Format("'{0}'", attribute.Name_Eng ) );
-				Global.SetLabelString( _labelgrade, string.Format( Global.GetUIString( Type_UIText.ARTIFACT_TEXT_39 ), GradeOption( attribute ) ) );
+				Global.SetSpriteName( _spriteitem, attribute.Icon );
+				Global.SetLabelText( _labelitemname, string.Format("'{0}'", attribute.Name_Eng ) );
+				Global.SetLabelText( _labelgrade, string.Format( Global.GetUIText( Type_UIText.ARTIFACT_TEXT_39 ), GradeOption( attribute ) ) );
 			}
 		}
 		else
@@ -173,17 +173,17 @@ public class USymbolMolderResultDlg : MonoBehaviour
 
 			// On failure the enchant path shows a fixed text. Otherwise the failure text is
 			// formatted with Quality.
-			Global.SetSprite( _spriteitem, "icon_none" );
+			Global.SetSpriteName( _spriteitem, "icon_none" );
 			
 			if( IsEnchant == true )
 			{
-				string str = string.Format( Global.GetUIString( Type_UIText.UI_TEXT_72 ) );
-				Global.SetLabelString( _labeldery, str );
+				string str = string.Format( Global.GetUIText( Type_UIText.UI_TEXT_72 ) );
+				Global.SetLabelText( _labeldery, str );
 			}
 			else
 			{
-				string str = string.Format( Global.GetUIString( Type_UIText.ARTIFACT_TEXT_40 ), Quality );
-				Global.SetLabelString( _labeldery, str );
+				string str = string.Format( Global.GetUIText( Type_UIText.ARTIFACT_TEXT_40 ), Quality );
+				Global.SetLabelText( _labeldery, str );
 			}
 		}
 	}

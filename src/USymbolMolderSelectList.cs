@@ -89,12 +89,12 @@ public class USymbolMolderSelectList : MonoBehaviour
 	{
 		Clear();
 		
-		_labeltilte.text = Global.GetUIString( Type_UIText.ARTIFACT_TEXT_33 );
+		_labeltilte.text = Global.GetUIText( Type_UIText.ARTIFACT_TEXT_33 );
 
-		var lsAttribute = Global.ArtifactData.ArtifactInfo.ArtifactDataList;
+		var lsAttribute = Global.CurrentPlayerInfo.ArtifactInfo.ArtifactDataList;
 		for( int i = 0; i < lsAttribute.Count; i++ )
 		{
-			var info = Global.ArtifactData.GetItem( Global.ArtifactData.ArtifactInfo.ArtifactDataList[ i ].ID );
+			var info = Global.CurrentPlayerInfo.GetItem( Global.CurrentPlayerInfo.ArtifactInfo.ArtifactDataList[ i ].ID );
 			if( info == null ||
 			   info.Item == null ||
 			   info.Item.Count <= 0 )
@@ -137,9 +137,9 @@ public class USymbolMolderSelectList : MonoBehaviour
 	{
 		Clear();
 		
-		_labeltilte.text = Global.GetUIString( Type_UIText.ARTIFACT_TEXT_35 );
+		_labeltilte.text = Global.GetUIText( Type_UIText.ARTIFACT_TEXT_35 );
 		ClientArtifactData selectAttribute = null;
-		SceneLobby lobby = Global.GetSceneLobby();
+		SceneLobby lobby = Global.FindLobbyScene();
 		if( lobby != null && lobby.symbolMolder != null )
 		{
 			selectAttribute = lobby.symbolMolder.SelectAttributeOne;
@@ -147,22 +147,22 @@ public class USymbolMolderSelectList : MonoBehaviour
 
 		if( selectAttribute != null )
 		{
-			var lsAttribute = Global.ArtifactData.ArtifactInfo.ArtifactDataList;
+			var lsAttribute = Global.CurrentPlayerInfo.ArtifactInfo.ArtifactDataList;
 			for( int i = 0; i < lsAttribute.Count; i++ )
 			{
-				var info = Global.ArtifactData.GetItem( Global.ArtifactData.ArtifactInfo.ArtifactDataList[ i ].ID );
+				var info = Global.CurrentPlayerInfo.GetItem( Global.CurrentPlayerInfo.ArtifactInfo.ArtifactDataList[ i ].ID );
 				if( info == null ||
 				   info.Item == null ||
 				   info.Item.Count <= 0 )
 					continue;
 				
-				if( selectAttribute.Attribute.Grade != info.Attribute.Grade )
+				if( selectAttribute.ArtifactAttribute.Grade != info.Attribute.Grade )
 					continue;
 				
 				if( info.Attribute.Grade == 4 )
 					continue;
 
-				if( selectAttribute.Item.ID != info.Item.ID )
+				if( selectAttribute.ArtifactData.ID != info.Item.ID )
 				{
 					var copy = NGUITools.AddChild( SymbolMolderSelectListGrid, SymbolMolderSelectListItem );
 					if( copy != null )
@@ -182,7 +182,7 @@ public class USymbolMolderSelectList : MonoBehaviour
 				{
 					// The base symbol itself can serve as its own material only when at least two
 					// copies are held, because fusing consumes one copy per slot.
-					if( selectAttribute.Item.Count <= 1 )
+					if( selectAttribute.ArtifactData.Count <= 1 )
 						continue;
 
 					var copy = NGUITools.AddChild( SymbolMolderSelectListGrid, SymbolMolderSelectListItem );
@@ -219,16 +219,16 @@ public class USymbolMolderSelectList : MonoBehaviour
 	public void OnSelectItem( ClientArtifactData symbol )
 	{
 		if( symbol != null &&
-		   symbol.Item != null &&
-		   symbol.Item.Count > 0)
+		   symbol.ArtifactData != null &&
+		   symbol.ArtifactData.Count > 0)
 		{
-			if( symbol.Attribute.Grade == 4 )
+			if( symbol.ArtifactAttribute.Grade == 4 )
 			{
-				UCommonMessageBoxTypeA.Instance.SendMsg( Global.GetUIString( Type_UIText.ARTIFACT_TEXT_25 ), UCommonMessageBoxTypeA.eMessageType.Message_OK, null );
+				UCommonMessageBoxTypeA.Instance.SendMsg( Global.GetUIText( Type_UIText.ARTIFACT_TEXT_25 ), UCommonMessageBoxTypeA.eMessageType.Message_OK, null );
 			}
-			else if( Global.ArtifactData.IsExistSymbol( symbol ) == true )
+			else if( Global.CurrentPlayerInfo.IsExistSymbol( symbol ) == true )
 			{
-				SceneLobby lobby = Global.GetSceneLobby();
+				SceneLobby lobby = Global.FindLobbyScene();
 				if( lobby != null )
 				{
 					NGUITools.SetActive( lobby.ItemInvenDlg, true );
@@ -238,7 +238,7 @@ public class USymbolMolderSelectList : MonoBehaviour
 			}
 			else
 			{
-				UCommonMessageBoxTypeA.Instance.SendMsg( Global.GetUIString( Type_UIText.ARTIFACT_TEXT_44 ), UCommonMessageBoxTypeA.eMessageType.Message_OK, null );
+				UCommonMessageBoxTypeA.Instance.SendMsg( Global.GetUIText( Type_UIText.ARTIFACT_TEXT_44 ), UCommonMessageBoxTypeA.eMessageType.Message_OK, null );
 			}
 		}
 		else
@@ -249,7 +249,7 @@ public class USymbolMolderSelectList : MonoBehaviour
 
 	public void OnClose()
 	{
-		SceneLobby lobby = Global.GetSceneLobby();
+		SceneLobby lobby = Global.FindLobbyScene();
 		if( lobby != null )
 		{
 			NGUITools.SetActive( lobby.ItemInvenDlg, true );

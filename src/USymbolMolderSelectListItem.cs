@@ -31,7 +31,7 @@ public class USymbolMolderSelectListItem : MonoBehaviour
 
             switch (name)
             {
-                case "SelectButtonLabel": listLabel[i].text = Global.GetUIString(Type_UIText.ARTIFACT_BUTTON_01); break;
+                case "SelectButtonLabel": listLabel[i].text = Global.GetUIText(Type_UIText.ARTIFACT_BUTTON_01); break;
                 case "GradeLabel": _NameLabel = listLabel[i]; break;
                 case "ItemNameLabel": _gradeLabel = listLabel[i]; break;
                 case "ItemCountLabel" : _countLabel =listLabel[i]; break;
@@ -76,34 +76,34 @@ public class USymbolMolderSelectListItem : MonoBehaviour
    			}
 		this._srvArtifact = data;
 
-		DBC_Type_ArtifactGrade grade = DBC_Type_ArtifactGrade.GetById(this._srvArtifact.sAd.Grade);
+		DBC_Type_ArtifactGrade grade = DBC_Type_ArtifactGrade.GetById(this._srvArtifact.ArtifactAttribute.Grade);
 		if(grade != null)
 		{
-			Global.SetUIText(this._NameLabel, string.Format( Global.GetUIString(Type_UIText.ARTIFACT_TEXT_39), grade.Name ));
+			Global.SetLabelText(this._NameLabel, string.Format( Global.GetUIText(Type_UIText.ARTIFACT_TEXT_39), grade.Name ));
 		}
 
 		// A missing or empty list shows a blank count rather than "0".
-		if(this._srvArtifact.arr != null && this._srvArtifact.arr.Count>0)
+		if(this._srvArtifact.ArtifactData != null && this._srvArtifact.ArtifactData.Count>0)
 		{
-			Global.SetUIText(this._countLabel, this._srvArtifact.arr.Count.ToString());
+			Global.SetLabelText(this._countLabel, this._srvArtifact.ArtifactData.Count.ToString());
 		} else
 		{
-			Global.SetUIText(this._countLabel, string.Empty);
+			Global.SetLabelText(this._countLabel, string.Empty);
 		}
 
-		Global.SetUIText(this._gradeLabel, this._srvArtifact.sAd.Name_Eng);
+		Global.SetLabelText(this._gradeLabel, this._srvArtifact.ArtifactAttribute.Name_Eng);
 
-   		Global.SetSprite(this._BG, this._srvArtifact.sAd.Icon_Base);
-   		Global.SetSprite(this._itemSprite, this._srvArtifact.sAd.Icon);
+   		Global.SetSpriteName(this._BG, this._srvArtifact.ArtifactAttribute.Icon_Base);
+   		Global.SetSpriteName(this._itemSprite, this._srvArtifact.ArtifactAttribute.Icon);
 
 		bool artEquipCheck = false;
    	// Equipped if any slot with an ID above zero holds this artifact's ID; empty slots are
    	// skipped.
-   	for(int i = 0; i < Global.Player_srvMe.sAH.SlotList.Count; ++i)
+   	for(int i = 0; i < Global.CurrentPlayerInfo.sAH.SlotList.Count; ++i)
    	{
-   		if(Global.Player_srvMe.sAH.SlotList[i].ArtifactID > 0)
+   		if(Global.CurrentPlayerInfo.sAH.SlotList[i].ArtifactID > 0)
    		{
-   			if(this._srvArtifact.sAd.ID == Global.Player_srvMe.sAH.SlotList[i].ArtifactID)
+   			if(this._srvArtifact.ArtifactAttribute.ID == Global.CurrentPlayerInfo.sAH.SlotList[i].ArtifactID)
 	   		{
 	   			artEquipCheck = true;
 	   			}

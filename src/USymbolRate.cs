@@ -47,8 +47,8 @@ public class USymbolRate : MonoBehaviour {
    	 // A null attribute leaves the previous sprites in place.
    	 if(attributeSymbol !=null)
    	 {
-    Global.SetSprite(_BG, attributeSymbol.Icon_Base);
-    Global.SetSprite(_ItemSprite, attributeSymbol.Icon);
+    Global.SetSpriteName(_BG, attributeSymbol.Icon_Base);
+    Global.SetSpriteName(_ItemSprite, attributeSymbol.Icon);
     	}
    		}
    		}

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using EZObjectPools;
 
 public class USymbolRecallResultDlg : MonoBehaviour
 {
@@ -143,13 +142,13 @@ public class USymbolRecallResultDlg : MonoBehaviour
             NGUITools.SetActive(BGEffetType01, true);
             NGUITools.SetActive(BGEffetType02, false);
 
-            Global.SetLabelLocalText(message, Global.GetUIText(Type_UIText.ARTIFACT_NORMALSUMMON_TEXT_02));
+            Global.SetLabelText(message, Global.GetUIText(Type_UIText.ARTIFACT_NORMALSUMMON_TEXT_02));
 			break;
 		case eSymbolRecallType.TYPE_ADVANCEDSYMBOLRECALL:
             NGUITools.SetActive(BGEffetType01, false);
             NGUITools.SetActive(BGEffetType02, true);
 
-            Global.SetLabelLocalText(message, Global.GetUIText(Type_UIText.ARTIFACT_EXPERTSUMMON_TEXT_02));
+            Global.SetLabelText(message, Global.GetUIText(Type_UIText.ARTIFACT_EXPERTSUMMON_TEXT_02));
 			break;
 		}
     }
@@ -183,12 +182,12 @@ public class USymbolRecallResultDlg : MonoBehaviour
             Alph1.Toggle();
             Alph2.Toggle();
 
-            Global.SetSprite(icon, item.Icon);
-            Global.SetSprite(iconBG, item.Icon_Base);
+            Global.SetSpriteName(icon, item.Icon);
+            Global.SetSpriteName(iconBG, item.Icon_Base);
 
-            Global.SetLabelLocalText(ItemName, string.Format("'{0}'", item.Name_Eng));
-            Global.SetLabelLocalText(itemGrade, string.Format(Global.GetUIText(Type_UIText.ARTIFACT_TEXT_39), GradeOption(item)));
-            Global.SetLabelLocalText(itemDesc, item.Summons_script_Eng);
+            Global.SetLabelText(ItemName, string.Format("'{0}'", item.Name_Eng));
+            Global.SetLabelText(itemGrade, string.Format(Global.GetUIText(Type_UIText.ARTIFACT_TEXT_39), GradeOption(item)));
+            Global.SetLabelText(itemDesc, item.Summons_script_Eng);
 
             GameSoundManager.Instance.PlaySfx("UI_ItemSummons", false);
 		}

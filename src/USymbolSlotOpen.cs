@@ -1,5 +1,4 @@
 using UnityEngine;
-using EZObjectPools;
 using System.Linq;
 
 public class USymbolSlotOpen : MonoBehaviour
@@ -71,7 +70,7 @@ public class USymbolSlotOpen : MonoBehaviour
 		tempSlotIndex = slotIndex;
 
         string desc = string.Format(Global.GetUIText(Type_UIText.ARTIFACT_TEXT_07), tempSlotIndex + 1);
-        Global.SetLabelLocalText(descLabel, desc);
+        Global.SetLabelText(descLabel, desc);
 
         // The price row is matched against the same zero-based index, so Slot_Num in the table
         // follows that numbering.
@@ -81,10 +80,10 @@ public class USymbolSlotOpen : MonoBehaviour
             DBC_Item priceItem = DBC_Item.GetById(slotPriceData.PriceType);
 			if(null != priceItem)
 			{
-				Global.SetSprite(priceType, priceItem.Icon);
+				Global.SetSpriteName(priceType, priceItem.Icon);
 			}
 
-            Global.SetLabelLocalText(priceLabel, slotPriceData.Price.ToString());
+            Global.SetLabelText(priceLabel, slotPriceData.Price.ToString());
 		}
 	}
 
@@ -102,15 +101,15 @@ public class USymbolSlotOpen : MonoBehaviour
 			{
 				// Only when the player can pay is the slot request sent. Otherwise the shortage is
 				// handled and the dialog still closes.
-				if(Global.CheckBuyItem(priceItem, slotPriceData.Price))
+				if(Global.HasEnoughCurrency(priceItem, slotPriceData.Price))
 				{
-					GameNetSendWrapperManager.Instance.SendMemberships_CreateGroundOnTempInvenUsingPromisedPayItemArtifactMessage(tempSlotIndex);
+					GameNetSendWrapperManager.Instance.SendArtifactSlotOpen(tempSlotIndex);
 
 					NGUITools.SetActive(this.gameObject, false);
 				}
 				else
 				{
-					Global.ProcessNotEnoughItem(priceItem);
+					Global.ShowNotEnoughCurrencyMessage(priceItem);
 
 					NGUITools.SetActive(this.gameObject, false);
 				}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using EZObjectPools;
 
 public class UTerms : MonoBehaviour
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using EZObjectPools;
 
 public class UTermsWebView : MonoBehaviour
 {  

@@ -63,11 +63,11 @@ public class UWeapon : MonoBehaviour
 		for( int i = 0 ; i < label_list.Length ; ++i )
 		{
 			string strName = label_list[i].name;
-			if( strName == "EquipButtonLabel" ) label_list[i].text = Global.GetText( Type_UIText.WEAPON_BUTTON_02 );
-			else if( strName == "InfoButtonLabel" ) label_list[i].text = Global.GetText( Type_UIText.WEAPON_BUTTON_03 );
+			if( strName == "EquipButtonLabel" ) label_list[i].text = Global.GetUIText( Type_UIText.WEAPON_BUTTON_02 );
+			else if( strName == "InfoButtonLabel" ) label_list[i].text = Global.GetUIText( Type_UIText.WEAPON_BUTTON_03 );
 			else if( strName == "SelectWeaponDescLabel" ) 
 			{ 	
-				label_list[i].text = Global.GetText( Type_UIText.UI_TEXT_88 );
+				label_list[i].text = Global.GetUIText( Type_UIText.UI_TEXT_88 );
 				WeaponDescLabel = label_list[i];
 			}else if( strName == "DayEventLabel")
 			{
@@ -113,13 +113,13 @@ public class UWeapon : MonoBehaviour
 	{
 		if(!Global.IsTutorial)
 		{
-			if(Global.DailyEvent == Type_DailyEvent.LotteryDay )
+			if(Global.DailyEventType == Type_DailyEvent.LotteryDay )
 			{
-				DBC_Message_Event message = DBC_Message_Event.GetById((int)Global.DailyEvent);
+				DBC_Message_Event message = DBC_Message_Event.GetById((int)Global.DailyEventType);
 				if(message != null)
 				{
 					NGUITools.SetActive(DayEventObject, true);
-					Global.SetTextColor(EventDayLabel, message.WeaponListScript_Eng );
+					Global.SetLabelText(EventDayLabel, message.WeaponListScript_Eng );
 				}else
 				{
 					NGUITools.SetActive( DayEventObject, false);
@@ -158,15 +158,15 @@ public class UWeapon : MonoBehaviour
 			switch(ChangeDescCounter)
 			{
 				case 0:
-					Global.SetTextColor( WeaponDescLabel , Global.GetText(Type_UIText.UI_TEXT_48));
+					Global.SetLabelText( WeaponDescLabel , Global.GetUIText(Type_UIText.UI_TEXT_48));
 					ChangeDescCounter++;
 					break;
 				case 1:
-					Global.SetTextColor( WeaponDescLabel , Global.GetText(Type_UIText.UI_TEXT_87));
+					Global.SetLabelText( WeaponDescLabel , Global.GetUIText(Type_UIText.UI_TEXT_87));
 					ChangeDescCounter++;
 					break;
 				case 2:
-					Global.SetTextColor( WeaponDescLabel , Global.GetText(Type_UIText.UI_TEXT_88));
+					Global.SetLabelText( WeaponDescLabel , Global.GetUIText(Type_UIText.UI_TEXT_88));
 					ChangeDescCounter = 0;
 					break;
 				// An out-of-range counter resumes at 1, so the next swap shows text 87.
@@ -189,7 +189,7 @@ public class UWeapon : MonoBehaviour
 
 	public void OnMolderWeaponDlgOpen()
 	{
-		SceneLobby Scene = Global.GetSceneLobby();
+		SceneLobby Scene = Global.FindLobbyScene();
 		if( Scene != null )
 		{
 			NGUITools.SetActive( Scene.mMolderWeaponDlgPanel , true );
@@ -201,7 +201,7 @@ public class UWeapon : MonoBehaviour
 		DBC_Lottery_Price summonPrice = null;
 
 		// Price row 10 is used while a rare ticket is held, otherwise row 9.
-		if(Global.GB_Pact_Info.RareWeaponTicket > 0) {
+		if(Global.CurrentPlayerInfo.RareWeaponTicket > 0) {
 			summonPrice = DBC_Lottery_Price.GetById(10);
 		} else {
 			summonPrice = DBC_Lottery_Price.GetById(9);
@@ -214,9 +214,9 @@ public class UWeapon : MonoBehaviour
 			{
 				// The cost check runs before the dialog opens; the confirmation itself is left to
 				// ShowDlg_AdvancedConfirm.
-				if( Global.HasUseItem( item, summonPrice.Price ) )
+				if( Global.HasEnoughCurrency( item, summonPrice.Price ) )
 				{
-					SceneLobby Scene = Global.GetSceneLobby();
+					SceneLobby Scene = Global.FindLobbyScene();
 					if( Scene != null )
 					{
 				    	NGUITools.SetActive( Scene.mWeaponRecallDlgPanel, true );
@@ -224,7 +224,7 @@ public class UWeapon : MonoBehaviour
 					}
 				}else
 				{
-					Global.ShowMessage_ShortOfItem( item );
+					Global.ShowNotEnoughCurrencyMessage( item );
 				}
 			}
 		}
@@ -235,7 +235,7 @@ public class UWeapon : MonoBehaviour
 		DBC_Lottery_Price summonPrice = null;
 
 		// Rows 8 and 7 follow the same ticket-or-price rule as the advanced summon.
-		if(Global.GB_Pact_Info.NormalWeaponTicket > 0) {
+		if(Global.CurrentPlayerInfo.NormalWeaponTicket > 0) {
 			summonPrice = DBC_Lottery_Price.GetById(8);
 		} else {
 			summonPrice = DBC_Lottery_Price.GetById(7);
@@ -245,19 +245,19 @@ public class UWeapon : MonoBehaviour
 		{
 			DBC_Item item = DBC_Item.GetById( summonPrice.PriceType );
 			// Unlike the advanced summon, item is not checked for null before the cost check.
-			if( Global.HasUseItem( item, summonPrice.Price ) )
+			if( Global.HasEnoughCurrency( item, summonPrice.Price ) )
 			{
-				SceneLobby Scene = Global.GetSceneLobby();
+				SceneLobby Scene = Global.FindLobbyScene();
 				if( Scene != null )
 				{
-					UCommonMessageBoxTypeA.Instance.SendMsg( Global.GetText(Type_UIText.WEAPON_NORMALSUMMON_TEXT_01),
+					UCommonMessageBoxTypeA.Instance.SendMsg( Global.GetUIText(Type_UIText.WEAPON_NORMALSUMMON_TEXT_01),
 						UCommonMessageBoxTypeA.eMessageType.Message_OK_NO,
 						OnMsgBoxResultWeaponRecall
 					);
 				}
 			}else
 			{
-				Global.ShowMessage_ShortOfItem( item );
+				Global.ShowNotEnoughCurrencyMessage( item );
 			}
 		}
 	}
@@ -266,7 +266,7 @@ public class UWeapon : MonoBehaviour
 	{
 		if(result)
 		{
-			SceneLobby Scene = Global.GetSceneLobby();
+			SceneLobby Scene = Global.FindLobbyScene();
 			if( Scene != null )
 			{
 				NGUITools.SetActive( Scene.mWeaponDlgPanel, true );
@@ -275,10 +275,10 @@ public class UWeapon : MonoBehaviour
 					Scene.m_pWeaponResultDlg.InitResult(eWeaponRecallType.TYPE_SYMBOLRECALL);
 					// The ticket count is read again after confirmation, so the request row
 					// matches whatever the player holds when they press OK.
-					if(Global.GB_Pact_Info.NormalWeaponTicket > 0) {
-						GameNetSendWrapperManager.Instance.ReqWeaponLottery(0, 8);
+					if(Global.CurrentPlayerInfo.NormalWeaponTicket > 0) {
+						GameNetSendWrapperManager.Instance.SendBuyNewWeapon(0, 8);
 					} else {
-						GameNetSendWrapperManager.Instance.ReqWeaponLottery(0, 7);
+						GameNetSendWrapperManager.Instance.SendBuyNewWeapon(0, 7);
 					}
 				}
 			}

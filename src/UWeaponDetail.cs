@@ -67,12 +67,12 @@ public class UWeaponDetail : MonoBehaviour
 		{
 			switch (label[i].name)
 			{
-			case "EnchantLabel":				label[i].text = Global.GetUIString((int)Type_UIText.UI_TEXT_49); break;
-			case "EquipLabel":					label[i].text = Global.GetUIString((int)Type_UIText.UI_TEXT_50); break;
-			case "CriticalDescLabel":			label[i].text = Global.GetUIString((int)Type_UIText.UI_TEXT_51); break;
-			case "LoadRateDescLabel":			label[i].text = Global.GetUIString((int)Type_UIText.UI_TEXT_52); break;
-			case "NormalAttackDescLabel":		label[i].text = Global.GetUIString((int)Type_UIText.UI_TEXT_53); break;
-			case "SkillAttackDescLabel":		label[i].text = Global.GetUIString((int)Type_UIText.UI_TEXT_54); break;
+			case "EnchantLabel":				label[i].text = Global.GetUIText((int)Type_UIText.UI_TEXT_49); break;
+			case "EquipLabel":					label[i].text = Global.GetUIText((int)Type_UIText.UI_TEXT_50); break;
+			case "CriticalDescLabel":			label[i].text = Global.GetUIText((int)Type_UIText.UI_TEXT_51); break;
+			case "LoadRateDescLabel":			label[i].text = Global.GetUIText((int)Type_UIText.UI_TEXT_52); break;
+			case "NormalAttackDescLabel":		label[i].text = Global.GetUIText((int)Type_UIText.UI_TEXT_53); break;
+			case "SkillAttackDescLabel":		label[i].text = Global.GetUIText((int)Type_UIText.UI_TEXT_54); break;
 				
 			case "AddDamageLabel":						AddDamageValue = label[i];		break;
 			case "StuffDescLabel":						StuffValue = label[i];			break;
@@ -138,50 +138,50 @@ public class UWeaponDetail : MonoBehaviour
 		// Stays null when there is no current slot or character info. In that case stats are shown
 		// without comparison and enchant progress is not updated.
 		ClientWeaponData beforeEquippedWeapon = null;
-		var currentCharacter = Global.GameClient.GetCurrentWeaponSlot(Global.GameClient.MainCharacterIndex);
+		var currentCharacter = Global.CurrentPlayerInfo.GetCurrentWeaponSlot(Global.CurrentPlayerInfo.MainCharacterIndex);
 		if (currentCharacter != null && currentCharacter.CharacterInfo != null)
 		{
-			beforeEquippedWeapon = Global.GameClient.GetWeapon(currentCharacter.CharacterInfo.EquipWeaponDetail);
+			beforeEquippedWeapon = Global.CurrentPlayerInfo.GetWeapon(currentCharacter.CharacterInfo.EquipWeaponDetail);
 		}
 
-		DBC_Type_Weapon weaponType = DBC_Type_Weapon.GetById(mWeapon.Base.WeaponSort);
+		DBC_Type_Weapon weaponType = DBC_Type_Weapon.GetById(mWeapon.ClientSideData.WeaponSort);
 		if (weaponType != null)
 		{
-			Global.SafeSetLabel(WeaponName, weaponType.NameENG);
+			Global.SetLabelText(WeaponName, weaponType.NameENG);
 		}
-		DBC_Type_WeaponRank rank = DBC_Type_WeaponRank.GetById(mWeapon.Base.RankType);
-		DBC_Type_WeaponGrade grade = DBC_Type_WeaponGrade.GetById(mWeapon.Base.Grade);
+		DBC_Type_WeaponRank rank = DBC_Type_WeaponRank.GetById(mWeapon.ClientSideData.RankType);
+		DBC_Type_WeaponGrade grade = DBC_Type_WeaponGrade.GetById(mWeapon.ClientSideData.Grade);
 		if (rank != null && grade != null)
 		{
-			Global.SafeSetLabel(GradeLabel, string.Format(Global.GetUIString((int)Type_UIText.UI_TEXT_55), rank.Name, grade.Name_Eng));
+			Global.SetLabelText(GradeLabel, string.Format(Global.GetUIText((int)Type_UIText.UI_TEXT_55), rank.Name, grade.Name_Eng));
 		}
 
-		DBC_Type_Entity oopsScore = DBC_Type_Entity.GetById(mWeapon.Base.BonusAttackType);
+		DBC_Type_Entity oopsScore = DBC_Type_Entity.GetById(mWeapon.ClientSideData.BonusAttackType);
 		if (oopsScore != null)
 		{
 			// An entity with ID 0 counts as no bonus, so the line is left blank.
 			if (oopsScore.ID == 0)
 			{
-				Global.SafeSetLabel(AddDamageValue, string.Empty);
+				Global.SetLabelText(AddDamageValue, string.Empty);
 			}
 			else
 			{
-				Global.SafeSetLabel(AddDamageValue, string.Format(Global.GetUIString((int)Type_UIText.UI_TEXT_56), oopsScore.Name_Eng, mWeapon.Base.BonusAttackValue));
+				Global.SetLabelText(AddDamageValue, string.Format(Global.GetUIText((int)Type_UIText.UI_TEXT_56), oopsScore.Name_Eng, mWeapon.ClientSideData.BonusAttackValue));
 			}
 		}
 		else
 		{
-			Global.SafeSetLabel(AddDamageValue, string.Empty);
+			Global.SetLabelText(AddDamageValue, string.Empty);
 		}
 
-		DBC_Item item = DBC_Item.GetById(mWeapon.Base.Power_Material_ID);
+		DBC_Item item = DBC_Item.GetById(mWeapon.ClientSideData.Power_Material_ID);
 		if (item != null)
 		{
-			Global.SafeSetLabel(StuffValue, string.Format(Global.GetUIString((int)Type_UIText.UI_TEXT_57), item.Item_Name_Eng, mWeapon.Base.Powerup_Material_Count));
+			Global.SetLabelText(StuffValue, string.Format(Global.GetUIText((int)Type_UIText.UI_TEXT_57), item.Item_Name_Eng, mWeapon.ClientSideData.Powerup_Material_Count));
 		}
 		else
 		{
-			Global.SafeSetLabel(StuffValue, string.Empty);
+			Global.SetLabelText(StuffValue, string.Empty);
 		}
 		
 		if (beforeEquippedWeapon != null)
@@ -189,103 +189,103 @@ public class UWeaponDetail : MonoBehaviour
 			// The delta is this weapon minus the equipped one. The NGUI colour tags [00ff00]
 			// (green) and [ff0000] (red) close with [-]. A negative delta already carries its
 			// minus sign, so only positive values get an explicit "+".
-			int addDamage = mWeapon.Base.Basic_Damage - beforeEquippedWeapon.Base.Basic_Damage;
+			int addDamage = mWeapon.ClientSideData.Basic_Damage - beforeEquippedWeapon.ClientSideData.Basic_Damage;
 			if (addDamage > 0)
 			{
-				Global.SafeSetLabel(NormalAttackValue, string.Format("{0}[00ff00](+{1})[-]", mWeapon.Base.Basic_Damage, addDamage));
+				Global.SetLabelText(NormalAttackValue, string.Format("{0}[00ff00](+{1})[-]", mWeapon.ClientSideData.Basic_Damage, addDamage));
 			}
 			else if (addDamage == 0)
 			{
-				Global.SafeSetLabel(NormalAttackValue, string.Format("{0}", mWeapon.Base.Basic_Damage));
+				Global.SetLabelText(NormalAttackValue, string.Format("{0}", mWeapon.ClientSideData.Basic_Damage));
 			}
 			else
 			{
-				Global.SafeSetLabel(NormalAttackValue, string.Format("{0}[ff0000]({1})[-]", mWeapon.Base.Basic_Damage, addDamage));
+				Global.SetLabelText(NormalAttackValue, string.Format("{0}[ff0000]({1})[-]", mWeapon.ClientSideData.Basic_Damage, addDamage));
 			}
 
 			// Only the delta is rounded to two decimals. The base value prints as is.
-			float addHeadShot = mWeapon.Base.HeadShot_Bonus - beforeEquippedWeapon.Base.HeadShot_Bonus;
+			float addHeadShot = mWeapon.ClientSideData.HeadShot_Bonus - beforeEquippedWeapon.ClientSideData.HeadShot_Bonus;
 			if (addHeadShot > 0)
 			{
-				Global.SafeSetLabel(CriticalValue, string.Format("{0}[00ff00](+{1:0.00})[-]", mWeapon.Base.HeadShot_Bonus, addHeadShot));
+				Global.SetLabelText(CriticalValue, string.Format("{0}[00ff00](+{1:0.00})[-]", mWeapon.ClientSideData.HeadShot_Bonus, addHeadShot));
 			}
 			else if (addHeadShot == 0)
 			{
-				Global.SafeSetLabel(CriticalValue, string.Format("{0}", mWeapon.Base.HeadShot_Bonus));
+				Global.SetLabelText(CriticalValue, string.Format("{0}", mWeapon.ClientSideData.HeadShot_Bonus));
 			}
 			else
 			{
-				Global.SafeSetLabel(CriticalValue, string.Format("{0}[ff0000]({1:0.00})[-]", mWeapon.Base.HeadShot_Bonus, addHeadShot));
+				Global.SetLabelText(CriticalValue, string.Format("{0}[ff0000]({1:0.00})[-]", mWeapon.ClientSideData.HeadShot_Bonus, addHeadShot));
 			}
 
 			// The colours are inverted here because a longer reload is worse. Reload_Time is
 			// divided by 1000 for display. With 2500 against 2000 the label reads
 			// "2.5[ff0000](+0.5)[-]".
-			int reloadTime = mWeapon.Base.Reload_Time - beforeEquippedWeapon.Base.Reload_Time;
+			int reloadTime = mWeapon.ClientSideData.Reload_Time - beforeEquippedWeapon.ClientSideData.Reload_Time;
 			if (reloadTime > 0)
 			{
-				Global.SafeSetLabel(LoadRateValue, string.Format("{0}[ff0000](+{1})[-]", mWeapon.Base.Reload_Time / (float)1000, reloadTime / (float)1000));
+				Global.SetLabelText(LoadRateValue, string.Format("{0}[ff0000](+{1})[-]", mWeapon.ClientSideData.Reload_Time / (float)1000, reloadTime / (float)1000));
 			}
 			else if (reloadTime == 0)
 			{
-				Global.SafeSetLabel(LoadRateValue, string.Format("{0}", mWeapon.Base.Reload_Time / (float)1000));
+				Global.SetLabelText(LoadRateValue, string.Format("{0}", mWeapon.ClientSideData.Reload_Time / (float)1000));
 			}
 			else
 			{
-				Global.SafeSetLabel(LoadRateValue, string.Format("{0}[00ff00]({1})[-]", mWeapon.Base.Reload_Time / (float)1000, reloadTime / (float)1000));
+				Global.SetLabelText(LoadRateValue, string.Format("{0}[00ff00]({1})[-]", mWeapon.ClientSideData.Reload_Time / (float)1000, reloadTime / (float)1000));
 			}
 
-			int skillAttack = mWeapon.Base.Skill_Damage - beforeEquippedWeapon.Base.Skill_Damage;
+			int skillAttack = mWeapon.ClientSideData.Skill_Damage - beforeEquippedWeapon.ClientSideData.Skill_Damage;
 			if (skillAttack > 0)
 			{
-				Global.SafeSetLabel(SkillAttackValue, string.Format("{0}[00ff00](+{1})[-]", mWeapon.Base.Skill_Damage, skillAttack));
+				Global.SetLabelText(SkillAttackValue, string.Format("{0}[00ff00](+{1})[-]", mWeapon.ClientSideData.Skill_Damage, skillAttack));
 			}
 			else if (skillAttack == 0)
 			{
-				Global.SafeSetLabel(SkillAttackValue, string.Format("{0}", mWeapon.Base.Skill_Damage));
+				Global.SetLabelText(SkillAttackValue, string.Format("{0}", mWeapon.ClientSideData.Skill_Damage));
 			}
 			else
 			{
-				Global.SafeSetLabel(SkillAttackValue, string.Format("{0}[ff0000]({1})[-]", mWeapon.Base.Skill_Damage, skillAttack));
+				Global.SetLabelText(SkillAttackValue, string.Format("{0}[ff0000]({1})[-]", mWeapon.ClientSideData.Skill_Damage, skillAttack));
 			}
 
-			if (mWeapon != null && mWeapon.Data != null && mWeapon.Base != null)
+			if (mWeapon != null && mWeapon.ServerSideData != null && mWeapon.ClientSideData != null)
 			{
 				// Grade 10 is treated as the top grade. It shows MAX with a full bar, and further
 				// down the enchant button is hidden.
-				string enchantlabel = string.Format("{0}/{1}", mWeapon.Data.Point, mWeapon.Base.EnchantSuccessPoint);
-				if (mWeapon.Base.Grade == 10)
+				string enchantlabel = string.Format("{0}/{1}", mWeapon.ServerSideData.Point, mWeapon.ClientSideData.EnchantSuccessPoint);
+				if (mWeapon.ClientSideData.Grade == 10)
 				{
 					enchantlabel = "MAX";
-					Global.SafeSetProgress(EnchantGradeProgressBar, 1.0f, 0);
+					Global.SetSliderProgress(EnchantGradeProgressBar, 1.0f, 0);
 				}
 				else
 				{
 					// The ratio is capped at 1 so that surplus points do not overfill the bar.
 					// With 120 points out of 100 the bar stays full while the text still reads
 					// 120/100.
-					float Value = (float)mWeapon.Data.Point / (float)mWeapon.Base.EnchantSuccessPoint;
+					float Value = (float)mWeapon.ServerSideData.Point / (float)mWeapon.ClientSideData.EnchantSuccessPoint;
 					if (Value > 1)
 					{
 						Value = 1.0f;
 					}
-					enchantlabel = string.Format("{0}/{1}", mWeapon.Data.Point, mWeapon.Base.EnchantSuccessPoint);
-					Global.SafeSetProgress(EnchantGradeProgressBar, Value, 0);
+					enchantlabel = string.Format("{0}/{1}", mWeapon.ServerSideData.Point, mWeapon.ClientSideData.EnchantSuccessPoint);
+					Global.SetSliderProgress(EnchantGradeProgressBar, Value, 0);
 				}
-				Global.SafeSetLabel(EnchantValue, enchantlabel);
+				Global.SetLabelText(EnchantValue, enchantlabel);
 			}
 		}
 		else
 		{
-			Global.SafeSetLabel(NormalAttackValue, string.Format("{0}", mWeapon.Base.Basic_Damage));
-			Global.SafeSetLabel(CriticalValue, string.Format("{0}", mWeapon.Base.HeadShot_Bonus));
-			Global.SafeSetLabel(LoadRateValue, string.Format("{0}", mWeapon.Base.Reload_Time / (float)1000));
-			Global.SafeSetLabel(SkillAttackValue, string.Format("{0}", mWeapon.Base.Skill_Damage));
+			Global.SetLabelText(NormalAttackValue, string.Format("{0}", mWeapon.ClientSideData.Basic_Damage));
+			Global.SetLabelText(CriticalValue, string.Format("{0}", mWeapon.ClientSideData.HeadShot_Bonus));
+			Global.SetLabelText(LoadRateValue, string.Format("{0}", mWeapon.ClientSideData.Reload_Time / (float)1000));
+			Global.SetLabelText(SkillAttackValue, string.Format("{0}", mWeapon.ClientSideData.Skill_Damage));
 		}
 
 		// This runs whether or not an equipped weapon exists. The button visibility always follows
 		// the grade.
-		if (mWeapon.Base.Grade == 10)
+		if (mWeapon.ClientSideData.Grade == 10)
 		{
 			NGUITools.SetActive(EnchantButtonObject, false);
 		}
@@ -302,44 +302,44 @@ public class UWeaponDetail : MonoBehaviour
 	/// </summary>
 	public void OnEquipWeaponButton()
 	{
-		var currentCharacter = Global.GameClient.GetCurrentWeaponSlot(Global.GameClient.MainCharacterIndex);
+		var currentCharacter = Global.CurrentPlayerInfo.GetCurrentWeaponSlot(Global.CurrentPlayerInfo.MainCharacterIndex);
 		if (currentCharacter != null)
 		{
 			if (mWeapon != null)
 			{
 				if (currentCharacter.CharacterInfo != null)
 				{
-					if (currentCharacter.CharacterInfo.EquipWeaponDetail == mWeapon.Data.UID)
+					if (currentCharacter.CharacterInfo.EquipWeaponDetail == mWeapon.ServerSideData.UID)
 					{
-						UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIString((int)Type_UIText.WEAPONMESSAGE_TEXT_50), 
+						UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText((int)Type_UIText.WEAPONMESSAGE_TEXT_50), 
 						                                        UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
 					}
 					else
 					{
-						if (mWeapon != null && mWeapon.Base != null && mWeapon.Data != null)
+						if (mWeapon != null && mWeapon.ClientSideData != null && mWeapon.ServerSideData != null)
 						{
-							if (Global.GameClient.MainCharacterIndex > 0)
+							if (Global.CurrentPlayerInfo.MainCharacterIndex > 0)
 							{
 								NGUITools.SetActive(this.gameObject, false);
-								GameNetSendWrapperManager.Instance.CS_WEAPON_EQUIP_REQ(Global.GameClient.MainCharacterIndex, mWeapon.Data.UID);
+								GameNetSendWrapperManager.Instance.SendNewWeaponEquip(Global.CurrentPlayerInfo.MainCharacterIndex, mWeapon.ServerSideData.UID);
 							}
 						}
 						else
 						{
-							UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIString((int)Type_UIText.WEAPONMESSAGE_TEXT_01), 
+							UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText((int)Type_UIText.WEAPONMESSAGE_TEXT_01), 
 							                                        UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
 						}
 					}
 				}
 				else
 				{
-					UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIString((int)Type_UIText.WEAPONMESSAGE_TEXT_20), 
+					UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText((int)Type_UIText.WEAPONMESSAGE_TEXT_20), 
 					                                        UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
 				}
 			}
 			else
 			{
-				UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIString((int)Type_UIText.WEAPONMESSAGE_TEXT_01), 
+				UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText((int)Type_UIText.WEAPONMESSAGE_TEXT_01), 
 				                                        UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
 			}
 		}
@@ -350,10 +350,10 @@ public class UWeaponDetail : MonoBehaviour
 	/// </summary>
 	public void OnWeaponInfoButton()
 	{
-		if (mWeapon != null && mWeapon.Data != null)
+		if (mWeapon != null && mWeapon.ServerSideData != null)
 		{
 			NGUITools.SetActive(this.gameObject, false);
-			SceneLobby currentScene = Global.GetCurrentLobbyScene();
+			SceneLobby currentScene = Global.FindLobbyScene();
 			if (currentScene != null)
 			{
 				NGUITools.SetActive(currentScene.InfoMechTable, true);
@@ -362,7 +362,7 @@ public class UWeaponDetail : MonoBehaviour
 		}
 		else
 		{
-			UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIString((int)Type_UIText.WEAPONMESSAGE_TEXT_13), 
+			UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText((int)Type_UIText.WEAPONMESSAGE_TEXT_13), 
 			                                        UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
 		}
 	}
@@ -373,15 +373,15 @@ public class UWeaponDetail : MonoBehaviour
 	/// </summary>
 	public void OnWeaponEnchantButton()
 	{
-		if (mWeapon != null && mWeapon.Data != null && mWeapon.Base.Grade == 10)
+		if (mWeapon != null && mWeapon.ServerSideData != null && mWeapon.ClientSideData.Grade == 10)
 		{
-			UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIString((int)Type_UIText.UI_TEXT_167), 
+			UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText((int)Type_UIText.UI_TEXT_167), 
 			                                        UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
 			return;
 		}
 
 		NGUITools.SetActive(this.gameObject, false);
-		SceneLobby currentScene = Global.GetCurrentLobbyScene();
+		SceneLobby currentScene = Global.FindLobbyScene();
 		if (currentScene != null)
 		{
 			NGUITools.SetActive(currentScene.WeaponEnchantTableUI, true);

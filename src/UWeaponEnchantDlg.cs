@@ -111,12 +111,12 @@ public class UWeaponEnchantDlg : MonoBehaviour
             }
             else
             {
-                UCommonMessageBoxTypeA.instance.SendMsg(Global.GetStringTable(Type_UIText.WEAPONMESSAGE_TEXT_14), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, this.OnResultNormalEnchant);
+                UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.WEAPONMESSAGE_TEXT_14), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, this.OnResultNormalEnchant);
             }
         }
         else
         {
-            UCommonMessageBoxTypeA.instance.SendMsg(Global.GetStringTable(Type_UIText.UI_TEXT_292), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
+            UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_292), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
         }
     }
 
@@ -141,10 +141,10 @@ public class UWeaponEnchantDlg : MonoBehaviour
         List<ulong> stuffWeaponUids = new List<ulong>();
         for (int i = 0; i < 6; i++)
         {
-            if (this.selectManterialWeapons[i] != null && this.selectManterialWeapons[i].WeaponData != null)
+            if (this.selectManterialWeapons[i] != null && this.selectManterialWeapons[i].ServerSideData != null)
             {
-                needGold += this.selectManterialWeapons[i].WeaponAttribute.Powerup_PriceType01_Price;
-                stuffWeaponUids.Add(this.selectManterialWeapons[i].WeaponData.UID);
+                needGold += this.selectManterialWeapons[i].ClientSideData.Powerup_PriceType01_Price;
+                stuffWeaponUids.Add(this.selectManterialWeapons[i].ServerSideData.UID);
             }
         }
 
@@ -154,18 +154,18 @@ public class UWeaponEnchantDlg : MonoBehaviour
         {
             // If this check fails, nothing is sent and the dialog stays open with its selection
             // kept.
-            if (Global.CheckInventorySpace(gold, needGold))
+            if (Global.HasEnoughCurrency(gold, needGold))
             {
                 // The request is sent only with a target and at least one material. The dialog
                 // still closes below either way.
-                if (stuffWeaponUids.Count > 0 && this.selectEnchantedWeapon != null && this.selectEnchantedWeapon.WeaponData != null)
+                if (stuffWeaponUids.Count > 0 && this.selectEnchantedWeapon != null && this.selectEnchantedWeapon.ServerSideData != null)
                 {
-                    GameNetSendWrapperManager.instance.SendNewWeaponEnchant(this.selectEnchantedWeapon.WeaponData.UID, stuffWeaponUids, 0);
+                    GameNetSendWrapperManager.Instance.SendNewWeaponEnchant(this.selectEnchantedWeapon.ServerSideData.UID, stuffWeaponUids, 0);
                 }
 
                 // Restores the lobby's world UI camera and returns the 3D camera to its default
                 // view, the same as OnClose does.
-                SceneLobby lobby = Global.GetLobby();
+                SceneLobby lobby = Global.FindLobbyScene();
                 if (lobby != null)
                 {
                     NGUITools.SetActive(lobby._WorldUICamera, true);
@@ -188,7 +188,7 @@ public class UWeaponEnchantDlg : MonoBehaviour
             }
             else
             {
-                Global.ShowNotEnoughInventoryMessage(gold);
+                Global.ShowNotEnoughCurrencyMessage(gold);
             }
         }
     }
@@ -233,7 +233,7 @@ public class UWeaponEnchantDlg : MonoBehaviour
     /// </summary>
     void SelectedSlot()
     {
-        SceneLobby lobby = Global.GetLobby();
+        SceneLobby lobby = Global.FindLobbyScene();
         if (lobby != null && lobby._UIWeaponSelect != null && this.selectEnchantedWeapon != null)
         {
             NGUITools.SetActive(lobby._WeaponInvenRoot, true);
@@ -257,19 +257,19 @@ public class UWeaponEnchantDlg : MonoBehaviour
             // These four labels only get localized text. No reference to them is kept.
             if (name != null && name == "EnchantButtonLabel")
             {
-                labels[i].text = Global.GetStringTable(Type_UIText.WEAPONMESSAGE_TEXT_30);
+                labels[i].text = Global.GetUIText(Type_UIText.WEAPONMESSAGE_TEXT_30);
             }
             else if (name != null && name == "WeaponEnchantDescLabel")
             {
-                labels[i].text = Global.GetStringTable(Type_UIText.UI_TEXT_290);
+                labels[i].text = Global.GetUIText(Type_UIText.UI_TEXT_290);
             }
             else if (name != null && name == "WarningDescLabel")
             {
-                labels[i].text = Global.GetStringTable(Type_UIText.UI_TEXT_86);
+                labels[i].text = Global.GetUIText(Type_UIText.UI_TEXT_86);
             }
             else if (name != null && name == "StuffWeaponDescLabel")
             {
-                labels[i].text = Global.GetStringTable(Type_UIText.WEAPONMESSAGE_TEXT_35);
+                labels[i].text = Global.GetUIText(Type_UIText.WEAPONMESSAGE_TEXT_35);
             }
             else if (name != null && name == "OopsScoreProgressBarDescLabel")
             {
@@ -462,229 +462,229 @@ public class UWeaponEnchantDlg : MonoBehaviour
         DBC_Attribute_Weapon graded = null;
         if (this.selectEnchantedWeapon != null)
         {
-            Global.SetSpriteFromIconAtlas(_EnchantWeaponIcon, this.selectEnchantedWeapon.WeaponAttribute.Icon_Name);
-            Global.SetSpriteFromIconAtlas(_EnchantWeaponIconBG, this.selectEnchantedWeapon.WeaponAttribute.IconBG_Name);
-            Global.SetText(_WeaponName, this.selectEnchantedWeapon.WeaponAttribute.NameENG);
-            graded = this.selectEnchantedWeapon.WeaponAttribute;
+            Global.SetSpriteName(_EnchantWeaponIcon, this.selectEnchantedWeapon.ClientSideData.Icon_Name);
+            Global.SetSpriteName(_EnchantWeaponIconBG, this.selectEnchantedWeapon.ClientSideData.IconBG_Name);
+            Global.SetLabelText(_WeaponName, this.selectEnchantedWeapon.ClientSideData.NameENG);
+            graded = this.selectEnchantedWeapon.ClientSideData;
             // The target weapon's own accumulated Point counts toward progress, along with the
             // materials' EnchantPoint.
-            nonGradedPoint += this.selectEnchantedWeapon.WeaponData.Point;
+            nonGradedPoint += this.selectEnchantedWeapon.ServerSideData.Point;
         }
         else
         {
             // With no target, graded stays null. In that case the progress, price and grade text
             // below are left untouched.
-            Global.SetSpriteFromIconAtlas(_EnchantWeaponIcon, string.Empty);
-            Global.SetSpriteFromIconAtlas(_EnchantWeaponIconBG, string.Empty);
+            Global.SetSpriteName(_EnchantWeaponIcon, string.Empty);
+            Global.SetSpriteName(_EnchantWeaponIconBG, string.Empty);
         }
 
 
         if (this.selectManterialWeapons[0] != null)
         {
-            Global.SetSpriteFromIconAtlas(_StuffWeaponIcon_01, this.selectManterialWeapons[0].WeaponAttribute.Icon_Name);
-            Global.SetSpriteFromIconAtlas(_StuffWeaponIconBG_01, this.selectManterialWeapons[0].WeaponAttribute.IconBG_Name);
+            Global.SetSpriteName(_StuffWeaponIcon_01, this.selectManterialWeapons[0].ClientSideData.Icon_Name);
+            Global.SetSpriteName(_StuffWeaponIconBG_01, this.selectManterialWeapons[0].ClientSideData.IconBG_Name);
 
-            DBC_Type_WeaponGrade type_weaponGrade = DBC_Type_WeaponGrade.GetById(this.selectManterialWeapons[0].WeaponAttribute.Grade);
+            DBC_Type_WeaponGrade type_weaponGrade = DBC_Type_WeaponGrade.GetById(this.selectManterialWeapons[0].ClientSideData.Grade);
             if (type_weaponGrade != null)
             {
-                Global.SetText(_EnchantWeaponGradeNameLabel_01, type_weaponGrade.Name_Eng);
+                Global.SetLabelText(_EnchantWeaponGradeNameLabel_01, type_weaponGrade.Name_Eng);
             }
             else
             {
-                Global.SetText(_EnchantWeaponGradeNameLabel_01, string.Empty);
+                Global.SetLabelText(_EnchantWeaponGradeNameLabel_01, string.Empty);
             }
 
-            DBC_Type_Weapon type_weapon = DBC_Type_Weapon.GetById(this.selectManterialWeapons[0].WeaponAttribute.WeaponSort);
+            DBC_Type_Weapon type_weapon = DBC_Type_Weapon.GetById(this.selectManterialWeapons[0].ClientSideData.WeaponSort);
             if (type_weapon != null)
             {
-                Global.SetText(_EnchantWeaponWeaponNameLabel_01, type_weapon.NameENG);
+                Global.SetLabelText(_EnchantWeaponWeaponNameLabel_01, type_weapon.NameENG);
             }
             else
             {
-                Global.SetText(_EnchantWeaponWeaponNameLabel_01, string.Empty);
+                Global.SetLabelText(_EnchantWeaponWeaponNameLabel_01, string.Empty);
             }
-            nonGradedPoint += this.selectManterialWeapons[0].WeaponAttribute.EnchantPoint;
-            needGold += this.selectManterialWeapons[0].WeaponAttribute.Powerup_PriceType01_Price;
+            nonGradedPoint += this.selectManterialWeapons[0].ClientSideData.EnchantPoint;
+            needGold += this.selectManterialWeapons[0].ClientSideData.Powerup_PriceType01_Price;
         }
         else
         {
-            Global.SetSpriteFromIconAtlas(_StuffWeaponIcon_01, string.Empty);
-            Global.SetSpriteFromIconAtlas(_StuffWeaponIconBG_01, string.Empty);
-            Global.SetText(_EnchantWeaponGradeNameLabel_01, string.Empty);
-            Global.SetText(_EnchantWeaponWeaponNameLabel_01, string.Empty);
+            Global.SetSpriteName(_StuffWeaponIcon_01, string.Empty);
+            Global.SetSpriteName(_StuffWeaponIconBG_01, string.Empty);
+            Global.SetLabelText(_EnchantWeaponGradeNameLabel_01, string.Empty);
+            Global.SetLabelText(_EnchantWeaponWeaponNameLabel_01, string.Empty);
         }
 
         if (this.selectManterialWeapons[1] != null)
         {
-            Global.SetSpriteFromIconAtlas(_StuffWeaponIcon_02, this.selectManterialWeapons[1].WeaponAttribute.Icon_Name);
-            Global.SetSpriteFromIconAtlas(_StuffWeaponIconBG_02, this.selectManterialWeapons[1].WeaponAttribute.IconBG_Name);
+            Global.SetSpriteName(_StuffWeaponIcon_02, this.selectManterialWeapons[1].ClientSideData.Icon_Name);
+            Global.SetSpriteName(_StuffWeaponIconBG_02, this.selectManterialWeapons[1].ClientSideData.IconBG_Name);
 
-            DBC_Type_WeaponGrade type_weaponGrade = DBC_Type_WeaponGrade.GetById(this.selectManterialWeapons[1].WeaponAttribute.Grade);
+            DBC_Type_WeaponGrade type_weaponGrade = DBC_Type_WeaponGrade.GetById(this.selectManterialWeapons[1].ClientSideData.Grade);
             if (type_weaponGrade != null)
             {
-                Global.SetText(_EnchantWeaponGradeNameLabel_02, type_weaponGrade.Name_Eng);
+                Global.SetLabelText(_EnchantWeaponGradeNameLabel_02, type_weaponGrade.Name_Eng);
             }
             else
             {
-                Global.SetText(_EnchantWeaponGradeNameLabel_02, string.Empty);
+                Global.SetLabelText(_EnchantWeaponGradeNameLabel_02, string.Empty);
             }
 
-            DBC_Type_Weapon type_weapon = DBC_Type_Weapon.GetById(this.selectManterialWeapons[1].WeaponAttribute.WeaponSort);
+            DBC_Type_Weapon type_weapon = DBC_Type_Weapon.GetById(this.selectManterialWeapons[1].ClientSideData.WeaponSort);
             if (type_weapon != null)
             {
-                Global.SetText(_EnchantWeaponWeaponNameLabel_02, type_weapon.NameENG);
+                Global.SetLabelText(_EnchantWeaponWeaponNameLabel_02, type_weapon.NameENG);
             }
             else
             {
-                Global.SetText(_EnchantWeaponWeaponNameLabel_02, string.Empty);
+                Global.SetLabelText(_EnchantWeaponWeaponNameLabel_02, string.Empty);
             }
-            nonGradedPoint += this.selectManterialWeapons[1].WeaponAttribute.EnchantPoint;
-            needGold += this.selectManterialWeapons[1].WeaponAttribute.Powerup_PriceType01_Price;
+            nonGradedPoint += this.selectManterialWeapons[1].ClientSideData.EnchantPoint;
+            needGold += this.selectManterialWeapons[1].ClientSideData.Powerup_PriceType01_Price;
         }
         else
         {
-            Global.SetSpriteFromIconAtlas(_StuffWeaponIcon_02, string.Empty);
-            Global.SetSpriteFromIconAtlas(_StuffWeaponIconBG_02, string.Empty);
-            Global.SetText(_EnchantWeaponGradeNameLabel_02, string.Empty);
-            Global.SetText(_EnchantWeaponWeaponNameLabel_02, string.Empty);
+            Global.SetSpriteName(_StuffWeaponIcon_02, string.Empty);
+            Global.SetSpriteName(_StuffWeaponIconBG_02, string.Empty);
+            Global.SetLabelText(_EnchantWeaponGradeNameLabel_02, string.Empty);
+            Global.SetLabelText(_EnchantWeaponWeaponNameLabel_02, string.Empty);
         }
 
         if (this.selectManterialWeapons[2] != null)
         {
-            Global.SetSpriteFromIconAtlas(_StuffWeaponIcon_03, this.selectManterialWeapons[2].WeaponAttribute.Icon_Name);
-            Global.SetSpriteFromIconAtlas(_StuffWeaponIconBG_03, this.selectManterialWeapons[2].WeaponAttribute.IconBG_Name);
+            Global.SetSpriteName(_StuffWeaponIcon_03, this.selectManterialWeapons[2].ClientSideData.Icon_Name);
+            Global.SetSpriteName(_StuffWeaponIconBG_03, this.selectManterialWeapons[2].ClientSideData.IconBG_Name);
 
-            DBC_Type_WeaponGrade type_weaponGrade = DBC_Type_WeaponGrade.GetById(this.selectManterialWeapons[2].WeaponAttribute.Grade);
+            DBC_Type_WeaponGrade type_weaponGrade = DBC_Type_WeaponGrade.GetById(this.selectManterialWeapons[2].ClientSideData.Grade);
             if (type_weaponGrade != null)
             {
-                Global.SetText(_EnchantWeaponGradeNameLabel_03, type_weaponGrade.Name_Eng);
+                Global.SetLabelText(_EnchantWeaponGradeNameLabel_03, type_weaponGrade.Name_Eng);
             }
             else
             {
-                Global.SetText(_EnchantWeaponGradeNameLabel_03, string.Empty);
+                Global.SetLabelText(_EnchantWeaponGradeNameLabel_03, string.Empty);
             }
 
-            DBC_Type_Weapon type_weapon = DBC_Type_Weapon.GetById(this.selectManterialWeapons[2].WeaponAttribute.WeaponSort);
+            DBC_Type_Weapon type_weapon = DBC_Type_Weapon.GetById(this.selectManterialWeapons[2].ClientSideData.WeaponSort);
             if (type_weapon != null)
             {
-                Global.SetText(_EnchantWeaponWeaponNameLabel_03, type_weapon.NameENG);
+                Global.SetLabelText(_EnchantWeaponWeaponNameLabel_03, type_weapon.NameENG);
             }
             else
             {
-                Global.SetText(_EnchantWeaponWeaponNameLabel_03, string.Empty);
+                Global.SetLabelText(_EnchantWeaponWeaponNameLabel_03, string.Empty);
             }
-            nonGradedPoint += this.selectManterialWeapons[2].WeaponAttribute.EnchantPoint;
-            needGold += this.selectManterialWeapons[2].WeaponAttribute.Powerup_PriceType01_Price;
+            nonGradedPoint += this.selectManterialWeapons[2].ClientSideData.EnchantPoint;
+            needGold += this.selectManterialWeapons[2].ClientSideData.Powerup_PriceType01_Price;
         }
         else
         {
-            Global.SetSpriteFromIconAtlas(_StuffWeaponIcon_03, string.Empty);
-            Global.SetSpriteFromIconAtlas(_StuffWeaponIconBG_03, string.Empty);
-            Global.SetText(_EnchantWeaponGradeNameLabel_03, string.Empty);
-            Global.SetText(_EnchantWeaponWeaponNameLabel_03, string.Empty);
+            Global.SetSpriteName(_StuffWeaponIcon_03, string.Empty);
+            Global.SetSpriteName(_StuffWeaponIconBG_03, string.Empty);
+            Global.SetLabelText(_EnchantWeaponGradeNameLabel_03, string.Empty);
+            Global.SetLabelText(_EnchantWeaponWeaponNameLabel_03, string.Empty);
         }
         if (this.selectManterialWeapons[3] != null)
         {
-            Global.SetSpriteFromIconAtlas(_StuffWeaponIcon_04, this.selectManterialWeapons[3].WeaponAttribute.Icon_Name);
-            Global.SetSpriteFromIconAtlas(_StuffWeaponIconBG_04, this.selectManterialWeapons[3].WeaponAttribute.IconBG_Name);
+            Global.SetSpriteName(_StuffWeaponIcon_04, this.selectManterialWeapons[3].ClientSideData.Icon_Name);
+            Global.SetSpriteName(_StuffWeaponIconBG_04, this.selectManterialWeapons[3].ClientSideData.IconBG_Name);
 
-            DBC_Type_WeaponGrade type_weaponGrade = DBC_Type_WeaponGrade.GetById(this.selectManterialWeapons[3].WeaponAttribute.Grade);
+            DBC_Type_WeaponGrade type_weaponGrade = DBC_Type_WeaponGrade.GetById(this.selectManterialWeapons[3].ClientSideData.Grade);
             if (type_weaponGrade != null)
             {
-                Global.SetText(_EnchantWeaponGradeNameLabel_04, type_weaponGrade.Name_Eng);
+                Global.SetLabelText(_EnchantWeaponGradeNameLabel_04, type_weaponGrade.Name_Eng);
             }
             else
             {
-                Global.SetText(_EnchantWeaponGradeNameLabel_04, string.Empty);
+                Global.SetLabelText(_EnchantWeaponGradeNameLabel_04, string.Empty);
             }
 
-            DBC_Type_Weapon type_weapon = DBC_Type_Weapon.GetById(this.selectManterialWeapons[3].WeaponAttribute.WeaponSort);
+            DBC_Type_Weapon type_weapon = DBC_Type_Weapon.GetById(this.selectManterialWeapons[3].ClientSideData.WeaponSort);
             if (type_weapon != null)
             {
-                Global.SetText(_EnchantWeaponWeaponNameLabel_04, type_weapon.NameENG);
+                Global.SetLabelText(_EnchantWeaponWeaponNameLabel_04, type_weapon.NameENG);
             }
             else
             {
-                Global.SetText(_EnchantWeaponWeaponNameLabel_04, string.Empty);
+                Global.SetLabelText(_EnchantWeaponWeaponNameLabel_04, string.Empty);
             }
-            nonGradedPoint += this.selectManterialWeapons[3].WeaponAttribute.EnchantPoint;
-            needGold += this.selectManterialWeapons[3].WeaponAttribute.Powerup_PriceType01_Price;
+            nonGradedPoint += this.selectManterialWeapons[3].ClientSideData.EnchantPoint;
+            needGold += this.selectManterialWeapons[3].ClientSideData.Powerup_PriceType01_Price;
         }
         else
         {
-            Global.SetSpriteFromIconAtlas(_StuffWeaponIcon_04, string.Empty);
-            Global.SetSpriteFromIconAtlas(_StuffWeaponIconBG_04, string.Empty);
-            Global.SetText(_EnchantWeaponGradeNameLabel_04, string.Empty);
-            Global.SetText(_EnchantWeaponWeaponNameLabel_04, string.Empty);
+            Global.SetSpriteName(_StuffWeaponIcon_04, string.Empty);
+            Global.SetSpriteName(_StuffWeaponIconBG_04, string.Empty);
+            Global.SetLabelText(_EnchantWeaponGradeNameLabel_04, string.Empty);
+            Global.SetLabelText(_EnchantWeaponWeaponNameLabel_04, string.Empty);
         }
         if (this.selectManterialWeapons[4] != null)
         {
-            Global.SetSpriteFromIconAtlas(_StuffWeaponIcon_05, this.selectManterialWeapons[4].WeaponAttribute.Icon_Name);
-            Global.SetSpriteFromIconAtlas(_StuffWeaponIconBG_05, this.selectManterialWeapons[4].WeaponAttribute.IconBG_Name);
+            Global.SetSpriteName(_StuffWeaponIcon_05, this.selectManterialWeapons[4].ClientSideData.Icon_Name);
+            Global.SetSpriteName(_StuffWeaponIconBG_05, this.selectManterialWeapons[4].ClientSideData.IconBG_Name);
 
-            DBC_Type_WeaponGrade type_weaponGrade = DBC_Type_WeaponGrade.GetById(this.selectManterialWeapons[4].WeaponAttribute.Grade);
+            DBC_Type_WeaponGrade type_weaponGrade = DBC_Type_WeaponGrade.GetById(this.selectManterialWeapons[4].ClientSideData.Grade);
             if (type_weaponGrade != null)
             {
-                Global.SetText(_EnchantWeaponGradeNameLabel_05, type_weaponGrade.Name_Eng);
+                Global.SetLabelText(_EnchantWeaponGradeNameLabel_05, type_weaponGrade.Name_Eng);
             }
             else
             {
-                Global.SetText(_EnchantWeaponGradeNameLabel_05, string.Empty);
+                Global.SetLabelText(_EnchantWeaponGradeNameLabel_05, string.Empty);
             }
 
-            DBC_Type_Weapon type_weapon = DBC_Type_Weapon.GetById(this.selectManterialWeapons[4].WeaponAttribute.WeaponSort);
+            DBC_Type_Weapon type_weapon = DBC_Type_Weapon.GetById(this.selectManterialWeapons[4].ClientSideData.WeaponSort);
             if (type_weapon != null)
             {
-                Global.SetText(_EnchantWeaponWeaponNameLabel_05, type_weapon.NameENG);
+                Global.SetLabelText(_EnchantWeaponWeaponNameLabel_05, type_weapon.NameENG);
             }
             else
             {
-                Global.SetText(_EnchantWeaponWeaponNameLabel_05, string.Empty);
+                Global.SetLabelText(_EnchantWeaponWeaponNameLabel_05, string.Empty);
             }
-            nonGradedPoint += this.selectManterialWeapons[4].WeaponAttribute.EnchantPoint;
-            needGold += this.selectManterialWeapons[4].WeaponAttribute.Powerup_PriceType01_Price;
+            nonGradedPoint += this.selectManterialWeapons[4].ClientSideData.EnchantPoint;
+            needGold += this.selectManterialWeapons[4].ClientSideData.Powerup_PriceType01_Price;
         }
         else
         {
-            Global.SetSpriteFromIconAtlas(_StuffWeaponIcon_05, string.Empty);
-            Global.SetSpriteFromIconAtlas(_StuffWeaponIconBG_05, string.Empty);
-            Global.SetText(_EnchantWeaponGradeNameLabel_05, string.Empty);
-            Global.SetText(_EnchantWeaponWeaponNameLabel_05, string.Empty);
+            Global.SetSpriteName(_StuffWeaponIcon_05, string.Empty);
+            Global.SetSpriteName(_StuffWeaponIconBG_05, string.Empty);
+            Global.SetLabelText(_EnchantWeaponGradeNameLabel_05, string.Empty);
+            Global.SetLabelText(_EnchantWeaponWeaponNameLabel_05, string.Empty);
         }
         if (this.selectManterialWeapons[5] != null)
         {
-            Global.SetSpriteFromIconAtlas(_StuffWeaponIcon_06, this.selectManterialWeapons[5].WeaponAttribute.Icon_Name);
-            Global.SetSpriteFromIconAtlas(_StuffWeaponIconBG_06, this.selectManterialWeapons[5].WeaponAttribute.IconBG_Name);
+            Global.SetSpriteName(_StuffWeaponIcon_06, this.selectManterialWeapons[5].ClientSideData.Icon_Name);
+            Global.SetSpriteName(_StuffWeaponIconBG_06, this.selectManterialWeapons[5].ClientSideData.IconBG_Name);
 
-            DBC_Type_WeaponGrade type_weaponGrade = DBC_Type_WeaponGrade.GetById(this.selectManterialWeapons[5].WeaponAttribute.Grade);
+            DBC_Type_WeaponGrade type_weaponGrade = DBC_Type_WeaponGrade.GetById(this.selectManterialWeapons[5].ClientSideData.Grade);
             if (type_weaponGrade != null)
             {
-                Global.SetText(_EnchantWeaponGradeNameLabel_06, type_weaponGrade.Name_Eng);
+                Global.SetLabelText(_EnchantWeaponGradeNameLabel_06, type_weaponGrade.Name_Eng);
             }
             else
             {
-                Global.SetText(_EnchantWeaponGradeNameLabel_06, string.Empty);
+                Global.SetLabelText(_EnchantWeaponGradeNameLabel_06, string.Empty);
             }
 
 
-            DBC_Type_Weapon type_weapon = DBC_Type_Weapon.GetById(this.selectManterialWeapons[5].WeaponAttribute.WeaponSort);
+            DBC_Type_Weapon type_weapon = DBC_Type_Weapon.GetById(this.selectManterialWeapons[5].ClientSideData.WeaponSort);
             if (type_weapon != null)
             {
-                Global.SetText(_EnchantWeaponWeaponNameLabel_06, type_weapon.NameENG);
+                Global.SetLabelText(_EnchantWeaponWeaponNameLabel_06, type_weapon.NameENG);
             }
             else
             {
-                Global.SetText(_EnchantWeaponWeaponNameLabel_06, string.Empty);
+                Global.SetLabelText(_EnchantWeaponWeaponNameLabel_06, string.Empty);
             }
-            nonGradedPoint += this.selectManterialWeapons[5].WeaponAttribute.EnchantPoint;
-            needGold += this.selectManterialWeapons[5].WeaponAttribute.Powerup_PriceType01_Price;
+            nonGradedPoint += this.selectManterialWeapons[5].ClientSideData.EnchantPoint;
+            needGold += this.selectManterialWeapons[5].ClientSideData.Powerup_PriceType01_Price;
         }
         else
         {
-            Global.SetSpriteFromIconAtlas(_StuffWeaponIcon_06, string.Empty);
-            Global.SetSpriteFromIconAtlas(_StuffWeaponIconBG_06, string.Empty);
-            Global.SetText(_EnchantWeaponGradeNameLabel_06, string.Empty);
-            Global.SetText(_EnchantWeaponWeaponNameLabel_06, string.Empty);
+            Global.SetSpriteName(_StuffWeaponIcon_06, string.Empty);
+            Global.SetSpriteName(_StuffWeaponIconBG_06, string.Empty);
+            Global.SetLabelText(_EnchantWeaponGradeNameLabel_06, string.Empty);
+            Global.SetLabelText(_EnchantWeaponWeaponNameLabel_06, string.Empty);
         }
         // Turns the pooled points into a grade preview and shows the leftover points against that
         // grade's threshold.
@@ -710,25 +710,25 @@ public class UWeaponEnchantDlg : MonoBehaviour
                 // the grade-10 cap it can read over 100 while the bar stops full.
                 float rate = ((float)nonGradedPoint / (float)graded.EnchantSuccessPoint);
                 string gradeStringMax = string.Empty;
-                gradeStringMax = string.Format(Global.GetStringTable(Type_UIText.UI_TEXT_291), currentTypeWeaponGrade.Name_Eng, (int)(rate * 100));
-                Global.SetText(_GradeDescLabel, gradeStringMax);
+                gradeStringMax = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_291), currentTypeWeaponGrade.Name_Eng, (int)(rate * 100));
+                Global.SetLabelText(_GradeDescLabel, gradeStringMax);
                 // The slider is clamped to 1. The percentage text above is not.
                 if (rate > 1.0f)
                 {
                     rate = 1.0f;
                 }
-                Global.SetSliderValue(_GradeProgressBar, rate, 0);
+                Global.SetSliderProgress(_GradeProgressBar, rate, 0);
             }
             else
             {
-                Global.SetText(_GradeDescLabel, string.Empty);
-                Global.SetSliderValue(_GradeProgressBar, 0.0f, 0);
+                Global.SetLabelText(_GradeDescLabel, string.Empty);
+                Global.SetSliderProgress(_GradeProgressBar, 0.0f, 0);
             }
 
             // Shows the leftover points after rollover, not the raw total.
             string progressString = string.Format("{0}/{1}", nonGradedPoint, graded.EnchantSuccessPoint);
-            Global.SetText(_ProgressLabel, progressString);
-            Global.SetText(_PriceLabel, needGold.ToString());
+            Global.SetLabelText(_ProgressLabel, progressString);
+            Global.SetLabelText(_PriceLabel, needGold.ToString());
         }
     }
 
@@ -740,7 +740,7 @@ public class UWeaponEnchantDlg : MonoBehaviour
     {
         NGUITools.SetActive(this.gameObject, false);
 
-        SceneLobby lobby = Global.GetLobby();
+        SceneLobby lobby = Global.FindLobbyScene();
         if (lobby != null && lobby._Ui3DCameraRoot != null && lobby._Ui3DCameraRoot._Ui3DCameraAni != null)
         {
             lobby._Ui3DCameraRoot._Ui3DCameraAni.Reset();

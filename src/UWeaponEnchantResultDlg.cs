@@ -1,14 +1,7 @@
 using UnityEngine;
 
-using Mod;
 using Protocol;
-using Shared;
 using System.Text;
-using DataCenter;
-using Protocol.ItemInPacket;
-using Packet.Data;
-using Core;
-using Packet.MsgHandling;
 
 /// <summary>
 /// Result dialog shown after an enhancement. It shows a waiting label first, then reveals the
@@ -85,10 +78,10 @@ public class UWeaponEnchantResultDlg : MonoBehaviour
             switch (children[i].name)
             {
                 case "OkLabel":
-                    children[i].text = Global.GetString(Type_UIText.UI_TEXT_142);
+                    children[i].text = Global.GetUIText(Type_UIText.UI_TEXT_142);
                     break;
                 case "DelayMessageLabel":
-                    children[i].text = Global.GetString(Type_UIText.WEAPONMESSAGE_TEXT_39);
+                    children[i].text = Global.GetUIText(Type_UIText.WEAPONMESSAGE_TEXT_39);
                     break;
                 case "ResultMessageDescLabel":
                     mResultMessageDescLabel = children[i];
@@ -145,14 +138,14 @@ public class UWeaponEnchantResultDlg : MonoBehaviour
         // silently stops the result from ever appearing.
         Invoke("ResultDelay", 2);
 
-        GameSoundManager.CurrentSoundManager.PlaySfx("UI_Enchant_Success", false);
+        GameSoundManager.Instance.PlaySfx("UI_Enchant_Success", false);
     }
 
     private void ResultDelay()
     {
         // The weapon is looked up again by UID rather than taken from the packet. The display then
         // uses whatever the client data holds when the delay expires.
-        mReceiveItem = Global.gIM.GetReceivedWeapon(mReceiveReward.UID);
+        mReceiveItem = Global.CurrentPlayerInfo.GetReceivedWeapon(mReceiveReward.UID);
         if (mReceiveItem != null)
         {
             NGUITools.SetActive(ResultMessageDescLabelObject, true);
@@ -162,49 +155,49 @@ public class UWeaponEnchantResultDlg : MonoBehaviour
 
             NGUITools.SetActive(DelayMessageLabelObject, false);
 
-            Global.SetSpriteBundle(mResultItemSprite, mReceiveItem._WeaponInfo.Icon_Name);
-            Global.SetUILabelValue(mResultMessageDescLabel, string.Format(Global.GetString(Type_UIText.WEAPONMESSAGE_TEXT_40), mReceiveItem._WeaponInfo.NameENG));
+            Global.SetSpriteName(mResultItemSprite, mReceiveItem.ClientSideData.Icon_Name);
+            Global.SetLabelText(mResultMessageDescLabel, string.Format(Global.GetUIText(Type_UIText.WEAPONMESSAGE_TEXT_40), mReceiveItem.ClientSideData.NameENG));
             Destroy(NGUITools.AddChild(this.gameObject, Effect), 3.0f);
 
             if (mReceiveItem != null)
             {
-                DBC_Type_WeaponGrade grade = DBC_Type_WeaponGrade.GetById(mReceiveItem._WeaponInfo.Grade);
+                DBC_Type_WeaponGrade grade = DBC_Type_WeaponGrade.GetById(mReceiveItem.ClientSideData.Grade);
                 if (grade != null)
                 {
                     string PointValue = ""; 
                     // Grade 10 is treated as the top grade. Progress is pinned at full and the
                     // point label shows "MAX" instead of a ratio.
-                    if (mReceiveItem._WeaponInfo.Grade == 10)
+                    if (mReceiveItem.ClientSideData.Grade == 10)
                     {
                         PointValue = "MAX";
-                        Global.SetProgressBarValue(mGradeProgressBar, 1.0f);
+                        Global.SetSliderProgress(mGradeProgressBar, 1.0f);
                         string gradeString = string.Empty;
-                        gradeString = string.Format(Global.GetString(Type_UIText.UI_TEXT_291), grade.Name_Eng, 100);
-                        Global.SetUILabelValue(mGradeDescLabel, gradeString);
+                        gradeString = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_291), grade.Name_Eng, 100);
+                        Global.SetLabelText(mGradeDescLabel, gradeString);
                     }
                     else
                     {
                         // The cast to float avoids integer division. For example, 30 points out of
                         // 120 gives 0.25, shown as 25 percent and "30/120".
-                        float val = (float)mReceiveItem._WeaponEnchant.Point / (float)mReceiveItem._WeaponInfo.EnchantSuccessPoint;
+                        float val = (float)mReceiveItem.ServerSideData.Point / (float)mReceiveItem.ClientSideData.EnchantSuccessPoint;
                         // Points above the success threshold are clamped so the bar and percentage
                         // never exceed 100. The raw "Point/Success" text can still show the larger
                         // value.
                         if (val > 1.0f) val = 1.0f;
-                        Global.SetProgressBarValue(mGradeProgressBar, val);
-                        PointValue = string.Format("{0}/{1}", mReceiveItem._WeaponEnchant.Point, mReceiveItem._WeaponInfo.EnchantSuccessPoint);
+                        Global.SetSliderProgress(mGradeProgressBar, val);
+                        PointValue = string.Format("{0}/{1}", mReceiveItem.ServerSideData.Point, mReceiveItem.ClientSideData.EnchantSuccessPoint);
                         string gradeString = string.Empty;
-                        gradeString = string.Format(Global.GetString(Type_UIText.UI_TEXT_291), grade.Name_Eng, (int)(val * 100));
-                        Global.SetUILabelValue(mGradeDescLabel, gradeString);
+                        gradeString = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_291), grade.Name_Eng, (int)(val * 100));
+                        Global.SetLabelText(mGradeDescLabel, gradeString);
                     }
-                    Global.SetUILabelValue(mEnchantPointLabel, PointValue);
+                    Global.SetLabelText(mEnchantPointLabel, PointValue);
                 }
                 else
                 {
                     // With no grade row, the label and bar are reset but the point label keeps its
                     // earlier text.
-                    Global.SetUILabelValue(mGradeDescLabel, string.Empty);
-                    Global.SetProgressBarValue(mGradeProgressBar, 0);
+                    Global.SetLabelText(mGradeDescLabel, string.Empty);
+                    Global.SetSliderProgress(mGradeProgressBar, 0);
                 }                                            
             }
         }

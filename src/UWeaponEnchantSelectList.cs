@@ -1,15 +1,8 @@
 using UnityEngine;
 
-using Mod;
 using Protocol;
 using System.Collections.Generic;
-using Shared;
 using System.Text;
-using DataCenter;
-using Protocol.ItemInPacket;
-using Packet.Data;
-using Core;
-using Packet.MsgHandling;
 
 /// <summary>
 /// List of weapons that can be picked as enhancement material. It leaves out the target weapon,
@@ -72,7 +65,7 @@ public class UWeaponEnchantSelectList : MonoBehaviour
             switch (children[i].name)
             {
                 case "WeaponEnchantSelectListTitleLabel":
-                    children[i].text = Global.GetString(Type_UIText.WEAPONMESSAGE_TEXT_34);
+                    children[i].text = Global.GetUIText(Type_UIText.WEAPONMESSAGE_TEXT_34);
                     break;
                 default:
                     break;
@@ -118,13 +111,13 @@ public class UWeaponEnchantSelectList : MonoBehaviour
     private bool CheckEquipItem(ulong id)
     {
         //선택된재료는 선택 리스트에서 지워준다.
-        if (mEnchantWeapon != null && mEnchantWeapon._WeaponEnchant.UID == id)
+        if (mEnchantWeapon != null && mEnchantWeapon.ServerSideData.UID == id)
         {
             return false;
         }
 
         //장착아이템은 재료아이템이 선택시에도 지우자.
-        foreach (KeyValuePair<int, CharacterData> pair in Global.gIM.MyCharacterInfo.CharDataList)
+        foreach (KeyValuePair<int, CharacterData> pair in Global.CurrentPlayerInfo.MyCharacterInfo.CharDataList)
         {
             if (pair.Value.EquipWeaponDetail == id)
             {
@@ -140,7 +133,7 @@ public class UWeaponEnchantSelectList : MonoBehaviour
             {
                 if (mStuffWeapon[i] != null)
                 {
-                    if(mStuffWeapon[i]._WeaponEnchant.UID == id)
+                    if(mStuffWeapon[i].ServerSideData.UID == id)
                     {
                         return false;
                     }
@@ -157,14 +150,14 @@ public class UWeaponEnchantSelectList : MonoBehaviour
         // Old rows are destroyed before rebuilding, so repeated calls never duplicate entries.
         Clear();
 
-        for (int i = 0; i < Global.gIM.MyPacket.WeaponDetailList.Count; ++i)
+        for (int i = 0; i < Global.CurrentPlayerInfo.MyPacket.WeaponDetailList.Count; ++i)
         {
-            ClientWeaponData DetailWeaponData = Global.gIM.GetReceivedWeapon(Global.gIM.MyPacket.WeaponDetailList[i].UID);
+            ClientWeaponData DetailWeaponData = Global.CurrentPlayerInfo.GetReceivedWeapon(Global.CurrentPlayerInfo.MyPacket.WeaponDetailList[i].UID);
             // Weapons without enhancement data are skipped. CheckEquipItem and the row both need
             // _WeaponEnchant.
-            if (DetailWeaponData == null || DetailWeaponData._WeaponEnchant == null) continue;
+            if (DetailWeaponData == null || DetailWeaponData.ServerSideData == null) continue;
 
-            if (CheckEquipItem(DetailWeaponData._WeaponEnchant.UID) == false) continue;
+            if (CheckEquipItem(DetailWeaponData.ServerSideData.UID) == false) continue;
             
             
             GameObject go = NGUITools.AddChild(WeaponEnchantSelectListGrid, WeaponEnchantSelectListItem);

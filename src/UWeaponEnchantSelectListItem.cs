@@ -1,14 +1,7 @@
 using UnityEngine;
 
-using Mod;
 using Protocol;
-using Shared;
 using System.Text;
-using DataCenter;
-using Protocol.ItemInPacket;
-using Packet.Data;
-using Core;
-using Packet.MsgHandling;
 
 /// <summary>
 /// One row in the material list. It shows a weapon's grade, type name, icon and enhancement
@@ -59,54 +52,54 @@ public class UWeaponEnchantSelectListItem : MonoBehaviour
 
         mWeapon = data;
 
-        DBC_Type_WeaponGrade gradeData = DBC_Type_WeaponGrade.GetById(mWeapon._WeaponInfo.Grade);
+        DBC_Type_WeaponGrade gradeData = DBC_Type_WeaponGrade.GetById(mWeapon.ClientSideData.Grade);
         if (gradeData != null)
         {
-            Global.SetUILabelValue(mGradeLabel, gradeData.Name_Eng);
+            Global.SetLabelText(mGradeLabel, gradeData.Name_Eng);
         }
         else
         {
-            Global.SetUILabelValue(mGradeLabel, string.Empty);
+            Global.SetLabelText(mGradeLabel, string.Empty);
         }
 
         // The displayed name comes from the weapon type table using WeaponSort, not from the
         // weapon's own name.
-        DBC_Type_Weapon typeWeapon = DBC_Type_Weapon.GetById(mWeapon._WeaponInfo.WeaponSort);
+        DBC_Type_Weapon typeWeapon = DBC_Type_Weapon.GetById(mWeapon.ClientSideData.WeaponSort);
         if (typeWeapon != null)
         {
-            Global.SetUILabelValue(mItemNameLabel, typeWeapon.NameENG);
+            Global.SetLabelText(mItemNameLabel, typeWeapon.NameENG);
         }
         else
         {
-            Global.SetUILabelValue(mItemNameLabel, string.Empty);
+            Global.SetLabelText(mItemNameLabel, string.Empty);
         }
 
-        Global.SetSpriteBundle(mBGSprite, mWeapon._WeaponInfo.IconBG_Name);        
-        Global.SetSpriteBundle(mItemSprite, mWeapon._WeaponInfo.Icon_Name);        
+        Global.SetSpriteName(mBGSprite, mWeapon.ClientSideData.IconBG_Name);        
+        Global.SetSpriteName(mItemSprite, mWeapon.ClientSideData.Icon_Name);        
 
-        if (mWeapon != null && mWeapon._WeaponEnchant != null && mWeapon._WeaponInfo != null)
+        if (mWeapon != null && mWeapon.ServerSideData != null && mWeapon.ClientSideData != null)
         {
             string pointText;
             // Grade 10 shows "MAX" with a full bar. This matches the result dialog, and both must
             // be changed together.
-            if (mWeapon._WeaponInfo.Grade == 10)
+            if (mWeapon.ClientSideData.Grade == 10)
             {
                 pointText = "MAX";
-                Global.SetProgressBarValue(mGradeProgressBar, 1.0f);
+                Global.SetSliderProgress(mGradeProgressBar, 1.0f);
             }
             else
             {
                 // Dividing as floats gives the fraction. For example, 45 of 60 points gives 0.75,
                 // shown as "45/60".
-                float val = (float)mWeapon._WeaponEnchant.Point / (float)mWeapon._WeaponInfo.EnchantSuccessPoint;
+                float val = (float)mWeapon.ServerSideData.Point / (float)mWeapon.ClientSideData.EnchantSuccessPoint;
                 if (val > 1.0f) val = 1.0f;
 
-                Global.SetProgressBarValue(mGradeProgressBar, val);
+                Global.SetSliderProgress(mGradeProgressBar, val);
 
-                pointText = string.Format("{0}/{1}", mWeapon._WeaponEnchant.Point, mWeapon._WeaponInfo.EnchantSuccessPoint);
+                pointText = string.Format("{0}/{1}", mWeapon.ServerSideData.Point, mWeapon.ClientSideData.EnchantSuccessPoint);
             }
 
-            Global.SetUILabelValue(mEnchantPointLabel, pointText);        
+            Global.SetLabelText(mEnchantPointLabel, pointText);        
         }
 
         SetTutorialButtonCheck();
@@ -122,7 +115,7 @@ public class UWeaponEnchantSelectListItem : MonoBehaviour
             switch (children[i].name)
             {
                 case "SelectButtonLabel":
-                    children[i].text = Global.GetString(Type_UIText.ARTIFACT_BUTTON_01);
+                    children[i].text = Global.GetUIText(Type_UIText.ARTIFACT_BUTTON_01);
                     break;
                 case "GradeLabel":
                     mGradeLabel = children[i];

@@ -117,19 +117,19 @@ public class UWeaponEquip : MonoBehaviour {
 			switch(TextComponents[i].name)
 			{
 			case "EquipInfoDescLabel"	:	//무기 장착
-				TextComponents[i].text = Global.cab(Type_UIText.WEAPON_TEXT_04);
+				TextComponents[i].text = Global.GetUIText(Type_UIText.WEAPON_TEXT_04);
 				break;
 			case "CriticalDescLabel"	:	//크리티컬 HS
-				TextComponents[i].text = Global.cab(Type_UIText.WEAPONMESSAGE_TEXT_09);
+				TextComponents[i].text = Global.GetUIText(Type_UIText.WEAPONMESSAGE_TEXT_09);
 				break;
 			case "LoadRateDescLabel"	:	//장전 (초)
-				TextComponents[i].text = Global.cab(Type_UIText.WEAPONMESSAGE_TEXT_08);
+				TextComponents[i].text = Global.GetUIText(Type_UIText.WEAPONMESSAGE_TEXT_08);
 				break;
 			case "NormalAttackDescLabel":	//일반 공격
-				TextComponents[i].text = Global.cab(Type_UIText.WEAPON_TEXT_07);
+				TextComponents[i].text = Global.GetUIText(Type_UIText.WEAPON_TEXT_07);
 				break;
 			case "SkillAttackDescLabel"	:	//스킬 공격
-				TextComponents[i].text = Global.cab(Type_UIText.WEAPON_TEXT_06);
+				TextComponents[i].text = Global.GetUIText(Type_UIText.WEAPON_TEXT_06);
 				break;
 			case "EnchantStepLabel"		:	//강화 단계
 				enchantStepLabel=TextComponents[i];
@@ -210,37 +210,37 @@ public class UWeaponEquip : MonoBehaviour {
 		switch((Type_WeaponGrade)Grade)
 		{		
 		case Type_WeaponGrade.Star_1:
-			Global.bzs(gradeLabel, "1");
+			Global.SetLabelText(gradeLabel, "1");
 			break;			
 		case Type_WeaponGrade.Star_2:
-			Global.bzs(gradeLabel, "2");
+			Global.SetLabelText(gradeLabel, "2");
 			break;			
 		case Type_WeaponGrade.Star_3:
-			Global.bzs(gradeLabel, "3");
+			Global.SetLabelText(gradeLabel, "3");
 			break;			
 		case Type_WeaponGrade.Star_4:
-			Global.bzs(gradeLabel, "4");
+			Global.SetLabelText(gradeLabel, "4");
 			break;			
 		case Type_WeaponGrade.Star_5:
-			Global.bzs(gradeLabel, "5");
+			Global.SetLabelText(gradeLabel, "5");
 			break;			
 		case Type_WeaponGrade.Star_6:
-			Global.bzs(gradeLabel, "6");
+			Global.SetLabelText(gradeLabel, "6");
 			break;			
 		case Type_WeaponGrade.Star_7:
-			Global.bzs(gradeLabel, "7");
+			Global.SetLabelText(gradeLabel, "7");
 			break;			
 		case Type_WeaponGrade.Star_8:
-			Global.bzs(gradeLabel, "8");
+			Global.SetLabelText(gradeLabel, "8");
 			break;			
 		case Type_WeaponGrade.Star_9:
-			Global.bzs(gradeLabel, "9");
+			Global.SetLabelText(gradeLabel, "9");
 			break;			
 		case Type_WeaponGrade.Star_10:
-			Global.bzs(gradeLabel, "10");
+			Global.SetLabelText(gradeLabel, "10");
 			break;			
 		default:
-			Global.bzs(gradeLabel, string.Empty);
+			Global.SetLabelText(gradeLabel, string.Empty);
 			break;
 		}	
 	}
@@ -262,11 +262,11 @@ public class UWeaponEquip : MonoBehaviour {
 	/// </summary>
 	public void UpdateInfo()
 	{
-		ClientCharacterData ClientData = Global.gno.cew(Global.gno.gps);
+		ClientCharacterData ClientData = Global.CurrentPlayerInfo.cew(Global.CurrentPlayerInfo.gps);
 		
-		if(ClientData != null && ClientData.gnu != null)
+		if(ClientData != null && ClientData.PacketCharacterData != null)
 		{
-			EquipWeaponData = Global.gno.cfb(ClientData.gnu.EquipWeaponDetail);
+			EquipWeaponData = Global.CurrentPlayerInfo.cfb(ClientData.PacketCharacterData.EquipWeaponDetail);
 		}
 		else
 		{
@@ -275,7 +275,7 @@ public class UWeaponEquip : MonoBehaviour {
 		
 		// Character icon is drawn full colour only when the character has equipment data;
 		// otherwise it is blacked out.
-		if(ClientData != null && ClientData.gnu != null)
+		if(ClientData != null && ClientData.PacketCharacterData != null)
 		{
 			if(charSprite != null)
 			{
@@ -292,88 +292,88 @@ public class UWeaponEquip : MonoBehaviour {
 		
 		if(EquipWeaponData != null)
 		{
-			Global.bzt(equipSlotSprite, EquipWeaponData.ࢠ.IconBG_Name);
+			Global.SetSpriteName(equipSlotSprite, EquipWeaponData.ClientSideData.IconBG_Name);
 			
 			// 장비 아이콘
-			Global.bzt(equipItemSprite, EquipWeaponData.ࢠ.Icon_Name);
+			Global.SetSpriteName(equipItemSprite, EquipWeaponData.ClientSideData.Icon_Name);
 			
-			Global.bzs(enchantStepLabel, string.Format(Global.cab(Type_UIText.WEAPON_TEXT_05), EquipWeaponData.ࢠ.Grade));	
+			Global.SetLabelText(enchantStepLabel, string.Format(Global.GetUIText(Type_UIText.WEAPON_TEXT_05), EquipWeaponData.ClientSideData.Grade));	
 			//장비 등급 
-			DBC_Type_WeaponRank TypeWeaponRank = DBC_Type_WeaponRank.GetById(EquipWeaponData.ࢠ.RankType);
+			DBC_Type_WeaponRank TypeWeaponRank = DBC_Type_WeaponRank.GetById(EquipWeaponData.ClientSideData.RankType);
 			if(TypeWeaponRank != null)
 			{
-				Global.bzs(equipGradeLabel, string.Format(Global.cab(Type_UIText.WEAPON_TEXT_03), TypeWeaponRank.Name));				
+				Global.SetLabelText(equipGradeLabel, string.Format(Global.GetUIText(Type_UIText.WEAPON_TEXT_03), TypeWeaponRank.Name));				
 			}
 			//장비
-			DBC_Type_Weapon Type_Weapon = DBC_Type_Weapon.GetById(EquipWeaponData.ࢠ.WeaponSort);
+			DBC_Type_Weapon Type_Weapon = DBC_Type_Weapon.GetById(EquipWeaponData.ClientSideData.WeaponSort);
 			if(Type_Weapon != null)
 			{
-				Global.bzs(equipNameLabel, Type_Weapon.NameENG);
+				Global.SetLabelText(equipNameLabel, Type_Weapon.NameENG);
 			}	
 
 			// Reload time is stored in milliseconds and shown in seconds, e.g. 1500 becomes 1.5.
-			float Reload_Time = EquipWeaponData.ࢠ.Reload_Time / 1000f;
+			float Reload_Time = EquipWeaponData.ClientSideData.Reload_Time / 1000f;
 			// NormalAttackLabel
-			Global.bzs(normalAttackLabel, EquipWeaponData.ࢠ.Basic_Damage.ToString());
+			Global.SetLabelText(normalAttackLabel, EquipWeaponData.ClientSideData.Basic_Damage.ToString());
 			// CriticalLabel
-			Global.bzs(criticalLabel, EquipWeaponData.ࢠ.HeadShot_Bonus.ToString());			
+			Global.SetLabelText(criticalLabel, EquipWeaponData.ClientSideData.HeadShot_Bonus.ToString());			
 			// LoadRateLabel
-			Global.bzs(loadRateLabel, Reload_Time.ToString());			
+			Global.SetLabelText(loadRateLabel, Reload_Time.ToString());			
 			// SkillAttackLabel
-			Global.bzs(skillAttackLabel, EquipWeaponData.ࢠ.Skill_Damage.ToString());
+			Global.SetLabelText(skillAttackLabel, EquipWeaponData.ClientSideData.Skill_Damage.ToString());
 			// WeaponOptionLabel
-			Global.bzs(weaponOptionLabel, EquipWeaponData.ࢠ.Specialty_Script_Eng);
+			Global.SetLabelText(weaponOptionLabel, EquipWeaponData.ClientSideData.Specialty_Script_Eng);
 			
-			NGUITools.bar(GradeObject, true);
-			ApplyGradeOption(EquipWeaponData.ࢠ.Grade);
+			NGUITools.SetActive(GradeObject, true);
+			ApplyGradeOption(EquipWeaponData.ClientSideData.Grade);
 			
-			if(EquipWeaponData != null && EquipWeaponData.ࢺ != null && EquipWeaponData.ࢠ != null)
+			if(EquipWeaponData != null && EquipWeaponData.ServerSideData != null && EquipWeaponData.ClientSideData != null)
 			{
 				string textLabel = "";
 				// Grade 10 is the top step: the bar is shown full with "MAX" instead of a point
 				// count.
-				if(EquipWeaponData.ࢠ.Grade == 10)
+				if(EquipWeaponData.ClientSideData.Grade == 10)
 				{
 					textLabel = "MAX";
-					Global.ࠨ(gradeProgressBar, 1, 0);
+					Global.SetSliderProgress(gradeProgressBar, 1, 0);
 				}
 				else
 				{
 					// Enchant points over the success threshold are clamped so the bar never
 					// exceeds full, e.g. 120/100 shows a full bar but the label still reads
 					// "120/100".
-					float ProgValue = ((float)EquipWeaponData.ࢺ.Point / (float)EquipWeaponData.ࢠ.EnchantSuccessPoint);
+					float ProgValue = ((float)EquipWeaponData.ServerSideData.Point / (float)EquipWeaponData.ClientSideData.EnchantSuccessPoint);
 					
 					if(ProgValue > 1)
 						ProgValue = 1.0f;
-					Global.ࠨ(gradeProgressBar, ProgValue, 0);
-					textLabel = string.Format("{0}/{1}", EquipWeaponData.ࢺ.Point, EquipWeaponData.ࢠ.EnchantSuccessPoint);
+					Global.SetSliderProgress(gradeProgressBar, ProgValue, 0);
+					textLabel = string.Format("{0}/{1}", EquipWeaponData.ServerSideData.Point, EquipWeaponData.ClientSideData.EnchantSuccessPoint);
 				}
-				Global.bzs(gradePointLabel, textLabel);
+				Global.SetLabelText(gradePointLabel, textLabel);
 			}
 		}
 		else
 		{
 			// With no weapon, every stat is reset to "0" so no value from the previous character
 			// stays on screen; the option and point labels are not reset here.
-			Global.bzt(equipSlotSprite, "Artifact_Empty");
-			Global.bzt(equipItemSprite, string.Empty);
+			Global.SetSpriteName(equipSlotSprite, "Artifact_Empty");
+			Global.SetSpriteName(equipItemSprite, string.Empty);
 			
-			Global.bzs(enchantStepLabel, string.Format(Global.cab(Type_UIText.WEAPON_TEXT_05), 0));	
-			Global.bzs(equipGradeLabel, string.Format(Global.cab(Type_UIText.WEAPON_TEXT_03), 0));				
-			Global.bzs(equipNameLabel, "0");
-			Global.bzs(normalAttackLabel, "0");
-			Global.bzs(criticalLabel, "0");			
-			Global.bzs(loadRateLabel, "0");			
-			Global.bzs(skillAttackLabel, "0");
+			Global.SetLabelText(enchantStepLabel, string.Format(Global.GetUIText(Type_UIText.WEAPON_TEXT_05), 0));	
+			Global.SetLabelText(equipGradeLabel, string.Format(Global.GetUIText(Type_UIText.WEAPON_TEXT_03), 0));				
+			Global.SetLabelText(equipNameLabel, "0");
+			Global.SetLabelText(normalAttackLabel, "0");
+			Global.SetLabelText(criticalLabel, "0");			
+			Global.SetLabelText(loadRateLabel, "0");			
+			Global.SetLabelText(skillAttackLabel, "0");
 			
-			NGUITools.bar(GradeObject, false);
+			NGUITools.SetActive(GradeObject, false);
 			ApplyGradeOption(0);						
 		}
 		
 		// Always runs last, so the name label and inventory list follow whatever character
 		// UpdateInfo just read.
-		UpdateCharacterInfo(Global.gno.gps, Global.gno.ࠆ);
+		UpdateCharacterInfo(Global.CurrentPlayerInfo.gps, Global.CurrentPlayerInfo.ࠆ);
 	}
 	
 	/// <summary>
@@ -387,10 +387,10 @@ public class UWeaponEquip : MonoBehaviour {
 		if(weaponUI.guc != null)
 			weaponUI.guc.fyn();
 			
-			ClientCharacterData i_CharacterData = Global.gno.cew(Global.gno.gps);
-			if(i_CharacterData != null && i_CharacterData.gnu != null)
+			ClientCharacterData i_CharacterData = Global.CurrentPlayerInfo.cew(Global.CurrentPlayerInfo.gps);
+			if(i_CharacterData != null && i_CharacterData.PacketCharacterData != null)
 			{
-				ClientWeaponData SelectData = Global.gno.cfb(i_CharacterData.gnu.EquipWeaponDetail);
+				ClientWeaponData SelectData = Global.CurrentPlayerInfo.cfb(i_CharacterData.PacketCharacterData.EquipWeaponDetail);
 				
 				Vector3 effectPosition = equipSlotSprite.gameObject.transform.position + new Vector3(0.85f, 0f, 0f);
 				weaponUI.fsy(SelectData, effectPosition);
@@ -417,16 +417,16 @@ public class UWeaponEquip : MonoBehaviour {
 	/// </summary>
 	public void UpdateCharacterInfo(int id, int classChar)
 	{
-		ClientCharacterData ClientData =Global.gno.cew(id);
+		ClientCharacterData ClientData =Global.CurrentPlayerInfo.cew(id);
 		
 		if(ClientData != null)
 		{
-			if(ClientData.gnu != null)
+			if(ClientData.PacketCharacterData != null)
 			{
-				ClientWeaponData WeaponData = Global.gno.cfb(ClientData.gnu.EquipWeaponDetail);
+				ClientWeaponData WeaponData = Global.CurrentPlayerInfo.cfb(ClientData.PacketCharacterData.EquipWeaponDetail);
 				if(WeaponData != null)
 				{
-					DBC_Type_Class ClassTypeData = DBC_Type_Class.GetById(WeaponData.ࢠ.UsageClass);
+					DBC_Type_Class ClassTypeData = DBC_Type_Class.GetById(WeaponData.ClientSideData.UsageClass);
 					
 					if(ClassTypeData != null)
 					{
@@ -435,9 +435,9 @@ public class UWeaponEquip : MonoBehaviour {
 						// Label reads "name:weapon type" when a weapon is equipped; with no
 						// equipment data the character name is followed by a fixed text in
 						// brackets.
-						textLabel = string.Format("{0}:{1}", ClientData.gnt.Name_Eng, ClassTypeData.WeaponType_ENG);
+						textLabel = string.Format("{0}:{1}", ClientData.CharacterData.Name_Eng, ClassTypeData.WeaponType_ENG);
 						
-						Global.bzs(charNameLabel, textLabel);
+						Global.SetLabelText(charNameLabel, textLabel);
 					}
 				}
 			}
@@ -445,14 +445,14 @@ public class UWeaponEquip : MonoBehaviour {
 			{
 				string textLabel = string.Empty;
 				
-				textLabel = string.Format("{0}({1})", ClientData.gnt.Name_Eng, Global.cab(Type_UIText.WEAPON_TEXT_20) );
-				Global.bzs(charNameLabel, textLabel);
+				textLabel = string.Format("{0}({1})", ClientData.CharacterData.Name_Eng, Global.GetUIText(Type_UIText.WEAPON_TEXT_20) );
+				Global.SetLabelText(charNameLabel, textLabel);
 			}
 			//	┌ 캐릭터 보유 정보
 			
-			Global.bzt(charSprite, ClientData.gnt.Icon_Name);
+			Global.SetSpriteName(charSprite, ClientData.CharacterData.Icon_Name);
 			
-			SceneLobby lobby = Global.bzw();
+			SceneLobby lobby = Global.FindLobbyScene();
 			if(lobby!=null)
 			{
 				if(lobby.gse!=null )
@@ -462,7 +462,7 @@ public class UWeaponEquip : MonoBehaviour {
 					if(lobby.gse.gts.guc!=null )
 					{
 						//인벤토리 리스트 갱신
-                        lobby.gse.gts.guc.WeaponInvenListBox.ࡘ(0, Global.gno.cfr());						
+                        lobby.gse.gts.guc.WeaponInvenListBox.ࡘ(0, Global.CurrentPlayerInfo.cfr());						
 						lobby.gse.gts.guc.WeaponInvenListBox.fzp().ࡑ();
 					}
 				}
@@ -476,18 +476,18 @@ public class UWeaponEquip : MonoBehaviour {
 	/// </summary>
 	public void SelectPrevCharacter()
 	{						
-		for(int i=Global.gno.ࢺ.Count-1; i>=0; --i)
+		for(int i=Global.CurrentPlayerInfo.ࢺ.Count-1; i>=0; --i)
 		{
-			if(Global.gno.gps == Global.gno.ࢺ[i].gnt.ID)
+			if(Global.CurrentPlayerInfo.gps == Global.CurrentPlayerInfo.ࢺ[i].gnt.ID)
 			{
 				if(0<=(i-1))
 				{
-					ClientCharacterData data = Global.gno.ࢺ[(i-1)];
+					ClientCharacterData data = Global.CurrentPlayerInfo.ࢺ[(i-1)];
 					if(data != null)
 					{
-						Global.gno.gps = data.gnt.ID;
-						Global.gno.ࡵ(data.gnt.Class);
-						UpdateCharacterInfo(Global.gno.gps, Global.gno.ࠆ);
+						Global.CurrentPlayerInfo.gps = data.CharacterData.ID;
+						Global.CurrentPlayerInfo.ࡵ(data.CharacterData.Class);
+						UpdateCharacterInfo(Global.CurrentPlayerInfo.gps, Global.CurrentPlayerInfo.ࠆ);
 						UpdateInfo();
 					}
 					break;
@@ -495,12 +495,12 @@ public class UWeaponEquip : MonoBehaviour {
 				//마지막 부터~
 				else
 				{
-					ClientCharacterData data = Global.gno.ࢺ[(Global.gno.ࢺ.Count-1)];
+					ClientCharacterData data = Global.CurrentPlayerInfo.ࢺ[(Global.CurrentPlayerInfo.ࢺ.Count-1)];
 					if(data != null)
 					{
-						Global.gno.gps = data.gnt.ID;
-						Global.gno.ࡵ(data.gnt.Class);
-						UpdateCharacterInfo(Global.gno.gps, Global.gno.ࠆ);
+						Global.CurrentPlayerInfo.gps = data.CharacterData.ID;
+						Global.CurrentPlayerInfo.ࡵ(data.CharacterData.Class);
+						UpdateCharacterInfo(Global.CurrentPlayerInfo.gps, Global.CurrentPlayerInfo.ࠆ);
 						UpdateInfo();
 						break;
 					}
@@ -515,25 +515,25 @@ public class UWeaponEquip : MonoBehaviour {
 	/// </summary>
 	public void SelectNextCharacter()
 	{		
-		for(int i=0; i<Global.gno.ࢺ.Count; ++i)
+		for(int i=0; i<Global.CurrentPlayerInfo.ࢺ.Count; ++i)
 		{
-			if(Global.gno.gps == Global.gno.ࢺ[i].gnt.ID)
+			if(Global.CurrentPlayerInfo.gps == Global.CurrentPlayerInfo.ࢺ[i].gnt.ID)
 			{
-				if(Global.gno.ࢺ.Count > (i+1))
+				if(Global.CurrentPlayerInfo.ࢺ.Count > (i+1))
 				{
-					ClientCharacterData data = Global.gno.ࢺ[(i+1)];
-					Global.gno.gps = data.gnt.ID;
-					Global.gno.ࡵ(data.gnt.Class);
-					UpdateCharacterInfo(Global.gno.gps, Global.gno.ࠆ);
+					ClientCharacterData data = Global.CurrentPlayerInfo.ࢺ[(i+1)];
+					Global.CurrentPlayerInfo.gps = data.CharacterData.ID;
+					Global.CurrentPlayerInfo.ࡵ(data.CharacterData.Class);
+					UpdateCharacterInfo(Global.CurrentPlayerInfo.gps, Global.CurrentPlayerInfo.ࠆ);
 					UpdateInfo();
 					break;
 				}
 				else
 				{
-					ClientCharacterData data = Global.gno.ࢺ[0];
-					Global.gno.gps = data.gnt.ID;
-					Global.gno.ࡵ(data.gnt.Class);
-					UpdateCharacterInfo(Global.gno.gps, Global.gno.ࠆ);
+					ClientCharacterData data = Global.CurrentPlayerInfo.ࢺ[0];
+					Global.CurrentPlayerInfo.gps = data.CharacterData.ID;
+					Global.CurrentPlayerInfo.ࡵ(data.CharacterData.Class);
+					UpdateCharacterInfo(Global.CurrentPlayerInfo.gps, Global.CurrentPlayerInfo.ࠆ);
 					UpdateInfo();
 					break;
 				}
@@ -558,7 +558,7 @@ public class UWeaponEquip : MonoBehaviour {
 			{
 				rightButton.enabled = true;
 			}
-			NGUITools.bar(Tutorial, false);
+			NGUITools.SetActive(Tutorial, false);
 		}
 		else if(GameWeaponTutorial.ࠁ.ࡒ ==eWeaponTutorialState.WEAPON_ITEM_SELECT)
 		{
@@ -572,7 +572,7 @@ public class UWeaponEquip : MonoBehaviour {
 				rightButton.enabled = false;
 			}
 			
-			NGUITools.bar(Tutorial, true);
+			NGUITools.SetActive(Tutorial, true);
 		}
 		else
 		{
@@ -585,7 +585,7 @@ public class UWeaponEquip : MonoBehaviour {
 			{
 				rightButton.enabled = true;
 			}
-			NGUITools.bar(Tutorial, false);
+			NGUITools.SetActive(Tutorial, false);
 		}
 	}
 

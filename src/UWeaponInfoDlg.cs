@@ -94,43 +94,43 @@ public partial class UWeaponInfoDlg : MonoBehaviour
             switch (Components[i].name)
             {
                 case "CurrentGradeDescLabel": // 현재 강화 등급
-                    Components[i].text = Global.cab(Type_UIText.UI_TEXT_229);
+                    Components[i].text = Global.GetUIText(Type_UIText.UI_TEXT_229);
                     break;
                 case "CurrentSkillAttackDescLabel": // 현재 스킬 공격
-                    Components[i].text = Global.cab(Type_UIText.WEAPONMESSAGE_TEXT_07);
+                    Components[i].text = Global.GetUIText(Type_UIText.WEAPONMESSAGE_TEXT_07);
                     break;
                 case "CurrentLoadRateDescLabel":				// 현재 장전 시간
-                    Components[i].text = Global.cab(Type_UIText.WEAPONMESSAGE_TEXT_08);
+                    Components[i].text = Global.GetUIText(Type_UIText.WEAPONMESSAGE_TEXT_08);
                     break;
                 case "CurrentCriticalDescLabel":				// 현재 크리티컬 HS
-                    Components[i].text = Global.cab(Type_UIText.WEAPONMESSAGE_TEXT_09);
+                    Components[i].text = Global.GetUIText(Type_UIText.WEAPONMESSAGE_TEXT_09);
                     break;
                 case "CurrentSpecialDescLabel":// 현재 추가 설명
-                    Components[i].text = Global.cab(Type_UIText.WEAPONMESSAGE_TEXT_10);
+                    Components[i].text = Global.GetUIText(Type_UIText.WEAPONMESSAGE_TEXT_10);
                     break;
                 case "PrevGradeDescLabel":			// 이전 강화 등급
-                    Components[i].text = Global.cab(Type_UIText.UI_TEXT_229);
+                    Components[i].text = Global.GetUIText(Type_UIText.UI_TEXT_229);
                     break;
                 case "PrevSkillAttackDescLabel":// 이전 스킬 공격
-                    Components[i].text = Global.cab(Type_UIText.WEAPONMESSAGE_TEXT_07);
+                    Components[i].text = Global.GetUIText(Type_UIText.WEAPONMESSAGE_TEXT_07);
                     break;
                 case "PrevLoadRateDescLabel":			// 이전 장전 시간
-                    Components[i].text = Global.cab(Type_UIText.WEAPONMESSAGE_TEXT_08);
+                    Components[i].text = Global.GetUIText(Type_UIText.WEAPONMESSAGE_TEXT_08);
                     break;
                 case "PrevCriticalDescLabel":				// 이전 크리티컬 HS 
-                    Components[i].text = Global.cab(Type_UIText.WEAPONMESSAGE_TEXT_09);
+                    Components[i].text = Global.GetUIText(Type_UIText.WEAPONMESSAGE_TEXT_09);
                     break;
                 case "PrevSpecialDescLabel":				// 이전 추가 설명
-                    Components[i].text = Global.cab(Type_UIText.WEAPONMESSAGE_TEXT_10);
+                    Components[i].text = Global.GetUIText(Type_UIText.WEAPONMESSAGE_TEXT_10);
                     break;
                 case "PrevLevelNotDescLabel":// 등록되어 있지 않은 레벨
-                    Components[i].text = Global.cab(Type_UIText.WEAPONMESSAGE_TEXT_43);
+                    Components[i].text = Global.GetUIText(Type_UIText.WEAPONMESSAGE_TEXT_43);
                     break;
                 case "OKButtonLabel":// 버튼
-                    Components[i].text = Global.cab(Type_UIText.WEAPONMESSAGE_BUTTON_01);
+                    Components[i].text = Global.GetUIText(Type_UIText.WEAPONMESSAGE_BUTTON_01);
                     break;
                 case "EnchantWeaponDlgDescLabel":// 무기 강화
-                    Components[i].text = Global.cab(Type_UIText.UI_TEXT_79);
+                    Components[i].text = Global.GetUIText(Type_UIText.UI_TEXT_79);
                     break;
                 case "CurrentAbilityLabel":	// 현재 장비 능력
                     currentAbilityLabel = Components[i]; break;
@@ -191,21 +191,21 @@ public partial class UWeaponInfoDlg : MonoBehaviour
 	/// </summary>
 	public void Close()
 	{
-		NGUITools.bar(gameObject, false);
+		NGUITools.SetActive(gameObject, false);
 		
 		if(enableEnchantButton && weaponData != null)
 		{ 
-			ClientCharacterData data = Global.gno.ࢸ(weaponData.ࢠ.UsageClass);
+			ClientCharacterData data = Global.CurrentPlayerInfo.ࢸ(weaponData.ClientSideData.UsageClass);
 			
-			if(data !=null && data.gnu != null)
+			if(data !=null && data.PacketCharacterData != null)
 			{
-				ClientWeaponData data2 = Global.gno.cfb(data.gnu.EquipWeaponDetail);
+				ClientWeaponData data2 = Global.CurrentPlayerInfo.cfb(data.PacketCharacterData.EquipWeaponDetail);
 				
 				// The prompt appears only when the shown weapon differs from the one that
 				// character already has equipped; the equipped data is not null-checked here.
-				if(weaponData.ࢺ.ID != data2.ࢺ.ID)
+				if(weaponData.ServerSideData.ID != data2.ServerSideData.ID)
 				{
-					UCommonMessageBoxTypeA.ࡸ.SendMsg(Global.cab(Type_UIText.WEAPONMESSAGE_TEXT_44), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO,RequestEquipWeapon);	
+					UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.WEAPONMESSAGE_TEXT_44), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO,RequestEquipWeapon);	
 				}
 			}
 		}
@@ -219,7 +219,7 @@ public partial class UWeaponInfoDlg : MonoBehaviour
 	{
 		if(result)
 		{
-			GameNetSendWrapperManager.gre.cts(Global.gno.gps, weaponData.ࢺ.UID);
+			GameNetSendWrapperManager.Instance.SendNewWeaponEquip(Global.CurrentPlayerInfo.gps, weaponData.ServerSideData.UID);
 		}
 	}
 	

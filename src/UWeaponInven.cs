@@ -43,7 +43,7 @@ public class UWeaponInven : MonoBehaviour
     {
         // The list starts at page 0 and its size comes from the economy's page count. If that
         // count is zero, nothing is drawn and the page label stays empty.
-        WeaponInvenListBox.Init(0, Global.GameEconomy.GetCurrentPageCount());
+        WeaponInvenListBox.Init(0, Global.CurrentPlayerInfo.GetCurrentPageCount());
     }
 
     void Update()
@@ -141,7 +141,7 @@ public class UWeaponInven : MonoBehaviour
         // When tickets are owned, the count is shown as "x3" with the ticket icon from price row
         // 8. Otherwise the currency price and icon from row 7 are shown. If a price row is
         // missing, the label keeps whatever it showed before.
-        if (Global.GameEconomy.Wallet.NormalWeaponTicket > 0)
+        if (Global.CurrentPlayerInfo.Wallet.NormalWeaponTicket > 0)
         {
             var _priceInfo = DBC_Lottery_Price.GetById(8);
             if (_priceInfo != null)
@@ -149,11 +149,11 @@ public class UWeaponInven : MonoBehaviour
                 var _item = DBC_Item.GetById(_priceInfo.PriceType);
                 if (_item != null)
                 {
-                    Global.SetImage(_uiSpriteWeaponItem, _item.Icon);
+                    Global.SetSpriteName(_uiSpriteWeaponItem, _item.Icon);
                 }
 
-                string _price = string.Format("x{0}", Global.GameEconomy.Wallet.NormalWeaponTicket);
-                Global.SetLabel(_uiLabelWeaponPrice, _price);
+                string _price = string.Format("x{0}", Global.CurrentPlayerInfo.Wallet.NormalWeaponTicket);
+                Global.SetLabelText(_uiLabelWeaponPrice, _price);
             }
         }
         else
@@ -164,14 +164,14 @@ public class UWeaponInven : MonoBehaviour
                 var _item = DBC_Item.GetById(_priceInfo.PriceType);
                 if (_item != null)
                 {
-                    Global.SetImage(_uiSpriteWeaponItem, _item.Icon);
+                    Global.SetSpriteName(_uiSpriteWeaponItem, _item.Icon);
                 }
-                Global.SetLabel(_uiLabelWeaponPrice, _priceInfo.Price.ToString());
+                Global.SetLabelText(_uiLabelWeaponPrice, _priceInfo.Price.ToString());
             }
         }
 
         // The rare summon follows the same rule with rows 10 (ticket) and 9 (currency).
-        if (Global.GameEconomy.Wallet.RareWeaponTicket > 0)
+        if (Global.CurrentPlayerInfo.Wallet.RareWeaponTicket > 0)
         {
             var _priceInfo = DBC_Lottery_Price.GetById(10);
             if (_priceInfo != null)
@@ -179,10 +179,10 @@ public class UWeaponInven : MonoBehaviour
                 var _item = DBC_Item.GetById(_priceInfo.PriceType);
                 if (_item != null)
                 {
-                    Global.SetImage(_uiSpriteAdvancedItem, _item.Icon);
+                    Global.SetSpriteName(_uiSpriteAdvancedItem, _item.Icon);
                 }
-                string _price = string.Format("x{0}", Global.GameEconomy.Wallet.RareWeaponTicket);
-                Global.SetLabel(_uiLabelAdvancedPrice, _price);
+                string _price = string.Format("x{0}", Global.CurrentPlayerInfo.Wallet.RareWeaponTicket);
+                Global.SetLabelText(_uiLabelAdvancedPrice, _price);
             }
         }
         else
@@ -193,9 +193,9 @@ public class UWeaponInven : MonoBehaviour
                 var _item = DBC_Item.GetById(_priceInfo.PriceType);
                 if (_item != null)
                 {
-                    Global.SetImage(_uiSpriteAdvancedItem, _item.Icon);
+                    Global.SetSpriteName(_uiSpriteAdvancedItem, _item.Icon);
                 }
-                Global.SetLabel(_uiLabelAdvancedPrice, _priceInfo.Price.ToString());
+                Global.SetLabelText(_uiLabelAdvancedPrice, _priceInfo.Price.ToString());
             }
         }
     }
@@ -227,7 +227,7 @@ public class UWeaponInven : MonoBehaviour
                 {
                     // One dot is drawn per page with the current page filled. For example, 4 pages
                     // with index 1 gives "○●○○".
-                    for (int i = 0; i < Global.GameEconomy.GetCurrentPageCount(); i++)
+                    for (int i = 0; i < Global.CurrentPlayerInfo.GetCurrentPageCount(); i++)
                     {
                         if (i == _uiWInvenPageItem.CurrentPageInfo.Index)
                         {
@@ -250,7 +250,7 @@ public class UWeaponInven : MonoBehaviour
     bool OnUpdateWeaponInvenItem(int index, GameObject itemObject, bool forceUpdate)
     {
         // 아이템의 인덱스를 이용해 인벤토리 정보를 가져온다.
-        var _pageInfo = Global.GameEconomy.GetPageInfo(index);
+        var _pageInfo = Global.CurrentPlayerInfo.GetPageInfo(index);
         if (_pageInfo == null)
         {
                 return false;
@@ -292,10 +292,10 @@ public class UWeaponInven : MonoBehaviour
     {
         // Economy data is cleared before the list is rebuilt so the new page count and contents
         // come from fresh data; the list restarts at page 0.
-        Global.GameEconomy.ClearData();
+        Global.CurrentPlayerInfo.ClearData();
         if (WeaponInvenListBox != null)
         {
-            WeaponInvenListBox.Init(0, Global.GameEconomy.GetCurrentPageCount());
+            WeaponInvenListBox.Init(0, Global.CurrentPlayerInfo.GetCurrentPageCount());
         }
     }
 

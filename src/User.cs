@@ -37,10 +37,10 @@ public class USpecialMyOrderItem : MonoBehaviour
             switch (name)
             {
                 case "NickName":
-                    ui_label.text = info.user_info.nickname;
+                    ui_label.text = info.mClientFriendData.NickName;
                     break;
                 case "Score":
-                    ui_label.text = Global.GetCommaValueString(info.score_info.score);
+                    ui_label.text = Global.FormatWithComma(info.mClientScoreData.Score);
                     break;
                 case "Order":
                     // An order of 0 shows an empty rank label, and no medal is shown for it.
@@ -56,7 +56,7 @@ public class USpecialMyOrderItem : MonoBehaviour
             }
         }
 
-        GameObject medal_object = Global.GameFindChild(this.gameObject, "Medal");
+        GameObject medal_object = Global.FindChildObject(this.gameObject, "Medal");
         if (null != medal_object)
         {
             UISprite medal_sprite = medal_object.GetComponent<UISprite>();
@@ -82,7 +82,7 @@ public class USpecialMyOrderItem : MonoBehaviour
             }
         }
 
-		GameObject char_object = Global.GameFindChild( this.gameObject, "Picture" );
+		GameObject char_object = Global.FindChildObject( this.gameObject, "Picture" );
 		if ( null != char_object )
 		{
 			UISprite char_sprite = char_object.GetComponent< UISprite >();
@@ -90,7 +90,7 @@ public class USpecialMyOrderItem : MonoBehaviour
 			{
                 // If the character id has no table entry, the sprite name is cleared rather than
                 // left showing a stale icon.
-                DBC_Attribute_Char info_char = DBC_Attribute_Char.GetById(info.user_info.main_char_type);
+                DBC_Attribute_Char info_char = DBC_Attribute_Char.GetById(info.mClientFriendData.Character_ID);
                 if (info_char != null)
                 {
                     char_sprite.spriteName = info_char.Icon_Name2;
@@ -115,7 +115,7 @@ public class USpecialMyOrderItem : MonoBehaviour
     {
         // The rank is read again after the slide, so the label and medal show the new rank rather
         // than the one Init was given.
-        int _my_order = GameRankDungeonPlayerListManager.GetInstance().FindOrder(Global.GameUser.GameData.NickName);
+        int _my_order = GameRankDungeonPlayerListManager.Instance.FindRank(Global.CurrentPlayerInfo.GameData.NickName);
 
         UILabel[] labels = this.gameObject.GetComponentsInChildren<UILabel>();
         foreach (UILabel ui_label in labels)
@@ -139,7 +139,7 @@ public class USpecialMyOrderItem : MonoBehaviour
 			_tween_scale.Toggle();	
 		}
 
-        GameObject medal_object = Global.GameFindChild(this.gameObject, "Medal");
+        GameObject medal_object = Global.FindChildObject(this.gameObject, "Medal");
         if (null != medal_object)
         {
             UISprite medal_sprite = medal_object.GetComponent<UISprite>();
@@ -200,7 +200,7 @@ public class USpecialOrderItem : MonoBehaviour
     {
         _cur_order = order;
         _info = info;
-        Score = info.score_info.score;
+        Score = info.mClientScoreData.Score;
         //Nickname, Score, Order
         UILabel[] labels = this.gameObject.GetComponentsInChildren<UILabel>();
         foreach (UILabel ui_label in labels)
@@ -209,10 +209,10 @@ public class USpecialOrderItem : MonoBehaviour
             switch (name)
             {
                 case "NickName":
-                    ui_label.text = info.user_info.nickname;
+                    ui_label.text = info.mClientFriendData.NickName;
                     break;
                 case "Score":
-                    ui_label.text = Global.GetCommaValueString(Score);
+                    ui_label.text = Global.FormatWithComma(Score);
                     break;
                 case "Order":
                     ui_label.text = order.ToString();
@@ -222,7 +222,7 @@ public class USpecialOrderItem : MonoBehaviour
             }
         }
 
-        GameObject medal_object = Global.GameFindChild(this.gameObject, "Medal");
+        GameObject medal_object = Global.FindChildObject(this.gameObject, "Medal");
         if (null != medal_object)
         {
             UISprite medal_sprite = medal_object.GetComponent<UISprite>();
@@ -248,13 +248,13 @@ public class USpecialOrderItem : MonoBehaviour
             }
         }
 
-		GameObject char_object = Global.GameFindChild( this.gameObject, "Picture" );
+		GameObject char_object = Global.FindChildObject( this.gameObject, "Picture" );
 		if ( null != char_object )
 		{
 			UISprite char_sprite = char_object.GetComponent< UISprite >();
 			if ( null != char_sprite )
 			{
-				DBC_Attribute_Char info_char = DBC_Attribute_Char.GetById( info.user_info.main_char_type );
+				DBC_Attribute_Char info_char = DBC_Attribute_Char.GetById( info.mClientFriendData.Character_ID );
 				if ( info_char != null )
 				{
 					char_sprite.spriteName = info_char.Icon_Name2;
@@ -266,9 +266,9 @@ public class USpecialOrderItem : MonoBehaviour
 			}
 		}
 
-        ClientUserScoreInfo _myinfo = GameRankDungeonPlayerListManager.GetInstance().FindScoreInfo( Global.GameUser.GameData.NickName);
+        ClientUserScoreInfo _myinfo = GameRankDungeonPlayerListManager.Instance.FindData( Global.CurrentPlayerInfo.GameData.NickName);
         // 현재 플레이어 보다 높으면 아래와 같이 연출을 한다.
-        if( _myinfo != null && info.score_info.score <= _myinfo.score_info.score)
+        if( _myinfo != null && info.mClientScoreData.Score <= _myinfo.mClientScoreData.Score)
         {
             TweenPosition _tween_pos = this.GetComponent<TweenPosition>();
             if (null == _tween_pos)
@@ -291,7 +291,7 @@ public class USpecialOrderItem : MonoBehaviour
             return;
 
         UILabel[] labels = this.gameObject.GetComponentsInChildren<UILabel>();
-        int _my_order = GameRankDungeonPlayerListManager.GetInstance().FindOrder(_info.user_info.nickname);
+        int _my_order = GameRankDungeonPlayerListManager.Instance.FindRank(_info.mClientFriendData.NickName);
 
         foreach (UILabel ui_label in labels)
         {
@@ -308,7 +308,7 @@ public class USpecialOrderItem : MonoBehaviour
             }
         }
 
-        GameObject medal_object = Global.GameFindChild(this.gameObject, "Medal");
+        GameObject medal_object = Global.FindChildObject(this.gameObject, "Medal");
         if (null != medal_object)
         {
             UISprite medal_sprite = medal_object.GetComponent<UISprite>();
@@ -364,12 +364,12 @@ public class USpecialOrders : MonoBehaviour
 
     public void SavePreOder()
     {
-        Pre_My_Order = GameRankDungeonPlayerListManager.GetInstance().FindOrder(Global.GameUser.GameData.NickName);
+        Pre_My_Order = GameRankDungeonPlayerListManager.Instance.FindRank(Global.CurrentPlayerInfo.GameData.NickName);
 	}
 
     public void RefreshOrder()
     {
-        int _my_order = GameRankDungeonPlayerListManager.GetInstance().FindOrder(Global.GameUser.GameData.NickName);
+        int _my_order = GameRankDungeonPlayerListManager.Instance.FindRank(Global.CurrentPlayerInfo.GameData.NickName);
 
         // 전체 유저의 정보 분석.
         Dictionary<int, ClientUserScoreInfo> _info = new Dictionary<int, ClientUserScoreInfo>();
@@ -379,7 +379,7 @@ public class USpecialOrders : MonoBehaviour
         // collected.
         for (int i = _my_order - 1; i > 0; i--)
         {
-            ClientUserScoreInfo input_info = GameRankDungeonPlayerListManager.GetInstance().GetUserInfo(i);
+            ClientUserScoreInfo input_info = GameRankDungeonPlayerListManager.Instance.GetUserData(i);
 			if ( input_info != null )
 			{
 				_info.Add( i, input_info );
@@ -404,7 +404,7 @@ public class USpecialOrders : MonoBehaviour
         // 이전 플레이어 보다 높지 않을 시 상위 플레이어들의 채워줌.
         for (int i = (_my_order + plus); i < end_order; i++)
         {
-            ClientUserScoreInfo input_info = GameRankDungeonPlayerListManager.GetInstance().GetUserInfo(i);
+            ClientUserScoreInfo input_info = GameRankDungeonPlayerListManager.Instance.GetUserData(i);
 			if ( input_info != null )
 			{
 				_info.Add( i, input_info );
@@ -430,7 +430,7 @@ public class USpecialOrders : MonoBehaviour
             Orders_Items[i].Init(_info[list[i]], list[0] + i);
         }
 
-        ClientUserScoreInfo _myinfo = GameRankDungeonPlayerListManager.GetInstance().FindScoreInfo(Global.GameUser.GameData.NickName);
+        ClientUserScoreInfo _myinfo = GameRankDungeonPlayerListManager.Instance.FindData(Global.CurrentPlayerInfo.GameData.NickName);
         if( _myinfo != null )
         {
             // Must be set before Init, because Init copies EndPos into the tween's target.
@@ -460,14 +460,14 @@ public class USpecialOrders : MonoBehaviour
 
 		// 광고 팝업 처리.
 		Debug.Log("OnCloseBtn  OnCloseBtn");
-		GameAdsManager.Instance().AddAdPopup();
+		GameAdsManager.Instance.AddAdPopup();
 	}
 
     public void EndPositionTween()
     {
-        ClientUserScoreInfo _myinfo = GameRankDungeonPlayerListManager.GetInstance().FindScoreInfo(Global.GameUser.GameData.NickName);
+        ClientUserScoreInfo _myinfo = GameRankDungeonPlayerListManager.Instance.FindData(Global.CurrentPlayerInfo.GameData.NickName);
         // _myinfo is used without a null check here, unlike in RefreshOrder.
-        int _my_score = _myinfo.score_info.score;
+        int _my_score = _myinfo.mClientScoreData.Score;
         foreach (USpecialOrderItem item in Orders_Items)
         {
             // Rows scoring below the player are the ones the player has passed, so only those rows
@@ -485,7 +485,7 @@ public class USpecialOrders : MonoBehaviour
 
         UISprite[] retCollider = ResultOrder.GetComponentsInChildren<UISprite>(true);
 
-        int _my_order = GameRankDungeonPlayerListManager.GetInstance().FindOrder(Global.GameUser.GameData.NickName);
+        int _my_order = GameRankDungeonPlayerListManager.Instance.FindRank(Global.CurrentPlayerInfo.GameData.NickName);
         
         bool up = false;
         bool down = false;
@@ -551,14 +551,14 @@ public class UStarDirectEnd : MonoBehaviour
     {
         GameObject gameObj;
 
-        gameObj = GameParticleManager.Instance().InstantiateParticle("Popup_Star", obj.transform.position);
+        gameObj = GameParticleManager.Instance.InstantiateParticle("Popup_Star", obj.transform.position);
 
         if (null != gameObj)
         {
             gameObj.transform.parent = obj.transform;
         }
 
-        GameSoundManager.Instance().PlaySound("Ending_Star", false);
+        GameSoundManager.Instance.PlaySound("Ending_Star", false);
     }
 }
 
@@ -771,7 +771,7 @@ public class USummonCard : MonoBehaviour
         UILabel item_label = ItemLabelObj.GetComponent<UILabel>();
         if (null != item_label)
         {
-            item_label.text = Global.GetCommaValueString(gold);
+            item_label.text = Global.FormatWithComma(gold);
         }
 
         UILabel _title = TitleObj.GetComponent<UILabel>();
@@ -854,7 +854,7 @@ public class UTalk : MonoBehaviour
 
         UILabel label = Rescue_talk.GetComponentInChildren<UILabel>();
 
-        Global.UIWndSet(label, talk);
+        Global.SetLabelText(label, talk);
     }
 
     public void SetTalk(string talk)
@@ -870,7 +870,7 @@ public class UTalk : MonoBehaviour
 
         UILabel label = Normal_talk.GetComponentInChildren<UILabel>();
 
-        Global.UIWndSet(label, talk);
+        Global.SetLabelText(label, talk);
     }
 }
 

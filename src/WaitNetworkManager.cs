@@ -21,7 +21,7 @@ public class WaitNetworkManager : UnityEngine.MonoBehaviour
                 GameObject camera = GameObject.Find("Camera");
                 if (null != camera)
                 {
-                    GameObject go = Global.FindChildRecursive(camera, "WaitNetworkUI");
+                    GameObject go = Global.FindChildObject(camera, "WaitNetworkUI");
                     
                     if (go != null)
                     {

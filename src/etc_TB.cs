@@ -27,7 +27,7 @@ public class DBC_Type_UIText
 
         // Loader receives the id object unconverted, so its own handling of the type decides the
         // match.
-        result = DesignTableLoader.ggt.GetById<DBC_Type_UIText>(id);
+        result = DesignTableLoader.instance.GetById<DBC_Type_UIText>(id);
         // First result per id stays for the session; text edits in the table need a restart.
         DBCTable.Add(key, result);
         return result;
@@ -35,17 +35,17 @@ public class DBC_Type_UIText
 
     public static DBC_Type_UIText First(System.Linq.Expressions.Expression<Func<DBC_Type_UIText, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First<DBC_Type_UIText>(predicate);
+        return DesignTableLoader.instance.First<DBC_Type_UIText>(predicate);
     }
 
     public static List<DBC_Type_UIText> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_UIText>();
+        return DesignTableLoader.instance.Select<DBC_Type_UIText>();
     }
 
     public static List<DBC_Type_UIText> Select(System.Linq.Expressions.Expression<Func<DBC_Type_UIText, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_UIText>(predicate);
+        return DesignTableLoader.instance.Select<DBC_Type_UIText>(predicate);
     }
 
     /// <summary>
@@ -53,12 +53,12 @@ public class DBC_Type_UIText
     /// </summary>
     public static long RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_UIText>();
+        return DesignTableLoader.instance.Count<DBC_Type_UIText>();
     }
 
     public static long RawCount(System.Linq.Expressions.Expression<Func<DBC_Type_UIText, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_UIText>(predicate);
+        return DesignTableLoader.instance.Count<DBC_Type_UIText>(predicate);
     }
 
 
@@ -96,7 +96,7 @@ public class DBC_Type_Tutorial
         }
 
         // Negative or over-255 ids convert fine above and only miss in the loader.
-        result = DesignTableLoader.ggt.GetById<DBC_Type_Tutorial>(id);
+        result = DesignTableLoader.instance.GetById<DBC_Type_Tutorial>(id);
         // Cached even on a miss, so a repeated out-of-range id costs no further queries.
         DBCTable.Add(key, result);
         return result;
@@ -104,27 +104,27 @@ public class DBC_Type_Tutorial
 
     public static DBC_Type_Tutorial First(System.Linq.Expressions.Expression<Func<DBC_Type_Tutorial, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First<DBC_Type_Tutorial>(predicate);
+        return DesignTableLoader.instance.First<DBC_Type_Tutorial>(predicate);
     }
 
     public static List<DBC_Type_Tutorial> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_Tutorial>();
+        return DesignTableLoader.instance.Select<DBC_Type_Tutorial>();
     }
 
     public static List<DBC_Type_Tutorial> Select(System.Linq.Expressions.Expression<Func<DBC_Type_Tutorial, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_Tutorial>(predicate);
+        return DesignTableLoader.instance.Select<DBC_Type_Tutorial>(predicate);
     }
 
     public static long RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_Tutorial>();
+        return DesignTableLoader.instance.Count<DBC_Type_Tutorial>();
     }
 
     public static long RawCount(System.Linq.Expressions.Expression<Func<DBC_Type_Tutorial, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_Tutorial>(predicate);
+        return DesignTableLoader.instance.Count<DBC_Type_Tutorial>(predicate);
     }
 
 
@@ -159,7 +159,7 @@ public class DBC_Type_StoreTab
             return result;
         }
 
-        result = DesignTableLoader.ggt.GetById<DBC_Type_StoreTab>(id);
+        result = DesignTableLoader.instance.GetById<DBC_Type_StoreTab>(id);
         // Single-threaded use assumed: concurrent misses on one id make the second Add throw.
         DBCTable.Add(key, result);
         return result;
@@ -167,17 +167,17 @@ public class DBC_Type_StoreTab
 
     public static DBC_Type_StoreTab First(System.Linq.Expressions.Expression<Func<DBC_Type_StoreTab, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First<DBC_Type_StoreTab>(predicate);
+        return DesignTableLoader.instance.First<DBC_Type_StoreTab>(predicate);
     }
 
     public static List<DBC_Type_StoreTab> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_StoreTab>();
+        return DesignTableLoader.instance.Select<DBC_Type_StoreTab>();
     }
 
     public static List<DBC_Type_StoreTab> Select(System.Linq.Expressions.Expression<Func<DBC_Type_StoreTab, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_StoreTab>(predicate);
+        return DesignTableLoader.instance.Select<DBC_Type_StoreTab>(predicate);
     }
 
     /// <summary>
@@ -185,12 +185,12 @@ public class DBC_Type_StoreTab
     /// </summary>
     public static long RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_StoreTab>();
+        return DesignTableLoader.instance.Count<DBC_Type_StoreTab>();
     }
 
     public static long RawCount(System.Linq.Expressions.Expression<Func<DBC_Type_StoreTab, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_StoreTab>(predicate);
+        return DesignTableLoader.instance.Count<DBC_Type_StoreTab>(predicate);
     }
 
 
@@ -226,7 +226,7 @@ public class DBC_Type_StoreItem
 
         // A miss reaches the loader once; afterwards the cached result is returned without
         // querying.
-        result = DesignTableLoader.ggt.GetById<DBC_Type_StoreItem>(id);
+        result = DesignTableLoader.instance.GetById<DBC_Type_StoreItem>(id);
         // Never evicted, so the cache holds every id looked up since start.
         DBCTable.Add(key, result);
         return result;
@@ -234,17 +234,17 @@ public class DBC_Type_StoreItem
 
     public static DBC_Type_StoreItem First(System.Linq.Expressions.Expression<Func<DBC_Type_StoreItem, bool>> predicate)
     {
-        return DesignTableLoader.ggt.First<DBC_Type_StoreItem>(predicate);
+        return DesignTableLoader.instance.First<DBC_Type_StoreItem>(predicate);
     }
 
     public static List<DBC_Type_StoreItem> Select()
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_StoreItem>();
+        return DesignTableLoader.instance.Select<DBC_Type_StoreItem>();
     }
 
     public static List<DBC_Type_StoreItem> Select(System.Linq.Expressions.Expression<Func<DBC_Type_StoreItem, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Select<DBC_Type_StoreItem>(predicate);
+        return DesignTableLoader.instance.Select<DBC_Type_StoreItem>(predicate);
     }
 
     /// <summary>
@@ -252,12 +252,12 @@ public class DBC_Type_StoreItem
     /// </summary>
     public static long RawCount()
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_StoreItem>();
+        return DesignTableLoader.instance.Count<DBC_Type_StoreItem>();
     }
 
     public static long RawCount(System.Linq.Expressions.Expression<Func<DBC_Type_StoreItem, bool>> predicate)
     {
-        return DesignTableLoader.ggt.Count<DBC_Type_StoreItem>(predicate);
+        return DesignTableLoader.instance.Count<DBC_Type_StoreItem>(predicate);
     }
 
 

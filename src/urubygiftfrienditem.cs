@@ -37,9 +37,9 @@ public class URubyGiftFriendItem : MonoBehaviour
 	{
 		// Thumbnails may load asynchronously, so this polls until LoadImage succeeds and then
 		// stops.
-		if (null != m_friendData && !m_bLoadedThumbnailImage && m_friendData.LoadImage())
+		if (null != m_friendData && !m_bLoadedThumbnailImage && m_friendData.checkImageDataType())
 		{
-			m_uiUserImage.mainTexture = m_friendData.thumbnailTexture;
+			m_uiUserImage.mainTexture = m_friendData.ImageData;
 			m_bLoadedThumbnailImage = true;
 		}
 	}
@@ -53,12 +53,12 @@ public class URubyGiftFriendItem : MonoBehaviour
 		m_friendData = data;
 		if (null != m_UserNameLable)
 		{
-			m_UserNameLable.text = m_friendData.m_userName;
+			m_UserNameLable.text = m_friendData.NickName;
 		}
-		if (m_friendData.LoadImage())
+		if (m_friendData.checkImageDataType())
 		{
 			m_bLoadedThumbnailImage = true;
-			m_uiUserImage.mainTexture = m_friendData.thumbnailTexture;
+			m_uiUserImage.mainTexture = m_friendData.ImageData;
 		}
 		else
 		{
@@ -92,7 +92,7 @@ public class URubyGiftFriendItem : MonoBehaviour
 					switch (value)
 					{
 					case 0:
-						componentsInChildren[i].text = Global.GetTextData(Type_UIText.UI_TEXT_32);
+						componentsInChildren[i].text = Global.GetUIText(Type_UIText.UI_TEXT_32);
 						break;
 					case 1:
 						m_UserNameLable = componentsInChildren[i];
@@ -138,18 +138,18 @@ public class URubyGiftFriendItem : MonoBehaviour
 	{
 		if (m_friendData != null)
 		{
-			GameNetSendWrapperManager.Instance.ReqUserInfo(m_friendData.m_accountIndex);
+			GameNetSendWrapperManager.Instance.SendUserDetail(m_friendData.KakaoHello);
 		}
 	}
 
 	public void OnRubySend()
 	{
-		if (m_friendData != null && Global.GameContents.PickRubyGiftStoreAttribute != null)
+		if (m_friendData != null && Global.CurrentPlayerInfo.PickRubyGiftStoreAttribute != null)
 		{
 			string messageText = string.Empty;
 			// Requires a gift pack to be picked first; the confirmation box calls
 			// OnResultSendFriend with the user's choice.
-			messageText = string.Format(Global.GetTextData(Type_UIText.UI_TEXT_34), m_friendData.m_userName, Global.GameContents.PickRubyGiftStoreAttribute.m_table.Name_ENG);
+			messageText = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_34), m_friendData.NickName, Global.CurrentPlayerInfo.PickRubyGiftStoreAttribute.m_table.Name_ENG);
 			UCommonMessageBoxTypeA.Instance.SendMsg(messageText, UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnResultSendFriend);
 		}
 	}
@@ -170,7 +170,7 @@ public class URubyGiftFriendItem : MonoBehaviour
 	{
 		if (result)
 		{
-			GameBillingManager.Instance.FriendGiftBuy(Global.GameContents.PickRubyGiftStoreAttribute.m_table.ID, m_friendData.m_accountIndex);
+			GameBillingManager.Instance.FriendGiftBuy(Global.CurrentPlayerInfo.PickRubyGiftStoreAttribute.m_table.ID, m_friendData.KakaoHello);
 		}
 	}
 
@@ -182,12 +182,12 @@ public class URubyGiftFriendItem : MonoBehaviour
 		}
 		// Hidden when the friend already used a gift or sending is not allowed; otherwise visible
 		// only after m_time plus 60 has elapsed.
-		if (m_friendData.m_useFriendGift || !m_friendData.m_isFriendGiftSend)
+		if (m_friendData.mResSendHeart || !m_friendData.isConnected)
 		{
 			NGUITools.SetActive(SendButtonObject, false);
 			return;
 		}
-		m_endTime.SetEndTime(m_friendData.m_time, 60);
+		m_endTime.SetEndTime(m_friendData.SentHeartDate, 60);
 		if (m_endTime.IsEnd())
 		{
 			NGUITools.SetActive(SendButtonObject, true);

@@ -25,14 +25,14 @@ public class URubyGiftFriendList : MonoBehaviour
 
 	private void Start()
 	{
-		RubyGiftFriendListListBox.ChangeItemPosition(0, Global.GameContents.GetTotalFriendPageCount());
+		RubyGiftFriendListListBox.ChangeItemPosition(0, Global.CurrentPlayerInfo.GetTotalFriendPageCount());
 	}
 
 	private void OnEnable()
 	{
 		// Clears the previously picked pack each time the dialog opens, so sending needs a fresh
 		// choice.
-		Global.GameContents.PickRubyGiftStoreAttribute = null;
+		Global.CurrentPlayerInfo.PickRubyGiftStoreAttribute = null;
 		RubyGiftFriendListListBox.GetGridHelper().RefreshAll();
 	}
 
@@ -44,7 +44,7 @@ public class URubyGiftFriendList : MonoBehaviour
 
 	private bool IsUpdateListItem(int index, GameObject itemObject)
 	{
-		FriendPageInfo friendPageInfo = Global.GameContents.GetFriendPageInfo(index);
+		FriendPageInfo friendPageInfo = Global.CurrentPlayerInfo.GetFriendPageInfo(index);
 		if (friendPageInfo == null)
 		{
 			return false;
@@ -70,9 +70,9 @@ public class URubyGiftFriendList : MonoBehaviour
 				URubyGiftFriendListPageItem component = m_currentPageListItem.GetComponent<URubyGiftFriendListPageItem>();
 				if (null != component && component.FriendPageInfo != null)
 				{
-					for (int i = 0; i < Global.GameContents.GetTotalFriendPageCount(); i++)
+					for (int i = 0; i < Global.CurrentPlayerInfo.GetTotalFriendPageCount(); i++)
 					{
-						if (i == component.FriendPageInfo.m_index)
+						if (i == component.FriendPageInfo.PageIndex)
 						{
 							// One dot per page, filled for the current one, e.g. page 1 of 3 shows
 							// ○●○.
@@ -123,10 +123,10 @@ public class URubyGiftFriendList : MonoBehaviour
 					m_giftItemCountLabel = componentsInChildren[i];
 					break;
 				case 2:
-					componentsInChildren[i].text = Global.GetTextData(Type_UIText.CRYSTAL_GIFT_TEXT_02);
+					componentsInChildren[i].text = Global.GetUIText(Type_UIText.CRYSTAL_GIFT_TEXT_02);
 					break;
 				case 3:
-					componentsInChildren[i].text = Global.GetTextData(Type_UIText.CRYSTAL_GIFT_TEXT_03);
+					componentsInChildren[i].text = Global.GetUIText(Type_UIText.CRYSTAL_GIFT_TEXT_03);
 					break;
 				}
 			}
@@ -150,9 +150,9 @@ public class URubyGiftFriendList : MonoBehaviour
 		{
 			URubyGiftFriendListPageItem component = m_currentPageListItem.GetComponent<URubyGiftFriendListPageItem>();
 			// At the first page the position is left unchanged but the view is still recentered.
-			if (null != component && component.FriendPageInfo.m_index > 0)
+			if (null != component && component.FriendPageInfo.PageIndex > 0)
 			{
-				RubyGiftFriendListListBox.ChangeItemPosition(component.FriendPageInfo.m_index - 1, Global.GameContents.GetTotalFriendPageCount());
+				RubyGiftFriendListListBox.ChangeItemPosition(component.FriendPageInfo.PageIndex - 1, Global.CurrentPlayerInfo.GetTotalFriendPageCount());
 			}
 			m_center.Recenter();
 			UpdateCurrentPage();
@@ -166,9 +166,9 @@ public class URubyGiftFriendList : MonoBehaviour
 		{
 			URubyGiftFriendListPageItem component = m_currentPageListItem.GetComponent<URubyGiftFriendListPageItem>();
 			// At the last page the view is only recentered.
-			if (null != component && component.FriendPageInfo.m_index < Global.GameContents.GetTotalFriendPageCount() - 1)
+			if (null != component && component.FriendPageInfo.PageIndex < Global.CurrentPlayerInfo.GetTotalFriendPageCount() - 1)
 			{
-				RubyGiftFriendListListBox.ChangeItemPosition(component.FriendPageInfo.m_index + 1, Global.GameContents.GetTotalFriendPageCount());
+				RubyGiftFriendListListBox.ChangeItemPosition(component.FriendPageInfo.PageIndex + 1, Global.CurrentPlayerInfo.GetTotalFriendPageCount());
 			}
 			m_center.Recenter();
 			UpdateCurrentPage();
@@ -185,7 +185,7 @@ public class URubyGiftFriendList : MonoBehaviour
 			URubyGiftFriendListPageItem component = m_currentPageListItem.GetComponent<URubyGiftFriendListPageItem>();
 			if (null != component && component.FriendPageInfo != null)
 			{
-				if (component.FriendPageInfo.m_index == 0)
+				if (component.FriendPageInfo.PageIndex == 0)
 				{
 					NGUITools.SetActive(LeftButtonObject, false);
 				}
@@ -193,7 +193,7 @@ public class URubyGiftFriendList : MonoBehaviour
 				{
 					NGUITools.SetActive(LeftButtonObject, true);
 				}
-				if (component.FriendPageInfo.m_index == Global.GameContents.GetTotalFriendPageCount() - 1)
+				if (component.FriendPageInfo.PageIndex == Global.CurrentPlayerInfo.GetTotalFriendPageCount() - 1)
 				{
 					NGUITools.SetActive(RightButtonObject, false);
 				}
@@ -212,8 +212,8 @@ public class URubyGiftFriendList : MonoBehaviour
 
 	public void FriendGiftRubyData(ClientStoreItemData storeAttribute)
 	{
-		Global.GameContents.PickRubyGiftStoreAttribute = storeAttribute;
+		Global.CurrentPlayerInfo.PickRubyGiftStoreAttribute = storeAttribute;
 		// The pick is stored globally because the friend cell reads it when sending.
-		Global.SetLabelText(m_giftItemCountLabel, Global.GameContents.PickRubyGiftStoreAttribute.m_table.Name_ENG);
+		Global.SetLabelText(m_giftItemCountLabel, Global.CurrentPlayerInfo.PickRubyGiftStoreAttribute.m_table.Name_ENG);
 	}
 }

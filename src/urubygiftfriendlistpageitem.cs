@@ -48,10 +48,10 @@ public class URubyGiftFriendListPageItem : MonoBehaviour
 		{
 			// Slots past the page's friend count are hidden, so a short last page shows only its
 			// friends.
-			if (i < FriendPageInfo.m_FriendList.Count)
+			if (i < FriendPageInfo.SendIDver.Count)
 			{
 				NGUITools.SetActive(FriendListObject[i], true);
-				ClientFriendData accountInfo = Global.GameContents.GetAccountInfo(FriendPageInfo.m_FriendList[i]);
+				ClientFriendData accountInfo = Global.CurrentPlayerInfo.GetAccountInfo(FriendPageInfo.SendIDver[i]);
 				// A friend with no account info leaves the slot visible with whatever it showed
 				// before.
 				if (accountInfo != null)

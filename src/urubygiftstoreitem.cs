@@ -39,18 +39,18 @@ public class URubyGiftStoreItem : MonoBehaviour
 		{
 			return;
 		}
-		Global.SetLabelText(m_NameLabel, m_storeAttribute.m_table.Name_ENG);
-		Global.SetIconSprite(m_itemSprite, m_storeAttribute.m_table.Icon);
-		DBC_Item byId = DBC_Item.GetById(m_storeAttribute.m_table.Price_Type);
+		Global.SetLabelText(m_NameLabel, m_storeAttribute.StoreData.Name_ENG);
+		Global.SetSpriteName(m_itemSprite, m_storeAttribute.StoreData.Icon);
+		DBC_Item byId = DBC_Item.GetById(m_storeAttribute.StoreData.Price_Type);
 		// The localized price is set only when the price type exists in the item table; otherwise
 		// the label keeps its old text.
 		if (byId != null)
 		{
-			string localizeCost = GameBillingManager.Instance.GetLocalizeCost(m_storeAttribute.m_table.ProductID);
+			string localizeCost = GameBillingManager.Instance.GetLocalizeCost(m_storeAttribute.StoreData.ProductID);
 			Global.SetLabelText(m_priceLabel, localizeCost);
 		}
 		// Any non-empty discount rate marks the pack as an event and shows the banner.
-		if (string.IsNullOrEmpty(m_storeAttribute.m_table.RateDiscount))
+		if (string.IsNullOrEmpty(m_storeAttribute.StoreData.RateDiscount))
 		{
 			NGUITools.SetActive(EventSpriteObject, false);
 		}
@@ -83,7 +83,7 @@ public class URubyGiftStoreItem : MonoBehaviour
 					switch (value)
 					{
 					case 0:
-						componentsInChildren[i].text = Global.GetTextData(Type_UIText.STORE_PAYMENT_EVENT_TEXT);
+						componentsInChildren[i].text = Global.GetUIText(Type_UIText.STORE_PAYMENT_EVENT_TEXT);
 						break;
 					case 1:
 						m_NameLabel = componentsInChildren[i];

@@ -22,7 +22,7 @@ public class URubyGiftStoreList : MonoBehaviour
 	{
 		// Returning false for an index past the pack count tells the grid helper to release that
 		// cell.
-		ClientStoreItemData cashAttributeFromIndex = Global.GameContents.GetCashAttributeFromIndex(index);
+		ClientStoreItemData cashAttributeFromIndex = Global.CurrentPlayerInfo.GetCashAttributeFromIndex(index);
 		if (cashAttributeFromIndex == null)
 		{
 			return false;
@@ -55,9 +55,9 @@ public class URubyGiftStoreList : MonoBehaviour
 		m_friendData = friendData;
 		// True when at least one pack has no discount rate.
 		bool flag = false;
-		for (int i = 0; i < Global.GameContents.RubyGiftStoreAttribute.Count; i++)
+		for (int i = 0; i < Global.CurrentPlayerInfo.RubyGiftStoreAttribute.Count; i++)
 		{
-			if (string.IsNullOrEmpty(Global.GameContents.RubyGiftStoreAttribute[i].m_table.RateDiscount))
+			if (string.IsNullOrEmpty(Global.CurrentPlayerInfo.RubyGiftStoreAttribute[i].m_table.RateDiscount))
 			{
 				flag = true;
 				break;
@@ -65,29 +65,29 @@ public class URubyGiftStoreList : MonoBehaviour
 		}
 		// On the payback daily event, the event table's shop text is used when present, otherwise
 		// the generic text.
-		if (!Global.BisActiveMessageEvent && Global.m_currentDailyEvent == Type_DailyEvent.PayBackDay)
+		if (!Global.NetWorkIsDoneDailyEvent && Global.DailyEventType == Type_DailyEvent.PayBackDay)
 		{
-			DBC_Message_Event byId = DBC_Message_Event.GetById((int)Global.m_currentDailyEvent);
+			DBC_Message_Event byId = DBC_Message_Event.GetById((int)Global.DailyEventType);
 			if (byId != null)
 			{
 				Global.SetLabelText(m_eventLabel, byId.CrystalShopScript_Eng);
 			}
 			else if (flag)
 			{
-				Global.SetLabelText(m_eventLabel, Global.GetTextData(Type_UIText.UI_TEXT_70));
+				Global.SetLabelText(m_eventLabel, Global.GetUIText(Type_UIText.UI_TEXT_70));
 			}
 			else
 			{
-				Global.SetLabelText(m_eventLabel, Global.GetTextData(Type_UIText.UI_TEXT_70));
+				Global.SetLabelText(m_eventLabel, Global.GetUIText(Type_UIText.UI_TEXT_70));
 			}
 		}
 		else if (flag)
 		{
-			Global.SetLabelText(m_eventLabel, Global.GetTextData(Type_UIText.UI_TEXT_70));
+			Global.SetLabelText(m_eventLabel, Global.GetUIText(Type_UIText.UI_TEXT_70));
 		}
 		else
 		{
-			Global.SetLabelText(m_eventLabel, Global.GetTextData(Type_UIText.UI_TEXT_70));
+			Global.SetLabelText(m_eventLabel, Global.GetUIText(Type_UIText.UI_TEXT_70));
 		}
 	}
 
@@ -118,7 +118,7 @@ public class URubyGiftStoreList : MonoBehaviour
 				switch (value)
 				{
 				case 0:
-					componentsInChildren[i].text = Global.GetTextData(Type_UIText.STORE_PAYMENT_EVENT_TEXT);
+					componentsInChildren[i].text = Global.GetUIText(Type_UIText.STORE_PAYMENT_EVENT_TEXT);
 					break;
 				case 1:
 					m_eventLabel = componentsInChildren[i];

@@ -1315,4 +1315,8 @@ CREATE TABLE "Weapon_Summon" (
 "Unique_Chance" integer ,
 "Extra_Chance" integer ,
 "Normal_Chance" integer );
+INSERT INTO "Item" ("ID", "Item_Type", "Item_Name", "Item_Type_Eng", "RefID", "Icon2", "Item_Name_Eng", "Icon", "Prefab_Name") VALUES
+(1, 1, 'Gold', 'Gold', 0, '', 'Gold', '', ''),
+(2, 2, 'Crystal', 'Crystal', 0, '', 'Crystal', '', ''),
+(3, 3, 'Heart', 'Heart', 0, '', 'Heart', '', '');
 COMMIT;

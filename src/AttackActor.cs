@@ -4,7 +4,7 @@ public class AttackActor : GameActor
 {
 
     /// <summary>
-    /// Registers one state per eState. Both ࢵ and InitializeFSM call this, so Unregister runs
+    /// Registers one state per eState. Both InitActor and InitializeFSM call this, so Unregister runs
     /// before any Configure.
     /// </summary>
     public override void InitializeFSM()
@@ -28,7 +28,7 @@ public class AttackActor : GameActor
     }
 
     /// <summary>
-    /// States are registered before base.ࢵ runs.
+    /// States are registered before base.InitActor runs.
     /// </summary>
     public override void InitActor()
     {

@@ -30,7 +30,7 @@ public class AttackReadyActor : GameActor
 	}
 
 		/// <summary>
-		/// States are registered before base.ࢵ runs.
+		/// States are registered before base.InitActor runs.
 		/// </summary>
 		public override void InitActor()
 	{

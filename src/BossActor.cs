@@ -771,7 +771,7 @@ public class BossActor : MonoBehaviour
             ElementText text = element.GetComponent<ElementText>();
 
             if (null != text)
-                text.InitializeElement((int)Dmg, bWeak);
+                text.Init((int)Dmg, bWeak);
         }
 
         if (bWeak)

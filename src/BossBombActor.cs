@@ -50,8 +50,8 @@ public class BossBombActor : GameActor
 		IsEnd = false;
 		IsEditorMode = false;
 
-		// glk feeds both ࢣ and the countdown limit checked in Update.
-		MaxHP = _Attribute.MaxHP + SpawnData.gkx;
+		// MaxHP feeds both HP and the countdown limit checked in Update.
+		MaxHP = _Attribute.MaxHP + SpawnData.HP_Add_Value;
 		HP = MaxHP;
 
 		IsVisible = true;
@@ -72,7 +72,7 @@ public class BossBombActor : GameActor
 
 		bSkipFSM = false;
 
-		ApplyState(eState.SPAWN, SpawnData.ࠆ);
+		ApplyState(eState.SPAWN, SpawnData.Approach_Time);
 	}
 
 	void Start()
@@ -87,8 +87,8 @@ public class BossBombActor : GameActor
 			_MyStateMachine.Update();
 		}
 
-		// bic is a time stamp, and 0 means nothing pending. When it is reached, the animator speed
-		// returns to ࢅ and gld is rolled again from the NPC range.
+		// _KnockDuration is a time stamp, and 0 means nothing pending. When it is reached, the animator speed
+		// returns to _OrgAnimSpeed and MoveSpeed is rolled again from the NPC range.
 		if (0.0f != _KnockDuration && _KnockDuration <= Time.time)
 		{
 			_MyAnimator.speed = _OrgAnimSpeed;
@@ -114,7 +114,7 @@ public class BossBombActor : GameActor
 		if (TransparentActor)
 			UpdateTransparency();
 
-		// While glh is 0 there is no countdown. ࢵ sets it to 0, so the timer waits until glh gets
+		// While LifeTimeSpan is 0 there is no countdown. InitActor sets it to 0, so the timer waits until LifeTimeSpan gets
 		// a start time.
 		if (0 == LifeTimeSpan)
 		{
@@ -128,7 +128,7 @@ public class BossBombActor : GameActor
 
 		float fAccTime = Time.time - LifeTimeSpan;
 
-		// Shows whole seconds left, truncated: glk 10 with 3.7 s elapsed shows 6.
+		// Shows whole seconds left, truncated: MaxHP 10 with 3.7 s elapsed shows 6.
 		if (null != timeLabel)
 			timeLabel.text = ((int)(MaxHP - fAccTime)).ToString();
 
@@ -155,11 +155,11 @@ public class BossBombActor : GameActor
 	}
 
 	/// <summary>
-	/// The damage amount is not used. Any hit outside DIE while gll is false goes to HIT with arg
+	/// The damage amount is not used. Any hit outside DIE while m_IsInvincible is false goes to HIT with arg
 	/// 300.
 	/// </summary>
 	public override
-	void __nbe37883d1819c6cda6548162(float Dmg, Vector3 dmgPos, bool bHead = false)
+	void ApplyDamage(float Dmg, Vector3 dmgPos, bool bHead = false)
 	{
 		if (GetCurrentState() == eState.DIE)
 		{
@@ -196,6 +196,6 @@ public class BossBombActor : GameActor
 	public override
 	void OnDamage(float Dmg, Vector3 dmgPos, bool bHead = false)
 	{
-		__nbe37883d1819c6cda6548162(Dmg, dmgPos, bHead);
+		ApplyDamage(Dmg, dmgPos, bHead);
 	}
 }

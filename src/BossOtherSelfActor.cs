@@ -19,24 +19,20 @@ public class BossOtherSelfActor : BossActor
 
 
 
-	public override void OnDamage( float Dmg, Vector3 dmgPos, bool bWeak = false )
-	{
-		OnHit( Dmg, dmgPos, bWeak );
-	}
 
 	protected override void InitializeFSM()
 	{
 		base.InitializeFSM();
 		FSM.SetOwner(this);
-		FSM.Configure(new StateBossNone(), BossActor.eState.NONE);
-		FSM.Configure(new StateBossSummonSpawn(), BossActor.eState.SPAWN); 
-		FSM.Configure(new StateBossAttack(), BossActor.eState.ATTACK);  
-		FSM.Configure(new StateBossAttackReady(), BossActor.eState.ATTACK_READY);
-		FSM.Configure(new StateBossMove(), BossActor.eState.MOVE);      
-		FSM.Configure(new StateBossSummonDeath(), BossActor.eState.DIE); 
-		FSM.Configure(new StateBossSummonDisappear(), BossActor.eState.DISAPPEAR);
-		FSM.Configure(new StateBossStun(), BossActor.eState.STUN);     
-		FSM.Configure(new StateBossTemptation(), BossActor.eState.TEMPTATION);
+		FSM.Configure(new StateBossNone(), eState.NONE);
+		FSM.Configure(new StateBossSummonSpawn(), eState.SPAWN); 
+		FSM.Configure(new StateBossAttack(), eState.ATTACK);  
+		FSM.Configure(new StateBossAttackReady(), eState.ATTACK_READY);
+		FSM.Configure(new StateBossMove(), eState.MOVE);      
+		FSM.Configure(new StateBossSummonDeath(), eState.DIE); 
+		FSM.Configure(new StateBossSummonDisappear(), eState.DISAPPEAR);
+		FSM.Configure(new StateBossStun(), eState.STUN);     
+		FSM.Configure(new StateBossTemptation(), eState.TEMPTATION);
 	}
 
 	public override void InitializeActor()
@@ -76,17 +72,17 @@ public class BossOtherSelfActor : BossActor
 	{
 		// No damage during DIE or SPAWN, so a dying copy is not killed twice and the hidden copy
 		// cannot be hit.
-		if( GetCurrentState() == BossActor.eState.DIE ) {
+		if( GetCurrentState() == eState.DIE ) {
 			return;
 		}
 
-		if( GetCurrentState () == BossActor.eState.SPAWN ) {
+		if( GetCurrentState () == eState.SPAWN ) {
 			return;
 		}
 
 		MoveCamera obj = UnityEngine.Camera.main.GetComponent<MoveCamera>();
 		if( null != obj ) {
-			obj.Shake();
+			obj.DoShake();
 		}
 
 		CurrentHP = CurrentHP - Dmg;

@@ -14,21 +14,21 @@ public class DraculaActor : GameActor
 
         // Each eState maps to one state object; a state left unregistered here cannot be entered
         // by this actor.
-        _MyStateMachine.Configure(new StateSpawn(), GameActor.eState.SPAWN);
-        _MyStateMachine.Configure(new StateAppear(), GameActor.eState.APPEAR);
-        _MyStateMachine.Configure(new StateKnock(), GameActor.eState.KNOCK);
-        _MyStateMachine.Configure(new StateReadyMove(), GameActor.eState.MOVE);
-        _MyStateMachine.Configure(new StateReadyStay(), GameActor.eState.STAY);
-        _MyStateMachine.Configure(new StateReady(), GameActor.eState.ATTACK_READY);
+        _MyStateMachine.Configure(new StateSpawn(), eState.SPAWN);
+        _MyStateMachine.Configure(new StateAppear(), eState.APPEAR);
+        _MyStateMachine.Configure(new StateKnock(), eState.KNOCK);
+        _MyStateMachine.Configure(new StateReadyMove(), eState.MOVE);
+        _MyStateMachine.Configure(new StateReadyStay(), eState.STAY);
+        _MyStateMachine.Configure(new StateReady(), eState.ATTACK_READY);
         // StateDraculaAttack stands in for the generic attack under the ATTACK key.
-        _MyStateMachine.Configure(new StateDraculaAttack(), GameActor.eState.ATTACK);
-        _MyStateMachine.Configure(new StateStun(), GameActor.eState.STUN);
-        _MyStateMachine.Configure(new StateDie(), GameActor.eState.DIE);
-        _MyStateMachine.Configure(new StateDisappear(), GameActor.eState.DISAPPEAR);
+        _MyStateMachine.Configure(new StateDraculaAttack(), eState.ATTACK);
+        _MyStateMachine.Configure(new StateStun(), eState.STUN);
+        _MyStateMachine.Configure(new StateDie(), eState.DIE);
+        _MyStateMachine.Configure(new StateDisappear(), eState.DISAPPEAR);
         // EggActor registers no NONE state, so a switch to NONE behaves differently for the two
         // actors.
-        _MyStateMachine.Configure(new StateNothing(), GameActor.eState.NONE);
-		_MyStateMachine.Configure(new StateTemptation(), GameActor.eState.TEMPTATION);
+        _MyStateMachine.Configure(new StateNothing(), eState.NONE);
+		_MyStateMachine.Configure(new StateTemptation(), eState.TEMPTATION);
     }
     override public void Init()
     {

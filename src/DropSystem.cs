@@ -77,7 +77,7 @@ public class DropSystem : MonoBehaviour
 			return;
 		}
 
-		DBC_NPC_LootingMark InfoLootingMark = DBC_NPC_LootingMark.GetById(actor.SpawnData.gky);
+		DBC_NPC_LootingMark InfoLootingMark = DBC_NPC_LootingMark.GetById(actor.SpawnData.DropMark);
 
 		if (null == InfoLootingMark)
 		{
@@ -340,7 +340,7 @@ public class DropSystem : MonoBehaviour
 		int iDropCountID = 0;
 		if (ownerActor.SpawnData != null)
 		{
-			iDropCountID = ownerActor.SpawnData.ࡲ;
+			iDropCountID = ownerActor.SpawnData.DropCountID;
 		}
 		else
 		{

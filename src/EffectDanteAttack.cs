@@ -35,10 +35,10 @@ public class EffectDanteAttack : EffectBase
 
 	}
 
-	public override void PreInit (GameObject target, Vector3 pick_pos)
+	public override void DoInit (GameObject target, Vector3 pick_pos)
 	{
 		base.DoInit (target, pick_pos);
-		// Rotation is set after base.PreInit because targetPos is only known once the base has
+		// Rotation is set after base.DoInit because targetPos is only known once the base has
 		// stored it.
 		Vector3 diff = m_vDestination - this.transform.position;
 		this.transform.rotation = Quaternion.LookRotation (diff);
@@ -59,7 +59,7 @@ public class EffectDanteAttack : EffectBase
 
 	public override void Init (GameObject target, Vector3 pick_pos)
 	{
-		PreInit (target, pick_pos);
+		DoInit (target, pick_pos);
 	}
 
 	public override void OnStartEffect (string effect)

@@ -31,7 +31,7 @@ public class EffectDanteSpecialAttack : EffectBase
 
 	}
 	
-	public override void PreInit (GameObject target, Vector3 pick_pos)
+	public override void DoInit (GameObject target, Vector3 pick_pos)
 	{
 		base.DoInit (target, pick_pos);
 		Vector3 diff = m_vDestination - this.transform.position;
@@ -106,7 +106,7 @@ public class EffectDanteSpecialAttack : EffectBase
 	
 	public override void Init (GameObject target, Vector3 pick_pos)
 	{
-		PreInit (target, pick_pos);
+		DoInit (target, pick_pos);
 	}
 
 	public override void OnStartEffect (string effect)

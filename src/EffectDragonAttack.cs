@@ -45,7 +45,7 @@ public class EffectDragonAttack : EffectBase
 		}
 	}
 
-	public override void PreInit (GameObject target, Vector3 pick_pos)
+	public override void DoInit (GameObject target, Vector3 pick_pos)
 	{
 		bTarget = true;
 		lisTarget.Clear ();
@@ -60,7 +60,7 @@ public class EffectDragonAttack : EffectBase
 
 		if (null != target)
 		{
-			// A zero m_OldSendTime means nothing has been sent since PreInit, so the first target
+			// A zero m_OldSendTime means nothing has been sent since DoInit, so the first target
 			// skips the interval check.
 			if (m_OldSendTime != 0)
 			{
@@ -85,6 +85,6 @@ public class EffectDragonAttack : EffectBase
 
 	public override void Init (GameObject target, Vector3 pick_pos)
 	{
-		PreInit (target, pick_pos);
+		DoInit (target, pick_pos);
 	}
 }

@@ -16,7 +16,7 @@ public class EffectDragonSpecialAttack : EffectBase
 	{
 	}
 	
-	public override void PreInit (GameObject target, Vector3 pick_pos)
+	public override void DoInit (GameObject target, Vector3 pick_pos)
 	{
 		base.DoInit (target, pick_pos);
 		m_kSkill = DBC_Attribute_Skill.GetById (iSkillID);
@@ -96,7 +96,7 @@ public class EffectDragonSpecialAttack : EffectBase
 
 	public override void Init (GameObject target, Vector3 pick_pos)
 	{
-		PreInit (target, pick_pos);
+		DoInit (target, pick_pos);
 	}
 
 	void SendDamage(GameObject victim)

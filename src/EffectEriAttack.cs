@@ -115,7 +115,7 @@ public class EffectEriAttack : EffectBase
 		}
 	}
 	
-	public override void PreInit (GameObject target, Vector3 pick_pos)
+	public override void DoInit (GameObject target, Vector3 pick_pos)
 	{
 		base.DoInit (target, pick_pos);
 		ColliderOn ();
@@ -249,7 +249,7 @@ public class EffectEriAttack : EffectBase
 	
 	public override void Init (GameObject target, Vector3 pick_pos)
 	{
-		PreInit (target, pick_pos);
+		DoInit (target, pick_pos);
 	}
 		
 	protected override void OnArrive()

@@ -38,7 +38,7 @@ public class EffectGhostArcThrow : EffectBase
             return;
         }
     }
-    public override void StartEffect(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
+    public override void DoInit(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
     {
         PlayerActor mainPlayer = Global.GetPlayerActor();
         if (null == mainPlayer)
@@ -71,7 +71,7 @@ public class EffectGhostArcThrow : EffectBase
         string strEffectName = string.Empty;
         GameActor actor = TargetCharacter.GetComponent<GameActor>();
         if (null != actor)
-            strEffectName = actor.GetNPCData().FireEffect + "_Bomb";
+            strEffectName = actor.GetNPCData().AttackEffect + "_Bomb";
         BossActor boss = TargetCharacter.GetComponent<BossActor>();
         if (null != boss)
         {
@@ -95,7 +95,7 @@ public class EffectGhostArcThrow : EffectBase
 
     public override void Init(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
     {
-        StartEffect(target, pick_pos);
+        DoInit(target, pick_pos);
     }
     public override void Despawn()
     {

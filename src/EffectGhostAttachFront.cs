@@ -18,7 +18,7 @@ public class EffectGhostAttachFront : EffectBase
     {
 
     }
-    public override void StartEffect(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
+    public override void DoInit(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
     {
         // Colliders start off, so contact at the moment of spawn does no damage; they are enabled
         // 0.2 seconds later.
@@ -93,7 +93,7 @@ public class EffectGhostAttachFront : EffectBase
 
     public override void Init(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
     {
-        StartEffect(target, pick_pos);
+        DoInit(target, pick_pos);
     }
     private void OnColliderEnble()
     {

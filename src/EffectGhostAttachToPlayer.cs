@@ -84,7 +84,7 @@ public class EffectGhostAttachToPlayer : EffectBase
                 m_fPlayerLastPosX = player.transform.position.x;
         }
     }
-    public override void StartEffect(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
+    public override void DoInit(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
     {
         bTarget = true;
         if (null != base.collider)
@@ -163,7 +163,7 @@ public class EffectGhostAttachToPlayer : EffectBase
 
     public override void Init(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
     {
-        StartEffect(target, pick_pos);
+        DoInit(target, pick_pos);
     }
     private void OnDamage()
     {

@@ -86,7 +86,7 @@ public class EffectGhostAttachToTarget : EffectBase
                 m_fPlayerLastPosX = player.transform.position.x;
         }
     }
-    public override void StartEffect(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
+    public override void DoInit(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
     {
         bTarget = true;
         UnityEngine.Quaternion ang = UnityEngine.Quaternion.identity;
@@ -170,7 +170,7 @@ public class EffectGhostAttachToTarget : EffectBase
     }
     public override void Init(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
     {
-        StartEffect(target, pick_pos);
+        DoInit(target, pick_pos);
     }
     private void OnDamage()
     {

@@ -32,7 +32,7 @@ public class EffectGhostDirAttack : EffectBase
             }
         }
     }
-    public override void StartEffect(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
+    public override void DoInit(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
     {
         bTarget = true;
         base.collider.enabled = true;
@@ -92,7 +92,7 @@ public class EffectGhostDirAttack : EffectBase
 
     public override void Init(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
     {
-        StartEffect(target, pick_pos);
+        DoInit(target, pick_pos);
     }
     public override void Despawn()
     {

@@ -26,7 +26,7 @@ public class EffectGhostFrontAttack : EffectBase
             OnDespawn();
         }
     }
-    public override void StartEffect(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
+    public override void DoInit(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
     {
         UnityEngine.Vector3 target_pos = this.TargetCharacter.transform.position;
         // The aim keeps the attacker's x and targets 0.5 units above the player at the player's
@@ -97,7 +97,7 @@ public class EffectGhostFrontAttack : EffectBase
 
     public override void Init(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
     {
-        StartEffect(target, pick_pos);
+        DoInit(target, pick_pos);
     }
     public override void Despawn()
     {

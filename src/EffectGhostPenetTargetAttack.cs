@@ -26,7 +26,7 @@ public class EffectGhostPenetTargetAttack : EffectBase
             return;
         }
     }
-    public override void StartEffect(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
+    public override void DoInit(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
     {
         // This uses the target parameter rather than the Target field, so the caller must pass a
         // non-null object.
@@ -85,7 +85,7 @@ public class EffectGhostPenetTargetAttack : EffectBase
     }
     public override void Init(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
     {
-        StartEffect(target, pick_pos);
+        DoInit(target, pick_pos);
     }
     public override void Despawn()
     {

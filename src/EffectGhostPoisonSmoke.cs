@@ -96,7 +96,7 @@ public class EffectGhostPoisonSmoke : EffectBase
             }
         }
     }
-    public override void StartEffect(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
+    public override void DoInit(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
     {
         bTarget = true;
         m_fDelayTime = 0f;
@@ -144,7 +144,7 @@ public class EffectGhostPoisonSmoke : EffectBase
     }
     public override void Init(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
     {
-        StartEffect(target, pick_pos);
+        DoInit(target, pick_pos);
     }
     private void OnDamage()
     {

@@ -11,17 +11,17 @@ public class EggActor : GameActor
         //	state들에서 Actor를 접근하기 위한 owner 객체...
         _MyStateMachine.SetOwner(this);
 
-        _MyStateMachine.Configure(new StateSpawn(), GameActor.eState.SPAWN);
-        _MyStateMachine.Configure(new StateAppear(), GameActor.eState.APPEAR);
-        _MyStateMachine.Configure(new StateKnock(), GameActor.eState.KNOCK);
-        _MyStateMachine.Configure(new StateReadyMove(), GameActor.eState.MOVE);
-        _MyStateMachine.Configure(new StateReadyStay(), GameActor.eState.STAY);
-        _MyStateMachine.Configure(new StateReady(), GameActor.eState.ATTACK_READY);
-        _MyStateMachine.Configure(new StateEggSkill(), GameActor.eState.ATTACK);
-        _MyStateMachine.Configure(new StateStun(), GameActor.eState.STUN);
-        _MyStateMachine.Configure(new StateDie(), GameActor.eState.DIE);
-        _MyStateMachine.Configure(new StateDisappear(), GameActor.eState.DISAPPEAR);
-		_MyStateMachine.Configure(new StateTemptation(), GameActor.eState.TEMPTATION);
+        _MyStateMachine.Configure(new StateSpawn(), eState.SPAWN);
+        _MyStateMachine.Configure(new StateAppear(), eState.APPEAR);
+        _MyStateMachine.Configure(new StateKnock(), eState.KNOCK);
+        _MyStateMachine.Configure(new StateReadyMove(), eState.MOVE);
+        _MyStateMachine.Configure(new StateReadyStay(), eState.STAY);
+        _MyStateMachine.Configure(new StateReady(), eState.ATTACK_READY);
+        _MyStateMachine.Configure(new StateEggSkill(), eState.ATTACK);
+        _MyStateMachine.Configure(new StateStun(), eState.STUN);
+        _MyStateMachine.Configure(new StateDie(), eState.DIE);
+        _MyStateMachine.Configure(new StateDisappear(), eState.DISAPPEAR);
+		_MyStateMachine.Configure(new StateTemptation(), eState.TEMPTATION);
     }
     override public void Init()
     {

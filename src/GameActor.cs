@@ -214,8 +214,8 @@ public class GameActor : MonoBehaviour
 
 		// Speed is rolled once per init within the attribute's range. Bonuses from artifacts and
 		// spawn data are then added on top of it.
-		if( _Attribute.gjz != null )
-			MoveSpeed = UnityEngine.Random.Range( _Attribute.ࡰ, _Attribute.ࡌ );
+		if( _Attribute.AIInfo != null )
+			MoveSpeed = UnityEngine.Random.Range( _Attribute.MoveSpeedMin, _Attribute.MoveSpeedMax );
 		
 		IsFast = false;
 		IsEnd = false;
@@ -223,18 +223,18 @@ public class GameActor : MonoBehaviour
         IsEditorMode = false;
 		bSkipFSM = false;
 
-		transform.localScale = new Vector3( _Attribute.gkl, _Attribute.gkl, _Attribute.gkl );
+		transform.localScale = new Vector3( _Attribute.PrefabScale, _Attribute.PrefabScale, _Attribute.PrefabScale );
 
 		// The artifact value is added to the rolled speed, not multiplied into it.
 		float fSpeedFactor = PlayerArtifact.GetValue( Type_Entity.None, Type_Artifact_SkillFactor.MoveSpeed, MoveSpeed );
 		MoveSpeed += fSpeedFactor;
 
-		MaxHP = _Attribute.gke;
+		MaxHP = _Attribute.MaxHP;
 
 		if( SpawnData != null )
 		{
-			MaxHP += SpawnData.gkx;
-			MoveSpeed += SpawnData.ࡸ;
+			MaxHP += SpawnData.HP_Add_Value;
+			MoveSpeed += SpawnData.Speed_Add_Value;
 		}
 
 		if( null != GameStageManager.grn.grq )
@@ -245,7 +245,7 @@ public class GameActor : MonoBehaviour
 		HP = MaxHP;
 
 		if( null != SpawnData )
-			ApplyState( eState.SPAWN, SpawnData.ࠆ );
+			ApplyState( eState.SPAWN, SpawnData.Approach_Time );
 		else
 			ApplyState( eState.NONE, 0 );
 
@@ -494,7 +494,7 @@ public class GameActor : MonoBehaviour
 		{
 			ElementText et = trText.GetComponent<ElementText>( );
 			if( null != et )
-				et.ࠀ( (int)Dmg, bHead );
+				et.Init( (int)Dmg, bHead );
 		}
 
 		if( HP <= 0 )
@@ -509,7 +509,7 @@ public class GameActor : MonoBehaviour
 			ApplyVisible( true );
 			HandleDeath();
 			ApplyState( eState.DIE, 0 );
-			GameSoundManager.Instance.cxd( _Attribute.ࡖ, false );
+			GameSoundManager.Instance.cxd( _Attribute.DeathSound, false );
 		}
 		else
 		{
@@ -519,13 +519,13 @@ public class GameActor : MonoBehaviour
 			// Every non-lethal hit slows the actor for 1000 ms without showing the slow icon. An
 			// existing longer slow is kept.
 			ApplySlow( 1000, false );
-			GameSoundManager.Instance.cxd( _Attribute.gkm, false );
+			GameSoundManager.Instance.cxd( _Attribute.HitSound, false );
 		}
 
 		MoveCamera mc = Camera.main.GetComponent<MoveCamera>( );
 		if( null != mc )
 		{
-			mc.bvh();
+			mc.DoShake();
 		}
 
 		Vector3 ptParticlePos = dmgPos;
@@ -544,7 +544,7 @@ public class GameActor : MonoBehaviour
 			else if( attackState.bMoveAttack )
 				bRiskShot = true;
 		}
-		Global.CurrentGameResult.ScoreNPCAdd( _Attribute.gka, bQuickShot, bRiskShot, bHead );
+		Global.CurrentGameResult.ScoreNPCAdd( _Attribute.ID, bQuickShot, bRiskShot, bHead );
 
 		Quaternion effectRot = Quaternion.identity;
 		effectRot.eulerAngles = new Vector3( -90, 0, 0 );
@@ -591,7 +591,7 @@ public class GameActor : MonoBehaviour
 		{
 			ElementText et = trText.GetComponent<ElementText>( );
 			if( null != et )
-				et.ࠀ( (int)Dmg, bHead );
+				et.Init( (int)Dmg, bHead );
 		}
 
 		if( _MyAnimator != null )
@@ -605,7 +605,7 @@ public class GameActor : MonoBehaviour
 
 			ApplyState( eState.DIE, 0 );
 			HandleDeath();
-			GameSoundManager.Instance.cxd( _Attribute.ࡖ, false  );
+			GameSoundManager.Instance.cxd( _Attribute.DeathSound, false  );
 		}
 	}
 
@@ -627,7 +627,7 @@ public class GameActor : MonoBehaviour
 		{
 			ElementText et = trText.GetComponent<ElementText>( );
 			if( null != et )
-				et.ࠀ( (int)Dmg, bHead );
+				et.Init( (int)Dmg, bHead );
 		}
 
 		if( HP <= 0 )
@@ -636,11 +636,11 @@ public class GameActor : MonoBehaviour
 
 			ApplyState( eState.DIE, 0 );
 			HandleDeath();
-			GameSoundManager.Instance.cxd( _Attribute.ࡖ, false );
+			GameSoundManager.Instance.cxd( _Attribute.DeathSound, false );
 		}
 		else
 		{
-			GameSoundManager.Instance.cxd( _Attribute.gkm, false );
+			GameSoundManager.Instance.cxd( _Attribute.HitSound, false );
 		}
 	}
 
@@ -787,7 +787,7 @@ public class GameActor : MonoBehaviour
 
                 foreach( ActorPart ap in parts )
                 {
-                    ap.__nea571ae5c83ee62c0825afc6( false );
+                    ap.ApplyColliderEnable( false );
                 }
             }
 		}
@@ -813,7 +813,7 @@ public class GameActor : MonoBehaviour
 
                 foreach( ActorPart ap in parts )
                 {
-                    ap.__nea571ae5c83ee62c0825afc6( true );
+                    ap.ApplyColliderEnable( true );
                 }
             }
 		}
@@ -839,7 +839,7 @@ public class GameActor : MonoBehaviour
 			
 			ActorPart actorPart = t.gameObject.GetComponent<ActorPart>( );
 			if( actorPart != null )
-				actorPart.__nea571ae5c83ee62c0825afc6( render );
+				actorPart.ApplyColliderEnable( render );
 		}
 		
 		ParticleSystem[] partcles = gameObject.GetComponentsInChildren<ParticleSystem>( );
@@ -1182,12 +1182,12 @@ public class GameActor : MonoBehaviour
 		if( state == eState.SPAWN )
 		{
 			if( null != SpawnData )
-				add_time = SpawnData.ࠆ / 2;
+				add_time = SpawnData.Approach_Time / 2;
 		}
 		else if( state == eState.KNOCK )
 		{
 			if( null != SpawnData )
-				add_time = SpawnData.gla / 2;
+				add_time = SpawnData.Knock_Time / 2;
 		}
 
 		if( is_effect )

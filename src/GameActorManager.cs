@@ -87,7 +87,7 @@ public class GameActorManager : MonoBehaviour
 		// 몬스터 및 임시 오브젝트/중립 NPC 제거.
 		for (int i = m_ActorList.Count - 1; i >= 0; i--)
 		{
-			if (m_ActorList[i].IsEnd())
+			if (m_ActorList[i].GetEnd())
 			{
 				// Must run before Despawn and RemoveAt, while the entry is still at index i; when
 				// the last skip-listed actor ends, the stage skip flag is cleared.
@@ -123,7 +123,7 @@ public class GameActorManager : MonoBehaviour
 		{
 			// Rescue actors are never put on the minimap and never counted as kills, so they are
 			// only despawned and dropped from the list.
-			if (m_RescueList[i].IsEnd())
+			if (m_RescueList[i].GetEnd())
 			{
 				// Cell에서 빠짐.
 				GamePoolManager.Instance.m_PoolList.Despawn(m_RescueList[i].transform);
@@ -249,10 +249,10 @@ public class GameActorManager : MonoBehaviour
 			return;
 
 		// Prefab 존재 여부
-		if( false == string.IsNullOrEmpty( npcData.prefab_Name ) )
+		if( false == string.IsNullOrEmpty( npcData.PrefabName ) )
 		{
 			// Spawn
-			Transform newActor = GamePoolManager.Instance.m_PoolList.Spawn(npcData.prefab_Name);
+			Transform newActor = GamePoolManager.Instance.m_PoolList.Spawn(npcData.PrefabName);
 
 			// Spawn이 정상적으로 진행됨.
 			if (null != newActor)
@@ -368,10 +368,10 @@ public class GameActorManager : MonoBehaviour
 				return;
 	
 			// Prefab 존재 여부
-			if( false == string.IsNullOrEmpty( subNpcData.prefab_Name ) )
+			if( false == string.IsNullOrEmpty( subNpcData.PrefabName ) )
 			{
 				// Spawn
-				Transform newActor = GamePoolManager.Instance.m_PoolList.Spawn(subNpcData.prefab_Name);
+				Transform newActor = GamePoolManager.Instance.m_PoolList.Spawn(subNpcData.PrefabName);
 	
 				// Spawn이 정상적으로 진행됨.
 				if (null != newActor)
@@ -731,7 +731,7 @@ public class GameActorManager : MonoBehaviour
 		{
 			// Skips actors that are ending, not rendered, in a non-positive state or not
 			// targetable; anything beyond 10000 units is ignored too.
-			if( true == actor.IsEnd() || false == actor.IsMeshVisible() || actor.myCT.eState <= 0 || false == actor.Targeting_Active )
+			if( true == actor.GetEnd() || false == actor.IsMeshVisible() || actor.myCT.eState <= 0 || false == actor.Targeting_Active )
 			{
 				continue;
 			}
@@ -845,7 +845,7 @@ public class GameActorManager : MonoBehaviour
 		{
 			// Range is measured on x only, so height and depth do not affect it.
 			if( Mathf.Abs(ref_pos.x - actor.transform.position.x) <= radius
-				&& ( false == actor.IsEnd() && actor.IsMeshVisible() && actor.myCT.eState > 0 ) )
+				&& ( false == actor.GetEnd() && actor.IsMeshVisible() && actor.myCT.eState > 0 ) )
 			{
 				ret_list.Add( actor.gameObject );
 			}
@@ -879,7 +879,7 @@ public class GameActorManager : MonoBehaviour
 		foreach (GameActor enemy_actor in m_RescueList)
 		{
 			if( Mathf.Abs(ref_pos.x - enemy_actor.transform.position.x) <= radius
-				&& ( false == enemy_actor.IsEnd() && enemy_actor.IsMeshVisible() && enemy_actor.myCT.eState > 0 ) )
+				&& ( false == enemy_actor.GetEnd() && enemy_actor.IsMeshVisible() && enemy_actor.myCT.eState > 0 ) )
 			{
 				ret_list.Add( enemy_actor.gameObject );
 			}
@@ -896,7 +896,7 @@ public class GameActorManager : MonoBehaviour
 			Vector3 min_pos = new Vector3(pos.x, pos.y, actor.transform.position.z);
 
 			if( Mathf.Abs(Vector3.Distance(min_pos, actor.transform.position)) <= radius
-				&& ( false == actor.IsEnd() && actor.IsMeshVisible() && actor.myCT.eState > 0 ) )
+				&& ( false == actor.GetEnd() && actor.IsMeshVisible() && actor.myCT.eState > 0 ) )
 			{
 				return actor.gameObject;
 			}

@@ -304,7 +304,7 @@ public class GameClearManager : MonoBehaviour
 
 		if (true == playerActor.bpj())
 		{
-			playerActor.__nd0d67f9a7687520917920773(false);
+			playerActor.SetSpecialMode(false);
 
 			GameObject UIGameRoot = GameObject.Find("UIGameRoot");
 			if (null != UIGameRoot)
@@ -401,7 +401,7 @@ public class GameClearManager : MonoBehaviour
 
 			if (true == playerActor.bpj())
 			{
-				playerActor.__nd0d67f9a7687520917920773(false);
+				playerActor.SetSpecialMode(false);
 
 				playerActor.bph().btc();
 
@@ -1000,7 +1000,7 @@ public class GameClearManager : MonoBehaviour
         {
             // ClearTarget counts only kills whose entity gka value matches the condition's target
             // ࠊ.
-            if (killMonter.ࠊ == entity.GetNPCData().gka)
+            if (killMonter.ࠊ == entity.GetNPCData().ID)
             {
                 killMonter.cop();
             }

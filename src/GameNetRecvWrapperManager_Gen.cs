@@ -464,7 +464,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             SceneLobby lobbyScene = Global.GetLobbyScene();
             if (lobbyScene != null)
             {
-                lobbyScene.ArtifactInfoRefreshByAccessoryEquipList_Sort();
+                lobbyScene.ServerArtifactInvenUpdate();
             }
         }
     }
@@ -490,8 +490,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (lobbyScene != null)
         {
-            lobbyScene.ArtifactInfoRefreshByAccessoryEquipList_Sort();
-            lobbyScene.ArtifactEquipRefreshByAccessoryEquipList();
+            lobbyScene.ServerArtifactInvenUpdate();
+            lobbyScene.ServerArtifactEquipUpdate();
         }
     }
 
@@ -515,8 +515,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (lobbyScene != null)
         {
-            lobbyScene.ArtifactInfoRefreshByAccessoryEquipList_Sort();
-            lobbyScene.ArtifactEquipRefreshByAccessoryEquipList();
+            lobbyScene.ServerArtifactInvenUpdate();
+            lobbyScene.ServerArtifactEquipUpdate();
         }
     }
 
@@ -548,8 +548,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (null != lobbyScene)
         {
-            lobbyScene.Garage_WeaponList_UpdateWeaponInfoByWeaponDetailList();
-            lobbyScene.Garage_WeaponList_UpdateWeaponUnitList();
+            lobbyScene.ServerWeaponEquipUpdate();
+            lobbyScene.ServerWeaponInvenUpdate();
         }
     }
 
@@ -589,8 +589,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         #region 캐릭터구매
         if (lobbyScene != null)
         {
-            lobbyScene.DisplayCharacterListRefreshByCharacterInfo_Sort();
-            lobbyScene.DisplayCharacterCategorySelect(res_buycharacter.CharacterID);
+            lobbyScene.ServerUpdateCharacter();
+            lobbyScene.ServerBuyChar(res_buycharacter.CharacterID);
         }
         #endregion
     }
@@ -630,7 +630,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         #region 등장 펫
         if (lobbyScene != null)
         {
-            lobbyScene.DisplayPetListRefreshByPetInfo_Sort();
+            lobbyScene.ServerUpdatePet();
             lobbyScene.ServerBuyPet(res_buypet.PetID, res_buypet.RewardItems);
 
         }
@@ -735,7 +735,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         if (lobbyScene != null)
         {
             lobbyScene.GarageArtifactCategorySelect(res_buyartifact.ArtifactID);
-            lobbyScene.ServerBuyArtifact(res_buyartifact.ArtifactID);
+            lobbyScene.OnServerResultSymbolRecall(res_buyartifact.ArtifactID);
             // Only the popup is checked for null; its Artifact member is used as is.
             if (lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol != null)
             {
@@ -844,9 +844,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (lobbyScene != null)
         {
-            lobbyScene.OnServerResultEnchantWeapon(res_weaponinchant.ResultWeapon);
-            lobbyScene.Accessory_Popup_SlotUpdate();
-            lobbyScene.ServerEnForceWeapon();
+            lobbyScene.OnServerResultNewWeaponinchant(res_weaponinchant.ResultWeapon);
+            lobbyScene.ServerWeaponEquipUpdate();
+            lobbyScene.ServerWeaponInvenUpdate();
         }
     }
     
@@ -902,13 +902,13 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                     lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact.SymbolInvenList_UpdateUpgradeResult();
                 }
             }
-            lobbyScene.CharacterUpgardeInfoSet();
-            lobbyScene.CharacterInfoRefreshByCharacterID();
+            lobbyScene.ServerUpdateRune();
+            lobbyScene.ServerUpdateCharacter();
             // A different character ID after the upgrade means it evolved, and only then does the
             // evolution scene play.
             if (res_upgradecharacter.OldCharID != res_upgradecharacter.NewCharID)
             {
-                lobbyScene.SpecialCharacterEvolution(res_upgradecharacter.NewCharID, res_upgradecharacter.RewardArtifact);
+                lobbyScene.ServerUpgradeChar(res_upgradecharacter.NewCharID, res_upgradecharacter.RewardArtifact);
             }
         }
     }
@@ -945,11 +945,11 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
         if (lobbyScene != null)
         {
-            lobbyScene.PetUpgardeInfoSet();
-            lobbyScene.PetInfoRefreshByPetIDRefreshCurrentSkillData();
+            lobbyScene.ServerUpdateRune();
+            lobbyScene.ServerUpdatePet();
             if (res_upgradepet.OldPetID != res_upgradepet.NewPetID)
             {
-                lobbyScene.SpecialPetAdvancement(res_upgradepet.NewPetID);
+                lobbyScene.ServerUpgradePet(res_upgradepet.NewPetID);
             }
         }
 
@@ -984,7 +984,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (lobbyScene != null)
         {
-            lobbyScene.GarageSlotDisplayCharacterInfoRefreshByCharacterID();
+            lobbyScene.ServerChangeCharacter();
         }
     }
 
@@ -1005,7 +1005,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (lobbyScene != null)
         {
-            lobbyScene.GarageSlotDisplayPetInfoRefreshByPetID();
+            lobbyScene.ServerChangePet();
         }
     }
 
@@ -1040,7 +1040,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             SceneLobby lobbyScene = obj.GetComponent<SceneLobby>();
             if (lobbyScene)
             {
-                lobbyScene.ShopRefreshByUserInfo();
+                lobbyScene.ServerBuyStoreItem();
             }
         }
     }
@@ -1076,7 +1076,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         SceneLobby lobby = Global.GetLobbyScene();
         if (null != lobby)
         {
-            lobby.RankShowUserDetail(res_userdetail);
+            lobby.ServerUserDetail(res_userdetail);
         }
     }
 
@@ -1105,11 +1105,11 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             // negative countdown falls back to the send delay from init.
             if (res_tick.NextHeartSec > 0)
             {
-                lobbyScene.HeartButton_TimerStart(res_tick.NextHeartSec + 1);
+                lobbyScene.ServerHeartTick(res_tick.NextHeartSec + 1);
             }
             else
             {
-                lobbyScene.HeartButton_TimerStart(Global.NetWorkHeartSendDelay);
+                lobbyScene.ServerHeartTick(Global.NetWorkHeartSendDelay);
             }
 
             if (lobbyScene.HeartTimer != null)
@@ -1402,8 +1402,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (null != lobbyScene)
         {
-            lobbyScene.RefreshStoreInfo();
-            lobbyScene.StoreManager.RefreshPopup();
+            lobbyScene.ServerUpdateBuyCrystal();
+            lobbyScene.UIStoreList.RefreshPopup();
         }
     }
 
@@ -1506,7 +1506,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (null != lobbyScene)
         {
-            lobbyScene.MailControl.MailListListBox.GetDataProvider().ChangeSelectList(0, Global.CurrentPlayerInfo.GetMyMessageList());
+            lobbyScene.UIMailList.MailListListBox.GetDataProvider().ChangeSelectList(0, Global.CurrentPlayerInfo.GetMyMessageList());
         }
     }
 
@@ -1564,7 +1564,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         if (null != lobbyScene)
         {
 
-            lobbyScene.RefreshMessageInfoLocal(res_accept.MessageID);
+            lobbyScene.DeleteMessage(res_accept.MessageID);
             if ((null != lobbyScene.AccessoryControl) && (null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon) && (null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon.Weapon))
             {
                 lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon.Weapon.WeaponShop_InvenList_EasyCall_ListUpdate_Sort();
@@ -1574,9 +1574,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             {
                 lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact.Artifact_InvenList_GotoTopScreen();
             }
-            if (null != lobbyScene.StoreManager)
+            if (null != lobbyScene.UIStoreList)
             {
-                lobbyScene.StoreManager.RefreshPopup();
+                lobbyScene.UIStoreList.RefreshPopup();
             }
         }
 
@@ -1616,7 +1616,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
             if (null != lobbyScene)
             {
-                lobbyScene.RefreshMessageInfoLocal(res_accept.MessageID);
+                lobbyScene.DeleteMessage(res_accept.MessageID);
             }
 
             if (0 < messageIDs.Count)
@@ -1630,7 +1630,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
                 // lobbyScene is not null-checked on this line, though the checks right after it
                 // test it.
-                lobbyScene.RefreshMessageInfoLocal(res_accept.MessageID);
+                lobbyScene.DeleteMessage(res_accept.MessageID);
                 if ((null != lobbyScene) && (null != lobbyScene.AccessoryControl) && (null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon) && (null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon.Weapon))
                 {
                     lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon.Weapon.WeaponShop_InvenList_EasyCall_ListUpdate_Sort();
@@ -1640,9 +1640,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                 {
                     lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact.Artifact_InvenList_GotoTopScreen();
                 }
-                if (null != lobbyScene.StoreManager)
+                if (null != lobbyScene.UIStoreList)
                 {
-                    lobbyScene.StoreManager.RefreshPopup();
+                    lobbyScene.UIStoreList.RefreshPopup();
                 }
                 
                 GameManager.Instance.SaveGoodsInventory();
@@ -1841,10 +1841,10 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         Global.CurrentPlayerInfo.SetSentHeart(res_invite.FriendID, res_invite.NextHeart, DateTime.Now);
         Global.CurrentPlayerInfo.SetFriendInviteTime(res_invite.FriendID, Global.NetWorkInviteDelay, DateTime.Now);
         SceneLobby lobbyScene = Global.GetLobbyScene();
-        if (lobbyScene != null && lobbyScene.FriendInviteButtonPopup != null)
+        if (lobbyScene != null && lobbyScene.UIFriendInviteList != null)
         {
-            lobbyScene.InvitePopupOnClick_InfoSet();
-            lobbyScene.FriendInviteButtonPopup.SetInviteCount(res_invite.InviteCount);
+            lobbyScene.ServerSentList();
+            lobbyScene.UIFriendInviteList.SetInviteCount(res_invite.InviteCount);
         }
         SceneLobbyCommon lobbyCommonScene = Global.GetLobbyCommonScene();
         if (lobbyCommonScene != null)
@@ -1877,9 +1877,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         Global.CurrentPlayerInfo.SetSentHeart(res_heart.FriendID, Global.NetWorkHeartSendDelay, DateTime.Now);
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
-        if (lobbyScene != null && lobbyScene.FriendInviteButtonPopup != null)
+        if (lobbyScene != null && lobbyScene.UIFriendInviteList != null)
         {
-            lobbyScene.FriendInviteButtonPopup.CallFriendInfoRefresh();
+            lobbyScene.UIFriendInviteList.CallFriendInfoRefresh();
         }
     }
 
@@ -1922,7 +1922,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             SceneLobby lobbyScene = resourceObject.GetComponent<SceneLobby>();
             if (lobbyScene)
             {
-                lobbyScene.CommonTitleInfoRefreshByUserInfo();
+                lobbyScene.ServerUpdateRune();
                 lobbyScene.ServerLotteryRune(res_lotteryrune.LotteryBlueRune, res_lotteryrune.LotteryRedRune, res_lotteryrune.LotteryGreenRune, res_lotteryrune.LotteryPurpleRune, res_lotteryrune.LotteryGreyRune, res_lotteryrune.LotteryGoldRune);
             }
         }
@@ -2017,8 +2017,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (lobbyScene != null)
         {
-            lobbyScene.FriendInviteButtonPopup.SetInviteCount(res_sentlist.TotalInviteCount);
-            lobbyScene.InvitePopupOnClick_InfoSet();
+            lobbyScene.UIFriendInviteList.SetInviteCount(res_sentlist.TotalInviteCount);
+            lobbyScene.ServerSentList();
         }
 
     }
@@ -2076,7 +2076,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if( null != lobbyScene )
         {
-            lobbyScene.ShowStageRank( res_stagerank ); 
+            lobbyScene.ServerStageRank( res_stagerank ); 
         }
     }
 
@@ -2094,7 +2094,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (null != lobbyScene)
         {
-            lobbyScene.SetWorldInfo(res_worldinfo);
+            lobbyScene.ServerWorldInfo(res_worldinfo);
         }
     }
 
@@ -2349,7 +2349,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (lobbyScene != null)
         {
-            lobbyScene.RankPopup_RewardSet(res_rankreward.RankPos, res_rankreward.GroupGrade);
+            lobbyScene.OpenRankDungeonReward(res_rankreward.RankPos, res_rankreward.GroupGrade);
         }
     }
 
@@ -2423,9 +2423,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                 lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact.Artifact_InvenList_GotoTopScreen();
             }
 
-            if (null != lobbyScene.StoreManager)
+            if (null != lobbyScene.UIStoreList)
             {
-                lobbyScene.StoreManager.RefreshPopup();
+                lobbyScene.UIStoreList.RefreshPopup();
             }
         }
 

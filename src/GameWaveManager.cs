@@ -471,7 +471,7 @@ public class GameWaveManager : MonoBehaviour{
 	
 	bool NextStart( NPCSpawnData d )
 	{
-		return d.ࢴ >= (m_SpawnNextTime*1000.0f) && d.ࢴ <=  (m_play_time*1000.0f);
+		return d.Spawn_Time >= (m_SpawnNextTime*1000.0f) && d.Spawn_Time <=  (m_play_time*1000.0f);
 	}
 	#endregion
 

@@ -27,7 +27,7 @@ public class GiftActor : GameActor
 
         // HP is rebuilt from NPC data on every init, so a pooled gift never keeps damage from an
         // earlier life.
-        MaxHP = NPCData.gke;
+        MaxHP = _Attribute.MaxHP;
         Skill_Shot_Count = 0;
         m_Copy_Duration = 0f;
         _CopyEffect = null;
@@ -35,7 +35,7 @@ public class GiftActor : GameActor
         m_IsInvincible = false;
 
         if (SpawnData != null)
-            MaxHP += SpawnData.gkx;
+            MaxHP += SpawnData.HP_Add_Value;
 
         HP = MaxHP;
         _OrgAnimSpeed = _MyAnimator.speed;
@@ -101,7 +101,7 @@ public class GiftActor : GameActor
         CreateGauge();
     }
 
-    public override void __nbe37883d1819c6cda6548162(float Dmg, Vector3 dmgPos, bool bHead = false)
+    public override void ApplyDamage(float Dmg, Vector3 dmgPos, bool bHead = false)
     {
         // 이미 Dead 했습니다. 
         if (HP <= 0)
@@ -188,7 +188,7 @@ public class GiftActor : GameActor
     public override void OnDamage(float Dmg, Vector3 dmgPos, bool bHead = false)
     {
         // 데미지 처리
-        __nbe37883d1819c6cda6548162(Dmg, dmgPos, bHead);
+        ApplyDamage(Dmg, dmgPos, bHead);
     }
     #endregion
 }

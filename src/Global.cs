@@ -906,7 +906,7 @@ public class Global
             SceneLobby sceneScript = Global.FindLobbyScene();
             if (sceneScript != null)
             {
-                sceneScript.ࡘ();
+                sceneScript.OnGoldShopOpen();
             }
         }
     }
@@ -918,7 +918,7 @@ public class Global
             SceneLobby sceneScript = Global.FindLobbyScene();
             if (sceneScript != null)
             {
-                sceneScript.dma();
+                sceneScript.OnHeartShopOpen();
             }
         }
     }
@@ -930,7 +930,7 @@ public class Global
             SceneLobby sceneScript = Global.FindLobbyScene();
             if (sceneScript != null)
             {
-                sceneScript.ࡄ();
+                sceneScript.OnRubyShopOpen();
             }
         }
     }

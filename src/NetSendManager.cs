@@ -34,7 +34,7 @@ public class NetSendManager
 	{
 		// The version request makes no WaitNetworkManager call before sending, unlike most
 		// requests here. It does pass a dedicated failure handler.
-		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Ver, Protocol.RES_Ver>(data, NetRecvManager.Instance.HandleVer, NetRevcFailManager.Instance.ResultVerFail );
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Ver, Protocol.RES_Ver>(data, NetRecvManager.Instance.HandleVer, NetRevcFailManager.Instance.m_fnErrorMsgInfo );
 	}
 
 	// RES_Join
@@ -52,7 +52,7 @@ public class NetSendManager
 		// make it. Keep that order so whatever it sets up is in place before the request is sent
 		// and the reply can arrive.
 		WaitNetworkManager.Instance.Show();
-		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Auth, Protocol.RES_Auth>(data, NetRecvManager.Instance.HandleAuth, NetRevcFailManager.Instance.ResultAuthFail );
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Auth, Protocol.RES_Auth>(data, NetRecvManager.Instance.HandleAuth, NetRevcFailManager.Instance.m_fnAuthFailErrorMsgInfo );
 	}
 
 	// RES_Init SEND
@@ -90,7 +90,7 @@ public class NetSendManager
 	public void RequestStart( Protocol.REQ_Start data )
 	{
 		WaitNetworkManager.Instance.Show();
-		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Start, Protocol.RES_Start>(data, NetRecvManager.Instance.HandleStart, NetRevcFailManager.Instance.ResultStartFail );
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Start, Protocol.RES_Start>(data, NetRecvManager.Instance.HandleStart, NetRevcFailManager.Instance.ResultStartFailInfo );
 	}
 
 
@@ -131,28 +131,28 @@ public class NetSendManager
 		WaitNetworkManager.Instance.Show();
 		// Artifact and weapon purchases and enchants each pass their own failure handler.
 		// Character and pet purchases pass null.
-		NetPlayManager.Instance.RequestCommand<Protocol.REQ_BuyArtifact, Protocol.RES_BuyArtifact>(data, NetRecvManager.Instance.HandleBuyArtifact, NetRevcFailManager.Instance.ResultBuyArtifact );
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_BuyArtifact, Protocol.RES_BuyArtifact>(data, NetRecvManager.Instance.HandleBuyArtifact, NetRevcFailManager.Instance.ResultBuyArtifactInfo );
 	}
 
 	// RES_BuyNewWeapon
 	public void RequestBuyNewWeapon( Protocol.REQ_BuyNewWeapon data )
 	{
 		WaitNetworkManager.Instance.Show();
-		NetPlayManager.Instance.RequestCommand<Protocol.REQ_BuyNewWeapon, Protocol.RES_BuyNewWeapon>(data, NetRecvManager.Instance.HandleBuyNewWeapon, NetRevcFailManager.Instance.ResultBuyWeapon);
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_BuyNewWeapon, Protocol.RES_BuyNewWeapon>(data, NetRecvManager.Instance.HandleBuyNewWeapon, NetRevcFailManager.Instance.ResultBuyWeaponInfo);
 	}
 
 	// RES_ArtifactEnchant
 	public void RequestArtifactEnchant( Protocol.REQ_ArtifactEnchant data )
 	{
 		WaitNetworkManager.Instance.Show();
-		NetPlayManager.Instance.RequestCommand<Protocol.REQ_ArtifactEnchant, Protocol.RES_ArtifactEnchant>(data, NetRecvManager.Instance.HandleArtifactEnchant, NetRevcFailManager.Instance.ResultArtifactInchantFail);
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_ArtifactEnchant, Protocol.RES_ArtifactEnchant>(data, NetRecvManager.Instance.HandleArtifactEnchant, NetRevcFailManager.Instance.ResultArtifactInchantFailInfo);
 	}
 
 	// RES_NewWeaponEnchant
 	public void RequestNewWeaponEnchant( Protocol.REQ_NewWeaponEnchant data )
 	{
 		WaitNetworkManager.Instance.Show();
-		NetPlayManager.Instance.RequestCommand<Protocol.REQ_NewWeaponEnchant, Protocol.RES_NewWeaponEnchant>(data, NetRecvManager.Instance.HandleNewWeaponEnchant, NetRevcFailManager.Instance.ResultWeaponInchantFail);
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_NewWeaponEnchant, Protocol.RES_NewWeaponEnchant>(data, NetRecvManager.Instance.HandleNewWeaponEnchant, NetRevcFailManager.Instance.ResultWeaponInchantFailInfo);
 	}
 
 	// RES_UpgradeCharacter
@@ -213,7 +213,7 @@ public class NetSendManager
 	{
 		WaitNetworkManager.Instance.Show();
 		
-		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Finish, Protocol.RES_Finish>(data, NetRecvManager.Instance.HandleFinish, NetRevcFailManager.Instance.ResultFailFinish);
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Finish, Protocol.RES_Finish>(data, NetRecvManager.Instance.HandleFinish, NetRevcFailManager.Instance.ResultFailFinishInfo);
 	}
 
 	// RES_BuyCrystal
@@ -221,29 +221,29 @@ public class NetSendManager
 	{
 		WaitNetworkManager.Instance.Show();
 		// BuyCrystal, BuyGold, BuyHeart and BuyKey share the same failure handler,
-		// NetRevcFailManager.Instance.ResultBuyStore. Their success handlers are all different.
-		NetPlayManager.Instance.RequestCommand<Protocol.REQ_BuyCrystal, Protocol.RES_BuyCrystal>(data, NetRecvManager.Instance.HandleBuyCrystal, NetRevcFailManager.Instance.ResultBuyStore);
+		// NetRevcFailManager.Instance.m_fnResultBuyStoreItemByIndexInfo. Their success handlers are all different.
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_BuyCrystal, Protocol.RES_BuyCrystal>(data, NetRecvManager.Instance.HandleBuyCrystal, NetRevcFailManager.Instance.m_fnResultBuyStoreItemByIndexInfo);
 	}
 
 	// RES_BuyGold
 	public void RequestBuyGold( Protocol.REQ_BuyGold data )
 	{
 		WaitNetworkManager.Instance.Show();
-		NetPlayManager.Instance.RequestCommand<Protocol.REQ_BuyGold, Protocol.RES_BuyGold>(data, NetRecvManager.Instance.HandleBuyGold, NetRevcFailManager.Instance.ResultBuyStore );
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_BuyGold, Protocol.RES_BuyGold>(data, NetRecvManager.Instance.HandleBuyGold, NetRevcFailManager.Instance.m_fnResultBuyStoreItemByIndexInfo );
 	}
 
 	// RES_BuyHeart
 	public void RequestBuyHeart( Protocol.REQ_BuyHeart data )
 	{
 		WaitNetworkManager.Instance.Show();
-		NetPlayManager.Instance.RequestCommand<Protocol.REQ_BuyHeart, Protocol.RES_BuyHeart>(data, NetRecvManager.Instance.HandleBuyHeart, NetRevcFailManager.Instance.ResultBuyStore );
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_BuyHeart, Protocol.RES_BuyHeart>(data, NetRecvManager.Instance.HandleBuyHeart, NetRevcFailManager.Instance.m_fnResultBuyStoreItemByIndexInfo );
 	}
 
 	// RES_BuyKey
 	public void RequestBuyKey( Protocol.REQ_BuyKey data )
 	{
 		WaitNetworkManager.Instance.Show();
-		NetPlayManager.Instance.RequestCommand<Protocol.REQ_BuyKey, Protocol.RES_BuyKey>(data, NetRecvManager.Instance.HandleBuyKey, NetRevcFailManager.Instance.ResultBuyStore );
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_BuyKey, Protocol.RES_BuyKey>(data, NetRecvManager.Instance.HandleBuyKey, NetRevcFailManager.Instance.m_fnResultBuyStoreItemByIndexInfo );
 	}
 
 	// RES_Message
@@ -279,7 +279,7 @@ public class NetSendManager
 	public void RequestCheckIn( Protocol.REQ_CheckIn data )
 	{
 		WaitNetworkManager.Instance.Show();
-		NetPlayManager.Instance.RequestCommand<Protocol.REQ_CheckIn, Protocol.RES_CheckIn>(data, NetRecvManager.Instance.HandleCheckIn, NetRevcFailManager.Instance.ResultCheckIn);
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_CheckIn, Protocol.RES_CheckIn>(data, NetRecvManager.Instance.HandleCheckIn, NetRevcFailManager.Instance.ResultCheckInInfo);
 	}
 	// REQ_Invite send
 	public void RequestInvite( Protocol.REQ_Invite data )
@@ -310,7 +310,7 @@ public class NetSendManager
 	public void RequestLotteryRune( Protocol.REQ_LotteryRune data )
 	{
 		WaitNetworkManager.Instance.Show();
-		NetPlayManager.Instance.RequestCommand<Protocol.REQ_LotteryRune, Protocol.RES_LotteryRune>(data, NetRecvManager.Instance.HandleLotteryRune, NetRevcFailManager.Instance.ResultFailLotteryRune);
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_LotteryRune, Protocol.RES_LotteryRune>(data, NetRecvManager.Instance.HandleLotteryRune, NetRevcFailManager.Instance.ResultFailLotteryRuneInfo);
 	}
 
 	// REQ_StageInfo send
@@ -350,7 +350,7 @@ public class NetSendManager
 	{
 		WaitNetworkManager.Instance.Show();
 		
-		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Proud, Protocol.RES_Proud>(data, NetRecvManager.Instance.HandleProud, NetRevcFailManager.Instance.ResultFailPround);
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Proud, Protocol.RES_Proud>(data, NetRecvManager.Instance.HandleProud, NetRevcFailManager.Instance.ResultFailProundInfo);
 	}
 
 	// REQ_GiveCrystal send
@@ -358,7 +358,7 @@ public class NetSendManager
 	{
 		WaitNetworkManager.Instance.Show();
 		
-		NetPlayManager.Instance.RequestCommand<Protocol.REQ_GiveCrystal, Protocol.RES_GiveCrystal>(data, NetRecvManager.Instance.HandleGiveCrystal, NetRevcFailManager.Instance.ResultFailGiveCrystal);
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_GiveCrystal, Protocol.RES_GiveCrystal>(data, NetRecvManager.Instance.HandleGiveCrystal, NetRevcFailManager.Instance.ResultFailGiveCrystalInfo);
 	}
 
 	// REQ_Option send
@@ -401,14 +401,14 @@ public class NetSendManager
 	public void RequestRelay( Protocol.REQ_Relay data )
 	{
 		WaitNetworkManager.Instance.Show();
-		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Relay, Protocol.RES_Relay>(data, NetRecvManager.Instance.HandleRelay, NetRevcFailManager.Instance.ResultFailRelay );
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Relay, Protocol.RES_Relay>(data, NetRecvManager.Instance.HandleRelay, NetRevcFailManager.Instance.ResultFailRelayInfo );
 	}
 
 	// RES_Nick
 	public void RequestNick( Protocol.REQ_Nick data )
 	{
 		WaitNetworkManager.Instance.Show();
-		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Nick, Protocol.RES_Nick>(data, NetRecvManager.Instance.HandleNick, NetRevcFailManager.Instance.ResultFailNick);
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Nick, Protocol.RES_Nick>(data, NetRecvManager.Instance.HandleNick, NetRevcFailManager.Instance.m_fnAuthFailNickErrorMsgInfo);
 	}
 
 	// RES_StageSummon
@@ -439,7 +439,7 @@ public class NetSendManager
 	public void RequestCallFriend( Protocol.REQ_CallFriend data )
 	{
 		WaitNetworkManager.Instance.Show();
-		NetPlayManager.Instance.RequestCommand<Protocol.REQ_CallFriend, Protocol.RES_CallFriend>(data, NetRecvManager.Instance.HandleCallFriend, NetRevcFailManager.Instance.ResultFailCallFriend);
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_CallFriend, Protocol.RES_CallFriend>(data, NetRecvManager.Instance.HandleCallFriend, NetRevcFailManager.Instance.ResultFailCallFriendInfo);
 	}
 
 	// RES_Rank
@@ -479,13 +479,13 @@ public class NetSendManager
 	public void RequestRecommend( Protocol.REQ_Recommend data )
 	{
 		WaitNetworkManager.Instance.Show();
-		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Recommend, Protocol.RES_Recommend>(data, NetRecvManager.Instance.HandleRecommend, NetRevcFailManager.Instance.ResultFailRecommend);
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Recommend, Protocol.RES_Recommend>(data, NetRecvManager.Instance.HandleRecommend, NetRevcFailManager.Instance.ResultFailRecommendInfo);
 	}
 
 	public void RequestShockReward( Protocol.REQ_ShockReward data )
 	{
 		WaitNetworkManager.Instance.Show();
-		NetPlayManager.Instance.RequestCommand<Protocol.REQ_ShockReward, Protocol.RES_ShockReward>(data, NetRecvManager.Instance.HandleShockReward, NetRevcFailManager.Instance.ResultFailShockReward );
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_ShockReward, Protocol.RES_ShockReward>(data, NetRecvManager.Instance.HandleShockReward, NetRevcFailManager.Instance.ResultFailShockRewardInfo );
 	}
 
 	public void RequestMaintenance( Protocol.REQ_Maintenance data )

@@ -1227,7 +1227,7 @@ public class PlayerActor : MonoBehaviour
             return;
         // Heals by an artifact share of the killed NPC's max health; a result of zero after
         // truncation heals nothing.
-        int bloody = (int)(PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.Blood, (float)(death_actor.GetNPCData().Health)));
+        int bloody = (int)(PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.Blood, (float)(death_actor.GetNPCData().MaxHP)));
         if (bloody != 0)
             Global.CurrentPlayerAttribute.HpPlus(bloody);
         GameClearManager.Get.AddScore(death_actor);

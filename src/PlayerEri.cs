@@ -175,8 +175,8 @@ public class PlayerEri : PlayerActor
 					// a stun is never overwritten and the charm is not restarted each frame.
 					if ( iniPlayerActorList[i].IsSpawned()
 						&& iniPlayerActorList[i].HP > 0
-						&& iniPlayerActorList[i].GetState() != eState.TEMPTATION
-						&& iniPlayerActorList[i].GetState() != eState.STUN )
+						&& iniPlayerActorList[i].GetCurrentState() != eState.TEMPTATION
+						&& iniPlayerActorList[i].GetCurrentState() != eState.STUN )
 					{
 						iniPlayerActorList[i].ChangeState( eState.TEMPTATION, 0 );
 					}

@@ -219,7 +219,7 @@ public class PlayerZaha : PlayerActor
 				}
 			}
 		}
-		// After BulletCount shots ࢽ is called and the counter restarts at 0.
+		// After BulletCount shots _MyStateMachine is called and the counter restarts at 0.
 		if (ShotCount >= ࡽ.BulletCount) {
 			ࢽ ();
 
@@ -350,7 +350,7 @@ public class PlayerZaha : PlayerActor
 			GameActor actor = info.parentObject.GetComponent<GameActor> ();
 			NPCData data = actor.GetNPCData ();
 			if (data != null) {
-				Damage = ࠅ (data.gkc, info.bHead);
+				Damage = ࠅ (data.EntityType, info.bHead);
 			}
 		} else if (null != info2) {
 			BossActor actor2 = info2.gjy.GetComponent<BossActor> ();

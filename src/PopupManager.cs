@@ -148,7 +148,7 @@ public class PopupManager : MonoBehaviour {
 		if(null == lobbyScene)
 			return false;
 
-		if (lobbyScene.dnd(Global.RewardDataList[0]))
+		if (lobbyScene.IsOpenDailyReward(Global.RewardDataList[0]))
 		{
 			Global.RewardDataList.RemoveAt(0);
 			return true;
@@ -169,7 +169,7 @@ public class PopupManager : MonoBehaviour {
 	private bool CheckLobbyEvent()
 	{
 		SceneLobby lobbyScene = Global.FindLobbyScene();
-		if(null != lobbyScene && lobbyScene.ࢱ())
+		if(null != lobbyScene && lobbyScene.IsOpenEventStore())
 			return true;
 
 		return false;

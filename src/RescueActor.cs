@@ -23,16 +23,16 @@ public class RescueActor : GameActor
     {
         InitializeFSM();
         // Scale is applied uniformly from one NPC data value on every init.
-        gameObject.transform.localScale = new Vector3(NPCData.gkl, NPCData.gkl, NPCData.gkl);
+        gameObject.transform.localScale = new Vector3(_Attribute.PrefabScale, _Attribute.PrefabScale, _Attribute.PrefabScale);
         _MyAnimator = gameObject.GetComponent<Animator>();
         bDie = false;
         bRescue = false;
         IsEditorMode = false;
         
-        MaxHP = NPCData.gke;
+        MaxHP = _Attribute.MaxHP;
 
         if (SpawnData != null)
-            MaxHP += SpawnData.gkx;
+            MaxHP += SpawnData.HP_Add_Value;
 
         HP = MaxHP;
         _OrgAnimSpeed = _MyAnimator.speed;
@@ -107,7 +107,7 @@ public class RescueActor : GameActor
         }
     }
 
-    public override void __nbe37883d1819c6cda6548162(float Dmg, Vector3 dmgPos, bool bHead = false)
+    public override void ApplyDamage(float Dmg, Vector3 dmgPos, bool bHead = false)
     {
         // Dead State이면서 hit에서 벗어날때도 있으니깐 따로처리
         if (IsInvoking("EndHit"))
@@ -161,7 +161,7 @@ public class RescueActor : GameActor
 
             // The burn effect is spawned half a unit above the hostage, turned -90 degrees about
             // X.
-            GameParticleManager.Instance.ࠤ(NPCData.ࣇ, paper_pos, paper_rot);
+            GameParticleManager.Instance.ࠤ(_Attribute.DeathEffect, paper_pos, paper_rot);
 
             // Dummy 가 존재하면 제거 한다.
             if (null != Move_Dummy)
@@ -202,7 +202,7 @@ public class RescueActor : GameActor
     public override void OnDamage(float Dmg, Vector3 dmgPos, bool bHead = false)
     {
         // 데미지 처리
-        __nbe37883d1819c6cda6548162(Dmg, dmgPos, bHead);
+        ApplyDamage(Dmg, dmgPos, bHead);
     }
 
     /// <summary>

@@ -277,7 +277,7 @@ public class SceneGame : BaseScene {
 			UDailyEvent Event = DailyEvent_Panel.GetComponent<UDailyEvent>();
 			if(null != Event)
 			{
-				Event.InitScript();
+				Event.show();
 			}
 		}
 		

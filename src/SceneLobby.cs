@@ -342,7 +342,7 @@ public class SceneLobby : BaseScene
 
 		if (mUIDayofWeekStage != null)
 		{
-			mUIDayofWeekStage.RefreshAll();
+			mUIDayofWeekStage.SetInfo();
 		}
 	}
 
@@ -373,7 +373,7 @@ public class SceneLobby : BaseScene
 		// SetUpStory runs after the slide starts and before the stage request is sent. The stage
 		// reply then fills the list that was just set up. This line has no null check, unlike the
 		// other panel calls.
-		mUIStoryActStageList.SetUpStory();
+		mUIStoryActStageList.SetInfo();
 
 		// 액트 스테이지 정보, 자신 스테이지 탐, 스테이지 리스트 등
 		GameNetSendWrapperManager.Instance.SendWorldInfo(Global.CurrentPlayerInfo.m_nSelectWorldID);
@@ -430,7 +430,7 @@ public class SceneLobby : BaseScene
 		CloseWndList();
 
 		if (mUIRankDungeonItemInfo != null)
-			mUIRankDungeonItemInfo.OpenRankGradeInfo(grade);
+			mUIRankDungeonItemInfo.SetInfo(grade);
 	}
 
 	public void OpenRankDungeonReward(int rank, int grade)
@@ -439,12 +439,12 @@ public class SceneLobby : BaseScene
 
 		if (mUIRankDungeonReward != null)
 		{
-			mUIRankDungeonReward.StartRewardOpenAni(rank, grade);
+			mUIRankDungeonReward.SetInfo(rank, grade);
 		}
 
 		// This call has no null check. OpenRankDungeonReward requires the rank dungeon list
 		// component to be bound.
-		mUIRankDungeonList.SkipAnimFlag();
+		mUIRankDungeonList.RefreshReward();
 
 		mSceneLobbyCommon.RefreshAll();
 	}
@@ -455,7 +455,7 @@ public class SceneLobby : BaseScene
 
 		if (mUICharChangePopup != null)
 		{
-			mUICharChangePopup.Open(world);
+			mUICharChangePopup.SetInfo(world);
 		}
 	}
 
@@ -538,7 +538,7 @@ public class SceneLobby : BaseScene
 
 		if (mUIStoreList != null)
 		{
-			mUIStoreList.SelectStoreBtn(tab);
+			mUIStoreList.OnChangeTab(tab);
 		}
 	}
 
@@ -562,7 +562,7 @@ public class SceneLobby : BaseScene
 		OpenStore(eStoreSelectTab.SELECT_RUBY_GIFT);
         if (mUIStoreList != null)
         {
-            mUIStoreList.SelectRubyGiftTab(friendData);
+            mUIStoreList.SetFriendInfo(friendData);
         }
     }
 
@@ -573,7 +573,7 @@ public class SceneLobby : BaseScene
 		GameDataSerializeManager.SetBool("NewCharacter", false);
 		OpenCharacterList(eCharacterListSelectTab.SELECT_CHARACTER);
 
-		mUICharInformation.SetRedDot();
+		mUICharInformation.StoreNewCheck();
 	}
 
 	public void OnPetListOpen()
@@ -588,7 +588,7 @@ public class SceneLobby : BaseScene
 		GameDataSerializeManager.SetBool("NewAritfact", false);
 		OpenCharacterList(eCharacterListSelectTab.SELECT_SYMBOL);
 
-		mUICharInformation.SetRedDot();
+		mUICharInformation.StoreNewCheck();
 	}
 
 	public void OnWeaponListOpen()
@@ -596,7 +596,7 @@ public class SceneLobby : BaseScene
 		GameDataSerializeManager.SetBool("NewWeapon", false);
 		OpenCharacterList(eCharacterListSelectTab.SELECT_WEAPON);
 
-		mUICharInformation.SetRedDot();
+		mUICharInformation.StoreNewCheck();
 	}
 
 	public void OnReadyOpen()
@@ -619,7 +619,7 @@ public class SceneLobby : BaseScene
 
 		if ( mUIRuneHold != null)
 		{
-			mUIRuneHold.refreshUI();
+			mUIRuneHold.SetInfo();
 		}
 	}
 
@@ -639,7 +639,7 @@ public class SceneLobby : BaseScene
 
 		if (mUICharacterUpgradeDlg != null)
 		{
-			mUICharacterUpgradeDlg.ShowDialog(data);
+			mUICharacterUpgradeDlg.SetInfo(data);
 		}
 	}
 
@@ -659,7 +659,7 @@ public class SceneLobby : BaseScene
 
 		if (mUIPetUpgradeDlg != null)
 		{
-			mUIPetUpgradeDlg.ShowDialog(data);
+			mUIPetUpgradeDlg.SetInfo(data);
 		}
 	}
 
@@ -669,7 +669,7 @@ public class SceneLobby : BaseScene
 
 		if (mUIRubyGiftFriendList != null)
 		{
-			mUIRubyGiftFriendList.OpenRubyGiftFriend(giftStoreAttribut);
+			mUIRubyGiftFriendList.FriendGiftRubyData(giftStoreAttribut);
 		}
 	}
 
@@ -692,7 +692,7 @@ public class SceneLobby : BaseScene
 
 		if (mUIRuneSummon != null)
 		{
-			mUIRuneSummon.SetSelectTutorial();
+			mUIRuneSummon.SetTutorialButtonCheck();
 		}
 	}
 
@@ -721,7 +721,7 @@ public class SceneLobby : BaseScene
 
 		if (mUICharBuyDlg != null)
 		{
-			mUICharBuyDlg.OpenCharBuyPopup(charData);
+			mUICharBuyDlg.SetInfo(charData);
 		}	
 	}
 
@@ -919,10 +919,10 @@ public class SceneLobby : BaseScene
 	{
 		// The event store opens only when its component exists, the event flag is set, and it has
 		// items. Returns true only when it was shown.
-		if (mUIEventStore != null && Global.CurrentPlayerInfo.m_bIsEventStore == true && mUIEventStore.HasItemData())
+		if (mUIEventStore != null && Global.CurrentPlayerInfo.m_bIsEventStore == true && mUIEventStore.IsShowEventStore())
 		{
 			NGUITools.SetActive(ObjUIEventStore, true);
-			mUIEventStore.SetStoreTimerStart();
+			mUIEventStore.ShowEventStore();
 			return true;
 		}
 		return false;
@@ -930,7 +930,7 @@ public class SceneLobby : BaseScene
 
     public bool IsOpenBeginerSetStore()
     {
-        if (mUIBeginerSetStore != null && Global.CurrentPlayerInfo.isShowBeginerSetItems == true && mUIBeginerSetStore.HasItemData())
+        if (mUIBeginerSetStore != null && Global.CurrentPlayerInfo.isShowBeginerSetItems == true && mUIBeginerSetStore.GetEventShow())
         {
             // If any store tab has StoreListId 52, the beginner set popup is not shown, even when
             // all the other conditions hold.
@@ -941,7 +941,7 @@ public class SceneLobby : BaseScene
             }
 
             NGUITools.SetActive(ObjUIBeginerSetStore, true);
-            mUIBeginerSetStore.SetStoreTimerStart();
+            mUIBeginerSetStore.ShowEventStore();
             return true;
         }
 
@@ -952,7 +952,7 @@ public class SceneLobby : BaseScene
 	{
 		if (mUIRuneHold != null)
 		{
-			mUIRuneHold.refreshUI();
+			mUIRuneHold.SetInfo();
 		}
 
 		// The upgrade dialogs rebuild only while they are open, so hidden dialogs are not
@@ -961,7 +961,7 @@ public class SceneLobby : BaseScene
 		{
 			if (mUICharacterUpgradeDlg != null)
 			{
-				mUICharacterUpgradeDlg.ShowDialogBegin();
+				mUICharacterUpgradeDlg.UpdateInfo();
 			}
 		}
 
@@ -969,42 +969,42 @@ public class SceneLobby : BaseScene
 		{
 			if (mUIPetUpgradeDlg != null)
 			{
-				mUIPetUpgradeDlg.ShowDialogBegin();		// 펫 강화
+				mUIPetUpgradeDlg.UpdateInfo();		// 펫 강화
 			}
 		}
 
 		if(mUICharInformation != null)
 		{
-			mUICharInformation.characterStatusUpdate();
+			mUICharInformation.UpdateGrade();
 		}
 	}
 
 	public void ServerUpdateCharacter()
 	{
-		if (mUICharacterList != null && mUICharacterList.mUICharacterListSelectListBox != null && mUICharacterList.mUICharacterListSelectListBox.CharacterListSelectListBoxInfo != null)
+		if (mUICharacterList != null && mUICharacterList.characterListSelect != null && mUICharacterList.characterListSelect.CharacterListSelectListBoxInfo != null)
 		{
-			mUICharacterList.mUICharacterListSelectListBox.CharacterListSelectListBoxInfo.GetComponent<UCharacterListSelectListBox>().RefreshChar();
+			mUICharacterList.characterListSelect.CharacterListSelectListBoxInfo.GetGridHelper().RefreshAll();
 		}
 
         ClientCharacterData charData = Global.CurrentPlayerInfo.GetCharacterDataByEquipIndex();
 
         if (charData != null)
 		{
-            mUICharInformation.characterStatusUpdate(charData);
+            mUICharInformation.UpdateCharacterInfo(charData);
 		}
 	}
 
 	public void ServerUpdatePet()
 	{
-		if (mUICharacterList != null && mUICharacterList.mUIPetListSelectListBox != null && mUICharacterList.mUIPetListSelectListBox.PetListSelectListBoxInfo != null)
+		if (mUICharacterList != null && mUICharacterList.petListSelect != null && mUICharacterList.petListSelect.PetListSelectListBoxInfo != null)
 		{
-			mUICharacterList.mUIPetListSelectListBox.PetListSelectListBoxInfo.GetComponent<UPetListSelectListBox>().refreshPet();
+			mUICharacterList.petListSelect.PetListSelectListBoxInfo.GetGridHelper().RefreshAll();
 		}
 
         ClientPetData petData = Global.CurrentPlayerInfo.GetPetDataByEquipIndex();
         if (petData != null)
 		{
-            mUICharInformation.PetStatusUpdate(petData);
+            mUICharInformation.UpdatePetInfo(petData);
 		}
 	}
 
@@ -1017,7 +1017,7 @@ public class SceneLobby : BaseScene
 
 		if (mUICharInformation != null)
 		{
-			mUICharInformation.ArtifactStatusUpdate();
+			mUICharInformation.SetArtifactInfo();
 		}
 	}
 
@@ -1025,7 +1025,7 @@ public class SceneLobby : BaseScene
 	{
 		if (mUICharacterList != null && mUICharacterList.mUIArtifactEquipSet != null && mUICharacterList.mUIArtifactEquipSet.mUIArtifactEquipSetInvenList != null)
 		{
-			mUICharacterList.mUIArtifactEquipSet.mUIArtifactEquipSetInvenList.SymbolInvenListBox.GetComponent<USymbolInvenListBox>().RefreshInven();
+			mUICharacterList.mUIArtifactEquipSet.mUIArtifactEquipSetInvenList.SymbolInvenListBox.GetGridHelper().RefreshAll();
 		}
 	}
 
@@ -1043,20 +1043,20 @@ public class SceneLobby : BaseScene
 		if (mUICharacterList != null && mUICharacterList.mUIWeaponEquipSet != null && mUICharacterList.mUIWeaponEquipSet.mUIWeaponEquipSetInvenList != null)
 		{
 			mUICharacterList.mUIWeaponEquipSet.mUIWeaponEquipSetInvenList.RefreshWeaponInven();
-			mUICharacterList.mUIWeaponEquipSet.mUIWeaponEquipSetInvenList.WeaponInvenListBox.GetComponent<UWeaponInvenListBox>().RefreshInven();
+			mUICharacterList.mUIWeaponEquipSet.mUIWeaponEquipSetInvenList.WeaponInvenListBox.GetGridHelper().RefreshAll();
 		}
 	}
 
 	public void OnServerResultNewWeaponinchant(Protocol.WeaponDetail rewardWeapon)
 	{
-		mUIWeaponEnchantResultDlg.ResultNewWeaponEnchant(rewardWeapon);
+		mUIWeaponEnchantResultDlg.ResultNewEnchant(rewardWeapon);
 		ServerWeaponEquipUpdate();
 		ServerWeaponInvenUpdate();
 	}
 
 	public void OnServerResultSymbolRecall(int artifactID)
 	{
-		mUISymbolRecallResultDlg.ResultSymbolRecallSelect(artifactID);
+		mUISymbolRecallResultDlg.ResultRecall(artifactID);
 		// The inventory chain is used without null checks. The symbol recall reply needs the
 		// character list's artifact panels to be bound.
 		mUICharacterList.mUIArtifactEquipSet.mUIArtifactEquipSetInvenList.RefreshSymbolInven();
@@ -1092,8 +1092,8 @@ public class SceneLobby : BaseScene
 
 	public void ServerSentList()
 	{
-		mUIFriendInviteList.FriendInviteListBox.GetComponent<UFriendInviteListBox>().RefreshUI();
-		mUIHeartGiftFriendList.HeartGiftFriendListListBox.GetComponent<UHeartGiftFriendListListBox>().RefreshUI();
+		mUIFriendInviteList.FriendInviteListBox.GetGridHelper().RefreshAll();
+		mUIHeartGiftFriendList.HeartGiftFriendListListBox.GetGridHelper().RefreshAll();
 	}
 
 	public void ServerChangeCharacter()
@@ -1101,30 +1101,30 @@ public class SceneLobby : BaseScene
 		ClientCharacterData charData = Global.CurrentPlayerInfo.GetCharacterDataByEquipIndex();
 		if (charData != null)
 		{
-            mUICharInformation.characterStatusUpdate(charData);
+            mUICharInformation.UpdateCharacterInfo(charData);
 			// 새로운 요일 스테이지 액트 아이콘 변경
 			if (mUIDayofWeekStage != null)
 			{
-				mUIDayofWeekStage.RefreshChangeCharacter(charData.CharacterData.Class);
+				mUIDayofWeekStage.SelectCharacterClass(charData.CharacterData.Class);
 			}
 
 			if (mUIStoryActStageList != null)
 			{
-				mUIStoryActStageList.RefreshNowTypeList();
+				mUIStoryActStageList.RefreshAll();
 			}
 		}
 
 		// mUICharacterList is dereferenced without a null check. The selected character is
 		// realigned to the equipped index before the list redraws.
-		if (mUICharacterList.mUICharacterListSelectListBox != null)
+		if (mUICharacterList.characterListSelect != null)
 		{
 			Global.CurrentPlayerInfo.SetSelectCharacterDataforEquipIndex();
-			mUICharacterList.mUICharacterListSelectListBox.CharacterListSelectListBoxInfo.GetComponent<UCharacterListSelectListBox>().RefreshChar();
+			mUICharacterList.characterListSelect.CharacterListSelectListBoxInfo.GetGridHelper().RefreshAll();
 		}
 
 		if(mUIRuneHold != null)
 		{
-			mUIRuneHold.refreshUI();
+			mUIRuneHold.SetInfo();
 		}
 	}
 
@@ -1133,14 +1133,14 @@ public class SceneLobby : BaseScene
         ClientPetData petData = Global.CurrentPlayerInfo.GetPetDataByEquipIndex();
         if (petData != null)
 		{
-            mUICharInformation.PetStatusUpdate(petData);
+            mUICharInformation.UpdatePetInfo(petData);
 		}
 
-		if (mUICharacterList.mUIPetListSelectListBox != null)
+		if (mUICharacterList.petListSelect != null)
 		{
 			// The selected pet is realigned to the equipped index before the list redraws.
 			Global.CurrentPlayerInfo.SetSelectPetDataforEquipIndex();
-			mUICharacterList.mUIPetListSelectListBox.PetListSelectListBoxInfo.GetComponent<UPetListSelectListBox>().refreshPet();
+			mUICharacterList.petListSelect.PetListSelectListBoxInfo.GetGridHelper().RefreshAll();
 		}
 	}
 
@@ -1242,7 +1242,7 @@ public class SceneLobby : BaseScene
 
 		if (mUIFriendInfo != null)
 		{
-			mUIFriendInfo.setDetailData(detailData);
+			mUIFriendInfo.SetInfo(detailData);
 		}
 	}
 
@@ -1251,7 +1251,7 @@ public class SceneLobby : BaseScene
 		NGUITools.SetActive(ObjUICharacterBuyResult, true);
 		if (mUICharacterBuyResult != null)
 		{
-			mUICharacterBuyResult.SetInfo(charID);
+			mUICharacterBuyResult.SetInfoChar(charID);
 		}
 
 		// 대체 캐릭터 선택
@@ -1282,7 +1282,7 @@ public class SceneLobby : BaseScene
 		NGUITools.SetActive(ObjUICharacterLevelUpResult, true);
 		if (mUICharacterLevelUpResult != null)
 		{
-			mUICharacterLevelUpResult.SetUpgradeInfoChar(charID, rewardArtifact);
+			mUICharacterLevelUpResult.SetInfoChar(charID, rewardArtifact);
 
 	        // The same class swap as ServerBuyChar. It runs only when the level-up result
 	        // component is present.
@@ -1303,7 +1303,7 @@ public class SceneLobby : BaseScene
 		NGUITools.SetActive(ObjUICharacterLevelUpResult, true);
 		if (mUICharacterLevelUpResult != null)
 		{
-			mUICharacterLevelUpResult.SetUpgradeInfoPet(petID);
+			mUICharacterLevelUpResult.SetInfoPet(petID);
 		}
 	}
 
@@ -1311,7 +1311,7 @@ public class SceneLobby : BaseScene
 	{
 		if (mUIRubyGiftFriendList != null)
 		{
-			mUIRubyGiftFriendList.RubyGiftFriendListListBox.GetComponent<URubyGiftFriendListListBox>().RefreshUI();
+			mUIRubyGiftFriendList.RubyGiftFriendListListBox.GetGridHelper().RefreshAll();
 		}
 	}
 
@@ -1342,7 +1342,7 @@ public class SceneLobby : BaseScene
 	{
 		if (mUIMailList != null)
 		{
-			mUIMailList.MailListListBox.GetComponent<UMailListListBox>().RefreshUI();
+			mUIMailList.MailListListBox.GetGridHelper().RefreshAll();
 		}
 	}
 
@@ -1354,34 +1354,34 @@ public class SceneLobby : BaseScene
 		// on true, so no panel swap starts while one of these is in progress. All six panel
 		// components are dereferenced without null checks, so every one of them must be wired in
 		// the inspector.
-		if (mUIStoryActStageList.IsRelation())
+		if (mUIStoryActStageList.IsTweening())
 		{
 			return true;
 		}
 
-		if (mUIRuneHold.IsLabyrinthcOpen())
+		if (mUIRuneHold.IsTween())
 		{
 			return true;
 		}
 
-		if (mUIDayofWeekStage.IsWeekDungeon())
+		if (mUIDayofWeekStage.IsPlayTween())
 		{
 			return true;
 		}
 
 		// 랭크 던전 활성 상태 확인
-		if (mUIRankDungeonList.IsRank())
+		if (mUIRankDungeonList.IsTweenBounds())
 		{
 			return true;
 		}
 
 		// 랭크 던전 결과 창 활성 상태 확인
-		if (mUIRankDungeonItemInfo.IsTimeAttack())
+		if (mUIRankDungeonItemInfo.IsTweenBounds())
 		{
 			return true;
 		}
 
-		if (mUICharInformation.IsOpenTextScroll() == true)
+		if (mUICharInformation.IsOpend() == true)
 		{
 			return true;
 		}
@@ -1400,7 +1400,7 @@ public class SceneLobby : BaseScene
 			UDailyReward dailyReward = ObjUIDailyReward.GetComponent<UDailyReward>();
 			if (null != dailyReward)
 			{
-				return dailyReward.SetDailyReward(reward);
+				return dailyReward.show_result(reward);
 			}
 		}
 		else

@@ -175,9 +175,9 @@ public class SceneLobbyCommon : BaseScene
         }
 
         // The event UI is refreshed even when the list ends up empty, so it can clear its entries.
-        if(null != lobby && lobby.mUSurpriseEvent != null)
+        if(null != lobby && lobby.UIEventStore != null)
         {
-            lobby.mUSurpriseEvent.SetEventList();
+            lobby.UIEventStore.SetEventList();
         }
     }
   
@@ -195,9 +195,9 @@ public class SceneLobbyCommon : BaseScene
 			Global.CurrentPlayerInfo.StoreListBeginner.Add(packageData);	
 		}
         
-        if(null != lobby && lobby.mUAssaultBeginnerEvent != null)
+        if(null != lobby && lobby.UIBeginerSetStore != null)
         {
-            lobby.mUAssaultBeginnerEvent.SetEventList();
+            lobby.UIBeginerSetStore.SetEventList();
         }
 	}
     
@@ -265,7 +265,7 @@ public class SceneLobbyCommon : BaseScene
             
             if(text != null)
             {
-                text.ShowNotice(Info, true);
+                text.ShowPopup(Info, true);
             }
             else
             {
@@ -295,7 +295,7 @@ public class SceneLobbyCommon : BaseScene
                     UNoticeText text = TextNoticeObject.GetComponent<UNoticeText>();
                     if(text != null)
                     {
-                        text.ShowNotice(Info, true);
+                        text.ShowPopup(Info, true);
                     }
                     else
                     {
@@ -325,7 +325,7 @@ public class SceneLobbyCommon : BaseScene
 
                         if(text != null)
                         {
-                            text.ShowNotice(Info, true);
+                            text.ShowPopup(Info, true);
                         }
                         else
                         {
@@ -364,7 +364,7 @@ public class SceneLobbyCommon : BaseScene
                 UNoticeText text = TextNoticeObject.GetComponent<UNoticeText>();
                 if(text != null)
                 {
-                    text.ShowNotice(Info, true);
+                    text.ShowPopup(Info, true);
                 }
                 else
                 {
@@ -390,7 +390,7 @@ public class SceneLobbyCommon : BaseScene
         Global.SetActiveState(AttendanceObject, true);
         if(mNoticeAttendanceCardEvent != null)
         {
-            mNoticeAttendanceCardEvent.SetData(res_checkin.CheckInResult, res_checkin.CheckInKeep);
+            mNoticeAttendanceCardEvent.SetInfo(res_checkin.CheckInResult, res_checkin.CheckInKeep);
         }
     }
     
@@ -406,7 +406,7 @@ public class SceneLobbyCommon : BaseScene
                 Global.SetActiveState(InviteObject, true);
                 if(mNoticeEventInvite != null)
                 {
-                    mNoticeEventInvite.SetData(obj, res_invite.InviteCount);
+                    mNoticeEventInvite.SetInfo(obj, res_invite.InviteCount);
                 }
                 
                 // The reward request is sent after the panel is filled, and only when a matching

@@ -51,7 +51,7 @@ public class ShieldPart : ActorPart
                 if (npc_data != null)
                 {
                     // Falls back to 1 damage when the owner has no NPC data.
-                    damagePoint = attacker.ࠅ(npc_data.gkc, bHead);
+                    damagePoint = attacker.ࠅ(npc_data.EntityType, bHead);
                 }
 
                 attacker.ࣅ(target.gameObject, base.transform.position, 0);

@@ -73,7 +73,7 @@ public class StateAppear : FSMState<GameActor>
 
         // 강시의 StateMoveControl 방식이, StateController_Ready 이면서 Timer 가 맞지 않을 경우가 있으므로 
         // Idle에서 Timer를 계산 해 준다.
-        int tempTime = Random.Range(entity.GetNPCData().ࢂ, entity.GetNPCData().ࢯ);
+        int tempTime = Random.Range(entity.GetNPCData().MoveTimeMin, entity.GetNPCData().MoveTimeMax);
 
         entity.ApplyState(eState.MOVE, tempTime);
     }

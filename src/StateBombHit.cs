@@ -67,7 +67,7 @@ public class StateBombHit : FSMState<GameActor>
     virtual public void State_UpdateState(GameActor entity)
     {
         // The next MOVE duration is random in milliseconds, between two NPC data values.
-        int tempTime = Random.Range(entity.GetNPCData().ࢂ, entity.GetNPCData().ࢯ);
+        int tempTime = Random.Range(entity.GetNPCData().MoveTimeMin, entity.GetNPCData().MoveTimeMax);
 
         entity.ApplyState(eState.MOVE, tempTime);
     }

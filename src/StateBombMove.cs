@@ -56,7 +56,7 @@ public class StateBombMove : FSMState<GameActor>
             {
                 NPCData npc_data = entity.GetNPCData();
 
-                switch ((Type_MoveType)npc_data.gkq)
+                switch ((Type_MoveType)npc_data.MoveType)
                 {
                     case Type_MoveType.FB_Move:
                         
@@ -92,7 +92,7 @@ public class StateBombMove : FSMState<GameActor>
                         int random_value = Random.Range(0, 100000);
 
                         // Forwrod Move 확률
-                        int each_value = entity.GetNPCData().gks;
+                        int each_value = entity.GetNPCData().FrontProb;
 
                         entity.Move_Direction = GameActor_Move_Direction.Stay;
 
@@ -107,7 +107,7 @@ public class StateBombMove : FSMState<GameActor>
                         {
                             total_percent = total_percent + each_value;
                             // Left Move 확률
-                             each_value = entity.GetNPCData().ࡸ;
+                             each_value = entity.GetNPCData().LeftProb;
 
                              if (random_value <= (each_value + total_percent))
                              {
@@ -125,7 +125,7 @@ public class StateBombMove : FSMState<GameActor>
                              {
                                  total_percent = total_percent + each_value;
                                  // Right Move 확률
-                                 each_value = entity.GetNPCData().ࢽ;
+                                 each_value = entity.GetNPCData().RightProb;
 
                                  if (random_value <= (each_value + total_percent))
                                  {
@@ -143,7 +143,7 @@ public class StateBombMove : FSMState<GameActor>
                                  {
                                      total_percent = total_percent + each_value;
                                      // Backward Move 확률
-                                     each_value = entity.GetNPCData().gkt;
+                                     each_value = entity.GetNPCData().BackProb;
 
                                      if (random_value <= (each_value + total_percent))
                                      {
@@ -281,7 +281,7 @@ public class StateBombMove : FSMState<GameActor>
             
         }
 
-        int tempTime = Random.Range(entity.GetNPCData().ࢂ, entity.GetNPCData().ࢯ);
+        int tempTime = Random.Range(entity.GetNPCData().MoveTimeMin, entity.GetNPCData().MoveTimeMax);
 
         // The state re-enters itself with a new random time instead of changing state.
         State_Enter(entity, tempTime);

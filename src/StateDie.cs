@@ -23,7 +23,7 @@ public class StateDie : FSMState<GameActor>
 
         ActorPart[] _ActorPartList = entity.GetComponentsInChildren<ActorPart>();
         foreach (ActorPart _part in _ActorPartList)
-            _part.Attack_CollierEnable(false);
+            _part.ApplyColliderEnable(false);
         
         ///예외처리 - attack mecanim에서 바로 loot mecanim로 이동하는 경우 loot effect가 선궁되도록함
         if (entity.IsBossLootEffect())

@@ -20,7 +20,7 @@ public class StateDisappear : FSMState<GameActor>
 
         ActorPart[] _ActorPartList = entity.GetComponentsInChildren<ActorPart>();
         foreach (ActorPart _part in _ActorPartList)
-            _part.Attack_CollierEnable(false);
+            _part.ApplyColliderEnable(false);
 
         // The entity is destroyed at Enter; the timer only delays the switch to NONE.
         entity.DestroyEntity(true);

@@ -33,7 +33,7 @@ public class StateDraculaAttack : FSMState<GameActor>
 		Type_MoveType Move_type = Type_MoveType.Class_None;
 
 		if(pNPCInfo != null)
-			Move_type = (Type_MoveType)pNPCInfo.nMOVE;
+			Move_type = (Type_MoveType)pNPCInfo.MoveType;
 
 		// At or past the base depth (with 0.1 slack), and not an FB_Move type, the actor lunges
 		// instead of firing. The lunge lasts 1.5 s.
@@ -68,7 +68,7 @@ public class StateDraculaAttack : FSMState<GameActor>
             }
 
 
-            entity.ChangeState( eMecanimState.Attack );
+            entity.ApplyAni( eMecanimState.Attack );
 
 			// It fires only when at least 1.5 in front of the base; in between it ends straight
 			// away.
@@ -90,7 +90,7 @@ public class StateDraculaAttack : FSMState<GameActor>
 		{
 			if( start_Attack == false )
 			{
-				am.ChangeState( eMecanimState.MoveAttack );
+				am.ApplyAni( eMecanimState.MoveAttack );
 
 				Transform DummyObj = GamePoolManager.Instance.DummyMove_Pool.Spawn( "Dummy");
 
@@ -163,7 +163,7 @@ public class StateDraculaAttack : FSMState<GameActor>
         if (m_bAttack)
         {
             // The cooldown starts on every shot event, even when no effect name is set.
-            entity.NextActionTime = Time.time + entity.GetNPCData().skill_cooltime * 0.001f;
+            entity.NextActionTime = Time.time + entity.GetNPCData().AttackCooltime * 0.001f;
 
             if (0 < entity.GetNPCData().szSKillEff.Length)
             {

@@ -44,7 +44,7 @@ public class StateEggSkill : FSMState<GameActor>
 		Type_MoveType Move_type = Type_MoveType.Class_None;
 		
 		if(pNPCInfo != null)
-			Move_type = (Type_MoveType)pNPCInfo.nMOVE;
+			Move_type = (Type_MoveType)pNPCInfo.MoveType;
 
 		// Same depth rule as the other attacks, with 0.1 slack.
 		if( entity.transform.position.z -0.1f <= VbasePos.z && Move_type != Type_MoveType.FB_Move )
@@ -68,7 +68,7 @@ public class StateEggSkill : FSMState<GameActor>
 		}
 		else
 		{
-			entity.ChangeState( eMecanimState.Attack );
+			entity.ApplyAni( eMecanimState.Attack );
 
 			// Shots need at least 1.5 depth ahead of the base. Closer actors end the state.
 			if( entity.transform.position.z >= VbasePos.z + 1.5f )
@@ -95,7 +95,7 @@ public class StateEggSkill : FSMState<GameActor>
 			{
 				if( start_Attack == false)
 				{
-					am.ChangeState( eMecanimState.MoveAttack );
+					am.ApplyAni( eMecanimState.MoveAttack );
 
 					Transform DummyObj = GamePoolManager.Instance.DummyMove_Pool.Spawn( "Dummy");
 
@@ -181,7 +181,7 @@ public class StateEggSkill : FSMState<GameActor>
             // cooldown. With a count of 3, the fourth event starts the cooldown.
             if (entity.Skill_Shot_Count >= entity.GetNPCData().skill_shoot_count)
             {
-                entity.NextActionTime = Time.time + entity.GetNPCData().skill_cooltime * 0.001f;
+                entity.NextActionTime = Time.time + entity.GetNPCData().AttackCooltime * 0.001f;
                 return;
             }
 

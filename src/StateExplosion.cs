@@ -41,7 +41,7 @@ public class StateExplosion : FSMState<GameActor>
         // Explosion
         Quaternion player_paper_rot = Quaternion.identity;
         player_paper_rot.eulerAngles = new Vector3(-90f, 0f, 0f);
-        GameParticleManager.Instance.ࠤ(entity.GetNPCData().ࣇ, entity.transform.position, player_paper_rot);
+        GameParticleManager.Instance.ࠤ(entity.GetNPCData().DeathEffect, entity.transform.position, player_paper_rot);
 
         GameSoundManager.Instance.impactPlay("Item_Bomb", false);
 
@@ -73,7 +73,7 @@ public class StateExplosion : FSMState<GameActor>
             if (a == entity)  //내자신은 제외
                 continue;
 
-            if (a.GetNPCData().gkc == Type_Entity.GhostBomb)   //폭탄은 제외
+            if (a.GetNPCData().EntityType == Type_Entity.GhostBomb)   //폭탄은 제외
                 continue;
 
             // 해당 액터의 위치가 범위 안에 있나?
@@ -87,7 +87,7 @@ public class StateExplosion : FSMState<GameActor>
 
                 // The stage buff adds to the base damage for actors and for the player alike.
                 if (entity.SpawnData != null)
-                    damage += entity.SpawnData.ࢸ;
+                    damage += entity.SpawnData.Attack_Add_Value;
 
                 a.pDamaged(damage, a.transform.position);
             }
@@ -104,7 +104,7 @@ public class StateExplosion : FSMState<GameActor>
             {
                 float damage = entity.GetNPCData().gkf;
                 if (entity.SpawnData != null)
-                    damage += entity.SpawnData.ࢸ;
+                    damage += entity.SpawnData.Attack_Add_Value;
 
                 mPlayer.__na34012a7068c7f926fcb3033(damage);
             }

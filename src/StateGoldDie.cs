@@ -23,7 +23,7 @@ public class StateGoldDie : FSMState<GameActor>
 		foreach( ActorPart part in parts )
 		{
 			// The part colliders are switched off so the dying actor can't be hit again.
-			part.HideCollider( false );
+			part.ApplyColliderEnable( false );
 		}
 	
 		// Any animation freeze is cleared so the death animation plays at normal speed.
@@ -35,7 +35,7 @@ public class StateGoldDie : FSMState<GameActor>
 			entity.SetShadow( false );
 		}
 
-		entity.ChangeState( eMecanimState.Die );
+		entity.ApplyAni( eMecanimState.Die );
 
 		pareffCreated = false;
 

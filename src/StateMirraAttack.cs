@@ -31,7 +31,7 @@ public class StateMirraAttack : FSMState<GameActor>
 		Type_MoveType Move_type = Type_MoveType.Class_None;
 
 		if(entity.GetNPCData() != null)
-			Move_type = (Type_MoveType)entity.GetNPCData().nMOVE;
+			Move_type = (Type_MoveType)entity.GetNPCData().MoveType;
 
 		// Unlike the other attacks there's no 0.1 slack, so the actor must be exactly at or past
 		// the base depth to lunge.
@@ -63,7 +63,7 @@ public class StateMirraAttack : FSMState<GameActor>
                 return;
             }
 
-            entity.ChangeState( eMecanimState.Attack );
+            entity.ApplyAni( eMecanimState.Attack );
 
 			// It fires only when at least 1.5 ahead of the base.
 			if( entity.transform.position.z >= VbasePos.z + 1.5f )
@@ -85,7 +85,7 @@ public class StateMirraAttack : FSMState<GameActor>
 		{
 			if( start_Attack == false)
 			{
-				am.ChangeState( eMecanimState.MoveAttack );
+				am.ApplyAni( eMecanimState.MoveAttack );
 				
 				Transform DummyObj = GamePoolManager.Instance.DummyMove_Pool.Spawn( "Dummy");
 				
@@ -156,7 +156,7 @@ public class StateMirraAttack : FSMState<GameActor>
         {
             // The cooldown starts before the effect check, so it applies even when no effect name
             // is set.
-            entity.NextActionTime = Time.time + entity.GetNPCData().skill_cooltime * 0.001f;
+            entity.NextActionTime = Time.time + entity.GetNPCData().AttackCooltime * 0.001f;
 
             if (0 < entity.GetNPCData().szSKillEff.Length)
             {

@@ -279,10 +279,10 @@ public class StateMove : FSMState<GameActor>
         if (bAttackState)
         {
             // skill 발동여부
-            if (entity.GetNPCData().Skill_OK != 0 && entity.Skill_Shot_Count < entity.GetNPCData().Skill_Max_Count)
+            if (entity.GetNPCData().Skill_OK != 0 && entity.Skill_Shot_Count < entity.GetNPCData().SkillCountMax)
             {
                 int iSkillRoll = UnityEngine.Random.Range(0, 100000);
-                if (iSkillRoll < entity.GetNPCData().Skill_Ratio)
+                if (iSkillRoll < entity.GetNPCData().SkillProb)
                 {
                     entity.ApplyState(eState.SKILL, entity.GetNPCData().Skill_Index1);
                     return;
@@ -298,7 +298,7 @@ public class StateMove : FSMState<GameActor>
         {
             // The move restarts only while the actor is still in MOVE, so a state set elsewhere is
             // left alone.
-            if (entity.GetState() != eState.MOVE)
+            if (entity.GetCurrentState() != eState.MOVE)
                 return;
 
             int pixcel = UnityEngine.Random.Range(entity.GetNPCData().mp_Normal_MinTime, entity.GetNPCData().mp_Normal_MaxTime);

@@ -46,10 +46,10 @@ public class StateReadyMove : StateMove
             if (iTargetRoll <= f)
             {
                 // skill 발동여부
-                if (entity.GetNPCData().Skill_OK != 0 && entity.Skill_Shot_Count < entity.GetNPCData().Skill_Max_Count)
+                if (entity.GetNPCData().Skill_OK != 0 && entity.Skill_Shot_Count < entity.GetNPCData().SkillCountMax)
                 {
                     int iSkillRoll = UnityEngine.Random.Range(0, 100000);
-                    if (iSkillRoll < entity.GetNPCData().Skill_Ratio)
+                    if (iSkillRoll < entity.GetNPCData().SkillProb)
                     {
                         entity.ApplyState(eState.SKILL, entity.GetNPCData().Skill_Index1);
                         return;

@@ -17,7 +17,7 @@ public class StateStay : FSMState<GameActor>
 
 		NextStateDeltaTime = 0;
 
-		entity.ChangeState( eMecanimState.Stand );
+		entity.ApplyAni( eMecanimState.Stand );
 		AnimSpeed = 1f;
 
 	}

@@ -8,7 +8,7 @@ public class StateStun : FSMState<GameActor>
 		NextStateTime = arg * 0.001f;
 		NextStateDeltaTime = 0;
 
-		entity.ChangeState( eMecanimState.Stun );
+		entity.ApplyAni( eMecanimState.Stun );
 
 		// Only bosses get the stun effect.
 		if( entity.IsBoss () )
@@ -83,7 +83,7 @@ public class StateStun : FSMState<GameActor>
 			m_Eff_Obj = null;
 		}
 
-		entity.ChangeState( eMecanimState.Stand );
+		entity.ApplyAni( eMecanimState.Stand );
 
 		// This runs after the stand animation is set when the stun times out.
 		entity.ReSetSuperAnimState();

@@ -13,7 +13,7 @@ public class StateTemptation : FSMState<GameActor>
 		Animator anime = entity.GetAnimator();
 
 		anime.SetFloat( "Dir", 0f);
-		entity.ChangeState( eMecanimState.Move );
+		entity.ApplyAni( eMecanimState.Move );
     }
     
     public override void Update(GameActor am)
@@ -42,7 +42,7 @@ public class StateTemptation : FSMState<GameActor>
 		}
 		else
 		{
-			am.ChangeState( eMecanimState.Stand );
+			am.ApplyAni( eMecanimState.Stand );
 		}
 
 		// The facing uses the flat vector, so the actor never pitches. It could be zero if the

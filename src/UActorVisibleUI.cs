@@ -46,12 +46,12 @@ public class UActorVisibleUI : MonoBehaviour {
 		
 			if( null != actor )
 			{
-				if( actor.m_nHp <= 0 || actor.GetState() == 0 || actor.GetState() == eState.DIE || actor.GetState() == eState.DISAPPEAR )
+				if( actor.HP <= 0 || actor.GetCurrentState() == 0 || actor.GetCurrentState() == eState.DIE || actor.GetCurrentState() == eState.DISAPPEAR )
 				{
 					return false;
 				}
 				
-				if(actor.GetState() == eState.ATTACK)
+				if(actor.GetCurrentState() == eState.ATTACK)
 				{
 					FSMState<GameActor> state = actor.GetState(eState.ATTACK);
 					

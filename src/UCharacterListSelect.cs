@@ -15,13 +15,13 @@ public class UCharacterListSelect : MonoBehaviour
         Init();
         // The callback must be registered before Start calls UpdateTableView, because the grid
         // fills items through it.
-        CharacterListSelectListBoxInfo.DrawTable(new UCharacterListSelectGridHelper.UpdateItemFunc(SetCharacterItemCallback));
+        CharacterListSelectListBoxInfo.Init(new UCharacterListSelectGridHelper.UpdateItemFunc(SetCharacterItemCallback));
     }
 
     private void Start()
     {
         // The initial table size comes from the full character count.
-        CharacterListSelectListBoxInfo.UpdateTableView(0, Global.CurrentPlayerInfo.Count());
+        CharacterListSelectListBoxInfo.ChangeItemPosition(0, Global.CurrentPlayerInfo.Count());
     }
 
     void OnEnable()
@@ -50,13 +50,13 @@ public class UCharacterListSelect : MonoBehaviour
             return false;
         }
 
-        item.SetItemSub(itemdata, forceUpdate);
+        item.ChangeInfo(itemdata, forceUpdate);
         return true;
     }
 
     void Update()
     {
-        CharacterListSelectListBoxInfo.UpdateTableView();
+        CharacterListSelectListBoxInfo.Update();
     }
 
 	private void Init() {

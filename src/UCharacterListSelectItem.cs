@@ -82,7 +82,7 @@ public class UCharacterListSelectItem : MonoBehaviour
         SceneLobby obj = Global.FindLobbyScene();
         if (null != obj)
         {
-            obj.BuyCharacter(CurrentCharacterData);
+            obj.OnCharBuyDlgOpen(CurrentCharacterData);
         }
     }
 

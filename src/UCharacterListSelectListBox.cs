@@ -36,7 +36,7 @@ public class UCharacterListSelectListBox : UListBoxInfoBase
         if (Vector3.SqrMagnitude(ScrollRangePanel.transform.localPosition - last_pos) > 5f)
         {
             last_pos = ScrollRangePanel.transform.localPosition;
-            mGH.UpdateNearCell();
+            mGH.UpdateGridPosition();
         }
     }
 
@@ -46,7 +46,7 @@ public class UCharacterListSelectListBox : UListBoxInfoBase
     /// </summary>
     public override void ChangeItemPosition(int nIndex, int nCount)
     {
-        mGH.SetIndex(nIndex, nCount);
+        mGH.ChangePosition(nIndex, nCount);
         last_pos = ScrollRangePanel.transform.localPosition;
     }
 }

@@ -642,7 +642,7 @@ public void OnCharLevelUp()
 		
 		if(null != sceneLobby)
 		{
-			sceneLobby.OnCharacterLevelAlertPopup(clientCharacterData);
+			sceneLobby.OpenCharacterUpgrade(clientCharacterData);
 		}
 	}
 }
@@ -654,7 +654,7 @@ public void OnPetBuy()
 	
 	if(null != sceneLobby)
 	{
-		sceneLobby.ShowPetStorePopup();
+		sceneLobby.OnPetListOpen();
 	}
 }
 
@@ -666,7 +666,7 @@ public void OnPetLevelUp()
 		
 		if(null != sceneLobby)
 		{
-			sceneLobby.OnPetLevelAlertPopup(clientPetData);
+			sceneLobby.OpenPetUpgrade(clientPetData);
 		}
 	}
 }

@@ -136,11 +136,11 @@ public class UConditionUpgrade : MonoBehaviour
 
         if (m_CharData != null)
         {
-            sceneLobby.SetQuestPartyAllianceUpgrade(m_CharData);
+            sceneLobby.OpenCharacterUpgrade(m_CharData);
         }
         else if (m_PetData != null)
         {
-            sceneLobby.SetQuestPartyPetUpgrade(m_PetData);
+            sceneLobby.OpenPetUpgrade(m_PetData);
         }
         else if (m_WeaponData != null)
         {

@@ -80,7 +80,7 @@ public class UDayofWeekItem : MonoBehaviour
 			PlayerInfo.Instance.RunningWorldID = _nActIndex;
 			
 			// _scriptSceneLobby stays null if no "SceneLobby" object existed when Awake ran.
-			_scriptSceneLobby.AttachWorldStageScreen();
+			_scriptSceneLobby.OpenStoryActStageList();
 		}
 	}
 	

@@ -175,7 +175,7 @@ public class UDayofWeekStage : MonoBehaviour
 			// Going back restores the running world to the world being played before the screen is
 			// detached.
 			PlayerInfo.Instance.RunningWorldID = PlayerInfo.Instance.PlayingWorldID;
-			scriptSceneLobby.DeattachWorldStageScreen();
+			scriptSceneLobby.OpenRuneHold();
 		}
 	}
 }

@@ -215,7 +215,7 @@ public class UDayofWeekStageItem : MonoBehaviour
 				
 				if(null != _scriptSceneLobby)
 				{
-					_scriptSceneLobby.AttachDesignTableScreen();
+					_scriptSceneLobby.OnReadyOpen();
 				}
 			}
 		}

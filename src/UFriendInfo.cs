@@ -247,7 +247,7 @@ public class UFriendInfo : MonoBehaviour
                     SceneLobby lobby = objSceneLobby.GetComponent<SceneLobby>();
                     if (lobby != null)
                     {
-						lobby.SendGift(mFriendInfo);
+						lobby.OnRubyGiftShopOpen(mFriendInfo);
 						// The popup closes once the gift request is handed to the lobby.
 						NGUITools.SetActive(this.gameObject, false);
                     }

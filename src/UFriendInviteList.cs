@@ -31,7 +31,7 @@ public class UFriendInviteList : MonoBehaviour
     void Start()
     {
         // Starts on page 0 of the container's invite pages.
-        FriendInviteListBox.Refresh(0, Global.CurrentPlayerInfo.GetInviteFriendMaxPage());   
+        FriendInviteListBox.ChangeItemPosition(0, Global.CurrentPlayerInfo.GetInviteFriendMaxPage());   
     }
 
     /// <summary>
@@ -40,7 +40,7 @@ public class UFriendInviteList : MonoBehaviour
     /// </summary>
     void OnEnable()
     {
-        FriendInviteListBox.GetFriendInviteGridHelper().RefreshAll();
+        FriendInviteListBox.GetGridHelper().RefreshAll();
     }
 
     // Update is called once per frame
@@ -236,7 +236,7 @@ public class UFriendInviteList : MonoBehaviour
                 // Page 0 is the left bound; pressing left there only recenters.
                 if (item.mFriendListData.Page > 0)
                 {
-                    FriendInviteListBox.Refresh(item.mFriendListData.Page - 1, Global.CurrentPlayerInfo.GetInviteFriendMaxPage());
+                    FriendInviteListBox.ChangeItemPosition(item.mFriendListData.Page - 1, Global.CurrentPlayerInfo.GetInviteFriendMaxPage());
                 }
             }
 
@@ -256,7 +256,7 @@ public class UFriendInviteList : MonoBehaviour
                 // The last page is MaxPage - 1; pressing right there only recenters.
                 if(item.mFriendListData.Page < Global.CurrentPlayerInfo.GetInviteFriendMaxPage() - 1)
                 {
-                    FriendInviteListBox.Refresh(item.mFriendListData.Page + 1, Global.CurrentPlayerInfo.GetInviteFriendMaxPage());
+                    FriendInviteListBox.ChangeItemPosition(item.mFriendListData.Page + 1, Global.CurrentPlayerInfo.GetInviteFriendMaxPage());
                 }
             }
 

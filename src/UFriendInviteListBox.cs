@@ -40,7 +40,7 @@ public class UFriendInviteListBox : UListBoxInfoBase
 		if (Vector3.SqrMagnitude(this.ScrollRangePanel.transform.localPosition - this.lastPanelPosition) > (float)5)
 		{
 			this.lastPanelPosition = this.ScrollRangePanel.transform.localPosition;
-			this.gridHelper.elf();
+			this.gridHelper.UpdateGridPosition();
 		}
 	}
 
@@ -50,7 +50,7 @@ public class UFriendInviteListBox : UListBoxInfoBase
 	/// </summary>
 	public override void ChangeItemPosition(int nIndex, int nCount)
 	{
-		this.gridHelper.ࡰ(nIndex, nCount);
+		this.gridHelper.ChangePosition(nIndex, nCount);
 		this.lastPanelPosition = this.ScrollRangePanel.transform.localPosition;
 	}
 

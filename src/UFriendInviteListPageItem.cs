@@ -61,7 +61,7 @@ public class UFriendInviteListPageItem : MonoBehaviour {
 				ClientFriendData clientFriendData = Global.CurrentPlayerInfo.cer(this.PageInfo.SendIDver[i]);
 				if (clientFriendData != null)
 				{
-					this.inviteItems[i].ࡂ(clientFriendData);
+					this.inviteItems[i].ChangeInfo(clientFriendData);
 				}
 			}
 			else

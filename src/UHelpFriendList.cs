@@ -48,7 +48,7 @@ public class UHelpFriendList : MonoBehaviour {
 	{
 		// This repositions the grid on every re-enable so the pages line up after the panel was
 		// hidden.
-		HelpFriendListListBox.GetGridHelper().Reposition();
+		HelpFriendListListBox.GetGridHelper().RefreshAll();
 	}
 
 	// ------------------------------------------------------

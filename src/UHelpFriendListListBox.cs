@@ -38,13 +38,13 @@ public class UHelpFriendListListBox : UListBoxInfoBase {
 		// units since the last sort. Smaller drags skip the work.
 		if( (ScrollRangePanel.transform.localPosition - m_vecOldPosition).sqrMagnitude > 5f) {
 			m_vecOldPosition = ScrollRangePanel.transform.localPosition;
-			m_uiGridHelper.SortChild();
+			m_uiGridHelper.UpdateGridPosition();
 		}
 	}
 
 	public override void ChangeItemPosition(int nIndex, int nCount)
 	{
-		m_uiGridHelper.UpdateItemList (nIndex, nCount);
+		m_uiGridHelper.ChangePosition (nIndex, nCount);
 		// This resets the baseline after a jump so the jump itself does not trigger an extra sort.
 		m_vecOldPosition = ScrollRangePanel.transform.localPosition;
 	}

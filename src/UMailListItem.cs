@@ -338,7 +338,7 @@ public class UMailListItem : MonoBehaviour
 
                 SceneLobby scene = Global.FindLobbyScene();
                 if (scene != null)
-                    scene.DeleteMsg(messageInfo.Id);
+                    scene.DeleteMessage(messageInfo.Id);
 
             }
             else

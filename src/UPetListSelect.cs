@@ -10,13 +10,13 @@ public class UPetListSelect : MonoBehaviour {
 		Init();
 
 		// Must be set in Awake so it is in place before Start fills the list.
-		PetListSelectListBoxInfo.SetUpdateFunc(_UpdateItem);
+		PetListSelectListBoxInfo.Init(_UpdateItem);
 	}
 
 	private void Start()
 	{
 		// Fills the list from index 0 up to the owned or season pet count.
-		PetListSelectListBoxInfo.UpdateListCount(0, Global.CurrentPlayerInfo.GetOwnedOrSeasonPetMaxCount());
+		PetListSelectListBoxInfo.ChangeItemPosition(0, Global.CurrentPlayerInfo.GetOwnedOrSeasonPetMaxCount());
 	}
 
 	/// <summary>
@@ -49,14 +49,14 @@ public class UPetListSelect : MonoBehaviour {
 			return false;
 		}
 
-		listItem.SetInfo(petData, forceUpdate);
+		listItem.ChangeInfo(petData, forceUpdate);
 
 		return true;
 	}
 
 	private void Update()
 	{
-		PetListSelectListBoxInfo.Drag();
+		PetListSelectListBoxInfo.Update();
 
 	}
 

@@ -142,7 +142,7 @@ public class UPetListSelectItem : MonoBehaviour
     {
         if (null != this.thisScene && null != this.thisInfo)
         {
-            this.thisScene.ShowPetReinforceButtonClicked (this.thisInfo);
+            this.thisScene.OpenPetUpgrade (this.thisInfo);
         }
     }
 

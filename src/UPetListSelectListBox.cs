@@ -38,13 +38,13 @@ public class UPetListSelectListBox : UListBoxInfoBase
         if (Vector3.SqrMagnitude(this.ScrollRangePanel.transform.localPosition - this.prevPosition) > 5)
         {
             this.prevPosition = this.ScrollRangePanel.transform.localPosition;
-            this.gridHelper.AdjustItemsList(); // 숫자가 예민하면 특성상 바운스가 흔들린다.(DoDrag, Panel) 약간 바뀌면 다 갱신되니 괜찮다.
+            this.gridHelper.UpdateGridPosition(); // 숫자가 예민하면 특성상 바운스가 흔들린다.(DoDrag, Panel) 약간 바뀌면 다 갱신되니 괜찮다.
         }
     }
 
     public override void ChangeItemPosition(int nIndex, int nCount)
     {
-        this.gridHelper.SetSelectedItem(nIndex, nCount);
+        this.gridHelper.ChangePosition(nIndex, nCount);
         // Stores the position after the jump so that move does not also count as a scroll in Proc.
         this.prevPosition = this.ScrollRangePanel.transform.localPosition;
     }

@@ -68,7 +68,7 @@ public class URankDungeonList : MonoBehaviour
             return false;
         }
 
-        item.SetItem(characterRankInfo);
+        item.ChangeInfo(characterRankInfo);
 
         return true;
     }
@@ -166,7 +166,7 @@ public class URankDungeonList : MonoBehaviour
         SceneLobby sceneLobby = Global.FindLobbyScene();
         if (sceneLobby != null)
         {
-            sceneLobby.ShowRankDungeonItemInfo(_rankingGroup);
+            sceneLobby.OpenRankDungeonItemInfo(_rankingGroup);
         }
     }
 
@@ -295,7 +295,7 @@ public class URankDungeonList : MonoBehaviour
             // The world choice is set back to the one picked before this screen, then the lobby
             // closes it.
             Global.CurrentPlayerInfo.SetWorld = Global.CurrentPlayerInfo.PrevSelectWorldID;
-            sceneLobby.SelRankDungeon_Close_Click();
+            sceneLobby.OpenRuneHold();
         }
     }
 }

@@ -394,7 +394,7 @@ public class UReadyStore : MonoBehaviour
 		SceneLobby lobby = Global.GetLobbyScene();
 		if(lobby != null)
 		{
-			lobby.OnHeartGiftButton();
+			lobby.OnHeartGiftOpen();
 		}
 	}
 	
@@ -406,7 +406,7 @@ public class UReadyStore : MonoBehaviour
 		SceneLobby lobby = Global.GetLobbyScene();
 		if(lobby != null)
 		{
-			lobby.OnInviteButton();
+			lobby.OnFriendInviteOpen();
 		}
 	}
 

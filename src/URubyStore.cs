@@ -127,7 +127,7 @@ public class URubyStore : MonoBehaviour
 
     private void CheckTextOverflow()
     {
-        RubyStoreListBoxBoxInfo.Process();
+        RubyStoreListBoxBoxInfo.Update();
     }
 
     //! 스칼라폼이 유동적인 관계로, 초기화 시킬때 아예 한번에 텍스트를 지정해주게.

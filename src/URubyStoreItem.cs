@@ -161,7 +161,7 @@ public class URubyStoreItem : MonoBehaviour
 
             if (pSceneLobby != null)
             {
-                pSceneLobby.OpenSendPopupRubyFriendGift_CashShopInfo(m_itemGiftData);
+                pSceneLobby.OpenRubyGiftFriendList(m_itemGiftData);
             }
         }
     }

@@ -489,7 +489,7 @@ public class URuneHold : MonoBehaviour {
 				GameDataSerializeManager.SaveGameData("TutorialStateStep", 2);
 			}
 			
-			lobby.SetStoryModeButton();
+			lobby.OpenStoryActStageList();
 		}
 	}
 

@@ -157,7 +157,7 @@ public class URuneSummon : MonoBehaviour {
 					if (null != lobby)
 					{
 						NGUITools.SetActive(lobby.Tutorial_blind, true);				
-						lobby.runSummonPopup.SendRuneGoodsRollRequest(lotteryPrice);				
+						lobby.UIRuneSummon.SendRuneGoodsRollRequest(lotteryPrice);				
 						NGUITools.SetActive(gameObject, false);
 					}
 				}
@@ -184,7 +184,7 @@ public class URuneSummon : MonoBehaviour {
 							if (null != lobby)
 							{
 								NGUITools.SetActive(lobby.Tutorial_blind, true);				
-								lobby.runSummonPopup.SendRuneGoodsRollRequest(lotteryPrice);				
+								lobby.UIRuneSummon.SendRuneGoodsRollRequest(lotteryPrice);				
 								NGUITools.SetActive(gameObject, false);
 							}
 						}
@@ -218,7 +218,7 @@ public class URuneSummon : MonoBehaviour {
 			if (null != lobby)
 			{
 				NGUITools.SetActive(lobby.Tutorial_blind, true);				
-				lobby.runSummonPopup.SendRuneGoodsRollRequest(lotteryPrice);				
+				lobby.UIRuneSummon.SendRuneGoodsRollRequest(lotteryPrice);				
 				NGUITools.SetActive(gameObject, false);
 			}
 		}

@@ -381,11 +381,11 @@ public class USetup : MonoBehaviour
 		{
 			if (true == Global.IsPlayBGM)
 			{
-                lobby.PlayShortBGM();
+                lobby.StartBGM();
             }
             else
             {
-                lobby.StopCurrentSceneBGM();
+                lobby.StopBGM();
             }
 
 		}

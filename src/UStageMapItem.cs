@@ -219,7 +219,7 @@ public class UStageMapItem : MonoBehaviour
         if (_RefSceneLobby != null)
         {
             GameStartTutorial.Instance.MarkPointOnClickStageItem();
-            _RefSceneLobby.ShowReadyPopup();
+            _RefSceneLobby.OnReadyOpen();
         }
     }
 

@@ -266,19 +266,19 @@ public class UStoreList : MonoBehaviour {
 		{
 			// Scrolls each list back to slot 0. The count comes from the tween list's per-shop
 			// maximum slot count. Lists whose script is null are skipped.
-			RubyListScript.RubyStoreListBoxBoxInfo.RepositionToItemList( 0, Global.CurrentPlayerInfo.GetRubyShopItemSlotMaxCount() );
+			RubyListScript.RubyStoreListBoxBoxInfo.ChangeItemPosition( 0, Global.CurrentPlayerInfo.GetRubyShopItemSlotMaxCount() );
 		}
 		if(GoldListScript != null)
 		{
-			GoldListScript.GoldStoreListBoxBoxInfo.RepositionToItemList(0, Global.CurrentPlayerInfo.GetGoldShopItemSlotMaxCount());
+			GoldListScript.GoldStoreListBoxBoxInfo.ChangeItemPosition(0, Global.CurrentPlayerInfo.GetGoldShopItemSlotMaxCount());
 		}
 		if( HeartListScript != null )
 		{
-			HeartListScript.HeartStoreListBoxBoxInfo.RepositionToItemList( 0, Global.CurrentPlayerInfo.GetHeartShopItemSlotMaxCount() );
+			HeartListScript.HeartStoreListBoxBoxInfo.ChangeItemPosition( 0, Global.CurrentPlayerInfo.GetHeartShopItemSlotMaxCount() );
 		}
 		if( RubyGiftListScript != null )
 		{
-			RubyGiftListScript.RubyGiftStoreListBoxBoxInfo.RepositionToItemList( 0, Global.CurrentPlayerInfo.GetRubyGiftShopItemSlotMaxCount());
+			RubyGiftListScript.RubyGiftStoreListBoxBoxInfo.ChangeItemPosition( 0, Global.CurrentPlayerInfo.GetRubyGiftShopItemSlotMaxCount());
 		}
     }
 

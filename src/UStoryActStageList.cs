@@ -196,7 +196,7 @@ public class UStoryActStageList : MonoBehaviour
     {
         if (m_SceneLobby != null)
         {
-            m_SceneLobby.ClickedBackButton();
+            m_SceneLobby.OpenRuneHold();
         }
     }
 
@@ -220,7 +220,7 @@ public class UStoryActStageList : MonoBehaviour
 				// Remembers the current world before switching, so the lobby can return to it.
 				Global.CurrentPlayerInfo.LastSelectedWorldID = Global.CurrentPlayerInfo.SelectWorldID;
                 Global.CurrentPlayerInfo.SelectWorldID = weeklySpawnTableWorld.ID;
-                sceneLobby.OnClicked_WorldWeeklyButton();
+                sceneLobby.OpenDayofWeekStage();
             }
         }
     }
@@ -231,7 +231,7 @@ public class UStoryActStageList : MonoBehaviour
 		if( sceneLobby != null )
 		{
 			Global.CurrentPlayerInfo.LastSelectedWorldID = Global.CurrentPlayerInfo.SelectWorldID;
-			sceneLobby.OnClicked_WorldSpecialButton();
+			sceneLobby.OpenRankDungeon();
 		}
 	}
 

@@ -380,10 +380,10 @@ public class USymbolEquip : MonoBehaviour
             {
                 if (Global.CurrentPlayerInfo.CheckCurrSymbolPay(mCurrSymbolPannel.ChoiceItemData))
                 {
-                    NGUITools.SetActive(lobby.ChangeSymbolSlotDlg, true);
+                    NGUITools.SetActive(lobby.ObjUISymbolChangeSlotDlg, true);
 
-                    if(mCurrSymbolPannel.ChoiceItemData != null && lobby.symbolChangeSlotDlg != null)
-                        lobby.symbolChangeSlotDlg.SelectArtifactInfo(mCurrSymbolPannel.ChoiceItemData, eSymbolSlot.SYMBOLSLOT_ONE);
+                    if(mCurrSymbolPannel.ChoiceItemData != null && lobby.UISymbolChangeSlotDlg != null)
+                        lobby.UISymbolChangeSlotDlg.SelectArtifactInfo(mCurrSymbolPannel.ChoiceItemData, eSymbolSlot.SYMBOLSLOT_ONE);
                 }
                 else
                 {
@@ -394,7 +394,7 @@ public class USymbolEquip : MonoBehaviour
             }
             else
             {
-                NGUITools.SetActive(lobby.ChangeSymbolSlotDlg, true);
+                NGUITools.SetActive(lobby.ObjUISymbolChangeSlotDlg, true);
             }
 		}
     }
@@ -457,19 +457,19 @@ public class USymbolEquip : MonoBehaviour
 
             if (lobby != null)
             {                
-                NGUITools.SetActive(lobby.ChangeSymbolDlg, true);
+                NGUITools.SetActive(lobby.ObjUISymbolChangeDlg, true);
 
                 // With no tab open, this starts the unequip flow and marks the equip tab open;
                 // with the inventory tab open, the same slot data goes to SelectInvenItem instead.
                 if (mCurrSymbolPannel.OpenTabPanel == eSymbolPanel.SYMBOLPANEL_NONE)
                 {
                     mCurrSymbolPannel.OpenTabPanel = eSymbolPanel.SYMBOLPANEL_EQUIP;
-                    if (lobby.symbolChangeDlg != null)
-                        lobby.symbolChangeDlg.SelectEnquipItem(clientArtifacieData);
+                    if (lobby.UISymbolChangeDlg != null)
+                        lobby.UISymbolChangeDlg.SelectEnquipItem(clientArtifacieData);
                     mCurrSymbolPannel.invenPanel.SetCurrDataChoice();
                 }
-                else if (mCurrSymbolPannel.OpenTabPanel == eSymbolPanel.SYMBOLPANEL_INVEN && lobby.symbolChangeDlg != null)
-                    lobby.symbolChangeDlg.SelectInvenItem(clientArtifacieData);    
+                else if (mCurrSymbolPannel.OpenTabPanel == eSymbolPanel.SYMBOLPANEL_INVEN && lobby.UISymbolChangeDlg != null)
+                    lobby.UISymbolChangeDlg.SelectInvenItem(clientArtifacieData);    
             }
         }
         else

@@ -312,7 +312,7 @@ public class USymbolMolderDlg : MonoBehaviour
 					SceneLobby lobby = Global.FindLobbyScene();
 					if( lobby != null )
 					{
-						NGUITools.SetActive( lobby.ItemEnchantDlg, true );
+						NGUITools.SetActive( lobby.ObjUISymbolMolderDlg, true );
 						lobby.itemEnchant.mListSelectView.SetRefreshTable();
 					}
 
@@ -340,10 +340,10 @@ public class USymbolMolderDlg : MonoBehaviour
 		}
 		
 		SceneLobby lobby = Global.FindLobbyScene();
-		if( lobby != null && lobby.symbolMolderSelectList != null )
+		if( lobby != null && lobby.UISymbolMolderSelectList != null )
 		{
 			NGUITools.SetActive( lobby.ToggleButtonObject, true );
-			lobby.symbolMolderSelectList.OnMolderSelectSlot( eSymbolSlot.SYMBOLSLOT_ONE );
+			lobby.UISymbolMolderSelectList.OnMolderSelectSlot( eSymbolSlot.SYMBOLSLOT_ONE );
 		}
 
 		NGUITools.SetActive( gameObject, false );
@@ -367,10 +367,10 @@ public class USymbolMolderDlg : MonoBehaviour
 		}
 		
 		SceneLobby lobby = Global.FindLobbyScene();
-		if( lobby != null && lobby.symbolMolderSelectList != null )
+		if( lobby != null && lobby.UISymbolMolderSelectList != null )
 		{
 			NGUITools.SetActive( lobby.ToggleButtonObject, true );
-			lobby.symbolMolderSelectList.OnMolderSelectSlot( eSymbolSlot.SYMBOLSLOT_TWO );
+			lobby.UISymbolMolderSelectList.OnMolderSelectSlot( eSymbolSlot.SYMBOLSLOT_TWO );
 		}
 
 		NGUITools.SetActive( gameObject, false );

@@ -140,9 +140,9 @@ public class USymbolMolderSelectList : MonoBehaviour
 		_labeltilte.text = Global.GetUIText( Type_UIText.ARTIFACT_TEXT_35 );
 		ClientArtifactData selectAttribute = null;
 		SceneLobby lobby = Global.FindLobbyScene();
-		if( lobby != null && lobby.symbolMolder != null )
+		if( lobby != null && lobby.UISymbolMolderDlg != null )
 		{
-			selectAttribute = lobby.symbolMolder.SelectAttributeOne;
+			selectAttribute = lobby.UISymbolMolderDlg.SelectAttributeOne;
 		}
 
 		if( selectAttribute != null )
@@ -231,8 +231,8 @@ public class USymbolMolderSelectList : MonoBehaviour
 				SceneLobby lobby = Global.FindLobbyScene();
 				if( lobby != null )
 				{
-					NGUITools.SetActive( lobby.ItemInvenDlg, true );
-					lobby.symbolMolder.OnSelectSymbol( symbol, SymbolSlotType );
+					NGUITools.SetActive( lobby.ObjUISymbolMolderSelectList, true );
+					lobby.UISymbolMolderDlg.OnSelectSymbol( symbol, SymbolSlotType );
 					NGUITools.SetActive( gameObject, false );
 				}
 			}
@@ -252,7 +252,7 @@ public class USymbolMolderSelectList : MonoBehaviour
 		SceneLobby lobby = Global.FindLobbyScene();
 		if( lobby != null )
 		{
-			NGUITools.SetActive( lobby.ItemInvenDlg, true );
+			NGUITools.SetActive( lobby.ObjUISymbolMolderSelectList, true );
 		}
 
 		NGUITools.SetActive( gameObject, false );

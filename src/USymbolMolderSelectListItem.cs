@@ -126,6 +126,6 @@ public class USymbolMolderSelectListItem : MonoBehaviour
     	{
     		return;
     	}
-    	_owner.OnSelect(this._srvArtifact);
+    	_owner.OnSelectItem(this._srvArtifact);
     }
 }

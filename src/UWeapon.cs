@@ -96,7 +96,7 @@ public class UWeapon : MonoBehaviour
 	{
 		NGUITools.SetActive( WeaponDetailPanel, true);
 		// WeaponDetail is null if the detail panel has no UWeaponDetail, which throws here.
-		WeaponDetail.SetWeaponData(weapon, position);		
+		WeaponDetail.SetInfo(weapon, position);		
 	}
 	
 	void OnEnable()
@@ -219,8 +219,8 @@ public class UWeapon : MonoBehaviour
 					SceneLobby Scene = Global.FindLobbyScene();
 					if( Scene != null )
 					{
-				    	NGUITools.SetActive( Scene.mWeaponRecallDlgPanel, true );
-						Scene.mWeaponRecallDlg.ShowDlg_AdvancedConfirm();
+				    	NGUITools.SetActive( Scene.ObjUIWeaponRecallTypeSelect, true );
+						Scene.UIWeaponRecallTypeSelect.ShowDlg_AdvancedConfirm();
 					}
 				}else
 				{
@@ -269,10 +269,10 @@ public class UWeapon : MonoBehaviour
 			SceneLobby Scene = Global.FindLobbyScene();
 			if( Scene != null )
 			{
-				NGUITools.SetActive( Scene.mWeaponDlgPanel, true );
-				if( Scene.m_pWeaponResultDlg != null )
+				NGUITools.SetActive( Scene.ObjUIWeaponRecallResultDlg, true );
+				if( Scene.UIWeaponRecallResultDlg != null )
 				{
-					Scene.m_pWeaponResultDlg.InitResult(eWeaponRecallType.TYPE_SYMBOLRECALL);
+					Scene.UIWeaponRecallResultDlg.InitResult(eWeaponRecallType.TYPE_SYMBOLRECALL);
 					// The ticket count is read again after confirmation, so the request row
 					// matches whatever the player holds when they press OK.
 					if(Global.CurrentPlayerInfo.NormalWeaponTicket > 0) {

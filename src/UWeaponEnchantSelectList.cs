@@ -190,7 +190,7 @@ public class UWeaponEnchantSelectList : MonoBehaviour
         SceneLobby lobby = Global.GetLobbyScene();
         if (lobby != null && lobby.mWeaponDetailDlg != null && data != null)
         {
-            lobby.mWeaponEnchantDlg.ChangeStuffWeapon(data);
+            lobby.UIWeaponEnchantDlg.ChangeStuffWeapon(data);
         }
     }
 

@@ -277,7 +277,7 @@ public class UWeaponInven : MonoBehaviour
         {
             return;
         }
-        _uWeapon.ShowInformation(weapon, position);
+        _uWeapon.SelectWeaponInfo(weapon, position);
     }
 
 	public void Reset() 

@@ -161,7 +161,7 @@ public class URubyGiftFriendItem : MonoBehaviour
 			SceneLobby lobbyScene = Global.GetLobbyScene();
 			if (null != lobbyScene)
 			{
-				lobbyScene.SendOpenGiftRuby(m_friendData);
+				lobbyScene.OnRubyGiftShopOpen(m_friendData);
 			}
 		}
 	}

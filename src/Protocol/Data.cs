@@ -43,6 +43,8 @@ namespace Protocol
 	public class CharacterData
 	{
 		public ulong EquipWeaponDetail;
+		/// <summary>Upgrade points gathered towards DBC_Attribute_Char.Upgrade_Point.</summary>
+		public int RunePoint;
 	}
 
 	public class PetInfo
@@ -54,6 +56,8 @@ namespace Protocol
 	public class PetData
 	{
 		public int ID;
+		/// <summary>Upgrade points gathered towards DBC_Attribute_Pet.Upgrade_Point.</summary>
+		public int RunePoint;
 	}
 
 	public class WeaponInfo
@@ -65,6 +69,8 @@ namespace Protocol
 	{
 		public int ID;
 		public ulong UID;
+		/// <summary>Enchant points gathered towards DBC_Attribute_Weapon.EnchantSuccessPoint.</summary>
+		public int Point;
 	}
 
 	public class ArtifactInfo

@@ -367,7 +367,7 @@ public partial class GameServer
 	/// <summary>ItemID is the Buy_Char of the character's row; its PriceType/Price are paid.</summary>
 	RES_BuyCharacter Do(Account a, REQ_BuyCharacter q)
 	{
-		DBC_Attribute_Char c = Need<DBC_Attribute_Char>(x => x.Buy_Char == q.ItemID, q.ItemID);
+		DBC_Attribute_Char c = Need<DBC_Attribute_Char>(x => x.Buy_Char == q.ItemID && x.Buy_Char != 0, q.ItemID);
 		if (a.Chars.CharDataList.ContainsKey(c.ID))
 			throw new Fail(BadRequest, "Character " + c.ID + " owned already");
 		Spend(a, c.PriceType, c.Price);
@@ -393,7 +393,7 @@ public partial class GameServer
 		return Fill(a.User, new RES_BuyPet { PetID = p.ID, PetDataList = a.Pets.PetDataList, RewardItems = new List<RewardItem>() });
 	}
 
-	/// <summary>Runes of the item ItemID raise the character's points; at its Upgrade_Point it becomes its Upgrade_ID.</summary>
+	/// <summary>ItemCount runes of the item ItemID add to RunePoint; at the row's Upgrade_Point the character becomes its Upgrade_ID.</summary>
 	RES_UpgradeCharacter Do(Account a, REQ_UpgradeCharacter q)
 	{
 		CharacterData data;
@@ -401,9 +401,12 @@ public partial class GameServer
 			throw new Fail(Unknown, "Character " + q.CharID + " not owned");
 		DBC_Attribute_Char c = Need<DBC_Attribute_Char>(x => x.ID == q.CharID, q.CharID);
 		Spend(a, q.ItemID, q.ItemCount);
-		int newID = Raise(a, c.ID, q.ItemCount, c.Upgrade_Point, c.Upgrade_ID);
-		if (newID != c.ID)
+		data.RunePoint += q.ItemCount;
+		int newID = c.ID;
+		if (c.Upgrade_ID != 0 && data.RunePoint >= c.Upgrade_Point)
 		{
+			newID = c.Upgrade_ID;
+			data.RunePoint = 0;
 			a.Chars.CharDataList.Remove(c.ID);
 			a.Chars.CharDataList[newID] = data;
 			if (a.Chars.EquipCharacterID == c.ID)
@@ -414,33 +417,20 @@ public partial class GameServer
 
 	RES_UpgradePet Do(Account a, REQ_UpgradePet q)
 	{
-		if (!a.Pets.PetDataList.ContainsKey(q.PetID))
+		PetData data;
+		if (!a.Pets.PetDataList.TryGetValue(q.PetID, out data))
 			throw new Fail(Unknown, "Pet " + q.PetID + " not owned");
 		DBC_Attribute_Pet p = Need<DBC_Attribute_Pet>(x => x.ID == q.PetID, q.PetID);
 		Spend(a, q.ItemID, q.ItemCount);
-		int newID = Raise(a, p.ID, q.ItemCount, p.Upgrade_Point, p.Upgrade_ID);
-		if (newID != p.ID)
+		data.RunePoint += q.ItemCount;
+		if (p.Upgrade_ID != 0 && data.RunePoint >= p.Upgrade_Point)
 		{
 			a.Pets.PetDataList.Remove(p.ID);
-			a.Pets.PetDataList[newID] = new PetData { ID = newID };
+			a.Pets.PetDataList[p.Upgrade_ID] = data = new PetData { ID = p.Upgrade_ID };
 			if (a.Pets.EquipPetID == p.ID)
-				a.Pets.EquipPetID = newID;
+				a.Pets.EquipPetID = data.ID;
 		}
-		return Fill(a.User, new RES_UpgradePet { InfoData = a.Pets, OldPetID = p.ID, NewPetID = newID, BlackRune = a.User.GreyRune });
-	}
-
-	int Raise(Account a, int id, int points, int needed, int upgradeID)
-	{
-		int have;
-		a.UpgradePoints.TryGetValue(id, out have);
-		have += points;
-		if (upgradeID == 0 || have < needed)
-		{
-			a.UpgradePoints[id] = have;
-			return id;
-		}
-		a.UpgradePoints.Remove(id);
-		return upgradeID;
+		return Fill(a.User, new RES_UpgradePet { InfoData = a.Pets, OldPetID = p.ID, NewPetID = data.ID, BlackRune = a.User.GreyRune });
 	}
 
 	RES_EquipNewWeapon Do(Account a, REQ_EquipNewWeapon q)
@@ -465,27 +455,39 @@ public partial class GameServer
 		return Fill(a.User, new RES_BuyNewWeapon { LotteryWeaponDetailList = new List<WeaponDetail> { AddWeapon(a, drawn.ID) }, AllWeaponDeatilList = a.Weapons.WeaponDetailList });
 	}
 
-	/// <summary>The materials are used up and their power-up prices paid; the base weapon becomes its Powerup_Result_ID.</summary>
+	/// <summary>
+	/// The materials are used up, their power-up prices paid and their EnchantPoint added to the weapon's Point; at its
+	/// EnchantSuccessPoint the weapon becomes its Powerup_Result_ID.
+	/// </summary>
 	RES_NewWeaponEnchant Do(Account a, REQ_NewWeaponEnchant q)
 	{
 		WeaponDetail target = Weapon(a, q.BaseWeaponUID);
 		List<WeaponDetail> materials = (q.ElementWeaponUID ?? new List<ulong>()).Select(uid => Weapon(a, uid)).ToList();
 		if (materials.Count == 0 || materials.Contains(target))
 			throw new Fail(BadRequest, "Bad materials");
+		var prices = new Dictionary<int, int>();
 		foreach (WeaponDetail m in materials)
 		{
 			DBC_Attribute_Weapon w = Need<DBC_Attribute_Weapon>(x => x.ID == m.ID, m.ID);
-			if (q.PowerUpPriceType == 2)
-				Spend(a, w.Powerup_PriceType02, w.Powerup_PriceType02_Price);
-			else
-				Spend(a, w.Powerup_PriceType01, w.Powerup_PriceType01_Price);
+			int type = q.PowerUpPriceType == 2 ? w.Powerup_PriceType02 : w.Powerup_PriceType01;
+			int price;
+			prices.TryGetValue(type, out price);
+			prices[type] = price + (q.PowerUpPriceType == 2 ? w.Powerup_PriceType02_Price : w.Powerup_PriceType01_Price);
+			target.Point += w.EnchantPoint;
 		}
+		foreach (KeyValuePair<int, int> p in prices)
+			Afford(a, p.Key, p.Value);
+		foreach (KeyValuePair<int, int> p in prices)
+			Spend(a, p.Key, p.Value);
 		a.Weapons.WeaponDetailList.RemoveAll(materials.Contains);
 		foreach (CharacterData c in a.Chars.CharDataList.Values.Where(c => materials.Any(m => m.UID == c.EquipWeaponDetail)))
 			c.EquipWeaponDetail = 0;
 		DBC_Attribute_Weapon row = Need<DBC_Attribute_Weapon>(x => x.ID == target.ID, target.ID);
-		if (row.Powerup_Result_ID != 0)
+		if (row.Powerup_Result_ID != 0 && target.Point >= row.EnchantSuccessPoint)
+		{
 			target.ID = row.Powerup_Result_ID;
+			target.Point = 0;
+		}
 		return Fill(a.User, new RES_NewWeaponEnchant { ResultWeapon = target, WeaponDetailList = a.Weapons.WeaponDetailList });
 	}
 

@@ -46,7 +46,6 @@ public partial class GameServer
 		public List<MessageData> Mail = new List<MessageData>();
 		public List<HeartSentData> HeartsSent = new List<HeartSentData>();
 		public List<InvitedData> Invited = new List<InvitedData>();
-		public Dictionary<int, int> UpgradePoints = new Dictionary<int, int>();
 		public List<GameStageSummonItem> Summon = new List<GameStageSummonItem>();
 		public DateTime CheckInDay;
 		public int CheckInKeep;
@@ -114,6 +113,7 @@ public partial class GameServer
 			object reply;
 			try { reply = Run(context.Request); }
 			catch (Fail f) { status = f.Status; reply = new HelloGhostError { ErrorCode = f.Code, ErrorMsg = f.Message }; }
+			catch (Exception e) { Console.Error.WriteLine(e); status = 500; reply = new HelloGhostError { ErrorCode = 500, ErrorMsg = e.Message }; }
 			byte[] body = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(reply));
 			context.Response.StatusCode = status;
 			context.Response.ContentType = "application/json";
@@ -295,15 +295,18 @@ public partial class GameServer
 		return Need<DBC_Item>(i => i.ID == id, id);
 	}
 
+	/// <summary>Fails when the account has less than the price of that item.</summary>
+	void Afford(Account a, int priceItemID, int price)
+	{
+		if (price > 0 && Count(a.User, Item(priceItemID)) < price)
+			throw new Fail(NotEnough, "Not enough of item " + priceItemID);
+	}
+
 	void Spend(Account a, int priceItemID, int price)
 	{
-		if (price <= 0)
-			return;
-		DBC_Item item = Item(priceItemID);
-		ref int count = ref Count(a.User, item);
-		if (count < price)
-			throw new Fail(NotEnough, "Not enough " + item.Item_Name_Eng);
-		count -= price;
+		Afford(a, priceItemID, price);
+		if (price > 0)
+			Count(a.User, Item(priceItemID)) -= price;
 	}
 
 	/// <summary>Adds an item: a pet or an artifact by its RefID, anything else to its count.</summary>

@@ -15,6 +15,8 @@ namespace Plugins
 		{
 			if (host == null)
 			{
+				// What is still queued belongs to a world the engine has reset.
+				pending.Clear();
 				GameObject go = new GameObject("PluginFrameLoop");
 				DontDestroyOnLoad(go);
 				host = go.AddComponent<FrameLoop>();

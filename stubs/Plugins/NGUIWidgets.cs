@@ -26,7 +26,7 @@ public class UILabel : UIWidget
 
 public abstract class UIBasicSprite : UIWidget
 {
-	float mFillAmount = 1f;
+	[SerializeField] float mFillAmount = 1f;
 
 	public float fillAmount
 	{
@@ -46,7 +46,7 @@ public class UITexture : UIBasicSprite
 
 public class UIPanel : UIRect
 {
-	float mAlpha = 1f;
+	[SerializeField] float mAlpha = 1f;
 	public Vector4 baseClipRegion;
 	public Vector2 clipOffset;
 
@@ -77,21 +77,35 @@ public class UIScrollView : MonoBehaviour
 {
 }
 
-// Nothing scrolls here, so the first active child stays the one in the centre.
+// Nothing scrolls here: Recenter only picks the active child nearest to the centre of the panel's clip region.
 public class UICenterOnChild : MonoBehaviour
 {
 	public GameObject centeredObject;
 
 	public void Recenter()
 	{
+		UIPanel panel = null;
+		for (Transform t = transform; t != null && panel == null; t = t.parent)
+		{
+			panel = t.GetComponent<UIPanel>();
+		}
+		Transform space = panel != null ? panel.transform : transform;
+		Vector3 centre = Vector3.zero;
+		if (panel != null)
+		{
+			Vector4 region = panel.finalClipRegion;
+			centre = new Vector3(region.x, region.y, 0f);
+		}
 		centeredObject = null;
+		float nearest = float.MaxValue;
 		for (int i = 0; i < transform.childCount; i++)
 		{
-			GameObject child = transform.GetChild(i).gameObject;
-			if (child.activeSelf)
+			Transform child = transform.GetChild(i);
+			float distance = (space.InverseTransformPoint(child.position) - centre).sqrMagnitude;
+			if (child.gameObject.activeSelf && distance < nearest)
 			{
-				centeredObject = child;
-				return;
+				nearest = distance;
+				centeredObject = child.gameObject;
 			}
 		}
 	}
@@ -104,7 +118,7 @@ public class UISpriteAnimation : MonoBehaviour
 
 public class UISlider : MonoBehaviour
 {
-	float mValue = 1f;
+	[SerializeField] float mValue = 1f;
 	public int numberOfSteps;
 	public UIWidget foregroundWidget;
 	public UIWidget backgroundWidget;

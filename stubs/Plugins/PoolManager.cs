@@ -56,6 +56,14 @@ namespace PathologicalGames
 			{
 				group = transform;
 			}
+			// A copy made by Instantiate shares the original's tables: it takes its prefabs but none of its instances.
+			Dictionary<string, PrefabPool> copied = prefabPools;
+			prefabPools = new Dictionary<string, PrefabPool>();
+			prefabs = new PrefabsDict();
+			foreach (PrefabPool pool in copied.Values)
+			{
+				CreatePrefabPool(new PrefabPool(pool.prefab));
+			}
 		}
 
 		public void CreatePrefabPool(PrefabPool prefabPool)

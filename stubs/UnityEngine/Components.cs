@@ -148,6 +148,8 @@ namespace UnityEngine
 		public void Stop(bool withChildren) { }
 		public void Clear() { }
 		public void Clear(bool withChildren) { }
+		// Nothing is simulated, so no particle is ever alive.
+		public bool IsAlive() { return false; }
 	}
 
 	public class Texture : Object { }

@@ -134,7 +134,7 @@ namespace UnityEngine
 			T[] all = GetComponentsInChildren<T>(false);
 			return all.Length > 0 ? all[0] : null;
 		}
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
+		internal Component[] GetComponentsInChildren(Type type, bool includeInactive)
 		{
 			List<Component> list = new List<Component>();
 			Collect(type, includeInactive, list);
@@ -280,7 +280,7 @@ namespace UnityEngine
 		}
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
-		public Vector3 TransformPoint(Vector3 p)
+		internal Vector3 TransformPoint(Vector3 p)
 		{
 			Vector3 local = localPosition + localRotation * Vector3.Scale(localScale, p);
 			return m_Parent == null ? local : m_Parent.TransformPoint(local);
@@ -300,7 +300,7 @@ namespace UnityEngine
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		// A child by name, or a descendant by path "a/b/c"; inactive children count.
-		public Transform Find(string name)
+		internal Transform Find(string name)
 		{
 			Transform t = this;
 			foreach (string part in name.Split('/'))

@@ -7,9 +7,10 @@
 //       factory are assets (prefabs): outside the scene, no messages; Object.Instantiate makes live copies.
 //   PlayerLoop.PersistentDataPath = folder;             Application.persistentDataPath (PlayerPrefs file lives there).
 //   PlayerLoop.RunFrame();                              one frame: Time advances by 1/Application.targetFrameRate
-//       (1/40 s when unset) times Time.timeScale; Start, FixedUpdate, Update, Invoke, coroutines, then end of frame
+//       (1/40 s when unset) times Time.timeScale; Start, FixedUpdate, Update, Invoke, coroutines, LateUpdate, then end of frame
 //       (Destroy, level loads, quit). The start calls it paced to real time, tests call it without waiting.
-//   PlayerLoop.QuitRequested                            true once Application.Quit ran (OnApplicationQuit sent).
+//   PlayerLoop.QuitRequested                            true at the end of the frame Application.Quit was called in
+//       (OnApplicationQuit sent, PlayerPrefs saved); the start then stops calling RunFrame.
 //   PlayerLoop.SendApplicationPause(bool)               sends OnApplicationPause to the running scripts.
 //   PlayerLoop.Reset()                                  drops every object, pending call and clock (tables stay).
 using System;
@@ -50,7 +51,7 @@ namespace UnityEngine
 		{
 			if (!gameObject.activeInHierarchy)
 			{
-				Debug.LogError("Coroutine couldn't be started because the the game object '" + name + "' is inactive!");
+				Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
 				return null;
 			}
 			Coroutine co = new Coroutine { owner = this, routine = routine };
@@ -105,7 +106,7 @@ namespace UnityEngine
 		static double fixedTime;
 
 		public static bool QuitRequested { get; private set; }
-		public static string PersistentDataPath { get { return Application.persistentDataPath; } set { Application.persistentDataPath = value; } }
+		public static string PersistentDataPath { get { return Application.persistentDataPath; } set { Application.persistentDataPath = value; PlayerPrefs.Reset(); } }
 
 		public static void RegisterScene(string name, Action build) { scenes[name] = build; }
 		public static void RegisterResource(string name, Func<Object> build)
@@ -158,6 +159,7 @@ namespace UnityEngine
 			foreach (Coroutine co in coroutines.ToArray())
 				if (!co.done && co.frame < Time.frameCount && Ready(co)) Step(co);
 			coroutines.RemoveAll(co => co.done);
+			foreach (MonoBehaviour b in Running()) if (b.started && Runs(b)) Send(b, "LateUpdate");
 			EndOfFrame();
 		}
 
@@ -359,6 +361,7 @@ namespace UnityEngine
 			if (quitPending && !QuitRequested)
 			{
 				foreach (MonoBehaviour b in Running()) if (Runs(b)) Send(b, "OnApplicationQuit");
+				PlayerPrefs.Save();
 				QuitRequested = true;
 			}
 		}

@@ -70,7 +70,7 @@ namespace UnityEngine
 	public struct Quaternion
 	{
 		public float x, y, z, w;
-		public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+		internal Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 
 		public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
 
@@ -105,7 +105,7 @@ namespace UnityEngine
 		static float Wrap(double radians)
 		{
 			float d = (float)(radians * Mathf.Rad2Deg) % 360f;
-			return d < 0 ? d + 360f : d;
+			return d < 0 ? d + 360f : d + 0f;
 		}
 
 		public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }

@@ -1,0 +1,7 @@
+// Boss phase (BossActor.eStep).
+public enum STEP_INFO
+{
+	FIRST_STEP,
+	SECOND_STEP,
+	THIRD_STEP
+}

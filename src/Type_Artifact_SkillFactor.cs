@@ -1,0 +1,31 @@
+// Artifact skill factors: the Type_Artifact_SkillFactor table IDs.
+public enum Type_Artifact_SkillFactor
+{
+	AddHeadshotScore = 1,
+	AddScore = 2,
+	AttackChance = 3,
+	AttackPlus = 4,
+	Blood = 5,
+	Bonus_Count = 6,
+	Char_Level = 7,
+	Child_ScorePlus = 8,
+	FlareItem = 9,
+	FlareItem_Cooltime = 10,
+	FriendTime = 11,
+	Gold = 12,
+	HP = 13,
+	HP_Restore = 14,
+	HeadShotBonus = 15,
+	Jewel_ScorePlus = 16,
+	Magnet = 17,
+	Monster_AddDamage = 18,
+	MoveSpeed = 19,
+	Pet_Attack = 20,
+	Pet_Cooltime = 21,
+	PoisonDamage = 22,
+	ReloadTime = 23,
+	Shield = 24,
+	SpecialPoint = 25,
+	SpecialSkillDamage = 26,
+	Weapon_Grade = 27
+}

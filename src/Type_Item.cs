@@ -1,0 +1,31 @@
+// Item types: the Type_Item table IDs (DBC_Item.Item_Type, DBC_Attribute_IngameItem.Item_Type).
+public enum Type_Item
+{
+	Pet = 2,
+	Artifact = 3,
+	IngameItem = 4,
+	StoreItem = 5,
+	Gold = 7,
+	Crystal = 8,
+	Heart = 9,
+	Cash = 10,
+	OopsPoint = 11,
+	Rune_Lottery = 12,
+	Normal_Artifact_Summon = 13,
+	Rare_Artifact_Summon = 14,
+	Rune_Red = 15,
+	Rune_Green = 16,
+	Rune_Blue = 17,
+	Rune_Grey = 18,
+	Rune_Purple = 19,
+	Rune_Gold = 20,
+	Ticket_4Area = 21,
+	Ticket_5Area = 22,
+	ScoreJewel = 23,
+	DropBomb = 24,
+	SpecailBall = 25,
+	SummonKey = 27,
+	Normal_Weapon_Summon = 28,
+	Rare_Weapon_Summon = 29,
+	Event_Bubble = 30
+}

@@ -1,0 +1,6 @@
+// Normal or advanced symbol summon (USymbolRecallResultDlg.SetInfo).
+public enum eSymbolRecallType
+{
+	TYPE_SYMBOLRECALL,
+	TYPE_ADVANCEDSYMBOLRECALL
+}

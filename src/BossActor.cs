@@ -398,7 +398,7 @@ public class BossActor : MonoBehaviour
         BossPartInfo[] _parts = GetComponentsInChildren<BossPartInfo>();
         foreach (BossPartInfo _p in _parts)
         {
-            _p.RootObject = gameObject;
+            _p.parentObject = gameObject;
         }
 
         IsEnd = false;
@@ -462,7 +462,7 @@ public class BossActor : MonoBehaviour
                 Clone_Boss[i].SetMeshRenderEnable(false);
                 Clone_Boss[i].DestroyActor();
 
-                GamePoolManager.Instance.mBossPool.Despawn(Clone_Boss[i].transform);
+                GamePoolManager.Instance.MainPool.Despawn(Clone_Boss[i].transform);
 
                 Clone_Boss.RemoveAt(i);
             }
@@ -764,7 +764,7 @@ public class BossActor : MonoBehaviour
         Vector3 _pos = dmgPos;
         _pos.z = _pos.z - 3.0f;
 
-        Transform element = GamePoolManager.Instance.mLootingPool.Spawn("ElementText", _pos, Quaternion.identity);
+        Transform element = GamePoolManager.Instance.MainPool.Spawn("ElementText", _pos, Quaternion.identity);
 
         if (null != element)
         {
@@ -782,7 +782,7 @@ public class BossActor : MonoBehaviour
             Quaternion rot = Quaternion.identity;
             rot.eulerAngles = new Vector3(-90, 0, 0);
 
-            GameParticleManager.Instance.GetParticle("AllGhost_Headshot", ParticlePos, rot);
+            GameParticleManager.Instance.Spawn("AllGhost_Headshot", ParticlePos, rot);
         }
 
         MoveCamera _cam = Camera.main.GetComponent<MoveCamera>();
@@ -886,7 +886,7 @@ public class BossActor : MonoBehaviour
             pos = e.AttachedObject.transform.position;
         }
 
-        GameParticleManager.Instance.GetParticle(e.MethodValue, pos);
+        GameParticleManager.Instance.Spawn(e.MethodValue, pos);
     }
 
     protected virtual void OnShot(AnimEvents e)
@@ -961,12 +961,12 @@ public class BossActor : MonoBehaviour
             pos.x += 0.7f;
             Vector3 target_pos = player.transform.position;
 
-            GameParticleManager.Instance.GetParticle(skill.Skill_Fire_Effect, pos);
+            GameParticleManager.Instance.Spawn(skill.Skill_Fire_Effect, pos);
 
             float dist = Mathf.Abs(target_pos.x - pos.x);
             if (dist <= skill.Dmg_Radius)
             {
-                player.SetHit(Attribute_Boss.Dmg * skill.Dmg);
+                player.OnDamage(Attribute_Boss.Dmg * skill.Dmg);
             }
 
             yield return new WaitForSeconds(0.7f);
@@ -986,7 +986,7 @@ public class BossActor : MonoBehaviour
         var shot_dummy = Global.FindChildObject(this.gameObject, sht);
         if (null != shot_dummy)
         {
-            GameObject oReturnETurn = GameParticleManager.Instance.GetParticle(skill.Skill_Fire_Effect, shot_dummy.transform.position);
+            GameObject oReturnETurn = GameParticleManager.Instance.Spawn(skill.Skill_Fire_Effect, shot_dummy.transform.position);
 
             if (null != oReturnETurn)
             {
@@ -1033,7 +1033,7 @@ public class BossActor : MonoBehaviour
     /// </summary>
     public virtual void DropCoin()
     {
-        if (null == GamePoolManager.Instance.mLootingPool)
+        if (null == GamePoolManager.Instance.MainPool)
             return;
 
         if (Drop_Item_Infos.Count == 0)
@@ -1052,14 +1052,14 @@ public class BossActor : MonoBehaviour
 
         _pos.y = Global.GetGroundHeight(_pos) + 0.5f;
 
-        if (GamePoolManager.Instance.mLootingPool == null)
+        if (GamePoolManager.Instance.MainPool == null)
             return;
 
         // The integer Random.Range upper bound is exclusive, so Drop_Formation_Max itself is never
         // chosen.
         string pre_name = "Formation_" + UnityEngine.Random.Range(1, GameStageManager.Instance.Drop_Formation_Max);
 
-        Transform spawn_formation = GamePoolManager.Instance.mLootingPool.Spawn(pre_name, _pos, Quaternion.identity);
+        Transform spawn_formation = GamePoolManager.Instance.MainPool.Spawn(pre_name, _pos, Quaternion.identity);
         if (null == spawn_formation)
             return;
 
@@ -1087,7 +1087,7 @@ public class BossActor : MonoBehaviour
             GameObject point = Global.FindChildObject(spawn_formation.gameObject, pos_name);
             if (null != point)
             {
-                Transform spawn_item = GamePoolManager.Instance.mLootingPool.Spawn(item.Prefab);
+                Transform spawn_item = GamePoolManager.Instance.MainPool.Spawn(item.Prefab);
 
                 LootItemInfo li = spawn_item.GetComponent<LootItemInfo>();
 
@@ -1098,7 +1098,7 @@ public class BossActor : MonoBehaviour
             }
         }
 
-        GamePoolManager.Instance.mLootingPool.Despawn(spawn_formation);
+        GamePoolManager.Instance.MainPool.Despawn(spawn_formation);
     }
 
     /// <summary>

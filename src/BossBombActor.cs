@@ -100,7 +100,7 @@ public class BossBombActor : GameActor
 			{
 				_MyTimerText.transform.parent = GameParticleManager.Instance.gameObject.transform;
 
-				GameParticleManager.Instance.ࠕ(_MyTimerText);
+				GameParticleManager.Instance.Despawn(_MyTimerText);
 				_MyTimerText = null;
 			}
 		}

@@ -53,7 +53,7 @@ public class BossOtherSelfActor : BossActor
 		BossPartInfo[] part = GetComponentsInChildren<BossPartInfo>();
 		foreach( BossPartInfo p in part ) {
 			// Each part points back to this copy as its root.
-			p.obj_root = gameObject; 
+			p.parentObject = gameObject; 
 		}
 		IsTransparentAttack = true;
 		IsEnd = false;
@@ -103,7 +103,7 @@ public class BossOtherSelfActor : BossActor
 		Vector3 popPos = dmgPos;
 		popPos.z -= 3.0f;
 
-		Transform obj_ = GamePoolManager.Instance.m_GamePool.Spawn( "ElementText", popPos, Quaternion.identity );
+		Transform obj_ = GamePoolManager.Instance.MainPool.Spawn( "ElementText", popPos, Quaternion.identity );
 		if( null != obj_ ) {
 			ElementText ele = obj_.GetComponent< ElementText >();
 			if( null != ele ) {

@@ -4,7 +4,7 @@ public class BossPartInfo : MonoBehaviour
 {
 	public bool bWeakPoint = false;
 
-	public GameObject obj_root { get; set; }
+	public GameObject parentObject { get; set; }
 
 	public void SetColliderEnable( bool render )
 	{
@@ -17,4 +17,11 @@ public class BossPartInfo : MonoBehaviour
 		collider.enabled = render;
 	}
 
+	// Whether the part takes hits: set while the boss fades or its meshes are shown or hidden, and
+	// switches the part's collider with it.
+	public bool IsEnableData
+	{
+		get { return null != collider && collider.enabled; }
+		set { SetColliderEnable( value ); }
+	}
 }

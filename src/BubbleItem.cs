@@ -200,7 +200,7 @@ public class BubbleItem : UnityEngine.MonoBehaviour
 	
 	public void OnTakeItem()
 	{
-		GameParticleManager.Instance.Show( Item.Get_Effect , this.transform.position );
+		GameParticleManager.Instance.Spawn( Item.Get_Effect , this.transform.position );
 		GameSoundManager.Instance.PlayItemSound( Item.Get_Sound , false );
 		
 		// Types 7, 23, 25, 27 and 30 give loot with a UI effect; every other type fires its
@@ -215,7 +215,7 @@ public class BubbleItem : UnityEngine.MonoBehaviour
 		}
 		else
 		{
-			Global.GetPlayerActor().SkillMng.ActivateSkill(Item.SkillID , this.transform.position );
+			Global.GetPlayerActor().GetSkill().OnSkill(Item.SkillID , this.transform.position );
 		}
 		
 		DeSpawn();
@@ -269,23 +269,23 @@ public class BubbleItem : UnityEngine.MonoBehaviour
 		GameObject effect = null;
 		if(Item.Item_Type == 7)
 		{
-			effect = GameParticleManager.Instance.Show("AllGhost_Death_Gold", vTargetPos );
+			effect = GameParticleManager.Instance.Spawn("AllGhost_Death_Gold", vTargetPos );
 		}
 		else if(Item.Item_Type == 23)
 		{
-			effect = GameParticleManager.Instance.Show("AllGhost_Death_Score", vTargetPos );
+			effect = GameParticleManager.Instance.Spawn("AllGhost_Death_Score", vTargetPos );
 		}
 		else if(Item.Item_Type == 25)
 		{
-			effect = GameParticleManager.Instance.Show("AllGhost_Death_Score", vTargetPos );
+			effect = GameParticleManager.Instance.Spawn("AllGhost_Death_Score", vTargetPos );
 		}		
 		else if(Item.Item_Type == 27)
 		{
-			effect = GameParticleManager.Instance.Show("AllGhost_Death_Rune", vTargetPos );
+			effect = GameParticleManager.Instance.Spawn("AllGhost_Death_Rune", vTargetPos );
 		}
 		else
 		{
-			effect = GameParticleManager.Instance.Show("AllGhost_Death_Rune", vTargetPos );		
+			effect = GameParticleManager.Instance.Spawn("AllGhost_Death_Rune", vTargetPos );		
 		}
 
 		if(null == effect)	return;
@@ -295,7 +295,7 @@ public class BubbleItem : UnityEngine.MonoBehaviour
 
 		if(((Item) != null && (Item.Get_Effect).Length > 0))
 		{
-			GameParticleManager.Instance.Show(Item.Get_Effect, this.transform.position);
+			GameParticleManager.Instance.Spawn(Item.Get_Effect, this.transform.position);
 		}
 		getEffect.Init(Item);
 	}

@@ -121,9 +121,9 @@ public class DropSystem : MonoBehaviour
 	{
 		if (null != markObject)
 		{
-			markObject.transform.parent = GamePoolManager.Instance.grj.transform;
+			markObject.transform.parent = GamePoolManager.Instance.MainPool.transform;
 			markObject.transform.localScale = new Vector3(0.003f, 0.003f, 0.003f);
-			GamePoolManager.Instance.grj.Despawn(markObject.transform);
+			GamePoolManager.Instance.MainPool.Despawn(markObject.transform);
 			markObject = null;
 		}
 	}
@@ -147,7 +147,7 @@ public class DropSystem : MonoBehaviour
 		// One pooled mark is reused across refreshes; only its sprite name changes.
 		if (null == markObject)
 		{
-			markObject = GamePoolManager.Instance.grj.Spawn("Mark", dropMarkPos, Quaternion.identity ).gameObject;
+			markObject = GamePoolManager.Instance.MainPool.Spawn("Mark", dropMarkPos, Quaternion.identity ).gameObject;
 		}
 
 		if (null != markObject)
@@ -186,7 +186,7 @@ public class DropSystem : MonoBehaviour
 		}
 
 
-		if (GamePoolManager.Instance.grj == null)
+		if (GamePoolManager.Instance.MainPool == null)
 			return;
 
 		DBC_Attribute_IngameItem Info = DBC_Attribute_IngameItem.GetById(drop_id);
@@ -195,15 +195,15 @@ public class DropSystem : MonoBehaviour
 			return;
 		}
 
-		Vector3 station_left = GameStageManager.grn.gro.dbk(1).transform.position;
-		Vector3 station_right = GameStageManager.grn.gro.dbt(GameStageManager.grn.gro.dbg());
+		Vector3 station_left = GameStageManager.Instance.gro.dbk(1).transform.position;
+		Vector3 station_right = GameStageManager.Instance.gro.dbt(GameStageManager.Instance.gro.dbg());
 
 
-		Transform t = GamePoolManager.Instance.grj.prefabs[Info.Prefab];
+		Transform t = GamePoolManager.Instance.MainPool.prefabs[Info.Prefab];
 
 		if (null != t)
 		{
-			Transform i = GamePoolManager.Instance.grj.Spawn(t);
+			Transform i = GamePoolManager.Instance.MainPool.Spawn(t);
 			BubbleItem a = i.GetComponent<BubbleItem>();
 			if (null != a)
 			{
@@ -223,7 +223,7 @@ public class DropSystem : MonoBehaviour
 			}
 			else
 			{
-				GamePoolManager.Instance.grj.Despawn(i);
+				GamePoolManager.Instance.MainPool.Despawn(i);
 			}
 		}
 
@@ -235,14 +235,14 @@ public class DropSystem : MonoBehaviour
 	public virtual
 	void SpawnLootItems()
 	{
-		if (GamePoolManager.Instance.grj == null)
+		if (GamePoolManager.Instance.MainPool == null)
 			return;
 
 		if (0 == dropItemIds.Count)
 			return;
 
-		Vector3 station_left = GameStageManager.grn.gro.dbt(1);
-		Vector3 station_right = GameStageManager.grn.gro.dbt(GameStageManager.grn.gro.dbg());
+		Vector3 station_left = GameStageManager.Instance.gro.dbt(1);
+		Vector3 station_right = GameStageManager.Instance.gro.dbt(GameStageManager.Instance.gro.dbg());
 
 		Vector3 vPos = transform.position;
 		// Moves the drop 0.5 back inside the station x range, then places it 0.5 above Global.GetGroundHeight.
@@ -256,13 +256,13 @@ public class DropSystem : MonoBehaviour
 		}
 		vPos.y = Global.GetGroundHeight(vPos) + 0.5f;
 
-		if (GamePoolManager.Instance.grj == null)
+		if (GamePoolManager.Instance.MainPool == null)
 			return;
 
 		// The upper bound is excluded, so names run from Formation_1 to
 		// Formation_(Drop_Formation_Max - 1).
-		string strPrefabName = "Formation_" + UnityEngine.Random.Range(1, GameStageManager.grn.Drop_Formation_Max);
-		Transform Prefab = GamePoolManager.Instance.grj.Spawn(strPrefabName, vPos, Quaternion.identity);
+		string strPrefabName = "Formation_" + UnityEngine.Random.Range(1, GameStageManager.Instance.Drop_Formation_Max);
+		Transform Prefab = GamePoolManager.Instance.MainPool.Spawn(strPrefabName, vPos, Quaternion.identity);
 
 		if ( null == Prefab )
 		{
@@ -299,12 +299,12 @@ public class DropSystem : MonoBehaviour
 			GameObject posObj = Global.FindChildObject(Prefab.gameObject, strPosName);
 			if (null != posObj)
 			{
-				Transform LootedItem = GamePoolManager.Instance.grj.Spawn(Info.Prefab);
+				Transform LootedItem = GamePoolManager.Instance.MainPool.Spawn(Info.Prefab);
 				LootItemInfo InfoLootItem = LootedItem.GetComponent<LootItemInfo>();
 
 				LootedItem.position = transform.position;
 				InfoLootItem.cks(Info, posObj.transform.position);
-				InfoLootItem.gql = GameStageManager.grn.cyd();
+				InfoLootItem.gql = GameStageManager.Instance.cyd();
 			}
 		}
 
@@ -312,7 +312,7 @@ public class DropSystem : MonoBehaviour
 			Invoke("DropItemTutorial", 0.5f);
 		//튜토리얼
 
-		GamePoolManager.Instance.grj.Despawn(Prefab);
+		GamePoolManager.Instance.MainPool.Despawn(Prefab);
 	}
 
 	void ShowLootItemTutorial()

@@ -89,7 +89,7 @@ public class EffectBase : MonoBehaviour {
             Vector3 vPos = transform.position;
             // Placed half a unit in front of the target on z.
             vPos.z = TargetCharacterToX.transform.position.z - 0.5f;
-            mPlayer.OnMove(TargetCharacterToX, vPos, 0);
+            mPlayer.SendDamage(TargetCharacterToX, vPos, 0);
         }
     }
 

@@ -93,7 +93,7 @@ public class EffectBossBreath : EffectBase {
             mPlayer.OnDamage(fLucifer.Attribute_Boss.Dmg * mBossSkill.Dmg);
         }
 
-        if(mBossSkill.Debuff_Skill != 0) mPlayer.GetCharacterEffect().SetBuff(mBossSkill.Debuff_Skill, Vector3.zero);
+        if(mBossSkill.Debuff_Skill != 0) mPlayer.GetSkill().OnSkill(mBossSkill.Debuff_Skill, Vector3.zero);
 
         // The collider turns off for 0.5 s after each hit, so one breath cannot hit on every
         // physics step.
@@ -116,7 +116,7 @@ public class EffectBossBreath : EffectBase {
         bTarget = false;
         collider.enabled = false;
 
-        GameParticleManager.Instance.DoDespawn(this.gameObject);
+        GameParticleManager.Instance.Despawn(this.gameObject);
     }
 
     #region 함수 공유 - 이펙트 사용처가 여러곳일 경우 각 클래스 마다 코딩안하고 코드 수정 용이하게 하기 위한 함수

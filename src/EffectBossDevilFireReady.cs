@@ -77,7 +77,7 @@ public class EffectBossDevilFireReady : EffectBase {
             DBC_Attribute_BossSkill mBossSkill = DBC_Attribute_BossSkill.GetById(iSkillID);
 
             // mBossSkill is not null-checked, so iSkillID must refer to an existing skill.
-            GameParticleManager.Instance.DoSpawn(mBossSkill.Skill_Fire_Effect, transform.position);
+            GameParticleManager.Instance.Spawn(mBossSkill.Skill_Fire_Effect, transform.position);
             PlayerActor player = Global.GetPlayerActor();
 
             float fDist = Mathf.Abs(transform.position.x - player.transform.position.x);
@@ -97,7 +97,7 @@ public class EffectBossDevilFireReady : EffectBase {
     public override void OnDespawn()
     {
         bTarget = false;
-        GameParticleManager.Instance.DoDespawn(this.gameObject);
+        GameParticleManager.Instance.Despawn(this.gameObject);
     }
 
     #region 함수 공유 - 이펙트 사용처가 여러곳일 경우 각 클래스 마다 코딩안하고 코드 수정 용이하게 하기 위한 함수

@@ -104,7 +104,7 @@ public class EffectBossDrop : EffectBase {
 
         if (null != collider) collider.enabled = false;
 
-        GameParticleManager.Instance.DoDespawn(this.gameObject);
+        GameParticleManager.Instance.Despawn(this.gameObject);
     }
 
 

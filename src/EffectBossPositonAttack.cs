@@ -96,7 +96,7 @@ public class EffectBossPositonAttack : EffectBase {
     public override void OnDespawn()
     {
         bTarget = false;
-        GameParticleManager.Instance.DoDespawn(this.gameObject);
+        GameParticleManager.Instance.Despawn(this.gameObject);
     }
 
     #region 함수 공유 - 이펙트 사용처가 여러곳일 경우 각 클래스 마다 코딩안하고 코드 수정 용이하게 하기 위한 함수

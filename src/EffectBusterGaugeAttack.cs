@@ -48,7 +48,7 @@ public class EffectBusterGaugeAttack : EffectBase
 
     private void DoHit(GameObject victim, Vector3 pos)
     {
-        Global.GetPlayerActor().GetDebuffManager().AddDebuff(base.iSkillID, pos, victim);
+        Global.GetPlayerActor().GetSkill().OnSkill(base.iSkillID, pos, victim);
     }
 
     public override void Init(GameObject target, Vector3 pick_pos)

@@ -65,9 +65,9 @@ public class EffectDanteSpecialAttack : EffectBase
 			// An unknown skill id aborts without disabling the collider or clearing isRegist.
 			if (null == entity_Skill)
 				return;
-			float attack = playerActor.GetAttackValue ();
-			attack += playerActor.GetEntityValue ()
-				.GetValue (
+			float attack = playerActor.CalcDamage ();
+			attack += playerActor.GetSkill ()
+				.GetSkillFactorValue (
 					(Type_SkillFactor)entity_Skill.Skill_Factor
 					, (Type_Operator)entity_Skill.MainTarget_Oper
 					, (float)entity_Skill.MainTarget_Dmg);
@@ -89,7 +89,7 @@ public class EffectDanteSpecialAttack : EffectBase
 			BossPartInfo bossPartInfo = TargetCharacterToX.GetComponent<BossPartInfo> ();
 			if (null != bossPartInfo)
 			{
-				BossActor bossActor = bossPartInfo.bossObject.GetComponent<BossActor> ();
+				BossActor bossActor = bossPartInfo.parentObject.GetComponent<BossActor> ();
 				if (null != bossActor)
 				{
 					bossActor.OnHit (attack, transform.position, bossPartInfo.bWeakPoint);

@@ -79,7 +79,7 @@ public class EffectDanteStunAttack : EffectBase
 				if (actorPart.bShield)
 				{
 					actorPart.ShieldHit (playerActor);
-					playerActor.Attach (target, arrPos);
+					playerActor.HitEffect (target, arrPos);
 				} else
 				{
 					GameActor monsterActor = actorPart.parentObject.GetComponent<GameActor> ();
@@ -90,7 +90,7 @@ public class EffectDanteStunAttack : EffectBase
 						float attack = 1;
 						if (null != npcData)
 						{
-							attack = playerActor.CalcAttack (npcData.iEntityClass, actorPart.bHead);
+							attack = playerActor.CalcDamage (npcData.iEntityClass, actorPart.bHead);
 						}
 						if (0 != iSkillID)
 						{
@@ -100,14 +100,14 @@ public class EffectDanteStunAttack : EffectBase
 								// A valid skill replaces the class-based attack entirely rather
 								// than adding to it; with skillID 0 the computed attack, or 1
 								// without NPC data, is used.
-								attack = playerActor.GetEntityValue ()
-									.GetValue (
+								attack = playerActor.GetSkill ()
+									.GetSkillFactorValue (
 										(Type_SkillFactor)entity_Skill.Skill_Factor
 										, (Type_Operator)entity_Skill.MainTarget_Oper
 										, (float)entity_Skill.MainTarget_Dmg);
 							}
 						}
-						playerActor.Attach (monsterActor.gameObject, arrPos);
+						playerActor.HitEffect (monsterActor.gameObject, arrPos);
 						monsterActor.OnDamage (attack, arrPos, actorPart.bHead);
 
 						// Range(0, 100000) yields 0 to 99999, and the test is inclusive, so a
@@ -121,24 +121,24 @@ public class EffectDanteStunAttack : EffectBase
 				}
 			} else if (null != bossPartInfo)
 			{
-				BossActor bossActor = bossPartInfo.bossObject.GetComponent<BossActor> ();
+				BossActor bossActor = bossPartInfo.parentObject.GetComponent<BossActor> ();
 				if (null != bossActor)
 				{
-					float attack = playerActor.CalcAttack ((Type_Entity)bossActor.Attribute_Boss.Entity_Type, bossPartInfo.bWeakPoint);
+					float attack = playerActor.CalcDamage ((Type_Entity)bossActor.Attribute_Boss.Entity_Type, bossPartInfo.bWeakPoint);
 					if (0 != iSkillID)
 					{
 						DBC_Attribute_Skill entity_Skill = DBC_Attribute_Skill.GetById (iSkillID);
 						if (null != entity_Skill)
 						{
-							attack = playerActor.GetEntityValue ()
-								.GetValue (
+							attack = playerActor.GetSkill ()
+								.GetSkillFactorValue (
 									(Type_SkillFactor)entity_Skill.Skill_Factor
 									, (Type_Operator)entity_Skill.MainTarget_Oper
 									, (float)entity_Skill.MainTarget_Dmg);
 						}
 					}
 					bossActor.OnHit (attack, arrPos, bossPartInfo.bWeakPoint);
-					playerActor.Attach (bossActor.gameObject, arrPos);
+					playerActor.HitEffect (bossActor.gameObject, arrPos);
 				}
 			}
 		}

@@ -39,7 +39,7 @@ public class EffectDragonAttack : EffectBase
 			{
 				Vector3 pos = info.target.transform.position;
 				pos.z = info.target.transform.position.z - 0.5f;
-				playerActor.AttachHit (info.target, pos, 0);
+				playerActor.HitEffect (info.target, pos, 0);
 				lisTarget.RemoveAt (i);
 			}
 		}

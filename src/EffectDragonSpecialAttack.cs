@@ -48,7 +48,7 @@ public class EffectDragonSpecialAttack : EffectBase
 			if (actorPart.bShield)
 			{
 				actorPart.ShieldHit (playerActor);
-				playerActor.Attach (victim, sPos);
+				playerActor.HitEffect (victim, sPos);
 			} else
 			{
 				GameActor monsterActor = actorPart.parentObject.GetComponent<GameActor> ();
@@ -59,24 +59,24 @@ public class EffectDragonSpecialAttack : EffectBase
 					int attack = 1; // Normal Attack
 					if (null != npcData)
 					{
-						attack = playerActor.CalcAttack (npcData.iEntityClass, actorPart.bHead);
+						attack = playerActor.CalcDamage (npcData.iEntityClass, actorPart.bHead);
 					}
 					// Only the monster path is scaled by the skill's MainTarget_Dmg; truncation to
 					// int drops fractions, so 7 * 1.5 becomes 10.
 					attack = (int)(attack * m_kSkill.MainTarget_Dmg);
 					monsterActor.OnDamage (attack, sPos, actorPart.bHead);
-					playerActor.Attach (monsterActor.gameObject, sPos);
+					playerActor.HitEffect (monsterActor.gameObject, sPos);
 				}
 			}
 		} else if (null != bossPartInfo)
 		{
-			BossActor bossActor = bossPartInfo.bossObject.GetComponent<BossActor> ();
+			BossActor bossActor = bossPartInfo.parentObject.GetComponent<BossActor> ();
 			if (null != bossActor)
 			{
 				// Boss parts take the unscaled class attack.
-				int attack = playerActor.CalcAttack ((Type_Entity)bossActor.Attribute_Boss.Entity_Type, bossPartInfo.bWeakPoint);
+				int attack = playerActor.CalcDamage ((Type_Entity)bossActor.Attribute_Boss.Entity_Type, bossPartInfo.bWeakPoint);
 				bossActor.OnHit (attack, sPos, bossPartInfo.bWeakPoint);
-				playerActor.Attach (bossActor.gameObject, sPos);
+				playerActor.HitEffect (bossActor.gameObject, sPos);
 			}
 		}
 	}

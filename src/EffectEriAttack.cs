@@ -73,7 +73,7 @@ public class EffectEriAttack : EffectBase
 			if (m_IsReady)
 			{
 				float fRand = 0;
-				if (!playerActor.IsDelayTime (ref fRand))
+				if (!playerActor.IsReload (ref fRand))
 				{
 					if (GameStageManager.Instance.CurrentStage == null)
 						return;
@@ -102,7 +102,7 @@ public class EffectEriAttack : EffectBase
 						targetObj = enemyObject;
 					}
 
-					GameSoundManager.Instance.PlayAttachSE (playerActor.attribute.Fire_Sound);
+					GameSoundManager.Instance.PlayAttachSE (playerActor.Charactor.Fire_Sound);
 				}
 
 			} else
@@ -209,7 +209,7 @@ public class EffectEriAttack : EffectBase
 		BossPartInfo bossPartInfo = TargetCharacterToX.GetComponent<BossPartInfo> ();
 		if (null != bossPartInfo)
 		{
-			BossActor bossActor = bossPartInfo.bossObject.GetComponent<BossActor> ();
+			BossActor bossActor = bossPartInfo.parentObject.GetComponent<BossActor> ();
 			// A boss already at zero HP is skipped, and isAttached stays set until the collider is
 			// re-enabled.
 			if (bossActor != null && bossActor.Boss_HP <= 0)
@@ -217,7 +217,7 @@ public class EffectEriAttack : EffectBase
 				return;
 			}
 
-			BossPartInfo[] bossPartInfos = bossPartInfo.bossObject.GetComponentsInChildren<BossPartInfo> ();
+			BossPartInfo[] bossPartInfos = bossPartInfo.parentObject.GetComponentsInChildren<BossPartInfo> ();
 			foreach (BossPartInfo part in bossPartInfos)
 			{
 				if (getHead)

@@ -86,7 +86,7 @@ public class EffectEriSpecialAttack : EffectBase
 		// Skill_ContinueTime is in milliseconds; 3000 gives a lifetime of 3 seconds.
 		m_TotalTime = Time.time + (float)curSkill.Skill_ContinueTime / 1000.0f;
 		m_IsStep = false;
-		Transform pool = GamePoolManager.Instance.enhancePool.Spawn ("Dummy");
+		Transform pool = GamePoolManager.Instance.MainPool.Spawn ("Dummy");
 		if (null != pool)
 		{
 			pool.transform.position = this.transform.position;
@@ -125,26 +125,26 @@ public class EffectEriSpecialAttack : EffectBase
 			if (null != monsterActor)
 			{
 				NPCData npcData = monsterActor.GetNPCData ();
-				GameSoundManager.Instance.PlayAttachSE (playerActor.attribute.Gethit_Sound);
+				GameSoundManager.Instance.PlayAttachSE (playerActor.Charactor.Gethit_Sound);
 				int attack = 1; // Normal Attack
 				if (null != npcData)
 				{
-					attack = playerActor.CalcAttack (npcData.iEntityClass, actorPart.bHead);
+					attack = playerActor.CalcDamage (npcData.iEntityClass, actorPart.bHead);
 				}
 				// Monster damage is the class attack scaled by the skill's MainTarget_Dmg and
 				// truncated; bosses take the unscaled value.
 				attack = (int)(attack * curSkill.MainTarget_Dmg);
 				monsterActor.OnDamage (attack, arrPos, actorPart.bHead);
-				playerActor.Attach (monsterActor.gameObject, arrPos);
+				playerActor.HitEffect (monsterActor.gameObject, arrPos);
 			}
 		} else if (null != bossPartInfo)
 		{
-			BossActor bossActor = bossPartInfo.bossObject.GetComponent<BossActor> ();
+			BossActor bossActor = bossPartInfo.parentObject.GetComponent<BossActor> ();
 			if (null != bossActor)
 			{
-				int attack = playerActor.CalcAttack ((Type_Entity)bossActor.Attribute_Boss.Entity_Type, bossPartInfo.bWeakPoint);
+				int attack = playerActor.CalcDamage ((Type_Entity)bossActor.Attribute_Boss.Entity_Type, bossPartInfo.bWeakPoint);
 				bossActor.OnHit (attack, arrPos, bossPartInfo.bWeakPoint);
-				playerActor.Attach (bossActor.gameObject, arrPos);
+				playerActor.HitEffect (bossActor.gameObject, arrPos);
 			}
 		}
 		// Each contact turns the collider off for coliderInterval seconds, limiting hits to one
@@ -164,7 +164,7 @@ public class EffectEriSpecialAttack : EffectBase
 		{
 			// The carrier is returned to the pool before the base despawn, since this object is
 			// parented to it.
-			GamePoolManager.Instance.enhancePool.Despawn (m_TransObj.transform);
+			GamePoolManager.Instance.MainPool.Despawn (m_TransObj.transform);
 			m_TransObj = null;
 		}
 		base.Despawn();

@@ -125,7 +125,7 @@ public class EffectGhostArcTarget : EffectBase {
                     bHit = true;
 
                     // 보스 캐릭터 디버프 적용
-                    if (mBossSkill.Debuff_Skill != 0) player.GetCharacterEffect().SetBuff(mBossSkill.Debuff_Skill, Vector3.zero);
+                    if (mBossSkill.Debuff_Skill != 0) player.GetSkill().OnSkill(mBossSkill.Debuff_Skill, Vector3.zero);
                 }
             }
 
@@ -154,7 +154,7 @@ public class EffectGhostArcTarget : EffectBase {
         // 충돌 체크 오브젝트 비활성화
         if (null != collider) collider.enabled = false;
 
-        GameParticleManager.Instance.DoDespawn(this.gameObject);
+        GameParticleManager.Instance.Despawn(this.gameObject);
     }
 
     #region 함수 공유 - 이펙트 사용처가 여러곳일 경우 각 클래스 마다 코딩안하고 코드 수정 용이하게 하기 위한 함수

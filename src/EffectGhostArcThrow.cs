@@ -65,7 +65,7 @@ public class EffectGhostArcThrow : EffectBase
     public override void OnDespawn()
     {
         bTarget = false;
-        GameParticleManager.Instance.DespawnEffect(base.gameObject);
+        GameParticleManager.Instance.Despawn(base.gameObject);
         // When Target is a boss, the boss skill's fire effect overrides the actor's own. If
         // neither lookup matches, the empty name is passed to SpawnEffect.
         string strEffectName = string.Empty;
@@ -81,7 +81,7 @@ public class EffectGhostArcThrow : EffectBase
         }
         UnityEngine.Vector3 v3Pos = base.transform.position;
         v3Pos.y += 0.2f;
-        UnityEngine.GameObject eftObj = GameParticleManager.Instance.SpawnEffect(strEffectName, v3Pos);
+        UnityEngine.GameObject eftObj = GameParticleManager.Instance.Spawn(strEffectName, v3Pos);
         if (null == eftObj)
             return;
         EffectBase eftBase = eftObj.GetComponent<EffectBase>();

@@ -49,7 +49,7 @@ public class EffectGhostAttachFront : EffectBase
             float dmbase = actor.GetNPCData().Damage;
             if (null != actor.CCInfo)
                 dmbase += actor.CCInfo.BonusDamage;
-            player.TakeDamage(dmbase);
+            player.OnDamage(dmbase);
         }
         BossActor boss = TargetCharacter.GetComponent<BossActor>();
         if (null != boss)
@@ -58,9 +58,9 @@ public class EffectGhostAttachFront : EffectBase
             if (null != skill)
             {
                 float dmg_value = boss.Attribute_Boss.Dmg * skill.Dmg;
-                player.TakeDamage(dmg_value);
+                player.OnDamage(dmg_value);
                 if (skill.Debuff_Skill != 0)
-                    player.CharacterEffect().ApplySkill( skill.Debuff_Skill, UnityEngine.Vector3.zero, null);
+                    player.GetSkill().OnSkill( skill.Debuff_Skill, UnityEngine.Vector3.zero, null);
             }
         }
         // Disabling the collider and re-enabling it after m_fColliderEnableTime limits hits to one
@@ -88,7 +88,7 @@ public class EffectGhostAttachFront : EffectBase
         ChildCollider[] childcolliders = GetComponentsInChildren<ChildCollider>();
         foreach (ChildCollider child in childcolliders)
             child.EnableCollider(collider.enabled);
-        GameParticleManager.Instance.DespawnEffect(base.gameObject);
+        GameParticleManager.Instance.Despawn(base.gameObject);
     }
 
     public override void Init(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)

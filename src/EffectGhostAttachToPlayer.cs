@@ -135,7 +135,7 @@ public class EffectGhostAttachToPlayer : EffectBase
             float dmbase = actor.GetNPCData().Damage;
             if (null != actor.CCInfo)
                 dmbase += actor.CCInfo.BonusDamage;
-            player.TakeDamage(dmbase);
+            player.OnDamage(dmbase);
         }
         BossActor boss = TargetCharacter.GetComponent<BossActor>();
         if (null != boss)
@@ -144,9 +144,9 @@ public class EffectGhostAttachToPlayer : EffectBase
             if (null != skill)
             {
                 float dmg_value = boss.Attribute_Boss.Dmg * skill.Dmg;
-                player.TakeDamage(dmg_value);
+                player.OnDamage(dmg_value);
                 if (skill.Debuff_Skill != 0)
-                    player.CharacterEffect().ApplySkill( skill.Debuff_Skill, UnityEngine.Vector3.zero, null);
+                    player.GetSkill().OnSkill( skill.Debuff_Skill, UnityEngine.Vector3.zero, null);
             }
         }
         // Every hit disarms the effect, so the next hit waits at least a full DisParm_Delay.
@@ -158,7 +158,7 @@ public class EffectGhostAttachToPlayer : EffectBase
         bTarget = false;
         if (null != base.collider)
             base.collider.enabled = false;
-        GameParticleManager.Instance.DespawnEffect(base.gameObject);
+        GameParticleManager.Instance.Despawn(base.gameObject);
     }
 
     public override void Init(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)

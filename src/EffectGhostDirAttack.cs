@@ -53,7 +53,7 @@ public class EffectGhostDirAttack : EffectBase
                 float dmbase = actor.GetNPCData().Damage;
                 if (null != actor.CCInfo)
                     dmbase += actor.CCInfo.BonusDamage;
-                player.TakeDamage(dmbase);
+                player.OnDamage(dmbase);
                 m_bEffectEnd = true;
             }
             BossActor boss = TargetCharacter.GetComponent<BossActor>();
@@ -63,10 +63,10 @@ public class EffectGhostDirAttack : EffectBase
                 if (null != skill)
                 {
                     float dmg_value = boss.Attribute_Boss.Dmg * skill.Dmg;
-                    player.TakeDamage(dmg_value);
+                    player.OnDamage(dmg_value);
                     m_bEffectEnd = true;
                     if (skill.Debuff_Skill != 0)
-                        player.CharacterEffect().ApplySkill( skill.Debuff_Skill, UnityEngine.Vector3.zero, null);
+                        player.GetSkill().OnSkill( skill.Debuff_Skill, UnityEngine.Vector3.zero, null);
                 }
             }
         }
@@ -87,7 +87,7 @@ public class EffectGhostDirAttack : EffectBase
             return;
         bTarget = false;
         base.collider.enabled = false;
-        GameParticleManager.Instance.DespawnEffect(base.gameObject);
+        GameParticleManager.Instance.Despawn(base.gameObject);
     }
 
     public override void Init(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)

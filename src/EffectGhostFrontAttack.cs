@@ -59,7 +59,7 @@ public class EffectGhostFrontAttack : EffectBase
                 float dmbase = actor.GetNPCData().Damage;
                 if (null != actor.CCInfo)
                     dmbase += actor.CCInfo.BonusDamage;
-                player.TakeDamage(dmbase);
+                player.OnDamage(dmbase);
                 m_bEffectEnd = true;
             }
             BossActor boss = TargetCharacter.GetComponent<BossActor>();
@@ -69,10 +69,10 @@ public class EffectGhostFrontAttack : EffectBase
                 if (null != skill)
                 {
                     float dmg_value = boss.Attribute_Boss.Dmg * skill.Dmg;
-                    player.TakeDamage(dmg_value);
+                    player.OnDamage(dmg_value);
                     m_bEffectEnd = true;
                     if (skill.Debuff_Skill != 0)
-                        player.CharacterEffect().ApplySkill( skill.Debuff_Skill, UnityEngine.Vector3.zero, null);
+                        player.GetSkill().OnSkill( skill.Debuff_Skill, UnityEngine.Vector3.zero, null);
                 }
             }
             // After a player hit the collider is turned off, so the shot keeps flying without
@@ -92,7 +92,7 @@ public class EffectGhostFrontAttack : EffectBase
             return;
         bTarget = false;
         base.collider.enabled = false;
-        GameParticleManager.Instance.DespawnEffect(base.gameObject);
+        GameParticleManager.Instance.Despawn(base.gameObject);
     }
 
     public override void Init(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)

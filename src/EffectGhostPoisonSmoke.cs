@@ -119,7 +119,7 @@ public class EffectGhostPoisonSmoke : EffectBase
             float dmbase = actor.GetNPCData().Damage;
             if (null != actor.CCInfo)
                 dmbase += actor.CCInfo.BonusDamage;
-            player.TakeDamage(dmbase);
+            player.OnDamage(dmbase);
         }
         BossActor boss = TargetCharacter.GetComponent<BossActor>();
         if (null != boss)
@@ -128,9 +128,9 @@ public class EffectGhostPoisonSmoke : EffectBase
             if (null != skill)
             {
                 float dmg_value = boss.Attribute_Boss.Dmg * skill.Dmg;
-                player.TakeDamage(dmg_value);
+                player.OnDamage(dmg_value);
                 if (skill.Debuff_Skill != 0)
-                    player.CharacterEffect().ApplySkill( skill.Debuff_Skill, UnityEngine.Vector3.zero, null);
+                    player.GetSkill().OnSkill( skill.Debuff_Skill, UnityEngine.Vector3.zero, null);
             }
         }    
         // After each hit the smoke waits DisParm_Delay before it can hit again.
@@ -140,7 +140,7 @@ public class EffectGhostPoisonSmoke : EffectBase
     public override void OnDespawn()
     {
         bTarget = false;
-        GameParticleManager.Instance.DespawnEffect(base.gameObject);
+        GameParticleManager.Instance.Despawn(base.gameObject);
     }
     public override void Init(UnityEngine.GameObject target, UnityEngine.Vector3 pick_pos)
     {

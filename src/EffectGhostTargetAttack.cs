@@ -82,7 +82,7 @@ public class EffectGhostTargetAttack : EffectBase
                     {
                         dmg += actor3.attack_range_data.atk;
                     }
-                    component.DoHitDefence(dmg);
+                    component.OnDamage(dmg);
                 }
                 BossActor actor4 = base.TargetCharacter.GetComponent<BossActor>();
                 if (null != actor4)
@@ -93,10 +93,10 @@ public class EffectGhostTargetAttack : EffectBase
                         // Boss damage is the boss's base Dmg scaled by the skill row; for example
                         // 100 times 1.5 gives 150.
                         float num2 = actor4.Attribute_Boss.Dmg * byId.Dmg;
-                        component.DoHitDefence(num2);
+                        component.OnDamage(num2);
                         if (byId.Debuff_Skill != 0)
                         {
-                            component.GetDebuffManager().AddDebuff(byId.Debuff_Skill, Vector3.zero, null);
+                            component.GetSkill().OnSkill(byId.Debuff_Skill, Vector3.zero, null);
                         }
                     }
                 }
@@ -122,7 +122,7 @@ public class EffectGhostTargetAttack : EffectBase
             {
                 base.collider.enabled = false;
             }
-            GameParticleManager.Instance.DoDespawnParticle(base.gameObject);
+            GameParticleManager.Instance.Despawn(base.gameObject);
         }
     }
 

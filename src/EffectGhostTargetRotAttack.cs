@@ -74,7 +74,7 @@ public class EffectGhostTargetRotAttack : EffectBase
                     {
                         dmg += actor3.attack_range_data.atk;
                     }
-                    component.DoHitDefence(dmg);
+                    component.OnDamage(dmg);
                 }
                 BossActor actor4 = base.TargetCharacter.GetComponent<BossActor>();
                 if (null != actor4)
@@ -84,10 +84,10 @@ public class EffectGhostTargetRotAttack : EffectBase
                     {
                         // Boss Dmg times the skill's Dmg factor; for example 80 times 2 gives 160.
                         float num2 = actor4.Attribute_Boss.Dmg * byId.Dmg;
-                        component.DoHitDefence(num2);
+                        component.OnDamage(num2);
                         if (byId.Debuff_Skill != 0)
                         {
-                            component.GetDebuffManager().AddDebuff(byId.Debuff_Skill, Vector3.zero, null);
+                            component.GetSkill().OnSkill(byId.Debuff_Skill, Vector3.zero, null);
                         }
                     }
                 }
@@ -112,7 +112,7 @@ public class EffectGhostTargetRotAttack : EffectBase
             {
                 base.collider.enabled = false;
             }
-            GameParticleManager.Instance.DoDespawnParticle(base.gameObject);
+            GameParticleManager.Instance.Despawn(base.gameObject);
         }
     }
 

@@ -30,7 +30,7 @@ public class EffectGhostTimeBomb : EffectBase
                     {
                         magicAttack += actor.attack_range_data.atk;
                     }
-                    player.DoHitDefence(magicAttack);
+                    player.OnDamage(magicAttack);
                 }
                 BossActor actor2 = base.TargetCharacter.GetComponent<BossActor>();
                 if (null != actor2)
@@ -40,10 +40,10 @@ public class EffectGhostTimeBomb : EffectBase
                     {
                         // Boss base Dmg scaled by the skill row's Dmg factor.
                         float num3 = actor2.Attribute_Boss.Dmg * byId.Dmg;
-                        player.DoHitDefence(num3);
+                        player.OnDamage(num3);
                         if (byId.Debuff_Skill != 0)
                         {
-                            player.GetDebuffManager().AddDebuff(byId.Debuff_Skill, Vector3.zero, null);
+                            player.GetSkill().OnSkill(byId.Debuff_Skill, Vector3.zero, null);
                         }
                     }
                 }
@@ -57,7 +57,7 @@ public class EffectGhostTimeBomb : EffectBase
     public override void OnDespawn()
     {
         base.bTarget = false;
-        GameParticleManager.Instance.DoDespawnParticle(base.gameObject);
+        GameParticleManager.Instance.Despawn(base.gameObject);
     }
 
     public override void Despawn()

@@ -56,7 +56,7 @@ public class EffectGhostZigzag : EffectBase
                 {
                     dmg += actor3.attack_range_data.atk;
                 }
-                component.DoHitDefence(dmg);
+                component.OnDamage(dmg);
                 base.bHit = true;
             }
             BossActor actor4 = base.TargetCharacter.GetComponent<BossActor>();
@@ -70,9 +70,9 @@ public class EffectGhostZigzag : EffectBase
                     // other ghost shots.
                     if (byId.Debuff_Skill != 0)
                     {
-                        component.GetDebuffManager().AddDebuff(byId.Debuff_Skill, Vector3.zero, null);
+                        component.GetSkill().OnSkill(byId.Debuff_Skill, Vector3.zero, null);
                     }
-                    component.DoHitDefence(num2);
+                    component.OnDamage(num2);
                     base.bHit = true;
                 }
             }
@@ -93,7 +93,7 @@ public class EffectGhostZigzag : EffectBase
             // it is never returned twice.
             if (null != mDummyObj)
             {
-                GamePoolManager.Instance.Dummy_Pool.Despawn(mDummyObj.transform);
+                GamePoolManager.Instance.MainPool.Despawn(mDummyObj.transform);
                 mDummyObj = null;
             }
             bTarget = false;
@@ -101,7 +101,7 @@ public class EffectGhostZigzag : EffectBase
             {
                 base.collider.enabled = false;
             }
-            GameParticleManager.Instance.DoDespawnParticle(this.gameObject);
+            GameParticleManager.Instance.Despawn(this.gameObject);
         }
     }
 
@@ -125,7 +125,7 @@ public class EffectGhostZigzag : EffectBase
         {
             base.collider.enabled = true;
         }
-        Transform obj2 = GamePoolManager.Instance.Dummy_Pool.Spawn("Dummy");
+        Transform obj2 = GamePoolManager.Instance.MainPool.Spawn("Dummy");
         if (null != obj2)
         {
             // The Dummy is moved to the shot's position before it becomes the parent, so the shot

@@ -69,7 +69,7 @@ public class EffectHermionFireAttack : EffectBase
 
 		Vector3 attachPos = this.transform.position;
 		attachPos.z = TargetCharacterToX.transform.position.z - 0.5f;
-		playerActor.AttachHit (TargetCharacterToX, attachPos, 2);
+		playerActor.HitEffect (TargetCharacterToX, attachPos, 2);
 		if (m_StunTime)
 		{
 			ActorPart actorPart = TargetCharacterToX.GetComponent<ActorPart> ();

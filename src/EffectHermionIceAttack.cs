@@ -68,7 +68,7 @@ public class EffectHermionIceAttack : EffectBase
 
 		Vector3 attachPos = this.transform.position;
 		attachPos.z = TargetCharacterToX.transform.position.z - 0.5f;
-		playerActor.AttachHit (TargetCharacterToX, attachPos, 1);
+		playerActor.HitEffect (TargetCharacterToX, attachPos, 1);
 		if (m_StunTime)
 		{
 			ActorPart actorPart = TargetCharacterToX.GetComponent<ActorPart> ();

@@ -13,7 +13,7 @@ public class EffectPetShot : EffectBase
 
     public override void OnDespawn()
     {
-        GameParticleManager.Instance.DoDespawnParticle(base.gameObject);
+        GameParticleManager.Instance.Despawn(base.gameObject);
     }
 
     protected override void SendDamage()
@@ -30,7 +30,7 @@ public class EffectPetShot : EffectBase
                 int value = (int) PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.Pet_Attack, dmg);
                 dmg += value;
                 actor.OnDamage(dmg, base.transform.position, false);
-                GameParticleManager.Instance.DoPlayParticle(parent._PetAttribute.Hit_Effect, base.transform.position);
+                GameParticleManager.Instance.Spawn(parent._PetAttribute.Hit_Effect, base.transform.position);
             }
         }
         BossActor boss = this.TargetCharacterToX.GetComponent<BossActor>();
@@ -43,7 +43,7 @@ public class EffectPetShot : EffectBase
                 int num5 = (int) PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.Pet_Attack, num4);
                 num4 += num5;
                 boss.OnHit(num4, base.transform.position, false);
-                GameParticleManager.Instance.DoPlayParticle(pet._PetAttribute.Hit_Effect, base.transform.position);
+                GameParticleManager.Instance.Spawn(pet._PetAttribute.Hit_Effect, base.transform.position);
             }
         }
         // IsPlay is cleared before despawning because this class's DoDespawn has no guard of its

@@ -24,7 +24,7 @@ public class EffectPetTargetSkill : EffectBase
                 if (null != actor2)
                 {
                     actor2.OnDamage(byId.Dmg, base.transform.position, component.bHead);
-                    GameParticleManager.Instance.DoPlayParticle(byId.Skill_Hit_Effect, base.transform.position);
+                    GameParticleManager.Instance.Spawn(byId.Skill_Hit_Effect, base.transform.position);
                     // Only the TargetAttack factor stuns; monsters use DoStun and bosses use
                     // OnStun, each given 3000.
                     if (skill_Factor == Type_PetSkillFactor.TargetAttack)
@@ -36,11 +36,11 @@ public class EffectPetTargetSkill : EffectBase
             BossPartInfo info2 = this.TargetCharacterToX.GetComponent<BossPartInfo>();
             if (null != info2)
             {
-                BossActor actor3 = info2.mParent.GetComponent<BossActor>();
+                BossActor actor3 = info2.parentObject.GetComponent<BossActor>();
                 if (null != actor3)
                 {
                     actor3.OnHit(byId.Dmg, base.transform.position, info2.bWeakPoint);
-                    GameParticleManager.Instance.DoPlayParticle(byId.Skill_Hit_Effect, base.transform.position);
+                    GameParticleManager.Instance.Spawn(byId.Skill_Hit_Effect, base.transform.position);
                     if (skill_Factor == Type_PetSkillFactor.TargetAttack)
                     {
                         actor3.OnStun(3000);
@@ -61,7 +61,7 @@ public class EffectPetTargetSkill : EffectBase
             {
                 base.collider.enabled = false;
             }
-            GameParticleManager.Instance.DoDespawnParticle(base.gameObject);
+            GameParticleManager.Instance.Despawn(base.gameObject);
         }
     }
 

@@ -47,17 +47,17 @@ public class EffectPetTwistSkill : EffectBase
                 if (null != actor2)
                 {
                     actor2.OnDamage(byId.Dmg, base.transform.position, component.bHead);
-                    GameParticleManager.Instance.DoPlayParticle(byId.Skill_Hit_Effect, base.transform.position);
+                    GameParticleManager.Instance.Spawn(byId.Skill_Hit_Effect, base.transform.position);
                 }
             }
             BossPartInfo info2 = col.gameObject.GetComponent<BossPartInfo>();
             if (null != info2)
             {
-                BossActor actor3 = info2.mParent.GetComponent<BossActor>();
+                BossActor actor3 = info2.parentObject.GetComponent<BossActor>();
                 if (null != actor3)
                 {
                     actor3.OnHit(byId.Dmg, base.transform.position, info2.bWeakPoint);
-                    GameParticleManager.Instance.DoPlayParticle(byId.Skill_Hit_Effect, base.transform.position);
+                    GameParticleManager.Instance.Spawn(byId.Skill_Hit_Effect, base.transform.position);
                 }
             }
         }
@@ -86,7 +86,7 @@ public class EffectPetTwistSkill : EffectBase
             {
                 base.collider.enabled = false;
             }
-            GameParticleManager.Instance.DoDespawnParticle(base.gameObject);
+            GameParticleManager.Instance.Despawn(base.gameObject);
         }
     }
 

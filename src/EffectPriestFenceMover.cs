@@ -87,15 +87,15 @@ public class EffectPriestFenceMover : EffectBase
 				if ((null != ga))
 				{
 					NPCData nd = ga.GetNPCData();
-					GameSoundManager.Instance.PlaySFX(pa.Attribute.Gethit_Sound, 0.2f, false);
+					GameSoundManager.Instance.PlaySFX(pa.Charactor.Gethit_Sound, 0.2f, false);
 					// Without NPC data a regular actor takes 1 damage.
 					int reduce = 1;
 					if ((null != nd))
 					{
-						reduce = pa.GetReduceValue(nd.NPC_Type, ap.bHead);
+						reduce = pa.CalcDamage(nd.NPC_Type, ap.bHead);
 					}
 					ga.OnDamage(reduce, hit_pos, ap.bHead);
-					pa.CheckFixedEquipEffect(ga.gameObject, hit_pos);
+					pa.HitEffect(ga.gameObject, hit_pos);
 				}
 			}
 			else if ((null != bpi))
@@ -103,9 +103,9 @@ public class EffectPriestFenceMover : EffectBase
 				BossActor ba = bpi.parentObject.GetComponent<BossActor>();
 				if ((null != ba))
 				{
-					int reduce = pa.GetReduceValue(ba.Attribute_Boss.Entity_Type, bpi.bWeakPoint);
+					int reduce = pa.CalcDamage(ba.Attribute_Boss.Entity_Type, bpi.bWeakPoint);
 					ba.OnHit(reduce, hit_pos, bpi.bWeakPoint);
-					pa.CheckFixedEquipEffect(ba.gameObject, hit_pos);
+					pa.HitEffect(ba.gameObject, hit_pos);
 				}
 			}
 		}

@@ -151,7 +151,7 @@ public class EffectVanHelsingAttack : EffectBase
 		{
 			Vector3 pos = TargetCharacterToX.transform.position;
 			pos.z -= 0.5f;
-			TargetParticle = GameParticleManager.Instance.SpawnParticle("Target", pos);
+			TargetParticle = GameParticleManager.Instance.Spawn("Target", pos);
 			TargetParticle.transform.parent = TargetCharacterToX.transform;
 		}
 	}
@@ -225,7 +225,7 @@ public class EffectVanHelsingAttack : EffectBase
 
 		if (null != TargetParticle)
 		{
-			GameParticleManager.Instance.DespawnParticle(TargetParticle);
+			GameParticleManager.Instance.Despawn(TargetParticle);
 			TargetParticle = null;
 		}
 	}

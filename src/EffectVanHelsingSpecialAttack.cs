@@ -152,7 +152,7 @@ public class EffectVanHelsingSpecialAttack : EffectBase
 		DBC_Attribute_Skill attr = DBC_Attribute_Skill.GetById(this.gms);
 		if ((null == attr)) return;
 		
-		float dmg = pa.GetStatus().GetBaseDmg(
+		float dmg = pa.GetSkill().GetSkillFactorValue(
 			(Type_SkillFactor)attr.Skill_Factor,
 			(Type_Operator)attr.MainTarget_Oper,
 			attr.MainTarget_Dmg);

@@ -102,7 +102,7 @@ public class EffectVictoriaSpecialAttack : EffectBase
 		DBC_Attribute_Skill attr = DBC_Attribute_Skill.GetById(this.gms);
 		if ((null == attr)) return;
 		
-		float dmg = pa.GetStatus().GetBaseDmg(
+		float dmg = pa.GetSkill().GetSkillFactorValue(
 			(Type_SkillFactor)attr.Skill_Factor,
 			(Type_Operator)attr.MainTarget_Oper,
 			attr.MainTarget_Dmg);
@@ -120,7 +120,7 @@ public class EffectVictoriaSpecialAttack : EffectBase
 			if (ap.bShield)
 			{
 				ap.Reactive(pa);
-				pa.CheckFixedEquipEffect(other.gameObject, base.transform.position);
+				pa.HitEffect(other.gameObject, base.transform.position);
 			}
 			else
 			{
@@ -128,7 +128,7 @@ public class EffectVictoriaSpecialAttack : EffectBase
 				if ((null != ga))
 				{
 					ga.OnDamage(dmg, base.transform.position, ap.bHead);
-					pa.CheckFixedEquipEffect(ga.gameObject, base.transform.position);
+					pa.HitEffect(ga.gameObject, base.transform.position);
 				}
 			}
 		}
@@ -138,7 +138,7 @@ public class EffectVictoriaSpecialAttack : EffectBase
 			BossActor ba = bpi.parentObject.GetComponent<BossActor>();
 			if ((null != ba))
 			{
-				pa.CheckFixedEquipEffect(ba.gameObject, base.transform.position);
+				pa.HitEffect(ba.gameObject, base.transform.position);
 				ba.OnHit(dmg, base.transform.position, bpi.bWeakPoint);
 			}
 		}

@@ -37,7 +37,7 @@ public class ElementText : MonoBehaviour
         {
             // bShow is cleared before Despawn so later frames do nothing until the next Init.
             bShow = false;
-            GamePoolManager.Instance.EffectPool.Despawn(transform);
+            GamePoolManager.Instance.MainPool.Despawn(transform);
         }
     }
 
@@ -49,7 +49,7 @@ public class ElementText : MonoBehaviour
     public void Init(int value, bool bHead)
     {
         // Without an effect pool there is nowhere to return this object, so it is left untouched.
-        if(null == GamePoolManager.Instance.EffectPool)
+        if(null == GamePoolManager.Instance.MainPool)
         {
             return;
         }
@@ -59,7 +59,7 @@ public class ElementText : MonoBehaviour
         {
             // With no label there is nothing to show, so the object goes straight back to the
             // pool.
-            GamePoolManager.Instance.EffectPool.Despawn(transform);
+            GamePoolManager.Instance.MainPool.Despawn(transform);
             return;
         }
         textLabel.text = Global.FormatWithComma(value);

@@ -81,7 +81,7 @@ public class FenceActor : MonoBehaviour
         // Sound and particle play on every hit, including the one that breaks the fence.
         GameSoundManager.Instance.PlaySound(SoundName, false);
         // 파티클 효과 보이기.
-        GameParticleManager.Instance.PlayParticle(ParticleName, other.transform.position);
+        GameParticleManager.Instance.Spawn(ParticleName, other.transform.position);
 
 
         if (Fence_Energy <= 0)

@@ -32,7 +32,7 @@ public class FriendActor : GameActor
         
         // InitFirstScale is skipped when the effect pool is missing; the rest of Init has already
         // run.
-        if (null == GamePoolManager.Instance.EffectPool)
+        if (null == GamePoolManager.Instance.MainPool)
         {
             return;
         }

@@ -237,8 +237,8 @@ public class GameActor : MonoBehaviour
 			MoveSpeed += SpawnData.Speed_Add_Value;
 		}
 
-		if( null != GameStageManager.grn.grq )
-			MaxHP += GameStageManager.grn.grq.cxl();
+		if( null != GameStageManager.Instance.grq )
+			MaxHP += GameStageManager.Instance.grq.cxl();
 
 		// Assigned only after every MaxHP bonus is applied, so a new actor starts at full HP with
 		// a full gauge.
@@ -257,7 +257,7 @@ public class GameActor : MonoBehaviour
 
 		// Without the gauge pool, init stops here. The Stand index, alpha reset, visibility,
 		// shield and knockback fields are then left as they were, and no gauge is created.
-		if( null == GamePoolManager.Instance.grj )
+		if( null == GamePoolManager.Instance.MainPool )
 			return;
 
 		_MyAnimator.SetInteger("Stand", StandIndex );
@@ -298,7 +298,7 @@ public class GameActor : MonoBehaviour
 	protected void CreateGauge()
 	{
 		// Create Gauge
-		Transform trGauge = GamePoolManager.Instance.grj.Spawn( "MonsterGauge" );
+		Transform trGauge = GamePoolManager.Instance.MainPool.Spawn( "MonsterGauge" );
 		if( null != trGauge )
 		{
 			_MyGauge = trGauge.GetComponent<UISlider>( );
@@ -384,15 +384,15 @@ public class GameActor : MonoBehaviour
 		if( null != _MyTimerText )
 		{
 			_MyTimerText.transform.parent = GameParticleManager.Instance.gameObject.transform;
-			GameParticleManager.Instance.ࠕ( _MyTimerText );
+			GameParticleManager.Instance.Despawn( _MyTimerText );
 			_MyTimerText = null;
 		}
 
-		if( null != _MyGauge && null != GamePoolManager.Instance.grj )
+		if( null != _MyGauge && null != GamePoolManager.Instance.MainPool )
 		{
-			_MyGauge.transform.parent = GamePoolManager.Instance.grj.transform;
+			_MyGauge.transform.parent = GamePoolManager.Instance.MainPool.transform;
 			_MyGauge.transform.localScale = orgin_gauge_scale;
-			GamePoolManager.Instance.grj.Despawn( _MyGauge.transform );
+			GamePoolManager.Instance.MainPool.Despawn( _MyGauge.transform );
 			_MyGauge = null;
 		}
 
@@ -489,7 +489,7 @@ public class GameActor : MonoBehaviour
 		Vector3 ptTextPos = dmgPos;
 		ptTextPos.z -= 1.5f;
 
-		Transform trText = GamePoolManager.Instance.grj.Spawn( "ElementText", ptTextPos, Quaternion.identity );
+		Transform trText = GamePoolManager.Instance.MainPool.Spawn( "ElementText", ptTextPos, Quaternion.identity );
 		if( null != trText )
 		{
 			ElementText et = trText.GetComponent<ElementText>( );
@@ -499,7 +499,7 @@ public class GameActor : MonoBehaviour
 
 		if( HP <= 0 )
 		{
-			Global.GetPlayerActor().ࡺ( this );
+			Global.GetPlayerActor().OnKill( this );
 
 			// A pending EndHit is cancelled so it cannot switch a dying actor back to the Stand
 			// animation.
@@ -551,25 +551,25 @@ public class GameActor : MonoBehaviour
 
 		if( bRiskShot )
         {
-			GameParticleManager.Instance.ࠤ( "AllGhost_RiskShot", ptParticlePos, effectRot );
+			GameParticleManager.Instance.Spawn( "AllGhost_RiskShot", ptParticlePos, effectRot );
         }
 		else if( bQuickShot )
         {
-			GameParticleManager.Instance.ࠤ( "AllGhost_QuickShot", ptParticlePos, effectRot );
+			GameParticleManager.Instance.Spawn( "AllGhost_QuickShot", ptParticlePos, effectRot );
         }
 		else if( bHead )
 		{
 			// The head shot sound plays on a 40% roll, or always when the player's class is 1 or
 			// 7. The head shot effect always plays.
 			int nRandSoundHead = UnityEngine.Random.Range( 0, 100 );
-			if( Global.GetPlayerActor().ࡽ.Class == 1
-				|| Global.GetPlayerActor().ࡽ.Class == 7 )
+			if( Global.GetPlayerActor().Charactor.Class == 1
+				|| Global.GetPlayerActor().Charactor.Class == 7 )
 				nRandSoundHead = 0;
 
 			if( nRandSoundHead < 40 )
 				GameSoundManager.Instance.cxd( "AllGhost_Headshot", false );
 				
-			GameParticleManager.Instance.ࠤ( "AllGhost_Headshot", ptParticlePos, effectRot );
+			GameParticleManager.Instance.Spawn( "AllGhost_Headshot", ptParticlePos, effectRot );
 		}
 	}
 
@@ -586,7 +586,7 @@ public class GameActor : MonoBehaviour
 		Vector3 ptTextPos = dmgPos;
 		ptTextPos.z -= 1.5f;
 
-		Transform trText = GamePoolManager.Instance.grj.Spawn( "ElementText", ptTextPos, Quaternion.identity );
+		Transform trText = GamePoolManager.Instance.MainPool.Spawn( "ElementText", ptTextPos, Quaternion.identity );
 		if( null != trText )
 		{
 			ElementText et = trText.GetComponent<ElementText>( );
@@ -622,7 +622,7 @@ public class GameActor : MonoBehaviour
 		Vector3 ptTextPos = dmgPos;
 		ptTextPos.z -= 1.5f;
 
-		Transform trText = GamePoolManager.Instance.grj.Spawn( "ElementText", ptTextPos, Quaternion.identity );
+		Transform trText = GamePoolManager.Instance.MainPool.Spawn( "ElementText", ptTextPos, Quaternion.identity );
 		if( null != trText )
 		{
 			ElementText et = trText.GetComponent<ElementText>( );
@@ -700,7 +700,7 @@ public class GameActor : MonoBehaviour
 			if( null != _MyTimerText )
 			{
 				_MyTimerText.transform.parent = GameParticleManager.Instance.gameObject.transform;
-				GameParticleManager.Instance.ࠕ( _MyTimerText );
+				GameParticleManager.Instance.Despawn( _MyTimerText );
 				_MyTimerText = null;
 			}
 		}
@@ -728,7 +728,7 @@ public class GameActor : MonoBehaviour
 
 				if( null != _CopyEffect )
 				{
-					GameParticleManager.Instance.ࠕ( _CopyEffect );
+					GameParticleManager.Instance.Despawn( _CopyEffect );
 					_CopyEffect = null;
 				}
 			}
@@ -1090,7 +1090,7 @@ public class GameActor : MonoBehaviour
 			Vector3 vel = ( 24 * Time.smoothDeltaTime ) * new Vector3( 0, 0, 1 );
 			Vector3 ptOrg = transform.position + vel;
 
-			float fClampZ = GameStageManager.grn.gro.dbk(1).transform.position.z - 3;
+			float fClampZ = GameStageManager.Instance.gro.dbk(1).transform.position.z - 3;
 			if( ptOrg.z > fClampZ )
 				ptOrg.z = fClampZ;
 
@@ -1148,7 +1148,7 @@ public class GameActor : MonoBehaviour
 			
 			Quaternion effectRot = Quaternion.identity;
 			effectRot.eulerAngles = new Vector3( -20, 0, 0 );
-			_MyTimerText = GameParticleManager.Instance.ࠤ( "AllGhost_Slow", pos, effectRot );
+			_MyTimerText = GameParticleManager.Instance.Spawn( "AllGhost_Slow", pos, effectRot );
 			
 			if( null != _MyTimerText )
 			{
@@ -1241,7 +1241,7 @@ public class GameActor : MonoBehaviour
 		if( null != e.AttachedObject )
 			pos = e.AttachedObject.transform.position;
 		
-		GameParticleManager.Instance.ࠤ( e.MethodValue, pos );
+		GameParticleManager.Instance.Spawn( e.MethodValue, pos );
 	}
 	
 	protected virtual void HandleShotEvent( AnimEvents e )
@@ -1272,7 +1272,7 @@ public class GameActor : MonoBehaviour
 		Vector3 pos = transform.position;
 		pos.z -= 0.5f;
 		
-		_CopyEffect = GameParticleManager.Instance.ࠤ( effect_name, pos );
+		_CopyEffect = GameParticleManager.Instance.Spawn( effect_name, pos );
 		if( null != _CopyEffect )
 			_CopyEffect.transform.parent = transform;
 	}

@@ -59,14 +59,14 @@ public class GameActorManager : MonoBehaviour
 		// 화면에서 스킬이 사용중인 객체가 없다면 스킬 종료 처리
 		if( 0 >= m_SpawnWaveList.Count )
 		{
-			GameStageManager.Ins.StageData.bSkipActor = false;
+			GameStageManager.Instance.StageData.bSkipActor = false;
 		}
 	}
 
 	private void AddSpanwSkipActor(GameObject actor)
 	{
 		m_SpawnWaveList.Add(actor);
-		GameStageManager.Ins.StageData.bSkipActor = true;
+		GameStageManager.Instance.StageData.bSkipActor = true;
 	}
 	//-----------------------------------------------------------------------------//
 	// attach 되어 있을때는 갱신 요하지 않음.
@@ -97,7 +97,7 @@ public class GameActorManager : MonoBehaviour
 				// the kill total used for stage clear.
 				if (null != m_ActorList[i].SpawnData)
 				{
-					GameClearManager.Ins.OnMonsterKill();
+					GameClearManager.Instance.OnMonsterKill();
 				}
 
 				// 미니맵 처리
@@ -111,7 +111,7 @@ public class GameActorManager : MonoBehaviour
 				m_ActorList[i].DestroyActor();
 
 				// Cell에서 빠짐.
-				GamePoolManager.Instance.m_PoolList.Despawn(m_ActorList[i].transform);
+				GamePoolManager.Instance.MainPool.Despawn(m_ActorList[i].transform);
 
 				// stage에서 빠짐.
 				m_ActorList.RemoveAt(i);
@@ -126,7 +126,7 @@ public class GameActorManager : MonoBehaviour
 			if (m_RescueList[i].GetEnd())
 			{
 				// Cell에서 빠짐.
-				GamePoolManager.Instance.m_PoolList.Despawn(m_RescueList[i].transform);
+				GamePoolManager.Instance.MainPool.Despawn(m_RescueList[i].transform);
 
 				// stage에서 빠짐.
 				m_RescueList.RemoveAt(i);
@@ -146,7 +146,7 @@ public class GameActorManager : MonoBehaviour
 					// through a wave entry count as kills.
 					if (true == Boss_Actors[i].IsSpawInWave)
 					{
-						GameClearManager.Ins.OnMonsterKill();
+						GameClearManager.Instance.OnMonsterKill();
 					}
 
 					CheckSpawnSkipEnd(Boss_Actors[i].gameObject);
@@ -154,7 +154,7 @@ public class GameActorManager : MonoBehaviour
 					Boss_Actors[i].DestroyActor();
 
 					// Cell에서 빠짐.
-					GamePoolManager.Instance.m_PoolList.Despawn(Boss_Actors[i].transform);
+					GamePoolManager.Instance.MainPool.Despawn(Boss_Actors[i].transform);
 
 					// stage에서 빠짐.
 					Boss_Actors.RemoveAt(i);
@@ -190,7 +190,7 @@ public class GameActorManager : MonoBehaviour
 		m_MiniMap = obj_roots.GetComponentInChildren<UMiniMap>();
 		// This needs to happen before any actor is spawned; SpawnMiniMapActor does nothing while
 		// m_MiniMap is null.
-		m_MiniMap.BaseInfo(GameStageManager.Ins.StageData.AttributeStageInfo.Door_Count);
+		m_MiniMap.BaseInfo(GameStageManager.Instance.StageData.AttributeStageInfo.Door_Count);
 
 		Boss_Actors.Clear();
 
@@ -252,7 +252,7 @@ public class GameActorManager : MonoBehaviour
 		if( false == string.IsNullOrEmpty( npcData.PrefabName ) )
 		{
 			// Spawn
-			Transform newActor = GamePoolManager.Instance.m_PoolList.Spawn(npcData.PrefabName);
+			Transform newActor = GamePoolManager.Instance.MainPool.Spawn(npcData.PrefabName);
 
 			// Spawn이 정상적으로 진행됨.
 			if (null != newActor)
@@ -270,7 +270,7 @@ public class GameActorManager : MonoBehaviour
 					// 1..3 for a count of 3.
 					if(info.IR)
 					{
-						Door_GroupNumber = UnityEngine.Random.Range(1, GameStageManager.Ins.StageData.GetDBCStageGroupCount()+1);
+						Door_GroupNumber = UnityEngine.Random.Range(1, GameStageManager.Instance.StageData.GetDBCStageGroupCount()+1);
 					}
 					else
                     {
@@ -292,7 +292,7 @@ public class GameActorManager : MonoBehaviour
 					actor.InvalidateData();
 
 					// UI 출력 옵션
-					actor.MaxHP = GameStageManager.Ins.StageData.GetRateHpUsePcLevel(info.iPlusAttributePcLevelRate);
+					actor.MaxHP = GameStageManager.Instance.StageData.GetRateHpUsePcLevel(info.iPlusAttributePcLevelRate);
 	
 					// minmap에 actor 삽입.
 					if( true == m_bFuryMode )
@@ -316,7 +316,7 @@ public class GameActorManager : MonoBehaviour
 						// The actor is returned to the pool before it enters m_ActorList or the
 						// skip list, so Update never sees it. This return also skips any sub NPC,
 						// boss and tutorial step for this wave entry.
-						GamePoolManager.Instance.m_PoolList.Despawn(actor.transform);
+						GamePoolManager.Instance.MainPool.Despawn(actor.transform);
 						
 						return;
 					}
@@ -371,7 +371,7 @@ public class GameActorManager : MonoBehaviour
 			if( false == string.IsNullOrEmpty( subNpcData.PrefabName ) )
 			{
 				// Spawn
-				Transform newActor = GamePoolManager.Instance.m_PoolList.Spawn(subNpcData.PrefabName);
+				Transform newActor = GamePoolManager.Instance.MainPool.Spawn(subNpcData.PrefabName);
 	
 				// Spawn이 정상적으로 진행됨.
 				if (null != newActor)
@@ -407,7 +407,7 @@ public class GameActorManager : MonoBehaviour
 				boss.IsSpawInWave = true;
 				
 				// gauge 
-				Transform gauge = GamePoolManager.Instance.m_UIPoolList.Spawn("BossGauge");
+				Transform gauge = GamePoolManager.Instance.MainPool.Spawn("BossGauge");
 				if( null != gauge )
 				{
 					GameObject gaugePosObj = Global.FindChildObject( boss.gameObject, "GaugePos");
@@ -465,7 +465,7 @@ public class GameActorManager : MonoBehaviour
 		}
 
 		// spawn.
-		Transform newActor = GamePoolManager.Instance.m_PoolList.Spawn(AtbBoss.prefab_Name);
+		Transform newActor = GamePoolManager.Instance.MainPool.Spawn(AtbBoss.prefab_Name);
 		if (null == newActor)
 		{
 		    return null;
@@ -478,7 +478,7 @@ public class GameActorManager : MonoBehaviour
 		{
 			// A prefab without BossActor is returned to the pool immediately and never reaches
 			// Boss_Actors.
-			GamePoolManager.Instance.m_PoolList.Despawn(newActor);
+			GamePoolManager.Instance.MainPool.Despawn(newActor);
 			return null;
 		}
 
@@ -580,9 +580,9 @@ public class GameActorManager : MonoBehaviour
 		}
 
 		// 화면 연출 Effect
-		if( null != GameStageManager.Ins.ColorEffect )
+		if( null != GameStageManager.Instance.ColorEffect )
 		{
-			GameStageManager.Ins.ColorEffect.skip_Stop_Color = skip;
+			GameStageManager.Instance.ColorEffect.skip_Stop_Color = skip;
 		}
 	}
 
@@ -832,7 +832,7 @@ public class GameActorManager : MonoBehaviour
 		m_FuryModeTime = (float)time / 1000.0f;
 
 		// 주인공의 분노게이지 처리
-		GameStageManager.Ins.StageData.OnFastFuryGauage(m_FuryModeTime);
+		GameStageManager.Instance.StageData.OnFastFuryGauage(m_FuryModeTime);
 	}
 
 	//-----------------------------------------------------------------------------//
@@ -1036,7 +1036,7 @@ public class GameActorManager : MonoBehaviour
 	//-----------------------------------------------------------------------------//
 	private void FastBGM()
 	{
-		GameStageManager.Ins.SetFuryMode();
+		GameStageManager.Instance.SetFuryMode();
 	}
 
 	public void OnFastMinmapActor()

@@ -64,7 +64,7 @@ public class GameBonusStageManager : MonoBehaviour
 		GameObject effect_pos = Global.FindChildObject(Camera.main.gameObject, "Effect_Position");
 		if (null != effect_pos)
 		{
-			fireworkEffect = GameParticleManager.Instance.ࠤ("Firework_Curtain", effect_pos.transform.position);
+			fireworkEffect = GameParticleManager.Instance.Spawn("Firework_Curtain", effect_pos.transform.position);
 			if (null != fireworkEffect)
 			{
 				fireworkEffect.transform.parent = effect_pos.transform;
@@ -80,20 +80,20 @@ public class GameBonusStageManager : MonoBehaviour
 	}
 	void CallMissionSuccess()
 	{
-		if (GameStageManager.grn.grq != null)
+		if (GameStageManager.Instance.grq != null)
 		{
 			if (null != fireworkEffect)
 			{
-				GameParticleManager.Instance.ࠕ(fireworkEffect);
+				GameParticleManager.Instance.Despawn(fireworkEffect);
 				fireworkEffect = null;
 			}
-			GameStageManager.grn.grq.ࠑ();
+			GameStageManager.Instance.grq.ࠑ();
 		}
 		else
 		{
-			GameStageManager.grn.ࢩ = true;
+			GameStageManager.Instance.ࢩ = true;
 
-			Global.GetPlayerActor().bpq(PlayerActor.State.VICTORY);
+			Global.GetPlayerActor().SetAni(PlayerActor.State.VICTORY);
 
 			GameSoundManager.Instance.cxe("Ending_Victory",0.5f);
 
@@ -124,7 +124,7 @@ public class GameBonusStageManager : MonoBehaviour
 		{
 			dropIndex++;
 		}
-		if (null == GamePoolManager.Instance.grj)
+		if (null == GamePoolManager.Instance.MainPool)
 		{
 			return;
 		}
@@ -132,7 +132,7 @@ public class GameBonusStageManager : MonoBehaviour
 		{
 			return;
 		}
-		int stage_count = GameStageManager.grn.gro.dbg();
+		int stage_count = GameStageManager.Instance.gro.dbg();
 		GameObject map_obj = GameObject.Find("MapObject");
 		if (map_obj == null)
 		{
@@ -157,18 +157,18 @@ public class GameBonusStageManager : MonoBehaviour
 			return;
 		}
 		Vector3 drop_point = drop_pos.transform.position;
-		GameParticleManager.Instance.ࠤ("GiftBox_Death", drop_point);
+		GameParticleManager.Instance.Spawn("GiftBox_Death", drop_point);
 
 		GameSoundManager.Instance.cxd("Fireworks");
 
 		
 
-		if (GamePoolManager.Instance.grj == null)
+		if (GamePoolManager.Instance.MainPool == null)
 		{
 			return;
 		}
-		string formation_obj = "Formation_" + UnityEngine.Random.Range(1, GameStageManager.grn.Drop_Formation_Max);
-		Transform formation = GamePoolManager.Instance.grj.Spawn(formation_obj, drop_point, Quaternion.identity);
+		string formation_obj = "Formation_" + UnityEngine.Random.Range(1, GameStageManager.Instance.Drop_Formation_Max);
+		Transform formation = GamePoolManager.Instance.MainPool.Spawn(formation_obj, drop_point, Quaternion.identity);
 		if (formation == null)
 		{
 			return;
@@ -197,15 +197,15 @@ public class GameBonusStageManager : MonoBehaviour
 				continue;
 			}
 
-			Transform loot_item = GamePoolManager.Instance.grj.Spawn(drop_item.Prefab) as Transform;
+			Transform loot_item = GamePoolManager.Instance.MainPool.Spawn(drop_item.Prefab) as Transform;
 			LootItemInfo item_info = loot_item.GetComponent<LootItemInfo>();
 			loot_item.position = drop_point;
 			item_info.cks(drop_item, formation_child_obj.transform.position);
 
-			string stage_name = GameStageManager.grn.ࠕ();
+			string stage_name = GameStageManager.Instance.ࠕ();
 			item_info.gql = stage_name;
 		}
-		GamePoolManager.Instance.grj.Despawn(formation);
+		GamePoolManager.Instance.MainPool.Despawn(formation);
 	}
 
 	private void CalcDropItem()

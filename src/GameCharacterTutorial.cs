@@ -17,7 +17,7 @@ public class GameCharacterTutorial : MonoBehaviour
 	/// Looked up by the scene object name "GameCharacterTutorial" on first use. If no such object
 	/// exists this returns null, and every later call searches again.
 	/// </summary>
-	public static GameCharacterTutorial	instance
+	public static GameCharacterTutorial	Instance
 	{
 		get
 		{
@@ -355,7 +355,7 @@ public class GameCharacterTutorial : MonoBehaviour
 	/// </summary>
 	public void OnTouch()
 	{
-		if( GameWeaponTutorial.instance.IsWeaponTutorialStarted() ){ 
+		if( GameWeaponTutorial.Instance.IsWeaponTutorialStarted() ){ 
 			eState = eCharTutorialState.NONE;
 			return;
 		}

@@ -105,14 +105,14 @@ public class GameClassParticleManager : MonoBehaviour
 
 	}
 	#endregion
-	public GameObject Spawner(string particleName, Vector3 position, Vector3 rotation)
+	public GameObject CreateEffect(string particleName, Vector3 position, Vector3 rotation)
 	{
 		Quaternion rot	= Quaternion.identity;
 		rot.eulerAngles	= rotation;
 
-		return	Spawner(particleName, position, rot);
+		return	CreateEffect(particleName, position, rot);
 	}
-	public GameObject Spawner(string particleName, Vector3 position, Quaternion rotation)
+	public GameObject CreateEffect(string particleName, Vector3 position, Quaternion rotation)
 	{
 		// An empty name returns null without a lookup. A null name throws here.
 		if ( 0 >= particleName.Length )
@@ -186,9 +186,9 @@ public class GameClassParticleManager : MonoBehaviour
 		return kObject.gameObject;
 	}
 
-	public GameObject Spawner(string particleName, Vector3 position)
+	public GameObject CreateEffect(string particleName, Vector3 position)
 	{
-		return Spawner(particleName, position, Quaternion.identity);
+		return CreateEffect(particleName, position, Quaternion.identity);
 	}
 
 	public void Despawner(GameObject obj)

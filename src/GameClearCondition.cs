@@ -121,12 +121,12 @@ public class GameClearCondition
 			return;
 		}
 
-        float fDamage = GameClearManager.instance.m_SceneMonsterSpawner.Damage;
+        float fDamage = GameClearManager.Instance.m_SceneMonsterSpawner.Damage;
 
         float _value2 = (float)PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.PoisonDamage, (float)fDamage);
         fDamage = fDamage + _value2;
 
-        kPlayer.ApplyDamage((float)(fDamage));
+        kPlayer.OnDamage((float)(fDamage));
 
 		m_SoundOffset = 0;
 	}
@@ -148,12 +148,12 @@ public class GameClearCondition
 			return;
 		}
 		
-		if (null == GamePoolManager.Instance.m_kCrystalPool)
+		if (null == GamePoolManager.Instance.MainPool)
 		{
 			return;
 		}
 		
-		Transform kTransform = GamePoolManager.Instance.m_kCrystalPool.Spawn(kItemInfo.Prefab);
+		Transform kTransform = GamePoolManager.Instance.MainPool.Spawn(kItemInfo.Prefab);
 		if (null == kTransform)
 		{
 			return;
@@ -162,7 +162,7 @@ public class GameClearCondition
 		RecoveryItem kItem = kTransform.GetComponent<RecoveryItem>();
 		if (null != kItem)
 		{
-			RoomManager kRoomManager	= GameStageManager.instance.m_RoomManager;
+			RoomManager kRoomManager	= GameStageManager.Instance.m_RoomManager;
 			// Random.Range with ints excludes the maximum, so room 0 and the last room are never
 			// picked. A room count of 1 always yields index 1.
 			int nIndex = Random.Range(1, kRoomManager.GetRoomCount());
@@ -212,18 +212,18 @@ public class GameClearCondition
 		}
 		else if(condition == Type_ClearCondition.Recovery)
 		{
-			RoomManager kRoomManager = GameStageManager.instance.m_RoomManager;
+			RoomManager kRoomManager = GameStageManager.Instance.m_RoomManager;
 			m_ClearConditionItemID			= conditionCount;
 			// Recovery replaces the count with the stage's maximum gem count and starts out
 			// complete. It also attaches a poison effect to the player, which OnDestroyEffect must
 			// later release.
-			conditionCount		= GameStageManager.instance.m_kCurrStageData.CheckingMaximumGemCount();
+			conditionCount		= GameStageManager.Instance.m_kCurrStageData.CheckingMaximumGemCount();
 			kRoomManager.SpawnVFXInWarningRoom();
 			IsComplete		= true;
 
 			Vector3 pos				= Global.GetPlayerActor().transform.position;
 			pos.y					+= 0.5f;
-			m_kPoisonParticle		= GameParticleManager.Instance.Spawner("Character_Poison", pos);
+			m_kPoisonParticle		= GameParticleManager.Instance.Spawn("Character_Poison", pos);
 			m_kPoisonParticle.transform.parent		= Global.GetPlayerActor().transform;
 		}
 		else if(condition == Type_ClearCondition.RuneCollect01 || condition == Type_ClearCondition.RuneCollect02)
@@ -364,7 +364,7 @@ public class GameClearCondition
 
 			// Reaching the target marks the goal complete every time it is reached or exceeded.
 			// More calls after that notify again.
-			GameClearManager.instance.CompleteMission();
+			GameClearManager.Instance.CompleteMission();
 		}
 	}
 
@@ -426,7 +426,7 @@ public class GameClearCondition
             if (m_CollectValue >= m_ClearConditionCount)
             {
                 IsComplete = true;
-                GameClearManager.instance.CompleteMission();
+                GameClearManager.Instance.CompleteMission();
             }
         }
         else

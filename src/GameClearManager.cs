@@ -207,9 +207,9 @@ public class GameClearManager : MonoBehaviour
     {
         despawnCount++;
 
-        if (null != GameStageManager.grn.ࡾ)
+        if (null != GameStageManager.Instance.ࡾ)
         {
-            int rCnt = GameStageManager.grn.ࡾ.ࡽ() - despawnCount;
+            int rCnt = GameStageManager.Instance.ࡾ.ࡽ() - despawnCount;
 
             // The "monsters remaining" label only shows for the last three (rCnt of 3, 2 or 1). It
             // stays hidden at 0 and below so it never shows a negative count.
@@ -264,12 +264,12 @@ public class GameClearManager : MonoBehaviour
     void WaitEnd()
     {
         //펫 승리시(다른 종료와 있어야할 요소도 최종 승패 판단하기 전에 들어가서 따로 둠)
-        if (null != GameStageManager.grn.ࡖ)
+        if (null != GameStageManager.Instance.ࡖ)
         {
-            GameStageManager.grn.ࡖ.ࡌ(eState.PET_VICTORY, 0);
+            GameStageManager.Instance.ࡖ.ࡌ(eState.PET_VICTORY, 0);
         }
 
-        if (null != GameStageManager.grn.grq) // 오늘의 주문서 모드는 성공 처리
+        if (null != GameStageManager.Instance.grq) // 오늘의 주문서 모드는 성공 처리
         {
             IsClear = true;
         }
@@ -299,10 +299,10 @@ public class GameClearManager : MonoBehaviour
         PlayerActor playerActor = Global.GetPlayerActor();
 
         //펫스킬에 의해 time off되어있으니..buff삭제후 시간 켜줌.
-        playerActor.bpg().Debuff.bsm();
-        playerActor.bpu();
+        playerActor.GetSkill().Debuff.bsm();
+        playerActor.RemoveTargetEffect();
 
-		if (true == playerActor.bpj())
+		if (true == playerActor.IsSpecialMode())
 		{
 			playerActor.SetSpecialMode(false);
 
@@ -326,12 +326,12 @@ public class GameClearManager : MonoBehaviour
         conditions.Clear();
         
         // 지속성 스킬 효과 삭제.
-        if (null != GameStageManager.grn.ࡾ)
+        if (null != GameStageManager.Instance.ࡾ)
         {
-            GameStageManager.grn.ࡾ.czt();
+            GameStageManager.Instance.ࡾ.czt();
         }
 
-        GameStageManager.grn.cys();
+        GameStageManager.Instance.cys();
 
 
         GameObject game = GameObject.Find("SceneGame");
@@ -347,10 +347,10 @@ public class GameClearManager : MonoBehaviour
 
         if (IsClear) //성공
         {
-            if (null == GameStageManager.grn.grq)
+            if (null == GameStageManager.Instance.grq)
             {
                 scenegame.ShowMissionSuccess();
-                GameBonusStageManager.gqo.cms(Stage.Bonus_Count, Stage.Bonus_DropCountID, Stage.Bonus_DropID);
+                GameBonusStageManager.Instance.cms(Stage.Bonus_Count, Stage.Bonus_DropCountID, Stage.Bonus_DropID);
             }
         }
         else //실패
@@ -363,7 +363,7 @@ public class GameClearManager : MonoBehaviour
                 camera.ࡨ(true); // 보스 퇴장연출
             }
 
-            Global.GetPlayerActor().bpq(PlayerActor.State.DEFEAT);
+            Global.GetPlayerActor().SetAni(PlayerActor.State.DEFEAT);
 
             GameSoundManager.Instance.cxd("Ending_Failed", false);
             // The failure result is reported four seconds later, which leaves time for the fail UI
@@ -397,13 +397,13 @@ public class GameClearManager : MonoBehaviour
         PlayerActor playerActor = Global.GetPlayerActor();
         if (null != playerActor)
         {
-            playerActor.bpl();
+            playerActor.RemoveTargetEffect();
 
-			if (true == playerActor.bpj())
+			if (true == playerActor.IsSpecialMode())
 			{
 				playerActor.SetSpecialMode(false);
 
-				playerActor.bph().btc();
+				playerActor.GetGaugeSkill().btc();
 
 				GameObject UIGameRoot = GameObject.Find("UIGameRoot");
 				if (null == UIGameRoot) {
@@ -417,13 +417,13 @@ public class GameClearManager : MonoBehaviour
 				}
 			}
 
-            playerActor.gmg = true;
+            playerActor.imortal = true;
         }
 
-        GameStageManager.grn.ࢩ = true;
+        GameStageManager.Instance.ࢩ = true;
 
         // 펫 부활 발동 체크(펫 기획스킬 13index)
-        PetActor petActor = GameStageManager.grn.ࡖ;
+        PetActor petActor = GameStageManager.Instance.ࡖ;
         // The pet revive fires at most once per stage, and only when the pet's first skill has
         // Skill_Factor 13. In that case the fail UI and the continue flow are skipped entirely.
         if (null != petActor && false == petReviveUsed)
@@ -446,13 +446,13 @@ public class GameClearManager : MonoBehaviour
         scene.ShowMissionFail();
 
         //기본 컨티뉴...패배..스테이지 클리어 조건이 없다.
-        GameStageManager.grn.cys();
+        GameStageManager.Instance.cys();
 
         GameSoundManager.Instance.cxd("Ending_Failed", false);
 
         scene.ShowGameOver();
 
-        if (null == GameStageManager.grn.grq)
+        if (null == GameStageManager.Instance.grq)
         {
             // A continue costs 4 crystals, or 2 on RelayDay while Global.NetWorkIsDoneDailyEvent is false. Players with
             // fewer crystals go straight to the game-over report.
@@ -476,16 +476,16 @@ public class GameClearManager : MonoBehaviour
         }
         else
         {
-            if (true == GameStageManager.grn.grq.cxo())
+            if (true == GameStageManager.Instance.grq.cxo())
             {
                 //스페셜 승리 및 실패 여부에 따라 UI전환.    
                 Invoke("ShowSpecialRelayUI", 2.0f);
             }
             else
             {
-                if (null != GameStageManager.grn.ࡾ)
+                if (null != GameStageManager.Instance.ࡾ)
                 {
-                    GameStageManager.grn.ࡾ.czt();
+                    GameStageManager.Instance.ࡾ.czt();
                 }
                 Invoke("GameOverOKEvent", 2.0f);
             }
@@ -599,15 +599,15 @@ public class GameClearManager : MonoBehaviour
         Global.CurrentPlayerAttribute.gmo = Global.CurrentPlayerAttribute.gmn;
         Global.CurrentPlayerAttribute.ࡂ();
 
-        if (null != GameStageManager.grn.ࡾ && null != GameStageManager.grn.ࡾ.actorMng)
+        if (null != GameStageManager.Instance.ࡾ && null != GameStageManager.Instance.ࡾ.actorMng)
         {
-            if (null != GameStageManager.grn.ࡾ.actorMng.Boss_Actors && GameStageManager.grn.ࡾ.actorMng.Boss_Actors.Count > 0)
+            if (null != GameStageManager.Instance.ࡾ.actorMng.Boss_Actors && GameStageManager.Instance.ࡾ.actorMng.Boss_Actors.Count > 0)
             {
-                GameStageManager.grn.cyt(GameStageManager.grn.ࡾ.actorMng.Boss_Actors[0], true);
+                GameStageManager.Instance.cyt(GameStageManager.Instance.ࡾ.actorMng.Boss_Actors[0], true);
             }
             else
             {
-                GameStageManager.grn.ࡅ();
+                GameStageManager.Instance.ࡅ();
             }
         }
 
@@ -625,11 +625,11 @@ public class GameClearManager : MonoBehaviour
         if (null != playerActor)
         {
             // Class 5 is cast to PlayerEri, so any actor whose ࡽ.Class is 5 must be a PlayerEri.
-            if (5 == playerActor.ࡽ.Class)
+            if (5 == playerActor.Charactor.Class)
             {
-                playerActor.ࣀ = true;
-                ((PlayerEri)playerActor).ࠓ();
-                playerActor.__n51e6ca43f5815988baf301d6();
+                playerActor.imortal = true;
+                ((PlayerEri)playerActor).InitWeapon();
+                playerActor.Stand();
             }
 
             MoveCamera camera = Camera.main.GetComponent<MoveCamera>();
@@ -638,8 +638,8 @@ public class GameClearManager : MonoBehaviour
                 camera.ࡨ(false);
             }
 
-            GameStageManager.grn.ࢩ = false;
-            playerActor.__ne3b0c44298fc1c149afbf4c8(3.0f, true);
+            GameStageManager.Instance.ࢩ = false;
+            playerActor.OnRelayStart(3.0f, true);
             scene.InitCountUI(3.0f);
             scene.ResetAutoAttack();
         }
@@ -654,16 +654,16 @@ public class GameClearManager : MonoBehaviour
             return;
         }
 
-        if (null != GameStageManager.grn.ࡾ && null != GameStageManager.grn.ࡾ.actorMng)
+        if (null != GameStageManager.Instance.ࡾ && null != GameStageManager.Instance.ࡾ.actorMng)
         {
-            if (false == GameStageManager.grn.ࡾ.actorMng.ࡡ())
+            if (false == GameStageManager.Instance.ࡾ.actorMng.ࡡ())
             {
-                GameStageManager.grn.ࡅ();
+                GameStageManager.Instance.ࡅ();
             }
-            else if (null != GameStageManager.grn.ࡾ.actorMng.Boss_Actors && GameStageManager.grn.ࡾ.actorMng.Boss_Actors.Count > 0 
-                        && GameStageManager.grn.ࡾ.actorMng.Boss_Actors[0].Attribute_Boss.BossTypeCheck)
+            else if (null != GameStageManager.Instance.ࡾ.actorMng.Boss_Actors && GameStageManager.Instance.ࡾ.actorMng.Boss_Actors.Count > 0 
+                        && GameStageManager.Instance.ࡾ.actorMng.Boss_Actors[0].Attribute_Boss.BossTypeCheck)
             {
-                GameStageManager.grn.ࡅ();
+                GameStageManager.Instance.ࡅ();
             }
         }
 
@@ -684,8 +684,8 @@ public class GameClearManager : MonoBehaviour
                 camera.ࡨ(false);
             }
 
-            GameStageManager.grn.ࢩ = false;
-            playerActor.__ne3b0c44298fc1c149afbf4c8(3.0f, true);
+            GameStageManager.Instance.ࢩ = false;
+            playerActor.OnRelayStart(3.0f, true);
             scene.ResetAutoAttack();
             scene.InitCountUI(3.0f);
         }
@@ -833,7 +833,7 @@ public class GameClearManager : MonoBehaviour
 
         BoastChecked = false;
 
-        if (null == GameStageManager.grn.grq) // 일반 모드라면 승패 직접반영
+        if (null == GameStageManager.Instance.grq) // 일반 모드라면 승패 직접반영
         {
             
 
@@ -1022,11 +1022,11 @@ public class GameClearManager : MonoBehaviour
 
     public void OnBossKill()
     {
-        if (null != GameStageManager.grn.grq) // 오늘의 주문서 임무 성공 혹은 실패 체크. 보스 DPS 측정 방식.
+        if (null != GameStageManager.Instance.grq) // 오늘의 주문서 임무 성공 혹은 실패 체크. 보스 DPS 측정 방식.
         {
             // In grq mode a boss kill only sets grv on the stage object and never touches the
             // clear conditions. This happens even while the mission has ended.
-            GameStageManager.grn.ࡾ.grv = true;
+            GameStageManager.Instance.ࡾ.grv = true;
             return;
         }
 

@@ -17,7 +17,7 @@ public class GameDataSerializeManager
     /// Key 지우기
     /// </summary>
     /// <param name="strKey"></param>
-    public static void DeleteKey(string strKey)
+    public static void ClearData(string strKey)
 	{
         string key = strKey;
         PlayerPrefs.DeleteKey(key);
@@ -330,6 +330,31 @@ public class GameDataSerializeManager
         if (PlayerPrefs.HasKey(key))
         {
             resout = PlayerPrefs.GetString(key, defaultValue);
+        }
+
+        return resout;
+    }
+
+    /// <summary>
+    /// Unprefixed int, shared by every account on the device.
+    /// </summary>
+    public static void SetInt(string strKey, int data)
+    {
+        string key = strKey;
+
+        PlayerPrefs.SetInt(key, data);
+
+        GameDataSerializeManager.Save();
+    }
+
+    public static int GetInt(string strKey, int defaultValue = 0)
+    {
+        string key = strKey;
+
+        int resout = defaultValue;
+        if (PlayerPrefs.HasKey(key))
+        {
+            resout = PlayerPrefs.GetInt(key, defaultValue);
         }
 
         return resout;

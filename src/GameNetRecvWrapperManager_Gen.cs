@@ -87,7 +87,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         NetPlayManager.Instance.token = res_join.Token;
 
         // Saves a local flag that authentication has been requested.
-        GameDataSerializeManager.SerializeBool("SendAuth", true);
+        GameDataSerializeManager.SetBool("SendAuth", true);
         GameNetSendWrapperManager.Instance.SendAuth();
     }
 
@@ -429,9 +429,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         // place until after that call returns.
         GameFrameManager.Instance.ChangeFrame(eFrame.FRAME_GAME, eScene.SCENE_LOAD);
     // 강화 전에 게임을 진행할 시기 게임 처음 다시 시작하고 유가업 메시지 띄우기
-        int iCount = GameDataSerializeManager.DeserializeInt("GameConditionUpgradeCount", 0);
+        int iCount = GameDataSerializeManager.GetIntUserID("GameConditionUpgradeCount", 0);
         iCount++;
-        GameDataSerializeManager.SerializeInt("GameConditionUpgradeCount", iCount);
+        GameDataSerializeManager.SetIntUserID("GameConditionUpgradeCount", iCount);
 	}
 
     /// <summary>
@@ -1244,7 +1244,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             // "SuccessStage_3".
             string successstage = string.Format("SuccessStage_{0}", Global.CurrentPlayerInfo.GamePlayMapID);
 
-            GameDataSerializeManager.SerializeInt(successstage, Global.CurrentPlayerInfo.CurrentStageID);
+            GameDataSerializeManager.SetInt(successstage, Global.CurrentPlayerInfo.CurrentStageID);
 
             Global.CurrentPlayerInfo.boxStageShop = false;
         }
@@ -1275,17 +1275,17 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         {
             if (reward.RewardCharacterId != 0 && reward.RewardCharacterData != null) // 리워드 아이디들에 캐릭터 데이터가 있으면
             {
-                GameDataSerializeManager.SerializeInt("NewCharacter", 1);
+                GameDataSerializeManager.SetInt("NewCharacter", 1);
                 Global.CurrentPlayerInfo.AddCharacterData(reward.RewardCharacterId, reward.RewardCharacterData); // 캐릭터 리스트에 추가
             }
             if (reward.RewardWeaponDetail != null)
             {
-                GameDataSerializeManager.SerializeInt("NewWeapon", 1);
+                GameDataSerializeManager.SetInt("NewWeapon", 1);
                 Global.CurrentPlayerInfo.AddMyWeaponWithData(reward.RewardWeaponDetail);
             }
             if (reward.RewardArtifactData != null)
             {
-                GameDataSerializeManager.SerializeInt("NewAritfact", 1);
+                GameDataSerializeManager.SetInt("NewAritfact", 1);
                 Global.CurrentPlayerInfo.AddArtifactData(reward.RewardArtifactData);
             }
             // An empty slot list is skipped, so it never wipes the current slots.
@@ -1391,7 +1391,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                 // The confirm callback reopens the clear screen when the purchase was made during
                 // a game.
                 UCommonMessageBoxTypeA.Instance.SendMsg(strResult, UCommonMessageBoxTypeA.eMessageType.Message_OK, RecvBuyConfirm);
-                GameDataSerializeManager.SerializeInt("BuyEventStore", 1);
+                GameDataSerializeManager.SetInt("BuyEventStore", 1);
                 Global.CurrentPlayerInfo.MyBoxGoods.IsEventBuy = true;
             }
         }

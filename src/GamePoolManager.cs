@@ -29,7 +29,7 @@ public class GamePoolManager : MonoBehaviour
     }    
     
     private PathologicalGames.SpawnPool m_mainpool;
-    public PathologicalGames.SpawnPool mainPool
+    public PathologicalGames.SpawnPool MainPool
     {
         get { return m_mainpool; }
         set { m_mainpool = value; }

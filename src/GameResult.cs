@@ -508,7 +508,7 @@ public class GameResult
         if (Run_Items.ContainsKey(item_type))
             GameDataSerializeManager.SetInt("Rune_Gold", (int)Run_Items[item_type].Get());
 
-        GameDataSerializeManager.SavePlayerPrefs();
+        GameDataSerializeManager.Save();
     }
     // --------------------------------------------
     public void LoadResult()

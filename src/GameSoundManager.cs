@@ -498,8 +498,8 @@ public class GameSoundManager : MonoBehaviour
 		}
 
         // Settings are read again on every spawn, so toggles take effect at once.
-        Global.IsPlayBGM = GameDataSerializeManager.ReadData("BGM", true);
-        Global.IsPlayEffectSound = GameDataSerializeManager.ReadData("EFFECT_SOUND", true);
+        Global.IsPlayBGM = GameDataSerializeManager.GetBool("BGM", true);
+        Global.IsPlayEffectSound = GameDataSerializeManager.GetBool("EFFECT_SOUND", true);
 
         // Names containing BGM count as music; all other names count as effects.
         if (false == Global.IsPlayBGM && true == name.Contains("BGM"))

@@ -161,7 +161,7 @@ public class GameSpecialStageManager : MonoBehaviour
 		{
 			EndWave();
 			GameStageManager.Instance.AllGameOver = true;
-			Global.GetPlayerActor().SetActorState( PlayerActor.State.VICTORY );
+			Global.GetPlayerActor().SetAni( PlayerActor.State.VICTORY );
 			GameSoundManager.Instance.PlayDelay("Ending_Victory", 0.5f);
 			// The 2 s delay lets the victory pose and the 0.5 s delayed sound start before the
 			// clear screen.

@@ -23,7 +23,7 @@ public class GameStageManager : MonoBehaviour
 	private bool m_bSpecialEnding = false;
 	
 	private static GameStageManager m_instance = null;
-	public static GameStageManager Get
+	public static GameStageManager Instance
 	{
 		get
 		{
@@ -144,7 +144,7 @@ public class GameStageManager : MonoBehaviour
 		m_bStageLoaded = false;
 		
 		Global.gActionInput.Init();
-		Get.InitTableInfo();
+		Instance.InitTableInfo();
 	}
 	
 	void Start()
@@ -174,7 +174,7 @@ public class GameStageManager : MonoBehaviour
 			{
 				if (m_SpecialStage != null)
 				{
-					if (!GameClearManager.Get.ClearProc)
+					if (!GameClearManager.Instance.ClearProc)
 						m_SpecialStage.Check_BossWave();
 				}
 				else
@@ -186,7 +186,7 @@ public class GameStageManager : MonoBehaviour
 			}
 		}
 		
-		if(Get.GetRoomManager != null)
+		if(Instance.GetRoomManager != null)
 		{
 			if(m_bStageLoaded == true)
 			{
@@ -428,7 +428,7 @@ public class GameStageManager : MonoBehaviour
 		
 		m_Wave = gameObject.AddComponent<GameWaveManager>();
 		m_Wave.InitWave(m_StageInfo, Approch_Time_List);
-		GameClearManager.Get.Init(m_StageInfo);
+		GameClearManager.Instance.Init(m_StageInfo);
 		m_Wave.StartWave();
 		// Table-name value 15 marks the Vanhelsing stage, which also starts its tutorial state.
 		// ResetPet uses the same value to skip the pet.
@@ -478,7 +478,7 @@ public class GameStageManager : MonoBehaviour
 			return;
 		}
 		StopBGM();
-		GameClearManager.Get.EndStage();
+		GameClearManager.Instance.EndStage();
 	}
 	
 	public void ResetPet()
@@ -497,14 +497,14 @@ public class GameStageManager : MonoBehaviour
 			return;
 		}
 		
-		if(GamePoolManager.Instance.SpawnPool == null)
+		if(GamePoolManager.Instance.MainPool == null)
 		{
 			return;
 		}
 
 		if (null == m_DropPetActor)
 		{
-			Transform t = GamePoolManager.Instance.SpawnPool.Spawn(pet.Prefab_Name);
+			Transform t = GamePoolManager.Instance.MainPool.Spawn(pet.Prefab_Name);
 			if (null == t)
 			{
 				return;
@@ -523,7 +523,7 @@ public class GameStageManager : MonoBehaviour
 			// call spawned.
 			if (pet.ID != m_DropPetActor.GetPetInfo.ID)
 			{
-				GamePoolManager.Instance.SpawnPool.Despawn(m_DropPetActor.transform);
+				GamePoolManager.Instance.MainPool.Despawn(m_DropPetActor.transform);
 				m_DropPetActor = null;
 				ResetPet();
 			}
@@ -557,12 +557,12 @@ public class GameStageManager : MonoBehaviour
 			return;
 		}
 		
-		if(GamePoolManager.Instance.SpawnPool == null)
+		if(GamePoolManager.Instance.MainPool == null)
 		{
 			return;
 		}
 		
-		GamePoolManager.Instance.SpawnPool.Despawn(m_DropPetActor.transform);
+		GamePoolManager.Instance.MainPool.Despawn(m_DropPetActor.transform);
 		m_DropPetActor = null;
 	}
 	

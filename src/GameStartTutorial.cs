@@ -22,7 +22,7 @@ public class GameStartTutorial : MonoBehaviour
 		}
 	}
 	
-	public static GameStartTutorial Get
+	public static GameStartTutorial Instance
 	{ 
 		get
 		{
@@ -87,7 +87,7 @@ public class GameStartTutorial : MonoBehaviour
 	/// </summary>
 	public bool IsTutorial()
 	{
-		if (false == GameDataSerializeManager.GetBoolDataSerialize("StartTutorial", false))
+		if (false == GameDataSerializeManager.GetBool("StartTutorial", false))
 			if (0 == Global.CurrentPlayerInfo._SelectStageTabelData.Count)
 				return true;
 		return false;
@@ -97,7 +97,7 @@ public class GameStartTutorial : MonoBehaviour
 	{
 		if (IsTutorial())
 		{
-			m_eStartTutorialState = (eStartTutorialState)GameDataSerializeManager.GetIntDataSerialize("TutorialStateStep", 0);
+			m_eStartTutorialState = (eStartTutorialState)GameDataSerializeManager.GetInt("TutorialStateStep", 0);
 			// Resumes from the saved step plus one; with nothing saved, step 0 becomes 1.
 			m_eStartTutorialState = m_eStartTutorialState + 1;
 			Balloon((int)m_eStartTutorialState);
@@ -176,6 +176,6 @@ public class GameStartTutorial : MonoBehaviour
 		
 		// The done flag is saved even when the tutorial was not running, so IsTutorial returns
 		// false from then on.
-		GameDataSerializeManager.SetBoolDataSerialize("StartTutorial", true);
+		GameDataSerializeManager.SetBool("StartTutorial", true);
 	}
 }

@@ -602,7 +602,7 @@ public class GameTutorialManager : MonoBehaviour {
         {
             if (null != player)
             {
-                if (player.Info.Class != 9)
+                if (player.Charactor.Class != 9)
                     return;
             }
         }
@@ -610,7 +610,7 @@ public class GameTutorialManager : MonoBehaviour {
         {
             if (null != player)
             {
-                if (player.Info.Class != 7)
+                if (player.Charactor.Class != 7)
                     return;
             }
         }
@@ -618,7 +618,7 @@ public class GameTutorialManager : MonoBehaviour {
         {
             if (null != player)
             {
-                if (player.Info.Class != 1)
+                if (player.Charactor.Class != 1)
                     return;
             }
         }
@@ -626,7 +626,7 @@ public class GameTutorialManager : MonoBehaviour {
         {
             if (null != player)
             {
-                if (player.Info.Class != 5)
+                if (player.Charactor.Class != 5)
                     return;
             }
         }
@@ -634,7 +634,7 @@ public class GameTutorialManager : MonoBehaviour {
         {
             if (null != player)
             {
-                if (player.Info.Class != 6)
+                if (player.Charactor.Class != 6)
                     return;
             }
         }
@@ -712,7 +712,7 @@ public class GameTutorialManager : MonoBehaviour {
         for (int i = 1; i < 37; i++)
         {
             Type_Tutorial type = (Type_Tutorial)i;
-            GameDataSerializeManager.DeleteKey(type.ToString());
+            GameDataSerializeManager.ClearData(type.ToString());
         }
     }
 

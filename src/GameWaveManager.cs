@@ -112,7 +112,7 @@ public class GameWaveManager : MonoBehaviour{
 			if( m_fStageTimeCostTime >= (AttributeStageInfo.Fury_Time/1000.0f ) )
 			{
 				actorMng.ࠒ();
-				GameStageManager.grn.cyr();
+				GameStageManager.Instance.cyr();
 			}
 		}
 		
@@ -193,7 +193,7 @@ public class GameWaveManager : MonoBehaviour{
 		m_SpawnCheckTime = 0.0f;
 		bBossIng = false;
 		m_BoxMonsterInfo.Clear();
-		if( GameStageManager.grn.grq == null )
+		if( GameStageManager.Instance.grq == null )
 		{
 			// Integer Random.Range excludes its upper bound. The +1 makes MaxLootingCount
 			// reachable, e.g. Min 1 / Max 3 gives 1 to 3 boxes.
@@ -210,7 +210,7 @@ public class GameWaveManager : MonoBehaviour{
 		}
 		else
 		{
-			if(  GameStageManager.grn.grq.ࡍ( Info.ID ) )
+			if(  GameStageManager.Instance.grq.ࡍ( Info.ID ) )
 			{
 				int randomIdx = UnityEngine.Random.Range( 1 , m_SpawnInfo.Count );
 				m_BoxMonsterInfo.Add( m_SpawnInfo[randomIdx].gku );
@@ -438,7 +438,7 @@ public class GameWaveManager : MonoBehaviour{
 			// Moving away during the 2 s before FireFirewall avoids the hit.
 			ShowPositions.Add(ShowPos);
 			
-			GameParticleManager.Instance.ࠤ( AttributeStageInfo.Firewall_ReadyEffect , ShowPos , qt );
+			GameParticleManager.Instance.Spawn( AttributeStageInfo.Firewall_ReadyEffect , ShowPos , qt );
 		}
 		
 		GameSoundManager.Instance.cxd("Player_Handicap_Firepillar", false);
@@ -459,11 +459,11 @@ public class GameWaveManager : MonoBehaviour{
 			// Only horizontal distance counts. The player takes damage once for each pillar within
 			// Firewall_Radius, so overlapping pillars stack.
 			float height = Mathf.Abs( myPlayerPos.x-ShowPos.x);
-			GameParticleManager.Instance.ࠤ( AttributeStageInfo.Firewall_Effect , ShowPos_origin );
+			GameParticleManager.Instance.Spawn( AttributeStageInfo.Firewall_Effect , ShowPos_origin );
 			{
-				if( myPlayerActor.gmg == false && height <= AttributeStageInfo.Firewall_Radius )
+				if( myPlayerActor.imortal == false && height <= AttributeStageInfo.Firewall_Radius )
 				{
-					myPlayerActor.__na34012a7068c7f926fcb3033(AttributeStageInfo.Firewall_Damage);
+					myPlayerActor.OnDamage(AttributeStageInfo.Firewall_Damage);
 				}
 			}
 		}

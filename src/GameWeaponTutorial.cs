@@ -249,7 +249,7 @@ public class GameWeaponTutorial : MonoBehaviour {
 	/// </summary>
 	public void OnTouch()
 	{
-		if( GameCharacterTutorial.gqq.ࣁ() ) //캐릭터 튜토리얼이 끝나면
+		if( GameCharacterTutorial.Instance.ࣁ() ) //캐릭터 튜토리얼이 끝나면
 		{
 			TutorialState = eWeaponTutorialState.NONE;
 			return;

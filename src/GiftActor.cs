@@ -42,12 +42,12 @@ public class GiftActor : GameActor
         IsVisible = true;
 
         // Move Dummy 잡기
-        if (null == GamePoolManager.Instance.PoolManager)
+        if (null == GamePoolManager.Instance.MainPool)
             return;
 
         // When the pool returns null the gift stays unparented at its current position and still
         // enters STAND below.
-        Transform t = GamePoolManager.Instance.PoolManager.Spawn("Dummy");
+        Transform t = GamePoolManager.Instance.MainPool.Spawn("Dummy");
 
         if (null != t)
         {
@@ -138,7 +138,7 @@ public class GiftActor : GameActor
         if (HP <= 0)
         {
             // The kill is reported to the player before the DIE transition.
-            Global.GetPlayerActor().ࡺ(this);
+            Global.GetPlayerActor().OnKill(this);
 
             // FSM Die
             ApplyState(eState.DIE, 0);
@@ -152,12 +152,12 @@ public class GiftActor : GameActor
             }
 
             // Parent 관계를 초기화 한다. 
-            gameObject.transform.parent = GamePoolManager.Instance.mEffectList.transform;
+            gameObject.transform.parent = GamePoolManager.Instance.MainPool.transform;
 
             // Dummy 가 존재하면 제거 한다.
             if (null != Move_Dummy)
             {
-                GamePoolManager.Instance.PoolManager.Despawn(Move_Dummy.transform);
+                GamePoolManager.Instance.MainPool.Despawn(Move_Dummy.transform);
                 Move_Dummy = null;
             }
         }

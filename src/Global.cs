@@ -709,7 +709,7 @@ public class Global
             if (null != resMng)
             {
                 // The saved full-screen flag defaults to false when it was never stored.
-                bool isFullScreen = GameDataSerializeManager.GetBoolUserID("FULL_SCREEN", false);
+                bool isFullScreen = GameDataSerializeManager.GetBool("FULL_SCREEN", false);
                 resMng.SetFullScreen(isFullScreen);
             }
         }
@@ -975,8 +975,8 @@ public class Global
     public static void ClearLoginAndReturn()
     {        
         // These keys are cleared before the login-type branch, so both logout paths reset them.
-        GameDataSerializeManager.DeleteKey("TermsOK");
-        GameDataSerializeManager.DeleteKey("SendAuth");
+        GameDataSerializeManager.ClearData("TermsOK");
+        GameDataSerializeManager.ClearData("SendAuth");
 
         CurrentPlayerInfo.DataClear();
 
@@ -993,7 +993,7 @@ public class Global
             // The stored key is removed before it is dispatched, so a failed platform logout is
             // not retried on the next call. An empty or unknown value skips every platform call.
             string value = GameDataSerializeManager.GetStringUserID(tempKey, string.Empty);
-            GameDataSerializeManager.DeleteKey(tempKey);
+            GameDataSerializeManager.DeleteKeyUserID(tempKey);
 
             if (value != null)
             {

@@ -37,7 +37,7 @@ public class ItemTakeEffect : UnityEngine.MonoBehaviour
 				TakeItem();
 				mTakeIndecator			=	null;
 				
-				GameParticleManager.Instance.Retrieve(this.gameObject);
+				GameParticleManager.Instance.Despawn(this.gameObject);
 			}
 			else
 			{
@@ -48,7 +48,7 @@ public class ItemTakeEffect : UnityEngine.MonoBehaviour
 	
 	void TakeItem()
 	{
-		PlayerSkill skill	= Global.GetPlayerActor().SkillMng;
+		PlayerSkill skill	= Global.GetPlayerActor().GetSkill();
 		if( null != skill )
 		{
 			skill.ActivateSkill( mSkillID, transform.position );

@@ -200,7 +200,7 @@ public class LootItemInfo : UnityEngine.MonoBehaviour
 
 		// With no magnet buff the range falls back to 1.5, and the artifact bonus is added after
 		// that.
-		LootingDistance			=	Global.GetPlayerActor().SkillMng.buff_info.Get_rush(Type_SkillFactor.Magnet);
+		LootingDistance			=	Global.GetPlayerActor().GetSkill().buff_info.Get_rush(Type_SkillFactor.Magnet);
 		if(LootingDistance == 0)
 			LootingDistance = 1.5f;
 		
@@ -234,7 +234,7 @@ public class LootItemInfo : UnityEngine.MonoBehaviour
 		if(null == tActor)	return;
 		
 		// A consumer-class player that is transformed does not pick up loot.
-		if((tActor).Entity.Class == (int)MET_CLASS.CLASS_CONSUMER && (tActor).IsTransform())
+		if((tActor).Charactor.Class == (int)MET_CLASS.CLASS_CONSUMER && (tActor).IsTransform())
 		{
 			return;
 		}
@@ -258,23 +258,23 @@ public class LootItemInfo : UnityEngine.MonoBehaviour
 		GameObject effect = null;
 		if(Item.Item_Type == 7)
 		{
-			effect = GameParticleManager.Instance.Show("AllGhost_Death_Gold", vTargetPos );
+			effect = GameParticleManager.Instance.Spawn("AllGhost_Death_Gold", vTargetPos );
 		}
 		else if(Item.Item_Type == 23)
 		{
-			effect = GameParticleManager.Instance.Show("AllGhost_Death_Score", vTargetPos );
+			effect = GameParticleManager.Instance.Spawn("AllGhost_Death_Score", vTargetPos );
 		}
 		else if(Item.Item_Type == 25)
 		{
-			effect = GameParticleManager.Instance.Show("AllGhost_Death_Score", vTargetPos );
+			effect = GameParticleManager.Instance.Spawn("AllGhost_Death_Score", vTargetPos );
 		}		
 		else if(Item.Item_Type == 27)
 		{
-			effect = GameParticleManager.Instance.Show("AllGhost_Death_Rune", vTargetPos );
+			effect = GameParticleManager.Instance.Spawn("AllGhost_Death_Rune", vTargetPos );
 		}
 		else
 		{
-			effect = GameParticleManager.Instance.Show("AllGhost_Death_Rune", vTargetPos );		
+			effect = GameParticleManager.Instance.Spawn("AllGhost_Death_Rune", vTargetPos );		
 		}
 
 		if(null == effect)	return;
@@ -289,7 +289,7 @@ public class LootItemInfo : UnityEngine.MonoBehaviour
 			// items at once does not stack them.
 			if( (curTime == 0.0f) ||  ((Time.time - curTime) >= 0.5f) )
 			{
-				GameParticleManager.Instance.Show(Item.Get_Effect, this.transform.position);
+				GameParticleManager.Instance.Spawn(Item.Get_Effect, this.transform.position);
 				Global.GetPlayerActor().m_fLastGetItemEffectTime = Time.time;
 			}
 		}

@@ -87,7 +87,7 @@ public class MoveTutorial : MonoBehaviour
     // with unscaled time, so the character keeps animating behind the frozen scene.
     if (Time.timeScale == 0)
     {
-      Animator animator = player.Animator();
+      Animator animator = player.GetAnim();
       if (animator != null)
       {
         animator.Update(RealTime.deltaTime);
@@ -307,7 +307,7 @@ public class MoveTutorial : MonoBehaviour
           Global.CurrentPlayerInfo.SelectStageTableID = _StageID;
         }
 
-        GameDataSerializeManager.SetTutorial(Type_Tutorial.Tuto_Vanhelsing.ToString(), true);
+        GameDataSerializeManager.SetBool(Type_Tutorial.Tuto_Vanhelsing.ToString(), true);
         GameFrameManager.Instance.ChangeFrame(eFrame.FRAME_LOBBY, eScene.SCENE_LOAD);
         break;
       default:
@@ -648,10 +648,10 @@ public class MoveTutorial : MonoBehaviour
   /// </summary>
   private void FifthStep()
   {
-    if (null != GameStageManager.Get.m_cPlayerActor)
+    if (null != GameStageManager.Instance.m_cPlayerActor)
     {
       Time.timeScale = 1;
-      GameStageManager.Get.m_cPlayerActor.bDestroyFlag = false;
+      GameStageManager.Instance.m_cPlayerActor.bDestroyFlag = false;
     }
 
     // 설명 버튼 활성화

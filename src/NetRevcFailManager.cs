@@ -89,7 +89,7 @@ public class NetRevcFailManager {
 		if (result) {
 			GameNetSendWrapperManager.Instance.SendAuth();
 		} else {
-			GameDataSerializeManager.DeleteKey("TermsOK");
+			GameDataSerializeManager.ClearData("TermsOK");
 			Global.CurrentPlayerInfo.ResetPlayerInfo();
 			
 			SceneLogin login = Global.FindLoginScene ();

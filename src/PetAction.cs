@@ -20,7 +20,7 @@ public class StatePetSkill : FSMState<PetActor>
         if (0 == drop_id)
             return;
 
-        if (null == GamePoolManager.Instance.DropItemPool)
+        if (null == GamePoolManager.Instance.MainPool)
             return;
 
         DBC_Attribute_IngameItem IngameAttr = DBC_Attribute_IngameItem.GetById(drop_id);
@@ -34,10 +34,10 @@ public class StatePetSkill : FSMState<PetActor>
             entity.Skill_Execute_Count++;
         }
 
-        Transform objTransform = GamePoolManager.Instance.DropItemPool.prefabs[IngameAttr.Prefab];
+        Transform objTransform = GamePoolManager.Instance.MainPool.prefabs[IngameAttr.Prefab];
         if (null != objTransform)
         {
-            Transform objItem = GamePoolManager.Instance.DropItemPool.Spawn(objTransform);
+            Transform objItem = GamePoolManager.Instance.MainPool.Spawn(objTransform);
             BubbleItem bubbleItem = objItem.GetComponent<BubbleItem>();
             if (null != bubbleItem)
             {
@@ -50,7 +50,7 @@ public class StatePetSkill : FSMState<PetActor>
             }
             else
             {
-                GamePoolManager.Instance.DropItemPool.Despawn(objItem);
+                GamePoolManager.Instance.MainPool.Despawn(objItem);
             }
         }
     }
@@ -182,7 +182,7 @@ public class StatePetSkill : FSMState<PetActor>
             vPos = objShotDummy.transform.position;
         }
 
-        GameObject objSkillEffect = GameParticleManager.Instance.Append(petSkillAttribute.Skill_Fire_Effect, vPos);
+        GameObject objSkillEffect = GameParticleManager.Instance.Spawn(petSkillAttribute.Skill_Fire_Effect, vPos);
         if (null != objSkillEffect)
         {
             EffectBase objEffectBase = objSkillEffect.GetComponent<EffectBase>();
@@ -203,7 +203,7 @@ public class StatePetSkill : FSMState<PetActor>
         if (null == GameStageManager.Instance.CurrentStage) return;
         if (null == GameStageManager.Instance.CurrentStage.actorMng) return;
 
-        GameObject objSkillEffect = GameParticleManager.Instance.Append(petSkillAttribute.Skill_Fire_Effect, entity.transform.position);
+        GameObject objSkillEffect = GameParticleManager.Instance.Spawn(petSkillAttribute.Skill_Fire_Effect, entity.transform.position);
         List<GameActor> actors = GameStageManager.Instance.CurrentStage.actorMng.GetAllActors();
 
 
@@ -299,7 +299,7 @@ public class StatePetSkill : FSMState<PetActor>
         {
             vPos = objShotDummy.transform.position;
         }
-        GameObject objSkillEffect = GameParticleManager.Instance.Append(petSkillAttribute.Skill_Fire_Effect, vPos);
+        GameObject objSkillEffect = GameParticleManager.Instance.Spawn(petSkillAttribute.Skill_Fire_Effect, vPos);
         if (null != objSkillEffect)
         {
             EffectBase objEffectBase = objSkillEffect.GetComponent<EffectBase>();
@@ -361,7 +361,7 @@ public class StatePetSkill : FSMState<PetActor>
         {
             // The fire effect is made a child of the pet so it follows the dash. It is released in
             // UpdateState or Exit.
-            m_objSkillEffect = GameParticleManager.Instance.Append(petSkillAttribute.Skill_Fire_Effect, entity.transform.position);
+            m_objSkillEffect = GameParticleManager.Instance.Spawn(petSkillAttribute.Skill_Fire_Effect, entity.transform.position);
             m_objSkillEffect.transform.parent = entity.transform;   
             MoveSkill(entity);
         }
@@ -516,7 +516,7 @@ public class StatePetSkill : FSMState<PetActor>
                 {
                     PlayerActor player = Global.GetPlayerActor();
                     if(null != player)
-                        player.playerWeapon().SetStateMode(petSkillAttribute.Skill_Value, Vector3.zero, null);
+                        player.GetSkill().OnSkill(petSkillAttribute.Skill_Value, Vector3.zero, null);
                 }
                 break;
         }
@@ -530,7 +530,7 @@ public class StatePetSkill : FSMState<PetActor>
             GameObject objSkillPos = Global.FindChildObject(Camera.main.gameObject, "Effect_Position");
             if (null != objSkillPos)
             {
-                GameObject objSkillEffect = GameParticleManager.Instance.Append(petSkillAttribute.Skill_Fire_Effect, objSkillPos.transform.position);
+                GameObject objSkillEffect = GameParticleManager.Instance.Spawn(petSkillAttribute.Skill_Fire_Effect, objSkillPos.transform.position);
                 if (null != objSkillEffect)
                 {
                     ParticleAutoDestruct objParticleAutoDestruct = objSkillEffect.GetComponent<ParticleAutoDestruct>();
@@ -708,7 +708,7 @@ public class StatePetAttack : FSMState<PetActor>
             // when keep is true. AttackType 1 is melee and deals damage directly below.
             if (entity.summonAttribute.Attack_Effect.Length > 0)
             {
-                GameObject objSkillEffect = GameParticleManager.Instance.Append(entity.summonAttribute.Attack_Effect, vPetPos);
+                GameObject objSkillEffect = GameParticleManager.Instance.Spawn(entity.summonAttribute.Attack_Effect, vPetPos);
                 if (entity.summonAttribute.AttackType == 2)
                 {
                     if (null != objSkillEffect)
@@ -741,7 +741,7 @@ public class StatePetAttack : FSMState<PetActor>
                 }
                 Vector3 targetTop = entity.m_TargetEnemy.transform.position;
                 targetTop.y += 0.7f;
-                GameParticleManager.Instance.Append(entity.summonAttribute.Hit_Effect, targetTop);
+                GameParticleManager.Instance.Spawn(entity.summonAttribute.Hit_Effect, targetTop);
             }
 
             // The pet turns to face the target on the ground plane only, so it does not tilt up or
@@ -974,7 +974,7 @@ public class StatePetTired : FSMState<PetActor>
         string summonInfo = entity.GetSummonInfoString();
         if (!string.IsNullOrEmpty(summonInfo))
         {
-            Transform trPetBallon = GamePoolManager.Instance.DropItemPool.Spawn("PetSpeech");
+            Transform trPetBallon = GamePoolManager.Instance.MainPool.Spawn("PetSpeech");
             if (null != trPetBallon)
             {
                 objBalloon = trPetBallon.gameObject;
@@ -994,7 +994,7 @@ public class StatePetTired : FSMState<PetActor>
                     }
                     else
                     {
-                        GamePoolManager.Instance.DropItemPool.Despawn(trPetBallon);
+                        GamePoolManager.Instance.MainPool.Despawn(trPetBallon);
                         objBalloon = null; 
                     }
 
@@ -1002,7 +1002,7 @@ public class StatePetTired : FSMState<PetActor>
                 }
                 else
                 {
-                    GamePoolManager.Instance.DropItemPool.Despawn(trPetBallon);
+                    GamePoolManager.Instance.MainPool.Despawn(trPetBallon);
                     objBalloon = null;
                 }
 
@@ -1028,7 +1028,7 @@ public class StatePetTired : FSMState<PetActor>
     {
         if(null != objBalloon)
         {
-            GamePoolManager.Instance.DropItemPool.Despawn(objBalloon.transform);
+            GamePoolManager.Instance.MainPool.Despawn(objBalloon.transform);
             objBalloon = null;
         }
 

@@ -228,7 +228,7 @@ public class PetActor : MonoBehaviour
 		{
 			position = e.AttachedObject.transform.position;
 		}
-		GameParticleManager.Instance.ࠤ(e.MethodValue, position);
+		GameParticleManager.Instance.Spawn(e.MethodValue, position);
 	}
 
 	protected virtual void PlaySound(AnimEvents e)
@@ -279,22 +279,22 @@ public class PetActor : MonoBehaviour
 	public void SetAttackTarget()
 	{
 		TargetObject = null;
-		if (GameStageManager.grn.ࡾ == null)
+		if (GameStageManager.Instance.ࡾ == null)
 		{
 			return;
 		}
-		if (GameStageManager.grn.ࡾ.actorMng == null)
+		if (GameStageManager.Instance.ࡾ.actorMng == null)
 		{
 			return;
 		}
-		List<GameActor> all_monsters = GameStageManager.grn.ࡾ.actorMng.GetAllActors();
+		List<GameActor> all_monsters = GameStageManager.Instance.ࡾ.actorMng.GetAllActors();
 		// With no regular monsters left, only bosses flagged IsTransparentAttack are candidates;
 		// the last qualifying boss in the list wins.
 		if (all_monsters.Count == 0)
 		{
-			for (int boss_idx = 0; boss_idx < GameStageManager.grn.ࡾ.actorMng.Boss_Actors.Count; ++boss_idx)
+			for (int boss_idx = 0; boss_idx < GameStageManager.Instance.ࡾ.actorMng.Boss_Actors.Count; ++boss_idx)
 			{
-				var bossActor = GameStageManager.grn.ࡾ.actorMng.Boss_Actors[boss_idx];
+				var bossActor = GameStageManager.Instance.ࡾ.actorMng.Boss_Actors[boss_idx];
 				if (bossActor != null)
 				{
 					if (!bossActor.IsTransparentAttack)
@@ -317,10 +317,10 @@ public class PetActor : MonoBehaviour
 			}
 			return;
 		}
-		GameObject barrier = GameStageManager.grn.gro.dbk(1);
+		GameObject barrier = GameStageManager.Instance.gro.dbk(1);
 		// Starting distance of 1000 means monsters 1000 units or more away are never picked.
 		float dist = 1000f;
-		float limitZ = GameStageManager.grn.gro.dbt(1).z;
+		float limitZ = GameStageManager.Instance.gro.dbt(1).z;
 		foreach (GameActor actor in all_monsters)
 		{
 			if (actor.GetCurrentState() == eState.SPAWN || actor.GetCurrentState() == eState.NONE ||
@@ -375,23 +375,23 @@ public class PetActor : MonoBehaviour
 	/// </summary>
 	public GameObject FindRandomTarget(GameObject except_obj = null)
 	{
-		if (null == GameStageManager.grn.ࡾ)
+		if (null == GameStageManager.Instance.ࡾ)
 		{
 			return null;
 		}
 
-		if (null == GameStageManager.grn.ࡾ.actorMng)
+		if (null == GameStageManager.Instance.ࡾ.actorMng)
 		{
 			return null;
 		}
 
-		var all_monsters = GameStageManager.grn.ࡾ.actorMng.GetAllActors();
+		var all_monsters = GameStageManager.Instance.ࡾ.actorMng.GetAllActors();
 
 		if (all_monsters.Count == 0)
 		{
-			for (int boss_idx = 0; boss_idx < GameStageManager.grn.ࡾ.actorMng.Boss_Actors.Count; ++boss_idx)
+			for (int boss_idx = 0; boss_idx < GameStageManager.Instance.ࡾ.actorMng.Boss_Actors.Count; ++boss_idx)
 			{
-				var bossActor = GameStageManager.grn.ࡾ.actorMng.Boss_Actors[boss_idx];
+				var bossActor = GameStageManager.Instance.ࡾ.actorMng.Boss_Actors[boss_idx];
 				if (bossActor != null)
 				{
 					if (except_obj == bossActor.gameObject)
@@ -406,12 +406,12 @@ public class PetActor : MonoBehaviour
 			}
 			return null;
 		}
-		GameObject barrier = GameStageManager.grn.gro.dbk(1);
+		GameObject barrier = GameStageManager.Instance.gro.dbk(1);
 
 
 		List<GameActor> targetActors = new List<GameActor>();
 
-		var limitZ = GameStageManager.grn.gro.dbt(1).z;
+		var limitZ = GameStageManager.Instance.gro.dbt(1).z;
 		foreach (var actor in all_monsters)
 		{
 			if (actor.gameObject == except_obj)

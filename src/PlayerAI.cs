@@ -176,9 +176,9 @@ public class PlayerAI : MonoBehaviour
 		if (null != instance)
 		{
 			_AI_Owner = instance.GetComponent<PlayerActor>();
-			_AI_Owner.IsAI = true;
+			_AI_Owner.IsHelperMode = true;
 
-			_AI_Owner._RuntimeData = _DataInfo;
+			_AI_Owner.Charactor = _DataInfo;
 			DBC_Attribute_Weapon weapon_data = DBC_Attribute_Weapon.GetById (Weapon);
 			bool basic = false;
 			if (null != weapon_data) {
@@ -187,7 +187,7 @@ public class PlayerAI : MonoBehaviour
 				if (weapon_data.UsageClass != _DataInfo.Class) {
 					basic = true;
 				} else {
-					_AI_Owner._WeaponData = weapon_data;
+					_AI_Owner._weapon = weapon_data;
 				}
 			} else {
 				basic = false;
@@ -212,11 +212,11 @@ public class PlayerAI : MonoBehaviour
 
 				weapon_data = DBC_Attribute_Weapon.GetById (basic_weapon);
 				if (null != weapon_data) {
-					_AI_Owner._WeaponData = weapon_data;
+					_AI_Owner._weapon = weapon_data;
 				}
 			}
 
-			_AI_Owner.Refresh_Character (false);
+			_AI_Owner.Init (false);
 			if ((null != _AI_Owner) && (null != _AI_Owner.AI_NameUI)) {
 				UILabel l = _AI_Owner.AI_NameUI.GetComponentInChildren<UILabel> ();
 				if (null != l) {
@@ -225,7 +225,7 @@ public class PlayerAI : MonoBehaviour
 			}
 
 			_AI_Owner.Equip_PlayerWeapon ();
-			_AI_Owner.Disable_TouchEvent ();
+			_AI_Owner.DisableTouch ();
 
 			// The collider is turned off so the ally cannot be picked by touch or ray hits meant
 			// for the real player.
@@ -264,7 +264,7 @@ public class PlayerAI : MonoBehaviour
 	{
 		_AIOwner.Teleport_Effect ();
 
-		_AIOwner.Test_End ();
+		_AIOwner.DestoryNameUI ();
 		GameObject.Destroy (_AIOwner.gameObject);
 		GameObject.Destroy (this.gameObject);
 	}

@@ -45,7 +45,7 @@ public class PlayerActor : MonoBehaviour
             {
                 if (null != _networkShield)
                 {
-                    GameParticleManager.Instance.DestroyParticle(_networkShield);
+                    GameParticleManager.Instance.Despawn(_networkShield);
                     _networkShield = null;
                 }
             }
@@ -62,7 +62,7 @@ public class PlayerActor : MonoBehaviour
         get { return Active_Charactor; }
         set { Active_Charactor = value; }
     }
-    public bool _igonre_talking_point // _:= 변수
+    public bool IsInputLocked // _:= 변수
     {
         get { return _ignoreTalk; }
         set { _ignoreTalk = value; }
@@ -309,7 +309,7 @@ public class PlayerActor : MonoBehaviour
             {
                 GetSkill().buff_info.ClearBoxes();
 
-                Vector3 endMard = GameStageManager.Get._static_obj.GetMardPosition(1);
+                Vector3 endMard = GameStageManager.Instance._static_obj.GetMardPosition(1);
                 endMard.x = Camera.main.transform.position.x;
                 endMard.z += 3.0f;
                 endMard.y = Global.GetGroundHeight(endMard) + 0.2f;
@@ -332,9 +332,9 @@ public class PlayerActor : MonoBehaviour
                 _victoryans = true;
 
                 HideReload();
-                GameStageManager.Get._static_obj.EnableObjects(false);
-                if (GameStageManager.Get._petActor != null)
-                    GameStageManager.Get._petActor.SetState(eState.PET_VICTORY, 0);
+                GameStageManager.Instance._static_obj.EnableObjects(false);
+                if (GameStageManager.Instance._petActor != null)
+                    GameStageManager.Instance._petActor.SetState(eState.PET_VICTORY, 0);
 
                 transform.rotation = Quaternion.identity;
 
@@ -362,7 +362,7 @@ public class PlayerActor : MonoBehaviour
 
         if (_dicTouchCheck.ContainsKey(gesture.fingerIndex))
             return;
-        if (null != GameStageManager.Get && GameStageManager.Get._isBossDead)
+        if (null != GameStageManager.Instance && GameStageManager.Instance._isBossDead)
             return;
 
         int dkdk = gesture.fingerIndex;
@@ -411,7 +411,7 @@ public class PlayerActor : MonoBehaviour
     {
         if (_ignoreTalk)
             return;
-        if (null != GameStageManager.Get && GameStageManager.Get._isBossDead)
+        if (null != GameStageManager.Instance && GameStageManager.Instance._isBossDead)
             return;
         if (!_dicTouchCheck.ContainsKey(gesture.fingerIndex))
             return;
@@ -495,7 +495,7 @@ public class PlayerActor : MonoBehaviour
     }
     protected virtual void TouchUp(Gesture gesture)
     {
-        if (null != GameStageManager.Get && GameStageManager.Get._isBossDead)
+        if (null != GameStageManager.Instance && GameStageManager.Instance._isBossDead)
             return;
 
         if (!_dicTouchCheck.ContainsKey(gesture.fingerIndex))
@@ -529,9 +529,9 @@ public class PlayerActor : MonoBehaviour
         if (buttonName == "LeftMove")
             bleft = true;
 
-        if (null == GameStageManager.Get)
+        if (null == GameStageManager.Instance)
             return;
-        if (GameStageManager.Get._isBossDead)
+        if (GameStageManager.Instance._isBossDead)
             return;
 
         // Acts on the global player actor instead of this instance, so a helper receiving the
@@ -838,7 +838,7 @@ public class PlayerActor : MonoBehaviour
         }
         else if (null != bpart_info)
         {
-            BossActor bossActor = bpart_info._bossActor.GetComponent<BossActor>();
+            BossActor bossActor = bpart_info.parentObject.GetComponent<BossActor>();
             if (null != bossActor)
             {
                 if (bossActor.Boss_HP <= 0)
@@ -969,12 +969,12 @@ public class PlayerActor : MonoBehaviour
     }
     protected GameObject GetTargetInScreen()
     {
-        if (null == GameStageManager.Get._dynamic_obj)
+        if (null == GameStageManager.Instance._dynamic_obj)
             return null;
-        if (null == GameStageManager.Get._dynamic_obj.actorMng)
+        if (null == GameStageManager.Instance._dynamic_obj.actorMng)
             return null;
 
-        List<GameActor> gameactorList = GameStageManager.Get._dynamic_obj.actorMng.GetRescueActorInScreen();
+        List<GameActor> gameactorList = GameStageManager.Instance._dynamic_obj.actorMng.GetRescueActorInScreen();
         if (null != gameactorList)
         {
             if (gameactorList.Count > 0)
@@ -1000,7 +1000,7 @@ public class PlayerActor : MonoBehaviour
                 }
             }
         }
-        List<GameActor> gameactorTemp = GameStageManager.Get._dynamic_obj.actorMng.GetAllActors();
+        List<GameActor> gameactorTemp = GameStageManager.Instance._dynamic_obj.actorMng.GetAllActors();
 
         List<GameObject> tmplist = new List<GameObject>();
         tmplist.Clear();
@@ -1025,7 +1025,7 @@ public class PlayerActor : MonoBehaviour
         }
 
         List<BossActor> bossListTemp =
-                            GameStageManager.Get._dynamic_obj.actorMng.Boss_Actors;
+                            GameStageManager.Instance._dynamic_obj.actorMng.Boss_Actors;
 
         // Bosses are added only on screen position, with no HP or state checks like those used for
         // actors.
@@ -1143,9 +1143,9 @@ public class PlayerActor : MonoBehaviour
 
     public virtual void OnDamage(float dmg)
     {
-        if (null != GameStageManager.Get && GameStageManager.Get._isBossDead)
+        if (null != GameStageManager.Instance && GameStageManager.Instance._isBossDead)
             return;
-        if (GameClearManager.Get.IsGameEnd)
+        if (GameClearManager.Instance.IsGameEnd)
             return;
         if (!imortal)
         {
@@ -1160,7 +1160,7 @@ public class PlayerActor : MonoBehaviour
             Global.CurrentPlayerAttribute.HpPlus(-(int)dmg);
             if (Global.CurrentPlayerAttribute._iHp <= 0)
             {
-                GameClearManager.Get.OnDefeat();
+                GameClearManager.Instance.OnDefeat();
             }
             else
             {
@@ -1169,7 +1169,7 @@ public class PlayerActor : MonoBehaviour
 
                 if (null != pobj)
                 {
-                    GameObject go2 = GameParticleManager.Instance.CreateParticle("Character_Gethit", pobj.transform.position);
+                    GameObject go2 = GameParticleManager.Instance.Spawn("Character_Gethit", pobj.transform.position);
                     go2.transform.parent = pobj.transform;
                 }
 
@@ -1189,9 +1189,9 @@ public class PlayerActor : MonoBehaviour
 
     public virtual void OnNoHitEffectDamage(float dmg)
     {
-        if (GameClearManager.Get.IsGameEnd)
+        if (GameClearManager.Instance.IsGameEnd)
             return;
-        if (null != GameStageManager.Get && GameStageManager.Get._isBossDead)
+        if (null != GameStageManager.Instance && GameStageManager.Instance._isBossDead)
             return;
 
         // Immortality blocks the HP loss but not the defeat check, so defeat still fires if HP is
@@ -1203,7 +1203,7 @@ public class PlayerActor : MonoBehaviour
 
         if (Global.CurrentPlayerAttribute._iHp <= 0)
         {
-            GameClearManager.Get.OnDefeat();
+            GameClearManager.Instance.OnDefeat();
         }
 
 
@@ -1219,7 +1219,7 @@ public class PlayerActor : MonoBehaviour
 
     public virtual void OnKill(GameActor death_actor)
     {
-        if (null != GameStageManager.Get && GameStageManager.Get._isBossDead)
+        if (null != GameStageManager.Instance && GameStageManager.Instance._isBossDead)
             return;
 
         NPCData data = death_actor.GetNPCData();
@@ -1230,7 +1230,7 @@ public class PlayerActor : MonoBehaviour
         int bloody = (int)(PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.Blood, (float)(death_actor.GetNPCData().MaxHP)));
         if (bloody != 0)
             Global.CurrentPlayerAttribute.HpPlus(bloody);
-        GameClearManager.Get.AddScore(death_actor);
+        GameClearManager.Instance.AddScore(death_actor);
         Global.CurrentGameResult.ScoreNPCKill(data.Type);
     }
 
@@ -1261,7 +1261,7 @@ public class PlayerActor : MonoBehaviour
     {
         //예시
         actor_list.Clear();
-        List<GameActor> actors = GameStageManager.Get._dynamic_obj.actorMng.GetAllActors();
+        List<GameActor> actors = GameStageManager.Instance._dynamic_obj.actorMng.GetAllActors();
 
         foreach (GameActor ga in actors)
         {
@@ -1300,10 +1300,10 @@ public class PlayerActor : MonoBehaviour
         ImortalTime = time;
         imortal = true;
 
-        if (dmg && null != GameStageManager.Get._dynamic_obj && null != GameStageManager.Get._dynamic_obj.actorMng)
+        if (dmg && null != GameStageManager.Instance._dynamic_obj && null != GameStageManager.Instance._dynamic_obj.actorMng)
         {
             // Kills all monsters on a relay start unless dmg is false.
-            GameStageManager.Get._dynamic_obj.actorMng.AllMonsterDead(1000.0f, true);
+            GameStageManager.Instance._dynamic_obj.actorMng.AllMonsterDead(1000.0f, true);
         }
     }
 
@@ -1474,10 +1474,10 @@ public class PlayerActor : MonoBehaviour
         else
         {
             transform.position = _petStartposition;
-            GameParticleManager.Instance.CreateParticle("Friend_Appear", _petStartposition);
+            GameParticleManager.Instance.Spawn("Friend_Appear", _petStartposition);
             GameSoundManager.Instance.StopAndPlaySound("StoreItem_Friend", false);
 
-            Transform nameui = GamePoolManager.Instance.m_preGro.Spawn("FriendName");
+            Transform nameui = GamePoolManager.Instance.MainPool.Spawn("FriendName");
             if (null != nameui)
             {
                 AI_NameUI = nameui.gameObject;
@@ -1575,12 +1575,12 @@ public class PlayerActor : MonoBehaviour
     {
         // Stage table 15 leaves talk and skill input blocked after the wave starts, and sets them
         // on the global player, not on this instance.
-        if (GameStageManager.Get.GetStageInfo().StageTableName == 15)
+        if (GameStageManager.Instance.GetStageInfo().StageTableName == 15)
         {
             PlayerActor pa = Global.GetPlayerActor();
             if (null != pa)
             {
-                pa._igonre_talking_point = true;
+                pa.IsInputLocked = true;
                 pa._igonre_Skill_point = true;
             }
         }
@@ -1596,7 +1596,7 @@ public class PlayerActor : MonoBehaviour
             // effects do not pile up.
             if (null != _networkShield)
             {
-                GameParticleManager.Instance.DestroyParticle(_networkShield);
+                GameParticleManager.Instance.Despawn(_networkShield);
                 _networkShield = null;
             }
 
@@ -1617,14 +1617,14 @@ public class PlayerActor : MonoBehaviour
                 GameObject head = Global.FindChild(gameObject, "HeadDummy");
                 if (null != head)
                 {
-                    _networkShield = GameParticleManager.Instance.CreateParticle("Sheild", head.transform.position);
+                    _networkShield = GameParticleManager.Instance.Spawn("Sheild", head.transform.position);
                     _networkShield.transform.parent = head.transform;
                 }
                 else
                 {
                     Vector3 shieldpos = transform.position;
                     shieldpos.y += 0.5f;
-                    _networkShield = GameParticleManager.Instance.CreateParticle("Sheild", shieldpos);
+                    _networkShield = GameParticleManager.Instance.Spawn("Sheild", shieldpos);
                     _networkShield.transform.parent = transform;
                 }
             }
@@ -1651,7 +1651,7 @@ public class PlayerActor : MonoBehaviour
     {
         if (null != AI_NameUI)
         {
-            GamePoolManager.Instance.m_preGro.Despawn(AI_NameUI.transform);
+            GamePoolManager.Instance.MainPool.Despawn(AI_NameUI.transform);
             AI_NameUI = null;
         }
     }

@@ -168,7 +168,7 @@ public class PlayerAilee : PlayerActor
 		BossPartInfo attack_boss_info = pickObject.GetComponent<BossPartInfo>();
 		if (null != attack_boss_info)
 		{
-			BossActor atk_bos = attack_boss_info.Owner.GetComponent<BossActor>();
+			BossActor atk_bos = attack_boss_info.parentObject.GetComponent<BossActor>();
 			if (null != atk_bos)
 			{
 				Create_Hit_SFX (pickObject, pickPos, 0);

@@ -96,7 +96,7 @@ public class PlayerAttributeInfo
 	{
 		if( null != playerActor )
 		{
-            playerActor.DestroyCharacter();
+            playerActor.PlayerDestroy();
 			playerActor = null;
 		}
 
@@ -152,7 +152,7 @@ public class PlayerAttributeInfo
 		if( null != obj_Player)
 		{
 			playerActor = obj_Player.GetComponent<PlayerActor>();
-            playerActor.mAttribute = m_Char;
+            playerActor.Charactor = m_Char;
             
 			float weaponUp = PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.Weapon_Grade,0);
 			if(weaponUp > 0)
@@ -162,15 +162,15 @@ public class PlayerAttributeInfo
 				int id = m_Weapon.ID + (int)weaponUp;
 				DBC_Attribute_Weapon attack = DBC_Attribute_Weapon.GetById(id);
 				if( attack != null && m_Weapon.WeaponSort == attack.WeaponSort){
-					playerActor.m_weapon = attack;
+					playerActor._weapon = attack;
 				}else{
-					playerActor.m_weapon = m_Weapon;
+					playerActor._weapon = m_Weapon;
 				}
 			} else
-				playerActor.m_weapon = m_Weapon;
+				playerActor._weapon = m_Weapon;
 			
 			// Runs after m_weapon is set.
-			playerActor.InitInfo (relay);	//플레어어 장비	
+			playerActor.Init (relay);	//플레어어 장비	
 
 			// Store item 6 is added for flares on every call. m_EquipItemList is never cleared
 			// here, so calling this again adds duplicate entries.
@@ -187,7 +187,7 @@ public class PlayerAttributeInfo
 				}
 			}
 			
-			PlayerSkill skill = playerActor.GetPlayerSkill();
+			PlayerSkill skill = playerActor.GetSkill();
 			if( null != skill)
 			{
 				foreach( EquipItemAttribute tempEquipItem in m_EquipItemList )
@@ -244,7 +244,7 @@ public class PlayerAttributeInfo
 		maxhp +=  (int)PlayerArtifact.GetValue(Type_Entity.None,Type_Artifact_SkillFactor.HP, maxhp);
 		
 		//버프/디버프에 의한 hp변경
-		PlayerSkill skill = playerActor.GetPlayerSkill();
+		PlayerSkill skill = playerActor.GetSkill();
 		if( null != skill)
 		{
 			float effectFactor = skill.buff_info.GetEffectFactor(Type_SkillFactor.Hp);
@@ -286,7 +286,7 @@ public class PlayerAttributeInfo
                 Quaternion Qrot = Quaternion.identity;
                 Qrot.eulerAngles = new Vector3(-90f, 0, 0);
 
-                GameParticleManager.Instance.LoadObject("Item_bubble_Crash", bubbleItem.transform.position, Qrot); 
+                GameParticleManager.Instance.Spawn("Item_bubble_Crash", bubbleItem.transform.position, Qrot); 
                 bubbleItem.DestroyMe();
 				return false;
 			}
@@ -298,7 +298,7 @@ public class PlayerAttributeInfo
                 Quaternion Qrot = Quaternion.identity;
                 Qrot.eulerAngles = new Vector3(-90f, 0, 0);
 
-                GameParticleManager.Instance.LoadObject("Item_bubble_Crash", recoveryItem.transform.position, Qrot); 
+                GameParticleManager.Instance.Spawn("Item_bubble_Crash", recoveryItem.transform.position, Qrot); 
 				recoveryItem.DestroyItem();
 				return false;
 			}
@@ -314,7 +314,7 @@ public class PlayerAttributeInfo
 			return;
 		}
 		
-		playerActor.OnHitting(pickPos, pickObj);
+		playerActor.Attack(pickPos, pickObj);
 	}
 	
     public void InitUI()
@@ -336,7 +336,7 @@ public class PlayerAttributeInfo
         sc_sceneGame.InitPortrait();
         sc_sceneGame.InitSymbolUI();
 
-        PlayerSkill skill = playerActor.GetPlayerSkill();
+        PlayerSkill skill = playerActor.GetSkill();
         float effectFactor = 0;
         if (null != skill)
         {

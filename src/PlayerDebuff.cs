@@ -39,7 +39,7 @@ public class PlayerDebuff {
             DelayTime = 0.0f;
             TimeCount = 0.0f;
             if (null != Aura) {
-                GameParticleManager.Instance.Clear(Aura);
+                GameParticleManager.Instance.Despawn(Aura);
             }
             Aura = null;
         }
@@ -128,7 +128,7 @@ public class PlayerDebuff {
             pos = head.transform.position;
 
         if (skill.Skill_Aura_Effect.Length > 0) {
-            info.Aura = GameParticleManager.Instance.CreateEffect(skill.Skill_Aura_Effect, pos);
+            info.Aura = GameParticleManager.Instance.Spawn(skill.Skill_Aura_Effect, pos);
             if (null != info.Aura) {
                 if (null != head)
                     info.Aura.transform.parent = head.transform;

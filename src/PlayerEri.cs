@@ -145,7 +145,7 @@ public class PlayerEri : PlayerActor
 		if ( ! m_bValidity )
 			return;
 
-		base.UpdateActor();
+		base.Update();
 
 		if ( GameStageManager.Instance.IsStageEnd )
 		{

@@ -290,7 +290,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
 
             if (sprite.name.Equals("Portrait"))
             {
-				sprite.spriteName = Global.GetPlayerActor().CharAttribute.Icon + "1";
+				sprite.spriteName = Global.GetPlayerActor().Charactor.Icon + "1";
             }
         }
 
@@ -499,7 +499,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
         fCount = 0;
         fTotalTime = (float)Skill.Skill_ContinueTime / 1000.0f;
 
-        Transform tfClone = GamePoolManager.Instance.poolController.Spawn("AI_Player");
+        Transform tfClone = GamePoolManager.Instance.MainPool.Spawn("AI_Player");
         if (null == tfClone)
             return;
 

@@ -2020,10 +2020,10 @@ public class PlayerInfo
         for (int i = 1; i < 11; i++)
         {
             string key = String.Format("ActSelectPosiont_{0}", i);
-            GameDataSerializeManager.SaveDataParameterDelete(key);
+            GameDataSerializeManager.ClearData(key);
 
             string StageKey = String.Format("SuccessStage_{0}", i);
-            GameDataSerializeManager.SaveDataParameterDelete(StageKey);
+            GameDataSerializeManager.ClearData(StageKey);
         }
 
         ClearFriendSaveData();
@@ -2034,12 +2034,12 @@ public class PlayerInfo
     /// </summary>
     public void ClearFriendSaveData()
     {
-        int FriendCount = GameDataSerializeManager.GetPlayerPrefsInt("FriendkakaoIDCount", 0);
+        int FriendCount = GameDataSerializeManager.GetIntUserID("FriendkakaoIDCount", 0);
 
         for (int i = 0; i < FriendCount; i++)
         {
             string friendKakaoID = String.Format("saveFrendkakaoID_{0}", i);
-            GameDataSerializeManager.SaveDataParameterDelete(friendKakaoID);
+            GameDataSerializeManager.DeleteKeyUserID(friendKakaoID);
         }
     }
 
@@ -2066,7 +2066,7 @@ public class PlayerInfo
 
         if (curLevelTable != null)
         {
-            if (playerSTageList.Count == 0 && !GameDataSerializeManager.HasSavedGameData(Type_Tutorial.Tuto_Vanhelsing.ToString(), false) && Global.CurrentPlayerInfo.selectStageID == curLevelTable.ID)
+            if (playerSTageList.Count == 0 && !GameDataSerializeManager.GetBool(Type_Tutorial.Tuto_Vanhelsing.ToString(), false) && Global.CurrentPlayerInfo.selectStageID == curLevelTable.ID)
             {
                 return true;
             }

@@ -238,7 +238,7 @@ public class PlayerKael : PlayerActor {
 
 			if( null != bp )
 			{
-				BossActor ba = bp.boss_actor.GetComponent<BossActor>();
+				BossActor ba = bp.parentObject.GetComponent<BossActor>();
 
 				if( null != ba )
 				{
@@ -320,7 +320,7 @@ public class PlayerKael : PlayerActor {
 
 			if( null != bossPart )
 			{
-				BossActor boss = bossPart.boss_actor.GetComponent<BossActor>();
+				BossActor boss = bossPart.parentObject.GetComponent<BossActor>();
 
 				if( null != boss )
 				{
@@ -629,7 +629,7 @@ public class PlayerKael : PlayerActor {
 
 		SetPossibleBullet(last_shot_count);
 
-		GameParticleManager.Instance.createParticle("Target03", parPos);
+		GameParticleManager.Instance.Spawn("Target03", parPos);
 
 		last_shot_time = Time.time;
 

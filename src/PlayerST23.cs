@@ -219,7 +219,7 @@ public class PlayerST23 : PlayerActor {
 		
 		if( null != particle_obj )
 		{
-			GameParticleManager.Instance.createParticle("Character_Gethit", particle_obj.transform.position);
+			GameParticleManager.Instance.Spawn("Character_Gethit", particle_obj.transform.position);
 		}
 		
 		if( !imortal )

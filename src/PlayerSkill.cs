@@ -79,7 +79,7 @@ public class PlayerSkill : MonoBehaviour {
         condition_info.Init();
 
 
-        if (GamePoolManager.Instance.ParticlePool == null) {
+        if (GamePoolManager.Instance.MainPool == null) {
             return;
         }
     }
@@ -131,7 +131,7 @@ public class PlayerSkill : MonoBehaviour {
                 case Type_SkillFactor.AcrossBomb:
                     // Damage scales the player's damage by MainTarget_Dmg and truncates toward
                     // zero, e.g. 120 * 1.5 gives 180 and 7 * 0.5 gives 3.
-                    int attack = player.GetPlayerActorDmg();
+                    int attack = player.CalcDamage();
                     attack = (int)(attack * all_skill[id].MainTarget_Dmg);
                     if (GameStageManager.Instance.StageInstance != null && GameStageManager.Instance.StageInstance.actorMng != null) {
                         GameStageManager.Instance.StageInstance.actorMng.AttackEveryActor(attack, true);
@@ -162,7 +162,7 @@ public class PlayerSkill : MonoBehaviour {
                         if (null != ra) {
                             return;
                         }
-                        int damage = player.GetPlayerActorDmg();
+                        int damage = player.CalcDamage();
                         damage = (int)(damage * all_skill[id].MainTarget_Dmg);
                         GameActor actor1 = victim.GetComponent<GameActor>();
                         if (null != actor1) {
@@ -237,7 +237,7 @@ public class PlayerSkill : MonoBehaviour {
                 // A single clock effect is kept and reused, so repeated slows refresh its lifetime
                 // instead of stacking copies.
                 if (null == clockEffect) {
-                    clockEffect = GameParticleManager.Instance.EmitterParticle(skill.EffectName, pos, rot);
+                    clockEffect = GameParticleManager.Instance.Spawn(skill.EffectName, pos, rot);
                 }
                 else {
                     // A reused clock had its timed destructor and emission switched off as it
@@ -278,7 +278,7 @@ public class PlayerSkill : MonoBehaviour {
                 GameObject clone = null;
                 GameObject obj_pos = Global.FindChildObject(Camera.main.gameObject, "Effect_Position");
                 if (null != obj_pos) {
-                    clone = GameParticleManager.Instance.EmitterParticle(skill.EffectName, obj_pos.transform.position, rot);
+                    clone = GameParticleManager.Instance.Spawn(skill.EffectName, obj_pos.transform.position, rot);
                     if (null != clone) {
                         clone.transform.parent = obj_pos.transform;
                     }
@@ -286,12 +286,12 @@ public class PlayerSkill : MonoBehaviour {
                 break;
             case Type_SkillFactor.Gold:
                 // The gold effect is raised 0.25 units above the pickup point.
-                GameObject effObj = GameParticleManager.Instance.EmitterParticle(skill.EffectName, new Vector3(pos.x, pos.y + 0.25f, pos.z), rot);
+                GameObject effObj = GameParticleManager.Instance.Spawn(skill.EffectName, new Vector3(pos.x, pos.y + 0.25f, pos.z), rot);
                 break;
             default:
                 // The default effect is tilted -90 degrees about X.
                 rot.eulerAngles = new Vector3(-90, 0, 0);
-                GameParticleManager.Instance.EmitterParticle(skill.EffectName, pos, rot);
+                GameParticleManager.Instance.Spawn(skill.EffectName, pos, rot);
                 break;
         }
 
@@ -346,7 +346,7 @@ public class PlayerSkill : MonoBehaviour {
             case Type_SkillFactor.RangeAttack:
                 PlayerActor pa = GetComponent<PlayerActor>();
                 if (null != pa) {
-                    return pa.GetPlayerActorAtk();
+                    return pa.CalcDamage();
                 }
 
                 break;

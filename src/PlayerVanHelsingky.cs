@@ -39,7 +39,7 @@ public class PlayerVanHelsingky : PlayerActor
 	{
 		if (null != m_TargetEffect)
 		{
-			GameParticleManager.Instance.ReturnEffect(m_TargetEffect);
+			GameParticleManager.Instance.Despawn(m_TargetEffect);
 			m_TargetEffect = null;
 		}
 	}
@@ -130,7 +130,7 @@ public class PlayerVanHelsingky : PlayerActor
 
 				if (null == m_TargetEffect)
 				{
-					m_TargetEffect = GameParticleManager.Instance.CreateEffect("Target", pred_target_pos);
+					m_TargetEffect = GameParticleManager.Instance.Spawn("Target", pred_target_pos);
 				}
 				pred_target_pos.z -= 2.0f;
 				m_TargetEffect.transform.position = pred_target_pos;
@@ -179,7 +179,7 @@ public class PlayerVanHelsingky : PlayerActor
 				{
 					if (null == m_TargetEffect)
 					{
-						m_TargetEffect = GameParticleManager.Instance.CreateEffect("Target", opt_target.transform.position);
+						m_TargetEffect = GameParticleManager.Instance.Spawn("Target", opt_target.transform.position);
 
 					}
 					pred_target_pos = opt_target.transform.position;
@@ -200,7 +200,7 @@ public class PlayerVanHelsingky : PlayerActor
 
 					if (null == m_TargetEffect)
 					{
-						m_TargetEffect = GameParticleManager.Instance.CreateEffect("Target", pred_target_pos);
+						m_TargetEffect = GameParticleManager.Instance.Spawn("Target", pred_target_pos);
 					}
 					pred_target_pos.z -= 2.0f;
 					m_TargetEffect.transform.position = pred_target_pos;
@@ -217,7 +217,7 @@ public class PlayerVanHelsingky : PlayerActor
 				//기지 위치 타게팅..
 				if (null == m_TargetEffect)
 				{
-					m_TargetEffect = GameParticleManager.Instance.CreateEffect("Target", pred_target_pos);
+					m_TargetEffect = GameParticleManager.Instance.Spawn("Target", pred_target_pos);
 				}
 				pred_target_pos.z -= 2.0f;
 				m_TargetEffect.transform.position = pred_target_pos;

@@ -590,7 +590,7 @@ public class PlayerVictoria : PlayerActor
 
 		if (false == m_TouchStack[gesture.fingerIndex])
 		{
-			bool bActive = GameDataSerializeManager.GetValueBool("AutoAttack", false);
+			bool bActive = GameDataSerializeManager.GetBool("AutoAttack", false);
 			AutoAttack = bActive;
 			StartReloadMotion();
 		}
@@ -654,11 +654,11 @@ public class PlayerVictoria : PlayerActor
 		}
 		else if (null != blp)
 		{
-			if (m_HitObject == blp.actor)
+			if (m_HitObject == blp.parentObject)
 			{
 				return;
 			}
-			m_HitObject = blp.actor;
+			m_HitObject = blp.parentObject;
 		}
 		else
 		{
@@ -707,7 +707,7 @@ public class PlayerVictoria : PlayerActor
 		}
 		else if (null != blp)
 		{
-			BossActor ba = blp.actor.GetComponent<BossActor>();
+			BossActor ba = blp.parentObject.GetComponent<BossActor>();
 			if (null != ba)
 			{
 				int bul_num = GetDamageForPlayer((Type_Entity)ba.Attribute_Boss.Entity_Type, blp.bWeakPoint);

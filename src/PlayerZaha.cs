@@ -59,10 +59,10 @@ public class PlayerZaha : PlayerActor
 	override protected void Update ()
 	{
 		// Nothing runs, including charm expiry, while bom is false.
-		if (!bom) {
+		if (!_backGround) {
 			return;
 		}
-		base.ࡦ ();
+		base.Update ();
 
 		if (AutoAttack) {
 			AutoTargeting ();
@@ -91,7 +91,7 @@ public class PlayerZaha : PlayerActor
 			}
 			BossPartInfo Part2 = info2.Target.GetComponent<BossPartInfo> ();
 			if (null != Part2) {
-				BossActor ba = Part2.gjy.GetComponent<BossActor> ();
+				BossActor ba = Part2.parentObject.GetComponent<BossActor> ();
 				if (null != ba && ba.Boss_HP <= 0f) {
 					info2.Effect.Despawn ();
 					AttachedList.RemoveAt (i);
@@ -117,11 +117,11 @@ public class PlayerZaha : PlayerActor
 
 	override public bool Attack (Vector3 pickPos, GameObject pickObj)
 	{
-		if (gmh) {
+		if (_igonre_Skill_point) {
 			return false;
 		}
 
-		if (gmj && Global.GetPlayerActor ().gmh) {
+		if (IsHelperMode && Global.GetPlayerActor ()._igonre_Skill_point) {
 			return false;
 		}
 
@@ -144,7 +144,7 @@ public class PlayerZaha : PlayerActor
 		gameObject.transform.rotation = rotation;
 
 		float RemainTime = 0;
-		if (bpy (ref RemainTime)) {
+		if (IsReload (ref RemainTime)) {
 			return false;
 		}
 
@@ -154,7 +154,7 @@ public class PlayerZaha : PlayerActor
 			return false;
 		}
 
-		bpq (PlayerActor.State.ATTACK);
+		SetAni (PlayerActor.State.ATTACK);
 		Invoke ("Stand", 0.5f);
 
 		GameObject shotpos = Global.FindChildObject (gameObject, "Bone_Gun_R_Shot");
@@ -170,20 +170,20 @@ public class PlayerZaha : PlayerActor
 		Vector3 targetPos = pickPos;
 		targetPos.z -= 0.5f;
 
-		GameParticleManager.Instance.ࠤ ("Target03", targetPos);
+		GameParticleManager.Instance.Spawn ("Target03", targetPos);
 
-		GameObject effectobj = GameClassParticleManager.Instance.cnz (gmf.Weapon_Effect, pos, rotation);
+		GameObject effectobj = GameClassParticleManager.Instance.cnz (_weapon.Weapon_Effect, pos, rotation);
 
 		EffectBase Special = effectobj.GetComponent<EffectBase> ();
 		if (null != Special) {
-			GameSoundManager.Instance.cxd (ࡽ.Fire_Sound, false);
+			GameSoundManager.Instance.cxd (Charactor.Fire_Sound, false);
 		
 			Special.TargetCharacter = gameObject;
 			Special.Init (pickObj, pickPos);
-			Special.OnStartEffect (gmf.WeaponStart_Effect);
+			Special.OnStartEffect (_weapon.WeaponStart_Effect);
 		}
 		ShotCount++;
-		bpw (ShotCount);
+		ShotCountReload (ShotCount);
 
 		if (null != pickObj) {
 			bool bHit = false;
@@ -198,7 +198,7 @@ public class PlayerZaha : PlayerActor
 			} else {
 				BossPartInfo BossPart = pickObj.GetComponent<BossPartInfo> ();
 				if (null != BossPart) {
-					BossActor ba = BossPart.gjy.GetComponent<BossActor> ();
+					BossActor ba = BossPart.parentObject.GetComponent<BossActor> ();
 					if (null != ba && ba.Boss_HP > 0) {
 						bHit = true;
 						ba.OnSlow (SlowRate);
@@ -211,7 +211,7 @@ public class PlayerZaha : PlayerActor
 			if (bHit) {
 				Attached_Object_Info Info = new Attached_Object_Info ();
 				Info.Target = pickObj; Info.Effect = Special;
-				Info.ExpireTime = Time.time + ࡽ.Charm_ContinueTime / 1000f;
+				Info.ExpireTime = Time.time + Charactor.Charm_ContinueTime / 1000f;
 				AttachedList.Add (Info);
 			} else {
 				if (null != Special) {
@@ -220,8 +220,8 @@ public class PlayerZaha : PlayerActor
 			}
 		}
 		// After BulletCount shots _MyStateMachine is called and the counter restarts at 0.
-		if (ShotCount >= ࡽ.BulletCount) {
-			ࢽ ();
+		if (ShotCount >= Charactor.BulletCount) {
+			Reload ();
 
 			ShotCount = 0;
 		}
@@ -253,7 +253,7 @@ public class PlayerZaha : PlayerActor
 				} else {
 					BossPartInfo Part3 = AttachedList [i].Target.GetComponent<BossPartInfo> ();
 					if (null != Part3 && null != Part2 &&
-				    Part3.gjy == Part2.gjy) {
+				    Part3.parentObject == Part2.parentObject) {
 						AliveCount++;
 						AttachedList [i].Effect.Despawn ();
 						AttachedList.RemoveAt (i);
@@ -292,7 +292,7 @@ public class PlayerZaha : PlayerActor
 			AttachedList.RemoveAt (i);
 		}	
 
-		GameSoundManager.Instance.cxd (ࡽ.Gethit_Sound, false);
+		GameSoundManager.Instance.cxd (Charactor.Gethit_Sound, false);
 	}
 
 	/// <summary>
@@ -328,7 +328,7 @@ public class PlayerZaha : PlayerActor
 				if (null != BossPart) {
 					foreach (Attached_Object_Info info in AttachedList) {
 						BossPartInfo Part3 = info.Target.GetComponent<BossPartInfo> ();
-						if (null != Part3 && Part3.gjy == BossPart.gjy) {
+						if (null != Part3 && Part3.parentObject == BossPart.parentObject) {
 							return true;
 						}
 					}
@@ -343,24 +343,24 @@ public class PlayerZaha : PlayerActor
 		// The synergy count is capped at 3, so at most three extra tagged targets raise the
 		// damage.
 		count = Mathf.Min (3, count);
-		int Damage = bqd ();
+		int Damage = CalcDamage ();
 		ActorPart info = victim.GetComponent<ActorPart> ();
 		BossPartInfo info2 = victim.GetComponent<BossPartInfo> ();
 		if (null != info) {
 			GameActor actor = info.parentObject.GetComponent<GameActor> ();
 			NPCData data = actor.GetNPCData ();
 			if (data != null) {
-				Damage = ࠅ (data.EntityType, info.bHead);
+				Damage = CalcDamage (data.EntityType, info.bHead);
 			}
 		} else if (null != info2) {
-			BossActor actor2 = info2.gjy.GetComponent<BossActor> ();
-			Damage = ࠅ ((Type_Entity)actor2.Attribute_Boss.Entity_Type,
+			BossActor actor2 = info2.parentObject.GetComponent<BossActor> ();
+			Damage = CalcDamage ((Type_Entity)actor2.Attribute_Boss.Entity_Type,
 			           					info2.bWeakPoint);
 		}
 		// The bonus multiplier is truncated to an int before scaling. With a bonus of 0.4 and
 		// count 3 the factor is (int)1.2 = 1, so Damage doubles; with count 1 it is (int)0.4 = 0
 		// and there is no bonus.
-		Damage += Damage * (int)((float)count * ࡽ.MainTarget_Synch_Bonus);
+		Damage += Damage * (int)((float)count * Charactor.MainTarget_Synch_Bonus);
 		Vector3 pos = hit_pos;
 		pos.z = victim.transform.position.z - 1f;
 		
@@ -377,7 +377,7 @@ public class PlayerZaha : PlayerActor
 				}
 			}
 		} else if (null != info2) {
-			BossActor ba = info2.gjy.GetComponent<BossActor> ();
+			BossActor ba = info2.parentObject.GetComponent<BossActor> ();
 			if (null != ba) {
 				HitEffect (ba.gameObject, pos, 0);
 				ba.OnHit (Damage, pos, info2.bWeakPoint);
@@ -397,7 +397,7 @@ public class PlayerZaha : PlayerActor
 		world_clickpos = gui_camera.ViewportToWorldPoint (world_clickpos);
 		world_clickpos.z = 0f;
 		
-		GameClassParticleManager.Instance.cnz (ࡽ.Gethit_Effect, world_clickpos);
+		GameClassParticleManager.Instance.cnz (Charactor.Gethit_Effect, world_clickpos);
 	}
 
 	override public void SetSpecialMode (bool b)
@@ -421,8 +421,8 @@ public class PlayerZaha : PlayerActor
 			}
 		}
 
-		if (null != GameStageManager.grn.ࡾ) {
-			GameStageManager.grn.ࡾ.gru = b;
+		if (null != GameStageManager.Instance.ࡾ) {
+			GameStageManager.Instance.ࡾ.gru = b;
 		}
 	}
 	
@@ -435,25 +435,25 @@ public class PlayerZaha : PlayerActor
 		// The random auto-target roll happens only at the start of a burst; RateInAutoTargeting is
 		// a percentage compared against a 0..9999 roll, and a failed roll sets ࠍ to 1.
 		if (ShotCount == 0) {
-			if (ࠍ > 0.0f) {
+			if (_autoTargetCoolTime > 0.0f) {
 				AutoTarget = null;
 				return;
 			}
 			int RandNum = UnityEngine.Random.Range (0, 10000);
 			if (RandNum > RateInAutoTargeting * 100) {
-				ࠍ = 1f;
+				_autoTargetCoolTime = 1f;
 				AutoTarget = null;
 				return;
 			}
 		}
 
-		if (gmh) {
+		if (_igonre_Skill_point) {
 			AutoTarget = null;
 			return;
 		}		
-		AutoTarget = ࠃ ();
+		AutoTarget = GetTargetInScreen ();
 		
-		GameObject Target = bqg (AutoTarget);
+		GameObject Target = GetTargetPart (AutoTarget);
 		if (null!=Target)
 		{
 			Attack (Target.transform.position, Target);

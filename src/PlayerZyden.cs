@@ -99,10 +99,10 @@ public class PlayerZyden : PlayerActor
 		
 			if(m_fFireTimer >= m_fTimeToMainSkill)
 			{
-				if(null != GameStageManager.instance.gameOnPlay)
+				if(null != GameStageManager.Instance.gameOnPlay)
 				{
 					{
-						List<GameActor> monsterActors = GameStageManager.instance.gameOnPlay.actorMng.GetAllActors();
+						List<GameActor> monsterActors = GameStageManager.Instance.gameOnPlay.actorMng.GetAllActors();
 						for(int i = 0; i < monsterActors.Count ; ++i)
 						{
 							if(monsterActors[i].IsAlive() && monsterActors[i].HP > 0)
@@ -114,7 +114,7 @@ public class PlayerZyden : PlayerActor
 							}
 						}
 						
-						foreach( BossActor eachBoss in GameStageManager.instance.gameOnPlay.actorMng.Boss_Actors )
+						foreach( BossActor eachBoss in GameStageManager.Instance.gameOnPlay.actorMng.Boss_Actors )
 						{
 							eachBoss.OnHit( m_fMainTargetValue, eachBoss.transform.position, false );
 							GameClassParticleManager.Instance.Spawn(m_SkillInfo.Skill_Hit_Effect, eachBoss.transform.position);
@@ -204,7 +204,7 @@ public class PlayerZyden : PlayerActor
 		}
 		
 		//강제로 죽일떄
-		if(GameStageManager.instance.BKillUpdate)
+		if(GameStageManager.Instance.BKillUpdate)
 		{
 			// While a forced kill is running, firing is switched off every frame, even if a touch
 			// turned it back on.
@@ -402,7 +402,7 @@ public class PlayerZyden : PlayerActor
 		}
 		
 		//강제 종료가 됬으면 리턴
-		if(GameStageManager.instance.BKillUpdate)
+		if(GameStageManager.Instance.BKillUpdate)
 		{
 			return;
 		}
@@ -436,9 +436,9 @@ public class PlayerZyden : PlayerActor
 		if(!b) 
 		{
 			//게임이 진행중이지 않으면 무시.
-			if( null == GameStageManager.instance.gameOnPlay ) { return; }
+			if( null == GameStageManager.Instance.gameOnPlay ) { return; }
 			
-			if( null == GameStageManager.instance.bottomArea ) { return; }
+			if( null == GameStageManager.Instance.bottomArea ) { return; }
 			
 			GameObject target = gesture.pickedObject;
 			
@@ -456,7 +456,7 @@ public class PlayerZyden : PlayerActor
 			// Only one finger can own firing; m_nAutoAttackFinger is -1 when none does.
 			if( m_nAutoAttackFinger == -1 && Attack( ScreenPos, target ) )
 			{
-				AutoAttack = GameDataSerializeManager.Get( "AutoAttack", false );
+				AutoAttack = GameDataSerializeManager.GetBool( "AutoAttack", false );
 				
 				m_nAutoAttackFinger = gesture.fingerIndex;
 			}
@@ -471,7 +471,7 @@ public class PlayerZyden : PlayerActor
 		if( bIsPaused ) { return; }
 		
 		//강제 종료가 됬으면 리턴
-		if(null != GameStageManager.instance && GameStageManager.instance.BKillUpdate)
+		if(null != GameStageManager.Instance && GameStageManager.Instance.BKillUpdate)
 		{
 			return;
 		}
@@ -512,7 +512,7 @@ public class PlayerZyden : PlayerActor
 					return;
 				}
 				
-				Vector3 ScreenPos = gesture.GetTouchToWorldPoint(GameStageManager.instance.bottomArea.GetLayerObject(1).transform.position.z);
+				Vector3 ScreenPos = gesture.GetTouchToWorldPoint(GameStageManager.Instance.bottomArea.GetLayerObject(1).transform.position.z);
 
 				if(m_fCrntPartical <= 0)
 				{
@@ -627,7 +627,7 @@ public class PlayerZyden : PlayerActor
 	protected override void TouchUp(Gesture gesture)
 	{
 		
-		if(GameStageManager.instance.BKillUpdate)
+		if(GameStageManager.Instance.BKillUpdate)
 		{
 			return;
 		}
@@ -645,7 +645,7 @@ public class PlayerZyden : PlayerActor
 		
 		if( m_ditchGestStat[gesture.fingerIndex] == false && m_nAutoAttackFinger == gesture.fingerIndex )
 		{
-			AutoAttack = GameDataSerializeManager.Get( "AutoAttack", false );
+			AutoAttack = GameDataSerializeManager.GetBool( "AutoAttack", false );
 			
 			if( m_ditchGestStat[gesture.fingerIndex] == false )
 				MakeCollider();

@@ -101,16 +101,16 @@ public class RecoveryItem : UnityEngine.MonoBehaviour
 		// Rotates the crash effect by -90 degrees on x to tip it over.
 		rotation.eulerAngles = new Vector3(-90, 0, 0);
 		
-		GameParticleManager.Instance.Show("Item_bubble_Crash", this.transform.position, rotation);
+		GameParticleManager.Instance.Spawn("Item_bubble_Crash", this.transform.position, rotation);
 
 		DeSpawn();
 	}
 	
 	public void OnTakeItem()
 	{
-		GameParticleManager.Instance.Show(mItemTable.Get_Effect , this.transform.position );		
+		GameParticleManager.Instance.Spawn(mItemTable.Get_Effect , this.transform.position );		
 		GameSoundManager.Instance.PlayItemSound(mItemTable.Get_Sound , false);
-		Global.GetPlayerActor().SkillMng.ActivateSkill(mItemTable.SkillID , this.transform.position );
+		Global.GetPlayerActor().GetSkill().OnSkill(mItemTable.SkillID , this.transform.position );
 		
 		DeSpawn();
 	}

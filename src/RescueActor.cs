@@ -39,10 +39,10 @@ public class RescueActor : GameActor
         IsVisible = true;
 
         // Move Dummy 잡기
-        if (null == GamePoolManager.Instance.PoolManager)
+        if (null == GamePoolManager.Instance.MainPool)
             return;
 
-        Transform t = GamePoolManager.Instance.PoolManager.Spawn("Dummy");
+        Transform t = GamePoolManager.Instance.MainPool.Spawn("Dummy");
 
         if (null != t)
         {
@@ -128,12 +128,12 @@ public class RescueActor : GameActor
             ApplyState(eState.DIE, 0);
 
             // Parent 관계를 초기화 한다. 
-            gameObject.transform.parent = GamePoolManager.Instance.mEffectList.transform;
+            gameObject.transform.parent = GamePoolManager.Instance.MainPool.transform;
 
             // Dummy 가 존재하면 제거 한다.
             if (null != Move_Dummy)
             {
-                GamePoolManager.Instance.PoolManager.Despawn(Move_Dummy.transform);
+                GamePoolManager.Instance.MainPool.Despawn(Move_Dummy.transform);
                 Move_Dummy = null;
             }
 
@@ -146,8 +146,8 @@ public class RescueActor : GameActor
         base.ApplyDamage(Dmg, dmgPos, bHead);
         if (HP <= 0)
         {
-            Global.GetPlayerActor().ࡺ(this);
-            gameObject.transform.parent = GamePoolManager.Instance.mEffectList.transform;
+            Global.GetPlayerActor().OnKill(this);
+            gameObject.transform.parent = GamePoolManager.Instance.MainPool.transform;
 
             // FSM : Landing -> Die
             ApplyState(eState.LANDING, 0);
@@ -161,12 +161,12 @@ public class RescueActor : GameActor
 
             // The burn effect is spawned half a unit above the hostage, turned -90 degrees about
             // X.
-            GameParticleManager.Instance.ࠤ(_Attribute.DeathEffect, paper_pos, paper_rot);
+            GameParticleManager.Instance.Spawn(_Attribute.DeathEffect, paper_pos, paper_rot);
 
             // Dummy 가 존재하면 제거 한다.
             if (null != Move_Dummy)
             {
-                GamePoolManager.Instance.PoolManager.Despawn(Move_Dummy.transform);
+                GamePoolManager.Instance.MainPool.Despawn(Move_Dummy.transform);
                 Move_Dummy = null;
             }
 

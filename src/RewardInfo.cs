@@ -540,7 +540,7 @@ public class RewardInfo
 
 					    PlayerActor pcActor = obj3d.GetComponent<PlayerActor>();
                         if( null != pcActor ) {
-							pcActor.SetState( PlayerActor.State.DANCE );
+							pcActor.SetAni( PlayerActor.State.DANCE );
 					    }
 				    }
 				    
@@ -911,7 +911,7 @@ public class RewardInfo
 						// whichever is present is set to dance.
 						PlayerActor pcActor = itemObj.GetComponent<PlayerActor>();
 						if( null != pcActor ) {
-							pcActor.SetState( PlayerActor.State.DANCE );
+							pcActor.SetAni( PlayerActor.State.DANCE );
 						}
 
 						PetActor petActor = itemObj.GetComponent<PetActor>();

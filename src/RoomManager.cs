@@ -292,7 +292,7 @@ public class RoomManager : UnityEngine.MonoBehaviour
         else
             door_pos = _RoomActorObjects[idx - 1].transform.position;
 
-        pa.MoveTo(door_pos);
+        pa.SetMove(door_pos);
     }
 
 	public void OpenAllDoors()

@@ -299,7 +299,7 @@ public class SceneGame : BaseScene {
 			{
 				// The stage banner is used when there is no current raid, and the wave banner is
 				// used during a raid.
-				if(GameStageManager.GetInstance().CurrentSpecial == null)
+				if(GameStageManager.Instance.CurrentSpecial == null)
 				{
 					sprite.spriteName = "Stage_Start01";
 				}
@@ -317,9 +317,9 @@ public class SceneGame : BaseScene {
 			{
 			case "Stage_Label":
 				// During a raid the label shows the raid's wave and the mission child is hidden.
-				if(GameStageManager.GetInstance().CurrentSpecial != null)
+				if(GameStageManager.Instance.CurrentSpecial != null)
 				{
-					label.text = GameStageManager.GetInstance().CurrentSpecial.GetWave().ToString();
+					label.text = GameStageManager.Instance.CurrentSpecial.GetWave().ToString();
 				
 					if(messageBtn != null)
 					{
@@ -328,11 +328,11 @@ public class SceneGame : BaseScene {
 				}
 				else
 				{
-					label.text = GameStageManager.GetInstance().GetWave().ToString();
+					label.text = GameStageManager.Instance.GetWave().ToString();
 				}
 				break;	
 			case "MissionLabel":
-				DBC_Attribute_Stage data = DBC_Attribute_Stage.GetById(GameStageManager.GetInstance().StageID);
+				DBC_Attribute_Stage data = DBC_Attribute_Stage.GetById(GameStageManager.Instance.StageID);
 				if(data != null)
 				{
 					label.text = data.MissonScript_Eng;
@@ -351,11 +351,11 @@ public class SceneGame : BaseScene {
 		// Normal stages auto-start after 5 seconds unless OnGameStartBtn is pressed first. A
 		// raid's first wave opens friend selection after the wave tween. Later waves only replay
 		// the wave tween.
-		if(GameStageManager.GetInstance().CurrentSpecial == null)
+		if(GameStageManager.Instance.CurrentSpecial == null)
 		{
 			Invoke("OnGameStartBtn" ,5.0f);
 		}
-		else if(GameStageManager.GetInstance().CurrentSpecial.GetWave() == 1)
+		else if(GameStageManager.Instance.CurrentSpecial.GetWave() == 1)
 		{
 			Invoke("OnSpecialGameStartBtn" ,2.0f);
 		}	
@@ -1791,7 +1791,7 @@ public class SceneGame : BaseScene {
 	/// </summary>
 	public void SetInfoLabel(string s)
 	{
-		GameObject InfoLabel = GamePoolManager.Instance.Spawn_Info.Spawn("InfoLabel").gameObject;
+		GameObject InfoLabel = GamePoolManager.Instance.MainPool.Spawn("InfoLabel").gameObject;
 
 		UILabel label = InfoLabel.GetComponentInChildren<UILabel>();
 		
@@ -1853,7 +1853,7 @@ public class SceneGame : BaseScene {
 	public void OnFirendSelect()
 	{
 		//다시선택 해야되면 이걸로 뒤집기	
-		GameStageManager.GetInstance().SetGameStart();
+		GameStageManager.Instance.SetGameStart();
 		
 		//조건체크
 		var equip_list = Global.CurrentPlayerAttribute.EquipItems;		
@@ -1901,7 +1901,7 @@ public class SceneGame : BaseScene {
 		else
 		{
 			//문제 잇슴.
-			GameStageManager.GetInstance().SetGameStart();
+			GameStageManager.Instance.SetGameStart();
 		}
 	}
 	
@@ -1922,12 +1922,12 @@ public class SceneGame : BaseScene {
 		{
 			if(!bestChar.OnSelectBestChar(true, char_id, kakao))
 			{
-				GameStageManager.GetInstance().SetGameStart();
+				GameStageManager.Instance.SetGameStart();
 			}
 		}
 		else
 		{
-			GameStageManager.GetInstance().SetGameStart();
+			GameStageManager.Instance.SetGameStart();
 		}
 	}
 

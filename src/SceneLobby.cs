@@ -380,9 +380,9 @@ public class SceneLobby : BaseScene
 
 		// The start tutorial is reopened only while the intro tutorial is active and the saved
 		// "TutorialStateStep" is below 3, which means it has not finished. The step defaults to 0.
-		if (GameStartTutorial.instance.IsIntroductionTutorial() == true && GameDataSerializeManager.GetInt("TutorialStateStep", 0) < 3)
+		if (GameStartTutorial.Instance.IsIntroductionTutorial() == true && GameDataSerializeManager.GetInt("TutorialStateStep", 0) < 3)
 		{
-			GameStartTutorial.instance.OpenStartTutorial();
+			GameStartTutorial.Instance.OpenStartTutorial();
 		}
 	}
 
@@ -463,8 +463,8 @@ public class SceneLobby : BaseScene
 	{
 		// Any running character or weapon tutorial is ended before a new one is checked, so two
 		// tutorials never overlap.
-		GameCharacterTutorial.instance.EndActTutorial();
-		GameWeaponTutorial.instance.EndActTutorial();
+		GameCharacterTutorial.Instance.EndActTutorial();
+		GameWeaponTutorial.Instance.EndActTutorial();
 		// 캐릭터 강화 튜토리얼
 		ClientCharacterData charData = Global.CurrentPlayerInfo.GetCharacterDataByEquipIndex();
 		ClientWeaponData weaponData = Global.CurrentPlayerInfo.GetWeaponDataByEquipIndex();
@@ -487,7 +487,7 @@ public class SceneLobby : BaseScene
 					// must exist.
 					if(charData.CharacterData.Level == 1)
 					{
-						GameCharacterTutorial.instance.ShowTutorialStep1();
+						GameCharacterTutorial.Instance.ShowTutorialStep1();
 						return true;
 					}
 				}
@@ -500,7 +500,7 @@ public class SceneLobby : BaseScene
 					// weaponData must not be null here.
 					if (weaponData.ClientSideData.Grade == 1 && Global.CurrentPlayerInfo.IsUpgradeWeapon())
 					{
-						GameWeaponTutorial.instance.ShowTutorialStep1();
+						GameWeaponTutorial.Instance.ShowTutorialStep1();
 						return true;
 					}
 				}
@@ -515,7 +515,7 @@ public class SceneLobby : BaseScene
 	{
 		// Returns early while a character tutorial step is active. Otherwise the method does
 		// nothing.
-		if (GameCharacterTutorial.instance.tutorialStep != eCharTutorialState.NONE)
+		if (GameCharacterTutorial.Instance.tutorialStep != eCharTutorialState.NONE)
 			return;
 	}
 

@@ -51,10 +51,10 @@ public class ShieldPart : ActorPart
                 if (npc_data != null)
                 {
                     // Falls back to 1 damage when the owner has no NPC data.
-                    damagePoint = attacker.ࠅ(npc_data.EntityType, bHead);
+                    damagePoint = attacker.CalcDamage(npc_data.EntityType, bHead);
                 }
 
-                attacker.ࣅ(target.gameObject, base.transform.position, 0);
+                attacker.HitEffect(target.gameObject, base.transform.position, 0);
 
                 target.ApplyDamage(damagePoint, base.transform.position, bHead);
             }

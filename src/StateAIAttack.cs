@@ -100,7 +100,7 @@ public class StateAIAttack : FSMState<PlayerAI>
 		{
 			// Zyden re-rolls a part every frame and attacks again, going back to STAY as soon as
 			// an attack is refused.
-			if (entity._AIOwner._RuntimeData.Class == (int)Type_Class.Zyden)
+			if (entity._AIOwner.Charactor.Class == (int)Type_Class.Zyden)
 			{
 				if (entity.AttackTarget != null)
 				{
@@ -131,7 +131,7 @@ public class StateAIAttack : FSMState<PlayerAI>
 				}
 			}
 
-			if (entity._AIOwner._RuntimeData.Class == (int)Type_Class.Victoria)
+			if (entity._AIOwner.Charactor.Class == (int)Type_Class.Victoria)
 			{
 				if (!((PlayerVictoria)entity._AIOwner).CanAI ())
 				{
@@ -141,7 +141,7 @@ public class StateAIAttack : FSMState<PlayerAI>
 
 			// Zaha fires at the part picked on entry every 0.3 s. The timer is never reset on
 			// entry, so the first shot comes on the first frame the field is already below zero.
-			if (entity._AIOwner._RuntimeData.Class == (int)Type_Class.Zaha)
+			if (entity._AIOwner.Charactor.Class == (int)Type_Class.Zaha)
 			{
 				timer -= Time.deltaTime;
 				if (null != target_hit_object) 
@@ -163,7 +163,7 @@ public class StateAIAttack : FSMState<PlayerAI>
 	/// </summary>
 	public override void Exit(PlayerAI entity)
 	{
-		if (entity._AIOwner._RuntimeData.Class == (int)Type_Class.Zyden)
+		if (entity._AIOwner.Charactor.Class == (int)Type_Class.Zyden)
 		{
 			PlayerZyden player_zyden = entity._AIOwner.GetComponent<PlayerZyden> ();
 			if (null != player_zyden) {
@@ -172,7 +172,7 @@ public class StateAIAttack : FSMState<PlayerAI>
 		}
 		else
 		{
-			if (entity._AIOwner._RuntimeData.Class == (int)Type_Class.Victoria)
+			if (entity._AIOwner.Charactor.Class == (int)Type_Class.Victoria)
 			{
 				((PlayerVictoria)entity._AIOwner).EndShoot ();
 			}

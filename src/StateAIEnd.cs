@@ -24,7 +24,7 @@ public class StateAIEnd : FSMState<PlayerAI>
 		// The pause is set on the spawned character, which blocks its own input and actions during
 		// the exit delay.
 		entity._AIOwner.IsPause = true;
-		entity._AIOwner.Change_State(PlayerActor.State.STAND);
+		entity._AIOwner.SetAni(PlayerActor.State.STAND);
 	}
 	public override void Update(PlayerAI entity)
 	{

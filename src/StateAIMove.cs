@@ -69,10 +69,10 @@ public class StateAIMove : FSMState<PlayerAI>
 			moving_vector.x = 1;
 		}
 
-		Animator ani = entity._AIOwner._GetAnimator ();
+		Animator ani = entity._AIOwner.GetAnim ();
 		// The animator's Dir must match moving_vector.x, which is either -1 or 1.
 		ani.SetFloat ("Dir", moving_vector.x);
-		entity._AIOwner.Change_State (PlayerActor.State.MOVE);
+		entity._AIOwner.SetAni (PlayerActor.State.MOVE);
 	}
 
 	public override void Update(PlayerAI entity)
@@ -111,13 +111,13 @@ public class StateAIMove : FSMState<PlayerAI>
 	public virtual void ChangeState_Attack(PlayerAI entity)
 	{
 		// Eri and Zaha never enter ATTACK from here. They re-enter this state and keep wandering.
-		if ((entity._AIOwner._RuntimeData.Class == (int)(Type_Class.Eri)) || (entity._AIOwner._RuntimeData.Class == (int)(Type_Class.Zaha)) )
+		if ((entity._AIOwner.Charactor.Class == (int)(Type_Class.Eri)) || (entity._AIOwner.Charactor.Class == (int)(Type_Class.Zaha)) )
 		{
 			Enter (entity, 0);
 			return;
 		}
 
-		entity._AIOwner.Change_State (PlayerActor.State.STAND);
+		entity._AIOwner.SetAni (PlayerActor.State.STAND);
 		entity.ChangeState(eState.ATTACK);
 	}
 

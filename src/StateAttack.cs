@@ -94,7 +94,7 @@ public class StateAttack : FSMState<GameActor>
             {
                 a.ApplyAni(eMecanimState.MoveAttack);
 
-                Transform goTrans = GamePoolManager.Instance.attackPool.Spawn("Dummy");
+                Transform goTrans = GamePoolManager.Instance.MainPool.Spawn("Dummy");
                 if (null != goTrans)
                 {
                     a.Move_Dummy = goTrans.gameObject;
@@ -151,15 +151,15 @@ public class StateAttack : FSMState<GameActor>
         // down is skipped in that case.
         if (bMoveAttack)
         {
-            if (null == GamePoolManager.Instance.stagePool)
+            if (null == GamePoolManager.Instance.MainPool)
                 return;
-            if (null == GamePoolManager.Instance.attackPool)
+            if (null == GamePoolManager.Instance.MainPool)
                 return;
 
-            entity.transform.parent = GamePoolManager.Instance.stagePool.transform;
+            entity.transform.parent = GamePoolManager.Instance.MainPool.transform;
             if (null != goDummy)
             {
-                GamePoolManager.Instance.attackPool.Despawn(goDummy.transform);
+                GamePoolManager.Instance.MainPool.Despawn(goDummy.transform);
                 goDummy = null;
                 entity.Move_Dummy = null;
             }

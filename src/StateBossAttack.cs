@@ -32,12 +32,12 @@ public class StateBossAttack : FSMState<BossActor> {
 		// The effect is drawn just in front of the player's depth but at the boss's x.
 		vecPos.z = Global.GetPlayerActor().transform.position.z + 0.3f;
 
-		GameParticleManager.Instance.CreateWorldParticleType( m_pData.Skill_Fire_Effect, vecPos );
+		GameParticleManager.Instance.Spawn( m_pData.Skill_Fire_Effect, vecPos );
 
 		// Only the horizontal x gap is tested, so height and depth never affect whether the melee
 		// hit lands.
 		if ( absVec <= m_pData.Dmg_Radius )
-			pPlayerActor.TakeDamageToPlayer(entity.Attribute_Boss.Dmg * m_pData.Dmg);
+			pPlayerActor.OnDamage(entity.Attribute_Boss.Dmg * m_pData.Dmg);
 	}
 	
 	private void RangedSkill( BossActor entity ) {
@@ -57,7 +57,7 @@ public class StateBossAttack : FSMState<BossActor> {
 		}
 
 		// 이펙트 생성
-		GameObject pEffect = GameParticleManager.Instance.CreateWorldParticleType( m_pData.Skill_Fire_Effect, vecPos );
+		GameObject pEffect = GameParticleManager.Instance.Spawn( m_pData.Skill_Fire_Effect, vecPos );
 		if ( null != pEffect ) {			
 			EffectBase eb = pEffect.GetComponent<EffectBase>();
 			if ( null != eb ) {
@@ -96,7 +96,7 @@ public class StateBossAttack : FSMState<BossActor> {
 			Vector3 vecTargetPos		= Global.GetPlayerActor().transform.position;
 			vecTargetPos.x	+= (index * 2.5f);
 			
-			GameObject pEffect = GameParticleManager.Instance.CreateWorldParticleType( m_pData.Skill_Fire_Effect, vecPos );
+			GameObject pEffect = GameParticleManager.Instance.Spawn( m_pData.Skill_Fire_Effect, vecPos );
 			if ( null != pEffect ) {
 				EffectBase eb = pEffect.GetComponent<EffectBase>();
 				if ( null != eb ) {
@@ -122,10 +122,10 @@ public class StateBossAttack : FSMState<BossActor> {
 			// takes damage once for each point that hits.
 			var absVec = Mathf.Abs( vecPlayerPos.x - CheckPos.x );
 			
-			GameParticleManager.Instance.CreateWorldParticleType( m_pData.Skill_Fire_Effect, pos );
+			GameParticleManager.Instance.Spawn( m_pData.Skill_Fire_Effect, pos );
 			
 			if ( absVec <= m_pData.Dmg_Radius )
-				pPlayerActor.TakeDamageToPlayer(entity.Attribute_Boss.Dmg * m_pData.Dmg);
+				pPlayerActor.OnDamage(entity.Attribute_Boss.Dmg * m_pData.Dmg);
 		}		
 	}
 	
@@ -148,7 +148,7 @@ public class StateBossAttack : FSMState<BossActor> {
 		entity.transform.rotation = Quaternion.Euler( vecRotation );
 		
 		// 이펙트 생성
-		m_pDevilFireEffect = GameParticleManager.Instance.CreateWorldParticleType( m_pData.Skill_Fire_Effect, vecPos );
+		m_pDevilFireEffect = GameParticleManager.Instance.Spawn( m_pData.Skill_Fire_Effect, vecPos );
 		if ( null != m_pDevilFireEffect ) {
 			m_pDevilFireEffect.transform.rotation = Quaternion.LookRotation( new Vector3( 0, 0, -1 ) );
 				
@@ -177,7 +177,7 @@ public class StateBossAttack : FSMState<BossActor> {
 		DBC_Attribute_NPCAI		 pNPCAI			= DBC_Attribute_NPCAI.GetById( m_pData.SummonAI_ID );
 		NPCData pData = new NPCData( pNPCAbility, pNPCAI );
 		
-		Transform ts = GamePoolManager.Instance.m_NetPoolManager.Spawn( pData.ActorPrefabName );
+		Transform ts = GamePoolManager.Instance.MainPool.Spawn( pData.ActorPrefabName );
 		
 		if ( null != ts ) {
 			Debug.Log( ts.name );
@@ -208,7 +208,7 @@ public class StateBossAttack : FSMState<BossActor> {
 			// This undoes the +0.5 lift so the summon effect sits on the ground. Without a Pos
 			// child, it lands 0.5 below the boss.
 			vecPos.y -= 0.5f;
-			GameParticleManager.Instance.CreateWorldParticleType( m_pData.SummonEffect, vecPos );
+			GameParticleManager.Instance.Spawn( m_pData.SummonEffect, vecPos );
 			
 			if ( null != GameStageManager.Instance.m_CurrStage && null != GameStageManager.Instance.m_CurrStage.actorMng) {
 				GameStageManager.Instance.m_CurrStage.actorMng.AddMonster(pGameActor);
@@ -224,7 +224,7 @@ public class StateBossAttack : FSMState<BossActor> {
 		
 		vecPlayerPos.z = vecPlayerPos.z + 0.7f;
 
-		GameObject pStormChg = GameParticleManager.Instance.CreateWorldParticleType( m_pData.Skill_Ready_Effect, vecPlayerPos );
+		GameObject pStormChg = GameParticleManager.Instance.Spawn( m_pData.Skill_Ready_Effect, vecPlayerPos );
 		if ( null != pStormChg ) {
 			EffectBase eb = pStormChg.GetComponent<EffectBase>();
 			if ( null != eb ) {				
@@ -251,7 +251,7 @@ public class StateBossAttack : FSMState<BossActor> {
 			return;
 		}
 
-		Transform objTrans = GamePoolManager.Instance.m_NetPoolManager.Spawn( pData.prefab_Name );
+		Transform objTrans = GamePoolManager.Instance.MainPool.Spawn( pData.prefab_Name );
 		if( null == objTrans ) {
 			return;
 		}
@@ -272,7 +272,7 @@ public class StateBossAttack : FSMState<BossActor> {
 		bosOtherSelf.transform.position = pos;
 
 		// 이펙트 생성
-		GameParticleManager.Instance.CreateWorldParticleType( m_pData.SummonEffect, pos );
+		GameParticleManager.Instance.Spawn( m_pData.SummonEffect, pos );
 
 		// 보스 셋팅
 		bosOtherSelf.Boss = entity;
@@ -293,7 +293,7 @@ public class StateBossAttack : FSMState<BossActor> {
 		TargetPos.x += UnityEngine.Random.Range(-2.0f, 2.0f);
 
 		// 이펙트 생성
-		GameObject pEffect = GameParticleManager.Instance.CreateWorldParticleType( m_pData.Skill_Fire_Effect, vecPos );
+		GameObject pEffect = GameParticleManager.Instance.Spawn( m_pData.Skill_Fire_Effect, vecPos );
 		if ( null != pEffect ) {			
 			EffectBase eb = pEffect.GetComponent<EffectBase>();
 			if ( null != eb ) {
@@ -325,7 +325,7 @@ public class StateBossAttack : FSMState<BossActor> {
 		}
 		
 		// 이펙트 생성
-		GameObject pLaserStart = GameParticleManager.Instance.CreateWorldParticleType( m_pData.Skill_Fire_Effect, vecPos, qu );
+		GameObject pLaserStart = GameParticleManager.Instance.Spawn( m_pData.Skill_Fire_Effect, vecPos, qu );
 		if ( null != pLaserStart ) {
 			EffectBase eb = pLaserStart.GetComponent<EffectBase>();
 			m_pDevilFireEffect = pLaserStart;
@@ -392,7 +392,7 @@ public class StateBossAttack : FSMState<BossActor> {
 					vecPos = pShotDummy.transform.position;
 				}
 				
-				m_pDevilFireEffect = GameParticleManager.Instance.CreateWorldParticleType( m_pData.Skill_Fire_Effect, vecPos );
+				m_pDevilFireEffect = GameParticleManager.Instance.Spawn( m_pData.Skill_Fire_Effect, vecPos );
 				if ( null != m_pDevilFireEffect ) {
 					// This parents the effect to pShotDummy without checking it for null, so a
 					// Move_Attack boss needs a "Shot_Dummy" child.
@@ -436,7 +436,7 @@ public class StateBossAttack : FSMState<BossActor> {
 				
 				foreach( Vector3 pos in entity.Attack_Position_List ) {
 					Vector3 CreatPos = pos;
-					GameParticleManager.Instance.CreateWorldParticleType( m_pData.Skill_Ready_Effect, CreatPos, qu );
+					GameParticleManager.Instance.Spawn( m_pData.Skill_Ready_Effect, CreatPos, qu );
 				}				
 			}
 			break;
@@ -592,7 +592,7 @@ public class StateBossAttack : FSMState<BossActor> {
 					if ( pTarget.transform.position.z < pPlayer.transform.position.z ) {
 						var absVec = Mathf.Abs( pPlayer.transform.position.x - pTarget.transform.position.x );
 						if ( absVec <= m_pData.Dmg_Radius ) {
-							pPlayer.TakeDamageToPlayer(entity.Attribute_Boss.Dmg * m_pData.Dmg);
+							pPlayer.OnDamage(entity.Attribute_Boss.Dmg * m_pData.Dmg);
 
 						}
 						
@@ -618,7 +618,7 @@ public class StateBossAttack : FSMState<BossActor> {
 				eb.Despawn();
 			}
 			else {
-				GameParticleManager.Instance.PushGamePoolParticle( m_pDevilFireEffect );
+				GameParticleManager.Instance.Despawn( m_pDevilFireEffect );
 			}
 			
 			m_pDevilFireEffect = null;
@@ -640,7 +640,7 @@ public class StateBossAttack : FSMState<BossActor> {
 				eb.Despawn();
 			}
 			else {
-				GameParticleManager.Instance.PushGamePoolParticle( m_pDevilFireEffect );
+				GameParticleManager.Instance.Despawn( m_pDevilFireEffect );
 			}
 			
 			m_pDevilFireEffect = null;

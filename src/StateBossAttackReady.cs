@@ -93,7 +93,7 @@ public class StateBossAttackReady : FSMState<BossActor>
 					foreach(var item in entity.Attack_Position_List)
 					{
 						Vector3 attack_pos = item;
-						GameParticleManager.Instance.PlayParticle(Skill.Skill_Ready_Effect, attack_pos, rotation);
+						GameParticleManager.Instance.Spawn(Skill.Skill_Ready_Effect, attack_pos, rotation);
 					}
 				}
 				break;
@@ -119,7 +119,7 @@ public class StateBossAttackReady : FSMState<BossActor>
 					// it.
 					Shot_Dummy_GameObject = entity.gameObject;
 				}
-				_ActivePatternSkillReadyEffect = GameParticleManager.Instance.PlayParticle(Skill.Skill_Ready_Effect, shotdummypos);
+				_ActivePatternSkillReadyEffect = GameParticleManager.Instance.Spawn(Skill.Skill_Ready_Effect, shotdummypos);
 
 				if (null != _ActivePatternSkillReadyEffect)
 				{
@@ -166,7 +166,7 @@ public class StateBossAttackReady : FSMState<BossActor>
 			// The effect is handed back to the particle manager before stopping so it is not left
 			// under the boss transform.
 			_ActivePatternSkillReadyEffect.transform.parent = GameParticleManager.Instance.transform;
-			GameParticleManager.Instance.StopParticle(_ActivePatternSkillReadyEffect);
+			GameParticleManager.Instance.Despawn(_ActivePatternSkillReadyEffect);
 			_ActivePatternSkillReadyEffect = null;
 		}
 	}

@@ -31,7 +31,7 @@ public class StateBossDeath : FSMState<BossActor>
 		{
 			// Wave bosses return their UI to the pool here; Boss_UI is nulled so it is not used
 			// again.
-			GamePoolManager.Instance.EffectPoolMng.Despawn(entity.Boss_UI.transform);
+			GamePoolManager.Instance.MainPool.Despawn(entity.Boss_UI.transform);
 			entity.Boss_UI = null;
 		}
 

@@ -46,7 +46,7 @@ public class StateBossNormalAttack : StateBossAttack
 			}
 			
 
-			_ActiveAttackEffect = GameParticleManager.Instance.PlayParticle(m_pData.Skill_Fire_Effect, attack_pos);
+			_ActiveAttackEffect = GameParticleManager.Instance.Spawn(m_pData.Skill_Fire_Effect, attack_pos);
 
 			if (null != _ActiveAttackEffect)
 			{
@@ -79,7 +79,7 @@ public class StateBossNormalAttack : StateBossAttack
 				foreach(var item in entity.Attack_Position_List)
 				{
 					Vector3 attack_pos = item;
-					GameParticleManager.Instance.PlayParticle(m_pData.Skill_Ready_Effect, attack_pos, rotation);
+					GameParticleManager.Instance.Spawn(m_pData.Skill_Ready_Effect, attack_pos, rotation);
 				}
 			}
 			break;
@@ -112,7 +112,7 @@ public class StateBossNormalAttack : StateBossAttack
 			Quaternion rotation = Quaternion.identity;
 			rotation.eulerAngles = new Vector3(0, 180 + (i * 10) + entity.transform.rotation.eulerAngles.y, 0);
 
-			GameObject go = GameParticleManager.Instance.PlayParticle(m_pData.Skill_Fire_Effect, shotdummypos, rotation);
+			GameObject go = GameParticleManager.Instance.Spawn(m_pData.Skill_Fire_Effect, shotdummypos, rotation);
 			EffectBase projectile = null;
 			if (null != go)
 			{

@@ -61,7 +61,7 @@ public class StateBossNormalAttackReady : StateBossAttackReady
 					foreach(var item in entity.Attack_Position_List)
 					{
 						Vector3 attack_pos = item;
-						GameParticleManager.Instance.PlayParticle(Skill.Skill_Ready_Effect, attack_pos, rotation);
+						GameParticleManager.Instance.Spawn(Skill.Skill_Ready_Effect, attack_pos, rotation);
 					}
 				}
 				break;
@@ -86,7 +86,7 @@ public class StateBossNormalAttackReady : StateBossAttackReady
 				}
 				
 				_ActivePatternSkillReadyEffect = 
-					GameParticleManager.Instance.PlayParticle(Skill.Skill_Ready_Effect, shotdummypos);
+					GameParticleManager.Instance.Spawn(Skill.Skill_Ready_Effect, shotdummypos);
 
 				if (null != _ActivePatternSkillReadyEffect)
 				{

@@ -191,7 +191,7 @@ public class StateBossSpawn : FSMState<BossActor>
 
 		 if (entity.IsSpawInWave)
          {
-			GameClearManager._Instance.RefreshUI();
+			GameClearManager.Instance.RefreshUI();
 
 			//전체정리 함수 호출
 			 if (null != GameStageManager.Instance._MainGameScene &&

@@ -36,7 +36,7 @@ public class StateBossStun : FSMState<BossActor>
 			Quaternion rotation = Quaternion.identity;
 			rotation.eulerAngles = new Vector3(-20, 0, 0);
 
-			_ActiveStunEffect = GameParticleManager.Instance.PlayParticle("AllGhost_Stun", pos, rotation);
+			_ActiveStunEffect = GameParticleManager.Instance.Spawn("AllGhost_Stun", pos, rotation);
 
 
 			if (null != _ActiveStunEffect)
@@ -71,7 +71,7 @@ public class StateBossStun : FSMState<BossActor>
 		{
 			// Unparented before stopping so the effect does not stay attached to the boss.
 			_ActiveStunEffect.transform.parent = null;
-			GameParticleManager.Instance.StopParticle(_ActiveStunEffect);
+			GameParticleManager.Instance.Despawn(_ActiveStunEffect);
 			_ActiveStunEffect = null;
 		}
 	}
@@ -82,7 +82,7 @@ public class StateBossStun : FSMState<BossActor>
 		if (null != _ActiveStunEffect)
 		{
 			_ActiveStunEffect.transform.parent = null;
-			GameParticleManager.Instance.StopParticle(_ActiveStunEffect);
+			GameParticleManager.Instance.Despawn(_ActiveStunEffect);
 			_ActiveStunEffect = null;
 		}
 		entity.RevertPreState();

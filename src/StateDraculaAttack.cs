@@ -26,7 +26,7 @@ public class StateDraculaAttack : FSMState<GameActor>
 		bMoveAttack = false;
 
 		// The lunge/shot split is decided by depth against base position 1.
-		Vector3 VbasePos = GameStageManager.instance.currentStage.GetBasePosition( 1 );
+		Vector3 VbasePos = GameStageManager.Instance.currentStage.GetBasePosition( 1 );
 		
 		NPCData pNPCInfo = entity.GetNPCData();
 
@@ -52,7 +52,7 @@ public class StateDraculaAttack : FSMState<GameActor>
 				Vector3 vPos = GagePos.transform.position;
 				vPos.y += 0.3f;
 
-				GameObject obj = GameParticleManager.Instance.OnCreate( "ExclamationMark", vPos );
+				GameObject obj = GameParticleManager.Instance.Spawn( "ExclamationMark", vPos );
 
 				obj.transform.parent = GagePos.transform;
 			}
@@ -92,7 +92,7 @@ public class StateDraculaAttack : FSMState<GameActor>
 			{
 				am.ApplyAni( eMecanimState.MoveAttack );
 
-				Transform DummyObj = GamePoolManager.Instance.DummyMove_Pool.Spawn( "Dummy");
+				Transform DummyObj = GamePoolManager.Instance.MainPool.Spawn( "Dummy");
 
 				if(null != DummyObj)
 				{
@@ -183,7 +183,7 @@ public class StateDraculaAttack : FSMState<GameActor>
 
                     rotation.eulerAngles = new Vector3(0f , n * 10f , 0f);
 
-                    obj = GameParticleManager.Instance.OnCreate(entity.GetNPCData().szSKillEff, vPos , rotation);
+                    obj = GameParticleManager.Instance.Spawn(entity.GetNPCData().szSKillEff, vPos , rotation);
 
                     if (null != obj)
                     {

@@ -37,7 +37,7 @@ public class StateEggSkill : FSMState<GameActor>
             return;
         }
 
-        Vector3 VbasePos = GameStageManager.instance.currentStage.GetBasePosition(1);
+        Vector3 VbasePos = GameStageManager.Instance.currentStage.GetBasePosition(1);
 
 		NPCData pNPCInfo = entity.GetNPCData();
 		
@@ -61,7 +61,7 @@ public class StateEggSkill : FSMState<GameActor>
 				Vector3 vPos = GagePos.transform.position;
 				vPos.y += 0.3f;
 
-				GameObject obj = GameParticleManager.Instance.OnCreate( "ExclamationMark", vPos );
+				GameObject obj = GameParticleManager.Instance.Spawn( "ExclamationMark", vPos );
 				
 				obj.transform.parent = GagePos.transform;
 			}
@@ -97,7 +97,7 @@ public class StateEggSkill : FSMState<GameActor>
 				{
 					am.ApplyAni( eMecanimState.MoveAttack );
 
-					Transform DummyObj = GamePoolManager.Instance.DummyMove_Pool.Spawn( "Dummy");
+					Transform DummyObj = GamePoolManager.Instance.MainPool.Spawn( "Dummy");
 
 					if(null != DummyObj)
 					{
@@ -212,7 +212,7 @@ public class StateEggSkill : FSMState<GameActor>
 				// forward axis.
 				rotation.eulerAngles = new Vector3(0f, entity.transform.rotation.eulerAngles.y - 180f, 0f);
 
-                GameObject obj = GameParticleManager.Instance.OnCreate(entity.GetNPCData().szSKillEff, vPos , rotation);
+                GameObject obj = GameParticleManager.Instance.Spawn(entity.GetNPCData().szSKillEff, vPos , rotation);
                 if (null != obj)
                 {
                     EffectBase Eff = obj.GetComponent<EffectBase>();

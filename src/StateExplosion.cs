@@ -41,7 +41,7 @@ public class StateExplosion : FSMState<GameActor>
         // Explosion
         Quaternion player_paper_rot = Quaternion.identity;
         player_paper_rot.eulerAngles = new Vector3(-90f, 0f, 0f);
-        GameParticleManager.Instance.ࠤ(entity.GetNPCData().DeathEffect, entity.transform.position, player_paper_rot);
+        GameParticleManager.Instance.Spawn(entity.GetNPCData().DeathEffect, entity.transform.position, player_paper_rot);
 
         GameSoundManager.Instance.impactPlay("Item_Bomb", false);
 
@@ -106,7 +106,7 @@ public class StateExplosion : FSMState<GameActor>
                 if (entity.SpawnData != null)
                     damage += entity.SpawnData.Attack_Add_Value;
 
-                mPlayer.__na34012a7068c7f926fcb3033(damage);
+                mPlayer.OnDamage(damage);
             }
     }
     #endregion

@@ -67,7 +67,7 @@ public class StateGoldDie : FSMState<GameActor>
 				rotation.eulerAngles = new Vector3 (-90f , 0f , 0f);
 				Vector3 vPos = me.transform.position;
 
-				GameParticleManager.Instance.OnCreate(me.GetNPCData().szDieEff,vPos, rotation);
+				GameParticleManager.Instance.Spawn(me.GetNPCData().szDieEff,vPos, rotation);
 
 				me.SpawnDeathResource();
 

@@ -26,7 +26,7 @@ public class StateMirraAttack : FSMState<GameActor>
         m_bAttack = false;
 		bMoveAttack = false;
 
-		Vector3 VbasePos = GameStageManager.instance.currentStage.GetBasePosition( 1 );
+		Vector3 VbasePos = GameStageManager.Instance.currentStage.GetBasePosition( 1 );
 
 		Type_MoveType Move_type = Type_MoveType.Class_None;
 
@@ -49,7 +49,7 @@ public class StateMirraAttack : FSMState<GameActor>
 				Vector3 vPos = GagePos.transform.position;
 				vPos.y += 0.3f;
 
-				GameObject obj = GameParticleManager.Instance.OnCreate( "ExclamationMark", vPos );
+				GameObject obj = GameParticleManager.Instance.Spawn( "ExclamationMark", vPos );
 				
 				obj.transform.parent = GagePos.transform;
 			}
@@ -87,7 +87,7 @@ public class StateMirraAttack : FSMState<GameActor>
 			{
 				am.ApplyAni( eMecanimState.MoveAttack );
 				
-				Transform DummyObj = GamePoolManager.Instance.DummyMove_Pool.Spawn( "Dummy");
+				Transform DummyObj = GamePoolManager.Instance.MainPool.Spawn( "Dummy");
 				
 				if(null != DummyObj)
 				{
@@ -160,18 +160,18 @@ public class StateMirraAttack : FSMState<GameActor>
 
             if (0 < entity.GetNPCData().szSKillEff.Length)
             {
-                GameParticleManager.Instance.OnCreate (entity.GetNPCData().szSKillEff, entity.transform.position);
+                GameParticleManager.Instance.Spawn (entity.GetNPCData().szSKillEff, entity.transform.position);
 
                 // Without an actor manager, only the cast effect plays and nothing is weakened.
-                if (null != GameStageManager.instance.currentStage.actorMng)
+                if (null != GameStageManager.Instance.currentStage.actorMng)
                 {
-                    GameActor TargetActor = GameStageManager.instance.currentStage.actorMng.FindEntityNearByCriteria(entity.transform.position, entity.gameObject);
+                    GameActor TargetActor = GameStageManager.Instance.currentStage.actorMng.FindEntityNearByCriteria(entity.transform.position, entity.gameObject);
                     // With no nearby actor found, the caster weakens itself.
                     if (null == TargetActor)
                         TargetActor = entity;
 
 
-                    GameParticleManager.Instance.OnCreate("Mirra_Get_Buff", TargetActor.transform.position);
+                    GameParticleManager.Instance.Spawn("Mirra_Get_Buff", TargetActor.transform.position);
 
 
                     // The weaken uses the caster's ability, not the target's.

@@ -35,16 +35,16 @@ public class StateMoveInAir : FSMState<GameActor>
 	public override void UpdateState(GameActor entity)
 	{
 		// Cleanup runs only when the pool exists, but NONE is set either way.
-		if (null != GamePoolManager.Instance.FootObjPool)
+		if (null != GamePoolManager.Instance.MainPool)
 		{
-	    	entity.transform.parent = GamePoolManager.Instance.FootObjPool.transform;
+	    	entity.transform.parent = GamePoolManager.Instance.MainPool.transform;
 	    	
 		    RescueActor actorObj = entity.GetComponent<RescueActor>();
 		    if (null != actorObj)
 		    {
 		    	if (null != actorObj.Move_Dummy)
 		    	{
-		    		GamePoolManager.Instance.FootPool.Despawn(actorObj.Move_Dummy.transform);
+		    		GamePoolManager.Instance.MainPool.Despawn(actorObj.Move_Dummy.transform);
 		    		actorObj.Move_Dummy = null;
 		    	}
 		    }

@@ -58,7 +58,7 @@ public class StateReady : FSMState<GameActor>
     {
         if (null != go_ChargeEffect)
         {
-            GameParticleManager.Instance.Unspawn(go_ChargeEffect);
+            GameParticleManager.Instance.Despawn(go_ChargeEffect);
             go_ChargeEffect = null;
         }
     }

@@ -41,7 +41,7 @@ public class StateRescue : FSMState<GameActor>
 	 
 	public override void UpdateState(GameActor entity)
 	{
-		GameClearManager.gInstance.AddRescueNum();
+		GameClearManager.Instance.AddRescueNum();
 
 		// スコア入手のため.
 		Global.CurrentGameResult.ScoreNPCKill( entity._Entityinfo.MasterID );

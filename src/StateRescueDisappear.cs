@@ -44,13 +44,13 @@ public class StateRescueDisappear : FSMState<GameActor>
 	 
 	public override void UpdateState(GameActor entity)
 	{
-		if (null != GamePoolManager.Instance.FootObjPool)
+		if (null != GamePoolManager.Instance.MainPool)
 		{
-	    	entity.transform.parent = GamePoolManager.Instance.FootObjPool.transform;
+	    	entity.transform.parent = GamePoolManager.Instance.MainPool.transform;
 	    	
 		    if (null != entity.Move_Dummy)
 		    {
-		    	GamePoolManager.Instance.FootPool.Despawn(entity.Move_Dummy.transform);
+		    	GamePoolManager.Instance.MainPool.Despawn(entity.Move_Dummy.transform);
 		    	entity.Move_Dummy = null;
 		    }
 		    

@@ -92,7 +92,7 @@ public class StateReaperSkill : FSMState<GameActor>
 		
 		for(int i = 1 ; i <= skillInfo.SkillEffect_Value ; i++)
 		{
-			Transform sp = GamePoolManager.Instance.FootObjPool.Spawn(npcData.PrefabPath);
+			Transform sp = GamePoolManager.Instance.MainPool.Spawn(npcData.PrefabPath);
 			if (sp != null)
 			{
 				GameActor actor = sp.GetComponent<GameActor>();
@@ -123,11 +123,11 @@ public class StateReaperSkill : FSMState<GameActor>
 
 				// スポーン時エフェクト再生.
 				pos.y -= 0.5f;
-				GameParticleManager.Instance.ParticleShow( skillInfo.Skill_Start_Effect , pos );
+				GameParticleManager.Instance.Spawn( skillInfo.Skill_Start_Effect , pos );
 				
-				if( null != GameStageManager.gInstance.curScene && null != GameStageManager.gInstance.curScene.actorMng )
+				if( null != GameStageManager.Instance.curScene && null != GameStageManager.Instance.curScene.actorMng )
 				{
-					GameStageManager.gInstance.curScene.actorMng.AddActor(actor);
+					GameStageManager.Instance.curScene.actorMng.AddActor(actor);
 				}
 				
 			}
@@ -212,7 +212,7 @@ public class StateShieldSkill : FSMState<GameActor>
 		bShot = false;
 		bMoveAttack = false;
 		
-		Vector3 pvPos = GameStageManager.gInstance.curScene.GetPassivePos();
+		Vector3 pvPos = GameStageManager.Instance.curScene.GetPassivePos();
 		
 		Type_MoveType moveType = Type_MoveType.Class_None;
 		if( entity._Entityinfo != null )
@@ -236,7 +236,7 @@ public class StateShieldSkill : FSMState<GameActor>
 				gazePos.y += 0.3f;
 				
 				// !パーティクル再生.
-				GameObject ClickMark = GameParticleManager.Instance.ParticleShow( "ExclamationMark" , gazePos );
+				GameObject ClickMark = GameParticleManager.Instance.Spawn( "ExclamationMark" , gazePos );
 				ClickMark.transform.parent = gazePosGO.transform;
 			}
 		}
@@ -274,7 +274,7 @@ public class StateShieldSkill : FSMState<GameActor>
 			{
 				a.ApplyAni( eMecanimState.MoveAttack );
 
-				Transform sp = GamePoolManager.Instance.FootPool.Spawn("Dummy");
+				Transform sp = GamePoolManager.Instance.MainPool.Spawn("Dummy");
 				if (null != sp)
 				{
 					a.Move_Dummy = sp.gameObject;
@@ -335,14 +335,14 @@ public class StateShieldSkill : FSMState<GameActor>
 		{
 			// When either pool is missing, the actor is not reparented and the dummy is not
 			// returned.
-			if (null == GamePoolManager.Instance.FootObjPool) return;
-			if (null == GamePoolManager.Instance.FootPool) return;
+			if (null == GamePoolManager.Instance.MainPool) return;
+			if (null == GamePoolManager.Instance.MainPool) return;
 			
-			entity.transform.parent = GamePoolManager.Instance.FootObjPool.transform;
+			entity.transform.parent = GamePoolManager.Instance.MainPool.transform;
 
 			if (null != mDummy)
 			{
-				GamePoolManager.Instance.FootPool.Despawn(mDummy.transform);
+				GamePoolManager.Instance.MainPool.Despawn(mDummy.transform);
 				mDummy = null;
 			}
 		}
@@ -363,9 +363,9 @@ public class StateShieldSkill : FSMState<GameActor>
 		entity.StartTime = Time.time + entity._Entityinfo.Skill_ShotTime / 1000.0f;
 		if (entity._Entityinfo.Particle_Shot.Length > 0 )
 		{
-			if( null != GameStageManager.gInstance.curScene && null != GameStageManager.gInstance.curScene.actorMng )
+			if( null != GameStageManager.Instance.curScene && null != GameStageManager.Instance.curScene.actorMng )
 			{
-				GameActor tmp = GameStageManager.gInstance.curScene.actorMng.GetGameActor(entity.transform.position,entity.gameObject);
+				GameActor tmp = GameStageManager.Instance.curScene.actorMng.GetGameActor(entity.transform.position,entity.gameObject);
 				if(null==tmp)
 				{
 					// When no other actor is found at the position, the shot effect goes on the

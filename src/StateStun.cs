@@ -30,7 +30,7 @@ public class StateStun : FSMState<GameActor>
 				Quaternion rotation = Quaternion.identity;
 				rotation.eulerAngles = new Vector3 (-20f , 0f , 0f);
 
-				m_Eff_Obj = GameParticleManager.Instance.OnCreate( "AllGhost_Stun", vPos , rotation );
+				m_Eff_Obj = GameParticleManager.Instance.Spawn( "AllGhost_Stun", vPos , rotation );
 
 				if(m_Eff_Obj != null)
 				{
@@ -63,7 +63,7 @@ public class StateStun : FSMState<GameActor>
 			// destroyed along with the actor.
 			m_Eff_Obj.transform.parent = null;
 
-			GameParticleManager.Instance.ReturnToDestroy(m_Eff_Obj );
+			GameParticleManager.Instance.Despawn(m_Eff_Obj );
 
 			m_Eff_Obj = null;
 		}
@@ -78,7 +78,7 @@ public class StateStun : FSMState<GameActor>
 		{
 			m_Eff_Obj.transform.parent = null;
 
-			GameParticleManager.Instance.ReturnToDestroy(m_Eff_Obj );
+			GameParticleManager.Instance.Despawn(m_Eff_Obj );
 
 			m_Eff_Obj = null;
 		}

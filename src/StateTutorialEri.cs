@@ -16,7 +16,7 @@ public class StateTutorialEri : FSMTutorialState
             case 1:
                 {
                     playerActor.IsLockMove = true;
-                    playerActor.IsLockAttack = true;
+                    playerActor._igonre_Skill_point = true;
                     GameStageManager.Instance.SpawnManager.IsStopSpawn = true;
                     m_IsShown = true;
                     // While the player is still running RepeatTalkRotation the hint is held back,
@@ -45,7 +45,7 @@ public class StateTutorialEri : FSMTutorialState
                     Time.timeScale = 0.0f;
                     GameTutorialManager.Get.IsSpawn = false;
                     playerActor.IsLockMove = false;
-                    playerActor.IsLockAttack = false;
+                    playerActor._igonre_Skill_point = false;
                     GameTutorialManager.Get.TypingImageUI(Type_Tutorial.Tuto_Eri);
                 }
                 else
@@ -66,7 +66,7 @@ public class StateTutorialEri : FSMTutorialState
                     // Cleared so the next spawn fills the list from empty.
                     GameTutorialManager.Get.Tutorial_Actors.Clear();
                     playerActor.IsLockMove = true;
-                    playerActor.IsLockAttack = true;
+                    playerActor._igonre_Skill_point = true;
                 }
                 else
                 {
@@ -89,7 +89,7 @@ public class StateTutorialEri : FSMTutorialState
                     GameStageManager.Instance.SpawnManager.IsStopSpawn = true;
                     GameTutorialManager.Get.IsSpawn = false;
                     playerActor.IsLockMove = false;
-                    playerActor.IsLockAttack = false;
+                    playerActor._igonre_Skill_point = false;
                 }
                 else
                 {
@@ -114,7 +114,7 @@ public class StateTutorialEri : FSMTutorialState
                 {
                     m_IsShown = true;
                     playerActor.IsLockMove = true;
-                    playerActor.IsLockAttack = true;
+                    playerActor._igonre_Skill_point = true;
                     Time.timeScale = 0.0f;
                     GameTutorialManager.Get.TypingImageUI(Type_Tutorial.Tuto_Eri);
                 }

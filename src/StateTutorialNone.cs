@@ -8,7 +8,7 @@ public class StateTutorialNone : FSMTutorialState
     public override void OnEnter( int arg )
     {
         Time.timeScale = 1.0f;
-        Global.GetPlayerActor().IsLockAttack = false;
+        Global.GetPlayerActor()._igonre_Skill_point = false;
         GameTutorialManager.Get.InitUI();
 
         // 준비된 상태가 있다면 바로 전환해준다.

@@ -32,8 +32,8 @@ public class StateTutorialZyden : FSMTutorialState {
 			mPlayer.IsInputLocked = true; 
 			// Skills are locked along with input so the player cannot act before the step allows
 			// it.
-			mPlayer.IsSkillLocked = true;
-			GameStageManager.Get.mFSM.mHealthMode = true;
+			mPlayer._igonre_Skill_point = true;
+			GameStageManager.Instance.mFSM.mHealthMode = true;
 			
 			Time.timeScale = 0;
 			GameTutorialManager.Get.TypingImageUI(Type_Tutorial.Tuto_Zyden);
@@ -66,19 +66,19 @@ public class StateTutorialZyden : FSMTutorialState {
 			{
 				GameTutorialManager.Get.InitUI();
 				GameTutorialManager.Get.Tutorial_Actors.Clear();
-				GameStageManager.Get.mFSM.mHealthMode = false;				
+				GameStageManager.Instance.mFSM.mHealthMode = false;				
 				GameTutorialManager.Get.IsDeath = false;
 
 				// After a death the player stays locked while the text runs; timeScale is not
 				// changed here.
 				mPlayer.IsInputLocked = true;
-				mPlayer.IsSkillLocked = true;
+				mPlayer._igonre_Skill_point = true;
 				GameTutorialManager.Get.TypingImageUI(Type_Tutorial.Tuto_Zyden);
 			}else
 			{				
 				GameTutorialManager.Get.InitUI();
 				mPlayer.IsInputLocked = false;
-				mPlayer.IsSkillLocked = false;
+				mPlayer._igonre_Skill_point = false;
 				Time.timeScale = 1;
 				NGUITools.SetActive(GameTutorialManager.Get.Indicate_Hand_UI, true);				
 				// Resetting mGaugePad makes Update recompute the sweep bounds on its next frame.
@@ -90,17 +90,17 @@ public class StateTutorialZyden : FSMTutorialState {
 			if(GameTutorialManager.Get.IsDeath)
 			{
 				Time.timeScale = 0;
-				GameStageManager.Get.mFSM.mHealthMode = false;
+				GameStageManager.Instance.mFSM.mHealthMode = false;
 				GameTutorialManager.Get.IsDeath = false;
 				GameTutorialManager.Get.Tutorial_Actors.Clear();
 				GameTutorialManager.Get.TypingImageUI(Type_Tutorial.Tuto_Zyden);
 			}else if(GameTutorialManager.Get.IsSpawn)
 			{
 				// Unlocks the player when the enemy spawns but leaves the time scale as it was.
-				GameStageManager.Get.mFSM.mHealthMode = true;
+				GameStageManager.Instance.mFSM.mHealthMode = true;
 				GameTutorialManager.Get.IsSpawn = false;
 				mPlayer.IsInputLocked = false;
-				mPlayer.IsSkillLocked = false;
+				mPlayer._igonre_Skill_point = false;
 			}else
 			{
 				GameTutorialManager.Get.InitUI();

@@ -75,7 +75,7 @@ public class UActorVisibleUI : MonoBehaviour {
 		{
 			// The image is returned to the pool and the reference is cleared so it is not used
 			// again.
-			GamePoolManager.Instance.PoolManager.Despawn(visible_image.transform);
+			GamePoolManager.Instance.MainPool.Despawn(visible_image.transform);
 			visible_image = null;
 		}
 	}
@@ -108,14 +108,14 @@ public class UActorVisibleUI : MonoBehaviour {
 	/// </summary>
 	public	void	Init() 
 	{
-		GameObject player = GameStageManager.GetInstance().GetCurrentStage().GetTopFindTeamActor(1);
+		GameObject player = GameStageManager.Instance.GetCurrentStage().GetTopFindTeamActor(1);
 		
 		if( null != player)
 		{
 			start_pos = player.transform.position;
 		}
 		
-		end_pos = GameStageManager.GetInstance().GetCurrentStage().GetBottomFindTeamPosition( 1);
+		end_pos = GameStageManager.Instance.GetCurrentStage().GetBottomFindTeamPosition( 1);
 	
 		
 		list.Clear();
@@ -163,7 +163,7 @@ public class UActorVisibleUI : MonoBehaviour {
 		
 		if( bLeft)
 		{	
-			Transform temp_trans = GamePoolManager.Instance.PoolManager.Spawn("LeftVisible");
+			Transform temp_trans = GamePoolManager.Instance.MainPool.Spawn("LeftVisible");
 			
 			if( null != temp_trans)
 			{
@@ -173,7 +173,7 @@ public class UActorVisibleUI : MonoBehaviour {
 		}
 		else
 		{
-			Transform temp_trans = GamePoolManager.Instance.PoolManager.Spawn("RightVisible");
+			Transform temp_trans = GamePoolManager.Instance.MainPool.Spawn("RightVisible");
 			
 			if( null != temp_trans)
 			{

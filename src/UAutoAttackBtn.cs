@@ -17,7 +17,7 @@ public class UAutoAttackBtn : MonoBehaviour
     public void ApplyToUI()
     {
 
-        Type_Class nClass = (Type_Class)Global.GetPlayerActor().ActorInfo.Class;
+        Type_Class nClass = (Type_Class)Global.GetPlayerActor().Charactor.Class;
 
 
         // The button is hidden whenever the state is applied.
@@ -27,7 +27,7 @@ public class UAutoAttackBtn : MonoBehaviour
         // frame until one is found.
         bInit = false;
 
-        bool bValue = GameDataSerializeManager.Load("AutoAttack", false);
+        bool bValue = GameDataSerializeManager.GetBool("AutoAttack", false);
 
         UIToggle ButtonTog = GetComponent<UIToggle>();
         if (null != ButtonTog && null != Global.GetPlayerActor())
@@ -80,7 +80,7 @@ public class UAutoAttackBtn : MonoBehaviour
             Global.GetPlayerActor().AutoAttack = false;
 
 
-            GameDataSerializeManager.Save("AutoAttack", Global.GetPlayerActor().AutoAttack);
+            GameDataSerializeManager.SetBool("AutoAttack", Global.GetPlayerActor().AutoAttack);
 
         }
 

@@ -155,7 +155,7 @@ public class UBeginerSetStore : MonoBehaviour
         if (result)
         {
             NGUITools.SetActive(gameObject, false);
-            GameDataSerializeManager.SaveBool("BiginerSetEventStore", true);
+            GameDataSerializeManager.SetBool("BiginerSetEventStore", true);
         }
 
         PopupManager.Instance.DeletePopup();
@@ -177,7 +177,7 @@ public class UBeginerSetStore : MonoBehaviour
     {
         // Stores the current date in the short-date pattern of the current culture.
         string dateTimeStr = string.Format("{0:d}", DateTime.Now);
-        GameDataSerializeManager.SaveString("ShowBignerSetStoreTime", dateTimeStr);
+        GameDataSerializeManager.SetString("ShowBignerSetStoreTime", dateTimeStr);
     }
     public bool GetEventShow()
     {

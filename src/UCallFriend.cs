@@ -66,7 +66,7 @@ public class UCallFriend : MonoBehaviour {
 		if (null != player) {
 			// Clicks are ignored during stun and interval states so the ally doesn't appear at
 			// those moments.
-			if( player.Attribute.Class == (int)Type_Class.Tanker &&  player.IsLastHitStun() ){
+			if( player.Charactor.Class == (int)Type_Class.Tanker &&  player.IsLastHitStun() ){
 				// 마지막 히트 굳었을 때 안나오게 한다.
 				return;
 			}

@@ -80,7 +80,7 @@ public class UCharacterPoint : MonoBehaviour {
 				return;
 			}
 			// Icon suffix "1" is the full-health portrait; _SetPortrait picks 1 to 4 by health.
-			uiElement.spriteName = player.Attribute.Icon + "1";
+			uiElement.spriteName = player.Charactor.Icon + "1";
 
 			return;
 		}
@@ -101,7 +101,7 @@ public class UCharacterPoint : MonoBehaviour {
 		if (null == mainUiSprite) {
 			return;
 		}
-		mainUiSprite.spriteName = player.Attribute.Icon + "1";
+		mainUiSprite.spriteName = player.Charactor.Icon + "1";
 
 		List< Type_Class> setClass = new List< Type_Class>();
 		setClass.Clear ();
@@ -145,7 +145,7 @@ public class UCharacterPoint : MonoBehaviour {
 				ClientCharacterData clientCharData = Global.CurrentGameResult.GetClientCharacterData(pair.Key);
 
 				// clientCharData is dereferenced here before its null check below.
-				if (clientCharData.CharacterData.Class == player.Attribute.Class) {
+				if (clientCharData.CharacterData.Class == player.Charactor.Class) {
 					continue;
 				}
 
@@ -188,7 +188,7 @@ public class UCharacterPoint : MonoBehaviour {
 		}
 
 		int nStep = 1;
-		string iconName = player.Attribute.Icon;
+		string iconName = player.Charactor.Icon;
 		// Thresholds: above 0.5 step 1, above 0.2 step 2, above 0 step 3, else 4.
 		if (rate > 0.5f) {
 			nStep = 1;

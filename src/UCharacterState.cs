@@ -96,9 +96,9 @@ void PlayerAnimRandom()
 		if(0 < RandomValue)
 		{
 			//대기
-			playerActor.PlayState(PlayerActor.State.STAND);
+			playerActor.SetAni(PlayerActor.State.STAND);
 		}else{
-			playerActor.PlayState(PlayerActor.State.STAND_IDLE);
+			playerActor.SetAni(PlayerActor.State.STAND_IDLE);
 		}
 	}
 }
@@ -482,7 +482,7 @@ public void UpdateCharacterInfo(ClientCharacterData data)
 				
 				if(playerActor != null){
 					//기본에니메이션..
-					playerActor.PlayState(PlayerActor.State.STAND);
+					playerActor.SetAni(PlayerActor.State.STAND);
 				}
 				// These are fixed world-space values, so the preview sits at the same spot no
 				// matter where this panel is.
@@ -709,7 +709,7 @@ public void UpdateGrade()
 public void SetTutorialButtonCheck()
 {
 	// Outside both tutorials, every button is usable and both tutorial hints are hidden.
-	if( !GameCharacterTutorial.Inst.SetTutorialMode() && !GameWeaponTutorial.Inst.SetTutorialMode() )
+	if( !GameCharacterTutorial.Instance.SetTutorialMode() && !GameWeaponTutorial.Instance.SetTutorialMode() )
 	{
 		if(CharButton != null){
 			CharButton.enabled = true;
@@ -752,7 +752,7 @@ public void SetTutorialButtonCheck()
 	}else{
 		
 		//강화 하기..
-		if( GameCharacterTutorial.Inst.Get_CHAR_Tutorial_GameState == eCharTutorialState.CHAR_UPGRADE_BUTTON ) //강화하기 버튼의 경우..
+		if( GameCharacterTutorial.Instance.Get_CHAR_Tutorial_GameState == eCharTutorialState.CHAR_UPGRADE_BUTTON ) //강화하기 버튼의 경우..
 		{
 			if(CharLevelUpButton != null){
 				CharLevelUpButton.enabled = true;
@@ -769,7 +769,7 @@ public void SetTutorialButtonCheck()
 		}
 
 		// The weapon button is likewise usable only on the weapon tutorial step.
-		if( GameWeaponTutorial.Inst.State == eWeaponTutorialState.WEAPON_BUTTON) //활성화
+		if( GameWeaponTutorial.Instance.State == eWeaponTutorialState.WEAPON_BUTTON) //활성화
 		{
 			
 			if(WeaponButton != null){

@@ -55,7 +55,7 @@ public class UCollectDirect : MonoBehaviour {
 	{
 		target.enabled = true;
 		bMove = false;	
-		GameParticleManager.Instance.StopEffect(this.gameObject);
+		GameParticleManager.Instance.Despawn(this.gameObject);
 	}
 	
 	// Update is called once per frame

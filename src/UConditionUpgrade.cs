@@ -120,7 +120,7 @@ public class UConditionUpgrade : MonoBehaviour
     public void OnCloseButton()
     {
         // Closing resets the stored "GameConditionUpgradeCount" to 0. OK does not do this.
-        GameDataSerializeManager.Set("GameConditionUpgradeCount", 0);
+        GameDataSerializeManager.SetIntUserID("GameConditionUpgradeCount", 0);
         NGUITools.SetActive(gameObject, false);
     }
 

@@ -114,7 +114,7 @@ public class UDailyReward : MonoBehaviour
                             {
                                 // Only one of these two components is expected to be present, so
                                 // the same code makes either a player or a pet dance.
-                                pcPlayerActor.PlayAnimationByState(PlayerActor.State.DANCE);
+                                pcPlayerActor.SetAni(PlayerActor.State.DANCE);
                             }
                             PetActor pcPetActor = pkSpActor.GetComponent<PetActor>();
                             if (null != pcPetActor)

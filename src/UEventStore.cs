@@ -161,7 +161,7 @@ public class UEventStore : MonoBehaviour
 			NGUITools.SetActive(this.gameObject, false);
 			
 			// Declining sets the flag that switches IsShowEventStore to the once-a-day check.
-			GameDataSerializeManager.SaveBool("BuyEventStore", true);
+			GameDataSerializeManager.SetBool("BuyEventStore", true);
 		}
 		
 		// The popup stack is popped whether the player confirms or cancels.
@@ -188,18 +188,18 @@ public class UEventStore : MonoBehaviour
 		// it back with DateTime.Parse.
 		string strTime = string.Format("{0:d}", DateTime.Now);
 		
-		GameDataSerializeManager.SaveString("ShowEventStoreTime", strTime);
+		GameDataSerializeManager.SetString("ShowEventStoreTime", strTime);
 	}
 	
 	public bool IsShowEventStore()
 	{
 		if(PlayerInfo.Instance.EventStoreData.Count > 0)
 		{						
-			if(GameDataSerializeManager.LoadBool("BuyEventStore"))
+			if(GameDataSerializeManager.GetBool("BuyEventStore"))
 			{		
 				DateTime dateTimeNow = DateTime.Now;
 				
-				string strLastPlayDate = GameDataSerializeManager.LoadString("ShowEventStoreTime", string.Empty);
+				string strLastPlayDate = GameDataSerializeManager.GetString("ShowEventStoreTime", string.Empty);
 				
 				// The saved value has no time of day, so it parses as midnight. For example, a
 				// date saved on the 3rd gives at least one whole day from any moment on the 4th.

@@ -124,7 +124,7 @@ public class UFlareButton : MonoBehaviour
         DBC_Attribute_StoreItem StoreItemTable = DBC_Attribute_StoreItem.GetById(6);
         if ( null != StoreItemTable )
         {
-            Global.GetPlayerActor().GetSkillManager().ProcessSkill(StoreItemTable.SkillID, Vector3.zero, null);
+            Global.GetPlayerActor().GetSkill().OnSkill(StoreItemTable.SkillID, Vector3.zero, null);
             GameSoundManager.Instance.PlayUiSound(StoreItemTable.UseSound);
         }
         int TotalCnt = 0;

@@ -178,7 +178,7 @@ public class UGamebleItem : MonoBehaviour
 	{
 		if (m_ShoutingParticle != null)
 		{
-			GameParticleManager.Instance.DisableParticle(m_ShoutingParticle);
+			GameParticleManager.Instance.Despawn(m_ShoutingParticle);
 			m_ShoutingParticle = null;
 		}
 	}
@@ -287,7 +287,7 @@ public class UGamebleItem : MonoBehaviour
 		{
 			if( m_WeaponGrade == Type_WeaponRank.Legendary || m_WeaponGrade == Type_WeaponRank.Unique )
             {
-                m_ShoutingParticle = GameParticleManager.Instance.GetParticle("STAR_ORange", Vector3.zero);
+                m_ShoutingParticle = GameParticleManager.Instance.Spawn("STAR_ORange", Vector3.zero);
 				
                 ParticleAutoDestruct pDes = m_ShoutingParticle.GetComponent<ParticleAutoDestruct>();
 				if (null != pDes)

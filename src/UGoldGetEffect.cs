@@ -61,7 +61,7 @@ public class UGoldGetEffect : MonoBehaviour
             {
                 // Special balls are not credited while the player is riding, yet the effect still
                 // despawns.
-                if (false == Global.GetPlayerActor().mbRide)
+                if (false == Global.GetPlayerActor().IsMode_Riding())
                 {
                     USpecialGauge gauge = display_object.GetComponent<USpecialGauge>();
                     if (null != gauge)
@@ -107,7 +107,7 @@ public class UGoldGetEffect : MonoBehaviour
 
 			bPlay = false;
 
-			GameParticleManager.Instance.DeSpawnParticle( gameObject );
+			GameParticleManager.Instance.Despawn( gameObject );
 		}
 		else
         {

@@ -18,6 +18,6 @@ public class UInfoLabel : MonoBehaviour
 			}
 		}
 
-		GamePoolManager.Instance._pool.Despawn (transform);
+		GamePoolManager.Instance.MainPool.Despawn (transform);
 	}
 }

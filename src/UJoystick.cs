@@ -61,7 +61,7 @@ public class UJoystick : MonoBehaviour
 
 			// Uses the real move after clamping, so the camera stops when the player is pinned at
 			// a marker.
-			float mov = (actor.transform.position.x - old_position.x) / actor.ScreenToWorldUnit();
+			float mov = (actor.transform.position.x - old_position.x) / actor.GetSpeedWitch();
 
 			cameraPosition.x += mov;
 
@@ -80,15 +80,15 @@ public class UJoystick : MonoBehaviour
 
 		if(DirX > 0)
 		{
-			actor.Ani().SetFloat("Dir" , 1.0f);
+			actor.GetAnim().SetFloat("Dir" , 1.0f);
 
 		}
 		else
 		{
-			actor.Ani().SetFloat("Dir" , -1.0f);
+			actor.GetAnim().SetFloat("Dir" , -1.0f);
 		}
 		
-		actor.PlayAnimation(PlayerActor.State.MOVE);
+		actor.SetAni(PlayerActor.State.MOVE);
 	}
 
 	void OnMove(MovingJoystick move)

@@ -114,7 +114,7 @@ public class ULoginAndroid : MonoBehaviour {
 			
 			// When a saved "SendAuth" flag is present, an auth ticket is sent instead of a new
 			// guest id. The default is false.
-			if(GameDataSerializeManager.GetValue ("SendAuth", false)){
+			if(GameDataSerializeManager.GetBool ("SendAuth", false)){
 				GameNetSendWrapperManager.Instance.SendAuth ();
 			}else{
 				GameNetSendWrapperManager.Instance.SendJoin (Global.CurrentPlayerInfo.curOSPlatForm);	

@@ -111,7 +111,7 @@ public class ULoginIOS : MonoBehaviour {
 			
 			// A saved "SendAuth" flag, false by default, chooses the auth ticket over a new guest
 			// id.
-			if(GameDataSerializeManager.GetValue ("SendAuth", false)){
+			if(GameDataSerializeManager.GetBool ("SendAuth", false)){
 				GameNetSendWrapperManager.Instance.SendAuth ();
 			}else{
 				GameNetSendWrapperManager.Instance.SendJoin (Global.CurrentPlayerInfo.curOSPlatForm);	

@@ -107,7 +107,7 @@ public class ULoginPC : MonoBehaviour {
 
                 // The "SendAuth" setting picks between the request that carries no ID and the
                 // plain login that sends LoginID.
-                if(GameDataSerializeManager.Get<bool>("SendAuth", false) == true) {
+                if(GameDataSerializeManager.GetBool("SendAuth", false) == true) {
                     GameNetSendWrapperManager.Instance.SendAuth();
                 }
                 else {
@@ -142,7 +142,7 @@ public class ULoginPC : MonoBehaviour {
             Global.CurrentPlayerInfo.LoginID = "AOS" + GameManager.Instance.GetID();
             Global.bTemporaryUser = true;
 
-            if(GameDataSerializeManager.Get<bool>("SendAuth", false) == true){
+            if(GameDataSerializeManager.GetBool("SendAuth", false) == true){
                 GameNetSendWrapperManager.Instance.SendAuth();
             }
             else {

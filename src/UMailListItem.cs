@@ -334,7 +334,7 @@ public class UMailListItem : MonoBehaviour
                 // Chat notices are only hidden on this device: the flag is stored locally per
                 // message ID and the entry is removed from the lobby list without contacting the
                 // server.
-                GameDataSerializeManager.SetKeyValue(tag, true);
+                GameDataSerializeManager.SetBool(tag, true);
 
                 SceneLobby scene = Global.FindLobbyScene();
                 if (scene != null)

@@ -184,7 +184,7 @@ public class UMiniMap : MonoBehaviour
 
 			List<Vector3> path_list = FindPath (room_index);
 
-			Transform entity = GamePoolManager.Instance._mpoolManager.Spawn ("MiniMapActor");
+			Transform entity = GamePoolManager.Instance.MainPool.Spawn ("MiniMapActor");
 
 			UMiniMapActor mini_map = entity.gameObject.GetComponent<UMiniMapActor>();
 			if( null != mini_map )
@@ -209,7 +209,7 @@ public class UMiniMap : MonoBehaviour
 			return;
 		}
 
-		GamePoolManager.Instance._mpoolManager.Despawn(target.gameObject.transform);
+		GamePoolManager.Instance.MainPool.Despawn(target.gameObject.transform);
 
 		mMiniMapActors.Remove( target );
 	}
@@ -220,7 +220,7 @@ public class UMiniMap : MonoBehaviour
 		{
 			UMiniMapActor minimap_Actor = mMiniMapActors[i];
 
-			GamePoolManager.Instance._mpoolManager.Despawn(minimap_Actor.gameObject.transform);
+			GamePoolManager.Instance.MainPool.Despawn(minimap_Actor.gameObject.transform);
 
 			mMiniMapActors.RemoveAt( i );
 		}

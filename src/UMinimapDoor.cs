@@ -21,6 +21,6 @@ public class UMinimapDoor : MonoBehaviour
 
 	void OnSelectMinimapDoor()
 	{
-		GameStageManager.Ins.OpenDoor(DoorIndex);
+		GameStageManager.Instance.OpenDoor(DoorIndex);
 	}
 }

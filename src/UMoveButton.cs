@@ -27,10 +27,10 @@ public class UMoveButton : MonoBehaviour
 		// m_bMovable is set only by OnPress, so movement lasts exactly as long as the press.
 		if(m_bMovable)
 		{
-			if(GameStageManager.Ins == null)
+			if(GameStageManager.Instance == null)
 				return;
 
-			if(GameStageManager.Ins.IsPreviewMode == true)
+			if(GameStageManager.Instance.IsPreviewMode == true)
 				return;
 
 			PlayerActor player = Global.GetPlayerActor();
@@ -42,14 +42,14 @@ public class UMoveButton : MonoBehaviour
 
 			if(bLeft)
 			{
-				player.GetAnimator().SetFloat("Dir", -1.0f);
+				player.GetAnim().SetFloat("Dir", -1.0f);
 			}
 			else
 			{
-				player.GetAnimator().SetFloat("Dir", 1.0f);
+				player.GetAnim().SetFloat("Dir", 1.0f);
 			}
 
-			player.SetState(PlayerActor.State.MOVE);
+			player.SetAni(PlayerActor.State.MOVE);
 
 			float deltaTime = Time.smoothDeltaTime;
 			Vector3 cPrev = player.transform.position;
@@ -85,7 +85,7 @@ public class UMoveButton : MonoBehaviour
 					Vector3 cCamera = Camera.main.transform.position;
 					// Camera shift is the player's step divided by player speed, e.g. a 0.3 step
 					// at speed 3 moves the camera 0.1, then clamps to MoveCamera's range.
-					float cDist = (player.transform.position.x - cPrev.x) / player.GetPlayerSpeed();
+					float cDist = (player.transform.position.x - cPrev.x) / player.GetSpeedWitch();
 					cCamera.x += cDist;
 
 					if(cCamera.x < moveCaamera.m_cStartPos.x) {
@@ -118,7 +118,7 @@ public class UMoveButton : MonoBehaviour
 					spr.spriteName = sprName;
 				}
 			}
-			player.SetIdleState();
+			player.Stand();
 		}
 		else {
 			// Pressed look uses the sprite name captured in Start plus "_Neon"; release restores

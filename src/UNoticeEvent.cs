@@ -37,7 +37,7 @@ public class UNoticeEvent : UNoticePopup
             // with the device locale.
             string timeString = string.Format("{0:d}", System.DateTime.Now);
 
-            GameDataSerializeManager.SetKeyValue("NoticeEventPopup" + Info.ID, timeString);
+            GameDataSerializeManager.SetString("NoticeEventPopup" + Info.ID, timeString);
         }
     }
 

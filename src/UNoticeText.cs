@@ -54,7 +54,7 @@ public class UNoticeText : UNoticePopup
 			// "{0:d}" is the short date pattern of the current culture, so the stored text differs
 			// between locales.
 			string tempSave = string.Format("{0:d}", DateTime.Now);
-			GameDataSerializeManager.Save("NoticeTextPopup" + info.ID, tempSave);
+			GameDataSerializeManager.SetString("NoticeTextPopup" + info.ID, tempSave);
 		}
 	}
 

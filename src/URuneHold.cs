@@ -458,7 +458,7 @@ public class URuneHold : MonoBehaviour {
 		{
 			// The select position is saved per world id, and it must be stored before the lobby
 			// moves to the next world view.
-			GameDataSerializeManager.SaveGameData(string.Format("ActSelectPosiont_{0}", Global.CurrentPlayerInfo.CurrentWorldId), nowStageLevel);
+			GameDataSerializeManager.SetInt(string.Format("ActSelectPosiont_{0}", Global.CurrentPlayerInfo.CurrentWorldId), nowStageLevel);
 
 			SceneLobby lobby = Global.FindLobbyScene() as SceneLobby;
 			
@@ -484,9 +484,9 @@ public class URuneHold : MonoBehaviour {
 
 			// This only raises the saved tutorial step to 2 and never lowers a step already past
 			// it.
-			if (GameDataSerializeManager.LoadGameData("TutorialStateStep", 0) < 2)
+			if (GameDataSerializeManager.GetInt("TutorialStateStep", 0) < 2)
 			{
-				GameDataSerializeManager.SaveGameData("TutorialStateStep", 2);
+				GameDataSerializeManager.SetInt("TutorialStateStep", 2);
 			}
 			
 			lobby.OpenStoryActStageList();

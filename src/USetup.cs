@@ -146,7 +146,7 @@ public class USetup : MonoBehaviour
 
         // Missing keys fall back to defaults: on for BGM, effects, push and vibration, off for
         // full screen.
-        Global.IsPlayBGM = GameDataSerializeManager.Instance.GetBool("BGM", true);
+        Global.IsPlayBGM = GameDataSerializeManager.GetBool("BGM", true);
         UIToggle[] BGM_toggles = BGM_obj.GetComponentsInChildren<UIToggle>(true);
         foreach (UIToggle toggle in BGM_toggles)
         {
@@ -161,7 +161,7 @@ public class USetup : MonoBehaviour
             }
         }
 
-        Global.IsPlayEffectSound = GameDataSerializeManager.Instance.GetBool("EFFECT_SOUND", true);
+        Global.IsPlayEffectSound = GameDataSerializeManager.GetBool("EFFECT_SOUND", true);
         UIToggle[] effectSound_toggles = Effect_Sound_obj.GetComponentsInChildren<UIToggle>(true);
         foreach (UIToggle toggle in effectSound_toggles)
         {
@@ -187,7 +187,7 @@ public class USetup : MonoBehaviour
 			bAbleRecvHeart = Global.CurrentPlayerInfo.ServerSetting.ReceiveHeart;
 		}
 
-        Global.bPushAllow = GameDataSerializeManager.Instance.GetBool("PUSH_ALLOW", true);
+        Global.bPushAllow = GameDataSerializeManager.GetBool("PUSH_ALLOW", true);
         UIToggle[] push_toggles = Push_obj.GetComponentsInChildren<UIToggle>(true);
         foreach (UIToggle toggle in push_toggles)
         {
@@ -201,7 +201,7 @@ public class USetup : MonoBehaviour
             }
         }
 
-        Global.bScreenFullFlag = GameDataSerializeManager.Instance.GetBool("FULL_SCREEN", false);
+        Global.bScreenFullFlag = GameDataSerializeManager.GetBool("FULL_SCREEN", false);
         UIToggle[] screen = Screen_obj.GetComponentsInChildren<UIToggle>(true);
         foreach (UIToggle toggle in screen)
         {
@@ -215,7 +215,7 @@ public class USetup : MonoBehaviour
             }
         }
 
-		Global.bVibration = GameDataSerializeManager.Instance.GetBool("VIBRATION", true);
+		Global.bVibration = GameDataSerializeManager.GetBool("VIBRATION", true);
 		UIToggle[] vibration = Vibration_Obj.GetComponentsInChildren<UIToggle>(true);
 		foreach (UIToggle toggle in vibration)
 		{
@@ -328,7 +328,7 @@ public class USetup : MonoBehaviour
         for (int i = 1; i < 37; ++i)
         {
             Type_Tutorial tuto = (Type_Tutorial)i;
-            GameDataSerializeManager.Instance.RemoveData(tuto.ToString());
+            GameDataSerializeManager.ClearData(tuto.ToString());
         }
     }
 
@@ -372,7 +372,7 @@ public class USetup : MonoBehaviour
 
         }
 
-        GameDataSerializeManager.Instance.SetBool("BGM", Global.IsPlayBGM);
+        GameDataSerializeManager.SetBool("BGM", Global.IsPlayBGM);
 
         // Changes music at once only when a lobby scene exists; elsewhere the saved flag takes
         // effect later.
@@ -425,7 +425,7 @@ public class USetup : MonoBehaviour
 
         }
 
-        GameDataSerializeManager.Instance.SetBool("EFFECT_SOUND", Global.IsPlayEffectSound);
+        GameDataSerializeManager.SetBool("EFFECT_SOUND", Global.IsPlayEffectSound);
     }
 
     public void OnPushAllow(GameObject obj)
@@ -468,7 +468,7 @@ public class USetup : MonoBehaviour
 
 		if (before != Global.bPushAllow)
 		{
-			GameDataSerializeManager.Instance.SetBool("PUSH_ALLOW", Global.bPushAllow);
+			GameDataSerializeManager.SetBool("PUSH_ALLOW", Global.bPushAllow);
 			GameNetSendWrapperManager.Instance.SendOption();
 		}
     }
@@ -506,7 +506,7 @@ public class USetup : MonoBehaviour
             }
         }
 
-        GameDataSerializeManager.Instance.SetBool("FULL_SCREEN", Global.bScreenFullFlag);
+        GameDataSerializeManager.SetBool("FULL_SCREEN", Global.bScreenFullFlag);
 
 		// Applies the new screen mode at once after saving it.
 		Global.ApplySavedResolution();
@@ -547,7 +547,7 @@ public class USetup : MonoBehaviour
 
 		}
 
-		GameDataSerializeManager.Instance.SetBool("VIBRATION", Global.bVibration);
+		GameDataSerializeManager.SetBool("VIBRATION", Global.bVibration);
 	}
 
     public void OnResetTutorial()
@@ -555,9 +555,9 @@ public class USetup : MonoBehaviour
         for (int i = 1; i < 37; ++i)
         {
             Type_Tutorial tuto = (Type_Tutorial)i;
-            GameDataSerializeManager.Instance.RemoveData(tuto.ToString());
+            GameDataSerializeManager.ClearData(tuto.ToString());
         }
-        GameDataSerializeManager.Instance.RemoveData("Tuto_CharInForce");
-		GameDataSerializeManager.Instance.RemoveData("Tuto_Weapon");
+        GameDataSerializeManager.ClearData("Tuto_CharInForce");
+		GameDataSerializeManager.ClearData("Tuto_Weapon");
     }
 }

@@ -110,7 +110,7 @@ public class USpecialGauge : MonoBehaviour
 			UISprite spr = special_btn.GetComponent<UISprite>();
 			if(null != spr)
 			{
-				string sprName = "Special_" + ((Type_Class)Global.GetPlayerActor().Data.Class).ToString();
+				string sprName = "Special_" + ((Type_Class)Global.GetPlayerActor().Charactor.Class).ToString();
 				if(false == spr.spriteName.Equals(sprName))
 				{
 					spr.spriteName = sprName;
@@ -169,7 +169,7 @@ public class USpecialGauge : MonoBehaviour
 				UISprite spr = special_btn.GetComponent<UISprite>();
 				if(null != spr)
 				{
-					string sprName = "Special_" + ((Type_Class)Global.GetPlayerActor().Data.Class).ToString();
+					string sprName = "Special_" + ((Type_Class)Global.GetPlayerActor().Charactor.Class).ToString();
 					if(false == spr.spriteName.Equals(sprName))
 					{
 						spr.spriteName = sprName;
@@ -178,7 +178,7 @@ public class USpecialGauge : MonoBehaviour
 			}
 
 			NGUITools.SetActive(Special_Button.gameObject, true);
-			GameParticleManager.Instance.AddParticle ("Special_Button_Start" , Special_Button.transform.position);
+			GameParticleManager.Instance.Spawn ("Special_Button_Start" , Special_Button.transform.position);
 		}
 	}
 
@@ -219,9 +219,9 @@ public class USpecialGauge : MonoBehaviour
 		// Firing is refused in preview, without a boss portal, when dead, when the tutorial
 		// forbids it, during another skill outside the Vanhelsing tutorial, or during the goal
 		// effect.
-		if (GameStageManager.Ins.IsPreviewMode == true)
+		if (GameStageManager.Instance.IsPreviewMode == true)
 			return;
-		if (null == GameStageManager.Ins.PortalBoss) {
+		if (null == GameStageManager.Instance.PortalBoss) {
 			return;
 		}
 		PlayerActor player = Global.GetPlayerActor();
@@ -237,7 +237,7 @@ public class USpecialGauge : MonoBehaviour
 		if (GameTutorialManager.Get.GetCurrentState () != Type_Tutorial.Tuto_Vanhelsing && player.IsProduceSkill == true) {
 			return;
 		}
-		if (GameClearManager.Ins.bGoalEffect) {
+		if (GameClearManager.Instance.bGoalEffect) {
 			return;
 		}
 
@@ -261,7 +261,7 @@ public class USpecialGauge : MonoBehaviour
 			NGUITools.SetActive(Special_Button.gameObject, false);
 		}
 
-		PlayerGaugeSkill skill = player.GetCurrentGaugeSkill();
+		PlayerGaugeSkill skill = player.GetGaugeSkill();
 		if (null == skill)
 		{
 			return;

@@ -209,7 +209,7 @@ public class UStageMapItem : MonoBehaviour
         }
 
         // Remembers the chosen stage level per act so the map can return to it.
-        GameDataSerializeManager.SaveKeyValue(
+        GameDataSerializeManager.SetInt(
             string.Format("ActSelectPosiont_{0}", Global.CurrentPlayerInfo.IndunEntranceActID),
             _StageStruct.Map_Level
         );

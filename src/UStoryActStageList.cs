@@ -100,7 +100,7 @@ public class UStoryActStageList : MonoBehaviour
             Global.SetLabelText(m_ActTitelLabel, requestMap.NameENG);
 
         // The saved position is stored per world ID. The value 0 counts as "nothing saved".
-        int savedStageIndex = GameDataSerializeManager.GetData(string.Format("ActSelectPosiont_{0}", Global.CurrentPlayerInfo.SelectWorldID), 0);
+        int savedStageIndex = GameDataSerializeManager.GetInt(string.Format("ActSelectPosiont_{0}", Global.CurrentPlayerInfo.SelectWorldID), 0);
 
         // With nothing saved, the map opens on the page holding the last cleared stage. For
         // example, a last stage of 23 gives index 22, which is page 20–29.

@@ -105,7 +105,7 @@ public class UWeaponEnchantDlg : MonoBehaviour
         {
             // During the tutorial's enchant step the confirmation is skipped, so the guided flow
             // needs only one tap.
-            if(GameWeaponTutorial.instance.IsWeaponEnchantStep())
+            if(GameWeaponTutorial.Instance.IsWeaponEnchantStep())
             {
                 this.OnEnchantWeapion();
             }
@@ -198,7 +198,7 @@ public class UWeaponEnchantDlg : MonoBehaviour
         this.selectStuffSlot = eWeaponEnchantSlot.WEAPONENCHANTSLOT_01;
         this.SelectedSlot();
         // Only slot 1 reports to the tutorial. The tutorial's slot step enables only slot 1.
-        GameWeaponTutorial.instance.SetStuffSlotTime();
+        GameWeaponTutorial.Instance.SetStuffSlotTime();
     }
 
     public void OnStuffSlot_02()
@@ -755,9 +755,9 @@ public class UWeaponEnchantDlg : MonoBehaviour
         }
 
         this.Reset();
-        if(GameWeaponTutorial.instance.IsWeaponEnchantStep())
+        if(GameWeaponTutorial.Instance.IsWeaponEnchantStep())
         {
-            GameWeaponTutorial.instance.SetNextState();
+            GameWeaponTutorial.Instance.SetNextState();
         }
     }
 
@@ -796,7 +796,7 @@ public class UWeaponEnchantDlg : MonoBehaviour
     /// </summary>
     public void SetTutorialButtonCheck()
     {
-        if(!GameWeaponTutorial.instance.IsWeaponEnchantStep())
+        if(!GameWeaponTutorial.Instance.IsWeaponEnchantStep())
         {
             if(this._EnchantButton != null)
             {
@@ -835,7 +835,7 @@ public class UWeaponEnchantDlg : MonoBehaviour
         }
         else
         {
-            if(GameWeaponTutorial.instance._CurrentState == eWeaponTutorialState.WEAPON_ENCHANT_SELECT)
+            if(GameWeaponTutorial.Instance._CurrentState == eWeaponTutorialState.WEAPON_ENCHANT_SELECT)
             {
                 if(this._EnchantButton != null)
                 {
@@ -872,7 +872,7 @@ public class UWeaponEnchantDlg : MonoBehaviour
                 NGUITools.SetActive(this.Tutorial, true);
                 NGUITools.SetActive(this.SlotTutorial, false);
             }
-            else if(GameWeaponTutorial.instance._CurrentState == eWeaponTutorialState.WEAPON_STUFF_SLOT_SELECT)
+            else if(GameWeaponTutorial.Instance._CurrentState == eWeaponTutorialState.WEAPON_STUFF_SLOT_SELECT)
             {
                 if(this._EnchantButton != null)
                 {

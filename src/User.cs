@@ -551,7 +551,7 @@ public class UStarDirectEnd : MonoBehaviour
     {
         GameObject gameObj;
 
-        gameObj = GameParticleManager.Instance.InstantiateParticle("Popup_Star", obj.transform.position);
+        gameObj = GameParticleManager.Instance.Spawn("Popup_Star", obj.transform.position);
 
         if (null != gameObj)
         {
@@ -996,7 +996,7 @@ public class UTweenStartUI : MonoBehaviour
 
     public void InitPosition()
     {
-        if (null != GameStageManager.GetInstance().cur_Boss )
+        if (null != GameStageManager.Instance.cur_Boss )
         {
 			temp_pos = start_pos;
             // When a boss is present, the start height is fixed at -62.
@@ -1014,7 +1014,7 @@ public class UTweenStartUI : MonoBehaviour
         TweenPosition _tween_pos = this.GetComponent<TweenPosition>();
         if (null != _tween_pos)
         {
-            if ( null != GameStageManager.GetInstance().cur_Boss )
+            if ( null != GameStageManager.Instance.cur_Boss )
             {
                 _tween_pos.from = temp_pos;
 

@@ -45,7 +45,7 @@ public partial class GameServer
 
 	RES_Recommend Do(Account a, REQ_Recommend q)
 	{
-		// 601 is the code the client shows as an unknown recommender.
+		// 601 is the code the client answers with its own text (UI_TEXT_196) rather than the error table.
 		if (!accounts.Values.Any(x => x != a && x.User.NickName == q.NickName))
 			throw new Fail(601, "No user named " + q.NickName, 404);
 		return new RES_Recommend();
@@ -466,6 +466,7 @@ public partial class GameServer
 		if (materials.Count == 0 || materials.Contains(target))
 			throw new Fail(BadRequest, "Bad materials");
 		var prices = new Dictionary<int, int>();
+		int points = 0;
 		foreach (WeaponDetail m in materials)
 		{
 			DBC_Attribute_Weapon w = Need<DBC_Attribute_Weapon>(x => x.ID == m.ID, m.ID);
@@ -473,12 +474,13 @@ public partial class GameServer
 			int price;
 			prices.TryGetValue(type, out price);
 			prices[type] = price + (q.PowerUpPriceType == 2 ? w.Powerup_PriceType02_Price : w.Powerup_PriceType01_Price);
-			target.Point += w.EnchantPoint;
+			points += w.EnchantPoint;
 		}
 		foreach (KeyValuePair<int, int> p in prices)
 			Afford(a, p.Key, p.Value);
 		foreach (KeyValuePair<int, int> p in prices)
 			Spend(a, p.Key, p.Value);
+		target.Point += points;
 		a.Weapons.WeaponDetailList.RemoveAll(materials.Contains);
 		foreach (CharacterData c in a.Chars.CharDataList.Values.Where(c => materials.Any(m => m.UID == c.EquipWeaponDetail)))
 			c.EquipWeaponDetail = 0;
@@ -543,11 +545,11 @@ public partial class GameServer
 		Artifact(a, q.ElementArtifactID, 1);
 		DBC_Attribute_Artifact row = Need<DBC_Attribute_Artifact>(x => x.ID == q.BaseArfifactID, q.BaseArfifactID);
 		int grade = row.Grade, next = row.Grade + 1;
+		List<DBC_Attribute_Artifact> better = db.Table<DBC_Attribute_Artifact>().Where(x => x.Grade == next).ToList();
+		int reward = better.Count > 0 ? Pick(better).ID : row.ID;
 		DBC_Artifact_Enchant price = Row<DBC_Artifact_Enchant>(x => x.Enchant_Grade == grade);
 		if (price != null)
 			Spend(a, price.PriceType, price.Price);
-		List<DBC_Attribute_Artifact> better = db.Table<DBC_Attribute_Artifact>().Where(x => x.Grade == next).ToList();
-		int reward = better.Count > 0 ? Pick(better).ID : row.ID;
 		AddArtifact(a, q.BaseArfifactID, -1);
 		AddArtifact(a, q.ElementArtifactID, -1);
 		AddArtifact(a, reward, 1);

@@ -2037,4 +2037,370 @@ INSERT INTO "Type_WeaponGrade" (ID, Name_Ref, Name_Eng) VALUES (10, 'Star_10', '
 INSERT INTO "Type_WeaponRank" (ID, Name_Ref, Name) VALUES (0, 'None', 'None');
 INSERT INTO "Type_WeaponRank" (ID, Name_Ref, Name) VALUES (1, 'Unique', 'Unique');
 INSERT INTO "Type_WeaponRank" (ID, Name_Ref, Name) VALUES (2, 'Legendary', 'Legendary');
+-- Rows the jobs read (the Type_* rows above are the enums of src).
+-- Items that prices, rewards and store rows name: tickets and runes (ID = Type_Item), store items (RefID = Type_StoreItem), pets, artifacts, characters, weapons (RefID = their row); 3001 is the gold UWeaponEnchantDlg pays with.
+INSERT INTO "Item" ("ID", "Item_Type", "Item_Name", "Item_Type_Eng", "RefID", "Icon2", "Item_Name_Eng", "Icon", "Prefab_Name") VALUES
+(10, 10, 'Cash', 'Cash', 0, 'Cash', 'Cash', 'Cash', ''),
+(12, 12, 'Rune Ticket', 'Ticket', 0, 'RuneTicket', 'Rune Ticket', 'RuneTicket', ''),
+(13, 13, 'Artifact Ticket', 'Ticket', 0, 'ArtifactTicket', 'Artifact Ticket', 'ArtifactTicket', ''),
+(14, 14, 'Rare Artifact Ticket', 'Ticket', 0, 'RareArtifactTicket', 'Rare Artifact Ticket', 'RareArtifactTicket', ''),
+(15, 15, 'Red Rune', 'Rune', 1, 'RedRune', 'Red Rune', 'RedRune', ''),
+(16, 16, 'Green Rune', 'Rune', 2, 'GreenRune', 'Green Rune', 'GreenRune', ''),
+(17, 17, 'Blue Rune', 'Rune', 3, 'BlueRune', 'Blue Rune', 'BlueRune', ''),
+(18, 18, 'Grey Rune', 'Rune', 4, 'GreyRune', 'Grey Rune', 'GreyRune', ''),
+(19, 19, 'Purple Rune', 'Rune', 5, 'PurpleRune', 'Purple Rune', 'PurpleRune', ''),
+(20, 20, 'Gold Rune', 'Rune', 6, 'GoldRune', 'Gold Rune', 'GoldRune', ''),
+(28, 28, 'Weapon Ticket', 'Ticket', 0, 'WeaponTicket', 'Weapon Ticket', 'WeaponTicket', ''),
+(29, 29, 'Rare Weapon Ticket', 'Ticket', 0, 'RareWeaponTicket', 'Rare Weapon Ticket', 'RareWeaponTicket', ''),
+(101, 5, 'Friend Help', 'Item', 1, 'FriendHelp', 'Friend Help', 'FriendHelp', ''),
+(102, 5, 'HP Up', 'Item', 2, 'HPUp', 'HP Up', 'HPUp', ''),
+(103, 5, 'Chance Up', 'Item', 3, 'ChanceUp', 'Chance Up', 'ChanceUp', ''),
+(104, 5, 'Special Up', 'Item', 4, 'SpecialUp', 'Special Up', 'SpecialUp', ''),
+(105, 5, 'Magnet', 'Item', 5, 'Magnet', 'Magnet', 'Magnet', ''),
+(106, 5, 'Flare', 'Item', 6, 'Flare', 'Flare', 'Flare', ''),
+(201, 2, 'Dog', 'Pet', 2101, 'Dog', 'Dog', 'Dog', ''),
+(202, 2, 'Cat', 'Pet', 2201, 'Cat', 'Cat', 'Cat', ''),
+(301, 3, 'Score Charm', 'Artifact', 1, 'ScoreCharm', 'Score Charm', 'ScoreCharm', ''),
+(401, 1, 'Kael', 'Character', 1201, 'Kael', 'Kael', 'Kael', ''),
+(402, 1, 'Eri', 'Character', 1301, 'Eri', 'Eri', 'Eri', ''),
+(501, 26, 'Flame Gun', 'Weapon', 4171, 'FlameGun', 'Flame Gun', 'FlameGun', ''),
+(502, 26, 'Rifle', 'Weapon', 1171, 'Rifle', 'Rifle', 'Rifle', ''),
+(503, 26, 'Bow', 'Weapon', 6171, 'Bow', 'Bow', 'Bow', ''),
+(3001, 7, 'Gold', 'Gold', 0, 'Gold', 'Gold', 'Gold', '');
+-- Error texts for the server stand-in codes, eResultCode and ConstantNetwork.
+INSERT INTO "Message_Error" ("ID", "Name", "Context", "Context_ENG") VALUES
+(-3, 'UNKNOWNERR', 'An unknown network error occurred.', 'An unknown network error occurred.'),
+(-2, 'CONNREFUSED', 'Could not connect to the server.', 'Could not connect to the server.'),
+(-1, 'TIMEOUT', 'The server did not answer in time.', 'The server did not answer in time.'),
+(1, 'GD_LOGIN_FAIL_ID', 'Login failed: unknown ID.', 'Login failed: unknown ID.'),
+(2, 'GD_LOGIN_FAIL_KEY', 'Your session has expired. Please log in again.', 'Your session has expired. Please log in again.'),
+(3, 'GD_LOGIN_FAIL_LEAVE', 'This account has left the game.', 'This account has left the game.'),
+(4, 'GD_LOGIN_FAIL_BANNED', 'This account is blocked.', 'This account is blocked.'),
+(5, 'GD_LOGIN_FAIL_WRONG_VERSION', 'A new version is available.', 'A new version is available.'),
+(6, 'GD_LOGIN_FAIL_NOT_YET_NICK', 'Please choose a nickname.', 'Please choose a nickname.'),
+(7, 'GD_KO_GET_OVER', 'The server is under maintenance.', 'The server is under maintenance.'),
+(400, 'BadRequest', 'The request was not understood.', 'The request was not understood.'),
+(402, 'NotEnough', 'You do not have enough to pay for this.', 'You do not have enough to pay for this.'),
+(404, 'Unknown', 'That was not found.', 'That was not found.'),
+(500, 'ServerError', 'The server could not do that.', 'The server could not do that.'),
+(601, 'NoSuchUser', 'No user has that name.', 'No user has that name.'),
+(610, 'CheckedIn', 'You have checked in today already.', 'You have checked in today already.');
+-- PC test logins: a numeric ID and the name it logs in with.
+INSERT INTO "Friend_List" ("ID", "AccountID", "Profile") VALUES
+(1, '1001', 'Alice'),
+(2, '1002', 'Bob'),
+(3, '1003', 'Carol');
+-- Store: crystals by in-app purchase (tab 1, Cash price), gold and hearts for crystals (tabs 2, 3), crystal gift (tab 4), a surprise package (SurpriseFlag) and the beginner package 52 (tab 0: shown only by the beginner store).
+INSERT INTO "Store_List" ("ID", "Name", "Name_ENG", "OS", "Tab", "ProductID", "RateDiscount", "ItemID01", "Count01", "ItemID02", "Count02", "ItemID03", "Count03", "Price_Type", "Price", "Icon", "SurpriseFlag", "OnlyoneFlag", "Enable") VALUES
+(1, '10 Crystals', '10 Crystals', 1, 1, 'aos_crystal_buy_10', '', 2, 10, 12, 1, 1, 100, 10, 0.99, '10Crystals', 0, 0, 1),
+(2, '50 Crystals', '50 Crystals', 1, 1, 'aos_crystal_buy_50', '', 2, 50, 12, 3, 1, 500, 10, 4.99, '50Crystals', 0, 0, 1),
+(11, '1000 Gold', '1000 Gold', 1, 2, '', '', 1, 1000, 0, 0, 0, 0, 2, 10.0, '1000Gold', 0, 0, 1),
+(12, '5000 Gold', '5000 Gold', 1, 2, '', '', 1, 5000, 0, 0, 0, 0, 2, 45.0, '5000Gold', 0, 0, 1),
+(21, '5 Hearts', '5 Hearts', 1, 3, '', '', 3, 5, 0, 0, 0, 0, 2, 5.0, '5Hearts', 0, 0, 1),
+(22, '10 Hearts', '10 Hearts', 1, 3, '', '', 3, 10, 0, 0, 0, 0, 2, 9.0, '10Hearts', 0, 0, 1),
+(31, '10 Crystals Gift', '10 Crystals Gift', 1, 4, 'aos_crystal_gift_10', '', 2, 10, 12, 1, 1, 100, 10, 0.99, '10CrystalsGift', 0, 0, 1),
+(41, 'Surprise Package', 'Surprise Package', 1, 1, 'aos_surprise_package', '', 2, 20, 28, 1, 13, 1, 10, 1.99, 'SurprisePackage', 1, 0, 1),
+(52, 'Beginner Package', 'Beginner Package', 1, 0, 'aos_beginner_package', '', 2, 30, 1, 3000, 3, 5, 10, 2.99, 'BeginnerPackage', 0, 1, 1);
+-- Heroes: VanHelsing 1101 is the lowest ID, so the server gives it to a new account (the tutorial also plays 1101 with weapon 4171); Kael (3000 gold) and Eri (50 crystals) are bought through their Level 1 row's Buy_Char item. Level 0 rows are the hero list slots (VanHelsing's is 1190 so that it stays above 1101); Upgrade_ID/Upgrade_Point lead Level 1 to Level 2 for 3 runes.
+INSERT INTO "Attribute_Char" ("ID", "Class", "Name", "Name_Eng", "WeaponType", "Gethit_Effect", "Fire_Sound", "Gethit_Sound", "Reload_Sound", "Level", "Damage", "Skill_Damage", "HeadShot_Bouns", "Client_BasicWeapon", "BasicWeapon", "FullLevel_Artifact", "MaxHP", "Matching_PetID", "Matching_SkillID", "PriceType", "Price", "Buy_Char", "Upgrade_Rune01", "Upgrade_Rune02", "Upgrade_Point", "Acq_Condition", "Acq_Condition_Eng", "Buy_Benefit", "Buy_Benefit_Eng", "Char_Script", "Char_Script_Eng", "Weapon_Name", "Weapon_Name_Eng", "Weapon_Script", "Weapon_Script_Eng", "Prefab_Name", "Icon", "Upgrade_ID", "Special_Skill", "MainTarget_StunChance", "MainTarget_StunTime", "MainTarget_AutoHit_Time", "MainTarget_Synch_Bonus", "SubTarget_MaxCount", "SubTarget_Damage", "SubTarget_StunChance", "SubTarget_StunTime", "SubAttack_Length", "PowerBullet_Start_Effect", "PowerBullet_Effect", "PowerBullet_PrepareSound", "PowerBullet_ShotSound", "Charm_ContinueTime", "MainTarget_Slowtime", "BulletCount", "Geote_StunCount", "Message_Script", "Message_Script_Eng", "Icon_Name2", "Icon_Name", "Victoria_ForceMax", "Victoria_ForceHitUse", "Victoria_ForceTimeUse", "Victoria_Recharge", "StartCommentText") VALUES
+(1101, 10, 'VanHelsing', 'VanHelsing', 1, '', '', '', '', 1, 15, 60, 1.5, 501, 4171, 0, 120, 0, 0, 1, 0, 0, 15, 17, 3, '', '', 'A new hero for your team.', 'A new hero for your team.', 'VanHelsing, ghost hunter.', 'VanHelsing, ghost hunter.', 'VanHelsing weapon', 'VanHelsing weapon', 'Basic weapon.', 'Basic weapon.', 'VanHelsing', 'VanHelsing', 1102, 11, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'VanHelsing', 'VanHelsing', 0, 0, 0, 0, ''),
+(1102, 10, 'VanHelsing', 'VanHelsing', 1, '', '', '', '', 2, 20, 70, 1.5, 501, 4171, 0, 140, 0, 0, 1, 0, 0, 15, 17, 0, '', '', 'A new hero for your team.', 'A new hero for your team.', 'VanHelsing, ghost hunter.', 'VanHelsing, ghost hunter.', 'VanHelsing weapon', 'VanHelsing weapon', 'Basic weapon.', 'Basic weapon.', 'VanHelsing', 'VanHelsing', 0, 11, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'VanHelsing', 'VanHelsing', 0, 0, 0, 0, ''),
+(1190, 10, 'VanHelsing', 'VanHelsing', 1, '', '', '', '', 0, 10, 50, 1.5, 501, 4171, 0, 100, 0, 0, 1, 0, 0, 15, 17, 0, '', '', 'A new hero for your team.', 'A new hero for your team.', 'VanHelsing, ghost hunter.', 'VanHelsing, ghost hunter.', 'VanHelsing weapon', 'VanHelsing weapon', 'Basic weapon.', 'Basic weapon.', 'VanHelsing', 'VanHelsing', 0, 11, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'VanHelsing', 'VanHelsing', 0, 0, 0, 0, ''),
+(1200, 1, 'Kael', 'Kael', 1, '', '', '', '', 0, 10, 50, 1.5, 502, 1171, 0, 100, 0, 0, 1, 3000, 0, 15, 17, 0, '', '', 'A new hero for your team.', 'A new hero for your team.', 'Kael, ghost hunter.', 'Kael, ghost hunter.', 'Kael weapon', 'Kael weapon', 'Basic weapon.', 'Basic weapon.', 'Kael', 'Kael', 0, 12, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'Kael', 'Kael', 0, 0, 0, 0, ''),
+(1201, 1, 'Kael', 'Kael', 1, '', '', '', '', 1, 15, 60, 1.5, 502, 1171, 0, 120, 0, 0, 1, 3000, 401, 15, 17, 3, 'Buy in the hero list.', 'Buy in the hero list.', 'A new hero for your team.', 'A new hero for your team.', 'Kael, ghost hunter.', 'Kael, ghost hunter.', 'Kael weapon', 'Kael weapon', 'Basic weapon.', 'Basic weapon.', 'Kael', 'Kael', 1202, 12, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'Kael', 'Kael', 0, 0, 0, 0, ''),
+(1202, 1, 'Kael', 'Kael', 1, '', '', '', '', 2, 20, 70, 1.5, 502, 1171, 0, 140, 0, 0, 1, 3000, 0, 15, 17, 0, '', '', 'A new hero for your team.', 'A new hero for your team.', 'Kael, ghost hunter.', 'Kael, ghost hunter.', 'Kael weapon', 'Kael weapon', 'Basic weapon.', 'Basic weapon.', 'Kael', 'Kael', 0, 12, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'Kael', 'Kael', 0, 0, 0, 0, ''),
+(1300, 5, 'Eri', 'Eri', 1, '', '', '', '', 0, 10, 50, 1.5, 503, 6171, 0, 100, 0, 0, 2, 50, 0, 15, 17, 0, '', '', 'A new hero for your team.', 'A new hero for your team.', 'Eri, ghost hunter.', 'Eri, ghost hunter.', 'Eri weapon', 'Eri weapon', 'Basic weapon.', 'Basic weapon.', 'Eri', 'Eri', 0, 13, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'Eri', 'Eri', 0, 0, 0, 0, ''),
+(1301, 5, 'Eri', 'Eri', 1, '', '', '', '', 1, 15, 60, 1.5, 503, 6171, 0, 120, 0, 0, 2, 50, 402, 15, 17, 3, 'Buy in the hero list.', 'Buy in the hero list.', 'A new hero for your team.', 'A new hero for your team.', 'Eri, ghost hunter.', 'Eri, ghost hunter.', 'Eri weapon', 'Eri weapon', 'Basic weapon.', 'Basic weapon.', 'Eri', 'Eri', 1302, 13, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'Eri', 'Eri', 0, 0, 0, 0, ''),
+(1302, 5, 'Eri', 'Eri', 1, '', '', '', '', 2, 20, 70, 1.5, 503, 6171, 0, 140, 0, 0, 2, 50, 0, 15, 17, 0, '', '', 'A new hero for your team.', 'A new hero for your team.', 'Eri, ghost hunter.', 'Eri, ghost hunter.', 'Eri weapon', 'Eri weapon', 'Basic weapon.', 'Basic weapon.', 'Eri', 'Eri', 0, 13, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'Eri', 'Eri', 0, 0, 0, 0, '');
+-- Pets: Dog 2101 (lowest ID) comes with a new account; Cat costs 2000 gold (item 202 names Cat Level 1, the Level 0 row 2200 + 1). Level 0 rows are the pet list slots (Dog's is 2190, above 2101).
+INSERT INTO "Attribute_Pet" ("ID", "Class", "Name", "English_Name", "Level", "RunSpeed", "Stamina", "Recovery_Time", "Dmg", "Attack_Range", "Skill_Time", "SkillID01", "SkillID02", "SkillID03", "GiveType", "PriceType", "Price", "Upgrade_Rune01", "Upgrade_Rune02", "Upgrade_Point", "Acq_Condition", "Acq_Condition_ENG", "Script_Shot", "Script_Shot_Eng", "Script", "Script_Eng", "Prefab_Name", "Icon", "Upgrade_ID", "Attack_Effect", "Hit_Effect", "Message_Script1", "Message_Script1_Eng", "Attack_Sound", "Attack_Contime", "AttackType", "Attack_Cooltime", "Message_Script2", "Message_Script2_Eng", "PriceChange_ConditionType", "ConditionValue01", "ConditionValue02", "ChangePriceType", "ChangePrice") VALUES
+(2101, 1, 'Dog', 'Dog', 1, 5, 10000, 3000, 10, 3.0, 10000, 1, 0, 0, 1, 1, 0, 16, 19, 3, '', '', 'Dog helps in battle.', 'Dog helps in battle.', 'Dog, a loyal pet.', 'Dog, a loyal pet.', 'Dog', 'Dog', 2102, '', '', '', '', '', 500, 1, 1000, '', '', 0, 0, 0, 2, 20),
+(2102, 1, 'Dog', 'Dog', 2, 5, 10000, 3000, 15, 3.0, 10000, 1, 0, 0, 1, 1, 0, 16, 19, 0, '', '', 'Dog helps in battle.', 'Dog helps in battle.', 'Dog, a loyal pet.', 'Dog, a loyal pet.', 'Dog', 'Dog', 0, '', '', '', '', '', 500, 1, 1000, '', '', 0, 0, 0, 2, 20),
+(2190, 1, 'Dog', 'Dog', 0, 5, 10000, 3000, 5, 3.0, 10000, 1, 0, 0, 1, 1, 0, 16, 19, 0, '', '', 'Dog helps in battle.', 'Dog helps in battle.', 'Dog, a loyal pet.', 'Dog, a loyal pet.', 'Dog', 'Dog', 0, '', '', '', '', '', 500, 1, 1000, '', '', 0, 0, 0, 2, 20),
+(2200, 2, 'Cat', 'Cat', 0, 5, 10000, 3000, 5, 3.0, 10000, 2, 0, 0, 1, 1, 2000, 16, 19, 0, '', '', 'Cat helps in battle.', 'Cat helps in battle.', 'Cat, a loyal pet.', 'Cat, a loyal pet.', 'Cat', 'Cat', 0, '', '', '', '', '', 500, 1, 1000, '', '', 0, 0, 0, 2, 20),
+(2201, 2, 'Cat', 'Cat', 1, 5, 10000, 3000, 10, 3.0, 10000, 2, 0, 0, 1, 1, 2000, 16, 19, 3, '', '', 'Cat helps in battle.', 'Cat helps in battle.', 'Cat, a loyal pet.', 'Cat, a loyal pet.', 'Cat', 'Cat', 2202, '', '', '', '', '', 500, 1, 1000, '', '', 0, 0, 0, 2, 20),
+(2202, 2, 'Cat', 'Cat', 2, 5, 10000, 3000, 15, 3.0, 10000, 2, 0, 0, 1, 1, 2000, 16, 19, 0, '', '', 'Cat helps in battle.', 'Cat helps in battle.', 'Cat, a loyal pet.', 'Cat, a loyal pet.', 'Cat', 'Cat', 0, '', '', '', '', '', 500, 1, 1000, '', '', 0, 0, 0, 2, 20);
+-- Pet skills: Make_Item drops the in-game item Skill_Value.
+INSERT INTO "Attribute_PetSkill" ("ID", "Name", "Level", "Skill_ContinueTime", "Name_Eng", "Skill_Factor", "Skill_Value", "Dmg", "Dmg_Radius", "Summons_Prefab", "Skill_Aura_Effect", "Skill_Fire_Effect", "Skill_Hit_Effect", "Shot_Sound", "End_Sound") VALUES
+(1, 'Coin Maker', 1, 3000, 'Coin Maker', 7, 1, 0, 0.0, '', '', '', '', '', ''),
+(2, 'Jewel Maker', 1, 3000, 'Jewel Maker', 7, 2, 0, 0.0, '', '', '', '', '', '');
+INSERT INTO "Message_PetComment" ("ID", "PetType", "Ment", "Ment_English") VALUES
+(1, 1, 'Woof!', 'Woof!'),
+(2, 2, 'Meow!', 'Meow!');
+-- Weapons: one line (WeaponSort) per hero class, the IDs the code gives each class (Kael 1171, VanHelsing 4171, Eri 6171); grade 1 becomes grade 2 (Powerup_Result_ID) at 20 enchant points, each grade 1 material gives 10 and costs 100 gold (item 3001).
+INSERT INTO "Attribute_Weapon" ("ID", "NameKOR", "NameENG", "WeaponSort", "WeaponType", "UsageClass", "RankType", "WeaponStart_Effect", "Weapon_Effect", "Grade", "Basic_Damage", "Skill_Damage", "Reload_Time", "HeadShot_Bonus", "BonusAttackType", "BonusAttackValue", "Power_Material_ID", "Powerup_Material_Count", "EnchantPoint", "EnchantSuccessPoint", "Powerup_Probability", "Powerup_PriceType01", "Powerup_PriceType01_Price", "Powerup_PriceType02", "Powerup_PriceType02_Price", "Powerup_Result_ID", "Specialty_Script", "Specialty_Script_Eng", "Icon_Name", "IconBG_Name", "Summons_Script1", "Summons_Script1_Eng", "Ballon_Script", "Ballon_Script_Eng") VALUES
+(1171, 'Rifle', 'Rifle', 2, 1, 1, 0, '', '', 1, 10, 20, 1500, 1.5, 0, 0, 3001, 100, 10, 20, 100, 3001, 100, 2, 5, 1172, 'No special effect.', 'No special effect.', 'Rifle', 'WeaponBG', '', '', '', ''),
+(1172, 'Rifle+', 'Rifle+', 2, 1, 1, 0, '', '', 2, 20, 40, 1500, 1.5, 0, 0, 3001, 100, 20, 1000, 100, 3001, 100, 2, 5, 0, 'No special effect.', 'No special effect.', 'Rifle', 'WeaponBG', '', '', '', ''),
+(4171, 'Flame Gun', 'Flame Gun', 1, 1, 10, 0, '', '', 1, 10, 20, 1500, 1.5, 0, 0, 3001, 100, 10, 20, 100, 3001, 100, 2, 5, 4172, 'No special effect.', 'No special effect.', 'FlameGun', 'WeaponBG', '', '', '', ''),
+(4172, 'Flame Gun+', 'Flame Gun+', 1, 1, 10, 0, '', '', 2, 20, 40, 1500, 1.5, 0, 0, 3001, 100, 20, 1000, 100, 3001, 100, 2, 5, 0, 'No special effect.', 'No special effect.', 'FlameGun', 'WeaponBG', '', '', '', ''),
+(6171, 'Bow', 'Bow', 3, 1, 5, 0, '', '', 1, 10, 20, 1500, 1.5, 0, 0, 3001, 100, 10, 20, 100, 3001, 100, 2, 5, 6172, 'No special effect.', 'No special effect.', 'Bow', 'WeaponBG', '', '', '', ''),
+(6172, 'Bow+', 'Bow+', 3, 1, 5, 0, '', '', 2, 20, 40, 1500, 1.5, 0, 0, 3001, 100, 20, 1000, 100, 3001, 100, 2, 5, 0, 'No special effect.', 'No special effect.', 'Bow', 'WeaponBG', '', '', '', '');
+-- Artifacts of grades 1-3 (factor = Type_Artifact_SkillFactor, operator = Type_Operator), for every class and monster.
+INSERT INTO "Attribute_Artifact" ("ID", "Name", "Name_Eng", "Grade", "Artifact_SkillFactor01", "Oper01", "Skill_Value01", "Artifact_SkillFactor02", "Oper02", "Skill_Value02", "SkillID", "ApplyChar", "ApplyMonster", "Icon", "Summons_script", "Summons_script_Eng", "Icon_Base", "Balloon_script_Eng", "Balloon_script", "Powerup_PriceType02_Price", "Powerup_Result_ID", "Specialty_Script", "Icon_Name", "IsSummon", "Summons_Script1", "Ballon_Script") VALUES
+(1, 'Score Charm', 'Score Charm', 1, 2, 1, 10, 0, 0, 0, 0, 0, 0, 'ScoreCharm', 'Adds 10 score per kill.', 'Adds 10 score per kill.', 'ArtifactBG', 'More score!', 'More score!', 0.0, 0.0, '', 'ScoreCharm', '', '', ''),
+(2, 'Gold Charm', 'Gold Charm', 1, 12, 5, 10, 0, 0, 0, 0, 0, 0, 'GoldCharm', '10% more gold.', '10% more gold.', 'ArtifactBG', 'More gold!', 'More gold!', 0.0, 0.0, '', 'GoldCharm', '', '', ''),
+(3, 'Power Charm', 'Power Charm', 2, 4, 1, 5, 0, 0, 0, 0, 0, 0, 'PowerCharm', 'Adds 5 attack.', 'Adds 5 attack.', 'ArtifactBG', 'More power!', 'More power!', 0.0, 0.0, '', 'PowerCharm', '', '', ''),
+(4, 'Life Charm', 'Life Charm', 3, 13, 1, 20, 0, 0, 0, 0, 0, 0, 'LifeCharm', 'Adds 20 HP.', 'Adds 20 HP.', 'ArtifactBG', 'More life!', 'More life!', 0.0, 0.0, '', 'LifeCharm', '', '', '');
+-- Artifact slots 0-2.
+INSERT INTO "ArtifactSlot_Price" ("ID", "ArtifactSlot_Name", "Slot_Num", "PriceType", "Price", "Condition_Script", "Condition_Script_ENG") VALUES
+(1, 'Slot 1', 0, 1, 500, '', ''),
+(2, 'Slot 2', 1, 1, 2000, 'Open for 2000 gold.', 'Open for 2000 gold.'),
+(3, 'Slot 3', 2, 2, 20, 'Open for 20 crystals.', 'Open for 20 crystals.');
+-- Merging two artifacts of a grade.
+INSERT INTO "Artifact_Enchant" ("ID", "Enchant_Grade", "Chance", "Reward_Grade", "PriceType", "Price", "Prefab_Name", "OopsPoint") VALUES
+(1, 1, 100, 2, 1, 500, '', 10),
+(2, 2, 100, 3, 1, 1000, '', 20);
+-- Draw prices by the IDs the screens use: artifacts 1 (gold) / 2 (ticket), rare artifacts 3 / 4, runes 5 / 6, weapons 7 / 8, rare weapons 9 / 10.
+INSERT INTO "Lottery_Price" ("ID", "Lottery_Type", "PriceType", "Price") VALUES
+(1, 0, 1, 1000),
+(2, 0, 13, 1),
+(3, 0, 2, 30),
+(4, 0, 14, 1),
+(5, 0, 1, 500),
+(6, 0, 12, 1),
+(7, 0, 1, 1000),
+(8, 0, 28, 1),
+(9, 0, 2, 30),
+(10, 0, 29, 1);
+-- Runes (the rune items' RefID).
+INSERT INTO "Attribute_Rune" ("ID", "Name", "Prefab", "Get_Value", "Get_Sound", "Get_Effect", "Rune_Point") VALUES
+(1, 'Red Rune', 'RedRune', '1', '', '', 1),
+(2, 'Green Rune', 'GreenRune', '1', '', '', 1),
+(3, 'Blue Rune', 'BlueRune', '1', '', '', 1),
+(4, 'Grey Rune', 'GreyRune', '1', '', '', 1),
+(5, 'Purple Rune', 'PurpleRune', '1', '', '', 1),
+(6, 'Gold Rune', 'GoldRune', '1', '', '', 1);
+-- World 1 is the story world (spawn script NPC_Spawn_Story); world 2 holds the VanHelsing tutorial stage.
+INSERT INTO "Attribute_World" ("ID", "NameKOR", "NameENG", "SpawnTableType", "BaseClass", "CashClass", "Weekday", "Conditon_Script") VALUES
+(1, 'Haunted Town', 'Haunted Town', 16, 10, 0, 0, ''),
+(2, 'Training', 'Training', 15, 10, 0, 0, '');
+-- Story stages 5001-5002 (table 16) and the tutorial stage 9001 (table 15). Stage 1: kill all (AllKill). Stage 2: condition 5, which GameWaveManager reads as "summon BossID after the spawns", and BossKill. UI_Tutorial opens the lobby tutorials after a clear.
+INSERT INTO "Attribute_Stage" ("ID", "WorldID", "StageTitle", "StageTitle_Eng", "StageTableName", "StageGrade", "Map_Level", "Door_Count", "Disable_Fence", "Firewall", "Firewall_Count", "Firewall_Time", "Firewall_Damage", "Firewall_Radius", "Firewall_ReadyEffect", "Firewall_Effect", "Map_Resource", "WorldTicketID", "Limited_Time", "Fury_Time", "ItemSpeed", "Clear_Score", "Damage", "ClearCondition01", "ConditionValue01", "ConditionItem01", "ConditionMonster01", "ClearCondition02", "ConditionValue02", "ConditionItem02", "ConditionMonster02", "BossID", "WithBossID", "BossID02", "WithBossID02", "GoldLimit", "OneTime_RewardItemID", "OneTime_RewardGold", "OneTime_RewardCrystal", "RewardClassID", "AlternativeReward", "RuneLimitCount", "GoldRuneLimitCount", "OneTime_RewardWeapon", "MinLootingCount", "MaxLootingCount", "Legend_Chance", "Unique_Chance", "Extra_Chance", "Normal_Chance", "SummonGold", "MissonScript", "MissonScript_Eng", "SyonpScript", "SyonpScript_Eng", "FailedScript", "FailedScript_Eng", "PerfectScore", "Bonus_Count", "Bonus_DropCountID", "Bonus_DropID", "Bonus_ItemSpeed", "GoldCastle_Chance", "GoldCastle_DropCount", "UI_Tutorial", "Check_Stage") VALUES
+(5001, 1, 'Stage 1', 'Stage 1', 16, 1, 1, 2, 0, 0, 0, 0, 0, 0.0, '', '', 'Stage_01', 0, 0.0, 120000, 1.0, 100, 5, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 500, 0, 0, 0, 0, 0, 0, 1, 1, 0, 0, 0, 0, 100, 'Defeat all the ghosts.', 'Defeat all the ghosts.', 'Ghosts have taken over the town.', 'Ghosts have taken over the town.', 'The ghosts got away.', 'The ghosts got away.', 1000, 0, 0, 0, 0.0, 0, 1, 15, 0),
+(5002, 1, 'Stage 2', 'Stage 2', 16, 1, 2, 2, 0, 0, 0, 0, 0, 0.0, '', '', 'Stage_01', 0, 0.0, 120000, 1.0, 100, 5, 5, 3, 0, 0, 2, 0, 0, 0, 1, 0, 0, 0, 0, 0, 0, 5, 0, 0, 0, 0, 0, 1, 1, 0, 0, 0, 0, 100, 'Defeat the ghosts and their king.', 'Defeat the ghosts and their king.', 'Ghosts have taken over the town.', 'Ghosts have taken over the town.', 'The ghosts got away.', 'The ghosts got away.', 1000, 0, 0, 0, 0.0, 0, 1, 16, 0),
+(9001, 2, 'Training', 'Training', 15, 1, 1, 2, 0, 0, 0, 0, 0, 0.0, '', '', 'Stage_01', 0, 0.0, 120000, 1.0, 100, 5, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1, 1, 0, 0, 0, 0, 100, 'Defeat all the ghosts.', 'Defeat all the ghosts.', 'Ghosts have taken over the town.', 'Ghosts have taken over the town.', 'The ghosts got away.', 'The ghosts got away.', 1000, 0, 0, 0, 0.0, 0, 1, 0, 0);
+-- Spawns of the story stages (Spawn_Time in ms, Door_Num = door group).
+INSERT INTO "NPC_Spawn_Story" ("ID", "WorldID", "StageID", "Spawn_Time", "ApproachID", "SpawnPause", "NameKOR", "Name_Eng", "NPCAbility_ID", "NPCAI_ID", "BossID", "Attack_Add_Value", "Speed_Add_Value", "HP_Add_Value", "DropCountID", "DropMarkID", "HalloweenChild", "HalloweenChild_Eng", "Door_Num", "Door_RandomSpawn", "Stand_Ani", "Approach_Time", "Knock_Time", "Tutorial_Type") VALUES
+(1, 1, 5001, 1000, 0, 0, 'Ghost', 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 1, 0, 0, 0, 0, 0),
+(2, 1, 5001, 3000, 0, 0, 'Ghost', 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 2, 0, 0, 0, 0, 0),
+(3, 1, 5001, 5000, 0, 0, 'Big Ghost', 'Big Ghost', 2, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 1, 0, 0, 0, 0, 0),
+(4, 1, 5002, 1000, 0, 0, 'Ghost', 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 1, 0, 0, 0, 0, 0),
+(5, 1, 5002, 3000, 0, 0, 'Ghost', 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 2, 0, 0, 0, 0, 0),
+(6, 1, 5002, 5000, 0, 0, 'Big Ghost', 'Big Ghost', 2, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 1, 0, 0, 0, 0, 0);
+-- Spawns of the tutorial stage.
+INSERT INTO "NPC_Spawn_Vanhelsing" ("ID", "WorldID", "StageID", "Spawn_Time", "ApproachID", "SpawnPause", "NameKOR", "NPCAbility_ID", "NPCAI_ID", "BossID", "Attack_Add_Value", "Speed_Add_Value", "HP_Add_Value", "DropCountID", "DropMarkID", "HalloweenChild", "Door_Num", "Stand_Ani", "Approach_Time", "Knock_Time", "Tutorial_Type") VALUES
+(1, 2, 9001, 1000, 0, 0, 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, 1, 0, 0, 0, 0),
+(2, 2, 9001, 2000, 0, 0, 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, 2, 0, 0, 0, 0),
+(3, 2, 9001, 3000, 0, 0, 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, 1, 0, 0, 0, 0),
+(4, 2, 9001, 4000, 0, 0, 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, 2, 0, 0, 0, 0);
+-- Monsters. Row 0 "None" is what a skill with no summon (SummonAbility_ID 0) names: the pool and sound set-up look it up unconditionally.
+INSERT INTO "Attribute_NPCAbility" ("ID", "Name", "Name_Eng", "DisplayName", "DisplayName_Eng", "Entity_Type", "Level", "MaxHP", "Melee_Damage", "Shot_Damage", "Skill01", "Skill_Prob", "SkillCount_Max", "SkillAni_Time", "Atk_Type", "Score", "DropCountID", "DropID", "prefab_Name", "prefab_Scale", "Attack_Effect", "Death_Effect", "Attack_Sound", "Hit_Sound", "Death_Sound", "Charging_Time", "Charging_Effect", "Attack_Contime") VALUES
+(0, 'None', 'None', 'None', 'None', 0, 0.0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0.0, '', '', '', '', '', 0, '', 0),
+(1, 'Ghost', 'Ghost', 'Ghost', 'Ghost', 0, 1.0, 30, 5, 5, 0, 0, 0, 0, 1, 10, 1, 1, 'Ghost', 1.0, '', '', '', '', '', 0, '', 500),
+(2, 'Big Ghost', 'Big Ghost', 'Big Ghost', 'Big Ghost', 0, 2.0, 60, 8, 8, 0, 0, 0, 0, 1, 20, 1, 2, 'BigGhost', 1.2, '', '', '', '', '', 0, '', 500);
+INSERT INTO "Attribute_NPCAI" ("ID", "Name", "Move_Type", "Move_Time_Min", "Move_Time_Max", "Attack_Prob", "Attack_Cooltime", "Move_Speed_Min", "Move_Speed_Max", "Front_Prob", "Back_Prob", "Left_Prob", "Right_Prob") VALUES
+(1, 'Walker', 1, 1000, 2000, 50, 2000, 0.5, 1.0, 70, 10, 10, 10);
+-- Bosses. Row 0 "None" stands for "no boss": stage set-up looks up BossID, BossID02, WithBossID and WithBossID02 unconditionally.
+INSERT INTO "Attribute_Boss" ("ID", "BossTypeName", "BossTypeName_ENG", "BossName", "BossName_ENG", "Name", "Name_Eng", "Entity_Type", "MaxHP", "Dmg", "prefab_Name", "prefab_Scale", "Icon_Name", "Atk_Type", "Score", "Death_Effect", "Hit_Sound", "Death_Anitime", "Step01_Pattern", "Step02_Pattern", "Step03_Pattern", "BossTypeCheck", "DropID", "DropCountID", "Death_Sound", "AttackSound01", "AttackSound02", "AttackSound03", "AttackSound04", "AttackSound05", "AttackSound06") VALUES
+(0, 'None', 'None', 'None', 'None', 'None', 'None', 0, 0, 0, '', 0.0, '', 0, 0, '', '', 0, 0, 0, 0, 0, 0, 0, '', '', '', '', '', '', ''),
+(1, 'King', 'King', 'Ghost King', 'Ghost King', 'Ghost King', 'Ghost King', 0, 500, 10, 'GhostKing', 1.5, 'GhostKing', 0, 500, '', '', 2000, 1, 1, 1, 0, 2, 1, '', '', '', '', '', '', '');
+INSERT INTO "Attribute_BossPattern" ("ID", "BossName", "PatternID", "PhaseId", "Position", "Move_Speed", "Skill", "Move_Time") VALUES
+(1, 'Ghost King', 1, 1, 0.0, 1.0, 1, 2000),
+(2, 'Ghost King', 1, 2, 2.0, 1.0, 1, 2000);
+-- A melee attack (Type_BossSkill.Melee).
+INSERT INTO "Attribute_BossSkill" ("ID", "Name", "Skill_Type", "Skill_ContinueTime", "Skill_Factor", "Ready_Time", "Dmg", "Dmg_Radius", "Debuff_Skill", "Melee_Distance", "Position_Count", "Ani_Index", "SummonAbility_ID", "SummonAI_ID", "Summon_Boss", "SummonEffect", "Skill_Aura_Effect", "Skill_Ready_Effect", "Skill_Fire_Effect", "Shot_Sound", "End_Sound") VALUES
+(1, 'Claw', 3, 1000, 0, 1000, 10.0, 1.5, 0, 2.0, 0, 1, 0, 0, 0, '', '', '', '', '', '');
+-- Skills: 1-5 the battle items', 11-13 the heroes' specials (Type_SkillType, Type_SkillFactor, Type_Operator). Row 0 "None" is a monster's Skill01 when it has no skill: the pool and sound set-up look it up unconditionally.
+INSERT INTO "Attribute_Skill" ("ID", "Name", "Name_Eng", "Skill_Type", "Skill_ContinueTime", "Skill_Factor", "SkillEffect_Oper", "SkillEffect_Value", "Cool_Time", "EffectName", "MainTarget_Oper", "MainTarget_Dmg", "SubTarget_Oper", "SubTarget_Dmg", "Summons_Prefab", "Skill_Aura_Effect", "Skill_Start_Effect", "Skill_Main_Effect", "Skill_Hit_Effect", "Shot_Sound", "SummonAbility_ID", "SummonAI_ID") VALUES
+(0, 'None', 'None', 0, 0.0, 0, 0, 0.0, 0.0, '', 0, 0.0, 0, 0.0, '', '', '', '', '', '', 0, 0),
+(1, 'Magnet', 'Magnet', 2, 30000.0, 1, 1, 3.0, 0.0, '', 0, 0.0, 0, 0.0, '', '', '', '', '', '', 0, 0),
+(2, 'HP Up', 'HP Up', 1, 0.0, 4, 1, 50.0, 0.0, '', 0, 0.0, 0, 0.0, '', '', '', '', '', '', 0, 0),
+(3, 'Chance Up', 'Chance Up', 2, 30000.0, 12, 5, 10.0, 0.0, '', 0, 0.0, 0, 0.0, '', '', '', '', '', '', 0, 0),
+(4, 'Special Up', 'Special Up', 1, 0.0, 11, 0, 0.0, 0.0, '', 0, 0.0, 0, 0.0, '', '', '', '', '', '', 0, 0),
+(5, 'Flare', 'Flare', 1, 0.0, 8, 0, 0.0, 0.0, '', 3, 2.0, 0, 0.0, '', '', '', '', '', '', 0, 0),
+(11, 'Holy Fire', 'Holy Fire', 1, 5000.0, 10, 0, 0.0, 1000.0, '', 3, 3.0, 0, 0.0, '', '', '', '', '', '', 0, 0),
+(12, 'Rapid Shot', 'Rapid Shot', 1, 5000.0, 13, 0, 0.0, 1000.0, '', 3, 2.0, 0, 0.0, '', '', '', '', '', '', 0, 0),
+(13, 'Arrow Rain', 'Arrow Rain', 1, 5000.0, 14, 0, 0.0, 1000.0, '', 3, 2.0, 0, 0.0, '', '', '', '', '', '', 0, 0);
+-- Drops in battle (Item_Type = Type_Item); 21 is the bubble DropSystem gives for the tutorial.
+INSERT INTO "Attribute_IngameItem" ("ID", "Name", "Item_Type", "SkillID", "Prefab", "Get_Value", "Get_Sound", "Get_Effect") VALUES
+(1, 'Gold Coin', 7, 0, 'GoldCoin', 10, '', ''),
+(2, 'Score Jewel', 23, 0, 'ScoreJewel', 50, '', ''),
+(3, 'Red Rune', 15, 0, 'RedRune', 1, '', ''),
+(21, 'Training Jewel', 23, 0, 'Bubble', 50, '', '');
+-- How many drops (Chance out of 100000).
+INSERT INTO "NPC_LootingCount" ("ID", "CountID", "Count", "Chance") VALUES
+(1, 1, 1, 60000),
+(2, 1, 2, 40000);
+-- What drops: 1 star mark = score jewel, 2 gold mark = gold coin, 3 rune mark = red rune.
+INSERT INTO "NPC_Looting" ("ID", "World", "PoolCocept", "DropID", "Onlyone", "BubbleItem", "ClearItem", "ItemID", "Chance") VALUES
+(1, 1, '', 1, 0, 0, 0, 2, 100000),
+(2, 1, '', 2, 0, 0, 0, 1, 100000),
+(3, 1, '', 3, 0, 0, 0, 3, 100000);
+-- The mark over a monster, switching every 1.5 s.
+INSERT INTO "NPC_LootingMark" ("ID", "World", "Concept", "MarkStar_Effect", "MarkStar_DropID", "MarkGold_Effect", "MarkGold_DropID", "MarkRune_Effect", "MarkRune_DropID", "ChangeSpeed") VALUES
+(1, 1, '', 'Mark_Star', 1, 'Mark_Gold', 2, 'Mark_Rune', 3, 1500);
+INSERT INTO "Attribute_ClearItem" ("ID", "ClearItem_Name", "ClearItem_Name_Eng", "ClearItem_Type", "Piece_Count", "Icon_Name") VALUES
+(1, 'Golden Key', 'Golden Key', 1, 1, 'GoldenKey');
+-- Battle items 1-6 (= Type_StoreItem) sold on the ready screen for gold; ItemID names the store item.
+INSERT INTO "Attribute_StoreItem" ("ID", "Name", "Name_Eng", "UseType", "SkillID", "Cooltime", "Contime", "Icon", "Script", "Script_Eng", "IOS_Script", "IOS_Script_Eng", "ItemID", "Count", "Price_Type", "Price", "UseSound") VALUES
+(1, 'Friend Help', 'Friend Help', 0, 0, 0, 10000, 'FriendHelp', 'A friend''s hero fights beside you for 10 seconds.', 'A friend''s hero fights beside you for 10 seconds.', 'A friend''s hero fights beside you for 10 seconds.', 'A friend''s hero fights beside you for 10 seconds.', 101, 1, 1, 300, ''),
+(2, 'HP Up', 'HP Up', 1, 2, 0, 0, 'HPUp', 'Start with 50 more HP.', 'Start with 50 more HP.', 'Start with 50 more HP.', 'Start with 50 more HP.', 102, 1, 1, 300, ''),
+(3, 'Chance Up', 'Chance Up', 1, 3, 0, 0, 'ChanceUp', '10% more attack for 30 seconds.', '10% more attack for 30 seconds.', '10% more attack for 30 seconds.', '10% more attack for 30 seconds.', 103, 1, 1, 300, ''),
+(4, 'Special Up', 'Special Up', 1, 4, 0, 0, 'SpecialUp', 'Start with a full special gauge.', 'Start with a full special gauge.', 'Start with a full special gauge.', 'Start with a full special gauge.', 104, 1, 1, 300, ''),
+(5, 'Magnet', 'Magnet', 1, 1, 0, 0, 'Magnet', 'Pull in drops for 30 seconds.', 'Pull in drops for 30 seconds.', 'Pull in drops for 30 seconds.', 'Pull in drops for 30 seconds.', 105, 1, 1, 300, ''),
+(6, 'Flare', 'Flare', 0, 5, 10000, 0, 'Flare', 'Hits every ghost on the screen.', 'Hits every ghost on the screen.', 'Hits every ghost on the screen.', 'Hits every ghost on the screen.', 106, 1, 1, 500, '');
+-- Rewards at 1, 3 and 5 invitations.
+INSERT INTO "Invitation_Reward" ("ID", "Invitation_Count", "ItemID01", "Item_Count01", "ItemID02", "Item_Count02", "ItemID03", "Item_Count03") VALUES
+(1, 1, 1, 500, 0, 0, 0, 0),
+(2, 3, 2, 5, 3, 3, 0, 0),
+(3, 5, 2, 10, 12, 1, 0, 0);
+-- Attendance: per card (1 cat, 2 cupid) and day of the streak, the keep reward (01) and the day reward (02).
+INSERT INTO "Daily_Present" ("ID", "CardType", "Daily_Count", "ItemID01", "Count01", "ItemID02", "Count02", "ItemID03", "Count03", "Script", "Script_Eng") VALUES
+(11, 1, 1, 1, 200, 3, 1, 0, 0, 'Day 1', 'Day 1'),
+(12, 1, 2, 1, 400, 15, 2, 0, 0, 'Day 2', 'Day 2'),
+(13, 1, 3, 1, 600, 2, 3, 0, 0, 'Day 3', 'Day 3'),
+(21, 2, 1, 1, 200, 3, 1, 0, 0, 'Day 1', 'Day 1'),
+(22, 2, 2, 1, 400, 15, 2, 0, 0, 'Day 2', 'Day 2'),
+(23, 2, 3, 1, 600, 2, 3, 0, 0, 'Day 3', 'Day 3');
+INSERT INTO "ThanksGiving_EventReward" ("ID", "EventCake_Count", "Reward_Item", "Reward_Count") VALUES
+(1, 10, 1, 1000),
+(2, 30, 2, 10),
+(3, 50, 301, 1);
+-- Daily event texts: ID = EventType = Type_DailyEvent.
+INSERT INTO "Message_Event" ("ID", "EventType", "LobbyTitleScript", "LobbyTitleScript_Eng", "LobbySubScript", "LobbySubScript_Eng", "ResultScriptNormal", "ResultScriptNormal_Eng", "ResultScriptComplete", "ResultScriptComplete_Eng", "GameStartScript", "GameStartScript_Eng", "IconName", "RewardPopupScript", "RewardPopupScript_Eng", "PopIconName", "WeaponListScript", "WeaponListScript_Eng", "ArtifactListScript", "ArtifactListScript_Eng", "SummonKeyPageScript", "SummonKeyPageScript_Eng", "CrystalShopScript", "CrystalShopScript_Eng", "ContinuePageScript", "ContinuePageScript_Eng") VALUES
+(0, 0, 'None', 'None', 'No event today.', 'No event today.', 'No event today.', 'No event today.', 'None done.', 'None done.', 'No event today.', 'No event today.', 'None', 'No event today.', 'No event today.', 'None', 'No event today.', 'No event today.', 'No event today.', 'No event today.', 'No event today.', 'No event today.', 'No event today.', 'No event today.', 'No event today.', 'No event today.'),
+(1, 1, 'Gold Day', 'Gold Day', 'Gold Day is on today.', 'Gold Day is on today.', 'Gold Day is on today.', 'Gold Day is on today.', 'Gold Day done.', 'Gold Day done.', 'Gold Day is on today.', 'Gold Day is on today.', 'GoldDay', 'Gold Day is on today.', 'Gold Day is on today.', 'GoldDay', 'Gold Day is on today.', 'Gold Day is on today.', 'Gold Day is on today.', 'Gold Day is on today.', 'Gold Day is on today.', 'Gold Day is on today.', 'Gold Day is on today.', 'Gold Day is on today.', 'Gold Day is on today.', 'Gold Day is on today.'),
+(2, 2, 'Rune Day', 'Rune Day', 'Rune Day is on today.', 'Rune Day is on today.', 'Rune Day is on today.', 'Rune Day is on today.', 'Rune Day done.', 'Rune Day done.', 'Rune Day is on today.', 'Rune Day is on today.', 'RuneDay', 'Rune Day is on today.', 'Rune Day is on today.', 'RuneDay', 'Rune Day is on today.', 'Rune Day is on today.', 'Rune Day is on today.', 'Rune Day is on today.', 'Rune Day is on today.', 'Rune Day is on today.', 'Rune Day is on today.', 'Rune Day is on today.', 'Rune Day is on today.', 'Rune Day is on today.'),
+(3, 3, 'Unlimit Magnetic Day', 'Unlimit Magnetic Day', 'Unlimit Magnetic Day is on today.', 'Unlimit Magnetic Day is on today.', 'Unlimit Magnetic Day is on today.', 'Unlimit Magnetic Day is on today.', 'Unlimit Magnetic Day done.', 'Unlimit Magnetic Day done.', 'Unlimit Magnetic Day is on today.', 'Unlimit Magnetic Day is on today.', 'UnlimitMagneticDay', 'Unlimit Magnetic Day is on today.', 'Unlimit Magnetic Day is on today.', 'UnlimitMagneticDay', 'Unlimit Magnetic Day is on today.', 'Unlimit Magnetic Day is on today.', 'Unlimit Magnetic Day is on today.', 'Unlimit Magnetic Day is on today.', 'Unlimit Magnetic Day is on today.', 'Unlimit Magnetic Day is on today.', 'Unlimit Magnetic Day is on today.', 'Unlimit Magnetic Day is on today.', 'Unlimit Magnetic Day is on today.', 'Unlimit Magnetic Day is on today.'),
+(4, 4, 'Lottery Day', 'Lottery Day', 'Lottery Day is on today.', 'Lottery Day is on today.', 'Lottery Day is on today.', 'Lottery Day is on today.', 'Lottery Day done.', 'Lottery Day done.', 'Lottery Day is on today.', 'Lottery Day is on today.', 'LotteryDay', 'Lottery Day is on today.', 'Lottery Day is on today.', 'LotteryDay', 'Lottery Day is on today.', 'Lottery Day is on today.', 'Lottery Day is on today.', 'Lottery Day is on today.', 'Lottery Day is on today.', 'Lottery Day is on today.', 'Lottery Day is on today.', 'Lottery Day is on today.', 'Lottery Day is on today.', 'Lottery Day is on today.'),
+(5, 5, 'Composition Day', 'Composition Day', 'Composition Day is on today.', 'Composition Day is on today.', 'Composition Day is on today.', 'Composition Day is on today.', 'Composition Day done.', 'Composition Day done.', 'Composition Day is on today.', 'Composition Day is on today.', 'CompositionDay', 'Composition Day is on today.', 'Composition Day is on today.', 'CompositionDay', 'Composition Day is on today.', 'Composition Day is on today.', 'Composition Day is on today.', 'Composition Day is on today.', 'Composition Day is on today.', 'Composition Day is on today.', 'Composition Day is on today.', 'Composition Day is on today.', 'Composition Day is on today.', 'Composition Day is on today.'),
+(6, 6, 'Key Day', 'Key Day', 'Key Day is on today.', 'Key Day is on today.', 'Key Day is on today.', 'Key Day is on today.', 'Key Day done.', 'Key Day done.', 'Key Day is on today.', 'Key Day is on today.', 'KeyDay', 'Key Day is on today.', 'Key Day is on today.', 'KeyDay', 'Key Day is on today.', 'Key Day is on today.', 'Key Day is on today.', 'Key Day is on today.', 'Key Day is on today.', 'Key Day is on today.', 'Key Day is on today.', 'Key Day is on today.', 'Key Day is on today.', 'Key Day is on today.'),
+(7, 7, 'Pay Back Day', 'Pay Back Day', 'Pay Back Day is on today.', 'Pay Back Day is on today.', 'Pay Back Day is on today.', 'Pay Back Day is on today.', 'Pay Back Day done.', 'Pay Back Day done.', 'Pay Back Day is on today.', 'Pay Back Day is on today.', 'PayBackDay', 'Pay Back Day is on today.', 'Pay Back Day is on today.', 'PayBackDay', 'Pay Back Day is on today.', 'Pay Back Day is on today.', 'Pay Back Day is on today.', 'Pay Back Day is on today.', 'Pay Back Day is on today.', 'Pay Back Day is on today.', 'Pay Back Day is on today.', 'Pay Back Day is on today.', 'Pay Back Day is on today.', 'Pay Back Day is on today.'),
+(8, 8, 'Over High Score Day', 'Over High Score Day', 'Over High Score Day is on today.', 'Over High Score Day is on today.', 'Over High Score Day is on today.', 'Over High Score Day is on today.', 'Over High Score Day done.', 'Over High Score Day done.', 'Over High Score Day is on today.', 'Over High Score Day is on today.', 'OverHighScoreDay', 'Over High Score Day is on today.', 'Over High Score Day is on today.', 'OverHighScoreDay', 'Over High Score Day is on today.', 'Over High Score Day is on today.', 'Over High Score Day is on today.', 'Over High Score Day is on today.', 'Over High Score Day is on today.', 'Over High Score Day is on today.', 'Over High Score Day is on today.', 'Over High Score Day is on today.', 'Over High Score Day is on today.', 'Over High Score Day is on today.'),
+(9, 9, 'Heart Day', 'Heart Day', 'Heart Day is on today.', 'Heart Day is on today.', 'Heart Day is on today.', 'Heart Day is on today.', 'Heart Day done.', 'Heart Day done.', 'Heart Day is on today.', 'Heart Day is on today.', 'HeartDay', 'Heart Day is on today.', 'Heart Day is on today.', 'HeartDay', 'Heart Day is on today.', 'Heart Day is on today.', 'Heart Day is on today.', 'Heart Day is on today.', 'Heart Day is on today.', 'Heart Day is on today.', 'Heart Day is on today.', 'Heart Day is on today.', 'Heart Day is on today.', 'Heart Day is on today.'),
+(10, 10, 'Friend Ship Day', 'Friend Ship Day', 'Friend Ship Day is on today.', 'Friend Ship Day is on today.', 'Friend Ship Day is on today.', 'Friend Ship Day is on today.', 'Friend Ship Day done.', 'Friend Ship Day done.', 'Friend Ship Day is on today.', 'Friend Ship Day is on today.', 'FriendShipDay', 'Friend Ship Day is on today.', 'Friend Ship Day is on today.', 'FriendShipDay', 'Friend Ship Day is on today.', 'Friend Ship Day is on today.', 'Friend Ship Day is on today.', 'Friend Ship Day is on today.', 'Friend Ship Day is on today.', 'Friend Ship Day is on today.', 'Friend Ship Day is on today.', 'Friend Ship Day is on today.', 'Friend Ship Day is on today.', 'Friend Ship Day is on today.'),
+(11, 11, 'Fence Up Item Day', 'Fence Up Item Day', 'Fence Up Item Day is on today.', 'Fence Up Item Day is on today.', 'Fence Up Item Day is on today.', 'Fence Up Item Day is on today.', 'Fence Up Item Day done.', 'Fence Up Item Day done.', 'Fence Up Item Day is on today.', 'Fence Up Item Day is on today.', 'FenceUpItemDay', 'Fence Up Item Day is on today.', 'Fence Up Item Day is on today.', 'FenceUpItemDay', 'Fence Up Item Day is on today.', 'Fence Up Item Day is on today.', 'Fence Up Item Day is on today.', 'Fence Up Item Day is on today.', 'Fence Up Item Day is on today.', 'Fence Up Item Day is on today.', 'Fence Up Item Day is on today.', 'Fence Up Item Day is on today.', 'Fence Up Item Day is on today.', 'Fence Up Item Day is on today.'),
+(12, 12, 'Health Up Item Day', 'Health Up Item Day', 'Health Up Item Day is on today.', 'Health Up Item Day is on today.', 'Health Up Item Day is on today.', 'Health Up Item Day is on today.', 'Health Up Item Day done.', 'Health Up Item Day done.', 'Health Up Item Day is on today.', 'Health Up Item Day is on today.', 'HealthUpItemDay', 'Health Up Item Day is on today.', 'Health Up Item Day is on today.', 'HealthUpItemDay', 'Health Up Item Day is on today.', 'Health Up Item Day is on today.', 'Health Up Item Day is on today.', 'Health Up Item Day is on today.', 'Health Up Item Day is on today.', 'Health Up Item Day is on today.', 'Health Up Item Day is on today.', 'Health Up Item Day is on today.', 'Health Up Item Day is on today.', 'Health Up Item Day is on today.'),
+(13, 13, 'Skill Day', 'Skill Day', 'Skill Day is on today.', 'Skill Day is on today.', 'Skill Day is on today.', 'Skill Day is on today.', 'Skill Day done.', 'Skill Day done.', 'Skill Day is on today.', 'Skill Day is on today.', 'SkillDay', 'Skill Day is on today.', 'Skill Day is on today.', 'SkillDay', 'Skill Day is on today.', 'Skill Day is on today.', 'Skill Day is on today.', 'Skill Day is on today.', 'Skill Day is on today.', 'Skill Day is on today.', 'Skill Day is on today.', 'Skill Day is on today.', 'Skill Day is on today.', 'Skill Day is on today.'),
+(14, 14, 'Enchant Day', 'Enchant Day', 'Enchant Day is on today.', 'Enchant Day is on today.', 'Enchant Day is on today.', 'Enchant Day is on today.', 'Enchant Day done.', 'Enchant Day done.', 'Enchant Day is on today.', 'Enchant Day is on today.', 'EnchantDay', 'Enchant Day is on today.', 'Enchant Day is on today.', 'EnchantDay', 'Enchant Day is on today.', 'Enchant Day is on today.', 'Enchant Day is on today.', 'Enchant Day is on today.', 'Enchant Day is on today.', 'Enchant Day is on today.', 'Enchant Day is on today.', 'Enchant Day is on today.', 'Enchant Day is on today.', 'Enchant Day is on today.'),
+(15, 15, 'Relay Day', 'Relay Day', 'Relay Day is on today.', 'Relay Day is on today.', 'Relay Day is on today.', 'Relay Day is on today.', 'Relay Day done.', 'Relay Day done.', 'Relay Day is on today.', 'Relay Day is on today.', 'RelayDay', 'Relay Day is on today.', 'Relay Day is on today.', 'RelayDay', 'Relay Day is on today.', 'Relay Day is on today.', 'Relay Day is on today.', 'Relay Day is on today.', 'Relay Day is on today.', 'Relay Day is on today.', 'Relay Day is on today.', 'Relay Day is on today.', 'Relay Day is on today.', 'Relay Day is on today.'),
+(16, 16, 'Stage Score Day', 'Stage Score Day', 'Stage Score Day is on today.', 'Stage Score Day is on today.', 'Stage Score Day is on today.', 'Stage Score Day is on today.', 'Stage Score Day done.', 'Stage Score Day done.', 'Stage Score Day is on today.', 'Stage Score Day is on today.', 'StageScoreDay', 'Stage Score Day is on today.', 'Stage Score Day is on today.', 'StageScoreDay', 'Stage Score Day is on today.', 'Stage Score Day is on today.', 'Stage Score Day is on today.', 'Stage Score Day is on today.', 'Stage Score Day is on today.', 'Stage Score Day is on today.', 'Stage Score Day is on today.', 'Stage Score Day is on today.', 'Stage Score Day is on today.', 'Stage Score Day is on today.'),
+(17, 17, 'Total Score Day', 'Total Score Day', 'Total Score Day is on today.', 'Total Score Day is on today.', 'Total Score Day is on today.', 'Total Score Day is on today.', 'Total Score Day done.', 'Total Score Day done.', 'Total Score Day is on today.', 'Total Score Day is on today.', 'TotalScoreDay', 'Total Score Day is on today.', 'Total Score Day is on today.', 'TotalScoreDay', 'Total Score Day is on today.', 'Total Score Day is on today.', 'Total Score Day is on today.', 'Total Score Day is on today.', 'Total Score Day is on today.', 'Total Score Day is on today.', 'Total Score Day is on today.', 'Total Score Day is on today.', 'Total Score Day is on today.', 'Total Score Day is on today.'),
+(18, 18, 'Kill Day', 'Kill Day', 'Kill Day is on today.', 'Kill Day is on today.', 'Kill Day is on today.', 'Kill Day is on today.', 'Kill Day done.', 'Kill Day done.', 'Kill Day is on today.', 'Kill Day is on today.', 'KillDay', 'Kill Day is on today.', 'Kill Day is on today.', 'KillDay', 'Kill Day is on today.', 'Kill Day is on today.', 'Kill Day is on today.', 'Kill Day is on today.', 'Kill Day is on today.', 'Kill Day is on today.', 'Kill Day is on today.', 'Kill Day is on today.', 'Kill Day is on today.', 'Kill Day is on today.'),
+(19, 19, 'Boss Kill Day', 'Boss Kill Day', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.', 'Boss Kill Day done.', 'Boss Kill Day done.', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.', 'BossKillDay', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.', 'BossKillDay', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.'),
+(20, 20, 'Play Count Day', 'Play Count Day', 'Play Count Day is on today.', 'Play Count Day is on today.', 'Play Count Day is on today.', 'Play Count Day is on today.', 'Play Count Day done.', 'Play Count Day done.', 'Play Count Day is on today.', 'Play Count Day is on today.', 'PlayCountDay', 'Play Count Day is on today.', 'Play Count Day is on today.', 'PlayCountDay', 'Play Count Day is on today.', 'Play Count Day is on today.', 'Play Count Day is on today.', 'Play Count Day is on today.', 'Play Count Day is on today.', 'Play Count Day is on today.', 'Play Count Day is on today.', 'Play Count Day is on today.', 'Play Count Day is on today.', 'Play Count Day is on today.');
+-- In-battle boxes by the IDs SceneGame is given (Type_FixedMessageUI 1-2, MessageBoxType, UPause 4-5, PurchaseType 5-6, NetRevcFailManager 13, 15); UIType = Type_MessageUI.
+INSERT INTO "Message_UI" ("ID", "UIType", "Context_Eng", "Context", "Select01", "Select01_Eng", "Select02", "Select02_Eng", "Select03", "Description", "Description_Eng", "Title") VALUES
+(1, 2, 'Continue for {0} crystals? You have {1}.', 'Continue for {0} crystals? You have {1}.', 'No', 'No', 'Yes', 'Yes', '', 'Continue', 'Continue', 'Continue'),
+(2, 2, 'Give up? Continuing costs {0} crystals; you have {1}.', 'Give up? Continuing costs {0} crystals; you have {1}.', 'No', 'No', 'Yes', 'Yes', '', 'Give Up', 'Give Up', 'Give Up'),
+(3, 2, 'Call the next hero to fight on?', 'Call the next hero to fight on?', 'No', 'No', 'Yes', 'Yes', '', 'Relay', 'Relay', 'Relay'),
+(4, 2, 'Paused.', 'Paused.', 'Give Up', 'Give Up', 'Resume', 'Resume', '', 'Pause', 'Pause', 'Pause'),
+(5, 2, 'Give up this stage?', 'Give up this stage?', 'No', 'No', 'Yes', 'Yes', '', 'Give Up', 'Give Up', 'Give Up'),
+(6, 2, 'Not enough crystals. Buy more?', 'Not enough crystals. Buy more?', 'No', 'No', 'Buy {0}', 'Buy {0}', '', 'Crystals', 'Crystals', 'Crystals'),
+(13, 1, 'The result could not be sent. Send it again.', 'The result could not be sent. Send it again.', 'OK', 'OK', 'OK', 'OK', '', 'Network', 'Network', 'Network'),
+(15, 2, 'Your friend could not be called. Choose another friend?', 'Your friend could not be called. Choose another friend?', 'No', 'No', 'Yes', 'Yes', '', 'Friend Help', 'Friend Help', 'Friend Help');
+-- The gift message (Type_Kakao.KakaoTalk_Send_HeartBuy_Message).
+INSERT INTO "Message_KaKao" ("ID", "TemplateID", "Name", "KakaoMessageType", "Context", "Value01", "Value02", "Value03") VALUES
+(1, 1, 'HeartBuy', 1, '{0} sent you crystals.', '', '', '');
+-- Tutorial lines by Type_Tutorial and step: 1 TutoStart (MoveTutorial and the lobby start balloon), 9 Tuto_Vanhelsing, 2-8 the drop tutorials, 15 Tuto_CharInForce and 16 Tuto_Weapon (lobby, after stages 5001 and 5002).
+INSERT INTO "Message_Tutorial" ("ID", "TutorialType", "MentOder", "Image", "Ment", "Ment_ENG") VALUES
+(1, 1, 1, 'Tut_01', 'Training 1: tap to go on.', 'Training 1: tap to go on.'),
+(2, 1, 2, 'Tut_01', 'Training 2: tap to go on.', 'Training 2: tap to go on.'),
+(3, 1, 3, 'Tut_01', 'Training 3: tap to go on.', 'Training 3: tap to go on.'),
+(4, 1, 4, 'Tut_01', 'Training 4: tap to go on.', 'Training 4: tap to go on.'),
+(5, 1, 5, 'Tut_01', 'Training 5: tap to go on.', 'Training 5: tap to go on.'),
+(6, 1, 6, 'Tut_01', 'Training 6: tap to go on.', 'Training 6: tap to go on.'),
+(7, 1, 7, 'Tut_01', 'Training 7: tap to go on.', 'Training 7: tap to go on.'),
+(8, 1, 8, 'Tut_01', 'Training 8: tap to go on.', 'Training 8: tap to go on.'),
+(9, 1, 9, 'Tut_01', 'Training 9: tap to go on.', 'Training 9: tap to go on.'),
+(10, 1, 10, 'Tut_01', 'Training 10: tap to go on.', 'Training 10: tap to go on.'),
+(11, 1, 11, 'Tut_01', 'Training 11: tap to go on.', 'Training 11: tap to go on.'),
+(12, 1, 12, 'Tut_01', 'Training 12: tap to go on.', 'Training 12: tap to go on.'),
+(13, 1, 13, 'Tut_01', 'Training 13: tap to go on.', 'Training 13: tap to go on.'),
+(14, 1, 14, 'Tut_01', 'Training 14: tap to go on.', 'Training 14: tap to go on.'),
+(15, 1, 15, 'Tut_01', 'Training 15: tap to go on.', 'Training 15: tap to go on.'),
+(16, 1, 16, 'Tut_01', 'Training 16: tap to go on.', 'Training 16: tap to go on.'),
+(17, 1, 17, 'Tut_01', 'Training 17: tap to go on.', 'Training 17: tap to go on.'),
+(18, 1, 18, 'Tut_01', 'Training 18: tap to go on.', 'Training 18: tap to go on.'),
+(19, 1, 19, 'Tut_01', 'Training 19: tap to go on.', 'Training 19: tap to go on.'),
+(20, 1, 20, 'Tut_01', 'Training 20: tap to go on.', 'Training 20: tap to go on.'),
+(21, 1, 21, 'Tut_01', 'Training 21: tap to go on.', 'Training 21: tap to go on.'),
+(22, 1, 22, 'Tut_01', 'Training 22: tap to go on.', 'Training 22: tap to go on.'),
+(23, 9, 1, 'Tut_01', 'VanHelsing training 1.', 'VanHelsing training 1.'),
+(24, 9, 2, 'Tut_01', 'VanHelsing training 2.', 'VanHelsing training 2.'),
+(25, 9, 3, 'Tut_01', 'VanHelsing training 3.', 'VanHelsing training 3.'),
+(26, 9, 4, 'Tut_01', 'VanHelsing training 4.', 'VanHelsing training 4.'),
+(27, 9, 5, 'Tut_01', 'VanHelsing training 5.', 'VanHelsing training 5.'),
+(28, 9, 6, 'Tut_01', 'VanHelsing training 6.', 'VanHelsing training 6.'),
+(29, 2, 1, 'Tut_01', 'Walk over items to pick them up.', 'Walk over items to pick them up.'),
+(30, 3, 1, 'Tut_01', 'Tap a bubble to take its item.', 'Tap a bubble to take its item.'),
+(31, 4, 1, 'Tut_01', 'A rune mark drops a rune.', 'A rune mark drops a rune.'),
+(32, 5, 1, 'Tut_01', 'A jewel mark drops a jewel.', 'A jewel mark drops a jewel.'),
+(33, 6, 1, 'Tut_01', 'A star mark drops score.', 'A star mark drops score.'),
+(34, 7, 1, 'Tut_01', 'Hearts restore HP.', 'Hearts restore HP.'),
+(35, 8, 1, 'Tut_01', 'Rescue the child!', 'Rescue the child!'),
+(36, 15, 1, 'Tut_01', 'Heroes grow stronger with runes.', 'Heroes grow stronger with runes.'),
+(37, 15, 2, 'Tut_01', 'Open the hero list.', 'Open the hero list.'),
+(38, 15, 3, 'Tut_01', 'Choose your hero.', 'Choose your hero.'),
+(39, 15, 4, 'Tut_01', 'Add runes to upgrade.', 'Add runes to upgrade.'),
+(40, 15, 5, 'Tut_01', 'Your hero is stronger!', 'Your hero is stronger!'),
+(41, 16, 1, 'Tut_01', 'Weapons grow stronger too.', 'Weapons grow stronger too.'),
+(42, 16, 2, 'Tut_01', 'Open the weapon list.', 'Open the weapon list.'),
+(43, 16, 3, 'Tut_01', 'Choose a weapon.', 'Choose a weapon.'),
+(44, 16, 4, 'Tut_01', 'Add other weapons as material.', 'Add other weapons as material.'),
+(45, 16, 5, 'Tut_01', 'Your weapon is stronger!', 'Your weapon is stronger!');
+-- Type_Class order of the hero list (PlayerInfo.SetCharInfo walks OrderNum 1-10).
+UPDATE "Type_Class" SET "OrderNum" = "ID" WHERE "ID" > 0;
+-- Pet classes in list order.
+INSERT INTO "Type_Pet" ("ID", "Name", "Name_Ref", "OrderNum") VALUES
+(1, 'Dog', 'Dog', 1),
+(2, 'Cat', 'Cat', 2);
+-- Weapon lines (Attribute_Weapon.WeaponSort).
+INSERT INTO "Type_Weapon" ("ID", "Name", "NameENG", "Name_Ref") VALUES
+(1, 'Flame Gun', 'Flame Gun', 'FlameGun'),
+(2, 'Rifle', 'Rifle', 'Rifle'),
+(3, 'Bow', 'Bow', 'Bow');
+INSERT INTO "Type_WeaponType" ("ID", "Name", "Name_Eng", "Name_Ref") VALUES
+(1, 'Gun', 'Gun', 'Gun');
+INSERT INTO "Type_ArtifactGrade" ("ID", "Name", "Name_Ref") VALUES
+(1, 'Common', 'Common'),
+(2, 'Rare', 'Rare'),
+(3, 'Epic', 'Epic');
+-- Mail kinds (MessageData.MsgType).
+INSERT INTO "Type_Message" ("ID", "Name", "Name_Eng", "Name_Ref") VALUES
+(0, 'Message', 'Message', 'Message');
+-- Loading tips 1-20 (ULoad picks one at random).
+INSERT INTO "Type_MessageTipText" ("ID", "Name", "Name_Ref", "Title", "Title_Eng", "Text", "Text_Eng", "Description") VALUES
+(1, 'Tip1', 'Tip1', 'Tip', 'Tip', 'Collect jewels for a higher score.', 'Collect jewels for a higher score.', ''),
+(2, 'Tip2', 'Tip2', 'Tip', 'Tip', 'Gold buys battle items.', 'Gold buys battle items.', ''),
+(3, 'Tip3', 'Tip3', 'Tip', 'Tip', 'Runes make heroes and pets stronger.', 'Runes make heroes and pets stronger.', ''),
+(4, 'Tip4', 'Tip4', 'Tip', 'Tip', 'Hearts are spent to start a stage.', 'Hearts are spent to start a stage.', ''),
+(5, 'Tip5', 'Tip5', 'Tip', 'Tip', 'Friends can send you hearts.', 'Friends can send you hearts.', ''),
+(6, 'Tip6', 'Tip6', 'Tip', 'Tip', 'A magnet pulls in drops.', 'A magnet pulls in drops.', ''),
+(7, 'Tip7', 'Tip7', 'Tip', 'Tip', 'Flares hit every ghost at once.', 'Flares hit every ghost at once.', ''),
+(8, 'Tip8', 'Tip8', 'Tip', 'Tip', 'Upgrade weapons with other weapons.', 'Upgrade weapons with other weapons.', ''),
+(9, 'Tip9', 'Tip9', 'Tip', 'Tip', 'Artifacts give lasting bonuses.', 'Artifacts give lasting bonuses.', ''),
+(10, 'Tip10', 'Tip10', 'Tip', 'Tip', 'Check in every day for rewards.', 'Check in every day for rewards.', ''),
+(11, 'Tip11', 'Tip11', 'Tip', 'Tip', 'Invite friends for rewards.', 'Invite friends for rewards.', ''),
+(12, 'Tip12', 'Tip12', 'Tip', 'Tip', 'Big ghosts drop more gold.', 'Big ghosts drop more gold.', ''),
+(13, 'Tip13', 'Tip13', 'Tip', 'Tip', 'Bosses appear after the last wave.', 'Bosses appear after the last wave.', ''),
+(14, 'Tip14', 'Tip14', 'Tip', 'Tip', 'Pets fight beside you.', 'Pets fight beside you.', ''),
+(15, 'Tip15', 'Tip15', 'Tip', 'Tip', 'Crystals let you continue a stage.', 'Crystals let you continue a stage.', ''),
+(16, 'Tip16', 'Tip16', 'Tip', 'Tip', 'Watch the marks over ghosts.', 'Watch the marks over ghosts.', ''),
+(17, 'Tip17', 'Tip17', 'Tip', 'Tip', 'Rescue children for extra score.', 'Rescue children for extra score.', ''),
+(18, 'Tip18', 'Tip18', 'Tip', 'Tip', 'Open artifact slots to equip more.', 'Open artifact slots to equip more.', ''),
+(19, 'Tip19', 'Tip19', 'Tip', 'Tip', 'Merge artifacts for a better grade.', 'Merge artifacts for a better grade.', ''),
+(20, 'Tip20', 'Tip20', 'Tip', 'Tip', 'Draw weapons with tickets.', 'Draw weapons with tickets.', '');
+-- Settings screen lines 1-9 (USetup picks one at random).
+INSERT INTO "Type_MessageCreatorText" ("ID", "Name", "Name_Ref", "Text", "Text_Eng", "Description") VALUES
+(1, 'Creator1', 'Creator1', 'Thank you for playing! (1)', 'Thank you for playing! (1)', ''),
+(2, 'Creator2', 'Creator2', 'Thank you for playing! (2)', 'Thank you for playing! (2)', ''),
+(3, 'Creator3', 'Creator3', 'Thank you for playing! (3)', 'Thank you for playing! (3)', ''),
+(4, 'Creator4', 'Creator4', 'Thank you for playing! (4)', 'Thank you for playing! (4)', ''),
+(5, 'Creator5', 'Creator5', 'Thank you for playing! (5)', 'Thank you for playing! (5)', ''),
+(6, 'Creator6', 'Creator6', 'Thank you for playing! (6)', 'Thank you for playing! (6)', ''),
+(7, 'Creator7', 'Creator7', 'Thank you for playing! (7)', 'Thank you for playing! (7)', ''),
+(8, 'Creator8', 'Creator8', 'Thank you for playing! (8)', 'Thank you for playing! (8)', ''),
+(9, 'Creator9', 'Creator9', 'Thank you for playing! (9)', 'Thank you for playing! (9)', '');
+
 COMMIT;

@@ -42,4 +42,9 @@ public class ActorPart : MonoBehaviour
     {
         ApplyDamage(attacker);
     }
+    // Shows or hides the part's object.
+    public void SetActive(bool active)
+    {
+        gameObject.SetActive(active);
+    }
 }

@@ -788,7 +788,7 @@ public class BossActor : MonoBehaviour
         MoveCamera _cam = Camera.main.GetComponent<MoveCamera>();
 
         if (null != _cam)
-            _cam.OffSetEffect();
+            _cam.DoShake();
 
         // Going through the property runs the phase check and loot drop before the death handling
         // below.
@@ -796,7 +796,7 @@ public class BossActor : MonoBehaviour
 
         if (Boss_HP <= 0)
         {
-            GameSoundManager.Instance.PlaySoundEffect(Attribute_Boss.Death_Sound, false);
+            GameSoundManager.Instance.PlaySFX(Attribute_Boss.Death_Sound, false);
 
             Global.CurrentGameResult.ScoreBossKill(Attribute_Boss.ID);
 
@@ -820,7 +820,7 @@ public class BossActor : MonoBehaviour
             // 30% chance: 300 of the 1000 possible values.
             int Random = UnityEngine.Random.Range(0, 1000);
             if (Random < 300)
-                GameSoundManager.Instance.PlaySoundEffect(Attribute_Boss.Hit_Sound, false);
+                GameSoundManager.Instance.PlaySFX(Attribute_Boss.Hit_Sound, false);
         }
     }
 
@@ -832,18 +832,18 @@ public class BossActor : MonoBehaviour
     {
         if (null == GameStageManager.Instance.CurrentPropData)
         {
-            GameClearManager.Instance.SetWinResult();
+            GameClearManager.Instance.OnWaveEnd();
             return;
         }
 
-        if (!GameStageManager.Instance.CurrentPropData.actorMng.BossSpawn())
+        if (!GameStageManager.Instance.CurrentPropData.actorMng.IsBossStateSpawn())
         {
             return;
         }
 
         if (!GameStageManager.Instance.CurrentPropData.AllMissisonClear())
         {
-            GameClearManager.Instance.SetWinResult();
+            GameClearManager.Instance.OnWaveEnd();
         }
     }
 
@@ -871,7 +871,7 @@ public class BossActor : MonoBehaviour
         if (e.ValueType != AnimEvents.MethodValueType.STRING)
             return;
 
-        GameSoundManager.Instance.PlaySoundEffect(e.MethodValue, false);
+        GameSoundManager.Instance.PlaySFX(e.MethodValue, false);
     }
 
     protected virtual void OnEffect(AnimEvents e)
@@ -922,7 +922,7 @@ public class BossActor : MonoBehaviour
             return;
         }
 
-        cam.OffSetEffect();
+        cam.DoShake();
     }
     //-------------//
 
@@ -1178,4 +1178,21 @@ public class BossActor : MonoBehaviour
     }
     //--- Skill ---//
     //------------//
+    // eState is above zero while the boss is alive.
+    public class BossTitle
+    {
+        private BossActor _Owner;
+        public BossTitle(BossActor owner) { _Owner = owner; }
+        public float eState { get { return _Owner.Boss_HP; } }
+    }
+    private BossTitle _Title = null;
+    public BossTitle myCT
+    {
+        get
+        {
+            if (null == _Title)
+                _Title = new BossTitle(this);
+            return _Title;
+        }
+    }
 }

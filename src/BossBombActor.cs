@@ -198,4 +198,6 @@ public class BossBombActor : GameActor
 	{
 		ApplyDamage(Dmg, dmgPos, bHead);
 	}
+	// Radius of the explosion; actors and the player inside it take the damage.
+	public float distance = 2f;
 }

@@ -12,7 +12,7 @@ public class BossOtherSelfActor : BossActor
 			HP = Mathf.Max( 0.0f, value );
 			// Remaining health as a fraction of max drives the pattern check, e.g. 300 of 1000 HP
 			// gives 0.3.
-			float maxhp_gap = CurrentHP / Attribute_Boss.MaxHP;
+			float maxhp_gap = Boss_HP / Attribute_Boss.MaxHP;
 			CheckPattern( maxhp_gap );
 		}
 	}
@@ -85,7 +85,7 @@ public class BossOtherSelfActor : BossActor
 			obj.DoShake();
 		}
 
-		CurrentHP = CurrentHP - Dmg;
+		Boss_HP = Boss_HP - Dmg;
 
 		//본체도 데미지를 입도록 한다.
 		if( null != m_Boss ) {
@@ -113,7 +113,7 @@ public class BossOtherSelfActor : BossActor
 		}
 
 		//채력 0입니다.
-		if( CurrentHP <= 0.0f ) {
+		if( Boss_HP <= 0.0f ) {
 			ChangeState( eState.DIE, Attribute_Boss.Death_Anitime ); //죽었습니다.
 		}
 	}

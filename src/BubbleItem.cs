@@ -201,7 +201,7 @@ public class BubbleItem : UnityEngine.MonoBehaviour
 	public void OnTakeItem()
 	{
 		GameParticleManager.Instance.Spawn( Item.Get_Effect , this.transform.position );
-		GameSoundManager.Instance.PlayItemSound( Item.Get_Sound , false );
+		GameSoundManager.Instance.PlaySFX( Item.Get_Sound , false );
 		
 		// Types 7, 23, 25, 27 and 30 give loot with a UI effect; every other type fires its
 		// SkillID instead.
@@ -256,7 +256,7 @@ public class BubbleItem : UnityEngine.MonoBehaviour
 	{
 		if((Item) != null && (Item.Get_Sound).Length > 0)
 		{
-			GameSoundManager.Instance.PlayItemSound(Item.Get_Sound, false);
+			GameSoundManager.Instance.PlaySFX(Item.Get_Sound, false);
 		}
 
 		// Turns the world position into the same viewport spot on the GUI camera, so the loot

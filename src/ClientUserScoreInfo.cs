@@ -27,7 +27,7 @@ public class ClientUserScoreInfo
     /// </summary>
     public bool fnCheckUserScoreInfo()
     {
-        if(fnGetKakaoID() == Global.CurrentPlayerInfo.mKakaoID)
+        if(fnGetKakaoID() == Global.CurrentPlayerInfo.kakaoID)
         {
             return true;
         }

@@ -195,8 +195,8 @@ public class DropSystem : MonoBehaviour
 			return;
 		}
 
-		Vector3 station_left = GameStageManager.Instance.gro.dbk(1).transform.position;
-		Vector3 station_right = GameStageManager.Instance.gro.dbt(GameStageManager.Instance.gro.dbg());
+		Vector3 station_left = GameStageManager.Instance.GetRoomManager.GetRoomInfo(1).transform.position;
+		Vector3 station_right = GameStageManager.Instance.GetRoomManager.GetRoadPostionForKill(GameStageManager.Instance.GetRoomManager.GetRoomCount());
 
 
 		Transform t = GamePoolManager.Instance.MainPool.prefabs[Info.Prefab];
@@ -241,8 +241,8 @@ public class DropSystem : MonoBehaviour
 		if (0 == dropItemIds.Count)
 			return;
 
-		Vector3 station_left = GameStageManager.Instance.gro.dbt(1);
-		Vector3 station_right = GameStageManager.Instance.gro.dbt(GameStageManager.Instance.gro.dbg());
+		Vector3 station_left = GameStageManager.Instance.GetRoomManager.GetRoadPostionForKill(1);
+		Vector3 station_right = GameStageManager.Instance.GetRoomManager.GetRoadPostionForKill(GameStageManager.Instance.GetRoomManager.GetRoomCount());
 
 		Vector3 vPos = transform.position;
 		// Moves the drop 0.5 back inside the station x range, then places it 0.5 above Global.GetGroundHeight.
@@ -304,7 +304,7 @@ public class DropSystem : MonoBehaviour
 
 				LootedItem.position = transform.position;
 				InfoLootItem.cks(Info, posObj.transform.position);
-				InfoLootItem.gql = GameStageManager.Instance.cyd();
+				InfoLootItem.gql = GameStageManager.Instance.GetStageName();
 			}
 		}
 
@@ -360,10 +360,10 @@ public class DropSystem : MonoBehaviour
 			rand_cnt += Info.Chance;
 		}
 
-		if (Global.CurrentPlayerInfo.gpy)
+		if (Global.CurrentPlayerInfo.isGoldStage)
 		{
 			// The cast truncates: a count of 3 times 1.5 gives 4.
-			cnt = (int)(cnt * GameClearManager.ࡴ.gqu.GoldCastle_DropCount);
+			cnt = (int)(cnt * GameClearManager.Instance.Stage.GoldCastle_DropCount);
 			Debug.Log("GoldCastle Drop");
 		}
 
@@ -384,7 +384,7 @@ public class DropSystem : MonoBehaviour
 		List<DBC_NPC_Looting> ListLootingInfo = query2;
 
 
-		if (ownerActor.ࢸ)	// 발판으로 만들상태이면
+		if (ownerActor.bSkipFSM)	// 발판으로 만들상태이면
 		{
 			// 발판은 튜토리얼 아이템으로 보정
 			SpawnBubbleItem(21);
@@ -400,7 +400,7 @@ public class DropSystem : MonoBehaviour
 			foreach (DBC_NPC_Looting Info in InfoLootings)
 			{
 				// 발을굴리는 상태일때는 아이템을 떨구지 않도록 조치
-				if (rand > rand_cnt && rand <= Info.Chance + rand_cnt && false == ownerActor.ࢸ)
+				if (rand > rand_cnt && rand <= Info.Chance + rand_cnt && false == ownerActor.bSkipFSM)
 				{
 					DBC_Attribute_IngameItem descItem = DBC_Attribute_IngameItem.GetById(Info.ItemID);
 					if( null != descItem )
@@ -440,7 +440,7 @@ public class DropSystem : MonoBehaviour
 			DBC_NPC_Looting tDb = ListLootingInfo[iOnce];
 			if (rand <= tDb.Chance )
 			{
-				GameClearManager.ࡴ.ࢩ(transform.position);
+				GameClearManager.Instance.OnGetItem(transform.position);
 			}
 
 

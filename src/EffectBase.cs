@@ -111,7 +111,7 @@ public class EffectBase : MonoBehaviour {
 
         if (null != collider) collider.enabled = false;
 
-        GameClassParticleManager.Instance.DoDespawn(this.gameObject);
+        GameClassParticleManager.Instance.Despawner(this.gameObject);
     }
 
     #region 함수 공유 - 이펙트 사용처가 여러곳일 경우 각 클래스 마다 코딩안하고 코드 수정 용이하게 하기 위한 함수
@@ -124,4 +124,25 @@ public class EffectBase : MonoBehaviour {
     #endregion
 
 
+    // Aims the effect at the target's own position.
+    public virtual void Init(GameObject target)
+    {
+        Init(target, target.transform.position);
+    }
+    // Where the shot left from, set by the hero that fires it.
+    public Vector3 shotPos;
+    public Vector3 origin_pos;
+    public Vector3 m_vPosition;
+    // Special skill of the firing hero; 0 for a normal shot.
+    public int magnify = 0;
+    public int user_skill = 0;
+
+    // Hides the effect's renderers and stops its particles.
+    public void StopRender()
+    {
+        foreach (Renderer r in GetComponentsInChildren<Renderer>())
+            r.enabled = false;
+        foreach (ParticleSystem ps in GetComponentsInChildren<ParticleSystem>())
+            ps.Stop();
+    }
 }

@@ -107,4 +107,9 @@ public class EffectBossDevilFireReady : EffectBase {
         OnDespawn();
     }
     #endregion
+    // Despawns the effect after the given seconds.
+    public void SetAutoDestroy(float time)
+    {
+        Invoke("Despawn", time);
+    }
 }

@@ -36,7 +36,7 @@ public class EffectBusterGaugeAttack : EffectBase
         if (null != mShotSE)
         {
             mShotSE.audio.Stop();
-            GameSoundManager.Instance.DespawnSceneSE(mShotSE.transform);
+            GameSoundManager.Instance.Despawn(mShotSE.transform);
             mShotSE = null;
         }
     }
@@ -61,7 +61,7 @@ public class EffectBusterGaugeAttack : EffectBase
         base.DoInit(target, pick_pos);
         DBC_Attribute_Skill byId = DBC_Attribute_Skill.GetById(base.iSkillID);
         // The sound loops until DoDespawn stops it. A missing skill row would make byId null here.
-        mShotSE = GameSoundManager.Instance.PlaySceneSE(byId.Shot_Sound, true);
+        mShotSE = GameSoundManager.Instance.PlaySFX(byId.Shot_Sound, true);
     }
 
     public override void DoStartEffect(string effect)
@@ -69,7 +69,7 @@ public class EffectBusterGaugeAttack : EffectBase
         this.mLocusStart = Global.FindChildObject(base.TargetCharacter, "Bone_Gun_R_Shot");
         if (null != this.mLocusStart)
         {
-            this.mParticleObj = GameClassParticleManager.Instance.DoPlayParticle(effect, this.mLocusStart.transform.position, new Vector3(0f, 0f, 0f));
+            this.mParticleObj = GameClassParticleManager.Instance.CreateEffect(effect, this.mLocusStart.transform.position, new Vector3(0f, 0f, 0f));
         }
     }
 

@@ -16,7 +16,7 @@ public class EffectBustersAttack : EffectBase
         this.mLocusStart = Global.FindChildObject(base.TargetCharacter, "Bone_Gun_R_Shot");
         if (null != this.mLocusStart)
         {
-            this.mLocusEnd = GameClassParticleManager.Instance.DoPlayParticle(effect, this.mLocusStart.transform.position, new Vector3(0f, 0f, 0f));
+            this.mLocusEnd = GameClassParticleManager.Instance.CreateEffect(effect, this.mLocusStart.transform.position, new Vector3(0f, 0f, 0f));
         }
     }
 

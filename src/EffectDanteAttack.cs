@@ -54,7 +54,7 @@ public class EffectDanteAttack : EffectBase
 		}
 		// The muzzle flash spawns at the gun bone when found, otherwise at the shot's own
 		// position.
-		GameClassParticleManager.Instance.CreatePaticle (effect, sPos);
+		GameClassParticleManager.Instance.CreateEffect (effect, sPos);
 	}
 
 	public override void Init (GameObject target, Vector3 pick_pos)

@@ -46,7 +46,7 @@ public class EffectDanteSpecialAttack : EffectBase
 		{
 			sPos = Muzzle.transform.position;
 		}
-		GameClassParticleManager.Instance.CreatePaticle (effect, sPos);
+		GameClassParticleManager.Instance.CreateEffect (effect, sPos);
 	}
 	
 	/// <summary>

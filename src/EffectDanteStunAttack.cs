@@ -45,7 +45,7 @@ public class EffectDanteStunAttack : EffectBase
 		{
 			sPos = Muzzle.transform.position;
 		}
-		GameClassParticleManager.Instance.CreatePaticle (effect, sPos);
+		GameClassParticleManager.Instance.CreateEffect (effect, sPos);
 		Vector3 diff = m_vDestination - this.transform.position;
 		// The destination is copied at launch, so later changes to targetPos do not redirect this
 		// shot.
@@ -60,7 +60,7 @@ public class EffectDanteStunAttack : EffectBase
 		{
 			// Without a player owner the effect is handed back to the particle manager without
 			// dealing damage.
-			GameClassParticleManager.Instance.Receive (this.gameObject);
+			GameClassParticleManager.Instance.Despawner (this.gameObject);
 			return;
 		}
 
@@ -78,7 +78,7 @@ public class EffectDanteStunAttack : EffectBase
 			{
 				if (actorPart.bShield)
 				{
-					actorPart.ShieldHit (playerActor);
+					actorPart.ApplyDamage (playerActor);
 					playerActor.HitEffect (target, arrPos);
 				} else
 				{
@@ -86,11 +86,11 @@ public class EffectDanteStunAttack : EffectBase
 					if (null != monsterActor)
 					{
 						NPCData npcData = monsterActor.GetNPCData ();
-						GameSoundManager.Instance.PlayAttachSE (Global.CurrentPlayerInfo.g_kDefine.Gethit_Sound, 0.2f);
+						GameSoundManager.Instance.PlayDelay (Global.CurrentPlayerAttribute.Char.Gethit_Sound, 0.2f);
 						float attack = 1;
 						if (null != npcData)
 						{
-							attack = playerActor.CalcDamage (npcData.iEntityClass, actorPart.bHead);
+							attack = playerActor.CalcDamage (npcData.EntityType, actorPart.bHead);
 						}
 						if (0 != iSkillID)
 						{
@@ -113,9 +113,9 @@ public class EffectDanteStunAttack : EffectBase
 						// Range(0, 100000) yields 0 to 99999, and the test is inclusive, so a
 						// chance of 100 means 101 in 100000.
 						int chance = UnityEngine.Random.Range (0, 100000);
-						if (chance <= Global.CurrentPlayerInfo.g_kDefine.MainTarget_StunChance)
+						if (chance <= Global.CurrentPlayerAttribute.Char.MainTarget_StunChance)
 						{
-							monsterActor.HandleStun (Global.CurrentPlayerInfo.g_kDefine.MainTarget_StunTime);
+							monsterActor.HandleStun (Global.CurrentPlayerAttribute.Char.MainTarget_StunTime);
 						}
 					}
 				}

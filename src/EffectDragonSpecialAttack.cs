@@ -47,7 +47,7 @@ public class EffectDragonSpecialAttack : EffectBase
 		{
 			if (actorPart.bShield)
 			{
-				actorPart.ShieldHit (playerActor);
+				actorPart.ApplyDamage (playerActor);
 				playerActor.HitEffect (victim, sPos);
 			} else
 			{
@@ -55,11 +55,11 @@ public class EffectDragonSpecialAttack : EffectBase
 				if (null != monsterActor)
 				{
 					NPCData npcData = monsterActor.GetNPCData ();
-					GameSoundManager.Instance.PlayAttachSE (Global.CurrentPlayerInfo.g_kDefine.Gethit_Sound, 0.2f);
+					GameSoundManager.Instance.PlayDelay (Global.CurrentPlayerAttribute.Char.Gethit_Sound, 0.2f);
 					int attack = 1; // Normal Attack
 					if (null != npcData)
 					{
-						attack = playerActor.CalcDamage (npcData.iEntityClass, actorPart.bHead);
+						attack = playerActor.CalcDamage (npcData.EntityType, actorPart.bHead);
 					}
 					// Only the monster path is scaled by the skill's MainTarget_Dmg; truncation to
 					// int drops fractions, so 7 * 1.5 becomes 10.

@@ -54,7 +54,7 @@ public class EffectEriAttack : EffectBase
 			return;
 		}
 
-		if (playerActor.isStopPlayer && Global.CurrentPlayerInfo.player.isStopEffect)
+		if (playerActor.isStopPlayer && Global.CurrentPlayerAttribute.playerActor.isStopEffect)
 		{
 			return;
 		}
@@ -102,7 +102,7 @@ public class EffectEriAttack : EffectBase
 						targetObj = enemyObject;
 					}
 
-					GameSoundManager.Instance.PlayAttachSE (playerActor.Charactor.Fire_Sound);
+					GameSoundManager.Instance.PlaySFX (playerActor.Charactor.Fire_Sound);
 				}
 
 			} else
@@ -119,7 +119,7 @@ public class EffectEriAttack : EffectBase
 	{
 		base.DoInit (target, pick_pos);
 		ColliderOn ();
-		GameSoundManager.Instance.PlayAttachSE (Global.CurrentPlayerInfo.player.attribute.Fire_Sound);
+		GameSoundManager.Instance.PlaySFX (Global.CurrentPlayerAttribute.playerActor.Charactor.Fire_Sound);
 		// isAttached is cleared so the first contact after launch can deal damage.
 		isAttached = false;
 	}
@@ -256,4 +256,6 @@ public class EffectEriAttack : EffectBase
 	{
 		SendDamage();
 	}
+	// Set by the first contact so one launch deals damage once; cleared when the collider turns on.
+	private bool isAttached = false;
 }

@@ -125,11 +125,11 @@ public class EffectEriSpecialAttack : EffectBase
 			if (null != monsterActor)
 			{
 				NPCData npcData = monsterActor.GetNPCData ();
-				GameSoundManager.Instance.PlayAttachSE (playerActor.Charactor.Gethit_Sound);
+				GameSoundManager.Instance.PlaySFX (playerActor.Charactor.Gethit_Sound);
 				int attack = 1; // Normal Attack
 				if (null != npcData)
 				{
-					attack = playerActor.CalcDamage (npcData.iEntityClass, actorPart.bHead);
+					attack = playerActor.CalcDamage (npcData.EntityType, actorPart.bHead);
 				}
 				// Monster damage is the class attack scaled by the skill's MainTarget_Dmg and
 				// truncated; bosses take the unscaled value.

@@ -103,7 +103,7 @@ public class EffectGhostArcTarget : EffectBase {
             // 일반 몹
             if (null != enamy)
             {
-                float fDamage = enamy.DBC_Attribute_Monster().Dmg;
+                float fDamage = enamy.GetNPCData().ShotDamage;
                 if (null != enamy.m_DBC_Battle_Elite)
                 {
                     fDamage += enamy.m_DBC_Battle_Elite.m_Monster_Dmg;

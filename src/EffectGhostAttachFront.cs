@@ -46,7 +46,7 @@ public class EffectGhostAttachFront : EffectBase
         GameActor actor = TargetCharacter.GetComponent<GameActor>();
         if (null != actor)
         {
-            float dmbase = actor.GetNPCData().Damage;
+            float dmbase = actor.GetNPCData().ShotDamage;
             if (null != actor.CCInfo)
                 dmbase += actor.CCInfo.BonusDamage;
             player.OnDamage(dmbase);

@@ -126,7 +126,7 @@ public class EffectGhostAttachToTarget : EffectBase
         m_vDestination = target_pos;
         // AttackTime is in milliseconds. This line needs the Target to have a GameActor, and a
         // zero AttackTime makes the Speed infinite.
-        float fly_time = actor.GetNPCData().AttackTime / 1000f;
+        float fly_time = actor.GetNPCData().AttackContime / 1000f;
         Speed = UnityEngine.Vector3.Distance(m_v3StartPos, target_pos) / fly_time;
         this.m_fDistance = 0f;
         m_bDisParm = false;
@@ -141,7 +141,7 @@ public class EffectGhostAttachToTarget : EffectBase
         GameActor actor = TargetCharacter.GetComponent<GameActor>();
         if (null != actor)
         {
-            float dmbase = actor.GetNPCData().Damage;
+            float dmbase = actor.GetNPCData().ShotDamage;
             if (null != actor.CCInfo)
                 dmbase += actor.CCInfo.BonusDamage;
             player.OnDamage(dmbase);

@@ -50,7 +50,7 @@ public class EffectGhostDirAttack : EffectBase
             GameActor actor = TargetCharacter.GetComponent<GameActor>();
             if (null != actor)
             {
-                float dmbase = actor.GetNPCData().Damage;
+                float dmbase = actor.GetNPCData().ShotDamage;
                 if (null != actor.CCInfo)
                     dmbase += actor.CCInfo.BonusDamage;
                 player.OnDamage(dmbase);
@@ -98,4 +98,6 @@ public class EffectGhostDirAttack : EffectBase
     {
         OnDespawn();
     }
+    // Set once the attack has hit; the effect then only waits to be despawned.
+    private bool m_bEffectEnd = false;
 }

@@ -106,7 +106,7 @@ public class EffectGhostPoisonSmoke : EffectBase
         if (null == player)
             return;
         m_lAttackPosX = player.transform.position.x;
-        GameSoundManager.Instance.PlaySound("GhostAttack_Zombie", false);
+        GameSoundManager.Instance.PlaySFX("GhostAttack_Zombie", false);
     }
     private void ApplyDamage()
     {
@@ -116,7 +116,7 @@ public class EffectGhostPoisonSmoke : EffectBase
         GameActor actor = TargetCharacter.GetComponent<GameActor>();
         if (null != actor)
         {
-            float dmbase = actor.GetNPCData().Damage;
+            float dmbase = actor.GetNPCData().ShotDamage;
             if (null != actor.CCInfo)
                 dmbase += actor.CCInfo.BonusDamage;
             player.OnDamage(dmbase);

@@ -77,7 +77,7 @@ public class EffectGhostTargetAttack : EffectBase
                 {
                     // Damage is the parent's magic attack plus the atk of its range data when that
                     // data is present.
-                    float dmg = actor3.GetAttr().magic_attack;
+                    float dmg = actor3.GetNPCData().ShotDamage;
                     if (actor3.attack_range_data != null)
                     {
                         dmg += actor3.attack_range_data.atk;

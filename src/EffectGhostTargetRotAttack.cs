@@ -69,7 +69,7 @@ public class EffectGhostTargetRotAttack : EffectBase
                 GameActor actor3 = base.TargetCharacter.GetComponent<GameActor>();
                 if (null != actor3)
                 {
-                    float dmg = actor3.GetAttr().magic_attack;
+                    float dmg = actor3.GetNPCData().ShotDamage;
                     if (actor3.attack_range_data != null)
                     {
                         dmg += actor3.attack_range_data.atk;

@@ -25,7 +25,7 @@ public class EffectGhostTimeBomb : EffectBase
                 if (null != actor)
                 {
                     // Magic attack plus the range data's atk, for example 30 plus 10 gives 40.
-                    float magicAttack = actor.GetAttr().magic_attack;
+                    float magicAttack = actor.GetNPCData().ShotDamage;
                     if (actor.attack_range_data != null)
                     {
                         magicAttack += actor.attack_range_data.atk;
@@ -81,7 +81,7 @@ public class EffectGhostTimeBomb : EffectBase
         // Reset so a pooled instance can go off again.
         this._IsTimeBomb = false;
         base.bTarget = true;
-        GameSoundManager.Instance.PlaySceneSE("GhostAttack_Werwolf", false);
+        GameSoundManager.Instance.PlaySFX("GhostAttack_Werwolf", false);
     }
 
     private void Start()

@@ -16,12 +16,12 @@ public class EffectMonkAttack : EffectBase
 	void Update()
 	{
 		// gmt is cleared once the projectile attaches, so a stuck projectile stops moving.
-		if ((false == this.gmt))
+		if ((false == this.bTarget))
 		{
 			return;
 		}
 
-		Vector3 dir = this.gmp - base.transform.position;
+		Vector3 dir = this.m_vDestination - base.transform.position;
 		Vector3 diff = dir.normalized * this.Speed * Time.smoothDeltaTime;
 		
 		// Snap when this frame's step would overshoot the goal; otherwise it would oscillate
@@ -34,7 +34,7 @@ public class EffectMonkAttack : EffectBase
 			}
 			else
 			{
-				Vector3 pos = this.gmp;
+				Vector3 pos = this.m_vDestination;
 				pos.z -= 0.5f;
 				ActorPart ap = this.TargetCharacterToX.GetComponent<ActorPart>();
 				BossPartInfo bpi = this.TargetCharacterToX.GetComponent<BossPartInfo>();
@@ -60,7 +60,7 @@ public class EffectMonkAttack : EffectBase
 				base.transform.position = pos;
 				// Parenting makes the stuck effect follow the part as it moves.
 				base.transform.parent = this.TargetCharacterToX.transform;
-				this.gmt = false;
+				this.bTarget = false;
 
 				TrailRenderer tr1 = base.GetComponentInChildren<TrailRenderer>();
 				if (null != tr1)
@@ -80,7 +80,7 @@ public class EffectMonkAttack : EffectBase
 		base.Init(target, pick_pos);
 		// With no target gmp keeps whatever base.Init set.
 		if ((null == target)) return;
-		this.gmp = pick_pos;
+		this.m_vDestination = pick_pos;
 	}
 
 	public override void OnStartEffect(string effect)
@@ -93,7 +93,7 @@ public class EffectMonkAttack : EffectBase
 		}
 		Quaternion q = Quaternion.identity;
 		q.eulerAngles = new Vector3(-90.0f, 0.0f, 0.0f);
-		GameClassParticleManager.Instance.CreateParticleCache(effect, pos, q);
+		GameClassParticleManager.Instance.CreateEffect(effect, pos, q);
 	}
 	
 	/// <summary>

@@ -13,7 +13,7 @@ public class EffectMonkSpecialAttack : EffectBase
 		PlayerActor pa = this.TargetCharacter.GetComponent<PlayerActor>();
 		if ((null == pa)) return;
 		
-		DBC_Attribute_Skill attr = DBC_Attribute_Skill.GetById(this.gms);
+		DBC_Attribute_Skill attr = DBC_Attribute_Skill.GetById(this.iSkillID);
 		if ((null == attr)) return;
 		
 		float dmg = pa.GetSkill().GetSkillFactorValue(
@@ -66,7 +66,7 @@ public class EffectMonkSpecialAttack : EffectBase
 	// Update is called once per frame
 	void Update()
 	{
-		if ((false == this.gmt))
+		if ((false == this.bTarget))
 		{
 			return;
 		}
@@ -87,6 +87,6 @@ public class EffectMonkSpecialAttack : EffectBase
 		base.Init(target, pick_pos);
 		// Direction is fixed at launch, so the shot keeps flying straight even if the target
 		// moves.
-		this.Direction = this.gmp - base.transform.position;
+		this.Direction = this.m_vDestination - base.transform.position;
 	}
 }

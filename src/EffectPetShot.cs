@@ -24,13 +24,13 @@ public class EffectPetShot : EffectBase
             PetActor parent = this.TargetCharacter.GetComponent<PetActor>();
             if (null != parent)
             {
-                int dmg = parent._PetAttribute.Dmg;
+                int dmg = parent.PetData.Dmg;
                 // Bonus from the Pet_Attack artifact based on the pet's base damage, cut to an
                 // integer; for example 50 plus 7.9 gives 57.
                 int value = (int) PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.Pet_Attack, dmg);
                 dmg += value;
                 actor.OnDamage(dmg, base.transform.position, false);
-                GameParticleManager.Instance.Spawn(parent._PetAttribute.Hit_Effect, base.transform.position);
+                GameParticleManager.Instance.Spawn(parent.PetData.Hit_Effect, base.transform.position);
             }
         }
         BossActor boss = this.TargetCharacterToX.GetComponent<BossActor>();
@@ -39,11 +39,11 @@ public class EffectPetShot : EffectBase
             PetActor pet = this.TargetCharacter.GetComponent<PetActor>();
             if (null != pet)
             {
-                int num4 = pet._PetAttribute.Dmg;
+                int num4 = pet.PetData.Dmg;
                 int num5 = (int) PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.Pet_Attack, num4);
                 num4 += num5;
                 boss.OnHit(num4, base.transform.position, false);
-                GameParticleManager.Instance.Spawn(pet._PetAttribute.Hit_Effect, base.transform.position);
+                GameParticleManager.Instance.Spawn(pet.PetData.Hit_Effect, base.transform.position);
             }
         }
         // IsPlay is cleared before despawning because this class's DoDespawn has no guard of its
@@ -54,7 +54,7 @@ public class EffectPetShot : EffectBase
 
     protected override void OnArrive()
     {
-        this.DoHit();
+        this.SendDamage();
     }
 
     private void Start()
@@ -73,7 +73,7 @@ public class EffectPetShot : EffectBase
             {
                 // It snaps to mTarget, which this class never sets, not to the moving target.
                 base.transform.position = this.m_vDestination;
-                this.DoHit();
+                this.SendDamage();
             }
             else
             {

@@ -92,7 +92,7 @@ public class EffectPetTargetSkill : EffectBase
 
     protected override void OnArrive()
     {
-        this.DoHit();
+        this.SendDamage();
     }
 
     private void Start()
@@ -113,7 +113,7 @@ public class EffectPetTargetSkill : EffectBase
             if (vector2.magnitude >= vector.magnitude)
             {
                 base.transform.position = this.TargetCharacterToX.transform.position;
-                this.DoHit();
+                this.SendDamage();
             }
             else
             {

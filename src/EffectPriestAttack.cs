@@ -14,18 +14,18 @@ public class EffectPriestAttack : EffectBase
 	// Update is called once per frame
 	void Update()
 	{
-		if ((false == this.gmt))
+		if ((false == this.bTarget))
 		{
 			return;
 		}
 
-		Vector3 dir = this.gmp - base.transform.position;
+		Vector3 dir = this.m_vDestination - base.transform.position;
 		Vector3 diff = dir.normalized * this.Speed * Time.smoothDeltaTime;
 
 		// Uses >= so a zero-length remaining distance also counts as arrival.
 		if ((diff.magnitude >= dir.magnitude))
 		{
-			base.transform.position = this.gmp;
+			base.transform.position = this.m_vDestination;
 			this.OnArrive();
 		}
 		else
@@ -43,13 +43,13 @@ public class EffectPriestAttack : EffectBase
 			pos = part_start.transform.position;
 		}
 		
-		GameClassParticleManager.Instance.CreateParticleCache(effect, pos);
+		GameClassParticleManager.Instance.CreateEffect(effect, pos);
 	}
 
 	protected override void OnArrive()
 	{
 		base.OnArrive();
-		this.gmt = false;
+		this.bTarget = false;
 		this.Despawn();
 	}
 }

@@ -15,7 +15,7 @@ public class EffectPriestFenceMover : EffectBase
 	// Update is called once per frame
 	void Update()
 	{
-		if ((false == this.gmt))
+		if ((false == this.bTarget))
 		{
 			return;
 		}
@@ -41,8 +41,8 @@ public class EffectPriestFenceMover : EffectBase
 	public override void Init(GameObject target, Vector3 pick_pos)
 	{
 		this.TargetCharacterToX = target;
-		this.gmp = pick_pos;
-		this.gmt = true;
+		this.m_vDestination = pick_pos;
+		this.bTarget = true;
 		if ((null != base.collider))
 		{
 			base.collider.enabled = true;
@@ -87,12 +87,12 @@ public class EffectPriestFenceMover : EffectBase
 				if ((null != ga))
 				{
 					NPCData nd = ga.GetNPCData();
-					GameSoundManager.Instance.PlaySFX(pa.Charactor.Gethit_Sound, 0.2f, false);
+					GameSoundManager.Instance.PlayDelay(pa.Charactor.Gethit_Sound, 0.2f, false);
 					// Without NPC data a regular actor takes 1 damage.
 					int reduce = 1;
 					if ((null != nd))
 					{
-						reduce = pa.CalcDamage(nd.NPC_Type, ap.bHead);
+						reduce = pa.CalcDamage(nd.EntityType, ap.bHead);
 					}
 					ga.OnDamage(reduce, hit_pos, ap.bHead);
 					pa.HitEffect(ga.gameObject, hit_pos);
@@ -103,7 +103,7 @@ public class EffectPriestFenceMover : EffectBase
 				BossActor ba = bpi.parentObject.GetComponent<BossActor>();
 				if ((null != ba))
 				{
-					int reduce = pa.CalcDamage(ba.Attribute_Boss.Entity_Type, bpi.bWeakPoint);
+					int reduce = pa.CalcDamage((Type_Entity)ba.Attribute_Boss.Entity_Type, bpi.bWeakPoint);
 					ba.OnHit(reduce, hit_pos, bpi.bWeakPoint);
 					pa.HitEffect(ba.gameObject, hit_pos);
 				}

@@ -24,7 +24,7 @@ public class EffectVanHelsingAttack : EffectBase
 			return;
 		}
 
-		if ((false == this.gmt))
+		if ((false == this.bTarget))
 		{
 			return;
 		}
@@ -45,7 +45,7 @@ public class EffectVanHelsingAttack : EffectBase
 			if ((diff.magnitude >= dir.magnitude))
 			{
 				base.transform.position = this.TargetCharacterToX.transform.position;
-				gmt = false;
+				bTarget = false;
 				this.OnArrive();
 			}
 			else
@@ -70,7 +70,7 @@ public class EffectVanHelsingAttack : EffectBase
 		TargetParticle = null;
 		StunChance = stunChance;
 		StunTime = stunTime;
-		gmt = true;
+		bTarget = true;
 
 		// The collider is only on for untargeted shots; homed shots resolve in OnArrive.
 		if (TargetCharacterToX == null)
@@ -165,7 +165,7 @@ public class EffectVanHelsingAttack : EffectBase
 			pos = part_start.transform.position;
 		}
 		
-		GameClassParticleManager.Instance.CreateParticleCache(effect, pos);
+		GameClassParticleManager.Instance.CreateEffect(effect, pos);
 	}
 
 	public override void OnTriggerEnter(Collider other)
@@ -173,7 +173,7 @@ public class EffectVanHelsingAttack : EffectBase
 		if (null == other.gameObject)	return;
 
 		TargetCharacterToX = other.gameObject;
-		gmt = false;
+		bTarget = false;
 
 		OnArrive();
 	}
@@ -213,7 +213,7 @@ public class EffectVanHelsingAttack : EffectBase
 		{
 			base.collider.enabled = false;
 		}
-		gmt = false;
+		bTarget = false;
 		this.OnDespawn();
 	}
 

@@ -15,7 +15,7 @@ public class EffectVanHelsingSpecialAttack : EffectBase
 	// Update is called once per frame
 	void Update()
 	{
-		if ((false == this.gmt))
+		if ((false == this.bTarget))
 		{
 			return;
 		}
@@ -34,7 +34,7 @@ public class EffectVanHelsingSpecialAttack : EffectBase
 			if ((diff.magnitude >= dir.magnitude))
 			{
 				base.transform.position = this.TargetCharacterToX.transform.position;
-				gmt = false;
+				bTarget = false;
 				this.OnArrive();
 			}
 			else
@@ -56,7 +56,7 @@ public class EffectVanHelsingSpecialAttack : EffectBase
 	public override void Init(GameObject target, Vector3 pick_pos)
 	{
 		// base.Init is not called; only gmt and gmw are set here.
-		gmt = true;
+		bTarget = true;
 		TargetCharacterToX = target;
 
 		if (TargetCharacterToX == null)
@@ -130,7 +130,7 @@ public class EffectVanHelsingSpecialAttack : EffectBase
 		{
 			pos = part_start.transform.position;
 		}
-		GameClassParticleManager.Instance.CreateParticleCache(effect, pos);
+		GameClassParticleManager.Instance.CreateEffect(effect, pos);
 	}
 
 	public override void OnTriggerEnter(Collider other)
@@ -138,7 +138,7 @@ public class EffectVanHelsingSpecialAttack : EffectBase
 		if (null == other.gameObject)	return;
 
 		TargetCharacterToX = other.gameObject;
-		gmt = false;
+		bTarget = false;
 
 		OnArrive();
 	}
@@ -149,7 +149,7 @@ public class EffectVanHelsingSpecialAttack : EffectBase
 		// Returning early leaves the effect alive with gmt already false.
 		if ((null == pa)) return;
 
-		DBC_Attribute_Skill attr = DBC_Attribute_Skill.GetById(this.gms);
+		DBC_Attribute_Skill attr = DBC_Attribute_Skill.GetById(this.iSkillID);
 		if ((null == attr)) return;
 		
 		float dmg = pa.GetSkill().GetSkillFactorValue(
@@ -187,7 +187,7 @@ public class EffectVanHelsingSpecialAttack : EffectBase
 		{
 			base.collider.enabled = false;
 		}
-		gmt = false;
+		bTarget = false;
 		this.OnDespawn();
 	}
 }

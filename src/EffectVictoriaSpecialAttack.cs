@@ -20,12 +20,12 @@ public class EffectVictoriaSpecialAttack : EffectBase
 	/// </summary>
 	void FixedUpdate()
 	{
-		if ((false == this.gmt))
+		if ((false == this.bTarget))
 		{
 			return;
 		}
 
-		Vector3 Goal = gmp;
+		Vector3 Goal = m_vDestination;
 		if (bFindMouth)
 		{
 			Goal = ToBarrier;
@@ -40,7 +40,7 @@ public class EffectVictoriaSpecialAttack : EffectBase
 			if (bFindMouth)
 			{
 				bFindMouth = false;
-				Vector3 vDir = gmp - base.transform.position;
+				Vector3 vDir = m_vDestination - base.transform.position;
 				Quaternion q = Quaternion.identity;
 				q.SetLookRotation(vDir);
 				base.transform.rotation = q;
@@ -60,7 +60,7 @@ public class EffectVictoriaSpecialAttack : EffectBase
 	{
 		// Barrier point: same height and depth as the start, plus 0.5 in y and z, but at gmp's x.
 		ToBarrier = base.transform.position;
-		ToBarrier.x = gmp.x;
+		ToBarrier.x = m_vDestination.x;
 		ToBarrier.y += 0.5f;
 		ToBarrier.z += 0.5f;
 		// With no configured speed, speed is set so the first leg takes Travel_Time; e.g. 2 units
@@ -75,7 +75,7 @@ public class EffectVictoriaSpecialAttack : EffectBase
 		q.SetLookRotation(dir);
 		base.transform.rotation = q;
 		
-		this.gmt = true;
+		this.bTarget = true;
 		this.bFindMouth = true;
 		if (null != base.collider)
 		{
@@ -91,7 +91,7 @@ public class EffectVictoriaSpecialAttack : EffectBase
 		{
 			pos = part_start.transform.position;
 		}
-		GameClassParticleManager.Instance.CreateParticleCache(effect, pos);
+		GameClassParticleManager.Instance.CreateEffect(effect, pos);
 	}
 	
 	public override void OnTriggerEnter(Collider other)
@@ -99,7 +99,7 @@ public class EffectVictoriaSpecialAttack : EffectBase
 		PlayerActor pa = this.TargetCharacter.GetComponent<PlayerActor>();
 		if ((null == pa)) return;
 		
-		DBC_Attribute_Skill attr = DBC_Attribute_Skill.GetById(this.gms);
+		DBC_Attribute_Skill attr = DBC_Attribute_Skill.GetById(this.iSkillID);
 		if ((null == attr)) return;
 		
 		float dmg = pa.GetSkill().GetSkillFactorValue(
@@ -119,7 +119,7 @@ public class EffectVictoriaSpecialAttack : EffectBase
 			// Shields are reactivated instead of damaged.
 			if (ap.bShield)
 			{
-				ap.Reactive(pa);
+				ap.ApplyDamage(pa);
 				pa.HitEffect(other.gameObject, base.transform.position);
 			}
 			else
@@ -172,5 +172,11 @@ public class EffectVictoriaSpecialAttack : EffectBase
 	public override void Despawn()
 	{
 		this.OnDespawn();
+	}
+	// Where the shot starts on the rail; Init aims from here.
+	public Vector3 m_vStartPosition
+	{
+		get { return base.transform.position; }
+		set { base.transform.position = value; }
 	}
 }

@@ -79,7 +79,7 @@ public class FenceActor : MonoBehaviour
         Fence_Energy--;
 
         // Sound and particle play on every hit, including the one that breaks the fence.
-        GameSoundManager.Instance.PlaySound(SoundName, false);
+        GameSoundManager.Instance.PlaySFX(SoundName, false);
         // 파티클 효과 보이기.
         GameParticleManager.Instance.Spawn(ParticleName, other.transform.position);
 

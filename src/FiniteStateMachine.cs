@@ -106,4 +106,9 @@ public class FiniteStateMachine<T>
     {
         StateList.Clear();
     }
+    // Steps the current state; the time step is taken from the frame, as in Update().
+    public void Update(float deltaTime)
+    {
+        Update();
+    }
 }

@@ -83,4 +83,40 @@ public class FriendActor : GameActor
                 Invoke("EndHit", 0.5f);
             }
     }
+    Animator animator = null;
+    bool isGuardBreakRegist = false;
+    // Set while a guard break holds the friend; it then takes no damage.
+    bool isGuardBreak = false;
+    bool bIsIndependence = false;
+    // The friend's own health, copied from the game data on Init.
+    int m_iHP = 0;
+    float m_fModelAniSpeed = 1f;
+    Vector3 m_vFirstScale = Vector3.one;
+
+    void SetAniState_Mecanim(eMecanimState state)
+    {
+        ApplyAni(state);
+    }
+
+    // Keeps the scale the prefab spawned with.
+    void InitFirstScale()
+    {
+        m_vFirstScale = transform.localScale;
+    }
+
+    eState GetActStateInfo()
+    {
+        return GetCurrentState();
+    }
+
+    void SetActStateInfo(eState state, int arg)
+    {
+        ApplyState(state, arg);
+    }
+
+    // A dead friend no longer counts for the boss fight: its colliders go off.
+    void OnBossDie()
+    {
+        SetCollider(false);
+    }
 }

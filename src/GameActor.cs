@@ -237,8 +237,8 @@ public class GameActor : MonoBehaviour
 			MoveSpeed += SpawnData.Speed_Add_Value;
 		}
 
-		if( null != GameStageManager.Instance.grq )
-			MaxHP += GameStageManager.Instance.grq.cxl();
+		if( null != GameStageManager.Instance.GetSpecialStageManager )
+			MaxHP += GameStageManager.Instance.GetSpecialStageManager.cxl();
 
 		// Assigned only after every MaxHP bonus is applied, so a new actor starts at full HP with
 		// a full gauge.
@@ -509,7 +509,7 @@ public class GameActor : MonoBehaviour
 			ApplyVisible( true );
 			HandleDeath();
 			ApplyState( eState.DIE, 0 );
-			GameSoundManager.Instance.cxd( _Attribute.DeathSound, false );
+			GameSoundManager.Instance.PlaySFX( _Attribute.DeathSound, false );
 		}
 		else
 		{
@@ -519,7 +519,7 @@ public class GameActor : MonoBehaviour
 			// Every non-lethal hit slows the actor for 1000 ms without showing the slow icon. An
 			// existing longer slow is kept.
 			ApplySlow( 1000, false );
-			GameSoundManager.Instance.cxd( _Attribute.HitSound, false );
+			GameSoundManager.Instance.PlaySFX( _Attribute.HitSound, false );
 		}
 
 		MoveCamera mc = Camera.main.GetComponent<MoveCamera>( );
@@ -567,7 +567,7 @@ public class GameActor : MonoBehaviour
 				nRandSoundHead = 0;
 
 			if( nRandSoundHead < 40 )
-				GameSoundManager.Instance.cxd( "AllGhost_Headshot", false );
+				GameSoundManager.Instance.PlaySFX( "AllGhost_Headshot", false );
 				
 			GameParticleManager.Instance.Spawn( "AllGhost_Headshot", ptParticlePos, effectRot );
 		}
@@ -601,11 +601,11 @@ public class GameActor : MonoBehaviour
 
 		if( HP <= 0 )
 		{
-			GameClearManager.ࡴ.cps( this );
+			GameClearManager.Instance.OnMonsterKill( this );
 
 			ApplyState( eState.DIE, 0 );
 			HandleDeath();
-			GameSoundManager.Instance.cxd( _Attribute.DeathSound, false  );
+			GameSoundManager.Instance.PlaySFX( _Attribute.DeathSound, false  );
 		}
 	}
 
@@ -632,15 +632,15 @@ public class GameActor : MonoBehaviour
 
 		if( HP <= 0 )
 		{
-			GameClearManager.ࡴ.cps( this );
+			GameClearManager.Instance.OnMonsterKill( this );
 
 			ApplyState( eState.DIE, 0 );
 			HandleDeath();
-			GameSoundManager.Instance.cxd( _Attribute.DeathSound, false );
+			GameSoundManager.Instance.PlaySFX( _Attribute.DeathSound, false );
 		}
 		else
 		{
-			GameSoundManager.Instance.cxd( _Attribute.HitSound, false );
+			GameSoundManager.Instance.PlaySFX( _Attribute.HitSound, false );
 		}
 	}
 
@@ -1090,7 +1090,7 @@ public class GameActor : MonoBehaviour
 			Vector3 vel = ( 24 * Time.smoothDeltaTime ) * new Vector3( 0, 0, 1 );
 			Vector3 ptOrg = transform.position + vel;
 
-			float fClampZ = GameStageManager.Instance.gro.dbk(1).transform.position.z - 3;
+			float fClampZ = GameStageManager.Instance.GetRoomManager.GetRoomInfo(1).transform.position.z - 3;
 			if( ptOrg.z > fClampZ )
 				ptOrg.z = fClampZ;
 
@@ -1229,7 +1229,7 @@ public class GameActor : MonoBehaviour
 		if( e.ValueType != AnimEvents.MethodValueType.STRING )
 			return;
 		
-		GameSoundManager.Instance.cxd( e.MethodValue, false );
+		GameSoundManager.Instance.PlaySFX( e.MethodValue, false );
 	}
 	
 	protected virtual void PlayEffectEvent( AnimEvents e )
@@ -1598,4 +1598,313 @@ public class GameActor : MonoBehaviour
 	}
 
 	private int _DoorID = 0;
+	// Extra damage from a crowd-control effect on the actor, added to its attacks; null when none.
+	public class CrowdControlInfo
+	{
+		public float BonusDamage;
+	}
+	public CrowdControlInfo CCInfo = null;
+
+	// Attack bonus from a buff on the actor; null when none.
+	public class BuffStatus
+	{
+		public float AddAtk;
+	}
+	public BuffStatus BuffStatusInfo = null;
+
+	// Attack bonus of the range the actor attacks from; null when none.
+	public class AttackRangeData
+	{
+		public float atk;
+	}
+	public AttackRangeData attack_range_data = null;
+
+	// Elite bonus of the actor; null for a normal monster.
+	public class BattleElite
+	{
+		public float m_Monster_Dmg;
+	}
+	public BattleElite m_DBC_Battle_Elite = null;
+
+	// Artifact carried by the actor: out speed of its moving attack and how long it stays knocked.
+	public class ActorArtifact
+	{
+		public float A_S_OutSpeed;
+		public int saveTime;
+	}
+	public ActorArtifact mArtifact = null;
+
+	// Extra size added to the collision size when a lunging monster pushes the player.
+	public class MonsterInfo
+	{
+		public float deltasize;
+	}
+	public MonsterInfo MonsterInfoData = null;
+
+	// eState is above zero while the actor is alive; TitleType 0 marks a structure that groggies.
+	public class ActorTitle
+	{
+		private GameActor _Owner;
+		public ActorTitle( GameActor owner ) { _Owner = owner; }
+		public int eState { get { return _Owner.HP; } }
+		public byte TitleType = 0;
+	}
+	private ActorTitle _Title = null;
+	public ActorTitle myCT
+	{
+		get
+		{
+			if( null == _Title )
+				_Title = new ActorTitle( this );
+			return _Title;
+		}
+	}
+
+	public bool IsRescue = false;
+	public bool Targeting_Active = true;
+	public bool IsTransparentAttack = true;
+	public bool isAttackEnabled = true;
+	public bool bCanAttacked = true;
+	public bool _bCanAttackMode = true;
+	public int PositionType = 0;
+	public int StatusUniqueID = 0;
+	public int UnivalID = 0;
+	public int UnitGroupRelationID = 0;
+	public int m_Group_ID = 0;
+	public int mCounterKey = 0;
+	public float mLifeTime = 0f;
+	public float SelectedTime = 0f;
+	public float StartTime = 0f;
+	// Time after which the monster may act again.
+	public float NextActionTime = 0f;
+
+	public UISlider m_HPBarCtrl
+	{
+		get { return _MyGauge; }
+		set { _MyGauge = value; }
+	}
+
+	// Whether the actor is out of its spawn and appearance and can be aimed at.
+	public bool m_bAppear
+	{
+		get
+		{
+			eState state = GetCurrentState();
+			return state != eState.SPAWN && state != eState.APPEAR;
+		}
+	}
+
+	public bool IsSpawned()
+	{
+		return m_bAppear;
+	}
+
+	public bool IsTargetable()
+	{
+		return HP > 0 && IsMeshVisible();
+	}
+
+	public bool IsAnimator()
+	{
+		return null != _MyAnimator;
+	}
+
+	public bool IsBoss()
+	{
+		return null != GetComponent<BossActor>();
+	}
+
+	public bool IsBuried()
+	{
+		return !IsMeshVisible();
+	}
+
+	// Monsters with an attack type move while they attack; the others only shoot.
+	public bool IsMoveAttackType()
+	{
+		return null != GetNPCData() && GetNPCData().AtkType != 0;
+	}
+
+	public void SetInitAtkDstTime()
+	{
+		if( null != GetNPCData() )
+			NextActionTime = Time.time + GetNPCData().AttackCooltime * 0.001f;
+	}
+
+	// Summoned minions join the level group of their spawn row.
+	public void FindGroup()
+	{
+		m_Group_ID = ( null != SpawnData ) ? SpawnData.Level_Group : 0;
+	}
+
+	public void SetCollider( bool enable )
+	{
+		foreach( Collider c in GetComponentsInChildren<Collider>() )
+			c.enabled = enable;
+	}
+
+	public void ActorDisableCollider( bool disable )
+	{
+		SetCollider( !disable );
+	}
+
+	// Puts the actor and its children on the layer the player's touches pick.
+	public void SettingCharacterLayer( bool pickable )
+	{
+		int layer = pickable ? LayerMask.NameToLayer( "Ghost" ) : LayerMask.NameToLayer( "Default" );
+		foreach( Transform t in GetComponentsInChildren<Transform>( true ) )
+			t.gameObject.layer = layer;
+	}
+
+	public void SetShadow( bool show )
+	{
+		GameObject shadow = Global.FindChildObject( gameObject, "Shadow" );
+		if( null != shadow )
+			shadow.SetActive( show );
+	}
+
+	// A frozen actor keeps its pose until it is unfrozen.
+	public void Freeze( bool freeze )
+	{
+		if( freeze )
+			PauseAnimator();
+		else
+			ResumeAnimator();
+	}
+
+	public void ReSetSuperAnimState()
+	{
+		if( null != _MyAnimator )
+			_MyAnimator.speed = _OrgAnimSpeed;
+	}
+
+	public void RecoverySlow()
+	{
+		_KnockDuration = 0f;
+		ReSetSuperAnimState();
+		if( null != _MyTimerText )
+		{
+			GameParticleManager.Instance.Despawn( _MyTimerText );
+			_MyTimerText = null;
+		}
+	}
+
+	public void OnGroggy( float seconds )
+	{
+		ApplyStop( (int)( seconds * 1000f ) );
+	}
+
+	public void SetStunTime( float time, bool show )
+	{
+		HandleStun( (int)time );
+	}
+
+	// The weakening skill slows the actor for the skill's duration.
+	public void DoWeaken( int skill_id )
+	{
+		DBC_Attribute_Skill skill = DBC_Attribute_Skill.GetById( skill_id );
+		if( null != skill )
+			ApplySlow( (int)skill.Skill_ContinueTime );
+	}
+
+	// Plays an effect on the actor for the given seconds.
+	public void SimpleGoTo( float time, string effect_name )
+	{
+		GameObject go = GameParticleManager.Instance.Spawn( effect_name, transform.position, Quaternion.identity );
+		if( null != go )
+		{
+			go.transform.parent = transform;
+			StartCoroutine( DespawnLater( go, time ) );
+		}
+	}
+
+	private System.Collections.IEnumerator DespawnLater( GameObject go, float time )
+	{
+		yield return new WaitForSeconds( time );
+		GameParticleManager.Instance.Despawn( go );
+	}
+
+	// Ends the actor's casting and pending timers when the game is over.
+	public void CastingComplete()
+	{
+		CancelInvoke( "EndHit" );
+	}
+
+	public void OnAttackMeNormal()
+	{
+		IsFast = false;
+		ReSetSuperAnimState();
+	}
+
+	public void OnFuryMode()
+	{
+		ApplyFast();
+	}
+
+	// Hides the dead actor once its death effect plays.
+	public void Vanish()
+	{
+		SetMeshRenderEnable( false );
+		ApplyGaugeEnable( false );
+	}
+
+	public bool IsBossLootEffect()
+	{
+		return Gold_Effect;
+	}
+
+	public void SpawnBossLootEffect( bool on )
+	{
+		if( Gold_Effect )
+			HandleDrop();
+		Gold_Effect = on;
+	}
+
+	// A dead actor counts down to its release only while the timer is on.
+	private bool _DestroyTimer = false;
+	public void EnableDestroyTimer( bool on )
+	{
+		_DestroyTimer = on;
+	}
+
+	public void DestroyEntity( bool release )
+	{
+		if( release )
+			ReleaseActor();
+	}
+
+	// Applies the spawn row: the stage buff on HP and speed.
+	public void __SetData()
+	{
+		if( null == SpawnData )
+			return;
+		MoveSpeed += SpawnData.Speed_Add_Value;
+	}
+
+	// Restores full health and the gauge after the data changed.
+	public void InvalidateData()
+	{
+		HP = MaxHP;
+		InitGauge();
+	}
+	// Takes the NPC's data, then initialises as Init() does.
+	public virtual void Init( NPCData attribute )
+	{
+		SetAttribute( attribute );
+		Init();
+	}
+	// The actor's game data: its health at full.
+	public class ActorGameData
+	{
+		public int m_iHP;
+	}
+	public ActorGameData gameData
+	{
+		get
+		{
+			ActorGameData data = new ActorGameData();
+			data.m_iHP = MaxHP;
+			return data;
+		}
+	}
 }

@@ -59,14 +59,14 @@ public class GameActorManager : MonoBehaviour
 		// 화면에서 스킬이 사용중인 객체가 없다면 스킬 종료 처리
 		if( 0 >= m_SpawnWaveList.Count )
 		{
-			GameStageManager.Instance.StageData.bSkipActor = false;
+			GameStageManager.Instance.Get_WaveManager.bSkipActor = false;
 		}
 	}
 
 	private void AddSpanwSkipActor(GameObject actor)
 	{
 		m_SpawnWaveList.Add(actor);
-		GameStageManager.Instance.StageData.bSkipActor = true;
+		GameStageManager.Instance.Get_WaveManager.bSkipActor = true;
 	}
 	//-----------------------------------------------------------------------------//
 	// attach 되어 있을때는 갱신 요하지 않음.
@@ -190,7 +190,7 @@ public class GameActorManager : MonoBehaviour
 		m_MiniMap = obj_roots.GetComponentInChildren<UMiniMap>();
 		// This needs to happen before any actor is spawned; SpawnMiniMapActor does nothing while
 		// m_MiniMap is null.
-		m_MiniMap.BaseInfo(GameStageManager.Instance.StageData.AttributeStageInfo.Door_Count);
+		m_MiniMap.BaseInfo(GameStageManager.Instance.Get_WaveManager.AttributeStageInfo.Door_Count);
 
 		Boss_Actors.Clear();
 
@@ -206,9 +206,9 @@ public class GameActorManager : MonoBehaviour
 	public void GameOver()
 	{
 		// 주인공 액션 초기화.
-		if( PlayerType.PT_ZAHA == Global.CurrentPlayerInfo.MyPcInfo.Class )
+		if( PlayerType.PT_ZAHA == Global.CurrentPlayerAttribute.Char.Class )
 		{
-			((PlayerZaha)Global.CurrentPlayerInfo.MyPC).OnStopSpecialGauge();
+			((PlayerZaha)Global.CurrentPlayerAttribute.playerActor).OnStopSpecialGauge();
 		}
 
 		// 몬스터 액션부터 초기화
@@ -270,7 +270,7 @@ public class GameActorManager : MonoBehaviour
 					// 1..3 for a count of 3.
 					if(info.IR)
 					{
-						Door_GroupNumber = UnityEngine.Random.Range(1, GameStageManager.Instance.StageData.GetDBCStageGroupCount()+1);
+						Door_GroupNumber = UnityEngine.Random.Range(1, GameStageManager.Instance.Get_WaveManager.GetDBCStageGroupCount()+1);
 					}
 					else
                     {
@@ -292,7 +292,7 @@ public class GameActorManager : MonoBehaviour
 					actor.InvalidateData();
 
 					// UI 출력 옵션
-					actor.MaxHP = GameStageManager.Instance.StageData.GetRateHpUsePcLevel(info.iPlusAttributePcLevelRate);
+					actor.MaxHP = GameStageManager.Instance.Get_WaveManager.GetRateHpUsePcLevel(info.iPlusAttributePcLevelRate);
 	
 					// minmap에 actor 삽입.
 					if( true == m_bFuryMode )
@@ -567,22 +567,22 @@ public class GameActorManager : MonoBehaviour
             }
 		}
 		// 주인공 무적 처리 추가
-		Global.CurrentPlayerInfo.MyPC.imortal = skip;
+		Global.CurrentPlayerAttribute.playerActor.imortal = skip;
 		
 		if( skip )
 		{
 			// Immortality lasts 10 seconds on skip and is cleared straight away on unskip.
-			Global.CurrentPlayerInfo.MyPC.ImortalTime = 10.0f;
+			Global.CurrentPlayerAttribute.playerActor.ImortalTime = 10.0f;
 		}
 		else
 		{
-			Global.CurrentPlayerInfo.MyPC.ImortalTime = 0.0f;
+			Global.CurrentPlayerAttribute.playerActor.ImortalTime = 0.0f;
 		}
 
 		// 화면 연출 Effect
-		if( null != GameStageManager.Instance.ColorEffect )
+		if( null != GameStageManager.Instance.Get_WaveManager )
 		{
-			GameStageManager.Instance.ColorEffect.skip_Stop_Color = skip;
+			GameStageManager.Instance.Get_WaveManager.skip_Stop_Color = skip;
 		}
 	}
 
@@ -832,7 +832,7 @@ public class GameActorManager : MonoBehaviour
 		m_FuryModeTime = (float)time / 1000.0f;
 
 		// 주인공의 분노게이지 처리
-		GameStageManager.Instance.StageData.OnFastFuryGauage(m_FuryModeTime);
+		GameStageManager.Instance.Get_WaveManager.OnFastFuryGauage(m_FuryModeTime);
 	}
 
 	//-----------------------------------------------------------------------------//
@@ -947,6 +947,7 @@ public class GameActorManager : MonoBehaviour
 	//---------------------------------------------------------------------//
 	public void OnSlow( int time )
 	{
+		m_SlowEndTime = Time.time + time / 1000.0f;
 		foreach (GameActor actor in m_ActorList)
 		{
 			actor.OnSlow(time, true);
@@ -1012,7 +1013,7 @@ public class GameActorManager : MonoBehaviour
 		// The fast BGM starts one second after the alarm sound.
 		Invoke("FastBGM", 1.0f);
 
-		GameSoundManager.Instance.SFXPlay("Rage_Alarm", false);
+		GameSoundManager.Instance.PlaySFX("Rage_Alarm", false);
 		m_bFuryMode = true;
 
 		// 2012.11.16 분노 게이지 관계 조건으로 재연출.
@@ -1043,4 +1044,36 @@ public class GameActorManager : MonoBehaviour
 	{
 		m_MiniMap.OnFastMinmapActor();
 	}
+
+	// The skills' and states' names for the stage-wide effects (times in milliseconds).
+	public void ActorSlow(int time) { OnSlow(time); }
+	public void ActorStunEvent(int time) { OnStun(time); }
+	public void Slow(float time) { OnSlow((int)time); }
+	public void Stun(float time) { OnStun((int)time); }
+	public void Stop(float time) { OnStop((int)time); }
+	/// <summary>A special skill holds every monster for its duration.</summary>
+	public void SetSpecialTime(int time) { OnStop(time); }
+	public void AttackEveryActor(float damage, bool bViewActor) { OnAllActorDamage(damage, bViewActor); }
+
+	/// <summary>Slow lasts the time given to OnSlow; dropped items fall slower meanwhile.</summary>
+	private float m_SlowEndTime = 0.0f;
+	public bool Check_SlowSpeedAtive()
+	{
+		return Time.time < m_SlowEndTime;
+	}
+
+	// Actors that join the stage after their spawn (summoned, moving in) are listed once.
+	public bool isExsit(GameActor actor) { return m_ActorList.Contains(actor); }
+	public bool isHaveActor(GameActor actor) { return m_ActorList.Contains(actor); }
+	public void SetNewActor(GameActor actor) { if (!m_ActorList.Contains(actor)) InsertActor(actor); }
+	public void AddMonster(GameActor actor) { SetNewActor(actor); }
+
+	/// <summary>The monster in front of lane (door) i.</summary>
+	public GameActor Get_Collider(int lane) { return GetFrontActor(lane); }
+	public GameObject GetEnemyAtPosition(Vector3 pos) { return GetCloseTargetActor(pos, null); }
+
+	/// <summary>A boss death counts for the stage once every boss is down.</summary>
+	public bool IsCombo() { return bIsClearBossHp(); }
+
+	public void SetActiveEnemyLIst(bool active, BossActor except_boss) { OnSkipActor(!active, except_boss); }
 } // GameActorManager

@@ -99,7 +99,7 @@ public class GameAdsManager
 	}
 
 
-	public void ShowInterstitial()
+	public void ShowVideoAd()
 	{
 		if (Global.NetworkIsPaidUser == false)
 		{

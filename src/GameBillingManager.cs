@@ -263,7 +263,7 @@ public class GameBillingManager : MonoBehaviour {
         // In gameplay a failed purchase hands the pending continue purchase back to
         // GameClearManager, passing its current flag.
         if (GameFrameManager.Instance.GetFrameIndex() == eFrame.FRAME_GAME) {
-            GameClearManager.Instance.SetContinue_Purchase(GameClearManager.Instance.Is_Continue_Purchase);
+            GameClearManager.Instance.OnPurchaseDefault(GameClearManager.Instance.Is_Continue_Purchase);
         }
 
         Debug.Log("purchaseFailedEvent: " + error);

@@ -59,7 +59,7 @@ public class GameBonusStageManager : MonoBehaviour
 		dropId = drop_id;
 		dropIndex = 0;
 
-		GameSoundManager.Instance.cxd("Ending_Bonus", false);
+		GameSoundManager.Instance.PlaySFX("Ending_Bonus", false);
 
 		GameObject effect_pos = Global.FindChildObject(Camera.main.gameObject, "Effect_Position");
 		if (null != effect_pos)
@@ -80,22 +80,22 @@ public class GameBonusStageManager : MonoBehaviour
 	}
 	void CallMissionSuccess()
 	{
-		if (GameStageManager.Instance.grq != null)
+		if (GameStageManager.Instance.GetSpecialStageManager != null)
 		{
 			if (null != fireworkEffect)
 			{
 				GameParticleManager.Instance.Despawn(fireworkEffect);
 				fireworkEffect = null;
 			}
-			GameStageManager.Instance.grq.ࠑ();
+			GameStageManager.Instance.GetSpecialStageManager.ࠑ();
 		}
 		else
 		{
-			GameStageManager.Instance.ࢩ = true;
+			GameStageManager.Instance.SpecialEnding = true;
 
 			Global.GetPlayerActor().SetAni(PlayerActor.State.VICTORY);
 
-			GameSoundManager.Instance.cxe("Ending_Victory",0.5f);
+			GameSoundManager.Instance.PlayDelay("Ending_Victory",0.5f);
 
 			if (GameTutorialManager.Get.GetCurrentState() == Type_Tutorial.Tuto_Vanhelsing)
 			{
@@ -109,7 +109,7 @@ public class GameBonusStageManager : MonoBehaviour
 	}
 	void CallSuccessUI()
 	{
-		GameClearManager.ࡴ.cpk();
+		GameClearManager.Instance.IncreaseDespawnCount();
 	}
 
 	public virtual void DropCoin()
@@ -132,7 +132,7 @@ public class GameBonusStageManager : MonoBehaviour
 		{
 			return;
 		}
-		int stage_count = GameStageManager.Instance.gro.dbg();
+		int stage_count = GameStageManager.Instance.GetRoomManager.GetRoomCount();
 		GameObject map_obj = GameObject.Find("MapObject");
 		if (map_obj == null)
 		{
@@ -159,7 +159,7 @@ public class GameBonusStageManager : MonoBehaviour
 		Vector3 drop_point = drop_pos.transform.position;
 		GameParticleManager.Instance.Spawn("GiftBox_Death", drop_point);
 
-		GameSoundManager.Instance.cxd("Fireworks");
+		GameSoundManager.Instance.PlaySFX("Fireworks");
 
 		
 
@@ -202,7 +202,7 @@ public class GameBonusStageManager : MonoBehaviour
 			loot_item.position = drop_point;
 			item_info.cks(drop_item, formation_child_obj.transform.position);
 
-			string stage_name = GameStageManager.Instance.ࠕ();
+			string stage_name = GameStageManager.Instance.GetStageName();
 			item_info.gql = stage_name;
 		}
 		GamePoolManager.Instance.MainPool.Despawn(formation);

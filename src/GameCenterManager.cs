@@ -45,8 +45,8 @@ public class GameCenterManager
 		if (success)
 		{
 			// 로그인한 사용자 ID 저장!
-			Global.CurrentPlayerInfo.gpm = Social.localUser.id;
-			Global.CurrentPlayerInfo.gpn = Social.localUser.userName;
+			Global.CurrentPlayerInfo.kakaoID = Social.localUser.id;
+			Global.CurrentPlayerInfo.kakaoLocalName = Social.localUser.userName;
 			string key = "login_type";
 			GameDataSerializeManager.SetStringUserID(key, "login_type_apple");
 			if (GameDataSerializeManager.GetBool("SendAuth", false))
@@ -55,7 +55,7 @@ public class GameCenterManager
 			}
 			else
 			{
-				GameNetSendWrapperManager.Instance.SendJoin(Global.CurrentPlayerInfo.gpm);
+				GameNetSendWrapperManager.Instance.SendJoin(Global.CurrentPlayerInfo.kakaoID);
 			}
 		}
 		else

@@ -331,8 +331,8 @@ public class GameCharacterTutorial : MonoBehaviour
 		SceneLobby cScene = Global.GetLobbyScene();
 		
 		if (cScene != null)			
-			if(cScene.LobbyWindow.CharacterInfomationWindow != null) 
-				cScene.LobbyWindow.CharacterInfomationWindow.CharacterListSelectListBoxInfo.ChangeScrollView().ForceSelectPanel();	//	선택창으로 넘어감
+			if(cScene.UICharacterList.characterListSelect != null) 
+				cScene.UICharacterList.characterListSelect.CharacterListSelectListBoxInfo.GetGridHelper().RefreshAll();	//	선택창으로 넘어감
 		
 		
 		
@@ -341,7 +341,7 @@ public class GameCharacterTutorial : MonoBehaviour
 		
 		GameNetSendWrapperManager.Instance.SendTick();
 		
-		PopupManager.Instance.ClosePopup();
+		PopupManager.Instance.OnClose();
 	}
 
 
@@ -424,12 +424,12 @@ public class GameCharacterTutorial : MonoBehaviour
 			switch(eState)
 			{
 			default				: //	튜토리얼 중일때는 모두 무시
-				cScene.LobbyWindow.SetAllButton_IgnoreEvent();		
-				cScene.StatButton.ActivateButton();
-				cScene.CombineRuneButton.ActiveButton();
-				cScene.CharacterButton.ActivateButton();
-				cScene.ProficiencyButton.IgnoreEventTutorial();
-				cScene.CatalystButton.ActivateButton();
+				cScene.UICharInformation.SetTutorialButtonCheck();		
+				cScene.UIRuneHold.SetTutorialButtonCheck();
+				cScene.UIRuneSummon.SetTutorialButtonCheck();
+				cScene.UICharacterList.SetTutorialButtonCheck();
+				cScene.UICharacterUpgradeDlg.SetTutorialButtonCheck();
+				cScene.UIRuneSummonResultDlg.SetTutorialButtonCheck();
 				
 					break;
 			}	
@@ -437,9 +437,9 @@ public class GameCharacterTutorial : MonoBehaviour
 
 		SceneLobbyCommon cScene2 = Global.GetLobbyCommonScene();
 		
-		if(cScene2 != null && cScene2.m_kLobbyStatusWindow != null)
+		if(cScene2 != null && cScene2.mTopInfo != null)
 		{
-			cScene2.m_kLobbyStatusWindow.ButtonActiveTutorial();
+			cScene2.mTopInfo.ButtonActiveTutorial();
 		}
 	}
 }

@@ -57,7 +57,7 @@ public class GameClassParticleManager : MonoBehaviour
 
 		// The pool prefab path comes from the class enum name. For example, a class named Warrior
 		// loads "Pool/CharacterPool/GameWarriorPool".
-		Type_Class	class_type	= (Type_Class)Global.CurrentPlayerAttribute.m_CharInfo.Class;
+		Type_Class	class_type	= (Type_Class)Global.CurrentPlayerAttribute.Char.Class;
 		string pool_name = string.Format("Game{0}Pool", class_type.ToString());
 				
 		if (null == m_kPoolObject)
@@ -72,7 +72,7 @@ public class GameClassParticleManager : MonoBehaviour
 		// The own class is already served by m_kPoolObject, and an unchanged friend class keeps
 		// its pool. m_eFriendClass starts at the enum's default value, so a request for that value
 		// is skipped until another class has been loaded.
-		if((int)e_class == Global.CurrentPlayerAttribute.m_CharInfo.Class)
+		if((int)e_class == Global.CurrentPlayerAttribute.Char.Class)
 		{
 			return;
 		}

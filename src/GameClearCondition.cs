@@ -121,7 +121,7 @@ public class GameClearCondition
 			return;
 		}
 
-        float fDamage = GameClearManager.Instance.m_SceneMonsterSpawner.Damage;
+        float fDamage = GameClearManager.Instance.Stage.Damage;
 
         float _value2 = (float)PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.PoisonDamage, (float)fDamage);
         fDamage = fDamage + _value2;
@@ -162,13 +162,13 @@ public class GameClearCondition
 		RecoveryItem kItem = kTransform.GetComponent<RecoveryItem>();
 		if (null != kItem)
 		{
-			RoomManager kRoomManager	= GameStageManager.Instance.m_RoomManager;
+			RoomManager kRoomManager	= GameStageManager.Instance.GetRoomManager;
 			// Random.Range with ints excludes the maximum, so room 0 and the last room are never
 			// picked. A room count of 1 always yields index 1.
 			int nIndex = Random.Range(1, kRoomManager.GetRoomCount());
 			
-			Vector3 kBeginPosition		= kRoomManager.GetRoom(nIndex).transform.position;
-			Vector3 kEndPosition		= kRoomManager.GetRoomEndPosition(nIndex);
+			Vector3 kBeginPosition		= kRoomManager.GetRoomInfo(nIndex).transform.position;
+			Vector3 kEndPosition		= kRoomManager.GetRoadPostionForKill(nIndex);
             Vector3 kSpawnPosition = kBeginPosition;
             kSpawnPosition.y += 5.0f;
 			// The z offset is one fifth of the sum of the begin and end z values, times 1 to 4.
@@ -212,13 +212,13 @@ public class GameClearCondition
 		}
 		else if(condition == Type_ClearCondition.Recovery)
 		{
-			RoomManager kRoomManager = GameStageManager.Instance.m_RoomManager;
+			RoomManager kRoomManager = GameStageManager.Instance.GetRoomManager;
 			m_ClearConditionItemID			= conditionCount;
 			// Recovery replaces the count with the stage's maximum gem count and starts out
 			// complete. It also attaches a poison effect to the player, which OnDestroyEffect must
 			// later release.
-			conditionCount		= GameStageManager.Instance.m_kCurrStageData.CheckingMaximumGemCount();
-			kRoomManager.SpawnVFXInWarningRoom();
+			conditionCount		= GameStageManager.Instance.Get_WaveManager.CheckingMaximumGemCount();
+			kRoomManager.SetSmokeOn();
 			IsComplete		= true;
 
 			Vector3 pos				= Global.GetPlayerActor().transform.position;
@@ -364,7 +364,7 @@ public class GameClearCondition
 
 			// Reaching the target marks the goal complete every time it is reached or exceeded.
 			// More calls after that notify again.
-			GameClearManager.Instance.CompleteMission();
+			GameClearManager.Instance.CheckMission();
 		}
 	}
 
@@ -426,7 +426,7 @@ public class GameClearCondition
             if (m_CollectValue >= m_ClearConditionCount)
             {
                 IsComplete = true;
-                GameClearManager.Instance.CompleteMission();
+                GameClearManager.Instance.CheckMission();
             }
         }
         else
@@ -443,8 +443,14 @@ public class GameClearCondition
 			// is not left on the player.
 			m_kPoisonParticle.transform.parent	= GameParticleManager.Instance.gameObject.transform;
 
-			GameParticleManager.Instance.Despawner(m_kPoisonParticle);
+			GameParticleManager.Instance.Despawn(m_kPoisonParticle);
 			m_kPoisonParticle	= null;
 		}
 	}
+
+	// The clear screen's names for the goal, the item it collects, the progress and the target NPC.
+	public int clear_count { get { return m_ClearConditionCount; } }
+	public int clear_item { get { return m_ClearConditionItemID; } }
+	public int collect { get { return m_CollectValue; } }
+	public int ground_no { get { return m_nExceptionKillID; } }
 }

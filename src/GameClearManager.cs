@@ -134,16 +134,16 @@ public class GameClearManager : MonoBehaviour
             // One condition reporting done is enough to run CheckMission, which then applies the
             // real one-or-both rule. The early return also means Recovery conditions later in the
             // list are not ticked that frame.
-            if (cond.ࢰ()) //한개라도 클리어 목표 달성하면 바로 클리어 테스트.
+            if (cond.UpdateTimeCondition()) //한개라도 클리어 목표 달성하면 바로 클리어 테스트.
             {
                 CheckMission();
                 return;
             }
 
-            if (cond.coa == Type_ClearCondition.Recovery)
+            if (cond.m_eClearConditionType == Type_ClearCondition.Recovery)
             {
-                cond.ࢤ();
-                cond.cok();
+                cond.DoDamage();
+                cond.SpawnItem();
             }
         }
     }
@@ -174,7 +174,7 @@ public class GameClearManager : MonoBehaviour
 
         foreach (GameClearCondition cond in conditions)
         {
-            cond.com();
+            cond.InitUI();
         }
 
         despawnCount = 0;
@@ -207,9 +207,9 @@ public class GameClearManager : MonoBehaviour
     {
         despawnCount++;
 
-        if (null != GameStageManager.Instance.ࡾ)
+        if (null != GameStageManager.Instance.Get_WaveManager)
         {
-            int rCnt = GameStageManager.Instance.ࡾ.ࡽ() - despawnCount;
+            int rCnt = GameStageManager.Instance.Get_WaveManager.ࡽ() - despawnCount;
 
             // The "monsters remaining" label only shows for the last three (rCnt of 3, 2 or 1). It
             // stays hidden at 0 and below so it never shows a negative count.
@@ -243,7 +243,7 @@ public class GameClearManager : MonoBehaviour
         //2개일땐 2개 완료로
         else if (conditions.Count == 2)
         {
-            if (conditions[0].gqt == true && conditions[1].gqt == true)
+            if (conditions[0].IsComplete == true && conditions[1].IsComplete == true)
             {
                 isAllClear = true;
             }
@@ -264,12 +264,12 @@ public class GameClearManager : MonoBehaviour
     void WaitEnd()
     {
         //펫 승리시(다른 종료와 있어야할 요소도 최종 승패 판단하기 전에 들어가서 따로 둠)
-        if (null != GameStageManager.Instance.ࡖ)
+        if (null != GameStageManager.Instance.Get_DropPet)
         {
-            GameStageManager.Instance.ࡖ.ࡌ(eState.PET_VICTORY, 0);
+            GameStageManager.Instance.Get_DropPet.ChangeState(eState.PET_VICTORY, 0);
         }
 
-        if (null != GameStageManager.Instance.grq) // 오늘의 주문서 모드는 성공 처리
+        if (null != GameStageManager.Instance.GetSpecialStageManager) // 오늘의 주문서 모드는 성공 처리
         {
             IsClear = true;
         }
@@ -284,22 +284,22 @@ public class GameClearManager : MonoBehaviour
 
             if (conditions.Count == 1)
             {
-                IsClear = conditions[0].gqt;
-                conditions[0].ࡄ();
+                IsClear = conditions[0].IsComplete;
+                conditions[0].OnDestroyEffect();
             }
             else if (conditions.Count == 2)
             {
                 // Both conditions must have gqt set for a two-condition stage to count as cleared.
-                IsClear = conditions[0].gqt & conditions[1].gqt;
-                conditions[0].ࡄ();
-                conditions[1].ࡄ();
+                IsClear = conditions[0].IsComplete & conditions[1].IsComplete;
+                conditions[0].OnDestroyEffect();
+                conditions[1].OnDestroyEffect();
             }
         }
 
         PlayerActor playerActor = Global.GetPlayerActor();
 
         //펫스킬에 의해 time off되어있으니..buff삭제후 시간 켜줌.
-        playerActor.GetSkill().Debuff.bsm();
+        playerActor.GetSkill().Debuff.RemoveAll();
         playerActor.RemoveTargetEffect();
 
 		if (true == playerActor.IsSpecialMode())
@@ -326,12 +326,12 @@ public class GameClearManager : MonoBehaviour
         conditions.Clear();
         
         // 지속성 스킬 효과 삭제.
-        if (null != GameStageManager.Instance.ࡾ)
+        if (null != GameStageManager.Instance.Get_WaveManager)
         {
-            GameStageManager.Instance.ࡾ.czt();
+            GameStageManager.Instance.Get_WaveManager.czt();
         }
 
-        GameStageManager.Instance.cys();
+        GameStageManager.Instance.StopBGM();
 
 
         GameObject game = GameObject.Find("SceneGame");
@@ -347,7 +347,7 @@ public class GameClearManager : MonoBehaviour
 
         if (IsClear) //성공
         {
-            if (null == GameStageManager.Instance.grq)
+            if (null == GameStageManager.Instance.GetSpecialStageManager)
             {
                 scenegame.ShowMissionSuccess();
                 GameBonusStageManager.Instance.cms(Stage.Bonus_Count, Stage.Bonus_DropCountID, Stage.Bonus_DropID);
@@ -360,12 +360,12 @@ public class GameClearManager : MonoBehaviour
             MoveCamera camera = Camera.main.GetComponent<MoveCamera>();
             if (null != camera)
             {
-                camera.ࡨ(true); // 보스 퇴장연출
+                camera.GameOver(true); // 보스 퇴장연출
             }
 
             Global.GetPlayerActor().SetAni(PlayerActor.State.DEFEAT);
 
-            GameSoundManager.Instance.cxd("Ending_Failed", false);
+            GameSoundManager.Instance.PlaySFX("Ending_Failed", false);
             // The failure result is reported four seconds later, which leaves time for the fail UI
             // and the ending sound.
             Invoke("GameOverOKEvent", 4.0f);
@@ -391,7 +391,7 @@ public class GameClearManager : MonoBehaviour
         MoveCamera camera = Camera.main.GetComponent<MoveCamera>();
         if (null != camera)
         {
-            camera.ࡨ(true); // 보스 퇴장연출
+            camera.GameOver(true); // 보스 퇴장연출
         }
 
         PlayerActor playerActor = Global.GetPlayerActor();
@@ -403,7 +403,7 @@ public class GameClearManager : MonoBehaviour
 			{
 				playerActor.SetSpecialMode(false);
 
-				playerActor.GetGaugeSkill().btc();
+				playerActor.GetGaugeSkill().Destory();
 
 				GameObject UIGameRoot = GameObject.Find("UIGameRoot");
 				if (null == UIGameRoot) {
@@ -420,18 +420,18 @@ public class GameClearManager : MonoBehaviour
             playerActor.imortal = true;
         }
 
-        GameStageManager.Instance.ࢩ = true;
+        GameStageManager.Instance.SpecialEnding = true;
 
         // 펫 부활 발동 체크(펫 기획스킬 13index)
-        PetActor petActor = GameStageManager.Instance.ࡖ;
+        PetActor petActor = GameStageManager.Instance.Get_DropPet;
         // The pet revive fires at most once per stage, and only when the pet's first skill has
         // Skill_Factor 13. In that case the fail UI and the continue flow are skipped entirely.
         if (null != petActor && false == petReviveUsed)
         {
-            DBC_Attribute_PetSkill skillAttribute = DBC_Attribute_PetSkill.GetById(petActor.ࠅ.SkillID01);
+            DBC_Attribute_PetSkill skillAttribute = DBC_Attribute_PetSkill.GetById(petActor.PetData.SkillID01);
             if (null != skillAttribute && skillAttribute.Skill_Factor == 13)
             {
-                petActor.ࡌ(eState.PET_SKILL, 0);
+                petActor.ChangeState(eState.PET_SKILL, 0);
                 petReviveUsed = true;
                 return;
             }
@@ -446,13 +446,13 @@ public class GameClearManager : MonoBehaviour
         scene.ShowMissionFail();
 
         //기본 컨티뉴...패배..스테이지 클리어 조건이 없다.
-        GameStageManager.Instance.cys();
+        GameStageManager.Instance.StopBGM();
 
-        GameSoundManager.Instance.cxd("Ending_Failed", false);
+        GameSoundManager.Instance.PlaySFX("Ending_Failed", false);
 
         scene.ShowGameOver();
 
-        if (null == GameStageManager.Instance.grq)
+        if (null == GameStageManager.Instance.GetSpecialStageManager)
         {
             // A continue costs 4 crystals, or 2 on RelayDay while Global.NetWorkIsDoneDailyEvent is false. Players with
             // fewer crystals go straight to the game-over report.
@@ -465,7 +465,7 @@ public class GameClearManager : MonoBehaviour
                 }
             }
 
-            if (Global.CurrentPlayerInfo.gpo.Crystal >= contueP)
+            if (Global.CurrentPlayerInfo.user.Crystal >= contueP)
             {
                 Invoke("OnContinueUI", 2.0f);
             }
@@ -476,16 +476,16 @@ public class GameClearManager : MonoBehaviour
         }
         else
         {
-            if (true == GameStageManager.Instance.grq.cxo())
+            if (true == GameStageManager.Instance.GetSpecialStageManager.cxo())
             {
                 //스페셜 승리 및 실패 여부에 따라 UI전환.    
                 Invoke("ShowSpecialRelayUI", 2.0f);
             }
             else
             {
-                if (null != GameStageManager.Instance.ࡾ)
+                if (null != GameStageManager.Instance.Get_WaveManager)
                 {
-                    GameStageManager.Instance.ࡾ.czt();
+                    GameStageManager.Instance.Get_WaveManager.czt();
                 }
                 Invoke("GameOverOKEvent", 2.0f);
             }
@@ -576,7 +576,7 @@ public class GameClearManager : MonoBehaviour
         {
             // Declining a continue clears every condition's completion flag, so no condition can
             // still count as cleared.
-            condition.gqt = false;
+            condition.IsComplete = false;
         }
         SceneGame scene = Global.FindGameScene();
         scene.OnMessageBox(MessageBoxType.Relay_Exit, GameOverOKEvent, GameOverCancelEvent, null);
@@ -596,18 +596,18 @@ public class GameClearManager : MonoBehaviour
 
         // Both relay methods must run outside network receive handling, because they touch scene
         // and actor state directly.
-        Global.CurrentPlayerAttribute.gmo = Global.CurrentPlayerAttribute.gmn;
-        Global.CurrentPlayerAttribute.ࡂ();
+        Global.CurrentPlayerAttribute.CurrentCharHP = Global.CurrentPlayerAttribute.MaxCharHP;
+        Global.CurrentPlayerAttribute.UpdateHP();
 
-        if (null != GameStageManager.Instance.ࡾ && null != GameStageManager.Instance.ࡾ.actorMng)
+        if (null != GameStageManager.Instance.Get_WaveManager && null != GameStageManager.Instance.Get_WaveManager.actorMng)
         {
-            if (null != GameStageManager.Instance.ࡾ.actorMng.Boss_Actors && GameStageManager.Instance.ࡾ.actorMng.Boss_Actors.Count > 0)
+            if (null != GameStageManager.Instance.Get_WaveManager.actorMng.Boss_Actors && GameStageManager.Instance.Get_WaveManager.actorMng.Boss_Actors.Count > 0)
             {
-                GameStageManager.Instance.cyt(GameStageManager.Instance.ࡾ.actorMng.Boss_Actors[0], true);
+                GameStageManager.Instance.EnableBossBGM(GameStageManager.Instance.Get_WaveManager.actorMng.Boss_Actors[0], true);
             }
             else
             {
-                GameStageManager.Instance.ࡅ();
+                GameStageManager.Instance.StartBGM();
             }
         }
 
@@ -635,10 +635,10 @@ public class GameClearManager : MonoBehaviour
             MoveCamera camera = Camera.main.GetComponent<MoveCamera>();
             if (null != camera)
             {
-                camera.ࡨ(false);
+                camera.GameOver(false);
             }
 
-            GameStageManager.Instance.ࢩ = false;
+            GameStageManager.Instance.SpecialEnding = false;
             playerActor.OnRelayStart(3.0f, true);
             scene.InitCountUI(3.0f);
             scene.ResetAutoAttack();
@@ -654,16 +654,16 @@ public class GameClearManager : MonoBehaviour
             return;
         }
 
-        if (null != GameStageManager.Instance.ࡾ && null != GameStageManager.Instance.ࡾ.actorMng)
+        if (null != GameStageManager.Instance.Get_WaveManager && null != GameStageManager.Instance.Get_WaveManager.actorMng)
         {
-            if (false == GameStageManager.Instance.ࡾ.actorMng.ࡡ())
+            if (false == GameStageManager.Instance.Get_WaveManager.actorMng.IsActorExist())
             {
-                GameStageManager.Instance.ࡅ();
+                GameStageManager.Instance.StartBGM();
             }
-            else if (null != GameStageManager.Instance.ࡾ.actorMng.Boss_Actors && GameStageManager.Instance.ࡾ.actorMng.Boss_Actors.Count > 0 
-                        && GameStageManager.Instance.ࡾ.actorMng.Boss_Actors[0].Attribute_Boss.BossTypeCheck)
+            else if (null != GameStageManager.Instance.Get_WaveManager.actorMng.Boss_Actors && GameStageManager.Instance.Get_WaveManager.actorMng.Boss_Actors.Count > 0 
+                        && GameStageManager.Instance.Get_WaveManager.actorMng.Boss_Actors[0].Attribute_Boss.BossTypeCheck)
             {
-                GameStageManager.Instance.ࡅ();
+                GameStageManager.Instance.StartBGM();
             }
         }
 
@@ -681,10 +681,10 @@ public class GameClearManager : MonoBehaviour
             MoveCamera camera = Camera.main.GetComponent<MoveCamera>();
             if (null != camera)
             {
-                camera.ࡨ(false);
+                camera.GameOver(false);
             }
 
-            GameStageManager.Instance.ࢩ = false;
+            GameStageManager.Instance.SpecialEnding = false;
             playerActor.OnRelayStart(3.0f, true);
             scene.ResetAutoAttack();
             scene.InitCountUI(3.0f);
@@ -706,7 +706,7 @@ public class GameClearManager : MonoBehaviour
         {
             int BID = 0;
             BID = store_list.ID;
-            GameBillingManager.Instance.buc(BID);
+            GameBillingManager.Instance.PurchaseProduct(BID);
         }
     }
 
@@ -819,7 +819,7 @@ public class GameClearManager : MonoBehaviour
         }
         Time.timeScale = 1;
         Debug.Log("SpecialResultOK  SpecialResultOK");
-		GameAdsManager.Instance.ࡐ();
+		GameAdsManager.Instance.ShowVideoAd();
     }
 
     // 행동 완료 후  일반모드에 따라 베스트 스코어 및 클리어 여부 갱신을 반영한 UI표시
@@ -833,7 +833,7 @@ public class GameClearManager : MonoBehaviour
 
         BoastChecked = false;
 
-        if (null == GameStageManager.Instance.grq) // 일반 모드라면 승패 직접반영
+        if (null == GameStageManager.Instance.GetSpecialStageManager) // 일반 모드라면 승패 직접반영
         {
             
 
@@ -905,7 +905,7 @@ public class GameClearManager : MonoBehaviour
         GameClearCondition cond = GetCondition(Type_ClearCondition.ScoreLimit);
         if (null != cond)
         {
-            cond.coq(v);
+            cond.UpdateUI(v);
         }
     }
 
@@ -918,19 +918,19 @@ public class GameClearManager : MonoBehaviour
         GameClearCondition needMonter = GetCondition(Type_ClearCondition.AllKill);
         if (null != needMonter)
         {
-            needMonter.coq(v);
+            needMonter.UpdateUI(v);
         }
 
         needMonter = GetCondition(Type_ClearCondition.Recovery);
         if (null != needMonter)
         {
-            needMonter.coq(v);
+            needMonter.UpdateUI(v);
         }
 
         needMonter = GetCondition(Type_ClearCondition.BossKill);
         if (null != needMonter)
         {
-            needMonter.coq(v);
+            needMonter.UpdateUI(v);
         }
 
 
@@ -938,8 +938,8 @@ public class GameClearManager : MonoBehaviour
         if (null != needMonter)
         {
             // The ScoreLimit condition gets the remaining count in coc before con runs.
-            needMonter.coc = remainMonsterCount;
-            needMonter.con(v);
+            needMonter.m_ClearConditionCount = remainMonsterCount;
+            needMonter.SetClearValue(v);
         }
 
         UpdateWaveGauge();
@@ -955,27 +955,27 @@ public class GameClearManager : MonoBehaviour
         GameClearCondition needMonter = GetCondition(Type_ClearCondition.AllKill);
         if (null != needMonter)
         {
-            needMonter.coq(remainMonsterCount);
+            needMonter.UpdateUI(remainMonsterCount);
         }
 
         needMonter = GetCondition(Type_ClearCondition.Recovery);
         if (null != needMonter)
         {
-            needMonter.coq(remainMonsterCount);
+            needMonter.UpdateUI(remainMonsterCount);
         }
 
         needMonter = GetCondition(Type_ClearCondition.BossKill);
         if (null != needMonter)
         {
-            needMonter.coq(remainMonsterCount);
+            needMonter.UpdateUI(remainMonsterCount);
         }
 
 
         needMonter = GetCondition(Type_ClearCondition.ScoreLimit);
         if (null != needMonter)
         {
-            needMonter.coc = remainMonsterCount;
-            needMonter.con(remainMonsterCount);
+            needMonter.m_ClearConditionCount = remainMonsterCount;
+            needMonter.SetClearValue(remainMonsterCount);
         }
     }
 
@@ -992,7 +992,7 @@ public class GameClearManager : MonoBehaviour
         GameClearCondition killMonter = GetCondition(Type_ClearCondition.KillCount);
         if (null != killMonter)
         {
-            killMonter.cop();
+            killMonter.IncreaseValue();
         }
 
         killMonter = GetCondition(Type_ClearCondition.ClearTarget);
@@ -1000,9 +1000,9 @@ public class GameClearManager : MonoBehaviour
         {
             // ClearTarget counts only kills whose entity gka value matches the condition's target
             // ࠊ.
-            if (killMonter.ࠊ == entity.GetNPCData().ID)
+            if (killMonter.m_nExceptionKillID == entity.GetNPCData().ID)
             {
-                killMonter.cop();
+                killMonter.IncreaseValue();
             }
         }
     }
@@ -1016,17 +1016,17 @@ public class GameClearManager : MonoBehaviour
         GameClearCondition killMonter = GetCondition(Type_ClearCondition.Kidnap);
         if (null != killMonter)
         {
-            killMonter.cop();
+            killMonter.IncreaseValue();
         }
     }
 
     public void OnBossKill()
     {
-        if (null != GameStageManager.Instance.grq) // 오늘의 주문서 임무 성공 혹은 실패 체크. 보스 DPS 측정 방식.
+        if (null != GameStageManager.Instance.GetSpecialStageManager) // 오늘의 주문서 임무 성공 혹은 실패 체크. 보스 DPS 측정 방식.
         {
             // In grq mode a boss kill only sets grv on the stage object and never touches the
             // clear conditions. This happens even while the mission has ended.
-            GameStageManager.Instance.ࡾ.grv = true;
+            GameStageManager.Instance.Get_WaveManager.grv = true;
             return;
         }
 
@@ -1041,7 +1041,7 @@ public class GameClearManager : MonoBehaviour
         GameClearCondition killMonter = GetCondition(Type_ClearCondition.BossKill);
         if (null != killMonter)
         {
-            killMonter.gqt = true;
+            killMonter.IsComplete = true;
             CheckMission();
         }
     }
@@ -1052,7 +1052,7 @@ public class GameClearManager : MonoBehaviour
         GameClearCondition cond = GetCondition(Type_ClearCondition.AllKill);
         if (null != cond)
         {
-            cond.gqt = true;
+            cond.IsComplete = true;
         }
 
         cond = GetCondition(Type_ClearCondition.TimeLimit_Failed); // DPS는 시간초과되면 실패
@@ -1060,7 +1060,7 @@ public class GameClearManager : MonoBehaviour
         {
             // Here a timeout marks the TimeLimit_Failed condition as met. This follows this file's
             // own comment that DPS fails once time runs out.
-            cond.gqt = true;
+            cond.IsComplete = true;
         }
         
         WaitEnd();
@@ -1072,7 +1072,7 @@ public class GameClearManager : MonoBehaviour
         // A special wave end marks every condition met. In grq mode WaitEnd forces success anyway.
         foreach (GameClearCondition cond in conditions)
         {
-            cond.gqt = true;
+            cond.IsComplete = true;
         }
         WaitEnd();
     }
@@ -1088,7 +1088,7 @@ public class GameClearManager : MonoBehaviour
         GameClearCondition cond = GetCondition(Type_ClearCondition.ClearItem);
         if (null != cond)
         {
-            cond.ࡖ(get_pos);
+            cond.IncreasePiece(get_pos);
         }
     }
 
@@ -1109,12 +1109,12 @@ public class GameClearManager : MonoBehaviour
 
         if (null != cond)
         {
-            cond.cop();
+            cond.IncreaseValue();
         }
 
         if (null != cond2)
         {
-            cond2.cop();
+            cond2.IncreaseValue();
         }
     }
 
@@ -1125,7 +1125,7 @@ public class GameClearManager : MonoBehaviour
     {
         foreach (GameClearCondition condition in conditions)
         {
-            if (condition.coa == e)
+            if (condition.m_eClearConditionType == e)
             {
                 return condition;
             }
@@ -1142,5 +1142,36 @@ public class GameClearManager : MonoBehaviour
     void Update()
     {
         CheckConditions();
+    }
+
+    /// <summary>The stage being played (the result screens' name for Stage).</summary>
+    public DBC_Attribute_Stage CurrentStageData { get { return stage; } }
+
+    /// <summary>True while the stage is still being played.</summary>
+    public bool IsEnableGame { get { return !isMissionEnd; } }
+
+    /// <summary>True once the stage ended cleared: the clear screen is showing.</summary>
+    public bool bShowGameClear { get { return isMissionEnd && isClear; } }
+
+    /// <summary>Set when a new high score leaves the next rank unknown; ScoreID is that friend's id.</summary>
+    public bool bUnknownStage = false;
+    public string ScoreID = string.Empty;
+
+    /// <summary>Set while a goal effect plays; the special gauge refuses to fire meanwhile.</summary>
+    public bool bGoalEffect = false;
+
+    public void RefreshUI()
+    {
+        UpdateWaveGauge();
+    }
+
+    /// <summary>A kill by the player: its score reaches OnScore through GameResult.ScoreNPCKill, so nothing more is counted here.</summary>
+    public void AddScore(GameActor death_actor)
+    {
+    }
+
+    /// <summary>ST23's gauge skill ends without touching any clear condition.</summary>
+    public void GreatDrawSuccess()
+    {
     }
 }

@@ -72,9 +72,9 @@ public class GameConditionUpgradeManager : MonoBehaviour
 		if (count >= 10)
 		{
 			//케릭터 
-			for (int i = 0; i < Global.CurrentPlayerInfo.OwnCharacterList.Count; i++)
+			for (int i = 0; i < Global.CurrentPlayerInfo.clientCharactorList.Count; i++)
 			{
-				ClientCharacterData character = Global.CurrentPlayerInfo.OwnCharacterList[i];
+				ClientCharacterData character = Global.CurrentPlayerInfo.clientCharactorList[i];
 				if (null != character && null != character.CharacterData)
 				{
 					if (character.CharacterData.Level < 30)
@@ -82,10 +82,10 @@ public class GameConditionUpgradeManager : MonoBehaviour
 						DBC_Item rune = DBC_Item.GetById(character.CharacterData.Upgrade_Rune01);
 						if (null != rune)
 						{
-							int cnt = Global.CurrentPlayerInfo.GetItemUnitCount(rune);
+							int cnt = Global.CurrentPlayerInfo.GetRedStone(rune);
 							// Gold runes are added to the specific rune count, e.g. 4 runes plus 3
 							// gold runes meets an Upgrade_Point of 7.
-							cnt += Global.CurrentPlayerInfo.m_profile.GoldRune;
+							cnt += Global.CurrentPlayerInfo.user.GoldRune;
 							if (cnt >= character.CharacterData.Upgrade_Point)
 							{
 								m_AvailableCharacterList.Add (character);
@@ -96,9 +96,9 @@ public class GameConditionUpgradeManager : MonoBehaviour
 			}
 			
 			//펫
-			for (int i = 0; i < Global.CurrentPlayerInfo.OwnPetList.Count; i++)
+			for (int i = 0; i < Global.CurrentPlayerInfo.clientPetList.Count; i++)
 			{
-				ClientPetData pet = Global.CurrentPlayerInfo.OwnPetList[i];
+				ClientPetData pet = Global.CurrentPlayerInfo.clientPetList[i];
 				if (null != pet && null != pet.Data)
 				{
 					if (pet.Data.Level < 10)
@@ -106,8 +106,8 @@ public class GameConditionUpgradeManager : MonoBehaviour
 						DBC_Item rune = DBC_Item.GetById(pet.Data.Upgrade_Rune01);
 						if (null != rune)
 						{
-							int cnt = Global.CurrentPlayerInfo.GetItemUnitCount(rune);
-							cnt += Global.CurrentPlayerInfo.m_profile.GoldRune;
+							int cnt = Global.CurrentPlayerInfo.GetRedStone(rune);
+							cnt += Global.CurrentPlayerInfo.user.GoldRune;
 							if (cnt >= pet.Data.Upgrade_Point)
 							{
 								m_AvailablePetList.Add (pet);
@@ -142,20 +142,20 @@ public class GameConditionUpgradeManager : MonoBehaviour
 			case ConditionUpgrade.None:
 				break;
 			case ConditionUpgrade.Character:
-				scene_lobby.ShowPage();
-				if (null != scene_lobby._PageCharacter)
+				scene_lobby.OnConditionUpgradeOpen();
+				if (null != scene_lobby.UIConditionUpgrade)
 				{
 					// Random.Range with int bounds excludes the upper bound, so the index is
 					// always valid; the list is non-empty because this case was chosen.
-					scene_lobby._PageCharacter.SelectCharacter( m_AvailableCharacterList[UnityEngine.Random.Range(0, m_AvailableCharacterList.Count)] );
+					scene_lobby.UIConditionUpgrade.SetInfoChar( m_AvailableCharacterList[UnityEngine.Random.Range(0, m_AvailableCharacterList.Count)] );
 					return true;
 				}
 				break;
 			case ConditionUpgrade.Pet:
-				scene_lobby.ShowPage();
-				if (null != scene_lobby._PageCharacter)
+				scene_lobby.OnConditionUpgradeOpen();
+				if (null != scene_lobby.UIConditionUpgrade)
 				{
-					scene_lobby._PageCharacter.SelectPet(m_AvailablePetList[UnityEngine.Random.Range(0, m_AvailablePetList.Count)]);
+					scene_lobby.UIConditionUpgrade.SetInfoPet(m_AvailablePetList[UnityEngine.Random.Range(0, m_AvailablePetList.Count)]);
 					return true;
 				}
 				break;

@@ -32,9 +32,9 @@ public class GameDataSerializeManager
         // With no user ID yet, the bare key is used, so a value written before sign-in is not seen
         // under the prefixed key afterwards.
         string key = string.Empty;
-        if (!string.IsNullOrEmpty(Global.CurrentPlayerInfo.m_myUserID))
+        if (!string.IsNullOrEmpty(Global.CurrentPlayerInfo.kakaoID))
         {
-            key = Global.CurrentPlayerInfo.m_myUserID + strKey;
+            key = Global.CurrentPlayerInfo.kakaoID + strKey;
         }
         else
         {
@@ -60,9 +60,9 @@ public class GameDataSerializeManager
     public static bool HasKeyUserID(string strKey)
     {
         string key = string.Empty;
-        if (!string.IsNullOrEmpty(Global.CurrentPlayerInfo.m_myUserID))
+        if (!string.IsNullOrEmpty(Global.CurrentPlayerInfo.kakaoID))
         {
-            key = Global.CurrentPlayerInfo.m_myUserID + strKey;
+            key = Global.CurrentPlayerInfo.kakaoID + strKey;
         }
         else
         {
@@ -91,9 +91,9 @@ public class GameDataSerializeManager
     public static void SetStringUserID(string strKey, string data)
 	{
         string key = string.Empty;
-        if (!string.IsNullOrEmpty(Global.CurrentPlayerInfo.m_myUserID))
+        if (!string.IsNullOrEmpty(Global.CurrentPlayerInfo.kakaoID))
         {
-            key = Global.CurrentPlayerInfo.m_myUserID + strKey;
+            key = Global.CurrentPlayerInfo.kakaoID + strKey;
         }
         else
         {
@@ -116,9 +116,9 @@ public class GameDataSerializeManager
     {
         // userid 가 붙어있지 않다면 붙이지 않는다.
         string key = string.Empty;
-        if (!string.IsNullOrEmpty(Global.CurrentPlayerInfo.m_myUserID))
+        if (!string.IsNullOrEmpty(Global.CurrentPlayerInfo.kakaoID))
         {
-            key = Global.CurrentPlayerInfo.m_myUserID + strKey;
+            key = Global.CurrentPlayerInfo.kakaoID + strKey;
         }
         else
         {
@@ -144,9 +144,9 @@ public class GameDataSerializeManager
     public static void SetIntUserID(string strKey, int data)
     {
         string key = string.Empty;
-        if (!string.IsNullOrEmpty(Global.CurrentPlayerInfo.m_myUserID))
+        if (!string.IsNullOrEmpty(Global.CurrentPlayerInfo.kakaoID))
         {
-            key = Global.CurrentPlayerInfo.m_myUserID + strKey;
+            key = Global.CurrentPlayerInfo.kakaoID + strKey;
         }
         else
         {
@@ -166,9 +166,9 @@ public class GameDataSerializeManager
     public static int GetIntUserID(string strKey, int defaultValue=0)
     {
         string key = string.Empty;
-        if (!string.IsNullOrEmpty(Global.CurrentPlayerInfo.m_myUserID))
+        if (!string.IsNullOrEmpty(Global.CurrentPlayerInfo.kakaoID))
         {
-            key = Global.CurrentPlayerInfo.m_myUserID + strKey;
+            key = Global.CurrentPlayerInfo.kakaoID + strKey;
         }
         else
         {
@@ -191,9 +191,9 @@ public class GameDataSerializeManager
     public static void SetFloatUserID(string strKey, float data)
     {
         string key = string.Empty;
-        if (!string.IsNullOrEmpty(Global.CurrentPlayerInfo.m_myUserID))
+        if (!string.IsNullOrEmpty(Global.CurrentPlayerInfo.kakaoID))
         {
-            key = Global.CurrentPlayerInfo.m_myUserID + strKey;
+            key = Global.CurrentPlayerInfo.kakaoID + strKey;
         }
         else
         {
@@ -212,9 +212,9 @@ public class GameDataSerializeManager
     public static float GetFloatUserID(string strKey, float defaultValue = 0.0f)
     {
         string key = string.Empty;
-        if (!string.IsNullOrEmpty(Global.CurrentPlayerInfo.m_myUserID))
+        if (!string.IsNullOrEmpty(Global.CurrentPlayerInfo.kakaoID))
         {
-            key = Global.CurrentPlayerInfo.m_myUserID + strKey;
+            key = Global.CurrentPlayerInfo.kakaoID + strKey;
         }
         else
         {
@@ -238,9 +238,9 @@ public class GameDataSerializeManager
     public static void SetBoolUserID(string strKey, bool data)
     {	
         string key = string.Empty;
-        if (!string.IsNullOrEmpty(Global.CurrentPlayerInfo.m_myUserID))
+        if (!string.IsNullOrEmpty(Global.CurrentPlayerInfo.kakaoID))
         {
-            key = Global.CurrentPlayerInfo.m_myUserID + strKey;
+            key = Global.CurrentPlayerInfo.kakaoID + strKey;
         }
         else
         {
@@ -260,9 +260,9 @@ public class GameDataSerializeManager
     public static bool GetBoolUserID(string strKey, bool defaultValue = false)
     {
         string key = string.Empty;
-        if (!string.IsNullOrEmpty(Global.CurrentPlayerInfo.m_myUserID))
+        if (!string.IsNullOrEmpty(Global.CurrentPlayerInfo.kakaoID))
         {
-            key = Global.CurrentPlayerInfo.m_myUserID + strKey;
+            key = Global.CurrentPlayerInfo.kakaoID + strKey;
         }
         else
         {

@@ -53,8 +53,8 @@ public class GameFacebookManager
             string key = "login_type";
             GameDataSerializeManager.SetStringUserID(key, "login_type_facebook");
 
-			Global.CurrentPlayerInfo.m_myUserID=FB.UserId;
-			Global.CurrentPlayerInfo.m_myName=FB.UserName;
+			Global.CurrentPlayerInfo.kakaoID=FB.UserId;
+			Global.CurrentPlayerInfo.kakaoLocalName=FB.UserName;
 			// SendAuth is a device-wide flag: when set, reconnect to the app server instead of
 			// sending a fresh login request.
 			if(GameDataSerializeManager.GetBool("SendAuth"))
@@ -63,7 +63,7 @@ public class GameFacebookManager
             }
 			else
 			{
-				GameNetSendWrapperManager.Instance.SendJoin(Global.CurrentPlayerInfo.m_myUserID);
+				GameNetSendWrapperManager.Instance.SendJoin(Global.CurrentPlayerInfo.kakaoID);
 			}
 		}
 		else
@@ -104,15 +104,15 @@ public class GameFacebookManager
             string key = "login_type";
             GameDataSerializeManager.SetStringUserID(key, "login_type_facebook");
 
-            Global.CurrentPlayerInfo.m_myUserID=FB.UserId;
-			Global.CurrentPlayerInfo.m_myName=FB.UserName;
+            Global.CurrentPlayerInfo.kakaoID=FB.UserId;
+			Global.CurrentPlayerInfo.kakaoLocalName=FB.UserName;
 			if(GameDataSerializeManager.GetBool("SendAuth"))
 			{
 				GameNetSendWrapperManager.Instance.SendAuth();
 			}
 			else
 			{
-				GameNetSendWrapperManager.Instance.SendJoin(Global.CurrentPlayerInfo.m_myUserID);
+				GameNetSendWrapperManager.Instance.SendJoin(Global.CurrentPlayerInfo.kakaoID);
 			}
 		}
 	}

@@ -51,13 +51,13 @@ public class GameGooglePlayManager
 			WaitNetworkManager.Instance.Hide();
 
 			//gpm정보 초기화
-			Global.CurrentPlayerInfo.m_myUserID=((GooglePlayGames.PlayGamesPlatform)Social.Active).GetUserId();
+			Global.CurrentPlayerInfo.kakaoID=((GooglePlayGames.PlayGamesPlatform)Social.Active).GetUserId();
 			if(GameDataSerializeManager.GetBool("SendAuth")==true)
 			{
 				GameNetSendWrapperManager.Instance.SendAuth();
 			}
 			else{
-				GameNetSendWrapperManager.Instance.SendJoin(Global.CurrentPlayerInfo.m_myUserID);
+				GameNetSendWrapperManager.Instance.SendJoin(Global.CurrentPlayerInfo.kakaoID);
 			}
 		}
 		else
@@ -97,13 +97,13 @@ public class GameGooglePlayManager
                     GameDataSerializeManager.SetString(key, "login_type_gogleplay");
 
                     //gpm정보 초기화
-                    Global.CurrentPlayerInfo.m_myUserID=((GooglePlayGames.PlayGamesPlatform)Social.Active).GetUserId();
+                    Global.CurrentPlayerInfo.kakaoID=((GooglePlayGames.PlayGamesPlatform)Social.Active).GetUserId();
 					if(GameDataSerializeManager.GetBool("SendAuth")==true)
 					{
 						GameNetSendWrapperManager.Instance.SendAuth();
 					}
 					else{
-						GameNetSendWrapperManager.Instance.SendJoin(Global.CurrentPlayerInfo.m_myUserID);
+						GameNetSendWrapperManager.Instance.SendJoin(Global.CurrentPlayerInfo.kakaoID);
 					}
 				}
 			});

@@ -39,27 +39,27 @@ public class GameImageDownloadManager : MonoBehaviour
     {
         // Keys are copied with ToList so an Update that changes the dictionary does not break the
         // enumeration.
-        foreach (string key in Global.CurrentPlayerInfo.m_friendList.FriendDictionary.Keys.ToList())
+        foreach (string key in Global.CurrentPlayerInfo.clientfriendInfo.FriendList.Keys.ToList())
         {
-            Global.CurrentPlayerInfo.m_friendList.FriendDictionary[key].Update();
+            Global.CurrentPlayerInfo.clientfriendInfo.FriendList[key].Update();
         }
 
-        foreach (string key in Global.CurrentPlayerInfo.m_friendList.ClosDictionary.Keys.ToList())
+        foreach (string key in Global.CurrentPlayerInfo.clientfriendInfo.FriendSendList.Keys.ToList())
         {
-            Global.CurrentPlayerInfo.m_friendList.ClosDictionary[key].Update();
+            Global.CurrentPlayerInfo.clientfriendInfo.FriendSendList[key].Update();
         }
     }
 
     public void SetKakaoImageUnLoad(bool unLoad)
     {
-        foreach (string key in Global.CurrentPlayerInfo.m_friendList.FriendDictionary.Keys.ToList())
+        foreach (string key in Global.CurrentPlayerInfo.clientfriendInfo.FriendList.Keys.ToList())
         {
-            Global.CurrentPlayerInfo.m_friendList.FriendDictionary[key]._ImageUnLoad = unLoad;
+            Global.CurrentPlayerInfo.clientfriendInfo.FriendList[key]._ImageUnLoad = unLoad;
         }
 
-        foreach (string key in Global.CurrentPlayerInfo.m_friendList.ClosDictionary.Keys.ToList())
+        foreach (string key in Global.CurrentPlayerInfo.clientfriendInfo.FriendSendList.Keys.ToList())
         {
-            Global.CurrentPlayerInfo.m_friendList.ClosDictionary[key]._ImageUnLoad = unLoad;
+            Global.CurrentPlayerInfo.clientfriendInfo.FriendSendList[key]._ImageUnLoad = unLoad;
         }
     }
 
@@ -88,7 +88,7 @@ public class GameImageDownloadManager : MonoBehaviour
             yield return wwwPhoto;
             if (string.IsNullOrEmpty(wwwPhoto.error))
             {
-                Global.CurrentPlayerInfo.m_profileImage = wwwPhoto.texture;
+                Global.CurrentPlayerInfo.loadMyImage = wwwPhoto.texture;
                 Global.CurrentPlayerInfo.m_imageState = eImageDownloadState.End;
             }
         }

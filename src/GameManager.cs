@@ -83,7 +83,7 @@ public class GameManager : MonoBehaviour
         }
 
         //서버에 추가할 친구 리스트만들기
-        foreach (var data in Global.CurrentPlayerInfo.m_friendList.FriendDictionary)
+        foreach (var data in Global.CurrentPlayerInfo.clientfriendInfo.FriendList)
         {
             string IDFindData = FriendKakaoID_List.Find(d => d == data.Value.m_KakaoID);
             // Find returns null when the ID is absent, which IsNullOrEmpty treats as not saved.
@@ -97,7 +97,7 @@ public class GameManager : MonoBehaviour
         //서버에서 삭제할 친구 리스트만들기
         for (int i = 0; i < FriendKakaoID_List.Count; i++)
         {
-            ClientFriendData friendData = Global.CurrentPlayerInfo.ReturnFriendKakao(FriendKakaoID_List[i]);
+            ClientFriendData friendData = Global.CurrentPlayerInfo.GetClientFriendData(FriendKakaoID_List[i]);
             if (friendData == null)
             {
                 DelFreidns.Add(FriendKakaoID_List[i]);
@@ -119,9 +119,9 @@ public class GameManager : MonoBehaviour
         }
         GameDataSerializeManager.DeleteKeyUserID("FriendkakaoIDCount");
 
-        GameDataSerializeManager.SetIntUserID("FriendkakaoIDCount", Global.CurrentPlayerInfo.m_friendList.FriendDictionary.Count);
+        GameDataSerializeManager.SetIntUserID("FriendkakaoIDCount", Global.CurrentPlayerInfo.clientfriendInfo.FriendList.Count);
         int kakaoID = 0;
-        foreach (var data in Global.CurrentPlayerInfo.m_friendList.FriendDictionary)
+        foreach (var data in Global.CurrentPlayerInfo.clientfriendInfo.FriendList)
         {
             // Indexes run from 0 to Count minus 1, matching the reader in ReflashFriendClient.
             string key = string.Format("saveFrendkakaoID_{0}", kakaoID);
@@ -130,7 +130,7 @@ public class GameManager : MonoBehaviour
         }
     }
 
-    public void UpdateTopInfo()
+    public void SaveGoodsInventory()
     {
         var obj = GameObject.Find("SceneLobbyCommon");
         if (obj != null)
@@ -138,8 +138,16 @@ public class GameManager : MonoBehaviour
             SceneLobbyCommon scene = obj.GetComponent<SceneLobbyCommon>();
             if (scene != null)
             {
-                scene._BasePanel();
+                scene.UpdateTopInfo();
             }
         }
+    }
+
+    /// <summary>
+    /// Empties the friend list before a friend reply fills it again.
+    /// </summary>
+    public void DeleteFriend()
+    {
+        Global.CurrentPlayerInfo.clientfriendInfo.FriendList.Clear();
     }
 }

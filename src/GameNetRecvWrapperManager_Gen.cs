@@ -83,7 +83,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcJoin(RES_Join res_join)
     {
-        Global.CurrentPlayerInfo.strKakaotalkID = res_join.KakaoID;
+        Global.CurrentPlayerInfo.kakaoID = res_join.KakaoID;
         NetPlayManager.Instance.token = res_join.Token;
 
         // Saves a local flag that authentication has been requested.
@@ -107,7 +107,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     public void ProcAuth(RES_Auth res_auth)
     {
         NetPlayManager.Instance.token = res_auth.Token;
-        GameNetSendWrapperManager.Instance.SendInit(Global.CurrentPlayerInfo.GamePlayStageID);
+        GameNetSendWrapperManager.Instance.SendInit(Global.CurrentPlayerInfo.Version);
     }
 
     /// <summary>
@@ -124,12 +124,12 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcInit(RES_Init res_init)
     {
-        Global.CurrentPlayerInfo.MyUserInfoData = res_init.UserInfoData;
-        Global.CurrentPlayerInfo.MyCharacterInfoData = res_init.CharInfoData;
-        Global.CurrentPlayerInfo.MyPetInfoData = res_init.PetInfoData;
-        Global.CurrentPlayerInfo.MyWeaponInfoData = res_init.WeaponInfoData;
-        Global.CurrentPlayerInfo.MyArtifactInfoData = res_init.ArtifactInfoData;
-        Global.CurrentPlayerInfo.MyOptionInfoData = res_init.OptionInfoData;
+        Global.CurrentPlayerInfo.user = res_init.UserInfoData;
+        Global.CurrentPlayerInfo.character = res_init.CharInfoData;
+        Global.CurrentPlayerInfo.pet = res_init.PetInfoData;
+        Global.CurrentPlayerInfo.weapon = res_init.WeaponInfoData;
+        Global.CurrentPlayerInfo.artifact = res_init.ArtifactInfoData;
+        Global.CurrentPlayerInfo.option = res_init.OptionInfoData;
         #region 이벤트 설정 { 
         Global.NetWorkHeartSendDelay = res_init.HeartSendDelay;
         Global.NetWorkCouponEnable = res_init.CouponEnable;
@@ -196,16 +196,16 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
         // GetById's result is used without a null check, so an equipped character ID missing from
         // the table fails on the .Class read two lines below.
-        Global.CurrentPlayerInfo.LeaderCharacter = DBC_Attribute_Char.GetById(res_init.CharInfoData.EquipCharacterID);
+        Global.CurrentPlayerAttribute.Char = DBC_Attribute_Char.GetById(res_init.CharInfoData.EquipCharacterID);
         // Both this field and the leader character are taken from EquipCharacterID.
-        Global.CurrentPlayerInfo.CharacterEquipWeaponID = res_init.CharInfoData.EquipCharacterID;
-        Global.CurrentPlayerInfo.SelectClass = Global.CurrentPlayerInfo.LeaderCharacter.Class;
+        Global.CurrentPlayerInfo.equipCharSelectIndex = res_init.CharInfoData.EquipCharacterID;
+        Global.CurrentPlayerInfo.equipClass = Global.CurrentPlayerAttribute.Char.Class;
         //아이템 기반으로 맵 넘버 갱신
-        Global.CurrentPlayerInfo.Get_OpenAreaNumber();
+        Global.CurrentPlayerInfo.InitStoryStage();
         //로비 무기 소지 갯수 갱신
-        Global.CurrentPlayerInfo.GetLobbyFrieaarm();
-        Global.CurrentPlayerInfo.GetWeaponInvenCurCount();
-        Global.CurrentPlayerInfo.GetArtifactInvenCurCount();
+        Global.CurrentPlayerInfo.SetCharInfo();
+        Global.CurrentPlayerInfo.SetWeaponInfo();
+        Global.CurrentPlayerInfo.SetArtifactInfo();
         // The friend list is requested here, and its reply (ProcFriend) is what moves the login
         // scene on to the lobby.
         GameNetSendWrapperManager.Instance.SendFriend();
@@ -242,7 +242,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             foreach (ServerFriendData data in res_friend.Friends)
             {
                 // The same ID is passed as both arguments.
-                Global.CurrentPlayerInfo.FacebookManager.AddFriend(data.HelloGhostID, data.HelloGhostID);
+                Global.CurrentPlayerInfo.AddFriend(data.HelloGhostID, data.HelloGhostID);
             }
         }
 
@@ -276,7 +276,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         {
             foreach (ServerFriendData data in res_friend.Friends)
             {
-                Global.CurrentPlayerInfo.FacebookManager.AddFriend(data.HelloGhostID, data.HelloGhostID);
+                Global.CurrentPlayerInfo.AddFriend(data.HelloGhostID, data.HelloGhostID);
             }
         }
  
@@ -301,7 +301,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         {
             foreach (ScoreServerData data in res_score.Friends)
             {
-                Global.CurrentPlayerInfo.RefreshScore(data.HelloGhostID, data.Score);
+                Global.CurrentPlayerInfo.SetHighScore(data.HelloGhostID, data.Score);
             }
         }
 
@@ -323,15 +323,15 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcStart(RES_Start res_start)
     {
-        Global.CurrentPlayerInfo.MyCharacterInfoData.EquipCharacterID = res_start.CharacterID;
-        Global.CurrentPlayerInfo.MyPetInfoData.EquipPetID = res_start.PetID;
-        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_start.Crystal;
-        Global.CurrentPlayerInfo.MyUserInfoData.Heart = res_start.Heart;
-        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_start.Gold;
+        Global.CurrentPlayerInfo.character.EquipCharacterID = res_start.CharacterID;
+        Global.CurrentPlayerInfo.pet.EquipPetID = res_start.PetID;
+        Global.CurrentPlayerInfo.user.Crystal = res_start.Crystal;
+        Global.CurrentPlayerInfo.user.Heart = res_start.Heart;
+        Global.CurrentPlayerInfo.user.Gold = res_start.Gold;
 
         // Rebuilds the list of items used in this run. Each flag adds one entry with count 1,
         // whatever the amount used.
-        Global.CurrentPlayerInfo.MyGoodsInventoryClearCheck.Clear();
+        Global.CurrentPlayerAttribute.m_EquipItemList.Clear();
 
         DBC_Attribute_StoreItem storeItemData;
 
@@ -344,7 +344,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                 EquipItemAttribute equipItem = new EquipItemAttribute();
                 equipItem.Data = storeItemData;
                 equipItem.Count = 1;
-                Global.CurrentPlayerInfo.MyGoodsInventoryClearCheck.Add(equipItem);
+                Global.CurrentPlayerAttribute.m_EquipItemList.Add(equipItem);
             }
         }
 
@@ -358,7 +358,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                 equipItem.Data = storeItemData;
 
                 equipItem.Count = 1;
-                Global.CurrentPlayerInfo.MyGoodsInventoryClearCheck.Add(equipItem);
+                Global.CurrentPlayerAttribute.m_EquipItemList.Add(equipItem);
             }
         }
 
@@ -371,7 +371,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                 equipItem.Data = storeItemData;
 
                 equipItem.Count = 1;
-                Global.CurrentPlayerInfo.MyGoodsInventoryClearCheck.Add(equipItem);
+                Global.CurrentPlayerAttribute.m_EquipItemList.Add(equipItem);
             }
         }
 
@@ -385,7 +385,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                 equipItem.Data = storeItemData;
 
                 equipItem.Count = 1;
-                Global.CurrentPlayerInfo.MyGoodsInventoryClearCheck.Add(equipItem);
+                Global.CurrentPlayerAttribute.m_EquipItemList.Add(equipItem);
             }
         }
 
@@ -399,28 +399,28 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                 equipItem.Data = storeItemData;
 
                 equipItem.Count = 1;
-                Global.CurrentPlayerInfo.MyGoodsInventoryClearCheck.Add(equipItem);
+                Global.CurrentPlayerAttribute.m_EquipItemList.Add(equipItem);
             }
         }
 
         // The counts are copied after the used-item list is built; none of the checks above read
         // them.
-        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_CallFriend = res_start.ItemCount_CallFriend;
-        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_HP = res_start.ItemCount_HP;
-        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_FenceUp = res_start.ItemCount_FenceUp;
-        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_Special = res_start.ItemCount_Special;
-        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_Magnetic = res_start.ItemCount_Magnetic;
-        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_Flare = res_start.ItemCount_Flare;
+        Global.CurrentPlayerInfo.user.ItemCount_CallFriend = res_start.ItemCount_CallFriend;
+        Global.CurrentPlayerInfo.user.ItemCount_HP = res_start.ItemCount_HP;
+        Global.CurrentPlayerInfo.user.ItemCount_FenceUp = res_start.ItemCount_FenceUp;
+        Global.CurrentPlayerInfo.user.ItemCount_Special = res_start.ItemCount_Special;
+        Global.CurrentPlayerInfo.user.ItemCount_Magnetic = res_start.ItemCount_Magnetic;
+        Global.CurrentPlayerInfo.user.ItemCount_Flare = res_start.ItemCount_Flare;
         Global.CurrentPlayerInfo.isGoldStage = res_start.IsGoldCastle;
 
         // The leader character and pet are refreshed only when a current weapon exists; without
         // one they keep their old values even though the equipped IDs changed.
-        ClientWeaponData weaponData = Global.CurrentPlayerInfo.GetCurrency_WeaponData();
+        ClientWeaponData weaponData = Global.CurrentPlayerInfo.GetCurrentClientWeaponData();
         if (weaponData != null)
         {
-            Global.CurrentPlayerInfo.CurrencyClassIndex = weaponData.WeaponClass;
-            Global.CurrentPlayerInfo.LeaderCharacter = DBC_Attribute_Char.GetById(Global.CurrentPlayerInfo.MyCharacterInfoData.EquipCharacterID);
-            Global.CurrentPlayerInfo.LeaderPet = DBC_Attribute_Pet.GetById(Global.CurrentPlayerInfo.MyPetInfoData.EquipPetID);
+            Global.CurrentPlayerInfo.equipClass = weaponData.WeaponClass;
+            Global.CurrentPlayerAttribute.Char = DBC_Attribute_Char.GetById(Global.CurrentPlayerInfo.character.EquipCharacterID);
+            Global.CurrentPlayerAttribute.Pet = DBC_Attribute_Pet.GetById(Global.CurrentPlayerInfo.pet.EquipPetID);
         }       
 
         Global.CurrentPlayerInfo.boxGarage = false;
@@ -449,7 +449,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcArtifactSlotOpen(RES_ArtifactSlotOpen res_artifactslotopen)
     {
-        ArtifactSlotData slotData = Global.CurrentPlayerInfo.GetSlotData(res_artifactslotopen.SlotNum);
+        ArtifactSlotData slotData = Global.CurrentPlayerInfo.GetArtifactSlotData(res_artifactslotopen.SlotNum);
         if (slotData == null)
         {
             ArtifactSlotData newSlotData = new ArtifactSlotData();
@@ -457,9 +457,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             // A new slot is marked with the NotEmptySlot value as its ArtifactID.
             newSlotData.ArtifactID = (int)Type_ArtifactActionNumber.NotEmptySlot;
 
-            Global.CurrentPlayerInfo.MyArtifactInfoData.SlotList.Add(newSlotData);
+            Global.CurrentPlayerInfo.artifact.SlotList.Add(newSlotData);
 
-            Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_artifactslotopen.Crystal;
+            Global.CurrentPlayerInfo.user.Crystal = res_artifactslotopen.Crystal;
 
             SceneLobby lobbyScene = Global.GetLobbyScene();
             if (lobbyScene != null)
@@ -484,9 +484,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcArtifactEquip(RES_ArtifactEquip res_artifactequip)
     {
-        Global.CurrentPlayerInfo.MyArtifactInfoData.SlotList = res_artifactequip.SlotList;
-        Global.CurrentPlayerInfo.MyArtifactInfoData.ArtifactDataList = res_artifactequip.ArtifactDataList;
-        Global.CurrentPlayerInfo.GetArtifactInvenCurCount();
+        Global.CurrentPlayerInfo.artifact.SlotList = res_artifactequip.SlotList;
+        Global.CurrentPlayerInfo.artifact.ArtifactDataList = res_artifactequip.ArtifactDataList;
+        Global.CurrentPlayerInfo.SetArtifactInfo();
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (lobbyScene != null)
         {
@@ -509,9 +509,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcArtifactUnEquip(RES_ArtifactUnEquip res_ArtifactUnEquip)
     {
-        Global.CurrentPlayerInfo.MyArtifactInfoData.SlotList = res_ArtifactUnEquip.SlotList;
-        Global.CurrentPlayerInfo.MyArtifactInfoData.ArtifactDataList = res_ArtifactUnEquip.ArtifactDataList;
-        Global.CurrentPlayerInfo.GetArtifactInvenCurCount();
+        Global.CurrentPlayerInfo.artifact.SlotList = res_ArtifactUnEquip.SlotList;
+        Global.CurrentPlayerInfo.artifact.ArtifactDataList = res_ArtifactUnEquip.ArtifactDataList;
+        Global.CurrentPlayerInfo.SetArtifactInfo();
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (lobbyScene != null)
         {
@@ -535,15 +535,15 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcNewWeaponEquip(RES_EquipNewWeapon res_weaponequip)
     {
-        Global.CurrentPlayerInfo.MyWeaponInfoData.WeaponDetailList = res_weaponequip.WeaponDetailList;
+        Global.CurrentPlayerInfo.weapon.WeaponDetailList = res_weaponequip.WeaponDetailList;
 
-        ClientCharacterData characterData = Global.CurrentPlayerInfo.GetCharacterData(res_weaponequip.CharacterID);
+        ClientCharacterData characterData = Global.CurrentPlayerInfo.GetClientCharacterDataID(res_weaponequip.CharacterID);
         if (characterData != null)
         {
             characterData.PacketCharacterData.EquipWeaponDetail = res_weaponequip.WeaponUID;
         }
 
-        Global.CurrentPlayerInfo.GetWeaponInvenCurCount();
+        Global.CurrentPlayerInfo.SetWeaponInfo();
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (null != lobbyScene)
@@ -568,21 +568,21 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcBuyCharacter(RES_BuyCharacter res_buycharacter)
     {
-        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_buycharacter.Gold;
-        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_buycharacter.Crystal;
-        Global.CurrentPlayerInfo.MyCharacterInfoData.CharDataList = res_buycharacter.CharDataList;
-        Global.CurrentPlayerInfo.MyArtifactInfoData.SlotList = res_buycharacter.SlotList;
+        Global.CurrentPlayerInfo.user.Gold = res_buycharacter.Gold;
+        Global.CurrentPlayerInfo.user.Crystal = res_buycharacter.Crystal;
+        Global.CurrentPlayerInfo.character.CharDataList = res_buycharacter.CharDataList;
+        Global.CurrentPlayerInfo.artifact.SlotList = res_buycharacter.SlotList;
 
         if (res_buycharacter.AddWeaponDetail != null)
         {
-            Global.CurrentPlayerInfo.AddMyWeaponWithData(res_buycharacter.AddWeaponDetail);
+            Global.CurrentPlayerInfo.AddWeaponData(res_buycharacter.AddWeaponDetail);
         }
 
-        Global.CurrentPlayerInfo.GetLobbyFrieaarm();
+        Global.CurrentPlayerInfo.SetCharInfo();
 		// Each purchase reply saves the inventory after currencies and lists are updated, so the
 		// save holds the new totals.
 		GameManager.Instance.SaveGoodsInventory();
-        Global.CurrentPlayerInfo.GetArtifactInvenCurCount();
+        Global.CurrentPlayerInfo.SetArtifactInfo();
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
 
@@ -610,18 +610,18 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcBuyPet(RES_BuyPet res_buypet)
     {
-        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_buypet.Gold;
-        Global.CurrentPlayerInfo.MyPetInfoData.PetDataList = res_buypet.PetDataList;
-        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_buypet.Crystal;
+        Global.CurrentPlayerInfo.user.Gold = res_buypet.Gold;
+        Global.CurrentPlayerInfo.pet.PetDataList = res_buypet.PetDataList;
+        Global.CurrentPlayerInfo.user.Crystal = res_buypet.Crystal;
 
 		GameManager.Instance.SaveGoodsInventory();
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
 
-        Global.CurrentPlayerInfo.GetLobbyLeaderPetID();
+        Global.CurrentPlayerInfo.SetPetInfo();
         // The server is asked to equip the new pet only when no pet is equipped after the refresh
         // above.
-        if (Global.CurrentPlayerInfo.GetMyPetData() == null)
+        if (Global.CurrentPlayerInfo.GetCurrentPet() == null)
         {
 
             GameNetSendWrapperManager.Instance.SendSelectPet(res_buypet.PetID); // 자동적으로 착용하게
@@ -648,12 +648,12 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             if (res_buypet.RewardItems[i].RewardCharacterData != null) // 리워드아이디들에 캐릭터 데이터가 있음
             {
                 //캐릭터 리스트에 추가
-                Global.CurrentPlayerInfo.AddCharacterData(res_buypet.RewardItems[i].RewardCharacterId, res_buypet.RewardItems[i].RewardCharacterData);
+                Global.CurrentPlayerInfo.AddCharecter(res_buypet.RewardItems[i].RewardCharacterId, res_buypet.RewardItems[i].RewardCharacterData);
                 isCharacterUpdate = true;
             }
             if (res_buypet.RewardItems[i].RewardWeaponDetail != null)
             {
-                Global.CurrentPlayerInfo.AddMyWeaponWithData(res_buypet.RewardItems[i].RewardWeaponDetail);
+                Global.CurrentPlayerInfo.AddWeaponData(res_buypet.RewardItems[i].RewardWeaponDetail);
                 isWeaponUpdate = true;
             }
             if (res_buypet.RewardItems[i].RewardArtifactData != null)
@@ -667,7 +667,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                 // artifact slot reward types.
                 if ((res_buypet.RewardItems[i].RewardType == ItemRewardType.SecondArtifactSlot) || (res_buypet.RewardItems[i].RewardType == ItemRewardType.ThirdArtifactSlot))
                 {
-                    Global.CurrentPlayerInfo.MyArtifactInfoData.SlotList = res_buypet.RewardItems[i].ArtifactSlotData;
+                    Global.CurrentPlayerInfo.artifact.SlotList = res_buypet.RewardItems[i].ArtifactSlotData;
                    
                 }
             }
@@ -675,32 +675,32 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
         // The reward summary is stored before the popup that shows it.
         Global.CurrentPlayerInfo.SetBoxItemReward(res_buypet.RewardItems);
-        PopupManager.Instance.ShowPet();
+        PopupManager.Instance.ShowPopup();
 
         // The flags make each count and list box refresh run once, however many rewards of that
         // kind arrived.
         if (isCharacterUpdate == true)
         {
-            Global.CurrentPlayerInfo.GetLobbyFrieaarm();
-            if (lobbyScene != null && null != lobbyScene.AccessoryControl.GarageAccessoryPopup_CharacterList)
+            Global.CurrentPlayerInfo.SetCharInfo();
+            if (lobbyScene != null && null != lobbyScene.UICharacterList.characterListSelect)
             {
-                lobbyScene.AccessoryControl.GarageAccessoryPopup_CharacterList.CharacterListSelectListBoxInfo.GetDataProvider().updateAll();
+                lobbyScene.UICharacterList.characterListSelect.CharacterListSelectListBoxInfo.GetGridHelper().RefreshAll();
             }
         }
         if (isWeaponUpdate == true)
         {
-            Global.CurrentPlayerInfo.GetWeaponInvenCurCount();
-            if (lobbyScene != null && null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon && null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon.Weapon)
+            Global.CurrentPlayerInfo.SetWeaponInfo();
+            if (lobbyScene != null && null != lobbyScene.UICharacterList.weaponSelect && null != lobbyScene.UICharacterList.weaponSelect.WeaponInven)
             {
-                lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon.Weapon.GetWeaponInvenListBox().SelectChange();
+                lobbyScene.UICharacterList.weaponSelect.WeaponInven.WeaponInvenListBox.GetGridHelper().RefreshAll();
             }
         }
         if (isArtifactUpdate == true)
         {
-            Global.CurrentPlayerInfo.GetArtifactInvenCurCount();
-            if (lobbyScene != null && null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol && null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact)
+            Global.CurrentPlayerInfo.SetArtifactInfo();
+            if (lobbyScene != null && null != lobbyScene.UICharacterList.symbolSelect && null != lobbyScene.UICharacterList.symbolSelect.UISymbolInven)
             {
-                lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact.GetSymbolInvenListBox().UpdateSymbolListBox();
+                lobbyScene.UICharacterList.symbolSelect.UISymbolInven.RefreshAll();
             }
         }
     }
@@ -720,12 +720,12 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcBuyArtifact(RES_BuyArtifact res_buyartifact)
     {
-        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_buyartifact.Crystal;
-        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_buyartifact.Gold;
-        Global.CurrentPlayerInfo.MyUserInfoData.NormalArtifactTicket = res_buyartifact.NormalArtifactTicket;
-        Global.CurrentPlayerInfo.MyUserInfoData.RareArtifactTicket = res_buyartifact.RareArtifactTicket;
-        Global.CurrentPlayerInfo.MyArtifactInfoData.ArtifactDataList = res_buyartifact.ArtifactDataList;
-        Global.CurrentPlayerInfo.GetArtifactInvenCurCount();
+        Global.CurrentPlayerInfo.user.Crystal = res_buyartifact.Crystal;
+        Global.CurrentPlayerInfo.user.Gold = res_buyartifact.Gold;
+        Global.CurrentPlayerInfo.user.NormalArtifactTicket = res_buyartifact.NormalArtifactTicket;
+        Global.CurrentPlayerInfo.user.RareArtifactTicket = res_buyartifact.RareArtifactTicket;
+        Global.CurrentPlayerInfo.artifact.ArtifactDataList = res_buyartifact.ArtifactDataList;
+        Global.CurrentPlayerInfo.SetArtifactInfo();
 
 		GameManager.Instance.SaveGoodsInventory();
 
@@ -737,9 +737,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             lobbyScene.GarageArtifactCategorySelect(res_buyartifact.ArtifactID);
             lobbyScene.OnServerResultSymbolRecall(res_buyartifact.ArtifactID);
             // Only the popup is checked for null; its Artifact member is used as is.
-            if (lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol != null)
+            if (lobbyScene.UICharacterList.symbolSelect != null)
             {
-                lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact.Artifact_InvenList_GotoTopScreen();
+                lobbyScene.UICharacterList.symbolSelect.UISymbolInven.SymbolInvenListBox.ChangeItemPosition(0, Global.CurrentPlayerInfo.GetSymbolInvenPageCount());
             }
         }
         #endregion
@@ -760,13 +760,13 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcBuyNewWeapon(RES_BuyNewWeapon res_buyweapon)
     {
-        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_buyweapon.Crystal;
-        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_buyweapon.Gold;
-        Global.CurrentPlayerInfo.MyWeaponInfoData.WeaponDetailList = res_buyweapon.AllWeaponDeatilList;
-        Global.CurrentPlayerInfo.MyUserInfoData.NormalWeaponTicket = res_buyweapon.NormalWeaponTicket;
-        Global.CurrentPlayerInfo.MyUserInfoData.RareWeaponTicket = res_buyweapon.RareWeaponTicket;
+        Global.CurrentPlayerInfo.user.Crystal = res_buyweapon.Crystal;
+        Global.CurrentPlayerInfo.user.Gold = res_buyweapon.Gold;
+        Global.CurrentPlayerInfo.weapon.WeaponDetailList = res_buyweapon.AllWeaponDeatilList;
+        Global.CurrentPlayerInfo.user.NormalWeaponTicket = res_buyweapon.NormalWeaponTicket;
+        Global.CurrentPlayerInfo.user.RareWeaponTicket = res_buyweapon.RareWeaponTicket;
 
-        Global.CurrentPlayerInfo.GetWeaponInvenCurCount();
+        Global.CurrentPlayerInfo.SetWeaponInfo();
 
 		GameManager.Instance.SaveGoodsInventory();
 
@@ -775,9 +775,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         if (lobbyScene != null)
         {
             lobbyScene.OnServerResultNewWeaponRecall(res_buyweapon.LotteryWeaponDetailList);
-            if (lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon != null)
+            if (lobbyScene.UICharacterList.weaponSelect != null)
             {
-                lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon.Weapon.WeaponShop_InvenList_EasyCall_ListUpdate_Sort();
+                lobbyScene.UICharacterList.weaponSelect.WeaponInven.UpdateDefaultWeaponList();
             }
         }
     }
@@ -796,25 +796,25 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcArtifactEnchant(RES_ArtifactEnchant res_artifactinchant)
     {
-        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_artifactinchant.Crystal;
-        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_artifactinchant.Gold;
-        Global.CurrentPlayerInfo.MyUserInfoData.NormalArtifactTicket = res_artifactinchant.NormalArtifactTicket;
-        Global.CurrentPlayerInfo.MyUserInfoData.RareArtifactTicket = res_artifactinchant.RareArtifactTicket;
-        Global.CurrentPlayerInfo.MyArtifactInfoData.ArtifactDataList = res_artifactinchant.ArtifactDataList;
-        Global.CurrentPlayerInfo.GetArtifactInvenCurCount();
+        Global.CurrentPlayerInfo.user.Crystal = res_artifactinchant.Crystal;
+        Global.CurrentPlayerInfo.user.Gold = res_artifactinchant.Gold;
+        Global.CurrentPlayerInfo.user.NormalArtifactTicket = res_artifactinchant.NormalArtifactTicket;
+        Global.CurrentPlayerInfo.user.RareArtifactTicket = res_artifactinchant.RareArtifactTicket;
+        Global.CurrentPlayerInfo.artifact.ArtifactDataList = res_artifactinchant.ArtifactDataList;
+        Global.CurrentPlayerInfo.SetArtifactInfo();
 
 		GameManager.Instance.SaveGoodsInventory();
 
         // The gain must be read before the stored value is overwritten, for example 120 received
         // minus 100 stored gives 20. It is negative if the server value is lower.
-        int iIncrenseOopsPoint = res_artifactinchant.OopsPoint - Global.CurrentPlayerInfo.MyUserInfoData.OopsPoint;
-        Global.CurrentPlayerInfo.MyUserInfoData.OopsPoint = res_artifactinchant.OopsPoint;
+        int iIncrenseOopsPoint = res_artifactinchant.OopsPoint - Global.CurrentPlayerInfo.user.OopsPoint;
+        Global.CurrentPlayerInfo.user.OopsPoint = res_artifactinchant.OopsPoint;
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (lobbyScene != null)
         {
             // The symbol popup chain is not null-checked here, unlike the other handlers.
-            lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact.GetSymbolInvenListBox().ChangeSelectList(0, Global.CurrentPlayerInfo.GetMyEquipArtifactData());
+            lobbyScene.UICharacterList.symbolSelect.UISymbolInven.SymbolInvenListBox.ChangeItemPosition(0, Global.CurrentPlayerInfo.GetSymbolInvenPageCount());
             lobbyScene.OnServerResultSymboInchant(res_artifactinchant.IsSuccess, res_artifactinchant.IsSendTicket, res_artifactinchant.RewardArtifactID, iIncrenseOopsPoint);
         }
     }
@@ -833,11 +833,11 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcNewWeaponEnchant(RES_NewWeaponEnchant res_weaponinchant)
     {
-        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_weaponinchant.Crystal;
-        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_weaponinchant.Gold;
-        Global.CurrentPlayerInfo.MyWeaponInfoData.WeaponDetailList = res_weaponinchant.WeaponDetailList;
-        Global.CurrentPlayerInfo.GetLobbyFrieaarm();
-        Global.CurrentPlayerInfo.GetWeaponInvenCurCount();
+        Global.CurrentPlayerInfo.user.Crystal = res_weaponinchant.Crystal;
+        Global.CurrentPlayerInfo.user.Gold = res_weaponinchant.Gold;
+        Global.CurrentPlayerInfo.weapon.WeaponDetailList = res_weaponinchant.WeaponDetailList;
+        Global.CurrentPlayerInfo.SetCharInfo();
+        Global.CurrentPlayerInfo.SetWeaponInfo();
 
 		GameManager.Instance.SaveGoodsInventory();
 
@@ -865,31 +865,31 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcUpgradeCharacter(RES_UpgradeCharacter res_upgradecharacter)
     {
-        Global.CurrentPlayerInfo.MyCharacterInfoData = res_upgradecharacter.InfoData;
+        Global.CurrentPlayerInfo.character = res_upgradecharacter.InfoData;
 
-        Global.CurrentPlayerInfo.MyArtifactInfoData.SlotList = res_upgradecharacter.SlotList;
-        Global.CurrentPlayerInfo.MyUserInfoData.BlueRune = res_upgradecharacter.BlueRune;
-        Global.CurrentPlayerInfo.MyUserInfoData.RedRune = res_upgradecharacter.RedRune;
-        Global.CurrentPlayerInfo.MyUserInfoData.GreenRune = res_upgradecharacter.GreenRune;
-        Global.CurrentPlayerInfo.MyUserInfoData.PurpleRune = res_upgradecharacter.PurpleRune;
+        Global.CurrentPlayerInfo.artifact.SlotList = res_upgradecharacter.SlotList;
+        Global.CurrentPlayerInfo.user.BlueRune = res_upgradecharacter.BlueRune;
+        Global.CurrentPlayerInfo.user.RedRune = res_upgradecharacter.RedRune;
+        Global.CurrentPlayerInfo.user.GreenRune = res_upgradecharacter.GreenRune;
+        Global.CurrentPlayerInfo.user.PurpleRune = res_upgradecharacter.PurpleRune;
         // The server's BlackRune is stored in GreyRune.
-        Global.CurrentPlayerInfo.MyUserInfoData.GreyRune = res_upgradecharacter.BlackRune;
-        Global.CurrentPlayerInfo.MyUserInfoData.GoldRune = res_upgradecharacter.GoldRune;
+        Global.CurrentPlayerInfo.user.GreyRune = res_upgradecharacter.BlackRune;
+        Global.CurrentPlayerInfo.user.GoldRune = res_upgradecharacter.GoldRune;
 
         if (res_upgradecharacter.RewardArtifact != null)
         {
             Global.CurrentPlayerInfo.AddArtifactData(res_upgradecharacter.RewardArtifact);
-            Global.CurrentPlayerInfo.GetArtifactInvenCurCount();
+            Global.CurrentPlayerInfo.SetArtifactInfo();
         }
-        Global.CurrentPlayerInfo.GetLobbyFrieaarm();
+        Global.CurrentPlayerInfo.SetCharInfo();
 		GameManager.Instance.SaveGoodsInventory();
 
 
-        Global.CurrentPlayerInfo.LeaderCharacter = DBC_Attribute_Char.GetById(Global.CurrentPlayerInfo.MyCharacterInfoData.EquipCharacterID);
-        Global.CurrentPlayerInfo.CharacterEquipWeaponID = Global.CurrentPlayerInfo.MyCharacterInfoData.EquipCharacterID;
+        Global.CurrentPlayerAttribute.Char = DBC_Attribute_Char.GetById(Global.CurrentPlayerInfo.character.EquipCharacterID);
+        Global.CurrentPlayerInfo.equipCharSelectIndex = Global.CurrentPlayerInfo.character.EquipCharacterID;
         // Here the class index comes from the leader character's class, while other handlers take
         // it from the current weapon.
-        Global.CurrentPlayerInfo.CurrencyClassIndex = Global.CurrentPlayerInfo.LeaderCharacter.Class;
+        Global.CurrentPlayerInfo.equipClass = Global.CurrentPlayerAttribute.Char.Class;
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
 
@@ -897,9 +897,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         {
             if (res_upgradecharacter.RewardArtifact != null)
             {
-                if (lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol != null && lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact != null)
+                if (lobbyScene.UICharacterList.symbolSelect != null && lobbyScene.UICharacterList.symbolSelect.UISymbolInven != null)
                 {
-                    lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact.SymbolInvenList_UpdateUpgradeResult();
+                    lobbyScene.UICharacterList.symbolSelect.UISymbolInven.RefreshAll();
                 }
             }
             lobbyScene.ServerUpdateRune();
@@ -927,19 +927,19 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcUpgradePet(RES_UpgradePet res_upgradepet)
     {
-        Global.CurrentPlayerInfo.MyPetInfoData = res_upgradepet.InfoData;
-        Global.CurrentPlayerInfo.MyUserInfoData.BlueRune = res_upgradepet.BlueRune;
-        Global.CurrentPlayerInfo.MyUserInfoData.RedRune = res_upgradepet.RedRune;
-        Global.CurrentPlayerInfo.MyUserInfoData.GreenRune = res_upgradepet.GreenRune;
-        Global.CurrentPlayerInfo.MyUserInfoData.PurpleRune = res_upgradepet.PurpleRune;
+        Global.CurrentPlayerInfo.pet = res_upgradepet.InfoData;
+        Global.CurrentPlayerInfo.user.BlueRune = res_upgradepet.BlueRune;
+        Global.CurrentPlayerInfo.user.RedRune = res_upgradepet.RedRune;
+        Global.CurrentPlayerInfo.user.GreenRune = res_upgradepet.GreenRune;
+        Global.CurrentPlayerInfo.user.PurpleRune = res_upgradepet.PurpleRune;
         // BlackRune from the server is stored in GreyRune.
-        Global.CurrentPlayerInfo.MyUserInfoData.GreyRune = res_upgradepet.BlackRune;
-        Global.CurrentPlayerInfo.MyUserInfoData.GoldRune = res_upgradepet.GoldRune;
-        Global.CurrentPlayerInfo.GetLobbyLeaderPetID();
+        Global.CurrentPlayerInfo.user.GreyRune = res_upgradepet.BlackRune;
+        Global.CurrentPlayerInfo.user.GoldRune = res_upgradepet.GoldRune;
+        Global.CurrentPlayerInfo.SetPetInfo();
 		GameManager.Instance.SaveGoodsInventory();
 
 
-        Global.CurrentPlayerInfo.LeaderPet = DBC_Attribute_Pet.GetById(Global.CurrentPlayerInfo.MyPetInfoData.EquipPetID);
+        Global.CurrentPlayerAttribute.Pet = DBC_Attribute_Pet.GetById(Global.CurrentPlayerInfo.pet.EquipPetID);
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
 
@@ -970,15 +970,15 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcSelectCharacter(RES_SelectCharacter res_selectcharacter)
     {
-        Global.CurrentPlayerInfo.MyCharacterInfoData.EquipCharacterID = res_selectcharacter.EquipCharacterID;
-        Global.CurrentPlayerInfo.LeaderCharacter = DBC_Attribute_Char.GetById(Global.CurrentPlayerInfo.MyCharacterInfoData.EquipCharacterID);
-        Global.CurrentPlayerInfo.CharacterEquipWeaponID = Global.CurrentPlayerInfo.MyCharacterInfoData.EquipCharacterID;
-        Global.CurrentPlayerInfo.SelectClass = Global.CurrentPlayerInfo.LeaderCharacter.Class;
-        Global.CurrentPlayerInfo.LastClass = Global.CurrentPlayerInfo.LeaderCharacter.Class;
-        ClientWeaponData weaponData = Global.CurrentPlayerInfo.GetCurrency_WeaponData();
+        Global.CurrentPlayerInfo.character.EquipCharacterID = res_selectcharacter.EquipCharacterID;
+        Global.CurrentPlayerAttribute.Char = DBC_Attribute_Char.GetById(Global.CurrentPlayerInfo.character.EquipCharacterID);
+        Global.CurrentPlayerInfo.equipCharSelectIndex = Global.CurrentPlayerInfo.character.EquipCharacterID;
+        Global.CurrentPlayerInfo.equipClass = Global.CurrentPlayerAttribute.Char.Class;
+        Global.CurrentPlayerInfo.equipClass = Global.CurrentPlayerAttribute.Char.Class;
+        ClientWeaponData weaponData = Global.CurrentPlayerInfo.GetCurrentClientWeaponData();
         if (weaponData != null)
         {
-            Global.CurrentPlayerInfo.CurrencyClassIndex = weaponData.WeaponClass;
+            Global.CurrentPlayerInfo.equipClass = weaponData.WeaponClass;
             
         }
         SceneLobby lobbyScene = Global.GetLobbyScene();
@@ -999,8 +999,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcSelectPet(RES_SelectPet res_selectpet)
     {
-        Global.CurrentPlayerInfo.MyPetInfoData.EquipPetID = res_selectpet.EquipPetID;
-        Global.CurrentPlayerInfo.LeaderPet = DBC_Attribute_Pet.GetById(Global.CurrentPlayerInfo.MyPetInfoData.EquipPetID);
+        Global.CurrentPlayerInfo.pet.EquipPetID = res_selectpet.EquipPetID;
+        Global.CurrentPlayerAttribute.Pet = DBC_Attribute_Pet.GetById(Global.CurrentPlayerInfo.pet.EquipPetID);
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (lobbyScene != null)
@@ -1023,14 +1023,14 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcBuyStoreItem(RES_BuyStoreItem res_storeitem)
     {
-        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_storeitem.Gold;
-        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_storeitem.Crystal;
-        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_CallFriend = res_storeitem.ItemCount_CallFriend;
-        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_HP = res_storeitem.ItemCount_HP;
-        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_FenceUp = res_storeitem.ItemCount_FenceUp;
-        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_Special = res_storeitem.ItemCount_Special;
-        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_Magnetic = res_storeitem.ItemCount_Magnetic;
-        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_Flare = res_storeitem.ItemCount_Flare;
+        Global.CurrentPlayerInfo.user.Gold = res_storeitem.Gold;
+        Global.CurrentPlayerInfo.user.Crystal = res_storeitem.Crystal;
+        Global.CurrentPlayerInfo.user.ItemCount_CallFriend = res_storeitem.ItemCount_CallFriend;
+        Global.CurrentPlayerInfo.user.ItemCount_HP = res_storeitem.ItemCount_HP;
+        Global.CurrentPlayerInfo.user.ItemCount_FenceUp = res_storeitem.ItemCount_FenceUp;
+        Global.CurrentPlayerInfo.user.ItemCount_Special = res_storeitem.ItemCount_Special;
+        Global.CurrentPlayerInfo.user.ItemCount_Magnetic = res_storeitem.ItemCount_Magnetic;
+        Global.CurrentPlayerInfo.user.ItemCount_Flare = res_storeitem.ItemCount_Flare;
 
 		GameManager.Instance.SaveGoodsInventory();
 
@@ -1056,8 +1056,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcUpgradeAccountAbillity(RES_UpgradeAccountAbillity res_abillity)
     {
-        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_abillity.Gold;
-        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_abillity.Crystal;
+        Global.CurrentPlayerInfo.user.Gold = res_abillity.Gold;
+        Global.CurrentPlayerInfo.user.Crystal = res_abillity.Crystal;
 
 		GameManager.Instance.SaveGoodsInventory();
     }
@@ -1094,7 +1094,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcTick(RES_Tick res_tick)
     {
-        Global.CurrentPlayerInfo.MyUserInfoData.Heart = res_tick.Heart;
+        Global.CurrentPlayerInfo.user.Heart = res_tick.Heart;
         Global.DailyEventType = res_tick.DailyEvent;
         Global.NetWorkIsDoneDailyEvent = res_tick.IsDoneDailyEvent;
 
@@ -1121,7 +1121,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         SceneLobbyCommon lobbyCommonScene = Global.GetLobbyCommonScene();
         if (lobbyCommonScene != null)
         {
-            lobbyCommonScene.UICommon_TimeEventProc();
+            lobbyCommonScene.UpdateTopEventCheck();
         }
     }
 
@@ -1142,44 +1142,44 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     {
 
         // The saved result is cleared first, so nothing from the previous run is left in it.
-        Global.CurrentPlayerInfo.MyGoodsInventory.ClearSaveResult();
+        Global.CurrentGameResult.ClearSaveResult();
 
-        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_CallFriend = res_finish.ItemCount_CallFriend;
-        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_HP = res_finish.ItemCount_HP;
-        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_FenceUp = res_finish.ItemCount_FenceUp;
-        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_Special = res_finish.ItemCount_Special;
-        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_Magnetic = res_finish.ItemCount_Magnetic;
-        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_Flare = res_finish.ItemCount_Flare;
+        Global.CurrentPlayerInfo.user.ItemCount_CallFriend = res_finish.ItemCount_CallFriend;
+        Global.CurrentPlayerInfo.user.ItemCount_HP = res_finish.ItemCount_HP;
+        Global.CurrentPlayerInfo.user.ItemCount_FenceUp = res_finish.ItemCount_FenceUp;
+        Global.CurrentPlayerInfo.user.ItemCount_Special = res_finish.ItemCount_Special;
+        Global.CurrentPlayerInfo.user.ItemCount_Magnetic = res_finish.ItemCount_Magnetic;
+        Global.CurrentPlayerInfo.user.ItemCount_Flare = res_finish.ItemCount_Flare;
 
-        Global.CurrentPlayerInfo.MyUserInfoData.Heart = res_finish.GameLastFinishInfo.Heart;
-        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_finish.GameLastFinishInfo.Gold;
-        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_finish.GameLastFinishInfo.Crystal;
-        Global.CurrentPlayerInfo.MyUserInfoData.HighScoreCharacter = res_finish.GameLastFinishInfo.HighScoreCharacter;
+        Global.CurrentPlayerInfo.user.Heart = res_finish.GameLastFinishInfo.Heart;
+        Global.CurrentPlayerInfo.user.Gold = res_finish.GameLastFinishInfo.Gold;
+        Global.CurrentPlayerInfo.user.Crystal = res_finish.GameLastFinishInfo.Crystal;
+        Global.CurrentPlayerInfo.user.HighScoreCharacter = res_finish.GameLastFinishInfo.HighScoreCharacter;
 
         // The rune gain is the server total minus the stored total, so it has to be computed
         // before the assignments below, for example 15 received minus 12 stored gives 3.
-        Global.CurrentPlayerInfo.LotteryBlueRune = res_finish.BlueRune - Global.CurrentPlayerInfo.MyUserInfoData.BlueRune;
-        Global.CurrentPlayerInfo.LotteryRedRune = res_finish.RedRune - Global.CurrentPlayerInfo.MyUserInfoData.RedRune;
-        Global.CurrentPlayerInfo.LotteryGreenRune = res_finish.GreenRune - Global.CurrentPlayerInfo.MyUserInfoData.GreenRune;
-        Global.CurrentPlayerInfo.LotteryPurpleRune = res_finish.PurpleRune - Global.CurrentPlayerInfo.MyUserInfoData.PurpleRune;
-        Global.CurrentPlayerInfo.LotteryGreyRune = res_finish.GreyRune - Global.CurrentPlayerInfo.MyUserInfoData.GreyRune;
-        Global.CurrentPlayerInfo.LotteryGoldRune = res_finish.GoldRune - Global.CurrentPlayerInfo.MyUserInfoData.GoldRune;
+        Global.CurrentPlayerInfo.bluestone = res_finish.BlueRune - Global.CurrentPlayerInfo.user.BlueRune;
+        Global.CurrentPlayerInfo.recvRuneCount = res_finish.RedRune - Global.CurrentPlayerInfo.user.RedRune;
+        Global.CurrentPlayerInfo.greenstone = res_finish.GreenRune - Global.CurrentPlayerInfo.user.GreenRune;
+        Global.CurrentPlayerInfo.purplestone = res_finish.PurpleRune - Global.CurrentPlayerInfo.user.PurpleRune;
+        Global.CurrentPlayerInfo.greystone = res_finish.GreyRune - Global.CurrentPlayerInfo.user.GreyRune;
+        Global.CurrentPlayerInfo.goldstone = res_finish.GoldRune - Global.CurrentPlayerInfo.user.GoldRune;
 
-        Global.CurrentPlayerInfo.MyUserInfoData.BlueRune = res_finish.BlueRune;
-        Global.CurrentPlayerInfo.MyUserInfoData.RedRune = res_finish.RedRune;
-        Global.CurrentPlayerInfo.MyUserInfoData.GreenRune = res_finish.GreenRune;
-        Global.CurrentPlayerInfo.MyUserInfoData.PurpleRune = res_finish.PurpleRune;
-        Global.CurrentPlayerInfo.MyUserInfoData.GreyRune = res_finish.GreyRune;
-        Global.CurrentPlayerInfo.MyUserInfoData.GoldRune = res_finish.GoldRune;
-        Global.CurrentPlayerInfo.MyUserInfoData.RuneTicket = res_finish.RuneTicket;
-        Global.CurrentPlayerInfo.MyUserInfoData.NormalArtifactTicket = res_finish.NormalArtifactTicket;
-        Global.CurrentPlayerInfo.MyUserInfoData.RareArtifactTicket = res_finish.RareArtifactTicket;
-        Global.CurrentPlayerInfo.MyUserInfoData.NormalWeaponTicket = res_finish.NormalWeaponTicket;
-        Global.CurrentPlayerInfo.MyUserInfoData.RareWeaponTicket = res_finish.RareWeaponTicket;
+        Global.CurrentPlayerInfo.user.BlueRune = res_finish.BlueRune;
+        Global.CurrentPlayerInfo.user.RedRune = res_finish.RedRune;
+        Global.CurrentPlayerInfo.user.GreenRune = res_finish.GreenRune;
+        Global.CurrentPlayerInfo.user.PurpleRune = res_finish.PurpleRune;
+        Global.CurrentPlayerInfo.user.GreyRune = res_finish.GreyRune;
+        Global.CurrentPlayerInfo.user.GoldRune = res_finish.GoldRune;
+        Global.CurrentPlayerInfo.user.RuneTicket = res_finish.RuneTicket;
+        Global.CurrentPlayerInfo.user.NormalArtifactTicket = res_finish.NormalArtifactTicket;
+        Global.CurrentPlayerInfo.user.RareArtifactTicket = res_finish.RareArtifactTicket;
+        Global.CurrentPlayerInfo.user.NormalWeaponTicket = res_finish.NormalWeaponTicket;
+        Global.CurrentPlayerInfo.user.RareWeaponTicket = res_finish.RareWeaponTicket;
 
 		GameManager.Instance.SaveGoodsInventory();
 
-        Global.CurrentPlayerInfo.SuccessStage = res_finish.IsStageComplete;
+        Global.CurrentPlayerInfo.bMissionCompleted = res_finish.IsStageComplete;
         Global.DailyEventType = res_finish.DailyEvent;
         Global.NetWorkIsDoneDailyEvent = res_finish.IsDoneDailyEvent;
         Global.DailyEvents = res_finish.DailyEventList;
@@ -1230,21 +1230,21 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         // the clear screen that this clear is new.
         if (res_finish.IsStageComplete == true)
         {
-            if (Global.CurrentPlayerInfo.StageList.Find(d => d.StageID == Global.CurrentPlayerInfo.CurrentStageID) == null)
+            if (Global.CurrentPlayerInfo.playerSTageList.Find(d => d.StageID == Global.CurrentPlayerInfo.selectStageID) == null)
             {
                 StageData stageData = new StageData();
-                stageData.StageID = Global.CurrentPlayerInfo.CurrentStageID;
+                stageData.StageID = Global.CurrentPlayerInfo.selectStageID;
                 stageData.Score = res_finish.GameLastFinishInfo.HighScore;
-                Global.CurrentPlayerInfo.StageList.Add(stageData);
+                Global.CurrentPlayerInfo.playerSTageList.Add(stageData);
 
                 isCurrentStageUpdate = true;
             }
 
             // The cleared stage ID is saved under a key made from the map ID, for example
             // "SuccessStage_3".
-            string successstage = string.Format("SuccessStage_{0}", Global.CurrentPlayerInfo.GamePlayMapID);
+            string successstage = string.Format("SuccessStage_{0}", Global.CurrentPlayerInfo.selectWorldIndex);
 
-            GameDataSerializeManager.SetInt(successstage, Global.CurrentPlayerInfo.CurrentStageID);
+            GameDataSerializeManager.SetInt(successstage, Global.CurrentPlayerInfo.selectStageID);
 
             Global.CurrentPlayerInfo.boxStageShop = false;
         }
@@ -1276,12 +1276,12 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             if (reward.RewardCharacterId != 0 && reward.RewardCharacterData != null) // 리워드 아이디들에 캐릭터 데이터가 있으면
             {
                 GameDataSerializeManager.SetInt("NewCharacter", 1);
-                Global.CurrentPlayerInfo.AddCharacterData(reward.RewardCharacterId, reward.RewardCharacterData); // 캐릭터 리스트에 추가
+                Global.CurrentPlayerInfo.AddCharecter(reward.RewardCharacterId, reward.RewardCharacterData); // 캐릭터 리스트에 추가
             }
             if (reward.RewardWeaponDetail != null)
             {
                 GameDataSerializeManager.SetInt("NewWeapon", 1);
-                Global.CurrentPlayerInfo.AddMyWeaponWithData(reward.RewardWeaponDetail);
+                Global.CurrentPlayerInfo.AddWeaponData(reward.RewardWeaponDetail);
             }
             if (reward.RewardArtifactData != null)
             {
@@ -1291,15 +1291,15 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             // An empty slot list is skipped, so it never wipes the current slots.
             if (reward.ArtifactSlotData != null && reward.ArtifactSlotData.Count > 0)
             {
-                Global.CurrentPlayerInfo.MyArtifactInfoData.SlotList = reward.ArtifactSlotData;
+                Global.CurrentPlayerInfo.artifact.SlotList = reward.ArtifactSlotData;
             }
         }
 
-		Global.CurrentPlayerInfo.GetLobbyFrieaarm();
-		Global.CurrentPlayerInfo.GetArtifactInvenCurCount();
-		Global.CurrentPlayerInfo.GetWeaponInvenCurCount();
+		Global.CurrentPlayerInfo.SetCharInfo();
+		Global.CurrentPlayerInfo.SetArtifactInfo();
+		Global.CurrentPlayerInfo.SetWeaponInfo();
 
-		Global.CurrentPlayerInfo.BindCheckWeaponFrie(Global.CurrentPlayerInfo.CurrencyClassIndex);
+		Global.CurrentPlayerInfo.UpdateWeaponClass(Global.CurrentPlayerInfo.equipClass);
 
         Global.CurrentPlayerInfo.SetBoxItemReward(res_finish.RewardItems);
         #endregion
@@ -1308,7 +1308,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         // showing a result.
         if (GameFrameManager.Instance.GetFrameIndex() == eFrame.FRAME_GAME)
         {
-            GameClearManager.Instance.OnServerGameStageComplete(res_finish.AddScore, res_finish.AddGold, isCurrentStageUpdate, res_finish);
+            GameClearManager.Instance.Recv_GameFinish(res_finish.AddScore, res_finish.AddGold, isCurrentStageUpdate);
         }
     }
 
@@ -1327,14 +1327,14 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcBuyCrystal(RES_BuyCrystal res_buycrystal)
     {
-        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_buycrystal.Crystal;
-        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_buycrystal.Gold;
-        Global.CurrentPlayerInfo.MyUserInfoData.Heart = res_buycrystal.Heart;
-        Global.CurrentPlayerInfo.MyUserInfoData.RuneTicket = res_buycrystal.Rune_Ticket;
+        Global.CurrentPlayerInfo.user.Crystal = res_buycrystal.Crystal;
+        Global.CurrentPlayerInfo.user.Gold = res_buycrystal.Gold;
+        Global.CurrentPlayerInfo.user.Heart = res_buycrystal.Heart;
+        Global.CurrentPlayerInfo.user.RuneTicket = res_buycrystal.Rune_Ticket;
 
         // Clears the pending product for this store ID before the purchase report further down is
         // sent.
-        GameBillingManager.Instance.ResetBuyProductID(res_buycrystal.StoreID);
+        GameBillingManager.Instance.ConsumeProduct(res_buycrystal.StoreID);
 
         Global.CurrentPlayerInfo.bBuyCrystal = true;
         Global.CurrentPlayerInfo.BuyCrystalCheck = true;
@@ -1347,9 +1347,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         {
             // First throws if no message of this type exists.
             var resultStory = DBC_Message_KaKao.First(d => d.KakaoMessageType == (int)Type_Kakao.KakaoTalk_Send_HeartBuy_Message);
-            string strSendMessage = string.Format(resultStory.Context, Global.CurrentPlayerInfo.GetMyNickName());
+            string strSendMessage = string.Format(resultStory.Context, Global.CurrentPlayerInfo.GetKakaoNickName());
 
-            ClientFriendData clientFriendData = Global.CurrentPlayerInfo.GetPlayer(res_buycrystal.FriendID);
+            ClientFriendData clientFriendData = Global.CurrentPlayerInfo.GetClientFriendData(res_buycrystal.FriendID);
             
 
             if (null != clientFriendData)
@@ -1392,10 +1392,10 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                 // a game.
                 UCommonMessageBoxTypeA.Instance.SendMsg(strResult, UCommonMessageBoxTypeA.eMessageType.Message_OK, RecvBuyConfirm);
                 GameDataSerializeManager.SetInt("BuyEventStore", 1);
-                Global.CurrentPlayerInfo.MyBoxGoods.IsEventBuy = true;
+                Global.CurrentPlayerInfo.IsEventBuy = true;
             }
         }
-        GameBillingManager.Instance.SendPurchaseReport();
+        GameBillingManager.Instance.SendErrorPurchse();
 
         GameManager.Instance.SaveGoodsInventory();
 
@@ -1414,7 +1414,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     {
         if (GameFrameManager.Instance.GetFrameIndex() == eFrame.FRAME_GAME)
         {
-            GameClearManager.Instance.OpenComplate();
+            GameClearManager.Instance.OnPurchaseSuccess();
         }
     }
 
@@ -1429,8 +1429,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcBuyGold(RES_BuyGold res_buygold)
     {
-        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_buygold.Gold;
-        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_buygold.Crystal;
+        Global.CurrentPlayerInfo.user.Gold = res_buygold.Gold;
+        Global.CurrentPlayerInfo.user.Crystal = res_buygold.Crystal;
 
         DBC_Store_List storeData = DBC_Store_List.GetById(res_buygold.StoreID);
         if (storeData != null)
@@ -1454,9 +1454,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcBuyHeart(RES_BuyHeart res_buyheart)
     {
-        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_buyheart.Gold;
-        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_buyheart.Crystal;
-        Global.CurrentPlayerInfo.MyUserInfoData.Heart = res_buyheart.Heart;
+        Global.CurrentPlayerInfo.user.Gold = res_buyheart.Gold;
+        Global.CurrentPlayerInfo.user.Crystal = res_buyheart.Crystal;
+        Global.CurrentPlayerInfo.user.Heart = res_buyheart.Heart;
 
         DBC_Store_List storeData = DBC_Store_List.GetById(res_buyheart.StoreID);
         if (storeData != null)
@@ -1480,8 +1480,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcBuyKey(RES_BuyKey res_buykey)
     {
-        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_buykey.Gold;
-        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_buykey.Crystal;
+        Global.CurrentPlayerInfo.user.Gold = res_buykey.Gold;
+        Global.CurrentPlayerInfo.user.Crystal = res_buykey.Crystal;
 
 		GameManager.Instance.SaveGoodsInventory();
     }
@@ -1497,16 +1497,16 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcMessageList(RES_Message res_message)
     {
-        Global.CurrentPlayerInfo.MessageList = res_message.MessageList;
+        Global.CurrentPlayerInfo.messageList = res_message.MessageList;
         // The count is taken from the list, so a null MessageList throws here.
-        Global.CurrentPlayerInfo.iMessageCount = Global.CurrentPlayerInfo.MessageList.Count;
-        Global.CurrentPlayerInfo.GetMessageboxList();
+        Global.CurrentPlayerInfo.messageCount = Global.CurrentPlayerInfo.messageList.Count;
+        Global.CurrentPlayerInfo.SetMailList();
         GameManager.Instance.SaveGoodsInventory();
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (null != lobbyScene)
         {
-            lobbyScene.UIMailList.MailListListBox.GetDataProvider().ChangeSelectList(0, Global.CurrentPlayerInfo.GetMyMessageList());
+            lobbyScene.UIMailList.MailListListBox.GetDataProvider().ChangeSelectList(0, Global.CurrentPlayerInfo.GetMessagePageCount());
         }
     }
 
@@ -1521,7 +1521,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcMessageCount(RES_MCount res_messageCount)
     {
-        Global.CurrentPlayerInfo.iMessageCount = res_messageCount.MCount;
+        Global.CurrentPlayerInfo.messageCount = res_messageCount.MCount;
         GameManager.Instance.SaveGoodsInventory();
     }
 
@@ -1565,14 +1565,14 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         {
 
             lobbyScene.DeleteMessage(res_accept.MessageID);
-            if ((null != lobbyScene.AccessoryControl) && (null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon) && (null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon.Weapon))
+            if ((null != lobbyScene.UICharacterList) && (null != lobbyScene.UICharacterList.weaponSelect) && (null != lobbyScene.UICharacterList.weaponSelect.WeaponInven))
             {
-                lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon.Weapon.WeaponShop_InvenList_EasyCall_ListUpdate_Sort();
+                lobbyScene.UICharacterList.weaponSelect.WeaponInven.UpdateDefaultWeaponList();
             }
 
-            if ((null != lobbyScene.AccessoryControl) && (null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol) && (null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact))
+            if ((null != lobbyScene.UICharacterList) && (null != lobbyScene.UICharacterList.symbolSelect) && (null != lobbyScene.UICharacterList.symbolSelect.UISymbolInven))
             {
-                lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact.Artifact_InvenList_GotoTopScreen();
+                lobbyScene.UICharacterList.symbolSelect.UISymbolInven.SymbolInvenListBox.ChangeItemPosition(0, Global.CurrentPlayerInfo.GetSymbolInvenPageCount());
             }
             if (null != lobbyScene.UIStoreList)
             {
@@ -1609,7 +1609,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
 
-        List<string> messageIDs = Global.CurrentPlayerInfo.AcceptMessageAllIDs;
+        List<string> messageIDs = Global.CurrentPlayerInfo.g_RecvMessageIndex;
         if (messageIDs != null)
         {
             messageIDs.Remove(res_accept.MessageID);
@@ -1622,7 +1622,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             if (0 < messageIDs.Count)
             {
                 // Always sends the first ID left, so the order follows the list.
-                GameNetSendWrapperManager.Instance.SendMessageAcceptAll(Global.CurrentPlayerInfo.AcceptMessageAllIDs[0], false);
+                GameNetSendWrapperManager.Instance.SendMessageAcceptAll(Global.CurrentPlayerInfo.g_RecvMessageIndex[0], false);
             }
             else
             {
@@ -1631,14 +1631,14 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                 // lobbyScene is not null-checked on this line, though the checks right after it
                 // test it.
                 lobbyScene.DeleteMessage(res_accept.MessageID);
-                if ((null != lobbyScene) && (null != lobbyScene.AccessoryControl) && (null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon) && (null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon.Weapon))
+                if ((null != lobbyScene) && (null != lobbyScene.UICharacterList) && (null != lobbyScene.UICharacterList.weaponSelect) && (null != lobbyScene.UICharacterList.weaponSelect.WeaponInven))
                 {
-                    lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon.Weapon.WeaponShop_InvenList_EasyCall_ListUpdate_Sort();
+                    lobbyScene.UICharacterList.weaponSelect.WeaponInven.UpdateDefaultWeaponList();
                 }
 
-                if ((null != lobbyScene) && (null != lobbyScene.AccessoryControl) && (null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol) && (null != lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact))
+                if ((null != lobbyScene) && (null != lobbyScene.UICharacterList) && (null != lobbyScene.UICharacterList.symbolSelect) && (null != lobbyScene.UICharacterList.symbolSelect.UISymbolInven))
                 {
-                    lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact.Artifact_InvenList_GotoTopScreen();
+                    lobbyScene.UICharacterList.symbolSelect.UISymbolInven.SymbolInvenListBox.ChangeItemPosition(0, Global.CurrentPlayerInfo.GetSymbolInvenPageCount());
                 }
                 if (null != lobbyScene.UIStoreList)
                 {
@@ -1666,13 +1666,13 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                     case Type_Item.Pet:
                         {
                             PetData pData = Newtonsoft.Json.JsonConvert.DeserializeObject<PetData>(kvp.Value);
-                            Global.CurrentPlayerInfo.AddPet(pData, itemData);
+                            Global.CurrentPlayerInfo.AcceptPet(pData, itemData);
                         }
                         break;
                     case Type_Item.Artifact:
                         {
                             ArtifactData pData = Newtonsoft.Json.JsonConvert.DeserializeObject<ArtifactData>(kvp.Value);
-                            Global.CurrentPlayerInfo.AddArtifact(pData, itemData);
+                            Global.CurrentPlayerInfo.AcceptArtifact(pData, itemData);
                         }
                         break;
                     case Type_Item.IngameItem:
@@ -1682,7 +1682,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                         break;
                     case Type_Item.StoreItem:
                         {
-                            Global.CurrentPlayerInfo.AddMyGoodsInventory(Convert.ToInt32(kvp.Value), itemData);
+                            Global.CurrentPlayerInfo.AcceptStoreItem(Convert.ToInt32(kvp.Value), itemData);
                         }
                         break;
                     case Type_Item.Gold:
@@ -1712,48 +1712,48 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                         break;
                     case Type_Item.Rune_Lottery:
                         {
-                            Global.CurrentPlayerInfo.AcceptRuneTicket(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptRune_Lottery(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.Normal_Artifact_Summon:
                         {
-                            Global.CurrentPlayerInfo.AcceptNormalArtifactTicket(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptNormal_Artifact_Summon(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.Rare_Artifact_Summon:
                         {
-                            Global.CurrentPlayerInfo.AcceptRareArtifactTicket(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptRare_Artifact_Summon(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.Rune_Red:
                         {
-                            Global.CurrentPlayerInfo.AcceptRedRune(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptRune_Red(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.Rune_Green:
                         {
-                            Global.CurrentPlayerInfo.AcceptGreenRune(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptRune_Green(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.Rune_Blue:
                         {
-                            Global.CurrentPlayerInfo.AcceptBlueRune(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptRune_Blue(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.Rune_Grey:
                         {
                             // The Grey rune item type goes into the black rune store.
-                            Global.CurrentPlayerInfo.AcceptBlackRune(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptRune_Grey(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.Rune_Purple:
                         {
-                            Global.CurrentPlayerInfo.AcceptPurpleRune(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptRune_Purple(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.Rune_Gold:
                         {
-                            Global.CurrentPlayerInfo.AcceptGoldRune(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptRune_Gold(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.Ticket_4Area:
@@ -1783,12 +1783,12 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                         break;
                     case Type_Item.Normal_Weapon_Summon: // 일반 무기해금권
                         {
-                            Global.CurrentPlayerInfo.AcceptNormalWeaponTicket(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptNormal_Weapon_Summon(Convert.ToInt32(kvp.Value));
                         }
                         break;
                     case Type_Item.Rare_Weapon_Summon: // 희귀무기해금권
                         {
-                            Global.CurrentPlayerInfo.AcceptRareWeaponTicket(Convert.ToInt32(kvp.Value));
+                            Global.CurrentPlayerInfo.AcceptRare_Weapon_Summon(Convert.ToInt32(kvp.Value));
                         }
                         break;
                 }
@@ -1816,7 +1816,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             SceneLobbyCommon lobbyCommonScene = resourceObject.GetComponent<SceneLobbyCommon>();
             if (lobbyCommonScene)
             {
-                lobbyCommonScene.UICommon_Confirm_CheckIn_Data(res_checkin);
+                lobbyCommonScene.ServerResultCheckIn(res_checkin);
             }
         }
 
@@ -1834,12 +1834,12 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcInvite(RES_Invite res_invite)
     {
-        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_CallFriend = res_invite.ItemCount_CallFriend;
-        Global.CurrentPlayerInfo.MyUserInfoData.FriendCallStack = res_invite.FriendCallStack;
+        Global.CurrentPlayerInfo.user.ItemCount_CallFriend = res_invite.ItemCount_CallFriend;
+        Global.CurrentPlayerInfo.user.FriendCallStack = res_invite.FriendCallStack;
         // NextHeart from the server sets the heart timer; the invite timer uses the delay from
         // init.
-        Global.CurrentPlayerInfo.SetSentHeart(res_invite.FriendID, res_invite.NextHeart, DateTime.Now);
-        Global.CurrentPlayerInfo.SetFriendInviteTime(res_invite.FriendID, Global.NetWorkInviteDelay, DateTime.Now);
+        Global.CurrentPlayerInfo.SetHeartSentTime(res_invite.FriendID, res_invite.NextHeart, DateTime.Now);
+        Global.CurrentPlayerInfo.SetInvitedTime(res_invite.FriendID, Global.NetWorkInviteDelay, DateTime.Now);
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (lobbyScene != null && lobbyScene.UIFriendInviteList != null)
         {
@@ -1849,11 +1849,11 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         SceneLobbyCommon lobbyCommonScene = Global.GetLobbyCommonScene();
         if (lobbyCommonScene != null)
         {
-            lobbyCommonScene.UICommon_Confirm_Invite_AfterSend_Procedure(res_invite);
+            lobbyCommonScene.ServerResultInvite(res_invite);
         }
-        if (lobbyScene != null && lobbyScene.StageScreenController != null)
+        if (lobbyScene != null && lobbyScene.UIRuneHold != null)
         {
-            lobbyScene.StageScreenController.InformationAreaRefreshInfo();
+            lobbyScene.UIRuneHold.SetInfo();
         }
         GameNetSendWrapperManager.Instance.SendCheck();
     }
@@ -1869,12 +1869,12 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcHeart(RES_Heart res_heart)
     {
-        Global.CurrentPlayerInfo.MyUserInfoData.ItemCount_CallFriend = res_heart.ItemCount_CallFriend;
-        Global.CurrentPlayerInfo.MyUserInfoData.FriendCallStack = res_heart.FriendCallStack;
-        ClientFriendData player = Global.CurrentPlayerInfo.GetPlayer(res_heart.FriendID);
+        Global.CurrentPlayerInfo.user.ItemCount_CallFriend = res_heart.ItemCount_CallFriend;
+        Global.CurrentPlayerInfo.user.FriendCallStack = res_heart.FriendCallStack;
+        ClientFriendData player = Global.CurrentPlayerInfo.GetClientFriendData(res_heart.FriendID);
 
         // The heart timer restarts with the delay from init, starting now.
-        Global.CurrentPlayerInfo.SetSentHeart(res_heart.FriendID, Global.NetWorkHeartSendDelay, DateTime.Now);
+        Global.CurrentPlayerInfo.SetHeartSentTime(res_heart.FriendID, Global.NetWorkHeartSendDelay, DateTime.Now);
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (lobbyScene != null && lobbyScene.UIFriendInviteList != null)
@@ -1898,22 +1898,22 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcLotteryRune(RES_LotteryRune res_lotteryrune)
     {
-        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_lotteryrune.Crystal;
-        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_lotteryrune.Gold;
-        Global.CurrentPlayerInfo.MyUserInfoData.RuneTicket = res_lotteryrune.RuneTicket;
-        Global.CurrentPlayerInfo.MyUserInfoData.BlueRune = res_lotteryrune.BlueRune;
-        Global.CurrentPlayerInfo.MyUserInfoData.RedRune = res_lotteryrune.RedRune;
-        Global.CurrentPlayerInfo.MyUserInfoData.GreenRune = res_lotteryrune.GreenRune;
-        Global.CurrentPlayerInfo.MyUserInfoData.PurpleRune = res_lotteryrune.PurpleRune;
-        Global.CurrentPlayerInfo.MyUserInfoData.GreyRune = res_lotteryrune.GreyRune;
-        Global.CurrentPlayerInfo.MyUserInfoData.GoldRune = res_lotteryrune.GoldRune;
+        Global.CurrentPlayerInfo.user.Crystal = res_lotteryrune.Crystal;
+        Global.CurrentPlayerInfo.user.Gold = res_lotteryrune.Gold;
+        Global.CurrentPlayerInfo.user.RuneTicket = res_lotteryrune.RuneTicket;
+        Global.CurrentPlayerInfo.user.BlueRune = res_lotteryrune.BlueRune;
+        Global.CurrentPlayerInfo.user.RedRune = res_lotteryrune.RedRune;
+        Global.CurrentPlayerInfo.user.GreenRune = res_lotteryrune.GreenRune;
+        Global.CurrentPlayerInfo.user.PurpleRune = res_lotteryrune.PurpleRune;
+        Global.CurrentPlayerInfo.user.GreyRune = res_lotteryrune.GreyRune;
+        Global.CurrentPlayerInfo.user.GoldRune = res_lotteryrune.GoldRune;
 
-        Global.CurrentPlayerInfo.LotteryBlueRune = res_lotteryrune.LotteryBlueRune;
-        Global.CurrentPlayerInfo.LotteryRedRune = res_lotteryrune.LotteryRedRune;
-        Global.CurrentPlayerInfo.LotteryGreenRune = res_lotteryrune.LotteryGreenRune;
-        Global.CurrentPlayerInfo.LotteryPurpleRune = res_lotteryrune.LotteryPurpleRune;
-        Global.CurrentPlayerInfo.LotteryGreyRune = res_lotteryrune.LotteryGreyRune;
-        Global.CurrentPlayerInfo.LotteryGoldRune = res_lotteryrune.LotteryGoldRune;
+        Global.CurrentPlayerInfo.bluestone = res_lotteryrune.LotteryBlueRune;
+        Global.CurrentPlayerInfo.recvRuneCount = res_lotteryrune.LotteryRedRune;
+        Global.CurrentPlayerInfo.greenstone = res_lotteryrune.LotteryGreenRune;
+        Global.CurrentPlayerInfo.purplestone = res_lotteryrune.LotteryPurpleRune;
+        Global.CurrentPlayerInfo.greystone = res_lotteryrune.LotteryGreyRune;
+        Global.CurrentPlayerInfo.goldstone = res_lotteryrune.LotteryGoldRune;
 		GameManager.Instance.SaveGoodsInventory();
 
         GameObject resourceObject = GameObject.Find("SceneLobby");
@@ -1944,12 +1944,12 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     {
         if (res_stage.StageList != null)
         {
-            Global.CurrentPlayerInfo.StageList = res_stage.StageList;
+            Global.CurrentPlayerInfo.playerSTageList = res_stage.StageList;
         }
 
         if (res_stage.UnlockList != null)
         {
-            Global.CurrentPlayerInfo.StageUnLockList = res_stage.UnlockList;
+            Global.CurrentPlayerInfo.walkThroughModeList = res_stage.UnlockList;
         }
     }
 
@@ -1969,23 +1969,23 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     {
         if (res_storelist.StoreList != null)
         {
-            Global.CurrentPlayerInfo.StoreList = res_storelist.StoreList;
+            Global.CurrentPlayerInfo.goldStoreItemIDList = res_storelist.StoreList;
         }
 
-        Global.CurrentPlayerInfo.SetGoldStoreInformation();
+        Global.CurrentPlayerInfo.SetStoreList();
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (lobbyScene != null)
         {
-            lobbyScene.SpecialStoreControl.SpecialStoreDataRefreshByServerData();
+            lobbyScene.UIStoreList.RefreshPopup();
         }
 
         SceneLobbyCommon lobbyCommonScene = Global.GetLobbyCommonScene();
         if (lobbyCommonScene != null)
         {
-            lobbyCommonScene.UICommon_Confirm_EventTimer();
-            lobbyCommonScene.UICommon_Confirm_EventInfoSet();
-            lobbyCommonScene.UICommon_Confirm_EventButtonRefesh();
+            lobbyCommonScene.UpdateEventStore();
+            lobbyCommonScene.UpdateBeginerSetStore();
+            lobbyCommonScene.UpdateTopEventCheck();
         }
     }
 
@@ -2006,12 +2006,12 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     {
         for (int i = 0; i < res_sentlist.HeartSentList.Count; i++)
         {
-            Global.CurrentPlayerInfo.SetSentHeart(res_sentlist.HeartSentList[i].UserID, Global.NetWorkHeartSendDelay, res_sentlist.HeartSentList[i].SentTime);
+            Global.CurrentPlayerInfo.SetHeartSentTime(res_sentlist.HeartSentList[i].UserID, Global.NetWorkHeartSendDelay, res_sentlist.HeartSentList[i].SentTime);
         }
 
         for (int i = 0; i < res_sentlist.InvitedList.Count; i++)
         {
-            Global.CurrentPlayerInfo.SetFriendInviteTime(res_sentlist.InvitedList[i].UserID, Global.NetWorkInviteDelay, res_sentlist.InvitedList[i].InvitedDate);
+            Global.CurrentPlayerInfo.SetInvitedTime(res_sentlist.InvitedList[i].UserID, Global.NetWorkInviteDelay, res_sentlist.InvitedList[i].InvitedDate);
         }
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
@@ -2048,10 +2048,10 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcProud(RES_Proud res_proud)
     {
-        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_proud.Gold;
+        Global.CurrentPlayerInfo.user.Gold = res_proud.Gold;
 
         Debug.Log("RecvProud  RecvProud");
-        GameAdsManager.Instance.AdsOneDayCheck();
+        GameAdsManager.Instance.ShowVideoAd();
     }
 
     public void RecvGiveCrystal(RES_GiveCrystal res_givecrystal)
@@ -2124,9 +2124,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcRelay(RES_Relay res_relay)
     {
-        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_relay.Crystal;
+        Global.CurrentPlayerInfo.user.Crystal = res_relay.Crystal;
 
-        GameClearManager.Instance.UpdateResultAssetData();
+        GameClearManager.Instance.Recv_Relay();
 
         GameManager.Instance.SaveGoodsInventory();
     }
@@ -2142,7 +2142,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcNick(RES_Nick res_nick)
     {
-        Global.CurrentPlayerInfo.MyUserInfoData.NickName = res_nick.NickName;
+        Global.CurrentPlayerInfo.user.NickName = res_nick.NickName;
         SceneLogin loginScene = Global.GetLoginScene();
         if (loginScene != null)
         {
@@ -2176,7 +2176,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             return;
         }
 
-        Global.CurrentPlayerInfo.MyGoodsInventory.UseKeyCount(); // 서버 인덱스 하나 줄임
+        Global.CurrentGameResult.UseKeyCount(); // 서버 인덱스 하나 줄임
         sceneGame.OnSummonItem(res_summon.SummonItems);
     }
 
@@ -2193,12 +2193,12 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     {
         if (res_summonitem.WeaponDetail != null)
         {
-            Global.CurrentPlayerInfo.AddMyWeaponWithData(res_summonitem.WeaponDetail);
-            Global.CurrentPlayerInfo.GetWeaponInvenCurCount();
+            Global.CurrentPlayerInfo.AddWeaponData(res_summonitem.WeaponDetail);
+            Global.CurrentPlayerInfo.SetWeaponInfo();
         }
 
-        Global.CurrentPlayerInfo.MyUserInfoData.Gold = res_summonitem.TotalGold;
-        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_summonitem.TotalCrystal;
+        Global.CurrentPlayerInfo.user.Gold = res_summonitem.TotalGold;
+        Global.CurrentPlayerInfo.user.Crystal = res_summonitem.TotalCrystal;
     }
 
     /// <summary>
@@ -2231,7 +2231,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcCallFriend(RES_CallFriend res_callfriend)
     {
-        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_callfriend.Crystal;
+        Global.CurrentPlayerInfo.user.Crystal = res_callfriend.Crystal;
 
         SceneGame sceneGame = Global.FindGameScene();
         if (null != sceneGame)
@@ -2240,7 +2240,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         }
         else
         {
-            GameStageManager.Instance.RestartStage();
+            GameStageManager.Instance.InitWave();
         }
     }
 
@@ -2260,8 +2260,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     public void ProcRank(RES_Rank res_rank)
     {
         #region 랭킹에 모든 친구 및 유저 데이터 추가
-        Global.CurrentPlayerInfo.FacebookManager.rankfriendlist.Clear();
-        Global.CurrentPlayerInfo.rankscorelist.Clear();
+        Global.CurrentPlayerInfo.clientfriendInfo.FriendFromList.Clear();
+        Global.CurrentPlayerInfo.friendScoreList.Clear();
 
         if (res_rank.RankList != null)
         {
@@ -2274,12 +2274,12 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                 friendData.NickName = rankInfo.NickName;
                 friendData.NickName = rankInfo.NickName;
                 // Keyed by nickname, so two ranked users with the same name throw on Add.
-                Global.CurrentPlayerInfo.FacebookManager.rankfriendlist.Add(friendData.NickName, friendData);
+                Global.CurrentPlayerInfo.clientfriendInfo.FriendFromList.Add(friendData.NickName, friendData);
 
                 ClientScoreData clientScoreData = new ClientScoreData();
                 clientScoreData.NickName = rankInfo.NickName;
                 clientScoreData.Score = rankInfo.Score;
-                Global.CurrentPlayerInfo.rankscorelist.Add(clientScoreData);
+                Global.CurrentPlayerInfo.friendScoreList.Add(clientScoreData);
 
             }
         }
@@ -2288,12 +2288,12 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         #region 친구 점수 셋팅 및 리프래쉬
         if (res_rank.FriendList != null)
         {
-            Global.CurrentPlayerInfo.MyScore = 0;
+            Global.CurrentPlayerInfo.user.HighScore = 0;
 
             // 점수 초기화
-            for (int i = 0; i < Global.CurrentPlayerInfo.MyPlayers.Count; ++i)
+            for (int i = 0; i < Global.CurrentPlayerInfo.clientScoreList.Count; ++i)
             {
-                Global.CurrentPlayerInfo.MyPlayers[i].Score = 0;
+                Global.CurrentPlayerInfo.clientScoreList[i].Score = 0;
             }
 
             if (res_rank.FriendList != null)
@@ -2301,13 +2301,13 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                 for (int i = 0; i < res_rank.FriendList.Count; ++i)
                 {
                     // The player's own row is picked out by matching the stored account ID.
-                    if (Global.CurrentPlayerInfo.strKakaotalkID == res_rank.FriendList[i].HelloGhostID)
+                    if (Global.CurrentPlayerInfo.kakaoID == res_rank.FriendList[i].HelloGhostID)
                     {
-                        Global.CurrentPlayerInfo.MyScore = res_rank.FriendList[i].Score;
+                        Global.CurrentPlayerInfo.user.HighScore = res_rank.FriendList[i].Score;
                     }
                     else
                     {
-                        Global.CurrentPlayerInfo.RefreshScore(res_rank.FriendList[i].HelloGhostID, res_rank.FriendList[i].Score);
+                        Global.CurrentPlayerInfo.SetHighScore(res_rank.FriendList[i].HelloGhostID, res_rank.FriendList[i].Score);
                     }
                 }
             }
@@ -2368,15 +2368,15 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     public void ProcReview(RES_Review res_review)
     {
-        if (Global.CurrentPlayerInfo.MyUserInfoData.Crystal != res_review.Crystal)
+        if (Global.CurrentPlayerInfo.user.Crystal != res_review.Crystal)
         {
-            int addcrystal = res_review.Crystal - Global.CurrentPlayerInfo.MyUserInfoData.Crystal;
+            int addcrystal = res_review.Crystal - Global.CurrentPlayerInfo.user.Crystal;
             string message = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_170), addcrystal);
             UCommonMessageBoxTypeA.Instance.SendMsg(message, UCommonMessageBoxTypeA.eMessageType.Message_OK);
-            Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_review.Crystal;
+            Global.CurrentPlayerInfo.user.Crystal = res_review.Crystal;
         }
         GameManager.Instance.SaveGoodsInventory();
-        Global.CurrentPlayerInfo.MyUserInfoData.IsRewardReview = true; // 일단 보상을 받았다고 보고 리뷰창을 무조건 꺼버린다.
+        Global.CurrentPlayerInfo.user.IsRewardReview = true; // 일단 보상을 받았다고 보고 리뷰창을 무조건 꺼버린다.
     }
 
     /// <summary>
@@ -2398,29 +2398,29 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
         if (lobbyScene != null && res_check.RewardList != null)
         {
-            if (Global.CurrentPlayerInfo.MyRewardDataList != null && Global.CurrentPlayerInfo.MyRewardDataList.Count > 0) 
+            if (Global.RewardDataList != null && Global.RewardDataList.Count > 0) 
             {
                 foreach (RewardData rewardData in res_check.RewardList)
                 {
-                    Global.CurrentPlayerInfo.MyRewardDataList.Add(rewardData);
+                    Global.RewardDataList.Add(rewardData);
                 }
             }
             else
             {
-                Global.CurrentPlayerInfo.MyRewardDataList = res_check.RewardList;
+                Global.RewardDataList = res_check.RewardList;
             }
            
         }
 
         if (lobbyScene != null)
         {
-            if (lobbyScene.AccessoryControl != null && lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon != null && lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon.Weapon != null)
+            if (lobbyScene.UICharacterList != null && lobbyScene.UICharacterList.weaponSelect != null && lobbyScene.UICharacterList.weaponSelect.WeaponInven != null)
             {
-                lobbyScene.AccessoryControl.GarageAccessoryPopup_Weapon.Weapon.WeaponShop_InvenList_EasyCall_ListUpdate_Sort();
+                lobbyScene.UICharacterList.weaponSelect.WeaponInven.UpdateDefaultWeaponList();
             }
-            if (lobbyScene.AccessoryControl != null && lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol != null && lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact != null)
+            if (lobbyScene.UICharacterList != null && lobbyScene.UICharacterList.symbolSelect != null && lobbyScene.UICharacterList.symbolSelect.UISymbolInven != null)
             {
-                lobbyScene.AccessoryControl.GarageAccessoryPopup_Symbol.Artifact.Artifact_InvenList_GotoTopScreen();
+                lobbyScene.UICharacterList.symbolSelect.UISymbolInven.SymbolInvenListBox.ChangeItemPosition(0, Global.CurrentPlayerInfo.GetSymbolInvenPageCount());
             }
 
             if (null != lobbyScene.UIStoreList)
@@ -2429,7 +2429,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             }
         }
 
-        PopupManager.Instance.ShowPet();
+        PopupManager.Instance.ShowPopup();
         GameManager.Instance.SaveGoodsInventory();
     }
 
@@ -2470,7 +2470,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
 
     public void ProcShockReward(RES_ShockReward res_reward)
     {
-        Global.CurrentPlayerInfo.MyUserInfoData.Crystal = res_reward.Crystal;
+        Global.CurrentPlayerInfo.user.Crystal = res_reward.Crystal;
         string strMeta = string.Format(Global.GetUIText(Type_UIText.UI_TEXT239), res_reward.AddCrystal);
         UCommonMessageBoxTypeA.Instance.SendMsg(strMeta, UCommonMessageBoxTypeA.eMessageType.Message_OK);
         GameManager.Instance.SaveGoodsInventory();

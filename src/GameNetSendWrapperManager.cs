@@ -36,7 +36,7 @@ public class GameNetSendWrapperManager : MonoBehaviour {
 
     public void SendVersion() {
         REQ_Ver req = new REQ_Ver();
-        req.ClientVersion = GameManager.Instance.crp();
+        req.ClientVersion = GameManager.Instance.GetClientVersion();
         req.DataVersion = "1.0";
         req.OSInfo = SystemInfo.operatingSystem;
         // Country and DataVersion are sent as fixed values regardless of device locale.
@@ -55,15 +55,15 @@ public class GameNetSendWrapperManager : MonoBehaviour {
     public void SendAuth() {
         // Runs before the fields below are read, so any account or token state it prepares is in
         // place when the request copies gpm and ࢵ.
-        Global.CurrentPlayerInfo.ࡰ();
+        Global.CurrentPlayerInfo.Init();
 
         REQ_Auth req = new REQ_Auth();
-        req.KakaoID = Global.CurrentPlayerInfo.gpm;
-        req.KakaoToken = Global.CurrentPlayerInfo.ࢵ;
+        req.KakaoID = Global.CurrentPlayerInfo.kakaoID;
+        req.KakaoToken = Global.CurrentPlayerInfo.KakaoToken;
         req.DeviceName = SystemInfo.deviceModel;
-        req.AppID = GameManager.Instance.ࠨ();
+        req.AppID = GameManager.Instance.GetPushToken();
         req.OsInfo = SystemInfo.operatingSystem;
-        req.ClientVersion = GameManager.Instance.crp();
+        req.ClientVersion = GameManager.Instance.GetClientVersion();
 
         NetSendManager.Instance.RequestAuth(req);
     }
@@ -82,7 +82,7 @@ public class GameNetSendWrapperManager : MonoBehaviour {
     {
         // Same preparation as SendFriend, but no request is sent when both lists are empty, and
         // nothing else happens in that case.
-        GameManager.Instance.crr(false);
+        GameManager.Instance.ReflashFriendClient(false);
 
         if (GameManager.Instance.AddFriends.Count > 0 || GameManager.Instance.DelFreidns.Count > 0)
         {
@@ -101,7 +101,7 @@ public class GameNetSendWrapperManager : MonoBehaviour {
     public void SendFriend()
     {
         // The request is built only when at least one friend was added or removed.
-        GameManager.Instance.crr(false);
+        GameManager.Instance.ReflashFriendClient(false);
 
         if (GameManager.Instance.AddFriends.Count > 0 || GameManager.Instance.DelFreidns.Count > 0)
         {
@@ -133,10 +133,10 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         REQ_Start req = new REQ_Start();
         // Character, pet, stage and artifact slots are read from the current Global.CurrentPlayerInfo state at
         // call time, so equipment must be settled before starting.
-        req.CharacterID = Global.CurrentPlayerInfo.ࡒ.EquipCharacterID;
-        req.PetID = Global.CurrentPlayerInfo.gpp.EquipPetID;
-        req.StageID = Global.CurrentPlayerInfo.gpt;
-        req.EquipArtifactList = Global.CurrentPlayerInfo.ࢇ.SlotList;
+        req.CharacterID = Global.CurrentPlayerInfo.character.EquipCharacterID;
+        req.PetID = Global.CurrentPlayerInfo.pet.EquipPetID;
+        req.StageID = Global.CurrentPlayerInfo.selectStageID;
+        req.EquipArtifactList = Global.CurrentPlayerInfo.artifact.SlotList;
 
         NetSendManager.Instance.RequestStart(req);
     }
@@ -444,11 +444,11 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         // When Global.CurrentPlayerInfo.ࡾ is set, ReceiveHeart is forced to false; otherwise the stored
         // gpr.ReceiveHeart setting is sent.
         bool receiveHeart = false;
-        if (Global.CurrentPlayerInfo.ࡾ) {
+        if (Global.bTemporaryUser) {
             receiveHeart = false;
         }
         else {
-            receiveHeart = Global.CurrentPlayerInfo.gpr.ReceiveHeart;
+            receiveHeart = Global.CurrentPlayerInfo.option.ReceiveHeart;
         }
         req.ReceiveHeart = receiveHeart;
 
@@ -498,7 +498,7 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         req.NickName = nickName;
         // Nick and Recommend both attach the local user's id from Global.CurrentPlayerInfo.gpm in addition to
         // the nickname.
-        req.HelloGhostID = Global.CurrentPlayerInfo.gpm;
+        req.HelloGhostID = Global.CurrentPlayerInfo.kakaoID;
 
         NetSendManager.Instance.RequestNick(req);
     }
@@ -577,7 +577,7 @@ public class GameNetSendWrapperManager : MonoBehaviour {
     public void SendRecommend(string nickName) {
         REQ_Recommend req = new REQ_Recommend();
         req.NickName = nickName;
-        req.HelloGhostID = Global.CurrentPlayerInfo.gpm;
+        req.HelloGhostID = Global.CurrentPlayerInfo.kakaoID;
 
         NetSendManager.Instance.RequestRecommend(req);
     }

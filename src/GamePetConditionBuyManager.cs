@@ -41,14 +41,14 @@ public class GamePetConditionBuyManager : MonoBehaviour
     /// </summary>
     public ClientPetData RandomCheckBuy()
     {
-        for (int nIndex = 0; nIndex < Global.CurrentPlayerInfo.PreBuyPetList.Count; nIndex++)
+        for (int nIndex = 0; nIndex < Global.CurrentPlayerInfo.clientPetList.Count; nIndex++)
         {
-            if (Global.CurrentPlayerInfo.PreBuyPetList[nIndex].m_kPetAttribute.Level == 0)
+            if (Global.CurrentPlayerInfo.clientPetList[nIndex].m_kPetAttribute.Level == 0)
             {
                 // The condition lives on the level-1 row of the same Class. First is given a
                 // predicate, so a Class with no level-1 row can stop the loop rather than skip the
                 // pet.
-                DBC_Attribute_Pet petData = DBC_Attribute_Pet.First(d => d.Level == 1 && d.Class == Global.CurrentPlayerInfo.PreBuyPetList[nIndex].m_kPetAttribute.Class);
+                DBC_Attribute_Pet petData = DBC_Attribute_Pet.First(d => d.Level == 1 && d.Class == Global.CurrentPlayerInfo.clientPetList[nIndex].m_kPetAttribute.Class);
 
                 if (IsCanBuy(petData))
                 {
@@ -57,7 +57,7 @@ public class GamePetConditionBuyManager : MonoBehaviour
                     //지난이벤트에 주운 펫이 있다면(진짜 드물겠지만) 다시 출연안시키기위해
                     if (false == GameDataSerializeManager.GetBool(key))
                     {
-                        return Global.CurrentPlayerInfo.PreBuyPetList[nIndex];
+                        return Global.CurrentPlayerInfo.clientPetList[nIndex];
                     }
                 }
             }
@@ -117,7 +117,7 @@ public class GamePetConditionBuyManager : MonoBehaviour
         if (null != map)
         {
             //wordID에있는 clear cach를 불러온다
-            int max_count = Global.CurrentPlayerInfo.GetStageClearCache(map.ID);
+            int max_count = Global.CurrentPlayerInfo.GetStageClearDifficult(map.ID);
             if (max_count >= petData.ConditionValue02)
             {
                 return true;
@@ -128,7 +128,7 @@ public class GamePetConditionBuyManager : MonoBehaviour
     bool IsAcquireCharacter(DBC_Attribute_Pet petData)
     {
         // ConditionValue01 is the class bound and ConditionValue02 the count required.
-        int count = Global.CurrentPlayerInfo.GetOwnCharacterCountBelowClass(petData.ConditionValue01);
+        int count = Global.CurrentPlayerInfo.GetCharCountLowerEqual(petData.ConditionValue01);
         if (count >= petData.ConditionValue02)
         {
             return true;
@@ -138,7 +138,7 @@ public class GamePetConditionBuyManager : MonoBehaviour
     bool IsAcquireStar(DBC_Attribute_Pet petData)
     {
         // Only ConditionValue01 is read here: the total star count it must reach.
-        int star = Global.CurrentPlayerInfo.GetTotalCharacterStarCount();
+        int star = Global.CurrentPlayerInfo.GetMagicFortressClearStarCount();
         if (star >= petData.ConditionValue01)
         {
             return true;
@@ -148,7 +148,7 @@ public class GamePetConditionBuyManager : MonoBehaviour
 
     bool IsAcquireArtifact(DBC_Attribute_Pet petData)
     {
-        int count = Global.CurrentPlayerInfo.GetOwnArtifactCountBelowLevel(petData.ConditionValue01);
+        int count = Global.CurrentPlayerInfo.GetArtifactCountBasedGrade(petData.ConditionValue01);
         if (count >= petData.ConditionValue02)
         {
             return true;
@@ -169,7 +169,7 @@ public class GamePetConditionBuyManager : MonoBehaviour
 
     bool IsAcquireWeapon(DBC_Attribute_Pet petData)
     {
-        int count = Global.CurrentPlayerInfo.GetOwnWeaponCountBelowLevel(petData.ConditionValue01);
+        int count = Global.CurrentPlayerInfo.GetWeaponCountLowerEqualGrade(petData.ConditionValue01);
         if (count >= petData.ConditionValue02)
         {
             return true;

@@ -60,27 +60,27 @@ public class GamePlayerListManager
     /// </summary>
     public void UpdateFriendRankData()
     {
-        List<ClientScoreData> friend_rank = Global.CurrentPlayerInfo.RankList;
+        List<ClientScoreData> friend_rank = Global.CurrentPlayerInfo.friendScoreList;
         Clear();
 
         foreach (ClientScoreData score_data in friend_rank)
         {
             // FindFriend is called a second time below for the entry that passes this check.
-            if (null == Global.CurrentPlayerInfo.FindFriend(score_data.NickName))
+            if (null == Global.CurrentPlayerInfo.GetRankDungeonClientFriendData(score_data.NickName))
                 continue;
 
             ClientUserScoreInfo user = new ClientUserScoreInfo();
             user.mClientScoreData = score_data;
-            user.mClientFriendData = Global.CurrentPlayerInfo.FindFriend(score_data.NickName);
+            user.mClientFriendData = Global.CurrentPlayerInfo.GetRankDungeonClientFriendData(score_data.NickName);
             m_PlayerList.Add(user);
         }
 
         ClientUserScoreInfo pUser = new ClientUserScoreInfo();
         pUser.mClientScoreData = new ClientScoreData();
         pUser.mClientFriendData = new ClientFriendData();
-        pUser.mClientScoreData.NickName = Global.CurrentPlayerInfo.m_mynickName;
-        pUser.mClientScoreData.Score = Global.CurrentPlayerInfo.m_myHighScore;
-        pUser.mClientFriendData.NickName = Global.CurrentPlayerInfo.m_mynickName;
+        pUser.mClientScoreData.NickName = Global.CurrentPlayerInfo.GetKakaoNickName();
+        pUser.mClientScoreData.Score = Global.CurrentPlayerInfo.user.HighScore;
+        pUser.mClientFriendData.NickName = Global.CurrentPlayerInfo.GetKakaoNickName();
         // The player is added on every rebuild, so the list always holds at least one entry.
         m_PlayerList.Add(pUser);
 
@@ -96,13 +96,13 @@ public class GamePlayerListManager
 
     public void UpdatePlayerInfo()
     {
-        ClientUserScoreInfo pUser = FindData(Global.CurrentPlayerInfo.m_mynickName);
+        ClientUserScoreInfo pUser = FindData(Global.CurrentPlayerInfo.GetKakaoNickName());
 
         if (null == pUser)
             return;
 
-        pUser.mClientFriendData.NickName = Global.CurrentPlayerInfo.m_mynickName;
-        pUser.mClientFriendData.Character_ID = Global.CurrentPlayerInfo.GetSelectCharacterIDBySocket();
+        pUser.mClientFriendData.NickName = Global.CurrentPlayerInfo.GetKakaoNickName();
+        pUser.mClientFriendData.Character_ID = Global.CurrentPlayerInfo.character.EquipCharacterID;
         pUser.mClientFriendData.Avatar_ID = Global.CurrentPlayerInfo.m_nAvatarID;
         pUser.mClientFriendData.Avatar_Skin_ID = Global.CurrentPlayerInfo.m_nAvatarSkinID;
     }
@@ -178,9 +178,9 @@ public class GamePlayerListManager
             {
                 if (com1.mClientScoreData.NickName == com2.mClientScoreData.NickName)
                     return 0;
-                else if (Global.CurrentPlayerInfo.m_mynickName == com1.mClientScoreData.NickName)
+                else if (Global.CurrentPlayerInfo.GetKakaoNickName() == com1.mClientScoreData.NickName)
                     return -1;
-                else if (Global.CurrentPlayerInfo.m_mynickName == com2.mClientScoreData.NickName)
+                else if (Global.CurrentPlayerInfo.GetKakaoNickName() == com2.mClientScoreData.NickName)
                     return 1;
                 return 0;
             }
@@ -238,18 +238,18 @@ public class GameRankDungeonPlayerListManager
 
     public void UpdateFriendRankData()
     {
-        List<ClientScoreData> friend_rank = Global.CurrentPlayerInfo.GuildDropoutRankList;
+        List<ClientScoreData> friend_rank = Global.CurrentPlayerInfo.friendScoreList;
         Clear();
 
         foreach (ClientScoreData score_data in friend_rank)
         {
             //랭킹에 있는 사람이 친구창이 없으면
-            if (null == Global.CurrentPlayerInfo.FindFriend1(score_data.NickName))
+            if (null == Global.CurrentPlayerInfo.GetRankDungeonClientFriendData(score_data.NickName))
                 continue;
 
             ClientUserScoreInfo user = new ClientUserScoreInfo();
             user.mClientScoreData = score_data;
-            user.mClientFriendData = Global.CurrentPlayerInfo.FindFriend1(score_data.NickName);
+            user.mClientFriendData = Global.CurrentPlayerInfo.GetRankDungeonClientFriendData(score_data.NickName);
             m_PlayerList.Add(user);
         }
         SortByHighScore();
@@ -262,13 +262,13 @@ public class GameRankDungeonPlayerListManager
 
     public void UpdatePlayerInfo()
     {
-        ClientUserScoreInfo pUser = FindData(Global.CurrentPlayerInfo.m_mynickName);
+        ClientUserScoreInfo pUser = FindData(Global.CurrentPlayerInfo.GetKakaoNickName());
 
         if (null == pUser)
             return;
 
-        pUser.mClientFriendData.NickName = Global.CurrentPlayerInfo.m_mynickName;
-        pUser.mClientFriendData.Character_ID = Global.CurrentPlayerInfo.GetSelectCharacterIDBySocket();
+        pUser.mClientFriendData.NickName = Global.CurrentPlayerInfo.GetKakaoNickName();
+        pUser.mClientFriendData.Character_ID = Global.CurrentPlayerInfo.character.EquipCharacterID;
         // Unlike the friend list, Avatar_Skin_ID is not refreshed here.
         pUser.mClientFriendData.Avatar_ID = Global.CurrentPlayerInfo.m_nAvatarID;
     }
@@ -330,9 +330,9 @@ public class GameRankDungeonPlayerListManager
             {
                 if (com1.mClientScoreData.NickName == com2.mClientScoreData.NickName)
                     return 0;
-                else if (Global.CurrentPlayerInfo.myProfile.NickName == com1.mClientScoreData.NickName)
+                else if (Global.CurrentPlayerInfo.user.NickName == com1.mClientScoreData.NickName)
                     return -1;
-                else if (Global.CurrentPlayerInfo.myProfile.NickName == com2.mClientScoreData.NickName)
+                else if (Global.CurrentPlayerInfo.user.NickName == com2.mClientScoreData.NickName)
                     return 1;
                 return 0;
             }

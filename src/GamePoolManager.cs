@@ -150,7 +150,7 @@ public class GamePoolManager : MonoBehaviour
             }
         }
 
-        DBC_Attribute_Pet myPet = Global.CurrentPlayerAttribute.m_EquipPet;
+        DBC_Attribute_Pet myPet = Global.CurrentPlayerAttribute.Pet;
 
         // The equipped pet loads from the Pet folder, not Ghost; no pet means nothing to load.
         if (myPet != null && false == m_mainpool.prefabPools.ContainsKey(myPet.Prefab_Name))

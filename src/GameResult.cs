@@ -78,7 +78,7 @@ public class GameResult
         int p = (int)BaseScore.Get();
         BaseScore.Set(p + v);
 
-        GameClearManager.Instance.SendUpdateScore((int)BaseScore.Get());
+        GameClearManager.Instance.OnScore((int)BaseScore.Get());
     }
     // ------------------------------------------------------------------------
     void SetBaseGold( int v )
@@ -335,7 +335,7 @@ public class GameResult
     // ------------------------------------------------------------------------
     public void RunePlue( int item_type )
     {
-        GameClearManager.Instance.SendUpdateRune(item_type);
+        GameClearManager.Instance.OnGetRune(item_type);
 
         if (!Run_Items.ContainsKey(item_type))
         {
@@ -428,8 +428,8 @@ public class GameResult
 
         CalculateScore(waveComplete);
 
-        protocol.StageID = Global.CurrentPlayerInfo.StageID;
-        protocol.PlayCharacter = Global.CurrentPlayerInfo.ClientDataService.EquipCharacterID;
+        protocol.StageID = Global.CurrentPlayerInfo.selectStageID;
+        protocol.PlayCharacter = Global.CurrentPlayerInfo.character.EquipCharacterID;
 
         protocol.PlayScore = (int)BaseScore.Get() + (int)WaveClearScore.Get();   // 이건 실제 Score 점수
         protocol.PlayGold = GetResultGold();
@@ -469,7 +469,7 @@ public class GameResult
         GameDataSerializeManager.SetBool("SaveResult", true);
 
         GameDataSerializeManager.SetBool("Wave_Success", wave_success);
-        GameDataSerializeManager.SetInt("Stage", Global.CurrentPlayerInfo.StageID);
+        GameDataSerializeManager.SetInt("Stage", Global.CurrentPlayerInfo.selectStageID);
         GameDataSerializeManager.SetInt("BaseScore", (int)BaseScore.Get());
         GameDataSerializeManager.SetInt("WaveClearScore", (int)WaveClearScore.Get());  
         GameDataSerializeManager.SetInt("ResultScore", ResultScore);
@@ -519,7 +519,7 @@ public class GameResult
 
         bool wave_success = GameDataSerializeManager.GetBool("Wave_Success", false);
 
-        Global.CurrentPlayerInfo.StageID = GameDataSerializeManager.GetInt("Stage", 0);
+        Global.CurrentPlayerInfo.selectStageID = GameDataSerializeManager.GetInt("Stage", 0);
 
         if (BaseScore == null)
             BaseScore = new SafeInt64();

@@ -335,9 +335,22 @@ public class GameSoundManager : MonoBehaviour
         return m_Play(soundObj, isLoop);
     }
 
-	public GameObject Play( string strSoundObjName , bool isLoop = false)
+	public GameObject PlaySFX( string strSoundObjName , bool isLoop = false)
 	{
 		return m_Play(strSoundObjName, isLoop);
+	}
+
+	// Plays into a held slot: the sound the slot still plays is stopped and returned to the pool first.
+	public GameObject PlaySFX(ref GameObject soundObj, string strSoundObjName, bool isLoop = false)
+	{
+		if (null != soundObj && null != soundObj.audio && soundObj.audio.isPlaying)
+		{
+			soundObj.audio.Stop();
+			Despawn(soundObj.transform);
+		}
+
+		soundObj = m_Play(strSoundObjName, isLoop);
+		return soundObj;
 	}
 
 	// Multi Delay Play

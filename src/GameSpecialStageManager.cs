@@ -55,7 +55,7 @@ public class GameSpecialStageManager : MonoBehaviour
 	//스페셜 스테이지에 필요한 스테이지를 만들고 시작 부분
 	public void Init()
 	{
-		Type_Class eClass = (Type_Class)Global.CurrentPlayerInfo.ESelectClass.Class;
+		Type_Class eClass = (Type_Class)Global.CurrentPlayerAttribute.Char.Class;
 		m_UseClass.Add(eClass);
 
 		m_nPlayStageCount = 0;
@@ -99,7 +99,7 @@ public class GameSpecialStageManager : MonoBehaviour
 	public bool IsAddableChar()
 	{
 		// Cap is 3, or fewer when the player owns fewer characters; e.g. 2 owned gives a cap of 2.
-		int maxCount = Mathf.Min( 3, Global.CurrentPlayerInfo.CharacterData.CharDataList.Count );
+		int maxCount = Mathf.Min( 3, Global.CurrentPlayerInfo.character.CharDataList.Count );
 		if( m_UseClass.Count >= maxCount ) {
 			return false;
 		}
@@ -111,7 +111,7 @@ public class GameSpecialStageManager : MonoBehaviour
 	{
         // The argument is not used; the class currently selected in game data is added, so a
         // repeat selection is stored twice.
-        Type_Class eMyclass = (Type_Class)Global.CurrentPlayerInfo.ESelectClass.Class;
+        Type_Class eMyclass = (Type_Class)Global.CurrentPlayerAttribute.Char.Class;
         m_UseClass.Add(eMyclass);
 	}
 	
@@ -136,7 +136,7 @@ public class GameSpecialStageManager : MonoBehaviour
 	//CallSuccessUI 묶어서 놔둬야됨 ( 다음 씬으로 넘어가면 호출 안됨 )
 	void CallSuccessUI()
 	{
-		GameClearManager.Instance.GameClear ();
+		GameClearManager.Instance.OnMissionSuccessUI ();
 	}
 	
 	public void ResetStage()
@@ -188,7 +188,7 @@ public class GameSpecialStageManager : MonoBehaviour
 			// second stage onward.
 			if(m_nPlayStageCount > 0)
 			{
-				GameStageManager.Instance.startButton();
+				GameStageManager.Instance.StartWaveUI();
 			}
 
 			if (null != Global.GetPlayerActor())
@@ -209,7 +209,7 @@ public class GameSpecialStageManager : MonoBehaviour
 				// Parenting to the camera makes the player move with it.
 				Global.GetPlayerActor().transform.parent = Camera.main.transform;
 
-				Camera.main.transform.position = new Vector3 ( (myCam.m_vMin.x + myCam.m_vMax.x) / 2.0f,
+				Camera.main.transform.position = new Vector3 ( (myCam._minusPosition.x + myCam._plusPosition.x) / 2.0f,
 				                                              Camera.main.transform.position.y,
 				                                              Camera.main.transform.position.z);
 
@@ -229,7 +229,7 @@ public class GameSpecialStageManager : MonoBehaviour
 	{
 		GameStageManager.Instance.EndWave();
 		
-		GameClearManager.Instance.EndClear();
+		GameClearManager.Instance.OnSpecialWaveEnd();
 	}
 
 
@@ -292,7 +292,7 @@ public class GameSpecialStageManager : MonoBehaviour
 		
 		// Max is passed +1 because the int Random.Range excludes its upper bound; e.g. min 2, max
 		// 4 yields 2 to 4 bonus stages.
-		int nLootingCount = UnityEngine.Random.Range( GameStageManager.Instance.GetSpecialGameInfo().MinLootingCount, GameStageManager.Instance.GetSpecialGameInfo().MaxLootingCount + 1);
+		int nLootingCount = UnityEngine.Random.Range( GameStageManager.Instance.GetStageInfo().MinLootingCount, GameStageManager.Instance.GetStageInfo().MaxLootingCount + 1);
 		for(int i = 0; i < nLootingCount; i++)
 		{
 			// Drawn from a copy so bonus picks never repeat a stage while m_listStage keeps its
@@ -322,7 +322,7 @@ public class GameSpecialStageManager : MonoBehaviour
 			GameStageManager.Instance.Approch_Time_List.Add(Data);
 		}
 		
-		GameStageManager.Instance.AddNocurstageNPCData(m_listStage[m_nPlayStageCount]);
+		GameStageManager.Instance.InitPoolManager(m_listStage[m_nPlayStageCount]);
 	}
 	
 	// 방 초기화
@@ -345,7 +345,7 @@ public class GameSpecialStageManager : MonoBehaviour
 		GameStageManager.Instance.roomManager= this.gameObject.AddComponent<RoomManager>();
 		// Stage data is read at the current index, so in ResetStage this runs before the
 		// increment.
-		GameStageManager.Instance.roomManager.InitRoomContainer ( mapObject, m_listStage[m_nPlayStageCount].Door_Count );
+		GameStageManager.Instance.roomManager.Init ( mapObject, m_listStage[m_nPlayStageCount].Door_Count );
 	}
 
 	public DBC_Attribute_Stage GetCurrentStageData()
@@ -360,7 +360,7 @@ public class GameSpecialStageManager : MonoBehaviour
 		GameStageManager.Instance.waveController.InitWave(m_listStage[m_nPlayStageCount], GameStageManager.Instance.Approch_Time_List);
 
 		// Reads the stage at the current index, the one about to be played.
-		GameClearManager.Instance.AddClear ( m_listStage [ m_nPlayStageCount ] );
+		GameClearManager.Instance.Init ( m_listStage [ m_nPlayStageCount ] );
 		GameStageManager.Instance.waveController.StartWave();
 	}
 }

@@ -174,7 +174,7 @@ public class GameStageManager : MonoBehaviour
 			{
 				if (m_SpecialStage != null)
 				{
-					if (!GameClearManager.Instance.ClearProc)
+					if (!GameClearManager.Instance.IsMissionEnd)
 						m_SpecialStage.Check_BossWave();
 				}
 				else
@@ -353,7 +353,7 @@ public class GameStageManager : MonoBehaviour
 				m_SpecialStage = gameObject.AddComponent<GameSpecialStageManager>();
 				if (null != m_SpecialStage)
 				{
-					m_SpecialStage.Init_Data();
+					m_SpecialStage.Init();
 				}
 				StartWaveUI();
 				Global.gInventoryItemManager.UpdateSpecialSkill(false);
@@ -403,7 +403,7 @@ public class GameStageManager : MonoBehaviour
 		// Restores normal speed after a table error, whatever state the game was left in.
 		Time.timeScale = 1f;
 		Debug.Log("InitError  InitError");
-		GameAdsManager.Instance.RequestAdvertisingFinish();
+		GameAdsManager.Instance.ShowVideoAd();
 	}
 	
 	public void InitPoolManager(DBC_Attribute_Stage stage)
@@ -478,7 +478,7 @@ public class GameStageManager : MonoBehaviour
 			return;
 		}
 		StopBGM();
-		GameClearManager.Instance.EndStage();
+		GameClearManager.Instance.OnWaveEnd();
 	}
 	
 	public void ResetPet()
@@ -490,7 +490,7 @@ public class GameStageManager : MonoBehaviour
 			return;
 		}
 		
-		DBC_Attribute_Pet pet = Global.CurrentPlayerAttribute.Get_SelectPet;
+		DBC_Attribute_Pet pet = Global.CurrentPlayerAttribute.Pet;
 		if (pet == null)
 		{
 			m_bPetTrigger = true;
@@ -521,7 +521,7 @@ public class GameStageManager : MonoBehaviour
 			// If the selected pet changed, the old actor is despawned and the call recurses once
 			// to spawn the new one. The code below then runs with the actor that the recursive
 			// call spawned.
-			if (pet.ID != m_DropPetActor.GetPetInfo.ID)
+			if (pet.ID != m_DropPetActor.PetData.ID)
 			{
 				GamePoolManager.Instance.MainPool.Despawn(m_DropPetActor.transform);
 				m_DropPetActor = null;
@@ -533,17 +533,17 @@ public class GameStageManager : MonoBehaviour
 		// y, so for example a floor at y 0 places the pet at 0.2.
 		if(GetRoomManager != null)
 		{
-			Vector3 pos = GetRoomManager.GetDropPosition(1);
+			Vector3 pos = GetRoomManager.GetRoadPostionForKill(1);
 			pos.y += 0.2f;
-			m_DropPetActor.SpawnPos = pos;
+			m_DropPetActor.FirstPos = pos;
 			
-			Vector3 pos1 = GetRoomManager.GetDropPosition(GetRoomManager.GetCurrentRoomNumber());
+			Vector3 pos1 = GetRoomManager.GetRoadPostionForKill(GetRoomManager.GetCurrentRoomNumber());
 			pos1.y += 0.2f;
-			m_DropPetActor.StartPos = pos1;
+			m_DropPetActor.TargetPos = pos1;
 			
-			m_DropPetActor.GetPetInfo = pet;
+			m_DropPetActor.PetData = pet;
 			
-			m_DropPetActor.Spawn();
+			m_DropPetActor.Init();
 			
 			m_bPetTrigger = true;
 		}
@@ -573,7 +573,7 @@ public class GameStageManager : MonoBehaviour
 			return;
 		}
 		
-		GetRoomManager.MoveSelectRoom(index);
+		GetRoomManager.MoveCameraToDoor(index);
 	}
 	
 	public void SetFuryMode()
@@ -596,7 +596,7 @@ public class GameStageManager : MonoBehaviour
 		// object outlives the clip and can be restarted later through its AudioSource.
 		if (null == m_objBgm)
 		{
-			m_objBgm = GameSoundManager.Instance.PlaySound("BGM_Ingame1", true);
+			m_objBgm = GameSoundManager.Instance.PlaySFX("BGM_Ingame1", true);
 			if (null != m_objBgm)
 			{
 				var source = m_objBgm.GetComponent<AudioSource>();
@@ -642,7 +642,7 @@ public class GameStageManager : MonoBehaviour
 			}
 			// The normal music object is handed back and the reference is cleared, so the next
 			// StartBGM creates a fresh one.
-			GameSoundManager.Instance.OffSoundActor(m_objBgm.transform);
+			GameSoundManager.Instance.Despawn(m_objBgm.transform);
 			m_objBgm = null;
 		}
 		
@@ -651,7 +651,7 @@ public class GameStageManager : MonoBehaviour
 			// 새로 악을 플레이한다.
 			if (null == m_objBgm)
 			{
-				m_objBgm = GameSoundManager.Instance.PlaySound("BGM_Boss1", true);
+				m_objBgm = GameSoundManager.Instance.PlaySFX("BGM_Boss1", true);
 			}
 			
 			if (null != m_objBgm && null != m_objBgm.audio)
@@ -685,5 +685,108 @@ public class GameStageManager : MonoBehaviour
 	private void Update()
 	{
 		this._util_object();
+	}
+
+	// The level's wave manager under the names the actors, states and panels use for it.
+	public GameWaveManager CurrentStage { get { return m_Wave; } }
+	public GameWaveManager StageInstance { get { return m_Wave; } }
+	public GameWaveManager CurWave { get { return m_Wave; } }
+	public GameWaveManager ActiveStage { get { return m_Wave; } }
+	public GameWaveManager _MainGameScene { get { return m_Wave; } }
+	public GameWaveManager m_EditerPlayer { get { return m_Wave; } }
+	public GameWaveManager CurrentPropData { get { return m_Wave; } }
+	public GameWaveManager mGameEventActor { get { return m_Wave; } }
+	public GameWaveManager StageReference { get { return m_Wave; } }
+	public GameWaveManager m_CurrStage { get { return m_Wave; } }
+	public GameWaveManager mActorManager { get { return m_Wave; } }
+	public GameWaveManager mGameField { get { return m_Wave; } }
+	public GameWaveManager _dynamic_obj { get { return m_Wave; } }
+	public GameWaveManager m_WaveManager { get { return m_Wave; } }
+	public GameWaveManager CameraEffectWidget { get { return m_Wave; } }
+	public GameWaveManager currentStage { get { return m_Wave; } }
+	public GameWaveManager SpawnManager { get { return m_Wave; } }
+	public GameWaveManager waveController { get { return m_Wave; } set { m_Wave = value; } }
+	/// <summary>The special gauge fires only while a stage is in play.</summary>
+	public GameWaveManager PortalBoss { get { return m_Wave; } }
+
+	// The level's room manager (doors, roads, positions by 1-based room index) under the callers' names.
+	public RoomManager CurStage { get { return m_MyRoomManager; } }
+	public RoomManager CurrentStageData { get { return m_MyRoomManager; } }
+	public RoomManager Stage { get { return m_MyRoomManager; } }
+	public RoomManager Pathway { get { return m_MyRoomManager; } }
+	public RoomManager RoomManager { get { return m_MyRoomManager; } }
+	public RoomManager mRoomManager { get { return m_MyRoomManager; } }
+	public RoomManager DungeonManager { get { return m_MyRoomManager; } }
+	public RoomManager StageMain { get { return m_MyRoomManager; } }
+	public RoomManager LineManager { get { return m_MyRoomManager; } }
+	public RoomManager userBase { get { return m_MyRoomManager; } }
+	public RoomManager roomManager { get { return m_MyRoomManager; } set { m_MyRoomManager = value; } }
+
+	/// <summary>Null outside a special (raid) stage.</summary>
+	public GameSpecialStageManager SpecialMission { get { return m_SpecialStage; } }
+	public GameSpecialStageManager mModeState { get { return m_SpecialStage; } }
+
+	// The ending flag (set when the player dies or the stage ends, cleared on a continue), as the heroes read it.
+	public bool IsGameEnd { get { return m_bSpecialEnding; } }
+	public bool gameEnd { get { return m_bSpecialEnding; } }
+	public bool IsStageEnd { get { return m_bSpecialEnding; } }
+	public bool IsStageClear { get { return m_bSpecialEnding; } }
+
+	public bool AffectCameraZoom = false;
+	public bool AllGameOver = false;
+	public bool BKillUpdate = false;
+	public bool IsBossSpawn = false;
+	public bool IsGameStart = false;
+	public bool IsGameOver = false;
+	public bool IsPreviewMode = false;
+	public bool _isBossDead = false;
+	public bool bAlwaysShowBoss = false;
+	public bool m_bArenaLogic = false;
+	public GameObject laboratoryExit = null;
+
+	public DBC_Attribute_Stage GetCurrentStage()
+	{
+		return m_StageInfo;
+	}
+
+	/// <summary>The number shown on the start banner of a normal stage.</summary>
+	public int GetWave()
+	{
+		return Get_MapLevel();
+	}
+
+	/// <summary>Names the stage a looted item came from.</summary>
+	public string GetStageName()
+	{
+		if (null == m_StageInfo)
+			return string.Empty;
+		return m_StageInfo.StageTitle_Eng;
+	}
+
+	/// <summary>The first boss of the wave in play, or null.</summary>
+	public BossActor cur_Boss
+	{
+		get
+		{
+			if (null == m_Wave || null == m_Wave.actorMng || m_Wave.actorMng.Boss_Actors.Count == 0)
+				return null;
+			return m_Wave.actorMng.Boss_Actors[0];
+		}
+	}
+
+	public UJoystick Joystick
+	{
+		get { return FindObjectOfType(typeof(UJoystick)) as UJoystick; }
+	}
+
+	public SceneGame SceneGameScript
+	{
+		get { return Global.FindGameScene(); }
+	}
+
+	/// <summary>A boss of the wave died: the stage's clear manager counts the boss kill.</summary>
+	public void CheckStageWaveClear()
+	{
+		GameClearManager.Instance.OnBossKill();
 	}
 }

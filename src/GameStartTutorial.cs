@@ -88,7 +88,7 @@ public class GameStartTutorial : MonoBehaviour
 	public bool IsTutorial()
 	{
 		if (false == GameDataSerializeManager.GetBool("StartTutorial", false))
-			if (0 == Global.CurrentPlayerInfo._SelectStageTabelData.Count)
+			if (0 == Global.CurrentPlayerInfo.playerSTageList.Count)
 				return true;
 		return false;
 	}
@@ -114,14 +114,14 @@ public class GameStartTutorial : MonoBehaviour
 
 		// Both lobby buttons are disabled on every touch. Steps 2 and 3 then re-enable one of
 		// them, which unlocks the buttons one at a time.
-		if( _lobbyInstance.ColLoginRewardPopup != null )
+		if( _lobbyInstance.UIRuneHold != null )
 		{
-			_lobbyInstance.ColLoginRewardPopup.SetBtnActive( false );
+			_lobbyInstance.UIRuneHold.SetStartTutorial( false );
 		}
 		
-		if (_lobbyInstance._missionPanelManager != null)
+		if (_lobbyInstance.UIStoryActStageList != null)
 		{
-			_lobbyInstance._missionPanelManager.SetBattleBtnColider(false);
+			_lobbyInstance.UIStoryActStageList.SetStartTutorial(false);
 		}
 		
 		NGUITools.SetActive(BalloonPanel, false);
@@ -136,17 +136,17 @@ public class GameStartTutorial : MonoBehaviour
 			}
 			case eStartTutorialState.BALLOON_02:
 			{
-				if (_lobbyInstance.ColLoginRewardPopup != null)
+				if (_lobbyInstance.UIRuneHold != null)
 				{
-					_lobbyInstance.ColLoginRewardPopup.SetBtnActive (true);
+					_lobbyInstance.UIRuneHold.SetStartTutorial (true);
 				}
 				break;
 			}
 			case eStartTutorialState.BALLOON_03:
 			{
-				if (_lobbyInstance._missionPanelManager != null)
+				if (_lobbyInstance.UIStoryActStageList != null)
 				{
-					_lobbyInstance._missionPanelManager.SetBattleBtnColider(true);
+					_lobbyInstance.UIStoryActStageList.SetStartTutorial(true);
 				}
 				break;
 			}
@@ -163,14 +163,14 @@ public class GameStartTutorial : MonoBehaviour
 		{
 			SceneLobby _lobbyInstance = Global.FindLobbyScene();
 			
-			if( _lobbyInstance.ColLoginRewardPopup != null )
+			if( _lobbyInstance.UIRuneHold != null )
 			{
-				_lobbyInstance.ColLoginRewardPopup.SetBtnActive( false );
+				_lobbyInstance.UIRuneHold.SetStartTutorial( false );
 			}
 
-			if (_lobbyInstance._missionPanelManager != null)
+			if (_lobbyInstance.UIStoryActStageList != null)
 			{
-				_lobbyInstance._missionPanelManager.SetBattleBtnColider(false);
+				_lobbyInstance.UIStoryActStageList.SetStartTutorial(false);
 			}
 		}
 		

@@ -55,6 +55,8 @@ public class GameTutorialManager : MonoBehaviour {
     public bool IsSpawn { get; set; }
     public bool IsSpawnActorClick { get; set; }
     public bool IsDeath { get; set; }
+    /// <summary>Set by the hero tutorial steps while the player must not lose health.</summary>
+    public bool mHealthMode = false;
     public List<GameActor> Tutorial_Actors { get; set; }
 
     public bool IsSkillEnable()

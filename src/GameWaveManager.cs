@@ -83,7 +83,7 @@ public class GameWaveManager : MonoBehaviour{
 	/// </summary>
 	void UpdateCheck()
 	{
-		if(  bIsEnd&& actorMng != null && !actorMng.clm() )
+		if(  bIsEnd&& actorMng != null && !actorMng.IsActorExist() )
 		{
 			if(  AttributeStageInfo.ClearCondition01 == 5 )
 			{
@@ -104,15 +104,15 @@ public class GameWaveManager : MonoBehaviour{
 			return;
 		}
 
-		if( null != actorMng && actorMng.ࠆ )
+		if( null != actorMng && actorMng.FuryMode )
 		{
 			m_fStageTimeCostTime += Time.deltaTime;
 			
 			// Fury_Time is in milliseconds. For example, 90000 gives 90 s.
 			if( m_fStageTimeCostTime >= (AttributeStageInfo.Fury_Time/1000.0f ) )
 			{
-				actorMng.ࠒ();
-				GameStageManager.Instance.cyr();
+				actorMng.OffFuryMode();
+				GameStageManager.Instance.SetFuryMode();
 			}
 		}
 		
@@ -126,7 +126,7 @@ public class GameWaveManager : MonoBehaviour{
 		}
         // Spawn time only advances while no stun bar is pending, the game isn't paused and cll()
         // is false, so stuns delay the waves.
-        if (m_bWaitCloseBar == false && IsPause == false && actorMng != null && actorMng.cll() == false)
+        if (m_bWaitCloseBar == false && IsPause == false && actorMng != null && actorMng.IsBossStateSpawn() == false)
 		{
 			m_play_time += Time.deltaTime;
         }
@@ -175,7 +175,7 @@ public class GameWaveManager : MonoBehaviour{
 		IsStop = true;
 		
 		if( null != actorMng )
-			actorMng.ࢷ();
+			actorMng.GameOver();
 	}
 	
 	/// <summary>
@@ -188,12 +188,12 @@ public class GameWaveManager : MonoBehaviour{
 		AttributeStageInfo = Info;
 		m_SpawnInfo = spawnInfo;
 		actorMng = gameObject.AddComponent<GameActorManager>();
-		actorMng.ࢯ();
+		actorMng.Init();
 		CE_Start_Time = Time.time;
 		m_SpawnCheckTime = 0.0f;
 		bBossIng = false;
 		m_BoxMonsterInfo.Clear();
-		if( GameStageManager.Instance.grq == null )
+		if( GameStageManager.Instance.GetSpecialStageManager == null )
 		{
 			// Integer Random.Range excludes its upper bound. The +1 makes MaxLootingCount
 			// reachable, e.g. Min 1 / Max 3 gives 1 to 3 boxes.
@@ -204,16 +204,16 @@ public class GameWaveManager : MonoBehaviour{
 				// The lower bound of 1 means spawn entry 0 is never a box. Removing from the copy
 				// stops one entry from being picked twice.
 				int randomIdx = UnityEngine.Random.Range( 1 , newSpawnInfo.Count );
-				m_BoxMonsterInfo.Add( newSpawnInfo[randomIdx].gku );
+				m_BoxMonsterInfo.Add( newSpawnInfo[randomIdx].ID );
 				newSpawnInfo.RemoveAt(randomIdx);
 			}
 		}
 		else
 		{
-			if(  GameStageManager.Instance.grq.ࡍ( Info.ID ) )
+			if(  GameStageManager.Instance.GetSpecialStageManager.ࡍ( Info.ID ) )
 			{
 				int randomIdx = UnityEngine.Random.Range( 1 , m_SpawnInfo.Count );
-				m_BoxMonsterInfo.Add( m_SpawnInfo[randomIdx].gku );
+				m_BoxMonsterInfo.Add( m_SpawnInfo[randomIdx].ID );
 			}
 		}
 		
@@ -258,7 +258,7 @@ public class GameWaveManager : MonoBehaviour{
 		List<NPCSpawnData> CurrCEList = m_SpawnInfo.FindAll( new Predicate<NPCSpawnData>(NextStart) );
 		foreach(NPCSpawnData TSD in CurrCEList)
 		{
-			actorMng.ࡦ( TSD );
+			actorMng.SpawActor( TSD );
 			i_curSpawnCount++;
 
             if (i_curSpawnCount >= m_SpawnInfo.Count)
@@ -283,7 +283,7 @@ public class GameWaveManager : MonoBehaviour{
 		
 		bBossIng = true;
 
-		m_goWarning = GameSoundManager.Instance.cxd("Rage_Alarm", true);
+		m_goWarning = GameSoundManager.Instance.PlaySFX("Rage_Alarm", true);
 		
 		GameObject goScene = GameObject.Find( "SceneGame" );
 		if( null != goScene )
@@ -318,7 +318,7 @@ public class GameWaveManager : MonoBehaviour{
 		if( m_nBossSpawnCount == 1 )
 			BossID = AttributeStageInfo.BossID02;
 		
-		BossActor baseBossActor = actorMng.clk(BossID, false);
+		BossActor baseBossActor = actorMng.SpawnBoss(BossID, false);
 		if( baseBossActor == null )
 		{
 			//Error !!!!!!!
@@ -347,7 +347,7 @@ public class GameWaveManager : MonoBehaviour{
 		
 		// A null companion means a single boss. That choice decides which bar panels below are
 		// used.
-		BossActor withBossActor = actorMng.clk(secondBossID,true);
+		BossActor withBossActor = actorMng.SpawnBoss(secondBossID,true);
 		
 		UBossUI[] Boss_UIs = Panel.GetComponentsInChildren<UBossUI>();
 		for( int i = 0; i < Boss_UIs.Length; ++i )
@@ -388,7 +388,7 @@ public class GameWaveManager : MonoBehaviour{
 	
 	public void UpdateSpawnUI()
 	{
-		GameClearManager.ࡴ.ࢠ( m_SpawnInfo.Count );
+		GameClearManager.Instance.OnMonsterSpawn( m_SpawnInfo.Count );
 	}
 	
 	public void EndStage()
@@ -396,8 +396,8 @@ public class GameWaveManager : MonoBehaviour{
 		IsStop = true;
 		if( null != actorMng )
 		{
-			actorMng.ࠒ();
-			actorMng.ࢷ();
+			actorMng.OffFuryMode();
+			actorMng.GameOver();
 			Destroy(actorMng);
 			actorMng = null;
 		}
@@ -441,7 +441,7 @@ public class GameWaveManager : MonoBehaviour{
 			GameParticleManager.Instance.Spawn( AttributeStageInfo.Firewall_ReadyEffect , ShowPos , qt );
 		}
 		
-		GameSoundManager.Instance.cxd("Player_Handicap_Firepillar", false);
+		GameSoundManager.Instance.PlaySFX("Player_Handicap_Firepillar", false);
 		Invoke("FireFirewall",2.0f);
 	}
 	

@@ -156,9 +156,9 @@ public class GameWeaponTutorial : MonoBehaviour {
 		SceneLobby pScene = Global.FindLobbyScene();
 		// The inventory list is refreshed only when the whole lobby chain exists. Otherwise the
 		// state still advances.
-		if(pScene != null && pScene.gse.gts != null && pScene.gse.gts.guc != null)
+		if(pScene != null && pScene.UICharacterList.weaponSelect != null && pScene.UICharacterList.weaponSelect.WeaponInven != null)
 		{
-			pScene.gse.gts.guc.WeaponInvenListBox.fzp().ࡑ();
+			pScene.UICharacterList.weaponSelect.WeaponInven.WeaponInvenListBox.GetGridHelper().RefreshAll();
         }
     }
 	
@@ -169,9 +169,9 @@ public class GameWeaponTutorial : MonoBehaviour {
         ButtonActive();
 		
 		SceneLobby pScene = Global.FindLobbyScene();
-		if(pScene != null && pScene.gse.gts != null && pScene.gse.gts.guc != null)
+		if(pScene != null && pScene.UICharacterList.weaponSelect != null && pScene.UICharacterList.weaponSelect.WeaponInven != null)
 		{
-			pScene.gse.gts.guc.WeaponInvenListBox.fzp().ࡑ();
+			pScene.UICharacterList.weaponSelect.WeaponInven.WeaponInvenListBox.GetGridHelper().RefreshAll();
         }
     }
 	
@@ -302,19 +302,19 @@ public class GameWeaponTutorial : MonoBehaviour {
 		SceneLobby pScene = Global.FindLobbyScene();
 		if( null != pScene)
 		{
-			pScene.gsc.ࢊ();
-			pScene.ࢌ.ࡖ();
-			pScene.gse.eco();
-            pScene.gsn.fvi();
-            pScene.ࡰ.fwi();
+			pScene.UICharInformation.SetTutorialButtonCheck();
+			pScene.UIRuneHold.SetTutorialButtonCheck();
+			pScene.UICharacterList.SetTutorialButtonCheck();
+            pScene.UIWeaponEnchantDlg.SetTutorialButtonCheck();
+            pScene.UIWeaponEnchantSelectList.SetTutorialButtonCheck();
 		}
 		
 		SceneLobbyCommon pScene2 = Global.FindLobbyCommonScene();
 		if( null != pScene2)
 		{
-			if(null != pScene2.ࡸ)
+			if(null != pScene2.mTopInfo)
 			{
-				pScene2.ࡸ.ࡨ();
+				pScene2.mTopInfo.ButtonActiveTutorial();
 			}
 		}
 	}

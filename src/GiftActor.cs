@@ -57,7 +57,7 @@ public class GiftActor : GameActor
 
             MoveCamera mCamera = Camera.main.GetComponent<MoveCamera>();
 
-            Vector3 start_pos = GameStageManager.Instance.RoomManager.dbu();
+            Vector3 start_pos = GameStageManager.Instance.RoomManager.GetRandomOutPos();
 
             // 랜덤하게 위치가 정해 진다. 
             int rand_value = Random.Range(0, 2);
@@ -191,4 +191,7 @@ public class GiftActor : GameActor
         ApplyDamage(Dmg, dmgPos, bHead);
     }
     #endregion
+	// Set once the gift died or was rescued.
+	public bool bDie = false;
+	public bool bRescue = false;
 }

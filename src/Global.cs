@@ -276,6 +276,8 @@ public class Global
 
     public static bool IsTutorial = false;
     public static bool bTemporaryUser = false;
+    // Set when the account nickname changed, so SetUserInfo takes the server name.
+    public static bool isNameChanged = false;
     public static bool GameClear = false;
     public static bool GameKakaoMode = false;
     public static bool TestMode = false;
@@ -567,7 +569,7 @@ public class Global
     /// steps goes to NGUI's numberOfSteps. It is set after value, so NGUI may snap the value to the
     /// nearest step.
     /// </summary>
-    public static void SetSliderProgress(UISlider slider, float value, int steps)
+    public static void SetSliderProgress(UISlider slider, float value, int steps = 0)
     {
         if (slider != null)
         {
@@ -1037,6 +1039,39 @@ public class Global
         Global.ClearDailyEvents();
     }
     
+    /// <summary>
+    /// The map of the running stage, found by its MapInfo component; null outside a stage.
+    /// </summary>
+    public static MapInfo GetMap()
+    {
+        return (MapInfo)UnityEngine.Object.FindObjectOfType(typeof(MapInfo));
+    }
+
+    /// <summary>
+    /// Queues the rewards and shows the next pop-up, which is the reward notice.
+    /// </summary>
+    public static void OpenRewardPopupList(List<Protocol.RewardItem> list)
+    {
+        RewardItems = list;
+        PopupManager.Instance.ShowPopup();
+    }
+
+    /// <summary>
+    /// A world is locked while the player owns no character of the class it asks for; a world
+    /// missing from the table counts as locked.
+    /// </summary>
+    public static bool isCharacterLock(int worldID)
+    {
+        DBC_Attribute_World world = DBC_Attribute_World.GetById(worldID);
+
+        if (world == null)
+        {
+            return true;
+        }
+
+        return world.BaseClass != 0 && !CurrentPlayerInfo.GetIsEquipChar(world.BaseClass);
+    }
+
     public static void InitRewardUI( GameObject panel )
     {
         Global.CreateRewardInfo( panel );

@@ -247,7 +247,7 @@ public class LootItemInfo : UnityEngine.MonoBehaviour
 	{
 		if((Item) != null && (Item.Get_Sound).Length > 0)
 		{
-			GameSoundManager.Instance.PlayItemSound(Item.Get_Sound, false);
+			GameSoundManager.Instance.PlaySFX(Item.Get_Sound, false);
 		}
 
 		Vector3 vTargetPos = Camera.main.WorldToViewportPoint(this.transform.position);

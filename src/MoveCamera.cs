@@ -27,9 +27,9 @@ public class MoveCamera : MonoBehaviour {
     private bool m_bOver = false;
     public bool bGameOver { get { return m_bGameOver; } set { m_bGameOver = value; } }
     private bool m_bGameOver = false;
-    public Vector3 MovingStartPos { get { return m_MovingStartPos; } set { m_MovingStartPos = value; } }
+    public Vector3 _minusPosition { get { return m_MovingStartPos; } set { m_MovingStartPos = value; } }
     private Vector3 m_MovingStartPos = new Vector3();
-    public Vector3 MovingEndPos { get { return m_MovingEndPos; } set { m_MovingEndPos = value; } }
+    public Vector3 _plusPosition { get { return m_MovingEndPos; } set { m_MovingEndPos = value; } }
     private Vector3 m_MovingEndPos = new Vector3();
 
     private CameraShake cjCameraShake;
@@ -60,7 +60,7 @@ public class MoveCamera : MonoBehaviour {
         // and z.
         MainCamera = Camera.main.gameObject;
 
-        MainCamera.transform.position = new Vector3((MovingStartPos.x + MovingEndPos.x) / 2, MainCamera.transform.position.y, MainCamera.transform.position.z);
+        MainCamera.transform.position = new Vector3((_minusPosition.x + _plusPosition.x) / 2, MainCamera.transform.position.y, MainCamera.transform.position.z);
     }
 
     void UpdateCamera()
@@ -148,4 +148,18 @@ public class MoveCamera : MonoBehaviour {
         }
     }
     
+    // The camera follows the player's drags between _minusPosition and _plusPosition.
+    public bool _ismove = false;
+
+    // The camera is on its way to a target set by SetPosition or SetEndMove.
+    public bool bMoveme { get { return bCameraMove; } }
+
+    // Whether the camera turns to look at its target; skills that take over the view switch it off.
+    public bool m_bLookAt = true;
+    public void LookAtEnable(bool enable)
+    {
+        m_bLookAt = enable;
+    }
+
+    public Vector3 position { get { return transform.position; } }
 }

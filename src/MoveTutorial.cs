@@ -300,11 +300,11 @@ public class MoveTutorial : MonoBehaviour
 
         if (stage != null)
         {
-          Global.CurrentPlayerInfo.SelectStageTableID = stage.ID;
+          Global.CurrentPlayerInfo.selectStageID = stage.ID;
         }
         else
         {
-          Global.CurrentPlayerInfo.SelectStageTableID = _StageID;
+          Global.CurrentPlayerInfo.selectStageID = _StageID;
         }
 
         GameDataSerializeManager.SetBool(Type_Tutorial.Tuto_Vanhelsing.ToString(), true);
@@ -593,7 +593,7 @@ public class MoveTutorial : MonoBehaviour
 
     if(null != camScript)
     {
-      camScript.StartTutorial();
+      camScript.InitializeCamera();
     }
 
     Time.timeScale = 1;
@@ -648,10 +648,10 @@ public class MoveTutorial : MonoBehaviour
   /// </summary>
   private void FifthStep()
   {
-    if (null != GameStageManager.Instance.m_cPlayerActor)
+    if (null != Global.GetPlayerActor())
     {
       Time.timeScale = 1;
-      GameStageManager.Instance.m_cPlayerActor.bDestroyFlag = false;
+      Global.GetPlayerActor().bDestroyFlag = false;
     }
 
     // 설명 버튼 활성화

@@ -110,7 +110,7 @@ public static class NetConnetUrl
         case 4: str = "Private"; break;
 		}
 		
-		str = string.Format("{0} Server\nClient Ver: {1}", str, GameManager.Instance.GetVersion());
+		str = string.Format("{0} Server\nClient Ver: {1}", str, GameManager.Instance.GetClientVersion());
 		
 		return str;
 	}

@@ -355,7 +355,7 @@ using System.Reflection;
 		{
 			// The url here is a path relative to the player's connect URL, unlike the POST
 			// variants, which take a full URL.
-			WWW www = new WWW(Global.CurrentPlayerInfo.m_NetConnectURL + url);
+			WWW www = new WWW(NetConnetUrl.Url + url);
 
 			while(!www.isDone) {
                 yield return null;

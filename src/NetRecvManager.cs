@@ -44,7 +44,7 @@ public class NetRecvManager
     WaitNetworkManager.Instance.Hide();
     GameNetRecvWrapperManager.Instance.RecvAuth(res_auth);
     // Sent after RecvAuth has handled the auth reply, so it reports gpm as RecvAuth leaves it.
-    ADBrixManager.GetInstance().__nc2af1c7f4bb596d6643f855e(Global.CurrentPlayerInfo.gpm);
+    ADBrixManager.GetInstance().__nc2af1c7f4bb596d6643f855e(Global.CurrentPlayerInfo.kakaoID);
   }
 
   public void HandleInit(Protocol.RES_Init res_init)
@@ -79,7 +79,7 @@ public class NetRecvManager
     GameNetRecvWrapperManager.Instance.RecvStart(res_start);
 
     //----adbrix----
-    ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("StageStart", Global.CurrentPlayerInfo.gpt.ToString());
+    ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("StageStart", Global.CurrentPlayerInfo.selectStageID.ToString());
     //----adbrix----
   }
 
@@ -89,7 +89,7 @@ public class NetRecvManager
     GameNetRecvWrapperManager.Instance.RecvArtifactSlotOpen(res_artifactslotopen);
 
     //-------adbrix---------
-    if (Global.CurrentPlayerInfo.gpo.Crystal != res_artifactslotopen.Crystal)
+    if (Global.CurrentPlayerInfo.user.Crystal != res_artifactslotopen.Crystal)
     {
       ADBrixManager.GetInstance().SendUA("OneTimeSlotOpenCrystal", string.Empty);
     }
@@ -134,7 +134,7 @@ public class NetRecvManager
     GameNetRecvWrapperManager.Instance.RecvBuyArtifact(res_symbol);
 
     //-------adbrix---------
-    if (Global.CurrentPlayerInfo.gpo.Crystal != res_symbol.Crystal)
+    if (Global.CurrentPlayerInfo.user.Crystal != res_symbol.Crystal)
     {
       ADBrixManager.GetInstance().SendUA("OneTimeBuyArtifactCrystal", string.Empty);
     }
@@ -151,7 +151,7 @@ public class NetRecvManager
     GameNetRecvWrapperManager.Instance.RecvBuyNewWeapon(res_weapon);
 
     //-------adbrix---------
-    if (Global.CurrentPlayerInfo.gpo.Crystal != res_weapon.Crystal)
+    if (Global.CurrentPlayerInfo.user.Crystal != res_weapon.Crystal)
     {
       ADBrixManager.GetInstance().SendUA("OneTimeBuyWeaponCrystal", string.Empty);
     }
@@ -178,7 +178,7 @@ public class NetRecvManager
     GameNetRecvWrapperManager.Instance.RecvNewWeaponEnchant(res_weaponinchant);
 
     //-------adbrix---------
-    if (res_weaponinchant.Crystal != Global.CurrentPlayerInfo.gpo.Crystal)
+    if (res_weaponinchant.Crystal != Global.CurrentPlayerInfo.user.Crystal)
     {
       ADBrixManager.GetInstance().SendUA("OneTimeUpgradeWeaponCrystal", string.Empty);
     }
@@ -267,12 +267,12 @@ public class NetRecvManager
     //----adbrix----
     if (res_finish.IsStageComplete)
     {
-      ADBrixManager.GetInstance().__nd896684e87382922e4162b89(Global.CurrentPlayerInfo.gpt);
-      ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("StageEnd", Global.CurrentPlayerInfo.gpt.ToString());
+      ADBrixManager.GetInstance().__nd896684e87382922e4162b89(Global.CurrentPlayerInfo.selectStageID);
+      ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("StageEnd", Global.CurrentPlayerInfo.selectStageID.ToString());
     }
     else
     {
-      ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("StageFail", Global.CurrentPlayerInfo.gpt.ToString());
+      ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("StageFail", Global.CurrentPlayerInfo.selectStageID.ToString());
     }
     //----adbrix----
   }
@@ -405,7 +405,7 @@ public class NetRecvManager
     GameNetRecvWrapperManager.Instance.RecvLotteryRune(res_lotteryrune);
 
     //-------adbrix-------
-    if (res_lotteryrune.Crystal != Global.CurrentPlayerInfo.gpo.Crystal)
+    if (res_lotteryrune.Crystal != Global.CurrentPlayerInfo.user.Crystal)
     {
       ADBrixManager.GetInstance().SendUA("OneTimeLotteryRuneCrystal", string.Empty);
     }

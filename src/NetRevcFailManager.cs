@@ -90,7 +90,7 @@ public class NetRevcFailManager {
 			GameNetSendWrapperManager.Instance.SendAuth();
 		} else {
 			GameDataSerializeManager.ClearData("TermsOK");
-			Global.CurrentPlayerInfo.ResetPlayerInfo();
+			Global.CurrentPlayerInfo.DataClear();
 			
 			SceneLogin login = Global.FindLoginScene ();
 			if(login != null) {
@@ -137,7 +137,7 @@ public class NetRevcFailManager {
 			SceneLobby sceneLobby = sceneLobbyObj.GetComponent<SceneLobby>();
 			if(sceneLobby != null)
 			{
-				sceneLobby.RequestUserItemList();
+				sceneLobby.ServerArtifactInvenUpdate();
 			}
 		}
 	}
@@ -164,7 +164,7 @@ public class NetRevcFailManager {
 			SceneLobby sceneLobby = sceneLobbyObj.GetComponent<SceneLobby>();
 			if(sceneLobby != null)
 			{
-				sceneLobby.RequestUserWeaponList();
+				sceneLobby.ServerWeaponInvenUpdate();
 			}
 		}
 	}
@@ -393,7 +393,7 @@ public class NetRevcFailManager {
 
 	private void CallFriendFailCancelInfo()
 	{
-		GameStageManager.Instance.GameStageStart();
+		GameStageManager.Instance.InitWave();
 	}
 
 	private void FinishReSendOKInfo()
@@ -445,7 +445,7 @@ public class NetRevcFailManager {
 				if( false == m_isErrRetry )
 				{
 					//Resend Request
-					GameNetSendWrapperManager.Instance.SendJoin( Global.CurrentPlayerInfo.GetUserUID() );	
+					GameNetSendWrapperManager.Instance.SendJoin( Global.CurrentPlayerInfo.kakaoID );	
 
 					m_isErrRetry = true;
 				}

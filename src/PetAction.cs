@@ -71,7 +71,7 @@ public class StatePetSkill : FSMState<PetActor>
             case Type_PetSkillFactor.TargetAttack:
                 {
                     //현재 타겟을 구한다.
-                    entity.UpdateTargeting(); 
+                    entity.SetAttackTarget(); 
                     if (null != entity.m_TargetEnemy)
                     {
                         ActorPart[] FindActorPart = entity.m_TargetEnemy.GetComponentsInChildren<ActorPart>();
@@ -124,7 +124,7 @@ public class StatePetSkill : FSMState<PetActor>
                         return;
                     }
                     //가장 가까운 타겟 시민을 UP가 죽이면 안됨.
-                    GameActor objCitizen = GameStageManager.Instance.CurrentStage.actorMng.FindCitizenNearestPos(entity.transform.position);
+                    GameActor objCitizen = GameStageManager.Instance.CurrentStage.actorMng.GetCloseRescueActor(entity.transform.position);
                     if (null != objCitizen)
                     {
                         ActorPart[] FindActorPart = objCitizen.GetComponentsInChildren<ActorPart>();
@@ -330,7 +330,7 @@ public class StatePetSkill : FSMState<PetActor>
         }
 
         // Only the pet's first skill slot, SkillID01, is used.
-        petSkillAttribute = DBC_Attribute_PetSkill.GetById(entity.summonAttribute.SkillID01);
+        petSkillAttribute = DBC_Attribute_PetSkill.GetById(entity.PetData.SkillID01);
         if (null == petSkillAttribute)
         {
             UpdateState(entity);
@@ -340,7 +340,7 @@ public class StatePetSkill : FSMState<PetActor>
 
         // In skill-only mode the pet stops casting once Skill_Execute_Count reaches
         // Limit_Skill_Count. In this file only coin drops raise that count.
-        if (true == entity.m_bSkillOnly && entity.Skill_Execute_Count >= entity.Limit_Skill_Count)
+        if (true == entity.IsBuffPet && entity.Skill_Execute_Count >= entity.Limit_Skill_Count)
         {
             UpdateState(entity);
             return;
@@ -352,7 +352,7 @@ public class StatePetSkill : FSMState<PetActor>
         NextStateTime = (float)petSkillAttribute.Skill_ContinueTime / 1000;
         NextStateDeltaTime = 0.0f;
 
-        entity.SetState(PetActor.Pet_State.SKILL);
+        entity.SetAnimationIndex(PetActor.Pet_State.SKILL);
 
 
         m_objSkillEffect = null;
@@ -565,16 +565,16 @@ public class StatePetSkill : FSMState<PetActor>
             m_objSkillEffect = null;
         }
 
-        if (true == entity.m_bSkillOnly)
+        if (true == entity.IsBuffPet)
         {
             if (entity.Skill_Execute_Count >= entity.Limit_Skill_Count)
-                entity.nSkillTimer = 10000000.0f;
+                entity.SkillTimer = 10000000.0f;
         }
         else
         {
             //펫 쿨타임 아티펙트 효과
-            int valueArtifact = (int)PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.Pet_Cooltime, entity.summonAttribute.Skill_Time);
-            entity.nSkillTimer = (entity.summonAttribute.Skill_Time + valueArtifact) / 1000.0f;
+            int valueArtifact = (int)PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.Pet_Cooltime, entity.PetData.Skill_Time);
+            entity.SkillTimer = (entity.PetData.Skill_Time + valueArtifact) / 1000.0f;
         }
         entity.ChangeState(eState.MOVE);
     }
@@ -596,7 +596,7 @@ public class StatePetAttack : FSMState<PetActor>
         NextStateDeltaTime  = 0.0f;
         // Attack_Contime is in milliseconds and sets how long the attack state lasts before
         // returning to stand.
-        NextStateTime       = (float)entity.summonAttribute.Attack_Contime / 1000;
+        NextStateTime       = (float)entity.PetData.Attack_Contime / 1000;
         
         // Enter returns to stand if there is no target, or if the target is dead, has not
         // appeared, or is a boss that cannot be attacked now.
@@ -621,9 +621,9 @@ public class StatePetAttack : FSMState<PetActor>
                 UpdateState(entity);
                 return;
             }
-            entity.SetState(PetActor.Pet_State.ATTACK);
+            entity.SetAnimationIndex(PetActor.Pet_State.ATTACK);
 
-            entity.AttackDelayTime = Time.time;
+            entity.AttackCooltime = Time.time;
         }
 
         // A target can carry both GameActor and BossActor, so both checks can run.
@@ -635,8 +635,8 @@ public class StatePetAttack : FSMState<PetActor>
                 UpdateState(entity);
                 return;
             }
-            entity.SetState(PetActor.Pet_State.ATTACK);
-            entity.AttackDelayTime = Time.time;
+            entity.SetAnimationIndex(PetActor.Pet_State.ATTACK);
+            entity.AttackCooltime = Time.time;
         }
 
         
@@ -706,10 +706,10 @@ public class StatePetAttack : FSMState<PetActor>
             }
             // AttackType 2 is ranged, where the effect does the hit and the reference is kept only
             // when keep is true. AttackType 1 is melee and deals damage directly below.
-            if (entity.summonAttribute.Attack_Effect.Length > 0)
+            if (entity.PetData.Attack_Effect.Length > 0)
             {
-                GameObject objSkillEffect = GameParticleManager.Instance.Spawn(entity.summonAttribute.Attack_Effect, vPetPos);
-                if (entity.summonAttribute.AttackType == 2)
+                GameObject objSkillEffect = GameParticleManager.Instance.Spawn(entity.PetData.Attack_Effect, vPetPos);
+                if (entity.PetData.AttackType == 2)
                 {
                     if (null != objSkillEffect)
                     {
@@ -725,9 +725,9 @@ public class StatePetAttack : FSMState<PetActor>
                 }
             }
             //근접형이면 직접 몬스터에 데미지를 발생 시킴 
-            if (entity.summonAttribute.AttackType == 1)
+            if (entity.PetData.AttackType == 1)
             {
-                int AttackPoint = entity.summonAttribute.Dmg;
+                int AttackPoint = entity.PetData.Dmg;
                 //펫 아티펙트 효과
                 int valueArtifact = (int)PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.Pet_Attack, AttackPoint);
                 AttackPoint += valueArtifact;
@@ -741,7 +741,7 @@ public class StatePetAttack : FSMState<PetActor>
                 }
                 Vector3 targetTop = entity.m_TargetEnemy.transform.position;
                 targetTop.y += 0.7f;
-                GameParticleManager.Instance.Spawn(entity.summonAttribute.Hit_Effect, targetTop);
+                GameParticleManager.Instance.Spawn(entity.PetData.Hit_Effect, targetTop);
             }
 
             // The pet turns to face the target on the ground plane only, so it does not tilt up or
@@ -798,7 +798,7 @@ public class StatePetMove : FSMState<PetActor>
 
             entity.transform.rotation = Quaternion.LookRotation(m_Dir);
         }
-        entity.SetState(PetActor.Pet_State.MOVE);
+        entity.SetAnimationIndex(PetActor.Pet_State.MOVE);
     }
 
     //업데이트
@@ -809,14 +809,14 @@ public class StatePetMove : FSMState<PetActor>
             
             // The chase point is Attack_Range in front of the enemy, so the pet stops facing it
             // rather than on top of it.
-            ChaseTargetPos = a.m_TargetEnemy.transform.position + a.m_TargetEnemy.transform.forward * a.summonAttribute.Attack_Range;
+            ChaseTargetPos = a.m_TargetEnemy.transform.position + a.m_TargetEnemy.transform.forward * a.PetData.Attack_Range;
             Vector3 distance = ChaseTargetPos - a.transform.position;
             distance.y = 0.0f;
-            Vector3 speed = a.summonAttribute.RunSpeed/1000.0f * distance.normalized * Time.smoothDeltaTime;
+            Vector3 speed = a.PetData.RunSpeed/1000.0f * distance.normalized * Time.smoothDeltaTime;
 
 
             //캐릭터 타겟으로 이동 : 공격 맴버 사거리에 진입하면 공격 상태로 변경
-            if (distance.magnitude <= a.summonAttribute.Attack_Range)
+            if (distance.magnitude <= a.PetData.Attack_Range)
             {
                 UpdateState(a);
             }
@@ -846,7 +846,7 @@ public class StatePetMove : FSMState<PetActor>
             else
             {
                 //타겟팅이 없어 UP위치에서 배회한다.
-                Vector3 speed = m_Dir * (a.summonAttribute.RunSpeed / 1000.0f) * Time.smoothDeltaTime;
+                Vector3 speed = m_Dir * (a.PetData.RunSpeed / 1000.0f) * Time.smoothDeltaTime;
                 Vector3 targetPos = a.transform.position + speed;
 
                 Vector3 MinPos   = GameStageManager.Instance.Stage.FindWayPoint(1).transform.position;
@@ -872,10 +872,10 @@ public class StatePetMove : FSMState<PetActor>
                 a.transform.rotation = Quaternion.LookRotation(m_Dir);
                 a.transform.position = targetPos;
 
-                a.UpdateTargeting();
+                a.SetAttackTarget();
                 if (null != a.m_TargetEnemy)
                 {
-                    ChaseTargetPos = a.m_TargetEnemy.transform.position + a.m_TargetEnemy.transform.forward * a.summonAttribute.Attack_Range;
+                    ChaseTargetPos = a.m_TargetEnemy.transform.position + a.m_TargetEnemy.transform.forward * a.PetData.Attack_Range;
                 }
             }
         }
@@ -925,7 +925,7 @@ public class StatePetStand : FSMState<PetActor>
             NextStateTime = 0.2f;
 
         NextStateDeltaTime = 0.0f;
-        entity.SetState(PetActor.Pet_State.STAND);
+        entity.SetAnimationIndex(PetActor.Pet_State.STAND);
 
     }
 
@@ -950,7 +950,7 @@ public class StatePetStand : FSMState<PetActor>
     //다음 액션을 결정함 UpdateState가 끝나면 OnTransition호출됨. 필요 룰일경우 구현 
     public override void UpdateState(PetActor entity)
     {
-        entity.UpdateTargeting();
+        entity.SetAttackTarget();
         entity.ChangeState(eState.MOVE);
     }
 }
@@ -965,13 +965,13 @@ public class StatePetTired : FSMState<PetActor>
         // arg is the rest time in milliseconds. An arg of 0 ends the rest on the first check.
         NextStateTime = (float)arg / 1000;
         NextStateDeltaTime = 0.0f;
-        entity.SetState(PetActor.Pet_State.TIRED);
+        entity.SetAnimationIndex(PetActor.Pet_State.TIRED);
 
 
         entity.transform.rotation = Quaternion.LookRotation(new Vector3(0,0,-1));
 
         //풍선 뛰우기
-        string summonInfo = entity.GetSummonInfoString();
+        string summonInfo = entity.GetSpeech();
         if (!string.IsNullOrEmpty(summonInfo))
         {
             Transform trPetBallon = GamePoolManager.Instance.MainPool.Spawn("PetSpeech");
@@ -1039,7 +1039,7 @@ public class StatePetTired : FSMState<PetActor>
     public override void UpdateState(PetActor entity)
     {
         // Stamina is in milliseconds and resets the stamina timer before the pet moves again.
-        entity.nStaminaTimer = entity.summonAttribute.Stamina/1000.0f;
+        entity.Stamina = entity.PetData.Stamina/1000.0f;
         entity.ChangeState(eState.MOVE);
     }
 }

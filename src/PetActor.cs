@@ -43,7 +43,7 @@ public class PetActor : MonoBehaviour
 	}
 
 	private GameObject target_obj = null;
-	public GameObject TargetObject
+	public GameObject m_TargetEnemy
 	{
 		get { return target_obj; }
 		set { target_obj = value; }
@@ -237,7 +237,7 @@ public class PetActor : MonoBehaviour
 		{
 			return;
 		}
-		GameSoundManager.Instance.cxd(e.MethodValue, false);
+		GameSoundManager.Instance.PlaySFX(e.MethodValue, false);
 	}
 
 	/// <summary>
@@ -278,23 +278,23 @@ public class PetActor : MonoBehaviour
 	/// </summary>
 	public void SetAttackTarget()
 	{
-		TargetObject = null;
-		if (GameStageManager.Instance.ࡾ == null)
+		m_TargetEnemy = null;
+		if (GameStageManager.Instance.Get_WaveManager == null)
 		{
 			return;
 		}
-		if (GameStageManager.Instance.ࡾ.actorMng == null)
+		if (GameStageManager.Instance.Get_WaveManager.actorMng == null)
 		{
 			return;
 		}
-		List<GameActor> all_monsters = GameStageManager.Instance.ࡾ.actorMng.GetAllActors();
+		List<GameActor> all_monsters = GameStageManager.Instance.Get_WaveManager.actorMng.GetAllActors();
 		// With no regular monsters left, only bosses flagged IsTransparentAttack are candidates;
 		// the last qualifying boss in the list wins.
 		if (all_monsters.Count == 0)
 		{
-			for (int boss_idx = 0; boss_idx < GameStageManager.Instance.ࡾ.actorMng.Boss_Actors.Count; ++boss_idx)
+			for (int boss_idx = 0; boss_idx < GameStageManager.Instance.Get_WaveManager.actorMng.Boss_Actors.Count; ++boss_idx)
 			{
-				var bossActor = GameStageManager.Instance.ࡾ.actorMng.Boss_Actors[boss_idx];
+				var bossActor = GameStageManager.Instance.Get_WaveManager.actorMng.Boss_Actors[boss_idx];
 				if (bossActor != null)
 				{
 					if (!bossActor.IsTransparentAttack)
@@ -312,15 +312,15 @@ public class PetActor : MonoBehaviour
 						}
 						break;
 					}
-					TargetObject = bossActor.gameObject;
+					m_TargetEnemy = bossActor.gameObject;
 				}
 			}
 			return;
 		}
-		GameObject barrier = GameStageManager.Instance.gro.dbk(1);
+		GameObject barrier = GameStageManager.Instance.GetRoomManager.GetRoomInfo(1);
 		// Starting distance of 1000 means monsters 1000 units or more away are never picked.
 		float dist = 1000f;
-		float limitZ = GameStageManager.Instance.gro.dbt(1).z;
+		float limitZ = GameStageManager.Instance.GetRoomManager.GetRoadPostionForKill(1).z;
 		foreach (GameActor actor in all_monsters)
 		{
 			if (actor.GetCurrentState() == eState.SPAWN || actor.GetCurrentState() == eState.NONE ||
@@ -365,7 +365,7 @@ public class PetActor : MonoBehaviour
 				continue;
 			}
 			dist = gap_dist;
-			TargetObject = actor.gameObject;
+			m_TargetEnemy = actor.gameObject;
 		}
 	}
 
@@ -375,23 +375,23 @@ public class PetActor : MonoBehaviour
 	/// </summary>
 	public GameObject FindRandomTarget(GameObject except_obj = null)
 	{
-		if (null == GameStageManager.Instance.ࡾ)
+		if (null == GameStageManager.Instance.Get_WaveManager)
 		{
 			return null;
 		}
 
-		if (null == GameStageManager.Instance.ࡾ.actorMng)
+		if (null == GameStageManager.Instance.Get_WaveManager.actorMng)
 		{
 			return null;
 		}
 
-		var all_monsters = GameStageManager.Instance.ࡾ.actorMng.GetAllActors();
+		var all_monsters = GameStageManager.Instance.Get_WaveManager.actorMng.GetAllActors();
 
 		if (all_monsters.Count == 0)
 		{
-			for (int boss_idx = 0; boss_idx < GameStageManager.Instance.ࡾ.actorMng.Boss_Actors.Count; ++boss_idx)
+			for (int boss_idx = 0; boss_idx < GameStageManager.Instance.Get_WaveManager.actorMng.Boss_Actors.Count; ++boss_idx)
 			{
-				var bossActor = GameStageManager.Instance.ࡾ.actorMng.Boss_Actors[boss_idx];
+				var bossActor = GameStageManager.Instance.Get_WaveManager.actorMng.Boss_Actors[boss_idx];
 				if (bossActor != null)
 				{
 					if (except_obj == bossActor.gameObject)
@@ -406,30 +406,30 @@ public class PetActor : MonoBehaviour
 			}
 			return null;
 		}
-		GameObject barrier = GameStageManager.Instance.gro.dbk(1);
+		GameObject barrier = GameStageManager.Instance.GetRoomManager.GetRoomInfo(1);
 
 
 		List<GameActor> targetActors = new List<GameActor>();
 
-		var limitZ = GameStageManager.Instance.gro.dbt(1).z;
+		var limitZ = GameStageManager.Instance.GetRoomManager.GetRoadPostionForKill(1).z;
 		foreach (var actor in all_monsters)
 		{
 			if (actor.gameObject == except_obj)
 			{
 				continue;
 			}
-			if (!actor.bjc() || actor.ࢣ <= 0 ||
-				actor.__n054e54d3bb394f2c067f24dc() || !actor.gli)
+			if (!actor.IsMeshVisible() || actor.HP <= 0 ||
+				actor.GetEnd() || !actor.IsVisible)
 			{
 				continue;
 			}
-			if (actor.ࢭ() == eState.SPAWN ||
-				actor.ࢭ() == eState.APPEAR || actor.ࢭ() == eState.NONE ||
-				actor.ࢭ() == eState.KNOCK || actor.ࢭ() == eState.DISAPPEAR)
+			if (actor.GetCurrentState() == eState.SPAWN ||
+				actor.GetCurrentState() == eState.APPEAR || actor.GetCurrentState() == eState.NONE ||
+				actor.GetCurrentState() == eState.KNOCK || actor.GetCurrentState() == eState.DISAPPEAR)
 			{
 				continue;
 			}
-			if (actor.ࢭ() == eState.ATTACK)
+			if (actor.GetCurrentState() == eState.ATTACK)
 			{
 				FSMState<GameActor> atk_state = actor.GetState(eState.ATTACK);
 				if (atk_state != null)
@@ -673,5 +673,23 @@ public class PetActor : MonoBehaviour
 			num = 0f;
 		}
 		return num / 180f;
+	}
+	// The nearest monster the pet may attack; when that is the excluded one, a random other.
+	public GameObject FindNearestTargetEnemy(GameObject except_obj)
+	{
+		SetAttackTarget();
+		if (null != except_obj && m_TargetEnemy == except_obj)
+			return FindRandomTarget(except_obj);
+		return m_TargetEnemy;
+	}
+
+	public bool IsTargetFind()
+	{
+		return null != m_TargetEnemy;
+	}
+
+	public FiniteStateMachine<PetActor> m_StateMachine
+	{
+		get { return m_FSM; }
 	}
 }

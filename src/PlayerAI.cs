@@ -104,7 +104,7 @@ public class PlayerAI : MonoBehaviour
 		if( null != AttackTarget )
 		{
 			GameActor a = AttackTarget.GetComponent<GameActor> ();
-			if ((a != null) && (a._Data.Hp <= 0)) {
+			if ((a != null) && (a.HP <= 0)) {
 				AttackTarget = null;
 			} else {
 				BossActor b = AttackTarget.GetComponent<BossActor> ();
@@ -140,7 +140,7 @@ public class PlayerAI : MonoBehaviour
 
 		for (int i = (start_main - 1); i <= (start_main + 1); i++) {
 			GameActor mob = GameStageManager.Instance.ActiveStage.actorMng.Get_Collider (i);
-			if ((null != mob) && mob.IsAlive () && (mob._Data.Hp > 0) && (mob.Target_Area_Visible == true)) {
+			if ((null != mob) && mob.IsAlive () && (mob.HP > 0) && (mob.IsMeshVisible() == true)) {
 				AttackTarget = mob.gameObject;
 				return;
 			}
@@ -171,7 +171,7 @@ public class PlayerAI : MonoBehaviour
 		string path = "Prefabs/Player/" + _DataInfo.Prefab_Name;
 		GameObject instance = Global.InstantiatePrefab (path);
 
-		GameClassParticleManager.Instance.Create_etcClassCash ((Type_Class)_DataInfo.Class);
+		GameClassParticleManager.Instance.InitFriendPool ((Type_Class)_DataInfo.Class);
 
 		if (null != instance)
 		{

@@ -153,7 +153,7 @@ public class PlayerActor : MonoBehaviour
         _regenTime += Time.deltaTime;
         if (_regenTime >= 1.0f)
         {
-            Global.CurrentPlayerAttribute.HpPlus(_regeneration);
+            Global.CurrentPlayerAttribute.SetHPPlus(_regeneration);
             _regenTime = 0.0f;
         }
     }
@@ -309,7 +309,7 @@ public class PlayerActor : MonoBehaviour
             {
                 GetSkill().buff_info.ClearBoxes();
 
-                Vector3 endMard = GameStageManager.Instance._static_obj.GetMardPosition(1);
+                Vector3 endMard = GameStageManager.Instance.GetRoomManager.GetMardPosition(1);
                 endMard.x = Camera.main.transform.position.x;
                 endMard.z += 3.0f;
                 endMard.y = Global.GetGroundHeight(endMard) + 0.2f;
@@ -332,9 +332,9 @@ public class PlayerActor : MonoBehaviour
                 _victoryans = true;
 
                 HideReload();
-                GameStageManager.Instance._static_obj.EnableObjects(false);
-                if (GameStageManager.Instance._petActor != null)
-                    GameStageManager.Instance._petActor.SetState(eState.PET_VICTORY, 0);
+                GameStageManager.Instance.GetRoomManager.EnableFence(false);
+                if (GameStageManager.Instance.Get_DropPet != null)
+                    GameStageManager.Instance.Get_DropPet.ChangeState(eState.PET_VICTORY, 0);
 
                 transform.rotation = Quaternion.identity;
 
@@ -355,6 +355,8 @@ public class PlayerActor : MonoBehaviour
     protected virtual void TouchStart(Gesture gesture)
     {
         if (_ignoreTalk)
+            return;
+        if (IsTutorialTalk)
             return;
         // At most two fingers are tracked at a time; a third is ignored until one lifts.
         if (_dicTouchCheck.Count == 2)  //넘으면 드는거 그만
@@ -399,7 +401,7 @@ public class PlayerActor : MonoBehaviour
             {
                 touchStartpos = gesture.GetTouchToWorldPoint(gesture.pickedObject.transform.position.z, true);
             }
-            Global.CurrentPlayerAttribute.HPTouchStart(pickedobj, touchStartpos);
+            Global.CurrentPlayerAttribute.OnShot(pickedobj, touchStartpos);
 
         }
 
@@ -410,6 +412,8 @@ public class PlayerActor : MonoBehaviour
     protected virtual void TouchDown(Gesture gesture)
     {
         if (_ignoreTalk)
+            return;
+        if (IsLockMove)
             return;
         if (null != GameStageManager.Instance && GameStageManager.Instance._isBossDead)
             return;
@@ -681,7 +685,7 @@ public class PlayerActor : MonoBehaviour
 
     private void OnSound(AnimEvents e)
     {
-        GameSoundManager.Instance.StopAndPlaySound(e.MethodValue, false);
+        GameSoundManager.Instance.PlaySFX(e.MethodValue, false);
     }
     private void OnEffect(AnimEvents e)
     {
@@ -689,7 +693,7 @@ public class PlayerActor : MonoBehaviour
         if (e.AttachedObject != null)
             vPos = e.AttachedObject.transform.position;
 
-        GameClassParticleManager.Instance.CreateParticle(e.MethodValue, vPos);
+        GameClassParticleManager.Instance.CreateEffect(e.MethodValue, vPos);
     }
     #endregion
     #region Virtual Move
@@ -827,7 +831,7 @@ public class PlayerActor : MonoBehaviour
 
                 NPCData data = parentActor.GetNPCData();
 
-                GameSoundManager.Instance.StopAndPlaySound(Global.CurrentPlayerAttribute.Character.Gethit_Sound, 0.2f, false);
+                GameSoundManager.Instance.PlayDelay(Global.CurrentPlayerAttribute.Char.Gethit_Sound, 0.2f, false);
                 int damage = 1;
                 if (data != null)
                     damage = CalcDamage(data.EntityType, part.bHead);
@@ -861,8 +865,8 @@ public class PlayerActor : MonoBehaviour
         Camera uicam = NGUITools.FindCameraForLayer(LayerMask.NameToLayer("GUI"));
         viewpos = uicam.ViewportToWorldPoint(viewpos);
         viewpos.z = 0f;
-        GameClassParticleManager.Instance.CreateParticle(Charactor.Gethit_Effect, viewpos);
-        GameSoundManager.Instance.StopAndPlaySound(Charactor.Gethit_Sound, false);
+        GameClassParticleManager.Instance.CreateEffect(Charactor.Gethit_Effect, viewpos);
+        GameSoundManager.Instance.PlaySFX(Charactor.Gethit_Sound, false);
     }
 
     //CalcDamageInit
@@ -1015,7 +1019,7 @@ public class PlayerActor : MonoBehaviour
                 continue;
             if (item._bCanAttackMode == false)
                 continue;
-            eState estate = item.getState();
+            eState estate = item.GetCurrentState();
 
             if (estate == eState.SPAWN ||
                 estate == eState.KNOCK)
@@ -1145,7 +1149,7 @@ public class PlayerActor : MonoBehaviour
     {
         if (null != GameStageManager.Instance && GameStageManager.Instance._isBossDead)
             return;
-        if (GameClearManager.Instance.IsGameEnd)
+        if (GameClearManager.Instance.IsMissionEnd)
             return;
         if (!imortal)
         {
@@ -1157,10 +1161,10 @@ public class PlayerActor : MonoBehaviour
                 return;
             }
             // Damage is cast to int before negation, so fractions are dropped: 4.9 becomes 4.
-            Global.CurrentPlayerAttribute.HpPlus(-(int)dmg);
-            if (Global.CurrentPlayerAttribute._iHp <= 0)
+            Global.CurrentPlayerAttribute.SetHPPlus(-(int)dmg);
+            if (Global.CurrentPlayerAttribute.CurrentCharHP <= 0)
             {
-                GameClearManager.Instance.OnDefeat();
+                GameClearManager.Instance.OnPlayerDead();
             }
             else
             {
@@ -1189,7 +1193,7 @@ public class PlayerActor : MonoBehaviour
 
     public virtual void OnNoHitEffectDamage(float dmg)
     {
-        if (GameClearManager.Instance.IsGameEnd)
+        if (GameClearManager.Instance.IsMissionEnd)
             return;
         if (null != GameStageManager.Instance && GameStageManager.Instance._isBossDead)
             return;
@@ -1198,12 +1202,12 @@ public class PlayerActor : MonoBehaviour
         // already zero or below.
         if (!imortal)
         {
-            Global.CurrentPlayerAttribute.HpPlus(-(int)dmg );
+            Global.CurrentPlayerAttribute.SetHPPlus(-(int)dmg );
         }
 
-        if (Global.CurrentPlayerAttribute._iHp <= 0)
+        if (Global.CurrentPlayerAttribute.CurrentCharHP <= 0)
         {
-            GameClearManager.Instance.OnDefeat();
+            GameClearManager.Instance.OnPlayerDead();
         }
 
 
@@ -1229,9 +1233,9 @@ public class PlayerActor : MonoBehaviour
         // truncation heals nothing.
         int bloody = (int)(PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.Blood, (float)(death_actor.GetNPCData().MaxHP)));
         if (bloody != 0)
-            Global.CurrentPlayerAttribute.HpPlus(bloody);
+            Global.CurrentPlayerAttribute.SetHPPlus(bloody);
         GameClearManager.Instance.AddScore(death_actor);
-        Global.CurrentGameResult.ScoreNPCKill(data.Type);
+        Global.CurrentGameResult.ScoreNPCKill(data.ID);
     }
 
 
@@ -1303,7 +1307,7 @@ public class PlayerActor : MonoBehaviour
         if (dmg && null != GameStageManager.Instance._dynamic_obj && null != GameStageManager.Instance._dynamic_obj.actorMng)
         {
             // Kills all monsters on a relay start unless dmg is false.
-            GameStageManager.Instance._dynamic_obj.actorMng.AllMonsterDead(1000.0f, true);
+            GameStageManager.Instance._dynamic_obj.actorMng.OnAllActorDamage(1000.0f, true);
         }
     }
 
@@ -1360,7 +1364,7 @@ public class PlayerActor : MonoBehaviour
         // The reload sound is played only for a positive time; the timer and UI are still reset.
         if (t > 0.0f)
         {
-            GameSoundManager.Instance.Play(Active_Charactor.Reload_Sound, t, false);
+            GameSoundManager.Instance.PlayTime(Active_Charactor.Reload_Sound, t, false);
         }
 
         // Marks the start of the reload that IsReload measures from.
@@ -1475,7 +1479,7 @@ public class PlayerActor : MonoBehaviour
         {
             transform.position = _petStartposition;
             GameParticleManager.Instance.Spawn("Friend_Appear", _petStartposition);
-            GameSoundManager.Instance.StopAndPlaySound("StoreItem_Friend", false);
+            GameSoundManager.Instance.PlaySFX("StoreItem_Friend", false);
 
             Transform nameui = GamePoolManager.Instance.MainPool.Spawn("FriendName");
             if (null != nameui)
@@ -1489,7 +1493,7 @@ public class PlayerActor : MonoBehaviour
             SetTransparency();
         }
 
-        GameSoundManager.Instance.SetCharacterSound(Charactor);
+        GameSoundManager.Instance.InitPlayerSound(Charactor);
         // Input and skills stay blocked until StartWave runs after the intro turn or right away in
         // relay mode.
         _ignoreTalk = true;
@@ -1697,7 +1701,7 @@ public class PlayerActor : MonoBehaviour
         if (null != GaugeSkill)
         {
             // The skill's own teardown is called before the component is removed.
-            GaugeSkill._dest();
+            GaugeSkill.Destory();
             Destroy(GaugeSkill);
         }
     }
@@ -1726,5 +1730,195 @@ public class PlayerActor : MonoBehaviour
         }
 
         _isSpecial = b;
+    }
+    #region Battle state read by the HUD, tutorials and items
+    // The account's currencies and item counts, as the server last sent them.
+    public Protocol.UserInfo PlayerGold
+    {
+        get { return Global.CurrentPlayerInfo.user; }
+    }
+
+    // The account's equipped pet.
+    public Protocol.PetInfo PlayerCharPet
+    {
+        get { return Global.CurrentPlayerInfo.pet; }
+    }
+
+    // The stage the player picked in the lobby.
+    public int CurSelectStageID
+    {
+        get { return Global.CurrentPlayerInfo.selectStageID; }
+        set { Global.CurrentPlayerInfo.selectStageID = value; }
+    }
+
+    public ClientWeaponData GetCurrMainWeapon()
+    {
+        return Global.CurrentPlayerInfo.GetCurrentClientWeaponData();
+    }
+
+    // The first story tutorial has not been played and saved yet.
+    public bool IsTutorial()
+    {
+        return !GameDataSerializeManager.GetBool(Type_Tutorial.Tuto_Vanhelsing.ToString(), false);
+    }
+
+    // Tutorials block dragging the character (TouchDown) or all touches (TouchStart) while they talk.
+    public bool IsLockMove = false;
+    public bool IsTutorialTalk = false;
+    public bool IsPause = false;
+    public bool bStop = false;
+    public bool bDestroyFlag = false;
+    public bool DelaySpawn = false;
+    public bool isCountWait = false;
+    public bool isSpecialGaugeLocked = false;
+    public bool isStopEffect = false;
+    public bool isStopPlayer = false;
+    public bool m_bZoomInZoomOut = false;
+    public bool bLobbyPreview = false;
+    public bool IsLandInterval = false;
+    public bool IsWpnSwitchInterval = false;
+    public bool IsLogInterval = false;
+    public float m_fLastGetItemEffectTime = 0f;
+
+    public bool IsLastHitStun()
+    {
+        return false;
+    }
+
+    // True while the hit animation plays.
+    public bool mbHit
+    {
+        get { return null != anim && anim.GetInteger("State") == (int)State.HIT; }
+    }
+
+    public bool IsDie()
+    {
+        return Global.CurrentPlayerAttribute.CurrentCharHP <= 0;
+    }
+
+    public bool IsDown
+    {
+        get { return IsDie(); }
+    }
+
+    public bool IsProduceSkill
+    {
+        get { return _isSpecial; }
+    }
+
+    public bool IsTransform()
+    {
+        return _isSpecial;
+    }
+
+    // A gauge skill's buff is running; no other gauge skill starts until it ends.
+    private bool _isBuffSkill = false;
+    public virtual void SetBuffSkill(bool b)
+    {
+        _isBuffSkill = b;
+    }
+
+    public bool IsMode_Riding()
+    {
+        return _isBuffSkill;
+    }
+
+    // Heroes that show a weapon model put it on here; the base hero has none.
+    public virtual void Equip_PlayerWeapon()
+    {
+    }
+
+    public void Teleport_Effect()
+    {
+        GameParticleManager.Instance.Spawn("Friend_Appear", transform.position);
+    }
+
+    public void ShowPlayerInfoUI()
+    {
+        if (null != AI_NameUI)
+            NGUITools.SetActive(AI_NameUI, true);
+    }
+
+    public void HidePlayerInfoUI()
+    {
+        if (null != AI_NameUI)
+            NGUITools.SetActive(AI_NameUI, false);
+    }
+
+    // Back to the middle of the track between the two camera markers.
+    public void InitPosition()
+    {
+        Vector3 centerpos = (_petStartposition + _petEndposition) / 2f;
+        _witchmove = centerpos.x;
+        transform.position = new Vector3(centerpos.x, _petStartposition.y, _petStartposition.z);
+    }
+
+    // Pauses stop the player taking damage until the count-down restarts the wave.
+    public void OnPlayerImmotal()
+    {
+        imortal = true;
+        ImortalTime = float.MaxValue;
+    }
+
+    // A monster that lunged into the player pushes it back by the distance.
+    public void OnTargetMoveDistance(float distance)
+    {
+        transform.position -= transform.forward * distance;
+    }
+
+    // Continue after defeat: full health, a short immortality and input back on.
+    public void RebrithCharacter()
+    {
+        Global.CurrentPlayerAttribute.SetHPPlus(Global.CurrentPlayerAttribute.MaxCharHP);
+        Stand();
+        OnRelayStart(3.0f, false);
+        StartWave();
+    }
+
+    // Starts the reload timer again without the sound or the gauge.
+    public void ResetTime()
+    {
+        _tmpReload = Time.time;
+    }
+
+    // Pet skill: heals m_fHPRecoveryTime health.
+    public float m_fHPRecoveryTime = 0f;
+    public void AppendRecoveryHP()
+    {
+        Global.CurrentPlayerAttribute.SetHPPlus((int)m_fHPRecoveryTime);
+    }
+    #endregion
+    // Current health of the player.
+    public int M_Hp
+    {
+        get { return Global.CurrentPlayerAttribute.CurrentCharHP; }
+    }
+
+    public void AddHp(int hp)
+    {
+        Global.CurrentPlayerAttribute.SetHPPlus(hp);
+    }
+
+    // A rushing monster that reached the player delays its next attack by the given milliseconds.
+    public void ApplyMoveAttack2OutgameTime(float delay)
+    {
+        _tmpReload = Mathf.Max(_tmpReload, Time.time) + delay * 0.001f;
+    }
+
+    // Whether the account has cleared the stage.
+    public bool CanClearStage(int stageID)
+    {
+        foreach (Protocol.StageData data in Global.CurrentPlayerInfo.playerSTageList)
+        {
+            if (data.StageID == stageID)
+                return true;
+        }
+        return false;
+    }
+    // Whether the gun still reloads; remain_time tells how long.
+    protected bool IsPossibleBullet(out float remain_time)
+    {
+        remain_time = 0f;
+        return IsReload(ref remain_time);
     }
 }

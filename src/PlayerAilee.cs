@@ -22,7 +22,7 @@ public class PlayerAilee : PlayerActor
 			return false;
 		}
 
-		if (true == Is_Busy_LimitBreak ())
+		if (true == IsSpecialMode ())
 		{
 			return false;
 		}
@@ -42,9 +42,9 @@ public class PlayerAilee : PlayerActor
 		Vector3 attack_dir = transform.position - pickPos;
 		eAngle.SetLookRotation (attack_dir);
 
-		Change_State (State.ATTACK);
+		SetAni (State.ATTACK);
 
-		GameObject victory_attack_effect = GameClassParticleManager.Instance.CreateWeaponPositionEffect (this._WeaponData.Weapon_Effect, start_pos, eAngle);
+		GameObject victory_attack_effect = GameClassParticleManager.Instance.CreateEffect (this._weapon.Weapon_Effect, start_pos, eAngle);
 		if (null != victory_attack_effect) {
 			EffectBustersAttack c_effectBusters = victory_attack_effect.GetComponent<EffectBustersAttack>();
 			EffectBustersAttackSub subEffectBusters = victory_attack_effect.GetComponent<EffectBustersAttackSub>();
@@ -64,7 +64,7 @@ public class PlayerAilee : PlayerActor
 				c_effectBusters._Start_Pos = this.gameObject.transform.position;	// 이펙트 시작 포지션, 공격하는 것의 포지션
 				c_effectBusters._End_Pos = pickPos;	// 이펙트 종료 포지션, 공격 대상의 포지션
 
-				c_effectBusters.SetWeapon (_WeaponData.WeaponStart_Effect);
+				c_effectBusters.SetWeapon (_weapon.WeaponStart_Effect);
 			} 
 		}
 
@@ -72,13 +72,13 @@ public class PlayerAilee : PlayerActor
 		// the muzzle effect.
 		if( null == pickObject)
 		{
-			GameClassParticleManager.Instance.CreateWeaponPositionEffect(_RuntimeData.Gethit_Effect, pickPos);
+			GameClassParticleManager.Instance.CreateEffect(Charactor.Gethit_Effect, pickPos);
 
 			return false;
 		}
 
 		List<GameActor> vec_actor = new List<GameActor>();
-		Find_InRangeTarget(pickObject.transform.position, ref vec_actor);
+		GetTargets(pickObject.transform.position, ref vec_actor);
 
 		List<GameActor> vec_sub_targets = new List<GameActor>();
 		if( vec_actor.Count > 0 )
@@ -91,7 +91,7 @@ public class PlayerAilee : PlayerActor
 				vec_sub_targets.Add (a);
 				
 				temp_count++;
-				if(temp_count == _RuntimeData.SubTarget_MaxCount)
+				if(temp_count == Charactor.SubTarget_MaxCount)
 				{
 					break;
 				}
@@ -103,7 +103,7 @@ public class PlayerAilee : PlayerActor
 		// then A, then B, and so on.
 		foreach(GameActor target in vec_actor)
 		{
-			GameObject weapon_hit_effect = GameClassParticleManager.Instance.CreateWeaponPositionEffect (this._WeaponData.Weapon_Effect, this.transform.position);
+			GameObject weapon_hit_effect = GameClassParticleManager.Instance.CreateEffect (this._weapon.Weapon_Effect, this.transform.position);
 			if (null != weapon_hit_effect) {
 				EffectBustersAttack c_effectBusters = weapon_hit_effect.GetComponent<EffectBustersAttack>();
 				if( null != c_effectBusters)
@@ -119,7 +119,7 @@ public class PlayerAilee : PlayerActor
 					subEffectBusters._Attacker = prev_target_hit_object;	// 공격자
 					subEffectBusters._Weapon = target.gameObject;	// 공격대상
 
-					subEffectBusters.SetWeapon (_WeaponData.WeaponStart_Effect);
+					subEffectBusters.SetWeapon (_weapon.WeaponStart_Effect);
 				} 
 			}
 			prev_target_hit_object = target.gameObject;
@@ -129,7 +129,7 @@ public class PlayerAilee : PlayerActor
 		bool apply_stun = false;
 		// Chance is out of 100000 with an inclusive bound, so a value of 50000 gives about 50.001
 		// percent.
-		if (random_value <= _RuntimeData.MainTarget_StunChance)
+		if (random_value <= Charactor.MainTarget_StunChance)
 		{
 			apply_stun = true;
 		}
@@ -139,8 +139,8 @@ public class PlayerAilee : PlayerActor
 		{
 			if( attack_part_info.bShield )
 			{
-				attack_part_info.ApplyShieldDamage (this);
-				PopUpDamageText (pickObject, pickPos, 0);
+				attack_part_info.ApplyDamage (this);
+				HitEffect (pickObject, pickPos, 0);
 			}
 			else
 			{
@@ -148,18 +148,18 @@ public class PlayerAilee : PlayerActor
 				if( null != a )
 				{
 					NPCData data = a.GetNPCData();
-					Type_Entity entity_type = data._Entity;
+					Type_Entity entity_type = data.EntityType;
 					int attack_point = 1;
 					if(data != null)
 					{
-						attack_point = GetDamage(entity_type, attack_part_info.bHead );
+						attack_point = CalcDamage(entity_type, attack_part_info.bHead );
 					}
 					a.ApplyDamage(attack_point, pickPos, attack_part_info.bHead);
-					PopUpDamageText (a.gameObject, pickPos, 0);
+					HitEffect (a.gameObject, pickPos, 0);
 
 					if (true == apply_stun)
 					{
-						a.HandleStun (_RuntimeData.MainTarget_StunTime);
+						a.HandleStun (Charactor.MainTarget_StunTime);
 					}
 				}
 			}
@@ -172,57 +172,57 @@ public class PlayerAilee : PlayerActor
 			if (null != atk_bos)
 			{
 				Create_Hit_SFX (pickObject, pickPos, 0);
-				PopUpDamageText (atk_bos.gameObject, pickPos, 0);
+				HitEffect (atk_bos.gameObject, pickPos, 0);
 			} 
 		}
 
 		//제일 첫 타겟(일단 제일 가까운 놈)부터 줄을 타고 데미지가 붙음.
-		int dmg = UnityEngine.Random.Range(_RuntimeData.Atk * (500-10)/1000, _RuntimeData.Atk * (500 + 10)/1000);
+		int dmg = UnityEngine.Random.Range(Charactor.Atk * (500-10)/1000, Charactor.Atk * (500 + 10)/1000);
 		foreach (GameActor target in vec_actor)
 		{
-			dmg = (int)((float)dmg * _RuntimeData.SubTarget_Damage);
+			dmg = (int)((float)dmg * Charactor.SubTarget_Damage);
 			target.ApplyDamage(dmg, target.transform.position, false);
-			PopUpDamageText (target.gameObject, target.transform.position, 0);
+			HitEffect (target.gameObject, target.transform.position, 0);
 
 			random_value = UnityEngine.Random.Range (0, 100000);
 			apply_stun = false;
-			if (random_value <= _RuntimeData.SubTarget_StunChance)
+			if (random_value <= Charactor.SubTarget_StunChance)
 			{
 				apply_stun = true;
 			}
 
 			if( apply_stun == true)
 			{
-				target.HandleStun (_RuntimeData.SubTarget_StunTime);
+				target.HandleStun (Charactor.SubTarget_StunTime);
 			}
 		}
 
-		GameSoundManager.Instance.PlaySFX(Global.CurrentPlayerAttribute.Char.Gethit_Sound, 0.1f, false);
+		GameSoundManager.Instance.PlayDelay(Global.CurrentPlayerAttribute.Char.Gethit_Sound, 0.1f, false);
 
 		return true;
 	}
 
 	protected override void TouchDown(Gesture gesture)
 	{
-        if(true == isEason)
+        if(true == IsInputLocked)
         {
 			return;
         }
 
-		if (false == _TouchAreaPosition.ContainsKey (gesture.fingerIndex)) {
+		if (false == _dicTouchCheck.ContainsKey (gesture.fingerIndex)) {
 			return;
 		}
 
 		// During a limit break, a drag outside the move area only turns the character toward the
 		// finger.
-		if ((false == _TouchAreaPosition [gesture.fingerIndex]) && (true == Is_Busy_LimitBreak ())) {
+		if ((false == _dicTouchCheck [gesture.fingerIndex]) && (true == IsSpecialMode ())) {
 			Vector3 drag_rel_positon = gesture.GetTouchToWorldPoint (0f, true);
 			Vector3 real_pick_pos = drag_rel_positon - this.gameObject.transform.position;
 			this.gameObject.transform.rotation = Quaternion.LookRotation (real_pick_pos);
 			return;
 		}
 
-		if (false == _TouchAreaPosition[gesture.fingerIndex])
+		if (false == _dicTouchCheck[gesture.fingerIndex])
 		{
 			return;
 		}
@@ -237,7 +237,7 @@ public class PlayerAilee : PlayerActor
 		}
 
 		MoveCamera moveCamera = Camera.main.gameObject.GetComponent<MoveCamera>();
-		if ((null != moveCamera) && (moveCamera._EndPoint == false))
+		if ((null != moveCamera) && (moveCamera.bMoveme == false))
 		{
 			return;
 		}
@@ -246,7 +246,7 @@ public class PlayerAilee : PlayerActor
 
 		Vector3 prev_position = this.gameObject.transform.position;
 		Vector3 character_position = this.gameObject.transform.position;
-		character_position.x = drag_position.x - _FocusHorizontalGap;
+		character_position.x = drag_position.x - _tmpWitchPos;
 		
 		GameObject position_first = Global.GetChild(Camera.main.gameObject, "PlayerStartPosition");
 		GameObject position_last = Global.GetChild(Camera.main.gameObject, "PlayerEndPostion");
@@ -263,20 +263,20 @@ public class PlayerAilee : PlayerActor
 		
 		Vector3 camera_position = Camera.main.transform.position;   // 카메라의 시작위치
 		float delta = (this.gameObject.transform.position.x - prev_position.x)
-				/ _ChangeRate;	// 캐릭터가 1x 만큼 움직이면 배경은 1/4y 만큼 이동
+				/ _speedwitch;	// 캐릭터가 1x 만큼 움직이면 배경은 1/4y 만큼 이동
 
 		camera_position.x += delta;
-		if (camera_position.x < moveCamera._StartPosition.x)
+		if (camera_position.x < moveCamera._minusPosition.x)
 		{
-			camera_position.x = moveCamera._StartPosition.x;
+			camera_position.x = moveCamera._minusPosition.x;
 		}
-		else if (camera_position.x > moveCamera._EndPosition.x)
+		else if (camera_position.x > moveCamera._plusPosition.x)
 		{
-			camera_position.x = moveCamera._EndPosition.x;
+			camera_position.x = moveCamera._plusPosition.x;
 		}
 		Camera.main.transform.position = camera_position;
 
-		if (null == this._Ani)
+		if (null == this.anim)
 		{
 			return;
 		}
@@ -284,19 +284,24 @@ public class PlayerAilee : PlayerActor
 		switch (gesture.swipe)
 		{
 		case EasyTouch.SwipeType.Left:
-			this._Ani.SetFloat("Dir", -1.0f);
+			this.anim.SetFloat("Dir", -1.0f);
 			break;
 		case EasyTouch.SwipeType.Right:
-			this._Ani.SetFloat("Dir", 1.0f);
+			this.anim.SetFloat("Dir", 1.0f);
 			break;
 		// Any swipe other than left or right keeps the move but skips setting the MOVE state.
 		default:
 			return;
 		}
 		
-		this.Change_State(PlayerActor.State.MOVE);
+		this.SetAni(PlayerActor.State.MOVE);
 		return;
 		
 	}
 
+	// Hit sound on a boss part.
+	void Create_Hit_SFX( GameObject victim, Vector3 pos, int hit_type )
+	{
+		GameSoundManager.Instance.PlaySFX( Charactor.Gethit_Sound, false );
+	}
 }

@@ -17,7 +17,7 @@ public class PlayerArtifact
         // adding to it.
         Equip_Artifact.Clear();
 
-        foreach (Protocol.ArtifactSlotData data in Global.CurrentPlayerInfo.ArtifactInfo.SlotList)
+        foreach (Protocol.ArtifactSlotData data in Global.CurrentPlayerInfo.artifact.SlotList)
         {
             DBC_Attribute_Artifact artifact = DBC_Attribute_Artifact.GetById(data.ArtifactID);
             // Slots whose relic id has no table row are skipped.
@@ -62,7 +62,7 @@ public class PlayerArtifact
     /// </summary>
     public static bool IsArtifactScore()
     {
-        foreach (Protocol.ArtifactSlotData data in Global.CurrentPlayerInfo.ArtifactInfo.SlotList)
+        foreach (Protocol.ArtifactSlotData data in Global.CurrentPlayerInfo.artifact.SlotList)
         {
             DBC_Attribute_Artifact artifact = DBC_Attribute_Artifact.GetById(data.ArtifactID);
             if(artifact == null) continue;

@@ -146,7 +146,7 @@ public class PlayerAttributeInfo
 
 		GameObject obj_Player = Global.InstantiatePrefab(prefab_name);
 
-        GameClassParticleManager.Instance.DestroyClassParticle();
+        GameClassParticleManager.Instance.Init();
         
         //Character Setting
 		if( null != obj_Player)
@@ -174,14 +174,14 @@ public class PlayerAttributeInfo
 
 			// Store item 6 is added for flares on every call. m_EquipItemList is never cleared
 			// here, so calling this again adds duplicate entries.
-			if( Global.CurrentPlayerInfo.StoreItemList != null && Global.CurrentPlayerInfo.StoreItemList.ItemCount_Flare > 0)
+			if( Global.CurrentPlayerInfo.user != null && Global.CurrentPlayerInfo.user.ItemCount_Flare > 0)
 			{
 				DBC_Attribute_StoreItem item_Attr = DBC_Attribute_StoreItem.GetById( 6 );
 				if(item_Attr != null)
 				{
 					EquipItemAttribute tempEquipItem = new EquipItemAttribute();
 					tempEquipItem.Attribute = item_Attr;
-					tempEquipItem.ItemCount = Global.CurrentPlayerInfo.StoreItemList.ItemCount_Flare;
+					tempEquipItem.ItemCount = Global.CurrentPlayerInfo.user.ItemCount_Flare;
 					
 					m_EquipItemList.Add(tempEquipItem);
 				}

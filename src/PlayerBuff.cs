@@ -43,7 +43,7 @@ public class PlayerBuff {
             // An EndTime of zero marks a buff with no duration; it stays until removed explicitly.
             if (info.EndTime != 0.0f && info.EndTime <= Time.time) {
                 if (null != info.Aura) {
-                    GameClassParticleManager.Instance.Clear(info.Aura);
+                    GameClassParticleManager.Instance.Despawner(info.Aura);
                     // BuffInfo is a struct, so this resets only the local copy; the list entry is
                     // dropped by RemoveAt below.
                     info.Init();
@@ -66,7 +66,7 @@ public class PlayerBuff {
             BuffInfo info = m_VecBuff[i];
 
             if (null != info.Aura) {
-                GameClassParticleManager.Instance.Clear(info.Aura);
+                GameClassParticleManager.Instance.Despawner(info.Aura);
                 info.Init();
             }
 

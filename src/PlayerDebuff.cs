@@ -80,7 +80,7 @@ public class PlayerDebuff {
                 switch (info.Factor) {
                 // Only the Hp factor has a per-tick effect; other factors only wait for expiry.
                 case Type_SkillFactor.Hp:
-                    actor.DoM_HP(info.Value);
+                    actor.OnNoHitEffectDamage(info.Value);
                     break;
                 }
 

@@ -50,7 +50,7 @@ public class PlayerEri : PlayerActor
 	{
 		m_bWeaponInit = true;
 
-		BulletCount = m_cs_Data.BulletCount;
+		BulletCount = Charactor.BulletCount;
 		// One slot per bullet; a slot stays null when the effect fails to spawn.
 		m_Effect = new EffectEriAttack[BulletCount];
 
@@ -66,7 +66,7 @@ public class PlayerEri : PlayerActor
 		qua.eulerAngles = new Vector3( -90.0f, 0.0f, 0.0f );
 		for ( int i = 0; i < BulletCount; i++ )
 		{
-			GameObject EffectObj = GameClassParticleManager.Instance.CreateEffect( m_WeaponData.Weapon_Effect, pos, qua );
+			GameObject EffectObj = GameClassParticleManager.Instance.CreateEffect( _weapon.Weapon_Effect, pos, qua );
 			if ( null != EffectObj )
 			{
 				m_Effect[i] = EffectObj.GetComponent<EffectBase>();
@@ -122,7 +122,7 @@ public class PlayerEri : PlayerActor
 
 		// Each fired shot schedules the next through InitShot until every bullet of the wave is
 		// spent, so one wave fires BulletCount shots spaced by the shot delay.
-		if ( m_nCurrentAttackCount < m_cs_Data.BulletCount )
+		if ( m_nCurrentAttackCount < Charactor.BulletCount )
 		{
 			Invoke( "InitShot", delay );
 		}
@@ -142,7 +142,7 @@ public class PlayerEri : PlayerActor
 
 	protected override void Update()
 	{
-		if ( ! m_bValidity )
+		if ( ! _backGround )
 			return;
 
 		base.Update();
@@ -161,7 +161,7 @@ public class PlayerEri : PlayerActor
 			}
 		}
 
-		if ( m_bDeath )
+		if ( IsDie() )
 			return;
 
 		if ( IsSpecialMode() )
@@ -197,18 +197,18 @@ public class PlayerEri : PlayerActor
 
 	protected override void TouchStart( Gesture gesture )
 	{
-		if ( m_bPause )
+		if ( IsPause )
 		{
 			return;
 		}
 
 		// At most two fingers are tracked; a finger already down is ignored.
-		if ( m_CurGestureInfo.Count == 2 )
+		if ( _dicTouchCheck.Count == 2 )
 		{
 			return;
 		}
 
-		if ( m_CurGestureInfo.ContainsKey( gesture.fingerIndex ) )
+		if ( _dicTouchCheck.ContainsKey( gesture.fingerIndex ) )
 		{
 			return;
 		}
@@ -221,13 +221,13 @@ public class PlayerEri : PlayerActor
 		int fingerIndex = gesture.fingerIndex;
 
 		bool gradeTouch = false;
-		Vector3 touchPos = gesture.GetTouchToWorldPoint( m_ProjectionPlane.z, true );
+		Vector3 touchPos = gesture.GetTouchToWorldPoint( _petStartposition.z, true );
 		if ( null != gesture.pickObject  &&
 			gesture.pickObject.layer == LayerMask.NameToLayer( "MoveCollider" ) )
 		{
 			// Only one finger may drive movement; a move touch is refused while another move
 			// finger is held.
-			foreach ( KeyValuePair<int, bool> iter in m_CurGestureInfo )
+			foreach ( KeyValuePair<int, bool> iter in _dicTouchCheck )
 			{
 				if ( iter.Value )
 				{
@@ -236,20 +236,20 @@ public class PlayerEri : PlayerActor
 			}
 
 			// Stores the horizontal offset between touch and player for the drag.
-			m_fMoveDis = touchPos.x - transform.position.x;
+			_tmpWitchPos = touchPos.x - transform.position.x;
 			gradeTouch = true;
 
-			m_bMoveKeydown = false;
+			_ismove = false;
 			SetMoveButton( false );
 		}//if object
 
 		if ( !gradeTouch )
 		{
-			Global.CurrentPlayerInfo.CheckHoldTime( gesture.pickObject );
+			Global.CurrentPlayerAttribute.CheckPickItem( gesture.pickObject );
 		}//if !gradeTouch
 
 		// Records whether this finger is a move finger, which later touches check.
-		m_CurGestureInfo.Add( fingerIndex, gradeTouch );
+		_dicTouchCheck.Add( fingerIndex, gradeTouch );
 	}
 
 
@@ -270,4 +270,20 @@ public class PlayerEri : PlayerActor
 	}
 
 
+	// The decoy that monsters in the temptation state walk to; null when there is none.
+	public GameObject team = null;
+
+	private void PlayShotAnimation()
+	{
+		SetAni( State.ATTACK );
+		Invoke( "Stand", 0.5f );
+	}
+
+	// The shots of one wave are spread over the weapon's reload time.
+	private void GetShotDelay( ref float delay )
+	{
+		delay = 0.0f;
+		if ( null != _weapon )
+			delay = _weapon.Reload_Time / 1000.0f / Mathf.Max( 1, BulletCount );
+	}
 }

@@ -22,7 +22,7 @@ public class PlayerEyeless : PlayerActor
 		// Range's integer upper bound is exclusive, so adding one makes all three values, Fire
 		// included, equally likely.
 		Type_Hermion_Attack attackType = (Type_Hermion_Attack)UnityEngine.Random.Range( 0, (int)Type_Hermion_Attack.Fire + 1 );
-		GameSoundManager.Instance.PlayEffectSound( m_cs_Data.Fire_Sound, false );
+		GameSoundManager.Instance.PlaySFX( Charactor.Fire_Sound, false );
 
 		switch ( attackType )
 		{
@@ -55,28 +55,28 @@ public class PlayerEyeless : PlayerActor
 		Quaternion qua = Quaternion.identity;
 		qua.eulerAngles = new Vector3( -90.0f, 0.0f, 0.0f );
 		// The start effect is only spawned when a name is set.
-		if ( m_WeaponData.WeaponStart_Effect.Length > 0 )
-			GameClassParticleManager.Instance.CreateEffect( m_WeaponData.WeaponStart_Effect,
+		if ( _weapon.WeaponStart_Effect.Length > 0 )
+			GameClassParticleManager.Instance.CreateEffect( _weapon.WeaponStart_Effect,
 															pos, qua );
 
 		// Points from the target back to the player.
 		Vector3 dir = transform.position - pickPos;
 		qua.SetLookRotation( dir );
 
-		string str = string.Format( "{0}Ice", m_WeaponData.Weapon_Effect );
+		string str = string.Format( "{0}Ice", _weapon.Weapon_Effect );
 		GameObject effect = GameClassParticleManager.Instance.CreateEffect( str, pos, qua );
 		if ( null != effect )
 		{
 			EffectHermionIceAttack ec = effect.GetComponent<EffectHermionIceAttack>();
-			ec.bStunEffect = false;
+			ec.stunTime = false;
 			// Stun chance is out of 100000: a value of 5000 gives roughly a 5% chance, counting
 			// the inclusive comparison.
 			int chance = UnityEngine.Random.Range( 0, 100000 );
-			if ( chance <= m_cs_Data.MainTarget_StunChance )
+			if ( chance <= Charactor.MainTarget_StunChance )
 			{
-				ec.bStunEffect = true;
+				ec.stunTime = true;
 				// Ice uses the slow time as its stun length, not the stun time used by fire.
-				ec.fStunTime = m_cs_Data.MainTarget_Slowtime;
+				ec.stunInterval = Charactor.MainTarget_Slowtime;
 			}
 
 			ec.TargetCharacter = gameObject;
@@ -99,17 +99,17 @@ public class PlayerEyeless : PlayerActor
 		Vector3 dir = transform.position - pickPos;
 		qua.SetLookRotation( dir );
 
-		string str = string.Format( "{0}Fire", m_WeaponData.Weapon_Effect );
+		string str = string.Format( "{0}Fire", _weapon.Weapon_Effect );
 		GameObject effect = GameClassParticleManager.Instance.CreateEffect( str, pos, qua );
 		if ( null != effect )
 		{
 			EffectHermionFireAttack ec = effect.GetComponent<EffectHermionFireAttack>();
-			ec.bStunEffect = false;
+			ec.stunTime = false;
 			int chance = UnityEngine.Random.Range( 0, 100000 );
-			if ( chance <= m_cs_Data.MainTarget_StunChance )
+			if ( chance <= Charactor.MainTarget_StunChance )
 			{
-				ec.bStunEffect = true;
-				ec.fStunTime = m_cs_Data.MainTarget_StunTime;
+				ec.stunTime = true;
+				ec.stunInterval = Charactor.MainTarget_StunTime;
 			}
 
 			ec.TargetCharacter = gameObject;
@@ -132,7 +132,7 @@ public class PlayerEyeless : PlayerActor
 		Vector3 dir = transform.position - pickPos;
 		qua.SetLookRotation( dir );
 
-		string effectName = string.Format( "{0}Electricity", m_WeaponData.Weapon_Effect );
+		string effectName = string.Format( "{0}Electricity", _weapon.Weapon_Effect );
 
 		GameObject effectObj = GameClassParticleManager.Instance.CreateEffect( effectName, pos, qua );
 		if ( effectObj != null )
@@ -158,7 +158,7 @@ public class PlayerEyeless : PlayerActor
 				ec.m_StartPostion = gameObject.transform.position;
 				ec.m_TargetPosition = pickPos;
 
-				ec.Play( m_WeaponData.WeaponStart_Effect );
+				ec.Play( _weapon.WeaponStart_Effect );
 			}
 		}
 
@@ -177,7 +177,7 @@ public class PlayerEyeless : PlayerActor
 
 		//Main 외의 타겟을 구한다.
 		List<GameActor> TargetActors = new List<GameActor>();
-		GetSubTargets( ga.transform.position, ref TargetActors );
+		GetTargets( ga.transform.position, ref TargetActors );
 
 		//서브 타겟 정리...
 		List<GameActor> rndTargetList = new List<GameActor>();
@@ -192,7 +192,7 @@ public class PlayerEyeless : PlayerActor
 
 				// Caps the chain at SubTarget_MaxCount targets, taken in the order returned; a cap
 				// of zero or below never triggers the break.
-				if ( iCount == m_cs_Data.SubTarget_MaxCount )
+				if ( iCount == Charactor.SubTarget_MaxCount )
 					break;
 			}
 		}
@@ -225,7 +225,7 @@ public class PlayerEyeless : PlayerActor
 					sub_ec.TargetCharacter = currentTargetObject;
 					sub_ec.m_TargetObject = actorObj.gameObject;
 
-					sub_ec.Play( m_WeaponData.WeaponStart_Effect );
+					sub_ec.Play( _weapon.WeaponStart_Effect );
 				}
 			}
 
@@ -238,22 +238,22 @@ public class PlayerEyeless : PlayerActor
 		int nHitType = 1;
 		if ( null != npcData )
 		{
-			nHitType = GetHitType( npcData.Grade, ap.bHead );
+			nHitType = GetHitType( npcData.EntityType, ap.bHead );
 		}
 		ga.OnDamage( nHitType, pickPos, ap.bHead );
 
 		//맞은 적도 데미지 처리
-		ApplyHitEffect( ga.gameObject, pickPos, 0 );
+		HitEffect( ga.gameObject, pickPos, 0 );
 
-		int iDamage = GetDamage();
+		int iDamage = CalcDamage();
 		foreach ( GameActor target in rndTargetList )
 		{
 			// Damage shrinks with each link: with 100 base damage and a factor of 0.5 the targets
 			// take 50, 25, 12; the cast truncates toward zero.
-			iDamage = (int)( (float)iDamage * m_cs_Data.SubTarget_Damage );
+			iDamage = (int)( (float)iDamage * Charactor.SubTarget_Damage );
 			target.OnDamage( iDamage, target.transform.position, false );
 
-			ApplyHitEffect( target.gameObject, target.transform.position, 0 );
+			HitEffect( target.gameObject, target.transform.position, 0 );
 		}
 	}
 
@@ -270,5 +270,10 @@ public class PlayerEyeless : PlayerActor
 	private void Attack_Electricity( Vector3 pickPos, GameObject pickObj )
 	{
 		this.ShootElectricity( pickPos, pickObj );
+	}
+	// Hit type 1 marks a head hit, 0 a body hit.
+	int GetHitType( Type_Entity entity, bool bHead )
+	{
+		return bHead ? 1 : 0;
 	}
 }

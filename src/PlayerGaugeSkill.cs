@@ -52,14 +52,14 @@ public class PlayerGaugeSkill : MonoBehaviour {
                 }
                 else
                 {
-                    GameClassParticleManager.Instance.Clear(pEffect);
+                    GameClassParticleManager.Instance.Despawner(pEffect);
                 }
                 pEffect = null;
             }
 
             if (null != pAuraGOEffect)
             {
-                GameClassParticleManager.Instance.Clear(pAuraGOEffect);
+                GameClassParticleManager.Instance.Despawner(pAuraGOEffect);
                 pAuraGOEffect = null;
             }
 
@@ -103,18 +103,18 @@ public class PlayerGaugeSkill : MonoBehaviour {
                     }
                     else
                     {
-                        GameClassParticleManager.Instance.Clear(pEffect);
+                        GameClassParticleManager.Instance.Despawner(pEffect);
                     }
                     pEffect = null;
                 }
 
 				if (null != pAuraGOEffect)
                 {
-                    GameClassParticleManager.Instance.Clear(pAuraGOEffect);
+                    GameClassParticleManager.Instance.Despawner(pAuraGOEffect);
                     pAuraGOEffect = null;
                 }
 
-                Type_Class eClass = (Type_Class)Global.CurrentPlayerInfo.CharacterClass.Char.Class;
+                Type_Class eClass = (Type_Class)Global.CurrentPlayerAttribute.Char.Class;
 
 				switch (eClass)
 				{
@@ -154,7 +154,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
     {
         if (null != pAuraGOEffect)
         {
-            GameClassParticleManager.Instance.Clear(pAuraGOEffect);
+            GameClassParticleManager.Instance.Despawner(pAuraGOEffect);
             pAuraGOEffect = null;
         }
 
@@ -167,7 +167,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
             }
             else
             {
-                GameClassParticleManager.Instance.Clear(pEffect);
+                GameClassParticleManager.Instance.Despawner(pEffect);
             }
             pEffect = null;
         }
@@ -202,7 +202,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
     /// </summary>
     public void OnInvoke()
     {
-        Type_Class eClass = (Type_Class)Global.CurrentPlayerInfo.CharacterClass.Char.Class;
+        Type_Class eClass = (Type_Class)Global.CurrentPlayerAttribute.Char.Class;
 
         switch (eClass)
         {
@@ -447,7 +447,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
                 var pVictoriaEffect = pEffe.GetComponent<EffectVictoriaSpecialAttack>();
                 if (null != pVictoriaEffect)
                 {
-                    pVictoriaEffect.m_AttackUnit = gameObject;
+                    pVictoriaEffect.TargetCharacter = gameObject;
                     pVictoriaEffect.m_vPosition = gameObject.transform.position;
 
                     Vector3 _position = transform.position;
@@ -455,9 +455,9 @@ public class PlayerGaugeSkill : MonoBehaviour {
                     _position.y = rail.transform.position.y;
                     _position.z = rail.transform.position.z;
                     pVictoriaEffect.m_vStartPosition = _position;
-                    pVictoriaEffect.m_SkillID = Skill.ID;
-                    pVictoriaEffect.LoadData(Skill.Skill_Start_Effect);
-                    pVictoriaEffect.SetDir(index);
+                    pVictoriaEffect.iSkillID = Skill.ID;
+                    pVictoriaEffect.OnStartEffect(Skill.Skill_Start_Effect);
+                    pVictoriaEffect.Init(index);
                 }
             }
         }
@@ -504,8 +504,8 @@ public class PlayerGaugeSkill : MonoBehaviour {
             return;
 
         PlayerAI pPlayerAI = tfClone.GetComponent<PlayerAI>();
-        pPlayerAI.pData = DBC_Attribute_Char.GetById(Global.CurrentPlayerInfo.CharacterClass.Char.ID);
-        pPlayerAI.OwnerID = pPlayerActor.Base.ID;
+        pPlayerAI.pData = DBC_Attribute_Char.GetById(Global.CurrentPlayerAttribute.Char.ID);
+        pPlayerAI.OwnerID = pPlayerActor.Charactor.ID;
         pPlayerAI.Init();
         // The helper lives as long as the skill, in seconds.
         pPlayerAI.LifeTime = fTotalTime;
@@ -545,7 +545,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
             float fGaugePercent = Mathf.Max(0.0f, (fTotalTime - fCount) / fTotalTime);
             specialGauge.UpdateGauge(fGaugePercent);
 
-            Type_Class eClass = (Type_Class)Global.CurrentPlayerInfo.CharacterClass.Char.Class;
+            Type_Class eClass = (Type_Class)Global.CurrentPlayerAttribute.Char.Class;
 
 			switch (eClass)
 			{

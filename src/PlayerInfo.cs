@@ -1234,7 +1234,7 @@ public class PlayerInfo
     {
         _clientPetList.Clear();
 
-        Global.CurrentPlayerAttribute.PetData = DBC_Attribute_Pet.GetById(pet.EquipPetID);
+        Global.CurrentPlayerAttribute.Pet = DBC_Attribute_Pet.GetById(pet.EquipPetID);
 
         int slideCount = 0;
 
@@ -1748,9 +1748,9 @@ public class PlayerInfo
 
         if (scene != null)
         {
-            if (scene._UI.sceneBestiaryUI != null)
+            if (scene.UICharacterList != null)
             {
-                scene._UI.sceneBestiaryUI.PetListSelectListBoxInfo.Init().UpdateForcely();
+                scene.ServerUpdatePet();
             }
         }
     }
@@ -1807,19 +1807,19 @@ public class PlayerInfo
     public void AcceptGold(int count)
     {
         Global.CurrentPlayerInfo.user.Gold = count;
-        GameManager.Instance.Refresh();
+        GameManager.Instance.SaveGoodsInventory();
     }
 
     public void AcceptCrystal(int count)
     {
         Global.CurrentPlayerInfo.user.Crystal = count;
-        GameManager.Instance.Refresh();
+        GameManager.Instance.SaveGoodsInventory();
     }
 
     public void AcceptHeart(int count) 
     {
         Global.CurrentPlayerInfo.user.Heart = count;
-        GameManager.Instance.Refresh();
+        GameManager.Instance.SaveGoodsInventory();
     }
 
     public void AcceptCash(int a) { }
@@ -1837,9 +1837,9 @@ public class PlayerInfo
 
         if (scene != null)
         {
-            if (scene.sceneLobbyUI != null)
+            if (scene.UIRuneHold != null)
             {
-                scene.sceneLobbyUI.ShowArtifactSummonCost();
+                scene.ServerUpdateRune();
             }
         }
     }
@@ -1870,7 +1870,7 @@ public class PlayerInfo
 
         if (scene != null)
         {
-            scene.sceneLobbyUI.ShowArtifactSummonCost();
+            scene.ServerUpdateRune();
         }
     }
 
@@ -1887,7 +1887,7 @@ public class PlayerInfo
 
         if (scene != null)
         {
-            scene.sceneLobbyUI.ShowArtifactSummonCost();
+            scene.ServerUpdateRune();
         }
     }
 
@@ -1904,7 +1904,7 @@ public class PlayerInfo
 
         if (scene != null)
         {
-            scene.sceneLobbyUI.ShowArtifactSummonCost();
+            scene.ServerUpdateRune();
         }
     }
 
@@ -1920,7 +1920,7 @@ public class PlayerInfo
 
         if (scene != null)
         {
-            scene.sceneLobbyUI.ShowArtifactSummonCost();
+            scene.ServerUpdateRune();
         }
     }
 
@@ -1936,7 +1936,7 @@ public class PlayerInfo
 
         if (scene != null)
         {
-            scene.sceneLobbyUI.ShowArtifactSummonCost();
+            scene.ServerUpdateRune();
         }
     }
 
@@ -1952,7 +1952,7 @@ public class PlayerInfo
 
         if (scene != null)
         {
-            scene.sceneLobbyUI.ShowArtifactSummonCost();
+            scene.ServerUpdateRune();
         }
     }
 
@@ -2083,5 +2083,154 @@ public class PlayerInfo
         }
 
         return false;
+    }
+
+    /// <summary>
+    /// The same object as Global.CurrentPlayerInfo.
+    /// </summary>
+    public static PlayerInfo Instance { get { return Global.CurrentPlayerInfo; } }
+
+    // Set to "0000" by the login screens and sent as the profile of the init request.
+    public string Version;
+    public string KakaoToken;
+    public NetConfig.eSERVER_DIVISION CurrentServerDivision = NetConfig.eSERVER_DIVISION.REAL;
+
+    public eImageDownloadState m_imageState;
+    public string m_profileURL;
+    public int m_nAvatarID;
+    public int m_nAvatarSkinID;
+
+    public int UserRank;
+    public int UserWorld;
+    public int LastSelectedWorldID;
+    public int AttendanceIndex;
+
+    public bool bMissionCompleted;
+    public bool boxStageShop;
+    public bool boxUpgrade;
+    public bool boxGarage;
+    public bool bBuyCrystal;
+    public bool BuyCrystalCheck;
+    public bool IsEventBuy;
+    public bool m_bIsEventStore;
+    public bool isShowBeginerSetItems;
+    public bool NetWorking;
+
+    public int requestMainWeaponId;
+    public DBC_Attribute_Char requestMainCharacter;
+
+    public List<string> g_RecvMessageIndex;
+    public List<string> SendHelpList;
+    public List<string> _friendHelpAcceptData;
+
+    // Surprise packages picked from the store ID list, shown by the event store.
+    public List<DBC_Store_List> StoreListSurprise = new List<DBC_Store_List>();
+    // The beginner package, shown by the beginner set store.
+    public List<DBC_Store_List> StoreListBeginner = new List<DBC_Store_List>();
+
+    public List<DBC_Store_List> listStoreTabInfo
+    {
+        get
+        {
+            List<DBC_Store_List> list = new List<DBC_Store_List>();
+            if (goldStoreItemIDList != null)
+            {
+                for (int i = 0; i < goldStoreItemIDList.Count; i++)
+                {
+                    DBC_Store_List storeItem = DBC_Store_List.GetById(goldStoreItemIDList[i]);
+                    if (storeItem != null)
+                        list.Add(storeItem);
+                }
+            }
+            return list;
+        }
+    }
+
+    public List<ClientFriendData> listFriend
+    {
+        get { return new List<ClientFriendData>(clientfriendInfo.FriendList.Values); }
+    }
+
+    public void AddFriend(string kakaoFriendID, string nickName)
+    {
+        ClientFriendData data = new ClientFriendData();
+        data.KakaoID = kakaoFriendID;
+        data.NickName = nickName;
+        clientfriendInfo.FriendList[kakaoFriendID] = data;
+    }
+
+    public void SetFriendStageRank(string kakaoFriendID, int score)
+    {
+        ClientFriendData data = GetClientFriendData(kakaoFriendID);
+
+        if (data != null)
+        {
+            data.Rank = score;
+        }
+    }
+
+    public void SetBoxItemReward(List<RewardItem> items)
+    {
+        Global.RewardItems = items;
+    }
+
+    public bool HasSameWeapon(int weaponID)
+    {
+        return _clientWeaponList.Exists(d => d.ClientSideData.ID == weaponID);
+    }
+
+    public bool IsUpgradeWeapon()
+    {
+        ClientWeaponData data = GetCurrentClientWeaponData();
+
+        if (data != null)
+        {
+            return GetIsWeaponUpgradeData(data.ClientSideData.ID);
+        }
+
+        return false;
+    }
+
+    public DBC_Attribute_Pet GetMyPetMaxLevel()
+    {
+        DBC_Attribute_Pet maxPet = null;
+
+        foreach (var element in pet.PetDataList)
+        {
+            DBC_Attribute_Pet data = DBC_Attribute_Pet.GetById(element.Key);
+
+            if (data != null && (maxPet == null || maxPet.Level < data.Level))
+            {
+                maxPet = data;
+            }
+        }
+
+        return maxPet;
+    }
+
+    public void SetSelectCharacterDataforEquipIndex()
+    {
+        equipCharSelectIndex = character.EquipCharacterID;
+    }
+
+    public void SetSelectPetDataforEquipIndex()
+    {
+        equipPetIndex = pet.EquipPetID;
+    }
+
+    public void HandleRequestChangeCharacter(bool send)
+    {
+        if (send && requestMainCharacter != null)
+        {
+            GameNetSendWrapperManager.Instance.SendSelectCharacter(requestMainCharacter.ID);
+        }
+    }
+
+    /// <summary>
+    /// Shows the not-enough-crystal message, which offers the crystal store.
+    /// </summary>
+    public void PopUpPurchaseGem()
+    {
+        Global.ShowNotEnoughCurrencyMessage(DBC_Item.First(d => d.Item_Type == (int)Type_Item.Crystal));
     }
 }

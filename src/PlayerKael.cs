@@ -57,7 +57,7 @@ public class PlayerKael : PlayerActor {
 	{
 		if( null != target_effect )
 		{
-			GameClassParticleManager.Instance.deleteParticle(target_effect);
+			GameClassParticleManager.Instance.Despawner(target_effect);
 			target_effect = null;
 		}
 	}
@@ -78,9 +78,9 @@ public class PlayerKael : PlayerActor {
 	protected override void Update()
 	{
 		// Guards against running before Init, when data and targets are not set up yet.
-		if( !_isInit ) return;
+		if( !_backGround ) return;
 
-		base.CheckGranadePoint();
+		base.Update();
 
 		// Drops the locked actor once it is dead, out of attack count or no longer attackable, so
 		// a new target is picked below.
@@ -92,7 +92,7 @@ public class PlayerKael : PlayerActor {
 
 				if( null != aa )
 				{
-					if( aa.IsDead() || aa.attack_count <= 0 || !aa.isAttackEnabled )
+					if( aa.IsDead() || aa.HP <= 0 || !aa.isAttackEnabled )
 						AutoTarget = null;
 				}
 				else
@@ -111,7 +111,7 @@ public class PlayerKael : PlayerActor {
 
 		// While the special attack runs, only the special state machine updates and normal
 		// targeting and firing are skipped.
-		if( IsSpecialSkill() )
+		if( IsSpecialMode() )
 		{
 			switch( special_mode )
 			{
@@ -144,13 +144,13 @@ public class PlayerKael : PlayerActor {
 		// Tutorial movement patterns block picking a part, so the lock stays empty during them.
 		if( AutoAttack && null != AutoTarget && null == autoTarget && !GameTutorialManager.Get.IsTutorialPatternMove )
 		{
-			autoTarget = GetAutoTargetPickObject(AutoTarget);
+			autoTarget = GetTargetPart(AutoTarget);
 		}
 
 		if( null != autoTarget )
 		{
 			if( null == target_effect )
-				target_effect = GameClassParticleManager.Instance.createParticle("KaelLockTarget", autoTarget.transform.position);
+				target_effect = GameClassParticleManager.Instance.CreateEffect("KaelLockTarget", autoTarget.transform.position);
 
 			Vector3 v = autoTarget.transform.position;
 			// Pulls the lock marker 0.5 toward the camera side on z so it draws in front of the
@@ -193,7 +193,7 @@ public class PlayerKael : PlayerActor {
 
 				if( null != ga )
 				{
-					if( ga.attack_count <= 0 || ga.enabled == false || ga.IsDead() || ga.isAttackEnabled == false )
+					if( ga.HP <= 0 || ga.enabled == false || ga.IsDead() || ga.isAttackEnabled == false )
 					{
 						autoTarget = null;
 						return;
@@ -273,11 +273,11 @@ public class PlayerKael : PlayerActor {
 
 			// When the magazine count is reached, the count and bullet gate are reset; boss locks
 			// are dropped so the next burst re-rolls the part.
-			if( last_shot_count >= data.BulletCount )
+			if( last_shot_count >= Charactor.BulletCount )
 			{
 				last_shot_count = 0;
 
-				ResetPossibleBullet();
+				Reload();
 
 				if( null != bp )
 					autoTarget = null;
@@ -306,7 +306,7 @@ public class PlayerKael : PlayerActor {
 				{
 					// Actors with no attack count left clear pickObj, so the base tap logic and
 					// the shot receive no target.
-					if( entity.attack_count <= 0 )
+					if( entity.HP <= 0 )
 					{
 						pickObj = null;
 					}
@@ -344,13 +344,13 @@ public class PlayerKael : PlayerActor {
 
 		// With a stun count of N, tap N-1 plays the prepare sound and tap N arms the stun shot;
 		// zero turns the stun shot off.
-		if( data.Geote_StunCount != 0 )
+		if( Charactor.Geote_StunCount != 0 )
 		{
-			if( temp_bullet_count == data.Geote_StunCount - 1 )
+			if( temp_bullet_count == Charactor.Geote_StunCount - 1 )
 			{
 				PrepareStunShot();
 			}
-			else if( temp_bullet_count == data.Geote_StunCount )
+			else if( temp_bullet_count == Charactor.Geote_StunCount )
 			{
 				geote_stun = true;
 			}
@@ -384,11 +384,11 @@ public class PlayerKael : PlayerActor {
 			special_vec_speed = (fDist / 0.7f);
 			special_vec_speed2 = (fDist / 0.5f);
 
-			ChangeState(State.SKILL_READY);
+			SetAni(State.SKILL_READY);
 			// Slow motion during the advance; READY restores normal speed when the gunner arrives.
 			Time.timeScale = 0.5f;
 			special_mode = KAEL_SPECIAL_MODE.READY;
-			isSpecialMode = true;
+			_isSpecial = true;
 			
 			// Detached from the camera so the camera can move independently; RETURN re-parents it.
 			this.transform.parent = null;
@@ -414,7 +414,7 @@ public class PlayerKael : PlayerActor {
 			// run only when the skill starts.
 			Time.timeScale = 0.5f;
 
-			ChangeState(State.SKILL_RETURN);
+			SetAni(State.SKILL_RETURN);
 			special_mode = KAEL_SPECIAL_MODE.RETURN;
 
 			cam_lerp_time = 0;
@@ -454,7 +454,7 @@ public class PlayerKael : PlayerActor {
 			
 			special_mode = KAEL_SPECIAL_MODE.FIRE;
 
-			ChangeState(State.SKILL_FIRE);
+			SetAni(State.SKILL_FIRE);
 
 			Time.timeScale = 1;
 			Camera.main.transform.position = cam_end_pos;
@@ -501,11 +501,11 @@ public class PlayerKael : PlayerActor {
 			IsZoom = false;
 			this.transform.position = start_move_vec;
 
-			ChangeState(State.STAND);
+			SetAni(State.STAND);
 
 			Time.timeScale = 1;
 
-			isSpecialMode = false;
+			_isSpecial = false;
 
 			// Re-parents the gunner to the camera, reversing the detach done when the skill
 			// started.
@@ -548,11 +548,11 @@ public class PlayerKael : PlayerActor {
 			ray_obj = hit.collider.gameObject;
 		}
 
-		DBC_Attribute_Skill special_skill =  DBC_Attribute_Skill.GetById(data.Special_Skill);
+		DBC_Attribute_Skill special_skill =  DBC_Attribute_Skill.GetById(Charactor.Special_Skill);
 
-		GameSoundManager.Instance.PlaySFX(ref gun_sound, data.Fire_Sound, false);
+		GameSoundManager.Instance.PlaySFX(ref gun_sound, Charactor.Fire_Sound, false);
 		
-		GameObject effect_obj = GameClassParticleManager.Instance.createParticle(special_skill.Skill_Main_Effect, fire_pos);
+		GameObject effect_obj = GameClassParticleManager.Instance.CreateEffect(special_skill.Skill_Main_Effect, fire_pos);
 
 		if( null != effect_obj )
 		{
@@ -562,7 +562,7 @@ public class PlayerKael : PlayerActor {
 			{
 				eb.TargetCharacter = this.gameObject;
 				eb.shotPos = this.gameObject.transform.position;
-				eb.magnify = data.Special_Skill;
+				eb.magnify = Charactor.Special_Skill;
 
 				if( null != ray_obj )
 				{
@@ -574,24 +574,24 @@ public class PlayerKael : PlayerActor {
 
 					eb.Init(null, target);
 				}
-				eb.OnStartEffect(data.WeaponStart_Effect);
+				eb.OnStartEffect(_weapon.WeaponStart_Effect);
 			}
 		}
 	}
 
 	void PrepareStunShot()
 	{
-		GameSoundManager.Instance.PlaySFX(ref gun_sound, data.PowerBullet_PrepareSound, false);
+		GameSoundManager.Instance.PlaySFX(ref gun_sound, Charactor.PowerBullet_PrepareSound, false);
 	}
 
 	void ShotAction(GameObject victim, Vector3 hit_pos)
 	{
-		if( IsDie ) return;
+		if( IsDie() ) return;
 
 		if( IsBattleMapActor && GameClearManager.Instance.IsEnableGame )
 			return;
 
-		if( IsSpecialSkill() )
+		if( IsSpecialMode() )
 		{
 			return;
 		}
@@ -606,11 +606,11 @@ public class PlayerKael : PlayerActor {
 
 		// Reaching the bullet count ends this call without firing; the shot after the reset fires
 		// normally.
-		if( last_shot_count >= data.BulletCount )
+		if( last_shot_count >= Charactor.BulletCount )
 		{
 			last_shot_count = 0;
 
-			ResetPossibleBullet();
+			Reload();
 
 			return;
 		}
@@ -627,7 +627,7 @@ public class PlayerKael : PlayerActor {
 		parPos.z -= 0.5f;
 		last_shot_count++;
 
-		SetPossibleBullet(last_shot_count);
+		ShotCountReload(last_shot_count);
 
 		GameParticleManager.Instance.Spawn("Target03", parPos);
 
@@ -648,9 +648,9 @@ public class PlayerKael : PlayerActor {
 			// taps.
 			temp_bullet_count = 0;
 
-			GameSoundManager.Instance.PlaySFX(ref gun_sound, data.PowerBullet_ShotSound, false);
+			GameSoundManager.Instance.PlaySFX(ref gun_sound, Charactor.PowerBullet_ShotSound, false);
 
-			GameObject obj = GameClassParticleManager.Instance.createParticle(data.PowerBullet_Effect, fire_pos);
+			GameObject obj = GameClassParticleManager.Instance.CreateEffect(Charactor.PowerBullet_Effect, fire_pos);
 
 			if( null != obj )
 			{
@@ -663,16 +663,16 @@ public class PlayerKael : PlayerActor {
 					eb.magnify = 0;
 
 					eb.Init(victim, hit_pos);
-					eb.OnStartEffect(data.PowerBullet_Start_Effect);
+					eb.OnStartEffect(Charactor.PowerBullet_Start_Effect);
 				}
 			}
 		}
 		else
 		{
 	
-			GameSoundManager.Instance.PlaySFX(ref gun_sound, data.Fire_Sound, false);
+			GameSoundManager.Instance.PlaySFX(ref gun_sound, Charactor.Fire_Sound, false);
 
-			GameObject effect_obj = GameClassParticleManager.Instance.createParticle(data.Weapon_Effect, fire_pos);
+			GameObject effect_obj = GameClassParticleManager.Instance.CreateEffect(_weapon.Weapon_Effect, fire_pos);
 
 			if( null != effect_obj )
 			{
@@ -682,10 +682,10 @@ public class PlayerKael : PlayerActor {
 				{
 					eb.TargetCharacter = this.gameObject;
 					eb.shotPos = this.gameObject.transform.position;
-					eb.magnify = data.Special_Skill;
+					eb.magnify = Charactor.Special_Skill;
 
 					eb.Init(victim, hit_pos);
-					eb.OnStartEffect(data.WeaponStart_Effect);
+					eb.OnStartEffect(_weapon.WeaponStart_Effect);
 				}
 			}
 		}
@@ -697,8 +697,8 @@ public class PlayerKael : PlayerActor {
 		// While the camera moves, taps are only forwarded to the game during the special attack.
 		if( cam_mover )
 		{
-			if( IsSpecialSkill() )
-				Global.s_game.OnGestureTab(gesture.pickObject);
+			if( IsSpecialMode() )
+				Global.CurrentPlayerAttribute.CheckPickItem(gesture.pickObject);
 
 			return;
 		}
@@ -709,10 +709,10 @@ public class PlayerKael : PlayerActor {
 			return;
 
 		// At most two fingers are tracked, and each finger is registered once until TouchUp.
-		if( _dicTouches.Count == 2 )
+		if( _dicTouchCheck.Count == 2 )
 			return;
 
-		if( _dicTouches.ContainsKey(gesture.fingerIndex) )
+		if( _dicTouchCheck.ContainsKey(gesture.fingerIndex) )
 			return;
 
 		if( null != GameStageManager.Instance && GameStageManager.Instance.gameEnd )
@@ -727,7 +727,7 @@ public class PlayerKael : PlayerActor {
 		if( null != gesture.pickObject && gesture.pickObject.layer == LayerMask.NameToLayer("MoveCollider") )
 		{
 			// A new joystick touch is refused while another finger already drives the joystick.
-			foreach( KeyValuePair<int, bool> kvp in _dicTouches )
+			foreach( KeyValuePair<int, bool> kvp in _dicTouchCheck )
 			{
 				if( kvp.Value )
 					return;
@@ -750,13 +750,13 @@ public class PlayerKael : PlayerActor {
 				wp = gesture.GetTouchToWorldPoint(gesture.pickObject.transform.position.z);
 			}
 			
-			if( Global.s_game.OnGestureTab(pickObj) )
+			if( Global.CurrentPlayerAttribute.CheckPickItem(pickObj) )
 			{
 				Attack(wp, pickObj);
 			}
 		}
 		
-		_dicTouches.Add(fi, isMoveJoyStick);
+		_dicTouchCheck.Add(fi, isMoveJoyStick);
 	}
 
 	protected override void TouchUp(Gesture gesture)
@@ -769,27 +769,27 @@ public class PlayerKael : PlayerActor {
 		
 		int fi = gesture.fingerIndex;
 		
-		if( !_dicTouches.ContainsKey(fi) )
+		if( !_dicTouchCheck.ContainsKey(fi) )
 			return;
 
-		if( _dicTouches[fi] )  // moving joy stick
+		if( _dicTouchCheck[fi] )  // moving joy stick
 		{
 			SetMoveButton(true);
 		}
 
-		_dicTouches.Remove(fi);
+		_dicTouchCheck.Remove(fi);
 
-		if( !IsSpecialSkill() )	
+		if( !IsSpecialMode() )	
 		{
 			geote_stun = false;
 		}
 
 		// Releasing a finger on a full magazine reloads at once.
-		if( data.BulletCount == last_shot_count )
+		if( Charactor.BulletCount == last_shot_count )
 		{
 			last_shot_count = 0;
 			
-			ResetPossibleBullet();
+			Reload();
 		}
 
 		SetMoveButton(true);
@@ -806,7 +806,7 @@ public class PlayerKael : PlayerActor {
 		if( GameTutorialManager.Get.IsTutorialPatternMove )
 			return;
 
-		GameObject obj = GetAutoTargetPickObject(AutoTarget);
+		GameObject obj = GetTargetPart(AutoTarget);
 
 		if( null != obj )
 		{
@@ -817,5 +817,24 @@ public class PlayerKael : PlayerActor {
 	public override void Destory()
 	{
 		RemoveTargetEffect();
+	}
+	// Set while the special attack moves the camera; touches then only serve the special attack.
+	bool cam_mover = false;
+	// Camera position the special attack started from; touches are projected at its depth.
+	Vector3 cam_cur_pos = Vector3.zero;
+	// Depth the special attack moved the player by.
+	float move_pos_z = 0;
+	// Direction from the player to the last aimed point.
+	Vector3 vAttDir = Vector3.zero;
+	// The special attack's zoomed view is on.
+	bool IsZoom = false;
+	bool isShowMoveButton = true;
+	// Set on the battle map preview, where shots are not fired while the game runs.
+	bool IsBattleMapActor = false;
+	GameObject gun_sound = null;
+
+	void SetCurStance(uint state)
+	{
+		SetAni((State)state);
 	}
 }

@@ -23,9 +23,9 @@ public class PlayerST23 : PlayerActor {
 
 	protected override void Update()
 	{
-		if( !_isInit ) return;
+		if( !_backGround ) return;
 		
-		base.CheckGranadePoint();
+		base.Update();
 
 		// Skipping when there are no points also leaves game-end cleanup of movers to the frames
 		// while points exist.
@@ -42,7 +42,7 @@ public class PlayerST23 : PlayerActor {
 				if( null != eb )
 					eb.OnDespawn();
 				else
-					GameClassParticleManager.Instance.deleteParticle(fences[i].point);
+					GameClassParticleManager.Instance.Despawner(fences[i].point);
 
 				fences.RemoveAt(i);
 			}
@@ -54,7 +54,7 @@ public class PlayerST23 : PlayerActor {
 				if( null != eb )
 					eb.OnDespawn();
 				else
-					GameClassParticleManager.Instance.deleteParticle(fenceMovers[i]);
+					GameClassParticleManager.Instance.Despawner(fenceMovers[i]);
 
 				fenceMovers.RemoveAt(i);
 			}
@@ -72,7 +72,7 @@ public class PlayerST23 : PlayerActor {
 					if( null != eb )
 						eb.OnDespawn();
 					else
-						GameClassParticleManager.Instance.deleteParticle(fences[i].point);
+						GameClassParticleManager.Instance.Despawner(fences[i].point);
 
 					fences.RemoveAt(i);
 					UpdateFenceMover();
@@ -100,7 +100,7 @@ public class PlayerST23 : PlayerActor {
 		// and heads to the next.
 		if( fences.Count >= 2 && fenceMovers.Count == 0 )
 		{
-			GameObject obj = GameClassParticleManager.Instance.createParticle("Priest_FenceMover", fences[0].point.transform.position);
+			GameObject obj = GameClassParticleManager.Instance.CreateEffect("Priest_FenceMover", fences[0].point.transform.position);
 
 			EffectPriestFenceMover epfm = obj.GetComponent<EffectPriestFenceMover>();
 
@@ -128,11 +128,11 @@ public class PlayerST23 : PlayerActor {
 			fire_pos = weaponFirePos.transform.position;
 		}
 
-		GameObject effect_obj = GameClassParticleManager.Instance.createParticle(data.Weapon_Effect, fire_pos);
+		GameObject effect_obj = GameClassParticleManager.Instance.CreateEffect(_weapon.Weapon_Effect, fire_pos);
 
 		if( null != effect_obj )
 		{
-			GameSoundManager.Instance.PlaySFX(ref gun_sound, data.Fire_Sound, false);
+			GameSoundManager.Instance.PlaySFX(ref gun_sound, Charactor.Fire_Sound, false);
 
 			Quaternion rot = Quaternion.identity;
 			rot.eulerAngles = this.transform.rotation.eulerAngles;
@@ -144,15 +144,15 @@ public class PlayerST23 : PlayerActor {
 			if( null != eb )
 			{
 				eb.TargetCharacter = this.gameObject;
-				eb.movePos = pickPos;
+				eb.m_vDestination = pickPos;
 
 				eb.Init(pickObj, pickPos);
 				
-				eb.OnStartEffect(data.WeaponStart_Effect);
+				eb.OnStartEffect(_weapon.WeaponStart_Effect);
 			}
 		}
 		
-		ResetPossibleBullet();
+		Reload();
 
 
 		return true;
@@ -198,20 +198,20 @@ public class PlayerST23 : PlayerActor {
 		if( GameStageManager.Instance.gameEnd )
 			return;
 
-		if( IsSpecialSkill() )
+		if( IsSpecialMode() )
 			return;
 
 		if( Global.bVibration )
 			Handheld.Vibrate();
 
-		if( skill_shield > 0 )
+		if( _sheildCount > 0 )
 		{
-			skill_shield--;
+			_sheildCount--;
 
 			return;
 		}
 		
-		ChangeState(State.HIT);
+		SetAni(State.HIT);
 		
 		Invoke("Stand", 0.5f);
 		
@@ -223,11 +223,11 @@ public class PlayerST23 : PlayerActor {
 		}
 		
 		if( !imortal )
-			Global.CurrentPlayerAttribute.CurHP(-(int)dmg);
+			Global.CurrentPlayerAttribute.SetHPPlus(-(int)dmg);
 		
-		if( Global.CurrentPlayerAttribute.cur_hp <= 0 )
+		if( Global.CurrentPlayerAttribute.CurrentCharHP <= 0 )
 		{
-			GameClearManager.Instance.GameEnd();
+			GameClearManager.Instance.OnPlayerDead();
 		}
 	}
 
@@ -252,12 +252,12 @@ public class PlayerST23 : PlayerActor {
 
 		// A point is dropped only when this hit left the enemy with no attack count, 0.5 above its
 		// position.
-		if( ga.attack_count <= 0 )
+		if( ga.HP <= 0 )
 		{
 			Vector3 pos = ga.transform.position;
 			pos.y += 0.5f;
 
-			GameObject obj = GameClassParticleManager.Instance.createParticle("Priest_Point", pos);
+			GameObject obj = GameClassParticleManager.Instance.CreateEffect("Priest_Point", pos);
 
 			Fence_Info fi;
 			fi.point = obj;
@@ -268,4 +268,5 @@ public class PlayerST23 : PlayerActor {
 			UpdateFenceMover();
 		}
 	}
+	GameObject gun_sound = null;
 }

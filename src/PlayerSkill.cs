@@ -111,7 +111,7 @@ public class PlayerSkill : MonoBehaviour {
                 case Type_SkillFactor.Score:
                     break;
                 case Type_SkillFactor.Hp:
-                    Global.PlayerActor.AddHp((int)val);
+                    Global.PlayerActor().AddHp((int)val);
                     break;
                 case Type_SkillFactor.EveryAttack:
                     if (GameStageManager.Instance.StageInstance != null && GameStageManager.Instance.StageInstance.actorMng != null) {
@@ -138,7 +138,7 @@ public class PlayerSkill : MonoBehaviour {
 
                         MoveCamera mc = Camera.main.GetComponent<MoveCamera>();
                         if (null != mc) {
-                            mc.Play();
+                            mc.DoShake();
                         }
                     }
                     break;
@@ -147,7 +147,7 @@ public class PlayerSkill : MonoBehaviour {
                         // The door nearest the given position is looked up, and a dead or missing
                         // door takes no hit.
                         int exitNo = GameStageManager.Instance.DungeonManager.GetDoorNo(pos);
-                        GameActor ga = GameStageManager.Instance.StageInstance.actorMng.GetDoorActorByNo(exitNo);
+                        GameActor ga = GameStageManager.Instance.StageInstance.actorMng.GetFrontActor(exitNo);
                         if (ga != null && ga.IsAlive()) {
                             ga.OnDamage(val, ga.transform.position, false);
                         }
@@ -351,11 +351,15 @@ public class PlayerSkill : MonoBehaviour {
 
                 break;
             case Type_SkillFactor.Hp:
-                return Global.PlayerActor.M_Hp;
+                return Global.PlayerActor().M_Hp;
             case Type_SkillFactor.Score:
                 return Global.CurrentGameResult.GetCurrentScore();
         }
 
         return 0;
+    }
+    // The skill table keeps its values as double.
+    public float GetSkillFactorValue(Type_SkillFactor f, Type_Operator o, double value) {
+        return GetSkillFactorValue(f, o, (float)value);
     }
 }

@@ -20,7 +20,7 @@ public class PlayerVanHelsingky : PlayerActor
 	}
 	protected override void Update()
 	{
-		if(!isLoadEnd)
+		if(!_backGround)
 		{
 			return;
 		}
@@ -66,7 +66,7 @@ public class PlayerVanHelsingky : PlayerActor
 			return false;
 		}
 
-		if (UseFollowPet)
+		if (IsHelperMode)
 		{
 			if (Global.GetPlayerActor().IsDown)
 			{
@@ -78,7 +78,7 @@ public class PlayerVanHelsingky : PlayerActor
 		bool bPick = false;
 		float dist = 0.0f;
 
-		if(IsSkillUse())
+		if(IsSpecialMode())
 		{
 			// While a skill is active, a new pick is allowed at most once every pre_pick_time
 			// seconds, regardless of any current hit.
@@ -92,7 +92,7 @@ public class PlayerVanHelsingky : PlayerActor
 		else
 		{
 			//예외 발생시 즉시 새로운 픽업을 시도할 수 있도록..
-			if (!HasHit(ref dist))
+			if (!IsReload(ref dist))
 			{
 				if (Time.time - last_fire_time >= fire_interval_current)
 				{
@@ -114,14 +114,14 @@ public class PlayerVanHelsingky : PlayerActor
 		{
 			float pickup_dist = next_pick_time;
 
-			if (IsSkillUse())
+			if (IsSpecialMode())
 			{
 				// Skill use widens the search radius threefold, e.g. 3 becomes 9 with the default
 				// next_pick_time.
 				pickup_dist = next_pick_time * 3.0f;
 			}
 
-			List<GameObject> actorCol = GameStageManager.Instance.StageReference.actorMng.GetActorList(transform.position, pickup_dist);
+			List<GameObject> actorCol = GameStageManager.Instance.StageReference.actorMng.GetActorsInSight(transform.position, pickup_dist);
 
 			if (actorCol.Count == 0)
 			{
@@ -248,12 +248,12 @@ public class PlayerVanHelsingky : PlayerActor
 		fire_count++;
 		// After BulletCount shots the reload motion starts and the counter wraps to zero, so
 		// ShowBullet then receives 0.
-		if (fire_count >= tableData.BulletCount)
+		if (fire_count >= Charactor.BulletCount)
 		{
-			StartReloadMotion();
+			Reload();
 			fire_count = 0;
 		}
-		ShowBullet(fire_count);
+		ShotCountReload(fire_count);
 
 		GameObject shotMuzzle = Global.FindChildObject(this.gameObject, "Bone_Gun_R_Shot");
 		Vector3 shot_start = this.transform.position;
@@ -265,13 +265,13 @@ public class PlayerVanHelsingky : PlayerActor
 		Quaternion dir = Quaternion.LookRotation(v);
 
 		GameObject magic = null;
-		if (IsSkillUse())
+		if (IsSpecialMode())
 		{
 			magic = GameClassParticleManager.Instance.CreateEffect("VinHelsing_Special", shot_start);
 		}
 		else
 		{
-			magic = GameClassParticleManager.Instance.CreateEffect(weaponInfo.Weapon_Effect, shot_start);
+			magic = GameClassParticleManager.Instance.CreateEffect(_weapon.Weapon_Effect, shot_start);
 		}
 		// The rotation is rebuilt from Euler angles on a fresh identity quaternion before it is
 		// applied to the effect.
@@ -282,7 +282,7 @@ public class PlayerVanHelsingky : PlayerActor
 		{
 			magic.transform.rotation = correction_dir;
 
-			GameSoundManager.Instance.PlaySFX(tableData.Fire_Sound);
+			GameSoundManager.Instance.PlaySFX(Charactor.Fire_Sound);
 
 			EffectBase effectBase = magic.GetComponent<EffectBase>();
 			if (null != effectBase)
@@ -290,17 +290,17 @@ public class PlayerVanHelsingky : PlayerActor
 				effectBase.TargetCharacter = this.gameObject;
 				effectBase.origin_pos = this.gameObject.transform.position;
 
-				if (IsSkillUse())
+				if (IsSpecialMode())
 				{
-					effectBase.user_skill = tableData.Special_Skill;
+					effectBase.user_skill = Charactor.Special_Skill;
 					effectBase.Init(pickObj, pickPos);
 				}
 				else
 				{
 					effectBase.Init(pickObj, pickPos);
-					((EffectVanHelsingAttack)effectBase).SetStunInfo(1.0f, tableData.MainTarget_StunChance, tableData.MainTarget_StunTime);
+					((EffectVanHelsingAttack)effectBase).Init(1.0f, Charactor.MainTarget_StunChance, Charactor.MainTarget_StunTime);
 				}
-				effectBase.OnStartEffect(weaponInfo.WeaponStart_Effect);
+				effectBase.OnStartEffect(_weapon.WeaponStart_Effect);
 			}
 		}
 
@@ -309,17 +309,17 @@ public class PlayerVanHelsingky : PlayerActor
 	protected override void TouchStart(Gesture gesture)
 	{
 		//터치 시작..
-		if(IsInputBlocked)
+		if(IsInputLocked)
 		{
 			return;
 		}
 		// At most two fingers are tracked at a time, and a finger that is already registered is
 		// ignored.
-		if (m_TouchStack.Count == 2)
+		if (_dicTouchCheck.Count == 2)
 		{
 			return;
 		}
-		if (m_TouchStack.ContainsKey(gesture.fingerIndex))
+		if (_dicTouchCheck.ContainsKey(gesture.fingerIndex))
 		{
 			return;
 		}
@@ -332,11 +332,11 @@ public class PlayerVanHelsingky : PlayerActor
 		int index = gesture.fingerIndex;
 		bool bMove = false;
 
-		Vector3 pick3dPos = gesture.GetTouchToWorldPoint(m_touchSupport.z, true);
+		Vector3 pick3dPos = gesture.GetTouchToWorldPoint(_petStartposition.z, true);
 		if(null != gesture.pickedObject && gesture.pickedObject.layer == LayerMask.NameToLayer("MoveCollider") )
 		{
 			// A move touch is refused while another finger is already moving.
-			foreach (KeyValuePair<int, bool> data in m_TouchStack)
+			foreach (KeyValuePair<int, bool> data in _dicTouchCheck)
 			{
 				if (data.Value)
 				{
@@ -344,16 +344,16 @@ public class PlayerVanHelsingky : PlayerActor
 				}
 			}
 
-			m_MoveTargetX = pick3dPos.x - this.transform.position.x;
+			_tmpWitchPos = pick3dPos.x - this.transform.position.x;
 			bMove = true;
 
-			m_bAutoMove = false;
+			_ismove = false;
 			SetMoveButton(false);
 		}
 		if(false == bMove )
 		{
-			Global.CurrentPlayerAttribute.ISValidAttackTarget(gesture.pickedObject);
+			Global.CurrentPlayerAttribute.CheckPickItem(gesture.pickedObject);
 		}
-		m_TouchStack.Add(index, bMove);
+		_dicTouchCheck.Add(index, bMove);
 	}
 }

@@ -33,14 +33,14 @@ public class PlayerVictoria : PlayerActor
 	}
 	protected override void Update()
 	{
-		if(!isLoadEnd)
+		if(!_backGround)
 		{
 			return;
 		}
 
 		base.Update();
 
-		if (null == tableData)
+		if (null == Charactor)
 		{
 			return;
 		}
@@ -89,9 +89,9 @@ public class PlayerVictoria : PlayerActor
 		if (m_bForceUse)
 		{
 			//기력 차감..
-			m_Force = Mathf.Max(0, m_Force - tableData.Victoria_ForceTimeUse * Time.deltaTime);
+			m_Force = Mathf.Max(0, m_Force - Charactor.Victoria_ForceTimeUse * Time.deltaTime);
 
-			if (false == UseFollowPet)
+			if (false == IsHelperMode)
 			{
 				UpdateChargeUI();
 			}
@@ -99,9 +99,9 @@ public class PlayerVictoria : PlayerActor
 		else
 		{
 			//기력 충전..
-			m_Force = Mathf.Min(tableData.Victoria_ForceMax, m_Force + tableData.Victoria_Recharge * Time.deltaTime);
+			m_Force = Mathf.Min(Charactor.Victoria_ForceMax, m_Force + Charactor.Victoria_Recharge * Time.deltaTime);
 
-			if (false == UseFollowPet)
+			if (false == IsHelperMode)
 			{
 				UpdateChargeUI();
 			}
@@ -125,28 +125,28 @@ public class PlayerVictoria : PlayerActor
 				// The ratio is 0..1 only while m_Force stays within range; the per-hit cost in
 				// DamageAction is subtracted without a clamp, so the bar can briefly read below
 				// zero.
-				gauge.SetBar(m_Force / tableData.Victoria_ForceMax, !m_bForceUse);
+				gauge.SetBar(m_Force / Charactor.Victoria_ForceMax, !m_bForceUse);
 			}
 		}
 	}
 	public override void Init(bool realy = false)
 	{
 		base.Init(realy);
-		m_Force = tableData.Victoria_ForceMax;
+		m_Force = Charactor.Victoria_ForceMax;
 		m_bForceUse = false;
-		if(UseFollowPet)
+		if(IsHelperMode)
 		{
 			m_bAutoTouch = false;
 		}
 	}
 	public override bool Attack(Vector3 pickPos, GameObject pickObj = null)
 	{
-		if (false == Global.CurrentPlayerAttribute.ISValidAttackTarget(pickObj))
+		if (false == Global.CurrentPlayerAttribute.CheckPickItem(pickObj))
 		{
 			return false;
 		}
 
-		if (m_Force < tableData.Victoria_ForceHitUse)
+		if (m_Force < Charactor.Victoria_ForceHitUse)
 		{
 			SceneGame scene = Global.GetSceneGame();
 			if (null != scene)
@@ -184,7 +184,7 @@ public class PlayerVictoria : PlayerActor
 		m_HitObject = null;
 		// In follow-pet or auto mode the swipe is simulated starting from the target position;
 		// only auto mode starts draining force straight away.
-		if (UseFollowPet || AutoAttack)
+		if (IsHelperMode || AutoAttack)
 		{
 			if(AutoAttack)
 			{
@@ -200,14 +200,14 @@ public class PlayerVictoria : PlayerActor
 	}
 	public bool AutoPickup()
 	{
-		if (UseFollowPet && Global.GetPlayerActor().IsDown)
+		if (IsHelperMode && Global.GetPlayerActor().IsDown)
 		{
 			return false;
 		}
 
 		// With too little force to pay for a hit, the automatic swipe stops and the effect stops
 		// emitting, but the object is kept for reuse.
-		if (m_Force < tableData.Victoria_ForceHitUse)
+		if (m_Force < Charactor.Victoria_ForceHitUse)
 		{
 			if (null != m_SkillObj)
 			{
@@ -331,17 +331,17 @@ public class PlayerVictoria : PlayerActor
 	}
 	protected override void TouchStart(Gesture gesture)
 	{
-		if(IsInputBlocked)
+		if(IsInputLocked)
 		{
 			return;
 		}
 		//동시 다중 터치 방지.. 항상 두개이상의 터치만 막으면된다.
-		if (m_TouchStack.Count == 2)
+		if (_dicTouchCheck.Count == 2)
 		{
 			return;
 		}
 		//이전에 등록되어있으면 무효처리..
-		if (m_TouchStack.ContainsKey(gesture.fingerIndex))
+		if (_dicTouchCheck.ContainsKey(gesture.fingerIndex))
 		{
 			return;
 		}
@@ -356,10 +356,10 @@ public class PlayerVictoria : PlayerActor
 
 
 		//첫번째 터치했을때..
-		Vector3 pick3dPos = gesture.GetTouchToWorldPoint(m_touchSupport.z, true);
+		Vector3 pick3dPos = gesture.GetTouchToWorldPoint(_petStartposition.z, true);
 		if(null != gesture.pickedObject && gesture.pickedObject.layer == LayerMask.NameToLayer("MoveCollider") )
 		{
-			foreach (KeyValuePair<int, bool> data in m_TouchStack)
+			foreach (KeyValuePair<int, bool> data in _dicTouchCheck)
 			{
 				//조이패드 이동을 제외하고 캐릭터 이동은 하지 않는다.
 				if (data.Value)
@@ -368,11 +368,11 @@ public class PlayerVictoria : PlayerActor
 				}
 			}
 
-			m_MoveTargetX = pick3dPos.x - this.transform.position.x;
+			_tmpWitchPos = pick3dPos.x - this.transform.position.x;
 			bMove = true;
 
 			//중지 버튼으로 이동 검색
-			m_bAutoMove = false;
+			_ismove = false;
 			SetMoveButton(false);
 		}
 		if(false == bMove )
@@ -423,11 +423,11 @@ public class PlayerVictoria : PlayerActor
 			}
 		}
 		//여러개의 손가락으로 터치시 갱신할 수 있도록 ..
-		m_TouchStack.Add(index, bMove);
+		_dicTouchCheck.Add(index, bMove);
 	}
 	protected override void TouchDown(Gesture gesture)
 	{
-		if(IsInputBlocked)
+		if(IsInputLocked)
 		{
 			return;
 		}
@@ -440,14 +440,14 @@ public class PlayerVictoria : PlayerActor
 			}
 		}
 
-		if(false == m_TouchStack.ContainsKey(gesture.fingerIndex))
+		if(false == _dicTouchCheck.ContainsKey(gesture.fingerIndex))
 		{
 			return;
 		}
 		
-		if(false == m_TouchStack[gesture.fingerIndex])
+		if(false == _dicTouchCheck[gesture.fingerIndex])
 		{
-			if (m_Force < tableData.Victoria_ForceHitUse)
+			if (m_Force < Charactor.Victoria_ForceHitUse)
 			{
 				// The empty-gauge message and sound play once per touch; m_ForceNotiSended is
 				// reset when a new fire starts.
@@ -501,7 +501,7 @@ public class PlayerVictoria : PlayerActor
 				this.transform.rotation = Quaternion.LookRotation(v);
 			}
 			GameObject victim = GetPickeGameObject(gesture.position);
-			Global.CurrentPlayerAttribute.ISValidAttackTarget(victim);
+			Global.CurrentPlayerAttribute.CheckPickItem(victim);
 			DamageAction(victim, pick3dPos);
 
 			//이 경우엔 이동하지는 않는다.
@@ -512,17 +512,17 @@ public class PlayerVictoria : PlayerActor
 		// Movement is refused while the camera is not in its movable state; a missing MoveCamera
 		// lets movement through, but the camera clamp further down then reads cameraData without a
 		// null check.
-		if (null != cameraData && false == cameraData.OnCameraMove)
+		if (null != cameraData && false == cameraData.bMoveme)
 		{
 			//카메라 줌이 완료될때까진 이동 금지...
 			return;
 		}
 
-		Vector3 hit_point = gesture.GetTouchToWorldPoint(m_touchSupport.z, true);
+		Vector3 hit_point = gesture.GetTouchToWorldPoint(_petStartposition.z, true);
 		Vector3 initPos = this.transform.position;
 
 		Vector3 pos = this.transform.position;
-		pos.x = hit_point.x - m_MoveTargetX;
+		pos.x = hit_point.x - _tmpWitchPos;
 
 		GameObject lower_pos = Global.FindChildObject(Camera.main.gameObject, "PlayerStartPosition");
 		GameObject upper_pos = Global.FindChildObject(Camera.main.gameObject, "PlayerEndPostion");
@@ -541,19 +541,19 @@ public class PlayerVictoria : PlayerActor
 		Vector3 cam_pos = Camera.main.transform.position;
 		// The camera follows the player's actual movement scaled down by m_TouchMoveFactor, and is
 		// then clamped to its own start and end positions.
-		float pivot = ( this.transform.position.x - initPos.x ) / m_TouchMoveFactor;
+		float pivot = ( this.transform.position.x - initPos.x ) / _speedwitch;
 		cam_pos.x += pivot;
 		//캐릭터가 옮겨졌으면 카메라도 이동하기 때문에 이동 금지 조건을 체크해서 허용하도록
-		if (cam_pos.x < cameraData.StartPos.x)
+		if (cam_pos.x < cameraData._minusPosition.x)
 		{
-			cam_pos.x = cameraData.StartPos.x;
+			cam_pos.x = cameraData._minusPosition.x;
 		}
-		else if (cam_pos.x > cameraData.EndPos.x)
+		else if (cam_pos.x > cameraData._plusPosition.x)
 		{
-			cam_pos.x = cameraData.EndPos.x;
+			cam_pos.x = cameraData._plusPosition.x;
 		}
 		Camera.main.transform.position = cam_pos;
-		if (null == m_Animator)
+		if (null == anim)
 		{
 			return;
 		}
@@ -561,11 +561,11 @@ public class PlayerVictoria : PlayerActor
 		switch (gesture.swipe)
 		{
 			case EasyTouch.SwipeType.Left:
-				m_Animator.SetFloat("Dir", -1.0f);
+				anim.SetFloat("Dir", -1.0f);
 				break;
 
 			case EasyTouch.SwipeType.Right:
-				m_Animator.SetFloat("Dir", +1.0f);
+				anim.SetFloat("Dir", +1.0f);
 				break;
 
 			default:
@@ -573,7 +573,7 @@ public class PlayerVictoria : PlayerActor
 				return;
 		}
 		
-		SetState(State.MOVE);
+		SetAni(State.MOVE);
 	}
 	protected override void TouchUp(Gesture gesture)
 	{
@@ -583,25 +583,25 @@ public class PlayerVictoria : PlayerActor
 			return;
 		}
 
-		if (false == m_TouchStack.ContainsKey(gesture.fingerIndex))
+		if (false == _dicTouchCheck.ContainsKey(gesture.fingerIndex))
 		{
 			return;
 		}
 
-		if (false == m_TouchStack[gesture.fingerIndex])
+		if (false == _dicTouchCheck[gesture.fingerIndex])
 		{
 			bool bActive = GameDataSerializeManager.GetBool("AutoAttack", false);
 			AutoAttack = bActive;
-			StartReloadMotion();
+			Reload();
 		}
 
-		if (m_TouchStack[gesture.fingerIndex])
+		if (_dicTouchCheck[gesture.fingerIndex])
 		{
 			SetMoveButton(true);
 		}
 			
 		//터치 목록에서 제거
-		m_TouchStack.Remove(gesture.fingerIndex);
+		_dicTouchCheck.Remove(gesture.fingerIndex);
 
 		if (null != m_SkillObj)
 		{
@@ -619,12 +619,12 @@ public class PlayerVictoria : PlayerActor
 		base.AutoTargeting();
 		// Auto targeting only fires when the gauge is at least half full, for example 50 out of a
 		// maximum of 100.
-		if (m_Force < (tableData.Victoria_ForceMax/2.0f))
+		if (m_Force < (Charactor.Victoria_ForceMax/2.0f))
 		{
 			return;
 		}
 
-		GameObject targeting = GetTarget(AutoTarget);
+		GameObject targeting = GetTargetPart(AutoTarget);
 		if (null != targeting && false == Attack(targeting.transform.position, targeting))
 		{
 			AutoTarget = null;
@@ -665,8 +665,8 @@ public class PlayerVictoria : PlayerActor
 			m_HitObject = null;
 			return;
 		}
-		GameSoundManager.Instance.PlaySFX(tableData.Fire_Sound);
-		SetState(State.ATTACK);
+		GameSoundManager.Instance.PlaySFX(Charactor.Fire_Sound);
+		SetAni(State.ATTACK);
 		
 		Vector3 hit_pos2 = hit_pos;
 
@@ -680,8 +680,8 @@ public class PlayerVictoria : PlayerActor
 		{
 			if (ap.bShield)
 			{
-				ap.OnAttackShend(this);
-				ShowAttackMark(victim, hit_pos2);
+				ap.ApplyDamage(this);
+				HitEffect(victim, hit_pos2);
 			}
 			else
 			{
@@ -689,18 +689,18 @@ public class PlayerVictoria : PlayerActor
                 if (null != gameActor)
                 {
                     NPCData data = gameActor.GetNPCData();
-                    GameSoundManager.Instance.PlaySFX(Global.CurrentPlayerAttribute.CurrentStageMainCharacter.Gethit_Sound, 0.2f);
+                    GameSoundManager.Instance.PlayDelay(Global.CurrentPlayerAttribute.Char.Gethit_Sound, 0.2f);
                     int bul_num = 1;
                     if (data != null)
                     {
-                        bul_num = GetDamageForPlayer(data.Npc_Type, ap.bHead);
+                        bul_num = CalcDamage(data.EntityType, ap.bHead);
                     }
                     
                     gameActor.OnDamage(bul_num, hit_pos2, ap.bHead);
-					ShowAttackMark(gameActor.gameObject, hit_pos2);
+					HitEffect(gameActor.gameObject, hit_pos2);
 
 					//기력 감소
-					m_Force = m_Force - tableData.Victoria_ForceHitUse;
+					m_Force = m_Force - Charactor.Victoria_ForceHitUse;
 
 				}
 			}
@@ -710,14 +710,19 @@ public class PlayerVictoria : PlayerActor
 			BossActor ba = blp.parentObject.GetComponent<BossActor>();
 			if (null != ba)
 			{
-				int bul_num = GetDamageForPlayer((Type_Entity)ba.Attribute_Boss.Entity_Type, blp.bWeakPoint);
-				ShowAttackMark(ba.gameObject, hit_pos2);
+				int bul_num = CalcDamage((Type_Entity)ba.Attribute_Boss.Entity_Type, blp.bWeakPoint);
+				HitEffect(ba.gameObject, hit_pos2);
 
 				ba.OnHit(bul_num, hit_pos2, blp.bWeakPoint);
 
 				//기력 감소
-				m_Force = m_Force - tableData.Victoria_ForceHitUse;
+				m_Force = m_Force - Charactor.Victoria_ForceHitUse;
 			}
 		}
+	}
+	// The character button only drops its highlight: the move button is shown again.
+	void ApplyButton()
+	{
+		SetMoveButton(true);
 	}
 }

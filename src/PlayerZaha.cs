@@ -172,11 +172,11 @@ public class PlayerZaha : PlayerActor
 
 		GameParticleManager.Instance.Spawn ("Target03", targetPos);
 
-		GameObject effectobj = GameClassParticleManager.Instance.cnz (_weapon.Weapon_Effect, pos, rotation);
+		GameObject effectobj = GameClassParticleManager.Instance.CreateEffect (_weapon.Weapon_Effect, pos, rotation);
 
 		EffectBase Special = effectobj.GetComponent<EffectBase> ();
 		if (null != Special) {
-			GameSoundManager.Instance.cxd (Charactor.Fire_Sound, false);
+			GameSoundManager.Instance.PlaySFX (Charactor.Fire_Sound, false);
 		
 			Special.TargetCharacter = gameObject;
 			Special.Init (pickObj, pickPos);
@@ -292,7 +292,7 @@ public class PlayerZaha : PlayerActor
 			AttachedList.RemoveAt (i);
 		}	
 
-		GameSoundManager.Instance.cxd (Charactor.Gethit_Sound, false);
+		GameSoundManager.Instance.PlaySFX (Charactor.Gethit_Sound, false);
 	}
 
 	/// <summary>
@@ -367,7 +367,7 @@ public class PlayerZaha : PlayerActor
 		if (null != info) {
 			// A shielded part takes the shield hit instead, and no damage is applied to its actor.
 			if (info.bShield) {
-				info.ࡺ (this);
+				info.OnDamage (this);
 				HitEffect (victim, pos, 0);
 			} else {
 				GameActor ga = info.parentObject.GetComponent<GameActor> ();
@@ -397,7 +397,7 @@ public class PlayerZaha : PlayerActor
 		world_clickpos = gui_camera.ViewportToWorldPoint (world_clickpos);
 		world_clickpos.z = 0f;
 		
-		GameClassParticleManager.Instance.cnz (Charactor.Gethit_Effect, world_clickpos);
+		GameClassParticleManager.Instance.CreateEffect (Charactor.Gethit_Effect, world_clickpos);
 	}
 
 	override public void SetSpecialMode (bool b)
@@ -409,14 +409,14 @@ public class PlayerZaha : PlayerActor
 		if (b) {
 			GameObject obj = Global.FindChildObject (Camera.main.gameObject, "Effect_Position");
 			if (null != obj) {
-				SpecialEffect = GameClassParticleManager.Instance.cnz ("Monk_Special", obj.transform.position);
+				SpecialEffect = GameClassParticleManager.Instance.CreateEffect ("Monk_Special", obj.transform.position);
 				if (null != SpecialEffect) {
 					SpecialEffect.transform.parent = obj.transform;
 				}
 			}
 		} else {
 			if (null != SpecialEffect) {
-				GameClassParticleManager.Instance.HitEffect (SpecialEffect);
+				GameClassParticleManager.Instance.Despawner (SpecialEffect);
 				SpecialEffect = null;
 			}
 		}

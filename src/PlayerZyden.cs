@@ -29,19 +29,19 @@ public class PlayerZyden : PlayerActor
 		base.Init(realy);
 		
 		// A dummy copy keeps base setup only; its gauge and skill data are left unset here.
-		if(m_bIsAlreadySetDummy) 
+		if(IsHelperMode) 
 			return;
 		
-		m_fCrntPartical = m_DBCData.Victoria_ForceMax;
+		m_fCrntPartical = Charactor.Victoria_ForceMax;
 		m_bFire = false;
 		
-		m_SkillInfo = DBC_Attribute_Skill.GetById(m_DBCData.Special_Skill);
+		m_SkillInfo = DBC_Attribute_Skill.GetById(Charactor.Special_Skill);
 		if(null == m_SkillInfo)
 			return;
 		
 		// The skill damage is computed once at init, so a later change to the skill factor does
 		// not reach m_fMainTargetValue until Init runs again.
-		m_fMainTargetValue = GetGameOnPlay().CalculateDamageValue( (Type_SkillFactor)m_SkillInfo.Skill_Factor, 
+		m_fMainTargetValue = GetSkill().GetSkillFactorValue( (Type_SkillFactor)m_SkillInfo.Skill_Factor, 
 		                                                          (Type_Operator)m_SkillInfo.MainTarget_Oper, 
 		                                          				   m_SkillInfo.MainTarget_Dmg );
 	}
@@ -63,7 +63,7 @@ public class PlayerZyden : PlayerActor
 			if ( null == cameraObj ) 
 				return;
 			
-			m_goSkillObj = GameClassParticleManager.Instance.Spawn(m_SkillInfo.Skill_Main_Effect, cameraObj.transform.position);
+			m_goSkillObj = GameClassParticleManager.Instance.CreateEffect(m_SkillInfo.Skill_Main_Effect, cameraObj.transform.position);
 			if ( null == m_goSkillObj )
 				return;
 			
@@ -76,7 +76,7 @@ public class PlayerZyden : PlayerActor
 			if ( null == m_goSkillObj )
 				return;
 			
-			GameClassParticleManager.Instance.DeSpawn(m_goSkillObj);
+			GameClassParticleManager.Instance.Despawner(m_goSkillObj);
 			m_goSkillObj = null;
 		}		
 	}
@@ -87,11 +87,11 @@ public class PlayerZyden : PlayerActor
 	
 	protected override void Update()
 	{
-		if(!m_bStart) { return; }
+		if(!_backGround) { return; }
 		
 		base.Update();
 		
-		if(GetSpecialMode())
+		if(IsSpecialMode())
 		{
 			// The timer only advances in special mode, so leaving and re-entering the mode
 			// restarts the wait.
@@ -99,10 +99,10 @@ public class PlayerZyden : PlayerActor
 		
 			if(m_fFireTimer >= m_fTimeToMainSkill)
 			{
-				if(null != GameStageManager.Instance.gameOnPlay)
+				if(null != GameStageManager.Instance.Get_WaveManager)
 				{
 					{
-						List<GameActor> monsterActors = GameStageManager.Instance.gameOnPlay.actorMng.GetAllActors();
+						List<GameActor> monsterActors = GameStageManager.Instance.Get_WaveManager.actorMng.GetAllActors();
 						for(int i = 0; i < monsterActors.Count ; ++i)
 						{
 							if(monsterActors[i].IsAlive() && monsterActors[i].HP > 0)
@@ -110,14 +110,14 @@ public class PlayerZyden : PlayerActor
 								// Only actors that are alive with HP above zero are hit; bosses
 								// below are hit with no such check.
 								monsterActors[i].OnDamage( m_fMainTargetValue, monsterActors[i].transform.position, false );
-								GameClassParticleManager.Instance.Spawn(m_SkillInfo.Skill_Hit_Effect, monsterActors[i].transform.position);
+								GameClassParticleManager.Instance.CreateEffect(m_SkillInfo.Skill_Hit_Effect, monsterActors[i].transform.position);
 							}
 						}
 						
-						foreach( BossActor eachBoss in GameStageManager.Instance.gameOnPlay.actorMng.Boss_Actors )
+						foreach( BossActor eachBoss in GameStageManager.Instance.Get_WaveManager.actorMng.Boss_Actors )
 						{
 							eachBoss.OnHit( m_fMainTargetValue, eachBoss.transform.position, false );
-							GameClassParticleManager.Instance.Spawn(m_SkillInfo.Skill_Hit_Effect, eachBoss.transform.position);
+							GameClassParticleManager.Instance.CreateEffect(m_SkillInfo.Skill_Hit_Effect, eachBoss.transform.position);
 						}
 						
 						// The timer is reset to zero rather than reduced by the interval, so
@@ -128,7 +128,7 @@ public class PlayerZyden : PlayerActor
 			}
 		}
 		
-		if(null == m_DBCData)
+		if(null == Charactor)
 			return;
 		
 		// 자동 타겟팅 쓸때
@@ -171,7 +171,7 @@ public class PlayerZyden : PlayerActor
 				EffectDragonAttack effectAttack = m_goGunEffect.GetComponent<EffectDragonAttack>();
 				if(null != effectAttack)
 				{
-					GameObject hitObj = GetHitObject(AutoTarget);
+					GameObject hitObj = GetTargetPart(AutoTarget);
 					if(null != hitObj)
 					{
 						EnableFire(true);
@@ -194,12 +194,12 @@ public class PlayerZyden : PlayerActor
 		{
 			// Drain and refill both scale with deltaTime and are clamped to 0..Victoria_ForceMax;
 			// with ForceTimeUse 20 and Max 100, a full gauge lasts 5 seconds of fire.
-			m_fCrntPartical = Mathf.Max(0, (m_fCrntPartical - m_DBCData.Victoria_ForceTimeUse * Time.deltaTime));
+			m_fCrntPartical = Mathf.Max(0, (m_fCrntPartical - Charactor.Victoria_ForceTimeUse * Time.deltaTime));
 			UpdateChargeUI();
 		}
 		else
 		{
-			m_fCrntPartical = Mathf.Min(m_DBCData.Victoria_ForceMax, ( m_fCrntPartical + m_DBCData.Victoria_Recharge * Time.deltaTime ) );
+			m_fCrntPartical = Mathf.Min(Charactor.Victoria_ForceMax, ( m_fCrntPartical + Charactor.Victoria_Recharge * Time.deltaTime ) );
 			UpdateChargeUI();
 		}
 		
@@ -219,7 +219,7 @@ public class PlayerZyden : PlayerActor
 	private void UpdateChargeUI()
 	{
 		// A dummy copy must not drive the shared gauge widget.
-		if(m_bIsAlreadySetDummy) 
+		if(IsHelperMode) 
 			return;
 		
 		{
@@ -237,7 +237,7 @@ public class PlayerZyden : PlayerActor
 					
 					// The bar gets a 0..1 fraction, and the second argument is true while the
 					// gauge is recharging.
-					victoria_ui.SetForceBar(m_fCrntPartical / m_DBCData.Victoria_ForceMax, !m_bFire);
+					victoria_ui.SetForceBar(m_fCrntPartical / Charactor.Victoria_ForceMax, !m_bFire);
 				}
 			}
 		}
@@ -260,7 +260,7 @@ public class PlayerZyden : PlayerActor
 		
 		if(false == b)
 		{
-			EndAttack();
+			Stand();
 		}
 		
 		m_bFire = b;
@@ -275,12 +275,12 @@ public class PlayerZyden : PlayerActor
 	{
 		// Firing starts only on a monster and only with at least one second's worth of drain left
 		// in the gauge.
-		if (Global.instance.IsMonster(pickObj) == false)
+		if (Global.CurrentPlayerAttribute.CheckPickItem(pickObj) == false)
 		{
 			return false;
 		}
 		
-		if(m_fCrntPartical < m_DBCData.Victoria_ForceTimeUse)
+		if(m_fCrntPartical < Charactor.Victoria_ForceTimeUse)
 		{
 			return false;
 		}
@@ -295,7 +295,7 @@ public class PlayerZyden : PlayerActor
 		}
 		else
 		{
-			m_goGunSoundObj = GameSoundManager.Instance.PlayNewSound( m_DBCData.Fire_Sound ,true);
+			m_goGunSoundObj = GameSoundManager.Instance.PlaySFX( Charactor.Fire_Sound ,true);
 			if(m_goGunSoundObj != null)
 			{
 				SoundAutoDestruct destruct = m_goGunSoundObj.GetComponent<SoundAutoDestruct>();
@@ -309,7 +309,7 @@ public class PlayerZyden : PlayerActor
 		}
 		
 		m_bFire = true;
-		SetState( State.ATTACK );
+		SetAni( State.ATTACK );
 		
 		Vector3 dirn = pickPos - transform.position;
 		
@@ -352,7 +352,7 @@ public class PlayerZyden : PlayerActor
 		if(null == m_goGunEffect)
 		{
 			//MuzzleFire
-			m_goGunEffect = GameClassParticleManager.Instance.Spawn(DBCData.Weapon_Effect, CreatePos, transform.rotation);
+			m_goGunEffect = GameClassParticleManager.Instance.CreateEffect(_weapon.Weapon_Effect, CreatePos, transform.rotation);
 			if ( null != m_goGunEffect  )				
 			{
 				m_goGunEffect.transform.parent = transform;
@@ -367,7 +367,7 @@ public class PlayerZyden : PlayerActor
 		}
 		else
 		{
-			if ( m_bIsAlreadySetDummy || AutoAttack )
+			if ( IsHelperMode || AutoAttack )
 			{
 				if(null != m_goGunEffect)
 				{
@@ -388,15 +388,15 @@ public class PlayerZyden : PlayerActor
 	//터치 시작.
 	protected override void TouchStart(Gesture gesture)
 	{
-		if( bIsPaused ) { return; }
+		if( IsPause ) { return; }
 		
 		// At most two fingers are tracked at once, one for moving and one for firing.
-		if(m_ditchGestStat.Count == 2) 
+		if(_dicTouchCheck.Count == 2) 
 		{
 			return;
 		}
 		
-		if(m_ditchGestStat.ContainsKey(gesture.fingerIndex))
+		if(_dicTouchCheck.ContainsKey(gesture.fingerIndex))
 		{
 			return;
 		}
@@ -411,11 +411,11 @@ public class PlayerZyden : PlayerActor
 		bool b = false;
 		
 		//묶인 Quad영역에 손을 최초로 댔는지
-		Vector3 ScreenPos = gesture.GetTouchToWorldPoint(m_vMoveButtonPlanePos.z);
+		Vector3 ScreenPos = gesture.GetTouchToWorldPoint(_petStartposition.z);
 		if( null != gesture.pickedObject  && gesture.pickedObject.layer == LayerMask.NameToLayer("MoveCollider") )
 		{
 			// A move touch is ignored while any tracked finger is already in the move role.
-			foreach( KeyValuePair<int, bool> eachDitch in m_ditchGestStat )
+			foreach( KeyValuePair<int, bool> eachDitch in _dicTouchCheck )
 			{
 				if(eachDitch.Value == true)
 				{
@@ -425,7 +425,7 @@ public class PlayerZyden : PlayerActor
 			
 			// Keeping the offset between finger and player stops the player from jumping under the
 			// finger when the drag starts.
-			m_fFingerOffsetX = ScreenPos.x - transform.position.x; //자연스러운 이동을 위한 거리계산.
+			_tmpWitchPos = ScreenPos.x - transform.position.x; //자연스러운 이동을 위한 거리계산.
 			
 			b = true;
 			m_bIsTouchupMove = false;
@@ -436,9 +436,9 @@ public class PlayerZyden : PlayerActor
 		if(!b) 
 		{
 			//게임이 진행중이지 않으면 무시.
-			if( null == GameStageManager.Instance.gameOnPlay ) { return; }
+			if( null == GameStageManager.Instance.Get_WaveManager ) { return; }
 			
-			if( null == GameStageManager.Instance.bottomArea ) { return; }
+			if( null == GameStageManager.Instance.GetRoomManager ) { return; }
 			
 			GameObject target = gesture.pickedObject;
 			
@@ -463,12 +463,12 @@ public class PlayerZyden : PlayerActor
 		}
 		
 		// Each finger is stored with its role: true for the move area, false for aim and fire.
-		m_ditchGestStat.Add(index,b);
+		_dicTouchCheck.Add(index,b);
 	}
 
 	protected override void TouchDown(Gesture gesture)
 	{
-		if( bIsPaused ) { return; }
+		if( IsPause ) { return; }
 		
 		//강제 종료가 됬으면 리턴
 		if(null != GameStageManager.Instance && GameStageManager.Instance.BKillUpdate)
@@ -476,16 +476,16 @@ public class PlayerZyden : PlayerActor
 			return;
 		}
 		
-		if( !m_ditchGestStat.ContainsKey(gesture.fingerIndex))
+		if( !_dicTouchCheck.ContainsKey(gesture.fingerIndex))
 		{
 			return;
 		}
 		
-		if( false == m_ditchGestStat[gesture.fingerIndex] )
+		if( false == _dicTouchCheck[gesture.fingerIndex] )
 		{
 			if( m_nAutoAttackFinger == gesture.fingerIndex)
 			{
-				if(IsSpecialMode)
+				if(IsSpecialMode())
 				{
 					EnableFire(false);
 					if(null != m_goGunSoundObj)
@@ -495,7 +495,7 @@ public class PlayerZyden : PlayerActor
 					return;
 				}
 				
-				if(m_bIsAlreadySetDummy && Global.GetPlayerActor().IsSpecialMode)
+				if(IsHelperMode && Global.GetPlayerActor().IsSpecialMode())
 				{
 					EnableFire(false);
 					if(null != m_goGunSoundObj)
@@ -507,12 +507,12 @@ public class PlayerZyden : PlayerActor
 				
 				// A held fire finger can't restart the gun until the gauge is back above one
 				// second of use.
-				if(!m_bFire && m_fCrntPartical < m_DBCData.Victoria_ForceTimeUse)
+				if(!m_bFire && m_fCrntPartical < Charactor.Victoria_ForceTimeUse)
 				{
 					return;
 				}
 				
-				Vector3 ScreenPos = gesture.GetTouchToWorldPoint(GameStageManager.Instance.bottomArea.GetLayerObject(1).transform.position.z);
+				Vector3 ScreenPos = gesture.GetTouchToWorldPoint(GameStageManager.Instance.GetRoomManager.GetLayerObject(1).transform.position.z);
 
 				if(m_fCrntPartical <= 0)
 				{
@@ -520,7 +520,7 @@ public class PlayerZyden : PlayerActor
 				}
 				else
 				{
-					GameObject hitObj = GetPickedTarget(gesture.position);
+					GameObject hitObj = GetPickeGameObject(gesture.position);
 					// This assumes m_goGunEffect exists, since a fire finger is only recorded
 					// after Attack succeeds.
 					EffectDragonAttack effectAttack = m_goGunEffect.GetComponent<EffectDragonAttack>();
@@ -553,12 +553,12 @@ public class PlayerZyden : PlayerActor
 			return;
 		}
 		
-		Vector3 TouchPos = gesture.GetTouchToWorldPoint(m_vMoveButtonPlanePos.z);
+		Vector3 TouchPos = gesture.GetTouchToWorldPoint(_petStartposition.z);
 		Vector3 priorPos = transform.position;
 		
 		//move, limit
 		{
-			transform.position = new Vector3(TouchPos.x - m_fFingerOffsetX
+			transform.position = new Vector3(TouchPos.x - _tmpWitchPos
 				, transform.position.y
 				, transform.position.z);
 			
@@ -585,34 +585,34 @@ public class PlayerZyden : PlayerActor
 			
 			// The camera follows the player's x movement, scaled down by m_fPlayerToCamera, and is
 			// clamped to the MoveCamera bounds.
-			float delta = (transform.position.x - priorPos.x) / m_fPlayerToCamera;
+			float delta = (transform.position.x - priorPos.x) / _speedwitch;
 			
 			vecCameraPos.x += delta;
 			
 			// moveCamera is not null here, because a null component returns earlier only when
 			// bMoveme is false.
-			if( vecCameraPos.x < moveCamera.StartPosition.x)
+			if( vecCameraPos.x < moveCamera._minusPosition.x)
 			{
-				vecCameraPos.x = moveCamera.StartPosition.x;
+				vecCameraPos.x = moveCamera._minusPosition.x;
 			}
-			else if( vecCameraPos.x > moveCamera.EndPosition.x)
+			else if( vecCameraPos.x > moveCamera._plusPosition.x)
 			{
-				vecCameraPos.x = moveCamera.EndPosition.x;
+				vecCameraPos.x = moveCamera._plusPosition.x;
 			}
 			
 			Camera.main.transform.position = vecCameraPos;
 		}
 		
 		//animation
-		if(null == m_goAnimator) {return;}
+		if(null == anim) {return;}
 		
 		if( EasyTouch.SwipeType.Left == gesture.swipe )
 		{
-			m_goAnimator.SetFloat("Dir", -1);
+			anim.SetFloat("Dir", -1);
 		}
 		else if( EasyTouch.SwipeType.Right == gesture.swipe )
 		{
-			m_goAnimator.SetFloat("Dir", 1);
+			anim.SetFloat("Dir", 1);
 		}
 		else
 		{
@@ -621,7 +621,7 @@ public class PlayerZyden : PlayerActor
 			return;
 		}
 		
-		SetState( State.MOVE );
+		SetAni( State.MOVE );
 	}
 	
 	protected override void TouchUp(Gesture gesture)
@@ -633,21 +633,21 @@ public class PlayerZyden : PlayerActor
 		}
 		
 		
-		if( !m_ditchGestStat.ContainsKey(gesture.fingerIndex))
+		if( !_dicTouchCheck.ContainsKey(gesture.fingerIndex))
 		{
 			return;
 		}
 
-		if(m_ditchGestStat[gesture.fingerIndex])
+		if(_dicTouchCheck[gesture.fingerIndex])
 		{
 			SetMoveButton( true );
 		}
 		
-		if( m_ditchGestStat[gesture.fingerIndex] == false && m_nAutoAttackFinger == gesture.fingerIndex )
+		if( _dicTouchCheck[gesture.fingerIndex] == false && m_nAutoAttackFinger == gesture.fingerIndex )
 		{
 			AutoAttack = GameDataSerializeManager.GetBool( "AutoAttack", false );
 			
-			if( m_ditchGestStat[gesture.fingerIndex] == false )
+			if( _dicTouchCheck[gesture.fingerIndex] == false )
 				MakeCollider();
 			
 			EnableFire(false);
@@ -662,15 +662,15 @@ public class PlayerZyden : PlayerActor
 		}
 		
 		// The finger's entry is always removed so its index can start a fresh gesture.
-		m_ditchGestStat.Remove(gesture.fingerIndex);
+		_dicTouchCheck.Remove(gesture.fingerIndex);
 
-		EndAttack();
+		Stand();
 	}
 
 	protected override void AutoTargeting()
 	{
 		// While the cooldown is running, no target is held.
-		if(m_fAutoTargetingIntervalTimer > 0)
+		if(_autoTargetCoolTime > 0)
 		{
 			AutoTarget = null;
 			return;
@@ -681,29 +681,29 @@ public class PlayerZyden : PlayerActor
 		// cooldown. A rate of 30 passes rolls 0..3000.
 		if(randRate > (RateInAutoTargeting * 100) )
 		{
-			m_fAutoTargetingIntervalTimer = 1;
+			_autoTargetCoolTime = 1;
 			AutoTarget = null;
 			EnableFire(false);
 			return;
 		}
 		
-		if(IsSpecialMode)
+		if(IsSpecialMode())
 		{
 			AutoTarget = null;
 			EnableFire(false);
 			return;
 		}
 		
-		AutoTarget = FindAutoTarget();
+		AutoTarget = GetTargetInScreen();
 		// Auto fire needs at least half a full gauge to start, which stops it flickering on and
 		// off near empty.
-		if(m_fCrntPartical < m_DBCData.Victoria_ForceMax / 2.0f)
+		if(m_fCrntPartical < Charactor.Victoria_ForceMax / 2.0f)
 		{
 			EnableFire(false);
 			return;
 		}
 		
-		GameObject hitObj = GetHitObject(AutoTarget);
+		GameObject hitObj = GetTargetPart(AutoTarget);
 		if(null != hitObj)
 		{
 			if(!Attack(hitObj.transform.position, hitObj))
@@ -714,4 +714,12 @@ public class PlayerZyden : PlayerActor
 		}
 	}
 
+	// Set when a touch-up ended a drag move.
+	bool m_bIsTouchupMove = false;
+
+	// Turns the move collider back on once the dragging finger lifted.
+	void MakeCollider()
+	{
+		SetMoveButton(true);
+	}
 }

@@ -160,7 +160,7 @@ public class PopupManager : MonoBehaviour {
 	private bool CheckLobbyNotice()
 	{
 		SceneLobby lobbyScene = Global.FindLobbyScene();
-		if(null != lobbyScene && lobbyScene.ࣅ())
+		if(null != lobbyScene && lobbyScene.IsOpenBeginerSetStore())
 			return true;
 
 		return false;
@@ -224,12 +224,12 @@ public class PopupManager : MonoBehaviour {
 	
 	private bool ShowAttendance()
 	{
-		int attendanceIndex = Global.CurrentPlayerInfo.cfv(Global.CurrentPlayerInfo.gpv);
+		int attendanceIndex = Global.CurrentPlayerInfo.AttendanceIndex;
 		SceneLobby lobbyScene = Global.FindLobbyScene();
 		
 		if(null != lobbyScene)
 		{
-			return lobbyScene.ࢃ( attendanceIndex );
+			return lobbyScene.ShowAttendance( attendanceIndex );
 		}
 		
 		return false;
@@ -240,8 +240,8 @@ public class PopupManager : MonoBehaviour {
 		string attendanceKey = "ReviewCancel";
 		// Asks for a review only when it is not yet rewarded, gpd holds at least 3 entries and the
 		// player has not declined before.
-		if(Global.CurrentPlayerInfo.gpo.IsRewardReview == false 
-		   && Global.CurrentPlayerInfo.gpd.Count >= 3
+		if(Global.CurrentPlayerInfo.user.IsRewardReview == false 
+		   && Global.CurrentPlayerInfo.playerSTageList.Count >= 3
 		   && GameDataSerializeManager.GetBoolUserID(attendanceKey,false) == false)
 		{
 			UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_168), UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, new System.Action<bool>(OnResultReview ));

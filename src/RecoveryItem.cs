@@ -109,7 +109,7 @@ public class RecoveryItem : UnityEngine.MonoBehaviour
 	public void OnTakeItem()
 	{
 		GameParticleManager.Instance.Spawn(mItemTable.Get_Effect , this.transform.position );		
-		GameSoundManager.Instance.PlayItemSound(mItemTable.Get_Sound , false);
+		GameSoundManager.Instance.PlaySFX(mItemTable.Get_Sound , false);
 		Global.GetPlayerActor().GetSkill().OnSkill(mItemTable.SkillID , this.transform.position );
 		
 		DeSpawn();

@@ -52,7 +52,7 @@ public class RescueActor : GameActor
 
             MoveCamera mCamera = Camera.main.GetComponent<MoveCamera>();
 
-            Vector3 start_pos = GameStageManager.Instance.RoomManager.dbu();
+            Vector3 start_pos = GameStageManager.Instance.RoomManager.GetRandomOutPos();
 
             // 랜덤하게 위치가 정해 진다. 
             int rand_value = Random.Range(0, 2);
@@ -213,4 +213,15 @@ public class RescueActor : GameActor
         HandleEndHit();
     }
     #endregion
+	// Set once the actor died or was rescued.
+	public bool bDie = false;
+	public bool bRescue = false;
+	// Time the corpse's cry animation plays; 0 when none is scheduled.
+	public float deadDelayTime = 0f;
+
+	// The corpse lies in its death pose.
+	void PlayCryAnimation()
+	{
+		ApplyAni( eMecanimState.Die );
+	}
 }

@@ -129,7 +129,7 @@ public class RewardInfo
     /// </summary>
     void OnMsgBtn(bool result)
     {
-        PopupManager.Instance.SendAction_EnterRewardUI_Info_ClosePopup();
+        PopupManager.Instance.OnClose();
     }
 
     /// <summary>
@@ -164,7 +164,7 @@ public class RewardInfo
 					if (null != tween) {
 						// The sound plays only when the icon has a rotation tween, so a prefab
 						// without the tween shows the icon silently.
-						GameSoundManager.Instance.PlayUISound ("UI_GiveItem", false);
+						GameSoundManager.Instance.PlaySFX ("UI_GiveItem", false);
 
 						// The tween is rewound before it is toggled so the spin replays from the
 						// start each time the pop-up is reused.
@@ -185,12 +185,12 @@ public class RewardInfo
             mEquipInfo = null;
             // Only the first account whose class equals the weapon's usage class is used for the
             // comparison and for equipping.
-            if ( null != PlayerInfo.Instance.AccountList.Find(d => d.gnt.Class == weaponAttribute.UsageClass) )
-                mEquipInfo = PlayerInfo.Instance.AccountList.Find(d => d.gnt.Class == weaponAttribute.UsageClass);
+            if ( null != PlayerInfo.Instance.clientCharactorList.Find(d => d.gnt.Class == weaponAttribute.UsageClass) )
+                mEquipInfo = PlayerInfo.Instance.clientCharactorList.Find(d => d.gnt.Class == weaponAttribute.UsageClass);
 
             ClientWeaponData curWeaponInfo = null;
             if( null != mEquipInfo && null != mEquipInfo.PacketCharacterData )
-                curWeaponInfo = PlayerInfo.Instance.GameWeaponData(mEquipInfo.PacketCharacterData.EquipWeaponDetail);
+                curWeaponInfo = PlayerInfo.Instance.GetClientWeaponData(mEquipInfo.PacketCharacterData.EquipWeaponDetail);
             
             // The UID of the won weapon is the one equipped by OnEquipClick.
             mWeaponUID = weaponDetail.UID;
@@ -348,7 +348,7 @@ public class RewardInfo
                     {
                         tween.ResetToBeginning();
                         tween.Toggle();
-                        GameSoundManager.Instance.PlayUISound ("UI_GiveItem", false);
+                        GameSoundManager.Instance.PlaySFX ("UI_GiveItem", false);
                     }
                 }
                 else if (sp.name.Equals("Item_Grade"))
@@ -659,7 +659,7 @@ public class RewardInfo
                     {
                         tween.ResetToBeginning();
                         tween.Toggle();
-                        GameSoundManager.Instance.PlayUISound ("UI_GiveItem", false);
+                        GameSoundManager.Instance.PlaySFX ("UI_GiveItem", false);
                     }
                 }
                 else if (sp.name.Equals("Item_Grade"))
@@ -764,7 +764,7 @@ public class RewardInfo
                     {
                         tween.ResetToBeginning();
                         tween.Toggle();
-                        GameSoundManager.Instance.PlayUISound ("UI_GiveItem", false);
+                        GameSoundManager.Instance.PlaySFX ("UI_GiveItem", false);
                     }
                 }
                 else if (sp.name.Equals("Item_Grade"))
@@ -916,7 +916,7 @@ public class RewardInfo
 
 						PetActor petActor = itemObj.GetComponent<PetActor>();
 						if (null != petActor) 
-							petActor.SetState (PetActor.Pet_State.DANCE);
+							petActor.SetAnimationIndex (PetActor.Pet_State.DANCE);
 					}
 				}
 			}
@@ -944,7 +944,7 @@ public class RewardInfo
                     TweenRotation tween = sp.GetComponent<TweenRotation>();
                     if ( null != tween )
                     {
-                        GameSoundManager.Instance.PlayUISound ("UI_GiveItem", false);
+                        GameSoundManager.Instance.PlaySFX ("UI_GiveItem", false);
 
                         tween.ResetToBeginning();
                         tween.Toggle();
@@ -1004,13 +1004,13 @@ public class RewardInfo
                         ClientCharacterData equippedData = null;
 
 
-                        if (null != PlayerInfo.Instance.AccountList.Find(d => d.gnt.Class == weaponAttribute.UsageClass))
-                            equippedData = PlayerInfo.Instance.AccountList.Find(d => d.gnt.Class == weaponAttribute.UsageClass);
+                        if (null != PlayerInfo.Instance.clientCharactorList.Find(d => d.gnt.Class == weaponAttribute.UsageClass))
+                            equippedData = PlayerInfo.Instance.clientCharactorList.Find(d => d.gnt.Class == weaponAttribute.UsageClass);
 
                         ClientWeaponData curWeaponInfo = null;
                         if (null != equippedData && null != equippedData.PacketCharacterData)
                         {
-                            curWeaponInfo = PlayerInfo.Instance.GameWeaponData(equippedData.PacketCharacterData.EquipWeaponDetail);
+                            curWeaponInfo = PlayerInfo.Instance.GetClientWeaponData(equippedData.PacketCharacterData.EquipWeaponDetail);
                         }
 
                         int basic_Damage_Diff = weaponAttribute.Basic_Damage;

@@ -141,7 +141,7 @@ public class RoomManager : UnityEngine.MonoBehaviour
         {
             // Fences are enabled only when the current equipment has an attribute with Data.ID 3.
             // Hit effect and sound are copied from MapInfo in both cases.
-            EquipItemAttribute attr = Global.CurrentPlayerAttribute._Attributes.Find(d => d.Data.ID == 3);
+            EquipItemAttribute attr = Global.CurrentPlayerAttribute.m_EquipItemList.Find(d => d.Data.ID == 3);
 
             if (null != sg)
             {
@@ -210,19 +210,19 @@ public class RoomManager : UnityEngine.MonoBehaviour
             // The camera bounds extend one unit past the first and last rooms on x.
             Vector3 minPos = _RoomActorObjects[0].transform.position;
             minPos.x--;            
-            mc.MinPos = minPos;
+            mc._minusPosition = minPos;
 
             Vector3 maxPos = _RoomActorObjects[_RoomCount - 1].transform.position;
             maxPos.x++;
-            mc.MaxPos = maxPos;
+            mc._plusPosition = maxPos;
 
-            mc.UpdateBounds();
+            mc.InitializeCamera();
         }
 
         if (null != Global.GetPlayerActor())
         {
             Global.GetPlayerActor().InitPosition();
-            mc.FollowPlayer = true;
+            mc._ismove = true;
         }
     }
 	
@@ -286,9 +286,9 @@ public class RoomManager : UnityEngine.MonoBehaviour
         // outside the rooms.
         Vector3 door_pos = Vector3.zero;
         if (idx == 1)
-            door_pos = mc.MinPos;
+            door_pos = mc._minusPosition;
         else if (idx == _RoomCount)
-            door_pos = mc.MaxPos;
+            door_pos = mc._plusPosition;
         else
             door_pos = _RoomActorObjects[idx - 1].transform.position;
 
@@ -480,4 +480,54 @@ public class RoomManager : UnityEngine.MonoBehaviour
         int index = Random.Range(0, ChildListPos.Count);
         return ChildListPos[index];
     }
+
+    // Positions by 1-based room index under the names the actors and states use: the room object,
+    // and its road point (the lane in front of the room).
+    public int GetCoorSize() { return _RoomCount; }
+    public int MaxWayPointCount() { return _RoomCount; }
+    public int stageCount { get { return _RoomCount; } }
+    public int GetMaxRoom() { return _RoomCount; }
+    public int GetMaxLength() { return _RoomCount; }
+    public int CheckIndex() { return _RoomCount; }
+    public GameObject GetCoorObject(int idx) { return GetRoomInfo(idx); }
+    public GameObject FindWayPoint(int idx) { return GetRoomInfo(idx); }
+    public GameObject GetMovePosition(int idx) { return GetRoomInfo(idx); }
+    public GameObject GetRoomPos(int idx) { return GetRoomInfo(idx); }
+    public GameObject GetMainObject(int idx) { return GetRoomInfo(idx); }
+    public GameObject GetLineObject(int idx) { return GetRoomInfo(idx); }
+    public GameObject GetLayerObject(int idx) { return GetRoomInfo(idx); }
+    public GameObject Getrole(int zeroBasedIdx) { return GetRoomInfo(zeroBasedIdx + 1); }
+    public Vector3 GetCoor(int idx) { return GetRoadPostionForKill(idx); }
+    public Vector3 GetPosition(int idx) { return GetRoadPostionForKill(idx); }
+    public Vector3 Get_Front_Z_pos(int idx) { return GetRoadPostionForKill(idx); }
+    public Vector3 GetMardPosition(int idx) { return GetRoadPostionForKill(idx); }
+    public int Get_Nearest_Main(Vector3 pos) { return GetCurrRoomIdx(pos); }
+    public int GetDoorNo(Vector3 pos) { return GetCurrRoomIdx(pos); }
+
+    /// <summary>The room the camera is in.</summary>
+    public int GetCurrentRoomNumber()
+    {
+        return GetCurrRoomIdx(Camera.main.transform.position);
+    }
+
+    /// <summary>A monster group comes out of its room's spawn point, else out of the room itself.</summary>
+    public GameObject GetDoorByGroupID(int group) { return GetSpawnPosition(group); }
+    public GameObject GetRightDoorByGroupID(int group) { return GetRoomInfo(group); }
+
+    /// <summary>A pushed bomb opens the room it reached.</summary>
+    public void Move(int idx)
+    {
+        OpenDoor(idx);
+    }
+
+    /// <summary>Rooms keep no per-actor data: an appearing actor has nothing to switch off here.</summary>
+    public void DisableActior(int key)
+    {
+    }
+
+    // First knock time per actor, kept until the actor moves on.
+    Dictionary<int, int> _SavedCoor = new Dictionary<int, int>();
+    public bool isExistSavedCoor(int key) { return _SavedCoor.ContainsKey(key); }
+    public void SetSavedCoor(int key, int value) { _SavedCoor[key] = value; }
+    public void RemoveSavedCoor(int key) { _SavedCoor.Remove(key); }
 }

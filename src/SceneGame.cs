@@ -101,7 +101,7 @@ public class SceneGame : BaseScene {
 	void Start () {
 		if(Global.GameKakaoMode == false)
 		{
-			GameAdsManager.Instance.OnShowApplicationVideo();
+			GameAdsManager.Instance.RequestInterstitial();
 		}
 	}
 	
@@ -259,7 +259,7 @@ public class SceneGame : BaseScene {
 		{
 			// Fill ratio of the HP gauge, for example 30 of 120 HP gives 0.25. Both values are
 			// cast to float so the division is not done in integers.
-			float hpgauge_value = (float)Global.CurrentPlayerAttribute.nowhp / (float)Global.CurrentPlayerAttribute.maxhp;
+			float hpgauge_value = (float)Global.CurrentPlayerAttribute.CurrentCharHP / (float)Global.CurrentPlayerAttribute.MaxCharHP;
 			UCharacterPoint character = CharacterStatePanel.GetComponent<UCharacterPoint>();
 			if(null != character)
 			{
@@ -299,7 +299,7 @@ public class SceneGame : BaseScene {
 			{
 				// The stage banner is used when there is no current raid, and the wave banner is
 				// used during a raid.
-				if(GameStageManager.Instance.CurrentSpecial == null)
+				if(GameStageManager.Instance.GetSpecialStageManager == null)
 				{
 					sprite.spriteName = "Stage_Start01";
 				}
@@ -317,9 +317,9 @@ public class SceneGame : BaseScene {
 			{
 			case "Stage_Label":
 				// During a raid the label shows the raid's wave and the mission child is hidden.
-				if(GameStageManager.Instance.CurrentSpecial != null)
+				if(GameStageManager.Instance.GetSpecialStageManager != null)
 				{
-					label.text = GameStageManager.Instance.CurrentSpecial.GetWave().ToString();
+					label.text = GameStageManager.Instance.GetSpecialStageManager.GetWave().ToString();
 				
 					if(messageBtn != null)
 					{
@@ -332,7 +332,7 @@ public class SceneGame : BaseScene {
 				}
 				break;	
 			case "MissionLabel":
-				DBC_Attribute_Stage data = DBC_Attribute_Stage.GetById(GameStageManager.Instance.StageID);
+				DBC_Attribute_Stage data = DBC_Attribute_Stage.GetById(GameStageManager.Instance.StageIndex);
 				if(data != null)
 				{
 					label.text = data.MissonScript_Eng;
@@ -351,11 +351,11 @@ public class SceneGame : BaseScene {
 		// Normal stages auto-start after 5 seconds unless OnGameStartBtn is pressed first. A
 		// raid's first wave opens friend selection after the wave tween. Later waves only replay
 		// the wave tween.
-		if(GameStageManager.Instance.CurrentSpecial == null)
+		if(GameStageManager.Instance.GetSpecialStageManager == null)
 		{
 			Invoke("OnGameStartBtn" ,5.0f);
 		}
-		else if(GameStageManager.Instance.CurrentSpecial.GetWave() == 1)
+		else if(GameStageManager.Instance.GetSpecialStageManager.GetWave() == 1)
 		{
 			Invoke("OnSpecialGameStartBtn" ,2.0f);
 		}	
@@ -493,26 +493,26 @@ public class SceneGame : BaseScene {
 		
 		// Copy of the server rank list, so adding the player's own entry and sorting never change
 		// Global.CurrentPlayerInfo.UserRank.
-		List<ClientScoreData> Score_List = new List<ClientScoreData>(Global.CurrentPlayerInfo.UserRank);
+		List<ClientScoreData> Score_List = new List<ClientScoreData>(Global.CurrentPlayerInfo.clientScoreList);
 
 		
 		
 		ClientScoreData my_data = new ClientScoreData();
-		my_data.KakaoID 	= Global.CurrentPlayerInfo.CharacterID;
+		my_data.KakaoID 	= Global.CurrentPlayerInfo.kakaoID;
 
 		bool bHighScore = false;
 		//최고기록 한적이 있다...
-		if(Result_Score > Global.CurrentPlayerInfo.Score)
+		if(Result_Score > Global.CurrentPlayerInfo.user.HighScore)
 		{
 			bHighScore = true;
 			my_data.Score		= Result_Score;
 			
-			Global.CurrentPlayerInfo.Score = Result_Score;
+			Global.CurrentPlayerInfo.user.HighScore = Result_Score;
 			GamePlayerListManager.Instance.UpdateFriendRankData();
 		}
 		else
 		{
-			my_data.Score 		= Global.CurrentPlayerInfo.Score;
+			my_data.Score 		= Global.CurrentPlayerInfo.user.HighScore;
 		}
 		
 		Score_List.Add(my_data);
@@ -696,7 +696,7 @@ public class SceneGame : BaseScene {
 			return;
 		}
 			
-		if(null != Global.CurrentPlayerInfo.UserRank && null != RankObject)
+		if(null != Global.CurrentPlayerInfo.clientScoreList && null != RankObject)
 		{
 			//정렬
 			if(Score_List.Count > 1)
@@ -760,7 +760,7 @@ public class SceneGame : BaseScene {
 			}
 					 	
 			//내 꺼 인덱스 찾기
-			int rank_index = client_list.FindIndex(d => d.KakaoID == Global.CurrentPlayerInfo.CharacterID);
+			int rank_index = client_list.FindIndex(d => d.KakaoID == Global.CurrentPlayerInfo.kakaoID);
 			//내가 몇등인지 
 			int playerRank = my_client_index + 1;
 			
@@ -782,21 +782,21 @@ public class SceneGame : BaseScene {
 				}
 					
 				
-				if(client_list[i].KakaoID == Global.CurrentPlayerInfo.CharacterID)
+				if(client_list[i].KakaoID == Global.CurrentPlayerInfo.kakaoID)
 				{
 					ClientFriendData friend = new ClientFriendData();
 					friend.data 		= Global.CurrentPlayerInfo.user;
-					friend.NickName 	= Global.CurrentPlayerInfo.kakaoName;
+					friend.NickName 	= Global.CurrentPlayerInfo.GetKakaoNickName();
 					// Global.CurrentPlayerInfo.Score was already raised to Result_Score above when a
 					// new high score was set, so this comparison is false by now and the stored
 					// best score is what is shown.
-					if(Result_Score > Global.CurrentPlayerInfo.Score)
+					if(Result_Score > Global.CurrentPlayerInfo.user.HighScore)
 					{
 						resulkakao.InitKakaoScore(friend, playerRank, Result_Score);
 					}
 					else
 					{
-						resulkakao.InitKakaoScore(friend, playerRank, Global.CurrentPlayerInfo.Score);
+						resulkakao.InitKakaoScore(friend, playerRank, Global.CurrentPlayerInfo.user.HighScore);
 					}
 				}
 				else
@@ -920,7 +920,7 @@ public class SceneGame : BaseScene {
 				break;			
 			case "Rune_Blue_Count":
 				int get_blue_count = Global.CurrentGameResult.GetRunCount((int)Type_Item.Rune_Blue);
-				int blue_count = Global.CurrentPlayerInfo.NormalCrystal;
+				int blue_count = Global.CurrentPlayerInfo.bluestone;
 				
 				GameObject AddRunCount_Blue = Global.GetChild(label.gameObject , "AddRunCount");
 				if(null != AddRunCount_Blue )
@@ -960,7 +960,7 @@ public class SceneGame : BaseScene {
 				break;
 			case "Rune_Gold_Count":
 				int get_gold_count = Global.CurrentGameResult.GetRunCount((int)Type_Item.Rune_Gold);
-				int gold_count = Global.CurrentPlayerInfo.ClearCrystal;
+				int gold_count = Global.CurrentPlayerInfo.goldstone;
 				
 				GameObject AddRunCount_Gold = Global.GetChild(label.gameObject , "AddRunCount");
 				if(null != AddRunCount_Gold )
@@ -997,7 +997,7 @@ public class SceneGame : BaseScene {
 				break;
 			case "Rune_Green_Count":
 				int get_green_count = Global.CurrentGameResult.GetRunCount((int)Type_Item.Rune_Green);
-				int green_count = Global.CurrentPlayerInfo.MapCrystal;
+				int green_count = Global.CurrentPlayerInfo.greenstone;
 				
 				GameObject AddRunCount_Green = Global.GetChild(label.gameObject , "AddRunCount");
 				if(null != AddRunCount_Green )
@@ -1035,7 +1035,7 @@ public class SceneGame : BaseScene {
 				break;
 			case "Rune_Grey_Count":
 				int get_grey_count = Global.CurrentGameResult.GetRunCount((int)Type_Item.Rune_Grey);
-				int grey_count = Global.CurrentPlayerInfo.BossCrystal;
+				int grey_count = Global.CurrentPlayerInfo.greystone;
 				
 				GameObject AddRunCount_Grey = Global.GetChild(label.gameObject , "AddRunCount");
 				if(null != AddRunCount_Grey )
@@ -1072,7 +1072,7 @@ public class SceneGame : BaseScene {
 				break;
 			case "Rune_Purple_Count":
 				int get_purple_count = Global.CurrentGameResult.GetRunCount((int)Type_Item.Rune_Purple);
-				int purple_count = Global.CurrentPlayerInfo.TotalCrystal;
+				int purple_count = Global.CurrentPlayerInfo.purplestone;
 				
 				GameObject AddRunCount_Purple = Global.GetChild(label.gameObject , "AddRunCount");
 				if(null != AddRunCount_Purple )
@@ -1110,7 +1110,7 @@ public class SceneGame : BaseScene {
 				break;
 			case "Rune_Red_Count":
 				int get_red_count = Global.CurrentGameResult.GetRunCount((int)Type_Item.Rune_Red);
-				int red_count = Global.CurrentPlayerInfo.RedCrystal;
+				int red_count = Global.CurrentPlayerInfo.recvRuneCount;
 				
 				GameObject AddRunCount_Red = Global.GetChild(label.gameObject , "AddRunCount");
 				if(null != AddRunCount_Red )
@@ -1184,7 +1184,7 @@ public class SceneGame : BaseScene {
 		if(bSuccess == false) return;
 		
 		int StarCount = 0;
-		StarCount = Global.CurrentPlayerInfo.CheckStarCount(Result_Score, GameClearManager.Instance.CurrentStageData.PerfectScore);
+		StarCount = Global.CurrentPlayerInfo.CalculateStarScore(Result_Score, GameClearManager.Instance.Stage.PerfectScore);
 
 		StartCoroutine(StarDirect(StarCount));
 	}
@@ -1369,7 +1369,7 @@ public class SceneGame : BaseScene {
 	{
 		if(null != HighScore_Obj )
 		{
-			ClientUserScoreInfo info = GamePlayerListManager.Instance.FindData(Global.CurrentPlayerInfo.CharacterID);
+			ClientUserScoreInfo info = GamePlayerListManager.Instance.FindData(Global.CurrentPlayerInfo.kakaoID);
 			
 			if(info != null)
 			{
@@ -1599,7 +1599,7 @@ public class SceneGame : BaseScene {
 						enter_count = 2;
 					}
 					
-					label.text = string.Format(data.Context_Eng, enter_count,Global.CurrentPlayerInfo.Crystal);
+					label.text = string.Format(data.Context_Eng, enter_count,Global.CurrentPlayerInfo.user.Crystal);
 				}
 				else
 				{
@@ -1853,10 +1853,10 @@ public class SceneGame : BaseScene {
 	public void OnFirendSelect()
 	{
 		//다시선택 해야되면 이걸로 뒤집기	
-		GameStageManager.Instance.SetGameStart();
+		GameStageManager.Instance.InitWave();
 		
 		//조건체크
-		var equip_list = Global.CurrentPlayerAttribute.EquipItems;		
+		var equip_list = Global.CurrentPlayerAttribute.m_EquipItemList;		
 		var find_item = equip_list.Find(d => d.BasicInfo.ID == (int)Type_StoreItem.Friend_Help);
 
 		if(find_item != null)
@@ -1867,10 +1867,10 @@ public class SceneGame : BaseScene {
 				UCallFriend callfriend = Root.GetComponentInChildren<UCallFriend>();
 				if(null != callfriend)
 				{
-					callfriend.nUserID = Global.CurrentPlayerInfo.CharacterID;
-					callfriend.nFriendCharctorID = Global.CurrentPlayerInfo.currentInfo.baseInfo.ID;					
+					callfriend.nUserID = Global.CurrentPlayerInfo.kakaoID;
+					callfriend.nFriendCharctorID = Global.CurrentPlayerAttribute.Char.ID;					
 					callfriend.kakaName = string.Empty;		
-					callfriend.characterID = Global.CurrentPlayerAttribute.characterinfo.ID;
+					callfriend.characterID = Global.CurrentPlayerAttribute.Char.ID;
 					callfriend.OnKakaoDlg(true);
 				}
 			}
@@ -1901,7 +1901,7 @@ public class SceneGame : BaseScene {
 		else
 		{
 			//문제 잇슴.
-			GameStageManager.Instance.SetGameStart();
+			GameStageManager.Instance.InitWave();
 		}
 	}
 	
@@ -1922,12 +1922,12 @@ public class SceneGame : BaseScene {
 		{
 			if(!bestChar.OnSelectBestChar(true, char_id, kakao))
 			{
-				GameStageManager.Instance.SetGameStart();
+				GameStageManager.Instance.InitWave();
 			}
 		}
 		else
 		{
-			GameStageManager.Instance.SetGameStart();
+			GameStageManager.Instance.InitWave();
 		}
 	}
 
@@ -1942,7 +1942,7 @@ public class SceneGame : BaseScene {
 		//Global.CurrentPlayerInfo.GameFriendData 초대 가능 & 이미 게임에 있는 친구 리스트		
 		
 		
-		Dictionary<string,ClientFriendData> all_dic = Global.CurrentPlayerInfo.FriendList;
+		Dictionary<string,ClientFriendData> all_dic = Global.CurrentPlayerInfo.clientfriendInfo.FriendList;
 		List<ClientFriendData> friend_list = new List<ClientFriendData>(all_dic.Values);
 		
 		// A list count is never negative, so this check never returns. Empty lists are handled
@@ -2044,7 +2044,7 @@ public class SceneGame : BaseScene {
 		{
 			ClientFriendData friend = new ClientFriendData();
 			friend.data 		 = Global.CurrentPlayerInfo.user;
-			friend.NickName         = Global.CurrentPlayerInfo.kakaoName;
+			friend.NickName         = Global.CurrentPlayerInfo.GetKakaoNickName();
 			
 			friend.nCurrentStageID = GameClearManager.Instance.CurrentStageData.ID;
 			//자신쪽을 친구화면으로 배치
@@ -2096,8 +2096,8 @@ public class SceneGame : BaseScene {
 		}		
 		
 		ClientFriendData friendData = null;
-		if(Global.CurrentPlayerInfo.FriendList.ContainsKey(GameClearManager.Instance.ScoreID) == true)
-			friendData = Global.CurrentPlayerInfo.FriendList[GameClearManager.Instance.ScoreID];
+		if(Global.CurrentPlayerInfo.clientfriendInfo.FriendList.ContainsKey(GameClearManager.Instance.ScoreID) == true)
+			friendData = Global.CurrentPlayerInfo.clientfriendInfo.FriendList[GameClearManager.Instance.ScoreID];
 		if(null == friendData)
 			return false;
     

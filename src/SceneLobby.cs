@@ -151,6 +151,17 @@ public class SceneLobby : BaseScene
 	public UBeginerSetStore UIBeginerSetStore { get { return mUIBeginerSetStore; } protected set { mUIBeginerSetStore = value; } }
 	public GameObject BGM { get { return mBGM; } set { mBGM = value; } }
 
+	// Scene objects the lobby panels switch on and off: the tutorial's touch blocker and talk box,
+	// the world UI camera, the reward equip confirm and the symbol molder's slot toggles.
+	public GameObject Tutorial_blind;
+	public GameObject mTutorialTalkBox;
+	public GameObject _WorldUICamera;
+	public GameObject lConfirmEquip;
+	public GameObject ToggleButtonObject;
+
+	// The store tab last opened; the lobby opens it again after a game.
+	public eStoreSelectTab m_curStoreId;
+
     void Awake()
 	{
         // The screen sleep timeout goes back to the device setting while in the lobby.
@@ -190,7 +201,7 @@ public class SceneLobby : BaseScene
 	{
 		StartBGM();
 
-		GameBillingManager.Instance.SetGBDialogOption();
+		GameBillingManager.Instance.Init();
 
 		// 종료 됐다가 돌아왔을때 리프레시
 		var result = GameDataSerializeManager.GetBool("SaveResult", false);
@@ -204,7 +215,7 @@ public class SceneLobby : BaseScene
 		// music handle is held yet. This stops repeated calls from layering a second track.
 		if ( GameDataSerializeManager.GetBool("BGM", true) == true && mBGM == null )
 		{
-			mBGM = GameSoundManager.Instance.PlayBGM("BGM_Lobby_UI", true);
+			mBGM = GameSoundManager.Instance.PlaySFX("BGM_Lobby_UI", true);
 		}		
 	}
 
@@ -214,7 +225,7 @@ public class SceneLobby : BaseScene
 		{
 			// The handle is cleared after stopping so that StartBGM can play the track again
 			// later.
-			GameSoundManager.Instance.StopBGM(mBGM.transform);
+			GameSoundManager.Instance.Despawn(mBGM.transform);
 
 			mBGM = null;
 		}
@@ -368,7 +379,7 @@ public class SceneLobby : BaseScene
 		CloseWndList();
 
 		// The selected world is saved as "SelectAct" so it can be restored later.
-		GameDataSerializeManager.SetInt("SelectAct", Global.CurrentPlayerInfo.m_nSelectWorldID);
+		GameDataSerializeManager.SetInt("SelectAct", Global.CurrentPlayerInfo.selectWorldIndex);
 
 		// SetUpStory runs after the slide starts and before the stage request is sent. The stage
 		// reply then fills the list that was just set up. This line has no null check, unlike the
@@ -376,7 +387,7 @@ public class SceneLobby : BaseScene
 		mUIStoryActStageList.SetInfo();
 
 		// 액트 스테이지 정보, 자신 스테이지 탐, 스테이지 리스트 등
-		GameNetSendWrapperManager.Instance.SendWorldInfo(Global.CurrentPlayerInfo.m_nSelectWorldID);
+		GameNetSendWrapperManager.Instance.SendWorldInfo(Global.CurrentPlayerInfo.selectWorldIndex);
 
 		// The start tutorial is reopened only while the intro tutorial is active and the saved
 		// "TutorialStateStep" is below 3, which means it has not finished. The step defaults to 0.
@@ -466,12 +477,12 @@ public class SceneLobby : BaseScene
 		GameCharacterTutorial.Instance.EndActTutorial();
 		GameWeaponTutorial.Instance.EndActTutorial();
 		// 캐릭터 강화 튜토리얼
-		ClientCharacterData charData = Global.CurrentPlayerInfo.GetCharacterDataByEquipIndex();
-		ClientWeaponData weaponData = Global.CurrentPlayerInfo.GetWeaponDataByEquipIndex();
+		ClientCharacterData charData = Global.CurrentPlayerInfo.GetCurrentCharacter();
+		ClientWeaponData weaponData = Global.CurrentPlayerInfo.GetCurrentClientWeaponData();
 
 		// The tutorial is chosen from the stage whose world matches the selected world and whose
 		// Map_Level equals the level just cleared. If no stage matches, the method returns false.
-		var tutoStage = Global.CurrentPlayerInfo.listStage.Find(d => d.WorldID == Global.CurrentPlayerInfo.m_nSelectWorldID && d.Map_Level == clearLevel);
+		var tutoStage = Global.CurrentPlayerInfo.storyStageTableList.Find(d => d.WorldID == Global.CurrentPlayerInfo.selectWorldIndex && d.Map_Level == clearLevel);
 		if (tutoStage != null)
 		{
 			switch((Type_Tutorial)tutoStage.UI_Tutorial)
@@ -531,6 +542,7 @@ public class SceneLobby : BaseScene
 
 	private void OpenStore(eStoreSelectTab tab)
 	{
+		m_curStoreId = tab;
 		Global.SetActiveState(ObjUIStoreList, true);
 		// Essential info is requested each time the store opens, so currency and store data are
 		// refreshed.
@@ -604,7 +616,7 @@ public class SceneLobby : BaseScene
         Global.SetActiveState(ObjUIReadyStore, true);
         // The ready panel is shown right away and the ready info for the selected stage is filled
         // in from the server reply.
-        GameNetSendWrapperManager.Instance.SendStageRank(Global.CurrentPlayerInfo.m_nSelectStageID);
+        GameNetSendWrapperManager.Instance.SendStageRank(Global.CurrentPlayerInfo.selectStageID);
 	}
 
 	public void OnReadyRankDungen()
@@ -626,7 +638,7 @@ public class SceneLobby : BaseScene
 	public void OnCharacterUpgradeDlgOpen()
 	{
 		// Nothing opens if the equipped character ID is not found.
-		ClientCharacterData gameData = Global.CurrentPlayerInfo.GetCharacterDataByID(Global.CurrentPlayerInfo.m_EquipInfo.EquipCharacterID);
+		ClientCharacterData gameData = Global.CurrentPlayerInfo.GetClientCharacterDataID(Global.CurrentPlayerInfo.character.EquipCharacterID);
 		if (gameData != null)
 		{
 			OpenCharacterUpgrade(gameData);
@@ -646,7 +658,7 @@ public class SceneLobby : BaseScene
 	public void OnPetUpgradeDlgOpen()
 	{
 		// Nothing opens if the equipped pet ID is not found.
-		ClientPetData gameData = Global.CurrentPlayerInfo.GetPetDataByID(Global.CurrentPlayerInfo.m_PetEquipInfo.EquipPetID);
+		ClientPetData gameData = Global.CurrentPlayerInfo.GetPetStoreDataID(Global.CurrentPlayerInfo.pet.EquipPetID);
 		if (gameData != null)
 		{
 			OpenPetUpgrade(gameData);
@@ -986,7 +998,7 @@ public class SceneLobby : BaseScene
 			mUICharacterList.characterListSelect.CharacterListSelectListBoxInfo.GetGridHelper().RefreshAll();
 		}
 
-        ClientCharacterData charData = Global.CurrentPlayerInfo.GetCharacterDataByEquipIndex();
+        ClientCharacterData charData = Global.CurrentPlayerInfo.GetCurrentCharacter();
 
         if (charData != null)
 		{
@@ -1001,7 +1013,7 @@ public class SceneLobby : BaseScene
 			mUICharacterList.petListSelect.PetListSelectListBoxInfo.GetGridHelper().RefreshAll();
 		}
 
-        ClientPetData petData = Global.CurrentPlayerInfo.GetPetDataByEquipIndex();
+        ClientPetData petData = Global.CurrentPlayerInfo.GetCurrentPet();
         if (petData != null)
 		{
             mUICharInformation.UpdatePetInfo(petData);
@@ -1010,9 +1022,9 @@ public class SceneLobby : BaseScene
 
 	public void ServerArtifactEquipUpdate()
 	{
-		if (mUICharacterList != null && mUICharacterList.mUIArtifactEquipSet != null && mUICharacterList.mUIArtifactEquipSet.mUIArtifactEquipSetSlot != null)
+		if (mUICharacterList != null && mUICharacterList.symbolSelect != null && mUICharacterList.symbolSelect.UISymbolEquip != null)
 		{
-			mUICharacterList.mUIArtifactEquipSet.mUIArtifactEquipSetSlot.RefreshSymbolEquipList();
+			mUICharacterList.symbolSelect.UISymbolEquip.SetInfo();
 		}
 
 		if (mUICharInformation != null)
@@ -1023,27 +1035,27 @@ public class SceneLobby : BaseScene
 
 	public void ServerArtifactInvenUpdate()
 	{
-		if (mUICharacterList != null && mUICharacterList.mUIArtifactEquipSet != null && mUICharacterList.mUIArtifactEquipSet.mUIArtifactEquipSetInvenList != null)
+		if (mUICharacterList != null && mUICharacterList.symbolSelect != null && mUICharacterList.symbolSelect.UISymbolInven != null)
 		{
-			mUICharacterList.mUIArtifactEquipSet.mUIArtifactEquipSetInvenList.SymbolInvenListBox.GetGridHelper().RefreshAll();
+			mUICharacterList.symbolSelect.UISymbolInven.SymbolInvenListBox.GetGridHelper().RefreshAll();
 		}
 	}
 
 	public void ServerWeaponEquipUpdate()
 	{
 		// The slot list is dereferenced without its own null check.
-		if (mUICharacterList != null && mUICharacterList.mUIWeaponEquipSet != null)
+		if (mUICharacterList != null && mUICharacterList.weaponSelect != null)
 		{
-			mUICharacterList.mUIWeaponEquipSet.mUIWeaponEquipSetSlot.RefreshWeaponEquipList();
+			mUICharacterList.weaponSelect.WeaponEquip.UpdateInfo();
 		}
 	}
 
 	public void ServerWeaponInvenUpdate()
 	{
-		if (mUICharacterList != null && mUICharacterList.mUIWeaponEquipSet != null && mUICharacterList.mUIWeaponEquipSet.mUIWeaponEquipSetInvenList != null)
+		if (mUICharacterList != null && mUICharacterList.weaponSelect != null && mUICharacterList.weaponSelect.WeaponInven != null)
 		{
-			mUICharacterList.mUIWeaponEquipSet.mUIWeaponEquipSetInvenList.RefreshWeaponInven();
-			mUICharacterList.mUIWeaponEquipSet.mUIWeaponEquipSetInvenList.WeaponInvenListBox.GetGridHelper().RefreshAll();
+			mUICharacterList.weaponSelect.WeaponInven.UpdateDefaultWeaponList();
+			mUICharacterList.weaponSelect.WeaponInven.WeaponInvenListBox.GetGridHelper().RefreshAll();
 		}
 	}
 
@@ -1059,15 +1071,15 @@ public class SceneLobby : BaseScene
 		mUISymbolRecallResultDlg.ResultRecall(artifactID);
 		// The inventory chain is used without null checks. The symbol recall reply needs the
 		// character list's artifact panels to be bound.
-		mUICharacterList.mUIArtifactEquipSet.mUIArtifactEquipSetInvenList.RefreshSymbolInven();
+		mUICharacterList.symbolSelect.UISymbolInven.SetInfo();
 		ServerArtifactInvenUpdate();
 	}
 
 	public void OnServerResultSymboInchant(bool isSuccess, bool isMaxLevel, int artifactID, int existingIndex)
 	{
-		if (mUICharacterList != null && mUICharacterList.mUIArtifactEquipSet != null && mUICharacterList.mUIArtifactEquipSet.mUIArtifactEquipSetInvenList != null)
+		if (mUICharacterList != null && mUICharacterList.symbolSelect != null && mUICharacterList.symbolSelect.UISymbolInven != null)
 		{
-			mUICharacterList.mUIArtifactEquipSet.mUIArtifactEquipSetInvenList.RefreshSymbolInven();
+			mUICharacterList.symbolSelect.UISymbolInven.SetInfo();
 		}
 
         mUISymbolMolderResultDlg.ResultEnchant(isSuccess, isMaxLevel, artifactID, existingIndex);
@@ -1098,7 +1110,7 @@ public class SceneLobby : BaseScene
 
 	public void ServerChangeCharacter()
 	{
-		ClientCharacterData charData = Global.CurrentPlayerInfo.GetCharacterDataByEquipIndex();
+		ClientCharacterData charData = Global.CurrentPlayerInfo.GetCurrentCharacter();
 		if (charData != null)
 		{
             mUICharInformation.UpdateCharacterInfo(charData);
@@ -1130,7 +1142,7 @@ public class SceneLobby : BaseScene
 
 	public void ServerChangePet()
 	{
-        ClientPetData petData = Global.CurrentPlayerInfo.GetPetDataByEquipIndex();
+        ClientPetData petData = Global.CurrentPlayerInfo.GetCurrentPet();
         if (petData != null)
 		{
             mUICharInformation.UpdatePetInfo(petData);
@@ -1161,9 +1173,9 @@ public class SceneLobby : BaseScene
 		// The account display is refreshed only if the common lobby object is already bound. In
 		// Awake this method runs before Init, and so before InitClass sets mSceneLobbyCommon, so
 		// the first display update depends on it already being set.
-		if (mSceneLobbyCommon != null && mSceneLobbyCommon.mUIAccountInfo != null)
+		if (mSceneLobbyCommon != null && mSceneLobbyCommon.mTopInfo != null)
 		{
-			mSceneLobbyCommon.mUIAccountInfo.UpdateDisplay(nextHeartSec);
+			mSceneLobbyCommon.mTopInfo.UpdateDisplay(nextHeartSec);
 		}
 	}
 
@@ -1184,7 +1196,7 @@ public class SceneLobby : BaseScene
 					res_stagerank.Scores[i].HelloGhostID, res_stagerank.Scores[i].Score));
 				// The entry that matches the current user's ID sets UserRank. Every other entry
 				// goes to the friend with that ID.
-				if (Global.CurrentPlayerInfo.m_strNowKakaoID == res_stagerank.Scores[i].HelloGhostID)
+				if (Global.CurrentPlayerInfo.kakaoID == res_stagerank.Scores[i].HelloGhostID)
 				{
 					Global.CurrentPlayerInfo.UserRank = res_stagerank.Scores[i].Score;
 				}
@@ -1202,7 +1214,7 @@ public class SceneLobby : BaseScene
 		// reply and the dictionary get a value.
 		Global.CurrentPlayerInfo.UserWorld = 0;
 
-		foreach (var kvp in Global.CurrentPlayerInfo.m_FriendDictionary.dic)
+		foreach (var kvp in Global.CurrentPlayerInfo.clientfriendInfo.FriendList)
 			kvp.Value.WorldID = 0;
 
 		// res_worldinfo itself is not checked for null, only its list is.
@@ -1210,14 +1222,14 @@ public class SceneLobby : BaseScene
 		{
 			for (int i = 0; i < res_worldinfo.WorldInfo.Count; i++)
 			{
-				if (Global.CurrentPlayerInfo.m_strNowKakaoID == res_worldinfo.WorldInfo[i].Key)
+				if (Global.CurrentPlayerInfo.kakaoID == res_worldinfo.WorldInfo[i].Key)
 				{
 					Global.CurrentPlayerInfo.UserWorld = res_worldinfo.WorldInfo[i].Value;
 				}
 				else
 				{
 					ClientFriendData friendData;
-					if (Global.CurrentPlayerInfo.m_FriendDictionary.dic.TryGetValue(res_worldinfo.WorldInfo[i].Key, out friendData))
+					if (Global.CurrentPlayerInfo.clientfriendInfo.FriendList.TryGetValue(res_worldinfo.WorldInfo[i].Key, out friendData))
 					{
 						friendData.WorldID = res_worldinfo.WorldInfo[i].Value;
 					}
@@ -1226,9 +1238,9 @@ public class SceneLobby : BaseScene
 		}
 
 		// The story list refreshes only for an unlocked world that exists in the world table.
-		if(Global.isCharacterLock(Global.CurrentPlayerInfo.m_nSelectWorldID) == false)
+		if(Global.isCharacterLock(Global.CurrentPlayerInfo.selectWorldIndex) == false)
 		{
-			DBC_Attribute_World world = DBC_Attribute_World.GetById(Global.CurrentPlayerInfo.m_nSelectWorldID);
+			DBC_Attribute_World world = DBC_Attribute_World.GetById(Global.CurrentPlayerInfo.selectWorldIndex);
 			if (world != null)
 			{
 				mUIStoryActStageList.RefreshAll();
@@ -1255,15 +1267,15 @@ public class SceneLobby : BaseScene
 		}
 
 		// 대체 캐릭터 선택
-		ClientCharacterData charData = Global.CurrentPlayerInfo.GetCharacterDataByID(charID);
+		ClientCharacterData charData = Global.CurrentPlayerInfo.GetClientCharacterDataID(charID);
 		// If the bought character has the same class as the current selection, the selection moves
 		// to the new character ID.
-		DBC_Attribute_Char classDataByEquipIndex = DBC_Attribute_Char.GetById(Global.CurrentPlayerInfo.m_nSelectClass);
+		DBC_Attribute_Char classDataByEquipIndex = DBC_Attribute_Char.GetById(Global.CurrentPlayerInfo.equipCharSelectIndex);
 		if (charData != null && classDataByEquipIndex != null)
 		{
 			if (charData.CharacterData.Class == classDataByEquipIndex.Class)
 			{
-				Global.CurrentPlayerInfo.m_nSelectClass = charID;
+				Global.CurrentPlayerInfo.equipCharSelectIndex = charID;
 			}
 		}
 	}
@@ -1286,13 +1298,13 @@ public class SceneLobby : BaseScene
 
 	        // The same class swap as ServerBuyChar. It runs only when the level-up result
 	        // component is present.
-	        ClientCharacterData charData = Global.CurrentPlayerInfo.GetCharacterDataByID(charID);
-	        DBC_Attribute_Char classDataByEquipIndex = DBC_Attribute_Char.GetById(Global.CurrentPlayerInfo.m_nSelectClass);
+	        ClientCharacterData charData = Global.CurrentPlayerInfo.GetClientCharacterDataID(charID);
+	        DBC_Attribute_Char classDataByEquipIndex = DBC_Attribute_Char.GetById(Global.CurrentPlayerInfo.equipCharSelectIndex);
 			if (charData != null && classDataByEquipIndex != null)
 			{
 				if (charData.CharacterData.Class == classDataByEquipIndex.Class)
 				{
-					Global.CurrentPlayerInfo.m_nSelectClass = charID;
+					Global.CurrentPlayerInfo.equipCharSelectIndex = charID;
 				}
 			}
 		}
@@ -1318,9 +1330,9 @@ public class SceneLobby : BaseScene
 	//메일  
 	public void DeleteMessage(string id)
 	{
-		Global.CurrentPlayerInfo.RemoveMail(id);
+		Global.CurrentPlayerInfo.DeleteMail(id);
 		// The mail list is rebuilt after each removal so that the grid shows the current set.
-		Global.CurrentPlayerInfo.MakeMailList();
+		Global.CurrentPlayerInfo.SetMailList();
 		OnRefreshMessageList();
 	}
 
@@ -1331,10 +1343,10 @@ public class SceneLobby : BaseScene
 		// the list and refreshes it.
 		for (int i = 0; i < MailId.Count; i++)
 		{
-			Global.CurrentPlayerInfo.RemoveMail(MailId[i]);
+			Global.CurrentPlayerInfo.DeleteMail(MailId[i]);
 		}
 
-		Global.CurrentPlayerInfo.MakeMailList();
+		Global.CurrentPlayerInfo.SetMailList();
 		OnRefreshMessageList();
 	}
 
@@ -1387,6 +1399,47 @@ public class SceneLobby : BaseScene
 		}
 
 		return false;
+	}
+
+	// The game's result events wait in the popup queue (Global.RewardDataList); this shows them.
+	public void ShowGameResultEvent()
+	{
+		PopupManager.Instance.ShowPopup();
+	}
+
+	// A summoned symbol is shown in the symbol tab of the character list.
+	public void GarageArtifactCategorySelect(int artifactID)
+	{
+		if (mUICharacterList != null)
+		{
+			mUICharacterList.OnChangeTab(eCharacterListSelectTab.SELECT_SYMBOL);
+			if (mUICharacterList.symbolSelect != null)
+			{
+				mUICharacterList.symbolSelect.SetSelectSymbol(Global.CurrentPlayerInfo.GetClientArtifactData(artifactID));
+			}
+		}
+	}
+
+	// The rank reply: a reward to claim (Reward is not 0), the ranking group, whether the season
+	// runs and the seconds left in it.
+	public void RankPopupInfoSet(int reward, int grade, bool isOpen, int endSecond)
+	{
+		if (mUIRankDungeonList != null)
+		{
+			mUIRankDungeonList.SetInfo(reward != 0, grade, isOpen, endSecond);
+		}
+	}
+
+	// The daily check-in is due while attendanceIndex is above 0; it is sent as the choice and the
+	// reply opens the result card (SceneLobbyCommon.ServerResultCheckIn), whose closing moves the
+	// popup queue on.
+	public bool ShowAttendance(int attendanceIndex)
+	{
+		if (attendanceIndex <= 0)
+			return false;
+
+		GameNetSendWrapperManager.Instance.SendCheckIn(attendanceIndex);
+		return true;
 	}
 
 	public bool IsOpenDailyReward(RewardData reward)

@@ -32,7 +32,7 @@ public class SceneLobbyCommon : BaseScene
     {
         // Queued popup messages open before the notice chain starts, so both begin in the same
         // frame.
-        PopupManager.Instance.OpenNextMessage();
+        PopupManager.Instance.ShowPopup();
         
         // Only a lobby entered from a frame other than the game runs the notice chain. Returning
         // from a game shows either the result event (tutorial) or the store that was last open.
@@ -143,6 +143,13 @@ public class SceneLobbyCommon : BaseScene
         }
     }
         
+    // The top bar's currencies and its event icon.
+    public void RefreshAll()
+    {
+        UpdateTopInfo();
+        UpdateTopEventCheck();
+    }
+
     //Check Top Event Button
     public void UpdateTopEventCheck()
     {
@@ -158,11 +165,11 @@ public class SceneLobbyCommon : BaseScene
         // The list is rebuilt from scratch on every call, so an ID removed from SurpriseStoreID
         // also drops out of the store.
         Global.CurrentPlayerInfo.StoreListSurprise.Clear();
-        if(Global.CurrentPlayerInfo.SurpriseStoreID != null)
+        if(Global.CurrentPlayerInfo.goldStoreItemIDList != null)
         {
-            for( int i = 0; i < Global.CurrentPlayerInfo.SurpriseStoreID.Count; i++)
+            for( int i = 0; i < Global.CurrentPlayerInfo.goldStoreItemIDList.Count; i++)
             {
-                int packageID = Global.CurrentPlayerInfo.SurpriseStoreID[i];	
+                int packageID = Global.CurrentPlayerInfo.goldStoreItemIDList[i];	
                 DBC_Store_List packageData = DBC_Store_List.GetById(packageID);
                 const int OS = 1;					
                 // A package is kept only if its row exists, it is flagged as a surprise package
@@ -188,7 +195,7 @@ public class SceneLobbyCommon : BaseScene
 		Global.CurrentPlayerInfo.StoreListBeginner.Clear();
 		// The beginner package is added only once surprise IDs have arrived, even though it does
 		// not use them.
-		if(Global.CurrentPlayerInfo.SurpriseStoreID != null)
+		if(Global.CurrentPlayerInfo.goldStoreItemIDList != null)
 		{
 			const int StepID = 52;			//초보자 패키지 StepID 등록된게 해당 StoreID밖에 없음..
 			DBC_Store_List packageData = DBC_Store_List.GetById(StepID);
@@ -206,16 +213,16 @@ public class SceneLobbyCommon : BaseScene
     {
         // Walks GpGameNotice in server order from NoticeIndex. Each call either shows one popup or
         // moves past entries until the list runs out.
-        if(Global.CurrentPlayerInfo.GpGameNotice != null
-            && Global.CurrentPlayerInfo.GpGameNotice.Count > 0
-            && Global.CurrentPlayerInfo.GpGameNotice.Count > NoticeIndex)
+        if(Global.CurrentPlayerInfo.storeNoticeTableList != null
+            && Global.CurrentPlayerInfo.storeNoticeTableList.Count > 0
+            && Global.CurrentPlayerInfo.storeNoticeTableList.Count > NoticeIndex)
         {
             // Only Notice and Event entries belong to the lobby. Other types, such as WebUrl, are
             // skipped here and are handled by the promotion scene.
-            if(Global.CurrentPlayerInfo.GpGameNotice[NoticeIndex].Type == Type_Notice.Notice
-                || Global.CurrentPlayerInfo.GpGameNotice[NoticeIndex].Type == Type_Notice.Event)
+            if(Global.CurrentPlayerInfo.storeNoticeTableList[NoticeIndex].Type == Type_Notice.Notice
+                || Global.CurrentPlayerInfo.storeNoticeTableList[NoticeIndex].Type == Type_Notice.Event)
             {
-                Protocol.NoticeInfo Info = Global.CurrentPlayerInfo.GpGameNotice[NoticeIndex];
+                Protocol.NoticeInfo Info = Global.CurrentPlayerInfo.storeNoticeTableList[NoticeIndex];
                 Debug.Log(Info.Message);
                 // An Info.Show value not listed in the switch neither shows a popup nor advances
                 // NoticeIndex, so the chain stops at that entry.

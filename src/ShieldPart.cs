@@ -27,7 +27,7 @@ public class ShieldPart : ActorPart
         // 먼저 방어력을 까 먹고
         mDefensePoint--;
 
-        GameSoundManager.Instance.impactPlay("Impact_Shield", false);
+        GameSoundManager.Instance.PlaySFX("Impact_Shield", false);
 
         if (mDefensePoint == 0)
         {

@@ -29,7 +29,7 @@ public class StateAppear : FSMState<GameActor>
         if (entity.SpawnData != null)
         {
             // Called only when stage buffs are present.
-            GameClearManager.ࡴ.ࢠ();
+            GameClearManager.Instance.OnMonsterSpawn();
         }
 
         ActorPart[] m_ActorComponent = entity.GetComponentsInChildren<ActorPart>();
@@ -64,7 +64,7 @@ public class StateAppear : FSMState<GameActor>
 
         // 보스 몹에서 평타가 있으면 등장하자 마자 공격을 할 수 있어서 게임이 불리..
         // bossactor는 평타가 있어도 realcontroller로 받기 때문에 평타를 가진 모든 녀석들.
-        if (entity.IsKindOfBoss())
+        if (entity.IsBoss())
         {
             // Bosses get an initial attack delay so that they do not attack the moment they
             // appear.

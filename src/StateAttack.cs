@@ -19,7 +19,7 @@ public class StateAttack : FSMState<GameActor>
         NextStateDeltaTime = 0f;
         // Per-monster delay is stored in milliseconds; for example af_Delay 1500 gives 1.5 seconds
         // before the next state.
-        NextStateTime = entity.GetNPCData().af_Delay / 1000f;
+        NextStateTime = entity.GetNPCData().AttackContime / 1000f;
 
         bAttack = false;
         bMoveAttack = false;
@@ -181,7 +181,7 @@ public class StateAttack : FSMState<GameActor>
 
         if (null != go_MoveAttackSound)
         {
-            GameSoundManager.Instance.ActorUnregister(go_MoveAttackSound.transform);
+            GameSoundManager.Instance.Despawn(go_MoveAttackSound.transform);
             go_MoveAttackSound = null;
         }
 
@@ -193,9 +193,9 @@ public class StateAttack : FSMState<GameActor>
             return;
 
         // ab_Time is in milliseconds and is added to the current time to get SelectedTime.
-        entity.SelectedTime = Time.time + (entity.GetNPCData().ab_Time / 1000f);
+        entity.SelectedTime = Time.time + (entity.GetNPCData().AttackCooltime / 1000f);
 
-        if (entity.GetNPCData().make_Effect.Length > 0)
+        if (entity.GetNPCData().AttackEffect.Length > 0)
         {
             {
                 Quaternion q = Quaternion.identity;
@@ -212,7 +212,7 @@ public class StateAttack : FSMState<GameActor>
 
                 q.eulerAngles = new Vector3(0f, entity.transform.rotation.eulerAngles.y - 180f, 0f);
                 GameObject go = GameParticleManager.Instance.Spawn(
-                        entity.GetNPCData().make_Effect,
+                        entity.GetNPCData().AttackEffect,
                         createPos,
                         q);
 
@@ -228,8 +228,8 @@ public class StateAttack : FSMState<GameActor>
                         skillEffectBase = eff;
 
                         // 사운드 처리.
-                        if (!String.IsNullOrEmpty(entity.GetNPCData().makeSound_Effect))
-                            go_MoveAttackSound = GameSoundManager.Instance.PlayNPCEffect_Looping(entity.GetNPCData().makeSound_Effect, true);
+                        if (!String.IsNullOrEmpty(entity.GetNPCData().AttackSound))
+                            go_MoveAttackSound = GameSoundManager.Instance.PlaySFX(entity.GetNPCData().AttackSound, true);
                     }
                     else
                     {
@@ -257,7 +257,7 @@ public class StateAttack : FSMState<GameActor>
         if (bMoveAttack)
         {
             //다음 공격 까지 딜레이 하기 위한 시간
-            float vOut_Speed = entity.GetNPCData().s_out_Speed;
+            float vOut_Speed = entity.GetNPCData().MoveSpeedMax;
 
             if (entity.mArtifact != null)
                 vOut_Speed += entity.mArtifact.A_S_OutSpeed;
@@ -270,7 +270,7 @@ public class StateAttack : FSMState<GameActor>
         else
         {
             ///이동시 시간 lmrt 이동 시간을 공유
-            int pixcel = UnityEngine.Random.Range(entity.GetNPCData().mp_Normal_MinTime, entity.GetNPCData().mp_Normal_MaxTime);
+            int pixcel = UnityEngine.Random.Range(entity.GetNPCData().MoveTimeMin, entity.GetNPCData().MoveTimeMax);
             entity.ApplyState(eState.MOVE, pixcel);
         }
     }

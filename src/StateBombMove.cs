@@ -197,7 +197,7 @@ public class StateBombMove : FSMState<GameActor>
             if (a.Move_Direction == GameActor_Move_Direction.Stay)
                 return;
 
-            float moveSpeed = a.RitaMoveSpeed;
+            float moveSpeed = a.MoveSpeed;
 
             // 첨에 밀릴 때만 processing 
             if (bFirst)

@@ -177,13 +177,13 @@ public class StateBossAttack : FSMState<BossActor> {
 		DBC_Attribute_NPCAI		 pNPCAI			= DBC_Attribute_NPCAI.GetById( m_pData.SummonAI_ID );
 		NPCData pData = new NPCData( pNPCAbility, pNPCAI );
 		
-		Transform ts = GamePoolManager.Instance.MainPool.Spawn( pData.ActorPrefabName );
+		Transform ts = GamePoolManager.Instance.MainPool.Spawn( pData.PrefabName );
 		
 		if ( null != ts ) {
 			Debug.Log( ts.name );
 			GameActor pGameActor = ts.GetComponent<GameActor>();
 			pGameActor.m_HPBarCtrl = null;
-			pGameActor.StartNPCData( pData );
+			pGameActor.SetAttribute( pData );
 			// The group ID is set to 0 before FindGroup. Later, only minions whose group ID came
 			// out above 0 get the APPEAR state on release.
 			pGameActor.m_Group_ID	= 0;
@@ -534,7 +534,7 @@ public class StateBossAttack : FSMState<BossActor> {
 
 		// Shot_Sound must not be null. An empty string plays nothing.
 		if( 0 < m_pData.Shot_Sound.Length ) {
-			GameSoundManager.Instance.PlaySfx( m_pData.Shot_Sound, false );
+			GameSoundManager.Instance.PlaySFX( m_pData.Shot_Sound, false );
 		}
 	}	
 	

@@ -58,7 +58,7 @@ public class StateBossDeath : FSMState<BossActor>
 		// Kill display and wave-clear check run only while a combo is active.
 		if (GameStageManager.Instance._MainGameScene != null && (GameStageManager.Instance._MainGameScene.actorMng != null && GameStageManager.Instance._MainGameScene.actorMng.IsCombo()))
 		{
-			GameStageManager.Instance.ShowKill(entity, false);
+			GameStageManager.Instance.EnableBossBGM(entity, false);
 
 			if (entity.IsSpawInWave)
 			{

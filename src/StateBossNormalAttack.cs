@@ -130,4 +130,11 @@ public class StateBossNormalAttack : StateBossAttack
 	}
 
 	// 이벤트 등을 위한 오버라이딩용
+	// The fire effect of the running attack, on the shot dummy.
+	GameObject _ActiveAttackEffect = null;
+	bool IsEndAttack = false;
+	int CurrentAttackCount = 0;
+	// No melee slide during the attack itself.
+	Vector3 Meat_Pos = Vector3.zero;
+	System.Collections.Generic.List<GameObject> Projectile_List = new System.Collections.Generic.List<GameObject>();
 }

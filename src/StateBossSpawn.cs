@@ -44,7 +44,7 @@ public class StateBossSpawn : FSMState<BossActor>
 		entity.SetMeshRenderEnable(true);
 
 		if (!entity.IsSecondBoss)
-			GameStageManager.Instance.ShowKill(entity, true);
+			GameStageManager.Instance.EnableBossBGM(entity, true);
 
 		entity.ChangeAni(eMecanimState.Intro);
 

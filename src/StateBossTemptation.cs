@@ -26,13 +26,13 @@ public class StateBossTemptation : FSMState<BossActor>
 		PlayerActor player = Global.GetPlayerActor();
 		PlayerEri eri = player.gameObject.GetComponent<PlayerEri>();
 
-        if (eri.blx == null)
+        if (eri.team == null)
         {
             EndTemptation(owner);
             return;
         }
 
-        Vector3 Dest = eri.blx.transform.position;
+        Vector3 Dest = eri.team.transform.position;
         Vector3 dir = Dest - owner.transform.position;
         // Zeroing y keeps the walk and the facing horizontal, whatever the height difference to
         // the target.

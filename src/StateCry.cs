@@ -35,7 +35,7 @@ public class StateCry : FSMState<GameActor>
 	public override void UpdateState(GameActor entity)
 	{
 		entity.Freeze(false);
-		entity.SetVisible(true);
+		entity.ApplyVisible(true);
 	}
 	
 	public override void Exit(GameActor a)

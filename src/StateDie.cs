@@ -55,7 +55,7 @@ public class StateDie : FSMState<GameActor>
                 /// 레벨에 따라 다른 몬스터 제거 이펙트를 출력하도록 변경.
                 Vector3 createPos = a.transform.position;
                 GameParticleManager.Instance.Spawn(
-                        a.GetNPCData().make_Effect_Die,
+                        a.GetNPCData().DeathEffect,
                         createPos,
                         q);
 

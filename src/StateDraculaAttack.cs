@@ -19,7 +19,7 @@ public class StateDraculaAttack : FSMState<GameActor>
     public override void Enter(GameActor entity, int arg)
     {
         NextStateDeltaTime = 0;
-        NextStateTime = entity.GetNPCData().lifeTime * 0.001f;
+        NextStateTime = entity.GetNPCData().SkillAniTime * 0.001f;
 
 
         m_bAttack = false;
@@ -165,7 +165,7 @@ public class StateDraculaAttack : FSMState<GameActor>
             // The cooldown starts on every shot event, even when no effect name is set.
             entity.NextActionTime = Time.time + entity.GetNPCData().AttackCooltime * 0.001f;
 
-            if (0 < entity.GetNPCData().szSKillEff.Length)
+            if (0 < entity.GetNPCData().AttackEffect.Length)
             {
                 GameObject obj;
 
@@ -183,7 +183,7 @@ public class StateDraculaAttack : FSMState<GameActor>
 
                     rotation.eulerAngles = new Vector3(0f , n * 10f , 0f);
 
-                    obj = GameParticleManager.Instance.Spawn(entity.GetNPCData().szSKillEff, vPos , rotation);
+                    obj = GameParticleManager.Instance.Spawn(entity.GetNPCData().AttackEffect, vPos , rotation);
 
                     if (null != obj)
                     {
@@ -212,7 +212,7 @@ public class StateDraculaAttack : FSMState<GameActor>
 		{
 			// The push distance is the collision size plus any per-monster delta size. After the
 			// lunge the actor disappears.
-			float distance = entity.GetNPCData().CollisionSize;
+			float distance = entity.GetNPCData().PrefabScale;
 
 			if( entity.MonsterInfoData != null )
             distance += entity.MonsterInfoData.deltasize;
@@ -224,7 +224,7 @@ public class StateDraculaAttack : FSMState<GameActor>
 		}
 		else
 		{
-			int delayTime = Random.Range ( entity.GetNPCData().nMoveDelayMin, entity.GetNPCData().nMoveDelayMax );
+			int delayTime = Random.Range ( entity.GetNPCData().MoveTimeMin, entity.GetNPCData().MoveTimeMax );
 			entity.ApplyState( eState.MOVE, delayTime );
 		}
     }   
@@ -233,4 +233,18 @@ public class StateDraculaAttack : FSMState<GameActor>
     {
         ReturnStateEnd(entity);
     }
+	// Whether the actor already stands within its own size of the player's depth.
+	protected bool ChackEntityCanAttackPlayZ( GameActor entity )
+	{
+		PlayerActor pa = Global.GetPlayerActor();
+		if( null == pa || null == entity.GetNPCData() )
+			return false;
+		return entity.transform.position.z - pa.transform.position.z <= entity.GetNPCData().PrefabScale;
+	}
+
+	// Leaving the attack puts the actor's animation back to its normal speed.
+	protected void ReturnBaseMoove( GameActor entity )
+	{
+		entity.ReSetSuperAnimState();
+	}
 }

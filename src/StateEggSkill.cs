@@ -21,7 +21,7 @@ public class StateEggSkill : FSMState<GameActor>
     public override void Enter(GameActor entity, int arg)
     {
         NextStateDeltaTime = 0;
-        NextStateTime = entity.GetNPCData().lifeTime * 0.001f;
+        NextStateTime = entity.GetNPCData().SkillAniTime * 0.001f;
 
         // The shot counter is reset on every entry, so each attack gets a full burst.
         entity.Skill_Shot_Count = 0;
@@ -179,7 +179,7 @@ public class StateEggSkill : FSMState<GameActor>
         {
             // Once skill_shoot_count shots have been fired, further events only start the
             // cooldown. With a count of 3, the fourth event starts the cooldown.
-            if (entity.Skill_Shot_Count >= entity.GetNPCData().skill_shoot_count)
+            if (entity.Skill_Shot_Count >= entity.GetNPCData().SkillCountMax)
             {
                 entity.NextActionTime = Time.time + entity.GetNPCData().AttackCooltime * 0.001f;
                 return;
@@ -189,7 +189,7 @@ public class StateEggSkill : FSMState<GameActor>
             // shot.
             ++entity.Skill_Shot_Count;
 
-            if (0 < entity.GetNPCData().szSKillEff.Length)
+            if (0 < entity.GetNPCData().AttackEffect.Length)
             {
                 // 걍 캐릭터의 방향이 뭘보고 있던지 간에 Player을 바라보게 만든다.
                 Vector3 vTarLook = (Global.GetPlayerActor().transform.position - entity.transform.position);
@@ -212,7 +212,7 @@ public class StateEggSkill : FSMState<GameActor>
 				// forward axis.
 				rotation.eulerAngles = new Vector3(0f, entity.transform.rotation.eulerAngles.y - 180f, 0f);
 
-                GameObject obj = GameParticleManager.Instance.Spawn(entity.GetNPCData().szSKillEff, vPos , rotation);
+                GameObject obj = GameParticleManager.Instance.Spawn(entity.GetNPCData().AttackEffect, vPos , rotation);
                 if (null != obj)
                 {
                     EffectBase Eff = obj.GetComponent<EffectBase>();
@@ -238,7 +238,7 @@ public class StateEggSkill : FSMState<GameActor>
 		{
 			// The player is pushed by the collision size plus the delta size, then the actor
 			// disappears.
-			float distance = entity.GetNPCData().CollisionSize;
+			float distance = entity.GetNPCData().PrefabScale;
 
 			if( entity.MonsterInfoData != null )
             distance += entity.MonsterInfoData.deltasize;
@@ -250,7 +250,7 @@ public class StateEggSkill : FSMState<GameActor>
         }
         else
         {
-            int delayTime = Random.Range(entity.GetNPCData().nMoveDelayMin, entity.GetNPCData().nMoveDelayMax);
+            int delayTime = Random.Range(entity.GetNPCData().MoveTimeMin, entity.GetNPCData().MoveTimeMax);
             entity.ApplyState(eState.MOVE, delayTime);
         }
     }   
@@ -259,4 +259,18 @@ public class StateEggSkill : FSMState<GameActor>
     {
         ReturnStateEnd(entity);
     }
+	// Whether the actor already stands within its own size of the player's depth.
+	protected bool ChackEntityCanAttackPlayZ( GameActor entity )
+	{
+		PlayerActor pa = Global.GetPlayerActor();
+		if( null == pa || null == entity.GetNPCData() )
+			return false;
+		return entity.transform.position.z - pa.transform.position.z <= entity.GetNPCData().PrefabScale;
+	}
+
+	// Leaving the attack puts the actor's animation back to its normal speed.
+	protected void ReturnBaseMoove( GameActor entity )
+	{
+		entity.ReSetSuperAnimState();
+	}
 }

@@ -43,7 +43,7 @@ public class StateExplosion : FSMState<GameActor>
         player_paper_rot.eulerAngles = new Vector3(-90f, 0f, 0f);
         GameParticleManager.Instance.Spawn(entity.GetNPCData().DeathEffect, entity.transform.position, player_paper_rot);
 
-        GameSoundManager.Instance.impactPlay("Item_Bomb", false);
+        GameSoundManager.Instance.PlaySFX("Item_Bomb", false);
 
         // 데미지만 주고 비활성화
         entity.ApplyMeshRenderEnable(false);
@@ -54,7 +54,7 @@ public class StateExplosion : FSMState<GameActor>
     private void ExplosionDamage(GameActor entity)
     {
         // 클리어 정보 체크
-        GameClearManager.ࡴ.cps(entity);
+        GameClearManager.Instance.OnMonsterKill(entity);
 
         // 내 핸들러가 있는 GameActor가 있나?
         if (GameStageManager.Instance.mGameEventActor == null)
@@ -83,13 +83,13 @@ public class StateExplosion : FSMState<GameActor>
             if (distance <= ((BossBombActor)entity).distance)
             {
                 //있으면 Damage 한다.
-                float damage = entity.GetNPCData().gkf;
+                float damage = entity.GetNPCData().MeleeDamage;
 
                 // The stage buff adds to the base damage for actors and for the player alike.
                 if (entity.SpawnData != null)
                     damage += entity.SpawnData.Attack_Add_Value;
 
-                a.pDamaged(damage, a.transform.position);
+                a.OnDamage(damage, a.transform.position);
             }
         }
 
@@ -102,7 +102,7 @@ public class StateExplosion : FSMState<GameActor>
             float player_dist = Mathf.Abs(Vector3.Distance(mPlayer.transform.position, entity.transform.position));
             if (player_dist <= ((BossBombActor)entity).distance)
             {
-                float damage = entity.GetNPCData().gkf;
+                float damage = entity.GetNPCData().MeleeDamage;
                 if (entity.SpawnData != null)
                     damage += entity.SpawnData.Attack_Add_Value;
 

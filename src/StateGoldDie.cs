@@ -67,9 +67,9 @@ public class StateGoldDie : FSMState<GameActor>
 				rotation.eulerAngles = new Vector3 (-90f , 0f , 0f);
 				Vector3 vPos = me.transform.position;
 
-				GameParticleManager.Instance.Spawn(me.GetNPCData().szDieEff,vPos, rotation);
+				GameParticleManager.Instance.Spawn(me.GetNPCData().DeathEffect,vPos, rotation);
 
-				me.SpawnDeathResource();
+				me.HandleDrop();
 
 				pareffCreated = true;
 			}
@@ -87,7 +87,7 @@ public class StateGoldDie : FSMState<GameActor>
 	
 	public override void UpdateState ( GameActor entity )
 	{
-		entity.ShowModel (false);
+		entity.SetMeshRenderEnable (false);
 
 		// The original scale is restored before DestroyActor.
 		entity.transform.localScale = vOldScale;

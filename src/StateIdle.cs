@@ -21,9 +21,9 @@ public class StateIdle : FSMState<GameActor>
 	 
 	public override void UpdateState(GameActor entity)
 	{
-		if (entity.GetActorBelongTo() != null && entity.GetActorBelongTo().GetState() == eState.IDLE)
+		if (entity.GetOwnerActor() != null && entity.GetOwnerActor().GetCurrentState() == eState.IDLE)
 		{
-			entity.GetActorBelongTo().ChangeState(eState.KNOCK);
+			entity.GetOwnerActor().ChangeState(eState.KNOCK);
 			entity.ChangeState(eState.KNOCK);
 		}
 	}

@@ -21,7 +21,7 @@ public class StateMirraAttack : FSMState<GameActor>
     public override void Enter(GameActor entity, int arg)
     {
         NextStateDeltaTime = 0;
-        NextStateTime = entity.GetNPCData().lifeTime*0.001f;
+        NextStateTime = entity.GetNPCData().SkillAniTime*0.001f;
 
         m_bAttack = false;
 		bMoveAttack = false;
@@ -158,14 +158,14 @@ public class StateMirraAttack : FSMState<GameActor>
             // is set.
             entity.NextActionTime = Time.time + entity.GetNPCData().AttackCooltime * 0.001f;
 
-            if (0 < entity.GetNPCData().szSKillEff.Length)
+            if (0 < entity.GetNPCData().AttackEffect.Length)
             {
-                GameParticleManager.Instance.Spawn (entity.GetNPCData().szSKillEff, entity.transform.position);
+                GameParticleManager.Instance.Spawn (entity.GetNPCData().AttackEffect, entity.transform.position);
 
                 // Without an actor manager, only the cast effect plays and nothing is weakened.
                 if (null != GameStageManager.Instance.currentStage.actorMng)
                 {
-                    GameActor TargetActor = GameStageManager.Instance.currentStage.actorMng.FindEntityNearByCriteria(entity.transform.position, entity.gameObject);
+                    GameActor TargetActor = GameStageManager.Instance.currentStage.actorMng.GetCloseActor(entity.transform.position, entity.gameObject);
                     // With no nearby actor found, the caster weakens itself.
                     if (null == TargetActor)
                         TargetActor = entity;
@@ -175,7 +175,7 @@ public class StateMirraAttack : FSMState<GameActor>
 
 
                     // The weaken uses the caster's ability, not the target's.
-                    TargetActor.DoWeaken(entity.GetNPCData().sAbility);
+                    TargetActor.DoWeaken(entity.GetNPCData().Skill01);
                 }
             }
         }
@@ -187,7 +187,7 @@ public class StateMirraAttack : FSMState<GameActor>
 		{
 			// The player is pushed by the collision size plus the delta size, then the actor
 			// disappears.
-			float distance = entity.GetNPCData().CollisionSize;
+			float distance = entity.GetNPCData().PrefabScale;
 			
 			if( entity.MonsterInfoData != null )
             distance += entity.MonsterInfoData.deltasize;
@@ -199,7 +199,7 @@ public class StateMirraAttack : FSMState<GameActor>
 		}
 		else
 		{
-			int delayTime = Random.Range ( entity.GetNPCData().nMoveDelayMin, entity.GetNPCData().nMoveDelayMax );
+			int delayTime = Random.Range ( entity.GetNPCData().MoveTimeMin, entity.GetNPCData().MoveTimeMax );
 			
 			entity.ApplyState( eState.MOVE, delayTime );
 		}
@@ -209,4 +209,18 @@ public class StateMirraAttack : FSMState<GameActor>
     {
         ReturnStateEnd(entity);
     }
+	// Whether the actor already stands within its own size of the player's depth.
+	protected bool ChackEntityCanAttackPlayZ( GameActor entity )
+	{
+		PlayerActor pa = Global.GetPlayerActor();
+		if( null == pa || null == entity.GetNPCData() )
+			return false;
+		return entity.transform.position.z - pa.transform.position.z <= entity.GetNPCData().PrefabScale;
+	}
+
+	// Leaving the attack puts the actor's animation back to its normal speed.
+	protected void ReturnBaseMoove( GameActor entity )
+	{
+		entity.ReSetSuperAnimState();
+	}
 }

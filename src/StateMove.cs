@@ -72,7 +72,7 @@ public class StateMove : FSMState<GameActor>
                     // back add up in turn. For example, with Non 20000 and Left 30000, a roll of
                     // 40000 moves left.
                     int m = 0, r = UnityEngine.Random.Range(0, 100000);
-                    int doXYZ = _data.Non_Time;
+                    int doXYZ = _data.FrontProb;
 
                     entity.Move_Direction = GameActor_Move_Direction.Stay;
 
@@ -84,7 +84,7 @@ public class StateMove : FSMState<GameActor>
                     }
 
                     m += doXYZ;
-                    doXYZ = _data.Left_Time;
+                    doXYZ = _data.LeftProb;
                     if (r <= doXYZ + m)
                     {
                         entity.Move_Direction = GameActor_Move_Direction.Move_Left;
@@ -102,7 +102,7 @@ public class StateMove : FSMState<GameActor>
                     }
 
                     m += doXYZ;
-                    doXYZ = _data.Right_Time;
+                    doXYZ = _data.RightProb;
                     if (r <= doXYZ + m)
                     {
                         entity.Move_Direction = GameActor_Move_Direction.Move_Right;
@@ -118,7 +118,7 @@ public class StateMove : FSMState<GameActor>
                     }
 
                     m += doXYZ;
-                    doXYZ = _data.Bottom_Time;
+                    doXYZ = _data.BackProb;
                     if (r <= doXYZ + m)
                     {
                         entity.Move_Direction = GameActor_Move_Direction.Move_Backward;
@@ -246,7 +246,7 @@ public class StateMove : FSMState<GameActor>
                 // 아직 스테이지에 존재하지 않는 경우 저장 인덱스를 초기화 시켜준다.
                 if (!GameStageManager.Instance.CurWave.actorMng.isExsit(entity))
                 {
-                    GameStageManager.Instance.CurStage.RemoveSavedCoor(entity.SaveIndex);
+                    GameStageManager.Instance.CurStage.RemoveSavedCoor(entity.UniqueIndex);
                 }
 
                 GameStageManager.Instance.CurWave.actorMng.SetNewActor(entity);
@@ -267,7 +267,7 @@ public class StateMove : FSMState<GameActor>
         Vector3 _PlayerJoinPos = GameStageManager.Instance.CurStage.GetCoor(1);
         int iTargetRoll = UnityEngine.Random.Range(0, 100000);
         bool bAttackState = false;
-        int f = entity.GetNPCData().mp_Normal_AttackRate;
+        int f = entity.GetNPCData().AttackProb;
         f += (int)PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.AttackChance, f);
 
         // 플레이어 출현 지점에 닿았거나 공격 확률에 걸리면 공격
@@ -279,12 +279,12 @@ public class StateMove : FSMState<GameActor>
         if (bAttackState)
         {
             // skill 발동여부
-            if (entity.GetNPCData().Skill_OK != 0 && entity.Skill_Shot_Count < entity.GetNPCData().SkillCountMax)
+            if (entity.GetNPCData().Skill01 != 0 && entity.Skill_Shot_Count < entity.GetNPCData().SkillCountMax)
             {
                 int iSkillRoll = UnityEngine.Random.Range(0, 100000);
                 if (iSkillRoll < entity.GetNPCData().SkillProb)
                 {
-                    entity.ApplyState(eState.SKILL, entity.GetNPCData().Skill_Index1);
+                    entity.ApplyState(eState.SKILL, entity.GetNPCData().Skill01);
                     return;
                 }
             }
@@ -301,7 +301,7 @@ public class StateMove : FSMState<GameActor>
             if (entity.GetCurrentState() != eState.MOVE)
                 return;
 
-            int pixcel = UnityEngine.Random.Range(entity.GetNPCData().mp_Normal_MinTime, entity.GetNPCData().mp_Normal_MaxTime);
+            int pixcel = UnityEngine.Random.Range(entity.GetNPCData().MoveTimeMin, entity.GetNPCData().MoveTimeMax);
             // Enter is called again so the move timer resets without changing state.
             Enter(entity, pixcel);
         }

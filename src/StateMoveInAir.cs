@@ -23,7 +23,7 @@ public class StateMoveInAir : FSMState<GameActor>
 			return;
 		}
 		
-		if (a.transform.position.x < moveCamera.LeftTop.x - 10.0f || a.transform.position.x > moveCamera.RightBottom.x + 10.0f)
+		if (a.transform.position.x < moveCamera._minusPosition.x - 10.0f || a.transform.position.x > moveCamera._plusPosition.x + 10.0f)
 		{
 			UpdateState(a);
 		}
@@ -49,7 +49,7 @@ public class StateMoveInAir : FSMState<GameActor>
 		    	}
 		    }
 		    entity.Freeze(false);
-		    entity.SetVisible(true);
+		    entity.ApplyVisible(true);
 		}
 		
 		entity.ChangeState(eState.NONE);

@@ -18,8 +18,8 @@ public class StateMoveInGround : FSMState<GameActor>
 		// GetComponent is not null-checked here, unlike in Update.
 		MoveCamera moveCamera = Camera.main.GetComponent<MoveCamera>();
 
-		float disX = Mathf.Abs(Vector3.Distance(moveCamera.LeftTop , entity.transform.position));
-		float disY = Mathf.Abs(Vector3.Distance(moveCamera.RightBottom , entity.transform.position));
+		float disX = Mathf.Abs(Vector3.Distance(moveCamera._minusPosition , entity.transform.position));
+		float disY = Mathf.Abs(Vector3.Distance(moveCamera._plusPosition , entity.transform.position));
 		
 		// Distance to the left-top versus the right-bottom corner picks the walking direction.
 		if (disX < disY)
@@ -54,7 +54,7 @@ public class StateMoveInGround : FSMState<GameActor>
 		}
 		
 		// Exits once the actor is 4 units past either horizontal camera edge.
-		if (a.transform.position.x < moveCamera.LeftTop.x - 4.0f || a.transform.position.x > moveCamera.RightBottom.x + 4.0f)
+		if (a.transform.position.x < moveCamera._minusPosition.x - 4.0f || a.transform.position.x > moveCamera._plusPosition.x + 4.0f)
 		{
 			UpdateState(a);
 		}

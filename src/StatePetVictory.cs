@@ -14,7 +14,7 @@ public class StatePetVictory : FSMState<PetActor>
 
 	public override void Enter(PetActor entity, int arg)
 	{
-		entity.SetState(PetActor.Pet_State.MOVE);
+		entity.SetAnimationIndex(PetActor.Pet_State.MOVE);
 
 		Vector3 ending_position = GameStageManager.Instance.Pathway.GetPosition (1);
 		// The goal follows the camera at entry time: x is the camera's x plus 1.5 and z is the
@@ -38,14 +38,14 @@ public class StatePetVictory : FSMState<PetActor>
 			Vector3 moving_dir = target_position - entity.transform.position;
 			moving_dir.y = 0f;
 
-			Vector3 vel = entity._RuntimeData.RunSpeed/1000f * moving_dir.normalized * Time.smoothDeltaTime;
+			Vector3 vel = entity.PetData.RunSpeed/1000f * moving_dir.normalized * Time.smoothDeltaTime;
 			vel.y = 0;
 			// Snap to the goal when this frame's step would reach or pass it, so the pet never
 			// overshoots. A zero step also snaps, so a zero speed cannot leave the pet stuck.
 			if ((vel.magnitude >= moving_dir.magnitude) || (vel == Vector3.zero))
 			{
 				entity.transform.position = target_position;
-				entity.SetState (PetActor.Pet_State.TIRED);
+				entity.SetAnimationIndex (PetActor.Pet_State.TIRED);
 
 				target_position = Vector3.zero;
 				entity.transform.rotation = Quaternion.LookRotation (new Vector3(0, 0, -1));

@@ -16,7 +16,7 @@ public class StateReady : FSMState<GameActor>
             NextStateTime = 2f;
         NextStateDeltaTime = 0f;
 
-        if (entity.GetNPCData().make_Effect_CreateCharge.Length > 0)
+        if (entity.GetNPCData().ChargingEffect.Length > 0)
         {
             GameObject go_ShotObject = Global.FindChildObject(entity.gameObject, "Shot_Dummy");
             if (null != go_ShotObject)
@@ -26,7 +26,7 @@ public class StateReady : FSMState<GameActor>
                 
                 Vector3 createPos = go_ShotObject.transform.position;
                 GameObject go = GameParticleManager.Instance.Spawn(
-                        entity.GetNPCData().make_Effect_CreateCharge,
+                        entity.GetNPCData().ChargingEffect,
                         createPos,
                         q);
 

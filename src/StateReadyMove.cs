@@ -17,7 +17,7 @@ public class StateReadyMove : StateMove
                 // 아직 스테이지에 존재하지 않는 경우 저장 인덱스를 초기화 시켜준다.
                 if (!GameStageManager.Instance.CurWave.actorMng.isExsit(entity))
                 {
-                    GameStageManager.Instance.CurStage.RemoveSavedCoor(entity.SaveIndex);
+                    GameStageManager.Instance.CurStage.RemoveSavedCoor(entity.UniqueIndex);
                 }
 
                 GameStageManager.Instance.CurWave.actorMng.SetNewActor(entity);
@@ -40,27 +40,27 @@ public class StateReadyMove : StateMove
         }
         else
         {
-            int f = entity.GetNPCData().mp_Normal_AttackRate;
+            int f = entity.GetNPCData().AttackProb;
             f += (int)PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.AttackChance, f);
 
             if (iTargetRoll <= f)
             {
                 // skill 발동여부
-                if (entity.GetNPCData().Skill_OK != 0 && entity.Skill_Shot_Count < entity.GetNPCData().SkillCountMax)
+                if (entity.GetNPCData().Skill01 != 0 && entity.Skill_Shot_Count < entity.GetNPCData().SkillCountMax)
                 {
                     int iSkillRoll = UnityEngine.Random.Range(0, 100000);
                     if (iSkillRoll < entity.GetNPCData().SkillProb)
                     {
-                        entity.ApplyState(eState.SKILL, entity.GetNPCData().Skill_Index1);
+                        entity.ApplyState(eState.SKILL, entity.GetNPCData().Skill01);
                         return;
                     }
                 }
 
-                entity.ApplyState(eState.ATTACK_READY, entity.GetNPCData().mp_Normal_AttackTime);
+                entity.ApplyState(eState.ATTACK_READY, entity.GetNPCData().ChargingTime);
             }
             else
             {
-                int pixcel = Random.Range(entity.GetNPCData().mp_Normal_MinTime, entity.GetNPCData().mp_Normal_MaxTime);
+                int pixcel = Random.Range(entity.GetNPCData().MoveTimeMin, entity.GetNPCData().MoveTimeMax);
                 Enter(entity, pixcel);
             }
         }

@@ -44,7 +44,7 @@ public class StateReadyStay : FSMState<GameActor>
 
     public virtual void SetNextState(GameActor entity)
     {
-        int pixcel = Random.Range(entity.GetNPCData().mp_Normal_MinTime, entity.GetNPCData().mp_Normal_MaxTime);
+        int pixcel = Random.Range(entity.GetNPCData().MoveTimeMin, entity.GetNPCData().MoveTimeMax);
         entity.ApplyState(eState.MOVE, pixcel);
     }
 }

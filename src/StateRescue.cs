@@ -41,10 +41,10 @@ public class StateRescue : FSMState<GameActor>
 	 
 	public override void UpdateState(GameActor entity)
 	{
-		GameClearManager.Instance.AddRescueNum();
+		GameClearManager.Instance.OnRescue();
 
 		// スコア入手のため.
-		Global.CurrentGameResult.ScoreNPCKill( entity._Entityinfo.MasterID );
+		Global.CurrentGameResult.ScoreNPCKill( entity.GetNPCData().ID );
 
 		// サンキュー♪専用.
 		GameObject sceneGame_go = GameObject.Find("SceneGame");
@@ -53,10 +53,10 @@ public class StateRescue : FSMState<GameActor>
 		if( null == sceneGame_go ) return;
 		SceneGame sceneGame = sceneGame_go.GetComponent<SceneGame>();
 		if( null == sceneGame ) return;
-		sceneGame.SetRescueTalk( string.Format(Global.GetUIText( Type_UIText.UI_TEXT_207 ) , entity._Entityinfo.Name ) );
+		sceneGame.SetRescueTalk( string.Format(Global.GetUIText( Type_UIText.UI_TEXT_207 ) , entity.GetNPCData().NameEng ) );
 		
 		entity.Freeze(false);
-		entity.SetVisible(true);
+		entity.ApplyVisible(true);
 		entity.ChangeState(eState.NONE);
 	}
 }

@@ -55,7 +55,7 @@ public class StateRescueDisappear : FSMState<GameActor>
 		    }
 		    
 		    entity.Freeze(false);
-		    entity.SetVisible(true);
+		    entity.ApplyVisible(true);
 		}
 		
 		entity.ChangeState(eState.NONE);

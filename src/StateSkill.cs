@@ -76,7 +76,7 @@ public class StateReaperSkill : FSMState<GameActor>
 	{
 		entity.Skill_Shot_Count++;
 
-		int SkillID = entity._Entityinfo.Skill_ID;
+		int SkillID = entity.GetNPCData().Skill01;
 		
 		DBC_Attribute_Skill skillInfo = DBC_Attribute_Skill.GetById(SkillID);
 		// A missing skill row means nothing is spawned and no release time is set.
@@ -92,7 +92,7 @@ public class StateReaperSkill : FSMState<GameActor>
 		
 		for(int i = 1 ; i <= skillInfo.SkillEffect_Value ; i++)
 		{
-			Transform sp = GamePoolManager.Instance.MainPool.Spawn(npcData.PrefabPath);
+			Transform sp = GamePoolManager.Instance.MainPool.Spawn(npcData.PrefabName);
 			if (sp != null)
 			{
 				GameActor actor = sp.GetComponent<GameActor>();
@@ -125,9 +125,9 @@ public class StateReaperSkill : FSMState<GameActor>
 				pos.y -= 0.5f;
 				GameParticleManager.Instance.Spawn( skillInfo.Skill_Start_Effect , pos );
 				
-				if( null != GameStageManager.Instance.curScene && null != GameStageManager.Instance.curScene.actorMng )
+				if( null != GameStageManager.Instance.Get_WaveManager && null != GameStageManager.Instance.Get_WaveManager.actorMng )
 				{
-					GameStageManager.Instance.curScene.actorMng.AddActor(actor);
+					GameStageManager.Instance.Get_WaveManager.actorMng.InsertActor(actor);
 				}
 				
 			}
@@ -173,7 +173,7 @@ public class StateReaperSkill : FSMState<GameActor>
 			FireEndTime = 0;
 		}
 		
-		int arg = UnityEngine.Random.Range(entity._Entityinfo.MoveTime_Min,entity._Entityinfo.MoveTime_Max);
+		int arg = UnityEngine.Random.Range(entity.GetNPCData().MoveTimeMin,entity.GetNPCData().MoveTimeMax);
 		entity.ChangeState(eState.MOVE,arg);
 	}
 	
@@ -207,17 +207,17 @@ public class StateShieldSkill : FSMState<GameActor>
 	{
 		NextStateDeltaTime = 0.0f;
 		// MoveTime_Max is in milliseconds.
-		NextStateTime = entity._Entityinfo.MoveTime_Max / 1000.0f;
+		NextStateTime = entity.GetNPCData().MoveTimeMax / 1000.0f;
 		
 		bShot = false;
 		bMoveAttack = false;
 		
-		Vector3 pvPos = GameStageManager.Instance.curScene.GetPassivePos();
+		Vector3 pvPos = GameStageManager.Instance.Get_WaveManager.GetPassivePos();
 		
 		Type_MoveType moveType = Type_MoveType.Class_None;
-		if( entity._Entityinfo != null )
+		if( entity.GetNPCData() != null )
 		{
-			moveType = (Type_MoveType)entity._Entityinfo.AppearMoveType;
+			moveType = (Type_MoveType)entity.GetNPCData().MoveType;
 		}
 		
 		// A charge only starts when the actor is at or in front of the passive z and does not use
@@ -360,19 +360,19 @@ public class StateShieldSkill : FSMState<GameActor>
 		if( !bShot ) return;
 		
 		//エフェクト
-		entity.StartTime = Time.time + entity._Entityinfo.Skill_ShotTime / 1000.0f;
-		if (entity._Entityinfo.Particle_Shot.Length > 0 )
+		entity.StartTime = Time.time + entity.GetNPCData().SkillAniTime / 1000.0f;
+		if (entity.GetNPCData().AttackEffect.Length > 0 )
 		{
-			if( null != GameStageManager.Instance.curScene && null != GameStageManager.Instance.curScene.actorMng )
+			if( null != GameStageManager.Instance.Get_WaveManager && null != GameStageManager.Instance.Get_WaveManager.actorMng )
 			{
-				GameActor tmp = GameStageManager.Instance.curScene.actorMng.GetGameActor(entity.transform.position,entity.gameObject);
+				GameActor tmp = GameStageManager.Instance.Get_WaveManager.actorMng.GetCloseActor(entity.transform.position,entity.gameObject);
 				if(null==tmp)
 				{
 					// When no other actor is found at the position, the shot effect goes on the
 					// entity itself.
 					tmp=entity;
 				}
-				tmp.SimpleGoTo(2.0f,entity._Entityinfo.Particle_Shot);
+				tmp.SimpleGoTo(2.0f,entity.GetNPCData().AttackEffect);
 			}
 		}
 	}
@@ -382,7 +382,7 @@ public class StateShieldSkill : FSMState<GameActor>
 		// A charge always ends with damage to the player and DISAPPEAR, never with MOVE.
 		if( bMoveAttack )
 		{
-			float skillAtk = entity._Entityinfo.Skill_Atk;
+			float skillAtk = entity.GetNPCData().ShotDamage;
 			if (entity.BuffStatusInfo != null)
 			{
 				skillAtk += entity.BuffStatusInfo.AddAtk;
@@ -398,7 +398,7 @@ public class StateShieldSkill : FSMState<GameActor>
 		}
 		else
 		{
-			int arg = UnityEngine.Random.Range(entity._Entityinfo.MoveTime_Min,entity._Entityinfo.MoveTime_Max);
+			int arg = UnityEngine.Random.Range(entity.GetNPCData().MoveTimeMin,entity.GetNPCData().MoveTimeMax);
 			entity.ChangeState(eState.MOVE,arg);
 		}
 	}

@@ -52,7 +52,7 @@ public class StateStay : FSMState<GameActor>
 	public override void UpdateState ( GameActor entity )
 	{
         // The stand ends with a move whose delay is drawn from the NPC's configured range.
-        int delayTime = Random.Range ( entity.GetNPCData().nMoveDelayMin, entity.GetNPCData().nMoveDelayMax );
+        int delayTime = Random.Range ( entity.GetNPCData().MoveTimeMin, entity.GetNPCData().MoveTimeMax );
 		entity.ApplyState( eState.MOVE, delayTime );
     }   
 }

@@ -27,7 +27,7 @@ public class StateTutorialVictoria : FSMTutorialState {
 		case 1:
 		{
 			Global.GetPlayerActor().IsInputLocked = true;
-			GameStageManager.Instance.mFSM.mHealthMode = true;
+			GameTutorialManager.Get.mHealthMode = true;
 
 			// With timeScale 0 play stops and Time.deltaTime is 0, so the tutorial text is shown
 			// over a frozen scene.
@@ -37,7 +37,7 @@ public class StateTutorialVictoria : FSMTutorialState {
 		case 2:
 		{			
 			Global.GetPlayerActor().IsInputLocked = true;
-			GameStageManager.Instance.mFSM.mHealthMode = true;
+			GameTutorialManager.Get.mHealthMode = true;
 			
 			Time.timeScale = 0;
 			GameTutorialManager.Get.TypingImageUI(Type_Tutorial.Tuto_Victoria);					
@@ -74,13 +74,13 @@ public class StateTutorialVictoria : FSMTutorialState {
 				// Clearing the list means the next sweep setup in Update must see new actors
 				// before it can index them.
 				GameTutorialManager.Get.Tutorial_Actors.Clear();
-				GameStageManager.Instance.mFSM.mHealthMode = false;
+				GameTutorialManager.Get.mHealthMode = false;
 				
 				GameTutorialManager.Get.IsDeath = false;
 			}else if(GameTutorialManager.Get.IsSpawn)
 			{
 				GameTutorialManager.Get.InitUI();
-				GameStageManager.Instance.mFSM.mHealthMode = true;
+				GameTutorialManager.Get.mHealthMode = true;
 				
 				GameTutorialManager.Get.IsSpawn = false;
 				
@@ -105,7 +105,7 @@ public class StateTutorialVictoria : FSMTutorialState {
 				GameTutorialManager.Get.Tutorial_Actors.Clear();
 				GameTutorialManager.Get.IsDeath = false;
 				GameTutorialManager.Get.IsSpawn = false;
-				GameStageManager.Instance.mFSM.mHealthMode = false;
+				GameTutorialManager.Get.mHealthMode = false;
 
 				Time.timeScale = 0;
 				GameTutorialManager.Get.TypingImageUI(Type_Tutorial.Tuto_Victoria);
@@ -123,14 +123,14 @@ public class StateTutorialVictoria : FSMTutorialState {
 			{
 				GameTutorialManager.Get.InitUI();
 				GameTutorialManager.Get.Tutorial_Actors.Clear();
-				GameStageManager.Instance.mFSM.mHealthMode = false;
+				GameTutorialManager.Get.mHealthMode = false;
 				GameTutorialManager.Get.IsDeath = false;
 				
 				Time.timeScale = 0;
 				GameTutorialManager.Get.TypingImageUI(Type_Tutorial.Tuto_Victoria);
 			}else if(GameTutorialManager.Get.IsSpawn)
 			{
-				GameStageManager.Instance.mFSM.mHealthMode = true;
+				GameTutorialManager.Get.mHealthMode = true;
 				NGUITools.SetActive(GameTutorialManager.Get.Indicate_Hand_UI, true);
 				// The sweep is restarted here without unpausing; while timeScale stays 0,
 				// deltaTime is 0 and the hand does not move.

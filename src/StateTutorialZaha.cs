@@ -17,7 +17,7 @@ public class StateTutorialZaha : FSMTutorialState {
 		case 1:
 		{
 			Global.GetPlayerActor().IsInputLocked = true;
-			GameStageManager.Instance.mFSM.mHealthMode = true;
+			GameTutorialManager.Get.mHealthMode = true;
 			
 			Time.timeScale = 0;
 			GameTutorialManager.Get.TypingImageUI(Type_Tutorial.Tuto_Zaha);
@@ -49,12 +49,12 @@ public class StateTutorialZaha : FSMTutorialState {
 				GameTutorialManager.Get.IsDeath = false;
 				GameTutorialManager.Get.IsSpawn = false;
 				GameTutorialManager.Get.Tutorial_Actors.Clear();
-				GameStageManager.Instance.mFSM.mHealthMode = false;
+				GameTutorialManager.Get.mHealthMode = false;
 				Global.GetPlayerActor().IsInputLocked = true;
 			}else if(GameTutorialManager.Get.IsSpawn)
 			{
 				GameTutorialManager.Get.InitUI();
-				GameStageManager.Instance.mFSM.mHealthMode = true;
+				GameTutorialManager.Get.mHealthMode = true;
 				
 				Time.timeScale = 0;
 				GameTutorialManager.Get.TypingImageUI(Type_Tutorial.Tuto_Zaha);
@@ -76,7 +76,7 @@ public class StateTutorialZaha : FSMTutorialState {
 				GameTutorialManager.Get.InitUI();
 				GameTutorialManager.Get.IsDeath = false;
 				GameTutorialManager.Get.IsSpawn = false;
-				GameStageManager.Instance.mFSM.mHealthMode = false;
+				GameTutorialManager.Get.mHealthMode = false;
 
 				Global.GetPlayerActor().IsInputLocked = false;
 				Time.timeScale = 0;

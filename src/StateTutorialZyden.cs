@@ -33,7 +33,7 @@ public class StateTutorialZyden : FSMTutorialState {
 			// Skills are locked along with input so the player cannot act before the step allows
 			// it.
 			mPlayer._igonre_Skill_point = true;
-			GameStageManager.Instance.mFSM.mHealthMode = true;
+			GameTutorialManager.Get.mHealthMode = true;
 			
 			Time.timeScale = 0;
 			GameTutorialManager.Get.TypingImageUI(Type_Tutorial.Tuto_Zyden);
@@ -66,7 +66,7 @@ public class StateTutorialZyden : FSMTutorialState {
 			{
 				GameTutorialManager.Get.InitUI();
 				GameTutorialManager.Get.Tutorial_Actors.Clear();
-				GameStageManager.Instance.mFSM.mHealthMode = false;				
+				GameTutorialManager.Get.mHealthMode = false;				
 				GameTutorialManager.Get.IsDeath = false;
 
 				// After a death the player stays locked while the text runs; timeScale is not
@@ -90,14 +90,14 @@ public class StateTutorialZyden : FSMTutorialState {
 			if(GameTutorialManager.Get.IsDeath)
 			{
 				Time.timeScale = 0;
-				GameStageManager.Instance.mFSM.mHealthMode = false;
+				GameTutorialManager.Get.mHealthMode = false;
 				GameTutorialManager.Get.IsDeath = false;
 				GameTutorialManager.Get.Tutorial_Actors.Clear();
 				GameTutorialManager.Get.TypingImageUI(Type_Tutorial.Tuto_Zyden);
 			}else if(GameTutorialManager.Get.IsSpawn)
 			{
 				// Unlocks the player when the enemy spawns but leaves the time scale as it was.
-				GameStageManager.Instance.mFSM.mHealthMode = true;
+				GameTutorialManager.Get.mHealthMode = true;
 				GameTutorialManager.Get.IsSpawn = false;
 				mPlayer.IsInputLocked = false;
 				mPlayer._igonre_Skill_point = false;

@@ -108,14 +108,14 @@ public class UActorVisibleUI : MonoBehaviour {
 	/// </summary>
 	public	void	Init() 
 	{
-		GameObject player = GameStageManager.Instance.GetCurrentStage().GetTopFindTeamActor(1);
+		GameObject player = GameStageManager.Instance.GetRoomManager.GetRoomInfo(1);
 		
 		if( null != player)
 		{
 			start_pos = player.transform.position;
 		}
 		
-		end_pos = GameStageManager.Instance.GetCurrentStage().GetBottomFindTeamPosition( 1);
+		end_pos = GameStageManager.Instance.GetRoomManager.GetRoadPostionForKill(1);
 	
 		
 		list.Clear();

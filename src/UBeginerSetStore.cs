@@ -93,13 +93,13 @@ public class UBeginerSetStore : MonoBehaviour
     }
     public void SetInfo()
     {
-        if (Global.CurrentPlayerInfo.cashList.Count > 0)
+        if (Global.CurrentPlayerInfo.StoreListBeginner.Count > 0)
         {
             // Range with int bounds excludes the maximum, so any index in the list can be picked;
             // with an empty list nothing is set and the labels keep their prefab text.
-            int rand = UnityEngine.Random.Range(0, Global.CurrentPlayerInfo.cashList.Count);
+            int rand = UnityEngine.Random.Range(0, Global.CurrentPlayerInfo.StoreListBeginner.Count);
 
-            mCurStoreInfo = Global.CurrentPlayerInfo.cashList[rand];
+            mCurStoreInfo = Global.CurrentPlayerInfo.StoreListBeginner[rand];
 
             if (null == mCurStoreInfo)
                 return;
@@ -158,7 +158,7 @@ public class UBeginerSetStore : MonoBehaviour
             GameDataSerializeManager.SetBool("BiginerSetEventStore", true);
         }
 
-        PopupManager.Instance.DeletePopup();
+        PopupManager.Instance.OnClose();
 
         Global.CurrentPlayerInfo.NetWorking = false;
     }
@@ -169,8 +169,8 @@ public class UBeginerSetStore : MonoBehaviour
         NGUITools.SetActive( gameObject ,false );
         if (mCurStoreInfo != null)
         {
-            GameBillingManager.Instance.BuyStoreItem(mCurStoreInfo.ID);
-            PopupManager.Instance.DeletePopup();
+            GameBillingManager.Instance.PurchaseProduct(mCurStoreInfo.ID);
+            PopupManager.Instance.OnClose();
         }
     }
     public void ShowEventStore()

@@ -38,19 +38,19 @@ public class UBoastBtnEvent : MonoBehaviour {
 	void KakaoMsgSendCancel()
 	{
         Debug.Log("KakaoMsgSendCancel  KakaoMsgSendCancel");
-        GameAdsManager.Instance.Start_RemainRushAD();
+        GameAdsManager.Instance.ShowVideoAd();
 	}
 
 	void ResutBoastMessageBox(bool resutl) {
 
         Debug.Log("ResutBoastMessageBox  ResutBoastMessageBox");
-        GameAdsManager.Instance.Start_RemainRushAD();
+        GameAdsManager.Instance.ShowVideoAd();
 
 	}
 
 	public void BoastCancleBtn() {
         Debug.Log("BoastCancleBtn  BoastCancleBtn");
-        GameAdsManager.Instance.Start_RemainRushAD();
+        GameAdsManager.Instance.ShowVideoAd();
         
     }
 

@@ -98,32 +98,32 @@ public class UBuySlotItem : MonoBehaviour
         {
             case 1:
                 {
-                    SetInfo(attribute , Global.CurrentPlayerInfo.employedData.ItemCount_CallFriend);
+                    SetInfo(attribute , Global.CurrentPlayerInfo.user.ItemCount_CallFriend);
                     break;
                 }
             case 2:
                 {
-                    SetInfo(attribute, Global.CurrentPlayerInfo.employedData.ItemCount_HP);
+                    SetInfo(attribute, Global.CurrentPlayerInfo.user.ItemCount_HP);
                     break;
                 }
              case 3:
                  {
-                     SetInfo(attribute, Global.CurrentPlayerInfo.employedData.ItemCount_FenceUp);
+                     SetInfo(attribute, Global.CurrentPlayerInfo.user.ItemCount_FenceUp);
                      break;
                  }
              case 4:
                  {
-                     SetInfo(attribute, Global.CurrentPlayerInfo.employedData.ItemCount_Special);
+                     SetInfo(attribute, Global.CurrentPlayerInfo.user.ItemCount_Special);
                      break;
                  }
              case 5:
                  {
-                     SetInfo(attribute, Global.CurrentPlayerInfo.employedData.ItemCount_Magnetic);
+                     SetInfo(attribute, Global.CurrentPlayerInfo.user.ItemCount_Magnetic);
                      break;
                  }
              case 6:
                  {
-                     SetInfo(attribute, Global.CurrentPlayerInfo.employedData.ItemCount_Flare);
+                     SetInfo(attribute, Global.CurrentPlayerInfo.user.ItemCount_Flare);
                      break;
                  }
 

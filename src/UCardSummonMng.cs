@@ -97,7 +97,7 @@ public class UCardSummonMng : MonoBehaviour {
 		}
 
 		REQ_StageSummonItem req = new REQ_StageSummonItem();
-		req.StageID = GameClearManager.Instance.stage_attribute.ID;
+		req.StageID = GameClearManager.Instance.Stage.ID;
 		NetSendManager.Instance.RequestStageSummonItem( req );
 	}
 
@@ -192,19 +192,19 @@ public class UCardSummonMng : MonoBehaviour {
 			scene_script.OffSummon();
 			
 			REQ_StageSummon req = new REQ_StageSummon();
-			req.StageID = GameClearManager.Instance.stage_attribute.ID;
+			req.StageID = GameClearManager.Instance.Stage.ID;
 			NetSendManager.Instance.RequestStageSummon( req );
 		} else {
 			scene_script.OffSummon();
 			if (GameStageManager.Instance.SpecialMission == null) {
 				scene_script.OnMissionResult(  
-				                             GameClearManager.Instance.isStageClear,
-				                             GameClearManager.Instance.isTimeout,
-				                             GameClearManager.Instance.isContinue);
+				                             GameClearManager.Instance.IsClear,
+				                             GameClearManager.Instance.ScoreAdd,
+				                             GameClearManager.Instance.GoldAdd);
 			} else {
 				scene_script.OnSpecialResult(
-											 GameClearManager.Instance.isTimeout,
-											 GameClearManager.Instance.isContinue);
+											 GameClearManager.Instance.ScoreAdd,
+											 GameClearManager.Instance.GoldAdd);
 			}
 		}
 

@@ -159,7 +159,7 @@ public class UCharacterBuyResult : MonoBehaviour
             
         }
 
-        GameSoundManager.Instance.PlaySoundAndDestroy("UI_CharBuy",false);
+        GameSoundManager.Instance.PlaySFX("UI_CharBuy",false);
 
         mCharAttribute = DBC_Attribute_Char.GetById(charID);
 
@@ -193,7 +193,7 @@ public class UCharacterBuyResult : MonoBehaviour
         // items.
         RewardItems = list;
 
-        GameSoundManager.Instance.PlaySoundAndDestroy("UI_CharBuy",false);
+        GameSoundManager.Instance.PlaySFX("UI_CharBuy",false);
 
         if (null != mTween)
         {
@@ -235,7 +235,7 @@ public class UCharacterBuyResult : MonoBehaviour
 			SceneLobby sceneLobby = Global.FindLobbyScene();
 			if( null != sceneLobby )
 			{
-				sceneLobby.setChanges( mCharAttribute.ID, null);    
+				sceneLobby.ServerChangeCharacter();    
 			}
         }
 
@@ -252,7 +252,7 @@ public class UCharacterBuyResult : MonoBehaviour
 			{
 				Global.RewardItems = RewardItems;
 				
-				PopupManager.Instance.OpenExtraDrop();
+				PopupManager.Instance.ShowPopup();
 			}
 		}
     }

@@ -197,7 +197,7 @@ public class UCharacterLevelUpResult : MonoBehaviour
         Invoke("ShowEffect", 2.0f);
         Invoke("ShowOKButton", 3.0f);
        
-        GameSoundManager.Instance.PlaySfx("UI_LevelUp");
+        GameSoundManager.Instance.PlaySFX("UI_LevelUp");
     }
 
     /// <summary>
@@ -221,7 +221,7 @@ public class UCharacterLevelUpResult : MonoBehaviour
         Invoke("ShowEffect", 2.0f);
         Invoke("ShowOKButton", 3.0f);
 
-        GameSoundManager.Instance.PlaySfx("UI_LevelUp");
+        GameSoundManager.Instance.PlaySFX("UI_LevelUp");
     }
 
     public void OnCloseFrame()
@@ -261,7 +261,7 @@ public class UCharacterLevelUpResult : MonoBehaviour
 
                 if (null != lobby)
                 {
-                    Global.OpenRewardPopupList(lobby.ArtifactList);
+                    Global.OpenRewardPopupList(Global.RewardItems);
                 }
             }
 
@@ -270,7 +270,7 @@ public class UCharacterLevelUpResult : MonoBehaviour
             Global.RewardItems.Add(item);
 
 
-            PopupManager.Instance.ShowRewardPopup();
+            PopupManager.Instance.ShowPopup();
         }
 
         // Cleared after use, so a later close without a new SetInfoChar grants nothing. SetInfoPet

@@ -21,13 +21,13 @@ public class UCharacterListSelect : MonoBehaviour
     private void Start()
     {
         // The initial table size comes from the full character count.
-        CharacterListSelectListBoxInfo.ChangeItemPosition(0, Global.CurrentPlayerInfo.Count());
+        CharacterListSelectListBoxInfo.ChangeItemPosition(0, Global.CurrentPlayerInfo.GetClientCharCount());
     }
 
     void OnEnable()
     {
         // The count is read on every enable, so the label is current each time the tab is shown.
-        int characterCount = Global.CurrentPlayerInfo.CountFromInventory();
+        int characterCount = Global.CurrentPlayerInfo.GetClientCharCount();
         Global.SetLabelText(CharStarCountLabel, characterCount.ToString());
     }
 
@@ -37,7 +37,7 @@ public class UCharacterListSelect : MonoBehaviour
     /// </summary>
     bool SetCharacterItemCallback(int index, GameObject itemObject, bool forceUpdate)
     {
-        ClientCharacterData itemdata = Global.CurrentPlayerInfo.GetCharacterFromIndex(index);
+        ClientCharacterData itemdata = Global.CurrentPlayerInfo.GetClientCharacterDataIndex(index);
 
         if (null == itemdata)
         {

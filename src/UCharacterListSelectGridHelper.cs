@@ -61,7 +61,7 @@ public class UCharacterListSelectGridHelper
 
         // Three objects are pre-created in the pool, and the pool reuses them instead of toggling
         // enable on them.
-        m_objectPool.initPool(mGrid, mItemPrefab, 3);
+        m_objectPool.Init(mGrid, mItemPrefab, 3);
         mOriginClipOffset = m_panel.clipOffset;
     }
 
@@ -69,7 +69,7 @@ public class UCharacterListSelectGridHelper
     {
         if (null != m_objectPool)
         {
-            m_objectPool.ClearData();
+            m_objectPool.DeactiveAll();
         }
     }
 
@@ -148,7 +148,7 @@ public class UCharacterListSelectGridHelper
                 continue;
             }
 
-            m_objectPool.Recycle(mDrawContainer[removeIndex]);
+            m_objectPool.FreeItem(mDrawContainer[removeIndex]);
             mDrawContainer.Remove(removeIndex);
         }
 
@@ -160,7 +160,7 @@ public class UCharacterListSelectGridHelper
             // through the callback.
             if (!mDrawContainer.TryGetValue(addIndex, out drawObject))
             {
-                drawObject = m_objectPool.SpawnObject();
+                drawObject = m_objectPool.AllocItem();
             }
 
             if (null == drawObject)
@@ -172,7 +172,7 @@ public class UCharacterListSelectGridHelper
             {
                 if (false == UpdateItem(addIndex, drawObject, false))
                 {
-                    m_objectPool.Recycle(drawObject);
+                    m_objectPool.FreeItem(drawObject);
                     if (mDrawContainer.ContainsKey(addIndex))
                     {
                         mDrawContainer.Remove(addIndex);
@@ -183,7 +183,7 @@ public class UCharacterListSelectGridHelper
                 {
                     if (!NGUITools.GetActive(drawObject))
                     {
-                        m_objectPool.ApplyObjectActive(drawObject);
+                        m_objectPool.ReallocItem(drawObject);
                     }
                 }
             }
@@ -224,7 +224,7 @@ public class UCharacterListSelectGridHelper
                 // forceUpdate is true here, so items redraw even when their data looks unchanged.
                 if (false == UpdateItem(key, mDrawContainer[key], true))
                 {
-                    m_objectPool.Recycle(mDrawContainer[key]);
+                    m_objectPool.FreeItem(mDrawContainer[key]);
                     if (mDrawContainer.ContainsKey(key))
                     {
                         mDrawContainer.Remove(key);

@@ -92,7 +92,7 @@ public class UCharacterListSelectItem : MonoBehaviour
         // does nothing without one.
         if(null != m_sceneLobby && null != CurrentCharacterData)
         {
-            m_sceneLobby.SetCurrentCharacter(CurrentCharacterData);
+            m_sceneLobby.OpenCharacterUpgrade(CurrentCharacterData);
             if (GameCharacterTutorial.Instance.IsTutorial())
             {
                 GameCharacterTutorial.Instance.SetStartStep();
@@ -161,7 +161,7 @@ public class UCharacterListSelectItem : MonoBehaviour
             Global.SetSpriteName(m_runeItemSprite, dbcData.Icon);
         }
 
-        ClientCharacterData currentCharacterData = Global.CurrentPlayerInfo.GetCurrentCharacterData();
+        ClientCharacterData currentCharacterData = Global.CurrentPlayerInfo.GetCurrentCharacter();
         if(null != currentCharacterData)
         {
             // Compares by ID, not by reference, because the game's current data object can differ
@@ -196,7 +196,7 @@ public class UCharacterListSelectItem : MonoBehaviour
         }
         else
         {
-            if (Global.CurrentPlayerInfo.IsCharacterOwnerById(CurrentCharacterData.CharacterData.ID))
+            if (Global.CurrentPlayerInfo.GetIsComicCodexData(CurrentCharacterData.CharacterData.ID))
             {
                 OwnedOption(CurrentCharacterData);
             }

@@ -107,7 +107,7 @@ public class UCharacterPoint : MonoBehaviour {
 		setClass.Clear ();
 
 		// The spawn count includes the player, hence the minus one.
-		int nSpawnCount = GameStageManager.Instance.SpecialMission.GetSpawnClassCount()-1;
+		int nSpawnCount = GameStageManager.Instance.SpecialMission.GetUselassCount()-1;
 		for (int i = 0; i < nSpawnCount; ++i) {
 			List<Type_Class> ClassList = GameStageManager.Instance.SpecialMission.GetUseClass();
 			DBC_Type_Class TypeClass = DBC_Type_Class.GetById( (int)ClassList[i]);

@@ -53,9 +53,9 @@ public class UCharacterSelect : MonoBehaviour
 
         // Only heroes that have both a protocol entry and client data get a row; ones without
         // client data are skipped.
-        foreach (KeyValuePair<int, Protocol.CharacterData> charData in Global.CurrentPlayerInfo.PlayerCharacterData.CharDataList)
+        foreach (KeyValuePair<int, Protocol.CharacterData> charData in Global.CurrentPlayerInfo.character.CharDataList)
         {
-            ClientCharacterData clientCharData = Global.CurrentPlayerInfo.GetCharacterData(charData.Key);
+            ClientCharacterData clientCharData = Global.CurrentPlayerInfo.GetClientCharacterDataID(charData.Key);
             if (null != clientCharData)
             {
                 GameObject charSelItem = NGUITools.AddChild(CharacterSelectGrid, CharacterSelectItem);
@@ -171,13 +171,13 @@ public class UCharacterSelect : MonoBehaviour
 
         // FindItemData's result is dereferenced without a check, so the picked hero must have an
         // equipped weapon that can be found.
-        Global.CurrentPlayerInfo.requestMainWeaponId = Global.CurrentPlayerInfo.FindItemData(m_currentSelected.PacketCharacterData.EquipWeaponDetail).itemId;
+        Global.CurrentPlayerInfo.requestMainWeaponId = Global.CurrentPlayerInfo.GetClientWeaponData(m_currentSelected.PacketCharacterData.EquipWeaponDetail).itemId;
         Global.CurrentPlayerInfo.requestMainCharacter = m_currentSelected.CharacterData;
-        GameStageManager.Instance.MainStageInfo.SetChapterClass((Type_Class)m_currentSelected.CharacterData.Class);
+        GameStageManager.Instance.GetSpecialStageManager.AddUseCharacter((Type_Class)m_currentSelected.CharacterData.Class);
         Global.CurrentPlayerInfo.HandleRequestChangeCharacter(true);
         // The pick is cleared after the request so reopening the popup starts with no selection.
         m_currentSelected = null;
-        GameClearManager.Instance.CheckQuestClear();
+        GameClearManager.Instance.SpecialRelay();
         OnClose();
     }
 }

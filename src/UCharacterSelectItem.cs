@@ -50,7 +50,7 @@ public class UCharacterSelectItem : MonoBehaviour
         CurrentCharacterData = charData;
 
         // Lock state is fixed when the data is set and is not re-read on RefreshInfo.
-        m_isLockCharacter = GameStageManager.Instance.MainStageInfo.IsClosedClass((Type_Class)CurrentCharacterData.CharacterData.Class);
+        m_isLockCharacter = GameStageManager.Instance.GetSpecialStageManager.CheckUsedClass((Type_Class)CurrentCharacterData.CharacterData.Class);
 
         Init();
 

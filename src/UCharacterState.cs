@@ -110,9 +110,9 @@ void PetAnimRandom()
 		// This gives 0 or 1, so STAND and DANCE are equally likely.
 		int RandomValue = Random.Range(0, 2);
 		if(0 < RandomValue){
-			petActor.SetCurrentState(PetActor.Pet_State.STAND);
+			petActor.SetAnimationIndex(PetActor.Pet_State.STAND);
 		}else{
-			petActor.SetCurrentState(PetActor.Pet_State.DANCE);
+			petActor.SetAnimationIndex(PetActor.Pet_State.DANCE);
 		}
 	}
 }
@@ -123,21 +123,21 @@ public void OnCharacterNext()
 	//캐릭터 소유 리스트...
 	List<int> MyCharID = new List<int>();
 
-	for(int i = 0; i < Global.CurrentPlayerInfo.CharacterDataList.Count; i++)
+	for(int i = 0; i < Global.CurrentPlayerInfo.clientCharactorList.Count; i++)
 	{
-		if(Global.CurrentPlayerInfo.CharacterDataList[i].charData != null)
+		if(Global.CurrentPlayerInfo.clientCharactorList[i].charData != null)
 		{
-			MyCharID.Add( Global.CurrentPlayerInfo.CharacterDataList[i].charInfo.ID );
+			MyCharID.Add( Global.CurrentPlayerInfo.clientCharactorList[i].charInfo.ID );
 		}
 	}
 	// With zero or one owned character there is nothing to cycle to, so no request is sent.
 	if( MyCharID.Count <= 1 )
 		return;
 
-	ClientCharacterData MyClientCharData = Global.CurrentPlayerInfo.GetLeaderCharacterData();
+	ClientCharacterData MyClientCharData = Global.CurrentPlayerInfo.GetCurrentCharacter();
 	if( MyClientCharData != null )
 	{
-		int CurrentCharID = Global.CurrentPlayerInfo.GetLeaderCharacterData().charInfo.ID;//내 케릭터 
+		int CurrentCharID = Global.CurrentPlayerInfo.GetCurrentCharacter().charInfo.ID;//내 케릭터 
 
 		//차례대로 다음 캐릭터 선정..
 		int NextCharID = 0;
@@ -168,11 +168,11 @@ public void OnPetNext()
 	//캐릭터 소유 리스트...
 	List<int> MyPetID = new List<int>();
 
-	for(int i = 0; i < Global.CurrentPlayerInfo.PetDataList.Count; i++)
+	for(int i = 0; i < Global.CurrentPlayerInfo.clientPetList.Count; i++)
 	{
-		if(Global.CurrentPlayerInfo.PetDataList[i].PetData != null)
+		if(Global.CurrentPlayerInfo.clientPetList[i].PetData != null)
 		{
-			MyPetID.Add( Global.CurrentPlayerInfo.PetDataList[i].PetInfo.ID );
+			MyPetID.Add( Global.CurrentPlayerInfo.clientPetList[i].PetInfo.ID );
 		}
 	}
 	
@@ -180,11 +180,11 @@ public void OnPetNext()
 	if( MyPetID.Count <= 1 )
 		return;
 	
-	ClientPetData MyClientPetData = Global.CurrentPlayerInfo.GetLeaderPetData();
+	ClientPetData MyClientPetData = Global.CurrentPlayerInfo.GetCurrentPet();
 
 	if( MyClientPetData != null )
 	{
-		int CurrentPetID = Global.CurrentPlayerInfo.GetLeaderPetData().PetInfo.ID;//내 케릭터 
+		int CurrentPetID = Global.CurrentPlayerInfo.GetCurrentPet().PetInfo.ID;//내 케릭터 
 		//차례대로 다음 캐릭터 선정..
 		int NextPetID = 0;
 		
@@ -213,8 +213,8 @@ public void OnPetNext()
 /// </summary>
 void OnEnable()
 {
-	ClientPetData PData = Global.CurrentPlayerInfo.GetLeaderPetData();
-	ClientCharacterData CData = Global.CurrentPlayerInfo.GetLeaderCharacterData();
+	ClientPetData PData = Global.CurrentPlayerInfo.GetCurrentPet();
+	ClientCharacterData CData = Global.CurrentPlayerInfo.GetCurrentCharacter();
 
 	UpdatePetInfo( PData );
 	UpdateCharacterInfo( CData );
@@ -556,7 +556,7 @@ public void UpdatePetInfo(ClientPetData data)
 			
 			if(petActor != null){
 				//기본에니메이션..
-				petActor.SetCurrentState(PetActor.Pet_State.STAND);
+				petActor.SetAnimationIndex(PetActor.Pet_State.STAND);
 			}
 			
 			if(PetActorTransform != null)

@@ -638,7 +638,7 @@ public partial class UCharacterUpgradeDlg : MonoBehaviour
     {
         SceneLobby sceneLobby = Global.FindLobbyScene() as SceneLobby;
         if (sceneLobby != null)
-            sceneLobby.IsRuneOrderBought(m_ClientCharData);
+            sceneLobby.OnCharBuyDlgOpen(m_ClientCharData);
     }
     #endregion
 }

@@ -32,7 +32,7 @@ public class UCollectDirect : MonoBehaviour {
 		if(vel.magnitude  >= dir.magnitude)
 		{
 			this.transform.position = target.transform.position;
-			GameSoundManager.Instance.PlayItemSound("Get_ClearItem" , false);
+			GameSoundManager.Instance.PlaySFX("Get_ClearItem" , false);
 			Activate_Target();
 		}
 		else

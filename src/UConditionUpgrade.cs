@@ -144,20 +144,20 @@ public class UConditionUpgrade : MonoBehaviour
         }
         else if (m_WeaponData != null)
         {
-            NGUITools.SetActive(sceneLobby.LeftQuestPartyBtnObjc, true);
+            NGUITools.SetActive(sceneLobby.ObjUIWeaponEnchantDlg, true);
 
-            if (sceneLobby.DlgUseEquipmentLobby != null)
+            if (sceneLobby.UIWeaponEnchantDlg != null)
             {
                 // Selects the character that uses this weapon before the upgrade screen opens. If
                 // no such character exists, the current selection stays.
-                ClientCharacterData charData = Global.CurrentPlayerInfo.GetCharData(m_WeaponData.ClientSideData.UsageClass);
+                ClientCharacterData charData = Global.CurrentPlayerInfo.GetCharacterClass(m_WeaponData.ClientSideData.UsageClass);
                 if (charData != null)
                 {
-                    Global.CurrentPlayerInfo.LastCharacterIDToPlay = charData.CharacterData.ID;
-                    Global.CurrentPlayerInfo.SelectCharacterClassType(charData.CharacterData.Class);
+                    Global.CurrentPlayerInfo.equipCharSelectIndex = charData.CharacterData.ID;
+                    Global.CurrentPlayerInfo.SetEquipSelectClass(charData.CharacterData.Class);
                 }
 
-                sceneLobby.DlgUseEquipmentLobby.SetMoveUpgradeWeapon(m_WeaponData);
+                sceneLobby.UIWeaponEnchantDlg.SetEnchantWeapon(m_WeaponData);
             }
         }
     }

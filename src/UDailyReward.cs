@@ -119,7 +119,7 @@ public class UDailyReward : MonoBehaviour
                             PetActor pcPetActor = pkSpActor.GetComponent<PetActor>();
                             if (null != pcPetActor)
                             {
-                                pcPetActor.ChangeAnimationByState(PetActor.Pet_State.DANCE);
+                                pcPetActor.SetAnimationIndex(PetActor.Pet_State.DANCE);
                             }
                         }
                     }
@@ -153,7 +153,7 @@ public class UDailyReward : MonoBehaviour
                         {
                             // The sound only plays when the icon has a rotation tween, so the
                             // sound and the spin always start together.
-                            GameSoundManager.Instance.PlayUiSound("UI_GiveItem");
+                            GameSoundManager.Instance.PlaySFX("UI_GiveItem");
                             tweenRO.ResetToBeginning();
                             tweenRO.Toggle();
                         }
@@ -207,13 +207,13 @@ public class UDailyReward : MonoBehaviour
                             // The comparison is made against the weapon currently equipped by the
                             // owned character whose class matches the weapon's UsageClass.
                             ClientCharacterData pkClass =
-                                Global.CurrentPlayerInfo.MyCharacterInfoList.Find(
+                                Global.CurrentPlayerInfo.clientCharactorList.Find(
                                     d => d.ClientCharacterTable.Class==pkAttributeWeapon.UsageClass);
                             ClientWeaponData mWeaponInfo = null;
                             if (null != pkClass && null != pkClass.PacketCharacterData)
                             {
                                 mWeaponInfo =
-                                    Global.CurrentPlayerInfo.MyWeaponInforList(
+                                    Global.CurrentPlayerInfo.GetClientWeaponData(
                                     pkClass.PacketCharacterData.EquipWeaponDetail);
                             }
                             // BM is the gain over that equipped weapon; for example 120 against an
@@ -355,6 +355,6 @@ public class UDailyReward : MonoBehaviour
     public void OnClose()
     {
         Global.SetActiveState(gameObject, false);
-        PopupManager.Instance.Clear();
+        PopupManager.Instance.OnClose();
     }
 }

@@ -40,7 +40,7 @@ public class UDayofWeekItem : MonoBehaviour
 	{
 		// The button only responds once at least five stage records are present in the player's
 		// stage data.
-		if(5 <= PlayerInfo.Instance.StageDataList.Count)
+		if(5 <= PlayerInfo.Instance.playerSTageList.Count)
 		{
 			this.SelectAct();
 		}
@@ -77,7 +77,7 @@ public class UDayofWeekItem : MonoBehaviour
 		if(null != worldDesignData)
 		{							
 			_nActIndex = (int)worldDesignData.ID;
-			PlayerInfo.Instance.RunningWorldID = _nActIndex;
+			PlayerInfo.Instance.selectWorldIndex = _nActIndex;
 			
 			// _scriptSceneLobby stays null if no "SceneLobby" object existed when Awake ran.
 			_scriptSceneLobby.OpenStoryActStageList();
@@ -88,7 +88,7 @@ public class UDayofWeekItem : MonoBehaviour
 	{
 		if (result)
 		{
-			_scriptSceneLobby.CharacterPlusScreenButtonFinish();
+			_scriptSceneLobby.OnCharacterListOpen();
 		}
 	}
 }

@@ -98,7 +98,7 @@ public class UDayofWeekStage : MonoBehaviour
 	{
 		// The running world ID is looked up by key, so SetInfo must be called after RunningWorldID
 		// has been set, as UDayofWeekItem does.
-		DBC_Attribute_World worldDesignData = DBC_Attribute_World.GetByFieldUsingKeyString(1, PlayerInfo.Instance.RunningWorldID);
+		DBC_Attribute_World worldDesignData = DBC_Attribute_World.GetByFieldUsingKeyString(1, PlayerInfo.Instance.selectWorldIndex);
 		
 		if (null != worldDesignData)
 		{						
@@ -106,7 +106,7 @@ public class UDayofWeekStage : MonoBehaviour
 			Global.SetLabelText(_titleLabel, worldDesignData.NameENG);
 			
 			// Stage
-			int nLevel = PlayerInfo.Instance.GetWorldLevel(worldDesignData.SpawnTableType);
+			int nLevel = PlayerInfo.Instance.GetIsStoryStageCleard(worldDesignData.SpawnTableType);
 			
 			for(int i = 0; i < StageList.Count; ++i)
 			{
@@ -123,11 +123,11 @@ public class UDayofWeekStage : MonoBehaviour
 	
 	public void SelectCharacterClass(int selectClass)
 	{
-		ClientCharacterData scriptClientCharacter = PlayerInfo.Instance.GetCharacterData(selectClass);
+		ClientCharacterData scriptClientCharacter = PlayerInfo.Instance.GetCharacterClass(selectClass);
 			
 		if(null != scriptClientCharacter)
 		{
-			Global.SetSliderProgress(_charSprite, scriptClientCharacter.CharacterData.Icon_Name);			
+			Global.SetSpriteName(_charSprite, scriptClientCharacter.CharacterData.Icon_Name);			
 		}	
 	}
 		
@@ -174,7 +174,7 @@ public class UDayofWeekStage : MonoBehaviour
 		{
 			// Going back restores the running world to the world being played before the screen is
 			// detached.
-			PlayerInfo.Instance.RunningWorldID = PlayerInfo.Instance.PlayingWorldID;
+			PlayerInfo.Instance.selectWorldIndex = PlayerInfo.Instance.LastSelectedWorldID;
 			scriptSceneLobby.OpenRuneHold();
 		}
 	}

@@ -162,12 +162,12 @@ public class UDayofWeekStageItem : MonoBehaviour
 	{		
 		if (_attributeStageData != null)
 		{
-			StageData stageData = PlayerInfo.Instance.StageDataList.Find((StageData d) => { return (d.StageID == _attributeStageData.ID); });
+			StageData stageData = PlayerInfo.Instance.playerSTageList.Find((StageData d) => { return (d.StageID == _attributeStageData.ID); });
 			
 			if (null != stageData)
 			{
 				// Star counts outside 1 to 3, including 0, leave the bar at 0.
-				int star = PlayerInfo.Instance.GetStarCount(stageData.Score, _attributeStageData.PerfectScore);
+				int star = PlayerInfo.Instance.CalculateStarScore(stageData.Score, _attributeStageData.PerfectScore);
 				
 				float starRate = 0.0f;
 				
@@ -211,7 +211,7 @@ public class UDayofWeekStageItem : MonoBehaviour
 			}
 			else
 			{				
-				PlayerInfo.Instance.SelectStageID = _attributeStageData.ID;
+				PlayerInfo.Instance.selectStageID = _attributeStageData.ID;
 				
 				if(null != _scriptSceneLobby)
 				{

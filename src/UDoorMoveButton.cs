@@ -22,11 +22,11 @@ public class UDoorMoveButton : MonoBehaviour
 
         // The check keeps running every frame until a stage exists, then runs once; a later change
         // of scenario type is not seen.
-        if (null != GameStageManager.Instance.GameStage)
+        if (null != GameStageManager.Instance.GetStageInfo())
         {
             m_hide = true;
 
-            if (GameStageManager.Instance.GameStage.GetSenarioType() == 3)
+            if (GameStageManager.Instance.GetStageInfo().StageTableName == 3)
             {
                 UIButton[] Buttons = GetComponentsInChildren<UIButton>();
                 foreach (UIButton button in Buttons)

@@ -99,13 +99,13 @@ public class UEventStore : MonoBehaviour
 	
 	public void SetInfo()
 	{
-		if(PlayerInfo.Instance.EventStoreData.Count > 0)
+		if(PlayerInfo.Instance.StoreListSurprise.Count > 0)
 		{			
 			// Random.Range with int arguments excludes the upper bound, so the index is always a
 			// valid position in the list.
-			int index = UnityEngine.Random.Range(0, PlayerInfo.Instance.EventStoreData.Count);
+			int index = UnityEngine.Random.Range(0, PlayerInfo.Instance.StoreListSurprise.Count);
 			
-			_storeData = PlayerInfo.Instance.EventStoreData[index];
+			_storeData = PlayerInfo.Instance.StoreListSurprise[index];
 			
 			if(null == _storeData)
 			{
@@ -119,7 +119,7 @@ public class UEventStore : MonoBehaviour
 																findData1.Item_Name_Eng, 
 																_storeData.Count01));
 				
-				Global.SetSliderProgress(_SpriteGoods1, findData1.Icon);
+				Global.SetSpriteName(_SpriteGoods1, findData1.Icon);
 			}
 			
 			DBC_Item findData2 = DBC_Item.GetById(_storeData.ItemID02);
@@ -129,7 +129,7 @@ public class UEventStore : MonoBehaviour
 																findData2.Item_Name_Eng, 
 																_storeData.Count02));
 				
-				Global.SetSliderProgress(_SpriteGoods2, findData2.Icon);
+				Global.SetSpriteName(_SpriteGoods2, findData2.Icon);
 			}
 			
 			DBC_Item findData3 = DBC_Item.GetById(_storeData.ItemID03);
@@ -139,11 +139,11 @@ public class UEventStore : MonoBehaviour
 																findData3.Item_Name_Eng, 
 																_storeData.Count03));
 				
-				Global.SetSliderProgress(_SpriteGoods3, findData3.Icon);
+				Global.SetSpriteName(_SpriteGoods3, findData3.Icon);
 			}
 			
 			Global.SetLabelText(_labelPrice, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_329), 
-															GameBillingManager.Instance.FindProductName(_storeData.ProductID)));
+															GameBillingManager.Instance.GetPrice(_storeData.ProductID)));
 		}
 	}	
 	
@@ -165,7 +165,7 @@ public class UEventStore : MonoBehaviour
 		}
 		
 		// The popup stack is popped whether the player confirms or cancels.
-		PopupManager.Instance.Pop();
+		PopupManager.Instance.OnClose();
 	}
 	
 	public void OnBuy()
@@ -176,9 +176,9 @@ public class UEventStore : MonoBehaviour
 				
 		if(null != _storeData)			
 		{
-			GameBillingManager.Instance.Buy(_storeData.ID);
+			GameBillingManager.Instance.PurchaseProduct(_storeData.ID);
 			
-			PopupManager.Instance.Pop();
+			PopupManager.Instance.OnClose();
 		}
 	}
 	
@@ -193,7 +193,7 @@ public class UEventStore : MonoBehaviour
 	
 	public bool IsShowEventStore()
 	{
-		if(PlayerInfo.Instance.EventStoreData.Count > 0)
+		if(PlayerInfo.Instance.StoreListSurprise.Count > 0)
 		{						
 			if(GameDataSerializeManager.GetBool("BuyEventStore"))
 			{		

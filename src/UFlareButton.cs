@@ -54,7 +54,7 @@ public class UFlareButton : MonoBehaviour
             bView = false;
         }   
         // The equipped flare is the first equipped item with UseType 3.
-        m_pkEquipItem = Global.CurrentPlayerAttribute.EquipItemAttributeList.Find(d => d.pkBaseItemInformation.UseType == 3);        
+        m_pkEquipItem = Global.CurrentPlayerAttribute.m_EquipItemList.Find(d => d.pkBaseItemInformation.UseType == 3);        
 
         // In lobby preview the artifact bonus is not added, so only the equipped item counts.
         if(bView)
@@ -99,7 +99,7 @@ public class UFlareButton : MonoBehaviour
 
     void FlareClick()
     {
-        if (GameStageManager.Instance.GetCurrentStageInfo().StageTableName == 15)
+        if (GameStageManager.Instance.GetStageInfo().StageTableName == 15)
             return;
 
         if ( GameStageManager.Instance.m_bArenaLogic == true)
@@ -125,7 +125,7 @@ public class UFlareButton : MonoBehaviour
         if ( null != StoreItemTable )
         {
             Global.GetPlayerActor().GetSkill().OnSkill(StoreItemTable.SkillID, Vector3.zero, null);
-            GameSoundManager.Instance.PlayUiSound(StoreItemTable.UseSound);
+            GameSoundManager.Instance.PlaySFX(StoreItemTable.UseSound);
         }
         int TotalCnt = 0;
         if(null != m_pkEquipItem)

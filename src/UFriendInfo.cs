@@ -72,7 +72,7 @@ public class UFriendInfo : MonoBehaviour
     {
         // The friend is looked up by ID; if the container does not know this ID the popup keeps
         // its previous contents and buttons.
-        mFriendInfo = Global.CurrentPlayerInfo.GetFriendInfo(detailData.HelloGhostID);
+        mFriendInfo = Global.CurrentPlayerInfo.GetClientFriendData(detailData.HelloGhostID);
         if (mFriendInfo == null)
         {
             return;
@@ -105,7 +105,7 @@ public class UFriendInfo : MonoBehaviour
 			{
 				// In help mode only the help button can show, and only if no help request to this
 				// friend is already in SendHelpList.
-				if (NGUITools.GetActive(lobby.HelpModeObject))
+				if (NGUITools.GetActive(lobby.ObjUIHelpFriendList))
 				{
 					NGUITools.SetActive(HeartButtonObject, false);
 					NGUITools.SetActive(GiftButtonObject, false);
@@ -321,7 +321,7 @@ public class UFriendInfo : MonoBehaviour
         if (result && mFriendInfo != null)
         {
             // The popup closes right after sending, without waiting for the server reply.
-            GameNetSendWrapperManager.Instance.SendStageUnLock(3, Global.CurrentPlayerInfo.mAuthUserID, mFriendInfo.KakaoHello);
+            GameNetSendWrapperManager.Instance.SendStageUnLock(3, Global.CurrentPlayerInfo.selectStageID, mFriendInfo.KakaoHello);
             NGUITools.SetActive(this.gameObject, false);
         }
     }

@@ -73,7 +73,7 @@ public class UFriendInviteGridHelper
     {
         if (mObjectPool != null)
         {
-            mObjectPool.Clear();
+            mObjectPool.DeactiveAll();
         }
     }
 
@@ -149,7 +149,7 @@ public class UFriendInviteGridHelper
                 continue;
             }
 
-            mObjectPool.Unspawn(IndexToObjectMap[itemIndex]);
+            mObjectPool.FreeItem(IndexToObjectMap[itemIndex]);
             IndexToObjectMap.Remove(itemIndex);
 
         }
@@ -162,7 +162,7 @@ public class UFriendInviteGridHelper
 
             if (IndexToObjectMap.TryGetValue(itemIndex, out itemObject) == false)
             {
-                itemObject = mObjectPool.Spawn();
+                itemObject = mObjectPool.AllocItem();
             }
 
 
@@ -177,7 +177,7 @@ public class UFriendInviteGridHelper
                 if (UpdateItemHandler(itemIndex, itemObject, false) == false)
                 {
                     
-                    mObjectPool.Unspawn(itemObject);
+                    mObjectPool.FreeItem(itemObject);
 
                     if (IndexToObjectMap.ContainsKey(itemIndex) == true)
                     {
@@ -190,7 +190,7 @@ public class UFriendInviteGridHelper
                 {
                     if (NGUITools.GetActive(itemObject) == false)
                     {
-                        mObjectPool.SetActive(itemObject);
+                        mObjectPool.ReallocItem(itemObject);
                     }                    
                 }
 
@@ -238,7 +238,7 @@ public class UFriendInviteGridHelper
             {
                 if (UpdateItemHandler(itemIndex, IndexToObjectMap[itemIndex], true) == false)
                 {
-                    mObjectPool.Unspawn(IndexToObjectMap[itemIndex]);
+                    mObjectPool.FreeItem(IndexToObjectMap[itemIndex]);
 
                     if (IndexToObjectMap.ContainsKey(itemIndex) == true)
                     {

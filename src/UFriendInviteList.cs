@@ -31,7 +31,7 @@ public class UFriendInviteList : MonoBehaviour
     void Start()
     {
         // Starts on page 0 of the container's invite pages.
-        FriendInviteListBox.ChangeItemPosition(0, Global.CurrentPlayerInfo.GetInviteFriendMaxPage());   
+        FriendInviteListBox.ChangeItemPosition(0, Global.CurrentPlayerInfo.GetInviteFriendPageCount());   
     }
 
     /// <summary>
@@ -55,7 +55,7 @@ public class UFriendInviteList : MonoBehaviour
 
     bool UpdateItemHandler(int index, GameObject itemObject, bool forceUpdate)
     {
-        InviteFriendPageInfo data = Global.CurrentPlayerInfo.GetInviteFriendPageInfo(index);
+        InviteFriendPageInfo data = Global.CurrentPlayerInfo.GetInviteFriendPageData(index);
         if (data == null)
         {
             return false;
@@ -91,7 +91,7 @@ public class UFriendInviteList : MonoBehaviour
                 {
                     // One dot per page, filled for the current page; with 3 pages on page 1 this
                     // gives ○●○.
-                    for (int page = 0; page < Global.CurrentPlayerInfo.GetInviteFriendMaxPage(); ++page)
+                    for (int page = 0; page < Global.CurrentPlayerInfo.GetInviteFriendPageCount(); ++page)
                     {
                         if (page == item.mFriendListData.Page)
                         {
@@ -236,7 +236,7 @@ public class UFriendInviteList : MonoBehaviour
                 // Page 0 is the left bound; pressing left there only recenters.
                 if (item.mFriendListData.Page > 0)
                 {
-                    FriendInviteListBox.ChangeItemPosition(item.mFriendListData.Page - 1, Global.CurrentPlayerInfo.GetInviteFriendMaxPage());
+                    FriendInviteListBox.ChangeItemPosition(item.mFriendListData.Page - 1, Global.CurrentPlayerInfo.GetInviteFriendPageCount());
                 }
             }
 
@@ -254,9 +254,9 @@ public class UFriendInviteList : MonoBehaviour
             if (item != null)
             {
                 // The last page is MaxPage - 1; pressing right there only recenters.
-                if(item.mFriendListData.Page < Global.CurrentPlayerInfo.GetInviteFriendMaxPage() - 1)
+                if(item.mFriendListData.Page < Global.CurrentPlayerInfo.GetInviteFriendPageCount() - 1)
                 {
-                    FriendInviteListBox.ChangeItemPosition(item.mFriendListData.Page + 1, Global.CurrentPlayerInfo.GetInviteFriendMaxPage());
+                    FriendInviteListBox.ChangeItemPosition(item.mFriendListData.Page + 1, Global.CurrentPlayerInfo.GetInviteFriendPageCount());
                 }
             }
 
@@ -284,7 +284,7 @@ public class UFriendInviteList : MonoBehaviour
                     NGUITools.SetActive(LeftButtonObject, true);
                 }
 
-                if (item.mFriendListData.Page == Global.CurrentPlayerInfo.GetInviteFriendMaxPage() - 1)
+                if (item.mFriendListData.Page == Global.CurrentPlayerInfo.GetInviteFriendPageCount() - 1)
                 {
                     NGUITools.SetActive(RightButtonObject, false);
                 }

@@ -58,7 +58,7 @@ public class UFriendInviteListPageItem : MonoBehaviour {
 				NGUITools.SetActive(this.InviteFriendListObject[i], true);
 				// A slot whose friend lookup returns null stays visible but keeps whatever it
 				// showed before.
-				ClientFriendData clientFriendData = Global.CurrentPlayerInfo.cer(this.PageInfo.SendIDver[i]);
+				ClientFriendData clientFriendData = Global.CurrentPlayerInfo.GetInviteFriendData(this.PageInfo.SendIDver[i]);
 				if (clientFriendData != null)
 				{
 					this.inviteItems[i].ChangeInfo(clientFriendData);

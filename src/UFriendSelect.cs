@@ -51,14 +51,14 @@ public class UFriendSelect : MonoBehaviour
             }
         }
 
-        if( Global.CurrentPlayerInfo.SpecialSkillPointData.FriendDatas == null )
+        if( Global.CurrentPlayerInfo.clientfriendInfo.FriendList == null )
             return false;
 
-        EquipItemAttribute skillEquip = Global.CurrentPlayerAttribute.EquipmentList.Find( d => d.ItemData.ID == 1 );
+        EquipItemAttribute skillEquip = Global.CurrentPlayerAttribute.m_EquipItemList.Find( d => d.ItemData.ID == 1 );
         if( skillEquip == null )
             return false;
 
-        if( Global.CurrentPlayerInfo.SpecialSkillPointData.FriendDatas.Count <= 0 )
+        if( Global.CurrentPlayerInfo.clientfriendInfo.FriendList.Count <= 0 )
         {
             Debug.Log("No Friend List");
             return false;
@@ -66,7 +66,7 @@ public class UFriendSelect : MonoBehaviour
 
         // Copied so that removing friends already asked for (GotChaBestChar) leaves the shared
         // game data untouched.
-        m_FriendDatas = new Dictionary<string, ClientFriendData>(Global.CurrentPlayerInfo.SpecialSkillPointData.FriendDatas);
+        m_FriendDatas = new Dictionary<string, ClientFriendData>(Global.CurrentPlayerInfo.clientfriendInfo.FriendList);
         return SetBestSummonMember( );
     }
 
@@ -118,7 +118,7 @@ public class UFriendSelect : MonoBehaviour
         string kakao = keylist[random];
 
         // grade_point is used here as the character ID passed on to ShowTargetMember.
-        int char_id = Global.CurrentPlayerInfo.SpecialSkillPointData.FriendDatas[kakao].grade_point;
+        int char_id = Global.CurrentPlayerInfo.clientfriendInfo.FriendList[kakao].grade_point;
 
         return ShowTargetMember( false, char_id, kakao );
     }
@@ -127,7 +127,7 @@ public class UFriendSelect : MonoBehaviour
     {
         NGUITools.SetActive(this.gameObject, false);
         // The popup hides itself before handing control back to the stage manager.
-        GameStageManager.Instance.EndMint();
+        GameStageManager.Instance.InitWave();
     }
 
     public void OnReselectClick()
@@ -219,7 +219,7 @@ public class UFriendSelect : MonoBehaviour
             else if( null != gotchaBtn )
             {
                 // Reselect is offered only when the user has at least 4 crystals.
-                if( Global.CurrentPlayerInfo.UserData.Crystal < 4 )
+                if( Global.CurrentPlayerInfo.user.Crystal < 4 )
                     NGUITools.SetActive( gotchaBtn, false );
                 else
                     NGUITools.SetActive( gotchaBtn, true );
@@ -233,10 +233,10 @@ public class UFriendSelect : MonoBehaviour
 
         // The popup is already active by now, so returning false here leaves it open and does not
         // fill in its labels.
-        if (false == Global.CurrentPlayerInfo.SpecialSkillPointData.FriendDatas.ContainsKey(friend_kakao))
+        if (false == Global.CurrentPlayerInfo.clientfriendInfo.FriendList.ContainsKey(friend_kakao))
             return false;
 
-        m_SelFriendData = Global.CurrentPlayerInfo.SpecialSkillPointData.FriendDatas[friend_kakao];
+        m_SelFriendData = Global.CurrentPlayerInfo.clientfriendInfo.FriendList[friend_kakao];
 
         string resultfailtext = string.Empty;
 
@@ -340,7 +340,7 @@ public class UFriendSelect : MonoBehaviour
             // Removed locally so later calls cannot choose the same friend again.
             m_FriendDatas.Remove(selKakao);
 
-            GameNetSendWrapperManager.Instance.SendCallFriend(GameStageManager.Instance.GetBattleGround().ID, selKakao, targetCharId, targetLevel );
+            GameNetSendWrapperManager.Instance.SendCallFriend(GameStageManager.Instance.GetStageInfo().ID, selKakao, targetCharId, targetLevel );
         }
     }
 }

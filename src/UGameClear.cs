@@ -65,20 +65,20 @@ public class UGameClear : MonoBehaviour {
 			case Type_ClearCondition.BossKill:
 				// When a ClearItem condition also exists, the item group takes the place of the
 				// kill goal text, so the label stays hidden.
-				GameClearCondition cond = GameClearManager.Instance.Find(Type_ClearCondition.ClearItem);
+				GameClearCondition cond = GameClearManager.Instance.GetCondition(Type_ClearCondition.ClearItem);
 							
 				if( null != cond)
 					return;
 						
 			    NGUITools.SetActive(PurposeLabelUI , true);
 				UILabel kill_label = PurposeLabelUI.GetComponent<UILabel>();
-				kill_label.text = GameClearManager.Instance.clear_data.MissonScript_Eng;
+				kill_label.text = GameClearManager.Instance.Stage.MissonScript_Eng;
 		        
 				break;
 			case Type_ClearCondition.Recovery:
 				NGUITools.SetActive(PurposeLabelUI , true);
 				UILabel protect_label = PurposeLabelUI.GetComponent<UILabel>();
-				protect_label.text = GameClearManager.Instance.clear_data.MissonScript_Eng; ;
+				protect_label.text = GameClearManager.Instance.Stage.MissonScript_Eng; ;
 				
 				break;	
 			case Type_ClearCondition.KillCount:	
@@ -89,14 +89,14 @@ public class UGameClear : MonoBehaviour {
 				NGUITools.SetActive(PurposeLabelUI , true);
 				
 				UILabel score_label = PurposeLabelUI.GetComponent<UILabel>();
-	            score_label.text = GameClearManager.Instance.clear_data.MissonScript_Eng;
+	            score_label.text = GameClearManager.Instance.Stage.MissonScript_Eng;
 				break;
 			case Type_ClearCondition.TimeLimit_Failed :	
 			case Type_ClearCondition.TimeLimit_Complete :
 				NGUITools.SetActive(TimeLImtUI , true);
 				
-				GameClearCondition rune01_cond = GameClearManager.Instance.Find(Type_ClearCondition.RuneCollect01);
-				GameClearCondition rune02_cond = GameClearManager.Instance.Find(Type_ClearCondition.RuneCollect02);
+				GameClearCondition rune01_cond = GameClearManager.Instance.GetCondition(Type_ClearCondition.RuneCollect01);
+				GameClearCondition rune02_cond = GameClearManager.Instance.GetCondition(Type_ClearCondition.RuneCollect02);
 				
 				// Rune conditions fill in the goal label themselves, so the mission script is
 				// shown only when neither one is present.
@@ -104,7 +104,7 @@ public class UGameClear : MonoBehaviour {
 				{
 					NGUITools.SetActive(PurposeLabelUI , true);
 					UILabel label = PurposeLabelUI.GetComponent<UILabel>();
-		            label.text = GameClearManager.Instance.clear_data.MissonScript_Eng;
+		            label.text = GameClearManager.Instance.Stage.MissonScript_Eng;
 				}
 						
 				break;			
@@ -116,7 +116,7 @@ public class UGameClear : MonoBehaviour {
 				break;		
 			case Type_ClearCondition.ClearItem:
 				
-				GameClearCondition item_cond = GameClearManager.Instance.Find(e);
+				GameClearCondition item_cond = GameClearManager.Instance.GetCondition(e);
 				
 			
 				if( null == item_cond)
@@ -205,7 +205,7 @@ public class UGameClear : MonoBehaviour {
 		// called again.
 		if(  null != mission_success && false == mission_success.activeSelf)
 		{
-			GameSoundManager.Instance.PlayItemSound("Mission_Stamp" , false);
+			GameSoundManager.Instance.PlaySFX("Mission_Stamp" , false);
 			
 			 NGUITools.SetActive(mission_success , true);
 			TweenScale scale_tween = mission_success.GetComponent<TweenScale>();
@@ -232,7 +232,7 @@ public class UGameClear : MonoBehaviour {
 		{
 			case Type_ClearCondition.KillCount:
 				UILabel killcount_label = PurposeLabelUI.GetComponentInChildren<UILabel>();
-				GameClearCondition cond = GameClearManager.Instance.Find(Type_ClearCondition.KillCount);
+				GameClearCondition cond = GameClearManager.Instance.GetCondition(Type_ClearCondition.KillCount);
 				killcount_label.text = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_220) , v, cond.clear_count);
 	
 				break;	
@@ -243,7 +243,7 @@ public class UGameClear : MonoBehaviour {
 				break;
 			case Type_ClearCondition.Kidnap:
 				killcount_label = PurposeLabelUI.GetComponentInChildren<UILabel>();
-				GameClearCondition kidnap_cond = GameClearManager.Instance.Find(Type_ClearCondition.Kidnap);
+				GameClearCondition kidnap_cond = GameClearManager.Instance.GetCondition(Type_ClearCondition.Kidnap);
 				killcount_label.text = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_221) , v, kidnap_cond.clear_count);
 				break;
 			case Type_ClearCondition.RuneCollect01:	
@@ -251,10 +251,10 @@ public class UGameClear : MonoBehaviour {
 				killcount_label = PurposeLabelUI.GetComponentInChildren<UILabel>();
 				// Both rune cases read the same count, taken from whichever rune condition the
 				// stage has.
-				GameClearCondition rune_cond = GameClearManager.Instance.Find(Type_ClearCondition.RuneCollect01);
+				GameClearCondition rune_cond = GameClearManager.Instance.GetCondition(Type_ClearCondition.RuneCollect01);
 				
 				if( null == rune_cond)
-					rune_cond = GameClearManager.Instance.Find(Type_ClearCondition.RuneCollect02);
+					rune_cond = GameClearManager.Instance.GetCondition(Type_ClearCondition.RuneCollect02);
 				
 				// Format arguments are the rune name text, the current count and the required
 				// count.
@@ -263,7 +263,7 @@ public class UGameClear : MonoBehaviour {
 				break;	
 			case Type_ClearCondition.ClearTarget:
 				killcount_label = PurposeLabelUI.GetComponentInChildren<UILabel>();
-				GameClearCondition target_cond = GameClearManager.Instance.Find(Type_ClearCondition.ClearTarget);
+				GameClearCondition target_cond = GameClearManager.Instance.GetCondition(Type_ClearCondition.ClearTarget);
 				
 				// With no target condition or no NPC entry for it, the label keeps its previous
 				// text.
@@ -286,7 +286,7 @@ public class UGameClear : MonoBehaviour {
 	/// </summary>
 	public void OnCollectItem(Vector3 pos)
 	{
-		GameClearCondition item_cond = GameClearManager.Instance.Find(Type_ClearCondition.ClearItem);
+		GameClearCondition item_cond = GameClearManager.Instance.GetCondition(Type_ClearCondition.ClearItem);
 				
 			
 		if( null == item_cond)

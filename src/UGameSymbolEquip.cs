@@ -31,13 +31,13 @@ public class UGameSymbolEquip : MonoBehaviour
 			NGUITools.SetActive(sym, false);
 		}
 
-		if (null == Global.CurrentPlayerInfo.SelectUserArtifactData) return;
-		if (null == Global.CurrentPlayerInfo.SelectUserArtifactData.SlotList) return;
-		if (0 == Global.CurrentPlayerInfo.SelectUserArtifactData.SlotList.Count) return;
+		if (null == Global.CurrentPlayerInfo.artifact) return;
+		if (null == Global.CurrentPlayerInfo.artifact.SlotList) return;
+		if (0 == Global.CurrentPlayerInfo.artifact.SlotList.Count) return;
 
         // 현재 보유 심볼 개수만큼 On
         int count = 0;
-        foreach (ArtifactSlotData symbol in Global.CurrentPlayerInfo.SelectUserArtifactData.SlotList)
+        foreach (ArtifactSlotData symbol in Global.CurrentPlayerInfo.artifact.SlotList)
 		{
 			DBC_Attribute_Artifact dbSymbol = DBC_Attribute_Artifact.GetById( symbol.ArtifactID );
             if (null == dbSymbol) continue;

@@ -273,7 +273,7 @@ public class UGamebleMng : MonoBehaviour
 		// 아이템 사용 로그
 
 		REQ_StageSummonItem req = new REQ_StageSummonItem();
-		req.StageID = GameClearManager.Instance.mStage.ID;
+		req.StageID = GameClearManager.Instance.Stage.ID;
 		NetSendManager.Instance.RequestStageSummonItem( req );				
 	}
 
@@ -317,9 +317,9 @@ public class UGamebleMng : MonoBehaviour
 	/// </summary>
 	public void OnReSummonClick()
 	{
-		if (Global.CurrentPlayerInfo.Crystal < 5)
+		if (Global.CurrentPlayerInfo.user.Crystal < 5)
 		{
-			GameClearManager.Instance.ShowAddCrystalEvent(false);
+			GameClearManager.Instance.OnPurchaseDefault(false);
 			return;
 		}
 
@@ -377,7 +377,7 @@ public class UGamebleMng : MonoBehaviour
             sceneGame.OffSummon();
 
             REQ_StageSummon req = new REQ_StageSummon();
-            req.StageID = GameClearManager.Instance.mStage.ID;
+            req.StageID = GameClearManager.Instance.Stage.ID;
             NetSendManager.Instance.RequestStageSummon(req);
         }
         else
@@ -386,11 +386,11 @@ public class UGamebleMng : MonoBehaviour
 
             if (null == GameStageManager.Instance.mModeState)
             {
-                sceneGame.OnMissionResult(GameClearManager.Instance.mClear_Type, GameClearManager.Instance.mFail_Reason, GameClearManager.Instance.mReson_Type);
+                sceneGame.OnMissionResult(GameClearManager.Instance.IsClear, GameClearManager.Instance.ScoreAdd, GameClearManager.Instance.GoldAdd);
             }
             else
             {
-                sceneGame.OnSpecialResult(GameClearManager.Instance.mFail_Reason, GameClearManager.Instance.mReson_Type);
+                sceneGame.OnSpecialResult(GameClearManager.Instance.ScoreAdd, GameClearManager.Instance.GoldAdd);
             }
         }
 	}

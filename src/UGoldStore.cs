@@ -25,7 +25,7 @@ public class UGoldStore : MonoBehaviour
 	/// </summary>
 	private bool UpdateStoreItem(int index, GameObject itemObject, bool forceUpdate)
 	{
-		ClientStoreItemData clientStoreItemData = Global.CurrentPlayerInfo.cfk(index);
+		ClientStoreItemData clientStoreItemData = Global.CurrentPlayerInfo.GetGoldStoreData(index);
 		if (clientStoreItemData == null)
 		{
 			return false;
@@ -46,9 +46,9 @@ public class UGoldStore : MonoBehaviour
 	private void RefreshEventInfo()
 	{
 		bool hasRegularItem = false;
-		for (int i = 0; i < Global.CurrentPlayerInfo.ࠎ.Count; i++)
+		for (int i = 0; i < Global.CurrentPlayerInfo.clientGoldStoreList.Count; i++)
 		{
-			if (string.IsNullOrEmpty(Global.CurrentPlayerInfo.ࠎ[i].ࢰ.RateDiscount))
+			if (string.IsNullOrEmpty(Global.CurrentPlayerInfo.clientGoldStoreList[i].ࢰ.RateDiscount))
 			{
 				hasRegularItem = true;
 				break;

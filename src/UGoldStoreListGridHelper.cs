@@ -57,7 +57,7 @@ public class UGoldStoreListGridHelper
 		// Whole cells that fit in the clip width, e.g. width 600 and cellWidth 200 gives 3.
 		this.visibleItemCount = (int)(this.initialClipRegion.z / this.cellWidth);
 		this.initialPanelPosition = this.scrollPanelObject.transform.localPosition;
-		this.itemPool.euu(this.gridObject, this.itemPrefab, 3);
+		this.itemPool.Init(this.gridObject, this.itemPrefab, 3);
 		this.initialClipOffset = this.panel.clipOffset;
 	}
 
@@ -65,7 +65,7 @@ public class UGoldStoreListGridHelper
 	{
 		if (this.itemPool != null)
 		{
-			this.itemPool.ࠏ();
+			this.itemPool.DeactiveAll();
 		}
 	}
 
@@ -127,7 +127,7 @@ public class UGoldStoreListGridHelper
 			int hideIndex = hideList[l];
 			if (this.drawItems.ContainsKey(hideIndex))
 			{
-				this.itemPool.ࡀ(this.drawItems[hideIndex]);
+				this.itemPool.FreeItem(this.drawItems[hideIndex]);
 				this.drawItems.Remove(hideIndex);
 			}
 		}
@@ -137,7 +137,7 @@ public class UGoldStoreListGridHelper
 			UnityEngine.GameObject gameObject = null;
 			if (!this.drawItems.TryGetValue(showIndex, out gameObject))
 			{
-				gameObject = this.itemPool.ࡉ();
+				gameObject = this.itemPool.AllocItem();
 			}
 			if (!(gameObject == null))
 			{
@@ -146,7 +146,7 @@ public class UGoldStoreListGridHelper
 					// False means no data at this index, so the cell is returned and not tracked.
 					if (!this.updateItemFunc(showIndex, gameObject, false))
 					{
-						this.itemPool.ࡀ(gameObject);
+						this.itemPool.FreeItem(gameObject);
 						if (this.drawItems.ContainsKey(showIndex))
 						{
 							this.drawItems.Remove(showIndex);
@@ -155,7 +155,7 @@ public class UGoldStoreListGridHelper
 					}
 					if (!NGUITools.GetActive(gameObject))
 					{
-						this.itemPool.euw(gameObject);
+						this.itemPool.ReallocItem(gameObject);
 					}
 				}
 				// Cells are laid out left to right at index times cellWidth, e.g. index 3 with
@@ -187,7 +187,7 @@ public class UGoldStoreListGridHelper
 		{
 			if (this.updateItemFunc != null && !this.updateItemFunc(current, this.drawItems[current], true))
 			{
-				this.itemPool.ࡀ(this.drawItems[current]);
+				this.itemPool.FreeItem(this.drawItems[current]);
 				if (this.drawItems.ContainsKey(current))
 				{
 					this.drawItems.Remove(current);

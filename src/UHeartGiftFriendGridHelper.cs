@@ -60,7 +60,7 @@ public class UHeartGiftFriendGridHelper
 		// Cells fitting the clip width, e.g. width 600 and cellWidth 200 gives 3.
 		this.visibleItemCount = (int)(this.initialClipRegion.z / this.cellWidth);
 		this.initialPanelPosition = this.scrollPanelObject.transform.localPosition;
-		this.itemPool.euu(this.gridObject, this.itemPrefab, 1);
+		this.itemPool.Init(this.gridObject, this.itemPrefab, 1);
 		this.initialClipOffset = this.panel.clipOffset;
 	}
 
@@ -68,7 +68,7 @@ public class UHeartGiftFriendGridHelper
 	{
 		if (this.itemPool != null)
 		{
-			this.itemPool.ࠏ();
+			this.itemPool.DeactiveAll();
 		}
 	}
 
@@ -129,7 +129,7 @@ public class UHeartGiftFriendGridHelper
 			int hideIndex = hideList[l];
 			if (this.drawItems.ContainsKey(hideIndex))
 			{
-				this.itemPool.ࡀ(this.drawItems[hideIndex]);
+				this.itemPool.FreeItem(this.drawItems[hideIndex]);
 				this.drawItems.Remove(hideIndex);
 			}
 		}
@@ -139,7 +139,7 @@ public class UHeartGiftFriendGridHelper
 			UnityEngine.GameObject gameObject = null;
 			if (!this.drawItems.TryGetValue(showIndex, out gameObject))
 			{
-				gameObject = this.itemPool.ࡉ();
+				gameObject = this.itemPool.AllocItem();
 			}
 			if (gameObject == null)
 			{
@@ -153,7 +153,7 @@ public class UHeartGiftFriendGridHelper
 					// released.
 					if (!this.updateItemFunc(showIndex, gameObject, false))
 					{
-						this.itemPool.ࡀ(gameObject);
+						this.itemPool.FreeItem(gameObject);
 						if (this.drawItems.ContainsKey(showIndex))
 						{
 							this.drawItems.Remove(showIndex);
@@ -162,7 +162,7 @@ public class UHeartGiftFriendGridHelper
 					}
 					if (!NGUITools.GetActive(gameObject))
 					{
-						this.itemPool.euw(gameObject);
+						this.itemPool.ReallocItem(gameObject);
 					}
 				}
 				// Position is index times cellWidth, e.g. index 3 with width 200 gives x 600.
@@ -194,7 +194,7 @@ public class UHeartGiftFriendGridHelper
 		{
 			if (this.updateItemFunc != null && !this.updateItemFunc(current, this.drawItems[current], true))
 			{
-				this.itemPool.ࡀ(this.drawItems[current]);
+				this.itemPool.FreeItem(this.drawItems[current]);
 				if (this.drawItems.ContainsKey(current))
 				{
 					this.drawItems.Remove(current);

@@ -92,7 +92,7 @@ public class UHeartStoreListGridHelper
     {
         if (m_PoolItemObj != null)
         {
-            m_PoolItemObj.Clear();
+            m_PoolItemObj.DeactiveAll();
         }
     }
     
@@ -172,7 +172,7 @@ public class UHeartStoreListGridHelper
             if (m_dicDrawContainer.ContainsKey(delIndex))
             {
                 // 재활용을 위해 오브젝트 풀로 돌림
-                m_PoolItemObj.Free(m_dicDrawContainer[delIndex]);
+                m_PoolItemObj.FreeItem(m_dicDrawContainer[delIndex]);
                 m_dicDrawContainer.Remove(delIndex);
             }
         }
@@ -202,7 +202,7 @@ public class UHeartStoreListGridHelper
                 if (!m_UpdateItem(Index, itemObject, false))
                 {
                     // 갱신 실패시 제거
-                    m_PoolItemObj.Free(itemObject);
+                    m_PoolItemObj.FreeItem(itemObject);
                     // Failed indices also leave the drawn set, so they are not kept as visible.
                     if (m_dicDrawContainer.ContainsKey(Index))
                     {
@@ -214,7 +214,7 @@ public class UHeartStoreListGridHelper
                 {
                     if (!NGUITools.GetActive(itemObject))
                     {
-                        m_PoolItemObj.SetActive(itemObject);
+                        m_PoolItemObj.ReallocItem(itemObject);
                     }
                 }
             }
@@ -248,7 +248,7 @@ public class UHeartStoreListGridHelper
 			// 컨텐츠에서 갱신하지 못하면 제거
 			if (m_UpdateItem != null && !m_UpdateItem(Key, m_dicDrawContainer[Key], true))
 			{
-				m_PoolItemObj.Free(m_dicDrawContainer[Key]);
+				m_PoolItemObj.FreeItem(m_dicDrawContainer[Key]);
 				if(m_dicDrawContainer.ContainsKey (Key))
 				{
 					m_dicDrawContainer.Remove (Key);

@@ -86,7 +86,7 @@ public class UHelpFriendGridHelper
     {
         if (m_PoolItemObj != null)
         {
-            m_PoolItemObj.Clear();
+            m_PoolItemObj.DeactiveAll();
         }
     }
 
@@ -157,7 +157,7 @@ public class UHelpFriendGridHelper
             if (m_dicPreDrawContainer.ContainsKey(delIndex))
             {
                 // 재활용을 위해 오브젝트 풀로 돌림
-                m_PoolItemObj.Free(m_dicPreDrawContainer[delIndex]);
+                m_PoolItemObj.FreeItem(m_dicPreDrawContainer[delIndex]);
                 m_dicPreDrawContainer.Remove(delIndex);
             }
         }
@@ -188,7 +188,7 @@ public class UHelpFriendGridHelper
                 if (!m_UpdateItem(nIndex, itemObject, false))
                 {
                     // 갱신 실패시 제거
-                    m_PoolItemObj.Free(itemObject);
+                    m_PoolItemObj.FreeItem(itemObject);
                     // A missing page releases the slot and drops it from the drawn set.
                     if (m_dicPreDrawContainer.ContainsKey(nIndex))
                     {
@@ -200,7 +200,7 @@ public class UHelpFriendGridHelper
                 {
                     if (!NGUITools.GetActive(itemObject))
                     {
-                        m_PoolItemObj.SetActive(itemObject);
+                        m_PoolItemObj.ReallocItem(itemObject);
                     }
                 }
             }
@@ -239,7 +239,7 @@ public class UHelpFriendGridHelper
             // 컨텐츠에서 갱신하지 못하면 제거
             if (m_UpdateItem != null && !m_UpdateItem(Key, m_dicPreDrawContainer[Key], true))
             {
-                m_PoolItemObj.Free(m_dicPreDrawContainer[Key]);
+                m_PoolItemObj.FreeItem(m_dicPreDrawContainer[Key]);
                 if (m_dicPreDrawContainer.ContainsKey(Key))
                 {
                     m_dicPreDrawContainer.Remove(Key);

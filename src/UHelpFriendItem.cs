@@ -176,7 +176,7 @@ public class UHelpFriendItem : MonoBehaviour {
 	private void OnResultHelpSend(bool result)
 	{
 		if ( result && m_friendData != null) {
-			GameNetSendWrapperManager.Instance.SendStageUnLock( 3, Global.CurrentPlayerInfo.curplanetID, m_friendData.KakaoHello);
+			GameNetSendWrapperManager.Instance.SendStageUnLock( 3, Global.CurrentPlayerInfo.selectStageID, m_friendData.KakaoHello);
 		}
 	}
 }

@@ -41,7 +41,7 @@ public class UHelpFriendList : MonoBehaviour {
 	
 		// This starts at page 0 with the page count known at Start. The list is not rebuilt here
 		// if the count changes later.
-		HelpFriendListListBox.ChangeItemPosition (0, Global.CurrentPlayerInfo.GetPageCount ());
+		HelpFriendListListBox.ChangeItemPosition (0, Global.CurrentPlayerInfo.GetHeartGiftFriendPageCount ());
 	}
 
 	void OnEnable()
@@ -69,7 +69,7 @@ public class UHelpFriendList : MonoBehaviour {
 	{
 		// This is the grid's fill callback. Returning false tells the helper that the index has no
 		// page or the object has no page item.
-		FriendPageInfo pageInfo = Global.CurrentPlayerInfo.GetPageInfo(index);
+		FriendPageInfo pageInfo = Global.CurrentPlayerInfo.GetFriendPageData(index);
 		if( pageInfo == null ) {
 			return false;
 		}
@@ -98,7 +98,7 @@ public class UHelpFriendList : MonoBehaviour {
 				UHelpFriendListPageItem item = m_centeredObject.GetComponent<UHelpFriendListPageItem>() as UHelpFriendListPageItem;
 				if( item != null && item._pageInfo != null) {
 				
-					for( int i = 0; i < Global.CurrentPlayerInfo.GetPageCount(); i++ ) {
+					for( int i = 0; i < Global.CurrentPlayerInfo.GetHeartGiftFriendPageCount(); i++ ) {
 						if( i == item._pageInfo.PageIndex ) {
 							m_labelCurrentPage.text += "●";
 						}
@@ -160,7 +160,7 @@ public class UHelpFriendList : MonoBehaviour {
 			// Unlike SetPageButton, this does not check _pageInfo for null before reading
 			// PageNumber.
 			if( item != null && item._pageInfo.PageIndex > 0 ) {
-				HelpFriendListListBox.ChangeItemPosition(item._pageInfo.PageIndex -1, Global.CurrentPlayerInfo.GetPageCount());
+				HelpFriendListListBox.ChangeItemPosition(item._pageInfo.PageIndex -1, Global.CurrentPlayerInfo.GetHeartGiftFriendPageCount());
 			}
 			m_centerOnChild.Recenter();
 			UpdateCurrentPage();
@@ -178,8 +178,8 @@ public class UHelpFriendList : MonoBehaviour {
 			UHelpFriendListPageItem item = m_centeredObject.GetComponent<UHelpFriendListPageItem>() as UHelpFriendListPageItem;
 			// The last valid page number is count − 1, so with 3 pages the Right button stops at
 			// page 2.
-			if( item != null && item._pageInfo.PageIndex < Global.CurrentPlayerInfo.GetPageCount()-1 ) {
-				HelpFriendListListBox.ChangeItemPosition(item._pageInfo.PageIndex +1, Global.CurrentPlayerInfo.GetPageCount());
+			if( item != null && item._pageInfo.PageIndex < Global.CurrentPlayerInfo.GetHeartGiftFriendPageCount()-1 ) {
+				HelpFriendListListBox.ChangeItemPosition(item._pageInfo.PageIndex +1, Global.CurrentPlayerInfo.GetHeartGiftFriendPageCount());
 			}
 			m_centerOnChild.Recenter();
 			UpdateCurrentPage();
@@ -205,7 +205,7 @@ public class UHelpFriendList : MonoBehaviour {
 				{
 					NGUITools.SetActive(LeftButtonObject, true);
 				}
-				if( item._pageInfo.PageIndex == Global.CurrentPlayerInfo.GetPageCount()-1 ) {
+				if( item._pageInfo.PageIndex == Global.CurrentPlayerInfo.GetHeartGiftFriendPageCount()-1 ) {
 					NGUITools.SetActive(RightButtonObject, false);
 				}
 				else

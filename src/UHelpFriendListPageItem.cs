@@ -80,7 +80,7 @@ public class UHelpFriendListPageItem : MonoBehaviour {
 				
 				NGUITools.SetActive(FriendListObject[i], true);
 				
-				ClientFriendData friendData = Global.CurrentPlayerInfo.GetFriendData(_pageInfo.SendIDver[i]);
+				ClientFriendData friendData = Global.CurrentPlayerInfo.GetClientFriendData(_pageInfo.SendIDver[i]);
 				if( friendData != null ) {
 					// If the friend data is missing, the slot stays active with the previous
 					// contents.

@@ -55,7 +55,7 @@ public class UJoystick : MonoBehaviour
 
 		MoveCamera cameraMove = Camera.main.gameObject.GetComponent<MoveCamera>();
 
-		if( null != cameraMove && cameraMove.mMoveState == true)
+		if( null != cameraMove && cameraMove._ismove == true)
 		{
 			Vector3 cameraPosition = Camera.main.transform.position;
 
@@ -65,13 +65,13 @@ public class UJoystick : MonoBehaviour
 
 			cameraPosition.x += mov;
 
-			if( cameraPosition.x < cameraMove.mStartPoint.x )
+			if( cameraPosition.x < cameraMove._minusPosition.x )
 			{
-				cameraPosition.x = cameraMove.mStartPoint.x;
+				cameraPosition.x = cameraMove._minusPosition.x;
 			}
-			else if( cameraPosition.x > cameraMove.mGoalPoint.x )
+			else if( cameraPosition.x > cameraMove._plusPosition.x )
 			{
-				cameraPosition.x = cameraMove.mGoalPoint.x;
+				cameraPosition.x = cameraMove._plusPosition.x;
 			}
 
 			Camera.main.transform.position = cameraPosition;

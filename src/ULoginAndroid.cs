@@ -108,8 +108,8 @@ public class ULoginAndroid : MonoBehaviour {
 			NGUITools.SetActive (GuestLoginButtonObject, false);
 			// This marks the session as a temporary guest before any send, because the send paths
 			// read these globals.
-			Global.CurrentPlayerInfo.strTemporaryUser = "0000";
-			Global.CurrentPlayerInfo.curOSPlatForm = "AOS"+GameManager.Instance.GetMyAppVersion();
+			Global.CurrentPlayerInfo.Version = "0000";
+			Global.CurrentPlayerInfo.kakaoID = "AOS"+GameManager.Instance.GetClientVersion();
 			Global.bTemporaryUser = true;
 			
 			// When a saved "SendAuth" flag is present, an auth ticket is sent instead of a new
@@ -117,7 +117,7 @@ public class ULoginAndroid : MonoBehaviour {
 			if(GameDataSerializeManager.GetBool ("SendAuth", false)){
 				GameNetSendWrapperManager.Instance.SendAuth ();
 			}else{
-				GameNetSendWrapperManager.Instance.SendJoin (Global.CurrentPlayerInfo.curOSPlatForm);	
+				GameNetSendWrapperManager.Instance.SendJoin (Global.CurrentPlayerInfo.kakaoID);	
 			}
 		}
 	}

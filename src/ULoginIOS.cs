@@ -103,10 +103,10 @@ public class ULoginIOS : MonoBehaviour {
 	{
 		if ( result ) {
 			NGUITools.SetActive (GuestLoginButtonObject, false);
-			Global.CurrentPlayerInfo.strTemporaryUser = "0000";
+			Global.CurrentPlayerInfo.Version = "0000";
 			// The platform string is prefixed "AOS" as in the Android screen, and it is what gets
 			// sent to the server.
-			Global.CurrentPlayerInfo.curOSPlatForm = "AOS"+GameManager.Instance.GetMyAppVersion();
+			Global.CurrentPlayerInfo.kakaoID = "AOS"+GameManager.Instance.GetClientVersion();
 			Global.bTemporaryUser = true;
 			
 			// A saved "SendAuth" flag, false by default, chooses the auth ticket over a new guest
@@ -114,7 +114,7 @@ public class ULoginIOS : MonoBehaviour {
 			if(GameDataSerializeManager.GetBool ("SendAuth", false)){
 				GameNetSendWrapperManager.Instance.SendAuth ();
 			}else{
-				GameNetSendWrapperManager.Instance.SendJoin (Global.CurrentPlayerInfo.curOSPlatForm);	
+				GameNetSendWrapperManager.Instance.SendJoin (Global.CurrentPlayerInfo.kakaoID);	
 			}
 		}
 	}

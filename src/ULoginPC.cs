@@ -86,23 +86,23 @@ public class ULoginPC : MonoBehaviour {
             if(bNumber == true && InputIDLabel.text.Length > 0) {
                 string accountID = InputIDLabel.text;
                 DBC_Friend_List friend = DBC_Friend_List.First(d => d.AccountID == accountID);
-                Global.CurrentPlayerInfo.LoginID = InputIDLabel.text;
+                Global.CurrentPlayerInfo.kakaoID = InputIDLabel.text;
                 // The display name comes from the friend table entry with the same account ID, or
                 // falls back to "Test" when none exists.
                 if(friend != null) {
-                    Global.CurrentPlayerInfo.Name = friend.Profile;
+                    Global.CurrentPlayerInfo.kakaoLocalName = friend.Profile;
                 }
                 else {
-                    Global.CurrentPlayerInfo.Name = "Test";
+                    Global.CurrentPlayerInfo.kakaoLocalName = "Test";
                 }
 
                 Global.CurrentPlayerInfo.Version = "0000";
 
                 // The signed-in ID is dropped from the player's own friend list so the player does
                 // not appear as their own friend.
-                ClientFriendData client = Global.CurrentPlayerInfo.GetFriendData(InputIDLabel.text);
+                ClientFriendData client = Global.CurrentPlayerInfo.GetClientFriendData(InputIDLabel.text);
                 if(client != null) {
-                    Global.CurrentPlayerInfo.PlayerData.FriendList.Remove(InputIDLabel.text);
+                    Global.CurrentPlayerInfo.clientfriendInfo.FriendList.Remove(InputIDLabel.text);
                 }
 
                 // The "SendAuth" setting picks between the request that carries no ID and the
@@ -111,7 +111,7 @@ public class ULoginPC : MonoBehaviour {
                     GameNetSendWrapperManager.Instance.SendAuth();
                 }
                 else {
-                    GameNetSendWrapperManager.Instance.SendJoin(Global.CurrentPlayerInfo.LoginID);
+                    GameNetSendWrapperManager.Instance.SendJoin(Global.CurrentPlayerInfo.kakaoID);
                 }
             }
             else {
@@ -139,14 +139,14 @@ public class ULoginPC : MonoBehaviour {
             NGUITools.SetActive(GuestLoginButtonObject, false);
             Global.CurrentPlayerInfo.Version = "0000";
             // Guest IDs are the "AOS" prefix followed by the ID from GameManager.
-            Global.CurrentPlayerInfo.LoginID = "AOS" + GameManager.Instance.GetID();
+            Global.CurrentPlayerInfo.kakaoID = "AOS" + GameManager.Instance.GetMacAddress();
             Global.bTemporaryUser = true;
 
             if(GameDataSerializeManager.GetBool("SendAuth", false) == true){
                 GameNetSendWrapperManager.Instance.SendAuth();
             }
             else {
-                GameNetSendWrapperManager.Instance.SendJoin(Global.CurrentPlayerInfo.LoginID);
+                GameNetSendWrapperManager.Instance.SendJoin(Global.CurrentPlayerInfo.kakaoID);
             }
         }
     }

@@ -73,7 +73,7 @@ public class UMailList : MonoBehaviour
     void Start()
     {
         // Opens on page 0 with the current page count.
-        MailListListBox.ChangeItemPosition(0, Global.CurrentPlayerInfo.GetMessagePageInfoCount());
+        MailListListBox.ChangeItemPosition(0, Global.CurrentPlayerInfo.GetMessagePageCount());
     }
 
     void OnEnable()
@@ -105,7 +105,7 @@ public class UMailList : MonoBehaviour
                 UMailListPageItem Item = CurrentCocObj.GetComponent<UMailListPageItem>();
                 if (Item != null && Item.m_Info != null)
                 {
-                    for (int i = 0; i < Global.CurrentPlayerInfo.GetMessagePageInfoCount(); i++)
+                    for (int i = 0; i < Global.CurrentPlayerInfo.GetMessagePageCount(); i++)
                     {
                         if (i == Item.m_Info.m_nIndex)
                         {
@@ -128,7 +128,7 @@ public class UMailList : MonoBehaviour
     /// </summary>
     bool UpdateItem(int index, GameObject itemObject)
     {
-        MessagePageInfo info = Global.CurrentPlayerInfo.GetMessagePageInfo(index);
+        MessagePageInfo info = Global.CurrentPlayerInfo.GetMessagePageData(index);
         if (info == null)
         {
             return false;
@@ -191,7 +191,7 @@ public class UMailList : MonoBehaviour
             // Page 0 has no left neighbour; the view is still recentred.
             if (temp != null && temp.m_Info.m_nIndex > 0)
             {
-                MailListListBox.ChangeItemPosition(temp.m_Info.m_nIndex - 1, Global.CurrentPlayerInfo.GetMessagePageInfoCount());
+                MailListListBox.ChangeItemPosition(temp.m_Info.m_nIndex - 1, Global.CurrentPlayerInfo.GetMessagePageCount());
             }
             CurrentCoc.Recenter();
             UpdateCurrentPage();
@@ -205,9 +205,9 @@ public class UMailList : MonoBehaviour
         {
             UMailListPageItem temp = CurrentCocObj.GetComponent<UMailListPageItem>();
             // The last page, at count minus 1, has no right neighbour.
-            if (temp != null && temp.m_Info.m_nIndex < Global.CurrentPlayerInfo.GetMessagePageInfoCount() - 1)
+            if (temp != null && temp.m_Info.m_nIndex < Global.CurrentPlayerInfo.GetMessagePageCount() - 1)
             {
-                MailListListBox.ChangeItemPosition(temp.m_Info.m_nIndex + 1, Global.CurrentPlayerInfo.GetMessagePageInfoCount());
+                MailListListBox.ChangeItemPosition(temp.m_Info.m_nIndex + 1, Global.CurrentPlayerInfo.GetMessagePageCount());
             }
             CurrentCoc.Recenter();
             UpdateCurrentPage();
@@ -235,7 +235,7 @@ public class UMailList : MonoBehaviour
                     NGUITools.SetActive(LeftButtonObject, true);
                 }
 
-                if (temp.m_Info.m_nIndex == Global.CurrentPlayerInfo.GetMessagePageInfoCount() - 1)
+                if (temp.m_Info.m_nIndex == Global.CurrentPlayerInfo.GetMessagePageCount() - 1)
                 {
                     NGUITools.SetActive(RightButtonObject, false);
                 }
@@ -261,7 +261,7 @@ public class UMailList : MonoBehaviour
 
         PlayerInfo pr = Global.CurrentPlayerInfo;
 
-        List<MessageData> data = Global.CurrentPlayerInfo.g_MessageDataList;
+        List<MessageData> data = Global.CurrentPlayerInfo.messageList;
         List<MessageData> filter = data.FindAll(d => d.MsgType != 300);
         pr.g_RecvMessageIndex = filter.Select(d => d.Id).ToList();
 
@@ -338,7 +338,7 @@ public class UMailListGridHelper
     {
         if (m_Pool != null)
         {
-            m_Pool.Clear();
+            m_Pool.DeactiveAll();
         }
     }
 
@@ -413,7 +413,7 @@ public class UMailListGridHelper
                 continue;
             }
 
-            m_Pool.ReturnObject(m_DrawContainer[key]);
+            m_Pool.FreeItem(m_DrawContainer[key]);
 
             m_DrawContainer.Remove(key);
         }
@@ -425,7 +425,7 @@ public class UMailListGridHelper
             // Indices already drawn keep their object and are only refreshed.
             if (!m_DrawContainer.TryGetValue(newIndex, out itemObject))
             {
-                itemObject = m_Pool.GetObject();
+                itemObject = m_Pool.AllocItem();
             }
 
             if (itemObject == null)
@@ -439,7 +439,7 @@ public class UMailListGridHelper
                 // and its entry removed.
                 if (!m_UpdateItemFunc(newIndex, itemObject))
                 {
-                    m_Pool.ReturnObject(itemObject);
+                    m_Pool.FreeItem(itemObject);
                     if (m_DrawContainer.ContainsKey(newIndex))
                     {
                         m_DrawContainer.Remove(newIndex);
@@ -450,7 +450,7 @@ public class UMailListGridHelper
                 {
                     if (!NGUITools.GetActive(itemObject))
                     {
-                        m_Pool.SwitchActive(itemObject);
+                        m_Pool.ReallocItem(itemObject);
                     }
                 }
             }
@@ -489,7 +489,7 @@ public class UMailListGridHelper
         {
             if(m_UpdateItemFunc != null && m_UpdateItemFunc(key, m_DrawContainer[key]) == false)
             {
-                m_Pool.ReturnObject(m_DrawContainer[key]);
+                m_Pool.FreeItem(m_DrawContainer[key]);
                 if(m_DrawContainer.ContainsKey(key) == true)
                     m_DrawContainer.Remove(key);
             } 
@@ -500,9 +500,9 @@ public class UMailListGridHelper
             UMailListPageItem centeredItem = m_COC.centeredObject.GetComponent<UMailListPageItem>();
             // Jumps back when the centred page index lies past the new last page, for example
             // after mail is claimed and the page count drops.
-            if(centeredItem != null && Global.CurrentPlayerInfo.GetMessagePageInfoCount() > 0 && centeredItem.m_Info.m_nIndex >= 0 && centeredItem.m_Info.m_nIndex > Global.CurrentPlayerInfo.GetMessagePageInfoCount() - 1)
+            if(centeredItem != null && Global.CurrentPlayerInfo.GetMessagePageCount() > 0 && centeredItem.m_Info.m_nIndex >= 0 && centeredItem.m_Info.m_nIndex > Global.CurrentPlayerInfo.GetMessagePageCount() - 1)
             {
-                ChangePosition(centeredItem.m_Info.m_nIndex, Global.CurrentPlayerInfo.GetMessagePageInfoCount());
+                ChangePosition(centeredItem.m_Info.m_nIndex, Global.CurrentPlayerInfo.GetMessagePageCount());
             }
         }
         

@@ -237,7 +237,7 @@ public class UMailListItem : MonoBehaviour
             // The nickname comes from the recommend-friend list here, unlike ChangeInfo, which
             // uses the friend list; a sender found only in one list may show a different name in
             // the row and in the popup.
-            ClientFriendData cfd = Global.CurrentPlayerInfo.GetRecommendFriend(messageInfo.FromUserID);
+            ClientFriendData cfd = Global.CurrentPlayerInfo.GetClientFriendAllData(messageInfo.FromUserID);
             if (cfd != null)
                 nickname = cfd.NickName;
 

@@ -49,7 +49,7 @@ public class UMiniMap : MonoBehaviour
 			// which shows it only for more than 5 rooms.
 			if (null != moveCamera && index > 5)
 			{
-				float mov = Camera.main.transform.position.x - moveCamera.mStartPoint.x;
+				float mov = Camera.main.transform.position.x - moveCamera._minusPosition.x;
 
 				// Camera travel times move_factor gives the minimap offset from Door1.
 				mIndicate.transform.position = new Vector3(mPath_List[0].x + mov * move_factor, mIndicate.transform.position.y, mIndicate.transform.position.z);
@@ -180,7 +180,7 @@ public class UMiniMap : MonoBehaviour
 
 		if( null != actor)
 		{
-			int room_index = actor.mWayPointData.door_index;
+			int room_index = actor.DoorID;
 
 			List<Vector3> path_list = FindPath (room_index);
 
@@ -230,8 +230,8 @@ public class UMiniMap : MonoBehaviour
 	{
 		MoveCamera moveCamera = Camera.main.gameObject.GetComponent<MoveCamera>();
 
-		Vector3 start_point = moveCamera.mStartPoint;
-		Vector3 end_point 	= moveCamera.mGoalPoint;
+		Vector3 start_point = moveCamera._minusPosition;
+		Vector3 end_point 	= moveCamera._plusPosition;
 		float camera_length = (start_point - end_point).magnitude;
 
 		int index = 0;

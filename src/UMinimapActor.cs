@@ -161,7 +161,7 @@ public class UMiniMapActor : MonoBehaviour
 
 		// Speed is total path length over move_speed taken as milliseconds, e.g. 6 units with
 		// move_speed 3000 gives 2 units per second.
-		moveSpeed = distance / (actor.moveDesc.move_speed / 1000.0f);
+		moveSpeed = distance / (actor.MoveSpeed / 1000.0f);
 		// Special actors cover the same path in half the time.
 		if(isSpecial)
 			moveSpeed *= 2;

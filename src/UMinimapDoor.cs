@@ -21,6 +21,6 @@ public class UMinimapDoor : MonoBehaviour
 
 	void OnSelectMinimapDoor()
 	{
-		GameStageManager.Instance.OpenDoor(DoorIndex);
+		GameStageManager.Instance.OnMiniMapSelectMoveRoom(DoorIndex);
 	}
 }

@@ -81,18 +81,18 @@ public class UMoveButton : MonoBehaviour
 
 			MoveCamera moveCaamera = Camera.main.gameObject.GetComponent<MoveCamera>();
 			if(null != moveCaamera) {
-				if(moveCaamera.IsSetEvent){
+				if(moveCaamera._ismove){
 					Vector3 cCamera = Camera.main.transform.position;
 					// Camera shift is the player's step divided by player speed, e.g. a 0.3 step
 					// at speed 3 moves the camera 0.1, then clamps to MoveCamera's range.
 					float cDist = (player.transform.position.x - cPrev.x) / player.GetSpeedWitch();
 					cCamera.x += cDist;
 
-					if(cCamera.x < moveCaamera.m_cStartPos.x) {
-						cCamera.x = moveCaamera.m_cStartPos.x;
+					if(cCamera.x < moveCaamera._minusPosition.x) {
+						cCamera.x = moveCaamera._minusPosition.x;
 					}
-					else if( cCamera.x > moveCaamera.m_cEndPos.x) {
-						cCamera.x = moveCaamera.m_cEndPos.x;
+					else if( cCamera.x > moveCaamera._plusPosition.x) {
+						cCamera.x = moveCaamera._plusPosition.x;
 					}
 
 					Camera.main.transform.position = cCamera;

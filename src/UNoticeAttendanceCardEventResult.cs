@@ -110,6 +110,8 @@ public class UNoticeAttendanceCardEventResult : MonoBehaviour
     public void OnClose()
     {
         NGUITools.SetActive(gameObject, false);
+        // The check-in was shown from the lobby's popup queue; closing lets the next popup show.
+        PopupManager.Instance.OnClose();
     }
 
     /// <summary>

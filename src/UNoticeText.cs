@@ -89,7 +89,7 @@ public class UNoticeText : UNoticePopup
 		SceneLobbyCommon currentScene = Global.FindLobbyCommonScene();
 		if (currentScene != null)
 		{
-			currentScene.ContinueShowLoginDialog();
+			currentScene.ShowNoticePopup();
 		}
 	}
 

@@ -16,7 +16,7 @@ public class UPetListSelect : MonoBehaviour {
 	private void Start()
 	{
 		// Fills the list from index 0 up to the owned or season pet count.
-		PetListSelectListBoxInfo.ChangeItemPosition(0, Global.CurrentPlayerInfo.GetOwnedOrSeasonPetMaxCount());
+		PetListSelectListBoxInfo.ChangeItemPosition(0, Global.CurrentPlayerInfo.GetClientPetCount());
 	}
 
 	/// <summary>
@@ -29,7 +29,7 @@ public class UPetListSelect : MonoBehaviour {
 
 	void UpdateStarCountTotalCount()
 	{
-		int totalStarCount = Global.CurrentPlayerInfo.GetTotalStarCountForPetPanel();
+		int totalStarCount = Global.CurrentPlayerInfo.GetMagicFortressClearStarCount();
 		Global.SetLabelText(m_petStarCountLabel, totalStarCount.ToString());
 	}
 
@@ -39,7 +39,7 @@ public class UPetListSelect : MonoBehaviour {
 	/// </summary>
 	private bool _UpdateItem(int index, GameObject itemObject, bool forceUpdate)
 	{
-		ClientPetData petData = Global.CurrentPlayerInfo.GetOwnedOrSeasonPetListByIndex(index);
+		ClientPetData petData = Global.CurrentPlayerInfo.GetClientPetDataIndex(index);
 		if (null == petData)
 			return false;
 

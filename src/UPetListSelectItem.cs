@@ -134,7 +134,7 @@ public class UPetListSelectItem : MonoBehaviour
 
         if (sceneLobby != null)
         {
-            sceneLobby.OnShowEvent();
+            sceneLobby.OnFriendInviteOpen();
         }
     }
     // 강화 버튼 클릭
@@ -214,7 +214,7 @@ public class UPetListSelectItem : MonoBehaviour
         Global.SetLabelText(this.nameLabel, thisInfo.Data.English_Name);
         Global.SetSpriteName(this.petIconSprite, thisInfo.Data.Icon);
 
-        ClientPetData choicePetdata = Global.CurrentPlayerInfo.GetChoicePetData();
+        ClientPetData choicePetdata = Global.CurrentPlayerInfo.GetCurrentPet();
         // With no chosen pet, isChoice stays false from the reset above and the entry falls
         // through to the owned or not-owned layout.
         if (choicePetdata != null)
@@ -245,7 +245,7 @@ public class UPetListSelectItem : MonoBehaviour
         {
             this.ChoiceCharacter(this.thisInfo);
         }
-        else if (Global.CurrentPlayerInfo.CheckHavePetById(this.thisInfo.Data.ID))
+        else if (Global.CurrentPlayerInfo.GetIsbestiaryData(this.thisInfo.Data.ID))
         {
             this.OwnedOption(this.thisInfo);
         }
@@ -383,7 +383,7 @@ public class UPetListSelectItem : MonoBehaviour
                 // Condition type 3 shows the player's current star count next to the price.
                 if (dbAttribute.PriceChange_ConditionType == 3)// true면 별
                 {
-                    Global.SetLabelText(this.starCountLabel, Global.CurrentPlayerInfo.GetAccountStarCount().ToString());
+                    Global.SetLabelText(this.starCountLabel, Global.CurrentPlayerInfo.GetMagicFortressClearStarCount().ToString());
                     NGUITools.SetActive(this.StarObject, true);
                 }
                 else

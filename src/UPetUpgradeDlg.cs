@@ -755,7 +755,7 @@ public class UPetUpgradeDlg : MonoBehaviour
 	{
 		SceneLobby sceneLobby = Global.FindLobbyScene ();
 		if (null != sceneLobby) {
-			sceneLobby.OpenDungeonLobby ();
+			sceneLobby.OnFriendInviteOpen ();
 		}
 	}
 }

@@ -139,13 +139,13 @@ public class URankDungeonList : MonoBehaviour
 
         if (attributeWorld != null)
         {     
-            Global.CurrentPlayerInfo.SetWorld = attributeWorld.ID;
+            Global.CurrentPlayerInfo.selectWorldIndex = attributeWorld.ID;
 
             DBC_Attribute_Stage attributeStage = DBC_Attribute_Stage.First(t => t.StageTableName.Equals(GlobalInstanceFunction.WORLD_TYPE_RANKING_DUNGEON) && t.Map_Level.Equals(0));
 
             if (attributeStage != null)
             {
-                Global.CurrentPlayerInfo.SetStage = attributeStage.ID;
+                Global.CurrentPlayerInfo.selectStageID = attributeStage.ID;
 
                 var worldStageSelect = Global.GetWorldStageSelect();
                 if (worldStageSelect != null)
@@ -234,7 +234,7 @@ public class URankDungeonList : MonoBehaviour
         // the top becomes 8. Lists of three or fewer, and the first three ranks, stay at the top.
         if (GameRankDungeonPlayerListManager.Instance.Count() > 3)
         {
-            int characterIndex = GameRankDungeonPlayerListManager.Instance.FindRank(Global.CurrentPlayerInfo.Character.NickName);
+            int characterIndex = GameRankDungeonPlayerListManager.Instance.FindRank(Global.CurrentPlayerInfo.user.NickName);
 
             if (characterIndex == 0)
             {
@@ -294,7 +294,7 @@ public class URankDungeonList : MonoBehaviour
         {
             // The world choice is set back to the one picked before this screen, then the lobby
             // closes it.
-            Global.CurrentPlayerInfo.SetWorld = Global.CurrentPlayerInfo.PrevSelectWorldID;
+            Global.CurrentPlayerInfo.selectWorldIndex = Global.CurrentPlayerInfo.LastSelectedWorldID;
             sceneLobby.OpenRuneHold();
         }
     }

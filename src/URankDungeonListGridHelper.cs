@@ -64,7 +64,7 @@ public class URankDungeonListGridHelper
     {
         if (_kGameObjectPool != null)
         {
-            _kGameObjectPool.Clear();
+            _kGameObjectPool.DeactiveAll();
         }
     }
 
@@ -132,7 +132,7 @@ public class URankDungeonListGridHelper
                 continue;
             }
 
-            _kGameObjectPool.Release(_kDrawElementItems[deletedIndex]);
+            _kGameObjectPool.FreeItem(_kDrawElementItems[deletedIndex]);
             _kDrawElementItems.Remove(deletedIndex);
         }
 
@@ -142,7 +142,7 @@ public class URankDungeonListGridHelper
             GameObject itemObject = null;
             if (!_kDrawElementItems.TryGetValue(newIndex, out itemObject))
             {
-                itemObject = _kGameObjectPool.Alloc();
+                itemObject = _kGameObjectPool.AllocItem();
             }
 
             if (itemObject == null)
@@ -157,7 +157,7 @@ public class URankDungeonListGridHelper
                 // limited by the count.
                 if (!_funcUpdateItem(newIndex, itemObject, false))
                 {
-                    _kGameObjectPool.Release(itemObject);
+                    _kGameObjectPool.FreeItem(itemObject);
 
                     if (_kDrawElementItems.ContainsKey(newIndex))
                     {
@@ -169,7 +169,7 @@ public class URankDungeonListGridHelper
 
                 if (!NGUITools.GetActive(itemObject))
                 {
-                    _kGameObjectPool.SetActive(itemObject);
+                    _kGameObjectPool.ReallocItem(itemObject);
                 }
             }
 
@@ -205,7 +205,7 @@ public class URankDungeonListGridHelper
             {
                 if (!_funcUpdateItem(key, _kDrawElementItems[key], true))
                 {
-                    _kGameObjectPool.Release(_kDrawElementItems[key]);
+                    _kGameObjectPool.FreeItem(_kDrawElementItems[key]);
 
                     if (_kDrawElementItems.ContainsKey(key))
                     {

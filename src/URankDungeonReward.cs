@@ -226,14 +226,14 @@ public class URankDungeonReward : MonoBehaviour
 				lobby.StageButtons.UpdateMission();
 			}
 
-			if (null != lobby.mRankDungeonScreen)
+			if (null != lobby.UIRankDungeonList)
 			{
-				lobby.mRankDungeonScreen.RefreshRank(false);
+				lobby.UIRankDungeonList.RefreshAll();
 			}
 		}
 
 		// 현재 UI를 갱신한다.
-		GameManager.Instance.RefreshCurrUILabel();
+		GameManager.Instance.SaveGoodsInventory();
 	}
 
 	/// <summary>

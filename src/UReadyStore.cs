@@ -362,12 +362,12 @@ public class UReadyStore : MonoBehaviour
 	public void OnTutorialStart(bool result)
 	{
 		// 전달 값을 공유화시킨다.
-		Global.CurrentPlayerAttribute.m_CurSelectWeaponAttributeTable = DBC_Attribute_Weapon.GetById(4171);	// 화염
+		Global.CurrentPlayerAttribute.weapon = DBC_Attribute_Weapon.GetById(4171);	// 화염
 
 		//초기 캐릭이라고 보면 된다.
-		Global.CurrentPlayerAttribute.m_CurSelectCharAttributeTable = DBC_Attribute_Char.GetById(1101);
+		Global.CurrentPlayerAttribute.Char = DBC_Attribute_Char.GetById(1101);
 		//초기 펫.. 이라고 보면 된다.
-		Global.CurrentPlayerAttribute.m_CurSelectPetattributeTable = DBC_Attribute_Pet.GetById(Global.GetPlayerActor().PlayerCharPet.EquipPetID);
+		Global.CurrentPlayerAttribute.Pet = DBC_Attribute_Pet.GetById(Global.GetPlayerActor().PlayerCharPet.EquipPetID);
 
 		GameFrameManager.Instance.ChangeFrame(eFrame.FRAME_GAME, eScene.SCENE_LOAD);
 	}

@@ -70,9 +70,9 @@ public class UResulKakaoSet : MonoBehaviour
         if( null != tex )
         {
             tex.mainTexture = TextureDefaultData;
-            if (null != Global.CurrentPlayerInfo.TextureData)
+            if (null != Global.CurrentPlayerInfo.loadMyImage)
             {
-                tex.mainTexture = Global.CurrentPlayerInfo.TextureData;
+                tex.mainTexture = Global.CurrentPlayerInfo.loadMyImage;
             }
             bCheckDefaultTex = true;
         }
@@ -81,12 +81,12 @@ public class UResulKakaoSet : MonoBehaviour
 	public void SetKakaoData(string kakao_id, int order, int high_score)
 	{
 		// Unknown ids hide the row.
-		if (!Global.CurrentPlayerInfo.FriendData.dicFriends.ContainsKey (kakao_id)) {
+		if (!Global.CurrentPlayerInfo.clientfriendInfo.FriendList.ContainsKey (kakao_id)) {
 			NGUITools.SetActive(this.gameObject, false);
 			return;
 		}
 
-		mData = Global.CurrentPlayerInfo.FriendData.dicFriends [kakao_id];
+		mData = Global.CurrentPlayerInfo.clientfriendInfo.FriendList [kakao_id];
 		UILabel[] labels = gameObject.GetComponentsInChildren<UILabel>();
 		foreach(UILabel l in labels)
 		{

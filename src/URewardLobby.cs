@@ -12,7 +12,7 @@ public class URewardLobby : MonoBehaviour {
 			Global.SetActiveState(lobby.lConfirmEquip, false);
 		}
 
-		PopupManager.Instance.CloseRewardConfirm();
+		PopupManager.Instance.OnClose();
 	}
 
 	public void OnEquipClick()
@@ -24,6 +24,6 @@ public class URewardLobby : MonoBehaviour {
 			Global.GetEquipManager().OnEquipWeapon();
 		}
 		
-		PopupManager.Instance.CloseRewardConfirm();
+		PopupManager.Instance.OnClose();
 	}
 }

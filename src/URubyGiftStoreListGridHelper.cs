@@ -82,7 +82,7 @@ public class URubyGiftStoreListGridHelper
     {
         if (m_pObjectPool != null)
         {
-            m_pObjectPool.Clear();
+            m_pObjectPool.DeactiveAll();
         }
     }
 
@@ -161,7 +161,7 @@ public class URubyGiftStoreListGridHelper
                 continue;
             }
 
-            m_pObjectPool.Release(m_DrawContainer[nIndex]);
+            m_pObjectPool.FreeItem(m_DrawContainer[nIndex]);
 
             m_DrawContainer.Remove(nIndex);
         }
@@ -176,7 +176,7 @@ public class URubyGiftStoreListGridHelper
             // from the pool.
             if (!m_DrawContainer.TryGetValue(nIndex, out pItemObject))
             {
-                pItemObject = m_pObjectPool.Get();
+                pItemObject = m_pObjectPool.AllocItem();
             }
 
             if (pItemObject == null)
@@ -189,7 +189,7 @@ public class URubyGiftStoreListGridHelper
                 // Passes false for force so the callback can skip unchanged items.
                 if (!m_FuncUpdateItem(nIndex, pItemObject, false))
                 {
-                    m_pObjectPool.Release(pItemObject);
+                    m_pObjectPool.FreeItem(pItemObject);
 
                     if (m_DrawContainer.ContainsKey(nIndex))
                     {
@@ -201,7 +201,7 @@ public class URubyGiftStoreListGridHelper
 
                 if (!NGUITools.GetActive(pItemObject))
                 {
-                    m_pObjectPool.Activate(pItemObject);
+                    m_pObjectPool.ReallocItem(pItemObject);
                 }
             }
 
@@ -236,7 +236,7 @@ public class URubyGiftStoreListGridHelper
         {
             if (m_FuncUpdateItem != null && !m_FuncUpdateItem(key, m_DrawContainer[key], true))
             {
-                m_pObjectPool.Release(m_DrawContainer[key]);
+                m_pObjectPool.FreeItem(m_DrawContainer[key]);
 
                 if (m_DrawContainer.ContainsKey(key))
                 {

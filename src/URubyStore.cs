@@ -35,7 +35,7 @@ public class URubyStore : MonoBehaviour
     /// </summary>
     private bool OnRuby_UpdateItem(int index, GameObject itemObject, bool forceUpdate)
     {
-        ClientStoreItemData itemData = Global.CurrentPlayerInfo.GetStoreItemData(index);
+        ClientStoreItemData itemData = Global.CurrentPlayerInfo.GetRubyStoreData(index);
 
         if (itemData == null)
         {
@@ -49,7 +49,7 @@ public class URubyStore : MonoBehaviour
         }
 
         // Gift data may be null; the item then ignores gift confirmation.
-        ClientStoreItemData itemGiftData = Global.CurrentPlayerInfo.GetStoreGiftItemData(index);
+        ClientStoreItemData itemGiftData = Global.CurrentPlayerInfo.GetRubyGiftStoreData(index);
 
         itemScript.ChangeInfo(itemData, itemGiftData, forceUpdate);
 
@@ -62,9 +62,9 @@ public class URubyStore : MonoBehaviour
         // text either way.
         bool bFlip = false;
 
-        for (int nIdx = 0; nIdx < Global.CurrentPlayerInfo._RubyPackageSortByCategoryList.Count; ++nIdx)
+        for (int nIdx = 0; nIdx < Global.CurrentPlayerInfo.clientRubyStoreList.Count; ++nIdx)
         {
-            if (string.IsNullOrEmpty(Global.CurrentPlayerInfo._RubyPackageSortByCategoryList[nIdx].itemData.RateDiscount))
+            if (string.IsNullOrEmpty(Global.CurrentPlayerInfo.clientRubyStoreList[nIdx].itemData.RateDiscount))
             {
                 bFlip = true;
                 break;

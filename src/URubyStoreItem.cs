@@ -52,7 +52,7 @@ public class URubyStoreItem : MonoBehaviour
             {
                 string szPriceString = string.Empty;
 
-                szPriceString = GameBillingManager.Instance.getRubyPackageFormatedPriceString(m_itemData.StoreData.ProductID);
+                szPriceString = GameBillingManager.Instance.GetPrice(m_itemData.StoreData.ProductID);
 
                 Global.SetLabelText(PriceLabelInfo, szPriceString);
             }
@@ -139,7 +139,7 @@ public class URubyStoreItem : MonoBehaviour
     {
         if (result)
         {
-            GameBillingManager.Instance.onBuyRuby(m_itemData.StoreData.ID);
+            GameBillingManager.Instance.PurchaseProduct(m_itemData.StoreData.ID);
         }
     }
     #endregion

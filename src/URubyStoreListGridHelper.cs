@@ -74,7 +74,7 @@ public class URubyStoreListGridHelper
     {
         if (m_pObjectPool != null)
         {
-            m_pObjectPool.Clear();
+            m_pObjectPool.DeactiveAll();
         }
     }
 
@@ -135,7 +135,7 @@ public class URubyStoreListGridHelper
 
             if (m_DrawContainer.TryGetValue(nRemoveIndex, out pRemoveObject))
             {
-                m_pObjectPool.Release(pRemoveObject);
+                m_pObjectPool.FreeItem(pRemoveObject);
                 m_DrawContainer.Remove(nRemoveIndex);
             }
         }
@@ -146,7 +146,7 @@ public class URubyStoreListGridHelper
 
             if (!m_DrawContainer.TryGetValue(nDrawIndex, out pItemObject))
             {
-                pItemObject = m_pObjectPool.Get();
+                pItemObject = m_pObjectPool.AllocItem();
             }
 
             if (pItemObject == null)
@@ -158,7 +158,7 @@ public class URubyStoreListGridHelper
             {
                 if (!m_FuncUpdateItem(nDrawIndex, pItemObject, false))
                 {
-                    m_pObjectPool.Release(pItemObject);
+                    m_pObjectPool.FreeItem(pItemObject);
                     // Remove on a missing key is harmless, so no prior check is needed.
                     m_DrawContainer.Remove(nDrawIndex);
 
@@ -167,7 +167,7 @@ public class URubyStoreListGridHelper
 
                 if (!NGUITools.GetActive(pItemObject))
                 {
-                    m_pObjectPool.Activate(pItemObject);
+                    m_pObjectPool.ReallocItem(pItemObject);
                 }
             }
 
@@ -196,7 +196,7 @@ public class URubyStoreListGridHelper
         {
             if (m_FuncUpdateItem != null && !m_FuncUpdateItem(key, m_DrawContainer[key], true))
             {
-                m_pObjectPool.Release(m_DrawContainer[key]);
+                m_pObjectPool.FreeItem(m_DrawContainer[key]);
                 m_DrawContainer.Remove(key);
             }
         }

@@ -106,12 +106,12 @@ public class URuneHold : MonoBehaviour {
 
 		// Each bar fills at 3000 runes of its colour, so 1500 gives 0.5. A count above 3000 gives
 		// a value over 1, and whatever clamping happens is left to Global.SetSliderProgress.
-		float blackFillAmount = (float)Global.CurrentPlayerInfo.OwnRune.GreyRune / 3000f;
-		float blueFillAmount = (float)Global.CurrentPlayerInfo.OwnRune.BlueRune / 3000f;
-		float greenFillAmount = (float)Global.CurrentPlayerInfo.OwnRune.GreenRune / 3000f;
-		float purpleFillAmount = (float)Global.CurrentPlayerInfo.OwnRune.PurpleRune / 3000f;
-		float redFillAmount = (float)Global.CurrentPlayerInfo.OwnRune.RedRune / 3000f;
-		float goldFillAmount = (float)Global.CurrentPlayerInfo.OwnRune.GoldRune / 3000f;
+		float blackFillAmount = (float)Global.CurrentPlayerInfo.user.GreyRune / 3000f;
+		float blueFillAmount = (float)Global.CurrentPlayerInfo.user.BlueRune / 3000f;
+		float greenFillAmount = (float)Global.CurrentPlayerInfo.user.GreenRune / 3000f;
+		float purpleFillAmount = (float)Global.CurrentPlayerInfo.user.PurpleRune / 3000f;
+		float redFillAmount = (float)Global.CurrentPlayerInfo.user.RedRune / 3000f;
+		float goldFillAmount = (float)Global.CurrentPlayerInfo.user.GoldRune / 3000f;
 		
 		Global.SetSliderProgress(RuneBlackProgressBar, blackFillAmount, 0);
 		Global.SetSliderProgress(RuneBlueProgressBar, blueFillAmount, 0);
@@ -120,20 +120,20 @@ public class URuneHold : MonoBehaviour {
 		Global.SetSliderProgress(RuneRedProgressBar, redFillAmount, 0);
 		Global.SetSliderProgress(RuneGoldProgressBar, goldFillAmount, 0);
 		
-		Global.SetLabelText(Label_BlackRuneCount, Global.CurrentPlayerInfo.OwnRune.GreyRune.ToString() );
-		Global.SetLabelText(Label_BlueRuneCount, Global.CurrentPlayerInfo.OwnRune.BlueRune.ToString() );
-		Global.SetLabelText(Label_GreenRuneCount, Global.CurrentPlayerInfo.OwnRune.GreenRune.ToString() );
-		Global.SetLabelText(Label_PurpleRuneCount, Global.CurrentPlayerInfo.OwnRune.PurpleRune.ToString() );
-		Global.SetLabelText(Label_RedRuneCount, Global.CurrentPlayerInfo.OwnRune.RedRune.ToString() );
-		Global.SetLabelText(Label_GoldRuneCount, Global.CurrentPlayerInfo.OwnRune.GoldRune.ToString() );
+		Global.SetLabelText(Label_BlackRuneCount, Global.CurrentPlayerInfo.user.GreyRune.ToString() );
+		Global.SetLabelText(Label_BlueRuneCount, Global.CurrentPlayerInfo.user.BlueRune.ToString() );
+		Global.SetLabelText(Label_GreenRuneCount, Global.CurrentPlayerInfo.user.GreenRune.ToString() );
+		Global.SetLabelText(Label_PurpleRuneCount, Global.CurrentPlayerInfo.user.PurpleRune.ToString() );
+		Global.SetLabelText(Label_RedRuneCount, Global.CurrentPlayerInfo.user.RedRune.ToString() );
+		Global.SetLabelText(Label_GoldRuneCount, Global.CurrentPlayerInfo.user.GoldRune.ToString() );
 		
 		
 		// Each gained count is shown once and then reset to zero on the user object. A second
 		// SetInfo before new gains hides the "+N" label again.
-		if (Global.CurrentPlayerInfo.addBlackRuneCount > 0)
+		if (Global.CurrentPlayerInfo.greystone > 0)
 		{
-			Global.SetLabelText( Label_AddBlackRuneCount, string.Format("+{0}", Global.CurrentPlayerInfo.addBlackRuneCount) );
-			Global.CurrentPlayerInfo.addBlackRuneCount = 0;
+			Global.SetLabelText( Label_AddBlackRuneCount, string.Format("+{0}", Global.CurrentPlayerInfo.greystone) );
+			Global.CurrentPlayerInfo.greystone = 0;
 			NGUITools.SetActive(AddBlackRuneCountLabelObject, true);
 			bShow = true;
 		}
@@ -143,10 +143,10 @@ public class URuneHold : MonoBehaviour {
 			NGUITools.SetActive(AddBlackRuneCountLabelObject, false);
 		}
 		
-		if (Global.CurrentPlayerInfo.addBlueRuneCount > 0)
+		if (Global.CurrentPlayerInfo.bluestone > 0)
 		{
-			Global.SetLabelText( Label_AddBlueRuneCount, string.Format("+{0}", Global.CurrentPlayerInfo.addBlueRuneCount) );
-			Global.CurrentPlayerInfo.addBlueRuneCount = 0;
+			Global.SetLabelText( Label_AddBlueRuneCount, string.Format("+{0}", Global.CurrentPlayerInfo.bluestone) );
+			Global.CurrentPlayerInfo.bluestone = 0;
 			NGUITools.SetActive(AddBlueRuneCountLabelObject, true);
 			bShow = true;
 		}
@@ -156,10 +156,10 @@ public class URuneHold : MonoBehaviour {
 			NGUITools.SetActive(AddBlueRuneCountLabelObject, false);
 		}
 		
-		if (Global.CurrentPlayerInfo.addGreenRuneCount > 0)
+		if (Global.CurrentPlayerInfo.greenstone > 0)
 		{
-			Global.SetLabelText( Label_AddGreenRuneCount, string.Format("+{0}", Global.CurrentPlayerInfo.addGreenRuneCount) );
-			Global.CurrentPlayerInfo.addGreenRuneCount = 0;
+			Global.SetLabelText( Label_AddGreenRuneCount, string.Format("+{0}", Global.CurrentPlayerInfo.greenstone) );
+			Global.CurrentPlayerInfo.greenstone = 0;
 			NGUITools.SetActive(AddGreenRuneCountLabelObject, true);
 			bShow = true;
 		}
@@ -169,10 +169,10 @@ public class URuneHold : MonoBehaviour {
 			NGUITools.SetActive(AddGreenRuneCountLabelObject, false);
 		}
 		
-		if (Global.CurrentPlayerInfo.addPurpleRuneCount > 0)
+		if (Global.CurrentPlayerInfo.purplestone > 0)
 		{
-			Global.SetLabelText( Label_AddPurpleRuneCount, string.Format("+{0}", Global.CurrentPlayerInfo.addPurpleRuneCount) );
-			Global.CurrentPlayerInfo.addPurpleRuneCount = 0;
+			Global.SetLabelText( Label_AddPurpleRuneCount, string.Format("+{0}", Global.CurrentPlayerInfo.purplestone) );
+			Global.CurrentPlayerInfo.purplestone = 0;
 			NGUITools.SetActive(AddPurpleRuneCountLabelObject, true);
 			bShow = true;
 		}
@@ -182,10 +182,10 @@ public class URuneHold : MonoBehaviour {
 			NGUITools.SetActive(AddPurpleRuneCountLabelObject, false);
 		}
 		
-		if (Global.CurrentPlayerInfo.addRedRuneCount > 0)
+		if (Global.CurrentPlayerInfo.recvRuneCount > 0)
 		{
-			Global.SetLabelText( Label_AddRedRuneCount, string.Format("+{0}", Global.CurrentPlayerInfo.addRedRuneCount) );
-			Global.CurrentPlayerInfo.addRedRuneCount = 0;
+			Global.SetLabelText( Label_AddRedRuneCount, string.Format("+{0}", Global.CurrentPlayerInfo.recvRuneCount) );
+			Global.CurrentPlayerInfo.recvRuneCount = 0;
 			NGUITools.SetActive(AddRedRuneCountLabelObject, true);
 			bShow = true;
 		}
@@ -195,10 +195,10 @@ public class URuneHold : MonoBehaviour {
 			NGUITools.SetActive(AddRedRuneCountLabelObject, false);
 		}
 		
-		if (Global.CurrentPlayerInfo.addGoldRuneCount > 0)
+		if (Global.CurrentPlayerInfo.goldstone > 0)
 		{
-			Global.SetLabelText( Label_AddGoldRuneCount, string.Format("+{0}", Global.CurrentPlayerInfo.addGoldRuneCount) );
-			Global.CurrentPlayerInfo.addGoldRuneCount = 0;
+			Global.SetLabelText( Label_AddGoldRuneCount, string.Format("+{0}", Global.CurrentPlayerInfo.goldstone) );
+			Global.CurrentPlayerInfo.goldstone = 0;
 			NGUITools.SetActive(AddGoldRuneCountLabelObject, true);
 			bShow = true;
 		}
@@ -208,10 +208,10 @@ public class URuneHold : MonoBehaviour {
 			NGUITools.SetActive(AddGoldRuneCountLabelObject, false);
 		}
 		
-		if (Global.CurrentPlayerInfo.OwnRune.RuneTicket > 0)
+		if (Global.CurrentPlayerInfo.user.RuneTicket > 0)
 		{
 			NGUITools.SetActive(Label_FreeTicketCountObject, true);
-			string ticketInfo = string.Format(Global.GetUIText(Type_UIText.LOBBY_04), Global.CurrentPlayerInfo.OwnRune.RuneTicket);
+			string ticketInfo = string.Format(Global.GetUIText(Type_UIText.LOBBY_04), Global.CurrentPlayerInfo.user.RuneTicket);
 			Global.SetLabelText(Label_FreeTicketCount, ticketInfo);
 			// A free ticket also sets bShow, which starts the hide timer. The timer never hides
 			// the ticket label, though.
@@ -222,7 +222,7 @@ public class URuneHold : MonoBehaviour {
 			NGUITools.SetActive(Label_FreeTicketCountObject, false);
 		}
 		
-		Global.SetLabelText(Label_LevelName, string.Format(Global.GetUIText(Type_UIText.LOBBY_13), Global.CurrentPlayerInfo.OwnRune.NickName));
+		Global.SetLabelText(Label_LevelName, string.Format(Global.GetUIText(Type_UIText.LOBBY_13), Global.CurrentPlayerInfo.user.NickName));
 	}
 	
 	
@@ -443,11 +443,11 @@ public class URuneHold : MonoBehaviour {
 	{
 		GameNetSendWrapperManager.Instance.SendCheck();
 
-		Global.CurrentPlayerInfo.CurrentWorldId = Stage_Attribute.WorldID;
-		Global.CurrentPlayerInfo.CurrentStageId = Stage_Attribute.ID;
+		Global.CurrentPlayerInfo.selectWorldIndex = Stage_Attribute.WorldID;
+		Global.CurrentPlayerInfo.selectStageID = Stage_Attribute.ID;
 		// This is one past the highest cleared level in the world. A stage whose Map_Level is
 		// above it is still locked and only raises a message.
-		int nowStageLevel = Global.CurrentPlayerInfo.GetCurrentStageLevel(Global.CurrentPlayerInfo.CurrentWorldId) + 1;
+		int nowStageLevel = Global.CurrentPlayerInfo.GetStageClearDifficult(Global.CurrentPlayerInfo.selectWorldIndex) + 1;
 		
 		if (Stage_Attribute.Map_Level > nowStageLevel)
 		{
@@ -458,13 +458,13 @@ public class URuneHold : MonoBehaviour {
 		{
 			// The select position is saved per world id, and it must be stored before the lobby
 			// moves to the next world view.
-			GameDataSerializeManager.SetInt(string.Format("ActSelectPosiont_{0}", Global.CurrentPlayerInfo.CurrentWorldId), nowStageLevel);
+			GameDataSerializeManager.SetInt(string.Format("ActSelectPosiont_{0}", Global.CurrentPlayerInfo.selectWorldIndex), nowStageLevel);
 
 			SceneLobby lobby = Global.FindLobbyScene() as SceneLobby;
 			
 			if (lobby != null)
 			{
-				lobby.SetWorldNextButton();
+				lobby.OpenStoryActStageList();
 			}
 		}
 	}
@@ -480,7 +480,7 @@ public class URuneHold : MonoBehaviour {
 			// First throws if no world has SpawnTableType 16, so at least one such row must exist.
 			DBC_Attribute_World attribute_World = DBC_Attribute_World.First(ws => ws.SpawnTableType == stageTinytaionType);
 
-			Global.CurrentPlayerInfo.CurrentWorldId = attribute_World.ID;
+			Global.CurrentPlayerInfo.selectWorldIndex = attribute_World.ID;
 
 			// This only raises the saved tutorial step to 2 and never lowers a step already past
 			// it.

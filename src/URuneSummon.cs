@@ -94,9 +94,9 @@ public class URuneSummon : MonoBehaviour {
 
 	public void SetInfo()
 	{
-		Global.SetLabelText(Label_ticketCount, Global.CurrentPlayerInfo.OwnRune.RuneTicket.ToString());
+		Global.SetLabelText(Label_ticketCount, Global.CurrentPlayerInfo.user.RuneTicket.ToString());
 
-		if (Global.CurrentPlayerInfo.OwnRune.RuneTicket > 0)
+		if (Global.CurrentPlayerInfo.user.RuneTicket > 0)
 		{
 			Global.SetLabelText(Label_boxOpenInfo, Global.GetUIText(Type_UIText.RUNE_TEXT_22));
 
@@ -106,7 +106,7 @@ public class URuneSummon : MonoBehaviour {
 			lotteryPrice = DBC_Lottery_Price.GetById(6);
 
 			// lotteryPrice is dereferenced here without a null check, so price row 6 must exist.
-			if (Global.CurrentPlayerInfo.OwnRune.RuneTicket < lotteryPrice.Price)
+			if (Global.CurrentPlayerInfo.user.RuneTicket < lotteryPrice.Price)
 			{
 				lotteryPrice = DBC_Lottery_Price.GetById(5);
 			}

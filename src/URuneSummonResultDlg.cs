@@ -227,7 +227,7 @@ public class URuneSummonResultDlg : MonoBehaviour
         fCurrentRotation = 0.0f;
 		bRotation = false;
 
-		GameSoundManager.Instance.PlaySoundOneShot("UI_RuneSummons", false);
+		GameSoundManager.Instance.PlaySFX("UI_RuneSummons", false);
 	}
 
 	/// <summary>

@@ -184,7 +184,7 @@ public class USetup : MonoBehaviour
 		}
 		else
 		{
-			bAbleRecvHeart = Global.CurrentPlayerInfo.ServerSetting.ReceiveHeart;
+			bAbleRecvHeart = Global.CurrentPlayerInfo.option.ReceiveHeart;
 		}
 
         Global.bPushAllow = GameDataSerializeManager.GetBool("PUSH_ALLOW", true);
@@ -312,7 +312,7 @@ public class USetup : MonoBehaviour
         // form request_custom_fields_21642545.
         string url = "https://support.example/hc/ko/requests/new?request";	
 
-        url += string.Format("_custom_fields_21642545={0}", Global.CurrentPlayerInfo.Account_Player_id);
+        url += string.Format("_custom_fields_21642545={0}", Global.CurrentPlayerInfo.kakaoID);
         url += string.Format("&request_custom_fields_21642565={0}", GameManager.Instance.GetClientVersion());
         url += string.Format("&request_custom_fields_21595079={0}", SystemInfo.deviceModel);
         url += string.Format("&request_custom_fields_21642575={0}", SystemInfo.operatingSystem);

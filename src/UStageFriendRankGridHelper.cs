@@ -70,7 +70,7 @@ public class UStageFriendRankGridHelper
     {
         if (_ObjectPool != null)
         {
-            _ObjectPool.Destroy();
+            _ObjectPool.DeactiveAll();
         }
     }
 
@@ -145,7 +145,7 @@ public class UStageFriendRankGridHelper
                 continue;
             }
 
-            _ObjectPool.Remove(_DrawContainer[drawIdx]);
+            _ObjectPool.FreeItem(_DrawContainer[drawIdx]);
             _DrawContainer.Remove(drawIdx);
         }
 
@@ -159,7 +159,7 @@ public class UStageFriendRankGridHelper
             // from the pool.
             if (_DrawContainer.TryGetValue(drawIdx, out ListItem) == false)
             {
-                ListItem = _ObjectPool.Get();
+                ListItem = _ObjectPool.AllocItem();
             }
 
             if (ListItem == null)
@@ -173,7 +173,7 @@ public class UStageFriendRankGridHelper
                 {
                     // A rejected cell is pooled and dropped from the map so it is not placed or
                     // tracked.
-                    _ObjectPool.Remove(ListItem);
+                    _ObjectPool.FreeItem(ListItem);
 
                     if (_DrawContainer.ContainsKey(drawIdx) == true)
                     {
@@ -186,7 +186,7 @@ public class UStageFriendRankGridHelper
                 // has accepted it.
                 if (NGUITools.GetActive(ListItem) == false)
                 {
-                    _ObjectPool.RefreshComponent(ListItem);
+                    _ObjectPool.ReallocItem(ListItem);
                 }
             }
 
@@ -222,7 +222,7 @@ public class UStageFriendRankGridHelper
             {
                 if (_FuncUpdateItem.Invoke(idx, _DrawContainer[idx]) == false)
                 {
-                    _ObjectPool.Remove(_DrawContainer[idx]);
+                    _ObjectPool.FreeItem(_DrawContainer[idx]);
 
                     if (_DrawContainer.ContainsKey(idx) == true)
                     {

@@ -210,12 +210,12 @@ public class UStageMapItem : MonoBehaviour
 
         // Remembers the chosen stage level per act so the map can return to it.
         GameDataSerializeManager.SetInt(
-            string.Format("ActSelectPosiont_{0}", Global.CurrentPlayerInfo.IndunEntranceActID),
+            string.Format("ActSelectPosiont_{0}", Global.CurrentPlayerInfo.selectWorldIndex),
             _StageStruct.Map_Level
         );
 
         DBC_Attribute_Stage data = _StageStruct;
-        Global.CurrentPlayerInfo.LatelyStageID = data.ID;
+        Global.CurrentPlayerInfo.selectStageID = data.ID;
         if (_RefSceneLobby != null)
         {
             GameStartTutorial.Instance.MarkPointOnClickStageItem();
@@ -294,7 +294,7 @@ public class UStageMapItem : MonoBehaviour
                     if (_StageLockAttribute != null)
                     {
                         // A lock row is ignored once the user has cleared that lock.
-                        if (Global.CurrentPlayerInfo.IsClearStageLock(_StageStruct.ID))
+                        if (Global.CurrentPlayerInfo.GetIsWalkThroughModeIDSearch(_StageStruct.ID))
                         {
                             _StageLockAttribute = null;
                         }
@@ -334,11 +334,11 @@ public class UStageMapItem : MonoBehaviour
     {
         if (_StageStruct != null)
         {
-            Protocol.StageData Result = Global.CurrentPlayerInfo.StagePlayData.Find(FindConditionFunc);
+            Protocol.StageData Result = Global.CurrentPlayerInfo.playerSTageList.Find(FindConditionFunc);
             if (Result != null)
             {
                 // Grades 1 to 3 fill the bar by thirds; any other grade leaves it empty.
-                int grade = Global.CurrentPlayerInfo.GetStageClearGrade(Result.Score, _StageStruct.PerfectScore);
+                int grade = Global.CurrentPlayerInfo.CalculateStarScore(Result.Score, _StageStruct.PerfectScore);
                 float data = 0;
                 if (grade == 1)
                 {
@@ -432,7 +432,7 @@ public class UStageMapItem : MonoBehaviour
     public void RefreshKakaoImage()
     {
         friendList.Clear();
-        foreach (var data in Global.CurrentPlayerInfo.SocialInfo.StageFriendInfo.Values)
+        foreach (var data in Global.CurrentPlayerInfo.clientfriendInfo.FriendList.Values)
         {
             if(_StageStruct != null) {
                 //해당 스테이지의 클리어 랭킹 리스트 프로필만 켜두기

@@ -266,22 +266,39 @@ public class UStoreList : MonoBehaviour {
 		{
 			// Scrolls each list back to slot 0. The count comes from the tween list's per-shop
 			// maximum slot count. Lists whose script is null are skipped.
-			RubyListScript.RubyStoreListBoxBoxInfo.ChangeItemPosition( 0, Global.CurrentPlayerInfo.GetRubyShopItemSlotMaxCount() );
+			RubyListScript.RubyStoreListBoxBoxInfo.ChangeItemPosition( 0, Global.CurrentPlayerInfo.GetRubyStoreCount() );
 		}
 		if(GoldListScript != null)
 		{
-			GoldListScript.GoldStoreListBoxBoxInfo.ChangeItemPosition(0, Global.CurrentPlayerInfo.GetGoldShopItemSlotMaxCount());
+			GoldListScript.GoldStoreListBoxBoxInfo.ChangeItemPosition(0, Global.CurrentPlayerInfo.GetGoldStoreCount());
 		}
 		if( HeartListScript != null )
 		{
-			HeartListScript.HeartStoreListBoxBoxInfo.ChangeItemPosition( 0, Global.CurrentPlayerInfo.GetHeartShopItemSlotMaxCount() );
+			HeartListScript.HeartStoreListBoxBoxInfo.ChangeItemPosition( 0, Global.CurrentPlayerInfo.GetHeartStoreCount() );
 		}
 		if( RubyGiftListScript != null )
 		{
-			RubyGiftListScript.RubyGiftStoreListBoxBoxInfo.ChangeItemPosition( 0, Global.CurrentPlayerInfo.GetRubyGiftShopItemSlotMaxCount());
+			RubyGiftListScript.RubyGiftStoreListBoxBoxInfo.ChangeItemPosition( 0, Global.CurrentPlayerInfo.GetRubyGiftStoreCount());
 		}
     }
 
+
+    // Redraws the open store lists after a purchase or a received gift changed what they show.
+    public void RefreshPopup()
+    {
+		if( RubyListScript != null )
+		{
+			RubyListScript.RubyStoreListBoxBoxInfo.GetGridHelper().RefreshAll();
+		}
+		if( GoldListScript != null )
+		{
+			GoldListScript.GoldStoreListBoxBoxInfo.GetGridHelper().RefreshAll();
+		}
+		if( HeartListScript != null )
+		{
+			HeartListScript.HeartStoreListBoxBoxInfo.GetGridHelper().RefreshAll();
+		}
+    }
 
     // 리스트 닫기 
     public void OnClose()

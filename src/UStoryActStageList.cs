@@ -92,15 +92,15 @@ public class UStoryActStageList : MonoBehaviour
 
     public void SetInfo()
     {
-        int mostLastStage = Global.CurrentPlayerInfo.GetLastStageLevelByWorld(Global.CurrentPlayerInfo.SelectWorldID);
+        int mostLastStage = Global.CurrentPlayerInfo.GetStageClearDifficult(Global.CurrentPlayerInfo.selectWorldIndex);
 
-        DBC_Attribute_World requestMap = DBC_Attribute_World.GetById(Global.CurrentPlayerInfo.SelectWorldID);
+        DBC_Attribute_World requestMap = DBC_Attribute_World.GetById(Global.CurrentPlayerInfo.selectWorldIndex);
 
         if (requestMap != null)
             Global.SetLabelText(m_ActTitelLabel, requestMap.NameENG);
 
         // The saved position is stored per world ID. The value 0 counts as "nothing saved".
-        int savedStageIndex = GameDataSerializeManager.GetInt(string.Format("ActSelectPosiont_{0}", Global.CurrentPlayerInfo.SelectWorldID), 0);
+        int savedStageIndex = GameDataSerializeManager.GetInt(string.Format("ActSelectPosiont_{0}", Global.CurrentPlayerInfo.selectWorldIndex), 0);
 
         // With nothing saved, the map opens on the page holding the last cleared stage. For
         // example, a last stage of 23 gives index 22, which is page 20–29.
@@ -125,16 +125,16 @@ public class UStoryActStageList : MonoBehaviour
         // the front without gaps. There must be at least as many buttons as such characters, or
         // the indexing throws.
         int index = 0;
-        for (int i = 0; i < Global.CurrentPlayerInfo.mArChatacterInfo.Count; ++i)
+        for (int i = 0; i < Global.CurrentPlayerInfo.clientCharactorList.Count; ++i)
         {
-            if (Global.CurrentPlayerInfo.mArChatacterInfo[i].SpawnPoint != null)
+            if (Global.CurrentPlayerInfo.clientCharactorList[i].SpawnPoint != null)
             {
                 NGUITools.SetActive(OwnedCharacterList[index], true);
 
                 UOwnedCharacterButton temp = OwnedCharacterList[index].GetComponent<UOwnedCharacterButton>();
                 if (temp != null)
                 {
-                    temp.SetInfo(Global.CurrentPlayerInfo.mArChatacterInfo[i]);
+                    temp.SetInfo(Global.CurrentPlayerInfo.clientCharactorList[i]);
                 }  
                 ++index;
             }
@@ -150,7 +150,7 @@ public class UStoryActStageList : MonoBehaviour
         for (int i = startStageLevel; i < startStageLevel+10; ++ i )
         {
             // Map_Level is 1-based while i is 0-based, hence the +1.
-            DBC_Attribute_Stage findData = Global.CurrentPlayerInfo.StageHuntingList.Find(d => d.Map_Level == i+1);
+            DBC_Attribute_Stage findData = Global.CurrentPlayerInfo.storyStageTableList.Find(d => d.Map_Level == i+1);
             if (findData != null)
             {
                 // Assumes StageItemList holds at least 10 slots. Slots with no matching stage are
@@ -178,7 +178,7 @@ public class UStoryActStageList : MonoBehaviour
 
     public void SelectCharacterClass(int selectClass)
     {
-        ClientCharacterData charIndex = Global.CurrentPlayerInfo.GetCharacterInListByClass(selectClass);
+        ClientCharacterData charIndex = Global.CurrentPlayerInfo.GetCharacterClass(selectClass);
         if (charIndex != null)
         {
             Global.SetSpriteName(m_SprCharacter, charIndex.CharacterData.Icon_Name);
@@ -218,8 +218,8 @@ public class UStoryActStageList : MonoBehaviour
             if( weeklySpawnTableWorld != null )
             {
 				// Remembers the current world before switching, so the lobby can return to it.
-				Global.CurrentPlayerInfo.LastSelectedWorldID = Global.CurrentPlayerInfo.SelectWorldID;
-                Global.CurrentPlayerInfo.SelectWorldID = weeklySpawnTableWorld.ID;
+				Global.CurrentPlayerInfo.LastSelectedWorldID = Global.CurrentPlayerInfo.selectWorldIndex;
+                Global.CurrentPlayerInfo.selectWorldIndex = weeklySpawnTableWorld.ID;
                 sceneLobby.OpenDayofWeekStage();
             }
         }
@@ -230,7 +230,7 @@ public class UStoryActStageList : MonoBehaviour
 		SceneLobby sceneLobby = Global.FindLobbyScene();
 		if( sceneLobby != null )
 		{
-			Global.CurrentPlayerInfo.LastSelectedWorldID = Global.CurrentPlayerInfo.SelectWorldID;
+			Global.CurrentPlayerInfo.LastSelectedWorldID = Global.CurrentPlayerInfo.selectWorldIndex;
 			sceneLobby.OpenRankDungeon();
 		}
 	}
@@ -249,7 +249,7 @@ public class UStoryActStageList : MonoBehaviour
 
     public void OnLeftStageGroup()
     {
-        int mostLastStage = Global.CurrentPlayerInfo.GetLastStageLevelByWorld(Global.CurrentPlayerInfo.SelectWorldID);
+        int mostLastStage = Global.CurrentPlayerInfo.GetStageClearDifficult(Global.CurrentPlayerInfo.selectWorldIndex);
         // Paging left stops at index 0.
         if (m_StageIndex - 10 >= 0)
         {
@@ -260,10 +260,10 @@ public class UStoryActStageList : MonoBehaviour
 
     public void OnRightStageGroup()
     {
-        int mostLastStage = Global.CurrentPlayerInfo.GetLastStageLevelByWorld(Global.CurrentPlayerInfo.SelectWorldID);
+        int mostLastStage = Global.CurrentPlayerInfo.GetStageClearDifficult(Global.CurrentPlayerInfo.selectWorldIndex);
         // Paging right is allowed while the next page start is at most the stage count. With
         // exactly 20 stages, index 10 can move to 20, which is a page showing no stages.
-        if (m_StageIndex + 10 <= Global.CurrentPlayerInfo.StageHuntingList.Count)
+        if (m_StageIndex + 10 <= Global.CurrentPlayerInfo.storyStageTableList.Count)
         {
             m_StageIndex = m_StageIndex + 10;
             SetStageInfo(m_StageIndex, mostLastStage);

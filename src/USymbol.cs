@@ -28,19 +28,19 @@ public class USymbol : MonoBehaviour
     private USymbolInven m_UISymbolInven = null;
 
 
-    public eSymbolPanel SelectedPanel
+    public eSymbolPanel OpenTabPanel
     {
         get { return m_SelectedPanel; }
         set { m_SelectedPanel = value; }
     }
 
-    public int SelectedButton
+    public int SelectSlotIndex
     {
         get { return m_SelectedButton; }
         set { m_SelectedButton = value; }
     }
 
-    public ClientArtifactData SelectedSymbolData
+    public ClientArtifactData ChoiceItemData
     {
         get { return m_SelectedSymbolData; }
         set { m_SelectedSymbolData = value; }
@@ -177,8 +177,17 @@ public class USymbol : MonoBehaviour
         m_SelectedSymbolData = null;
     }
 
+    // A chosen symbol that is no longer owned (its count dropped to 0) stops being the choice.
+    public void CheckSymbol()
+    {
+        if (m_SelectedSymbolData != null && (m_SelectedSymbolData.ArtifactData == null || m_SelectedSymbolData.ArtifactData.Count <= 0))
+        {
+            SetSelectSymbol(null);
+        }
+    }
+
     // 선택한 심볼 변경
-    public void OnSelectSymbolInven(ClientArtifactData symbolData)
+    public void SetSelectSymbol(ClientArtifactData symbolData)
     {
         m_SelectedSymbolData = symbolData;
 
@@ -206,7 +215,7 @@ public class USymbol : MonoBehaviour
             SceneLobby scene = Global.FindLobbyScene();
             if (scene != null)
             {
-                NGUITools.SetActive(scene.MessageBox_EquipSymbol, true);
+                NGUITools.SetActive(scene.ObjUISymbolChangeSlotDlg, true);
             }
         }
 		else
@@ -227,13 +236,13 @@ public class USymbol : MonoBehaviour
             {
                 // The level check applies only when a symbol with a socket list is selected. With
                 // no selection, the dialog opens without preset info.
-                if(Global.CurrentPlayerInfo.CanEqipSymbol( m_SelectedSymbolData ) == true)
+                if(Global.CurrentPlayerInfo.isContainSymbol( m_SelectedSymbolData ) == true)
                 {
-                    NGUITools.SetActive(scene.MessageBox_MolderSymbol, true);
-                    if (m_SelectedSymbolData != null && scene.SymbolAdvancedRecallScript != null)
+                    NGUITools.SetActive(scene.ObjUISymbolMolderDlg, true);
+                    if (m_SelectedSymbolData != null && scene.UISymbolMolderDlg != null)
                     {
                         // 소켓1에장착
-                        scene.SymbolAdvancedRecallScript.SetMolderSymbolInfo(m_SelectedSymbolData, eSymbolSlot.SYMBOLSLOT_ONE);
+                        scene.UISymbolMolderDlg.OnSelectSymbol(m_SelectedSymbolData, eSymbolSlot.SYMBOLSLOT_ONE);
                     }
                 }
                 // 장착할수있는 레벨
@@ -244,7 +253,7 @@ public class USymbol : MonoBehaviour
             }
             else
             {
-                NGUITools.SetActive(scene.MessageBox_MolderSymbol, true);
+                NGUITools.SetActive(scene.ObjUISymbolMolderDlg, true);
             }
         }
     }
@@ -255,7 +264,7 @@ public class USymbol : MonoBehaviour
 
 		// Price row 4 is used while a rare ticket is held, otherwise row 3.
 		// OnMsgBoxResultAdvancedSymbolRecall must send the matching work type, 4 or 3.
-		if (Global.CurrentPlayerInfo.CharacterEquipment.RareArtifactTicket > 0)
+		if (Global.CurrentPlayerInfo.user.RareArtifactTicket > 0)
 		{
             priceData = DBC_Lottery_Price.GetById(4);
         }
@@ -292,17 +301,17 @@ public class USymbol : MonoBehaviour
 			SceneLobby scene = Global.FindLobbyScene();
 			if (scene != null)
 			{
-				NGUITools.SetActive(scene.MessageBox_RequestSymbolRecall, true);
+				NGUITools.SetActive(scene.ObjUISymbolRecallResultDlg, true);
 				// SymbolRecallScript is dereferenced without a null check, unlike
 				// MessageBox_RequestSymbolRecall.
-				scene.SymbolRecallScript.SetRequestType( eSymbolRecallType.TYPE_ADVANCEDSYMBOLRECALL );
+				scene.UISymbolRecallResultDlg.SetInfo( eSymbolRecallType.TYPE_ADVANCEDSYMBOLRECALL );
 			}
 
             int workType = 0;                                                               
 			// The ticket count is read again when the confirmation arrives, not taken from the
 			// earlier price lookup. The chosen work type follows whatever count the player holds
 			// at the time of the reply.
-			if( Global.CurrentPlayerInfo.CharacterEquipment.RareArtifactTicket <= 0 )
+			if( Global.CurrentPlayerInfo.user.RareArtifactTicket <= 0 )
 			{
 				workType = 3;
 			}
@@ -320,7 +329,7 @@ public class USymbol : MonoBehaviour
 
 		// Price row 2 is used while a normal ticket is held, otherwise row 1. This matches work
 		// type 2 or 1 in OnMsgBoxResultSymbolRecall.
-		if (Global.CurrentPlayerInfo.CharacterEquipment.NormalArtifactTicket > 0)
+		if (Global.CurrentPlayerInfo.user.NormalArtifactTicket > 0)
 		{
             priceData = DBC_Lottery_Price.GetById(2);
         }
@@ -354,15 +363,15 @@ public class USymbol : MonoBehaviour
 			SceneLobby scene = Global.FindLobbyScene();
 			if (scene != null)
 			{
-				NGUITools.SetActive(scene.MessageBox_RequestSymbolRecall, true);
-				scene.SymbolRecallScript.SetRequestType( eSymbolRecallType.TYPE_SYMBOLRECALL );
+				NGUITools.SetActive(scene.ObjUISymbolRecallResultDlg, true);
+				scene.UISymbolRecallResultDlg.SetInfo( eSymbolRecallType.TYPE_SYMBOLRECALL );
 			}
 
 			
 			int workType = 0;
 
 			// The ticket count is re-read at confirmation time, as in the advanced summon.
-			if( Global.CurrentPlayerInfo.CharacterEquipment.NormalArtifactTicket <= 0 )
+			if( Global.CurrentPlayerInfo.user.NormalArtifactTicket <= 0 )
 			{
 				workType = 1;
 			}

@@ -116,7 +116,7 @@ public class USymbolChangeDlg : MonoBehaviour
 
 		if (lobby != null ) 
 		{
-			lobby.symbols.symbolPopup.OpenTabPanel = eSymbolPanel.SYMBOLPANEL_NONE;
+			lobby.UICharacterList.symbolSelect.OpenTabPanel = eSymbolPanel.SYMBOLPANEL_NONE;
 		}
 
 		// 액티베이트 상태일때에만
@@ -128,12 +128,12 @@ public class USymbolChangeDlg : MonoBehaviour
             {
                 // Every slot holding this artifact ID gets its own unequip request, so a duplicate
                 // produces several sends.
-                for (int i = 0; i < Global.CurrentPlayerInfo.m_TheArtifactSlot.SlotList.Count;i++)
+                for (int i = 0; i < Global.CurrentPlayerInfo.artifact.SlotList.Count;i++)
                 {
-                    if (mCurArtifactData.ArtifactAttribute.ID == Global.CurrentPlayerInfo.m_TheArtifactSlot.SlotList[i].ArtifactID)
+                    if (mCurArtifactData.ArtifactAttribute.ID == Global.CurrentPlayerInfo.artifact.SlotList[i].ArtifactID)
                     {
                         // 장착 해제
-                        GameNetSendWrapperManager.Instance.SendArtifactUnEquip(Global.CurrentPlayerInfo.m_TheArtifactSlot.SlotList[i].SlotNum, Global.CurrentPlayerInfo.m_TheArtifactSlot.SlotList[i].ArtifactID);
+                        GameNetSendWrapperManager.Instance.SendArtifactUnEquip(Global.CurrentPlayerInfo.artifact.SlotList[i].SlotNum, Global.CurrentPlayerInfo.artifact.SlotList[i].ArtifactID);
                     }
                 }			
 			}
@@ -144,11 +144,11 @@ public class USymbolChangeDlg : MonoBehaviour
 			{
                 // An empty or missing mItemSlot counts as not owned and shows a message instead of
                 // sending.
-                if (lobby.symbols.symbolPopup.ChoiceItemData != null && lobby.symbols.symbolPopup.ChoiceItemData.mItemSlot != null && lobby.symbols.symbolPopup.ChoiceItemData.mItemSlot.Count > 0)
+                if (lobby.UICharacterList.symbolSelect.ChoiceItemData != null && lobby.UICharacterList.symbolSelect.ChoiceItemData.ArtifactData != null && lobby.UICharacterList.symbolSelect.ChoiceItemData.ArtifactData.Count > 0)
                 {
                     // 해당 소켓에 장착
-                    GameNetSendWrapperManager.Instance.SendArtifactEquip(lobby.symbols.symbolPopup.SelectSlotIndex, lobby.symbols.symbolPopup.ChoiceItemData.mArtifactInfo.ID);
-				    lobby.symbols.symbolPopup.CloseAct();
+                    GameNetSendWrapperManager.Instance.SendArtifactEquip(lobby.UICharacterList.symbolSelect.SelectSlotIndex, lobby.UICharacterList.symbolSelect.ChoiceItemData.ArtifactAttribute.ID);
+				    lobby.UICharacterList.symbolSelect.Reset();
                 }
                 else
                 {
@@ -170,7 +170,7 @@ public class USymbolChangeDlg : MonoBehaviour
 
 		if (lobby != null) 
 		{
-			lobby.symbols.symbolPopup.CloseAct();
+			lobby.UICharacterList.symbolSelect.Reset();
 		}
 		
 		Reset();

@@ -56,15 +56,29 @@ public class USymbolChangeSlotDlg : MonoBehaviour {
 
 	#endregion
 
+	// The dialog names the symbol about to be equipped; the slot buttons send the symbol
+	// popup's choice.
+	public void SelectArtifactInfo(ClientArtifactData data, eSymbolSlot slot)
+	{
+		UILabel[] allLabel = GetComponentsInChildren<UILabel>(true);
+		for (int i = 0; i < allLabel.Length; i++)
+		{
+			if (allLabel[i].name == "SymbolItemNameLabel" && data != null && data.ArtifactAttribute != null)
+			{
+				allLabel[i].text = data.ArtifactAttribute.Name_Eng;
+			}
+		}
+	}
+
 	#region ClickEvent
 	public void OnClose()
 	{
 		NGUITools.SetActive(this.gameObject, false);
 		SceneLobby lobby = Global.FindLobbyScene();
 
-		if (lobby != null && lobby.symbols.symbolPopup != null ) 
+		if (lobby != null && lobby.UICharacterList.symbolSelect != null ) 
 		{
-			lobby.symbols.symbolPopup.CloseAct();
+			lobby.UICharacterList.symbolSelect.Reset();
 		}
 	}
 
@@ -76,7 +90,7 @@ public class USymbolChangeSlotDlg : MonoBehaviour {
 	/// </summary>
 	public void OnFirstSlotButton()
 	{
-		Protocol.ArtifactSlotData data = Global.CurrentPlayerInfo.GetArtifactDataBySlot(0);	
+		Protocol.ArtifactSlotData data = Global.CurrentPlayerInfo.GetArtifactSlotData(0);	
 
 		if( data == null )
 		{
@@ -90,11 +104,11 @@ public class USymbolChangeSlotDlg : MonoBehaviour {
 			NGUITools.SetActive(this.gameObject, false);
 			SceneLobby lobby = Global.FindLobbyScene();
 			
-			if (lobby != null && lobby.symbols.symbolPopup != null ) 
+			if (lobby != null && lobby.UICharacterList.symbolSelect != null ) 
 			{
 				// 첫번째 슬롯
-				GameNetSendWrapperManager.Instance.SendArtifactEquip(0, lobby.symbols.symbolPopup.ChoiceItemData.mArtifactInfo.ID);
-				lobby.symbols.symbolPopup.CloseAct();
+				GameNetSendWrapperManager.Instance.SendArtifactEquip(0, lobby.UICharacterList.symbolSelect.ChoiceItemData.ArtifactAttribute.ID);
+				lobby.UICharacterList.symbolSelect.Reset();
 			}			
 		}			
 	}
@@ -104,7 +118,7 @@ public class USymbolChangeSlotDlg : MonoBehaviour {
 	/// </summary>
 	public void OnSecondSlotButton()
 	{
-		Protocol.ArtifactSlotData data = Global.CurrentPlayerInfo.GetArtifactDataBySlot(1);	
+		Protocol.ArtifactSlotData data = Global.CurrentPlayerInfo.GetArtifactSlotData(1);	
 
 		if( data == null )
 		{
@@ -116,11 +130,11 @@ public class USymbolChangeSlotDlg : MonoBehaviour {
 			NGUITools.SetActive(this.gameObject, false);
 			SceneLobby lobby = Global.FindLobbyScene();
 			
-			if (lobby != null && lobby.symbols.symbolPopup != null ) 
+			if (lobby != null && lobby.UICharacterList.symbolSelect != null ) 
 			{
 				// 두번째 슬롯
-				GameNetSendWrapperManager.Instance.SendArtifactEquip(1, lobby.symbols.symbolPopup.ChoiceItemData.mArtifactInfo.ID);
-				lobby.symbols.symbolPopup.CloseAct();
+				GameNetSendWrapperManager.Instance.SendArtifactEquip(1, lobby.UICharacterList.symbolSelect.ChoiceItemData.ArtifactAttribute.ID);
+				lobby.UICharacterList.symbolSelect.Reset();
 			}			
 		}			
 	}
@@ -130,7 +144,7 @@ public class USymbolChangeSlotDlg : MonoBehaviour {
 	/// </summary>
 	public void OnThirdSlotButton()
 	{
-		Protocol.ArtifactSlotData data = Global.CurrentPlayerInfo.GetArtifactDataBySlot(2);	
+		Protocol.ArtifactSlotData data = Global.CurrentPlayerInfo.GetArtifactSlotData(2);	
 		
 		if( data == null )
 		{
@@ -142,11 +156,11 @@ public class USymbolChangeSlotDlg : MonoBehaviour {
 			NGUITools.SetActive(this.gameObject, false);
 			SceneLobby lobby = Global.FindLobbyScene();
 			
-			if (lobby != null && lobby.symbols.symbolPopup != null ) 
+			if (lobby != null && lobby.UICharacterList.symbolSelect != null ) 
 			{
 				// 세번째 슬롯
-				GameNetSendWrapperManager.Instance.SendArtifactEquip(2, lobby.symbols.symbolPopup.ChoiceItemData.mArtifactInfo.ID);
-				lobby.symbols.symbolPopup.CloseAct();
+				GameNetSendWrapperManager.Instance.SendArtifactEquip(2, lobby.UICharacterList.symbolSelect.ChoiceItemData.ArtifactAttribute.ID);
+				lobby.UICharacterList.symbolSelect.Reset();
 			}			
 		}			
 	}

@@ -208,7 +208,7 @@ public class USymbolEquip : MonoBehaviour
         Global.SetLabelText(mThreeNameLabel, string.Empty);
 
         // 슬롯 데이터 갖고와서 있으면
-        Protocol.ArtifactSlotData data0 = Global.CurrentPlayerInfo.GetArtifactDataBySlot(0);
+        Protocol.ArtifactSlotData data0 = Global.CurrentPlayerInfo.GetArtifactSlotData(0);
         // A non-null slot record means the slot is unlocked: show the name area and hide the
         // unlock-price group.
         if (data0 != null)
@@ -257,7 +257,7 @@ public class USymbolEquip : MonoBehaviour
             }
         }          
 
-        Protocol.ArtifactSlotData data1 = Global.CurrentPlayerInfo.GetArtifactDataBySlot(1);
+        Protocol.ArtifactSlotData data1 = Global.CurrentPlayerInfo.GetArtifactSlotData(1);
         if (data1 != null)
         {
             NGUITools.SetActive(TwoName, true);
@@ -301,7 +301,7 @@ public class USymbolEquip : MonoBehaviour
             }
         }           
 
-        Protocol.ArtifactSlotData data2 = Global.CurrentPlayerInfo.GetArtifactDataBySlot(2);
+        Protocol.ArtifactSlotData data2 = Global.CurrentPlayerInfo.GetArtifactSlotData(2);
         if (data2 != null)
         {
             NGUITools.SetActive(ThreeName, true);
@@ -376,9 +376,9 @@ public class USymbolEquip : MonoBehaviour
 		if( lobby != null )
 		{    
             // mCurrSymbolPannel is not null-checked here, unlike in SelectSlot and SlotOpen.
-            if (mCurrSymbolPannel.ChoiceItemData != null && mCurrSymbolPannel.ChoiceItemData.mItemSlot != null)
+            if (mCurrSymbolPannel.ChoiceItemData != null && mCurrSymbolPannel.ChoiceItemData.ArtifactData != null)
             {
-                if (Global.CurrentPlayerInfo.CheckCurrSymbolPay(mCurrSymbolPannel.ChoiceItemData))
+                if (Global.CurrentPlayerInfo.isContainSymbol(mCurrSymbolPannel.ChoiceItemData))
                 {
                     NGUITools.SetActive(lobby.ObjUISymbolChangeSlotDlg, true);
 
@@ -423,16 +423,16 @@ public class USymbolEquip : MonoBehaviour
 
         if (lobby != null)
         {
-            NGUITools.SetActive(lobby.MessageBoxSlot, true);
+            NGUITools.SetActive(lobby.ObjUISymbolSlotOpen, true);
 
-            if (lobby.messageBoxSlot != null)
-                lobby.messageBoxSlot.SetClickedSlot(slotIndex);
+            if (lobby.UISymbolSlotOpen != null)
+                lobby.UISymbolSlotOpen.SetInfo(slotIndex);
         }
     }
 
 	public void OnAreaClose()
 	{
-		mCurrSymbolPannel.CloseAct();
+		mCurrSymbolPannel.Reset();
 	}
 
     /// <summary>
@@ -446,7 +446,7 @@ public class USymbolEquip : MonoBehaviour
 
         mCurrSymbolPannel.SelectSlotIndex = slotIndex;
 
-        Protocol.ArtifactSlotData data = Global.CurrentPlayerInfo.GetArtifactDataBySlot(slotIndex);
+        Protocol.ArtifactSlotData data = Global.CurrentPlayerInfo.GetArtifactSlotData(slotIndex);
             
         // 선택한 슬롯에 아이템이 있으면
         if (data != null)
@@ -466,7 +466,7 @@ public class USymbolEquip : MonoBehaviour
                     mCurrSymbolPannel.OpenTabPanel = eSymbolPanel.SYMBOLPANEL_EQUIP;
                     if (lobby.UISymbolChangeDlg != null)
                         lobby.UISymbolChangeDlg.SelectEnquipItem(clientArtifacieData);
-                    mCurrSymbolPannel.invenPanel.SetCurrDataChoice();
+                    mCurrSymbolPannel.UISymbolInven.RefreshAll();
                 }
                 else if (mCurrSymbolPannel.OpenTabPanel == eSymbolPanel.SYMBOLPANEL_INVEN && lobby.UISymbolChangeDlg != null)
                     lobby.UISymbolChangeDlg.SelectInvenItem(clientArtifacieData);    

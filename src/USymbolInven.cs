@@ -36,7 +36,7 @@ public class USymbolInven : MonoBehaviour
     {
         // Scrolls to page 0 in Start rather than Awake so the panel's clip region is settled; the
         // page count serves only as the clamp upper bound.
-        SymbolInvenListBox.ChangeItemPosition(0, Global.CurrentPlayerInfo.GetArtifactInvenPageCount());
+        SymbolInvenListBox.ChangeItemPosition(0, Global.CurrentPlayerInfo.GetSymbolInvenPageCount());
         return;
     }
 
@@ -169,7 +169,7 @@ public class USymbolInven : MonoBehaviour
 
         DBC_Lottery_Price normalPrice = null;
         DBC_Lottery_Price rarePrice = null;
-        if (Global.CurrentPlayerInfo.ArtifactInfo.NormalArtifactTicket > 0)
+        if (Global.CurrentPlayerInfo.user.NormalArtifactTicket > 0)
         {
             // GetById is assumed to return a row here; a missing price row would throw on
             // PriceType.
@@ -181,7 +181,7 @@ public class USymbolInven : MonoBehaviour
                 Global.SetSpriteName(m_spriteSymbolRecall, item.Icon);
             }
 
-            string Ticket = string.Format("x{0}", Global.CurrentPlayerInfo.ArtifactInfo.NormalArtifactTicket);
+            string Ticket = string.Format("x{0}", Global.CurrentPlayerInfo.user.NormalArtifactTicket);
             Global.SetLabelText(m_labelSymbolPrice, Ticket);
         }
         else
@@ -197,7 +197,7 @@ public class USymbolInven : MonoBehaviour
             Global.SetLabelText(m_labelSymbolPrice, normalPrice.Price.ToString());
         }
 
-        if (Global.CurrentPlayerInfo.ArtifactInfo.RareArtifactTicket > 0)
+        if (Global.CurrentPlayerInfo.user.RareArtifactTicket > 0)
         {
             rarePrice = DBC_Lottery_Price.GetById(4);
 
@@ -207,7 +207,7 @@ public class USymbolInven : MonoBehaviour
                 Global.SetSpriteName(m_spriteAdvancedSymbol, item.Icon);
             }
 
-            string Ticket = string.Format("x{0}", Global.CurrentPlayerInfo.ArtifactInfo.RareArtifactTicket);
+            string Ticket = string.Format("x{0}", Global.CurrentPlayerInfo.user.RareArtifactTicket);
             Global.SetLabelText(m_labelAdvancedPrice, Ticket);
         }
         else
@@ -239,11 +239,11 @@ public class USymbolInven : MonoBehaviour
         if (mSymbol == null || symbol == null)
             return;
 
-        switch (mSymbol.mCurrentPanel)
+        switch (mSymbol.OpenTabPanel)
         {
             case eSymbolPanel.SYMBOLPANEL_NONE:
                 {
-                    mSymbol.mCurrentPanel = eSymbolPanel.SYMBOLPANEL_INVEN;
+                    mSymbol.OpenTabPanel = eSymbolPanel.SYMBOLPANEL_INVEN;
                     mSymbol.SetSelectSymbol(symbol);
                     GradeOption(symbol.ArtifactAttribute);
                 }
@@ -261,8 +261,8 @@ public class USymbolInven : MonoBehaviour
                         mSymbol.SetSelectSymbol(symbol);
 
                         SceneLobby mScene = Global.GetLobbyScene();
-                        if (mScene != null && mScene.soltListPanel != null)
-                            mScene.soltListPanel.InsertSymbol(symbol);
+                        if (mScene != null && mScene.UISymbolChangeDlg != null)
+                            mScene.UISymbolChangeDlg.SelectInvenItem(symbol);
                     }
                 }
                 break;
@@ -277,9 +277,9 @@ public class USymbolInven : MonoBehaviour
     {
         int candidateount = symbol.ArtifactData.Count;
 
-        for (int i = 0; i < Global.CurrentPlayerInfo.ArtifactInfo.SlotList.Count; ++i )
+        for (int i = 0; i < Global.CurrentPlayerInfo.artifact.SlotList.Count; ++i )
         {
-            if(Global.CurrentPlayerInfo.ArtifactInfo.SlotList[i].ArtifactID == symbol.ArtifactAttribute.ID)
+            if(Global.CurrentPlayerInfo.artifact.SlotList[i].ArtifactID == symbol.ArtifactAttribute.ID)
             {
                 candidateount--;
             }
@@ -306,12 +306,12 @@ public class USymbolInven : MonoBehaviour
     /// </summary>
     public void OnChange()
     {
-        if (mSymbol.m_UIOldItem != null && mSymbol.m_UIOldItem.mList != null && mSymbol.m_UIOldItem.mList.Count > 0)
+        if (mSymbol.ChoiceItemData != null && mSymbol.ChoiceItemData.ArtifactData != null && mSymbol.ChoiceItemData.ArtifactData.Count > 0)
         {
             SceneLobby mScene = Global.GetLobbyScene();
             if (mScene != null)
             {
-                NGUITools.SetActive(mScene.ArtifactChangeObject, true);
+                NGUITools.SetActive(mScene.ObjUISymbolChangeDlg, true);
             }
         }
         else
@@ -331,10 +331,10 @@ public class USymbolInven : MonoBehaviour
     /// </summary>
     private bool UpdateInvenItem(int index, GameObject itemObject, bool forceUpdate)
     {
-        if (mSymbol != null && mSymbol.mCurrentPanel == eSymbolPanel.SYMBOLPANEL_INVEN)
+        if (mSymbol != null && mSymbol.OpenTabPanel == eSymbolPanel.SYMBOLPANEL_INVEN)
             mSymbol.CheckSymbol();
 
-        ArtifactInvenPageInfo pageInfo = Global.CurrentPlayerInfo.GetArtifactInvenPage(index);
+        ArtifactInvenPageInfo pageInfo = Global.CurrentPlayerInfo.GetSymbolInvenPageData(index);
         if (pageInfo == null)
             return false;
 
@@ -373,7 +373,7 @@ public class USymbolInven : MonoBehaviour
                 USymbolInvenPageItem item = mPrevitem.GetComponent<USymbolInvenPageItem>();
                 if (item != null && item.gua != null)
                 {
-                    for (int i = 0; i < Global.CurrentPlayerInfo.GetArtifactInvenPageCount(); ++i)
+                    for (int i = 0; i < Global.CurrentPlayerInfo.GetSymbolInvenPageCount(); ++i)
                     {
                         m_labelCurrentPage.text += (i == item.gua.Index ? "●" : "○");
                     }

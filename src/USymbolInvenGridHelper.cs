@@ -57,7 +57,7 @@ public class USymbolInvenGridHelper
     public void Clear()
     {
         if (pools != null)
-            pools.clear();
+            pools.DeactiveAll();
     }
     public void Update()
     {
@@ -125,7 +125,7 @@ public class USymbolInvenGridHelper
 
             if (draw_container.ContainsKey(idx))
             {
-                pools.release(draw_container[idx]); draw_container.Remove(idx);
+                pools.FreeItem(draw_container[idx]); draw_container.Remove(idx);
             }
         }
 
@@ -134,7 +134,7 @@ public class USymbolInvenGridHelper
             int new_app_idx = newAppear[i];
             GameObject newItem = null;
             if (!draw_container.TryGetValue(new_app_idx, out newItem))
-                newItem = pools.create();
+                newItem = pools.AllocItem();
 
             if (newItem == null)
                 continue;
@@ -145,7 +145,7 @@ public class USymbolInvenGridHelper
                 // so no stale index keeps a pooled object.
                 if (m_UpdateInvenItem(new_app_idx, newItem, false) == false)
                 {
-                    pools.release(newItem);
+                    pools.FreeItem(newItem);
                     if (draw_container.ContainsKey(new_app_idx))
                         draw_container.Remove(new_app_idx);
                     continue;
@@ -153,7 +153,7 @@ public class USymbolInvenGridHelper
                 else
                 {
                     if (!NGUITools.GetActive(newItem))
-                        pools.active(newItem);
+                        pools.ReallocItem(newItem);
                 }
             }
 
@@ -194,7 +194,7 @@ public class USymbolInvenGridHelper
             {
                 if (m_UpdateInvenItem(current_index, draw_container[current_index], true) == false)
                 {
-                    pools.release(draw_container[current_index]);
+                    pools.FreeItem(draw_container[current_index]);
                     if (draw_container.ContainsKey(current_index))
                         draw_container.Remove(current_index);
                 }

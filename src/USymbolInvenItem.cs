@@ -67,10 +67,10 @@ public class USymbolInvenItem : MonoBehaviour
 
         bool bEquip = false;
         // Slot IDs of 0 or less are empty slots and are never matched as equipped.
-        for (int i = 0; i < Global.CurrentPlayerInfo.ArtifactInfo.SlotList.Count; ++i)
+        for (int i = 0; i < Global.CurrentPlayerInfo.artifact.SlotList.Count; ++i)
         {
-            if (Global.CurrentPlayerInfo.ArtifactInfo.SlotList[i].ArtifactID > 0 &&
-                mData.ArtifactAttribute.ID == Global.CurrentPlayerInfo.ArtifactInfo.SlotList[i].ArtifactID)
+            if (Global.CurrentPlayerInfo.artifact.SlotList[i].ArtifactID > 0 &&
+                mData.ArtifactAttribute.ID == Global.CurrentPlayerInfo.artifact.SlotList[i].ArtifactID)
             {
                 bEquip = true;
             }

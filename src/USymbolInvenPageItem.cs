@@ -61,7 +61,7 @@ public class USymbolInvenPageItem : MonoBehaviour
                 NGUITools.SetActive(SymbolInvenList[i], true);
                 mSymbolInvenItemList[i].SetOwner(this);
 
-                ClientArtifactData data1 = Global.CurrentPlayerInfo.GetArtifactInfo(m_ArtifactData.Items[i]);
+                ClientArtifactData data1 = Global.CurrentPlayerInfo.GetClientArtifactData(m_ArtifactData.Items[i]);
                 if (data1 != null)
                 {
                     mSymbolInvenItemList[i].ChangeInfo(data1, forceUpdate);

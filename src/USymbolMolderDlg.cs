@@ -203,8 +203,8 @@ public class USymbolMolderDlg : MonoBehaviour
 
 		// The failure gauge is fixed at a maximum of 200. For example, 50 points shows "50/200"
 		// and a slider value of 0.25. Values above 200 push the slider past 1.
-		Global.SetLabelText( _labelOopsScore, string.Format( "{0}/{1}", Global.CurrentPlayerInfo.OopsInfo.OopsPoint, 200 ) );
-		float progress = (float)Global.CurrentPlayerInfo.OopsInfo.OopsPoint / (float)200;
+		Global.SetLabelText( _labelOopsScore, string.Format( "{0}/{1}", Global.CurrentPlayerInfo.user.OopsPoint, 200 ) );
+		float progress = (float)Global.CurrentPlayerInfo.user.OopsPoint / (float)200;
 		Global.SetSliderProgress( _sliderOops, progress, 0 );
 	}
 
@@ -215,7 +215,7 @@ public class USymbolMolderDlg : MonoBehaviour
 		SceneLobby lobby = Global.FindLobbyScene();
 		if( lobby != null )
 		{
-			lobby.itemEnchant.mListSelectView.SetRefreshTable();
+			lobby.ServerArtifactInvenUpdate();
 		}
 		
 		// Reset runs after the lobby list refresh, so the cleared selection is only painted on the
@@ -313,7 +313,7 @@ public class USymbolMolderDlg : MonoBehaviour
 					if( lobby != null )
 					{
 						NGUITools.SetActive( lobby.ObjUISymbolMolderDlg, true );
-						lobby.itemEnchant.mListSelectView.SetRefreshTable();
+						lobby.ServerArtifactInvenUpdate();
 					}
 
 					Reset();
@@ -333,7 +333,7 @@ public class USymbolMolderDlg : MonoBehaviour
 	/// </summary>
 	public void SelectOne()
 	{
-		if( Global.CurrentPlayerInfo.IsExistUnSelectSymbol() == false )
+		if( Global.CurrentPlayerInfo.GetCanUpgradeArtifact() == false )
 		{
 			UCommonMessageBoxTypeA.Instance.SendMsg( Global.GetUIText( Type_UIText.ARTIFACT_TEXT_27 ), UCommonMessageBoxTypeA.eMessageType.Message_OK, null );
 			return;
@@ -360,7 +360,7 @@ public class USymbolMolderDlg : MonoBehaviour
 			return;
 		}
 		
-		if( Global.CurrentPlayerInfo.ExistSameSymbol( SelectAttributeOne.ArtifactAttribute ) == false )
+		if( Global.CurrentPlayerInfo.GetCanUpgradeBaseArtifact( SelectAttributeOne.ArtifactAttribute ) == false )
 		{
 			UCommonMessageBoxTypeA.Instance.SendMsg( Global.GetUIText( Type_UIText.ARTIFACT_TEXT_27 ), UCommonMessageBoxTypeA.eMessageType.Message_OK, null );
 			return;

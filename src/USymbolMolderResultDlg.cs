@@ -127,9 +127,9 @@ public class USymbolMolderResultDlg : MonoBehaviour
 		Invoke( "CloseDelay", 4f );
 
 		if( isSuccess == true )
-			GameSoundManager.Instance.PlayEffectSounds( "UI_Enchant_Success", false );
+			GameSoundManager.Instance.PlaySFX( "UI_Enchant_Success", false );
 		else
-			GameSoundManager.Instance.PlayEffectSounds( "UI_Enchant_Fail", false );
+			GameSoundManager.Instance.PlaySFX( "UI_Enchant_Fail", false );
 	}
 
 	private string GradeOption( DBC_Attribute_Artifact data )

@@ -91,10 +91,10 @@ public class USymbolMolderSelectList : MonoBehaviour
 		
 		_labeltilte.text = Global.GetUIText( Type_UIText.ARTIFACT_TEXT_33 );
 
-		var lsAttribute = Global.CurrentPlayerInfo.ArtifactInfo.ArtifactDataList;
+		var lsAttribute = Global.CurrentPlayerInfo.artifact.ArtifactDataList;
 		for( int i = 0; i < lsAttribute.Count; i++ )
 		{
-			var info = Global.CurrentPlayerInfo.GetItem( Global.CurrentPlayerInfo.ArtifactInfo.ArtifactDataList[ i ].ID );
+			var info = Global.CurrentPlayerInfo.GetClientArtifactData( Global.CurrentPlayerInfo.artifact.ArtifactDataList[ i ].ID );
 			if( info == null ||
 			   info.Item == null ||
 			   info.Item.Count <= 0 )
@@ -147,10 +147,10 @@ public class USymbolMolderSelectList : MonoBehaviour
 
 		if( selectAttribute != null )
 		{
-			var lsAttribute = Global.CurrentPlayerInfo.ArtifactInfo.ArtifactDataList;
+			var lsAttribute = Global.CurrentPlayerInfo.artifact.ArtifactDataList;
 			for( int i = 0; i < lsAttribute.Count; i++ )
 			{
-				var info = Global.CurrentPlayerInfo.GetItem( Global.CurrentPlayerInfo.ArtifactInfo.ArtifactDataList[ i ].ID );
+				var info = Global.CurrentPlayerInfo.GetClientArtifactData( Global.CurrentPlayerInfo.artifact.ArtifactDataList[ i ].ID );
 				if( info == null ||
 				   info.Item == null ||
 				   info.Item.Count <= 0 )
@@ -226,7 +226,7 @@ public class USymbolMolderSelectList : MonoBehaviour
 			{
 				UCommonMessageBoxTypeA.Instance.SendMsg( Global.GetUIText( Type_UIText.ARTIFACT_TEXT_25 ), UCommonMessageBoxTypeA.eMessageType.Message_OK, null );
 			}
-			else if( Global.CurrentPlayerInfo.IsExistSymbol( symbol ) == true )
+			else if( Global.CurrentPlayerInfo.isContainSymbol( symbol ) == true )
 			{
 				SceneLobby lobby = Global.FindLobbyScene();
 				if( lobby != null )

@@ -99,11 +99,11 @@ public class USymbolMolderSelectListItem : MonoBehaviour
 		bool artEquipCheck = false;
    	// Equipped if any slot with an ID above zero holds this artifact's ID; empty slots are
    	// skipped.
-   	for(int i = 0; i < Global.CurrentPlayerInfo.sAH.SlotList.Count; ++i)
+   	for(int i = 0; i < Global.CurrentPlayerInfo.artifact.SlotList.Count; ++i)
    	{
-   		if(Global.CurrentPlayerInfo.sAH.SlotList[i].ArtifactID > 0)
+   		if(Global.CurrentPlayerInfo.artifact.SlotList[i].ArtifactID > 0)
    		{
-   			if(this._srvArtifact.ArtifactAttribute.ID == Global.CurrentPlayerInfo.sAH.SlotList[i].ArtifactID)
+   			if(this._srvArtifact.ArtifactAttribute.ID == Global.CurrentPlayerInfo.artifact.SlotList[i].ArtifactID)
 	   		{
 	   			artEquipCheck = true;
 	   			}

@@ -189,7 +189,7 @@ public class USymbolRecallResultDlg : MonoBehaviour
             Global.SetLabelText(itemGrade, string.Format(Global.GetUIText(Type_UIText.ARTIFACT_TEXT_39), GradeOption(item)));
             Global.SetLabelText(itemDesc, item.Summons_script_Eng);
 
-            GameSoundManager.Instance.PlaySfx("UI_ItemSummons", false);
+            GameSoundManager.Instance.PlaySFX("UI_ItemSummons", false);
 		}
 	}
 

@@ -7,6 +7,7 @@ public class UTopInfo : MonoBehaviour
 	public UILabel CrystalLabel;
 	public UILabel HeartLabel;
 	public GameObject EventIcon;
+	public UILabel HeartTimeLabel;
 
 	public void UpdateGoldUI()
 	{
@@ -19,6 +20,24 @@ public class UTopInfo : MonoBehaviour
 		Global.SetLabelText(GoldLabel, Global.FormatWithComma(user.Gold));
 		Global.SetLabelText(CrystalLabel, Global.FormatWithComma(user.Crystal));
 		Global.SetLabelText(HeartLabel, Global.FormatWithComma(user.Heart));
+	}
+
+	// Called on each heart tick: the hearts and the time until the next one (m:ss).
+	public void UpdateDisplay(int nextHeartSec)
+	{
+		UpdateGoldUI();
+		Global.SetLabelText(HeartTimeLabel, string.Format("{0}:{1:00}", nextHeartSec / 60, nextHeartSec % 60));
+	}
+
+	// The event icon takes no touches while a lobby tutorial plays.
+	public void ButtonActiveTutorial()
+	{
+		bool tutorial = GameCharacterTutorial.Instance.SetTutorialMode() || GameWeaponTutorial.Instance.SetTutorialMode();
+		UIButton button = EventIcon != null ? EventIcon.GetComponent<UIButton>() : null;
+		if (button != null)
+		{
+			button.enabled = !tutorial;
+		}
 	}
 
 	// The icon shows while a daily event runs.

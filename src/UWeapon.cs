@@ -192,7 +192,7 @@ public class UWeapon : MonoBehaviour
 		SceneLobby Scene = Global.FindLobbyScene();
 		if( Scene != null )
 		{
-			NGUITools.SetActive( Scene.mMolderWeaponDlgPanel , true );
+			NGUITools.SetActive( Scene.ObjUIWeaponEnchantDlg , true );
 		}
 	}
 
@@ -201,7 +201,7 @@ public class UWeapon : MonoBehaviour
 		DBC_Lottery_Price summonPrice = null;
 
 		// Price row 10 is used while a rare ticket is held, otherwise row 9.
-		if(Global.CurrentPlayerInfo.RareWeaponTicket > 0) {
+		if(Global.CurrentPlayerInfo.user.RareWeaponTicket > 0) {
 			summonPrice = DBC_Lottery_Price.GetById(10);
 		} else {
 			summonPrice = DBC_Lottery_Price.GetById(9);
@@ -235,7 +235,7 @@ public class UWeapon : MonoBehaviour
 		DBC_Lottery_Price summonPrice = null;
 
 		// Rows 8 and 7 follow the same ticket-or-price rule as the advanced summon.
-		if(Global.CurrentPlayerInfo.NormalWeaponTicket > 0) {
+		if(Global.CurrentPlayerInfo.user.NormalWeaponTicket > 0) {
 			summonPrice = DBC_Lottery_Price.GetById(8);
 		} else {
 			summonPrice = DBC_Lottery_Price.GetById(7);
@@ -275,7 +275,7 @@ public class UWeapon : MonoBehaviour
 					Scene.UIWeaponRecallResultDlg.InitResult(eWeaponRecallType.TYPE_SYMBOLRECALL);
 					// The ticket count is read again after confirmation, so the request row
 					// matches whatever the player holds when they press OK.
-					if(Global.CurrentPlayerInfo.NormalWeaponTicket > 0) {
+					if(Global.CurrentPlayerInfo.user.NormalWeaponTicket > 0) {
 						GameNetSendWrapperManager.Instance.SendBuyNewWeapon(0, 8);
 					} else {
 						GameNetSendWrapperManager.Instance.SendBuyNewWeapon(0, 7);

@@ -67,12 +67,12 @@ public class UWeaponDetail : MonoBehaviour
 		{
 			switch (label[i].name)
 			{
-			case "EnchantLabel":				label[i].text = Global.GetUIText((int)Type_UIText.UI_TEXT_49); break;
-			case "EquipLabel":					label[i].text = Global.GetUIText((int)Type_UIText.UI_TEXT_50); break;
-			case "CriticalDescLabel":			label[i].text = Global.GetUIText((int)Type_UIText.UI_TEXT_51); break;
-			case "LoadRateDescLabel":			label[i].text = Global.GetUIText((int)Type_UIText.UI_TEXT_52); break;
-			case "NormalAttackDescLabel":		label[i].text = Global.GetUIText((int)Type_UIText.UI_TEXT_53); break;
-			case "SkillAttackDescLabel":		label[i].text = Global.GetUIText((int)Type_UIText.UI_TEXT_54); break;
+			case "EnchantLabel":				label[i].text = Global.GetUIText(Type_UIText.UI_TEXT_49); break;
+			case "EquipLabel":					label[i].text = Global.GetUIText(Type_UIText.UI_TEXT_50); break;
+			case "CriticalDescLabel":			label[i].text = Global.GetUIText(Type_UIText.UI_TEXT_51); break;
+			case "LoadRateDescLabel":			label[i].text = Global.GetUIText(Type_UIText.UI_TEXT_52); break;
+			case "NormalAttackDescLabel":		label[i].text = Global.GetUIText(Type_UIText.UI_TEXT_53); break;
+			case "SkillAttackDescLabel":		label[i].text = Global.GetUIText(Type_UIText.UI_TEXT_54); break;
 				
 			case "AddDamageLabel":						AddDamageValue = label[i];		break;
 			case "StuffDescLabel":						StuffValue = label[i];			break;
@@ -138,10 +138,10 @@ public class UWeaponDetail : MonoBehaviour
 		// Stays null when there is no current slot or character info. In that case stats are shown
 		// without comparison and enchant progress is not updated.
 		ClientWeaponData beforeEquippedWeapon = null;
-		var currentCharacter = Global.CurrentPlayerInfo.GetCurrentWeaponSlot(Global.CurrentPlayerInfo.MainCharacterIndex);
+		var currentCharacter = Global.CurrentPlayerInfo.GetClientCharacterDataID(Global.CurrentPlayerInfo.equipCharSelectIndex);
 		if (currentCharacter != null && currentCharacter.CharacterInfo != null)
 		{
-			beforeEquippedWeapon = Global.CurrentPlayerInfo.GetWeapon(currentCharacter.CharacterInfo.EquipWeaponDetail);
+			beforeEquippedWeapon = Global.CurrentPlayerInfo.GetClientWeaponData(currentCharacter.CharacterInfo.EquipWeaponDetail);
 		}
 
 		DBC_Type_Weapon weaponType = DBC_Type_Weapon.GetById(mWeapon.ClientSideData.WeaponSort);
@@ -153,7 +153,7 @@ public class UWeaponDetail : MonoBehaviour
 		DBC_Type_WeaponGrade grade = DBC_Type_WeaponGrade.GetById(mWeapon.ClientSideData.Grade);
 		if (rank != null && grade != null)
 		{
-			Global.SetLabelText(GradeLabel, string.Format(Global.GetUIText((int)Type_UIText.UI_TEXT_55), rank.Name, grade.Name_Eng));
+			Global.SetLabelText(GradeLabel, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_55), rank.Name, grade.Name_Eng));
 		}
 
 		DBC_Type_Entity oopsScore = DBC_Type_Entity.GetById(mWeapon.ClientSideData.BonusAttackType);
@@ -166,7 +166,7 @@ public class UWeaponDetail : MonoBehaviour
 			}
 			else
 			{
-				Global.SetLabelText(AddDamageValue, string.Format(Global.GetUIText((int)Type_UIText.UI_TEXT_56), oopsScore.Name_Eng, mWeapon.ClientSideData.BonusAttackValue));
+				Global.SetLabelText(AddDamageValue, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_56), oopsScore.Name_Eng, mWeapon.ClientSideData.BonusAttackValue));
 			}
 		}
 		else
@@ -177,7 +177,7 @@ public class UWeaponDetail : MonoBehaviour
 		DBC_Item item = DBC_Item.GetById(mWeapon.ClientSideData.Power_Material_ID);
 		if (item != null)
 		{
-			Global.SetLabelText(StuffValue, string.Format(Global.GetUIText((int)Type_UIText.UI_TEXT_57), item.Item_Name_Eng, mWeapon.ClientSideData.Powerup_Material_Count));
+			Global.SetLabelText(StuffValue, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_57), item.Item_Name_Eng, mWeapon.ClientSideData.Powerup_Material_Count));
 		}
 		else
 		{
@@ -302,7 +302,7 @@ public class UWeaponDetail : MonoBehaviour
 	/// </summary>
 	public void OnEquipWeaponButton()
 	{
-		var currentCharacter = Global.CurrentPlayerInfo.GetCurrentWeaponSlot(Global.CurrentPlayerInfo.MainCharacterIndex);
+		var currentCharacter = Global.CurrentPlayerInfo.GetClientCharacterDataID(Global.CurrentPlayerInfo.equipCharSelectIndex);
 		if (currentCharacter != null)
 		{
 			if (mWeapon != null)
@@ -311,35 +311,35 @@ public class UWeaponDetail : MonoBehaviour
 				{
 					if (currentCharacter.CharacterInfo.EquipWeaponDetail == mWeapon.ServerSideData.UID)
 					{
-						UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText((int)Type_UIText.WEAPONMESSAGE_TEXT_50), 
+						UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.WEAPONMESSAGE_TEXT_50), 
 						                                        UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
 					}
 					else
 					{
 						if (mWeapon != null && mWeapon.ClientSideData != null && mWeapon.ServerSideData != null)
 						{
-							if (Global.CurrentPlayerInfo.MainCharacterIndex > 0)
+							if (Global.CurrentPlayerInfo.equipCharSelectIndex > 0)
 							{
 								NGUITools.SetActive(this.gameObject, false);
-								GameNetSendWrapperManager.Instance.SendNewWeaponEquip(Global.CurrentPlayerInfo.MainCharacterIndex, mWeapon.ServerSideData.UID);
+								GameNetSendWrapperManager.Instance.SendNewWeaponEquip(Global.CurrentPlayerInfo.equipCharSelectIndex, mWeapon.ServerSideData.UID);
 							}
 						}
 						else
 						{
-							UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText((int)Type_UIText.WEAPONMESSAGE_TEXT_01), 
+							UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.WEAPONMESSAGE_TEXT_01), 
 							                                        UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
 						}
 					}
 				}
 				else
 				{
-					UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText((int)Type_UIText.WEAPONMESSAGE_TEXT_20), 
+					UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.WEAPONMESSAGE_TEXT_20), 
 					                                        UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
 				}
 			}
 			else
 			{
-				UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText((int)Type_UIText.WEAPONMESSAGE_TEXT_01), 
+				UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.WEAPONMESSAGE_TEXT_01), 
 				                                        UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
 			}
 		}
@@ -356,13 +356,13 @@ public class UWeaponDetail : MonoBehaviour
 			SceneLobby currentScene = Global.FindLobbyScene();
 			if (currentScene != null)
 			{
-				NGUITools.SetActive(currentScene.InfoMechTable, true);
-				currentScene.MechInfoTableUI.SetMechInfo(mWeapon, true);
+				NGUITools.SetActive(currentScene.ObjUIWeaponInfoDlg, true);
+				currentScene.UIWeaponInfoDlg.Setinfo(mWeapon, true);
 			}
 		}
 		else
 		{
-			UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText((int)Type_UIText.WEAPONMESSAGE_TEXT_13), 
+			UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.WEAPONMESSAGE_TEXT_13), 
 			                                        UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
 		}
 	}
@@ -375,7 +375,7 @@ public class UWeaponDetail : MonoBehaviour
 	{
 		if (mWeapon != null && mWeapon.ServerSideData != null && mWeapon.ClientSideData.Grade == 10)
 		{
-			UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText((int)Type_UIText.UI_TEXT_167), 
+			UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.UI_TEXT_167), 
 			                                        UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
 			return;
 		}
@@ -384,10 +384,10 @@ public class UWeaponDetail : MonoBehaviour
 		SceneLobby currentScene = Global.FindLobbyScene();
 		if (currentScene != null)
 		{
-			NGUITools.SetActive(currentScene.WeaponEnchantTableUI, true);
-			if (currentScene.WeaponEnchantInfoTableUI != null)
+			NGUITools.SetActive(currentScene.ObjUIWeaponEnchantDlg, true);
+			if (currentScene.UIWeaponEnchantDlg != null)
 			{
-				currentScene.WeaponEnchantInfoTableUI.SetWeaponInfo(mWeapon);
+				currentScene.UIWeaponEnchantDlg.SetEnchantWeapon(mWeapon);
 			}
 		}
 	}

@@ -234,12 +234,12 @@ public class UWeaponEnchantDlg : MonoBehaviour
     void SelectedSlot()
     {
         SceneLobby lobby = Global.FindLobbyScene();
-        if (lobby != null && lobby._UIWeaponSelect != null && this.selectEnchantedWeapon != null)
+        if (lobby != null && lobby.UIWeaponEnchantSelectList != null && this.selectEnchantedWeapon != null)
         {
-            NGUITools.SetActive(lobby._WeaponInvenRoot, true);
+            NGUITools.SetActive(lobby.ObjUIWeaponEnchantSelectList, true);
             // The picker receives the live slot array, not a copy, so it can see what is already
             // chosen.
-            lobby._UIWeaponSelect.LoadEnchantWeaponSelect(this.selectEnchantedWeapon, this.selectManterialWeapons);
+            lobby.UIWeaponEnchantSelectList.SelectSlot(this.selectEnchantedWeapon, this.selectManterialWeapons);
 
         }
     }

@@ -138,14 +138,14 @@ public class UWeaponEnchantResultDlg : MonoBehaviour
         // silently stops the result from ever appearing.
         Invoke("ResultDelay", 2);
 
-        GameSoundManager.Instance.PlaySfx("UI_Enchant_Success", false);
+        GameSoundManager.Instance.PlaySFX("UI_Enchant_Success", false);
     }
 
     private void ResultDelay()
     {
         // The weapon is looked up again by UID rather than taken from the packet. The display then
         // uses whatever the client data holds when the delay expires.
-        mReceiveItem = Global.CurrentPlayerInfo.GetReceivedWeapon(mReceiveReward.UID);
+        mReceiveItem = Global.CurrentPlayerInfo.GetClientWeaponData(mReceiveReward.UID);
         if (mReceiveItem != null)
         {
             NGUITools.SetActive(ResultMessageDescLabelObject, true);

@@ -117,7 +117,7 @@ public class UWeaponEnchantSelectList : MonoBehaviour
         }
 
         //장착아이템은 재료아이템이 선택시에도 지우자.
-        foreach (KeyValuePair<int, CharacterData> pair in Global.CurrentPlayerInfo.MyCharacterInfo.CharDataList)
+        foreach (KeyValuePair<int, CharacterData> pair in Global.CurrentPlayerInfo.character.CharDataList)
         {
             if (pair.Value.EquipWeaponDetail == id)
             {
@@ -150,9 +150,9 @@ public class UWeaponEnchantSelectList : MonoBehaviour
         // Old rows are destroyed before rebuilding, so repeated calls never duplicate entries.
         Clear();
 
-        for (int i = 0; i < Global.CurrentPlayerInfo.MyPacket.WeaponDetailList.Count; ++i)
+        for (int i = 0; i < Global.CurrentPlayerInfo.weapon.WeaponDetailList.Count; ++i)
         {
-            ClientWeaponData DetailWeaponData = Global.CurrentPlayerInfo.GetReceivedWeapon(Global.CurrentPlayerInfo.MyPacket.WeaponDetailList[i].UID);
+            ClientWeaponData DetailWeaponData = Global.CurrentPlayerInfo.GetClientWeaponData(Global.CurrentPlayerInfo.weapon.WeaponDetailList[i].UID);
             // Weapons without enhancement data are skipped. CheckEquipItem and the row both need
             // _WeaponEnchant.
             if (DetailWeaponData == null || DetailWeaponData.ServerSideData == null) continue;
@@ -188,9 +188,9 @@ public class UWeaponEnchantSelectList : MonoBehaviour
     public void SelectStuffWeapon(ClientWeaponData data)
     {
         SceneLobby lobby = Global.GetLobbyScene();
-        if (lobby != null && lobby.mWeaponDetailDlg != null && data != null)
+        if (lobby != null && lobby.UIWeaponEnchantDlg != null && data != null)
         {
-            lobby.UIWeaponEnchantDlg.ChangeStuffWeapon(data);
+            lobby.UIWeaponEnchantDlg.SetStuffWeapon(data);
         }
     }
 

@@ -262,11 +262,11 @@ public class UWeaponEquip : MonoBehaviour {
 	/// </summary>
 	public void UpdateInfo()
 	{
-		ClientCharacterData ClientData = Global.CurrentPlayerInfo.cew(Global.CurrentPlayerInfo.gps);
+		ClientCharacterData ClientData = Global.CurrentPlayerInfo.GetClientCharacterDataID(Global.CurrentPlayerInfo.equipCharSelectIndex);
 		
 		if(ClientData != null && ClientData.PacketCharacterData != null)
 		{
-			EquipWeaponData = Global.CurrentPlayerInfo.cfb(ClientData.PacketCharacterData.EquipWeaponDetail);
+			EquipWeaponData = Global.CurrentPlayerInfo.GetClientWeaponData(ClientData.PacketCharacterData.EquipWeaponDetail);
 		}
 		else
 		{
@@ -373,7 +373,7 @@ public class UWeaponEquip : MonoBehaviour {
 		
 		// Always runs last, so the name label and inventory list follow whatever character
 		// UpdateInfo just read.
-		UpdateCharacterInfo(Global.CurrentPlayerInfo.gps, Global.CurrentPlayerInfo.ࠆ);
+		UpdateCharacterInfo(Global.CurrentPlayerInfo.equipCharSelectIndex, Global.CurrentPlayerInfo.equipClass);
 	}
 	
 	/// <summary>
@@ -387,10 +387,10 @@ public class UWeaponEquip : MonoBehaviour {
 		if(weaponUI.guc != null)
 			weaponUI.guc.fyn();
 			
-			ClientCharacterData i_CharacterData = Global.CurrentPlayerInfo.cew(Global.CurrentPlayerInfo.gps);
+			ClientCharacterData i_CharacterData = Global.CurrentPlayerInfo.GetClientCharacterDataID(Global.CurrentPlayerInfo.equipCharSelectIndex);
 			if(i_CharacterData != null && i_CharacterData.PacketCharacterData != null)
 			{
-				ClientWeaponData SelectData = Global.CurrentPlayerInfo.cfb(i_CharacterData.PacketCharacterData.EquipWeaponDetail);
+				ClientWeaponData SelectData = Global.CurrentPlayerInfo.GetClientWeaponData(i_CharacterData.PacketCharacterData.EquipWeaponDetail);
 				
 				Vector3 effectPosition = equipSlotSprite.gameObject.transform.position + new Vector3(0.85f, 0f, 0f);
 				weaponUI.fsy(SelectData, effectPosition);
@@ -417,13 +417,13 @@ public class UWeaponEquip : MonoBehaviour {
 	/// </summary>
 	public void UpdateCharacterInfo(int id, int classChar)
 	{
-		ClientCharacterData ClientData =Global.CurrentPlayerInfo.cew(id);
+		ClientCharacterData ClientData =Global.CurrentPlayerInfo.GetClientCharacterDataID(id);
 		
 		if(ClientData != null)
 		{
 			if(ClientData.PacketCharacterData != null)
 			{
-				ClientWeaponData WeaponData = Global.CurrentPlayerInfo.cfb(ClientData.PacketCharacterData.EquipWeaponDetail);
+				ClientWeaponData WeaponData = Global.CurrentPlayerInfo.GetClientWeaponData(ClientData.PacketCharacterData.EquipWeaponDetail);
 				if(WeaponData != null)
 				{
 					DBC_Type_Class ClassTypeData = DBC_Type_Class.GetById(WeaponData.ClientSideData.UsageClass);
@@ -455,15 +455,15 @@ public class UWeaponEquip : MonoBehaviour {
 			SceneLobby lobby = Global.FindLobbyScene();
 			if(lobby!=null)
 			{
-				if(lobby.gse!=null )
+				if(lobby.UICharacterList!=null )
 				{
 					// Refreshes the lobby weapon inventory list from page 0 so it reflects the
 					// newly selected character.
-					if(lobby.gse.gts.guc!=null )
+					if(lobby.UICharacterList.weaponSelect.WeaponInven!=null )
 					{
 						//인벤토리 리스트 갱신
-                        lobby.gse.gts.guc.WeaponInvenListBox.ࡘ(0, Global.CurrentPlayerInfo.cfr());						
-						lobby.gse.gts.guc.WeaponInvenListBox.fzp().ࡑ();
+                        lobby.UICharacterList.weaponSelect.WeaponInven.WeaponInvenListBox.Init(0, Global.CurrentPlayerInfo.GetWeaponInvenPageCount());						
+						lobby.UICharacterList.weaponSelect.WeaponInven.WeaponInvenListBox.GetGridHelper().RefreshAll();
 					}
 				}
 			}
@@ -476,18 +476,18 @@ public class UWeaponEquip : MonoBehaviour {
 	/// </summary>
 	public void SelectPrevCharacter()
 	{						
-		for(int i=Global.CurrentPlayerInfo.ࢺ.Count-1; i>=0; --i)
+		for(int i=Global.CurrentPlayerInfo.clientCharactorList.Count-1; i>=0; --i)
 		{
-			if(Global.CurrentPlayerInfo.gps == Global.CurrentPlayerInfo.ࢺ[i].gnt.ID)
+			if(Global.CurrentPlayerInfo.equipCharSelectIndex == Global.CurrentPlayerInfo.clientCharactorList[i].gnt.ID)
 			{
 				if(0<=(i-1))
 				{
-					ClientCharacterData data = Global.CurrentPlayerInfo.ࢺ[(i-1)];
+					ClientCharacterData data = Global.CurrentPlayerInfo.clientCharactorList[(i-1)];
 					if(data != null)
 					{
-						Global.CurrentPlayerInfo.gps = data.CharacterData.ID;
-						Global.CurrentPlayerInfo.ࡵ(data.CharacterData.Class);
-						UpdateCharacterInfo(Global.CurrentPlayerInfo.gps, Global.CurrentPlayerInfo.ࠆ);
+						Global.CurrentPlayerInfo.equipCharSelectIndex = data.CharacterData.ID;
+						Global.CurrentPlayerInfo.SetEquipSelectClass(data.CharacterData.Class);
+						UpdateCharacterInfo(Global.CurrentPlayerInfo.equipCharSelectIndex, Global.CurrentPlayerInfo.equipClass);
 						UpdateInfo();
 					}
 					break;
@@ -495,12 +495,12 @@ public class UWeaponEquip : MonoBehaviour {
 				//마지막 부터~
 				else
 				{
-					ClientCharacterData data = Global.CurrentPlayerInfo.ࢺ[(Global.CurrentPlayerInfo.ࢺ.Count-1)];
+					ClientCharacterData data = Global.CurrentPlayerInfo.clientCharactorList[(Global.CurrentPlayerInfo.clientCharactorList.Count-1)];
 					if(data != null)
 					{
-						Global.CurrentPlayerInfo.gps = data.CharacterData.ID;
-						Global.CurrentPlayerInfo.ࡵ(data.CharacterData.Class);
-						UpdateCharacterInfo(Global.CurrentPlayerInfo.gps, Global.CurrentPlayerInfo.ࠆ);
+						Global.CurrentPlayerInfo.equipCharSelectIndex = data.CharacterData.ID;
+						Global.CurrentPlayerInfo.SetEquipSelectClass(data.CharacterData.Class);
+						UpdateCharacterInfo(Global.CurrentPlayerInfo.equipCharSelectIndex, Global.CurrentPlayerInfo.equipClass);
 						UpdateInfo();
 						break;
 					}
@@ -515,25 +515,25 @@ public class UWeaponEquip : MonoBehaviour {
 	/// </summary>
 	public void SelectNextCharacter()
 	{		
-		for(int i=0; i<Global.CurrentPlayerInfo.ࢺ.Count; ++i)
+		for(int i=0; i<Global.CurrentPlayerInfo.clientCharactorList.Count; ++i)
 		{
-			if(Global.CurrentPlayerInfo.gps == Global.CurrentPlayerInfo.ࢺ[i].gnt.ID)
+			if(Global.CurrentPlayerInfo.equipCharSelectIndex == Global.CurrentPlayerInfo.clientCharactorList[i].gnt.ID)
 			{
-				if(Global.CurrentPlayerInfo.ࢺ.Count > (i+1))
+				if(Global.CurrentPlayerInfo.clientCharactorList.Count > (i+1))
 				{
-					ClientCharacterData data = Global.CurrentPlayerInfo.ࢺ[(i+1)];
-					Global.CurrentPlayerInfo.gps = data.CharacterData.ID;
-					Global.CurrentPlayerInfo.ࡵ(data.CharacterData.Class);
-					UpdateCharacterInfo(Global.CurrentPlayerInfo.gps, Global.CurrentPlayerInfo.ࠆ);
+					ClientCharacterData data = Global.CurrentPlayerInfo.clientCharactorList[(i+1)];
+					Global.CurrentPlayerInfo.equipCharSelectIndex = data.CharacterData.ID;
+					Global.CurrentPlayerInfo.SetEquipSelectClass(data.CharacterData.Class);
+					UpdateCharacterInfo(Global.CurrentPlayerInfo.equipCharSelectIndex, Global.CurrentPlayerInfo.equipClass);
 					UpdateInfo();
 					break;
 				}
 				else
 				{
-					ClientCharacterData data = Global.CurrentPlayerInfo.ࢺ[0];
-					Global.CurrentPlayerInfo.gps = data.CharacterData.ID;
-					Global.CurrentPlayerInfo.ࡵ(data.CharacterData.Class);
-					UpdateCharacterInfo(Global.CurrentPlayerInfo.gps, Global.CurrentPlayerInfo.ࠆ);
+					ClientCharacterData data = Global.CurrentPlayerInfo.clientCharactorList[0];
+					Global.CurrentPlayerInfo.equipCharSelectIndex = data.CharacterData.ID;
+					Global.CurrentPlayerInfo.SetEquipSelectClass(data.CharacterData.Class);
+					UpdateCharacterInfo(Global.CurrentPlayerInfo.equipCharSelectIndex, Global.CurrentPlayerInfo.equipClass);
 					UpdateInfo();
 					break;
 				}

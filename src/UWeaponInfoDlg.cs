@@ -195,11 +195,11 @@ public partial class UWeaponInfoDlg : MonoBehaviour
 		
 		if(enableEnchantButton && weaponData != null)
 		{ 
-			ClientCharacterData data = Global.CurrentPlayerInfo.ࢸ(weaponData.ClientSideData.UsageClass);
+			ClientCharacterData data = Global.CurrentPlayerInfo.GetCharacterClass(weaponData.ClientSideData.UsageClass);
 			
 			if(data !=null && data.PacketCharacterData != null)
 			{
-				ClientWeaponData data2 = Global.CurrentPlayerInfo.cfb(data.PacketCharacterData.EquipWeaponDetail);
+				ClientWeaponData data2 = Global.CurrentPlayerInfo.GetClientWeaponData(data.PacketCharacterData.EquipWeaponDetail);
 				
 				// The prompt appears only when the shown weapon differs from the one that
 				// character already has equipped; the equipped data is not null-checked here.
@@ -219,7 +219,7 @@ public partial class UWeaponInfoDlg : MonoBehaviour
 	{
 		if(result)
 		{
-			GameNetSendWrapperManager.Instance.SendNewWeaponEquip(Global.CurrentPlayerInfo.gps, weaponData.ServerSideData.UID);
+			GameNetSendWrapperManager.Instance.SendNewWeaponEquip(Global.CurrentPlayerInfo.equipCharSelectIndex, weaponData.ServerSideData.UID);
 		}
 	}
 	

@@ -43,7 +43,7 @@ public class UWeaponInven : MonoBehaviour
     {
         // The list starts at page 0 and its size comes from the economy's page count. If that
         // count is zero, nothing is drawn and the page label stays empty.
-        WeaponInvenListBox.Init(0, Global.CurrentPlayerInfo.GetCurrentPageCount());
+        WeaponInvenListBox.Init(0, Global.CurrentPlayerInfo.GetWeaponInvenPageCount());
     }
 
     void Update()
@@ -141,7 +141,7 @@ public class UWeaponInven : MonoBehaviour
         // When tickets are owned, the count is shown as "x3" with the ticket icon from price row
         // 8. Otherwise the currency price and icon from row 7 are shown. If a price row is
         // missing, the label keeps whatever it showed before.
-        if (Global.CurrentPlayerInfo.Wallet.NormalWeaponTicket > 0)
+        if (Global.CurrentPlayerInfo.user.NormalWeaponTicket > 0)
         {
             var _priceInfo = DBC_Lottery_Price.GetById(8);
             if (_priceInfo != null)
@@ -152,7 +152,7 @@ public class UWeaponInven : MonoBehaviour
                     Global.SetSpriteName(_uiSpriteWeaponItem, _item.Icon);
                 }
 
-                string _price = string.Format("x{0}", Global.CurrentPlayerInfo.Wallet.NormalWeaponTicket);
+                string _price = string.Format("x{0}", Global.CurrentPlayerInfo.user.NormalWeaponTicket);
                 Global.SetLabelText(_uiLabelWeaponPrice, _price);
             }
         }
@@ -171,7 +171,7 @@ public class UWeaponInven : MonoBehaviour
         }
 
         // The rare summon follows the same rule with rows 10 (ticket) and 9 (currency).
-        if (Global.CurrentPlayerInfo.Wallet.RareWeaponTicket > 0)
+        if (Global.CurrentPlayerInfo.user.RareWeaponTicket > 0)
         {
             var _priceInfo = DBC_Lottery_Price.GetById(10);
             if (_priceInfo != null)
@@ -181,7 +181,7 @@ public class UWeaponInven : MonoBehaviour
                 {
                     Global.SetSpriteName(_uiSpriteAdvancedItem, _item.Icon);
                 }
-                string _price = string.Format("x{0}", Global.CurrentPlayerInfo.Wallet.RareWeaponTicket);
+                string _price = string.Format("x{0}", Global.CurrentPlayerInfo.user.RareWeaponTicket);
                 Global.SetLabelText(_uiLabelAdvancedPrice, _price);
             }
         }
@@ -227,7 +227,7 @@ public class UWeaponInven : MonoBehaviour
                 {
                     // One dot is drawn per page with the current page filled. For example, 4 pages
                     // with index 1 gives "○●○○".
-                    for (int i = 0; i < Global.CurrentPlayerInfo.GetCurrentPageCount(); i++)
+                    for (int i = 0; i < Global.CurrentPlayerInfo.GetWeaponInvenPageCount(); i++)
                     {
                         if (i == _uiWInvenPageItem.CurrentPageInfo.Index)
                         {
@@ -250,7 +250,7 @@ public class UWeaponInven : MonoBehaviour
     bool OnUpdateWeaponInvenItem(int index, GameObject itemObject, bool forceUpdate)
     {
         // 아이템의 인덱스를 이용해 인벤토리 정보를 가져온다.
-        var _pageInfo = Global.CurrentPlayerInfo.GetPageInfo(index);
+        var _pageInfo = Global.CurrentPlayerInfo.GetWeaponInvenPageData(index);
         if (_pageInfo == null)
         {
                 return false;
@@ -292,10 +292,10 @@ public class UWeaponInven : MonoBehaviour
     {
         // Economy data is cleared before the list is rebuilt so the new page count and contents
         // come from fresh data; the list restarts at page 0.
-        Global.CurrentPlayerInfo.ClearData();
+        Global.CurrentPlayerInfo.InitWeaponInvenPageList();
         if (WeaponInvenListBox != null)
         {
-            WeaponInvenListBox.Init(0, Global.CurrentPlayerInfo.GetCurrentPageCount());
+            WeaponInvenListBox.Init(0, Global.CurrentPlayerInfo.GetWeaponInvenPageCount());
         }
     }
 

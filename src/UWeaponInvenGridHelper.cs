@@ -67,7 +67,7 @@ public class UWeaponInvenGridHelper
         // relative to the initial layout.
         _innerContainerOrigin = _scrollViewContainer.transform.localPosition;
         // The pool is parented to the grid container, so pooled objects become grid children.
-        objectPool.SetProperties(_gridContainer, _pfListItem, 1);
+        objectPool.Init(_gridContainer, _pfListItem, 1);
 
         _cachedClipOffset = _uiPanel.clipOffset;
     }
@@ -76,7 +76,7 @@ public class UWeaponInvenGridHelper
     {
         if (objectPool != null)
         {
-            objectPool.ClearData();
+            objectPool.DeactiveAll();
         }
     }
     // 위치 변경 함수 호출시 마다 호출
@@ -154,7 +154,7 @@ public class UWeaponInvenGridHelper
                 continue;
             }
 
-            objectPool.Recycle(_drawContainer[tmpIndex]);
+            objectPool.FreeItem(_drawContainer[tmpIndex]);
 
             _drawContainer.Remove(tmpIndex);
         }
@@ -168,7 +168,7 @@ public class UWeaponInvenGridHelper
             // pool.
             if (_drawContainer.TryGetValue(tmpIndex, out tmpObject) == false)
             {
-                tmpObject = objectPool.Dequeue();
+                tmpObject = objectPool.AllocItem();
             }
 
             if (tmpObject == null)
@@ -182,7 +182,7 @@ public class UWeaponInvenGridHelper
                 // so the dictionary holds only valid items.
                 if (_onUpdateItem(tmpIndex, tmpObject, false) == false)
                 {
-                    objectPool.Recycle(tmpObject);
+                    objectPool.FreeItem(tmpObject);
                     if (_drawContainer.ContainsKey(tmpIndex))
                     {
                         _drawContainer.Remove(tmpIndex);
@@ -194,7 +194,7 @@ public class UWeaponInvenGridHelper
                 // 풀에서 꺼낸 오브젝트는 위치 및 스케일 값만 바꿔줬지, SetActive 값은 건들지 않았다, 
                 if (NGUITools.GetActive(tmpObject) == false)
                 {
-                    objectPool.ReActive(tmpObject);
+                    objectPool.ReallocItem(tmpObject);
                 }
             }
 
@@ -237,7 +237,7 @@ public class UWeaponInvenGridHelper
             {
                 if (_onUpdateItem(index, _drawContainer[index], true) == false)
                 {
-                    objectPool.Recycle(_drawContainer[index]);
+                    objectPool.FreeItem(_drawContainer[index]);
                     if (_drawContainer.ContainsKey(index))
                     {
                         _drawContainer.Remove(index);

@@ -42,9 +42,8 @@ public class UWeaponInvenListBox
 		}
 	}
 
-	// Redraws the pages on screen after the weapons changed.
-	public void RefreshInven()
+	public UWeaponInvenGridHelper GetGridHelper()
 	{
-		gridHelper.RefreshAll();
+		return gridHelper;
 	}
 }

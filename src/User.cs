@@ -115,7 +115,7 @@ public class USpecialMyOrderItem : MonoBehaviour
     {
         // The rank is read again after the slide, so the label and medal show the new rank rather
         // than the one Init was given.
-        int _my_order = GameRankDungeonPlayerListManager.Instance.FindRank(Global.CurrentPlayerInfo.GameData.NickName);
+        int _my_order = GameRankDungeonPlayerListManager.Instance.FindRank(Global.CurrentPlayerInfo.user.NickName);
 
         UILabel[] labels = this.gameObject.GetComponentsInChildren<UILabel>();
         foreach (UILabel ui_label in labels)
@@ -266,7 +266,7 @@ public class USpecialOrderItem : MonoBehaviour
 			}
 		}
 
-        ClientUserScoreInfo _myinfo = GameRankDungeonPlayerListManager.Instance.FindData( Global.CurrentPlayerInfo.GameData.NickName);
+        ClientUserScoreInfo _myinfo = GameRankDungeonPlayerListManager.Instance.FindData( Global.CurrentPlayerInfo.user.NickName);
         // 현재 플레이어 보다 높으면 아래와 같이 연출을 한다.
         if( _myinfo != null && info.mClientScoreData.Score <= _myinfo.mClientScoreData.Score)
         {
@@ -364,12 +364,12 @@ public class USpecialOrders : MonoBehaviour
 
     public void SavePreOder()
     {
-        Pre_My_Order = GameRankDungeonPlayerListManager.Instance.FindRank(Global.CurrentPlayerInfo.GameData.NickName);
+        Pre_My_Order = GameRankDungeonPlayerListManager.Instance.FindRank(Global.CurrentPlayerInfo.user.NickName);
 	}
 
     public void RefreshOrder()
     {
-        int _my_order = GameRankDungeonPlayerListManager.Instance.FindRank(Global.CurrentPlayerInfo.GameData.NickName);
+        int _my_order = GameRankDungeonPlayerListManager.Instance.FindRank(Global.CurrentPlayerInfo.user.NickName);
 
         // 전체 유저의 정보 분석.
         Dictionary<int, ClientUserScoreInfo> _info = new Dictionary<int, ClientUserScoreInfo>();
@@ -430,7 +430,7 @@ public class USpecialOrders : MonoBehaviour
             Orders_Items[i].Init(_info[list[i]], list[0] + i);
         }
 
-        ClientUserScoreInfo _myinfo = GameRankDungeonPlayerListManager.Instance.FindData(Global.CurrentPlayerInfo.GameData.NickName);
+        ClientUserScoreInfo _myinfo = GameRankDungeonPlayerListManager.Instance.FindData(Global.CurrentPlayerInfo.user.NickName);
         if( _myinfo != null )
         {
             // Must be set before Init, because Init copies EndPos into the tween's target.
@@ -460,12 +460,12 @@ public class USpecialOrders : MonoBehaviour
 
 		// 광고 팝업 처리.
 		Debug.Log("OnCloseBtn  OnCloseBtn");
-		GameAdsManager.Instance.AddAdPopup();
+		GameAdsManager.Instance.ShowVideoAd();
 	}
 
     public void EndPositionTween()
     {
-        ClientUserScoreInfo _myinfo = GameRankDungeonPlayerListManager.Instance.FindData(Global.CurrentPlayerInfo.GameData.NickName);
+        ClientUserScoreInfo _myinfo = GameRankDungeonPlayerListManager.Instance.FindData(Global.CurrentPlayerInfo.user.NickName);
         // _myinfo is used without a null check here, unlike in RefreshOrder.
         int _my_score = _myinfo.mClientScoreData.Score;
         foreach (USpecialOrderItem item in Orders_Items)
@@ -485,7 +485,7 @@ public class USpecialOrders : MonoBehaviour
 
         UISprite[] retCollider = ResultOrder.GetComponentsInChildren<UISprite>(true);
 
-        int _my_order = GameRankDungeonPlayerListManager.Instance.FindRank(Global.CurrentPlayerInfo.GameData.NickName);
+        int _my_order = GameRankDungeonPlayerListManager.Instance.FindRank(Global.CurrentPlayerInfo.user.NickName);
         
         bool up = false;
         bool down = false;
@@ -558,7 +558,7 @@ public class UStarDirectEnd : MonoBehaviour
             gameObj.transform.parent = obj.transform;
         }
 
-        GameSoundManager.Instance.PlaySound("Ending_Star", false);
+        GameSoundManager.Instance.PlaySFX("Ending_Star", false);
     }
 }
 

@@ -46,7 +46,7 @@ public class URubyGiftFriendGridHelper
 		// Cells that fit in the clip width, e.g. a 600 wide clip with 200 wide cells gives 3.
 		visibleItemCount = (int)(startClipRegion.z / cellWidth);
 		startPos = panel.transform.localPosition;
-		drawPool.init(ScrollGrid, ItemObject, 3);
+		drawPool.Init(ScrollGrid, ItemObject, 3);
 		startViewCliping = this.panel.clipOffset;
 	}
 
@@ -54,7 +54,7 @@ public class URubyGiftFriendGridHelper
 	{
 		if (drawPool != null)
 		{
-			drawPool.Clear();
+			drawPool.DeactiveAll();
 		}
 	}
 
@@ -120,7 +120,7 @@ public class URubyGiftFriendGridHelper
 			{
 				continue;
 			}
-			drawPool.Release(containers[item]);
+			drawPool.FreeItem(containers[item]);
 			containers.Remove(item);
 		}
 		for (int m = 0; m < list2.Count; m++)
@@ -131,7 +131,7 @@ public class URubyGiftFriendGridHelper
 			// don't churn the pool.
 			if (!containers.TryGetValue(num5, out value))
 			{
-				value = drawPool.Create();
+				value = drawPool.AllocItem();
 			}
 			if (null == value)
 			{
@@ -141,7 +141,7 @@ public class URubyGiftFriendGridHelper
 			{
 				if (!funcUpdateItem(num5, value))
 				{
-					drawPool.Release(value);
+					drawPool.FreeItem(value);
 					if (containers.ContainsKey(num5))
 					{
 						containers.Remove(num5);
@@ -150,7 +150,7 @@ public class URubyGiftFriendGridHelper
 				}
 				if (!NGUITools.GetActive(value))
 				{
-					drawPool.Active(value);
+					drawPool.ReallocItem(value);
 				}
 			}
 			value.transform.localPosition = new Vector3(cellWidth * num5, 0f, 0f);
@@ -182,7 +182,7 @@ public class URubyGiftFriendGridHelper
 		{
 			if (funcUpdateItem != null && !funcUpdateItem(current, containers[current]))
 			{
-				drawPool.Release(containers[current]);
+				drawPool.FreeItem(containers[current]);
 				if (containers.ContainsKey(current))
 				{
 					containers.Remove(current);

@@ -25,14 +25,14 @@ public class URubyGiftFriendList : MonoBehaviour
 
 	private void Start()
 	{
-		RubyGiftFriendListListBox.ChangeItemPosition(0, Global.CurrentPlayerInfo.GetTotalFriendPageCount());
+		RubyGiftFriendListListBox.ChangeItemPosition(0, Global.CurrentPlayerInfo.GetHeartGiftFriendPageCount());
 	}
 
 	private void OnEnable()
 	{
 		// Clears the previously picked pack each time the dialog opens, so sending needs a fresh
 		// choice.
-		Global.CurrentPlayerInfo.PickRubyGiftStoreAttribute = null;
+		Global.CurrentPlayerInfo.buyItemData = null;
 		RubyGiftFriendListListBox.GetGridHelper().RefreshAll();
 	}
 
@@ -44,7 +44,7 @@ public class URubyGiftFriendList : MonoBehaviour
 
 	private bool IsUpdateListItem(int index, GameObject itemObject)
 	{
-		FriendPageInfo friendPageInfo = Global.CurrentPlayerInfo.GetFriendPageInfo(index);
+		FriendPageInfo friendPageInfo = Global.CurrentPlayerInfo.GetFriendPageData(index);
 		if (friendPageInfo == null)
 		{
 			return false;
@@ -70,7 +70,7 @@ public class URubyGiftFriendList : MonoBehaviour
 				URubyGiftFriendListPageItem component = m_currentPageListItem.GetComponent<URubyGiftFriendListPageItem>();
 				if (null != component && component.FriendPageInfo != null)
 				{
-					for (int i = 0; i < Global.CurrentPlayerInfo.GetTotalFriendPageCount(); i++)
+					for (int i = 0; i < Global.CurrentPlayerInfo.GetHeartGiftFriendPageCount(); i++)
 					{
 						if (i == component.FriendPageInfo.PageIndex)
 						{
@@ -152,7 +152,7 @@ public class URubyGiftFriendList : MonoBehaviour
 			// At the first page the position is left unchanged but the view is still recentered.
 			if (null != component && component.FriendPageInfo.PageIndex > 0)
 			{
-				RubyGiftFriendListListBox.ChangeItemPosition(component.FriendPageInfo.PageIndex - 1, Global.CurrentPlayerInfo.GetTotalFriendPageCount());
+				RubyGiftFriendListListBox.ChangeItemPosition(component.FriendPageInfo.PageIndex - 1, Global.CurrentPlayerInfo.GetHeartGiftFriendPageCount());
 			}
 			m_center.Recenter();
 			UpdateCurrentPage();
@@ -166,9 +166,9 @@ public class URubyGiftFriendList : MonoBehaviour
 		{
 			URubyGiftFriendListPageItem component = m_currentPageListItem.GetComponent<URubyGiftFriendListPageItem>();
 			// At the last page the view is only recentered.
-			if (null != component && component.FriendPageInfo.PageIndex < Global.CurrentPlayerInfo.GetTotalFriendPageCount() - 1)
+			if (null != component && component.FriendPageInfo.PageIndex < Global.CurrentPlayerInfo.GetHeartGiftFriendPageCount() - 1)
 			{
-				RubyGiftFriendListListBox.ChangeItemPosition(component.FriendPageInfo.PageIndex + 1, Global.CurrentPlayerInfo.GetTotalFriendPageCount());
+				RubyGiftFriendListListBox.ChangeItemPosition(component.FriendPageInfo.PageIndex + 1, Global.CurrentPlayerInfo.GetHeartGiftFriendPageCount());
 			}
 			m_center.Recenter();
 			UpdateCurrentPage();
@@ -193,7 +193,7 @@ public class URubyGiftFriendList : MonoBehaviour
 				{
 					NGUITools.SetActive(LeftButtonObject, true);
 				}
-				if (component.FriendPageInfo.PageIndex == Global.CurrentPlayerInfo.GetTotalFriendPageCount() - 1)
+				if (component.FriendPageInfo.PageIndex == Global.CurrentPlayerInfo.GetHeartGiftFriendPageCount() - 1)
 				{
 					NGUITools.SetActive(RightButtonObject, false);
 				}
@@ -212,8 +212,8 @@ public class URubyGiftFriendList : MonoBehaviour
 
 	public void FriendGiftRubyData(ClientStoreItemData storeAttribute)
 	{
-		Global.CurrentPlayerInfo.PickRubyGiftStoreAttribute = storeAttribute;
+		Global.CurrentPlayerInfo.buyItemData = storeAttribute;
 		// The pick is stored globally because the friend cell reads it when sending.
-		Global.SetLabelText(m_giftItemCountLabel, Global.CurrentPlayerInfo.PickRubyGiftStoreAttribute.m_table.Name_ENG);
+		Global.SetLabelText(m_giftItemCountLabel, Global.CurrentPlayerInfo.buyItemData.m_table.Name_ENG);
 	}
 }

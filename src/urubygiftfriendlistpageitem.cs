@@ -51,7 +51,7 @@ public class URubyGiftFriendListPageItem : MonoBehaviour
 			if (i < FriendPageInfo.SendIDver.Count)
 			{
 				NGUITools.SetActive(FriendListObject[i], true);
-				ClientFriendData accountInfo = Global.CurrentPlayerInfo.GetAccountInfo(FriendPageInfo.SendIDver[i]);
+				ClientFriendData accountInfo = Global.CurrentPlayerInfo.GetClientFriendData(FriendPageInfo.SendIDver[i]);
 				// A friend with no account info leaves the slot visible with whatever it showed
 				// before.
 				if (accountInfo != null)

@@ -46,7 +46,7 @@ public class URubyGiftStoreItem : MonoBehaviour
 		// the label keeps its old text.
 		if (byId != null)
 		{
-			string localizeCost = GameBillingManager.Instance.GetLocalizeCost(m_storeAttribute.StoreData.ProductID);
+			string localizeCost = GameBillingManager.Instance.GetPrice(m_storeAttribute.StoreData.ProductID);
 			Global.SetLabelText(m_priceLabel, localizeCost);
 		}
 		// Any non-empty discount rate marks the pack as an event and shows the banner.

@@ -22,7 +22,7 @@ public class URubyGiftStoreList : MonoBehaviour
 	{
 		// Returning false for an index past the pack count tells the grid helper to release that
 		// cell.
-		ClientStoreItemData cashAttributeFromIndex = Global.CurrentPlayerInfo.GetCashAttributeFromIndex(index);
+		ClientStoreItemData cashAttributeFromIndex = Global.CurrentPlayerInfo.GetRubyGiftStoreData(index);
 		if (cashAttributeFromIndex == null)
 		{
 			return false;
@@ -55,9 +55,9 @@ public class URubyGiftStoreList : MonoBehaviour
 		m_friendData = friendData;
 		// True when at least one pack has no discount rate.
 		bool flag = false;
-		for (int i = 0; i < Global.CurrentPlayerInfo.RubyGiftStoreAttribute.Count; i++)
+		for (int i = 0; i < Global.CurrentPlayerInfo.clientRubyGiftStoreList.Count; i++)
 		{
-			if (string.IsNullOrEmpty(Global.CurrentPlayerInfo.RubyGiftStoreAttribute[i].m_table.RateDiscount))
+			if (string.IsNullOrEmpty(Global.CurrentPlayerInfo.clientRubyGiftStoreList[i].m_table.RateDiscount))
 			{
 				flag = true;
 				break;

@@ -1372,10 +1372,10 @@ INSERT INTO "Type_Class" (ID, Name_Ref, Name_Eng) VALUES (8, 'Eyeless', 'Eyeless
 INSERT INTO "Type_Class" (ID, Name_Ref, Name_Eng) VALUES (9, 'Victoria', 'Victoria');
 INSERT INTO "Type_Class" (ID, Name_Ref, Name_Eng) VALUES (10, 'VanHelsing', 'VanHelsing');
 INSERT INTO "Type_ClearCondition" (ID, Name_Ref, Name) VALUES (1, 'AllKill', 'AllKill');
-INSERT INTO "Type_ClearCondition" (ID, Name_Ref, Name) VALUES (2, 'BossKill', 'BossKill');
+INSERT INTO "Type_ClearCondition" (ID, Name_Ref, Name) VALUES (2, 'KillCount', 'KillCount');
 INSERT INTO "Type_ClearCondition" (ID, Name_Ref, Name) VALUES (3, 'ClearItem', 'ClearItem');
 INSERT INTO "Type_ClearCondition" (ID, Name_Ref, Name) VALUES (4, 'Recovery', 'Recovery');
-INSERT INTO "Type_ClearCondition" (ID, Name_Ref, Name) VALUES (5, 'KillCount', 'KillCount');
+INSERT INTO "Type_ClearCondition" (ID, Name_Ref, Name) VALUES (5, 'BossKill', 'BossKill');
 INSERT INTO "Type_ClearCondition" (ID, Name_Ref, Name) VALUES (6, 'ScoreLimit', 'ScoreLimit');
 INSERT INTO "Type_ClearCondition" (ID, Name_Ref, Name) VALUES (7, 'TimeLimit_Failed', 'TimeLimit_Failed');
 INSERT INTO "Type_ClearCondition" (ID, Name_Ref, Name) VALUES (8, 'TimeLimit_Complete', 'TimeLimit_Complete');
@@ -2174,7 +2174,7 @@ INSERT INTO "Attribute_Rune" ("ID", "Name", "Prefab", "Get_Value", "Get_Sound", 
 INSERT INTO "Attribute_World" ("ID", "NameKOR", "NameENG", "SpawnTableType", "BaseClass", "CashClass", "Weekday", "Conditon_Script") VALUES
 (1, 'Haunted Town', 'Haunted Town', 16, 10, 0, 0, ''),
 (2, 'Training', 'Training', 15, 10, 0, 0, '');
--- Story stages 5001-5002 (table 16) and the tutorial stage 9001 (table 15). Stage 1: kill all (AllKill). Stage 2: condition 5, which GameWaveManager reads as "summon BossID after the spawns", and BossKill. UI_Tutorial opens the lobby tutorials after a clear.
+-- Story stages 5001-5002 (table 16) and the tutorial stage 9001 (table 15). Stage 1: kill all (AllKill). Stage 2: BossKill (5: GameWaveManager summons BossID after the spawns), then KillCount. UI_Tutorial opens the lobby tutorials after a clear.
 INSERT INTO "Attribute_Stage" ("ID", "WorldID", "StageTitle", "StageTitle_Eng", "StageTableName", "StageGrade", "Map_Level", "Door_Count", "Disable_Fence", "Firewall", "Firewall_Count", "Firewall_Time", "Firewall_Damage", "Firewall_Radius", "Firewall_ReadyEffect", "Firewall_Effect", "Map_Resource", "WorldTicketID", "Limited_Time", "Fury_Time", "ItemSpeed", "Clear_Score", "Damage", "ClearCondition01", "ConditionValue01", "ConditionItem01", "ConditionMonster01", "ClearCondition02", "ConditionValue02", "ConditionItem02", "ConditionMonster02", "BossID", "WithBossID", "BossID02", "WithBossID02", "GoldLimit", "OneTime_RewardItemID", "OneTime_RewardGold", "OneTime_RewardCrystal", "RewardClassID", "AlternativeReward", "RuneLimitCount", "GoldRuneLimitCount", "OneTime_RewardWeapon", "MinLootingCount", "MaxLootingCount", "Legend_Chance", "Unique_Chance", "Extra_Chance", "Normal_Chance", "SummonGold", "MissonScript", "MissonScript_Eng", "SyonpScript", "SyonpScript_Eng", "FailedScript", "FailedScript_Eng", "PerfectScore", "Bonus_Count", "Bonus_DropCountID", "Bonus_DropID", "Bonus_ItemSpeed", "GoldCastle_Chance", "GoldCastle_DropCount", "UI_Tutorial", "Check_Stage") VALUES
 (5001, 1, 'Stage 1', 'Stage 1', 16, 1, 1, 2, 0, 0, 0, 0, 0, 0.0, '', '', 'Stage_01', 0, 0.0, 120000, 1.0, 100, 5, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 500, 0, 0, 0, 0, 0, 0, 1, 1, 0, 0, 0, 0, 100, 'Defeat all the ghosts.', 'Defeat all the ghosts.', 'Ghosts have taken over the town.', 'Ghosts have taken over the town.', 'The ghosts got away.', 'The ghosts got away.', 1000, 0, 0, 0, 0.0, 0, 1, 15, 0),
 (5002, 1, 'Stage 2', 'Stage 2', 16, 1, 2, 2, 0, 0, 0, 0, 0, 0.0, '', '', 'Stage_01', 0, 0.0, 120000, 1.0, 100, 5, 5, 3, 0, 0, 2, 0, 0, 0, 1, 0, 0, 0, 0, 0, 0, 5, 0, 0, 0, 0, 0, 1, 1, 0, 0, 0, 0, 100, 'Defeat the ghosts and their king.', 'Defeat the ghosts and their king.', 'Ghosts have taken over the town.', 'Ghosts have taken over the town.', 'The ghosts got away.', 'The ghosts got away.', 1000, 0, 0, 0, 0.0, 0, 1, 16, 0),

@@ -1873,12 +1873,12 @@ public class GameActor : MonoBehaviour
 			ReleaseActor();
 	}
 
-	// Applies the spawn row: the stage buff on HP and speed.
+	// Applies the spawn row: the stage buff on the NPC's speed.
 	public void __SetData()
 	{
-		if( null == SpawnData )
+		if( null == SpawnData || null == GetNPCData() )
 			return;
-		MoveSpeed += SpawnData.Speed_Add_Value;
+		MoveSpeed = GetNPCData().Speed + SpawnData.Speed_Add_Value;
 	}
 
 	// Restores full health and the gauge after the data changed.

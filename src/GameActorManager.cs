@@ -241,7 +241,7 @@ public class GameActorManager : MonoBehaviour
 	{
 		// Ability 정보에 기본 정보가 있음.
 		DBC_Attribute_NPCAbility 	atbNPC = DBC_Attribute_NPCAbility.GetById(info.ID);
-		DBC_Attribute_NPCAI			atbNPCAI = DBC_Attribute_NPCAI.GetById(info.AI);
+		DBC_Attribute_NPCAI			atbNPCAI = DBC_Attribute_NPCAI.GetById(info.NPCAIID);
 		NPCData npcData = new NPCData(atbNPC, 
 										atbNPCAI);
 
@@ -274,7 +274,7 @@ public class GameActorManager : MonoBehaviour
 					}
 					else
                     {
-                        Door_GroupNumber = info.DN;
+                        Door_GroupNumber = info.Door_Num;
                     }
 
 					// [CLIENT]<DEBUG>
@@ -292,7 +292,7 @@ public class GameActorManager : MonoBehaviour
 					actor.InvalidateData();
 
 					// UI 출력 옵션
-					actor.MaxHP = GameStageManager.Instance.Get_WaveManager.GetRateHpUsePcLevel(info.iPlusAttributePcLevelRate);
+					actor.MaxHP = GameStageManager.Instance.Get_WaveManager.GetRateHpUsePcLevel(actor.MaxHP, info.iPlusAttributePcLevelRate);
 	
 					// minmap에 actor 삽입.
 					if( true == m_bFuryMode )
@@ -447,9 +447,9 @@ public class GameActorManager : MonoBehaviour
 			}
 		}
 		
-		if( 0 != info.openNextGuideTuutrioalId )
+		if( 0 != info.TutorialType )
 		{
-			GameTutorialManager.Get.ChangeState((Type_Tutorial)info.openNextGuideTuutrioalId);
+			GameTutorialManager.Get.ChangeState((Type_Tutorial)info.TutorialType);
 		}
 	}
 
@@ -832,7 +832,7 @@ public class GameActorManager : MonoBehaviour
 		m_FuryModeTime = (float)time / 1000.0f;
 
 		// 주인공의 분노게이지 처리
-		GameStageManager.Instance.Get_WaveManager.OnFastFuryGauage(m_FuryModeTime);
+		GameStageManager.Instance.Get_WaveManager.OnStun(m_FuryModeTime);
 	}
 
 	//-----------------------------------------------------------------------------//

@@ -355,7 +355,7 @@ public class GameCharacterTutorial : MonoBehaviour
 	/// </summary>
 	public void OnTouch()
 	{
-		if( GameWeaponTutorial.Instance.IsWeaponTutorialStarted() ){ 
+		if( GameWeaponTutorial.Instance.IsTutorial() ){ 
 			eState = eCharTutorialState.NONE;
 			return;
 		}
@@ -442,4 +442,17 @@ public class GameCharacterTutorial : MonoBehaviour
 			cScene2.mTopInfo.ButtonActiveTutorial();
 		}
 	}
+
+	// The lobby windows' names for "a rune/character tutorial is running" and its step.
+	public bool IsTutorial() { return IsRuneCharTutorialStarted(); }
+	public bool isActivedTutorial() { return IsRuneCharTutorialStarted(); }
+	public eCharTutorialState TutoProgress { get { return m_eState; } }
+	public eCharTutorialState TutorialState { get { return m_eState; } }
+	public eCharTutorialState eCharTutorial { get { return m_eState; } }
+
+	/// <summary>The cash level-up shows the steps so far and stops the tutorial there.</summary>
+	public void CancleTutorial() { Reset(); }
+
+	/// <summary>Opening the upgrade window moves the tutorial on one step.</summary>
+	public void SetStartStep() { OnTouch(); }
 }

@@ -209,7 +209,7 @@ public class GameClearManager : MonoBehaviour
 
         if (null != GameStageManager.Instance.Get_WaveManager)
         {
-            int rCnt = GameStageManager.Instance.Get_WaveManager.ࡽ() - despawnCount;
+            int rCnt = GameStageManager.Instance.Get_WaveManager.getSpawnCount() - despawnCount;
 
             // The "monsters remaining" label only shows for the last three (rCnt of 3, 2 or 1). It
             // stays hidden at 0 and below so it never shows a negative count.
@@ -328,7 +328,7 @@ public class GameClearManager : MonoBehaviour
         // 지속성 스킬 효과 삭제.
         if (null != GameStageManager.Instance.Get_WaveManager)
         {
-            GameStageManager.Instance.Get_WaveManager.czt();
+            GameStageManager.Instance.Get_WaveManager.EgameOver();
         }
 
         GameStageManager.Instance.StopBGM();
@@ -485,7 +485,7 @@ public class GameClearManager : MonoBehaviour
             {
                 if (null != GameStageManager.Instance.Get_WaveManager)
                 {
-                    GameStageManager.Instance.Get_WaveManager.czt();
+                    GameStageManager.Instance.Get_WaveManager.EgameOver();
                 }
                 Invoke("GameOverOKEvent", 2.0f);
             }
@@ -1026,7 +1026,7 @@ public class GameClearManager : MonoBehaviour
         {
             // In grq mode a boss kill only sets grv on the stage object and never touches the
             // clear conditions. This happens even while the mission has ended.
-            GameStageManager.Instance.Get_WaveManager.grv = true;
+            GameStageManager.Instance.Get_WaveManager.IsStop = true;
             return;
         }
 

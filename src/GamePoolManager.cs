@@ -110,7 +110,7 @@ public class GamePoolManager : MonoBehaviour
             }
 
 
-            DBC_Attribute_NPCAbility stData = DBC_Attribute_NPCAbility.GetById(data.ActorID);
+            DBC_Attribute_NPCAbility stData = DBC_Attribute_NPCAbility.GetById(data.NPCAbilityID);
             if (stData != null)
             {
                 if (!m_mainpool.prefabPools.ContainsKey(stData.prefab_Name))

@@ -138,7 +138,7 @@ public class GameSoundManager : MonoBehaviour
         //몹들의 정보를 넣어놈..
         foreach (NPCSpawnData var in CheckPreSound)
         {
-            DBC_Attribute_NPCAbility NPCinfo = DBC_Attribute_NPCAbility.GetById(var.AttID);
+            DBC_Attribute_NPCAbility NPCinfo = DBC_Attribute_NPCAbility.GetById(var.NPCAbilityID);
 
             if (null != NPCinfo)
             {
@@ -187,9 +187,9 @@ public class GameSoundManager : MonoBehaviour
 				}
 			}
 
-			if( 0 != var.Boss_ID )
+			if( 0 != var.BossID )
 			{
-				DBC_Attribute_Boss Boss = DBC_Attribute_Boss.GetById(var.Boss_ID);
+				DBC_Attribute_Boss Boss = DBC_Attribute_Boss.GetById(var.BossID);
 				if(Boss != null )
 				{
 					arrBossDatas.Add(Boss);

@@ -93,7 +93,7 @@ public class GameStartTutorial : MonoBehaviour
 		return false;
 	}
 	
-	public void StarTutorial()
+	public void StartTutorial()
 	{
 		if (IsTutorial())
 		{
@@ -178,4 +178,10 @@ public class GameStartTutorial : MonoBehaviour
 		// false from then on.
 		GameDataSerializeManager.SetBool("StartTutorial", true);
 	}
+
+	/// <summary>The first rune mine is shown while the start tutorial runs.</summary>
+	public bool IsFirstMine() { return IsTutorial(); }
+
+	/// <summary>Clicking a stage on the map moves the tutorial on one step.</summary>
+	public void MarkPointOnClickStageItem() { OnTouch(); }
 }

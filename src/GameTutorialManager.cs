@@ -66,7 +66,7 @@ public class GameTutorialManager : MonoBehaviour {
             MoveTutorial moveTutorial = Get.MoveTutorial_UI.GetComponent<MoveTutorial>();
             if (null != moveTutorial)
             {
-                return moveTutorial.SkillEnabled;
+                return moveTutorial.SkillExplain;
             }
         }
 
@@ -137,7 +137,7 @@ public class GameTutorialManager : MonoBehaviour {
                 MoveTutorial moveTutorial = Get.MoveTutorial_UI.GetComponent<MoveTutorial>();
                 if (null != moveTutorial)
                 {
-                    moveTutorial.SetSpawnActor(actor);
+                    moveTutorial.SpawnActor(actor);
                 }
             }
             // Tuto_Vanhelsing steps are driven by MoveTutorial, so its spawns never re-enter the
@@ -154,7 +154,7 @@ public class GameTutorialManager : MonoBehaviour {
             MoveTutorial moveTutorial = Get.MoveTutorial_UI.GetComponent<MoveTutorial>();
             if (null != moveTutorial)
             {
-                moveTutorial.OnActorAttack();
+                moveTutorial.ActorAttack();
             }
         }
     }
@@ -165,7 +165,7 @@ public class GameTutorialManager : MonoBehaviour {
             MoveTutorial moveTutorial = Get.MoveTutorial_UI.GetComponent<MoveTutorial>();
             if (null != moveTutorial)
             {
-                moveTutorial.OnLootItem();
+                moveTutorial.SpawnLootItem();
             }
         }
     }
@@ -176,7 +176,7 @@ public class GameTutorialManager : MonoBehaviour {
             MoveTutorial moveTutorial = Get.MoveTutorial_UI.GetComponent<MoveTutorial>();
             if (null != moveTutorial)
             {
-                moveTutorial.OnBubbleItem();
+                moveTutorial.SpawnBubbleItem();
             }
         }
     }
@@ -188,7 +188,7 @@ public class GameTutorialManager : MonoBehaviour {
             MoveTutorial moveTutorial = Get.MoveTutorial_UI.GetComponent<MoveTutorial>();
             if (null != moveTutorial)
             {
-                moveTutorial.OnClearBonus();
+                moveTutorial.ClearBonus();
             }
         }
     }
@@ -200,7 +200,7 @@ public class GameTutorialManager : MonoBehaviour {
             MoveTutorial moveTutorial = Get.MoveTutorial_UI.GetComponent<MoveTutorial>();
             if (null != moveTutorial)
             {
-                moveTutorial.OnStageEnd();
+                moveTutorial.StageEnd();
             }
         }
     }
@@ -212,7 +212,7 @@ public class GameTutorialManager : MonoBehaviour {
             MoveTutorial moveTutorial = Get.MoveTutorial_UI.GetComponent<MoveTutorial>();
             if (null != moveTutorial)
             {
-                moveTutorial.OnMoveAttackReady();
+                moveTutorial.MoveAttack();
             }
         }
     }
@@ -223,7 +223,7 @@ public class GameTutorialManager : MonoBehaviour {
             MoveTutorial moveTutorial = Get.MoveTutorial_UI.GetComponent<MoveTutorial>();
             if (null != moveTutorial)
             {
-                moveTutorial.OnSpecialSkillStart();
+                moveTutorial.SetSkillStart();
             }
         }
     }
@@ -234,7 +234,7 @@ public class GameTutorialManager : MonoBehaviour {
             MoveTutorial moveTutorial = Get.MoveTutorial_UI.GetComponent<MoveTutorial>();
             if (null != moveTutorial)
             {
-                moveTutorial.OnSpecialSkillEnd();
+                moveTutorial.SetSkilEnd();
             }
         }
     }
@@ -249,7 +249,7 @@ public class GameTutorialManager : MonoBehaviour {
                 // is ignored.
                 if (moveTutorial.CurrentStep == 5)
                 {
-                    moveTutorial.SetStep(6);
+                    moveTutorial.SetTutorial(6);
                 }
             }
         }
@@ -312,7 +312,7 @@ public class GameTutorialManager : MonoBehaviour {
                     MoveTutorial moveTutorial = Get.MoveTutorial_UI.GetComponent<MoveTutorial>();
                     if (null != moveTutorial)
                     {
-                        moveTutorial.OnSpawnActorDeath();
+                        moveTutorial.ActorDeath();
                     }
                 }
                 else
@@ -346,7 +346,7 @@ public class GameTutorialManager : MonoBehaviour {
     public void Init()
     {
         Complete_Dic.Clear();
-        FSM.Init();
+        FSM.Awake();
         FSM.AddState(new StateTutorialNone(), Type_Tutorial.None);
         FSM.AddState(new StateTutorialLootItem(), Type_Tutorial.Tuto_GetItem);
         FSM.AddState(new StateTutorialBubbleItem(), Type_Tutorial.Tuto_BubbleItem);
@@ -671,7 +671,7 @@ public class GameTutorialManager : MonoBehaviour {
 
     public Type_Tutorial GetCurrentState()
     {
-        return FSM.GetCurrent();
+        return FSM.GetCurrentStateKey();
     }
 
     public FSMTutorialState GetState(Type_Tutorial state = Type_Tutorial.None)
@@ -686,7 +686,7 @@ public class GameTutorialManager : MonoBehaviour {
 
     public void RevertToPreviousState()
     {
-        FSM.RevertToPrevious();
+        FSM.RevertToPreviousState();
     }
 
     /// <summary>

@@ -394,6 +394,7 @@ public class GameWaveManager : MonoBehaviour{
 	public void EndStage()
 	{
 		IsStop = true;
+		bClearStage = true;
 		if( null != actorMng )
 		{
 			actorMng.OffFuryMode();
@@ -488,4 +489,78 @@ public class GameWaveManager : MonoBehaviour{
 	public void GameOver()
 	{ EgameOver(); }
 	#endregion
+
+	/// <summary>Set by EndStage: the stage manager then ends the level (or checks a special stage's boss wave).</summary>
+	public bool bClearStage = false;
+	/// <summary>Set on the Vanhelsing tutorial stage.</summary>
+	public bool Vanhelsing = false;
+	public bool IsLastBoss = false;
+	/// <summary>Set while a time-stop skill holds spawned actors.</summary>
+	public bool bSkipActor = false;
+	/// <summary>Keeps the screen colour while actors are skipped.</summary>
+	public bool skip_Stop_Color = false;
+
+	/// <summary>The tutorials hold and release the spawning.</summary>
+	public bool IsStopSpawn
+	{
+		get { return IsStop; }
+		set { IsStop = value; }
+	}
+
+	/// <summary>Starts releasing the schedule from play time 0.</summary>
+	public void StartWave()
+	{
+		IsStop = false;
+		bClearStage = false;
+		m_play_time = 0.0f;
+		m_SpawnNextTime = 0.0f;
+	}
+
+	/// <summary>Every entry is spawned and no monster or boss is left.</summary>
+	public bool AllMissisonClear()
+	{
+		return bIsEnd && null != actorMng && !actorMng.IsActorExist();
+	}
+
+	/// <summary>A new hero life restarts the stage's kill counting from the current spawn.</summary>
+	public void InitDefaultKillCount()
+	{
+		GameClearManager.Instance.RefreshUI();
+	}
+
+	/// <summary>Number of door groups monsters come out of.</summary>
+	public int GetDBCStageGroupCount()
+	{
+		return AttributeStageInfo.Door_Count;
+	}
+
+	/// <summary>Raises a monster's health by the spawn row's percentage.</summary>
+	public int GetRateHpUsePcLevel(int hp, int rate)
+	{
+		return hp + hp * rate / 100;
+	}
+
+	/// <summary>The Recovery goal: how many recovery gems the stage can hand out.</summary>
+	public int CheckingMaximumGemCount()
+	{
+		if (AttributeStageInfo.ClearCondition01 == (int)Type_ClearCondition.Recovery)
+			return AttributeStageInfo.ConditionValue01;
+		return AttributeStageInfo.ConditionValue02;
+	}
+
+	// Stage points by 1-based room index, from the room manager.
+	public Vector3 GetBasePosition(int idx)
+	{
+		return GameStageManager.Instance.GetRoomManager.GetRoadPostionForKill(idx);
+	}
+
+	public GameObject GetRail(int idx)
+	{
+		return GameStageManager.Instance.GetRoomManager.GetRoomInfo(idx);
+	}
+
+	public Vector3 GetPassivePos()
+	{
+		return GameStageManager.Instance.GetRoomManager.GetMapMiddlePos();
+	}
 }

@@ -249,7 +249,7 @@ public class GameWeaponTutorial : MonoBehaviour {
 	/// </summary>
 	public void OnTouch()
 	{
-		if( GameCharacterTutorial.Instance.ࣁ() ) //캐릭터 튜토리얼이 끝나면
+		if( GameCharacterTutorial.Instance.IsRuneCharTutorialStarted() ) //캐릭터 튜토리얼이 끝나면
 		{
 			TutorialState = eWeaponTutorialState.NONE;
 			return;
@@ -324,4 +324,27 @@ public class GameWeaponTutorial : MonoBehaviour {
 	{ StartBalloon(); }
 
 	#endregion
+
+	// The weapon windows' names for "the weapon tutorial is running" and its step.
+	public bool IsCheckTutorialState() { return IsTutorial(); }
+	public bool IsPlayingWeaponTutorial() { return IsTutorial(); }
+	public bool IsWeaponTutorialActive() { return IsTutorial(); }
+	public bool isActivedTutorial() { return IsTutorial(); }
+	public eWeaponTutorialState CurrentTutorialState { get { return TutorialState; } }
+	public eWeaponTutorialState mWeaponTutorialState { get { return TutorialState; } }
+
+	/// <summary>True from the enchant window balloon up to the enchant step.</summary>
+	public bool IsWeaponEnchantStep()
+	{
+		return TutorialState == eWeaponTutorialState.BALLOON_WEAPON_ENCHANT_DLG
+			|| TutorialState == eWeaponTutorialState.WEAPON_STUFF_SLOT_SELECT
+			|| TutorialState == eWeaponTutorialState.WEAPON_STUFF_SELECT
+			|| TutorialState == eWeaponTutorialState.WEAPON_ENCHANT_SELECT;
+	}
+
+	/// <summary>A chosen material moves the tutorial on one step.</summary>
+	public void UpdateWeaponEnchantTutorial() { OnTouch(); }
+
+	/// <summary>The enchant result ends the enchant part of the tutorial.</summary>
+	public void ChangeWeaponTutorialState() { EndEnchantTutorial(); }
 }

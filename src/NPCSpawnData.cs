@@ -435,4 +435,20 @@ public class NPCSpawnData
     /// No constructor assigns Level_Group, so it stays 0 unless set after construction.
     /// </summary>
     public int Level_Group { get; set; }       //    레벨별 그룹 만들기 위함
+    // Door group the actor came out of; the actor manager sets it at spawn and finds actors by it.
+    public int PresentID { get; set; }
+    // Position type of the spawn point.
+    public int Pos { get; set; }
+    // Extra actors spawned with this one; 0 when none.
+    public int DummyActor { get; set; }
+    public int MiddleBossID { get; set; }
+    public int Sub01_Id { get; set; }
+    public int SubTempBossID { get; set; }
+    public int SubTempNPCID { get; set; }
+    // The spawned actor is released at once instead of queued.
+    public bool IR { get; set; }
+    // The spawned actor runs without its state machine.
+    public bool bSkipFSM { get; set; }
+    // Rate of the player's level used for the actor's HP.
+    public int iPlusAttributePcLevelRate { get; set; }
 }

@@ -268,4 +268,8 @@ public class PlayerAI : MonoBehaviour
 		GameObject.Destroy (_AIOwner.gameObject);
 		GameObject.Destroy (this.gameObject);
 	}
+	// Level of the friend's character.
+	public int char_lv = 1;
+	// Character ID of the player who called the helper.
+	public int OwnerID = 0;
 }

@@ -1853,11 +1853,12 @@ public class PlayerActor : MonoBehaviour
         transform.position = new Vector3(centerpos.x, _petStartposition.y, _petStartposition.z);
     }
 
-    // Pauses stop the player taking damage until the count-down restarts the wave.
+    // A pause keeps the player from taking damage through the three second count-down that
+    // resumes the game.
     public void OnPlayerImmotal()
     {
         imortal = true;
-        ImortalTime = float.MaxValue;
+        ImortalTime = Mathf.Max(ImortalTime, 3f);
     }
 
     // A monster that lunged into the player pushes it back by the distance.

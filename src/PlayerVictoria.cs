@@ -725,4 +725,9 @@ public class PlayerVictoria : PlayerActor
 	{
 		SetMoveButton(true);
 	}
+	// The AI friend attacks only while it has force for a hit.
+	public bool CanAI()
+	{
+		return m_Force >= Charactor.Victoria_ForceHitUse;
+	}
 }

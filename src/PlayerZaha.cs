@@ -421,8 +421,8 @@ public class PlayerZaha : PlayerActor
 			}
 		}
 
-		if (null != GameStageManager.Instance.ࡾ) {
-			GameStageManager.Instance.ࡾ.gru = b;
+		if (null != GameStageManager.Instance.Get_WaveManager) {
+			GameStageManager.Instance.Get_WaveManager.IsPause = b;
 		}
 	}
 	

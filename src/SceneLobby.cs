@@ -391,9 +391,9 @@ public class SceneLobby : BaseScene
 
 		// The start tutorial is reopened only while the intro tutorial is active and the saved
 		// "TutorialStateStep" is below 3, which means it has not finished. The step defaults to 0.
-		if (GameStartTutorial.Instance.IsIntroductionTutorial() == true && GameDataSerializeManager.GetInt("TutorialStateStep", 0) < 3)
+		if (GameStartTutorial.Instance.IsTutorial() == true && GameDataSerializeManager.GetInt("TutorialStateStep", 0) < 3)
 		{
-			GameStartTutorial.Instance.OpenStartTutorial();
+			GameStartTutorial.Instance.StartTutorial();
 		}
 	}
 
@@ -474,8 +474,8 @@ public class SceneLobby : BaseScene
 	{
 		// Any running character or weapon tutorial is ended before a new one is checked, so two
 		// tutorials never overlap.
-		GameCharacterTutorial.Instance.EndActTutorial();
-		GameWeaponTutorial.Instance.EndActTutorial();
+		GameCharacterTutorial.Instance.Reset();
+		GameWeaponTutorial.Instance.Reset();
 		// 캐릭터 강화 튜토리얼
 		ClientCharacterData charData = Global.CurrentPlayerInfo.GetCurrentCharacter();
 		ClientWeaponData weaponData = Global.CurrentPlayerInfo.GetCurrentClientWeaponData();
@@ -498,7 +498,7 @@ public class SceneLobby : BaseScene
 					// must exist.
 					if(charData.CharacterData.Level == 1)
 					{
-						GameCharacterTutorial.Instance.ShowTutorialStep1();
+						GameCharacterTutorial.Instance.StartTutorial();
 						return true;
 					}
 				}
@@ -511,7 +511,7 @@ public class SceneLobby : BaseScene
 					// weaponData must not be null here.
 					if (weaponData.ClientSideData.Grade == 1 && Global.CurrentPlayerInfo.IsUpgradeWeapon())
 					{
-						GameWeaponTutorial.Instance.ShowTutorialStep1();
+						GameWeaponTutorial.Instance.StartTutorial();
 						return true;
 					}
 				}
@@ -526,7 +526,7 @@ public class SceneLobby : BaseScene
 	{
 		// Returns early while a character tutorial step is active. Otherwise the method does
 		// nothing.
-		if (GameCharacterTutorial.Instance.tutorialStep != eCharTutorialState.NONE)
+		if (GameCharacterTutorial.Instance.eState != eCharTutorialState.NONE)
 			return;
 	}
 

@@ -253,7 +253,7 @@ public class SceneLobbyCommon : BaseScene
             // saved tutorial step is still below 2.
             if(GameDataSerializeManager.GetInt("TutorialStateStep", 0) < 2)
             {
-                GameStartTutorial.Instance.StartTutorialText();
+                GameStartTutorial.Instance.StartTutorial();
             }
         }
     }

@@ -59,7 +59,7 @@ public class StateLanding : FSMState<GameActor>
 		
 		foreach (var p in parts)
 		{
-			p.Show(false);
+			p.SetMeshRender(false);
 		}
 	}
 	

@@ -13,8 +13,8 @@ public class StateTutorialVanhelsing : FSMTutorialState
         // Without a MoveTutorial component the panel is shown but not reset.
         if (null != moveTutorial)
         {
-            moveTutorial.ResetTutorial();
-            moveTutorial.SetStep(1);
+            moveTutorial.Init();
+            moveTutorial.SetTutorial(1);
         }
     }
     public override void Update()

@@ -2,10 +2,10 @@
 public enum Type_ClearCondition
 {
 	AllKill = 1,
-	BossKill = 2,
+	KillCount = 2,
 	ClearItem = 3,
 	Recovery = 4,
-	KillCount = 5,
+	BossKill = 5,
 	ScoreLimit = 6,
 	TimeLimit_Failed = 7,
 	TimeLimit_Complete = 8,

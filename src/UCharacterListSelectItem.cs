@@ -122,7 +122,7 @@ public class UCharacterListSelectItem : MonoBehaviour
     {
         // CurrentCharacterData == data compares references, so a new object with the same hero
         // still counts as a change.
-        if (false == forceUpdate && false == GameCharacterTutorial.Instance.IsTutorial() && false == data.ChildParsed && CurrentCharacterData == data)
+        if (false == forceUpdate && false == GameCharacterTutorial.Instance.IsRuneCharTutorialStarted() && false == data.ChildParsed && CurrentCharacterData == data)
         {
             return false;
         }

@@ -40,13 +40,13 @@ public class UCharacterPoint : MonoBehaviour {
 					case 0:
 						UTextDirect gold_score = comp.gameObject.GetComponent<UTextDirect>();
 						if( null != gold_score ){
-							gold_score.SetData( Global.CurrentGameResult.GetCurrentGold() );
+							gold_score.SetTextDirect( Global.CurrentGameResult.GetCurrentGold() );
 						}
 						break;
 					case 1:
 						UTextDirect score = comp.gameObject.GetComponent<UTextDirect>();
 						if( null != score ){
-							score.SetData( Global.CurrentGameResult.GetCurrentScore() );
+							score.SetTextDirect( Global.CurrentGameResult.GetCurrentScore() );
 						}
 						break;
 					}

@@ -709,7 +709,7 @@ public void UpdateGrade()
 public void SetTutorialButtonCheck()
 {
 	// Outside both tutorials, every button is usable and both tutorial hints are hidden.
-	if( !GameCharacterTutorial.Instance.SetTutorialMode() && !GameWeaponTutorial.Instance.SetTutorialMode() )
+	if( !GameCharacterTutorial.Instance.IsRuneCharTutorialStarted() && !GameWeaponTutorial.Instance.IsTutorial() )
 	{
 		if(CharButton != null){
 			CharButton.enabled = true;
@@ -752,7 +752,7 @@ public void SetTutorialButtonCheck()
 	}else{
 		
 		//강화 하기..
-		if( GameCharacterTutorial.Instance.Get_CHAR_Tutorial_GameState == eCharTutorialState.CHAR_UPGRADE_BUTTON ) //강화하기 버튼의 경우..
+		if( GameCharacterTutorial.Instance.eState == eCharTutorialState.CHAR_UPGRADE_BUTTON ) //강화하기 버튼의 경우..
 		{
 			if(CharLevelUpButton != null){
 				CharLevelUpButton.enabled = true;
@@ -769,7 +769,7 @@ public void SetTutorialButtonCheck()
 		}
 
 		// The weapon button is likewise usable only on the weapon tutorial step.
-		if( GameWeaponTutorial.Instance.State == eWeaponTutorialState.WEAPON_BUTTON) //활성화
+		if( GameWeaponTutorial.Instance.CurrentState == eWeaponTutorialState.WEAPON_BUTTON) //활성화
 		{
 			
 			if(WeaponButton != null){

@@ -474,7 +474,7 @@ public class UStageMapItem : MonoBehaviour
     public void SetStartTutorial(bool active)
     {
         // The hint shows only on map level 1 while the start tutorial is running.
-        if (_StageStruct != null && GameStartTutorial.Instance.StartTutorial() && _StageStruct.Map_Level == 1)
+        if (_StageStruct != null && GameStartTutorial.Instance.IsTutorial() && _StageStruct.Map_Level == 1)
         {
             NGUITools.SetActive(TutorialObject, active);
         }

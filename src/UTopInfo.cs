@@ -32,7 +32,7 @@ public class UTopInfo : MonoBehaviour
 	// The event icon takes no touches while a lobby tutorial plays.
 	public void ButtonActiveTutorial()
 	{
-		bool tutorial = GameCharacterTutorial.Instance.SetTutorialMode() || GameWeaponTutorial.Instance.SetTutorialMode();
+		bool tutorial = GameCharacterTutorial.Instance.IsRuneCharTutorialStarted() || GameWeaponTutorial.Instance.IsTutorial();
 		UIButton button = EventIcon != null ? EventIcon.GetComponent<UIButton>() : null;
 		if (button != null)
 		{

@@ -198,7 +198,7 @@ public class UWeaponEnchantDlg : MonoBehaviour
         this.selectStuffSlot = eWeaponEnchantSlot.WEAPONENCHANTSLOT_01;
         this.SelectedSlot();
         // Only slot 1 reports to the tutorial. The tutorial's slot step enables only slot 1.
-        GameWeaponTutorial.Instance.SetStuffSlotTime();
+        GameWeaponTutorial.Instance.OnTouch();
     }
 
     public void OnStuffSlot_02()
@@ -757,7 +757,7 @@ public class UWeaponEnchantDlg : MonoBehaviour
         this.Reset();
         if(GameWeaponTutorial.Instance.IsWeaponEnchantStep())
         {
-            GameWeaponTutorial.Instance.SetNextState();
+            GameWeaponTutorial.Instance.OnTouch();
         }
     }
 
@@ -835,7 +835,7 @@ public class UWeaponEnchantDlg : MonoBehaviour
         }
         else
         {
-            if(GameWeaponTutorial.Instance._CurrentState == eWeaponTutorialState.WEAPON_ENCHANT_SELECT)
+            if(GameWeaponTutorial.Instance.CurrentState == eWeaponTutorialState.WEAPON_ENCHANT_SELECT)
             {
                 if(this._EnchantButton != null)
                 {
@@ -872,7 +872,7 @@ public class UWeaponEnchantDlg : MonoBehaviour
                 NGUITools.SetActive(this.Tutorial, true);
                 NGUITools.SetActive(this.SlotTutorial, false);
             }
-            else if(GameWeaponTutorial.Instance._CurrentState == eWeaponTutorialState.WEAPON_STUFF_SLOT_SELECT)
+            else if(GameWeaponTutorial.Instance.CurrentState == eWeaponTutorialState.WEAPON_STUFF_SLOT_SELECT)
             {
                 if(this._EnchantButton != null)
                 {

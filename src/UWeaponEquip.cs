@@ -398,9 +398,9 @@ public class UWeaponEquip : MonoBehaviour {
 			}
 
 		// Advances the tutorial only when it is waiting for this slot to be picked.
-		if(GameWeaponTutorial.ࠁ.ࡒ == eWeaponTutorialState.WEAPON_ITEM_SELECT)
+		if(GameWeaponTutorial.Instance.CurrentState == eWeaponTutorialState.WEAPON_ITEM_SELECT)
 		{
-			GameWeaponTutorial.ࠁ.dah();
+			GameWeaponTutorial.Instance.WeaponEnchantButtonSelect();
 		}
 	}
 
@@ -547,7 +547,7 @@ public class UWeaponEquip : MonoBehaviour {
 	/// </summary>
 	public void UpdateTutorialButtons()
 	{		
-		if(GameWeaponTutorial.ࠁ.dac()==false)
+		if(GameWeaponTutorial.Instance.IsTutorial()==false)
 		{
 			if(leftButton)
 			{
@@ -560,7 +560,7 @@ public class UWeaponEquip : MonoBehaviour {
 			}
 			NGUITools.SetActive(Tutorial, false);
 		}
-		else if(GameWeaponTutorial.ࠁ.ࡒ ==eWeaponTutorialState.WEAPON_ITEM_SELECT)
+		else if(GameWeaponTutorial.Instance.CurrentState ==eWeaponTutorialState.WEAPON_ITEM_SELECT)
 		{
 			if(leftButton)
 			{

@@ -950,7 +950,7 @@ public class UTextDirect : MonoBehaviour
 
     }
 
-    public void SetValue(int v)
+    public void SetTextDirect(int v)
     {
         if ( null == _label )
 			_label = this.GetComponent<UILabel>();

@@ -1093,7 +1093,7 @@ public class BossActor : MonoBehaviour
 
                 spawn_item.position = transform.position;
 
-                li.Initialize(item, point.transform.position);
+                li.SetItemAttriubte(item, point.transform.position);
                 li.m_Owner = GameStageManager.Instance.GetCurrentStage();
             }
         }

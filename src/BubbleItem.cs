@@ -299,4 +299,16 @@ public class BubbleItem : UnityEngine.MonoBehaviour
 		}
 		getEffect.Init(Item);
 	}
+
+	/// <summary>Bursts the bubble: the item and its carrier go back to the pool.</summary>
+	public void DestroyMe()
+	{
+		DeSpawn();
+	}
+
+	/// <summary>The bubble tutorial holds the item still where the hint points at it.</summary>
+	public void OnTutorial()
+	{
+		mMoving = false;
+	}
 }

@@ -227,6 +227,14 @@ public class ClientFriendData
     /// 1-based place in the friend ranking, set when the list is sorted.
     /// </summary>
     public int Rank { get; set; }
+    /// <summary>
+    /// The friend's score on the selected stage, from the stage rank reply; 0 when the friend is not in it.
+    /// </summary>
+    public int StageRank { get; set; }
+    /// <summary>
+    /// The stage level the friend has reached; the stage map shows a friend's photo on the stage before it.
+    /// </summary>
+    public int Lv { get; set; }
     public int Character_ID { get; set; }
     public int best_grade_level { get; set; }
     public int Avatar_ID { get; set; }
@@ -251,6 +259,16 @@ public class ClientFriendData
     public bool isConnected { get; set; }
     public bool isKakaoEnable { get; set; }
     public bool bIntrudeMultyplay { get; set; }
+
+    /// <summary>The friend's score in the ranking the result screen shows (0 when not ranked).</summary>
+    public int nScore
+    {
+        get
+        {
+            ClientScoreData score = Global.CurrentPlayerInfo.clientScoreList.Find(d => d.KakaoID == KakaoID);
+            return score != null ? score.Score : 0;
+        }
+    }
 
     /*
         이미지 다운로드가 끝났는지 확인합니다.

@@ -218,7 +218,7 @@ public class DropSystem : MonoBehaviour
 					emitPos.z -= 5.0f;
 
 				i.position = transform.position;
-				a.ࢮ(Info, emitPos);
+				a.Init(Info, emitPos);
 
 			}
 			else
@@ -303,8 +303,8 @@ public class DropSystem : MonoBehaviour
 				LootItemInfo InfoLootItem = LootedItem.GetComponent<LootItemInfo>();
 
 				LootedItem.position = transform.position;
-				InfoLootItem.cks(Info, posObj.transform.position);
-				InfoLootItem.gql = GameStageManager.Instance.GetStageName();
+				InfoLootItem.SetItemAttriubte(Info, posObj.transform.position);
+				InfoLootItem.StageName = GameStageManager.Instance.GetStageName();
 			}
 		}
 

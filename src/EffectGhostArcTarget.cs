@@ -132,7 +132,7 @@ public class EffectGhostArcTarget : EffectBase {
         }
         else if(null != fence)
         {
-            fence.OnHit(gameObject);
+            fence.Damage(gameObject);
             bHit = true;
         }
 

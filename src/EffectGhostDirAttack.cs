@@ -72,7 +72,7 @@ public class EffectGhostDirAttack : EffectBase
         }
         else if (null != fence)
         {
-            fence.OnEffectHit(gameObject);
+            fence.Damage(gameObject);
             m_bEffectEnd = true;
         }
         // Any trigger ends the effect, including colliders that are neither the player nor a

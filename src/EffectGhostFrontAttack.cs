@@ -82,7 +82,7 @@ public class EffectGhostFrontAttack : EffectBase
         }
         else if (null != fence)
         {
-            fence.OnEffectHit(gameObject);
+            fence.Damage(gameObject);
             m_bEffectEnd = false;
         }
     }

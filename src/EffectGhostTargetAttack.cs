@@ -103,7 +103,7 @@ public class EffectGhostTargetAttack : EffectBase
             }
             else if (null != actor2)
             {
-                actor2.DoLockOn(base.gameObject);
+                actor2.Damage(base.gameObject);
                 this.bHit = true;
             }
             // Despawns on any trigger contact, even one that is neither a player nor a fence.

@@ -94,7 +94,7 @@ public class EffectGhostTargetRotAttack : EffectBase
             }
             else if (null != actor2)
             {
-                actor2.DoLockOn(base.gameObject);
+                actor2.Damage(base.gameObject);
                 this.bHit = true;
             }
             // Any contact ends the shot, whether or not it hit a player or a fence.

@@ -79,7 +79,7 @@ public class EffectGhostZigzag : EffectBase
         }
         else if (null != actor2)
         {
-            actor2.DoLockOn(base.gameObject);
+            actor2.Damage(base.gameObject);
             this.bHit = true;
         }
         this.OnDespawn();

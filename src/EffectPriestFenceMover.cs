@@ -55,11 +55,11 @@ public class EffectPriestFenceMover : EffectBase
 		PlayerST23 ps = this.TargetCharacter.GetComponent<PlayerST23>();
 		if ((null != ps))
 		{
-			GameObject fence = ps.GetNextTarget(this.TargetCharacterToX);
+			GameObject fence = ps.GetNextFence(this.TargetCharacterToX);
 			// No next fence means the path ended: the fence is removed and this effect despawned.
 			if ((null == fence))
 			{
-				ps.DestroyFence(base.gameObject);
+				ps.OnFenceMoverEnd(base.gameObject);
 				this.Despawn();
 			}
 			else

@@ -90,7 +90,7 @@ public class GameActor : MonoBehaviour
 				}
 
 				if( null != _DropSystem )
-					_DropSystem.ࠅ();
+					_DropSystem.PlayMarkTween();
 			}
 		}
 	}
@@ -238,7 +238,7 @@ public class GameActor : MonoBehaviour
 		}
 
 		if( null != GameStageManager.Instance.GetSpecialStageManager )
-			MaxHP += GameStageManager.Instance.GetSpecialStageManager.cxl();
+			MaxHP += GameStageManager.Instance.GetSpecialStageManager.GetTotalScore();
 
 		// Assigned only after every MaxHP bonus is applied, so a new actor starts at full HP with
 		// a full gauge.
@@ -398,7 +398,7 @@ public class GameActor : MonoBehaviour
 
 		if( null != _DropSystem )
 		{
-			_DropSystem.bgs();
+			_DropSystem.ReleaseMark();
 			UnityEngine.Object.Destroy( _DropSystem );
 			_DropSystem = null;
 		}
@@ -472,7 +472,7 @@ public class GameActor : MonoBehaviour
 		}
 
 		_DropSystem = gameObject.AddComponent<DropSystem>();
-		_DropSystem.ࠂ( this );
+		_DropSystem.InitDrop( this );
 	}
 
 	public virtual void ApplyDamage( float Dmg, Vector3 dmgPos, bool bHead = false )
@@ -976,7 +976,7 @@ public class GameActor : MonoBehaviour
 		if( null == _DropSystem )
 			return;
 		
-		_DropSystem.ࢬ();
+		_DropSystem.DoDrop();
 	}
 
 	private void AwakeActor( )

@@ -97,13 +97,13 @@ public class GameActorManager : MonoBehaviour
 				// the kill total used for stage clear.
 				if (null != m_ActorList[i].SpawnData)
 				{
-					GameClearManager.Instance.OnMonsterKill();
+					GameClearManager.Instance.IncreaseDespawnCount();
 				}
 
 				// 미니맵 처리
 				if (null != m_MiniMap)
 				{
-					m_MiniMap.DestroyActor(m_ActorList[i]);
+					m_MiniMap.DespawnActor(m_ActorList[i]);
 				}
 
 				// DestroyActor, the minimap removal and Despawn all read m_ActorList[i], so they
@@ -146,7 +146,7 @@ public class GameActorManager : MonoBehaviour
 					// through a wave entry count as kills.
 					if (true == Boss_Actors[i].IsSpawInWave)
 					{
-						GameClearManager.Instance.OnMonsterKill();
+						GameClearManager.Instance.IncreaseDespawnCount();
 					}
 
 					CheckSpawnSkipEnd(Boss_Actors[i].gameObject);
@@ -190,7 +190,7 @@ public class GameActorManager : MonoBehaviour
 		m_MiniMap = obj_roots.GetComponentInChildren<UMiniMap>();
 		// This needs to happen before any actor is spawned; SpawnMiniMapActor does nothing while
 		// m_MiniMap is null.
-		m_MiniMap.BaseInfo(GameStageManager.Instance.Get_WaveManager.AttributeStageInfo.Door_Count);
+		m_MiniMap.Init(GameStageManager.Instance.Get_WaveManager.AttributeStageInfo.Door_Count);
 
 		Boss_Actors.Clear();
 
@@ -208,7 +208,7 @@ public class GameActorManager : MonoBehaviour
 		// 주인공 액션 초기화.
 		if( PlayerType.PT_ZAHA == Global.CurrentPlayerAttribute.Char.Class )
 		{
-			((PlayerZaha)Global.CurrentPlayerAttribute.playerActor).OnStopSpecialGauge();
+			((PlayerZaha)Global.CurrentPlayerAttribute.playerActor).ClearCharms();
 		}
 
 		// 몬스터 액션부터 초기화
@@ -230,7 +230,7 @@ public class GameActorManager : MonoBehaviour
 		// 미니 맵 삭제
 		if( null != m_MiniMap )
 		{
-			m_MiniMap.ElementinitRoot();
+			m_MiniMap.GameOver();
 		}
 	}
 
@@ -622,7 +622,7 @@ public class GameActorManager : MonoBehaviour
 	//-----------------------------------------------------------------------------//
 	public void DeleteMinimapActor( GameActor actor )
 	{
-		m_MiniMap.DestroyActor( actor );
+		m_MiniMap.DespawnActor( actor );
 	}
 
 	//-----------------------------------------------------------------------------//
@@ -953,7 +953,7 @@ public class GameActorManager : MonoBehaviour
 			actor.OnSlow(time, true);
 		}
 
-		m_MiniMap.ToSlowMap();
+		m_MiniMap.OnSlow();
 
 	} // OnSlow()
 
@@ -1042,7 +1042,7 @@ public class GameActorManager : MonoBehaviour
 
 	public void OnFastMinmapActor()
 	{
-		m_MiniMap.OnFastMinmapActor();
+		m_MiniMap.OnFast();
 	}
 
 	// The skills' and states' names for the stage-wide effects (times in milliseconds).

@@ -87,7 +87,7 @@ public class GameBonusStageManager : MonoBehaviour
 				GameParticleManager.Instance.Despawn(fireworkEffect);
 				fireworkEffect = null;
 			}
-			GameStageManager.Instance.GetSpecialStageManager.ࠑ();
+			GameStageManager.Instance.GetSpecialStageManager.ResetStage();
 		}
 		else
 		{
@@ -200,10 +200,10 @@ public class GameBonusStageManager : MonoBehaviour
 			Transform loot_item = GamePoolManager.Instance.MainPool.Spawn(drop_item.Prefab) as Transform;
 			LootItemInfo item_info = loot_item.GetComponent<LootItemInfo>();
 			loot_item.position = drop_point;
-			item_info.cks(drop_item, formation_child_obj.transform.position);
+			item_info.SetItemAttriubte(drop_item, formation_child_obj.transform.position);
 
 			string stage_name = GameStageManager.Instance.GetStageName();
-			item_info.gql = stage_name;
+			item_info.StageName = stage_name;
 		}
 		GamePoolManager.Instance.MainPool.Despawn(formation);
 	}

@@ -265,8 +265,8 @@ public class GameClearCondition
 			return;
 		}
 
-		ugc_ui.InitUI(m_eClearConditionType);
-		ugc_ui.UpdateUI(m_eClearConditionType, m_CollectValue);
+		ugc_ui.Init(m_eClearConditionType);
+		ugc_ui.UpdateClearValue(m_eClearConditionType, m_CollectValue);
 	}
 
 	public void UpdateUI(int v)
@@ -285,7 +285,7 @@ public class GameClearCondition
 			return;
 		}
 
-		ugc_ui.UpdateUI(m_eClearConditionType, v);
+		ugc_ui.UpdateClearValue(m_eClearConditionType, v);
 	}
 
 	private void CompleteMission()
@@ -304,7 +304,7 @@ public class GameClearCondition
 			return;
 		}
 
-		ugc_ui.OnConditionComplete();
+		ugc_ui.CompleteMission();
 	}
 
 	public void IncreaseValue()
@@ -402,7 +402,7 @@ public class GameClearCondition
 			return;
 		}
 		
-		ugc_ui.SpawnPiece(pos);
+		ugc_ui.OnCollectItem(pos);
 
 		if(m_CollectValue >= m_ClearConditionCount)
 		{

@@ -199,7 +199,7 @@ public class GameClearManager : MonoBehaviour
         UWaveGauge gauge = Wave_Gauge.GetComponent<UWaveGauge>();
         if (null != gauge)
         {
-            gauge.dzg(sof);
+            gauge.SetRate(sof);
         }
     }
 
@@ -315,7 +315,7 @@ public class GameClearManager : MonoBehaviour
 					USpecialGauge gauge = obj.GetComponent<USpecialGauge>();
 					if (null != gauge)
 					{
-						gauge.dxl();
+						gauge.Init();
 					}
 
 				}
@@ -350,7 +350,7 @@ public class GameClearManager : MonoBehaviour
             if (null == GameStageManager.Instance.GetSpecialStageManager)
             {
                 scenegame.ShowMissionSuccess();
-                GameBonusStageManager.Instance.cms(Stage.Bonus_Count, Stage.Bonus_DropCountID, Stage.Bonus_DropID);
+                GameBonusStageManager.Instance.Init(Stage.Bonus_Count, Stage.Bonus_DropCountID, Stage.Bonus_DropID);
             }
         }
         else //실패
@@ -476,7 +476,7 @@ public class GameClearManager : MonoBehaviour
         }
         else
         {
-            if (true == GameStageManager.Instance.GetSpecialStageManager.cxo())
+            if (true == GameStageManager.Instance.GetSpecialStageManager.IsAddableChar())
             {
                 //스페셜 승리 및 실패 여부에 따라 UI전환.    
                 Invoke("ShowSpecialRelayUI", 2.0f);

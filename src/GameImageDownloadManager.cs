@@ -54,12 +54,12 @@ public class GameImageDownloadManager : MonoBehaviour
     {
         foreach (string key in Global.CurrentPlayerInfo.clientfriendInfo.FriendList.Keys.ToList())
         {
-            Global.CurrentPlayerInfo.clientfriendInfo.FriendList[key]._ImageUnLoad = unLoad;
+            Global.CurrentPlayerInfo.clientfriendInfo.FriendList[key].IsChoice = unLoad;
         }
 
         foreach (string key in Global.CurrentPlayerInfo.clientfriendInfo.FriendSendList.Keys.ToList())
         {
-            Global.CurrentPlayerInfo.clientfriendInfo.FriendSendList[key]._ImageUnLoad = unLoad;
+            Global.CurrentPlayerInfo.clientfriendInfo.FriendSendList[key].IsChoice = unLoad;
         }
     }
 

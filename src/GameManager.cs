@@ -85,12 +85,12 @@ public class GameManager : MonoBehaviour
         //서버에 추가할 친구 리스트만들기
         foreach (var data in Global.CurrentPlayerInfo.clientfriendInfo.FriendList)
         {
-            string IDFindData = FriendKakaoID_List.Find(d => d == data.Value.m_KakaoID);
+            string IDFindData = FriendKakaoID_List.Find(d => d == data.Value.KakaoID);
             // Find returns null when the ID is absent, which IsNullOrEmpty treats as not saved.
             if (string.IsNullOrEmpty(IDFindData))
             {
-                AddFriends.Add(data.Value.m_KakaoID);
-                Debug.Log("AddFriend : " + data.Value.m_KakaoID);
+                AddFriends.Add(data.Value.KakaoID);
+                Debug.Log("AddFriend : " + data.Value.KakaoID);
             }
         }
 
@@ -125,7 +125,7 @@ public class GameManager : MonoBehaviour
         {
             // Indexes run from 0 to Count minus 1, matching the reader in ReflashFriendClient.
             string key = string.Format("saveFrendkakaoID_{0}", kakaoID);
-            GameDataSerializeManager.SetStringUserID(key, data.Value.m_KakaoID);
+            GameDataSerializeManager.SetStringUserID(key, data.Value.KakaoID);
             kakaoID++;
         }
     }

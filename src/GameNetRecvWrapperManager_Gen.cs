@@ -342,8 +342,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             if (null != storeItemData)
             {
                 EquipItemAttribute equipItem = new EquipItemAttribute();
-                equipItem.Data = storeItemData;
-                equipItem.Count = 1;
+                equipItem.Attribute = storeItemData;
+                equipItem.ItemCount = 1;
                 Global.CurrentPlayerAttribute.m_EquipItemList.Add(equipItem);
             }
         }
@@ -355,9 +355,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             {
 
                 EquipItemAttribute equipItem = new EquipItemAttribute();
-                equipItem.Data = storeItemData;
+                equipItem.Attribute = storeItemData;
 
-                equipItem.Count = 1;
+                equipItem.ItemCount = 1;
                 Global.CurrentPlayerAttribute.m_EquipItemList.Add(equipItem);
             }
         }
@@ -368,9 +368,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             if (null != storeItemData)
             {
                 EquipItemAttribute equipItem = new EquipItemAttribute();
-                equipItem.Data = storeItemData;
+                equipItem.Attribute = storeItemData;
 
-                equipItem.Count = 1;
+                equipItem.ItemCount = 1;
                 Global.CurrentPlayerAttribute.m_EquipItemList.Add(equipItem);
             }
         }
@@ -382,9 +382,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             {
 
                 EquipItemAttribute equipItem = new EquipItemAttribute();
-                equipItem.Data = storeItemData;
+                equipItem.Attribute = storeItemData;
 
-                equipItem.Count = 1;
+                equipItem.ItemCount = 1;
                 Global.CurrentPlayerAttribute.m_EquipItemList.Add(equipItem);
             }
         }
@@ -396,9 +396,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             {
 
                 EquipItemAttribute equipItem = new EquipItemAttribute();
-                equipItem.Data = storeItemData;
+                equipItem.Attribute = storeItemData;
 
-                equipItem.Count = 1;
+                equipItem.ItemCount = 1;
                 Global.CurrentPlayerAttribute.m_EquipItemList.Add(equipItem);
             }
         }
@@ -1506,7 +1506,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (null != lobbyScene)
         {
-            lobbyScene.UIMailList.MailListListBox.GetDataProvider().ChangeSelectList(0, Global.CurrentPlayerInfo.GetMessagePageCount());
+            lobbyScene.UIMailList.MailListListBox.ChangeItemPosition(0, Global.CurrentPlayerInfo.GetMessagePageCount());
         }
     }
 
@@ -1844,7 +1844,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         if (lobbyScene != null && lobbyScene.UIFriendInviteList != null)
         {
             lobbyScene.ServerSentList();
-            lobbyScene.UIFriendInviteList.SetInviteCount(res_invite.InviteCount);
+            lobbyScene.UIFriendInviteList.SetInfo(res_invite.InviteCount);
         }
         SceneLobbyCommon lobbyCommonScene = Global.GetLobbyCommonScene();
         if (lobbyCommonScene != null)
@@ -2017,7 +2017,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         SceneLobby lobbyScene = Global.GetLobbyScene();
         if (lobbyScene != null)
         {
-            lobbyScene.UIFriendInviteList.SetInviteCount(res_sentlist.TotalInviteCount);
+            lobbyScene.UIFriendInviteList.SetInfo(res_sentlist.TotalInviteCount);
             lobbyScene.ServerSentList();
         }
 

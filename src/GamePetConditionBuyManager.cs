@@ -43,12 +43,12 @@ public class GamePetConditionBuyManager : MonoBehaviour
     {
         for (int nIndex = 0; nIndex < Global.CurrentPlayerInfo.clientPetList.Count; nIndex++)
         {
-            if (Global.CurrentPlayerInfo.clientPetList[nIndex].m_kPetAttribute.Level == 0)
+            if (Global.CurrentPlayerInfo.clientPetList[nIndex].Data.Level == 0)
             {
                 // The condition lives on the level-1 row of the same Class. First is given a
                 // predicate, so a Class with no level-1 row can stop the loop rather than skip the
                 // pet.
-                DBC_Attribute_Pet petData = DBC_Attribute_Pet.First(d => d.Level == 1 && d.Class == Global.CurrentPlayerInfo.clientPetList[nIndex].m_kPetAttribute.Class);
+                DBC_Attribute_Pet petData = DBC_Attribute_Pet.First(d => d.Level == 1 && d.Class == Global.CurrentPlayerInfo.clientPetList[nIndex].Data.Class);
 
                 if (IsCanBuy(petData))
                 {

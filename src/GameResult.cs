@@ -618,4 +618,24 @@ public class GameResult
         GameDataSerializeManager.ClearData("EventItemCount");
     }
 
+    // ------------------------------------------------------------------------
+    /// <summary>The boast panels' picture of the result; none is taken, so they show their default.</summary>
+    public Texture2D UserScreenShot = null;
+
+    // The continue panel's sword hero: none is spawned in this game, so these hold nothing.
+    public PlayerActor SwordActor = null;
+    public DBC_Attribute_Char nextEquip = null;
+    public void IsSwordActive( bool active )
+    {
+    }
+
+    /// <summary>A continue keeps the score and items gathered so far.</summary>
+    public void Rebirth()
+    {
+    }
+
+    /// <summary>A called friend's hero died; the result keeps no count of it.</summary>
+    public void AddDeadCount( GameActor actor )
+    {
+    }
 }

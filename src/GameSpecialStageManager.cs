@@ -129,7 +129,7 @@ public class GameSpecialStageManager : MonoBehaviour
 		if(null != activeScene)
 		{
 			activeScene.ShowMissionSuccess();
-			GameBonusStageManager.Instance.RandomItemSpawn(m_curStage.Bonus_Count, m_curStage.Bonus_DropCountID, m_curStage.Bonus_DropID);
+			GameBonusStageManager.Instance.Init(m_curStage.Bonus_Count, m_curStage.Bonus_DropCountID, m_curStage.Bonus_DropID);
 		}
 	}
 	
@@ -362,5 +362,37 @@ public class GameSpecialStageManager : MonoBehaviour
 		// Reads the stage at the current index, the one about to be played.
 		GameClearManager.Instance.Init ( m_listStage [ m_nPlayStageCount ] );
 		GameStageManager.Instance.waveController.StartWave();
+	}
+
+	/// <summary>
+	/// Called each frame while the wave of the current special stage reports clear: a bonus stage
+	/// drops its bonus first (its end moves on through ResetStage), any other stage moves on at once.
+	/// </summary>
+	public void Check_BossWave()
+	{
+		GameWaveManager wave = GameStageManager.Instance.waveController;
+		if (null == wave || !wave.bClearStage)
+			return;
+
+		if (GetIsBonusStage(m_curStage.ID))
+		{
+			ClearBonus();
+			return;
+		}
+
+		Object.Destroy(wave);
+		GameStageManager.Instance.waveController = null;
+		ResetStage();
+	}
+
+	/// <summary>
+	/// The game start of a special stage: the first stage of the run starts once; later stages
+	/// start from ResetStage when the one before is cleared.
+	/// </summary>
+	public void Fire_Warning()
+	{
+		if (m_nPlayStageCount > 0)
+			return;
+		ResetStage();
 	}
 }

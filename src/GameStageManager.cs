@@ -701,7 +701,8 @@ public class GameStageManager : MonoBehaviour
 	public GameWaveManager mActorManager { get { return m_Wave; } }
 	public GameWaveManager mGameField { get { return m_Wave; } }
 	public GameWaveManager _dynamic_obj { get { return m_Wave; } }
-	public GameWaveManager m_WaveManager { get { return m_Wave; } }
+	/// <summary>Set in wave mode (a special stage), where every relay counts as complete.</summary>
+	public GameSpecialStageManager m_WaveManager { get { return m_SpecialStage; } }
 	public GameWaveManager CameraEffectWidget { get { return m_Wave; } }
 	public GameWaveManager currentStage { get { return m_Wave; } }
 	public GameWaveManager SpawnManager { get { return m_Wave; } }
@@ -735,7 +736,6 @@ public class GameStageManager : MonoBehaviour
 	public bool AffectCameraZoom = false;
 	public bool AllGameOver = false;
 	public bool BKillUpdate = false;
-	public bool IsBossSpawn = false;
 	public bool IsGameStart = false;
 	public bool IsGameOver = false;
 	public bool IsPreviewMode = false;
@@ -743,6 +743,12 @@ public class GameStageManager : MonoBehaviour
 	public bool bAlwaysShowBoss = false;
 	public bool m_bArenaLogic = false;
 	public GameObject laboratoryExit = null;
+
+	/// <summary>True while a boss of the wave in play is in its spawn sequence.</summary>
+	public bool IsBossSpawn
+	{
+		get { return null != m_Wave && null != m_Wave.actorMng && m_Wave.actorMng.IsBossStateSpawn(); }
+	}
 
 	public DBC_Attribute_Stage GetCurrentStage()
 	{

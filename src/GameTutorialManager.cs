@@ -770,4 +770,7 @@ public class GameTutorialManager : MonoBehaviour {
             ChangeState(currentstate);
         }
     }
+
+    /// <summary>Set while a tutorial step moves the hero along a pattern; auto attack waits meanwhile.</summary>
+    public bool IsTutorialPatternMove { get; set; }
 }

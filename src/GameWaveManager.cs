@@ -210,7 +210,7 @@ public class GameWaveManager : MonoBehaviour{
 		}
 		else
 		{
-			if(  GameStageManager.Instance.GetSpecialStageManager.ࡍ( Info.ID ) )
+			if(  GameStageManager.Instance.GetSpecialStageManager.GetIsBonusStage( Info.ID ) )
 			{
 				int randomIdx = UnityEngine.Random.Range( 1 , m_SpawnInfo.Count );
 				m_BoxMonsterInfo.Add( m_SpawnInfo[randomIdx].ID );
@@ -223,7 +223,7 @@ public class GameWaveManager : MonoBehaviour{
 			UFlareButton bt = Panel.GetComponentInChildren<UFlareButton>();
 			if( null != bt )
 			{
-				bt.ࡢ();
+				bt.SetInitFlareButton();
 			}
 		}
 		
@@ -338,7 +338,7 @@ public class GameWaveManager : MonoBehaviour{
 		UGameClear clear = Panel.GetComponentInChildren<UGameClear>();
 		if( null != clear )
 		{
-			clear.ࠂ();
+			clear.AllOffUI();
 		}
 		
 		int secondBossID = AttributeStageInfo.WithBossID;
@@ -354,32 +354,32 @@ public class GameWaveManager : MonoBehaviour{
 		{
 			// All bars are hidden first. Then a single boss uses "BossUI", and a pair uses
 			// "FirstBossUI" plus "SecondBossUI".
-			Boss_UIs[i].dst(false);
+			Boss_UIs[i].SetEnable(false);
 			//BossUI && 2bossID == 0
 			if( Boss_UIs[i].name == "BossUI"  && withBossActor == null )
 			{
 				baseBossActor.Boss_UI = Boss_UIs[i];
-				Boss_UIs[i].ࠐ = baseBossActor;
-				Boss_UIs[i].dst(true);
+				Boss_UIs[i].boss = baseBossActor;
+				Boss_UIs[i].SetEnable(true);
 			}
 			//FirstBossUI && 2bossID != 0
 			else if( Boss_UIs[i].name == "FirstBossUI" && withBossActor != null )
 			{
 				baseBossActor.Boss_UI = Boss_UIs[i];
-				Boss_UIs[i].ࠐ = baseBossActor;
-				Boss_UIs[i].dst(true);
+				Boss_UIs[i].boss = baseBossActor;
+				Boss_UIs[i].SetEnable(true);
 			}
 			else if( Boss_UIs[i].name == "SecondBossUI" )
 			{
 				if( withBossActor != null )
 				{
 					withBossActor.Boss_UI = Boss_UIs[i];
-					Boss_UIs[i].ࠐ = withBossActor;
-					Boss_UIs[i].dst(true);
+					Boss_UIs[i].boss = withBossActor;
+					Boss_UIs[i].SetEnable(true);
 				}
 				else
 				{
-					Boss_UIs[i].dst(false);
+					Boss_UIs[i].SetEnable(false);
 				}
 			}
 		}

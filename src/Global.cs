@@ -606,6 +606,24 @@ public class Global
         return null;
     }
 
+    /// <summary>The friend whose place in the stage ranking the new score takes, or null.</summary>
+    public static ClientFriendData FindMissionClaerBelongRank(string kakaoID)
+    {
+        ClientFriendData friend;
+        return CurrentPlayerInfo.clientfriendInfo.FriendList.TryGetValue(kakaoID, out friend) ? friend : null;
+    }
+
+    // The stage resets the touch input and refreshes the special-skill item through these at its start; this code
+    // keeps no state for either, so the calls change nothing.
+    public static readonly StageInputHooks gActionInput = new StageInputHooks();
+    public static readonly StageInputHooks gInventoryItemManager = new StageInputHooks();
+
+    public class StageInputHooks
+    {
+        public void Init() { }
+        public void UpdateSpecialSkill(bool enable) { }
+    }
+
     public static SceneLobby FindLobbyScene()
     {
         GameObject lobbySceneObject = GameObject.Find("SceneLobby");
@@ -1221,6 +1239,16 @@ public class Global
     public static SceneLobby GetLobbyScene()
     {
         return (SceneLobby)FindLobbyScene();
+    }
+
+    // Opens the lobby's store on the given tab; nothing happens outside the lobby.
+    public static void OpenStore(eStoreSelectTab tab)
+    {
+        SceneLobby lobby = FindLobbyScene();
+        if (lobby != null)
+        {
+            lobby.OpenStore(tab);
+        }
     }
 
     /// <summary>

@@ -51,7 +51,7 @@ public class ItemTakeEffect : UnityEngine.MonoBehaviour
 		PlayerSkill skill	= Global.GetPlayerActor().GetSkill();
 		if( null != skill )
 		{
-			skill.ActivateSkill( mSkillID, transform.position );
+			skill.OnSkill( mSkillID, transform.position );
 		}
 	}
 	

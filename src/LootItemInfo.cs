@@ -200,7 +200,7 @@ public class LootItemInfo : UnityEngine.MonoBehaviour
 
 		// With no magnet buff the range falls back to 1.5, and the artifact bonus is added after
 		// that.
-		LootingDistance			=	Global.GetPlayerActor().GetSkill().buff_info.Get_rush(Type_SkillFactor.Magnet);
+		LootingDistance			=	Global.GetPlayerActor().GetSkill().buff_info.CategoryBuffResult(Type_SkillFactor.Magnet);
 		if(LootingDistance == 0)
 			LootingDistance = 1.5f;
 		
@@ -295,4 +295,8 @@ public class LootItemInfo : UnityEngine.MonoBehaviour
 		}
 		getEffect.Init(Item);
 	}
+
+	/// <summary>The stage the item dropped in, and its name.</summary>
+	public DBC_Attribute_Stage m_Owner = null;
+	public string StageName = string.Empty;
 }

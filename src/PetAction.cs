@@ -46,7 +46,7 @@ public class StatePetSkill : FSMState<PetActor>
                 // pet.
                 vPos.y += 0.5f;
                 objItem.position = entity.transform.position;
-                bubbleItem.DropItem(IngameAttr, vPos);
+                bubbleItem.Init(IngameAttr, vPos);
             }
             else
             {

@@ -307,7 +307,7 @@ public class PlayerActor : MonoBehaviour
             anim.SetInteger("State", a);
             if (state == State.VICTORY)
             {
-                GetSkill().buff_info.ClearBoxes();
+                GetSkill().buff_info.RemoveAll();
 
                 Vector3 endMard = GameStageManager.Instance.GetRoomManager.GetMardPosition(1);
                 endMard.x = Camera.main.transform.position.x;
@@ -1392,7 +1392,7 @@ public class PlayerActor : MonoBehaviour
         if (null == urel)
             return;
 
-        urel.startReload(time);
+        urel.OnReload(time);
     }
     protected void HideReload()
     {
@@ -1432,7 +1432,7 @@ public class PlayerActor : MonoBehaviour
         // shots reach the magazine size.
         float percent = Mathf.Min(1f, (float)shotcount / (float)Charactor.BulletCount);
         percent = 1f - percent;
-        urel.StartReloadShotCount(percent);
+        urel.OnShotReload(percent);
     }
     #endregion
     #region CouroutineNDelegate
@@ -1463,7 +1463,7 @@ public class PlayerActor : MonoBehaviour
         if (!IsHelperMode)
         {
             player_skill = gameObject.AddComponent<PlayerSkill>();
-            player_skill.InitSkill();
+            player_skill.Init();
 
             // The main player starts halfway between the start and end markers and is parented to
             // the camera so it moves with the camera.

@@ -59,12 +59,12 @@ public class PlayerAilee : PlayerActor
 			}
 			if ( null != c_effectBusters)
 			{
-				c_effectBusters._Attacker = this.gameObject;	// 공격자
-				c_effectBusters._Weapon = pickObject;	// 공격대상
-				c_effectBusters._Start_Pos = this.gameObject.transform.position;	// 이펙트 시작 포지션, 공격하는 것의 포지션
-				c_effectBusters._End_Pos = pickPos;	// 이펙트 종료 포지션, 공격 대상의 포지션
+				c_effectBusters.TargetCharacter = this.gameObject;	// 공격자
+				c_effectBusters.TargetCharacterToX = pickObject;	// 공격대상
+				c_effectBusters.shotPos = this.gameObject.transform.position;	// 이펙트 시작 포지션, 공격하는 것의 포지션
+				c_effectBusters.m_vDestination = pickPos;	// 이펙트 종료 포지션, 공격 대상의 포지션
 
-				c_effectBusters.SetWeapon (_weapon.WeaponStart_Effect);
+				c_effectBusters.OnStartEffect (_weapon.WeaponStart_Effect);
 			} 
 		}
 
@@ -116,10 +116,10 @@ public class PlayerAilee : PlayerActor
 				}
 				if ( null != subEffectBusters)
 				{
-					subEffectBusters._Attacker = prev_target_hit_object;	// 공격자
-					subEffectBusters._Weapon = target.gameObject;	// 공격대상
+					subEffectBusters.TargetCharacter = prev_target_hit_object;	// 공격자
+					subEffectBusters.TargetCharacterToX = target.gameObject;	// 공격대상
 
-					subEffectBusters.SetWeapon (_weapon.WeaponStart_Effect);
+					subEffectBusters.OnStartEffect (_weapon.WeaponStart_Effect);
 				} 
 			}
 			prev_target_hit_object = target.gameObject;
@@ -177,7 +177,7 @@ public class PlayerAilee : PlayerActor
 		}
 
 		//제일 첫 타겟(일단 제일 가까운 놈)부터 줄을 타고 데미지가 붙음.
-		int dmg = UnityEngine.Random.Range(Charactor.Atk * (500-10)/1000, Charactor.Atk * (500 + 10)/1000);
+		int dmg = UnityEngine.Random.Range(Charactor.Damage * (500-10)/1000, Charactor.Damage * (500 + 10)/1000);
 		foreach (GameActor target in vec_actor)
 		{
 			dmg = (int)((float)dmg * Charactor.SubTarget_Damage);

@@ -194,7 +194,7 @@ public class PlayerAttributeInfo
 				{
 					if(tempEquipItem.Attribute.UseType == (int) Type_StoreItemUseType.Passive)
 					{
-						skill.ActiveManualSkill( tempEquipItem.Attribute.SkillID , Vector3.zero , null);
+						skill.OnSkill( tempEquipItem.Attribute.SkillID , Vector3.zero , null);
 					}
 				}
 			}
@@ -247,7 +247,7 @@ public class PlayerAttributeInfo
 		PlayerSkill skill = playerActor.GetSkill();
 		if( null != skill)
 		{
-			float effectFactor = skill.buff_info.GetEffectFactor(Type_SkillFactor.Hp);
+			float effectFactor = skill.buff_info.CategoryBuffResult(Type_SkillFactor.Hp);
 			if(effectFactor != 0)
 			{
 				maxhp = (int)(maxhp * effectFactor);	
@@ -340,7 +340,7 @@ public class PlayerAttributeInfo
         float effectFactor = 0;
         if (null != skill)
         {
-            effectFactor = skill.buff_info.GetEffectFactor(Type_SkillFactor.Hp);
+            effectFactor = skill.buff_info.CategoryBuffResult(Type_SkillFactor.Hp);
         }
 
         // A nonzero HP buff factor marks the HP display as changed by a buff.

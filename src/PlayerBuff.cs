@@ -150,4 +150,17 @@ public class PlayerBuff {
         }
         return 0.0f;
     }
+
+    /// <summary>
+    /// The largest Value among the buffs of the factor; 0 when none match.
+    /// </summary>
+    public float GetMaxBuffValue(Type_SkillFactor f)
+    {
+        float result = 0.0f;
+        foreach (BuffInfo d in m_VecBuff) {
+            if (d.Factor == f && d.Value > result)
+                result = d.Value;
+        }
+        return result;
+    }
 }

@@ -154,11 +154,11 @@ public class PlayerEyeless : PlayerActor
 			if ( ec != null )
 			{
 				ec.TargetCharacter = gameObject;
-				ec.m_TargetObject = pickObj;
-				ec.m_StartPostion = gameObject.transform.position;
-				ec.m_TargetPosition = pickPos;
+				ec.TargetCharacterToX = pickObj;
+				ec.shotPos = gameObject.transform.position;
+				ec.m_vDestination = pickPos;
 
-				ec.Play( _weapon.WeaponStart_Effect );
+				ec.OnStartEffect( _weapon.WeaponStart_Effect );
 			}
 		}
 
@@ -223,9 +223,9 @@ public class PlayerEyeless : PlayerActor
 				if ( sub_ec != null )
 				{
 					sub_ec.TargetCharacter = currentTargetObject;
-					sub_ec.m_TargetObject = actorObj.gameObject;
+					sub_ec.TargetCharacterToX = actorObj.gameObject;
 
-					sub_ec.Play( _weapon.WeaponStart_Effect );
+					sub_ec.OnStartEffect( _weapon.WeaponStart_Effect );
 				}
 			}
 

@@ -504,16 +504,16 @@ public class PlayerGaugeSkill : MonoBehaviour {
             return;
 
         PlayerAI pPlayerAI = tfClone.GetComponent<PlayerAI>();
-        pPlayerAI.pData = DBC_Attribute_Char.GetById(Global.CurrentPlayerAttribute.Char.ID);
+        pPlayerAI._DataInfo = DBC_Attribute_Char.GetById(Global.CurrentPlayerAttribute.Char.ID);
         pPlayerAI.OwnerID = pPlayerActor.Charactor.ID;
         pPlayerAI.Init();
         // The helper lives as long as the skill, in seconds.
-        pPlayerAI.LifeTime = fTotalTime;
+        pPlayerAI.PlayingTime = fTotalTime;
         Vector3 pos = pPlayerActor.transform.position;
         pos.x += 1;
-        pPlayerAI.m_tfCharacter.transform.position = pos;
+        pPlayerAI._AIOwner.transform.position = pos;
         // Parenting to the main camera makes the helper move with the view.
-        pPlayerAI.m_tfCharacter.transform.parent = Camera.main.transform;
+        pPlayerAI._AIOwner.transform.parent = Camera.main.transform;
     }
 
     void PriestSkill()

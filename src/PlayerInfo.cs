@@ -2165,7 +2165,7 @@ public class PlayerInfo
 
         if (data != null)
         {
-            data.Rank = score;
+            data.StageRank = score;
         }
     }
 

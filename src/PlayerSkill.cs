@@ -50,7 +50,7 @@ public class PlayerSkill : MonoBehaviour {
 
         // Editor-only visual aid; a zero magnet range means no magnet buff is active, so nothing
         // is drawn.
-        float range = buff_info.GetMagnetRange(Type_SkillFactor.Magnet);
+        float range = buff_info.CategoryBuffResult(Type_SkillFactor.Magnet);
         if (range == 0) {
             return;
         }
@@ -115,7 +115,7 @@ public class PlayerSkill : MonoBehaviour {
                     break;
                 case Type_SkillFactor.EveryAttack:
                     if (GameStageManager.Instance.StageInstance != null && GameStageManager.Instance.StageInstance.actorMng != null) {
-                        GameStageManager.Instance.StageInstance.actorMng.AttackEveryActor(all_skill[id].SkillEffect_Value, true);
+                        GameStageManager.Instance.StageInstance.actorMng.AttackEveryActor((float)all_skill[id].SkillEffect_Value, true);
                     }
                     break;
                 case Type_SkillFactor.Stun:
@@ -203,15 +203,15 @@ public class PlayerSkill : MonoBehaviour {
         }
         // buff
         else if (all_skill[id].Skill_Type == (int)Type_SkillType.Buff) {
-            buff_info.Add(all_skill[id], val);
+            buff_info.AddBuff(all_skill[id], val);
         }
         // debuff
         else if (all_skill[id].Skill_Type == (int)Type_SkillType.Debuff) {
-            Debuff.Add(all_skill[id], val);
+            Debuff.AddDebuff(all_skill[id], val);
         }
         // buff condition
         else if (all_skill[id].Skill_Type == (int)Type_SkillType.CondBuff) {
-            condition_info.Add(all_skill[id]);
+            condition_info.AddCondition(all_skill[id]);
         }
     }
 

@@ -239,7 +239,7 @@ public class PlayerVanHelsingky : PlayerActor
 		{
 			CancelInvoke("Stand");
 		}
-		this.SetState(State.ATTACK);
+		this.SetAni(State.ATTACK);
 		// Stand fires 0.1 s before the next allowed shot, so the attack pose ends just ahead of
 		// the following fire; any earlier pending Stand is cancelled first so shots don't end each
 		// other's pose.

@@ -125,7 +125,7 @@ public class PlayerVictoria : PlayerActor
 				// The ratio is 0..1 only while m_Force stays within range; the per-hit cost in
 				// DamageAction is subtracted without a clamp, so the bar can briefly read below
 				// zero.
-				gauge.SetBar(m_Force / Charactor.Victoria_ForceMax, !m_bForceUse);
+				gauge.SetRate(m_Force / Charactor.Victoria_ForceMax, !m_bForceUse);
 			}
 		}
 	}

@@ -237,7 +237,7 @@ public class PlayerZyden : PlayerActor
 					
 					// The bar gets a 0..1 fraction, and the second argument is true while the
 					// gauge is recharging.
-					victoria_ui.SetForceBar(m_fCrntPartical / Charactor.Victoria_ForceMax, !m_bFire);
+					victoria_ui.SetRate(m_fCrntPartical / Charactor.Victoria_ForceMax, !m_bFire);
 				}
 			}
 		}

@@ -136,4 +136,9 @@ public class RecoveryItem : UnityEngine.MonoBehaviour
 	{		
 		DeSpawn();
 	}
+
+	public void DestroyItem()
+	{
+		DeSpawn();
+	}
 }

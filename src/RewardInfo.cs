@@ -46,7 +46,7 @@ public class RewardInfo
     public bool ShowRewardInfoUI(RewardItem item)
     {
         if (null == this.UI)
-            this.UI = Global.GetUIManager().RewardUI;
+            this.UI = Global.FindLobbyScene().lConfirmEquip;
 
         // The title is set before any branch runs, so every reward type, including the message-box
         // cases, starts with this header text.
@@ -185,8 +185,8 @@ public class RewardInfo
             mEquipInfo = null;
             // Only the first account whose class equals the weapon's usage class is used for the
             // comparison and for equipping.
-            if ( null != PlayerInfo.Instance.clientCharactorList.Find(d => d.gnt.Class == weaponAttribute.UsageClass) )
-                mEquipInfo = PlayerInfo.Instance.clientCharactorList.Find(d => d.gnt.Class == weaponAttribute.UsageClass);
+            if ( null != PlayerInfo.Instance.clientCharactorList.Find(d => d.CharacterData.Class == weaponAttribute.UsageClass) )
+                mEquipInfo = PlayerInfo.Instance.clientCharactorList.Find(d => d.CharacterData.Class == weaponAttribute.UsageClass);
 
             ClientWeaponData curWeaponInfo = null;
             if( null != mEquipInfo && null != mEquipInfo.PacketCharacterData )
@@ -1004,8 +1004,8 @@ public class RewardInfo
                         ClientCharacterData equippedData = null;
 
 
-                        if (null != PlayerInfo.Instance.clientCharactorList.Find(d => d.gnt.Class == weaponAttribute.UsageClass))
-                            equippedData = PlayerInfo.Instance.clientCharactorList.Find(d => d.gnt.Class == weaponAttribute.UsageClass);
+                        if (null != PlayerInfo.Instance.clientCharactorList.Find(d => d.CharacterData.Class == weaponAttribute.UsageClass))
+                            equippedData = PlayerInfo.Instance.clientCharactorList.Find(d => d.CharacterData.Class == weaponAttribute.UsageClass);
 
                         ClientWeaponData curWeaponInfo = null;
                         if (null != equippedData && null != equippedData.PacketCharacterData)

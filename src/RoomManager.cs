@@ -141,7 +141,7 @@ public class RoomManager : UnityEngine.MonoBehaviour
         {
             // Fences are enabled only when the current equipment has an attribute with Data.ID 3.
             // Hit effect and sound are copied from MapInfo in both cases.
-            EquipItemAttribute attr = Global.CurrentPlayerAttribute.m_EquipItemList.Find(d => d.Data.ID == 3);
+            EquipItemAttribute attr = Global.CurrentPlayerAttribute.m_EquipItemList.Find(d => d.Attribute.ID == 3);
 
             if (null != sg)
             {
@@ -155,8 +155,8 @@ public class RoomManager : UnityEngine.MonoBehaviour
                     {
                         if (null != mapInfo)
                         {
-                            _Fences[i].Fence_Hit_Effect = mapInfo.Fence_Hit_Effect;
-                            _Fences[i].Fence_Hit_Sound = mapInfo.Fence_Hit_Sound;
+                            _Fences[i].ParticleName = mapInfo.Fence_Hit_Effect;
+                            _Fences[i].SoundName = mapInfo.Fence_Hit_Sound;
                         }
                         fence_Actors.Add(_Fences[i]);
                         _Fences[i].SetEnable(true);
@@ -169,8 +169,8 @@ public class RoomManager : UnityEngine.MonoBehaviour
                     {
                         if (null != mapInfo)
                         {
-                            _Fences[i].Fence_Hit_Effect = mapInfo.Fence_Hit_Effect;
-                            _Fences[i].Fence_Hit_Sound = mapInfo.Fence_Hit_Sound;
+                            _Fences[i].ParticleName = mapInfo.Fence_Hit_Effect;
+                            _Fences[i].SoundName = mapInfo.Fence_Hit_Sound;
                         }
                         fence_Actors.Add(_Fences[i]);
                         _Fences[i].SetEnable(false);
@@ -264,7 +264,7 @@ public class RoomManager : UnityEngine.MonoBehaviour
 	{
 		if(_Rooms.ContainsKey(idx))
 		{			
-            _Rooms[idx]._RoomActor.SetEvent(eState.OPEN, 0);
+            _Rooms[idx]._RoomActor.ApplyState(eState.OPEN, 0);
 		}
 	}
 
@@ -315,7 +315,7 @@ public class RoomManager : UnityEngine.MonoBehaviour
 	{
 		if(_Rooms.ContainsKey(idx))
 		{
-            _Rooms[idx]._RoomActor.SetEvent(eState.CLOSE, 500);
+            _Rooms[idx]._RoomActor.ApplyState(eState.CLOSE, 500);
 		}
 	}
 
@@ -323,7 +323,7 @@ public class RoomManager : UnityEngine.MonoBehaviour
 	{
 		if(_Rooms.ContainsKey(idx))
 		{
-            _Rooms[idx]._RoomActor.SetEvent(eState.KNOCK, arg);
+            _Rooms[idx]._RoomActor.ApplyState(eState.KNOCK, arg);
 		}
 	}
 
@@ -430,7 +430,7 @@ public class RoomManager : UnityEngine.MonoBehaviour
             if (false == _Rooms.ContainsKey(i))
                 continue;
 
-            if (_Rooms[i]._RoomActor._State != eState.KNOCK)
+            if (_Rooms[i]._RoomActor.GetCurrentState() != eState.KNOCK)
                 continue;
 
             float dist = (_Rooms[i]._RoomActor.transform.position - pos).magnitude;

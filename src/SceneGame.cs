@@ -175,7 +175,7 @@ public class SceneGame : BaseScene {
 		if(ingameplayer != null)
 			ingameplayer.OnPlayerImmotal();
 
-		if(GameTutorialManager.Get.GetCurrentState() != GameTutorialManager.Status.IDLE)
+		if(GameTutorialManager.Get.GetCurrentState() != Type_Tutorial.None)
 		{
 			return;
 		}
@@ -194,7 +194,7 @@ public class SceneGame : BaseScene {
 		   !ReSelectFriendPanel.activeSelf && 
 		   !BoastDlgPanel.activeSelf)
 		{
-			Pause.SetPauseButton();
+			Pause.OnPause();
 		}
 	}
 	
@@ -207,7 +207,7 @@ public class SceneGame : BaseScene {
 		if(null == SymbolPanel) return;
 		
 		UGameSymbolEquip SymbolUI = SymbolPanel.GetComponent<UGameSymbolEquip>();
-		SymbolUI.InitSymbolEquip();
+		SymbolUI.Init();
 	}
 	
 	/// <summary>
@@ -220,7 +220,7 @@ public class SceneGame : BaseScene {
 			UCharacterPoint character = CharacterStatePanel.GetComponent<UCharacterPoint>();
 			if(null != character)
 			{
-				character.OnUpdateCharacterPoint();
+				character.UpdatePoint();
 			}
 		}
 	}
@@ -233,7 +233,7 @@ public class SceneGame : BaseScene {
 			UCharacterPoint character = CharacterStatePanel.GetComponent<UCharacterPoint>();
 			if(null != character)
 			{
-				character.OnInitHP(bAdd);
+				character.InitGauge(bAdd);
 			}
 		}
 	}
@@ -245,7 +245,7 @@ public class SceneGame : BaseScene {
 			UCharacterPoint character = CharacterStatePanel.GetComponent<UCharacterPoint>();
 			if(null != character)
 			{
-				character.OnInitPortrait();
+				character.InitPortrait();
 			}
 		}
 	}
@@ -263,7 +263,7 @@ public class SceneGame : BaseScene {
 			UCharacterPoint character = CharacterStatePanel.GetComponent<UCharacterPoint>();
 			if(null != character)
 			{
-				character.OnUpdateHP(hpgauge_value);
+				character.UpdateGauge(hpgauge_value);
 			}	
 		}
 	}
@@ -319,7 +319,7 @@ public class SceneGame : BaseScene {
 				// During a raid the label shows the raid's wave and the mission child is hidden.
 				if(GameStageManager.Instance.GetSpecialStageManager != null)
 				{
-					label.text = GameStageManager.Instance.GetSpecialStageManager.GetWave().ToString();
+					label.text = GameStageManager.Instance.GetSpecialStageManager.CurStageNumber().ToString();
 				
 					if(messageBtn != null)
 					{
@@ -355,7 +355,7 @@ public class SceneGame : BaseScene {
 		{
 			Invoke("OnGameStartBtn" ,5.0f);
 		}
-		else if(GameStageManager.Instance.GetSpecialStageManager.GetWave() == 1)
+		else if(GameStageManager.Instance.GetSpecialStageManager.CurStageNumber() == 1)
 		{
 			Invoke("OnSpecialGameStartBtn" ,2.0f);
 		}	
@@ -792,11 +792,11 @@ public class SceneGame : BaseScene {
 					// best score is what is shown.
 					if(Result_Score > Global.CurrentPlayerInfo.user.HighScore)
 					{
-						resulkakao.InitKakaoScore(friend, playerRank, Result_Score);
+						resulkakao.SetKakaoData(friend, playerRank, Result_Score);
 					}
 					else
 					{
-						resulkakao.InitKakaoScore(friend, playerRank, Global.CurrentPlayerInfo.user.HighScore);
+						resulkakao.SetKakaoData(friend, playerRank, Global.CurrentPlayerInfo.user.HighScore);
 					}
 				}
 				else
@@ -805,7 +805,7 @@ public class SceneGame : BaseScene {
 					// the player's slot. For example, with the player ranked 5th in slot 1, slot 0
 					// shows 4 and slot 2 shows 6.
 					int current_rank = playerRank + i - rank_index;
-					resulkakao.InitKakaoScore(client_list[i].KakaoID, current_rank,client_list[i].Score);
+					resulkakao.SetKakaoData(client_list[i].KakaoID, current_rank,client_list[i].Score);
 				}
 			}
 			
@@ -1423,7 +1423,7 @@ public class SceneGame : BaseScene {
 		USpecialOrders uspecial_ordr = SpecialOrderPanel.GetComponentInChildren<USpecialOrders>();
 		if(null != uspecial_ordr)
 		{
-			uspecial_ordr.InitScript();			
+			uspecial_ordr.SavePreOder();			
 		}
 		
 		NGUITools.SetActive(SpecialOrderPanel, false);
@@ -1439,7 +1439,7 @@ public class SceneGame : BaseScene {
 		USpecialOrders uspecial_ordr = SpecialOrderPanel.GetComponentInChildren<USpecialOrders>();
 		if(null != uspecial_ordr)
 		{
-			uspecial_ordr.OnLoadRank();
+			uspecial_ordr.RefreshOrder();
 		}
 	}
 	
@@ -1456,7 +1456,7 @@ public class SceneGame : BaseScene {
 			return;
 		}
 		
-		ui.OnRecuse(talk);
+		ui.SetRescueTalk(talk);
 	}
 
 	public void SetTalk(string talk)
@@ -1472,7 +1472,7 @@ public class SceneGame : BaseScene {
 			return;
 		}
 		
-		ui.OnSpeech(talk);
+		ui.SetTalk(talk);
 	}
 	
 	//몬스터 라전트 도착 메세지
@@ -1528,7 +1528,7 @@ public class SceneGame : BaseScene {
 			return;
 		
 		UMinimapLockMark LockMarkscript = LockMark.GetComponent<UMinimapLockMark>();
-		LockMarkscript.MinimapLockMark(num);
+		LockMarkscript.SetEnableDoor(num);
 	}
 	
 	/// <summary>
@@ -1857,7 +1857,7 @@ public class SceneGame : BaseScene {
 		
 		//조건체크
 		var equip_list = Global.CurrentPlayerAttribute.m_EquipItemList;		
-		var find_item = equip_list.Find(d => d.BasicInfo.ID == (int)Type_StoreItem.Friend_Help);
+		var find_item = equip_list.Find(d => d.Attribute.ID == (int)Type_StoreItem.Friend_Help);
 
 		if(find_item != null)
 		{
@@ -1896,7 +1896,7 @@ public class SceneGame : BaseScene {
 		UFriendSelect bestChar = FriendSelectPanel.GetComponent<UFriendSelect>();
 		if(null != bestChar)
 		{
-			bestChar.OnReSelectUI();
+			bestChar.OnReselectClick();
 		}
 		else
 		{
@@ -1920,7 +1920,7 @@ public class SceneGame : BaseScene {
 		UFriendSelect bestChar = FriendSelectPanel.GetComponent<UFriendSelect>();
 		if(null != bestChar)
 		{
-			if(!bestChar.OnSelectBestChar(true, char_id, kakao))
+			if(!bestChar.ShowTargetMember(true, char_id, kakao))
 			{
 				GameStageManager.Instance.InitWave();
 			}
@@ -2151,7 +2151,7 @@ public class SceneGame : BaseScene {
 			UBoastBtnEvent boast = BoastDlgPanel.GetComponent<UBoastBtnEvent>();
 			if(null != boast)
 			{
-				boast.nJoinID = data.nUserID;
+				boast.nJoinID = data.KakaoID;
 			}
 			
 			UBoastKakaoSet FriendScore = Friend.GetComponentInChildren<UBoastKakaoSet>();
@@ -2263,7 +2263,7 @@ public class SceneGame : BaseScene {
 		UActorVisibleUI actor_visib  = VisibleUI.GetComponent<UActorVisibleUI>();
 		if(null != actor_visib)
 		{
-			actor_visib.InitTask();
+			actor_visib.Init();
 		}
 	}
 	
@@ -2283,8 +2283,14 @@ public class SceneGame : BaseScene {
 			
 			if(null != target)
 			{
-				target.ReSetScript();
+				target.Init();
 			}
 		}
 	}	
+
+	/// <summary>The hero gave up: the stage is lost as if the hero died.</summary>
+	public void OnPlayerDie()
+	{
+		GameClearManager.Instance.OnPlayerDead();
+	}
 }

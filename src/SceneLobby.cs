@@ -162,6 +162,15 @@ public class SceneLobby : BaseScene
 	// The store tab last opened; the lobby opens it again after a game.
 	public eStoreSelectTab m_curStoreId;
 
+	// The 3D camera rig that shows the hero; the weapon enchant table returns it to its default view.
+	public Ui3DCameraRoot _Ui3DCameraRoot;
+	// Card-mission screens and stage buttons; this lobby has none, so they stay null.
+	public LobbyScreenManager mLobbyScreenManager;
+	public LobbyCardScreen StageButtons;
+
+	// The top bar's heart countdown, refreshed on each heart tick.
+	public UTopInfo HeartTimer { get { return mSceneLobbyCommon != null ? mSceneLobbyCommon.mTopInfo : null; } }
+
     void Awake()
 	{
         // The screen sleep timeout goes back to the device setting while in the lobby.
@@ -540,7 +549,7 @@ public class SceneLobby : BaseScene
 		}
 	}
 
-	private void OpenStore(eStoreSelectTab tab)
+	public void OpenStore(eStoreSelectTab tab)
 	{
 		m_curStoreId = tab;
 		Global.SetActiveState(ObjUIStoreList, true);
@@ -948,7 +957,7 @@ public class SceneLobby : BaseScene
             // all the other conditions hold.
             foreach (var listId in Global.CurrentPlayerInfo.listStoreTabInfo)
             {
-                if (listId.StoreListId == 52)
+                if (listId.ID == 52)
                     return false;
             }
 
@@ -1161,7 +1170,7 @@ public class SceneLobby : BaseScene
 		if (mUIReadyStore != null)
 		{
 			// Recomputes the hearts shown in the ready panel after a purchase.
-			mUIReadyStore.UpdateHeart();//실제상점 하트 사용 초기화
+			mUIReadyStore.UpdateSelectItem();//실제상점 하트 사용 초기화
 		}		
 	}
 

@@ -184,7 +184,7 @@ public class SceneLobbyCommon : BaseScene
         // The event UI is refreshed even when the list ends up empty, so it can clear its entries.
         if(null != lobby && lobby.UIEventStore != null)
         {
-            lobby.UIEventStore.SetEventList();
+            lobby.UIEventStore.SetInfo();
         }
     }
   
@@ -204,7 +204,7 @@ public class SceneLobbyCommon : BaseScene
         
         if(null != lobby && lobby.UIBeginerSetStore != null)
         {
-            lobby.UIBeginerSetStore.SetEventList();
+            lobby.UIBeginerSetStore.SetInfo();
         }
 	}
     

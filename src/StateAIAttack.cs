@@ -167,14 +167,14 @@ public class StateAIAttack : FSMState<PlayerAI>
 		{
 			PlayerZyden player_zyden = entity._AIOwner.GetComponent<PlayerZyden> ();
 			if (null != player_zyden) {
-				player_zyden.SetWeaponEffect (false);
+				player_zyden.EnableFire (false);
 			}
 		}
 		else
 		{
 			if (entity._AIOwner.Charactor.Class == (int)Type_Class.Victoria)
 			{
-				((PlayerVictoria)entity._AIOwner).EndShoot ();
+				((PlayerVictoria)entity._AIOwner).AIAttackEnd ();
 			}
 		}
 	}

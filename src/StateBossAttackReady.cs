@@ -65,7 +65,7 @@ public class StateBossAttackReady : FSMState<BossActor>
 
 				// Target stands Melee_Distance minus 0.2 ahead of the player on z, with height
 				// taken from the ground at that point.
-				Meat_Pos = new Vector3(player.transform.position.x, 0, player.transform.position.z + Skill.Melee_Distance - 0.2f);
+				Meat_Pos = new Vector3(player.transform.position.x, 0, player.transform.position.z + (float)Skill.Melee_Distance - 0.2f);
 				Meat_Pos.y = Global.GetGroundHeight(Meat_Pos);
 
 				// Speed chosen so the slide ends as the wind-up ends: 6 units over 1.5 s gives 4

@@ -36,7 +36,7 @@ public class StateBossNormalAttackReady : StateBossAttackReady
 				ShowReadySkillEffect = true;
 
 				// Same slide target as the boss wind-up: player z plus Melee_Distance minus 0.2.
-				Meat_Pos = new Vector3(player.transform.position.x, 0, player.transform.position.z + Skill.Melee_Distance - 0.2f);
+				Meat_Pos = new Vector3(player.transform.position.x, 0, player.transform.position.z + (float)Skill.Melee_Distance - 0.2f);
 				Meat_Pos.y = Global.GetGroundHeight(Meat_Pos);
 
 				// Speed is distance over wind-up time, so the slide ends with it; zero time

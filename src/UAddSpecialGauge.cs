@@ -48,7 +48,7 @@ public class UAddSpecialGauge : MonoBehaviour {
 		if( null == temp)
 			return;
 		
-		temp.SetDstRate(rate);	
+		temp.SetGauge(rate);	
 	}
 	
 	public	float	GetRate()

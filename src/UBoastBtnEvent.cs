@@ -54,4 +54,6 @@ public class UBoastBtnEvent : MonoBehaviour {
         
     }
 
+	/// <summary>The friend the boast message goes to.</summary>
+	public string nJoinID;
 }

@@ -59,11 +59,11 @@ public class UBoastKakaoSet : MonoBehaviour {
 
 		// 닉네임 얻기
 		if( data != null ){
-			kakaoFriendData = Global.CurrentGameResult.GetKakaoFriendData( data.KakaoID );
+			kakaoFriendData = Global.CurrentPlayerInfo.clientfriendInfo.FindFriend( data.KakaoID );
 		}
 
 		if( is_player ){
-			name = Global.CurrentGameResult.GetNickName();
+			name = Global.CurrentPlayerInfo.GetKakaoNickName();
 		}
 		else {
 			if( kakaoFriendData != null ){
@@ -96,8 +96,8 @@ public class UBoastKakaoSet : MonoBehaviour {
 						break;
 					case 1:
 						if( is_player ){
-							int killPos = GamePlayerListManager.Instance.FindRank( Global.CurrentGameResult.My_PlayerID );
-							comp.text = string.Format( Global.GetUIText(Type_UIText.INGAME_BOAST_TEXT_04), Global.CurrentGameResult.Score, killPos);
+							int killPos = GamePlayerListManager.Instance.FindRank( Global.CurrentPlayerInfo.GetKakaoNickName() );
+							comp.text = string.Format( Global.GetUIText(Type_UIText.INGAME_BOAST_TEXT_04), Global.CurrentGameResult.GetResultScore(), killPos);
 						}
 						else {
 							int killPos = GamePlayerListManager.Instance.FindRank( data.KakaoID );
@@ -139,7 +139,7 @@ public class UBoastKakaoSet : MonoBehaviour {
 		}
 	}
 
-	public void SetKakaoData( ClientFriendData data, bool is_player) {
+	public void InitKakaoBoast( ClientFriendData data, bool is_player) {
 		// A null friend hides the whole panel instead of showing empty labels.
 		if( data == null ){
 			NGUITools.SetActive( gameObject, false);

@@ -42,7 +42,7 @@ public class UBuySlotItem : MonoBehaviour
     {
         if (null != mOwner)
         {
-            mOwner.sSelectSlotItem(gameObject);
+            mOwner.OnCheck(gameObject);
         }
 
     }

@@ -94,7 +94,7 @@ public class UCallFriend : MonoBehaviour {
 		PlayerAI player_ai_script = player_ai.GetComponent <PlayerAI>();
 
 		player_ai_script.FriendName = FriendCharName;
-		player_ai_script.attribute = DBC_Attribute_Char.GetById( CharID );
+		player_ai_script._DataInfo = DBC_Attribute_Char.GetById( CharID );
 		player_ai_script.char_lv = CharLv;
 		player_ai_script.Init( );
 
@@ -104,11 +104,42 @@ public class UCallFriend : MonoBehaviour {
 			float f = PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.FriendTime, sotreitem_Attribute.Contime);
 			// Contime plus the artifact bonus is in milliseconds; e.g. 10000 + 2000 gives 12 s.
 			// Without the store row, 3 s is used.
-			player_ai_script.stay_sec = (sotreitem_Attribute.Contime + f)/1000;
+			player_ai_script.PlayingTime = (sotreitem_Attribute.Contime + f)/1000;
 		}
 		else {
-			player_ai_script.stay_sec = 3.0f;
+			player_ai_script.PlayingTime = 3.0f;
 		}
 
+	}
+
+	// The chosen friend's hero, as the friend selection hands it over.
+	public UnityEngine.Texture2D CallFriend_texture;
+	public int CallFriendCharID {
+		get { return friend_char_id; }
+		set { friend_char_id = value; }
+	}
+	public int CallFriendLevel {
+		get { return friend_char_lv; }
+		set { friend_char_lv = value; }
+	}
+	public string CallFriendKakao {
+		get { return friend_char_name; }
+		set { friend_char_name = value; }
+	}
+
+	// The player's own id and hero, set when the friend call opens.
+	public string nUserID;
+	public int nFriendCharctorID;
+	public string kakaName;
+	public int characterID;
+
+	/// <summary>Shows the call button once a friend's hero is chosen.</summary>
+	public void Init( bool is_enable ) {
+		SetEnable( is_enable );
+	}
+
+	/// <summary>Shows or hides the friend call button.</summary>
+	public void OnKakaoDlg( bool is_open ) {
+		SetEnable( is_open );
 	}
 }

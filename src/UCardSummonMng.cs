@@ -107,7 +107,7 @@ public class UCardSummonMng : MonoBehaviour {
 	public void OnSummonEnd(){
 		// The re-pick offer appears only after exactly one pick and with at least 5 crystals;
 		// otherwise Confirm alone is centered at x = 0.
-		if (Summon_Count == 1 && Global.CurrentGameResult.GetMyGameUser().Crystal >= 5 ) {
+		if (Summon_Count == 1 && Global.CurrentPlayerInfo.user.Crystal >= 5 ) {
 
 			NGUITools.SetActive (ReSummon_Btn, true);
 			NGUITools.SetActive (Cofirm_Btn, true);
@@ -217,4 +217,8 @@ public class UCardSummonMng : MonoBehaviour {
 	}
 	
 
+	/// <summary>A revealed card brings up the confirm button.</summary>
+	public void EchantingBtnEnable(){
+		NGUITools.SetActive( Cofirm_Btn, true );
+	}
 }

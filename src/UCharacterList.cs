@@ -306,22 +306,22 @@ public class UCharacterList : MonoBehaviour
         // created as well as on later calls.
         if (null != weaponSelect)
         {
-            weaponSelect.ResetModelDisplay();
+            weaponSelect.SetTutorialButtonCheck();
         }
 
-        if (null != weaponSelect && weaponSelect.leftTutorialArrow != null)
+        if (null != weaponSelect && weaponSelect.WeaponEquip != null)
         {
-            weaponSelect.leftTutorialArrow.OnCheckArrow();
+            weaponSelect.WeaponEquip.UpdateTutorialButtons();
         }
 
-        if (null != weaponSelect && weaponSelect.rightTutorialArrow != null)
+        if (null != weaponSelect && weaponSelect.WeaponEquip != null)
         {
-            weaponSelect.rightTutorialArrow.OnCheckArrow();
+            weaponSelect.WeaponEquip.UpdateTutorialButtons();
         }
 
-        if (null != weaponSelect && null != weaponSelect.UIWeaponInven)
+        if (null != weaponSelect && null != weaponSelect.WeaponInven)
         {
-            weaponSelect.UIWeaponInven.OnCheckTutorialRectMask();
+            weaponSelect.WeaponInven.SetTutorialButtonCheck();
         }
     }
 }

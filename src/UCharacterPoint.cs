@@ -88,7 +88,7 @@ public class UCharacterPoint : MonoBehaviour {
 		//-------------------------
 		// 특수 미션이 걸려있다면
 
-		int Max_Portrait_Count = Mathf.Min (3, Global.CurrentGameResult.CurrentSaveData.CharDataList.Count);
+		int Max_Portrait_Count = Mathf.Min (3, Global.CurrentPlayerInfo.character.CharDataList.Count);
 		for (int i = 0; i < 3; ++i) {
 			NGUITools.SetActive( Portrait_List[i], true);
 			UISprite uiElement = Portrait_List [i].GetComponent< UISprite>();
@@ -141,8 +141,8 @@ public class UCharacterPoint : MonoBehaviour {
 		// 자기 캐릭터 
 		int nSummonCharCount = Max_Portrait_Count - (nSpawnCount + 1);
 		for (int i = 0; i < nSummonCharCount; ++i) {
-			foreach( KeyValuePair<int, CharacterData> pair in Global.CurrentGameResult.CurrentSaveData.CharDataList ){
-				ClientCharacterData clientCharData = Global.CurrentGameResult.GetClientCharacterData(pair.Key);
+			foreach( KeyValuePair<int, Protocol.CharacterData> pair in Global.CurrentPlayerInfo.character.CharDataList ){
+				ClientCharacterData clientCharData = Global.CurrentPlayerInfo.GetClientCharacterDataID(pair.Key);
 
 				// clientCharData is dereferenced here before its null check below.
 				if (clientCharData.CharacterData.Class == player.Charactor.Class) {
@@ -236,7 +236,7 @@ public class UCharacterPoint : MonoBehaviour {
 
 		// Widens the bar with max HP, capped at double: 2700 HP gives 1.5. Multiplies the current
 		// scale, so each call compounds.
-		float rateBonus = Mathf.Min(2.0f, Global.CurrentGameResult.Game_MaxHP/ 1800.0f);
+		float rateBonus = Mathf.Min(2.0f, Global.CurrentPlayerAttribute.MaxCharHP/ 1800.0f);
 		Vector3 scale = uiGaugeObj.transform.localScale;
 		scale.x *= rateBonus;
 		uiGaugeObj.transform.localScale = scale;

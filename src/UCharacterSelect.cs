@@ -82,7 +82,7 @@ public class UCharacterSelect : MonoBehaviour
         }
     }
 
-    void Init()
+    public void Init()
     {
         UILabel[] labels = GetComponentsInChildren<UILabel>(true);
 
@@ -171,7 +171,7 @@ public class UCharacterSelect : MonoBehaviour
 
         // FindItemData's result is dereferenced without a check, so the picked hero must have an
         // equipped weapon that can be found.
-        Global.CurrentPlayerInfo.requestMainWeaponId = Global.CurrentPlayerInfo.GetClientWeaponData(m_currentSelected.PacketCharacterData.EquipWeaponDetail).itemId;
+        Global.CurrentPlayerInfo.requestMainWeaponId = Global.CurrentPlayerInfo.GetClientWeaponData(m_currentSelected.PacketCharacterData.EquipWeaponDetail).ClientSideData.ID;
         Global.CurrentPlayerInfo.requestMainCharacter = m_currentSelected.CharacterData;
         GameStageManager.Instance.GetSpecialStageManager.AddUseCharacter((Type_Class)m_currentSelected.CharacterData.Class);
         Global.CurrentPlayerInfo.HandleRequestChangeCharacter(true);

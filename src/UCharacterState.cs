@@ -125,9 +125,9 @@ public void OnCharacterNext()
 
 	for(int i = 0; i < Global.CurrentPlayerInfo.clientCharactorList.Count; i++)
 	{
-		if(Global.CurrentPlayerInfo.clientCharactorList[i].charData != null)
+		if(Global.CurrentPlayerInfo.clientCharactorList[i].PacketCharacterData != null)
 		{
-			MyCharID.Add( Global.CurrentPlayerInfo.clientCharactorList[i].charInfo.ID );
+			MyCharID.Add( Global.CurrentPlayerInfo.clientCharactorList[i].CharacterData.ID );
 		}
 	}
 	// With zero or one owned character there is nothing to cycle to, so no request is sent.
@@ -137,7 +137,7 @@ public void OnCharacterNext()
 	ClientCharacterData MyClientCharData = Global.CurrentPlayerInfo.GetCurrentCharacter();
 	if( MyClientCharData != null )
 	{
-		int CurrentCharID = Global.CurrentPlayerInfo.GetCurrentCharacter().charInfo.ID;//내 케릭터 
+		int CurrentCharID = Global.CurrentPlayerInfo.GetCurrentCharacter().CharacterData.ID;//내 케릭터 
 
 		//차례대로 다음 캐릭터 선정..
 		int NextCharID = 0;
@@ -170,9 +170,9 @@ public void OnPetNext()
 
 	for(int i = 0; i < Global.CurrentPlayerInfo.clientPetList.Count; i++)
 	{
-		if(Global.CurrentPlayerInfo.clientPetList[i].PetData != null)
+		if(Global.CurrentPlayerInfo.clientPetList[i].PacketPetData != null)
 		{
-			MyPetID.Add( Global.CurrentPlayerInfo.clientPetList[i].PetInfo.ID );
+			MyPetID.Add( Global.CurrentPlayerInfo.clientPetList[i].Data.ID );
 		}
 	}
 	
@@ -184,7 +184,7 @@ public void OnPetNext()
 
 	if( MyClientPetData != null )
 	{
-		int CurrentPetID = Global.CurrentPlayerInfo.GetCurrentPet().PetInfo.ID;//내 케릭터 
+		int CurrentPetID = Global.CurrentPlayerInfo.GetCurrentPet().Data.ID;//내 케릭터 
 		//차례대로 다음 캐릭터 선정..
 		int NextPetID = 0;
 		
@@ -365,11 +365,11 @@ public void SetArtifactInfo()
 {
 	// This expects at least three entries, because indexing past Count throws.
 	if( ArtifactSlotList[0] != null )
-		ArtifactSlotList[0].CheckAllSlot();
+		ArtifactSlotList[0].SetInfo();
 	if( ArtifactSlotList[1] != null )
-		ArtifactSlotList[1].CheckAllSlot();
+		ArtifactSlotList[1].SetInfo();
 	if( ArtifactSlotList[2] != null )
-		ArtifactSlotList[2].CheckAllSlot();
+		ArtifactSlotList[2].SetInfo();
 }
 
 //일일미션... 이벤트

@@ -298,6 +298,77 @@ public partial class UCharacterUpgradeDlg : MonoBehaviour
     }
 
     /// <summary>
+    /// Shows the character's level next to the following one (the row of the same Class one level up),
+    /// the gauge from the points already gathered and the stones held for both runes. An owned character
+    /// gets the upgrade panel, one not owned the buy option; at the last level both stay hidden.
+    /// </summary>
+    public void UpdateInfo()
+    {
+        if (null == m_ClientCharData || null == m_ClientCharData.CharacterData)
+            return;
+
+        DBC_Attribute_Char current = m_ClientCharData.CharacterData;
+        int nextLevel = current.Level + 1;
+        DBC_Attribute_Char next = DBC_Attribute_Char.First(d => d.Level == nextLevel && d.Class == current.Class);
+        bool owned = null != m_ClientCharData.PacketCharacterData;
+
+        NGUITools.SetActive(Upgrade, owned && null != next);
+        NGUITools.SetActive(BuyOption01, !owned);
+        NGUITools.SetActive(BuyOption02, false);
+        NGUITools.SetActive(NextSprite, null != next);
+        NGUITools.SetActive(ClearSpriteObject, null == next);
+
+        Global.SetSpriteName(_spriteCharShot, current.Icon);
+        Global.SetLabelText(_labelCurrentRuneLv, string.Format(Global.GetUIText(Type_UIText.CHAR_INTENSIFY_TEXT_02), current.Name_Eng, current.Level));
+        Global.SetLabelText(_labelBasicAttack, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_03), current.Damage));
+        Global.SetLabelText(_labelSpecialAttack, current.Skill_Damage.ToString());
+        Global.SetLabelText(_labelCurrentHP, current.MaxHP.ToString());
+
+        if (null != next)
+        {
+            Global.SetLabelText(_labelNextRuneLv, string.Format(Global.GetUIText(Type_UIText.CHAR_INTENSIFY_TEXT_02), next.Name_Eng, next.Level));
+            Global.SetLabelText(_labelNextHP, next.MaxHP.ToString());
+            Global.SetLabelText(_labelLastUpgrade, string.Empty);
+        }
+        else
+        {
+            Global.SetLabelText(_labelCurrentRuneLv, "MAX");
+            Global.SetLabelText(_labelNextRuneLv, string.Empty);
+            Global.SetLabelText(_labelNextHP, string.Empty);
+            Global.SetLabelText(_labelLastUpgrade, Global.GetUIText(Type_UIText.UI_TEXT_12));
+        }
+
+        // A character not owned is bought at its level 1 row, as the buy dialog does.
+        if (!owned)
+        {
+            DBC_Attribute_Char buyRow = DBC_Attribute_Char.First(d => d.Level == 1 && d.Class == current.Class);
+            DBC_Item priceItem = null != buyRow ? DBC_Item.GetById(buyRow.PriceType) : null;
+            if (null != priceItem)
+            {
+                Global.SetLabelText(_labelPrice, buyRow.Price.ToString());
+                Global.SetSpriteName(_spritePriceItem, priceItem.Icon);
+            }
+            Global.SetLabelText(_labelBuyDesc01, current.Acq_Condition_Eng);
+            Global.SetLabelText(_labelBuyDesc02, current.Buy_Benefit_Eng);
+        }
+
+        // The gauge starts from the points the server holds; opened already full, the first hold sends one stone.
+        gainLv = owned ? m_ClientCharData.PacketCharacterData.RunePoint : 0;
+        isFirstClear = owned && gainLv >= current.Upgrade_Point;
+        SetProgress(gainLv, current.Upgrade_Point);
+
+        DBC_Item rune01 = DBC_Item.GetById(current.Upgrade_Rune01);
+        leftUsingItemGain = null != rune01 ? Global.CurrentPlayerInfo.GetRedStone(rune01) : 0;
+        Global.SetSpriteName(_spriteLeftCurrentRune, null != rune01 ? rune01.Icon : string.Empty);
+        Global.SetLabelText(_labelLeftCurrentRuneLv, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_31), leftUsingItemGain));
+
+        DBC_Item rune02 = DBC_Item.GetById(current.Upgrade_Rune02);
+        RightUsingItemGain = null != rune02 ? Global.CurrentPlayerInfo.GetRedStone(rune02) : 0;
+        Global.SetSpriteName(_spriteRightCurrentRune, null != rune02 ? rune02.Icon : string.Empty);
+        Global.SetLabelText(_labelRightCurrentRuneLv, string.Format(Global.GetUIText(Type_UIText.UI_TEXT_31), RightUsingItemGain));
+    }
+
+    /// <summary>
     /// Writes progressValue as a side effect, except in the level-30 max branch, where it is left
     /// as is. Example: 25 of 100 gives "25/100 (25%)" with the slider at 0.25.
     /// </summary>

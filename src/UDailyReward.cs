@@ -208,7 +208,7 @@ public class UDailyReward : MonoBehaviour
                             // owned character whose class matches the weapon's UsageClass.
                             ClientCharacterData pkClass =
                                 Global.CurrentPlayerInfo.clientCharactorList.Find(
-                                    d => d.ClientCharacterTable.Class==pkAttributeWeapon.UsageClass);
+                                    d => d.CharacterData.Class==pkAttributeWeapon.UsageClass);
                             ClientWeaponData mWeaponInfo = null;
                             if (null != pkClass && null != pkClass.PacketCharacterData)
                             {

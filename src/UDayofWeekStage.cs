@@ -98,7 +98,7 @@ public class UDayofWeekStage : MonoBehaviour
 	{
 		// The running world ID is looked up by key, so SetInfo must be called after RunningWorldID
 		// has been set, as UDayofWeekItem does.
-		DBC_Attribute_World worldDesignData = DBC_Attribute_World.GetByFieldUsingKeyString(1, PlayerInfo.Instance.selectWorldIndex);
+		DBC_Attribute_World worldDesignData = DBC_Attribute_World.GetById(PlayerInfo.Instance.selectWorldIndex);
 		
 		if (null != worldDesignData)
 		{						

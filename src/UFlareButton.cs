@@ -33,7 +33,7 @@ public class UFlareButton : MonoBehaviour
 
             // The item cooldown is stored in milliseconds; the fill is capped at 1 because the
             // running cooldown can also include the artifact bonus.
-            float fCooltime = m_pkEquipItem.pkBaseItemInformation.Cooltime / 1000f;
+            float fCooltime = m_pkEquipItem.Attribute.Cooltime / 1000f;
             CoolTime_Sprite.fillAmount = Mathf.Min(1.0f, m_fCooltime / fCooltime);
         }
         else
@@ -54,7 +54,7 @@ public class UFlareButton : MonoBehaviour
             bView = false;
         }   
         // The equipped flare is the first equipped item with UseType 3.
-        m_pkEquipItem = Global.CurrentPlayerAttribute.m_EquipItemList.Find(d => d.pkBaseItemInformation.UseType == 3);        
+        m_pkEquipItem = Global.CurrentPlayerAttribute.m_EquipItemList.Find(d => d.Attribute.UseType == 3);        
 
         // In lobby preview the artifact bonus is not added, so only the equipped item counts.
         if(bView)
@@ -73,7 +73,7 @@ public class UFlareButton : MonoBehaviour
         {
             // When the equipped item's uses are exactly spent, the button closes even if artifact
             // flares are left.
-            int TotalCnt = m_pkEquipItem.Item_EA - CurUseCnt;
+            int TotalCnt = m_pkEquipItem.ItemCount - CurUseCnt;
             if (TotalCnt == 0)
             {
                 OpenFlareButton(false);
@@ -85,7 +85,7 @@ public class UFlareButton : MonoBehaviour
 
         if ( null != m_pkEquipItem )
         {
-            iTotalCount = m_pkEquipItem.Item_EA;
+            iTotalCount = m_pkEquipItem.ItemCount;
         }
         iTotalCount += (int)m_iArtifactItemFlareCount;
         
@@ -130,7 +130,7 @@ public class UFlareButton : MonoBehaviour
         int TotalCnt = 0;
         if(null != m_pkEquipItem)
         {
-            TotalCnt = m_pkEquipItem.Item_EA;
+            TotalCnt = m_pkEquipItem.ItemCount;
         }
         // Artifact flares are spent first; used flares are only counted once they are gone.
         if (m_iArtifactItemFlareCount <= 0)
@@ -152,7 +152,7 @@ public class UFlareButton : MonoBehaviour
         {
             // The artifact value is added on top of the store item's cooldown; both are in
             // milliseconds.
-            float cooltempadd = PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.FlareItem_Cooltime, m_pkEquipItem.pkBaseItemInformation.Cooltime);
+            float cooltempadd = PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.FlareItem_Cooltime, m_pkEquipItem.Attribute.Cooltime);
             m_fCooltime = (StoreItemTable.Cooltime + cooltempadd) / 1000f;
             Count_Label.text = (TotalCnt - CurUseCnt).ToString();
         }

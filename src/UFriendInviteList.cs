@@ -87,13 +87,13 @@ public class UFriendInviteList : MonoBehaviour
             if (mCenterObject != null)
             {
                 UFriendInviteListPageItem item = mCenterObject.GetComponent<UFriendInviteListPageItem>();
-                if (item != null && item.mFriendListData != null)
+                if (item != null && item.PageInfo != null)
                 {
                     // One dot per page, filled for the current page; with 3 pages on page 1 this
                     // gives ○●○.
                     for (int page = 0; page < Global.CurrentPlayerInfo.GetInviteFriendPageCount(); ++page)
                     {
-                        if (page == item.mFriendListData.Page)
+                        if (page == item.PageInfo.PageIndex)
                         {
                             PageLabel.text += "●";
                         }
@@ -208,6 +208,12 @@ public class UFriendInviteList : MonoBehaviour
         Global.SetLabelText(InviteCountLabel, string.Format(Global.GetUIText(Type_UIText.INVITE_TEXT_07), inviteCount));
     }
 
+    // Redraws the friend rows, so their send buttons follow the heart and invite times just set.
+    public void CallFriendInfoRefresh()
+    {
+        FriendInviteListBox.GetGridHelper().RefreshAll();
+    }
+
 
 
     #endregion //Init
@@ -234,9 +240,9 @@ public class UFriendInviteList : MonoBehaviour
             if (item != null)
             {
                 // Page 0 is the left bound; pressing left there only recenters.
-                if (item.mFriendListData.Page > 0)
+                if (item.PageInfo.PageIndex > 0)
                 {
-                    FriendInviteListBox.ChangeItemPosition(item.mFriendListData.Page - 1, Global.CurrentPlayerInfo.GetInviteFriendPageCount());
+                    FriendInviteListBox.ChangeItemPosition(item.PageInfo.PageIndex - 1, Global.CurrentPlayerInfo.GetInviteFriendPageCount());
                 }
             }
 
@@ -254,9 +260,9 @@ public class UFriendInviteList : MonoBehaviour
             if (item != null)
             {
                 // The last page is MaxPage - 1; pressing right there only recenters.
-                if(item.mFriendListData.Page < Global.CurrentPlayerInfo.GetInviteFriendPageCount() - 1)
+                if(item.PageInfo.PageIndex < Global.CurrentPlayerInfo.GetInviteFriendPageCount() - 1)
                 {
-                    FriendInviteListBox.ChangeItemPosition(item.mFriendListData.Page + 1, Global.CurrentPlayerInfo.GetInviteFriendPageCount());
+                    FriendInviteListBox.ChangeItemPosition(item.PageInfo.PageIndex + 1, Global.CurrentPlayerInfo.GetInviteFriendPageCount());
                 }
             }
 
@@ -271,11 +277,11 @@ public class UFriendInviteList : MonoBehaviour
         if (mCenterObject != null)
         {
             UFriendInviteListPageItem item = mCenterObject.GetComponent<UFriendInviteListPageItem>();
-            if (item != null && item.mFriendListData != null)
+            if (item != null && item.PageInfo != null)
             {
                 // Left hides on the first page and right on the last; with a single page both
                 // hide.
-                if (item.mFriendListData.Page == 0)
+                if (item.PageInfo.PageIndex == 0)
                 {
                     NGUITools.SetActive(LeftButtonObject, false);
                 }
@@ -284,7 +290,7 @@ public class UFriendInviteList : MonoBehaviour
                     NGUITools.SetActive(LeftButtonObject, true);
                 }
 
-                if (item.mFriendListData.Page == Global.CurrentPlayerInfo.GetInviteFriendPageCount() - 1)
+                if (item.PageInfo.PageIndex == Global.CurrentPlayerInfo.GetInviteFriendPageCount() - 1)
                 {
                     NGUITools.SetActive(RightButtonObject, false);
                 }

@@ -54,7 +54,7 @@ public class UFriendSelect : MonoBehaviour
         if( Global.CurrentPlayerInfo.clientfriendInfo.FriendList == null )
             return false;
 
-        EquipItemAttribute skillEquip = Global.CurrentPlayerAttribute.m_EquipItemList.Find( d => d.ItemData.ID == 1 );
+        EquipItemAttribute skillEquip = Global.CurrentPlayerAttribute.m_EquipItemList.Find( d => d.Attribute.ID == 1 );
         if( skillEquip == null )
             return false;
 
@@ -118,7 +118,7 @@ public class UFriendSelect : MonoBehaviour
         string kakao = keylist[random];
 
         // grade_point is used here as the character ID passed on to ShowTargetMember.
-        int char_id = Global.CurrentPlayerInfo.clientfriendInfo.FriendList[kakao].grade_point;
+        int char_id = Global.CurrentPlayerInfo.clientfriendInfo.FriendList[kakao].Character_ID;
 
         return ShowTargetMember( false, char_id, kakao );
     }

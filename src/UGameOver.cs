@@ -29,7 +29,7 @@ public class UGameOver : MonoBehaviour
 		NGUITools.SetActive(MissionFail_Obj, false);
 	}
 
-	public void SetGameOver(eGAMEOVER_TYPE e, string text )
+	public void InitGameOver(eGAMEOVER_TYPE e, string text )
 	{
 		// Hides all banners first so only the chosen one stays visible.
 		Init();

@@ -48,7 +48,7 @@ public class UGoldStore : MonoBehaviour
 		bool hasRegularItem = false;
 		for (int i = 0; i < Global.CurrentPlayerInfo.clientGoldStoreList.Count; i++)
 		{
-			if (string.IsNullOrEmpty(Global.CurrentPlayerInfo.clientGoldStoreList[i].ࢰ.RateDiscount))
+			if (string.IsNullOrEmpty(Global.CurrentPlayerInfo.clientGoldStoreList[i].StoreData.RateDiscount))
 			{
 				hasRegularItem = true;
 				break;

@@ -98,7 +98,7 @@ public class UHelpFriendItem : MonoBehaviour {
 		// The button is hidden when this friend's PublicID is already in the accept list. If the
 		// list is null, the button keeps whatever state it last had.
 		if( Global.CurrentPlayerInfo._friendHelpAcceptData != null ) {
-			int nFindIndex = Global.CurrentPlayerInfo._friendHelpAcceptData.FindIndex (e => e == m_friendData.PublicID);
+			int nFindIndex = Global.CurrentPlayerInfo._friendHelpAcceptData.FindIndex (e => e == m_friendData.KakaoID);
 			if( nFindIndex == -1 ) {
 				NGUITools.SetActive(SendHelpButtonObject, true);
 			}

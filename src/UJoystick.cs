@@ -113,4 +113,12 @@ public class UJoystick : MonoBehaviour
 	}
 	#endregion
 	
+
+	/// <summary>While input is off the hero stands still and the stick is ignored.</summary>
+	public void SetInputEnable(bool enable)
+	{
+		if (!enable)
+			DirX = 0;
+		enabled = enable;
+	}
 }

@@ -103,11 +103,11 @@ public class UMailList : MonoBehaviour
             if (CurrentCocObj != null)
             {
                 UMailListPageItem Item = CurrentCocObj.GetComponent<UMailListPageItem>();
-                if (Item != null && Item.m_Info != null)
+                if (Item != null && Item.PageInfo != null)
                 {
                     for (int i = 0; i < Global.CurrentPlayerInfo.GetMessagePageCount(); i++)
                     {
-                        if (i == Item.m_Info.m_nIndex)
+                        if (i == Item.PageInfo.PageIndex)
                         {
                             CurrentPageLabel.text += "●";
                         }
@@ -139,7 +139,7 @@ public class UMailList : MonoBehaviour
             return false;
         }
 
-        item.Initailize(info);
+        item.ChangeInfo(info);
         return true;
     }
 
@@ -189,9 +189,9 @@ public class UMailList : MonoBehaviour
         {
             UMailListPageItem temp = CurrentCocObj.GetComponent<UMailListPageItem>();
             // Page 0 has no left neighbour; the view is still recentred.
-            if (temp != null && temp.m_Info.m_nIndex > 0)
+            if (temp != null && temp.PageInfo.PageIndex > 0)
             {
-                MailListListBox.ChangeItemPosition(temp.m_Info.m_nIndex - 1, Global.CurrentPlayerInfo.GetMessagePageCount());
+                MailListListBox.ChangeItemPosition(temp.PageInfo.PageIndex - 1, Global.CurrentPlayerInfo.GetMessagePageCount());
             }
             CurrentCoc.Recenter();
             UpdateCurrentPage();
@@ -205,9 +205,9 @@ public class UMailList : MonoBehaviour
         {
             UMailListPageItem temp = CurrentCocObj.GetComponent<UMailListPageItem>();
             // The last page, at count minus 1, has no right neighbour.
-            if (temp != null && temp.m_Info.m_nIndex < Global.CurrentPlayerInfo.GetMessagePageCount() - 1)
+            if (temp != null && temp.PageInfo.PageIndex < Global.CurrentPlayerInfo.GetMessagePageCount() - 1)
             {
-                MailListListBox.ChangeItemPosition(temp.m_Info.m_nIndex + 1, Global.CurrentPlayerInfo.GetMessagePageCount());
+                MailListListBox.ChangeItemPosition(temp.PageInfo.PageIndex + 1, Global.CurrentPlayerInfo.GetMessagePageCount());
             }
             CurrentCoc.Recenter();
             UpdateCurrentPage();
@@ -224,9 +224,9 @@ public class UMailList : MonoBehaviour
         if (CurrentCocObj != null)
         {
             UMailListPageItem temp = CurrentCocObj.GetComponent<UMailListPageItem>();
-            if (temp != null && temp.m_Info != null)
+            if (temp != null && temp.PageInfo != null)
             {
-                if (temp.m_Info.m_nIndex == 0)
+                if (temp.PageInfo.PageIndex == 0)
                 {
                     NGUITools.SetActive(LeftButtonObject, false);
                 }
@@ -235,7 +235,7 @@ public class UMailList : MonoBehaviour
                     NGUITools.SetActive(LeftButtonObject, true);
                 }
 
-                if (temp.m_Info.m_nIndex == Global.CurrentPlayerInfo.GetMessagePageCount() - 1)
+                if (temp.PageInfo.PageIndex == Global.CurrentPlayerInfo.GetMessagePageCount() - 1)
                 {
                     NGUITools.SetActive(RightButtonObject, false);
                 }
@@ -500,9 +500,9 @@ public class UMailListGridHelper
             UMailListPageItem centeredItem = m_COC.centeredObject.GetComponent<UMailListPageItem>();
             // Jumps back when the centred page index lies past the new last page, for example
             // after mail is claimed and the page count drops.
-            if(centeredItem != null && Global.CurrentPlayerInfo.GetMessagePageCount() > 0 && centeredItem.m_Info.m_nIndex >= 0 && centeredItem.m_Info.m_nIndex > Global.CurrentPlayerInfo.GetMessagePageCount() - 1)
+            if(centeredItem != null && Global.CurrentPlayerInfo.GetMessagePageCount() > 0 && centeredItem.PageInfo.PageIndex >= 0 && centeredItem.PageInfo.PageIndex > Global.CurrentPlayerInfo.GetMessagePageCount() - 1)
             {
-                ChangePosition(centeredItem.m_Info.m_nIndex, Global.CurrentPlayerInfo.GetMessagePageCount());
+                ChangePosition(centeredItem.PageInfo.PageIndex, Global.CurrentPlayerInfo.GetMessagePageCount());
             }
         }
         

@@ -53,7 +53,7 @@ public class UMailListPageItem : MonoBehaviour
                 NGUITools.SetActive(MailListObject[i], true);
                 // A slot whose message ID no longer resolves stays active but keeps showing its
                 // previous contents.
-                MessageData tdata = Global.CurrentPlayerInfo.GetMessageData(PageInfo.RevicedIDver[i]);
+                Protocol.MessageData tdata = Global.CurrentPlayerInfo.GetMessageData(PageInfo.RevicedIDver[i]);
                 if (tdata != null)
                 {
                     m_UMailListItems[i].ChangeInfo(tdata);

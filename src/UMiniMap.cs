@@ -64,7 +64,7 @@ public class UMiniMap : MonoBehaviour
 			{
 				UMiniMapActor mini_actor = mMiniMapActors[i];
 
-				eState state = mini_actor.parentActor.GetState();
+				eState state = mini_actor.parentActor.GetCurrentState();
 
 				mini_actor.mbNOMotion = false;
 

@@ -39,7 +39,7 @@ public class UMiniMapActor : MonoBehaviour
 		{
 			return;
 		}
-		eState state = parentActor.GetState();
+		eState state = parentActor.GetCurrentState();
 		var bossBombActor = parentActor.gameObject.GetComponent<BossBombActor>();
 		var isBossBomb = false;
 		if( bossBombActor)
@@ -197,7 +197,7 @@ public class UMiniMapActor : MonoBehaviour
 	/// </summary>
 	public void OnSlow()
 	{
-		eState state = parentActor.GetState();
+		eState state = parentActor.GetCurrentState();
 		if(state == eState.SPAWN)
 		{
 			FSMState<GameActor> fsmState = parentActor.GetState(eState.NONE);
@@ -229,7 +229,7 @@ public class UMiniMapActor : MonoBehaviour
 	}
 
 	public void OnFast() {
-		eState state = parentActor.GetState();
+		eState state = parentActor.GetCurrentState();
 		if(state == eState.SPAWN) {
 			FSMState<GameActor> fsmState = parentActor.GetState(eState.NONE);
 			if(fsmState != null) {
@@ -253,5 +253,32 @@ public class UMiniMapActor : MonoBehaviour
 				moveSpeed = distance / (remainTime / 1000.0f);
 			}
 		}
+	}
+
+	// The minimap's names for the marker's colour, motion and speed.
+	public void ActorColor(Color c)
+	{
+		SetColor(c);
+	}
+
+	public void ActorColorToWhite()
+	{
+		SetColor(Color.white);
+	}
+
+	/// <summary>A stunned or stopped actor's marker holds still.</summary>
+	public bool mbNOMotion {
+		get { return LockAni; }
+		set { LockAni = value; }
+	}
+
+	public void MuinimapSpeedToSlow()
+	{
+		OnSlow();
+	}
+
+	public void MiniMapSpeedToFast()
+	{
+		OnFast();
 	}
 }

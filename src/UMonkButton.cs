@@ -23,6 +23,6 @@ public class UMonkButton : MonoBehaviour
 		if (null == parent) {
 			return;
 		}
-		parent.FinishSkill ();
+		parent.ExplodeAllCharms ();
 	}
 }

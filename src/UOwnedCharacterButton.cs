@@ -44,7 +44,7 @@ public class UOwnedCharacterButton : MonoBehaviour
 	public void SetSelect()
 	{
 		// Compares table ids, while OnSelectCharacter compares user character ids.
-		if (Global.CurrentPlayerInfo.GetCurrentCharacter().CharTable.ID == m_charData.CharacterData.ID)
+		if (Global.CurrentPlayerInfo.GetCurrentCharacter().CharacterData.ID == m_charData.CharacterData.ID)
 		{
 			NGUITools.SetActive(SelectSpriteObject, true);
 		}
@@ -58,7 +58,7 @@ public class UOwnedCharacterButton : MonoBehaviour
 	public void OnSelectCharacter()
 	{
 		// Sends a change request only when this button is not the current character.
-		if (Global.CurrentPlayerInfo.GetCurrentCharacter().UserCharacterData.ID != m_charData.CharacterData.ID)
+		if (Global.CurrentPlayerInfo.GetCurrentCharacter().CharacterData.ID != m_charData.CharacterData.ID)
 		{
 			GameNetSendWrapperManager.Instance.SendSelectCharacter(m_charData.CharacterData.ID);
 		}

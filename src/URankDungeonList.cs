@@ -147,10 +147,10 @@ public class URankDungeonList : MonoBehaviour
             {
                 Global.CurrentPlayerInfo.selectStageID = attributeStage.ID;
 
-                var worldStageSelect = Global.GetWorldStageSelect();
+                var worldStageSelect = Global.FindLobbyScene();
                 if (worldStageSelect != null)
                 {
-                    worldStageSelect.ProcessDungeonEnterNetWork();
+                    worldStageSelect.OnReadyRankDungen();
                 }
             }
         }

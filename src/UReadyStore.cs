@@ -69,7 +69,7 @@ public class UReadyStore : MonoBehaviour
 					UBuySlotItem selItem = selectObj.GetComponent<UBuySlotItem>();
 					if (selItem)
 					{
-						oStoreItem = selItem.mSlotItem;
+						oStoreItem = selItem.Attribute;
 
 						UpdateSelectItem();
 					}
@@ -173,7 +173,7 @@ public class UReadyStore : MonoBehaviour
 			UBuySlotItem uItem = tObj.GetComponent<UBuySlotItem>();
 			if (uItem)
 			{
-				uItem.InitValue(this);
+				uItem.SetOwner(this);
 			}
 			oItemBtnList.Add(tObj);
 		}
@@ -304,7 +304,7 @@ public class UReadyStore : MonoBehaviour
 			UBuySlotItem uItem = node.GetComponent<UBuySlotItem>();
 			if (null != uItem && uItem.SlotIndex == storItem.ID)
 			{
-				uItem.SetSlotItem(storItem, count);
+				uItem.SetInfo(storItem, count);
 				break;
 			}
 		}

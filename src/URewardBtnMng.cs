@@ -8,7 +8,7 @@ public class URewardBtnMng : MonoBehaviour {
 
 	void Awake()
 	{
-		// Stores the two-button layout position before any centering, so OnTwoBtnEnable can
+		// Stores the two-button layout position before any centering, so SetWeaponEquipButtonEnable can
 		// restore it.
 		TwoBTnPos = Confirm_Btn.transform.localPosition;
 
@@ -25,7 +25,7 @@ public class URewardBtnMng : MonoBehaviour {
 		}
 	}
 
-	public void OnOnlyConfirmBtn()
+	public void SetWeaponEquipButtonDisable()
 	{
 		NGUITools.SetActive( Confirm_Btn , true );
 
@@ -36,7 +36,7 @@ public class URewardBtnMng : MonoBehaviour {
 		NGUITools.SetActive( Equip_Btn , false );
 	}
 
-	public void OnTwoBtnEnable()
+	public void SetWeaponEquipButtonEnable()
 	{
 		NGUITools.SetActive(Confirm_Btn, true);
 		Confirm_Btn.transform.localPosition = TwoBTnPos;

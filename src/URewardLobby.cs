@@ -21,7 +21,7 @@ public class URewardLobby : MonoBehaviour {
 		if (null != lobby)
 		{
 			Global.SetActiveState(lobby.lConfirmEquip, false);
-			Global.GetEquipManager().OnEquipWeapon();
+			Global.CurrentRewardInfo.OnEquipClick();
 		}
 		
 		PopupManager.Instance.OnClose();

@@ -64,7 +64,7 @@ public class URubyStore : MonoBehaviour
 
         for (int nIdx = 0; nIdx < Global.CurrentPlayerInfo.clientRubyStoreList.Count; ++nIdx)
         {
-            if (string.IsNullOrEmpty(Global.CurrentPlayerInfo.clientRubyStoreList[nIdx].itemData.RateDiscount))
+            if (string.IsNullOrEmpty(Global.CurrentPlayerInfo.clientRubyStoreList[nIdx].StoreData.RateDiscount))
             {
                 bFlip = true;
                 break;

@@ -224,6 +224,12 @@ public class URuneSummon : MonoBehaviour {
 		}
 	}
 
+	// Asks the server to roll the rune box at this price row; the reply opens the result dialog.
+	public void SendRuneGoodsRollRequest(DBC_Lottery_Price price)
+	{
+		GameNetSendWrapperManager.Instance.SendLotteryRune(price.ID);
+	}
+
 	public void OnClose()
 	{
 		NGUITools.SetActive(gameObject, false);

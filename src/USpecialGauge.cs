@@ -284,6 +284,49 @@ public class USpecialGauge : MonoBehaviour
 				break;
 		}
 
-		skill.Active ();
+		skill.OnInvoke ();
+	}
+
+	// One more special point, under the names the skills, pickups and tutorial use.
+	public void AddGauge()
+	{
+		IncreaseGauge();
+	}
+
+	public void AddPoint()
+	{
+		IncreaseGauge();
+	}
+
+	public void UseSpecialPoint()
+	{
+		IncreaseGauge();
+	}
+
+	public void SetValue()
+	{
+		IncreaseGauge();
+	}
+
+	/// <summary>Where a flying gold or point effect lands: the next empty gauge slot.</summary>
+	public GameObject GetEffectGoldPosObj()
+	{
+		return GetEmpty();
+	}
+
+	// While a timed special skill runs, the gauge shows its fill and the seconds left.
+	public void UpdateGauge(float rate)
+	{
+		SetGauge(rate);
+	}
+
+	public void UpdateCount(int time)
+	{
+		SetTimeStamp(time);
+	}
+
+	public void UseChange(bool b)
+	{
+		TimeStampEnable(b);
 	}
 }

@@ -127,7 +127,7 @@ public class UStoryActStageList : MonoBehaviour
         int index = 0;
         for (int i = 0; i < Global.CurrentPlayerInfo.clientCharactorList.Count; ++i)
         {
-            if (Global.CurrentPlayerInfo.clientCharactorList[i].SpawnPoint != null)
+            if (Global.CurrentPlayerInfo.clientCharactorList[i].PacketCharacterData != null)
             {
                 NGUITools.SetActive(OwnedCharacterList[index], true);
 

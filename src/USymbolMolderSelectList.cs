@@ -96,12 +96,12 @@ public class USymbolMolderSelectList : MonoBehaviour
 		{
 			var info = Global.CurrentPlayerInfo.GetClientArtifactData( Global.CurrentPlayerInfo.artifact.ArtifactDataList[ i ].ID );
 			if( info == null ||
-			   info.Item == null ||
-			   info.Item.Count <= 0 )
+			   info.ArtifactData == null ||
+			   info.ArtifactData.Count <= 0 )
 				continue;
 			
 			// Grade 4 symbols are never listed as a base.
-			if( info.Attribute.Grade == 4 )
+			if( info.ArtifactAttribute.Grade == 4 )
 				continue;
 
 			var copy = NGUITools.AddChild( SymbolMolderSelectListGrid, SymbolMolderSelectListItem );
@@ -152,17 +152,17 @@ public class USymbolMolderSelectList : MonoBehaviour
 			{
 				var info = Global.CurrentPlayerInfo.GetClientArtifactData( Global.CurrentPlayerInfo.artifact.ArtifactDataList[ i ].ID );
 				if( info == null ||
-				   info.Item == null ||
-				   info.Item.Count <= 0 )
+				   info.ArtifactData == null ||
+				   info.ArtifactData.Count <= 0 )
 					continue;
 				
-				if( selectAttribute.ArtifactAttribute.Grade != info.Attribute.Grade )
+				if( selectAttribute.ArtifactAttribute.Grade != info.ArtifactAttribute.Grade )
 					continue;
 				
-				if( info.Attribute.Grade == 4 )
+				if( info.ArtifactAttribute.Grade == 4 )
 					continue;
 
-				if( selectAttribute.ArtifactData.ID != info.Item.ID )
+				if( selectAttribute.ArtifactData.ID != info.ArtifactData.ID )
 				{
 					var copy = NGUITools.AddChild( SymbolMolderSelectListGrid, SymbolMolderSelectListItem );
 					if( copy != null )

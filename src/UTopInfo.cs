@@ -22,11 +22,22 @@ public class UTopInfo : MonoBehaviour
 		Global.SetLabelText(HeartLabel, Global.FormatWithComma(user.Heart));
 	}
 
+	// Game time when the next heart comes, set on each heart tick.
+	float mNextHeartTime;
+
 	// Called on each heart tick: the hearts and the time until the next one (m:ss).
 	public void UpdateDisplay(int nextHeartSec)
 	{
+		mNextHeartTime = Time.time + nextHeartSec;
 		UpdateGoldUI();
-		Global.SetLabelText(HeartTimeLabel, string.Format("{0}:{1:00}", nextHeartSec / 60, nextHeartSec % 60));
+		UpdateTimer();
+	}
+
+	// Shows the time left until the next heart (m:ss).
+	public void UpdateTimer()
+	{
+		int sec = Mathf.Max(0, (int)System.Math.Ceiling(mNextHeartTime - Time.time));
+		Global.SetLabelText(HeartTimeLabel, string.Format("{0}:{1:00}", sec / 60, sec % 60));
 	}
 
 	// The event icon takes no touches while a lobby tutorial plays.

@@ -139,9 +139,9 @@ public class UWeaponDetail : MonoBehaviour
 		// without comparison and enchant progress is not updated.
 		ClientWeaponData beforeEquippedWeapon = null;
 		var currentCharacter = Global.CurrentPlayerInfo.GetClientCharacterDataID(Global.CurrentPlayerInfo.equipCharSelectIndex);
-		if (currentCharacter != null && currentCharacter.CharacterInfo != null)
+		if (currentCharacter != null && currentCharacter.PacketCharacterData != null)
 		{
-			beforeEquippedWeapon = Global.CurrentPlayerInfo.GetClientWeaponData(currentCharacter.CharacterInfo.EquipWeaponDetail);
+			beforeEquippedWeapon = Global.CurrentPlayerInfo.GetClientWeaponData(currentCharacter.PacketCharacterData.EquipWeaponDetail);
 		}
 
 		DBC_Type_Weapon weaponType = DBC_Type_Weapon.GetById(mWeapon.ClientSideData.WeaponSort);
@@ -307,9 +307,9 @@ public class UWeaponDetail : MonoBehaviour
 		{
 			if (mWeapon != null)
 			{
-				if (currentCharacter.CharacterInfo != null)
+				if (currentCharacter.PacketCharacterData != null)
 				{
-					if (currentCharacter.CharacterInfo.EquipWeaponDetail == mWeapon.ServerSideData.UID)
+					if (currentCharacter.PacketCharacterData.EquipWeaponDetail == mWeapon.ServerSideData.UID)
 					{
 						UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.WEAPONMESSAGE_TEXT_50), 
 						                                        UCommonMessageBoxTypeA.eMessageType.Message_OK, null);

@@ -384,8 +384,8 @@ public class UWeaponEquip : MonoBehaviour {
 		if(weaponUI == null)
             return;
 
-		if(weaponUI.guc != null)
-			weaponUI.guc.fyn();
+		if(weaponUI.WeaponInven != null)
+			weaponUI.WeaponInven.Reset();
 			
 			ClientCharacterData i_CharacterData = Global.CurrentPlayerInfo.GetClientCharacterDataID(Global.CurrentPlayerInfo.equipCharSelectIndex);
 			if(i_CharacterData != null && i_CharacterData.PacketCharacterData != null)
@@ -393,7 +393,7 @@ public class UWeaponEquip : MonoBehaviour {
 				ClientWeaponData SelectData = Global.CurrentPlayerInfo.GetClientWeaponData(i_CharacterData.PacketCharacterData.EquipWeaponDetail);
 				
 				Vector3 effectPosition = equipSlotSprite.gameObject.transform.position + new Vector3(0.85f, 0f, 0f);
-				weaponUI.fsy(SelectData, effectPosition);
+				weaponUI.SelectWeaponInfo(SelectData, effectPosition);
 				
 			}
 
@@ -478,7 +478,7 @@ public class UWeaponEquip : MonoBehaviour {
 	{						
 		for(int i=Global.CurrentPlayerInfo.clientCharactorList.Count-1; i>=0; --i)
 		{
-			if(Global.CurrentPlayerInfo.equipCharSelectIndex == Global.CurrentPlayerInfo.clientCharactorList[i].gnt.ID)
+			if(Global.CurrentPlayerInfo.equipCharSelectIndex == Global.CurrentPlayerInfo.clientCharactorList[i].CharacterData.ID)
 			{
 				if(0<=(i-1))
 				{
@@ -517,7 +517,7 @@ public class UWeaponEquip : MonoBehaviour {
 	{		
 		for(int i=0; i<Global.CurrentPlayerInfo.clientCharactorList.Count; ++i)
 		{
-			if(Global.CurrentPlayerInfo.equipCharSelectIndex == Global.CurrentPlayerInfo.clientCharactorList[i].gnt.ID)
+			if(Global.CurrentPlayerInfo.equipCharSelectIndex == Global.CurrentPlayerInfo.clientCharactorList[i].CharacterData.ID)
 			{
 				if(Global.CurrentPlayerInfo.clientCharactorList.Count > (i+1))
 				{

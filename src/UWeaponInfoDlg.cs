@@ -230,7 +230,7 @@ public partial class UWeaponInfoDlg : MonoBehaviour
 	/// </summary>
 	public void Setinfo(ClientWeaponData weaponData, bool EnabelEnchantButton)
 	{
-		fxy(weaponData, EnabelEnchantButton);
+		SetWeaponInfo(weaponData, EnabelEnchantButton);
 	}
 
 	public void OnClose()
@@ -248,6 +248,71 @@ public partial class UWeaponInfoDlg : MonoBehaviour
 	
 	public void OnEnchantButton()
 	{
-		ࢹ();
+		OpenWeaponEnchant();
+	}
+
+	/// <summary>
+	/// Keeps the weapon and the flag for Close, and shows the weapon's grade next to the grade before
+	/// it (the row that enchants into this one); with no such row the previous side stays hidden.
+	/// </summary>
+	private void SetWeaponInfo(ClientWeaponData weapon, bool enchantButton)
+	{
+		weaponData = weapon;
+		enableEnchantButton = enchantButton;
+		if (weapon == null || weapon.ClientSideData == null)
+		{
+			return;
+		}
+
+		DBC_Attribute_Weapon current = weapon.ClientSideData;
+		DBC_Type_Weapon weaponType = DBC_Type_Weapon.GetById(current.WeaponSort);
+		if (weaponType != null)
+		{
+			Global.SetLabelText(weaponEnchantTitleLabel, weaponType.NameENG);
+		}
+		ShowGrade(current, currentAbilityLabel, currentGradeLevelLabel, currentSkillAttackLabel, currentLoadRateLabel,
+			currentCriticalLabel, currentSpecialLabel, currentAbilityDescLabel, currentWeaponItemSprite, currentBGSprite);
+
+		DBC_Attribute_Weapon prev = DBC_Attribute_Weapon.First(d => d.Powerup_Result_ID == current.ID);
+		NGUITools.SetActive(PrevAbilityObject, prev != null);
+		if (prev != null)
+		{
+			ShowGrade(prev, prevAbilityLabel, prevGradeLevelLabel, prevSkillAttackLabel, prevLoadRateLabel,
+				prevCriticalLabel, prevSpecialLabel, prevAbilityDescLabel, prevWeaponItemSprite, prevBGSprite);
+		}
+	}
+
+	private void ShowGrade(DBC_Attribute_Weapon data, UILabel ability, UILabel grade, UILabel skillAttack, UILabel loadRate,
+		UILabel critical, UILabel special, UILabel abilityDesc, UISprite item, UISprite bg)
+	{
+		DBC_Type_WeaponGrade gradeRow = DBC_Type_WeaponGrade.GetById(data.Grade);
+		Global.SetLabelText(ability, data.Basic_Damage.ToString());
+		Global.SetLabelText(grade, gradeRow != null ? gradeRow.Name_Eng : data.Grade.ToString());
+		Global.SetLabelText(skillAttack, data.Skill_Damage.ToString());
+		Global.SetLabelText(loadRate, data.Reload_Time.ToString());
+		Global.SetLabelText(critical, data.HeadShot_Bonus.ToString());
+		Global.SetLabelText(special, data.Specialty_Script_Eng);
+		DBC_Type_Entity bonus = DBC_Type_Entity.GetById(data.BonusAttackType);
+		Global.SetLabelText(abilityDesc, bonus != null && bonus.ID != 0
+			? string.Format(Global.GetUIText(Type_UIText.UI_TEXT_56), bonus.Name_Eng, data.BonusAttackValue) : string.Empty);
+		Global.SetSpriteName(item, data.Icon_Name);
+		Global.SetSpriteName(bg, data.IconBG_Name);
+	}
+
+	/// <summary>
+	/// Closes this table and opens the enchant table with the same weapon.
+	/// </summary>
+	private void OpenWeaponEnchant()
+	{
+		NGUITools.SetActive(gameObject, false);
+		SceneLobby lobby = Global.FindLobbyScene();
+		if (lobby != null && weaponData != null)
+		{
+			NGUITools.SetActive(lobby.ObjUIWeaponEnchantDlg, true);
+			if (lobby.UIWeaponEnchantDlg != null)
+			{
+				lobby.UIWeaponEnchantDlg.SetEnchantWeapon(weaponData);
+			}
+		}
 	}
 }

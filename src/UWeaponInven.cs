@@ -229,7 +229,7 @@ public class UWeaponInven : MonoBehaviour
                     // with index 1 gives "○●○○".
                     for (int i = 0; i < Global.CurrentPlayerInfo.GetWeaponInvenPageCount(); i++)
                     {
-                        if (i == _uiWInvenPageItem.CurrentPageInfo.Index)
+                        if (i == _uiWInvenPageItem.CurrentPageInfo.Page)
                         {
                             _uiLabelCurrentPage.text += "●";
                         }

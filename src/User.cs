@@ -794,8 +794,28 @@ public class USummonCard : MonoBehaviour
     void OnClick()
     {
         tweenning = true;
-        ucard_mng.OnSkipStart(this.gameObject);
+        ucard_mng.OnSummon(this.gameObject);
     }
+
+    // The card draw panel's names for the card steps.
+    public UCardSummonMng card_mng
+    {
+        get { return _ucard_mng; }
+        set { _ucard_mng = value; }
+    }
+
+    /// <summary>True once the card has been turned to its front.</summary>
+    public bool returning
+    {
+        get { return _flip; }
+    }
+
+    public void _Init() { Init(); }
+    public void _Init_Weapon(int item_id) { SetItem(item_id); }
+    public void _Init_Gold(int gold) { SetGold(gold); }
+    public void _Summon() { ToFront(); }
+    public void _TurnBack() { ToBack(); }
+    public void _Shake() { OnShake(); }
 }
 
 [AddComponentMenu("Util/UTalk")]
@@ -1034,6 +1054,19 @@ public class UTweenStartUI : MonoBehaviour
                 _tween_pos.Toggle();
             }
         }
+    }
+
+    public void InitScript()
+    {
+        InitPosition();
+        OnEnableTween();
+    }
+
+    /// <summary>A special stage's wave banner plays the same tween.</summary>
+    public void InitSpecialScript()
+    {
+        InitPosition();
+        OnEnableTween();
     }
 }
 

@@ -149,7 +149,7 @@ public class URubyGiftFriendItem : MonoBehaviour
 			string messageText = string.Empty;
 			// Requires a gift pack to be picked first; the confirmation box calls
 			// OnResultSendFriend with the user's choice.
-			messageText = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_34), m_friendData.NickName, Global.CurrentPlayerInfo.buyItemData.m_table.Name_ENG);
+			messageText = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_34), m_friendData.NickName, Global.CurrentPlayerInfo.buyItemData.StoreData.Name_ENG);
 			UCommonMessageBoxTypeA.Instance.SendMsg(messageText, UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnResultSendFriend);
 		}
 	}
@@ -170,7 +170,7 @@ public class URubyGiftFriendItem : MonoBehaviour
 	{
 		if (result)
 		{
-			GameBillingManager.Instance.PurchaseProduct(Global.CurrentPlayerInfo.buyItemData.m_table.ID, m_friendData.KakaoHello);
+			GameBillingManager.Instance.PurchaseProduct(Global.CurrentPlayerInfo.buyItemData.StoreData.ID, m_friendData.KakaoHello);
 		}
 	}
 

@@ -214,6 +214,6 @@ public class URubyGiftFriendList : MonoBehaviour
 	{
 		Global.CurrentPlayerInfo.buyItemData = storeAttribute;
 		// The pick is stored globally because the friend cell reads it when sending.
-		Global.SetLabelText(m_giftItemCountLabel, Global.CurrentPlayerInfo.buyItemData.m_table.Name_ENG);
+		Global.SetLabelText(m_giftItemCountLabel, Global.CurrentPlayerInfo.buyItemData.StoreData.Name_ENG);
 	}
 }

@@ -57,7 +57,7 @@ public class URubyGiftStoreList : MonoBehaviour
 		bool flag = false;
 		for (int i = 0; i < Global.CurrentPlayerInfo.clientRubyGiftStoreList.Count; i++)
 		{
-			if (string.IsNullOrEmpty(Global.CurrentPlayerInfo.clientRubyGiftStoreList[i].m_table.RateDiscount))
+			if (string.IsNullOrEmpty(Global.CurrentPlayerInfo.clientRubyGiftStoreList[i].StoreData.RateDiscount))
 			{
 				flag = true;
 				break;

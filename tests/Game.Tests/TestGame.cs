@@ -1,5 +1,9 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using System.Runtime.CompilerServices;
 using DesignTable.Loader;
 using UnityEngine;
@@ -17,6 +21,40 @@ namespace Game.Tests
 		{
 			PlayerLoop.PersistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId);
 			Directory.CreateDirectory(PlayerLoop.PersistentDataPath);
+		}
+
+		static GameServer server;
+
+		// Starts the game as the start does: a fresh engine, the server stand-in on a free port of this machine, the
+		// scene table, and LoadScene; then runs frames until the condition holds.
+		public static void Boot(Func<bool> until)
+		{
+			if (server == null)
+			{
+				TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+				probe.Start();
+				int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+				probe.Stop();
+				server = new GameServer(Path.Combine(Root, "Resources", "DesignData.bytes"));
+				server.Start(port);
+				NetConnetUrl.Url = "http://127.0.0.1:" + port;
+				SceneTable.Register(Root);
+			}
+			PlayerLoop.Reset();
+			Application.LoadLevel("LoadScene");
+			RunUntil(until);
+		}
+
+		// Runs frames until the condition holds; replies from the server arrive in real time, so this waits for them.
+		public static void RunUntil(Func<bool> until, double seconds = 10)
+		{
+			Stopwatch clock = Stopwatch.StartNew();
+			while (!until())
+			{
+				if (clock.Elapsed.TotalSeconds > seconds) throw new TimeoutException("the game did not get there");
+				PlayerLoop.RunFrame();
+				Thread.Sleep(1);
+			}
 		}
 
 		// Opens Resources/DesignData.bytes the way Global.LoadDesignTable hands it to the loader.

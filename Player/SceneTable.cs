@@ -39,6 +39,8 @@ public static class SceneTable
 		PlayerLoop.RegisterScene("LoadScene", () => Root("SceneLoad", typeof(SceneLoad)));
 		PlayerLoop.RegisterScene("LoginScene", () =>
 		{
+			Camera();
+			Root("GUICamera", typeof(Camera)).tag = "GUICamera";
 			Root("SceneLogin", typeof(SceneLogin), "TermsPanel", typeof(UTerms), "LoginPCPanel", typeof(ULoginPC),
 				"LoginAndroidPanel", typeof(ULoginAndroid), "LoginIOSPanel", typeof(ULoginIOS), "NickPanel", typeof(UNickName),
 				"RecommendationNamePanel", typeof(URecommendationName));

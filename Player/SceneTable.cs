@@ -41,9 +41,12 @@ public static class SceneTable
 		{
 			Camera();
 			Root("GUICamera", typeof(Camera)).tag = "GUICamera";
-			Root("SceneLogin", typeof(SceneLogin), "TermsPanel", typeof(UTerms), "LoginPCPanel", typeof(ULoginPC),
+			GameObject login = Root("SceneLogin", typeof(SceneLogin), "TermsPanel", typeof(UTerms), "LoginPCPanel", typeof(ULoginPC),
 				"LoginAndroidPanel", typeof(ULoginAndroid), "LoginIOSPanel", typeof(ULoginIOS), "NickPanel", typeof(UNickName),
 				"RecommendationNamePanel", typeof(URecommendationName));
+			Named<UILabel>(login.transform.FindChild("LoginPCPanel").gameObject, "GuestLoginLabel", "StartLobbyButtonLabel", "NetworkStateLabel",
+				"InputIDLabel", "LoginStateLabel");
+			Named<UIToggle>(login.transform.FindChild("TermsPanel").gameObject, "ToggleLeft", "ToggleRight");
 			Root("OpenigActors", typeof(OpennigManager));
 		});
 		PlayerLoop.RegisterScene("PromoteScene", () => Root("ScenePromote", typeof(ScenePromote), "WebNoticePanel", typeof(WebNotification)));
@@ -110,6 +113,12 @@ public static class SceneTable
 		}
 		Wire(component, go, 2);
 		return go;
+	}
+
+	// Children that a panel finds by name, each holding the widget it reads.
+	static void Named<T>(GameObject parent, params string[] names) where T : Component
+	{
+		foreach (string name in names) Child(parent, name).AddComponent<T>();
 	}
 
 	static GameObject Child(GameObject parent, string name)

@@ -25,9 +25,12 @@ namespace Game.Tests
 
 		static GameServer server;
 
-		// Starts the game as the start does: a fresh engine, the server stand-in on a free port of this machine, the
-		// scene table, and LoadScene; then runs frames until the condition holds.
-		public static void Boot(Func<bool> until)
+		static int boots;
+
+		// Starts the game as the start does on a new device: a fresh engine and data folder (after `setup`, which
+		// may save settings there), the server stand-in on a free port of this machine, the scene table, and
+		// LoadScene; then runs frames until the condition holds.
+		public static void Boot(Func<bool> until, Action setup = null)
 		{
 			if (server == null)
 			{
@@ -41,6 +44,9 @@ namespace Game.Tests
 				SceneTable.Register(Root);
 			}
 			PlayerLoop.Reset();
+			PlayerLoop.PersistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId, "boot" + ++boots);
+			Directory.CreateDirectory(PlayerLoop.PersistentDataPath);
+			if (setup != null) setup();
 			Application.LoadLevel("LoadScene");
 			RunUntil(until);
 		}

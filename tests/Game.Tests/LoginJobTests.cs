@@ -30,6 +30,14 @@ namespace Game.Tests
 			TestGame.RunUntil(() => Shown(Login.TouchPanel));
 		}
 
+		// Logs in with a PC test ID and touches the title screen; waits until the lobby has loaded.
+		public static void EnterLobby(string id = "1001")
+		{
+			LogInPC(id);
+			Login.OnTouchSceen();
+			TestGame.RunUntil(() => Global.FindLobbyScene() != null && Application.loadedLevelName == "LobbyScene");
+		}
+
 		[Fact]
 		public void J1_VersionCheckLeadsToTheTermsOnANewDevice()
 		{

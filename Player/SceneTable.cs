@@ -47,6 +47,9 @@ public static class SceneTable
 			Named<UILabel>(login.transform.FindChild("LoginPCPanel").gameObject, "GuestLoginLabel", "StartLobbyButtonLabel", "NetworkStateLabel",
 				"InputIDLabel", "LoginStateLabel");
 			Named<UIToggle>(login.transform.FindChild("TermsPanel").gameObject, "ToggleLeft", "ToggleRight");
+			Named<UILabel>(login.transform.FindChild("NickPanel").gameObject, "InputLabel");
+			Named<UILabel>(login.transform.FindChild("RecommendationNamePanel").gameObject, "InputLabel");
+			MessageBox();
 			Root("OpenigActors", typeof(OpennigManager));
 		});
 		PlayerLoop.RegisterScene("PromoteScene", () => Root("ScenePromote", typeof(ScenePromote), "WebNoticePanel", typeof(WebNotification)));
@@ -54,6 +57,8 @@ public static class SceneTable
 		{
 			Camera();
 			new GameObject("UILobbyRoot");
+			Root("GameCharacterTutorial", typeof(GameCharacterTutorial));
+			Root("GameWeaponTutorial", typeof(GameWeaponTutorial));
 			Root("SceneLobby", typeof(SceneLobby), "ObjUIAttendanceCardEventResult", typeof(UNoticeAttendanceCardEventResult),
 				"ObjUIBeginerSetStore", typeof(UBeginerSetStore), "ObjUICharBuyDlg", typeof(UCharBuyDlg), "ObjUICharChangePopup", typeof(UCharChangePopup),
 				"ObjUICharInformation", typeof(UCharacterState), "ObjUICharacterBuyResult", typeof(UCharacterBuyResult),
@@ -76,6 +81,16 @@ public static class SceneTable
 			Root("SceneLobbyCommon", typeof(SceneLobbyCommon), "AttendanceObject", typeof(UNoticeAttendanceCardEventResult),
 				"CouponEventObject", typeof(UCouponEvent), "InviteObject", typeof(UNoticeEventInvite), "SurpriseObject", typeof(UNoticeEvent),
 				"TextNoticeObject", typeof(UNoticeText), "TopInfoObject", typeof(UTopInfo));
+			MessageBox();
+			Stores(GameObject.Find("SceneLobby").GetComponent<SceneLobby>());
+			Named<UILabel>(Root("GameStartTutorial", typeof(GameStartTutorial)).GetComponent<GameStartTutorial>().BalloonPanel, "BalloonLabel");
+			Root("GamePetConditionBuyManager", typeof(GamePetConditionBuyManager));
+			Root("GameConditionUpgradeManager", typeof(GameConditionUpgradeManager));
+			LobbyPanels(GameObject.Find("SceneLobby").GetComponent<SceneLobby>(), GameObject.Find("SceneLobbyCommon").GetComponent<SceneLobbyCommon>());
+			Friends(GameObject.Find("SceneLobby").GetComponent<SceneLobby>());
+			StoryStages(GameObject.Find("SceneLobby").GetComponent<SceneLobby>());
+			ReadyStore(GameObject.Find("SceneLobby").GetComponent<SceneLobby>().ObjUIReadyStore);
+			CharacterList(GameObject.Find("SceneLobby").GetComponent<SceneLobby>());
 		});
 		PlayerLoop.RegisterScene("UIScene", () =>
 		{
@@ -88,7 +103,9 @@ public static class SceneTable
 			GameObject pools = new GameObject("GamePoolManager");
 			pools.AddComponent<PathologicalGames.SpawnPool>();
 			pools.AddComponent<GamePoolManager>();
+			BattleUI();
 		});
+		Battle(Path.Combine(root, "Resources", "DesignData.bytes"));
 	}
 
 	// The camera that every screen has, with the network-wait indicator under it.
@@ -172,5 +189,303 @@ public static class SceneTable
 			return made;
 		}
 		return null;
+	}
+
+	// The shared message box (UCommonMessageBoxTypeA.Instance finds it by these names); its buttons answer OK or cancel.
+	static void MessageBox()
+	{
+		GameObject box = Child(new GameObject("UICommonAnchor"), "CommonMsgBoxTypeA");
+		UCommonMessageBoxTypeA script = box.AddComponent<UCommonMessageBoxTypeA>();
+		script.MBMessageBox = Child(box, "MBMessageBox");
+		script.EmptyMessageBox = Child(box, "EmptyMessageBox");
+		Named<UILabel>(script.MBMessageBox, "Message");
+		Named<UILabel>(script.EmptyMessageBox, "Message");
+		foreach (string name in new[] { "MBOkButton", "MBCancelButton", "OkButton" })
+		{
+			UCommonMessageBoxBtn button = Child(box, name).AddComponent<UCommonMessageBoxBtn>();
+			button.IsOk = name != "MBCancelButton";
+			button.parentControl = box;
+			typeof(UCommonMessageBoxTypeA).GetField(name).SetValue(script, button.gameObject);
+		}
+		Wire(script, box, 2);
+	}
+
+	// ---- stores (ruby, gold, heart, ruby gift), the gift friend list -------------------------------------------------
+	static void Stores(SceneLobby lobby)
+	{
+		UStoreList list = lobby.ObjUIStoreList.GetComponent<UStoreList>();
+		list.RubyListPanel = list.RubyListScript.gameObject;
+		list.GoldListPanel = list.GoldListScript.gameObject;
+		list.HeartListPanel = list.HeartListScript.gameObject;
+		list.RubyGiftListPanel = list.RubyGiftListScript.gameObject;
+		ListBox(list.RubyListScript.RubyStoreListBoxBoxInfo, list.RubyListPanel, typeof(URubyStoreItem), "NameLabel", "PriceLabel");
+		ListBox(list.GoldListScript.GoldStoreListBoxBoxInfo, list.GoldListPanel, typeof(UGoldStoreItem), "NameLabel", "PriceLabel");
+		ListBox(list.HeartListScript.HeartStoreListBoxBoxInfo, list.HeartListPanel, typeof(UHeartStoreItem), "NameLabel", "PriceLabel");
+		ListBox(list.RubyGiftListScript.RubyGiftStoreListBoxBoxInfo, list.RubyGiftListPanel, typeof(URubyGiftStoreItem), "NameLabel", "PriceLabel");
+		URubyGiftFriendList gift = lobby.ObjUIRubyGiftFriendList.GetComponent<URubyGiftFriendList>();
+		Named<UILabel>(gift.gameObject, "GiftItemCountLabel");
+		FriendPages(gift.gameObject, gift.RubyGiftFriendListListBox, typeof(URubyGiftFriendListPageItem), "FriendListObject", typeof(URubyGiftFriendItem));
+	}
+
+	// A scrolled list as a saved list box holds it: the clipping panel, its grid, and the item template (an inactive
+	// object that the list's pool copies) with the item script and the labels it finds by name.
+	static GameObject ListBox(object box, GameObject parent, Type item, params string[] labels)
+	{
+		GameObject range = Child(parent, "ScrollRangePanel");
+		range.AddComponent<UIPanel>().baseClipRegion = new Vector4(0, 0, 1000, 600);
+		GameObject grid = Child(range, "ScrollGrid");
+		grid.AddComponent<UIGrid>();
+		grid.AddComponent<UICenterOnChild>();
+		GameObject template = Child(parent, "ListBoxItem");
+		template.SetActive(false);
+		Named<UILabel>(template, labels);
+		Wire(template.AddComponent(item), template, 1);
+		foreach (GameObject value in new[] { range, grid, template })
+		{
+			box.GetType().GetField(value == template ? "ListBoxItem" : value.name).SetValue(box, value);
+		}
+		return template;
+	}
+
+	// ---- the character list: its hero, pet and weapon tabs with their lists -------------------------------------------
+	static void CharacterList(SceneLobby lobby)
+	{
+		UCharacterList list = lobby.ObjUICharacterList.GetComponent<UCharacterList>();
+		Panels(list, "CharacterListSelectPanel", typeof(UCharacterListSelect), "PetListSelectPanel", typeof(UPetListSelect), "WeaponPanel", typeof(UWeapon));
+		UCharacterListSelect heroes = list.CharacterListSelectPanel.GetComponent<UCharacterListSelect>();
+		GameObject hero = ListBox(heroes.CharacterListSelectListBoxInfo, heroes.gameObject, typeof(UCharacterListSelectItem), "NameLabel", "AttackLabel",
+			"HPLabel", "LevelLabel", "BuyPriceLabel", "UnLockCharacterDescLabel", "MaxLevelDescLabel");
+		Named<UISprite>(hero, "CharSprite", "BuyItemSprite", "BackGround", "ItemSprite");
+		Named<UIButton>(hero, "BuyButton", "ReinforcementButton", "SelectButton");
+		Named<UISlider>(hero, "ReinforcementProgressBar");
+		UPetListSelect pets = list.PetListSelectPanel.GetComponent<UPetListSelect>();
+		GameObject pet = ListBox(pets.PetListSelectListBoxInfo, pets.gameObject, typeof(UPetListSelectItem), "EventLabel", "BuyPriceLabel",
+			"UnLockCharacterDescLabel", "NameLabel", "AttackLabel", "ShotLabel", "LevelLabel", "MaxLevelDescLabel", "StarCountLabel");
+		Named<UISprite>(pet, "PetSprite", "BuyItemSprite", "BackGround");
+		Named<UISlider>(pet, "ReinforcementProgressBar");
+		UWeapon weapons = list.WeaponPanel.GetComponent<UWeapon>();
+		Panels(weapons, "WeaponEquipPanel", typeof(UWeaponEquip), "WeaponInvenPanel", typeof(UWeaponInven), "WeaponDetailPanel", typeof(UWeaponDetail));
+		UWeaponInven inven = weapons.WeaponInvenPanel.GetComponent<UWeaponInven>();
+		ListBox(inven.WeaponInvenListBox, inven.gameObject, typeof(UWeaponInvenPageItem));
+	}
+
+	// Panels under a panel: pairs of (field name, script type) on its script, as Root takes them for a root.
+	static void Panels(Component owner, params object[] panels)
+	{
+		for (int i = 0; i < panels.Length; i += 2)
+		{
+			FieldInfo field = owner.GetType().GetField((string)panels[i]);
+			GameObject panel = field.GetValue(owner) as GameObject ?? Child(owner.gameObject, field.Name);
+			Wire(panel.AddComponent((Type)panels[i + 1]), panel, 2);
+			field.SetValue(owner, panel);
+		}
+	}
+
+	// ---- the ready screen: the six battle-item slots (store rows 1-6) and the labels it fills --------------------------
+	static void ReadyStore(GameObject panel)
+	{
+		for (int i = 1; i <= 6; i++)
+		{
+			GameObject slot = Child(panel, "ItemBuyCheckbox_" + i);
+			slot.AddComponent<UIToggle>();
+			slot.AddComponent<UBuySlotItem>().SlotIndex = i;
+			Named<UILabel>(slot, "ItemCountLabel", "ItemNameLabel");
+			Named<UISprite>(slot, "ItemSprite");
+		}
+		Named<UILabel>(panel, "HoldGoldCountLabel", "SelectItemDescLabel", "BuyPriceLabel", "MissionDescLabel", "StageLabel",
+			"SyonpDescLabel", "ClearMissionDescLabel");
+		Named<UISprite>(panel, "BuyPriceItemSprite");
+	}
+
+	// ---- friends: heart gift, invite and help lists (pages of friend rows), the friend profile -------------------------
+	static void Friends(SceneLobby lobby)
+	{
+		UHeartGiftFriendList heart = lobby.ObjUIHeartGiftFriendList.GetComponent<UHeartGiftFriendList>();
+		FriendPages(heart.gameObject, heart.HeartGiftFriendListListBox, typeof(UHeartGiftFriendListPageItem), "FriendListObject", typeof(UHeartGiftFriendItem));
+		UFriendInviteList invite = lobby.ObjUIFriendInviteList.GetComponent<UFriendInviteList>();
+		Named<UILabel>(invite.gameObject, "InviteCountLabel");
+		FriendPages(invite.gameObject, invite.FriendInviteListBox, typeof(UFriendInviteListPageItem), "InviteFriendListObject", typeof(UFriendInviteItem));
+		UHelpFriendList help = lobby.ObjUIHelpFriendList.GetComponent<UHelpFriendList>();
+		FriendPages(help.gameObject, help.HelpFriendListListBox, typeof(UHelpFriendListPageItem), "FriendListObject", typeof(UHelpFriendItem));
+		Named<UILabel>(lobby.ObjUIFriendInfo, "NameLabel", "HighScoreLabel", "RetentionCharLabel");
+		Named<UITexture>(lobby.ObjUIFriendInfo, "KakaoImage");
+	}
+
+	// A paged friend list: its page label and a page template holding ten friend rows (name label, profile image).
+	static void FriendPages(GameObject panel, object box, Type page, string rows, Type item)
+	{
+		Named<UILabel>(panel, "CurrentPageLabel");
+		GameObject template = ListBox(box, panel, page);
+		IList list = (IList)page.GetField(rows).GetValue(template.transform.GetComponentsInChildren(page, true)[0]);
+		for (int i = 0; i < 10; i++)
+		{
+			GameObject friend = Child(template, "Friend" + i);
+			Named<UILabel>(friend, "UserName");
+			Named<UITexture>(friend, "KakaoImage");
+			Wire(friend.AddComponent(item), friend, 1);
+			list.Add(friend);
+		}
+	}
+
+	// ---- the story map: ten stage buttons (level label) and the owned-character buttons -----------------------------
+	static void StoryStages(SceneLobby lobby)
+	{
+		UStoryActStageList map = lobby.ObjUIStoryActStageList.GetComponent<UStoryActStageList>();
+		Named<UILabel>(map.gameObject, "StageMapTitelLabel");
+		for (int i = 0; i < 10; i++)
+		{
+			GameObject stage = Child(map.gameObject, "StageItem" + i);
+			Named<UILabel>(stage, "LevelLabel");
+			Wire(stage.AddComponent<UStageMapItem>(), stage, 1);
+			map.StageItemList.Add(stage);
+			GameObject hero = Child(map.gameObject, "OwnedCharacter" + i);
+			Wire(hero.AddComponent<UOwnedCharacterButton>(), hero, 1);
+			map.OwnedCharacterList.Add(hero);
+		}
+	}
+
+	// ---- lobby panels: what their Awake finds on them (the fade panel, the slide tween, the artifact slots, lists) ----
+	static void LobbyPanels(SceneLobby lobby, SceneLobbyCommon common)
+	{
+		lobby.ObjUIAttendanceCardEventResult.AddComponent<UIPanel>();
+		common.AttendanceObject.AddComponent<UIPanel>();
+		foreach (GameObject panel in new[] { lobby.ObjUIDayofWeekStage, lobby.ObjUIRankDungeonItemInfo, lobby.ObjUIRankDungeonList, lobby.ObjUIStoryActStageList })
+		{
+			panel.AddComponent<TweenPosition>();
+		}
+		UCharacterState state = lobby.ObjUICharInformation.GetComponent<UCharacterState>();
+		for (int i = 0; i < 3; i++)
+		{
+			UArtifactSlotItem slot = Child(state.gameObject, "ArtifactSlot" + i).AddComponent<UArtifactSlotItem>();
+			slot.SlotIndex = i;
+			Wire(slot, slot.gameObject, 1);
+			state.ArtifactSlotList.Add(slot);
+		}
+		USymbolMolderSelectList molder = lobby.ObjUISymbolMolderSelectList.GetComponent<USymbolMolderSelectList>();
+		molder.SymbolMolderSelectListRangePanel.AddComponent<UIPanel>();
+		molder.SymbolMolderSelectListGrid.AddComponent<UIGrid>();
+		ListBox(lobby.ObjUIRankDungeonList.GetComponent<URankDungeonList>().RankDungeonListBoxInfo, lobby.ObjUIRankDungeonList, typeof(URankDungeonItem));
+		UMailList mail = lobby.ObjUIMailList.GetComponent<UMailList>();
+		Named<UILabel>(mail.gameObject, "CurrentPageLabel");
+		GameObject mailPage = ListBox(mail.MailListListBox, mail.gameObject, typeof(UMailListPageItem));
+		for (int i = 0; i < 10; i++)
+		{
+			GameObject row = Child(mailPage, "Mail" + i);
+			Named<UILabel>(row, "MessageLabel", "UserName");
+			Named<UITexture>(row, "KakaoImage");
+			Wire(row.AddComponent<UMailListItem>(), row, 1);
+			mailPage.GetComponent<UMailListPageItem>().MailListObject.Add(row);
+		}
+	}
+
+	// ---- battle: the stage maps, UIScene's game panels, and the prefabs the battle loads ------------------------------
+	// Each map named by Attribute_Stage.Map_Resource (and the gold castle) holds the camera with MoveCamera and
+	// "MapObject": MapInfo, a DoorNN per room with its RoomActor and SpawnPosition1, and RoadN, ten units apart.
+	static void Battle(string database)
+	{
+		Assembly game = typeof(SceneLoad).Assembly;
+		using (SQLite.SQLiteConnection db = new SQLite.SQLiteConnection(database, SQLite.SQLiteOpenFlags.ReadOnly))
+		{
+			foreach (DBC_Attribute_Stage stage in db.Table<DBC_Attribute_Stage>())
+			{
+				int rooms = Math.Max(stage.Door_Count, 1);
+				foreach (string map in new[] { stage.Map_Resource, "GameGoldCastleScene" }) PlayerLoop.RegisterScene(map, () => Map(rooms));
+			}
+			foreach (DBC_Attribute_NPCAbility npc in db.Table<DBC_Attribute_NPCAbility>()) Prefab("Prefabs/Ghost/", npc.prefab_Name, typeof(AttackActor));
+			foreach (DBC_Attribute_Boss boss in db.Table<DBC_Attribute_Boss>()) Prefab("Prefabs/Ghost/", boss.prefab_Name, typeof(BossNormalActor));
+			foreach (DBC_Attribute_Pet pet in db.Table<DBC_Attribute_Pet>()) Prefab("Prefabs/Pet/", pet.Prefab_Name, typeof(PetActor));
+			foreach (DBC_Attribute_Char hero in db.Table<DBC_Attribute_Char>())
+			{
+				string name = ((Type_Class)hero.Class).ToString();
+				Prefab("Prefabs/Player/", hero.Prefab_Name, game.GetType("Player" + name) ?? game.GetType("Player" + name + "ky"));
+			}
+		}
+		Prefab("Prefabs/Player/", "AI_Player", typeof(PlayerAI));
+		Prefab("UI/MiniMap/", "MiniMapActor", typeof(UMiniMapActor));
+		foreach (string pool in new[] { "GameItemPool", "GameParticlePool", "GameSoundPool" }) Prefab("Pool/", pool, typeof(PathologicalGames.SpawnPool));
+		foreach (string name in Enum.GetNames(typeof(Type_Class))) Prefab("Pool/CharacterPool/", "Game" + name + "Pool", typeof(PathologicalGames.SpawnPool));
+	}
+
+	static void Map(int rooms)
+	{
+		GameObject camera = Root("Main Camera", typeof(Camera));
+		camera.tag = "MainCamera";
+		camera.AddComponent<MoveCamera>();
+		camera.AddComponent<Thinksquirrel.Utilities.CameraShake>();
+		GameObject map = Root("MapObject", typeof(MapInfo));
+		for (int i = 1; i <= rooms; i++)
+		{
+			GameObject door = Child(map, string.Format("Door{0:00}", i));
+			door.transform.position = new Vector3(i * 10, 0, 0);
+			GameObject room = Child(door, "Room");
+			room.AddComponent<RoomActor>();
+			Child(room, "SpawnPosition1");
+			Child(map, "Road" + i).transform.position = new Vector3(i * 10, 0, -5);
+		}
+	}
+
+	// A prefab: an asset object of that name with the script the code reads from it (none when the name is blank).
+	static void Prefab(string folder, string name, Type script)
+	{
+		if (string.IsNullOrEmpty(name) || script == null) return;
+		PlayerLoop.RegisterResource(folder + name, () =>
+		{
+			GameObject asset = new GameObject(name);
+			asset.AddComponent(script);
+			return asset;
+		});
+	}
+
+	// UIScene's game panels: the sound manager with its pool, the stage manager, the stage-start banner (its tween's On
+	// Finished starts the wave as the scene wires it: SceneGame.OnFirendSelect, then the hero is made and the controls
+	// shown), the minimap (a layout per room count from three up, each with its doors) and the controls under UIGameRoot.
+	static void BattleUI()
+	{
+		Root("GameSoundManager", typeof(GameSoundManager)).GetComponent<GameSoundManager>().EditorPoolName = "GameSoundPool";
+		Root("GameSpawnManager", typeof(GameStageManager));
+		SceneGame scene = GameObject.Find("SceneGame").GetComponent<SceneGame>();
+		GameObject ui = GameObject.Find("UIGameRoot");
+		GameObject controls = Child(ui, "Controls");
+		controls.SetActive(false);
+		TweenPosition tween = Child(scene.StartPanel, "StartTween").AddComponent<TweenPosition>();
+		tween.to = Vector3.up;
+		TweenFinished finished = scene.StartPanel.AddComponent<TweenFinished>();
+		finished.tween = tween;
+		finished.onFinished = () =>
+		{
+			scene.OnFirendSelect();
+			Global.CurrentPlayerAttribute.InstanceCharacter();
+			controls.SetActive(true);
+		};
+		GameObject minimap = Child(ui, "MiniMap");
+		UMiniMap map = minimap.AddComponent<UMiniMap>();
+		foreach (string name in new[] { "Indicate", "Start", "CrossRoad" }) Child(minimap, name);
+		for (int rooms = 3; rooms <= 5; rooms++)
+		{
+			GameObject layout = Child(minimap, "MiniMap" + rooms);
+			for (int i = 1; i <= rooms; i++) Child(layout, "Door" + i).transform.position = new Vector3(i, 1, 0);
+			map.MiniMaps.Add(layout);
+		}
+		foreach (Type hud in new[] { typeof(UFlareButton), typeof(UCallFriend), typeof(UPause), typeof(UJoystick), typeof(UMoveButton),
+			typeof(UAutoAttackBtn), typeof(USpecialGauge) })
+		{
+			GameObject go = Child(controls, hud == typeof(USpecialGauge) ? "SpecialGauge" : hud.Name);
+			Wire(go.AddComponent(hud), go, 1);
+		}
+	}
+}
+
+// NGUI's On Finished list of a tween as a saved scene holds it: called when the tween has reached its end.
+public class TweenFinished : MonoBehaviour
+{
+	public TweenPosition tween;
+	public Action onFinished;
+	bool atEnd;
+
+	void LateUpdate()
+	{
+		bool end = tween.transform.localPosition == tween.to;
+		if (end && !atEnd) onFinished();
+		atEnd = end;
 	}
 }

@@ -240,7 +240,7 @@ public class GameActorManager : MonoBehaviour
 	public void SpawActor( NPCSpawnData info )
 	{
 		// Ability 정보에 기본 정보가 있음.
-		DBC_Attribute_NPCAbility 	atbNPC = DBC_Attribute_NPCAbility.GetById(info.ID);
+		DBC_Attribute_NPCAbility 	atbNPC = DBC_Attribute_NPCAbility.GetById(info.NPCAbilityID);
 		DBC_Attribute_NPCAI			atbNPCAI = DBC_Attribute_NPCAI.GetById(info.NPCAIID);
 		NPCData npcData = new NPCData(atbNPC, 
 										atbNPCAI);

@@ -204,6 +204,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         Global.CurrentPlayerInfo.InitStoryStage();
         //로비 무기 소지 갯수 갱신
         Global.CurrentPlayerInfo.SetCharInfo();
+        Global.CurrentPlayerInfo.SetPetInfo();
         Global.CurrentPlayerInfo.SetWeaponInfo();
         Global.CurrentPlayerInfo.SetArtifactInfo();
         // The friend list is requested here, and its reply (ProcFriend) is what moves the login
@@ -245,6 +246,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                 Global.CurrentPlayerInfo.AddFriend(data.HelloGhostID, data.HelloGhostID);
             }
         }
+        Global.CurrentPlayerInfo.InitHeartGiftFriendPageList();
 
         SceneLogin loginScene = Global.GetLoginScene();
 

@@ -2151,11 +2151,14 @@ public class PlayerInfo
         get { return new List<ClientFriendData>(clientfriendInfo.FriendList.Values); }
     }
 
-    public void AddFriend(string kakaoFriendID, string nickName)
+    /// <summary>A friend the server knows plays the game: its messenger ID and its game (HelloGhost) ID.</summary>
+    public void AddFriend(string kakaoFriendID, string helloGhostID)
     {
         ClientFriendData data = new ClientFriendData();
         data.KakaoID = kakaoFriendID;
-        data.NickName = nickName;
+        data.NickName = kakaoFriendID;
+        data.KakaoHello = helloGhostID;
+        data.isConnected = true;
         clientfriendInfo.FriendList[kakaoFriendID] = data;
     }
 

@@ -713,7 +713,7 @@ public class SceneLobby : BaseScene
 
 		if (mUIRuneSummon != null)
 		{
-			mUIRuneSummon.SetTutorialButtonCheck();
+			mUIRuneSummon.SetInfo();
 		}
 	}
 

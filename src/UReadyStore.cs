@@ -208,7 +208,7 @@ public class UReadyStore : MonoBehaviour
 			}
 			
 			Global.SetLabelText(gIBuyPrice, oStoreItem.Price.ToString());
-			Global.SetLabelText(gIGoldHoldCount, Global.GetPlayerActor().PlayerGold.Gold.ToString());
+			Global.SetLabelText(gIGoldHoldCount, Global.CurrentPlayerInfo.user.Gold.ToString());
 
 			Global.SetLabelText(gISelectItemDesc, oStoreItem.IOS_Script_Eng);
 
@@ -231,15 +231,15 @@ public class UReadyStore : MonoBehaviour
 		DBC_Attribute_StoreItem storeItem5 = DBC_Attribute_StoreItem.GetById(5);
 		DBC_Attribute_StoreItem storeItem6 = DBC_Attribute_StoreItem.GetById(6);
 
-		SetItemSlot(storeItem1, Global.GetPlayerActor().PlayerGold.ItemCount_CallFriend);
-		SetItemSlot(storeItem2, Global.GetPlayerActor().PlayerGold.ItemCount_HP);
-		SetItemSlot(storeItem3, Global.GetPlayerActor().PlayerGold.ItemCount_FenceUp);
-		SetItemSlot(storeItem4, Global.GetPlayerActor().PlayerGold.ItemCount_Special);
-		SetItemSlot(storeItem5, Global.GetPlayerActor().PlayerGold.ItemCount_Magnetic);
-		SetItemSlot(storeItem6, Global.GetPlayerActor().PlayerGold.ItemCount_Flare);
+		SetItemSlot(storeItem1, Global.CurrentPlayerInfo.user.ItemCount_CallFriend);
+		SetItemSlot(storeItem2, Global.CurrentPlayerInfo.user.ItemCount_HP);
+		SetItemSlot(storeItem3, Global.CurrentPlayerInfo.user.ItemCount_FenceUp);
+		SetItemSlot(storeItem4, Global.CurrentPlayerInfo.user.ItemCount_Special);
+		SetItemSlot(storeItem5, Global.CurrentPlayerInfo.user.ItemCount_Magnetic);
+		SetItemSlot(storeItem6, Global.CurrentPlayerInfo.user.ItemCount_Flare);
 
 		// 스테이지 정보가 있는 경우
-		oStageInfo = DBC_Attribute_Stage.GetById(Global.GetPlayerActor().CurSelectStageID);
+		oStageInfo = DBC_Attribute_Stage.GetById(Global.CurrentPlayerInfo.selectStageID);
 		if (null != oStageInfo)
 		{
 			Global.SetLabelText(gITitle, oStageInfo.StageTitle_Eng);
@@ -253,9 +253,9 @@ public class UReadyStore : MonoBehaviour
 				Global.SetLabelText(gIStage, string.Format("STAGE:{0}", oStageInfo.Map_Level));
 			}
 			Global.SetLabelText(gISyonp, oStageInfo.SyonpScript_Eng);
-			Global.SetLabelText(gIGoldHoldCount, Global.GetPlayerActor().PlayerGold.Gold.ToString());
+			Global.SetLabelText(gIGoldHoldCount, Global.CurrentPlayerInfo.user.Gold.ToString());
 
-			if (Global.GetPlayerActor().CanClearStage(oStageInfo.ID))
+			if (Global.CurrentPlayerInfo.GetisStageData(oStageInfo.ID))
 			{
 				NGUITools.SetActive(ClearSpriteObject, true);
 			}
@@ -313,14 +313,14 @@ public class UReadyStore : MonoBehaviour
 	public void OnGameStart()
 	{		
 		// Start 버튼 누르고 Tutorial 팝업 보여준다.
-		if (Global.GetPlayerActor().PlayerGold.Heart > 0)
+		if (Global.CurrentPlayerInfo.user.Heart > 0)
 		{
 			// 정보가 잘 되었은 경우
-			ClientWeaponData curWeapon = Global.GetPlayerActor().GetCurrMainWeapon();
+			ClientWeaponData curWeapon = Global.CurrentPlayerInfo.GetCurrentClientWeaponData();
 			if (curWeapon != null)
 			{
 				// 튜토리얼인지 확인을 하고 튜토리얼 맵이면 튜토리얼 맵을 보여준다.
-				if (Global.GetPlayerActor().IsTutorial())
+				if (!GameDataSerializeManager.GetBool(Type_Tutorial.Tuto_Vanhelsing.ToString(), false))
 				{
 					// 튜토리얼 스테이지를 가져와서 설정한다.
 					DBC_Attribute_Stage tutorialStageInfo = DBC_Attribute_Stage.First(d => d.StageTableName == 15);
@@ -328,7 +328,7 @@ public class UReadyStore : MonoBehaviour
 					{
 						Global.IsTutorial = true;
 
-						Global.GetPlayerActor().CurSelectStageID = tutorialStageInfo.ID;
+						Global.CurrentPlayerInfo.selectStageID = tutorialStageInfo.ID;
 
 						UCommonMessageBoxTypeA.Instance.SendMsg( Global.GetUIText(Type_UIText.UI_TEXT243), UCommonMessageBoxTypeA.eMessageType.Message_OK, OnTutorialStart);
 					}
@@ -367,7 +367,7 @@ public class UReadyStore : MonoBehaviour
 		//초기 캐릭이라고 보면 된다.
 		Global.CurrentPlayerAttribute.Char = DBC_Attribute_Char.GetById(1101);
 		//초기 펫.. 이라고 보면 된다.
-		Global.CurrentPlayerAttribute.Pet = DBC_Attribute_Pet.GetById(Global.GetPlayerActor().PlayerCharPet.EquipPetID);
+		Global.CurrentPlayerAttribute.Pet = DBC_Attribute_Pet.GetById(Global.CurrentPlayerInfo.pet.EquipPetID);
 
 		GameFrameManager.Instance.ChangeFrame(eFrame.FRAME_GAME, eScene.SCENE_LOAD);
 	}

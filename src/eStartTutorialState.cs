@@ -1,7 +1,7 @@
-// Balloons of the first-start tutorial; GameStartTutorial saves the step as "TutorialStateStep".
+// Balloons of the first-start tutorial, numbered as their Message_Tutorial MentOder; GameStartTutorial resumes one past the saved "TutorialStateStep".
 public enum eStartTutorialState
 {
-	BALLOON_01,
+	BALLOON_01 = 1,
 	BALLOON_02,
 	BALLOON_03
 }

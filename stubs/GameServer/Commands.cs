@@ -9,10 +9,14 @@ public partial class GameServer
 {
 	// ---- login ----
 
+	/// <summary>Settings a test may change: the client version the server asks for (null: the client's own) and the notices of the version reply.</summary>
+	public static string LatestClientVersion;
+	public static readonly List<NoticeInfo> Notices = new List<NoticeInfo>();
+
 	RES_Ver Do(Account a, REQ_Ver q)
 	{
-		// The client updates itself when this version is above its own, so its own version is echoed.
-		return new RES_Ver { ClientVersion = q.ClientVersion, DataVersion = q.DataVersion, ServerVersion = "1.0", PatchUrl = string.Empty, Notices = new List<NoticeInfo>() };
+		// The client updates itself when this version is above its own, so by default its own version is echoed.
+		return new RES_Ver { ClientVersion = LatestClientVersion ?? q.ClientVersion, DataVersion = q.DataVersion, ServerVersion = "1.0", PatchUrl = string.Empty, Notices = new List<NoticeInfo>(Notices) };
 	}
 
 	RES_Join Do(Account a, REQ_Join q)
@@ -23,6 +27,9 @@ public partial class GameServer
 
 	RES_Auth Do(Account a, REQ_Auth q)
 	{
+		// An account without a nickname is asked for one (REQ_Nick, with the token of its Join) before it may log in.
+		if (q.KakaoID != null && accounts.TryGetValue(q.KakaoID, out a) && string.IsNullOrEmpty(a.User.NickName))
+			throw new Fail((int)eResultCode.GD_LOGIN_FAIL_NOT_YET_NICK, "No nickname yet", 403);
 		return new RES_Auth { Token = Login(q.KakaoID).Token };
 	}
 

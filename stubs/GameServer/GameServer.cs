@@ -84,6 +84,9 @@ public partial class GameServer
 		startCharacterID = character.ID;
 		startPetID = pet.ID;
 		startWeaponID = weapon.ID;
+		// The PC test accounts (Friend_List) play here already, under their profile names.
+		foreach (DBC_Friend_List f in db.Table<DBC_Friend_List>())
+			Login(f.AccountID).User.NickName = f.Profile;
 	}
 
 	public void Start(int port)
@@ -156,7 +159,8 @@ public partial class GameServer
 		if (!accounts.TryGetValue(id, out a))
 		{
 			a = new Account { ID = id };
-			a.User = new UserInfo { NickName = id, Gold = StartGold, Crystal = StartCrystal, Heart = StartHeart };
+			// A PC test ID (all digits) starts named by its ID; a platform or guest account chooses its nickname first.
+			a.User = new UserInfo { NickName = id.All(char.IsDigit) ? id : null, Gold = StartGold, Crystal = StartCrystal, Heart = StartHeart };
 			ulong uid = nextUID++;
 			a.Chars = new CharInfo { EquipCharacterID = startCharacterID, CharDataList = new Dictionary<int, CharacterData>() };
 			a.Chars.CharDataList[startCharacterID] = new CharacterData { EquipWeaponDetail = uid };

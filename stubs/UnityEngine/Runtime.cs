@@ -353,8 +353,8 @@ namespace UnityEngine
 				{
 					foreach (GameObject go in gameObjects.ToArray())
 						if (go.transform.parent == null && !go.keepOnLoad) DestroyNow(go);
-					Application.loadedLevelName = l.name;
 				}
+				Application.loadedLevelName = l.name;
 				Deferred(scenes[l.name]);
 				l.op.isDone = true;
 			}

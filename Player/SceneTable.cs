@@ -83,6 +83,7 @@ public static class SceneTable
 				"TextNoticeObject", typeof(UNoticeText), "TopInfoObject", typeof(UTopInfo));
 			MessageBox();
 			Stores(GameObject.Find("SceneLobby").GetComponent<SceneLobby>());
+			RuneSummon(GameObject.Find("SceneLobby").GetComponent<SceneLobby>());
 			Named<UILabel>(Root("GameStartTutorial", typeof(GameStartTutorial)).GetComponent<GameStartTutorial>().BalloonPanel, "BalloonLabel");
 			Root("GamePetConditionBuyManager", typeof(GamePetConditionBuyManager));
 			Root("GameConditionUpgradeManager", typeof(GameConditionUpgradeManager));
@@ -227,6 +228,19 @@ public static class SceneTable
 		FriendPages(gift.gameObject, gift.RubyGiftFriendListListBox, typeof(URubyGiftFriendListPageItem), "FriendListObject", typeof(URubyGiftFriendItem));
 	}
 
+	// The rune draw's result: each rune slides in on its tween, the box fades on its panel's tween.
+	static void RuneSummon(SceneLobby lobby)
+	{
+		URuneSummonResultDlg result = lobby.ObjUIRuneSummonResultDlg.GetComponent<URuneSummonResultDlg>();
+		foreach (GameObject rune in new[] { result.BlueRuneSpriteObject, result.GoldRuneSpriteObject, result.GreenRuneSpriteObject,
+			result.GreyRuneSpriteObject, result.PurpleRuneSpriteObject, result.RedRuneSpriteObject })
+		{
+			rune.AddComponent<TweenPosition>();
+		}
+		result.EffectPanelObject.AddComponent<TweenAlpha>();
+		result.EffectPanelObject.AddComponent<UIPanel>();
+	}
+
 	// A scrolled list as a saved list box holds it: the clipping panel, its grid, and the item template (an inactive
 	// object that the list's pool copies) with the item script and the labels it finds by name.
 	static GameObject ListBox(object box, GameObject parent, Type item, params string[] labels)
@@ -266,7 +280,29 @@ public static class SceneTable
 		UWeapon weapons = list.WeaponPanel.GetComponent<UWeapon>();
 		Panels(weapons, "WeaponEquipPanel", typeof(UWeaponEquip), "WeaponInvenPanel", typeof(UWeaponInven), "WeaponDetailPanel", typeof(UWeaponDetail));
 		UWeaponInven inven = weapons.WeaponInvenPanel.GetComponent<UWeaponInven>();
-		ListBox(inven.WeaponInvenListBox, inven.gameObject, typeof(UWeaponInvenPageItem));
+		Named<UILabel>(inven.gameObject, "CurrentPageLabel", "AdvancedPriceLabel", "WeaponPriceLabel");
+		Named<UISprite>(inven.gameObject, "AdvancedWeaponItemSprite", "WeaponRecallItemSprite");
+		Named<UIButton>(inven.gameObject, "AdvancedWeaponlRecallButton", "WeaponRecallButton");
+		GameObject page = ListBox(inven.WeaponInvenListBox, inven.gameObject, typeof(UWeaponInvenPageItem));
+		for (int i = 0; i < 12; i++)
+		{
+			GameObject slot = Child(page, "Weapon" + i);
+			slot.AddComponent<UIToggle>();
+			slot.AddComponent<UISprite>();
+			page.GetComponent<UWeaponInvenPageItem>().WeaponInvenList.Add(slot);
+		}
+		Named<UISprite>(weapons.WeaponEquipPanel, "EquipItemSprite");
+		UWeaponEnchantSelectList picker = lobby.ObjUIWeaponEnchantSelectList.GetComponent<UWeaponEnchantSelectList>();
+		picker.WeaponEnchantSelectListRangePanel.AddComponent<UIPanel>();
+		picker.WeaponEnchantSelectListGrid.AddComponent<UIGrid>();
+		picker.WeaponEnchantSelectListItem.SetActive(false);
+		Wire(picker.WeaponEnchantSelectListItem.AddComponent<UWeaponEnchantSelectListItem>(), picker.WeaponEnchantSelectListItem, 1);
+		GameObject enchanted = lobby.ObjUIWeaponEnchantResultDlg;
+		Named<UILabel>(enchanted, "ResultMessageDescLabel");
+		Named<UISprite>(enchanted, "ResultItemSprite");
+		UWeaponRecallResultDlg recall = lobby.ObjUIWeaponRecallResultDlg.GetComponent<UWeaponRecallResultDlg>();
+		Named<UILabel>(recall.ResultSuccesObject, "ItemNameLabel", "ItemDescLabel");
+		Named<UISprite>(recall.ResultSuccesObject, "ResultItemSprite", "ItemBGSprite");
 	}
 
 	// Panels under a panel: pairs of (field name, script type) on its script, as Root takes them for a root.
@@ -376,10 +412,17 @@ public static class SceneTable
 			Wire(row.AddComponent<UMailListItem>(), row, 1);
 			mailPage.GetComponent<UMailListPageItem>().MailListObject.Add(row);
 		}
+		Named<UILabel>(common.CouponEventObject, "CouponInputLabel");
+		USetup setup = lobby.ObjUISetup.GetComponent<USetup>();
+		foreach (GameObject pair in new[] { setup.BGM_obj, setup.Effect_Sound_obj, setup.Push_obj, setup.Screen_obj, setup.Vibration_Obj })
+		{
+			Named<UIToggle>(pair, "OnToggle", "OffToggle");
+		}
 	}
 
 	// ---- battle: the stage maps, UIScene's game panels, and the prefabs the battle loads ------------------------------
-	// Each map named by Attribute_Stage.Map_Resource (and the gold castle) holds the camera with MoveCamera and
+	// Each map named by Attribute_Stage.Map_Resource (and the gold castle) holds the camera with MoveCamera (its test
+	// weapon the basic flame gun, which InstanceCharacter swaps for the class's basic weapon when the class differs) and
 	// "MapObject": MapInfo, a DoorNN per room with its RoomActor and SpawnPosition1, and RoadN, ten units apart.
 	static void Battle(string database)
 	{
@@ -410,7 +453,7 @@ public static class SceneTable
 	{
 		GameObject camera = Root("Main Camera", typeof(Camera));
 		camera.tag = "MainCamera";
-		camera.AddComponent<MoveCamera>();
+		camera.AddComponent<MoveCamera>().TestWeapon = 4171;
 		camera.AddComponent<Thinksquirrel.Utilities.CameraShake>();
 		GameObject map = Root("MapObject", typeof(MapInfo));
 		for (int i = 1; i <= rooms; i++)
@@ -424,13 +467,15 @@ public static class SceneTable
 		}
 	}
 
-	// A prefab: an asset object of that name with the script the code reads from it (none when the name is blank).
+	// A prefab: an asset object of that name with the script the code reads from it (none when the name is blank), and
+	// an Animator for the actors and icons.
 	static void Prefab(string folder, string name, Type script)
 	{
 		if (string.IsNullOrEmpty(name) || script == null) return;
 		PlayerLoop.RegisterResource(folder + name, () =>
 		{
 			GameObject asset = new GameObject(name);
+			if (script != typeof(PathologicalGames.SpawnPool)) asset.AddComponent<Animator>();
 			asset.AddComponent(script);
 			return asset;
 		});

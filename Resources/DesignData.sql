@@ -1847,7 +1847,7 @@ INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (289, 'UI_TEXT_183', '
 INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (290, 'UI_TEXT_184', 'UI_TEXT_184');
 INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (291, 'UI_TEXT_185', 'UI_TEXT_185');
 INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (292, 'UI_TEXT_19', 'UI_TEXT_19');
-INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (293, 'UI_TEXT_191', 'UI_TEXT_191');
+INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (293, 'UI_TEXT_191', 'Crystals sent to {0}.');
 INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (294, 'UI_TEXT_194', 'UI_TEXT_194');
 INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (295, 'UI_TEXT_195', 'UI_TEXT_195');
 INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (296, 'UI_TEXT_196', 'UI_TEXT_196');

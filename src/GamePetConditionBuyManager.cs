@@ -48,7 +48,8 @@ public class GamePetConditionBuyManager : MonoBehaviour
                 // The condition lives on the level-1 row of the same Class. First is given a
                 // predicate, so a Class with no level-1 row can stop the loop rather than skip the
                 // pet.
-                DBC_Attribute_Pet petData = DBC_Attribute_Pet.First(d => d.Level == 1 && d.Class == Global.CurrentPlayerInfo.clientPetList[nIndex].Data.Class);
+                int petClass = Global.CurrentPlayerInfo.clientPetList[nIndex].Data.Class;
+                DBC_Attribute_Pet petData = DBC_Attribute_Pet.First(d => d.Level == 1 && d.Class == petClass);
 
                 if (IsCanBuy(petData))
                 {

@@ -991,6 +991,15 @@ public class Global
 
         IsDesignTableLoaded = true;
     }
+
+    /// <summary>
+    /// Entering a stage: the design tables are loaded and the run's score, gold and items start from zero.
+    /// </summary>
+    public static void ReqStageInit()
+    {
+        LoadDesignTable();
+        CurrentGameResult.Init();
+    }
     
     public static void ClearLoginAndReturn()
     {        

@@ -85,7 +85,7 @@ public class SceneGame : BaseScene {
 		Application.targetFrameRate = -1;
 		
 		//서버와 동기화 & 최초 데이터 로드
-		Global.LoadDesignTable();
+		Global.ReqStageInit();
 		
 		Screen.sleepTimeout = SleepTimeout.SystemSetting;
 	}

@@ -157,7 +157,7 @@ public class URuneSummon : MonoBehaviour {
 					if (null != lobby)
 					{
 						NGUITools.SetActive(lobby.Tutorial_blind, true);				
-						lobby.UIRuneSummon.SendRuneGoodsRollRequest(lotteryPrice);				
+						lobby.UIRuneSummonResultDlg.SetInfo(lotteryPrice);				
 						NGUITools.SetActive(gameObject, false);
 					}
 				}
@@ -184,7 +184,7 @@ public class URuneSummon : MonoBehaviour {
 							if (null != lobby)
 							{
 								NGUITools.SetActive(lobby.Tutorial_blind, true);				
-								lobby.UIRuneSummon.SendRuneGoodsRollRequest(lotteryPrice);				
+								lobby.UIRuneSummonResultDlg.SetInfo(lotteryPrice);				
 								NGUITools.SetActive(gameObject, false);
 							}
 						}
@@ -218,16 +218,10 @@ public class URuneSummon : MonoBehaviour {
 			if (null != lobby)
 			{
 				NGUITools.SetActive(lobby.Tutorial_blind, true);				
-				lobby.UIRuneSummon.SendRuneGoodsRollRequest(lotteryPrice);				
+				lobby.UIRuneSummonResultDlg.SetInfo(lotteryPrice);				
 				NGUITools.SetActive(gameObject, false);
 			}
 		}
-	}
-
-	// Asks the server to roll the rune box at this price row; the reply opens the result dialog.
-	public void SendRuneGoodsRollRequest(DBC_Lottery_Price price)
-	{
-		GameNetSendWrapperManager.Instance.SendLotteryRune(price.ID);
 	}
 
 	public void OnClose()

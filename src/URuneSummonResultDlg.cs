@@ -166,6 +166,7 @@ public class URuneSummonResultDlg : MonoBehaviour
 	/// </summary>
 	public void SetInfo(DBC_Lottery_Price currentPrice)
 	{
+		NGUITools.SetActive(gameObject, true);
 		// Puts each sprite back at its tween start so a second opening does not begin from the
 		// previous end position.
 		if (null != BlueRuneSpriteObject && null != mBlueTween)

@@ -173,7 +173,7 @@ public partial class GameServer
 		else if ((Type_Item)item.Item_Type == Type_Item.Artifact)
 			res.Items[m.ItemID] = JsonConvert.SerializeObject(a.Artifacts.ArtifactDataList.Find(x => x.ID == item.RefID));
 		else
-			res.Items[m.ItemID] = m.ItemCount.ToString();
+			res.Items[m.ItemID] = Count(a.User, item).ToString(); // the client sets its count to the new total
 		return res;
 	}
 

@@ -1,0 +1,120 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+using Xunit.Abstractions;
+
+namespace Game.Tests
+{
+	public class FriendStageJobTests
+	{
+		readonly ITestOutputHelper output;
+		public FriendStageJobTests(ITestOutputHelper output) { this.output = output; }
+
+		static SceneLobby Lobby { get { return Global.FindLobbyScene(); } }
+
+		static SceneLogin Login { get { return Global.FindLoginScene(); } }
+
+		// Logs in with a PC test ID whose messenger friends are the other PC test accounts (Friend_List), as the
+		// messenger hands them to the game before login; waits for the lobby.
+		static void EnterLobbyWithFriends(string id)
+		{
+			LoginJobTests.AcceptTerms(() => GameDataSerializeManager.SetString("login_type", "login_type_pc"));
+			foreach (DBC_Friend_List friend in DBC_Friend_List.Select()) Global.CurrentPlayerInfo.AddFriend(friend.AccountID, friend.AccountID);
+			ULoginPC pc = Login.LoginPCPanel.GetComponent<ULoginPC>();
+			pc.transform.FindChild("InputIDLabel").GetComponent<UILabel>().text = id;
+			pc.OnLogin();
+			TestGame.RunUntil(() => Login.TouchPanel.activeSelf);
+			Login.OnTouchSceen();
+			TestGame.RunUntil(() => Global.FindLobbyScene() != null && Application.loadedLevelName == "LobbyScene");
+		}
+
+		// The shown row of type T for that friend (the lists fill their rows as they draw).
+		static T Row<T>(string name) where T : Component
+		{
+			T row = null;
+			TestGame.RunUntil(() => (row = UnityEngine.Object.FindObjectsOfType(typeof(T)).Cast<T>().FirstOrDefault(t => t.gameObject.activeInHierarchy
+				&& t.GetComponentsInChildren<UILabel>(true).Any(l => l.name == "UserName" && l.text == name))) != null);
+			return row;
+		}
+
+		static UCommonMessageBoxTypeA Box { get { return UCommonMessageBoxTypeA.Instance; } }
+
+		// The player answers the message box with OK (NGUI sends the button OnClick).
+		static void Confirm()
+		{
+			Assert.True(Box.gameObject.activeSelf);
+			UCommonMessageBoxBtn ok = Box.MBOkButton.GetComponent<UCommonMessageBoxBtn>();
+			ok.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(ok, null);
+		}
+
+		static ClientFriendData Friend(string id) { return Global.CurrentPlayerInfo.GetClientFriendData(id); }
+
+		[Fact]
+		public void J13_OpeningAFriendsProfileFromTheFriendList()
+		{
+			Run(() =>
+			{
+				EnterLobbyWithFriends("1001");
+				Lobby.OnHeartGiftOpen();
+				Row<UHeartGiftFriendItem>("1003").OnUserInfoButton();
+				TestGame.RunUntil(() => Lobby.ObjUIFriendInfo.activeSelf);
+				Assert.Equal(string.Format(Global.GetUIText(Type_UIText.FRIENDINFO_TEXT_06), "1003"), Lobby.ObjUIFriendInfo.transform.FindChild("NameLabel").GetComponent<UILabel>().text);
+			});
+		}
+
+		[Fact]
+		public void J14_SendingAHeartToAFriend()
+		{
+			Run(() =>
+			{
+				EnterLobbyWithFriends("1001");
+				Lobby.OnHeartGiftOpen();
+				Row<UHeartGiftFriendItem>("1002").OnHeartSend();
+				Confirm();
+				TestGame.RunUntil(() => Friend("1002").nextHeartFlag == Global.NetWorkHeartSendDelay);
+				Assert.True((DateTime.Now - Friend("1002").SentHeartDate).TotalMinutes < 1);
+			});
+		}
+
+		[Fact]
+		public void J16_AskingAFriendForHelp()
+		{
+			Run(() =>
+			{
+				EnterLobbyWithFriends("1002");
+				Lobby.OnFriendHelpListOpen();
+				Row<UHelpFriendItem>("1001").OnHelpSend();
+				Confirm();
+				TestGame.RunUntil(() => log.ToString().Contains("[UnlockStage] handle"));
+				Assert.False(Box.gameObject.activeSelf);
+			});
+		}
+
+		[Fact]
+		public void J17_ChoosingAStoryStageOpensTheReadyScreen()
+		{
+			Run(() =>
+			{
+				LoginJobTests.EnterLobby("1001");
+				Lobby.ObjUIRuneHold.GetComponent<URuneHold>().OnStoryDungeonButton();
+				UStageMapItem first = Lobby.ObjUIStoryActStageList.GetComponent<UStoryActStageList>().StageItemList[0].GetComponent<UStageMapItem>();
+				first.OnLevelSelect();
+				TestGame.RunUntil(() => Lobby.ObjUIReadyStore.activeSelf);
+				Assert.Equal(5001, Global.CurrentPlayerInfo.selectStageID);
+			});
+		}
+
+		readonly System.IO.StringWriter log = new System.IO.StringWriter();
+
+		// Runs the steps with the game's log captured in `log`; the log goes to the test output.
+		void Run(Action steps)
+		{
+			System.IO.TextWriter previous = Console.Out;
+			Console.SetOut(log);
+			try { steps(); }
+			finally { Console.SetOut(previous); output.WriteLine(log.ToString()); }
+		}
+	}
+}

@@ -102,9 +102,12 @@ public static class SceneTable
 				"FriendSelectPanel", typeof(UFriendSelect), "ResultPanel", typeof(TweenScale), "SpecialOrderPanel", typeof(USpecialOrders),
 				"Special_RelayPanel", typeof(UCharacterSelect), "SummonCardPanel", typeof(UGamebleMng), "TalkPanel", typeof(UTalk), "VisibleUI", typeof(UActorVisibleUI));
 			GameObject pools = new GameObject("GamePoolManager");
-			pools.AddComponent<PathologicalGames.SpawnPool>();
+			PathologicalGames.SpawnPool main = pools.AddComponent<PathologicalGames.SpawnPool>();
+			foreach (object[] item in MainPoolItems)
+				main.CreatePrefabPool(new PathologicalGames.PrefabPool(((GameObject)Resources.Load("Pool/GamePool/" + item[0], typeof(GameObject))).transform));
 			pools.AddComponent<GamePoolManager>();
 			BattleUI();
+			EndScreens(GameObject.Find("SceneGame").GetComponent<SceneGame>());
 		});
 		Battle(Path.Combine(root, "Resources", "DesignData.bytes"));
 	}
@@ -418,10 +421,16 @@ public static class SceneTable
 		{
 			Named<UIToggle>(pair, "OnToggle", "OffToggle");
 		}
+		Named<UILabel>(Child(lobby.ObjUIDailyReward, "Title"), "TitleText");
+		Named<UILabel>(lobby.ObjUIDailyReward, "ConfirmLabel");
+		GameObject rewardMsg = Child(lobby.ObjUIDailyReward, "Msg");
+		Named<UISprite>(rewardMsg, "Item_Sprite", "Item_Grade");
+		Named<UILabel>(rewardMsg, "Kind_Label", "Name_Label", "TitleLabel");
 	}
 
 	// ---- battle: the stage maps, UIScene's game panels, and the prefabs the battle loads ------------------------------
-	// Each map named by Attribute_Stage.Map_Resource (and the gold castle) holds the camera with MoveCamera (its test
+	// Each map named by Attribute_Stage.Map_Resource (and the gold castle) holds the camera with the hero's start and end
+	// marks and MoveCamera (its test
 	// weapon the basic flame gun, which InstanceCharacter swaps for the class's basic weapon when the class differs) and
 	// "MapObject": MapInfo, a DoorNN per room with its RoomActor and SpawnPosition1, and RoadN, ten units apart.
 	static void Battle(string database)
@@ -444,10 +453,20 @@ public static class SceneTable
 			}
 		}
 		Prefab("Prefabs/Player/", "AI_Player", typeof(PlayerAI));
+		foreach (object[] item in MainPoolItems) Prefab("Pool/GamePool/", (string)item[0], (Type)item[1]);
 		Prefab("UI/MiniMap/", "MiniMapActor", typeof(UMiniMapActor));
 		foreach (string pool in new[] { "GameItemPool", "GameParticlePool", "GameSoundPool" }) Prefab("Pool/", pool, typeof(PathologicalGames.SpawnPool));
 		foreach (string name in Enum.GetNames(typeof(Type_Class))) Prefab("Pool/CharacterPool/", "Game" + name + "Pool", typeof(PathologicalGames.SpawnPool));
 	}
+
+	// What the main pool of UIScene holds from the start (the battle spawns them by name): gauges, labels, markers.
+	static readonly object[][] MainPoolItems =
+	{
+		new object[] { "MonsterGauge", typeof(UISlider) }, new object[] { "BossGauge", typeof(UISlider) }, new object[] { "ElementText", typeof(ElementText) },
+		new object[] { "InfoLabel", typeof(UILabel) }, new object[] { "FriendName", typeof(UILabel) }, new object[] { "PetSpeech", typeof(UILabel) },
+		new object[] { "Dummy", typeof(Transform) }, new object[] { "TouchIndicate", typeof(Transform) }, new object[] { "Mark", typeof(Transform) },
+		new object[] { "LeftVisible", typeof(Transform) }, new object[] { "RightVisible", typeof(Transform) },
+	};
 
 	static void Map(int rooms)
 	{
@@ -455,6 +474,8 @@ public static class SceneTable
 		camera.tag = "MainCamera";
 		camera.AddComponent<MoveCamera>().TestWeapon = 4171;
 		camera.AddComponent<Thinksquirrel.Utilities.CameraShake>();
+		Child(camera, "PlayerStartPosition").transform.localPosition = new Vector3(-2, -3, 5);
+		Child(camera, "PlayerEndPostion").transform.localPosition = new Vector3(2, -3, 5);
 		GameObject map = Root("MapObject", typeof(MapInfo));
 		for (int i = 1; i <= rooms; i++)
 		{
@@ -476,18 +497,24 @@ public static class SceneTable
 		{
 			GameObject asset = new GameObject(name);
 			if (script != typeof(PathologicalGames.SpawnPool)) asset.AddComponent<Animator>();
-			asset.AddComponent(script);
+			if (script != typeof(Transform)) asset.AddComponent(script);
+			if (folder == "Prefabs/Ghost/") Child(asset, "GaugePos");
 			return asset;
 		});
 	}
 
-	// UIScene's game panels: the sound manager with its pool, the stage manager, the stage-start banner (its tween's On
+	// UIScene's game panels: the sound manager with its pool, the stage and clear managers (with the wave gauge), the
+	// stage-start banner (its tween's On
 	// Finished starts the wave as the scene wires it: SceneGame.OnFirendSelect, then the hero is made and the controls
 	// shown), the minimap (a layout per room count from three up, each with its doors) and the controls under UIGameRoot.
 	static void BattleUI()
 	{
 		Root("GameSoundManager", typeof(GameSoundManager)).GetComponent<GameSoundManager>().EditorPoolName = "GameSoundPool";
-		Root("GameSpawnManager", typeof(GameStageManager));
+		GameObject spawner = Root("GameSpawnManager", typeof(GameStageManager));
+		GameClearManager clear = spawner.AddComponent<GameClearManager>();
+		clear.Wave_Gauge = Child(spawner, "Wave_Gauge");
+		clear.Wave_Gauge.AddComponent<UISlider>();
+		Wire(clear.Wave_Gauge.AddComponent<UWaveGauge>(), clear.Wave_Gauge, 1);
 		SceneGame scene = GameObject.Find("SceneGame").GetComponent<SceneGame>();
 		GameObject ui = GameObject.Find("UIGameRoot");
 		GameObject controls = Child(ui, "Controls");
@@ -518,6 +545,23 @@ public static class SceneTable
 			Wire(go.AddComponent(hud), go, 1);
 		}
 	}
+
+	// UIScene's end-of-stage screens: the result's clear and fail titles, the labels of the in-battle message boxes,
+	// and the key draw's three boxes.
+	static void EndScreens(SceneGame scene)
+	{
+		Named<UISprite>(Child(scene.ResultPanel, "Result_Title"), "Clear", "Fail");
+		foreach (GameObject box in new[] { scene.MsgDlgOneBtnPanel, scene.MsgDlgTwoBtnPanel, scene.MsgImgBtnPanel })
+			Named<UILabel>(box, "TitleLabel", "MsgLabel", "YesLabel");
+		UGamebleMng draw = scene.SummonCardPanel.GetComponent<UGamebleMng>();
+		for (int i = 1; i <= 3; i++)
+		{
+			GameObject box = Child(draw.gameObject, "Box" + i);
+			UGamebleBox script = box.AddComponent<UGamebleBox>();
+			Wire(script, box, 2);
+			draw.GamebleBox_List.Add(script);
+		}
+	}
 }
 
 // NGUI's On Finished list of a tween as a saved scene holds it: called when the tween has reached its end.
@@ -529,8 +573,8 @@ public class TweenFinished : MonoBehaviour
 
 	void LateUpdate()
 	{
-		bool end = tween.transform.localPosition == tween.to;
-		if (end && !atEnd) onFinished();
-		atEnd = end;
+		bool was = atEnd;
+		atEnd = tween.transform.localPosition == tween.to;
+		if (atEnd && !was) onFinished();
 	}
 }

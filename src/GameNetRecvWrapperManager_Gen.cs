@@ -138,6 +138,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         Global.NetWorkHeartEnable = res_init.HeartEnable;
         Global.NetWorkInviteEnable = res_init.InviteEnable;
         Global.NetWorkInviteDelay = res_init.InviteDelay;
+        Global.CurrentPlayerInfo.AttendanceIndex = res_init.AttendanceIndex;
         Global.DailyEventType = res_init.DailyEvent;
         Global.NetWorkDailyEvent2 = res_init.DailyEvent2;
         Global.NetWorkDailyEvent3 = res_init.DailyEvent3;

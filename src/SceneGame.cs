@@ -2059,7 +2059,7 @@ public class SceneGame : BaseScene {
 			UBoastBtnEvent boast = BoastDlgPanel.GetComponent<UBoastBtnEvent>();
 			if(null != boast)
 			{
-				boast.nJoinID = friend_list[FriendId].KakaoHello;
+				boast.UserID = friend_list[FriendId].KakaoHello;
 			}
 			
 			FriendScore.InitKakaoBoast(friend_list[FriendId] , false);
@@ -2151,7 +2151,7 @@ public class SceneGame : BaseScene {
 			UBoastBtnEvent boast = BoastDlgPanel.GetComponent<UBoastBtnEvent>();
 			if(null != boast)
 			{
-				boast.nJoinID = data.KakaoID;
+				boast.UserID = data.KakaoID;
 			}
 			
 			UBoastKakaoSet FriendScore = Friend.GetComponentInChildren<UBoastKakaoSet>();

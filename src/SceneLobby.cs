@@ -191,6 +191,7 @@ public class SceneLobby : BaseScene
 		GameNetSendWrapperManager.Instance.SendStoreList();
 		GameNetSendWrapperManager.Instance.SendOption();
 		GameNetSendWrapperManager.Instance.SendMessageCount();
+		Global.CreateRewardInfo(lConfirmEquip);
 
 		// vSync is turned off so that targetFrameRate takes effect. With vSync on, Unity ignores
 		// targetFrameRate. This caps the lobby at 40 frames per second.
@@ -1439,14 +1440,15 @@ public class SceneLobby : BaseScene
 		}
 	}
 
-	// The daily check-in is due while attendanceIndex is above 0; it is sent as the choice and the
-	// reply opens the result card (SceneLobbyCommon.ServerResultCheckIn), whose closing moves the
+	// The daily check-in is due while attendanceIndex is above 0; it is sent once as the choice and
+	// the reply opens the result card (SceneLobbyCommon.ServerResultCheckIn), whose closing moves the
 	// popup queue on.
 	public bool ShowAttendance(int attendanceIndex)
 	{
 		if (attendanceIndex <= 0)
 			return false;
 
+		Global.CurrentPlayerInfo.AttendanceIndex = 0;
 		GameNetSendWrapperManager.Instance.SendCheckIn(attendanceIndex);
 		return true;
 	}

@@ -54,6 +54,4 @@ public class UBoastBtnEvent : MonoBehaviour {
         
     }
 
-	/// <summary>The friend the boast message goes to.</summary>
-	public string nJoinID;
 }

@@ -38,6 +38,8 @@ namespace Protocol
 		public bool GiftEnable;
 		public bool HeartEnable;
 		public bool InviteEnable;
+		/// <summary>Above 0 while today's check-in is due: the card the lobby checks in with.</summary>
+		public int AttendanceIndex;
 		public bool IsPaidUser;
 		public Type_DailyEvent DailyEvent;
 		public Type_DailyEvent DailyEvent2;

@@ -38,7 +38,8 @@ public partial class GameServer
 		return new RES_Init
 		{
 			UserInfoData = a.User, CharInfoData = a.Chars, PetInfoData = a.Pets, WeaponInfoData = a.Weapons, ArtifactInfoData = a.Artifacts, OptionInfoData = a.Option,
-			HeartSendDelay = HeartSendDelay, InviteDelay = InviteDelay, CouponEnable = true, GiftEnable = true, HeartEnable = true, InviteEnable = true
+			HeartSendDelay = HeartSendDelay, InviteDelay = InviteDelay, CouponEnable = true, GiftEnable = true, HeartEnable = true, InviteEnable = true,
+			AttendanceIndex = a.CheckInDay == DateTime.Today ? 0 : 1
 		};
 	}
 
@@ -112,12 +113,28 @@ public partial class GameServer
 			throw new Fail(610, "Checked in today", 409);
 		a.CheckInKeep = a.CheckInDay == DateTime.Today.AddDays(-1) ? a.CheckInKeep + 1 : 1;
 		a.CheckInDay = DateTime.Today;
+		// The streak's present for the card (choice 1 Cupid = card type 2, else Cat = 1) is given now and listed by the next Check.
+		int card = q.Choice == 1 ? 2 : 1, day = a.CheckInKeep;
+		DBC_Daily_Present present = Row<DBC_Daily_Present>(p => p.CardType == card && p.Daily_Count == day);
+		if (present != null)
+		{
+			foreach (int[] item in new[] { new[] { present.ItemID01, present.Count01 }, new[] { present.ItemID02, present.Count02 } })
+			{
+				if (item[0] == 0)
+					continue;
+				Give(a, item[0], item[1]);
+				a.Rewards.Add(new RewardData { ItemID = item[0], ItemCount = item[1] });
+			}
+		}
 		return new RES_CheckIn { CheckInResult = q.Choice, CheckInKeep = a.CheckInKeep };
 	}
 
+	/// <summary>Rewards given since the last check (the check-in presents), listed once.</summary>
 	RES_Check Do(Account a, REQ_Check q)
 	{
-		return new RES_Check { RewardList = new List<RewardData>() };
+		var res = new RES_Check { RewardList = a.Rewards };
+		a.Rewards = new List<RewardData>();
+		return res;
 	}
 
 	RES_Review Do(Account a, REQ_Review q)
@@ -326,8 +343,12 @@ public partial class GameServer
 		});
 	}
 
+	/// <summary>A continue costs 4 crystals, the price the client's continue prompt names.</summary>
 	RES_Relay Do(Account a, REQ_Relay q)
 	{
+		if (a.User.Crystal < 4)
+			throw new Fail(NotEnough, "Not enough crystals");
+		a.User.Crystal -= 4;
 		return new RES_Relay { Crystal = a.User.Crystal };
 	}
 
@@ -336,10 +357,11 @@ public partial class GameServer
 		return new RES_CallFriend { FriendId = q.FriendId, FriendCharId = q.FriendCharId, Crystal = a.User.Crystal };
 	}
 
-	/// <summary>The key draw after a clear: a weapon card and a gold card; StageSummonItem then takes the first.</summary>
+	/// <summary>The key draw after a clear: a weapon card and two gold cards, one per box; StageSummonItem then takes the first.</summary>
 	RES_StageSummon Do(Account a, REQ_StageSummon q)
 	{
-		a.Summon = new List<GameStageSummonItem> { new GameStageSummonItem { WeaponID = Pick(db.Table<DBC_Attribute_Weapon>().ToList()).ID }, new GameStageSummonItem { Gold = 100 } };
+		a.Summon = new List<GameStageSummonItem> { new GameStageSummonItem { WeaponID = Pick(db.Table<DBC_Attribute_Weapon>().ToList()).ID },
+			new GameStageSummonItem { Gold = 100 }, new GameStageSummonItem { Gold = 200 } };
 		return new RES_StageSummon { SummonItems = a.Summon };
 	}
 

@@ -49,6 +49,7 @@ public partial class GameServer
 		public List<GameStageSummonItem> Summon = new List<GameStageSummonItem>();
 		public DateTime CheckInDay;
 		public int CheckInKeep;
+		public List<RewardData> Rewards = new List<RewardData>();
 	}
 
 	const int StartGold = 10000, StartCrystal = 100, StartHeart = 5, HeartSendDelay = 3600, InviteDelay = 86400;

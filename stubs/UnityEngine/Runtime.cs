@@ -12,7 +12,8 @@
 //   PlayerLoop.QuitRequested                            true at the end of the frame Application.Quit was called in
 //       (OnApplicationQuit sent, PlayerPrefs saved); the start then stops calling RunFrame.
 //   PlayerLoop.SendApplicationPause(bool)               sends OnApplicationPause to the running scripts.
-//   PlayerLoop.Reset()                                  drops every object, pending call and clock (tables stay).
+//   PlayerLoop.Reset()                                  destroys every object (OnDisable/OnDestroy), drops pending calls
+//       and the clock (tables stay).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -123,6 +124,9 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
+			// The scripts are told they are going away (OnDisable, OnDestroy), as when the player ends.
+			foreach (GameObject go in gameObjects.ToArray())
+				if (!go.destroyed && go.transform.parent == null) DestroyNow(go);
 			foreach (GameObject go in gameObjects)
 				foreach (Component c in go.components) c.destroyed = true;
 			foreach (GameObject go in gameObjects) go.destroyed = true;

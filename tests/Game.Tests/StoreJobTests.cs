@@ -1,0 +1,189 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using Prime31;
+using Protocol;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class StoreJobTests
+	{
+		static SceneLobby Lobby { get { return Global.FindLobbyScene(); } }
+
+		static UserInfo User { get { return Global.CurrentPlayerInfo.user; } }
+
+		// The shown list item of type T whose NameLabel reads the name (the store lists fill their items as they draw).
+		static T Item<T>(string name) where T : Component
+		{
+			return UnityEngine.Object.FindObjectsOfType(typeof(T)).Cast<T>().FirstOrDefault(t => t.gameObject.activeInHierarchy
+				&& t.GetComponentsInChildren<UILabel>(true).Any(l => l.name == "NameLabel" && l.text == name));
+		}
+
+		// Waits for the list item, as the player waits for the store to show it.
+		static T Shown<T>(string name) where T : Component
+		{
+			T item = null;
+			TestGame.RunUntil(() => (item = Item<T>(name)) != null);
+			return item;
+		}
+
+		// The player taps a button: NGUI sends it OnClick.
+		static void Click(GameObject button)
+		{
+			foreach (MonoBehaviour script in button.GetComponentsInChildren<MonoBehaviour>(true).Where(c => c.gameObject == button))
+			{
+				MethodInfo click = script.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+				if (click != null) click.Invoke(script, null);
+			}
+		}
+
+		// Enters the lobby on a fresh device and waits for its store list (the lobby asks for it on entry). With friends, the messenger hands the game the other PC test accounts (Friend_List) before login.
+		static void EnterLobby(string id, bool friends = false)
+		{
+			LoginJobTests.AcceptTerms(() => GameDataSerializeManager.SetString("login_type", "login_type_pc"));
+			if (friends) foreach (DBC_Friend_List friend in DBC_Friend_List.Select()) Global.CurrentPlayerInfo.AddFriend(friend.AccountID, friend.AccountID);
+			SceneLogin login = Global.FindLoginScene();
+			login.LoginPCPanel.transform.FindChild("InputIDLabel").GetComponent<UILabel>().text = id;
+			login.LoginPCPanel.GetComponent<ULoginPC>().OnLogin();
+			TestGame.RunUntil(() => login.TouchPanel.activeSelf);
+			login.OnTouchSceen();
+			TestGame.RunUntil(() => Lobby != null && Application.loadedLevelName == "LobbyScene" && Global.CurrentPlayerInfo.clientRubyStoreList.Count > 0);
+		}
+
+		static UCommonMessageBoxTypeA Box { get { return UCommonMessageBoxTypeA.Instance; } }
+
+		static string Message { get { return Box.MBMessageBox.transform.FindChild("Message").GetComponent<UILabel>().text; } }
+
+		static void Confirm()
+		{
+			Assert.True(Box.gameObject.activeSelf);
+			Click(Box.MBOkButton);
+		}
+
+		[Fact]
+		public void J40_BuyingRubiesByPaymentThenGoldAndHeartsWithRubies()
+		{
+			EnterLobby("1001");
+			Lobby.OnRubyShopOpen();
+			URubyStoreItem rubies = Shown<URubyStoreItem>("10 Crystals");
+			int crystal = User.Crystal;
+			GoogleIAB.SucceedNextPurchase();
+			rubies.OnBuy();
+			Confirm();
+			TestGame.RunUntil(() => User.Crystal == crystal + 10);
+
+			Lobby.OnGoldShopOpen();
+			int gold = User.Gold;
+			Shown<UGoldStoreItem>("1000 Gold").OnBuy();
+			Confirm();
+			TestGame.RunUntil(() => User.Gold == gold + 1000);
+			Assert.Equal(crystal, User.Crystal);
+
+			Lobby.OnHeartShopOpen();
+			int heart = User.Heart;
+			Shown<UHeartStoreItem>("5 Hearts").OnBuy();
+			Confirm();
+			TestGame.RunUntil(() => User.Heart == heart + 5);
+			Assert.Equal(crystal - 5, User.Crystal);
+		}
+
+		static int Runes { get { return User.RedRune + User.GreenRune + User.BlueRune + User.GreyRune + User.PurpleRune + User.GoldRune; } }
+
+		[Fact]
+		public void J39_SummoningARuneSpendsGoldAndShowsTheDraw()
+		{
+			EnterLobby("3901");
+			Lobby.OnRuneSummonOpen();
+			int gold = User.Gold, runes = Runes;
+			Lobby.UIRuneSummon.OnReunBoxOpen();
+			Confirm();
+			TestGame.RunUntil(() => Runes == runes + 1);
+
+			Assert.Equal(gold - 500, User.Gold);
+			Assert.True(Lobby.ObjUIRuneSummonResultDlg.activeSelf);
+			Assert.False(Lobby.ObjUIRuneSummon.activeSelf);
+		}
+
+		[Fact]
+		public void J41_BuyingTheSurprisePackageAndTheBeginnerPackage()
+		{
+			EnterLobby("1001");
+			int crystal = User.Crystal, gold = User.Gold, heart = User.Heart;
+			Global.CurrentPlayerInfo.m_bIsEventStore = true;
+			Assert.True(Lobby.IsOpenEventStore());
+			GoogleIAB.SucceedNextPurchase();
+			Lobby.UIEventStore.OnBuy();
+			TestGame.RunUntil(() => User.Crystal == crystal + 20);
+
+			NGUITools.SetActive(Lobby.ObjUIBeginerSetStore, true);
+			GoogleIAB.SucceedNextPurchase();
+			Lobby.UIBeginerSetStore.OnBuy();
+			TestGame.RunUntil(() => User.Crystal == crystal + 50);
+			Assert.Equal(gold + 3000, User.Gold);
+			Assert.Equal(heart + 5, User.Heart);
+		}
+
+		[Fact]
+		public void J42_GiftingRubiesToAFriend()
+		{
+			EnterLobby("1002");
+			int bobs = User.Crystal;
+			EnterLobby("1001", true);
+			int crystal = User.Crystal;
+			Lobby.OnRubyShopOpen();
+			Shown<URubyStoreItem>("10 Crystals").OnSendRubyFriendGift();
+			Confirm();
+			URubyGiftFriendItem bob = null;
+			TestGame.RunUntil(() => (bob = UnityEngine.Object.FindObjectsOfType(typeof(URubyGiftFriendItem)).Cast<URubyGiftFriendItem>()
+				.FirstOrDefault(f => f.gameObject.activeInHierarchy && f.GetComponentsInChildren<UILabel>(true).Any(l => l.name == "UserName" && l.text == "1002"))) != null);
+			GoogleIAB.SucceedNextPurchase();
+			bob.OnRubySend();
+			Confirm();
+			string sent = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_191), "1002");
+			TestGame.RunUntil(() => Box.gameObject.activeSelf && Message == sent);
+			Assert.Contains("1002", sent);
+			Assert.Equal(crystal, User.Crystal);
+
+			EnterLobby("1002");
+			Assert.Equal(bobs + 10, User.Crystal);
+		}
+
+		// The purchase check: billing that answers unpaid reports nothing to the server, so no crystals are added.
+		[Fact]
+		public void UnpaidRubyPurchaseAddsNoCrystals()
+		{
+			EnterLobby("1001");
+			Lobby.OnRubyShopOpen();
+			URubyStoreItem rubies = Shown<URubyStoreItem>("10 Crystals");
+			int crystal = User.Crystal;
+			string log = TestGame.Console(() =>
+			{
+				rubies.OnBuy();
+				Confirm();
+				try { TestGame.RunUntil(() => false, 1); } catch (TimeoutException) { }
+			});
+
+			Assert.Contains("purchaseFailedEvent", log);
+			Assert.DoesNotContain("BuyCrystal", log);
+			Assert.Equal(crystal, User.Crystal);
+		}
+
+		// Declining the confirmation buys nothing.
+		[Fact]
+		public void CancellingTheConfirmationBuysNothing()
+		{
+			EnterLobby("1001");
+			Lobby.OnGoldShopOpen();
+			int gold = User.Gold, crystal = User.Crystal;
+			Shown<UGoldStoreItem>("1000 Gold").OnBuy();
+			string log = TestGame.Console(() => Click(Box.MBCancelButton));
+
+			Assert.False(Box.gameObject.activeSelf);
+			Assert.DoesNotContain("BuyGold", log);
+			Assert.Equal(gold, User.Gold);
+			Assert.Equal(crystal, User.Crystal);
+		}
+	}
+}

@@ -110,13 +110,15 @@ namespace Game.Tests
 		public void J41_BuyingTheSurprisePackageAndTheBeginnerPackage()
 		{
 			EnterLobby("1001");
-			int crystal = User.Crystal, gold = User.Gold, heart = User.Heart;
+			int crystal = User.Crystal;
 			Global.CurrentPlayerInfo.m_bIsEventStore = true;
 			Assert.True(Lobby.IsOpenEventStore());
 			GoogleIAB.SucceedNextPurchase();
 			Lobby.UIEventStore.OnBuy();
 			TestGame.RunUntil(() => User.Crystal == crystal + 20);
 
+			// The reply holds the account's totals, the lobby's attendance reward included.
+			int gold = User.Gold, heart = User.Heart;
 			NGUITools.SetActive(Lobby.ObjUIBeginerSetStore, true);
 			GoogleIAB.SucceedNextPurchase();
 			Lobby.UIBeginerSetStore.OnBuy();

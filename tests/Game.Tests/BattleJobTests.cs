@@ -1,0 +1,90 @@
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class BattleJobTests
+	{
+		static UReadyStore ReadyStore { get { return Global.FindLobbyScene().ObjUIReadyStore.GetComponent<UReadyStore>(); } }
+
+		// Logs in, picks the stage as the stage map does and opens the ready screen (the tutorial counts as played).
+		static void OpenReady(int stageId)
+		{
+			LoginJobTests.EnterLobby();
+			DBC_Attribute_Stage stage = DBC_Attribute_Stage.GetById(stageId);
+			Global.CurrentPlayerInfo.selectWorldIndex = stage.WorldID;
+			Global.CurrentPlayerInfo.selectStageID = stage.ID;
+			GameDataSerializeManager.SetBool(Type_Tutorial.Tuto_Vanhelsing.ToString(), true);
+			Global.FindLobbyScene().OnReadyOpen();
+		}
+
+		// Logs in, selects the stage, starts it from the ready screen and waits until the battle runs: the stage map
+		// and UIScene loaded, the start banner's auto-start (5 s) started the wave and the hero stands in the map.
+		// The player is a paying one (as Init would say): an unpaid player's interstitial fails to load in the
+		// stand-in and that sends the player back to the lobby (see UnpaidPlayerWithoutAnAdReturnsToTheLobby).
+		public static void EnterStage(int stageId)
+		{
+			OpenReady(stageId);
+			Global.NetworkIsPaidUser = true;
+			ReadyStore.OnGameStart();
+			TestGame.RunUntil(() => Application.loadedLevelName == "UIScene");
+			TestGame.RunUntil(() => Global.GetPlayerActor() != null && GameStageManager.Instance.Get_WaveManager != null, 20);
+		}
+
+		[Fact]
+		public void J20_StartingFromTheReadyScreenLoadsTheStageWithTheHero()
+		{
+			EnterStage(5001);
+
+			Assert.NotNull(GameObject.Find("MapObject"));
+			Assert.Equal(5001, GameStageManager.Instance.GetStageInfo().ID);
+			Assert.Equal(1101, Global.GetPlayerActor().Charactor.ID);
+		}
+
+		[Fact]
+		public void J21_TheWaveSpawnsTheStageMonstersOnSchedule()
+		{
+			EnterStage(5001);
+			GameActorManager actors = GameStageManager.Instance.Get_WaveManager.actorMng;
+			TestGame.RunUntil(() => actors.GetAllActors().Count == 3);
+
+			Assert.Equal(new[] { "Ghost(Clone)", "Ghost(Clone)", "BigGhost(Clone)" }, actors.GetAllActors().ConvertAll(a => a.name).ToArray());
+			Assert.All(actors.GetAllActors(), a => Assert.IsType<AttackActor>(a));
+		}
+
+		[Fact]
+		public void J23_TheEquippedPetJoinsTheStage()
+		{
+			EnterStage(5001);
+			TestGame.RunUntil(() => GameStageManager.Instance.Get_DropPet != null);
+
+			Assert.Equal(2101, GameStageManager.Instance.Get_DropPet.PetData.ID);
+		}
+
+		[Fact]
+		public void WithoutHeartsTheReadyScreenSaysSoAndStaysInTheLobby()
+		{
+			OpenReady(5001);
+			Global.CurrentPlayerInfo.user.Heart = 0;
+
+			ReadyStore.OnGameStart();
+			for (int i = 0; i < 20; i++) PlayerLoop.RunFrame();
+
+			Assert.True(UCommonMessageBoxTypeA.Instance.MBMessageBox.activeSelf);
+			Assert.Equal("LobbyScene", Application.loadedLevelName);
+		}
+
+		[Fact]
+		public void UnpaidPlayerWithoutAnAdReturnsToTheLobby()
+		{
+			OpenReady(5001);
+			Global.NetworkIsPaidUser = false;
+
+			ReadyStore.OnGameStart();
+			TestGame.RunUntil(() => Application.loadedLevelName == "UIScene");
+			TestGame.RunUntil(() => Application.loadedLevelName == "LobbyScene");
+
+			Assert.True(Global.GetPlayerActor() == null);
+		}
+	}
+}

@@ -92,6 +92,7 @@ public static class SceneTable
 			StoryStages(GameObject.Find("SceneLobby").GetComponent<SceneLobby>());
 			ReadyStore(GameObject.Find("SceneLobby").GetComponent<SceneLobby>().ObjUIReadyStore);
 			CharacterList(GameObject.Find("SceneLobby").GetComponent<SceneLobby>());
+			Symbols(GameObject.Find("SceneLobby").GetComponent<SceneLobby>());
 		});
 		PlayerLoop.RegisterScene("UIScene", () =>
 		{
@@ -283,6 +284,7 @@ public static class SceneTable
 		UWeapon weapons = list.WeaponPanel.GetComponent<UWeapon>();
 		Panels(weapons, "WeaponEquipPanel", typeof(UWeaponEquip), "WeaponInvenPanel", typeof(UWeaponInven), "WeaponDetailPanel", typeof(UWeaponDetail));
 		UWeaponInven inven = weapons.WeaponInvenPanel.GetComponent<UWeaponInven>();
+		inven.WeaponPanel = weapons.gameObject;
 		Named<UILabel>(inven.gameObject, "CurrentPageLabel", "AdvancedPriceLabel", "WeaponPriceLabel");
 		Named<UISprite>(inven.gameObject, "AdvancedWeaponItemSprite", "WeaponRecallItemSprite");
 		Named<UIButton>(inven.gameObject, "AdvancedWeaponlRecallButton", "WeaponRecallButton");
@@ -306,6 +308,40 @@ public static class SceneTable
 		UWeaponRecallResultDlg recall = lobby.ObjUIWeaponRecallResultDlg.GetComponent<UWeaponRecallResultDlg>();
 		Named<UILabel>(recall.ResultSuccesObject, "ItemNameLabel", "ItemDescLabel");
 		Named<UISprite>(recall.ResultSuccesObject, "ResultItemSprite", "ItemBGSprite");
+	}
+
+	// ---- symbols: the character list's symbol tab (slot names, inventory pages of twelve), the summon and fusion dialogs --
+	static void Symbols(SceneLobby lobby)
+	{
+		UCharacterList list = lobby.ObjUICharacterList.GetComponent<UCharacterList>();
+		Panels(list, "SymbolPanel", typeof(USymbol));
+		USymbol symbol = list.SymbolPanel.GetComponent<USymbol>();
+		Panels(symbol, "SymbolEquipPanel", typeof(USymbolEquip), "SymbolInvenPanel", typeof(USymbolInven));
+		USymbolEquip equip = symbol.SymbolEquipPanel.GetComponent<USymbolEquip>();
+		equip.SymbolPanel = symbol.gameObject;
+		Named<UILabel>(equip.gameObject, "OneNameLabel", "TwoNameLabel", "ThreeNameLabel");
+		USymbolInven inven = symbol.SymbolInvenPanel.GetComponent<USymbolInven>();
+		inven.SymbolPanel = symbol.gameObject;
+		Named<UILabel>(inven.gameObject, "CurrentPageLabel", "SymbolRatingLabel");
+		GameObject page = ListBox(inven.SymbolInvenListBox, inven.gameObject, typeof(USymbolInvenPageItem));
+		for (int i = 0; i < 12; i++)
+		{
+			GameObject slot = Child(page, "Symbol" + i);
+			slot.AddComponent<UIToggle>();
+			Named<UILabel>(slot, "RuneCountLabel", "RuneName");
+			Wire(slot.AddComponent<USymbolInvenItem>(), slot, 1);
+			page.GetComponent<USymbolInvenPageItem>().SymbolInvenList.Add(slot);
+		}
+		Named<UILabel>(lobby.ObjUISymbolSlotOpen, "PriceLabel");
+		USymbolRecallResultDlg recall = lobby.ObjUISymbolRecallResultDlg.GetComponent<USymbolRecallResultDlg>();
+		Named<UILabel>(recall.ResultSuccesObject, "ItemNameLabel");
+		Named<TweenAlpha>(recall.ResultSuccesObject, "ResultItemSprite", "BoxSprite");
+		USymbolMolderSelectList molder = lobby.ObjUISymbolMolderSelectList.GetComponent<USymbolMolderSelectList>();
+		Named<UILabel>(molder.gameObject, "SymbolMolderSelectListTitleLabel");
+		molder.SymbolMolderSelectListItem.SetActive(false);
+		Named<UILabel>(molder.SymbolMolderSelectListItem, "ItemNameLabel");
+		Wire(molder.SymbolMolderSelectListItem.AddComponent<USymbolMolderSelectListItem>(), molder.SymbolMolderSelectListItem, 1);
+		Named<UILabel>(lobby.ObjUISymbolMolderResultDlg.GetComponent<USymbolMolderResultDlg>().ResultSuccesObject, "ItemNameLabel");
 	}
 
 	// Panels under a panel: pairs of (field name, script type) on its script, as Root takes them for a root.
@@ -381,6 +417,17 @@ public static class SceneTable
 			Wire(hero.AddComponent<UOwnedCharacterButton>(), hero, 1);
 			map.OwnedCharacterList.Add(hero);
 		}
+		// The day-of-week dungeon: its title and five level buttons (level label, star slider, open/closed/focus marks).
+		UDayofWeekStage days = lobby.ObjUIDayofWeekStage.GetComponent<UDayofWeekStage>();
+		Named<UILabel>(days.gameObject, "DayofWeekStageTitelLabel");
+		for (int i = 0; i < 5; i++)
+		{
+			GameObject level = Child(days.gameObject, "DayofWeekStageItem" + i);
+			Named<UILabel>(level, "LevelLabel");
+			Named<UISlider>(level, "StartCount");
+			foreach (string mark in new[] { "FocusSprite", "OpenLevelSprite", "CloseLevelSprite", "CharSpriteObject" }) Child(level, mark);
+			days.StageList.Add(level.AddComponent<UDayofWeekStageItem>());
+		}
 	}
 
 	// ---- lobby panels: what their Awake finds on them (the fade panel, the slide tween, the artifact slots, lists) ----
@@ -403,7 +450,7 @@ public static class SceneTable
 		USymbolMolderSelectList molder = lobby.ObjUISymbolMolderSelectList.GetComponent<USymbolMolderSelectList>();
 		molder.SymbolMolderSelectListRangePanel.AddComponent<UIPanel>();
 		molder.SymbolMolderSelectListGrid.AddComponent<UIGrid>();
-		ListBox(lobby.ObjUIRankDungeonList.GetComponent<URankDungeonList>().RankDungeonListBoxInfo, lobby.ObjUIRankDungeonList, typeof(URankDungeonItem));
+		Named<UISprite>(ListBox(lobby.ObjUIRankDungeonList.GetComponent<URankDungeonList>().RankDungeonListBoxInfo, lobby.ObjUIRankDungeonList, typeof(URankDungeonItem)), "CharSprite");
 		UMailList mail = lobby.ObjUIMailList.GetComponent<UMailList>();
 		Named<UILabel>(mail.gameObject, "CurrentPageLabel");
 		GameObject mailPage = ListBox(mail.MailListListBox, mail.gameObject, typeof(UMailListPageItem));
@@ -416,6 +463,7 @@ public static class SceneTable
 			mailPage.GetComponent<UMailListPageItem>().MailListObject.Add(row);
 		}
 		Named<UILabel>(common.CouponEventObject, "CouponInputLabel");
+		Named<UILabel>(common.InviteObject, "TitleLabel", "InviteCountDescLabel");
 		USetup setup = lobby.ObjUISetup.GetComponent<USetup>();
 		foreach (GameObject pair in new[] { setup.BGM_obj, setup.Effect_Sound_obj, setup.Push_obj, setup.Screen_obj, setup.Vibration_Obj })
 		{
@@ -455,8 +503,13 @@ public static class SceneTable
 		Prefab("Prefabs/Player/", "AI_Player", typeof(PlayerAI));
 		foreach (object[] item in MainPoolItems) Prefab("Pool/GamePool/", (string)item[0], (Type)item[1]);
 		Prefab("UI/MiniMap/", "MiniMapActor", typeof(UMiniMapActor));
-		foreach (string pool in new[] { "GameItemPool", "GameParticlePool", "GameSoundPool" }) Prefab("Pool/", pool, typeof(PathologicalGames.SpawnPool));
-		foreach (string name in Enum.GetNames(typeof(Type_Class))) Prefab("Pool/CharacterPool/", "Game" + name + "Pool", typeof(PathologicalGames.SpawnPool));
+		foreach (string pool in new[] { "GameItemPool", "GameSoundPool" }) Prefab("Pool/", pool, typeof(PathologicalGames.SpawnPool));
+		Pool("Pool/GameParticlePool", "Target", null, "Friend_Appear", null, "Special_Button_Start", null);
+		foreach (string name in Enum.GetNames(typeof(Type_Class)))
+		{
+			if (name == "VanHelsing") Pool("Pool/CharacterPool/GameVanHelsingPool", "FlameShot", typeof(EffectVanHelsingAttack), "VinHelsing_Special", typeof(EffectVanHelsingSpecialAttack));
+			else Prefab("Pool/CharacterPool/", "Game" + name + "Pool", typeof(PathologicalGames.SpawnPool));
+		}
 	}
 
 	// What the main pool of UIScene holds from the start (the battle spawns them by name): gauges, labels, markers.
@@ -499,6 +552,35 @@ public static class SceneTable
 			if (script != typeof(PathologicalGames.SpawnPool)) asset.AddComponent<Animator>();
 			if (script != typeof(Transform)) asset.AddComponent(script);
 			if (folder == "Prefabs/Ghost/") Child(asset, "GaugePos");
+			// A monster's mesh and hit box (its head part, whose hits go to the monster); a boss's weak point (the boss sets its
+			// owner); the minimap icon's animation.
+			if (script == typeof(AttackActor))
+			{
+				Child(asset, "Mesh").AddComponent<SkinnedMeshRenderer>();
+				ActorPart head = Child(asset, "Head").AddComponent<ActorPart>();
+				head.bHead = true;
+				head.parentObject = asset;
+			}
+			if (script == typeof(BossNormalActor)) Child(asset, "WeakPoint").AddComponent<BossPartInfo>().bWeakPoint = true;
+			if (script == typeof(UMiniMapActor)) Child(asset, "Icon").AddComponent<UISpriteAnimation>();
+			return asset;
+		});
+	}
+
+	// A pool asset holding its prefabs: pairs of (name, the effect script on it; a particle has none) with a collider.
+	static void Pool(string path, params object[] items)
+	{
+		PlayerLoop.RegisterResource(path, () =>
+		{
+			GameObject asset = new GameObject(Path.GetFileName(path));
+			PathologicalGames.SpawnPool pool = asset.AddComponent<PathologicalGames.SpawnPool>();
+			for (int i = 0; i < items.Length; i += 2)
+			{
+				GameObject item = new GameObject((string)items[i]);
+				item.AddComponent<Collider>();
+				if (items[i + 1] != null) item.AddComponent((Type)items[i + 1]);
+				pool.CreatePrefabPool(new PathologicalGames.PrefabPool(item.transform));
+			}
 			return asset;
 		});
 	}
@@ -513,7 +595,7 @@ public static class SceneTable
 		GameObject spawner = Root("GameSpawnManager", typeof(GameStageManager));
 		GameClearManager clear = spawner.AddComponent<GameClearManager>();
 		clear.Wave_Gauge = Child(spawner, "Wave_Gauge");
-		clear.Wave_Gauge.AddComponent<UISlider>();
+		clear.Wave_Gauge.AddComponent<UISlider>().foregroundWidget = Child(clear.Wave_Gauge, "Foreground").AddComponent<UISprite>();
 		Wire(clear.Wave_Gauge.AddComponent<UWaveGauge>(), clear.Wave_Gauge, 1);
 		SceneGame scene = GameObject.Find("SceneGame").GetComponent<SceneGame>();
 		GameObject ui = GameObject.Find("UIGameRoot");
@@ -544,13 +626,43 @@ public static class SceneTable
 			GameObject go = Child(controls, hud == typeof(USpecialGauge) ? "SpecialGauge" : hud.Name);
 			Wire(go.AddComponent(hud), go, 1);
 		}
+		Controls(controls, scene);
 	}
 
-	// UIScene's end-of-stage screens: the result's clear and fail titles, the labels of the in-battle message boxes,
-	// and the key draw's three boxes.
+	// What the controls find on themselves: the auto-attack toggle and its label, the move button's sprite, the special
+	// gauge's five slots (each with its bright mark) and its time label; the hero's three portraits on the state panel.
+	static void Controls(GameObject controls, SceneGame scene)
+	{
+		GameObject auto = controls.transform.FindChild("UAutoAttackBtn").gameObject;
+		auto.AddComponent<UIToggle>();
+		Named<UILabel>(auto, "AutoAttackLabel");
+		Named<UISprite>(controls.transform.FindChild("UMoveButton").gameObject, "Sprite");
+		USpecialGauge gauge = controls.transform.FindChild("SpecialGauge").GetComponent<USpecialGauge>();
+		gauge.TimeStamp.AddComponent<UILabel>();
+		for (int i = 1; i <= 5; i++)
+		{
+			GameObject slot = Child(gauge.Gauges, "Gauge" + i);
+			Named<UISprite>(slot, "Bright");
+			gauge.Gauge_List.Add(slot);
+		}
+		UCharacterPoint point = scene.CharacterStatePanel.GetComponent<UCharacterPoint>();
+		for (int i = 0; i < 3; i++) point.Portrait_List[i] = Child(point.gameObject, i == 0 ? "Portrait" : "Portrait" + (i + 1));
+		foreach (GameObject portrait in point.Portrait_List) portrait.AddComponent<UISprite>();
+	}
+
+	// UIScene's end-of-stage screens: the result's clear and fail titles, the battle tutorial, the labels of the
+	// in-battle message boxes, and the key draw's three boxes.
 	static void EndScreens(SceneGame scene)
 	{
 		Named<UISprite>(Child(scene.ResultPanel, "Result_Title"), "Clear", "Fail");
+		// The battle tutorial's talk panel (its line and picture); wired before it wakes, as a saved scene is.
+		GameObject tutorial = new GameObject("GameTutorialManager");
+		tutorial.SetActive(false);
+		GameTutorialManager talk = tutorial.AddComponent<GameTutorialManager>();
+		Wire(talk, tutorial, 2);
+		Named<UILabel>(talk.Talk_Imgae_UI, "TalkLabel");
+		Named<UISprite>(talk.Talk_Imgae_UI, "Icon");
+		tutorial.SetActive(true);
 		foreach (GameObject box in new[] { scene.MsgDlgOneBtnPanel, scene.MsgDlgTwoBtnPanel, scene.MsgImgBtnPanel })
 			Named<UILabel>(box, "TitleLabel", "MsgLabel", "YesLabel");
 		UGamebleMng draw = scene.SummonCardPanel.GetComponent<UGamebleMng>();

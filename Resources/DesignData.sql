@@ -1646,8 +1646,8 @@ INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (88, 'EVENT_STORE_TEXT
 INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (89, 'EVNET_COUPON_TEXT_01', 'EVNET_COUPON_TEXT_01');
 INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (90, 'EVNET_COUPON_TEXT_02', 'EVNET_COUPON_TEXT_02');
 INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (91, 'EVNET_INVITE_BUTTON_01', 'EVNET_INVITE_BUTTON_01');
-INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (92, 'EVNET_INVITE_TEXT_01', 'EVNET_INVITE_TEXT_01');
-INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (93, 'EVNET_INVITE_TEXT_02', 'EVNET_INVITE_TEXT_02');
+INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (92, 'EVNET_INVITE_TEXT_01', 'Reward: {0}');
+INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (93, 'EVNET_INVITE_TEXT_02', 'You invited {0} friends!');
 INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (94, 'FAIL_USE_TEXT_02', 'FAIL_USE_TEXT_02');
 INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (95, 'FRIENDINFO_BUTTON_TEXT_01', 'FRIENDINFO_BUTTON_TEXT_01');
 INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (96, 'FRIENDINFO_BUTTON_TEXT_02', 'FRIENDINFO_BUTTON_TEXT_02');
@@ -1837,7 +1837,7 @@ INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (279, 'UI_TEXT_17', 'U
 INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (280, 'UI_TEXT_170', 'UI_TEXT_170');
 INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (281, 'UI_TEXT_172', 'UI_TEXT_172');
 INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (282, 'UI_TEXT_173', 'UI_TEXT_173');
-INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (283, 'UI_TEXT_174', 'UI_TEXT_174');
+INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (283, 'UI_TEXT_174', 'Boast your score to {0}?');
 INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (284, 'UI_TEXT_175', 'UI_TEXT_175');
 INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (285, 'UI_TEXT_176', 'UI_TEXT_176');
 INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (286, 'UI_TEXT_178', 'UI_TEXT_178');
@@ -2131,8 +2131,8 @@ INSERT INTO "Message_PetComment" ("ID", "PetType", "Ment", "Ment_English") VALUE
 INSERT INTO "Attribute_Weapon" ("ID", "NameKOR", "NameENG", "WeaponSort", "WeaponType", "UsageClass", "RankType", "WeaponStart_Effect", "Weapon_Effect", "Grade", "Basic_Damage", "Skill_Damage", "Reload_Time", "HeadShot_Bonus", "BonusAttackType", "BonusAttackValue", "Power_Material_ID", "Powerup_Material_Count", "EnchantPoint", "EnchantSuccessPoint", "Powerup_Probability", "Powerup_PriceType01", "Powerup_PriceType01_Price", "Powerup_PriceType02", "Powerup_PriceType02_Price", "Powerup_Result_ID", "Specialty_Script", "Specialty_Script_Eng", "Icon_Name", "IconBG_Name", "Summons_Script1", "Summons_Script1_Eng", "Ballon_Script", "Ballon_Script_Eng") VALUES
 (1171, 'Rifle', 'Rifle', 2, 1, 1, 0, '', '', 1, 10, 20, 1500, 1.5, 0, 0, 3001, 100, 10, 20, 100, 3001, 100, 2, 5, 1172, 'No special effect.', 'No special effect.', 'Rifle', 'WeaponBG', '', '', '', ''),
 (1172, 'Rifle+', 'Rifle+', 2, 1, 1, 0, '', '', 2, 20, 40, 1500, 1.5, 0, 0, 3001, 100, 20, 1000, 100, 3001, 100, 2, 5, 0, 'No special effect.', 'No special effect.', 'Rifle', 'WeaponBG', '', '', '', ''),
-(4171, 'Flame Gun', 'Flame Gun', 1, 1, 10, 0, '', '', 1, 10, 20, 1500, 1.5, 0, 0, 3001, 100, 10, 20, 100, 3001, 100, 2, 5, 4172, 'No special effect.', 'No special effect.', 'FlameGun', 'WeaponBG', '', '', '', ''),
-(4172, 'Flame Gun+', 'Flame Gun+', 1, 1, 10, 0, '', '', 2, 20, 40, 1500, 1.5, 0, 0, 3001, 100, 20, 1000, 100, 3001, 100, 2, 5, 0, 'No special effect.', 'No special effect.', 'FlameGun', 'WeaponBG', '', '', '', ''),
+(4171, 'Flame Gun', 'Flame Gun', 1, 1, 10, 0, '', 'FlameShot', 1, 10, 20, 1500, 1.5, 0, 0, 3001, 100, 10, 20, 100, 3001, 100, 2, 5, 4172, 'No special effect.', 'No special effect.', 'FlameGun', 'WeaponBG', '', '', '', ''),
+(4172, 'Flame Gun+', 'Flame Gun+', 1, 1, 10, 0, '', 'FlameShot', 2, 20, 40, 1500, 1.5, 0, 0, 3001, 100, 20, 1000, 100, 3001, 100, 2, 5, 0, 'No special effect.', 'No special effect.', 'FlameGun', 'WeaponBG', '', '', '', ''),
 (6171, 'Bow', 'Bow', 3, 1, 5, 0, '', '', 1, 10, 20, 1500, 1.5, 0, 0, 3001, 100, 10, 20, 100, 3001, 100, 2, 5, 6172, 'No special effect.', 'No special effect.', 'Bow', 'WeaponBG', '', '', '', ''),
 (6172, 'Bow+', 'Bow+', 3, 1, 5, 0, '', '', 2, 20, 40, 1500, 1.5, 0, 0, 3001, 100, 20, 1000, 100, 3001, 100, 2, 5, 0, 'No special effect.', 'No special effect.', 'Bow', 'WeaponBG', '', '', '', '');
 -- Artifacts of grades 1-3 (factor = Type_Artifact_SkillFactor, operator = Type_Operator), for every class and monster.
@@ -2146,10 +2146,11 @@ INSERT INTO "ArtifactSlot_Price" ("ID", "ArtifactSlot_Name", "Slot_Num", "PriceT
 (1, 'Slot 1', 0, 1, 500, '', ''),
 (2, 'Slot 2', 1, 1, 2000, 'Open for 2000 gold.', 'Open for 2000 gold.'),
 (3, 'Slot 3', 2, 2, 20, 'Open for 20 crystals.', 'Open for 20 crystals.');
--- Merging two artifacts of a grade.
+-- Merging two artifacts of a grade (every grade that the draw gives).
 INSERT INTO "Artifact_Enchant" ("ID", "Enchant_Grade", "Chance", "Reward_Grade", "PriceType", "Price", "Prefab_Name", "OopsPoint") VALUES
 (1, 1, 100, 2, 1, 500, '', 10),
-(2, 2, 100, 3, 1, 1000, '', 20);
+(2, 2, 100, 3, 1, 1000, '', 20),
+(3, 3, 100, 4, 1, 1500, '', 30);
 -- Draw prices by the IDs the screens use: artifacts 1 (gold) / 2 (ticket), rare artifacts 3 / 4, runes 5 / 6, weapons 7 / 8, rare weapons 9 / 10.
 INSERT INTO "Lottery_Price" ("ID", "Lottery_Type", "PriceType", "Price") VALUES
 (1, 0, 1, 1000),
@@ -2170,15 +2171,20 @@ INSERT INTO "Attribute_Rune" ("ID", "Name", "Prefab", "Get_Value", "Get_Sound", 
 (4, 'Grey Rune', 'GreyRune', '1', '', '', 1),
 (5, 'Purple Rune', 'PurpleRune', '1', '', '', 1),
 (6, 'Gold Rune', 'GoldRune', '1', '', '', 1);
--- World 1 is the story world (spawn script NPC_Spawn_Story); world 2 holds the VanHelsing tutorial stage.
+-- World 1 is the story world (spawn script NPC_Spawn_Story); world 2 holds the VanHelsing tutorial stage; world 3 the Monday dungeon (stages 6001-6002), world 4 the rank dungeon (stage 7001, Map_Level 0).
 INSERT INTO "Attribute_World" ("ID", "NameKOR", "NameENG", "SpawnTableType", "BaseClass", "CashClass", "Weekday", "Conditon_Script") VALUES
 (1, 'Haunted Town', 'Haunted Town', 16, 10, 0, 0, ''),
-(2, 'Training', 'Training', 15, 10, 0, 0, '');
+(2, 'Training', 'Training', 15, 10, 0, 0, ''),
+(3, 'Monday Dungeon', 'Monday Dungeon', 6, 10, 0, 1, ''),
+(4, 'Rank Dungeon', 'Rank Dungeon', 19, 10, 0, 0, '');
 -- Story stages 5001-5002 (table 16) and the tutorial stage 9001 (table 15), three rooms each (the minimap has layouts from three rooms up). Stage 1: kill all (AllKill). Stage 2: BossKill (5: GameWaveManager summons BossID after the spawns), then KillCount. UI_Tutorial opens the lobby tutorials after a clear.
 INSERT INTO "Attribute_Stage" ("ID", "WorldID", "StageTitle", "StageTitle_Eng", "StageTableName", "StageGrade", "Map_Level", "Door_Count", "Disable_Fence", "Firewall", "Firewall_Count", "Firewall_Time", "Firewall_Damage", "Firewall_Radius", "Firewall_ReadyEffect", "Firewall_Effect", "Map_Resource", "WorldTicketID", "Limited_Time", "Fury_Time", "ItemSpeed", "Clear_Score", "Damage", "ClearCondition01", "ConditionValue01", "ConditionItem01", "ConditionMonster01", "ClearCondition02", "ConditionValue02", "ConditionItem02", "ConditionMonster02", "BossID", "WithBossID", "BossID02", "WithBossID02", "GoldLimit", "OneTime_RewardItemID", "OneTime_RewardGold", "OneTime_RewardCrystal", "RewardClassID", "AlternativeReward", "RuneLimitCount", "GoldRuneLimitCount", "OneTime_RewardWeapon", "MinLootingCount", "MaxLootingCount", "Legend_Chance", "Unique_Chance", "Extra_Chance", "Normal_Chance", "SummonGold", "MissonScript", "MissonScript_Eng", "SyonpScript", "SyonpScript_Eng", "FailedScript", "FailedScript_Eng", "PerfectScore", "Bonus_Count", "Bonus_DropCountID", "Bonus_DropID", "Bonus_ItemSpeed", "GoldCastle_Chance", "GoldCastle_DropCount", "UI_Tutorial", "Check_Stage") VALUES
 (5001, 1, 'Stage 1', 'Stage 1', 16, 1, 1, 3, 0, 0, 0, 0, 0, 0.0, '', '', 'Stage_01', 0, 0.0, 120000, 1.0, 100, 5, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 500, 0, 0, 0, 0, 0, 0, 1, 1, 0, 0, 0, 0, 100, 'Defeat all the ghosts.', 'Defeat all the ghosts.', 'Ghosts have taken over the town.', 'Ghosts have taken over the town.', 'The ghosts got away.', 'The ghosts got away.', 1000, 0, 0, 0, 0.0, 0, 1, 15, 0),
 (5002, 1, 'Stage 2', 'Stage 2', 16, 1, 2, 3, 0, 0, 0, 0, 0, 0.0, '', '', 'Stage_01', 0, 0.0, 120000, 1.0, 100, 5, 5, 3, 0, 0, 2, 0, 0, 0, 1, 0, 0, 0, 0, 0, 0, 5, 0, 0, 0, 0, 0, 1, 1, 0, 0, 0, 0, 100, 'Defeat the ghosts and their king.', 'Defeat the ghosts and their king.', 'Ghosts have taken over the town.', 'Ghosts have taken over the town.', 'The ghosts got away.', 'The ghosts got away.', 1000, 0, 0, 0, 0.0, 0, 1, 16, 0),
-(9001, 2, 'Training', 'Training', 15, 1, 1, 3, 0, 0, 0, 0, 0, 0.0, '', '', 'Stage_01', 0, 0.0, 120000, 1.0, 100, 5, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1, 1, 0, 0, 0, 0, 100, 'Defeat all the ghosts.', 'Defeat all the ghosts.', 'Ghosts have taken over the town.', 'Ghosts have taken over the town.', 'The ghosts got away.', 'The ghosts got away.', 1000, 0, 0, 0, 0.0, 0, 1, 0, 0);
+(9001, 2, 'Training', 'Training', 15, 1, 1, 3, 0, 0, 0, 0, 0, 0.0, '', '', 'Stage_01', 0, 0.0, 120000, 1.0, 100, 5, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1, 1, 0, 0, 0, 0, 100, 'Defeat all the ghosts.', 'Defeat all the ghosts.', 'Ghosts have taken over the town.', 'Ghosts have taken over the town.', 'The ghosts got away.', 'The ghosts got away.', 1000, 0, 0, 0, 0.0, 0, 1, 0, 0),
+(6001, 3, 'Monday 1', 'Monday 1', 6, 1, 1, 3, 0, 0, 0, 0, 0, 0.0, '', '', 'Stage_01', 0, 0.0, 120000, 1.0, 100, 5, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1, 1, 0, 0, 0, 0, 100, 'Defeat all the ghosts.', 'Defeat all the ghosts.', 'Ghosts have taken over the town.', 'Ghosts have taken over the town.', 'The ghosts got away.', 'The ghosts got away.', 1000, 0, 0, 0, 0.0, 0, 1, 0, 0),
+(6002, 3, 'Monday 2', 'Monday 2', 6, 1, 2, 3, 0, 0, 0, 0, 0, 0.0, '', '', 'Stage_01', 0, 0.0, 120000, 1.0, 100, 5, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1, 1, 0, 0, 0, 0, 100, 'Defeat all the ghosts.', 'Defeat all the ghosts.', 'Ghosts have taken over the town.', 'Ghosts have taken over the town.', 'The ghosts got away.', 'The ghosts got away.', 1000, 0, 0, 0, 0.0, 0, 1, 0, 0),
+(7001, 4, 'Rank Dungeon', 'Rank Dungeon', 19, 1, 0, 3, 0, 0, 0, 0, 0, 0.0, '', '', 'Stage_01', 0, 0.0, 120000, 1.0, 100, 5, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1, 1, 0, 0, 0, 0, 100, 'Defeat all the ghosts.', 'Defeat all the ghosts.', 'Ghosts have taken over the town.', 'Ghosts have taken over the town.', 'The ghosts got away.', 'The ghosts got away.', 1000, 0, 0, 0, 0.0, 0, 1, 0, 0);
 -- Spawns of the story stages (Spawn_Time in ms, Door_Num = door group).
 INSERT INTO "NPC_Spawn_Story" ("ID", "WorldID", "StageID", "Spawn_Time", "ApproachID", "SpawnPause", "NameKOR", "Name_Eng", "NPCAbility_ID", "NPCAI_ID", "BossID", "Attack_Add_Value", "Speed_Add_Value", "HP_Add_Value", "DropCountID", "DropMarkID", "HalloweenChild", "HalloweenChild_Eng", "Door_Num", "Door_RandomSpawn", "Stand_Ani", "Approach_Time", "Knock_Time", "Tutorial_Type") VALUES
 (1, 1, 5001, 1000, 0, 0, 'Ghost', 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 1, 0, 0, 0, 0, 0),
@@ -2249,6 +2255,11 @@ INSERT INTO "Attribute_StoreItem" ("ID", "Name", "Name_Eng", "UseType", "SkillID
 (4, 'Special Up', 'Special Up', 1, 4, 0, 0, 'SpecialUp', 'Start with a full special gauge.', 'Start with a full special gauge.', 'Start with a full special gauge.', 'Start with a full special gauge.', 104, 1, 1, 300, ''),
 (5, 'Magnet', 'Magnet', 1, 1, 0, 0, 'Magnet', 'Pull in drops for 30 seconds.', 'Pull in drops for 30 seconds.', 'Pull in drops for 30 seconds.', 'Pull in drops for 30 seconds.', 105, 1, 1, 300, ''),
 (6, 'Flare', 'Flare', 0, 5, 10000, 0, 'Flare', 'Hits every ghost on the screen.', 'Hits every ghost on the screen.', 'Hits every ghost on the screen.', 'Hits every ghost on the screen.', 106, 1, 1, 500, '');
+-- Ranking group 1 (Bronze): places 1-10 get 1000 gold (the client reads Rank_Max <= place <= Rank_Min).
+INSERT INTO "Type_RankingGroup" ("ID", "Name", "Name_Eng", "Name_Ref", "Score_Min") VALUES
+(1, 'Bronze', 'Bronze', 'Bronze', 0);
+INSERT INTO "Ranking_Reward" ("ID", "RankingGroup", "Rank_Min", "Rank_Max", "Rank_Reward", "RewardCount") VALUES
+(1, 1, 10, 1, 1, 1000);
 -- Rewards at 1, 3 and 5 invitations.
 INSERT INTO "Invitation_Reward" ("ID", "Invitation_Count", "ItemID01", "Item_Count01", "ItemID02", "Item_Count02", "ItemID03", "Item_Count03") VALUES
 (1, 1, 1, 500, 0, 0, 0, 0),

@@ -1881,11 +1881,11 @@ public class GameActor : MonoBehaviour
 		MoveSpeed = GetNPCData().Speed + SpawnData.Speed_Add_Value;
 	}
 
-	// Restores full health and the gauge after the data changed.
+	// Initialises the actor from the data set on it (attribute, door, spawn entry): full health, its states from
+	// the spawn entry, the gauge.
 	public void InvalidateData()
 	{
-		HP = MaxHP;
-		InitGauge();
+		Init();
 	}
 	// Takes the NPC's data, then initialises as Init() does.
 	public virtual void Init( NPCData attribute )

@@ -248,6 +248,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             }
         }
         Global.CurrentPlayerInfo.InitHeartGiftFriendPageList();
+        Global.CurrentPlayerInfo.InitInviteFriendPageList();
 
         SceneLogin loginScene = Global.GetLoginScene();
 

@@ -152,12 +152,11 @@ public class SceneLobby : BaseScene
 	public GameObject BGM { get { return mBGM; } set { mBGM = value; } }
 
 	// Scene objects the lobby panels switch on and off: the tutorial's touch blocker and talk box,
-	// the world UI camera, the reward equip confirm and the symbol molder's slot toggles.
+	// the world UI camera and the reward equip confirm.
 	public GameObject Tutorial_blind;
 	public GameObject mTutorialTalkBox;
 	public GameObject _WorldUICamera;
 	public GameObject lConfirmEquip;
-	public GameObject ToggleButtonObject;
 
 	// The store tab last opened; the lobby opens it again after a game.
 	public eStoreSelectTab m_curStoreId;
@@ -1071,6 +1070,7 @@ public class SceneLobby : BaseScene
 
 	public void OnServerResultNewWeaponinchant(Protocol.WeaponDetail rewardWeapon)
 	{
+		NGUITools.SetActive(ObjUIWeaponEnchantResultDlg, true);
 		mUIWeaponEnchantResultDlg.ResultNewEnchant(rewardWeapon);
 		ServerWeaponEquipUpdate();
 		ServerWeaponInvenUpdate();

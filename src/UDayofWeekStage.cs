@@ -111,7 +111,8 @@ public class UDayofWeekStage : MonoBehaviour
 			for(int i = 0; i < StageList.Count; ++i)
 			{
 				// Items with no matching stage row keep whatever state they had before.
-				DBC_Attribute_Stage worldStage = DBC_Attribute_Stage.First(d => d.StageTableName == worldDesignData.SpawnTableType && d.Map_Level == (i + 1));
+				int level = i + 1;
+				DBC_Attribute_Stage worldStage = DBC_Attribute_Stage.First(d => d.StageTableName == worldDesignData.SpawnTableType && d.Map_Level == level);
 						
 				if (null != worldStage)
 				{

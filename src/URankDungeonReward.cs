@@ -112,72 +112,72 @@ public class URankDungeonReward : MonoBehaviour
 				{
 				case Type_Item.Gold:		//	재화
 					{
-						Global.GetPlayerActor().PlayerGold.Gold += rankReward.RewardCount;
+						Global.CurrentPlayerInfo.user.Gold += rankReward.RewardCount;
 					}
 					break;
 				case Type_Item.Crystal:		//	캐쉬
 					{
-						Global.GetPlayerActor().PlayerGold.Crystal += rankReward.RewardCount;
+						Global.CurrentPlayerInfo.user.Crystal += rankReward.RewardCount;
 					}
 					break;
 				case Type_Item.Heart:		//	하트
 					{
-						Global.GetPlayerActor().PlayerGold.Heart += rankReward.RewardCount;
+						Global.CurrentPlayerInfo.user.Heart += rankReward.RewardCount;
 					}
 					break;
 				case Type_Item.Rune_Lottery:
 					{
-						Global.GetPlayerActor().PlayerGold.RuneTicket += rankReward.RewardCount;
+						Global.CurrentPlayerInfo.user.RuneTicket += rankReward.RewardCount;
 					}
 					break;
 				case Type_Item.Normal_Artifact_Summon:
 					{
-						Global.GetPlayerActor().PlayerGold.NormalArtifactTicket += rankReward.RewardCount;
+						Global.CurrentPlayerInfo.user.NormalArtifactTicket += rankReward.RewardCount;
 					}
 					break;
 				case Type_Item.Rare_Artifact_Summon:
 					{
-						Global.GetPlayerActor().PlayerGold.RareArtifactTicket += rankReward.RewardCount;
+						Global.CurrentPlayerInfo.user.RareArtifactTicket += rankReward.RewardCount;
 					}
 					break;
 				case Type_Item.Rune_Red:
 					{
-						Global.GetPlayerActor().PlayerGold.RedRune += rankReward.RewardCount;
+						Global.CurrentPlayerInfo.user.RedRune += rankReward.RewardCount;
 					}
 					break;
 				case Type_Item.Rune_Green:
 					{
-						Global.GetPlayerActor().PlayerGold.GreenRune += rankReward.RewardCount;
+						Global.CurrentPlayerInfo.user.GreenRune += rankReward.RewardCount;
 					}
 					break;
 				case Type_Item.Rune_Blue:
 					{
-						Global.GetPlayerActor().PlayerGold.BlueRune += rankReward.RewardCount;
+						Global.CurrentPlayerInfo.user.BlueRune += rankReward.RewardCount;
 					}
 					break;
 				case Type_Item.Rune_Grey:
 					{
-						Global.GetPlayerActor().PlayerGold.GreyRune += rankReward.RewardCount;
+						Global.CurrentPlayerInfo.user.GreyRune += rankReward.RewardCount;
 					}
 					break;
 				case Type_Item.Rune_Purple:
 					{
-						Global.GetPlayerActor().PlayerGold.PurpleRune += rankReward.RewardCount;
+						Global.CurrentPlayerInfo.user.PurpleRune += rankReward.RewardCount;
 					}
 					break;
 				case Type_Item.Rune_Gold:
 					{
-						Global.GetPlayerActor().PlayerGold.GoldRune += rankReward.RewardCount;
+						Global.CurrentPlayerInfo.user.GoldRune += rankReward.RewardCount;
 					}
 					break;
 				case Type_Item.Normal_Weapon_Summon:
 					{
-						Global.GetPlayerActor().PlayerGold.NormalWeaponTicket += rankReward.RewardCount;
+						Global.CurrentPlayerInfo.user.NormalWeaponTicket += rankReward.RewardCount;
 					}
 					break;
 				case Type_Item.Rare_Weapon_Summon:
 					{
-						Global.GetPlayerActor().PlayerGold.RareWeaponTicket += rankReward.RewardCount;
+						Global.CurrentPlayerInfo.user.RareWeaponTicket += rankReward.RewardCount;
 					}
 					break;
 				default:

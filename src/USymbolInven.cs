@@ -371,11 +371,11 @@ public class USymbolInven : MonoBehaviour
             if (mPrevitem != null)
             {
                 USymbolInvenPageItem item = mPrevitem.GetComponent<USymbolInvenPageItem>();
-                if (item != null && item.gua != null)
+                if (item != null && item.CurrentPageInfo != null)
                 {
                     for (int i = 0; i < Global.CurrentPlayerInfo.GetSymbolInvenPageCount(); ++i)
                     {
-                        m_labelCurrentPage.text += (i == item.gua.Index ? "●" : "○");
+                        m_labelCurrentPage.text += (i == item.CurrentPageInfo.Index ? "●" : "○");
                     }
                 }
             }

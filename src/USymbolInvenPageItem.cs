@@ -11,7 +11,7 @@ public class USymbolInvenPageItem : MonoBehaviour
     public List<GameObject> SymbolInvenList; // UI 컴포넌트
     private List<USymbolInvenItem> mSymbolInvenItemList = new List<USymbolInvenItem>(); // 컴포넌트 객체 리스트
     
-    public ArtifactInvenPageInfo gua
+    public ArtifactInvenPageInfo CurrentPageInfo
     {
         get { return m_ArtifactData; }
         set { m_ArtifactData = value; }

@@ -312,7 +312,7 @@ public class USymbolMolderDlg : MonoBehaviour
 					SceneLobby lobby = Global.FindLobbyScene();
 					if( lobby != null )
 					{
-						NGUITools.SetActive( lobby.ObjUISymbolMolderDlg, true );
+						NGUITools.SetActive( lobby.ObjUISymbolMolderResultDlg, true );
 						lobby.ServerArtifactInvenUpdate();
 					}
 
@@ -342,7 +342,7 @@ public class USymbolMolderDlg : MonoBehaviour
 		SceneLobby lobby = Global.FindLobbyScene();
 		if( lobby != null && lobby.UISymbolMolderSelectList != null )
 		{
-			NGUITools.SetActive( lobby.ToggleButtonObject, true );
+			NGUITools.SetActive( lobby.ObjUISymbolMolderSelectList, true );
 			lobby.UISymbolMolderSelectList.OnMolderSelectSlot( eSymbolSlot.SYMBOLSLOT_ONE );
 		}
 
@@ -369,7 +369,7 @@ public class USymbolMolderDlg : MonoBehaviour
 		SceneLobby lobby = Global.FindLobbyScene();
 		if( lobby != null && lobby.UISymbolMolderSelectList != null )
 		{
-			NGUITools.SetActive( lobby.ToggleButtonObject, true );
+			NGUITools.SetActive( lobby.ObjUISymbolMolderSelectList, true );
 			lobby.UISymbolMolderSelectList.OnMolderSelectSlot( eSymbolSlot.SYMBOLSLOT_TWO );
 		}
 

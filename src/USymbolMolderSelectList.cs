@@ -231,7 +231,7 @@ public class USymbolMolderSelectList : MonoBehaviour
 				SceneLobby lobby = Global.FindLobbyScene();
 				if( lobby != null )
 				{
-					NGUITools.SetActive( lobby.ObjUISymbolMolderSelectList, true );
+					NGUITools.SetActive( lobby.ObjUISymbolMolderDlg, true );
 					lobby.UISymbolMolderDlg.OnSelectSymbol( symbol, SymbolSlotType );
 					NGUITools.SetActive( gameObject, false );
 				}
@@ -252,7 +252,7 @@ public class USymbolMolderSelectList : MonoBehaviour
 		SceneLobby lobby = Global.FindLobbyScene();
 		if( lobby != null )
 		{
-			NGUITools.SetActive( lobby.ObjUISymbolMolderSelectList, true );
+			NGUITools.SetActive( lobby.ObjUISymbolMolderDlg, true );
 		}
 
 		NGUITools.SetActive( gameObject, false );

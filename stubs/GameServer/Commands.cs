@@ -234,6 +234,19 @@ public partial class GameServer
 			throw new Fail(BadRequest, "No friend ID");
 		a.Invited.RemoveAll(x => x.UserID == q.FriendID);
 		a.Invited.Add(new InvitedData { UserID = q.FriendID, InvitedDate = DateTime.Now });
+		// Reaching an invitation count of Invitation_Reward gives its items now; the client's next Check lists them.
+		int count = a.Invited.Count;
+		DBC_Invitation_Reward reward = Row<DBC_Invitation_Reward>(r => r.Invitation_Count == count);
+		if (reward != null)
+		{
+			foreach (int[] item in new[] { new[] { reward.ItemID01, reward.Item_Count01 }, new[] { reward.ItemID02, reward.Item_Count02 }, new[] { reward.ItemID03, reward.Item_Count03 } })
+			{
+				if (item[0] == 0)
+					continue;
+				Give(a, item[0], item[1]);
+				a.Rewards.Add(new RewardData { ItemID = item[0], ItemCount = item[1] });
+			}
+		}
 		return Fill(a.User, new RES_Invite { FriendID = q.FriendID, InviteCount = a.Invited.Count, NextHeart = HeartSendDelay });
 	}
 
@@ -263,13 +276,21 @@ public partial class GameServer
 		{
 			RankList = accounts.Values.OrderByDescending(x => x.User.HighScore).Select(x => new RankInfo { NickName = x.User.NickName, CharImg = string.Empty, Score = x.User.HighScore }).ToList(),
 			FriendList = Circle(a).Select(x => new ScoreServerData { HelloGhostID = x.ID, Score = x.User.HighScore }).ToList(),
+			// Last period's reward is due (ranking group 1) until the account takes it.
+			Reward = a.RankRewardTaken ? 0 : 1, Grade = 1,
 			IsOpen = true
 		};
 	}
 
+	/// <summary>Gives the Ranking_Reward row of group 1 for the account's place, once.</summary>
 	RES_RankReward Do(Account a, REQ_RankReward q)
 	{
-		return new RES_RankReward { RankPos = accounts.Values.Count(x => x.User.HighScore > a.User.HighScore) + 1 };
+		int place = accounts.Values.Count(x => x.User.HighScore > a.User.HighScore) + 1;
+		DBC_Ranking_Reward reward = Row<DBC_Ranking_Reward>(r => r.RankingGroup == 1 && r.Rank_Max <= place && r.Rank_Min >= place);
+		if (reward != null && !a.RankRewardTaken)
+			Give(a, reward.Rank_Reward, reward.RewardCount);
+		a.RankRewardTaken = true;
+		return new RES_RankReward { RankPos = place, GroupGrade = 1 };
 	}
 
 	RES_StageRank Do(Account a, REQ_StageRank q)

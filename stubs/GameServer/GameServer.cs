@@ -50,6 +50,7 @@ public partial class GameServer
 		public DateTime CheckInDay;
 		public int CheckInKeep;
 		public List<RewardData> Rewards = new List<RewardData>();
+		public bool RankRewardTaken;
 	}
 
 	const int StartGold = 10000, StartCrystal = 100, StartHeart = 5, HeartSendDelay = 3600, InviteDelay = 86400;

@@ -251,9 +251,8 @@ namespace DesignTable.Loader
                 return null;
             }
 
-            // sqlite-net's Get throws when no row has this key, and T needs a primary key column.
-            // Use FirstOrDefault where a missing row is expected.
-            return _connection.Get<T>(pk);
+            // Null when no row has this key (callers test for it); T needs a primary key column.
+            return _connection.Find<T>(pk);
         }
 
         /// <summary>

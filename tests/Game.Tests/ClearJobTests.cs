@@ -1,0 +1,212 @@
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	// The end of a stage and the tutorials, J26-J30: clear, fail, continue, result, pause; the key draw; the boast;
+	// the battle and lobby tutorials.
+	public class ClearJobTests
+	{
+		static SceneGame Game { get { return Global.FindGameScene(); } }
+
+		static GameClearManager Clear { get { return GameClearManager.Instance; } }
+
+		static bool InLobby() { return Application.loadedLevelName == "LobbyScene" && Global.FindLobbyScene() != null; }
+
+		static string Label(GameObject panel, string name) { return panel.transform.FindChild(name).GetComponent<UILabel>().text; }
+
+		static bool Title(string name) { return Game.ResultPanel.transform.FindChild("Result_Title/" + name).GetComponent<UISprite>().enabled; }
+
+		// As BattleJobTests.EnterStage, but on an account of the test's own (its hearts, crystals and cleared stages start
+		// fresh) whose messenger friends are the PC test accounts. The user enters as one who pays, past the stage-start
+		// ad's failed load (which sends an unpaid user to the lobby), and then pays or not for what follows.
+		static void EnterStage(string account, int stageId, bool paid)
+		{
+			Global.CurrentPlayerInfo.DataClear();
+			LoginJobTests.EnterLobby(account);
+			foreach (DBC_Friend_List friend in DBC_Friend_List.Select()) Global.CurrentPlayerInfo.AddFriend(friend.AccountID, friend.AccountID);
+			DBC_Attribute_Stage stage = DBC_Attribute_Stage.GetById(stageId);
+			Global.CurrentPlayerInfo.selectWorldIndex = stage.WorldID;
+			Global.CurrentPlayerInfo.selectStageID = stage.ID;
+			GameDataSerializeManager.SetBool(Type_Tutorial.Tuto_Vanhelsing.ToString(), true);
+			Global.NetworkIsPaidUser = true;
+			SceneLobby lobby = Global.FindLobbyScene();
+			lobby.OnReadyOpen();
+			lobby.ObjUIReadyStore.GetComponent<UReadyStore>().OnGameStart();
+			TestGame.RunUntil(() => Application.loadedLevelName == "UIScene");
+			TestGame.RunUntil(() => Global.GetPlayerActor() != null && GameStageManager.Instance.Get_WaveManager != null, 20);
+			for (int i = 0; i < 3; i++) PlayerLoop.RunFrame();
+			Global.NetworkIsPaidUser = paid;
+		}
+
+		// The wave's last kill meets stage 5001's clear condition (all killed); the clear banner's tween then reports
+		// the result to the server, and the result screen opens when the reply is handled.
+		static void ClearStage()
+		{
+			Clear.OnWaveEnd();
+			Clear.OnMissionSuccessUI();
+		}
+
+		[Fact]
+		public void J26_ClearingAStageShowsTheResultAndTheUnpaidUserReturnsToTheLobbyPastTheAd()
+		{
+			EnterStage("6001", 5001, false);
+
+			ClearStage();
+			TestGame.RunUntil(() => Game.ResultPanel.activeSelf);
+			Assert.True(Title("Clear"));
+			Assert.False(Title("Fail"));
+			Assert.Contains(Global.CurrentPlayerInfo.playerSTageList, d => d.StageID == 5001);
+
+			string log = TestGame.Console(() =>
+			{
+				Clear.OnGameResultOK();
+				TestGame.RunUntil(InLobby);
+			});
+			Assert.Contains("Interstitial is not ready yet.", log);
+		}
+
+		[Fact]
+		public void J27_AKeyFoundInTheStageDrawsABoxAfterTheClear()
+		{
+			EnterStage("6002", 5001, true);
+			Global.CurrentGameResult.AddKeyCount();
+			int weapons = Global.CurrentPlayerInfo.weapon.WeaponDetailList.Count;
+
+			ClearStage();
+			TestGame.RunUntil(() => Game.SummonCardPanel.activeSelf);
+			UGamebleMng draw = Game.SummonCardPanel.GetComponent<UGamebleMng>();
+			Assert.Equal(0, Global.CurrentGameResult.GetKeyCount());
+
+			draw.OnBoxClick(draw.GamebleBox_List[0].gameObject);
+			TestGame.RunUntil(() => Global.CurrentPlayerInfo.weapon.WeaponDetailList.Count == weapons + 1);
+			draw.OnConfimClick();
+			Assert.False(Game.SummonCardPanel.activeSelf);
+			Assert.True(Game.ResultPanel.activeSelf);
+			Assert.True(Title("Clear"));
+		}
+
+		[Fact]
+		public void J29_BoastingToAFriendSendsTheBoastAndReturnsToTheLobby()
+		{
+			EnterStage("6003", 5001, true);
+			UBoastBtnEvent boast = Game.BoastDlgPanel.GetComponent<UBoastBtnEvent>();
+			boast.UserID = "1002";
+
+			boast.BoastKakaoMsg();
+			Assert.True(Game.MsgDlgTwoBtnPanel.activeSelf);
+			Assert.Contains(Global.CurrentPlayerInfo.GetClientFriendData("1002").NickName, Label(Game.MsgDlgTwoBtnPanel, "MsgLabel"));
+			string log = TestGame.Console(() =>
+			{
+				Game.OnClicOK();
+				TestGame.RunUntil(InLobby);
+			});
+			Assert.Contains("Protocol [Proud] handle", log);
+		}
+
+		// ---- rules the end of a stage rests on ----
+
+		[Fact]
+		public void Death_WithFourCrystals_OffersTheContinueWhichSpendsThemAndPlaysOn()
+		{
+			EnterStage("6004", 5001, true);
+			int crystals = Global.CurrentPlayerInfo.user.Crystal;
+
+			Clear.OnPlayerDead();
+			Assert.True(Game.EndPanel.activeSelf);
+			TestGame.RunUntil(() => Game.MsgDlgTwoBtnPanel.activeSelf);
+			Assert.Equal(string.Format("Continue for 4 crystals? You have {0}.", crystals), Label(Game.MsgDlgTwoBtnPanel, "MsgLabel"));
+
+			Game.OnClicOK();
+			TestGame.RunUntil(() => Global.CurrentPlayerInfo.user.Crystal == crystals - 4);
+			Assert.False(Game.EndPanel.activeSelf);
+			Assert.True(Clear.IsEnableGame);
+		}
+
+		[Fact]
+		public void Death_WithoutFourCrystals_EndsTheStageAsFailedWithoutAContinue()
+		{
+			EnterStage("6005", 5001, true);
+			Global.CurrentPlayerInfo.user.Crystal = 3;
+
+			Clear.OnPlayerDead();
+			TestGame.RunUntil(() => Game.ResultPanel.activeSelf);
+			Assert.True(Title("Fail"));
+			Assert.False(Title("Clear"));
+			Assert.False(Game.MsgDlgTwoBtnPanel.activeSelf);
+		}
+
+		[Fact]
+		public void Result_APaidUserSkipsTheAd()
+		{
+			EnterStage("6006", 5001, true);
+			ClearStage();
+			TestGame.RunUntil(() => Game.ResultPanel.activeSelf);
+
+			string log = TestGame.Console(() =>
+			{
+				Clear.OnGameResultOK();
+				TestGame.RunUntil(InLobby);
+			});
+			Assert.Contains("ShowInterstitial Global.IsPaidUser", log);
+			Assert.DoesNotContain("Interstitial is not ready yet.", log);
+		}
+
+		[Fact]
+		public void Pause_GivingUpReturnsToTheLobby()
+		{
+			EnterStage("6007", 5001, true);
+			UPause pause = GameObject.Find("UIGameRoot").GetComponentsInChildren<UPause>(true)[0];
+
+			pause.OnPause();
+			Assert.Equal(0f, Time.timeScale);
+			Assert.Equal("Paused.", Label(Game.MsgDlgTwoBtnPanel, "MsgLabel"));
+			Game.OnClickCancel();
+			Assert.Equal("Give up this stage?", Label(Game.MsgDlgTwoBtnPanel, "MsgLabel"));
+			Game.OnClicOK();
+			TestGame.RunUntil(InLobby);
+			Assert.Equal(1f, Time.timeScale);
+		}
+
+		[Fact]
+		public void J30_ABattleTutorialPausesThePlayUntilItsLineIsTapped()
+		{
+			EnterStage("6008", 5001, true);
+			GameTutorialManager tutorial = GameTutorialManager.Get;
+
+			tutorial.ChangeState(Type_Tutorial.Tuto_GetItem);
+			Assert.Equal(0f, Time.timeScale);
+			Assert.True(tutorial.Talk_Imgae_UI.activeSelf);
+			Assert.Equal("Walk over items to pick them up.", Label(tutorial.Talk_Imgae_UI, "TalkLabel"));
+
+			tutorial.OnClickTalkImage();
+			Assert.Equal(Type_Tutorial.None, tutorial.GetCurrentState());
+			Assert.Equal(1f, Time.timeScale);
+			Assert.False(tutorial.Talk_Imgae_UI.activeSelf);
+			Assert.True(GameDataSerializeManager.GetBool("Tuto_GetItem", false));
+		}
+
+		static string Balloon(GameObject panel)
+		{
+			return panel.activeSelf ? panel.transform.FindChild("BalloonLabel").GetComponent<UILabel>().text : null;
+		}
+
+		// A new account (no stage cleared yet; the account of an earlier test is cleared away as a logout does).
+		[Fact]
+		public void J30_TheStartTutorialLeadsANewPlayerToTheStoryDungeon()
+		{
+			Global.CurrentPlayerInfo.DataClear();
+			LoginJobTests.EnterLobby("4001");
+			GameStartTutorial tutorial = GameStartTutorial.Instance;
+			TestGame.RunUntil(() => tutorial.CurrentStartTutorialState != 0);
+			Assert.Equal("Training 1: tap to go on.", Balloon(tutorial.BalloonPanel));
+
+			tutorial.OnTouch();
+			Assert.Equal("Training 2: tap to go on.", Balloon(tutorial.BalloonPanel));
+
+			tutorial.OnTouch();
+			Assert.Null(Balloon(tutorial.BalloonPanel));
+			Assert.True(Global.FindLobbyScene().UIRuneHold.StartTutorial.activeSelf);
+		}
+	}
+}

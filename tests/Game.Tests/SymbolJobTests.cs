@@ -1,0 +1,166 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	// Jobs J37-J38: opening symbol slots, equipping and unequipping symbols; summoning and fusing symbols.
+	public class SymbolJobTests
+	{
+		static int accounts = 37000;
+
+		static SceneLobby Lobby { get { return Global.FindLobbyScene(); } }
+
+		static PlayerInfo Player { get { return Global.CurrentPlayerInfo; } }
+
+		static USymbol Symbol { get { return Lobby.UICharacterList.symbolSelect; } }
+
+		static UCommonMessageBoxTypeA Box { get { return UCommonMessageBoxTypeA.Instance; } }
+
+		static string Message { get { return Box.MBMessageBox.transform.FindChild("Message").GetComponent<UILabel>().text; } }
+
+		// Enters the lobby with a new account (10000 gold, 100 crystals, no symbols, no open slot).
+		static void EnterLobby()
+		{
+			LoginJobTests.EnterLobby((++accounts).ToString());
+		}
+
+		static int Owned { get { return Player.artifact.ArtifactDataList.Sum(d => d.Count); } }
+
+		// One more symbol for the account: the player summons one for gold (the symbol list is open).
+		static void Draw()
+		{
+			int owned = Owned;
+			Symbol.OnSymbolRecall();
+			Confirm();
+			TestGame.RunUntil(() => Owned == owned + 1);
+		}
+
+		static string Label(GameObject panel, string name)
+		{
+			return panel.GetComponentsInChildren<UILabel>(true).First(l => l.name == name).text;
+		}
+
+		// The list entry of type T under the panel that shows the symbol's name in the named label, once the list shows it.
+		static T Entry<T>(GameObject panel, string label, string name) where T : Component
+		{
+			Func<T, bool> shows = t => t.gameObject.activeSelf && Label(t.gameObject, label) == name;
+			TestGame.RunUntil(() => panel.GetComponentsInChildren<T>(true).Any(shows));
+			return panel.GetComponentsInChildren<T>(true).First(shows);
+		}
+
+		static void Confirm()
+		{
+			Assert.True(Box.gameObject.activeSelf);
+			typeof(UCommonMessageBoxBtn).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Box.MBOkButton.GetComponent<UCommonMessageBoxBtn>(), null);
+		}
+
+		[Fact]
+		public void J37_OpeningASymbolSlotThenEquippingAndUnequippingASymbol()
+		{
+			EnterLobby();
+			Lobby.OnSymbolListOpen();
+			Draw();
+			ClientArtifactData symbol = Player.GetClientArtifactData(Player.artifact.ArtifactDataList[0].ID);
+			GameObject equip = Symbol.SymbolEquipPanel;
+			Assert.True(equip.activeInHierarchy);
+
+			Symbol.UISymbolEquip.OnOneSlot();
+			Assert.True(Lobby.ObjUISymbolSlotOpen.activeSelf);
+			Assert.Equal("500", Label(Lobby.ObjUISymbolSlotOpen, "PriceLabel"));
+			Lobby.UISymbolSlotOpen.OnOkButton();
+			TestGame.RunUntil(() => Player.GetArtifactSlotData(0) != null);
+
+			Entry<USymbolInvenItem>(Symbol.SymbolInvenPanel, "RuneName", symbol.ArtifactAttribute.Name_Eng).OnSelectSymbol();
+			Symbol.OnEquipSymbol();
+			Assert.True(Lobby.ObjUISymbolChangeSlotDlg.activeSelf);
+			Lobby.UISymbolChangeSlotDlg.OnFirstSlotButton();
+			TestGame.RunUntil(() => Player.GetArtifactSlotData(0).ArtifactID == symbol.ArtifactAttribute.ID);
+			Assert.Equal(symbol.ArtifactAttribute.Name_Eng, Label(equip, "OneNameLabel"));
+
+			Symbol.UISymbolEquip.OnOneSlot();
+			Assert.True(Lobby.ObjUISymbolChangeDlg.activeSelf);
+			Lobby.UISymbolChangeDlg.OnChange();
+			TestGame.RunUntil(() => Player.GetArtifactSlotData(0).ArtifactID == 0);
+			Assert.Equal(string.Empty, Label(equip, "OneNameLabel"));
+		}
+
+		[Fact]
+		public void J38_SummoningASymbolThenFusingTwoOfAGrade()
+		{
+			EnterLobby();
+			Lobby.OnSymbolListOpen();
+			int gold = Player.user.Gold;
+			Symbol.OnSymbolRecall();
+			Confirm();
+			Assert.True(Lobby.ObjUISymbolRecallResultDlg.activeSelf);
+			TestGame.RunUntil(() => Owned == 1);
+			Assert.Equal(gold - 1000, Player.user.Gold);
+			string drawn = Player.GetClientArtifactData(Player.artifact.ArtifactDataList[0].ID).ArtifactAttribute.Name_Eng;
+			TestGame.RunUntil(() => Label(Lobby.ObjUISymbolRecallResultDlg, "ItemNameLabel") == "'" + drawn + "'");
+
+			// Three grades: four symbols hold two of one grade.
+			while (Owned < 4) Draw();
+			ClientArtifactData[] pair = Player.clientArtifactList.Where(c => c.ArtifactData != null)
+				.SelectMany(c => Enumerable.Repeat(c, c.ArtifactData.Count)).GroupBy(c => c.ArtifactAttribute.Grade).First(g => g.Count() > 1).Take(2).ToArray();
+			Symbol.OnMolderSymbolDlgOpen();
+			USymbolMolderDlg molder = Lobby.UISymbolMolderDlg;
+			GameObject list = Lobby.ObjUISymbolMolderSelectList;
+			molder.OnSelectOne();
+			Assert.True(list.activeSelf);
+			Entry<USymbolMolderSelectListItem>(list, "ItemNameLabel", pair[0].ArtifactAttribute.Name_Eng).OnSelect();
+			molder.OnSelectTwo();
+			Entry<USymbolMolderSelectListItem>(list, "ItemNameLabel", pair[1].ArtifactAttribute.Name_Eng).OnSelect();
+			Assert.True(Lobby.ObjUISymbolMolderDlg.activeSelf);
+			gold = Player.user.Gold;
+			int grade = pair[0].ArtifactAttribute.Grade;
+			molder.OnMolder();
+			Confirm();
+			Assert.True(Lobby.ObjUISymbolMolderResultDlg.activeSelf);
+			TestGame.RunUntil(() => Owned == 3);
+
+			Assert.Equal(gold - DBC_Artifact_Enchant.First(e => e.Enchant_Grade == grade).Price, Player.user.Gold);
+			TestGame.RunUntil(() => Label(Lobby.ObjUISymbolMolderResultDlg, "ItemNameLabel").Length > 0);
+			Assert.Contains(Label(Lobby.ObjUISymbolMolderResultDlg, "ItemNameLabel"),
+				Player.clientArtifactList.Where(c => c.ArtifactData != null).Select(c => "'" + c.ArtifactAttribute.Name_Eng + "'"));
+		}
+
+		// The summon checks the price before asking: without the gold a message tells so and nothing is drawn.
+		[Fact]
+		public void SummoningWithoutTheGoldDrawsNothing()
+		{
+			EnterLobby();
+			Lobby.OnSymbolListOpen();
+			Player.user.Gold = 999;
+			string log = TestGame.Console(() => Symbol.OnSymbolRecall());
+
+			Assert.Equal(Global.GetUITableString(Type_UIText.UI_TEXT_18), Message);
+			Assert.False(Lobby.ObjUISymbolRecallResultDlg.activeSelf);
+			Assert.DoesNotContain("Send Data", log);
+		}
+
+		// Equipping needs a chosen symbol, and the slot it goes to must be open.
+		[Fact]
+		public void EquippingNeedsAChosenSymbolAndAnOpenSlot()
+		{
+			EnterLobby();
+			Lobby.OnSymbolListOpen();
+			Draw();
+			Lobby.UICharacterList.OnClose();
+			Lobby.OnSymbolListOpen();
+			Symbol.OnEquipSymbol();
+			Assert.Equal(Global.GetUIText(Type_UIText.ARTIFACT_TEXT_21), Message);
+			Assert.False(Lobby.ObjUISymbolChangeSlotDlg.activeSelf);
+
+			ClientArtifactData symbol = Player.GetClientArtifactData(Player.artifact.ArtifactDataList[0].ID);
+			Entry<USymbolInvenItem>(Symbol.SymbolInvenPanel, "RuneName", symbol.ArtifactAttribute.Name_Eng).OnSelectSymbol();
+			Symbol.OnEquipSymbol();
+			string log = TestGame.Console(() => Lobby.UISymbolChangeSlotDlg.OnFirstSlotButton());
+			Assert.Equal(Global.GetUIText(Type_UIText.ARTIFACT_TEXT_24), Message);
+			Assert.True(Lobby.ObjUISymbolChangeSlotDlg.activeSelf);
+			Assert.DoesNotContain("Send Data", log);
+		}
+	}
+}

@@ -15,6 +15,7 @@ namespace Game.Tests
 			DBC_Item gold = DBC_Item.GetById(1);
 			Assert.Equal("Gold", gold.Item_Name);
 			Assert.Same(gold, DBC_Item.GetById(1));
+			Assert.Null(DBC_Item.GetById(99999));
 
 			List<DBC_Item> firstTwo = DBC_Item.Select(item => item.ID <= 2);
 			Assert.Equal(new[] { 1, 2 }, firstTwo.ConvertAll(item => item.ID));

@@ -63,7 +63,7 @@ public class GameClassParticleManager : MonoBehaviour
 		if (null == m_kPoolObject)
 		{
 			string prefabName = string.Format("Pool/CharacterPool/{0}", pool_name);
-			m_kPoolObject = Global.LoadPrefab(prefabName);
+			m_kPoolObject = Global.InstantiatePrefab(prefabName);
 		}
 	}
 
@@ -100,7 +100,7 @@ public class GameClassParticleManager : MonoBehaviour
 		if (null == m_kFriendPoolObject)
 		{
 			string prefabName = string.Format("Pool/CharacterPool/{0}", pool_name);
-			m_kFriendPoolObject = Global.LoadPrefab(prefabName);
+			m_kFriendPoolObject = Global.InstantiatePrefab(prefabName);
 		}
 
 	}

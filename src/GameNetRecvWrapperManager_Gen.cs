@@ -248,7 +248,6 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             }
         }
         Global.CurrentPlayerInfo.InitHeartGiftFriendPageList();
-        Global.CurrentPlayerInfo.InitInviteFriendPageList();
 
         SceneLogin loginScene = Global.GetLoginScene();
 

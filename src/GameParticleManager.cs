@@ -44,7 +44,7 @@ public class GameParticleManager : MonoBehaviour {
         if (null == mParticleObject) {
 
             string path = "Pool/GameParticlePool";
-            mParticleObject = Global.LoadPrefab(path);
+            mParticleObject = Global.InstantiatePrefab(path);
         }
     }
 

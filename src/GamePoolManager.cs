@@ -53,7 +53,7 @@ public class GamePoolManager : MonoBehaviour
         if ( null == m_itempool )
         {
             string pool_name = "Pool/GameItemPool";
-            GameObject item_pool = Global.LoadPrefab( pool_name );
+            GameObject item_pool = Global.InstantiatePrefab( pool_name );
             if ( null != item_pool )
             {
                 m_itempool = item_pool.GetComponent<PathologicalGames.SpawnPool>();

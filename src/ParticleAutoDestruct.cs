@@ -3,9 +3,15 @@ using UnityEngine;
 
 public class ParticleAutoDestruct : MonoBehaviour
 {
+	// An effect without particles (a shot that despawns itself on arrival) has nothing to die out.
 	void LateUpdate()
 	{
-		foreach (ParticleSystem system in GetComponentsInChildren<ParticleSystem>())
+		ParticleSystem[] systems = GetComponentsInChildren<ParticleSystem>();
+		if (systems.Length == 0)
+		{
+			return;
+		}
+		foreach (ParticleSystem system in systems)
 		{
 			if (system.IsAlive())
 			{

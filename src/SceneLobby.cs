@@ -699,6 +699,7 @@ public class SceneLobby : BaseScene
 		// Friend data is requested before the panel shows. The list refreshes through
 		// ServerSentList when the reply arrives.
 		GameNetSendWrapperManager.Instance.SendSentList();
+		Global.CurrentPlayerInfo.InitInviteFriendPageList();
 		Global.SetActiveState(ObjUIFriendInviteList, true);
 	}
 

@@ -31,8 +31,7 @@ public static class FB
 	// The SDK is ready on the next frame.
 	public static void Init(Facebook.InitDelegate onInitComplete, Facebook.HideUnityDelegate onHideUnity)
 	{
-		FrameLoop.EnsureHost();
-		FrameLoop.Post(() => onInitComplete());
+		FrameLoop.Post(FrameLoop.EnsureHost(), () => onInitComplete());
 	}
 
 	public static void Login(string scope, Facebook.FacebookDelegate callback)

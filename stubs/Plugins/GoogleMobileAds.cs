@@ -51,8 +51,7 @@ namespace GoogleMobileAds.Api
 
 		public void LoadAd(AdRequest request)
 		{
-			FrameLoop.EnsureHost();
-			FrameLoop.Post(() =>
+			FrameLoop.Post(FrameLoop.EnsureHost(), () =>
 			{
 				AdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No fill" });
 			});

@@ -33,7 +33,7 @@ namespace UnityHTTP
 		// Either response or exception is set when the callback runs.
 		public void Send(Action<Request> callback)
 		{
-			FrameLoop.EnsureHost();
+			FrameLoop owner = FrameLoop.EnsureHost();
 			Task.Run(async () =>
 			{
 				try
@@ -63,7 +63,7 @@ namespace UnityHTTP
 				}
 				if (callback != null)
 				{
-					FrameLoop.Post(() => callback(this));
+					FrameLoop.Post(owner, () => callback(this));
 				}
 			});
 		}

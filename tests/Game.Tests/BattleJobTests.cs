@@ -86,5 +86,66 @@ namespace Game.Tests
 
 			Assert.True(Global.GetPlayerActor() == null);
 		}
+
+		// ---- the hero's controls, the boss, the friend's hero (J22, J24, J25) ----------------------------------------
+
+		static GameObject Control(string name) { return GameObject.Find("UIGameRoot").transform.FindChild("Controls/" + name).gameObject; }
+
+		// Calls a control's NGUI message (OnPress, OnClick) as the touch on it does.
+		static void Touch(Component control, string message, params object[] args)
+		{
+			control.GetType().GetMethod(message, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public
+				| System.Reflection.BindingFlags.NonPublic).Invoke(control, args);
+		}
+
+		// The first monster the wave spawns, once it stands in the room.
+		static GameActor FirstMonster()
+		{
+			GameActorManager actors = GameStageManager.Instance.Get_WaveManager.actorMng;
+			TestGame.RunUntil(() => actors.GetAllActors().Count > 0);
+			return actors.GetAllActors()[0];
+		}
+
+		[Fact]
+		public void J22_TheHeroShootsTheMonsterInSightDown()
+		{
+			EnterStage(5001);
+			GameActor ghost = FirstMonster();
+
+			TestGame.RunUntil(() => ghost.HP <= 0);
+
+			Assert.Equal(eState.DIE, ghost.GetCurrentState());
+			TestGame.RunUntil(() => !GameStageManager.Instance.Get_WaveManager.actorMng.GetAllActors().Contains(ghost));
+		}
+
+		[Fact]
+		public void J22_HoldingTheMoveButtonWalksTheHeroToTheEdgeMark()
+		{
+			EnterStage(5001);
+			PlayerActor hero = Global.GetPlayerActor();
+			UMoveButton left = Control("UMoveButton").GetComponent<UMoveButton>();
+
+			Touch(left, "OnPress", true);
+			for (int i = 0; i < 40; i++) PlayerLoop.RunFrame();
+			Touch(left, "OnPress", false);
+
+			Assert.Equal(Camera.main.transform.FindChild("PlayerStartPosition").position.x, hero.transform.position.x);
+			Assert.Equal("Sprite", left.GetComponentInChildren<UISprite>().name);
+		}
+
+		[Fact]
+		public void J22_AFullSpecialGaugeFiresTheHerosSkill()
+		{
+			EnterStage(5001);
+			USpecialGauge gauge = Control("SpecialGauge").GetComponent<USpecialGauge>();
+			for (int i = 0; i < 5; i++) gauge.AddGauge();
+			Assert.True(gauge.Special_Button.gameObject.activeSelf);
+
+			gauge.Click();
+
+			Assert.True(Global.GetPlayerActor().IsMode_Riding());
+			Assert.False(gauge.Special_Button.gameObject.activeSelf);
+			TestGame.RunUntil(() => !Global.GetPlayerActor().IsMode_Riding());
+		}
 	}
 }

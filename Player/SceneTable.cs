@@ -93,6 +93,7 @@ public static class SceneTable
 			ReadyStore(GameObject.Find("SceneLobby").GetComponent<SceneLobby>().ObjUIReadyStore);
 			CharacterList(GameObject.Find("SceneLobby").GetComponent<SceneLobby>());
 			Symbols(GameObject.Find("SceneLobby").GetComponent<SceneLobby>());
+			Upgrades(GameObject.Find("SceneLobby").GetComponent<SceneLobby>());
 		});
 		PlayerLoop.RegisterScene("UIScene", () =>
 		{
@@ -342,6 +343,24 @@ public static class SceneTable
 		Named<UILabel>(molder.SymbolMolderSelectListItem, "ItemNameLabel");
 		Wire(molder.SymbolMolderSelectListItem.AddComponent<USymbolMolderSelectListItem>(), molder.SymbolMolderSelectListItem, 1);
 		Named<UILabel>(lobby.ObjUISymbolMolderResultDlg.GetComponent<USymbolMolderResultDlg>().ResultSuccesObject, "ItemNameLabel");
+	}
+
+	// ---- upgrades: the hero and pet upgrade dialogs (rune buttons, gauge, labels), the level-up result, the upgrade hint ----
+	static void Upgrades(SceneLobby lobby)
+	{
+		foreach (GameObject dialog in new[] { lobby.ObjUICharacterUpgradeDlg, lobby.ObjUIPetUpgradeDlg })
+		{
+			Named<UILabel>(dialog, "EnhanceProgressLabel", "CurrentLevelLabel", "NextLevelLabel", "LeftCurrentRuneLabel", "RightCurrentRuneLabel");
+			Named<UISlider>(dialog, "EnhanceProgressBar");
+			Named<UISprite>(dialog, "RuneSprite", "LeftRuneSprite", "RightRuneSprite");
+		}
+		Named<UIButton>(lobby.ObjUICharacterUpgradeDlg, "LeftRuneUseUpgradeBTN", "RightRuneUseUpgradeBTN");
+		// The result reveals its parts on scale tweens; the level label object is the label the popup finds as "LevelLabel".
+		UCharacterLevelUpResult result = lobby.ObjUICharacterLevelUpResult.GetComponent<UCharacterLevelUpResult>();
+		result.LevelLabelObject.name = "LevelLabel";
+		result.LevelLabelObject.AddComponent<UILabel>();
+		foreach (GameObject part in new[] { result.LevelSprite, result.LevelLabelObject, result.AttributeChar, result.AttributePet }) part.AddComponent<TweenScale>();
+		Named<UILabel>(lobby.ObjUIConditionUpgrade, "OKLabel", "DescLabel", "RuneSummonTitleLabel");
 	}
 
 	// Panels under a panel: pairs of (field name, script type) on its script, as Root takes them for a root.
@@ -636,7 +655,7 @@ public static class SceneTable
 		GameObject auto = controls.transform.FindChild("UAutoAttackBtn").gameObject;
 		auto.AddComponent<UIToggle>();
 		Named<UILabel>(auto, "AutoAttackLabel");
-		Named<UISprite>(controls.transform.FindChild("UMoveButton").gameObject, "Sprite");
+		Child(controls.transform.FindChild("UMoveButton").gameObject, "Sprite").AddComponent<UISprite>().spriteName = "Move_Left";
 		USpecialGauge gauge = controls.transform.FindChild("SpecialGauge").GetComponent<USpecialGauge>();
 		gauge.TimeStamp.AddComponent<UILabel>();
 		for (int i = 1; i <= 5; i++)

@@ -1867,10 +1867,10 @@ public class GameActor : MonoBehaviour
 		_DestroyTimer = on;
 	}
 
-	public void DestroyEntity( bool release )
+	// Marks the actor finished: the actor manager then releases it and returns it to the pool.
+	public void DestroyEntity( bool end )
 	{
-		if( release )
-			ReleaseActor();
+		IsEnd = end;
 	}
 
 	// Applies the spawn row: the stage buff on the NPC's speed.

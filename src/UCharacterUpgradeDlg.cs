@@ -307,6 +307,8 @@ public partial class UCharacterUpgradeDlg : MonoBehaviour
         if (null == m_ClientCharData || null == m_ClientCharData.CharacterData)
             return;
 
+        // Each reply rebuilds the account's character slots (SetCharInfo): show this class's slot as it is now.
+        m_ClientCharData = Global.CurrentPlayerInfo.clientCharactorList.Find(d => d.CharacterData.Class == m_ClientCharData.CharacterData.Class);
         DBC_Attribute_Char current = m_ClientCharData.CharacterData;
         int nextLevel = current.Level + 1;
         DBC_Attribute_Char next = DBC_Attribute_Char.First(d => d.Level == nextLevel && d.Class == current.Class);

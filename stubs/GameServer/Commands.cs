@@ -274,7 +274,8 @@ public partial class GameServer
 	{
 		return new RES_Rank
 		{
-			RankList = accounts.Values.OrderByDescending(x => x.User.HighScore).Select(x => new RankInfo { NickName = x.User.NickName, CharImg = string.Empty, Score = x.User.HighScore }).ToList(),
+			// An account without a nickname yet (a platform sign-in that has not chosen one) is not ranked.
+			RankList = accounts.Values.Where(x => x.User.NickName != null).OrderByDescending(x => x.User.HighScore).Select(x => new RankInfo { NickName = x.User.NickName, CharImg = string.Empty, Score = x.User.HighScore }).ToList(),
 			FriendList = Circle(a).Select(x => new ScoreServerData { HelloGhostID = x.ID, Score = x.User.HighScore }).ToList(),
 			// Last period's reward is due (ranking group 1) until the account takes it.
 			Reward = a.RankRewardTaken ? 0 : 1, Grade = 1,
@@ -320,7 +321,7 @@ public partial class GameServer
 
 	// ---- stages ----
 
-	/// <summary>A stage costs one heart.</summary>
+	/// <summary>A stage costs one heart; it turns into the gold castle by the stage's GoldCastle_Chance (of 100000, as the client's chances).</summary>
 	RES_Start Do(Account a, REQ_Start q)
 	{
 		if (!a.Chars.CharDataList.ContainsKey(q.CharacterID) || !a.Pets.PetDataList.ContainsKey(q.PetID))
@@ -330,7 +331,8 @@ public partial class GameServer
 		a.User.Heart--;
 		a.Chars.EquipCharacterID = q.CharacterID;
 		a.Pets.EquipPetID = q.PetID;
-		return Fill(a.User, new RES_Start { CharacterID = q.CharacterID, PetID = q.PetID });
+		DBC_Attribute_Stage stage = Row<DBC_Attribute_Stage>(s => s.ID == q.StageID);
+		return Fill(a.User, new RES_Start { CharacterID = q.CharacterID, PetID = q.PetID, IsGoldCastle = stage != null && random.Next(100000) < stage.GoldCastle_Chance });
 	}
 
 	RES_Finish Do(Account a, REQ_Finish q)

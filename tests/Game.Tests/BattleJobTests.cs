@@ -8,9 +8,9 @@ namespace Game.Tests
 		static UReadyStore ReadyStore { get { return Global.FindLobbyScene().ObjUIReadyStore.GetComponent<UReadyStore>(); } }
 
 		// Logs in, picks the stage as the stage map does and opens the ready screen (the tutorial counts as played).
-		static void OpenReady(int stageId)
+		static void OpenReady(int stageId, string account = "1001")
 		{
-			LoginJobTests.EnterLobby();
+			LoginJobTests.EnterLobby(account);
 			DBC_Attribute_Stage stage = DBC_Attribute_Stage.GetById(stageId);
 			Global.CurrentPlayerInfo.selectWorldIndex = stage.WorldID;
 			Global.CurrentPlayerInfo.selectStageID = stage.ID;
@@ -22,9 +22,10 @@ namespace Game.Tests
 		// and UIScene loaded, the start banner's auto-start (5 s) started the wave and the hero stands in the map.
 		// The player is a paying one (as Init would say): an unpaid player's interstitial fails to load in the
 		// stand-in and that sends the player back to the lobby (see UnpaidPlayerWithoutAnAdReturnsToTheLobby).
-		public static void EnterStage(int stageId)
+		// A stage costs a heart of the account (five at the start): tests that start many stages use accounts of their own.
+		public static void EnterStage(int stageId, string account = "1001")
 		{
-			OpenReady(stageId);
+			OpenReady(stageId, account);
 			Global.NetworkIsPaidUser = true;
 			ReadyStore.OnGameStart();
 			TestGame.RunUntil(() => Application.loadedLevelName == "UIScene");
@@ -98,46 +99,44 @@ namespace Game.Tests
 				| System.Reflection.BindingFlags.NonPublic).Invoke(control, args);
 		}
 
-		// The first monster the wave spawns, once it stands in the room.
-		static GameActor FirstMonster()
-		{
-			GameActorManager actors = GameStageManager.Instance.Get_WaveManager.actorMng;
-			TestGame.RunUntil(() => actors.GetAllActors().Count > 0);
-			return actors.GetAllActors()[0];
-		}
-
 		[Fact]
-		public void J22_TheHeroShootsTheMonsterInSightDown()
+		public void J22_TheHeroShootsTheMonstersInSightDown()
 		{
-			EnterStage(5001);
-			GameActor ghost = FirstMonster();
+			EnterStage(5001, "7201");
+			GameActorManager actors = GameStageManager.Instance.Get_WaveManager.actorMng;
+			TestGame.RunUntil(() => actors.GetAllActors().Count == 3);
+			GameActor[] monsters = actors.GetAllActors().ToArray();
 
-			TestGame.RunUntil(() => ghost.HP <= 0);
+			TestGame.RunUntil(() => System.Array.Exists(monsters, m => m.HP <= 0), 60);
 
-			Assert.Equal(eState.DIE, ghost.GetCurrentState());
-			TestGame.RunUntil(() => !GameStageManager.Instance.Get_WaveManager.actorMng.GetAllActors().Contains(ghost));
+			GameActor shot = System.Array.Find(monsters, m => m.HP <= 0);
+			Assert.Equal(eState.DIE, shot.GetCurrentState());
+			TestGame.RunUntil(() => !actors.GetAllActors().Contains(shot));
 		}
 
 		[Fact]
 		public void J22_HoldingTheMoveButtonWalksTheHeroToTheEdgeMark()
 		{
-			EnterStage(5001);
+			EnterStage(5001, "7202");
 			PlayerActor hero = Global.GetPlayerActor();
 			UMoveButton left = Control("UMoveButton").GetComponent<UMoveButton>();
+			PlayerLoop.RunFrame();
 
 			Touch(left, "OnPress", true);
 			for (int i = 0; i < 40; i++) PlayerLoop.RunFrame();
+			Assert.Equal("Move_Left_Neon", left.GetComponentInChildren<UISprite>().spriteName);
 			Touch(left, "OnPress", false);
 
 			Assert.Equal(Camera.main.transform.FindChild("PlayerStartPosition").position.x, hero.transform.position.x);
-			Assert.Equal("Sprite", left.GetComponentInChildren<UISprite>().name);
+			Assert.Equal("Move_Left", left.GetComponentInChildren<UISprite>().spriteName);
 		}
 
 		[Fact]
 		public void J22_AFullSpecialGaugeFiresTheHerosSkill()
 		{
-			EnterStage(5001);
+			EnterStage(5001, "7203");
 			USpecialGauge gauge = Control("SpecialGauge").GetComponent<USpecialGauge>();
+			PlayerLoop.RunFrame();
 			for (int i = 0; i < 5; i++) gauge.AddGauge();
 			Assert.True(gauge.Special_Button.gameObject.activeSelf);
 

@@ -12,13 +12,13 @@ namespace Game.Tests
 		readonly ITestOutputHelper output;
 		public FriendStageJobTests(ITestOutputHelper output) { this.output = output; }
 
-		static SceneLobby Lobby { get { return Global.FindLobbyScene(); } }
+		internal static SceneLobby Lobby { get { return Global.FindLobbyScene(); } }
 
 		static SceneLogin Login { get { return Global.FindLoginScene(); } }
 
 		// Logs in with a PC test ID whose messenger friends are the other PC test accounts (Friend_List), as the
 		// messenger hands them to the game before login; waits for the lobby.
-		static void EnterLobbyWithFriends(string id)
+		internal static void EnterLobbyWithFriends(string id)
 		{
 			LoginJobTests.AcceptTerms(() => GameDataSerializeManager.SetString("login_type", "login_type_pc"));
 			foreach (DBC_Friend_List friend in DBC_Friend_List.Select()) Global.CurrentPlayerInfo.AddFriend(friend.AccountID, friend.AccountID);
@@ -31,7 +31,7 @@ namespace Game.Tests
 		}
 
 		// The shown row of type T for that friend (the lists fill their rows as they draw).
-		static T Row<T>(string name) where T : Component
+		internal static T Row<T>(string name) where T : Component
 		{
 			T row = null;
 			TestGame.RunUntil(() => (row = UnityEngine.Object.FindObjectsOfType(typeof(T)).Cast<T>().FirstOrDefault(t => t.gameObject.activeInHierarchy
@@ -39,17 +39,17 @@ namespace Game.Tests
 			return row;
 		}
 
-		static UCommonMessageBoxTypeA Box { get { return UCommonMessageBoxTypeA.Instance; } }
+		internal static UCommonMessageBoxTypeA Box { get { return UCommonMessageBoxTypeA.Instance; } }
 
 		// The player answers the message box with OK (NGUI sends the button OnClick).
-		static void Confirm()
+		internal static void Confirm()
 		{
 			Assert.True(Box.gameObject.activeSelf);
 			UCommonMessageBoxBtn ok = Box.MBOkButton.GetComponent<UCommonMessageBoxBtn>();
 			ok.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(ok, null);
 		}
 
-		static ClientFriendData Friend(string id) { return Global.CurrentPlayerInfo.GetClientFriendData(id); }
+		internal static ClientFriendData Friend(string id) { return Global.CurrentPlayerInfo.GetClientFriendData(id); }
 
 		[Fact]
 		public void J13_OpeningAFriendsProfileFromTheFriendList()
@@ -103,6 +103,72 @@ namespace Game.Tests
 				first.OnLevelSelect();
 				TestGame.RunUntil(() => Lobby.ObjUIReadyStore.activeSelf);
 				Assert.Equal(5001, Global.CurrentPlayerInfo.selectStageID);
+			});
+		}
+
+		// The messenger hands the game its friends who do not play yet as the invite list (keyed by messenger ID).
+		internal static void MessengerFriendNotPlaying(string id, string name)
+		{
+			ClientFriendData friend = new ClientFriendData();
+			friend.KakaoID = id;
+			friend.KakaoHello = id;
+			friend.NickName = name;
+			friend.isConnected = true;
+			Global.CurrentPlayerInfo.clientfriendInfo.FriendSendList[id] = friend;
+		}
+
+		[Fact]
+		public void J15_InvitingAFriendGivesTheInviteReward()
+		{
+			Run(() =>
+			{
+				LoginJobTests.AcceptTerms(() => GameDataSerializeManager.SetString("login_type", "login_type_pc"));
+				MessengerFriendNotPlaying("2001", "Dave");
+				LoginJobTests.EnterLobby("1501");
+				Lobby.OnFriendInviteOpen();
+				Row<UFriendInviteItem>("Dave").OnHeartSend();
+				Confirm();
+				SceneLobbyCommon common = Global.GetLobbyCommonScene();
+				TestGame.RunUntil(() => Global.CurrentPlayerInfo.GetInviteFriendData("2001").nextHeartFlag == Global.NetWorkInviteDelay);
+				Assert.True(common.InviteObject.activeSelf);
+				Assert.Equal(string.Format(Global.GetUIText(Type_UIText.EVNET_INVITE_TEXT_02), 1), common.InviteObject.transform.FindChild("TitleLabel").GetComponent<UILabel>().text);
+				Assert.Contains("500", common.InviteObject.transform.FindChild("InviteCountDescLabel").GetComponent<UILabel>().text);
+			});
+		}
+
+		[Fact]
+		public void J18_ChoosingADayOfWeekStageOpensTheReadyScreen()
+		{
+			Run(() =>
+			{
+				LoginJobTests.EnterLobby("1001");
+				Lobby.ObjUIRuneHold.GetComponent<URuneHold>().OnStoryDungeonButton();
+				Lobby.ObjUIStoryActStageList.GetComponent<UStoryActStageList>().OnDayofWeekDungeonButton();
+				TestGame.RunUntil(() => Lobby.ObjUIDayofWeekStage.activeSelf);
+				Lobby.ObjUIDayofWeekStage.GetComponent<UDayofWeekStage>().StageList[0].OnLevelSelect();
+				TestGame.RunUntil(() => Lobby.ObjUIReadyStore.activeSelf);
+				Assert.Equal(6001, Global.CurrentPlayerInfo.selectStageID);
+			});
+		}
+
+		[Fact]
+		public void J19_TheRankDungeonShowsTheRankingAndGivesTheReward()
+		{
+			Run(() =>
+			{
+				LoginJobTests.EnterLobby("1901");
+				Lobby.ObjUIRuneHold.GetComponent<URuneHold>().OnStoryDungeonButton();
+				Lobby.ObjUIStoryActStageList.GetComponent<UStoryActStageList>().OnSpecialDungeonButton();
+				URankDungeonList rank = Lobby.ObjUIRankDungeonList.GetComponent<URankDungeonList>();
+				TestGame.RunUntil(() => rank.CompensationButton.activeSelf);
+				int gold = Global.CurrentPlayerInfo.user.Gold;
+				rank.OnRewardButton();
+				TestGame.RunUntil(() => rank.GameStartButton.activeSelf);
+				Assert.True(Lobby.ObjUIRankDungeonReward.activeSelf);
+				Assert.Equal(gold + 1000, Global.CurrentPlayerInfo.user.Gold);
+				rank.OnStartGameButton();
+				Assert.Equal(7001, Global.CurrentPlayerInfo.selectStageID);
+				Assert.True(Lobby.ObjUIReadyStore.activeSelf);
 			});
 		}
 

@@ -1,0 +1,70 @@
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+using static Game.Tests.FriendStageJobTests;
+
+namespace Game.Tests
+{
+	// Rules the friend and stage jobs (J13-J19) rest on.
+	public class FriendStageRuleTests
+	{
+		static bool Shown(GameObject button) { return button.activeSelf; }
+
+		[Fact]
+		public void AHeartCannotBeSentAgainBeforeTheDelay()
+		{
+			EnterLobbyWithFriends("1003");
+			Lobby.OnHeartGiftOpen();
+			UHeartGiftFriendItem row = Row<UHeartGiftFriendItem>("1001");
+			Assert.True(Shown(row.SendHeartButtonObject));
+			row.OnHeartSend();
+			Confirm();
+			TestGame.RunUntil(() => Friend("1001").nextHeartFlag == Global.NetWorkHeartSendDelay);
+			Lobby.OnHeartGiftOpen();
+			TestGame.RunUntil(() => !Shown(row.SendHeartButtonObject));
+		}
+
+		[Fact]
+		public void AHeartTheDialogIsDeclinedForIsNotSent()
+		{
+			EnterLobbyWithFriends("1002");
+			Lobby.OnHeartGiftOpen();
+			UHeartGiftFriendItem row = Row<UHeartGiftFriendItem>("1003");
+			row.OnHeartSend();
+			UCommonMessageBoxBtn no = Box.MBCancelButton.GetComponent<UCommonMessageBoxBtn>();
+			no.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(no, null);
+			for (int i = 0; i < 40; i++) PlayerLoop.RunFrame();
+			Assert.False(Box.gameObject.activeSelf);
+			Assert.Equal(0, Friend("1003").nextHeartFlag);
+			Assert.True(Shown(row.SendHeartButtonObject));
+		}
+
+		[Fact]
+		public void AnInvitedFriendCannotBeInvitedAgainBeforeTheDelay()
+		{
+			LoginJobTests.AcceptTerms(() => GameDataSerializeManager.SetString("login_type", "login_type_pc"));
+			MessengerFriendNotPlaying("2002", "Erin");
+			LoginJobTests.EnterLobby("1502");
+			Lobby.OnFriendInviteOpen();
+			UFriendInviteItem row = Row<UFriendInviteItem>("Erin");
+			Assert.True(Shown(row.SendHeartButtonObject));
+			row.OnHeartSend();
+			Confirm();
+			TestGame.RunUntil(() => !Shown(row.SendHeartButtonObject));
+			Assert.Equal(Global.NetWorkInviteDelay, Global.CurrentPlayerInfo.GetInviteFriendData("2002").nextHeartFlag);
+		}
+
+		[Fact]
+		public void ALockedDayOfWeekStageCannotBeChosen()
+		{
+			LoginJobTests.EnterLobby("1001");
+			Lobby.ObjUIRuneHold.GetComponent<URuneHold>().OnStoryDungeonButton();
+			Lobby.ObjUIStoryActStageList.GetComponent<UStoryActStageList>().OnDayofWeekDungeonButton();
+			Global.CurrentPlayerInfo.selectStageID = 0;
+			Lobby.ObjUIDayofWeekStage.GetComponent<UDayofWeekStage>().StageList[1].OnLevelSelect();
+			Assert.True(Box.MBMessageBox.activeSelf);
+			Assert.Equal(Global.GetUIText(Type_UIText.WOLRD_TEXT_02), Box.MBMessageBox.transform.FindChild("Message").GetComponent<UILabel>().text);
+			Assert.Equal(0, Global.CurrentPlayerInfo.selectStageID);
+		}
+	}
+}

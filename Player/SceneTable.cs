@@ -361,6 +361,8 @@ public static class SceneTable
 		result.LevelLabelObject.AddComponent<UILabel>();
 		foreach (GameObject part in new[] { result.LevelSprite, result.LevelLabelObject, result.AttributeChar, result.AttributePet }) part.AddComponent<TweenScale>();
 		Named<UILabel>(lobby.ObjUIConditionUpgrade, "OKLabel", "DescLabel", "RuneSummonTitleLabel");
+		// The hint is saved hidden: the lobby's Init leaves it as the scene has it, and the hint manager opens it.
+		lobby.ObjUIConditionUpgrade.SetActive(false);
 	}
 
 	// Panels under a panel: pairs of (field name, script type) on its script, as Root takes them for a root.
@@ -571,8 +573,8 @@ public static class SceneTable
 			if (script != typeof(PathologicalGames.SpawnPool)) asset.AddComponent<Animator>();
 			if (script != typeof(Transform)) asset.AddComponent(script);
 			if (folder == "Prefabs/Ghost/") Child(asset, "GaugePos");
-			// A monster's mesh and hit box (its head part, whose hits go to the monster); a boss's weak point (the boss sets its
-			// owner); the minimap icon's animation.
+			// A monster's mesh and hit box (its head part, whose hits go to the monster); a boss's mesh, weak point (the boss sets
+			// its owner) and the mark its intro's camera flies to; the minimap icon's animation.
 			if (script == typeof(AttackActor))
 			{
 				Child(asset, "Mesh").AddComponent<SkinnedMeshRenderer>();
@@ -580,7 +582,12 @@ public static class SceneTable
 				head.bHead = true;
 				head.parentObject = asset;
 			}
-			if (script == typeof(BossNormalActor)) Child(asset, "WeakPoint").AddComponent<BossPartInfo>().bWeakPoint = true;
+			if (script == typeof(BossNormalActor))
+			{
+				Child(asset, "Mesh").AddComponent<SkinnedMeshRenderer>();
+				Child(asset, "WeakPoint").AddComponent<BossPartInfo>().bWeakPoint = true;
+				Child(asset, "Dummy_Camera").transform.localPosition = new Vector3(0, 1, -4);
+			}
 			if (script == typeof(UMiniMapActor)) Child(asset, "Icon").AddComponent<UISpriteAnimation>();
 			return asset;
 		});
@@ -614,7 +621,9 @@ public static class SceneTable
 		GameObject spawner = Root("GameSpawnManager", typeof(GameStageManager));
 		GameClearManager clear = spawner.AddComponent<GameClearManager>();
 		clear.Wave_Gauge = Child(spawner, "Wave_Gauge");
-		clear.Wave_Gauge.AddComponent<UISlider>().foregroundWidget = Child(clear.Wave_Gauge, "Foreground").AddComponent<UISprite>();
+		UISlider waves = clear.Wave_Gauge.AddComponent<UISlider>();
+		waves.foregroundWidget = Child(clear.Wave_Gauge, "Foreground").AddComponent<UISprite>();
+		waves.backgroundWidget = Child(clear.Wave_Gauge, "Background").AddComponent<UISprite>();
 		Wire(clear.Wave_Gauge.AddComponent<UWaveGauge>(), clear.Wave_Gauge, 1);
 		SceneGame scene = GameObject.Find("SceneGame").GetComponent<SceneGame>();
 		GameObject ui = GameObject.Find("UIGameRoot");

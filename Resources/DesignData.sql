@@ -2194,7 +2194,8 @@ INSERT INTO "NPC_Spawn_Story" ("ID", "WorldID", "StageID", "Spawn_Time", "Approa
 (4, 1, 5002, 1000, 0, 0, 'Ghost', 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 1, 0, 0, 0, 0, 0),
 (5, 1, 5002, 3000, 0, 0, 'Ghost', 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 2, 0, 0, 0, 0, 0),
 (6, 1, 5002, 5000, 0, 0, 'Big Ghost', 'Big Ghost', 2, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 1, 0, 0, 0, 0, 0),
-(7, 1, 5003, 1000, 0, 0, 'Ghost', 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 1, 0, 0, 0, 0, 0);
+(7, 1, 5003, 1000, 0, 0, 'Ghost', 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 1, 0, 0, 0, 0, 0),
+(8, 1, 5003, 3000, 0, 0, 'Ghost', 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 2, 0, 0, 0, 0, 0);
 -- Spawns of the tutorial stage.
 INSERT INTO "NPC_Spawn_Vanhelsing" ("ID", "WorldID", "StageID", "Spawn_Time", "ApproachID", "SpawnPause", "NameKOR", "NPCAbility_ID", "NPCAI_ID", "BossID", "Attack_Add_Value", "Speed_Add_Value", "HP_Add_Value", "DropCountID", "DropMarkID", "HalloweenChild", "Door_Num", "Stand_Ani", "Approach_Time", "Knock_Time", "Tutorial_Type") VALUES
 (1, 2, 9001, 1000, 0, 0, 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, 1, 0, 0, 0, 0),

@@ -88,7 +88,7 @@ namespace Game.Tests
 			Assert.True(Global.GetPlayerActor() == null);
 		}
 
-		// ---- the hero's controls, the boss, the friend's hero (J22, J24, J25) ----------------------------------------
+		// ---- the hero's controls and the boss (J22, J24) --------------------------------------------------------------
 
 		static GameObject Control(string name) { return GameObject.Find("UIGameRoot").transform.FindChild("Controls/" + name).gameObject; }
 
@@ -145,6 +145,35 @@ namespace Game.Tests
 			Assert.True(Global.GetPlayerActor().IsMode_Riding());
 			Assert.False(gauge.Special_Button.gameObject.activeSelf);
 			TestGame.RunUntil(() => !Global.GetPlayerActor().IsMode_Riding());
+		}
+
+		[Fact]
+		public void J24_TheBossComesAfterTheWaveAndFallsToTheHero()
+		{
+			EnterStage(5002, "7204");
+			GameActorManager actors = GameStageManager.Instance.Get_WaveManager.actorMng;
+			TestGame.RunUntil(() => actors.Boss_Actors.Count == 1, 30);
+			BossActor boss = actors.Boss_Actors[0];
+
+			Assert.Equal(0, actors.GetAllActors().Count);
+			Assert.Equal("King\nGhost King", GameObject.Find("SceneGame").GetComponent<SceneGame>().BossName.GetComponent<UILabel>().text);
+			TestGame.RunUntil(() => boss.Boss_HP <= 0, 30);
+			Assert.Equal(eState.DIE, boss.GetCurrentState());
+		}
+
+		[Fact]
+		public void TheBossTakesNoDamageWhileItsIntroPlays()
+		{
+			EnterStage(5002, "7205");
+			GameActorManager actors = GameStageManager.Instance.Get_WaveManager.actorMng;
+			TestGame.RunUntil(() => actors.Boss_Actors.Count == 1, 30);
+			BossActor boss = actors.Boss_Actors[0];
+			Assert.False(GameStageManager.Instance.Joystick.enabled);
+
+			TestGame.RunUntil(() => boss.GetCurrentState() != eState.SPAWN);
+
+			Assert.Equal(boss.Attribute_Boss.MaxHP, boss.Boss_HP);
+			Assert.True(GameStageManager.Instance.Joystick.enabled);
 		}
 	}
 }

@@ -20,7 +20,7 @@ namespace Game.Tests
 		// As BattleJobTests.EnterStage, but on an account of the test's own (its hearts, crystals and cleared stages start
 		// fresh) whose messenger friends are the PC test accounts. The user enters as one who pays, past the stage-start
 		// ad's failed load (which sends an unpaid user to the lobby), and then pays or not for what follows.
-		static void EnterStage(string account, int stageId, bool paid)
+		internal static void EnterStage(string account, int stageId, bool paid)
 		{
 			Global.CurrentPlayerInfo.DataClear();
 			LoginJobTests.EnterLobby(account);

@@ -237,6 +237,7 @@ public class ClientFriendData
     public int Lv { get; set; }
     public int Character_ID { get; set; }
     public int best_grade_level { get; set; }
+    public int grade_level { get; set; }
     public int Avatar_ID { get; set; }
     public int Avatar_Skin_ID { get; set; }
     public int WorldID { get; set; }

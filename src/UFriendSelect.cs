@@ -315,7 +315,7 @@ public class UFriendSelect : MonoBehaviour
                 if (true == is_best)
                     callFriend.CallFriendLevel = m_SelFriendData.best_grade_level;
                 else
-                    callFriend.CallFriendLevel = m_SelFriendData.best_grade_level;
+                    callFriend.CallFriendLevel = m_SelFriendData.grade_level;
                 callFriend.Init(true);
             }
         }

@@ -1,0 +1,165 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	// Jobs J32 and J33, their upgrade halves: holding a rune button fills the gauge, releasing spends the runes; the
+	// upgrade hint. A new account owns no runes: the tests that spend some first draw them from the rune summon (500 gold each).
+	public class UpgradeJobTests
+	{
+		static int accounts = 33000;
+
+		static SceneLobby Lobby { get { return Global.FindLobbyScene(); } }
+
+		static PlayerInfo Player { get { return Global.CurrentPlayerInfo; } }
+
+		static UCharacterLevelUpResult Result { get { return Lobby.ObjUICharacterLevelUpResult.GetComponent<UCharacterLevelUpResult>(); } }
+
+		// Enters the lobby with a new account (10000 gold, 100 crystals, hero VanHelsing 1101, pet Dog 2101).
+		static void EnterLobby()
+		{
+			LoginJobTests.EnterLobby((++accounts).ToString());
+		}
+
+		// The runes of the item held (15 red, 16 green, 17 blue, 19 purple, 20 gold).
+		static int Runes(int item)
+		{
+			return Player.GetRedStone(DBC_Item.GetById(item));
+		}
+
+		static int AllRunes { get { return Runes(15) + Runes(16) + Runes(17) + Runes(18) + Runes(19) + Runes(20); } }
+
+		// Draws runes from the rune summon until enough are held, buying 5000 gold with crystals when the gold runs out.
+		static void Summon(Func<bool> enough)
+		{
+			while (!enough())
+			{
+				if (Player.user.Gold < 500)
+				{
+					int crystal = Player.user.Crystal;
+					GameNetSendWrapperManager.Instance.SendBuyGold(12);
+					TestGame.RunUntil(() => Player.user.Crystal == crystal - 45);
+				}
+				int drawn = AllRunes;
+				GameNetSendWrapperManager.Instance.SendLotteryRune(5);
+				TestGame.RunUntil(() => AllRunes == drawn + 1);
+			}
+		}
+
+		// Holds a rune button for some frames (a second by default) and lets go; waits until the server has taken the
+		// runes that the gauge took: one a frame in the first second, no more than the points still missing. Returns how many.
+		static int Hold(Action press, Action release, int rune, int missing, int frames = 40)
+		{
+			int held = Runes(rune), spent = Math.Min(Math.Min(held, missing), frames);
+			press();
+			for (int i = 0; i < frames; i++) PlayerLoop.RunFrame();
+			release();
+			TestGame.RunUntil(() => Runes(rune) == held - spent);
+			return spent;
+		}
+
+		static string ShownLevel()
+		{
+			TestGame.RunUntil(() => Result.LevelLabelObject.activeSelf);
+			return Result.LevelLabelObject.GetComponent<UILabel>().text;
+		}
+
+		[Fact]
+		public void J32_HoldingTheRuneButtonsUpgradesTheHero()
+		{
+			EnterLobby();
+			Summon(() => Runes(15) + Runes(17) >= 3);
+			Lobby.OnCharacterUpgradeDlgOpen();
+			UCharacterUpgradeDlg dialog = Lobby.UICharacterUpgradeDlg;
+
+			int red = Hold(dialog.OnUpgradeLeftButtonPress, dialog.OnUpgradeLeftButtonRelease, 15, 3);
+			Hold(dialog.OnUpgradeRightButtonPress, dialog.OnUpgradeRightButtonRelease, 17, 3 - red);
+
+			Assert.Equal("2", ShownLevel());
+			Assert.Equal(1102, Player.character.EquipCharacterID);
+		}
+
+		[Fact]
+		public void J33_HoldingTheRuneButtonsUpgradesThePet()
+		{
+			EnterLobby();
+			Summon(() => Runes(16) + Runes(19) >= 3);
+			Lobby.OnPetUpgradeDlgOpen();
+			UPetUpgradeDlg dialog = Lobby.UIPetUpgradeDlg;
+
+			int green = Hold(dialog.OnUpgradeLeftButtonPress, dialog.OnUpgradeLeftButtonRelease, 16, 3);
+			Hold(dialog.OnUpgradeRightButtonPress, dialog.OnUpgradeRightButtonRelease, 19, 3 - green);
+
+			Assert.Equal("2", ShownLevel());
+			Assert.Equal(2102, Player.pet.EquipPetID);
+		}
+
+		// The hint: once ten stages have started (each start adds one to the device's count), the lobby's popups suggest
+		// a hero or pet whose first rune (with gold runes) covers its upgrade, after the check-in card and the rewards
+		// (the player confirms each); OK opens that upgrade dialog.
+		[Fact]
+		public void J32_TheUpgradeHintOpensTheUpgradeDialog()
+		{
+			EnterLobby();
+			Summon(() => Runes(15) + Runes(20) >= 3 || Runes(16) + Runes(20) >= 3);
+			GameDataSerializeManager.SetIntUserID("GameConditionUpgradeCount", 10);
+			UNoticeAttendanceCardEventResult card = Global.FindLobbyCommonScene().AttendanceObject.GetComponent<UNoticeAttendanceCardEventResult>();
+			TestGame.RunUntil(() =>
+			{
+				if (Lobby.ObjUIDailyReward.activeSelf) Lobby.ObjUIDailyReward.GetComponent<UDailyReward>().OnClickConfirm();
+				else if (card.ResultObject.activeInHierarchy) card.OnClose();
+				return Lobby.ObjUIConditionUpgrade.activeSelf;
+			});
+
+			Lobby.UIConditionUpgrade.OnOkButton();
+
+			Assert.False(Lobby.ObjUIConditionUpgrade.activeSelf);
+			Assert.True(Lobby.ObjUICharacterUpgradeDlg.activeSelf || Lobby.ObjUIPetUpgradeDlg.activeSelf);
+		}
+
+		// ---- rules the jobs rest on ----
+
+		// The gauge fills one rune a frame while a button is held; letting go early spends only those, the hero keeps the
+		// points and the gauge shows them, and the next holds go on from there.
+		[Fact]
+		public void AShortHoldSpendsOnlyTheRunesTheGaugeTookAndTheNextHoldsGoOnFromThere()
+		{
+			EnterLobby();
+			Summon(() => Runes(15) >= 1 && Runes(15) + Runes(17) >= 3);
+			Lobby.OnCharacterUpgradeDlgOpen();
+			UCharacterUpgradeDlg dialog = Lobby.UICharacterUpgradeDlg;
+			UILabel gauge = dialog.transform.FindChild("EnhanceProgressLabel").GetComponent<UILabel>();
+
+			Hold(dialog.OnUpgradeLeftButtonPress, dialog.OnUpgradeLeftButtonRelease, 15, 3, 1);
+			Assert.Equal(1, Player.GetClientCharacterDataID(1101).PacketCharacterData.RunePoint);
+			Assert.Equal(string.Format("{0}/{1} ({2:P0})", 1, 3, 1 / 3f), gauge.text);
+			Assert.False(Result.gameObject.activeSelf);
+
+			int red = Hold(dialog.OnUpgradeLeftButtonPress, dialog.OnUpgradeLeftButtonRelease, 15, 2);
+			Hold(dialog.OnUpgradeRightButtonPress, dialog.OnUpgradeRightButtonRelease, 17, 2 - red);
+			Assert.Equal("2", ShownLevel());
+		}
+
+		// Without runes of the button's colour the gauge takes nothing and letting go sends no request.
+		[Fact]
+		public void HoldingWithoutRunesSendsNothing()
+		{
+			EnterLobby();
+			Lobby.OnPetUpgradeDlgOpen();
+			UPetUpgradeDlg dialog = Lobby.UIPetUpgradeDlg;
+			UILabel gauge = dialog.transform.FindChild("EnhanceProgressLabel").GetComponent<UILabel>();
+
+			string log = TestGame.Console(() =>
+			{
+				dialog.OnUpgradeLeftButtonPress();
+				for (int i = 0; i < 40; i++) PlayerLoop.RunFrame();
+				dialog.OnUpgradeLeftButtonRelease();
+			});
+
+			Assert.DoesNotContain("UpgradePet", log);
+			Assert.Equal(string.Format("{0}/{1} ({2:P0})", 0f, 3f, 0), gauge.text);
+			Assert.Equal(2101, Player.pet.EquipPetID);
+		}
+	}
+}

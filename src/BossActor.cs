@@ -270,8 +270,8 @@ public class BossActor : MonoBehaviour
 
             Vector3 _target = transform.position + delta;
 
-            Vector3 min = GameStageManager.Instance.CurrentStageData.GetMovePosition(1).transform.position;                             //STAGE CAMERA
-            Vector3 max = GameStageManager.Instance.CurrentStageData.GetMovePosition(GameStageManager.Instance.CurrentStageData.stageCount).transform.position;  //STAGE MAXCAMERA
+            Vector3 min = GameStageManager.Instance.GetRoomManager.GetMovePosition(1).transform.position;                             //STAGE CAMERA
+            Vector3 max = GameStageManager.Instance.GetRoomManager.GetMovePosition(GameStageManager.Instance.GetRoomManager.stageCount).transform.position;  //STAGE MAXCAMERA
 
             // The exact ±1 compares rely on SetMoveDir only ever assigning unit x directions.
             if (Move_Dir.x == -1.0f && _target.x < min.x)
@@ -379,7 +379,7 @@ public class BossActor : MonoBehaviour
         Curretn_Pattern = 0;
         bSkipFSM = false;
 
-        Vector3 pos = GameStageManager.Instance.CurrentStageData.GetMovePosition(1).transform.position;
+        Vector3 pos = GameStageManager.Instance.GetRoomManager.GetMovePosition(1).transform.position;
         pos.x = Global.GetPlayerActor().transform.position.x;
         if (IsSecondBoss)
         {
@@ -693,7 +693,7 @@ public class BossActor : MonoBehaviour
     /// </summary>
     public void SetMoveDir()
     {
-        Vector3 Min = GameStageManager.Instance.CurrentStageData.GetMovePosition(1).transform.position;                         
+        Vector3 Min = GameStageManager.Instance.GetRoomManager.GetMovePosition(1).transform.position;                         
         Vector3 target = transform.position;
 
         target.z = Min.z + GetPattern().Position;
@@ -830,18 +830,18 @@ public class BossActor : MonoBehaviour
     /// </summary>
     public void CallEndStage()
     {
-        if (null == GameStageManager.Instance.CurrentPropData)
+        if (null == GameStageManager.Instance.Get_WaveManager)
         {
             GameClearManager.Instance.OnWaveEnd();
             return;
         }
 
-        if (!GameStageManager.Instance.CurrentPropData.actorMng.IsBossStateSpawn())
+        if (!GameStageManager.Instance.Get_WaveManager.actorMng.IsBossStateSpawn())
         {
             return;
         }
 
-        if (!GameStageManager.Instance.CurrentPropData.AllMissisonClear())
+        if (!GameStageManager.Instance.Get_WaveManager.AllMissisonClear())
         {
             GameClearManager.Instance.OnWaveEnd();
         }
@@ -931,7 +931,7 @@ public class BossActor : MonoBehaviour
     {
         if (null != Boss_UI)
         {
-            Boss_UI.UpdateHp(rate);
+            Boss_UI.SetRate(rate);
         }
     }
     //----------//
@@ -1039,8 +1039,8 @@ public class BossActor : MonoBehaviour
         if (Drop_Item_Infos.Count == 0)
             return;
 
-        Vector3 min = GameStageManager.Instance.CurrentStageData.GetMovePosition(1).transform.position;
-        Vector3 max = GameStageManager.Instance.CurrentStageData.GetMovePosition(GameStageManager.Instance.CurrentStageData.stageCount).transform.position;
+        Vector3 min = GameStageManager.Instance.GetRoomManager.GetMovePosition(1).transform.position;
+        Vector3 max = GameStageManager.Instance.GetRoomManager.GetMovePosition(GameStageManager.Instance.GetRoomManager.stageCount).transform.position;
 
         Vector3 _pos = transform.position;
 

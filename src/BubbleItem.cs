@@ -84,12 +84,12 @@ public class BubbleItem : UnityEngine.MonoBehaviour
 
 		// While slow speed is active the carrier's animator is frozen at speed 0, so the carried
 		// item stops with it.
-		if(GameStageManager.Instance.m_EditerPlayer != null && GameStageManager.Instance.m_EditerPlayer.actorMng != null && null != mTempObj)
+		if(GameStageManager.Instance.Get_WaveManager != null && GameStageManager.Instance.Get_WaveManager.actorMng != null && null != mTempObj)
 		{
 			Animator animator = mTempObj.GetComponent<Animator>();
 			if(null != animator)
 			{
-				if( GameStageManager.Instance.m_EditerPlayer.actorMng.Check_SlowSpeedAtive() == true )
+				if( GameStageManager.Instance.Get_WaveManager.actorMng.Check_SlowSpeedAtive() == true )
 				{
 					animator.speed = 0.0f;
 				}

@@ -79,7 +79,7 @@ public class EffectEriAttack : EffectBase
 						return;
 
 
-					GameObject role = GameStageManager.Instance.userBase.Getrole (0);
+					GameObject role = GameStageManager.Instance.GetRoomManager.Getrole (0);
 					
 					Vector3 temp = this.transform.position;
 					// The outbound point uses the first role's depth and sits 0.3 higher than the

@@ -27,7 +27,7 @@ public class FriendActor : GameActor
         // data unchanged.
         m_iHP = base.gameData.m_iHP;
         m_fModelAniSpeed = animator.speed;
-        SetAniState_Mecanim(eMecanimState.Stand);
+        ApplyAni(eMecanimState.Stand);
         Gold_Effect = true;
         
         // InitFirstScale is skipped when the effect pool is missing; the rest of Init has already
@@ -51,7 +51,7 @@ public class FriendActor : GameActor
     {
         // A dead actor or one in guard break takes no damage, which also keeps the death branch
         // from running twice.
-        if (GetActStateInfo() == eState.DIE) //	죽은 놈은 더이상 HP 깍지 않는다.
+        if (GetCurrentState() == eState.DIE) //	죽은 놈은 더이상 HP 깍지 않는다.
             return;
         else if (isGuardBreak)
             return;
@@ -72,14 +72,14 @@ public class FriendActor : GameActor
             // calls return early.
             Global.CurrentGameResult.AddDeadCount(this);
 
-            SetActStateInfo(eState.DIE, 0);
-            SetAniState_Mecanim(eMecanimState.Die);
+            ApplyState(eState.DIE, 0);
+            ApplyAni(eMecanimState.Die);
             OnBossDie();
         }
         else
             if (animator != null)
             {
-                SetAniState_Mecanim(eMecanimState.Hit);
+                ApplyAni(eMecanimState.Hit);
                 Invoke("EndHit", 0.5f);
             }
     }
@@ -93,25 +93,10 @@ public class FriendActor : GameActor
     float m_fModelAniSpeed = 1f;
     Vector3 m_vFirstScale = Vector3.one;
 
-    void SetAniState_Mecanim(eMecanimState state)
-    {
-        ApplyAni(state);
-    }
-
     // Keeps the scale the prefab spawned with.
     void InitFirstScale()
     {
         m_vFirstScale = transform.localScale;
-    }
-
-    eState GetActStateInfo()
-    {
-        return GetCurrentState();
-    }
-
-    void SetActStateInfo(eState state, int arg)
-    {
-        ApplyState(state, arg);
     }
 
     // A dead friend no longer counts for the boss fight: its colliders go off.

@@ -421,8 +421,8 @@ public class GameActorManager : MonoBehaviour
 					UBossUI bossGauge = gauge.GetComponent<UBossUI>();
 					if( null != bossGauge )
 					{
-						bossGauge.ParentActor = boss;
-						bossGauge.setActive(true);
+						bossGauge.boss = boss;
+						bossGauge.SetEnable(true);
 						boss.Boss_UI = bossGauge;
 					}
 				}

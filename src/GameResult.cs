@@ -122,7 +122,7 @@ public class GameResult
         ResultGold = (int)BaseGold.Get();
 
         // 웨이브 모드 점수
-        if (!bSuccess || GameStageManager.Instance.m_WaveManager != null)
+        if (!bSuccess || GameStageManager.Instance.GetSpecialStageManager != null)
             WaveClearScore.Set( 0 );
     }
 
@@ -436,7 +436,7 @@ public class GameResult
         protocol.UseCountItemFlare = GetUseFlareCount();
 
         // wave 모드일 경우
-        if (GameStageManager.Instance.m_WaveManager != null)
+        if (GameStageManager.Instance.GetSpecialStageManager != null)
             waveComplete = true;
 
         SaveResult(waveComplete );

@@ -117,12 +117,12 @@ public class GameSpecialStageManager : MonoBehaviour
 	
 	public void ClearBonus()
 	{
-		if( GameStageManager.Instance.waveController != null )
+		if( GameStageManager.Instance.Get_WaveManager != null )
 		{
 			// Destroying the component only takes effect at frame end, so the reference is cleared
 			// here to stop later null checks seeing it.
-			Object.Destroy(GameStageManager.Instance.waveController);
-			GameStageManager.Instance.waveController = null;
+			Object.Destroy(GameStageManager.Instance.Get_WaveManager);
+			GameStageManager.Instance.Get_WaveManager = null;
 		}
 
 		SceneGame activeScene = Global.FindGameScene();
@@ -336,16 +336,16 @@ public class GameSpecialStageManager : MonoBehaviour
 			return;
 		}
 		
-		if(GameStageManager.Instance.roomManager != null)
+		if(GameStageManager.Instance.GetRoomManager != null)
 		{
-			Object.Destroy(GameStageManager.Instance.roomManager);
-			GameStageManager.Instance.roomManager = null;
+			Object.Destroy(GameStageManager.Instance.GetRoomManager);
+			GameStageManager.Instance.GetRoomManager = null;
 		}
 		
-		GameStageManager.Instance.roomManager= this.gameObject.AddComponent<RoomManager>();
+		GameStageManager.Instance.GetRoomManager= this.gameObject.AddComponent<RoomManager>();
 		// Stage data is read at the current index, so in ResetStage this runs before the
 		// increment.
-		GameStageManager.Instance.roomManager.Init ( mapObject, m_listStage[m_nPlayStageCount].Door_Count );
+		GameStageManager.Instance.GetRoomManager.Init ( mapObject, m_listStage[m_nPlayStageCount].Door_Count );
 	}
 
 	public DBC_Attribute_Stage GetCurrentStageData()
@@ -356,12 +356,12 @@ public class GameSpecialStageManager : MonoBehaviour
 	// 웨이브 초기화
 	public void InitWaveManager()
 	{
-		GameStageManager.Instance.waveController = this.gameObject.AddComponent<GameWaveManager>();
-		GameStageManager.Instance.waveController.InitWave(m_listStage[m_nPlayStageCount], GameStageManager.Instance.Approch_Time_List);
+		GameStageManager.Instance.Get_WaveManager = this.gameObject.AddComponent<GameWaveManager>();
+		GameStageManager.Instance.Get_WaveManager.InitWave(m_listStage[m_nPlayStageCount], GameStageManager.Instance.Approch_Time_List);
 
 		// Reads the stage at the current index, the one about to be played.
 		GameClearManager.Instance.Init ( m_listStage [ m_nPlayStageCount ] );
-		GameStageManager.Instance.waveController.StartWave();
+		GameStageManager.Instance.Get_WaveManager.StartWave();
 	}
 
 	/// <summary>
@@ -370,7 +370,7 @@ public class GameSpecialStageManager : MonoBehaviour
 	/// </summary>
 	public void Check_BossWave()
 	{
-		GameWaveManager wave = GameStageManager.Instance.waveController;
+		GameWaveManager wave = GameStageManager.Instance.Get_WaveManager;
 		if (null == wave || !wave.bClearStage)
 			return;
 
@@ -381,7 +381,7 @@ public class GameSpecialStageManager : MonoBehaviour
 		}
 
 		Object.Destroy(wave);
-		GameStageManager.Instance.waveController = null;
+		GameStageManager.Instance.Get_WaveManager = null;
 		ResetStage();
 	}
 

@@ -689,43 +689,6 @@ public class GameStageManager : MonoBehaviour
 
 	// The level's wave manager under the names the actors, states and panels use for it.
 	public GameWaveManager CurrentStage { get { return m_Wave; } }
-	public GameWaveManager StageInstance { get { return m_Wave; } }
-	public GameWaveManager CurWave { get { return m_Wave; } }
-	public GameWaveManager ActiveStage { get { return m_Wave; } }
-	public GameWaveManager _MainGameScene { get { return m_Wave; } }
-	public GameWaveManager m_EditerPlayer { get { return m_Wave; } }
-	public GameWaveManager CurrentPropData { get { return m_Wave; } }
-	public GameWaveManager mGameEventActor { get { return m_Wave; } }
-	public GameWaveManager StageReference { get { return m_Wave; } }
-	public GameWaveManager m_CurrStage { get { return m_Wave; } }
-	public GameWaveManager mActorManager { get { return m_Wave; } }
-	public GameWaveManager mGameField { get { return m_Wave; } }
-	public GameWaveManager _dynamic_obj { get { return m_Wave; } }
-	/// <summary>Set in wave mode (a special stage), where every relay counts as complete.</summary>
-	public GameSpecialStageManager m_WaveManager { get { return m_SpecialStage; } }
-	public GameWaveManager CameraEffectWidget { get { return m_Wave; } }
-	public GameWaveManager currentStage { get { return m_Wave; } }
-	public GameWaveManager SpawnManager { get { return m_Wave; } }
-	public GameWaveManager waveController { get { return m_Wave; } set { m_Wave = value; } }
-	/// <summary>The special gauge fires only while a stage is in play.</summary>
-	public GameWaveManager PortalBoss { get { return m_Wave; } }
-
-	// The level's room manager (doors, roads, positions by 1-based room index) under the callers' names.
-	public RoomManager CurStage { get { return m_MyRoomManager; } }
-	public RoomManager CurrentStageData { get { return m_MyRoomManager; } }
-	public RoomManager Stage { get { return m_MyRoomManager; } }
-	public RoomManager Pathway { get { return m_MyRoomManager; } }
-	public RoomManager RoomManager { get { return m_MyRoomManager; } }
-	public RoomManager mRoomManager { get { return m_MyRoomManager; } }
-	public RoomManager DungeonManager { get { return m_MyRoomManager; } }
-	public RoomManager StageMain { get { return m_MyRoomManager; } }
-	public RoomManager LineManager { get { return m_MyRoomManager; } }
-	public RoomManager userBase { get { return m_MyRoomManager; } }
-	public RoomManager roomManager { get { return m_MyRoomManager; } set { m_MyRoomManager = value; } }
-
-	/// <summary>Null outside a special (raid) stage.</summary>
-	public GameSpecialStageManager SpecialMission { get { return m_SpecialStage; } }
-	public GameSpecialStageManager mModeState { get { return m_SpecialStage; } }
 
 	// The ending flag (set when the player dies or the stage ends, cleared on a continue), as the heroes read it.
 	public bool IsGameEnd { get { return m_bSpecialEnding; } }

@@ -57,7 +57,7 @@ public class GiftActor : GameActor
 
             MoveCamera mCamera = Camera.main.GetComponent<MoveCamera>();
 
-            Vector3 start_pos = GameStageManager.Instance.RoomManager.GetRandomOutPos();
+            Vector3 start_pos = GameStageManager.Instance.GetRoomManager.GetRandomOutPos();
 
             // 랜덤하게 위치가 정해 진다. 
             int rand_value = Random.Range(0, 2);

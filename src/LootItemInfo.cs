@@ -160,9 +160,9 @@ public class LootItemInfo : UnityEngine.MonoBehaviour
 			}
 			else
 			{
-				if(GameStageManager.Instance.m_EditerPlayer != null && GameStageManager.Instance.m_EditerPlayer.actorMng != null)
+				if(GameStageManager.Instance.Get_WaveManager != null && GameStageManager.Instance.Get_WaveManager.actorMng != null)
 				{
-					if(GameStageManager.Instance.m_EditerPlayer.actorMng.Check_SlowSpeedAtive() == true)
+					if(GameStageManager.Instance.Get_WaveManager.actorMng.Check_SlowSpeedAtive() == true)
 					{
 						return;
 					}
@@ -234,7 +234,7 @@ public class LootItemInfo : UnityEngine.MonoBehaviour
 		if(null == tActor)	return;
 		
 		// A consumer-class player that is transformed does not pick up loot.
-		if((tActor).Charactor.Class == (int)MET_CLASS.CLASS_CONSUMER && (tActor).IsTransform())
+		if((tActor).Charactor.Class == (int)MET_CLASS.CLASS_CONSUMER && (tActor).IsSpecialMode())
 		{
 			return;
 		}

@@ -783,7 +783,7 @@ public class StatePetMove : FSMState<PetActor>
         }
         else
         {
-            if(null == GameStageManager.Instance.Stage)
+            if(null == GameStageManager.Instance.GetRoomManager)
             {
                 UpdateState(entity);
                 return;
@@ -849,8 +849,8 @@ public class StatePetMove : FSMState<PetActor>
                 Vector3 speed = m_Dir * (a.PetData.RunSpeed / 1000.0f) * Time.smoothDeltaTime;
                 Vector3 targetPos = a.transform.position + speed;
 
-                Vector3 MinPos   = GameStageManager.Instance.Stage.FindWayPoint(1).transform.position;
-                Vector3 MaxPos   = GameStageManager.Instance.Stage.FindWayPoint(GameStageManager.Instance.Stage.MaxWayPointCount()).transform.position;
+                Vector3 MinPos   = GameStageManager.Instance.GetRoomManager.FindWayPoint(1).transform.position;
+                Vector3 MaxPos   = GameStageManager.Instance.GetRoomManager.FindWayPoint(GameStageManager.Instance.GetRoomManager.MaxWayPointCount()).transform.position;
 
                 // Wandering is kept between waypoint 1 and the last waypoint on x, and the pet
                 // turns around when its next step would cross either end.

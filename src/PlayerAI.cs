@@ -114,11 +114,11 @@ public class PlayerAI : MonoBehaviour
 			}
 		}
 
-		if (null == GameStageManager.Instance.ActiveStage)
+		if (null == GameStageManager.Instance.Get_WaveManager)
 		{
 			return;
 		}
-		if (null == GameStageManager.Instance.ActiveStage.actorMng)
+		if (null == GameStageManager.Instance.Get_WaveManager.actorMng)
 		{
 			return;
 		}
@@ -127,26 +127,26 @@ public class PlayerAI : MonoBehaviour
 			return;
 		}
 
-		int start_main = GameStageManager.Instance.Pathway.Get_Nearest_Main (this._AIOwner.transform.position);
+		int start_main = GameStageManager.Instance.GetRoomManager.Get_Nearest_Main (this._AIOwner.transform.position);
 		// The lane is kept one lane in from either end so that lane-1 and lane+1 are both valid.
 		// For example, with 5 lanes, lane 1 becomes 2 and lane 5 becomes 4.
 		if (start_main == 1) {
 			start_main = 2;
-		} else if (start_main == GameStageManager.Instance.Pathway.GetMaxLength ()) {
+		} else if (start_main == GameStageManager.Instance.GetRoomManager.GetMaxLength ()) {
 			start_main -= 1;
 		}
 
 		lane = start_main;
 
 		for (int i = (start_main - 1); i <= (start_main + 1); i++) {
-			GameActor mob = GameStageManager.Instance.ActiveStage.actorMng.Get_Collider (i);
+			GameActor mob = GameStageManager.Instance.Get_WaveManager.actorMng.Get_Collider (i);
 			if ((null != mob) && mob.IsAlive () && (mob.HP > 0) && (mob.IsMeshVisible() == true)) {
 				AttackTarget = mob.gameObject;
 				return;
 			}
 		}
 
-		foreach (BossActor bo in GameStageManager.Instance.ActiveStage.actorMng.Boss_Actors)
+		foreach (BossActor bo in GameStageManager.Instance.Get_WaveManager.actorMng.Boss_Actors)
 		{
 			if ((null != bo) && (bo.IsTransparentAttack == true) && (bo.Boss_HP > 0f)) {
 				AttackTarget = bo.gameObject;
@@ -231,10 +231,10 @@ public class PlayerAI : MonoBehaviour
 			// for the real player.
 			_AI_Owner.collider.enabled = false;
 
-			lane = GameStageManager.Instance.Pathway.Get_Nearest_Main (_AI_Owner.transform.position);
+			lane = GameStageManager.Instance.GetRoomManager.Get_Nearest_Main (_AI_Owner.transform.position);
 			if (lane == 1) {
 				lane = 2;
-			} else if (lane == GameStageManager.Instance.Pathway.GetMaxLength ()) {
+			} else if (lane == GameStageManager.Instance.GetRoomManager.GetMaxLength ()) {
 				lane = lane - 1;
 			}
 		}

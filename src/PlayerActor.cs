@@ -973,12 +973,12 @@ public class PlayerActor : MonoBehaviour
     }
     protected GameObject GetTargetInScreen()
     {
-        if (null == GameStageManager.Instance._dynamic_obj)
+        if (null == GameStageManager.Instance.Get_WaveManager)
             return null;
-        if (null == GameStageManager.Instance._dynamic_obj.actorMng)
+        if (null == GameStageManager.Instance.Get_WaveManager.actorMng)
             return null;
 
-        List<GameActor> gameactorList = GameStageManager.Instance._dynamic_obj.actorMng.GetRescueActorInScreen();
+        List<GameActor> gameactorList = GameStageManager.Instance.Get_WaveManager.actorMng.GetRescueActorInScreen();
         if (null != gameactorList)
         {
             if (gameactorList.Count > 0)
@@ -1004,7 +1004,7 @@ public class PlayerActor : MonoBehaviour
                 }
             }
         }
-        List<GameActor> gameactorTemp = GameStageManager.Instance._dynamic_obj.actorMng.GetAllActors();
+        List<GameActor> gameactorTemp = GameStageManager.Instance.Get_WaveManager.actorMng.GetAllActors();
 
         List<GameObject> tmplist = new List<GameObject>();
         tmplist.Clear();
@@ -1029,7 +1029,7 @@ public class PlayerActor : MonoBehaviour
         }
 
         List<BossActor> bossListTemp =
-                            GameStageManager.Instance._dynamic_obj.actorMng.Boss_Actors;
+                            GameStageManager.Instance.Get_WaveManager.actorMng.Boss_Actors;
 
         // Bosses are added only on screen position, with no HP or state checks like those used for
         // actors.
@@ -1265,7 +1265,7 @@ public class PlayerActor : MonoBehaviour
     {
         //예시
         actor_list.Clear();
-        List<GameActor> actors = GameStageManager.Instance._dynamic_obj.actorMng.GetAllActors();
+        List<GameActor> actors = GameStageManager.Instance.Get_WaveManager.actorMng.GetAllActors();
 
         foreach (GameActor ga in actors)
         {
@@ -1304,10 +1304,10 @@ public class PlayerActor : MonoBehaviour
         ImortalTime = time;
         imortal = true;
 
-        if (dmg && null != GameStageManager.Instance._dynamic_obj && null != GameStageManager.Instance._dynamic_obj.actorMng)
+        if (dmg && null != GameStageManager.Instance.Get_WaveManager && null != GameStageManager.Instance.Get_WaveManager.actorMng)
         {
             // Kills all monsters on a relay start unless dmg is false.
-            GameStageManager.Instance._dynamic_obj.actorMng.OnAllActorDamage(1000.0f, true);
+            GameStageManager.Instance.Get_WaveManager.actorMng.OnAllActorDamage(1000.0f, true);
         }
     }
 
@@ -1804,11 +1804,6 @@ public class PlayerActor : MonoBehaviour
     public bool IsProduceSkill
     {
         get { return _isSpecial; }
-    }
-
-    public bool IsTransform()
-    {
-        return _isSpecial;
     }
 
     // A gauge skill's buff is running; no other gauge skill starts until it ends.

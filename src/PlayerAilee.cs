@@ -227,11 +227,11 @@ public class PlayerAilee : PlayerActor
 			return;
 		}
 
-		if (null == GameStageManager.Instance.ActiveStage)
+		if (null == GameStageManager.Instance.Get_WaveManager)
 		{
 			return;
 		}
-		if (null == GameStageManager.Instance.Pathway)
+		if (null == GameStageManager.Instance.GetRoomManager)
 		{
 			return;
 		}

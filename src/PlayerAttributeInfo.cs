@@ -222,7 +222,7 @@ public class PlayerAttributeInfo
 			}
 		}
 
-        GameStageManager.Instance.currentStage.InitDefaultKillCount();
+        GameStageManager.Instance.Get_WaveManager.InitDefaultKillCount();
 
         InitAttribute();
 	}

@@ -101,7 +101,7 @@ public class PlayerEri : PlayerActor
 			CreateWeapon();
 		}
 
-		GameObject top = GameStageManager.Instance.LineManager.GetLineObject( 1 );
+		GameObject top = GameStageManager.Instance.GetRoomManager.GetLineObject( 1 );
 
 		Vector3 pickPos = transform.position;
 		// Aims at the first line's depth, 0.3 above the player's own height.

@@ -356,7 +356,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
         fTotalTime = (float)Skill.Skill_ContinueTime / 1000.0f;
 
         // The manager gets the duration in milliseconds, not seconds.
-        GameStageManager.Instance.mGameField.actorMng.SetSpecialTime((int)Skill.Skill_ContinueTime);
+        GameStageManager.Instance.Get_WaveManager.actorMng.SetSpecialTime((int)Skill.Skill_ContinueTime);
 
         // UI
         GameObject pUIGameRoot = GameObject.Find("UIGameRoot");
@@ -434,7 +434,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
         GameSoundManager.Instance.PlaySFX(Skill.Shot_Sound, false);
 
 		// Shot heights follow rail 1, so that rail must exist whenever this runs.
-		GameObject rail = GameStageManager.Instance.mGameField.GetRail(1);
+		GameObject rail = GameStageManager.Instance.Get_WaveManager.GetRail(1);
 
         // Three shots per call, offset by -1.5, 0 and +1.5 on X and steered by SetDir.
         var dir = new int[] { -1, 0, 1 };

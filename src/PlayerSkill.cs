@@ -114,18 +114,18 @@ public class PlayerSkill : MonoBehaviour {
                     Global.PlayerActor().AddHp((int)val);
                     break;
                 case Type_SkillFactor.EveryAttack:
-                    if (GameStageManager.Instance.StageInstance != null && GameStageManager.Instance.StageInstance.actorMng != null) {
-                        GameStageManager.Instance.StageInstance.actorMng.AttackEveryActor((float)all_skill[id].SkillEffect_Value, true);
+                    if (GameStageManager.Instance.Get_WaveManager != null && GameStageManager.Instance.Get_WaveManager.actorMng != null) {
+                        GameStageManager.Instance.Get_WaveManager.actorMng.AttackEveryActor((float)all_skill[id].SkillEffect_Value, true);
                     }
                     break;
                 case Type_SkillFactor.Stun:
-                    if (GameStageManager.Instance.StageInstance != null && GameStageManager.Instance.StageInstance.actorMng != null) {
-                        GameStageManager.Instance.StageInstance.actorMng.ActorStunEvent((int)all_skill[id].Skill_ContinueTime);
+                    if (GameStageManager.Instance.Get_WaveManager != null && GameStageManager.Instance.Get_WaveManager.actorMng != null) {
+                        GameStageManager.Instance.Get_WaveManager.actorMng.ActorStunEvent((int)all_skill[id].Skill_ContinueTime);
                     }
                     break;
                 case Type_SkillFactor.Slow:
-                    if (GameStageManager.Instance.StageInstance != null && GameStageManager.Instance.StageInstance.actorMng != null) {
-                        GameStageManager.Instance.StageInstance.actorMng.ActorSlow((int)all_skill[id].Skill_ContinueTime);
+                    if (GameStageManager.Instance.Get_WaveManager != null && GameStageManager.Instance.Get_WaveManager.actorMng != null) {
+                        GameStageManager.Instance.Get_WaveManager.actorMng.ActorSlow((int)all_skill[id].Skill_ContinueTime);
                     }
                     break;
                 case Type_SkillFactor.AcrossBomb:
@@ -133,8 +133,8 @@ public class PlayerSkill : MonoBehaviour {
                     // zero, e.g. 120 * 1.5 gives 180 and 7 * 0.5 gives 3.
                     int attack = player.CalcDamage();
                     attack = (int)(attack * all_skill[id].MainTarget_Dmg);
-                    if (GameStageManager.Instance.StageInstance != null && GameStageManager.Instance.StageInstance.actorMng != null) {
-                        GameStageManager.Instance.StageInstance.actorMng.AttackEveryActor(attack, true);
+                    if (GameStageManager.Instance.Get_WaveManager != null && GameStageManager.Instance.Get_WaveManager.actorMng != null) {
+                        GameStageManager.Instance.Get_WaveManager.actorMng.AttackEveryActor(attack, true);
 
                         MoveCamera mc = Camera.main.GetComponent<MoveCamera>();
                         if (null != mc) {
@@ -143,11 +143,11 @@ public class PlayerSkill : MonoBehaviour {
                     }
                     break;
                 case Type_SkillFactor.DoorBomb:
-                    if (GameStageManager.Instance.StageInstance != null && GameStageManager.Instance.StageInstance.actorMng != null) {
+                    if (GameStageManager.Instance.Get_WaveManager != null && GameStageManager.Instance.Get_WaveManager.actorMng != null) {
                         // The door nearest the given position is looked up, and a dead or missing
                         // door takes no hit.
-                        int exitNo = GameStageManager.Instance.DungeonManager.GetDoorNo(pos);
-                        GameActor ga = GameStageManager.Instance.StageInstance.actorMng.GetFrontActor(exitNo);
+                        int exitNo = GameStageManager.Instance.GetRoomManager.GetDoorNo(pos);
+                        GameActor ga = GameStageManager.Instance.Get_WaveManager.actorMng.GetFrontActor(exitNo);
                         if (ga != null && ga.IsAlive()) {
                             ga.OnDamage(val, ga.transform.position, false);
                         }

@@ -49,11 +49,11 @@ public class PlayerVanHelsingky : PlayerActor
 		{
 			return false;
 		}
-		if (null == GameStageManager.Instance.StageReference)
+		if (null == GameStageManager.Instance.Get_WaveManager)
 		{
 			return false;
 		}
-		if (null == GameStageManager.Instance.StageReference.actorMng)
+		if (null == GameStageManager.Instance.Get_WaveManager.actorMng)
 		{
 			return false;
 		}
@@ -104,7 +104,7 @@ public class PlayerVanHelsingky : PlayerActor
 		}
 		// The base's position, with x moved to the player's own x, is the fallback aim point
 		// whenever no enemy qualifies.
-		GameObject baseObj = GameStageManager.Instance.StageMain.GetMainObject(1);
+		GameObject baseObj = GameStageManager.Instance.GetRoomManager.GetMainObject(1);
 		Vector3 pred_target_pos = baseObj.transform.position;
 
 		pred_target_pos.x = this.transform.position.x;
@@ -121,7 +121,7 @@ public class PlayerVanHelsingky : PlayerActor
 				pickup_dist = next_pick_time * 3.0f;
 			}
 
-			List<GameObject> actorCol = GameStageManager.Instance.StageReference.actorMng.GetActorsInSight(transform.position, pickup_dist);
+			List<GameObject> actorCol = GameStageManager.Instance.Get_WaveManager.actorMng.GetActorsInSight(transform.position, pickup_dist);
 
 			if (actorCol.Count == 0)
 			{

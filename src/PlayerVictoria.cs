@@ -378,11 +378,11 @@ public class PlayerVictoria : PlayerActor
 		if(false == bMove )
 		{
 			//스킬 사격..
-			if (null == GameStageManager.Instance.StageReference)
+			if (null == GameStageManager.Instance.Get_WaveManager)
 			{
 				return;
 			}
-			if (null == GameStageManager.Instance.StageMain)
+			if (null == GameStageManager.Instance.GetRoomManager)
 			{
 				return;
 			}

@@ -34,9 +34,9 @@ public class RecoveryItem : UnityEngine.MonoBehaviour
 	{
 		if(!mMoving)	return;
 
-		if(GameStageManager.Instance.m_EditerPlayer != null && GameStageManager.Instance.m_EditerPlayer.actorMng != null)
+		if(GameStageManager.Instance.Get_WaveManager != null && GameStageManager.Instance.Get_WaveManager.actorMng != null)
 		{
-			if(GameStageManager.Instance.m_EditerPlayer.actorMng.Check_SlowSpeedAtive() == true)
+			if(GameStageManager.Instance.Get_WaveManager.actorMng.Check_SlowSpeedAtive() == true)
 			{
 				return;
 			}

@@ -28,7 +28,7 @@ public class StateAIMove : FSMState<PlayerAI>
 		}
 		NextStateDeltaTime = 0.0f;
 
-		int length = GameStageManager.Instance.Pathway.GetMaxLength ();
+		int length = GameStageManager.Instance.GetRoomManager.GetMaxLength ();
 
 		if (null == entity.AttackTarget)
 		{
@@ -58,8 +58,8 @@ public class StateAIMove : FSMState<PlayerAI>
 			moving_vector = new Vector3 (-1, 0, 0);
 		}
 
-		first_position = GameStageManager.Instance.Pathway.GetPosition (1).x;
-		last_position = GameStageManager.Instance.Pathway.GetPosition (length).x;
+		first_position = GameStageManager.Instance.GetRoomManager.GetPosition (1).x;
+		last_position = GameStageManager.Instance.GetRoomManager.GetPosition (length).x;
 
 		// The ally turns back when it is within 2 units of either end, so it does not start a walk
 		// straight into a clamp.

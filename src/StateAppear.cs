@@ -52,7 +52,7 @@ public class StateAppear : FSMState<GameActor>
     {
         entity.ApplyMeshRenderEnable(true);
         entity.CreateDropSystem();
-        RoomManager roomMng = GameStageManager.Instance.RoomManager;
+        RoomManager roomMng = GameStageManager.Instance.GetRoomManager;
 
         // Room Data 값은 SetActive 전에 설정되어 있다. 
         // GameActor 만 OFF, ON 

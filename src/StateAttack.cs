@@ -33,7 +33,7 @@ public class StateAttack : FSMState<GameActor>
             return;
         }
 
-        Vector3 _playerJoinPos = GameStageManager.Instance.CurStage.GetCoor(1);
+        Vector3 _playerJoinPos = GameStageManager.Instance.GetRoomManager.GetCoor(1);
         NPCData npcd = entity.GetNPCData();
         Type_MoveType movetype = Type_MoveType.Class_None;
         if (npcd != null)

@@ -52,7 +52,7 @@ public class StateBombHit : FSMState<GameActor>
         Vector3 final_pos = movedAmount + a.transform.position;
 
         // 카메라 밖으로 나가지 못하게 Min 을 잡아준다. 
-        float min_depth = GameStageManager.Instance.RoomManager.GetRoomPos(1).transform.position.z;
+        float min_depth = GameStageManager.Instance.GetRoomManager.GetRoomPos(1).transform.position.z;
         // The push is capped 5 units short of room 1's z.
         if (final_pos.z > min_depth - 5)
         {

@@ -35,11 +35,11 @@ public class StateBombMove : FSMState<GameActor>
 
             NextStateDeltaTime = 0;
 
-            Vector3 back_right = GameStageManager.Instance.RoomManager.GetRoomPos(1).transform.position;
+            Vector3 back_right = GameStageManager.Instance.GetRoomManager.GetRoomPos(1).transform.position;
             // These names are the reverse of the ones Update uses: here back_right is room 1 and
             // back_left is the last room.
-            Vector3 back_left = GameStageManager.Instance.RoomManager.GetRoomPos(GameStageManager.Instance.RoomManager.GetMaxRoom()).transform.position;
-            Vector3 front_z = GameStageManager.Instance.RoomManager.Get_Front_Z_pos(1);
+            Vector3 back_left = GameStageManager.Instance.GetRoomManager.GetRoomPos(GameStageManager.Instance.GetRoomManager.GetMaxRoom()).transform.position;
+            Vector3 front_z = GameStageManager.Instance.GetRoomManager.Get_Front_Z_pos(1);
 
             bFirst = false;
             // Enter로 들어 왔다는 의미는, 처음 MOVE 상태에 들어 왔다는 것이므로
@@ -209,9 +209,9 @@ public class StateBombMove : FSMState<GameActor>
             Vector3 final_pos = a.transform.position + movedAmount;
 
             // 레일 밖으로 나가지 않게 최대/최소값 제한을 둬 준다.
-            Vector3 front_z = GameStageManager.Instance.RoomManager.Get_Front_Z_pos(1);
-            Vector3 back_left = GameStageManager.Instance.RoomManager.GetRoomPos(1).transform.position;
-            Vector3 back_right = GameStageManager.Instance.RoomManager.GetRoomPos(GameStageManager.Instance.RoomManager.GetMaxRoom()).transform.position;
+            Vector3 front_z = GameStageManager.Instance.GetRoomManager.Get_Front_Z_pos(1);
+            Vector3 back_left = GameStageManager.Instance.GetRoomManager.GetRoomPos(1).transform.position;
+            Vector3 back_right = GameStageManager.Instance.GetRoomManager.GetRoomPos(GameStageManager.Instance.GetRoomManager.GetMaxRoom()).transform.position;
 
             // Forward 
             if (a.Move_Direction == GameActor_Move_Direction.Move_Forward)
@@ -270,13 +270,13 @@ public class StateBombMove : FSMState<GameActor>
     {
         // After the first push, the room moves on only if the event manager does not list this
         // actor.
-        if (bFirst && null != GameStageManager.Instance.mGameEventActor && 
-            null != GameStageManager.Instance.mGameEventActor.actorMng)
+        if (bFirst && null != GameStageManager.Instance.Get_WaveManager && 
+            null != GameStageManager.Instance.Get_WaveManager.actorMng)
         {
-            if (!GameStageManager.Instance.mGameEventActor.actorMng.isHaveActor (entity))
+            if (!GameStageManager.Instance.Get_WaveManager.actorMng.isHaveActor (entity))
             {
                 // 다음 방으로 넘어 간다. 
-                GameStageManager.Instance.RoomManager.Move(entity.mCounterKey);
+                GameStageManager.Instance.GetRoomManager.Move(entity.mCounterKey);
             }
             
         }

@@ -210,8 +210,8 @@ public class StateBossAttack : FSMState<BossActor> {
 			vecPos.y -= 0.5f;
 			GameParticleManager.Instance.Spawn( m_pData.SummonEffect, vecPos );
 			
-			if ( null != GameStageManager.Instance.m_CurrStage && null != GameStageManager.Instance.m_CurrStage.actorMng) {
-				GameStageManager.Instance.m_CurrStage.actorMng.AddMonster(pGameActor);
+			if ( null != GameStageManager.Instance.Get_WaveManager && null != GameStageManager.Instance.Get_WaveManager.actorMng) {
+				GameStageManager.Instance.Get_WaveManager.actorMng.AddMonster(pGameActor);
 			}
 
 			m_ListSummonActor.Add( pGameActor );

@@ -20,7 +20,7 @@ public class StateBossDeath : FSMState<BossActor>
 
 		if (!entity.IsSpawInWave)
 		{
-			if (GameStageManager.Instance._MainGameScene != null && (GameStageManager.Instance._MainGameScene.actorMng != null && GameStageManager.Instance._MainGameScene.actorMng.IsCombo()))
+			if (GameStageManager.Instance.Get_WaveManager != null && (GameStageManager.Instance.Get_WaveManager.actorMng != null && GameStageManager.Instance.Get_WaveManager.actorMng.IsCombo()))
 			{
 				// Slow motion for a finishing blow during a combo; ExitState restores the time
 				// scale to 1.
@@ -56,7 +56,7 @@ public class StateBossDeath : FSMState<BossActor>
 	public virtual void ChangeNextState(BossActor entity)
 	{
 		// Kill display and wave-clear check run only while a combo is active.
-		if (GameStageManager.Instance._MainGameScene != null && (GameStageManager.Instance._MainGameScene.actorMng != null && GameStageManager.Instance._MainGameScene.actorMng.IsCombo()))
+		if (GameStageManager.Instance.Get_WaveManager != null && (GameStageManager.Instance.Get_WaveManager.actorMng != null && GameStageManager.Instance.Get_WaveManager.actorMng.IsCombo()))
 		{
 			GameStageManager.Instance.EnableBossBGM(entity, false);
 

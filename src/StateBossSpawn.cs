@@ -194,13 +194,13 @@ public class StateBossSpawn : FSMState<BossActor>
 			GameClearManager.Instance.RefreshUI();
 
 			//전체정리 함수 호출
-			 if (null != GameStageManager.Instance._MainGameScene &&
-				null != GameStageManager.Instance._MainGameScene.actorMng
+			 if (null != GameStageManager.Instance.Get_WaveManager &&
+				null != GameStageManager.Instance.Get_WaveManager.actorMng
 			 )
 			 {
-				GameStageManager.Instance._MainGameScene.actorMng.SetActiveEnemyLIst(false, entity);
+				GameStageManager.Instance.Get_WaveManager.actorMng.SetActiveEnemyLIst(false, entity);
 				// isLastBoss is only ever read here and copied to the scene.
-				GameStageManager.Instance._MainGameScene.IsLastBoss = isLastBoss;
+				GameStageManager.Instance.Get_WaveManager.IsLastBoss = isLastBoss;
 			 }
 		}
 
@@ -242,7 +242,7 @@ public class StateBossSpawn : FSMState<BossActor>
         System.Predicate<BossActor> _Pred = delegate (BossActor d) { return d.IsSecondBoss == true; };
 
         // Assumes the main scene and actor manager exist; this line has no null check.
-        BossActor _FindBoss = GameStageManager.Instance._MainGameScene.actorMng.Boss_Actors.Find(_Pred);
+        BossActor _FindBoss = GameStageManager.Instance.Get_WaveManager.actorMng.Boss_Actors.Find(_Pred);
 
         if (null != _FindBoss)
         {

@@ -26,7 +26,7 @@ public class StateDraculaAttack : FSMState<GameActor>
 		bMoveAttack = false;
 
 		// The lunge/shot split is decided by depth against base position 1.
-		Vector3 VbasePos = GameStageManager.Instance.currentStage.GetBasePosition( 1 );
+		Vector3 VbasePos = GameStageManager.Instance.Get_WaveManager.GetBasePosition( 1 );
 		
 		NPCData pNPCInfo = entity.GetNPCData();
 

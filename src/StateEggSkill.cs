@@ -37,7 +37,7 @@ public class StateEggSkill : FSMState<GameActor>
             return;
         }
 
-        Vector3 VbasePos = GameStageManager.Instance.currentStage.GetBasePosition(1);
+        Vector3 VbasePos = GameStageManager.Instance.Get_WaveManager.GetBasePosition(1);
 
 		NPCData pNPCInfo = entity.GetNPCData();
 		

@@ -57,10 +57,10 @@ public class StateExplosion : FSMState<GameActor>
         GameClearManager.Instance.OnMonsterKill(entity);
 
         // 내 핸들러가 있는 GameActor가 있나?
-        if (GameStageManager.Instance.mGameEventActor == null)
+        if (GameStageManager.Instance.Get_WaveManager == null)
             return;
 
-        GameActorManager am = GameStageManager.Instance.mGameEventActor.actorMng;
+        GameActorManager am = GameStageManager.Instance.Get_WaveManager.actorMng;
         if (am == null) return;
 
         // 모든 GameActor를 가져온다

@@ -5,8 +5,8 @@ public class StateKnock : FSMState<GameActor>
     public override void Enter(GameActor entity, int arg)
     {
         // The first knock time is saved per SaveIndex and is never overwritten after that.
-        if (!GameStageManager.Instance.CurStage.isExistSavedCoor(entity.UniqueIndex))
-            GameStageManager.Instance.CurStage.SetSavedCoor(entity.UniqueIndex, arg);
+        if (!GameStageManager.Instance.GetRoomManager.isExistSavedCoor(entity.UniqueIndex))
+            GameStageManager.Instance.GetRoomManager.SetSavedCoor(entity.UniqueIndex, arg);
 
         NextStateDeltaTime = 0f;
         // With an arg of 0 the timer is zero, so the actor goes back to APPEAR right away.

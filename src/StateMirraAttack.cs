@@ -26,7 +26,7 @@ public class StateMirraAttack : FSMState<GameActor>
         m_bAttack = false;
 		bMoveAttack = false;
 
-		Vector3 VbasePos = GameStageManager.Instance.currentStage.GetBasePosition( 1 );
+		Vector3 VbasePos = GameStageManager.Instance.Get_WaveManager.GetBasePosition( 1 );
 
 		Type_MoveType Move_type = Type_MoveType.Class_None;
 
@@ -163,9 +163,9 @@ public class StateMirraAttack : FSMState<GameActor>
                 GameParticleManager.Instance.Spawn (entity.GetNPCData().AttackEffect, entity.transform.position);
 
                 // Without an actor manager, only the cast effect plays and nothing is weakened.
-                if (null != GameStageManager.Instance.currentStage.actorMng)
+                if (null != GameStageManager.Instance.Get_WaveManager.actorMng)
                 {
-                    GameActor TargetActor = GameStageManager.Instance.currentStage.actorMng.GetCloseActor(entity.transform.position, entity.gameObject);
+                    GameActor TargetActor = GameStageManager.Instance.Get_WaveManager.actorMng.GetCloseActor(entity.transform.position, entity.gameObject);
                     // With no nearby actor found, the caster weakens itself.
                     if (null == TargetActor)
                         TargetActor = entity;

@@ -19,9 +19,9 @@ public class StateMove : FSMState<GameActor>
 
         NextStateDeltaTime = 0f;
 
-        Vector3 _SpawnRegionRight = GameStageManager.Instance.CurStage.GetCoorObject(1).transform.position;
-        Vector3 _SpawnRegionLeft = GameStageManager.Instance.CurStage.GetCoorObject(GameStageManager.Instance.CurStage.GetCoorSize()).transform.position;
-        Vector3 _PlayerJoinPos = GameStageManager.Instance.CurStage.GetCoor(1);
+        Vector3 _SpawnRegionRight = GameStageManager.Instance.GetRoomManager.GetCoorObject(1).transform.position;
+        Vector3 _SpawnRegionLeft = GameStageManager.Instance.GetRoomManager.GetCoorObject(GameStageManager.Instance.GetRoomManager.GetCoorSize()).transform.position;
+        Vector3 _PlayerJoinPos = GameStageManager.Instance.GetRoomManager.GetCoor(1);
 
         bFirst = false;
 
@@ -177,9 +177,9 @@ public class StateMove : FSMState<GameActor>
             Vector3 _delta = moveDirection * moveSpeed * (Time.deltaTime * AnimSpeed);
             Vector3 _newPos = a.transform.position + _delta;
 
-            Vector3 _PlayerJoinPos = GameStageManager.Instance.CurStage.GetCoor(1);
-            Vector3 _SpawnRegionRight = GameStageManager.Instance.CurStage.GetCoorObject(1).transform.position;
-            Vector3 _SpawnRegionLeft = GameStageManager.Instance.CurStage.GetCoorObject(GameStageManager.Instance.CurStage.GetCoorSize()).transform.position;
+            Vector3 _PlayerJoinPos = GameStageManager.Instance.GetRoomManager.GetCoor(1);
+            Vector3 _SpawnRegionRight = GameStageManager.Instance.GetRoomManager.GetCoorObject(1).transform.position;
+            Vector3 _SpawnRegionLeft = GameStageManager.Instance.GetRoomManager.GetCoorObject(GameStageManager.Instance.GetRoomManager.GetCoorSize()).transform.position;
 
             // Each direction is clamped to its edge: not past the join point, not back into the
             // spawn margin, and not outside the left or right spawn points.
@@ -240,16 +240,16 @@ public class StateMove : FSMState<GameActor>
         // 처음인 경우 잔류할애들 처리 후에 정리.
         if (bFirst)
         {
-            if (null != GameStageManager.Instance.CurWave
-                && null != GameStageManager.Instance.CurWave.actorMng)
+            if (null != GameStageManager.Instance.Get_WaveManager
+                && null != GameStageManager.Instance.Get_WaveManager.actorMng)
             {
                 // 아직 스테이지에 존재하지 않는 경우 저장 인덱스를 초기화 시켜준다.
-                if (!GameStageManager.Instance.CurWave.actorMng.isExsit(entity))
+                if (!GameStageManager.Instance.Get_WaveManager.actorMng.isExsit(entity))
                 {
-                    GameStageManager.Instance.CurStage.RemoveSavedCoor(entity.UniqueIndex);
+                    GameStageManager.Instance.GetRoomManager.RemoveSavedCoor(entity.UniqueIndex);
                 }
 
-                GameStageManager.Instance.CurWave.actorMng.SetNewActor(entity);
+                GameStageManager.Instance.Get_WaveManager.actorMng.SetNewActor(entity);
             }
 
             GameTutorialManager.Get.SetSpawnStep(entity);
@@ -264,7 +264,7 @@ public class StateMove : FSMState<GameActor>
             bFirst = false;
         }
 
-        Vector3 _PlayerJoinPos = GameStageManager.Instance.CurStage.GetCoor(1);
+        Vector3 _PlayerJoinPos = GameStageManager.Instance.GetRoomManager.GetCoor(1);
         int iTargetRoll = UnityEngine.Random.Range(0, 100000);
         bool bAttackState = false;
         int f = entity.GetNPCData().AttackProb;

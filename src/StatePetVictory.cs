@@ -16,7 +16,7 @@ public class StatePetVictory : FSMState<PetActor>
 	{
 		entity.SetAnimationIndex(PetActor.Pet_State.MOVE);
 
-		Vector3 ending_position = GameStageManager.Instance.Pathway.GetPosition (1);
+		Vector3 ending_position = GameStageManager.Instance.GetRoomManager.GetPosition (1);
 		// The goal follows the camera at entry time: x is the camera's x plus 1.5 and z is the
 		// first pathway point's z plus 4.
 		ending_position.x = Camera.main.transform.position.x + 1.5f;

@@ -11,16 +11,16 @@ public class StateReadyMove : StateMove
         // 처음인 경우 잔류할애들 처리 후에 정리.
         if (bFirst)
         {
-            if (null != GameStageManager.Instance.CurWave
-                && null != GameStageManager.Instance.CurWave.actorMng)
+            if (null != GameStageManager.Instance.Get_WaveManager
+                && null != GameStageManager.Instance.Get_WaveManager.actorMng)
             {
                 // 아직 스테이지에 존재하지 않는 경우 저장 인덱스를 초기화 시켜준다.
-                if (!GameStageManager.Instance.CurWave.actorMng.isExsit(entity))
+                if (!GameStageManager.Instance.Get_WaveManager.actorMng.isExsit(entity))
                 {
-                    GameStageManager.Instance.CurStage.RemoveSavedCoor(entity.UniqueIndex);
+                    GameStageManager.Instance.GetRoomManager.RemoveSavedCoor(entity.UniqueIndex);
                 }
 
-                GameStageManager.Instance.CurWave.actorMng.SetNewActor(entity);
+                GameStageManager.Instance.Get_WaveManager.actorMng.SetNewActor(entity);
             }
 
             GameTutorialManager.Get.SetSpawnStep(entity);
@@ -29,7 +29,7 @@ public class StateReadyMove : StateMove
         }
 
 
-        Vector3 _PlayerJoinPos = GameStageManager.Instance.CurStage.GetCoor(1);
+        Vector3 _PlayerJoinPos = GameStageManager.Instance.GetRoomManager.GetCoor(1);
         int iTargetRoll = UnityEngine.Random.Range(0, 100000);
         
         // Unlike the base class there is no 0.1 margin, and reaching the join point skips the

@@ -19,7 +19,7 @@ public class StateSpawn : FSMState<GameActor>
     {
         if (IsNextState())
         {
-            GameWaveManager _wave = GameStageManager.Instance.CurWave;
+            GameWaveManager _wave = GameStageManager.Instance.Get_WaveManager;
             // The actor waits until the wave and its actor manager exist before it changes state.
             if (null == _wave)
                 return;

@@ -17,7 +17,7 @@ public class StateTutorialEri : FSMTutorialState
                 {
                     playerActor.IsLockMove = true;
                     playerActor._igonre_Skill_point = true;
-                    GameStageManager.Instance.SpawnManager.IsStopSpawn = true;
+                    GameStageManager.Instance.Get_WaveManager.IsStopSpawn = true;
                     m_IsShown = true;
                     // While the player is still running RepeatTalkRotation the hint is held back,
                     // and Update shows it once that ends.
@@ -41,7 +41,7 @@ public class StateTutorialEri : FSMTutorialState
             case 3:
                 if (GameTutorialManager.Get.IsSpawn == true)
                 {
-                    GameStageManager.Instance.SpawnManager.IsStopSpawn = true;
+                    GameStageManager.Instance.Get_WaveManager.IsStopSpawn = true;
                     Time.timeScale = 0.0f;
                     GameTutorialManager.Get.IsSpawn = false;
                     playerActor.IsLockMove = false;
@@ -60,7 +60,7 @@ public class StateTutorialEri : FSMTutorialState
                 if (GameTutorialManager.Get.IsDeath == true)
                 {
                     GameTutorialManager.Get.InitUI();
-                    GameStageManager.Instance.SpawnManager.IsStopSpawn = false;
+                    GameStageManager.Instance.Get_WaveManager.IsStopSpawn = false;
                     GameTutorialManager.Get.IsDeath = false;
                     GameTutorialManager.Get.TypingImageUI(Type_Tutorial.Tuto_Eri);
                     // Cleared so the next spawn fills the list from empty.
@@ -79,14 +79,14 @@ public class StateTutorialEri : FSMTutorialState
             case 5:
                 if (GameTutorialManager.Get.IsDeath == true)
                 {
-                    GameStageManager.Instance.SpawnManager.IsStopSpawn = false;
+                    GameStageManager.Instance.Get_WaveManager.IsStopSpawn = false;
                     GameTutorialManager.Get.IsDeath = false;
                     GameTutorialManager.Get.Tutorial_Actors.Clear();
                     GameTutorialManager.Get.TypingImageUI(Type_Tutorial.Tuto_Eri);
                 }
                 else if (GameTutorialManager.Get.IsSpawn == true)
                 {
-                    GameStageManager.Instance.SpawnManager.IsStopSpawn = true;
+                    GameStageManager.Instance.Get_WaveManager.IsStopSpawn = true;
                     GameTutorialManager.Get.IsSpawn = false;
                     playerActor.IsLockMove = false;
                     playerActor._igonre_Skill_point = false;

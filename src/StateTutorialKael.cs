@@ -13,7 +13,7 @@ public class StateTutorialKael : FSMTutorialState
             case 1:
             case 5:
                 Global.GetPlayerActor().IsLockMove = true;
-                GameStageManager.Instance.SpawnManager.IsStopSpawn = true;
+                GameStageManager.Instance.Get_WaveManager.IsStopSpawn = true;
                 Time.timeScale = 0.0f;
                 GameTutorialManager.Get.TypingImageUI(Type_Tutorial.Tuto_Kael);
                 break;
@@ -45,7 +45,7 @@ public class StateTutorialKael : FSMTutorialState
                         GameTutorialManager.Get.IsDeath = false;
                         GameTutorialManager.Get.IsSpawn = false;
                         GameTutorialManager.Get.Tutorial_Actors.Clear();
-                        GameStageManager.Instance.SpawnManager.IsStopSpawn = false;
+                        GameStageManager.Instance.Get_WaveManager.IsStopSpawn = false;
                         Global.GetPlayerActor().IsLockMove = true;
                         Time.timeScale = 0.0f;
                         GameTutorialManager.Get.TypingImageUI(Type_Tutorial.Tuto_Kael);
@@ -69,7 +69,7 @@ public class StateTutorialKael : FSMTutorialState
                     GameTutorialManager.Get.InitUI();
                     GameTutorialManager.Get.IsDeath = false;
                     GameTutorialManager.Get.IsSpawn = false;
-                    GameStageManager.Instance.SpawnManager.IsStopSpawn = false;
+                    GameStageManager.Instance.Get_WaveManager.IsStopSpawn = false;
                     Global.GetPlayerActor().IsLockMove = true;
                     Time.timeScale = 0.0f;
                     GameTutorialManager.Get.TypingImageUI(Type_Tutorial.Tuto_Kael);
@@ -86,7 +86,7 @@ public class StateTutorialKael : FSMTutorialState
                 if (GameTutorialManager.Get.IsDeath == true)
                 {
                     GameTutorialManager.Get.InitUI();
-                    GameStageManager.Instance.SpawnManager.IsStopSpawn = false;
+                    GameStageManager.Instance.Get_WaveManager.IsStopSpawn = false;
                     GameTutorialManager.Get.IsSpawnActorClick = false;
                     GameTutorialManager.Get.Tutorial_Actors.Clear();
                     Time.timeScale = 0.0f;
@@ -94,7 +94,7 @@ public class StateTutorialKael : FSMTutorialState
                 }
                 else
                 {
-                    GameStageManager.Instance.SpawnManager.IsStopSpawn = true;
+                    GameStageManager.Instance.Get_WaveManager.IsStopSpawn = true;
                     Time.timeScale = 1.0f;
                     // Before the click the actor is pointed at; after it the pointer moves to the
                     // player to prompt moving.

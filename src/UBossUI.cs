@@ -101,18 +101,4 @@ public class UBossUI : MonoBehaviour {
 	public void SetRate( float v ){
 		_SetRate( v );
 	}
-
-	// The boss gauge's names used where a boss spawns and takes damage.
-	public BossActor ParentActor {
-		get { return cachingBoss; }
-		set { cachingBoss = value; }
-	}
-
-	public void setActive( bool b ){
-		SetEnable( b );
-	}
-
-	public void UpdateHp( float rate ){
-		SetRate( rate );
-	}
 }

@@ -114,18 +114,6 @@ public class UCallFriend : MonoBehaviour {
 
 	// The chosen friend's hero, as the friend selection hands it over.
 	public UnityEngine.Texture2D CallFriend_texture;
-	public int CallFriendCharID {
-		get { return friend_char_id; }
-		set { friend_char_id = value; }
-	}
-	public int CallFriendLevel {
-		get { return friend_char_lv; }
-		set { friend_char_lv = value; }
-	}
-	public string CallFriendKakao {
-		get { return friend_char_name; }
-		set { friend_char_name = value; }
-	}
 
 	// The player's own id and hero, set when the friend call opens.
 	public string nUserID;

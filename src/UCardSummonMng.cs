@@ -196,7 +196,7 @@ public class UCardSummonMng : MonoBehaviour {
 			NetSendManager.Instance.RequestStageSummon( req );
 		} else {
 			scene_script.OffSummon();
-			if (GameStageManager.Instance.SpecialMission == null) {
+			if (GameStageManager.Instance.GetSpecialStageManager == null) {
 				scene_script.OnMissionResult(  
 				                             GameClearManager.Instance.IsClear,
 				                             GameClearManager.Instance.ScoreAdd,

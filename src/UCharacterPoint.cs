@@ -68,7 +68,7 @@ public class UCharacterPoint : MonoBehaviour {
 			NGUITools.SetActive( Portrait_List[i], false);
 		}
 
-		if (null == GameStageManager.Instance.SpecialMission) {  // 스페셜 미션이 아니면...
+		if (null == GameStageManager.Instance.GetSpecialStageManager) {  // 스페셜 미션이 아니면...
 
 			// 화면에는 본인의 초상화만 출력한다.
 			NGUITools.SetActive( Portrait_List[0], true);
@@ -107,9 +107,9 @@ public class UCharacterPoint : MonoBehaviour {
 		setClass.Clear ();
 
 		// The spawn count includes the player, hence the minus one.
-		int nSpawnCount = GameStageManager.Instance.SpecialMission.GetUselassCount()-1;
+		int nSpawnCount = GameStageManager.Instance.GetSpecialStageManager.GetUselassCount()-1;
 		for (int i = 0; i < nSpawnCount; ++i) {
-			List<Type_Class> ClassList = GameStageManager.Instance.SpecialMission.GetUseClass();
+			List<Type_Class> ClassList = GameStageManager.Instance.GetSpecialStageManager.GetUseClass();
 			DBC_Type_Class TypeClass = DBC_Type_Class.GetById( (int)ClassList[i]);
 			setClass.Add( ClassList[i] );
 			// 스폰되는 캐릭터 정보 출력
@@ -256,7 +256,7 @@ public class UCharacterPoint : MonoBehaviour {
 		}
 
 		// Special missions hide the gauge.
-		if ( null != GameStageManager.Instance.SpecialMission) {
+		if ( null != GameStageManager.Instance.GetSpecialStageManager) {
 			NGUITools.SetActive( uiGaugeObj, false );
 		}
 	}

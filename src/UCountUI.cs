@@ -21,8 +21,8 @@ public class UCountUI : MonoBehaviour {
 			bInit = false;
 			Time.timeScale = 1.0f;
 
-			if( null != GameStageManager.Instance.CameraEffectWidget ){
-				GameStageManager.Instance.CameraEffectWidget.endCameEffect();
+			if( null != GameStageManager.Instance.Get_WaveManager ){
+				GameStageManager.Instance.Get_WaveManager.endCameEffect();
 			}
 
 			Global.GetPlayerActor().isCountWait = false;

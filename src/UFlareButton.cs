@@ -107,10 +107,10 @@ public class UFlareButton : MonoBehaviour
             return;
         }
 
-        if ( null == GameStageManager.Instance.mActorManager)
+        if ( null == GameStageManager.Instance.Get_WaveManager)
             return;
 
-        if ( null == GameStageManager.Instance.mActorManager.actorMng)
+        if ( null == GameStageManager.Instance.Get_WaveManager.actorMng)
             return;
 
         if(Global.GetPlayerActor().m_bZoomInZoomOut)

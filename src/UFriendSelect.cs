@@ -308,14 +308,14 @@ public class UFriendSelect : MonoBehaviour
             if (null != callFriend)
             {
                 callFriend.CallFriend_texture = m_SelFriendData.ImageData;
-                callFriend.CallFriendCharID = charData.ID;
-                callFriend.CallFriendKakao = m_SelFriendData.NickName;
+                callFriend.CharID = charData.ID;
+                callFriend.FriendCharName = m_SelFriendData.NickName;
                 // The level handed to UCallFriend must come from the same source as char_id:
                 // best_grade_level for a best pick, grade_level otherwise.
                 if (true == is_best)
-                    callFriend.CallFriendLevel = m_SelFriendData.best_grade_level;
+                    callFriend.CharLv = m_SelFriendData.best_grade_level;
                 else
-                    callFriend.CallFriendLevel = m_SelFriendData.grade_level;
+                    callFriend.CharLv = m_SelFriendData.grade_level;
                 callFriend.Init(true);
             }
         }

@@ -213,39 +213,9 @@ public class UGamebleBox : MonoBehaviour
 	}
 
 	// The draw panel's names for the box animations.
-	public void DoShake()
-	{
-		ToCenter();
-	}
-
-	public void DoSeperate()
-	{
-		ToSplit();
-	}
-
 	public void DoSeperate( bool isRight )
 	{
 		ToSplitLeftRight( !isRight );
-	}
-
-	public void DoDisapperAni()
-	{
-		RemoveEffect();
-	}
-
-	public void DoInvalidAni()
-	{
-		CloseBox();
-	}
-
-	public void DoArriveAni( bool clickable )
-	{
-		EnableCollider( clickable );
-	}
-
-	public void DoOpen()
-	{
-		OnClickBox();
 	}
 
 	/// <summary>Fills the box; clicked marks the box the player opened, which holds the drawn item.</summary>

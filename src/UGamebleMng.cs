@@ -133,7 +133,7 @@ public class UGamebleMng : MonoBehaviour
 		// 흔들기
 		foreach( UGamebleBox box in GamebleBox_List )
 		{
-			box.DoShake();
+			box.ToCenter();
 		}
 
 		Invoke( "SplitBox", 1.5f );
@@ -143,7 +143,7 @@ public class UGamebleMng : MonoBehaviour
 	{
 		foreach( UGamebleBox box in GamebleBox_List )
 		{
-			box.DoSeperate();
+			box.ToSplit();
 		}
 	}
 
@@ -156,11 +156,11 @@ public class UGamebleMng : MonoBehaviour
 		{
 			if( box.gameObject == Clicked_Box )
 			{
-				box.DoDisapperAni();
+				box.RemoveEffect();
 			}
 			else
 			{
-				box.DoInvalidAni();
+				box.CloseBox();
 			}
 		}
 
@@ -180,7 +180,7 @@ public class UGamebleMng : MonoBehaviour
 			}
 			else
 			{
-				box.DoShake();
+				box.ToCenter();
 			}
 		}
 
@@ -226,7 +226,7 @@ public class UGamebleMng : MonoBehaviour
 				continue;
 			}
 
-			box.DoArriveAni(false);
+			box.EnableCollider(false);
 
 			if( box.gameObject == Clicked_Box )
 			{
@@ -280,7 +280,7 @@ public class UGamebleMng : MonoBehaviour
 
 	/// <summary>
 	/// bTouch keeps a second click from opening another box until a re-roll clears it. OnOpnBox
-	/// runs one second later so DoOpen can play first.
+	/// runs one second later so OnClickBox can play first.
 	/// </summary>
 	public void OnBoxClick( GameObject clickedbox )
 	{
@@ -292,7 +292,7 @@ public class UGamebleMng : MonoBehaviour
 
 		foreach( UGamebleBox box in GamebleBox_List )
 		{
-			box.DoArriveAni(false);
+			box.EnableCollider(false);
 		}
 
 		GameSoundManager.Instance.PlaySFX("UI_BoxOpen",false);
@@ -304,7 +304,7 @@ public class UGamebleMng : MonoBehaviour
 		UGamebleBox gamebleBox = clickedbox.GetComponent<UGamebleBox>();
 		if( null != gamebleBox )
 		{
-			gamebleBox.DoOpen();
+			gamebleBox.OnClickBox();
 		}
 
 
@@ -352,7 +352,7 @@ public class UGamebleMng : MonoBehaviour
 	{
 		foreach( UGamebleBox box in GamebleBox_List )
 		{
-			box.DoDisapperAni();
+			box.RemoveEffect();
 		}
 
 
@@ -384,7 +384,7 @@ public class UGamebleMng : MonoBehaviour
         {
             sceneGame.OffSummon();
 
-            if (null == GameStageManager.Instance.mModeState)
+            if (null == GameStageManager.Instance.GetSpecialStageManager)
             {
                 sceneGame.OnMissionResult(GameClearManager.Instance.IsClear, GameClearManager.Instance.ScoreAdd, GameClearManager.Instance.GoldAdd);
             }

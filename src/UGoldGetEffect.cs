@@ -209,7 +209,7 @@ public class UGoldGetEffect : MonoBehaviour
 				USpecialGauge gauge = obj.GetComponent<USpecialGauge>();
 				if( null != gauge )
 				{
-					GameObject go2 = gauge.GetEffectGoldPosObj();
+					GameObject go2 = gauge.GetEmpty();
 					if( null != go2 )
 					{
 						obj = go2;

@@ -41,7 +41,7 @@ public class UMiniMap : MonoBehaviour
 		{
 			int index = 0;
 
-			RoomManager room_manager = GameStageManager.Instance.mRoomManager;
+			RoomManager room_manager = GameStageManager.Instance.GetRoomManager;
 			index = room_manager.CheckIndex();
 
 			MoveCamera moveCamera = Camera.main.GetComponent< MoveCamera >();
@@ -66,7 +66,7 @@ public class UMiniMap : MonoBehaviour
 
 				eState state = mini_actor.parentActor.GetCurrentState();
 
-				mini_actor.mbNOMotion = false;
+				mini_actor.LockAni = false;
 
 				// 행동 상태 아이콘 변경
 				if( mini_actor.bArrive )
@@ -84,14 +84,14 @@ public class UMiniMap : MonoBehaviour
 				{
 					if(state == eState.STUN)
 					{
-						mini_actor.mbNOMotion = true;
+						mini_actor.LockAni = true;
 
 						mini_actor.ActorColorToWhite();
 					}
 
 					if(mini_actor.parentActor.bStopAni )
 					{
-						mini_actor.mbNOMotion = true;
+						mini_actor.LockAni = true;
 					}
 				}
 			}
@@ -236,7 +236,7 @@ public class UMiniMap : MonoBehaviour
 
 		int index = 0;
 		
-		RoomManager room_manager = GameStageManager.Instance.mRoomManager;
+		RoomManager room_manager = GameStageManager.Instance.GetRoomManager;
 		index = room_manager.CheckIndex();
 
 		// Scales minimap distance to camera distance. For example a 200-unit minimap path over a

@@ -266,12 +266,6 @@ public class UMiniMapActor : MonoBehaviour
 		SetColor(Color.white);
 	}
 
-	/// <summary>A stunned or stopped actor's marker holds still.</summary>
-	public bool mbNOMotion {
-		get { return LockAni; }
-		set { LockAni = value; }
-	}
-
 	public void MuinimapSpeedToSlow()
 	{
 		OnSlow();

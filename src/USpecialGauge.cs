@@ -221,7 +221,7 @@ public class USpecialGauge : MonoBehaviour
 		// effect.
 		if (GameStageManager.Instance.IsPreviewMode == true)
 			return;
-		if (null == GameStageManager.Instance.PortalBoss) {
+		if (null == GameStageManager.Instance.Get_WaveManager) {
 			return;
 		}
 		PlayerActor player = Global.GetPlayerActor();
@@ -306,12 +306,6 @@ public class USpecialGauge : MonoBehaviour
 	public void SetValue()
 	{
 		IncreaseGauge();
-	}
-
-	/// <summary>Where a flying gold or point effect lands: the next empty gauge slot.</summary>
-	public GameObject GetEffectGoldPosObj()
-	{
-		return GetEmpty();
 	}
 
 	// While a timed special skill runs, the gauge shows its fill and the seconds left.

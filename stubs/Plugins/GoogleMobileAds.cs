@@ -1,4 +1,6 @@
-// Stand-in for the Google Mobile Ads plug-in (GoogleMobileAds.Api): no ad ever loads; each load reports its failure on the next frame.
+// Stand-in for the Google Mobile Ads plug-in (GoogleMobileAds.Api): a load fills a blank test ad on the next frame (the game asks
+// for test-device ads, which the ad service fills); showing it opens it, and it closes on the next frame. A test may make the
+// next load find no ad (FailNextLoad).
 using System;
 using Plugins;
 
@@ -49,16 +51,41 @@ namespace GoogleMobileAds.Api
 		public event EventHandler<EventArgs> AdClosed;
 		public event EventHandler<EventArgs> AdLeftApplication;
 
+		static bool nextLoadFails;
+		protected bool loaded;
+
+		// For tests only: the next load finds no ad.
+		public static void FailNextLoad()
+		{
+			nextLoadFails = true;
+		}
+
 		public void LoadAd(AdRequest request)
 		{
+			bool fails = nextLoadFails;
+			nextLoadFails = false;
 			FrameLoop.Post(FrameLoop.EnsureHost(), () =>
 			{
-				AdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No fill" });
+				if (fails)
+				{
+					AdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No fill" });
+					return;
+				}
+				loaded = true;
+				AdLoaded?.Invoke(this, EventArgs.Empty);
 			});
 		}
 
 		public void Show()
 		{
+			if (!loaded) return;
+			loaded = false;
+			AdOpened?.Invoke(this, EventArgs.Empty);
+			FrameLoop.Post(FrameLoop.EnsureHost(), () =>
+			{
+				AdClosing?.Invoke(this, EventArgs.Empty);
+				AdClosed?.Invoke(this, EventArgs.Empty);
+			});
 		}
 
 		public void Destroy()
@@ -85,7 +112,7 @@ namespace GoogleMobileAds.Api
 
 		public bool IsLoaded()
 		{
-			return false;
+			return loaded;
 		}
 	}
 }

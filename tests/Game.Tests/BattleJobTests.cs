@@ -20,13 +20,10 @@ namespace Game.Tests
 
 		// Logs in, selects the stage, starts it from the ready screen and waits until the battle runs: the stage map
 		// and UIScene loaded, the start banner's auto-start (5 s) started the wave and the hero stands in the map.
-		// The player is a paying one (as Init would say): an unpaid player's interstitial fails to load in the
-		// stand-in and that sends the player back to the lobby (see UnpaidPlayerWithoutAnAdReturnsToTheLobby).
 		// A stage costs a heart of the account (five at the start): tests that start many stages use accounts of their own.
 		public static void EnterStage(int stageId, string account = "1001")
 		{
 			OpenReady(stageId, account);
-			Global.NetworkIsPaidUser = true;
 			ReadyStore.OnGameStart();
 			TestGame.RunUntil(() => Application.loadedLevelName == "UIScene");
 			TestGame.RunUntil(() => Global.GetPlayerActor() != null && GameStageManager.Instance.Get_WaveManager != null, 20);
@@ -79,7 +76,7 @@ namespace Game.Tests
 		public void UnpaidPlayerWithoutAnAdReturnsToTheLobby()
 		{
 			OpenReady(5001);
-			Global.NetworkIsPaidUser = false;
+			GoogleMobileAds.Api.Ad.FailNextLoad();
 
 			ReadyStore.OnGameStart();
 			TestGame.RunUntil(() => Application.loadedLevelName == "UIScene");

@@ -18,9 +18,8 @@ namespace Game.Tests
 		static bool Title(string name) { return Game.ResultPanel.transform.FindChild("Result_Title/" + name).GetComponent<UISprite>().enabled; }
 
 		// As BattleJobTests.EnterStage, but on an account of the test's own (its hearts, crystals and cleared stages start
-		// fresh) whose messenger friends are the PC test accounts. The user enters as one who pays, past the stage-start
-		// ad's failed load (which sends an unpaid user to the lobby), and then pays or not for what follows.
-		internal static void EnterStage(string account, int stageId, bool paid)
+		// fresh) whose messenger friends are the PC test accounts.
+		internal static void EnterStage(string account, int stageId)
 		{
 			Global.CurrentPlayerInfo.DataClear();
 			LoginJobTests.EnterLobby(account);
@@ -29,14 +28,12 @@ namespace Game.Tests
 			Global.CurrentPlayerInfo.selectWorldIndex = stage.WorldID;
 			Global.CurrentPlayerInfo.selectStageID = stage.ID;
 			GameDataSerializeManager.SetBool(Type_Tutorial.Tuto_Vanhelsing.ToString(), true);
-			Global.NetworkIsPaidUser = true;
 			SceneLobby lobby = Global.FindLobbyScene();
 			lobby.OnReadyOpen();
 			lobby.ObjUIReadyStore.GetComponent<UReadyStore>().OnGameStart();
 			TestGame.RunUntil(() => Application.loadedLevelName == "UIScene");
 			TestGame.RunUntil(() => Global.GetPlayerActor() != null && GameStageManager.Instance.Get_WaveManager != null, 20);
 			for (int i = 0; i < 3; i++) PlayerLoop.RunFrame();
-			Global.NetworkIsPaidUser = paid;
 		}
 
 		// The wave's last kill meets stage 5001's clear condition (all killed); the clear banner's tween then reports
@@ -48,9 +45,9 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J26_ClearingAStageShowsTheResultAndTheUnpaidUserReturnsToTheLobbyPastTheAd()
+		public void J26_ClearingAStageShowsTheResultAndReturnsToTheLobbyAfterTheAd()
 		{
-			EnterStage("6001", 5001, false);
+			EnterStage("6001", 5001);
 
 			ClearStage();
 			TestGame.RunUntil(() => Game.ResultPanel.activeSelf);
@@ -63,13 +60,14 @@ namespace Game.Tests
 				Clear.OnGameResultOK();
 				TestGame.RunUntil(InLobby);
 			});
-			Assert.Contains("Interstitial is not ready yet.", log);
+			Assert.Contains("HandleInterstitialOpened event received", log);
+			Assert.Contains("HandleInterstitialClosed event received", log);
 		}
 
 		[Fact]
 		public void J27_AKeyFoundInTheStageDrawsABoxAfterTheClear()
 		{
-			EnterStage("6002", 5001, true);
+			EnterStage("6002", 5001);
 			Global.CurrentGameResult.AddKeyCount();
 			int weapons = Global.CurrentPlayerInfo.weapon.WeaponDetailList.Count;
 
@@ -89,7 +87,7 @@ namespace Game.Tests
 		[Fact]
 		public void J29_BoastingToAFriendSendsTheBoastAndReturnsToTheLobby()
 		{
-			EnterStage("6003", 5001, true);
+			EnterStage("6003", 5001);
 			UBoastBtnEvent boast = Game.BoastDlgPanel.GetComponent<UBoastBtnEvent>();
 			boast.UserID = "1002";
 
@@ -109,7 +107,7 @@ namespace Game.Tests
 		[Fact]
 		public void Death_WithFourCrystals_OffersTheContinueWhichSpendsThemAndPlaysOn()
 		{
-			EnterStage("6004", 5001, true);
+			EnterStage("6004", 5001);
 			int crystals = Global.CurrentPlayerInfo.user.Crystal;
 
 			Clear.OnPlayerDead();
@@ -126,7 +124,7 @@ namespace Game.Tests
 		[Fact]
 		public void Death_WithoutFourCrystals_EndsTheStageAsFailedWithoutAContinue()
 		{
-			EnterStage("6005", 5001, true);
+			EnterStage("6005", 5001);
 			Global.CurrentPlayerInfo.user.Crystal = 3;
 
 			Clear.OnPlayerDead();
@@ -139,7 +137,8 @@ namespace Game.Tests
 		[Fact]
 		public void Result_APaidUserSkipsTheAd()
 		{
-			EnterStage("6006", 5001, true);
+			EnterStage("6006", 5001);
+			Global.NetworkIsPaidUser = true;
 			ClearStage();
 			TestGame.RunUntil(() => Game.ResultPanel.activeSelf);
 
@@ -149,13 +148,13 @@ namespace Game.Tests
 				TestGame.RunUntil(InLobby);
 			});
 			Assert.Contains("ShowInterstitial Global.IsPaidUser", log);
-			Assert.DoesNotContain("Interstitial is not ready yet.", log);
+			Assert.DoesNotContain("HandleInterstitialOpened", log);
 		}
 
 		[Fact]
 		public void Pause_GivingUpReturnsToTheLobby()
 		{
-			EnterStage("6007", 5001, true);
+			EnterStage("6007", 5001);
 			UPause pause = GameObject.Find("UIGameRoot").GetComponentsInChildren<UPause>(true)[0];
 
 			pause.OnPause();
@@ -171,7 +170,7 @@ namespace Game.Tests
 		[Fact]
 		public void J30_ABattleTutorialPausesThePlayUntilItsLineIsTapped()
 		{
-			EnterStage("6008", 5001, true);
+			EnterStage("6008", 5001);
 			GameTutorialManager tutorial = GameTutorialManager.Get;
 
 			tutorial.ChangeState(Type_Tutorial.Tuto_GetItem);

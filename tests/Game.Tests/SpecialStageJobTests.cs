@@ -17,7 +17,7 @@ namespace Game.Tests
 			PlayerLoop.RegisterScene("Stage_01", () => { });
 			try
 			{
-				ClearJobTests.EnterStage("6101", 5003, true);
+				ClearJobTests.EnterStage("6101", 5003);
 			}
 			finally
 			{

@@ -151,6 +151,9 @@ public static class SceneTable
 		return child;
 	}
 
+	// References that the saved scenes leave empty: the code reads each as "this mode is on" (a laboratory stage's exit).
+	static readonly string[] LeftEmpty = { "laboratoryExit" };
+
 	// Fills what a saved object holds and the script leaves unset: a reference with a child object (holding the
 	// component it names; a script of the game that the scene already has is that one), a serializable class with
 	// an instance, a list or an array with an empty one.
@@ -160,7 +163,7 @@ public static class SceneTable
 		{
 			foreach (FieldInfo field in type.GetFields(Fields))
 			{
-				if (!field.IsPublic && !field.IsDefined(typeof(SerializeField), false)) continue;
+				if (!field.IsPublic && !field.IsDefined(typeof(SerializeField), false) || Array.IndexOf(LeftEmpty, field.Name) >= 0) continue;
 				object value = field.GetValue(target);
 				if (value is UnityEngine.Object ? (UnityEngine.Object)value != null : value != null) continue;
 				field.SetValue(target, Make(host, field, depth));

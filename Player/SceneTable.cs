@@ -51,8 +51,14 @@ public static class SceneTable
 			Named<UILabel>(login.transform.FindChild("RecommendationNamePanel").gameObject, "InputLabel");
 			MessageBox();
 			Root("OpenigActors", typeof(OpennigManager));
+			SceneLogin scene = login.GetComponent<SceneLogin>();
+			Hidden(scene.TermsPanel, scene.TouchPanel, scene.NickPanel, scene.RecommendationNamePanel, scene.LoginPCPanel, scene.LoginAndroidPanel, scene.LoginIOSPanel);
 		});
-		PlayerLoop.RegisterScene("PromoteScene", () => Root("ScenePromote", typeof(ScenePromote), "WebNoticePanel", typeof(WebNotification)));
+		PlayerLoop.RegisterScene("PromoteScene", () =>
+		{
+			GameObject promote = Root("ScenePromote", typeof(ScenePromote), "WebNoticePanel", typeof(WebNotification));
+			Hidden(promote.GetComponent<ScenePromote>().WebNoticePanel);
+		});
 		PlayerLoop.RegisterScene("LobbyScene", () =>
 		{
 			Camera();
@@ -94,6 +100,7 @@ public static class SceneTable
 			CharacterList(GameObject.Find("SceneLobby").GetComponent<SceneLobby>());
 			Symbols(GameObject.Find("SceneLobby").GetComponent<SceneLobby>());
 			Upgrades(GameObject.Find("SceneLobby").GetComponent<SceneLobby>());
+			LobbyHidden(GameObject.Find("SceneLobby").GetComponent<SceneLobby>(), GameObject.Find("SceneLobbyCommon").GetComponent<SceneLobbyCommon>());
 		});
 		PlayerLoop.RegisterScene("UIScene", () =>
 		{
@@ -119,7 +126,30 @@ public static class SceneTable
 	{
 		GameObject camera = Root("Camera", typeof(Camera));
 		camera.tag = "MainCamera";
-		Child(camera, "WaitNetworkUI").AddComponent<WaitNetworkManager>();
+		GameObject wait = Child(camera, "WaitNetworkUI");
+		wait.AddComponent<WaitNetworkManager>();
+		Named<UISprite>(wait, "SpriteLoop");
+		Hidden(wait);
+	}
+
+	// Panels saved hidden: the code opens each when it is wanted.
+	static void Hidden(params GameObject[] panels)
+	{
+		foreach (GameObject panel in panels) panel.SetActive(false);
+	}
+
+	// The lobby's panels and the objects its panels switch on, all saved hidden but the hero panel, the rune hold (the
+	// lobby's Init shows both at once) and the account info and the 3D camera rig that nothing switches; the top bar.
+	static void LobbyHidden(SceneLobby lobby, SceneLobbyCommon common)
+	{
+		foreach (FieldInfo field in typeof(SceneLobby).GetFields())
+		{
+			if (field.FieldType == typeof(GameObject) && Array.IndexOf(new[] { "ObjUICharInformation", "ObjUIRuneHold", "ObjUIAccountInfo" }, field.Name) < 0)
+				Hidden((GameObject)field.GetValue(lobby));
+		}
+		Hidden(common.TextNoticeObject, common.AttendanceObject, common.InviteObject, common.SurpriseObject, common.CouponEventObject);
+		Hidden(GameObject.Find("GameCharacterTutorial").GetComponent<GameCharacterTutorial>().BalloonPanel,
+			GameObject.Find("GameWeaponTutorial").GetComponent<GameWeaponTutorial>().BalloonPanel, GameObject.Find("GameStartTutorial").GetComponent<GameStartTutorial>().BalloonPanel);
 	}
 
 	// A root object with its script; pairs of (field name, script type) say what the scene's panels hold.

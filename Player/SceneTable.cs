@@ -52,6 +52,18 @@ public static class SceneTable
 			MessageBox();
 			Root("OpenigActors", typeof(OpennigManager));
 			SceneLogin scene = login.GetComponent<SceneLogin>();
+			Named<UILabel>(scene.InitStateObject, "InitStateLabel");
+			UTerms terms = scene.TermsPanel.GetComponent<UTerms>();
+			terms.RightView = Child(terms.gameObject, "RightView").AddComponent<UTermsWebView>();
+			Wire(terms.RightView, terms.RightView.gameObject, 1);
+			terms.LeftView.Url = "terms.html";
+			terms.RightView.Url = "privacy.html";
+			Named<UILabel>(terms.TermsOKButtonObject, "TermsOKButtonLabel");
+			Named<UILabel>(terms.gameObject, "TermsTitleLabel", "ConsentLeftLabel", "ConsentRightLabel");
+			ULoginAndroid android = scene.LoginAndroidPanel.GetComponent<ULoginAndroid>();
+			LoginButtons(android.GuestLoginButtonObject, android.NetworkStateObject, "LoginGoogle");
+			ULoginIOS ios = scene.LoginIOSPanel.GetComponent<ULoginIOS>();
+			LoginButtons(ios.GuestLoginButtonObject, ios.NetworkStateObject, "LoginGameCenter");
 			Hidden(scene.TermsPanel, scene.TouchPanel, scene.NickPanel, scene.RecommendationNamePanel, scene.LoginPCPanel, scene.LoginAndroidPanel, scene.LoginIOSPanel);
 		});
 		PlayerLoop.RegisterScene("PromoteScene", () =>
@@ -138,6 +150,23 @@ public static class SceneTable
 		foreach (GameObject panel in panels) panel.SetActive(false);
 	}
 
+	// A platform's login panel: the guest button and the network notice with their labels, the platform's and Facebook's
+	// sign-in buttons with theirs.
+	static void LoginButtons(GameObject guest, GameObject network, string platform)
+	{
+		Named<UILabel>(guest, "GuestLoginLabel");
+		Named<UILabel>(network, "NetworkStateLabel");
+		foreach (string name in new[] { platform, "LoginFacebook" }) Button(guest.transform.parent.gameObject, name + "Button", name + "Label");
+	}
+
+	// A button with its label.
+	static void Button(GameObject parent, string name, string label)
+	{
+		GameObject button = Child(parent, name);
+		button.AddComponent<UIButton>();
+		Named<UILabel>(button, label);
+	}
+
 	// The lobby's panels and the objects its panels switch on, all saved hidden but the hero panel, the rune hold (the
 	// lobby's Init shows both at once) and the account info and the 3D camera rig that nothing switches; the top bar.
 	static void LobbyHidden(SceneLobby lobby, SceneLobbyCommon common)
@@ -182,7 +211,7 @@ public static class SceneTable
 	}
 
 	// References that the saved scenes leave empty: the code reads each as "this mode is on" (a laboratory stage's exit).
-	static readonly string[] LeftEmpty = { "laboratoryExit" };
+	static readonly string[] LeftEmpty = { "laboratoryExit", "ShowEffectObject" };
 
 	// Fills what a saved object holds and the script leaves unset: a reference with a child object (holding the
 	// component it names; a script of the game that the scene already has is that one), a serializable class with
@@ -275,8 +304,27 @@ public static class SceneTable
 		{
 			rune.AddComponent<TweenPosition>();
 		}
-		result.EffectPanelObject.AddComponent<TweenAlpha>();
-		result.EffectPanelObject.AddComponent<UIPanel>();
+		TweenAlpha fade = result.EffectPanelObject.AddComponent<TweenAlpha>();
+		UIPanel box = result.EffectPanelObject.AddComponent<UIPanel>();
+		// The blue rune's slide starts the box's fade, whose end shows the result and the close button (their On Finished).
+		TweenPosition blue = result.BlueRuneSpriteObject.GetComponent<TweenPosition>();
+		blue.to = Vector3.up;
+		fade.to = 0;
+		OnFinished(blue, () => blue.transform.localPosition == blue.to, result.TweenBule);
+		OnFinished(fade, () => box.alpha == fade.to, result.TweenEffectAlpha);
+		Named<UILabel>(result.DelayMessageLabelObject, "DelayMessageLabel");
+		Named<UILabel>(result.ResultMessageLabelObject, "ResultMessageMessageLabel");
+		Named<UILabel>(result.CloseButtonObject, "CloseButtonLabel");
+		Named<UILabel>(result.ResultPanelObject, "BlueRuneNameLabel", "GoldRuneNameLabel", "GreenRuneNameLabel", "GreyRuneNameLabel", "PurpleRuneNameLabel",
+			"RedRuneNameLabel", "BonusDescLabel");
+	}
+
+	// NGUI's On Finished list of a lobby tween, as TweenOnFinished below holds it.
+	static void OnFinished(UITweener tween, Func<bool> atEnd, Action call)
+	{
+		TweenOnFinished finished = tween.gameObject.AddComponent<TweenOnFinished>();
+		finished.atEnd = atEnd;
+		finished.onFinished = call;
 	}
 
 	// A scrolled list as a saved list box holds it: the clipping panel, its grid, and the item template (an inactive
@@ -330,7 +378,27 @@ public static class SceneTable
 			slot.AddComponent<UISprite>();
 			page.GetComponent<UWeaponInvenPageItem>().WeaponInvenList.Add(slot);
 		}
-		Named<UISprite>(weapons.WeaponEquipPanel, "EquipItemSprite");
+		Named<UISprite>(weapons.WeaponEquipPanel, "EquipSlot", "EquipItemSprite");
+		weapons.WeaponEquipPanel.GetComponent<UWeaponEquip>().WeaponPanel = weapons.gameObject;
+		GameObject detail = weapons.WeaponDetailPanel;
+		Named<UILabel>(detail, "NameLabel", "GradeLabel", "NormalAttackLabel", "SkillAttackLabel", "CriticalLabel", "LoadRateLabel", "AddDamageLabel",
+			"StuffDescLabel", "OopsScoreProgressBarDescLabel", "NormalAttackDescLabel", "SkillAttackDescLabel", "CriticalDescLabel", "LoadRateDescLabel");
+		Named<UISlider>(detail, "GradeProgressBar");
+		Button(detail.GetComponent<UWeaponDetail>().EnchantButtonObject, "EnchantButton", "EnchantLabel");
+		Button(detail, "EquipButton", "EquipLabel");
+		// The character buy dialog, and its result: the name shows when the picture's colour tween has played.
+		Named<UILabel>(lobby.ObjUICharBuyDlg, "CharBuyDlgTitleLabel", "CharBuyDescLabel", "BuyDescLabel", "PriceLabel", "LevelLabel", "BuyButtonLabel", "CancelButtonLabel");
+		Named<UISprite>(lobby.ObjUICharBuyDlg, "CharSprite", "PriceItemSprite");
+		UCharacterBuyResult bought = lobby.ObjUICharacterBuyResult.GetComponent<UCharacterBuyResult>();
+		Named<UILabel>(bought.gameObject, "OkLabel");
+		Named<UILabel>(bought.CharNameObject, "CharNameLabel");
+		Named<UILabel>(bought.AttributeChar, "CharHPLabel", "CharAttackLabel01", "CharAttackLabel02");
+		Named<UISprite>(bought.AttributeChar, "OptionSprite02", "OptionSprite03");
+		Named<UILabel>(bought.AttributePet, "PetAttack", "PetOption");
+		UISprite picture = Child(bought.gameObject, "CharSprite").AddComponent<UISprite>();
+		TweenColor reveal = picture.gameObject.AddComponent<TweenColor>();
+		reveal.from = new Color(1, 1, 1, 0);
+		OnFinished(reveal, () => picture.alpha == reveal.to.a, bought.OnTweenEnd);
 		UWeaponEnchantSelectList picker = lobby.ObjUIWeaponEnchantSelectList.GetComponent<UWeaponEnchantSelectList>();
 		picker.WeaponEnchantSelectListRangePanel.AddComponent<UIPanel>();
 		picker.WeaponEnchantSelectListGrid.AddComponent<UIGrid>();
@@ -465,6 +533,9 @@ public static class SceneTable
 		{
 			GameObject stage = Child(map.gameObject, "StageItem" + i);
 			Named<UILabel>(stage, "LevelLabel");
+			Named<UISlider>(stage, "StartCount");
+			Named<UITexture>(stage, "KakaoImage_01", "KakaoImage_02", "KakaoImage_03", "KakaoImage_04");
+			foreach (string mark in new[] { "FocusSprite", "OpenLevelSprite", "CloseLevelSprite", "CharSpriteObject", "StageLockSprite" }) Child(stage, mark);
 			Wire(stage.AddComponent<UStageMapItem>(), stage, 1);
 			map.StageItemList.Add(stage);
 			GameObject hero = Child(map.gameObject, "OwnedCharacter" + i);
@@ -482,6 +553,9 @@ public static class SceneTable
 			foreach (string mark in new[] { "FocusSprite", "OpenLevelSprite", "CloseLevelSprite", "CharSpriteObject" }) Child(level, mark);
 			days.StageList.Add(level.AddComponent<UDayofWeekStageItem>());
 		}
+		// The button of today's dungeon (its cover shown while it is locked).
+		GameObject today = Child(days.gameObject, "DayofWeekItem");
+		Wire(today.AddComponent<UDayofWeekItem>(), today, 1);
 	}
 
 	// ---- lobby panels: what their Awake finds on them (the fade panel, the slide tween, the artifact slots, lists) ----
@@ -504,7 +578,25 @@ public static class SceneTable
 		USymbolMolderSelectList molder = lobby.ObjUISymbolMolderSelectList.GetComponent<USymbolMolderSelectList>();
 		molder.SymbolMolderSelectListRangePanel.AddComponent<UIPanel>();
 		molder.SymbolMolderSelectListGrid.AddComponent<UIGrid>();
-		Named<UISprite>(ListBox(lobby.ObjUIRankDungeonList.GetComponent<URankDungeonList>().RankDungeonListBoxInfo, lobby.ObjUIRankDungeonList, typeof(URankDungeonItem)), "CharSprite");
+		URankDungeonList rank = lobby.ObjUIRankDungeonList.GetComponent<URankDungeonList>();
+		Named<UISprite>(ListBox(rank.RankDungeonListBoxInfo, rank.gameObject, typeof(URankDungeonItem), "NameLabel", "RankLabel", "ScoreLabel"), "CharSprite");
+		Named<UILabel>(rank.gameObject, "ThisweekGroupLabel", "RankDungeonTitelLabel", "MyRankDescLabel", "RankDungeonDescLabel");
+		Named<UILabel>(rank.RemainTimeObject, "RemainTimeDescLabel", "RemainTimeLabel");
+		Named<UILabel>(rank.ReadyObject, "ReadyLabel");
+		URankDungeonReward reward = lobby.ObjUIRankDungeonReward.GetComponent<URankDungeonReward>();
+		Named<UILabel>(reward.gameObject, "RankDungeonRewardTitleLabel", "OKLabel");
+		Named<UILabel>(reward.RewardItemObject, "RankLabel", "ItemNameLabel", "ItemCountLabel");
+		Named<UISprite>(reward.RewardItemObject, "ItemSprite");
+		Named<UILabel>(reward.RewardOtherObject, "OtherItemLabel");
+		Named<UILabel>(lobby.ObjUIEventStore, "EventStoreTitleLabel", "GoodsLabel1", "GoodsLabel2", "GoodsLabel3", "PriceLabel", "BuyButtonLabel", "WarningLabel");
+		Named<UISprite>(lobby.ObjUIEventStore, "GoodsSprite1", "GoodsSprite2", "GoodsSprite3");
+		Named<UILabel>(lobby.ObjUICharInformation, "CharacterNameLabel", "PetNameLabel");
+		Named<UILabel>(common.TextNoticeObject, "TitleLabel", "NoticeLabel", "CloseButtonLabel");
+		foreach (GameObject balloon in new[] { GameObject.Find("GameCharacterTutorial").GetComponent<GameCharacterTutorial>().BalloonPanel,
+			GameObject.Find("GameWeaponTutorial").GetComponent<GameWeaponTutorial>().BalloonPanel })
+		{
+			Named<UILabel>(balloon, "BalloonLabel");
+		}
 		UMailList mail = lobby.ObjUIMailList.GetComponent<UMailList>();
 		Named<UILabel>(mail.gameObject, "CurrentPageLabel");
 		GameObject mailPage = ListBox(mail.MailListListBox, mail.gameObject, typeof(UMailListPageItem));
@@ -528,6 +620,18 @@ public static class SceneTable
 		GameObject rewardMsg = Child(lobby.ObjUIDailyReward, "Msg");
 		Named<UISprite>(rewardMsg, "Item_Sprite", "Item_Grade");
 		Named<UILabel>(rewardMsg, "Kind_Label", "Name_Label", "TitleLabel");
+		// The reward box (a reward's title and message, its confirm and equip buttons).
+		URewardBtnMng box = lobby.lConfirmEquip.AddComponent<URewardBtnMng>();
+		Wire(box, box.gameObject, 1);
+		foreach (GameObject button in new[] { box.Confirm_Btn, box.Equip_Btn })
+		{
+			button.AddComponent<URewardLobby>();
+			Named<UILabel>(button, button.name + "Label");
+		}
+		Named<UILabel>(Child(box.gameObject, "Title"), "TitleText");
+		GameObject boxMsg = Child(box.gameObject, "Msg");
+		Named<UISprite>(boxMsg, "Item_Sprite", "Item_Grade");
+		Named<UILabel>(boxMsg, "Kind_Label", "Name_Label", "TitleLabel", "Weapon_Detail_Label");
 	}
 
 	// ---- battle: the stage maps, UIScene's game panels, and the prefabs the battle loads ------------------------------
@@ -749,5 +853,26 @@ public class TweenFinished : MonoBehaviour
 		bool was = atEnd;
 		atEnd = tween.transform.localPosition == tween.to;
 		if (atEnd && !was) onFinished();
+	}
+}
+
+// NGUI's On Finished list of a lobby tween as a saved scene holds it: the call when the tween has played to its end (its
+// value at the end after standing elsewhere, or when it is shown at the end, played while its panel opened).
+public class TweenOnFinished : MonoBehaviour
+{
+	public Func<bool> atEnd;
+	public Action onFinished;
+	bool was;
+
+	void OnEnable()
+	{
+		was = false;
+	}
+
+	void LateUpdate()
+	{
+		bool now = atEnd();
+		if (now && !was) onFinished();
+		was = now;
 	}
 }

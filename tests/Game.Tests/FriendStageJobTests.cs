@@ -161,15 +161,24 @@ namespace Game.Tests
 				Lobby.ObjUIStoryActStageList.GetComponent<UStoryActStageList>().OnSpecialDungeonButton();
 				URankDungeonList rank = Lobby.ObjUIRankDungeonList.GetComponent<URankDungeonList>();
 				TestGame.RunUntil(() => rank.CompensationButton.activeSelf);
+				Assert.Equal(string.Format(Global.GetUIText(Type_UIText.UI_TEXT_141), DBC_Type_RankingGroup.GetById(1).Name_Eng), Label(rank.gameObject, "ThisweekGroupLabel"));
+				TestGame.RunUntil(() => rank.GetComponentsInChildren<UILabel>().Any(l => l.name == "NameLabel" && l.text == Global.CurrentPlayerInfo.user.NickName));
 				int gold = Global.CurrentPlayerInfo.user.Gold;
 				rank.OnRewardButton();
 				TestGame.RunUntil(() => rank.GameStartButton.activeSelf);
 				Assert.True(Lobby.ObjUIRankDungeonReward.activeSelf);
 				Assert.Equal(gold + 1000, Global.CurrentPlayerInfo.user.Gold);
+				Assert.Equal(DBC_Item.GetById(1).Item_Name_Eng, Label(Lobby.ObjUIRankDungeonReward, "ItemNameLabel"));
+				Assert.Equal("X1000", Label(Lobby.ObjUIRankDungeonReward, "ItemCountLabel"));
 				rank.OnStartGameButton();
 				Assert.Equal(7001, Global.CurrentPlayerInfo.selectStageID);
 				Assert.True(Lobby.ObjUIReadyStore.activeSelf);
 			});
+		}
+
+		static string Label(GameObject panel, string name)
+		{
+			return panel.GetComponentsInChildren<UILabel>().First(l => l.name == name).text;
 		}
 
 		readonly System.IO.StringWriter log = new System.IO.StringWriter();

@@ -37,6 +37,11 @@ namespace Game.Tests
 			return panel.GetComponentsInChildren<T>().First(which);
 		}
 
+		static string Label(GameObject panel, string name)
+		{
+			return panel.GetComponentsInChildren<UILabel>().First(l => l.name == name).text;
+		}
+
 		static void Click(GameObject button)
 		{
 			typeof(UCommonMessageBoxBtn).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button.GetComponent<UCommonMessageBoxBtn>(), null);
@@ -64,6 +69,7 @@ namespace Game.Tests
 			Lobby.OnCharacterListOpen();
 			Item<UCharacterListSelectItem>(List.CharacterListSelectPanel, i => i.CurrentCharacterData.CharacterData.Name_Eng == "Kael").OnBuyButton();
 			Assert.True(Lobby.ObjUICharBuyDlg.activeSelf);
+			Assert.Equal(DBC_Attribute_Char.First(c => c.Level == 1 && c.Name_Eng == "Kael").Price.ToString(), Label(Lobby.ObjUICharBuyDlg, "PriceLabel"));
 
 			int gold = Player.user.Gold;
 			Lobby.ObjUICharBuyDlg.GetComponent<UCharBuyDlg>().OnBuy();
@@ -71,6 +77,8 @@ namespace Game.Tests
 
 			Assert.True(Player.user.Gold < gold);
 			Assert.True(Owns(1201));
+			TestGame.RunUntil(() => Lobby.ObjUICharacterBuyResult.GetComponent<UCharacterBuyResult>().CharNameObject.activeSelf);
+			Assert.Equal("Kael", Label(Lobby.ObjUICharacterBuyResult, "CharNameLabel"));
 		}
 
 		[Fact]
@@ -146,6 +154,9 @@ namespace Game.Tests
 			TestGame.RunUntil(() => Equipped == summoned.ServerSideData.UID);
 
 			Assert.Equal(summoned.ClientSideData.Icon_Name, weapons.WeaponEquipPanel.transform.FindChild("EquipItemSprite").GetComponent<UISprite>().spriteName);
+			weapons.WeaponEquipPanel.GetComponent<UWeaponEquip>().OnSelectSlot();
+			Assert.True(weapons.WeaponDetailPanel.activeSelf);
+			Assert.Equal(DBC_Type_Weapon.GetById(summoned.ClientSideData.WeaponSort).NameENG, Label(weapons.WeaponDetailPanel, "NameLabel"));
 		}
 
 		// Enchants the first weapon (Flame Gun 4171) with the given materials, through the picker of slots 1, 2…

@@ -59,7 +59,10 @@ namespace Game.Tests
 		[Fact]
 		public void J7_EnteringTheLobbyShowsTheAccount()
 		{
-			string log = EnterLobby("1001");
+			GameServer.Notices.Add(new Protocol.NoticeInfo { ID = 9, Type = Type_Notice.Notice, Show = Type_NoticeShow.EveryTime, Message = "Maintenance at noon" });
+			string log;
+			try { log = EnterLobby("1001"); }
+			finally { GameServer.Notices.Clear(); }
 
 			Assert.DoesNotContain("Exception:", log);
 			Protocol.UserInfo user = Global.CurrentPlayerInfo.user;
@@ -68,6 +71,9 @@ namespace Game.Tests
 			Assert.Equal(user.Heart.ToString(), Common.mTopInfo.HeartLabel.text);
 			Assert.True(Shown(Lobby.ObjUICharInformation));
 			Assert.False(Shown(Lobby.ObjUIMailList));
+			Assert.False(Shown(Common.CouponEventObject));
+			Assert.True(Shown(Common.TextNoticeObject));
+			Assert.Equal("Maintenance at noon", Text(Common.TextNoticeObject, "NoticeLabel"));
 		}
 
 		[Fact]

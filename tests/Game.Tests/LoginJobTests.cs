@@ -45,6 +45,7 @@ namespace Game.Tests
 
 			Assert.Equal("1.0", Global.NetWorkServerVersion);
 			Assert.False(Shown(Login.LoginAndroidPanel));
+			Assert.Equal("file:///android_asset/terms.html", Login.TermsPanel.GetComponent<UTerms>().LeftView.GetComponent<UniWebView>().url);
 		}
 
 		[Fact]
@@ -55,6 +56,7 @@ namespace Game.Tests
 			Assert.True(GameDataSerializeManager.GetBool("TermsOK", false));
 			Assert.False(Shown(Login.TermsPanel));
 			Assert.True(Shown(Login.LoginAndroidPanel));
+			Assert.False(Shown(Login.LoginAndroidPanel.GetComponent<ULoginAndroid>().GuestLoginButtonObject));
 		}
 
 		[Fact]

@@ -104,6 +104,9 @@ namespace Game.Tests
 			Assert.Equal(gold - 500, User.Gold);
 			Assert.True(Lobby.ObjUIRuneSummonResultDlg.activeSelf);
 			Assert.False(Lobby.ObjUIRuneSummon.activeSelf);
+			URuneSummonResultDlg result = Lobby.UIRuneSummonResultDlg;
+			TestGame.RunUntil(() => result.CloseButtonObject.activeSelf);
+			Assert.Equal(Global.CurrentPlayerInfo.bluestone.ToString(), result.ResultPanelObject.transform.FindChild("BlueRuneNameLabel").GetComponent<UILabel>().text);
 		}
 
 		[Fact]

@@ -167,8 +167,8 @@ public static class SceneTable
 		Named<UILabel>(button, label);
 	}
 
-	// The lobby's panels and the objects its panels switch on, all saved hidden but the hero panel, the rune hold (the
-	// lobby's Init shows both at once) and the account info and the 3D camera rig that nothing switches; the top bar.
+	// Saved hidden in the lobby: the panels of SceneLobby and the objects they switch on (but the hero panel and the rune
+	// hold, which the lobby's Init shows, and the account info, which nothing switches), the notices, the tutorial balloons.
 	static void LobbyHidden(SceneLobby lobby, SceneLobbyCommon common)
 	{
 		foreach (FieldInfo field in typeof(SceneLobby).GetFields())
@@ -210,7 +210,8 @@ public static class SceneTable
 		return child;
 	}
 
-	// References that the saved scenes leave empty: the code reads each as "this mode is on" (a laboratory stage's exit).
+	// References that the saved scenes leave empty: the code reads each as "this mode is on" (a laboratory stage's exit)
+	// or fills it itself (the buy result's effect).
 	static readonly string[] LeftEmpty = { "laboratoryExit", "ShowEffectObject" };
 
 	// Fills what a saved object holds and the script leaves unset: a reference with a child object (holding the
@@ -524,7 +525,7 @@ public static class SceneTable
 		}
 	}
 
-	// ---- the story map: ten stage buttons (level label) and the owned-character buttons -----------------------------
+	// ---- the story map: ten stage buttons (level, stars, state marks, friend photos) and the owned-character buttons ---
 	static void StoryStages(SceneLobby lobby)
 	{
 		UStoryActStageList map = lobby.ObjUIStoryActStageList.GetComponent<UStoryActStageList>();
@@ -558,7 +559,7 @@ public static class SceneTable
 		Wire(today.AddComponent<UDayofWeekItem>(), today, 1);
 	}
 
-	// ---- lobby panels: what their Awake finds on them (the fade panel, the slide tween, the artifact slots, lists) ----
+	// ---- lobby panels: what their Awake finds on them (the fade panel, the slide tween, the artifact slots, lists, labels) --
 	static void LobbyPanels(SceneLobby lobby, SceneLobbyCommon common)
 	{
 		lobby.ObjUIAttendanceCardEventResult.AddComponent<UIPanel>();
@@ -620,14 +621,12 @@ public static class SceneTable
 		GameObject rewardMsg = Child(lobby.ObjUIDailyReward, "Msg");
 		Named<UISprite>(rewardMsg, "Item_Sprite", "Item_Grade");
 		Named<UILabel>(rewardMsg, "Kind_Label", "Name_Label", "TitleLabel");
-		// The reward box (a reward's title and message, its confirm and equip buttons).
+		// The reward box: a reward's title and message, its confirm button (which closes it) and equip button.
 		URewardBtnMng box = lobby.lConfirmEquip.AddComponent<URewardBtnMng>();
 		Wire(box, box.gameObject, 1);
-		foreach (GameObject button in new[] { box.Confirm_Btn, box.Equip_Btn })
-		{
-			button.AddComponent<URewardLobby>();
-			Named<UILabel>(button, button.name + "Label");
-		}
+		box.Confirm_Btn.AddComponent<URewardLobby>();
+		Named<UILabel>(box.Confirm_Btn, "ConfirmLabel");
+		Named<UILabel>(box.Equip_Btn, "EquipLabel");
 		Named<UILabel>(Child(box.gameObject, "Title"), "TitleText");
 		GameObject boxMsg = Child(box.gameObject, "Msg");
 		Named<UISprite>(boxMsg, "Item_Sprite", "Item_Grade");

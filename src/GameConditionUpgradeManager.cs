@@ -75,7 +75,7 @@ public class GameConditionUpgradeManager : MonoBehaviour
 			for (int i = 0; i < Global.CurrentPlayerInfo.clientCharactorList.Count; i++)
 			{
 				ClientCharacterData character = Global.CurrentPlayerInfo.clientCharactorList[i];
-				if (null != character && null != character.CharacterData)
+				if (null != character && null != character.CharacterData && null != character.PacketCharacterData)
 				{
 					if (character.CharacterData.Level < 30)
 					{
@@ -99,7 +99,7 @@ public class GameConditionUpgradeManager : MonoBehaviour
 			for (int i = 0; i < Global.CurrentPlayerInfo.clientPetList.Count; i++)
 			{
 				ClientPetData pet = Global.CurrentPlayerInfo.clientPetList[i];
-				if (null != pet && null != pet.Data)
+				if (null != pet && null != pet.Data && null != pet.PacketPetData)
 				{
 					if (pet.Data.Level < 10)
 					{

@@ -130,8 +130,11 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         Global.CurrentPlayerInfo.weapon = res_init.WeaponInfoData;
         Global.CurrentPlayerInfo.artifact = res_init.ArtifactInfoData;
         Global.CurrentPlayerInfo.option = res_init.OptionInfoData;
+        Global.CurrentPlayerInfo.nickName = res_init.UserInfoData.NickName;
         #region 이벤트 설정 { 
         Global.NetWorkHeartSendDelay = res_init.HeartSendDelay;
+        // The lobby's heart countdown starts from this until the first tick reply gives the time left.
+        Global.NextHeartSec = res_init.HeartSendDelay;
         Global.NetWorkCouponEnable = res_init.CouponEnable;
         Global.NetworkIsPaidUser = res_init.IsPaidUser;
         Global.NetWorkGiftEnable = res_init.GiftEnable;
@@ -211,6 +214,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         // The friend list is requested here, and its reply (ProcFriend) is what moves the login
         // scene on to the lobby.
         GameNetSendWrapperManager.Instance.SendFriend();
+        // In the lobby (the store's account refresh) the top bar shows the account as it is now.
+        GameManager.Instance.SaveGoodsInventory();
 
         #region 신규유저 종합선물 이벤트
         // The gift callback is optional and is invoked with null.
@@ -1880,9 +1885,9 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         Global.CurrentPlayerInfo.SetHeartSentTime(res_heart.FriendID, Global.NetWorkHeartSendDelay, DateTime.Now);
 
         SceneLobby lobbyScene = Global.GetLobbyScene();
-        if (lobbyScene != null && lobbyScene.UIFriendInviteList != null)
+        if (lobbyScene != null && lobbyScene.UIHeartGiftFriendList != null)
         {
-            lobbyScene.UIFriendInviteList.CallFriendInfoRefresh();
+            lobbyScene.UIHeartGiftFriendList.CallFriendInfoRefresh();
         }
     }
 
@@ -2218,6 +2223,13 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// <param name="res_unlockstage"></param>
     public void RecvStageUnLock(RES_UnlockStage res_unlockstage)
     {
+        // The asked friend is kept, so the help list and the friend's profile no longer offer to ask again.
+        Global.CurrentPlayerInfo.SendHelpList.Add(res_unlockstage.FriendID);
+        SceneLobby lobbyScene = Global.GetLobbyScene();
+        if (lobbyScene != null && lobbyScene.UIHelpFriendList != null)
+        {
+            lobbyScene.UIHelpFriendList.HelpFriendListListBox.GetGridHelper().RefreshAll();
+        }
     }
 
     /// <summary>

@@ -430,6 +430,13 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         NetSendManager.Instance.RequestProud(req);
     }
 
+    public void SendTease(string friendID) {
+        REQ_Tease req = new REQ_Tease();
+        req.FriendID = friendID;
+
+        NetSendManager.Instance.RequestTease(req);
+    }
+
     public void SendGiveCrystal(string userID) {
         REQ_GiveCrystal req = new REQ_GiveCrystal();
         req.FriendID = userID;

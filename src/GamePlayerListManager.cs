@@ -60,18 +60,18 @@ public class GamePlayerListManager
     /// </summary>
     public void UpdateFriendRankData()
     {
-        List<ClientScoreData> friend_rank = Global.CurrentPlayerInfo.friendScoreList;
+        List<ClientScoreData> friend_rank = Global.CurrentPlayerInfo.clientScoreList;
         Clear();
 
         foreach (ClientScoreData score_data in friend_rank)
         {
             // FindFriend is called a second time below for the entry that passes this check.
-            if (null == Global.CurrentPlayerInfo.GetRankDungeonClientFriendData(score_data.NickName))
+            if (null == Global.CurrentPlayerInfo.GetClientFriendData(score_data.KakaoID))
                 continue;
 
             ClientUserScoreInfo user = new ClientUserScoreInfo();
             user.mClientScoreData = score_data;
-            user.mClientFriendData = Global.CurrentPlayerInfo.GetRankDungeonClientFriendData(score_data.NickName);
+            user.mClientFriendData = Global.CurrentPlayerInfo.GetClientFriendData(score_data.KakaoID);
             m_PlayerList.Add(user);
         }
 

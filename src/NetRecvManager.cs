@@ -446,6 +446,12 @@ public class NetRecvManager
     GameNetRecvWrapperManager.Instance.RecvProud(res_proud);
   }
 
+  // The tease has reached the friend; the profile closed when it was sent.
+  public void HandleTease(Protocol.RES_Tease res_tease)
+  {
+    WaitNetworkManager.Instance.Hide();
+  }
+
   public void HandleGiveCrystal(Protocol.RES_GiveCrystal res_giveCrystal)
   {
     WaitNetworkManager.Instance.Hide();

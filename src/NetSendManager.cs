@@ -353,6 +353,14 @@ public class NetSendManager
 		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Proud, Protocol.RES_Proud>(data, NetRecvManager.Instance.HandleProud, NetRevcFailManager.Instance.ResultFailProundInfo);
 	}
 
+	// REQ_Tease send
+	public void RequestTease( Protocol.REQ_Tease data )
+	{
+		WaitNetworkManager.Instance.Show();
+		
+		NetPlayManager.Instance.RequestCommand<Protocol.REQ_Tease, Protocol.RES_Tease>(data, NetRecvManager.Instance.HandleTease, null);
+	}
+
 	// REQ_GiveCrystal send
 	public void RequestGiveCrystal( Protocol.REQ_GiveCrystal data )
 	{

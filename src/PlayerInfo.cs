@@ -292,6 +292,9 @@ public class PlayerInfo
                 _clientScoreList[i].Score = score;
             }
         }
+        // A friend not listed yet gets its entry.
+        if (GetScoreData(kakaoID) == null)
+            _clientScoreList.Add(new ClientScoreData { KakaoID = kakaoID, NickName = GetFriendName(kakaoID), Score = score });
     }
 
     public BroadcastMessageInfo GetBroadcastMessageData(int index)
@@ -2120,8 +2123,10 @@ public class PlayerInfo
     public DBC_Attribute_Char requestMainCharacter;
 
     public List<string> g_RecvMessageIndex;
-    public List<string> SendHelpList;
-    public List<string> _friendHelpAcceptData;
+    // The friends asked for help (their game IDs); the help list and the profile hide their help buttons.
+    public List<string> SendHelpList = new List<string>();
+    // The locked stage the player last tapped on the story map: the stage a friend is asked to help with.
+    public int lockStageID;
 
     // Surprise packages picked from the store ID list, shown by the event store.
     public List<DBC_Store_List> StoreListSurprise = new List<DBC_Store_List>();
@@ -2138,7 +2143,8 @@ public class PlayerInfo
                 for (int i = 0; i < goldStoreItemIDList.Count; i++)
                 {
                     DBC_Store_List storeItem = DBC_Store_List.GetById(goldStoreItemIDList[i]);
-                    if (storeItem != null)
+                    // Only the rows that sit in a store tab (Type_StoreTab); the beginner package has none.
+                    if (storeItem != null && storeItem.Tab != 0)
                         list.Add(storeItem);
                 }
             }

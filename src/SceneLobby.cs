@@ -555,7 +555,7 @@ public class SceneLobby : BaseScene
 		Global.SetActiveState(ObjUIStoreList, true);
 		// Essential info is requested each time the store opens, so currency and store data are
 		// refreshed.
-		GameNetSendWrapperManager.Instance.SendStage();
+		GameNetSendWrapperManager.Instance.SendInit(Global.CurrentPlayerInfo.Version);
 
 		if (mUIStoreList != null)
 		{
@@ -952,7 +952,7 @@ public class SceneLobby : BaseScene
 
     public bool IsOpenBeginerSetStore()
     {
-        if (mUIBeginerSetStore != null && Global.CurrentPlayerInfo.isShowBeginerSetItems == true && mUIBeginerSetStore.GetEventShow())
+        if (mUIBeginerSetStore != null && Global.CurrentPlayerInfo.isShowBeginerSetItems == true && mUIBeginerSetStore.HasItemData())
         {
             // If any store tab has StoreListId 52, the beginner set popup is not shown, even when
             // all the other conditions hold.
@@ -1181,6 +1181,7 @@ public class SceneLobby : BaseScene
 		// Restarts the local countdown to the next heart refill from the current time. For
 		// example, if nextHeartSec is 300, IsElapsed becomes true five minutes from now.
 		mNextHeartSecTime.SetEndTime(DateTime.Now, nextHeartSec);
+		Global.NextHeartSec = nextHeartSec;
 		// The account display is refreshed only if the common lobby object is already bound. In
 		// Awake this method runs before Init, and so before InitClass sets mSceneLobbyCommon, so
 		// the first display update depends on it already being set.

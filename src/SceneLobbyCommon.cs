@@ -180,6 +180,8 @@ public class SceneLobbyCommon : BaseScene
                 }
             }
         }
+        // The lobby offers the event store while the store list holds a surprise package.
+        Global.CurrentPlayerInfo.m_bIsEventStore = Global.CurrentPlayerInfo.StoreListSurprise.Count > 0;
 
         // The event UI is refreshed even when the list ends up empty, so it can clear its entries.
         if(null != lobby && lobby.UIEventStore != null)
@@ -200,6 +202,8 @@ public class SceneLobbyCommon : BaseScene
 			const int StepID = 52;			//초보자 패키지 StepID 등록된게 해당 StoreID밖에 없음..
 			DBC_Store_List packageData = DBC_Store_List.GetById(StepID);
 			Global.CurrentPlayerInfo.StoreListBeginner.Add(packageData);	
+			// The lobby offers the beginner package while the store list holds it.
+			Global.CurrentPlayerInfo.isShowBeginerSetItems = Global.CurrentPlayerInfo.goldStoreItemIDList.Contains(StepID);
 		}
         
         if(null != lobby && lobby.UIBeginerSetStore != null)

@@ -1,9 +1,9 @@
 // Spawn table kinds of a world (DBC_Attribute_World.SpawnTableType).
 public class SpawnPointManager
 {
-	public enum eSpawnTableType
+	public static class eSpawnTableType
 	{
-		// The weekday dungeon worlds use the weekday spawn scripts (Monday first).
-		Weekly_Dungeon = (int)Type_SpawnScript.NPC_Spawn_Mon
+		// The weekday dungeon is today's world: the one with today's weekday spawn script, as UDayofWeekItem picks it.
+		public static int Weekly_Dungeon { get { return Global.GetDayOfWeekValue(); } }
 	}
 }

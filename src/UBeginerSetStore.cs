@@ -179,6 +179,11 @@ public class UBeginerSetStore : MonoBehaviour
         string dateTimeStr = string.Format("{0:d}", DateTime.Now);
         GameDataSerializeManager.SetString("ShowBignerSetStoreTime", dateTimeStr);
     }
+    // True once SetInfo has picked a package to offer.
+    public bool HasItemData()
+    {
+        return mCurStoreInfo != null;
+    }
     public bool GetEventShow()
     {
         // Always false, so callers never see the offer as due.

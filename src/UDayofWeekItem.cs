@@ -80,7 +80,7 @@ public class UDayofWeekItem : MonoBehaviour
 			PlayerInfo.Instance.selectWorldIndex = _nActIndex;
 			
 			// _scriptSceneLobby stays null if no "SceneLobby" object existed when Awake ran.
-			_scriptSceneLobby.OpenStoryActStageList();
+			_scriptSceneLobby.OpenDayofWeekStage();
 		}
 	}
 	

@@ -291,7 +291,10 @@ public class UFriendInfo : MonoBehaviour
     {
         if (mFriendInfo != null)
         {
-            if (mFriendInfo.mResSendHeart == false)
+            // The heart list's rule: a heart goes again only once the delay since the last one has passed.
+            EndTimeUtil heartChecker = new EndTimeUtil();
+            heartChecker.SetEndTime(mFriendInfo.SentHeartDate, mFriendInfo.nextHeartFlag);
+            if (mFriendInfo.mResSendHeart == false && heartChecker.IsEnd())
             {
                 string errString = string.Format(Global.GetUIText(Type_UIText.HEARTSEND_TEXT_02), mFriendInfo.NickName);
                 UCommonMessageBoxTypeA.Instance.SendMsg(errString, UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnResultHeartSend);
@@ -321,7 +324,7 @@ public class UFriendInfo : MonoBehaviour
         if (result && mFriendInfo != null)
         {
             // The popup closes right after sending, without waiting for the server reply.
-            GameNetSendWrapperManager.Instance.SendStageUnLock(3, Global.CurrentPlayerInfo.selectStageID, mFriendInfo.KakaoHello);
+            GameNetSendWrapperManager.Instance.SendStageUnLock(3, Global.CurrentPlayerInfo.lockStageID, mFriendInfo.KakaoHello);
             NGUITools.SetActive(this.gameObject, false);
         }
     }
@@ -363,7 +366,7 @@ public class UFriendInfo : MonoBehaviour
             {
                 // Stamping the local time restarts the one-minute cooldown for this friend.
                 mFriendInfo.RemindDate = System.DateTime.Now;
-                GameNetSendWrapperManager.Instance.SendProud(mFriendInfo.KakaoHello);
+                GameNetSendWrapperManager.Instance.SendTease(mFriendInfo.KakaoHello);
                 NGUITools.SetActive(this.gameObject, false);
             }
             else

@@ -208,12 +208,6 @@ public class UFriendInviteList : MonoBehaviour
         Global.SetLabelText(InviteCountLabel, string.Format(Global.GetUIText(Type_UIText.INVITE_TEXT_07), inviteCount));
     }
 
-    // Redraws the friend rows, so their send buttons follow the heart and invite times just set.
-    public void CallFriendInfoRefresh()
-    {
-        FriendInviteListBox.GetGridHelper().RefreshAll();
-    }
-
 
 
     #endregion //Init

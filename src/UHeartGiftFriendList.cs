@@ -56,6 +56,12 @@ public class UHeartGiftFriendList : MonoBehaviour
 		HeartGiftFriendListListBox.GetGridHelper().RefreshAll();
 	}
 
+	// Redraws the friend rows, so their send buttons follow the heart times just set.
+	public void CallFriendInfoRefresh()
+	{
+		HeartGiftFriendListListBox.GetGridHelper().RefreshAll();
+	}
+
 	GameObject	CenterObject;
 
 	/// <summary>

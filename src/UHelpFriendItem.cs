@@ -97,8 +97,8 @@ public class UHelpFriendItem : MonoBehaviour {
 
 		// The button is hidden when this friend's PublicID is already in the accept list. If the
 		// list is null, the button keeps whatever state it last had.
-		if( Global.CurrentPlayerInfo._friendHelpAcceptData != null ) {
-			int nFindIndex = Global.CurrentPlayerInfo._friendHelpAcceptData.FindIndex (e => e == m_friendData.KakaoID);
+		if( Global.CurrentPlayerInfo.SendHelpList != null ) {
+			int nFindIndex = Global.CurrentPlayerInfo.SendHelpList.FindIndex (e => e == m_friendData.KakaoHello);
 			if( nFindIndex == -1 ) {
 				NGUITools.SetActive(SendHelpButtonObject, true);
 			}
@@ -176,7 +176,7 @@ public class UHelpFriendItem : MonoBehaviour {
 	private void OnResultHelpSend(bool result)
 	{
 		if ( result && m_friendData != null) {
-			GameNetSendWrapperManager.Instance.SendStageUnLock( 3, Global.CurrentPlayerInfo.selectStageID, m_friendData.KakaoHello);
+			GameNetSendWrapperManager.Instance.SendStageUnLock( 3, Global.CurrentPlayerInfo.lockStageID, m_friendData.KakaoHello);
 		}
 	}
 }

@@ -497,6 +497,9 @@ public class UPetUpgradeDlg : MonoBehaviour
 		if (null == mPetData.Data) {
 			return;
 		}
+
+		// Each reply rebuilds the account's pet slots (SetPetInfo): show this class's slot as it is now.
+		mPetData = Global.CurrentPlayerInfo.clientPetList.Find(d => d.Data.Class == mPetData.Data.Class);
 		
 		ClientPetData tCurrentPet = new ClientPetData ();
 		ClientPetData tNextPet = new ClientPetData ();

@@ -436,12 +436,15 @@ public class URuneHold : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Stage_Attribute is never assigned in this class, so it must be set before this is called or
-	/// the property reads throw.
+	/// Stage_Attribute is the story stage after the last cleared one, looked up when this is called.
 	/// </summary>
 	public void OnNextStage()
 	{
 		GameNetSendWrapperManager.Instance.SendCheck();
+
+		int storyTable = (int)Type_SpawnScript.NPC_Spawn_Story;
+		int nextLevel = Global.CurrentPlayerInfo.GetIsStoryStageCleard(storyTable) + 1;
+		Stage_Attribute = DBC_Attribute_Stage.First(d => d.StageTableName == storyTable && d.Map_Level == nextLevel);
 
 		Global.CurrentPlayerInfo.selectWorldIndex = Stage_Attribute.WorldID;
 		Global.CurrentPlayerInfo.selectStageID = Stage_Attribute.ID;

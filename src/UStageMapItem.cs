@@ -230,6 +230,7 @@ public class UStageMapItem : MonoBehaviour
             // Only stages up to one past the cleared level can be entered.
             if (_StageStruct.Map_Level > _UnLockLevel)
             {
+                Global.CurrentPlayerInfo.lockStageID = _StageStruct.ID;
                 UCommonMessageBoxTypeA.Instance.SendMsg(Global.GetUIText(Type_UIText.WOLRD_TEXT_02), UCommonMessageBoxTypeA.eMessageType.Message_OK, null);
             }
             else

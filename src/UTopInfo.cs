@@ -33,6 +33,12 @@ public class UTopInfo : MonoBehaviour
 		UpdateTimer();
 	}
 
+	// The time left runs down on the bar between ticks.
+	void Update()
+	{
+		UpdateTimer();
+	}
+
 	// Shows the time left until the next heart (m:ss).
 	public void UpdateTimer()
 	{

@@ -7,6 +7,7 @@ public class UWeaponInvenPageItem : MonoBehaviour
 	public List<GameObject> WeaponInvenList;
 
 	WeaponInvenPageInfo m_PageInfo = null;
+	UWeaponInven mOwner;
 
 	public WeaponInvenPageInfo CurrentPageInfo
 	{
@@ -25,6 +26,7 @@ public class UWeaponInvenPageItem : MonoBehaviour
 			return;
 
 		m_PageInfo = pageInfo;
+		mOwner = owner;
 
 		for (int i = 0; i < WeaponInvenList.Count; i++)
 		{
@@ -44,6 +46,14 @@ public class UWeaponInvenPageItem : MonoBehaviour
 				NGUITools.SetActive(WeaponInvenList[i], false);
 			}
 		}
+	}
+
+	// A tapped slot (its button's On Click passes the slot): only it stays checked and the inventory shows its weapon.
+	public void OnSelectInvenItem(GameObject slot)
+	{
+		ResetSelect(slot);
+		if (mOwner != null)
+			mOwner.OnSelectWeapon(Global.CurrentPlayerInfo.GetClientWeaponData(m_PageInfo.List[WeaponInvenList.IndexOf(slot)]), slot.transform.position);
 	}
 
 	// Only selectObj stays checked; null unchecks every slot.

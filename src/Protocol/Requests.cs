@@ -300,6 +300,12 @@ namespace Protocol
 		public string HelloGhostID { get; set; }
 	}
 
+	[Command("Tease")]
+	public class REQ_Tease : RequestBase
+	{
+		public string FriendID { get; set; }
+	}
+
 	[Command("GiveCrystal")]
 	public class REQ_GiveCrystal : RequestBase
 	{

@@ -409,6 +409,11 @@ namespace Protocol
 		public int Gold;
 	}
 
+	public class RES_Tease
+	{
+		public string FriendID;
+	}
+
 	public class RES_GiveCrystal
 	{
 		public int StoreID;
@@ -461,6 +466,7 @@ namespace Protocol
 
 	public class RES_UnlockStage
 	{
+		public string FriendID;
 	}
 
 	public class RES_CallFriend

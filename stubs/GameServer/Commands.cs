@@ -98,7 +98,7 @@ public partial class GameServer
 	{
 		if (!a.Unlocked.Contains(q.StageID))
 			a.Unlocked.Add(q.StageID);
-		return new RES_UnlockStage();
+		return new RES_UnlockStage { FriendID = q.FriendID };
 	}
 
 	RES_StoreList Do(Account a, REQ_StoreList q)
@@ -263,6 +263,17 @@ public partial class GameServer
 	RES_Proud Do(Account a, REQ_Proud q)
 	{
 		return new RES_Proud { Gold = a.User.Gold };
+	}
+
+	/// <summary>A tease reaches the friend's mail as a message without an item when the friend has an account here.</summary>
+	RES_Tease Do(Account a, REQ_Tease q)
+	{
+		if (string.IsNullOrEmpty(q.FriendID))
+			throw new Fail(BadRequest, "No friend ID");
+		Account o;
+		if (accounts.TryGetValue(q.FriendID, out o))
+			o.Mail.Add(new MessageData { Id = (nextMessage++).ToString(), FromUserID = a.ID, Message = string.Empty });
+		return new RES_Tease { FriendID = q.FriendID };
 	}
 
 	RES_GiveCrystal Do(Account a, REQ_GiveCrystal q)

@@ -61,6 +61,12 @@ namespace Game.Tests
 				Row<UHeartGiftFriendItem>("1003").OnUserInfoButton();
 				TestGame.RunUntil(() => Lobby.ObjUIFriendInfo.activeSelf);
 				Assert.Equal(string.Format(Global.GetUIText(Type_UIText.FRIENDINFO_TEXT_06), "1003"), Lobby.ObjUIFriendInfo.transform.FindChild("NameLabel").GetComponent<UILabel>().text);
+				// Teasing is its own request; the lobby stays.
+				Lobby.ObjUIFriendInfo.GetComponent<UFriendInfo>().OnTease();
+				Confirm();
+				TestGame.RunUntil(() => log.ToString().Contains("[Tease] handle"));
+				Assert.DoesNotContain("[Proud]", log.ToString());
+				Assert.Equal("LobbyScene", Application.loadedLevelName);
 			});
 		}
 
@@ -84,11 +90,23 @@ namespace Game.Tests
 			Run(() =>
 			{
 				EnterLobbyWithFriends("1002");
+				// The player taps a locked stage (level 3) of the story map, then asks a friend for help with it.
+				Lobby.ObjUIRuneHold.GetComponent<URuneHold>().OnStoryDungeonButton();
+				Lobby.ObjUIStoryActStageList.GetComponent<UStoryActStageList>().StageItemList[2].GetComponent<UStageMapItem>().OnLevelSelect();
+				Confirm();
 				Lobby.OnFriendHelpListOpen();
-				Row<UHelpFriendItem>("1001").OnHelpSend();
+				UHelpFriendItem row = Row<UHelpFriendItem>("1001");
+				Assert.True(row.SendHelpButtonObject.activeSelf);
+				row.OnHelpSend();
 				Confirm();
 				TestGame.RunUntil(() => log.ToString().Contains("[UnlockStage] handle"));
 				Assert.False(Box.gameObject.activeSelf);
+				Assert.Contains("\"StageID\": 5003", log.ToString());
+				// The asked friend is not offered again, neither in the list nor in the profile.
+				TestGame.RunUntil(() => !row.SendHelpButtonObject.activeSelf);
+				row.OnUserInfoButton();
+				TestGame.RunUntil(() => Lobby.ObjUIFriendInfo.activeSelf);
+				Assert.False(Lobby.ObjUIFriendInfo.GetComponent<UFriendInfo>().HelpButtonObject.activeSelf);
 			});
 		}
 
@@ -147,7 +165,9 @@ namespace Game.Tests
 				TestGame.RunUntil(() => Lobby.ObjUIDayofWeekStage.activeSelf);
 				Lobby.ObjUIDayofWeekStage.GetComponent<UDayofWeekStage>().StageList[0].OnLevelSelect();
 				TestGame.RunUntil(() => Lobby.ObjUIReadyStore.activeSelf);
-				Assert.Equal(6001, Global.CurrentPlayerInfo.selectStageID);
+				// Today's dungeon: the world whose spawn table is today's (Monday 6 ... the weekend 11).
+				int today = new[] { 11, 6, 7, 8, 9, 10, 11 }[(int)DateTime.Now.DayOfWeek];
+				Assert.Equal(DBC_Attribute_Stage.First(s => s.StageTableName == today && s.Map_Level == 1).ID, Global.CurrentPlayerInfo.selectStageID);
 			});
 		}
 

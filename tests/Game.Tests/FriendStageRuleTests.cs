@@ -20,8 +20,12 @@ namespace Game.Tests
 			row.OnHeartSend();
 			Confirm();
 			TestGame.RunUntil(() => Friend("1001").nextHeartFlag == Global.NetWorkHeartSendDelay);
-			Lobby.OnHeartGiftOpen();
 			TestGame.RunUntil(() => !Shown(row.SendHeartButtonObject));
+			// The friend's profile keeps the same delay.
+			row.OnUserInfoButton();
+			TestGame.RunUntil(() => Lobby.ObjUIFriendInfo.activeSelf);
+			Lobby.ObjUIFriendInfo.GetComponent<UFriendInfo>().OnHeart();
+			Assert.Equal(Global.GetUIText(Type_UIText.UI_TEXT_113), Box.MBMessageBox.transform.FindChild("Message").GetComponent<UILabel>().text);
 		}
 
 		[Fact]
@@ -52,6 +56,32 @@ namespace Game.Tests
 			Confirm();
 			TestGame.RunUntil(() => !Shown(row.SendHeartButtonObject));
 			Assert.Equal(Global.NetWorkInviteDelay, Global.CurrentPlayerInfo.GetInviteFriendData("2002").nextHeartFlag);
+		}
+
+		// The main panel's next-stage button opens the story map at the stage after the last cleared one (a new account: the first).
+		[Fact]
+		public void TheNextStageButtonOpensTheStoryMapAtTheNextStage()
+		{
+			Global.CurrentPlayerInfo.DataClear();
+			LoginJobTests.EnterLobby("1701");
+			Lobby.ObjUIRuneHold.GetComponent<URuneHold>().OnNextStage();
+			TestGame.RunUntil(() => Lobby.ObjUIStoryActStageList.activeSelf);
+			Assert.Equal(5001, Global.CurrentPlayerInfo.selectStageID);
+		}
+
+		// The friend ranking: each friend with an account once, and the player once under their nickname.
+		[Fact]
+		public void TheFriendRankingHoldsEachFriendOnceAndThePlayerUnderTheirNickname()
+		{
+			Global.CurrentPlayerInfo.DataClear();
+			EnterLobbyWithFriends("1001");
+			Lobby.ObjUIRuneHold.GetComponent<URuneHold>().OnStoryDungeonButton();
+			Lobby.ObjUIStoryActStageList.GetComponent<UStoryActStageList>().OnSpecialDungeonButton();
+			TestGame.RunUntil(() => Global.CurrentPlayerInfo.clientScoreList.Count == 2);
+			Assert.Equal(3, GamePlayerListManager.Instance.Count());
+			Assert.NotEqual(0, GamePlayerListManager.Instance.FindRank("Alice"));
+			Assert.NotEqual(0, GamePlayerListManager.Instance.FindRank("1002"));
+			Assert.NotEqual(0, GamePlayerListManager.Instance.FindRank("1003"));
 		}
 
 		[Fact]

@@ -133,15 +133,25 @@ namespace Game.Tests
 			return Player.GetClientWeaponData(Player.weapon.WeaponDetailList[index].UID);
 		}
 
+		// The player taps the weapon's slot in the inventory page that shows it.
+		static void Tap(UWeapon weapons, ClientWeaponData weapon)
+		{
+			ulong uid = weapon.ServerSideData.UID;
+			UWeaponInvenPageItem page = Item<UWeaponInvenPageItem>(weapons.WeaponInvenPanel, p => p.CurrentPageInfo != null && p.CurrentPageInfo.List.Contains(uid));
+			page.OnSelectInvenItem(page.WeaponInvenList[page.CurrentPageInfo.List.IndexOf(uid)]);
+		}
+
 		static ulong Equipped { get { return Player.GetCurrentCharacter().PacketCharacterData.EquipWeaponDetail; } }
 
 		[Fact]
 		public void J34_EquippingAWeapon()
 		{
 			UWeapon weapons = WeaponsAfterSummoning(1);
+			// The inventory shows the weapons of the hero's class.
+			while (Weapon(1).ClientSideData.UsageClass != Player.equipClass) weapons = WeaponsAfterSummoning(1);
 			ClientWeaponData summoned = Weapon(1);
 
-			weapons.WeaponInven.OnSelectWeapon(summoned, Vector3.zero);
+			Tap(weapons, summoned);
 			weapons.WeaponDetail.OnEquipWeaponButton();
 			TestGame.RunUntil(() => Equipped == summoned.ServerSideData.UID);
 
@@ -151,7 +161,7 @@ namespace Game.Tests
 		// Enchants the first weapon (Flame Gun 4171) with the given materials, through the picker of slots 1, 2…
 		static void Enchant(UWeapon weapons, params ClientWeaponData[] materials)
 		{
-			weapons.WeaponInven.OnSelectWeapon(Weapon(0), Vector3.zero);
+			Tap(weapons, Weapon(0));
 			weapons.WeaponDetail.OnWeaponEnchantButton();
 			UWeaponEnchantDlg dialog = Lobby.ObjUIWeaponEnchantDlg.GetComponent<UWeaponEnchantDlg>();
 			foreach (ClientWeaponData material in materials)
@@ -225,7 +235,7 @@ namespace Game.Tests
 			UWeapon weapons = WeaponsAfterSummoning(0);
 			ulong worn = Equipped;
 
-			weapons.WeaponInven.OnSelectWeapon(Weapon(0), Vector3.zero);
+			Tap(weapons, Weapon(0));
 			weapons.WeaponDetail.OnEquipWeaponButton();
 
 			Assert.True(Box.gameObject.activeSelf);

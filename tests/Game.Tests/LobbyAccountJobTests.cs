@@ -68,6 +68,10 @@ namespace Game.Tests
 			Assert.Equal(user.Heart.ToString(), Common.mTopInfo.HeartLabel.text);
 			Assert.True(Shown(Lobby.ObjUICharInformation));
 			Assert.False(Shown(Lobby.ObjUIMailList));
+			// One heart tick on entry; the bar's time to the next heart then runs down.
+			Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, @"\[Tick\] handle"));
+			Frames(60);
+			Assert.StartsWith("59:5", Common.mTopInfo.HeartTimeLabel.text);
 		}
 
 		[Fact]
@@ -184,6 +188,9 @@ namespace Game.Tests
 			Assert.Equal(DBC_Item.GetById(3).Item_Name_Eng + " 1", Text(reward, "Name_Label"));
 			reward.GetComponent<UDailyReward>().OnClickConfirm();
 			Assert.False(Shown(reward));
+			// The check-in's 200 gold reaches the top bar with the account refresh of the store.
+			Lobby.OnGoldShopOpen();
+			TestGame.RunUntil(() => Common.mTopInfo.GoldLabel.text == "10,200");
 		}
 
 		// ---- rules the jobs rest on ----

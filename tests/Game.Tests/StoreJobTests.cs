@@ -106,20 +106,31 @@ namespace Game.Tests
 			Assert.False(Lobby.ObjUIRuneSummon.activeSelf);
 		}
 
+		// The store list holds both packages: after the check-in card and its rewards (closed by the player), the lobby's
+		// popups offer the surprise package, and once it is closed for today, the beginner package (each offer notes the
+		// day it was shown).
 		[Fact]
 		public void J41_BuyingTheSurprisePackageAndTheBeginnerPackage()
 		{
-			EnterLobby("1001");
+			EnterLobby("4101");
+			UNoticeAttendanceCardEventResult card = Global.FindLobbyCommonScene().AttendanceObject.GetComponent<UNoticeAttendanceCardEventResult>();
+			TestGame.RunUntil(() =>
+			{
+				if (Lobby.ObjUIDailyReward.activeSelf) Lobby.ObjUIDailyReward.GetComponent<UDailyReward>().OnClickConfirm();
+				else if (card.ResultObject.activeInHierarchy) card.OnClose();
+				return GameDataSerializeManager.GetString("ShowEventStoreTime", string.Empty) != string.Empty;
+			});
 			int crystal = User.Crystal;
-			Global.CurrentPlayerInfo.m_bIsEventStore = true;
-			Assert.True(Lobby.IsOpenEventStore());
 			GoogleIAB.SucceedNextPurchase();
 			Lobby.UIEventStore.OnBuy();
 			TestGame.RunUntil(() => User.Crystal == crystal + 20);
+			Confirm();
+			Lobby.UIEventStore.OnClose();
+			Confirm();
+			TestGame.RunUntil(() => GameDataSerializeManager.GetString("ShowBignerSetStoreTime", string.Empty) != string.Empty);
 
-			// The reply holds the account's totals, the lobby's attendance reward included.
+			// The reply holds the account's totals.
 			int gold = User.Gold, heart = User.Heart;
-			NGUITools.SetActive(Lobby.ObjUIBeginerSetStore, true);
 			GoogleIAB.SucceedNextPurchase();
 			Lobby.UIBeginerSetStore.OnBuy();
 			TestGame.RunUntil(() => User.Crystal == crystal + 50);
@@ -150,6 +161,29 @@ namespace Game.Tests
 
 			EnterLobby("1002");
 			Assert.Equal(bobs + 10, User.Crystal);
+		}
+
+		// The gift tab opened from a friend's profile buys the pack for that friend.
+		[Fact]
+		public void TheGiftTabBuysThePackForTheFriendOfTheProfile()
+		{
+			EnterLobby("1003");
+			int carols = User.Crystal;
+			EnterLobby("1002", true);
+			int crystal = User.Crystal;
+			Lobby.OnHeartGiftOpen();
+			FriendStageJobTests.Row<UHeartGiftFriendItem>("1003").OnUserInfoButton();
+			TestGame.RunUntil(() => Lobby.ObjUIFriendInfo.activeSelf);
+			Lobby.ObjUIFriendInfo.GetComponent<UFriendInfo>().OnGift();
+			GoogleIAB.SucceedNextPurchase();
+			Shown<URubyGiftStoreItem>("10 Crystals Gift").OnGiftBuy();
+			Confirm();
+			string sent = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_191), "1003");
+			TestGame.RunUntil(() => Box.gameObject.activeSelf && Message == sent);
+			Assert.Equal(crystal, User.Crystal);
+
+			EnterLobby("1003");
+			Assert.Equal(carols + 10, User.Crystal);
 		}
 
 		// The purchase check: billing that answers unpaid reports nothing to the server, so no crystals are added.

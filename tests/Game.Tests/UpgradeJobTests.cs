@@ -93,6 +93,8 @@ namespace Game.Tests
 
 			Assert.Equal("2", ShownLevel());
 			Assert.Equal(2102, Player.pet.EquipPetID);
+			// The dialog shows the pet as it is now: level 2 has no next level.
+			Assert.False(dialog.NextSprite.activeSelf);
 		}
 
 		// The hint: once ten stages have started (each start adds one to the device's count), the lobby's popups suggest
@@ -119,6 +121,24 @@ namespace Game.Tests
 		}
 
 		// ---- rules the jobs rest on ----
+
+		// Without runes nothing owned can be upgraded: the hint suggests no hero or pet slot that the player does not
+		// own, and the popups go on to the event store's offer (which notes the day it was shown).
+		[Fact]
+		public void TheUpgradeHintSuggestsOnlyWhatThePlayerOwns()
+		{
+			EnterLobby();
+			GameDataSerializeManager.SetIntUserID("GameConditionUpgradeCount", 10);
+			UNoticeAttendanceCardEventResult card = Global.FindLobbyCommonScene().AttendanceObject.GetComponent<UNoticeAttendanceCardEventResult>();
+			TestGame.RunUntil(() =>
+			{
+				if (Lobby.ObjUIDailyReward.activeSelf) Lobby.ObjUIDailyReward.GetComponent<UDailyReward>().OnClickConfirm();
+				else if (card.ResultObject.activeInHierarchy) card.OnClose();
+				return GameDataSerializeManager.GetString("ShowEventStoreTime", string.Empty) != string.Empty;
+			});
+
+			Assert.False(Lobby.ObjUIConditionUpgrade.activeSelf);
+		}
 
 		// The gauge fills one rune a frame while a button is held; letting go early spends only those, the hero keeps the
 		// points and the gauge shows them, and the next holds go on from there.

@@ -128,8 +128,11 @@ public class URubyGiftStoreItem : MonoBehaviour
 	public void OnGiftBuy()
 	{
 		// As the friend list's send button: the player confirms, then the pack is bought for the friend.
-		string messageText = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_34), m_friendData.NickName, m_storeAttribute.StoreData.Name_ENG);
-		UCommonMessageBoxTypeA.Instance.SendMsg(messageText, UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnBuyGiftResult);
+		if (m_friendData != null && m_storeAttribute != null)
+		{
+			string messageText = string.Format(Global.GetUIText(Type_UIText.UI_TEXT_34), m_friendData.NickName, m_storeAttribute.StoreData.Name_ENG);
+			UCommonMessageBoxTypeA.Instance.SendMsg(messageText, UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, OnBuyGiftResult);
+		}
 	}
 
 	public void OnBuyGiftResult(bool result)

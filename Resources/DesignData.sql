@@ -2024,6 +2024,95 @@ INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (466, 'WEAPON_TEXT_20'
 INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (467, 'WEAPON_TITLE_01', 'WEAPON_TITLE_01');
 INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (468, 'WOLRD_BUTTON_02', 'WOLRD_BUTTON_02');
 INSERT INTO "Type_UIText" (ID, Name_Ref, Text_Eng) VALUES (469, 'WOLRD_TEXT_02', 'WOLRD_TEXT_02');
+-- Texts that the code formats with string.Format: each holds the placeholders its call fills ({0}, {1}, {2}).
+UPDATE "Type_UIText" SET "Text_Eng" = 'Open artifact slot {0}?' WHERE "Name_Ref" = 'ARTIFACT_TEXT_07';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Grade: {0}' WHERE "Name_Ref" = 'ARTIFACT_TEXT_39';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Quality: {0}' WHERE "Name_Ref" = 'ARTIFACT_TEXT_40';
+UPDATE "Type_UIText" SET "Text_Eng" = 'x{0}' WHERE "Name_Ref" = 'ATTENDANCE_TEXT_08';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0} Lv.{1}' WHERE "Name_Ref" = 'CHAR_INTENSIFY_TEXT_02';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Play {0}' WHERE "Name_Ref" = 'CHAR_SELECT_TEXT_02';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Send {0} as a gift?' WHERE "Name_Ref" = 'CRYSTAL_GIFT_TEXT_01';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Buy {0}?' WHERE "Name_Ref" = 'CRYSTAL_TEXT_02';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0} x{1}' WHERE "Name_Ref" = 'EVENT_STORE_TEXT_01';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0} {1}' WHERE "Name_Ref" = 'EVENT_STORE_TEXT_02';
+UPDATE "Type_UIText" SET "Text_Eng" = 'High score: {0}' WHERE "Name_Ref" = 'FRIENDINFO_TEXT_01';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Heroes: {0}' WHERE "Name_Ref" = 'FRIENDINFO_TEXT_02';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Tease {0}?' WHERE "Name_Ref" = 'FRIENDINFO_TEXT_03';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0}' WHERE "Name_Ref" = 'FRIENDINFO_TEXT_06';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Buy {0}?' WHERE "Name_Ref" = 'GOLD_TEXT_04';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Send a heart to {0}?' WHERE "Name_Ref" = 'HEARTSEND_TEXT_02';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Buy {0}?' WHERE "Name_Ref" = 'HEART_TEXT_03';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Cleared {0} {1}!' WHERE "Name_Ref" = 'INGAME_BOAST_TEXT_02';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Playing {0} {1}' WHERE "Name_Ref" = 'INGAME_BOAST_TEXT_03';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Score {0}, rank {1}' WHERE "Name_Ref" = 'INGAME_BOAST_TEXT_04';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Kills {0}, rank {1}' WHERE "Name_Ref" = 'INGAME_BOAST_TEXT_05';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0} came with {1}.' WHERE "Name_Ref" = 'INGAME_TITLE_11';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0} came with the best hero, {1}!' WHERE "Name_Ref" = 'INGAME_TITLE_12';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Invite {0}?' WHERE "Name_Ref" = 'INVITE_TEXT_06';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Invited: {0}' WHERE "Name_Ref" = 'INVITE_TEXT_07';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Free tickets: {0}' WHERE "Name_Ref" = 'LOBBY_04';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0}' WHERE "Name_Ref" = 'LOBBY_13';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Version {0}' WHERE "Name_Ref" = 'OPTION_TEXT_14';
+UPDATE "Type_UIText" SET "Text_Eng" = 'x{0}' WHERE "Name_Ref" = 'PET_INTENSIFY_TEXT_03';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0} sent you a heart.' WHERE "Name_Ref" = 'POST_MESSAGE_HEART_RECV_02';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0} sent you gifts.' WHERE "Name_Ref" = 'POST_MESSAGE_RECV_05';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0} sent you {1} x{2}.' WHERE "Name_Ref" = 'POST_TEXT_02';
+UPDATE "Type_UIText" SET "Text_Eng" = 'x{0}' WHERE "Name_Ref" = 'RUNE_TEXT_05';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Open a box for {0}.' WHERE "Name_Ref" = 'RUNE_TEXT_23';
+UPDATE "Type_UIText" SET "Text_Eng" = 'You got {0}.' WHERE "Name_Ref" = 'STORE_RESULT_MESSAGE_01';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Clear reward: {0} x{1}' WHERE "Name_Ref" = 'UI_TEXT234';
+UPDATE "Type_UIText" SET "Text_Eng" = 'You got {0} crystals.' WHERE "Name_Ref" = 'UI_TEXT239';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Your name is {0}.' WHERE "Name_Ref" = 'UI_TEXT_01';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Attack {0}' WHERE "Name_Ref" = 'UI_TEXT_03';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Attack {0}' WHERE "Name_Ref" = 'UI_TEXT_04';
+UPDATE "Type_UIText" SET "Text_Eng" = 'x{0}' WHERE "Name_Ref" = 'UI_TEXT_110';
+UPDATE "Type_UIText" SET "Text_Eng" = 'You can now buy the pet {0}.' WHERE "Name_Ref" = 'UI_TEXT_117';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0}d {1}h {2}m left' WHERE "Name_Ref" = 'UI_TEXT_140';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0} group' WHERE "Name_Ref" = 'UI_TEXT_141';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Rewards of the {0} group' WHERE "Name_Ref" = 'UI_TEXT_144';
+UPDATE "Type_UIText" SET "Text_Eng" = ' {0}' WHERE "Name_Ref" = 'UI_TEXT_145';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0} needs a {1} hero.' WHERE "Name_Ref" = 'UI_TEXT_162';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Thanks for your review! You got {0} crystals.' WHERE "Name_Ref" = 'UI_TEXT_170';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Keys: {0}' WHERE "Name_Ref" = 'UI_TEXT_176';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0} for {1}' WHERE "Name_Ref" = 'UI_TEXT_200';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Quick shot +{0}' WHERE "Name_Ref" = 'UI_TEXT_203';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Risk shot +{0}' WHERE "Name_Ref" = 'UI_TEXT_204';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Quick head shot +{0}' WHERE "Name_Ref" = 'UI_TEXT_205';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Risk head shot +{0}' WHERE "Name_Ref" = 'UI_TEXT_206';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0}: Thank you!' WHERE "Name_Ref" = 'UI_TEXT_207';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0} seconds left!' WHERE "Name_Ref" = 'UI_TEXT_208';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Ask {0} for help?' WHERE "Name_Ref" = 'UI_TEXT_21';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0}: {1} left' WHERE "Name_Ref" = 'UI_TEXT_216';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0} left to rescue' WHERE "Name_Ref" = 'UI_TEXT_217';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0} pieces left' WHERE "Name_Ref" = 'UI_TEXT_218';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0}/{1}' WHERE "Name_Ref" = 'UI_TEXT_219';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0}/{1}' WHERE "Name_Ref" = 'UI_TEXT_220';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0}/{1}' WHERE "Name_Ref" = 'UI_TEXT_221';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0} {1}/{2}' WHERE "Name_Ref" = 'UI_TEXT_222';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0} {1}/{2}' WHERE "Name_Ref" = 'UI_TEXT_223';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Up {0}' WHERE "Name_Ref" = 'UI_TEXT_225';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Down {0}' WHERE "Name_Ref" = 'UI_TEXT_226';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0} group, rank {1}' WHERE "Name_Ref" = 'UI_TEXT_258';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0} cakes' WHERE "Name_Ref" = 'UI_TEXT_264';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0} ghosts left' WHERE "Name_Ref" = 'UI_TEXT_275';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Attack {0}' WHERE "Name_Ref" = 'UI_TEXT_29';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0}: {1}%' WHERE "Name_Ref" = 'UI_TEXT_291';
+UPDATE "Type_UIText" SET "Text_Eng" = '+{0}' WHERE "Name_Ref" = 'UI_TEXT_31';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Back on day {0} at {1}:{2:00}.' WHERE "Name_Ref" = 'UI_TEXT_322';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Price: {0}' WHERE "Name_Ref" = 'UI_TEXT_329';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Send {1} to {0}?' WHERE "Name_Ref" = 'UI_TEXT_34';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0} {1}' WHERE "Name_Ref" = 'UI_TEXT_55';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0} +{1}' WHERE "Name_Ref" = 'UI_TEXT_56';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0} x{1}' WHERE "Name_Ref" = 'UI_TEXT_57';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Upgrade {0} to level {1}?' WHERE "Name_Ref" = 'UI_TEXT_59';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Upgrade your {0} to grade {1}?' WHERE "Name_Ref" = 'UI_TEXT_63';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0} reward' WHERE "Name_Ref" = 'UI_TEXT_80';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0} reward' WHERE "Name_Ref" = 'UI_TEXT_81';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Max level {0}' WHERE "Name_Ref" = 'UI_TEXT_96';
+UPDATE "Type_UIText" SET "Text_Eng" = 'You got {0}!' WHERE "Name_Ref" = 'WEAPONMESSAGE_TEXT_40';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Rank {0}' WHERE "Name_Ref" = 'WEAPON_TEXT_03';
+UPDATE "Type_UIText" SET "Text_Eng" = '+{0}' WHERE "Name_Ref" = 'WEAPON_TEXT_05';
+UPDATE "Type_UIText" SET "Text_Eng" = '{0}' WHERE "Name_Ref" = 'WEAPON_TEXT_11';
 INSERT INTO "Type_WeaponGrade" (ID, Name_Ref, Name_Eng) VALUES (1, 'Star_1', 'Star_1');
 INSERT INTO "Type_WeaponGrade" (ID, Name_Ref, Name_Eng) VALUES (2, 'Star_2', 'Star_2');
 INSERT INTO "Type_WeaponGrade" (ID, Name_Ref, Name_Eng) VALUES (3, 'Star_3', 'Star_3');
@@ -2085,6 +2174,12 @@ INSERT INTO "Message_Error" ("ID", "Name", "Context", "Context_ENG") VALUES
 (500, 'ServerError', 'The server could not do that.', 'The server could not do that.'),
 (601, 'NoSuchUser', 'No user has that name.', 'No user has that name.'),
 (610, 'CheckedIn', 'You have checked in today already.', 'You have checked in today already.');
+-- A coupon number the account has used already (GameServer.CouponUsed).
+INSERT INTO "Message_Error" ("ID", "Name", "Context", "Context_ENG") VALUES
+(620, 'CouponUsed', 'You have used this coupon already.', 'You have used this coupon already.');
+-- A word no nickname may hold (UNickName's check, ForbidName).
+INSERT INTO "Forbidden_List" ("ID", "FoName", "Sort") VALUES
+(1, 'admin', '');
 -- PC test logins: a numeric ID and the name it logs in with.
 INSERT INTO "Friend_List" ("ID", "AccountID", "Profile") VALUES
 (1, '1001', 'Alice'),
@@ -2141,10 +2236,10 @@ INSERT INTO "Attribute_Artifact" ("ID", "Name", "Name_Eng", "Grade", "Artifact_S
 (2, 'Gold Charm', 'Gold Charm', 1, 12, 5, 10, 0, 0, 0, 0, 0, 0, 'GoldCharm', '10% more gold.', '10% more gold.', 'ArtifactBG', 'More gold!', 'More gold!', 0.0, 0.0, '', 'GoldCharm', '', '', ''),
 (3, 'Power Charm', 'Power Charm', 2, 4, 1, 5, 0, 0, 0, 0, 0, 0, 'PowerCharm', 'Adds 5 attack.', 'Adds 5 attack.', 'ArtifactBG', 'More power!', 'More power!', 0.0, 0.0, '', 'PowerCharm', '', '', ''),
 (4, 'Life Charm', 'Life Charm', 3, 13, 1, 20, 0, 0, 0, 0, 0, 0, 'LifeCharm', 'Adds 20 HP.', 'Adds 20 HP.', 'ArtifactBG', 'More life!', 'More life!', 0.0, 0.0, '', 'LifeCharm', '', '', '');
--- Artifact slots 0-2.
+-- Artifact slots 0-2, priced in crystals: the client applies only the crystals of RES_ArtifactSlotOpen.
 INSERT INTO "ArtifactSlot_Price" ("ID", "ArtifactSlot_Name", "Slot_Num", "PriceType", "Price", "Condition_Script", "Condition_Script_ENG") VALUES
-(1, 'Slot 1', 0, 1, 500, '', ''),
-(2, 'Slot 2', 1, 1, 2000, 'Open for 2000 gold.', 'Open for 2000 gold.'),
+(1, 'Slot 1', 0, 2, 10, '', ''),
+(2, 'Slot 2', 1, 2, 15, 'Open for 15 crystals.', 'Open for 15 crystals.'),
 (3, 'Slot 3', 2, 2, 20, 'Open for 20 crystals.', 'Open for 20 crystals.');
 -- Merging two artifacts of a grade (every grade that the draw gives).
 INSERT INTO "Artifact_Enchant" ("ID", "Enchant_Grade", "Chance", "Reward_Grade", "PriceType", "Price", "Prefab_Name", "OopsPoint") VALUES
@@ -2202,6 +2297,48 @@ INSERT INTO "NPC_Spawn_Vanhelsing" ("ID", "WorldID", "StageID", "Spawn_Time", "A
 (2, 2, 9001, 2000, 0, 0, 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, 2, 0, 0, 0, 0),
 (3, 2, 9001, 3000, 0, 0, 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, 1, 0, 0, 0, 0),
 (4, 2, 9001, 4000, 0, 0, 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, 2, 0, 0, 0, 0);
+-- The day-of-week worlds (UDayofWeekItem opens the world whose SpawnTableType is Global.GetDayOfWeekValue's: Monday 6
+-- .. weekend 11), a stage each besides Monday's two, and their spawns. Monday 1's first ghost starts the battle
+-- tutorial's talk of picking up items (Tutorial_Type 2, Tuto_GetItem).
+INSERT INTO "Attribute_World" ("ID", "NameKOR", "NameENG", "SpawnTableType", "BaseClass", "CashClass", "Weekday", "Conditon_Script") VALUES
+(11, 'Tuesday Dungeon', 'Tuesday Dungeon', 7, 10, 0, 2, ''),
+(12, 'Wednesday Dungeon', 'Wednesday Dungeon', 8, 10, 0, 3, ''),
+(13, 'Thursday Dungeon', 'Thursday Dungeon', 9, 10, 0, 4, ''),
+(14, 'Friday Dungeon', 'Friday Dungeon', 10, 10, 0, 5, ''),
+(15, 'Weekend Dungeon', 'Weekend Dungeon', 11, 10, 0, 6, '');
+INSERT INTO "Attribute_Stage" ("ID", "WorldID", "StageTitle", "StageTitle_Eng", "StageTableName", "StageGrade", "Map_Level", "Door_Count", "Disable_Fence", "Firewall", "Firewall_Count", "Firewall_Time", "Firewall_Damage", "Firewall_Radius", "Firewall_ReadyEffect", "Firewall_Effect", "Map_Resource", "WorldTicketID", "Limited_Time", "Fury_Time", "ItemSpeed", "Clear_Score", "Damage", "ClearCondition01", "ConditionValue01", "ConditionItem01", "ConditionMonster01", "ClearCondition02", "ConditionValue02", "ConditionItem02", "ConditionMonster02", "BossID", "WithBossID", "BossID02", "WithBossID02", "GoldLimit", "OneTime_RewardItemID", "OneTime_RewardGold", "OneTime_RewardCrystal", "RewardClassID", "AlternativeReward", "RuneLimitCount", "GoldRuneLimitCount", "OneTime_RewardWeapon", "MinLootingCount", "MaxLootingCount", "Legend_Chance", "Unique_Chance", "Extra_Chance", "Normal_Chance", "SummonGold", "MissonScript", "MissonScript_Eng", "SyonpScript", "SyonpScript_Eng", "FailedScript", "FailedScript_Eng", "PerfectScore", "Bonus_Count", "Bonus_DropCountID", "Bonus_DropID", "Bonus_ItemSpeed", "GoldCastle_Chance", "GoldCastle_DropCount", "UI_Tutorial", "Check_Stage") VALUES
+(6101, 11, 'Tuesday 1', 'Tuesday 1', 7, 1, 1, 3, 0, 0, 0, 0, 0, 0.0, '', '', 'Stage_01', 0, 0.0, 120000, 1.0, 100, 5, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1, 1, 0, 0, 0, 0, 100, 'Defeat all the ghosts.', 'Defeat all the ghosts.', 'Ghosts have taken over the town.', 'Ghosts have taken over the town.', 'The ghosts got away.', 'The ghosts got away.', 1000, 0, 0, 0, 0.0, 0, 1, 0, 0),
+(6201, 12, 'Wednesday 1', 'Wednesday 1', 8, 1, 1, 3, 0, 0, 0, 0, 0, 0.0, '', '', 'Stage_01', 0, 0.0, 120000, 1.0, 100, 5, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1, 1, 0, 0, 0, 0, 100, 'Defeat all the ghosts.', 'Defeat all the ghosts.', 'Ghosts have taken over the town.', 'Ghosts have taken over the town.', 'The ghosts got away.', 'The ghosts got away.', 1000, 0, 0, 0, 0.0, 0, 1, 0, 0),
+(6301, 13, 'Thursday 1', 'Thursday 1', 9, 1, 1, 3, 0, 0, 0, 0, 0, 0.0, '', '', 'Stage_01', 0, 0.0, 120000, 1.0, 100, 5, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1, 1, 0, 0, 0, 0, 100, 'Defeat all the ghosts.', 'Defeat all the ghosts.', 'Ghosts have taken over the town.', 'Ghosts have taken over the town.', 'The ghosts got away.', 'The ghosts got away.', 1000, 0, 0, 0, 0.0, 0, 1, 0, 0),
+(6401, 14, 'Friday 1', 'Friday 1', 10, 1, 1, 3, 0, 0, 0, 0, 0, 0.0, '', '', 'Stage_01', 0, 0.0, 120000, 1.0, 100, 5, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1, 1, 0, 0, 0, 0, 100, 'Defeat all the ghosts.', 'Defeat all the ghosts.', 'Ghosts have taken over the town.', 'Ghosts have taken over the town.', 'The ghosts got away.', 'The ghosts got away.', 1000, 0, 0, 0, 0.0, 0, 1, 0, 0),
+(6501, 15, 'Weekend 1', 'Weekend 1', 11, 1, 1, 3, 0, 0, 0, 0, 0, 0.0, '', '', 'Stage_01', 0, 0.0, 120000, 1.0, 100, 5, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1, 1, 0, 0, 0, 0, 100, 'Defeat all the ghosts.', 'Defeat all the ghosts.', 'Ghosts have taken over the town.', 'Ghosts have taken over the town.', 'The ghosts got away.', 'The ghosts got away.', 1000, 0, 0, 0, 0.0, 0, 1, 0, 0);
+INSERT INTO "NPC_Spawn_Mon" ("ID", "WorldID", "StageID", "Spawn_Time", "ApproachID", "SpawnPause", "NameKOR", "Name_Eng", "NPCAbility_ID", "NPCAI_ID", "BossID", "Attack_Add_Value", "Speed_Add_Value", "HP_Add_Value", "DropCountID", "DropMarkID", "HalloweenChild", "HalloweenChild_Eng", "Door_Num", "Stand_Ani", "Approach_Time", "Knock_Time", "Tutorial_Type") VALUES
+(1, 3, 6001, 1000, 0, 0, 'Ghost', 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 1, 0, 0, 0, 2),
+(2, 3, 6001, 3000, 0, 0, 'Ghost', 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 2, 0, 0, 0, 0),
+(3, 3, 6001, 5000, 0, 0, 'Big Ghost', 'Big Ghost', 2, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 1, 0, 0, 0, 0),
+(4, 3, 6002, 1000, 0, 0, 'Ghost', 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 1, 0, 0, 0, 0),
+(5, 3, 6002, 3000, 0, 0, 'Ghost', 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 2, 0, 0, 0, 0),
+(6, 3, 6002, 5000, 0, 0, 'Big Ghost', 'Big Ghost', 2, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 1, 0, 0, 0, 0);
+INSERT INTO "NPC_Spawn_Tue" ("ID", "WorldID", "StageID", "Spawn_Time", "ApproachID", "SpawnPause", "NameKOR", "Name_Eng", "NPCAbility_ID", "NPCAI_ID", "BossID", "Attack_Add_Value", "Speed_Add_Value", "HP_Add_Value", "DropCountID", "DropMarkID", "HalloweenChild", "HalloweenChild_Eng", "Door_Num", "Stand_Ani", "Approach_Time", "Knock_Time", "Tutorial_Type") VALUES
+(1, 11, 6101, 1000, 0, 0, 'Ghost', 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 1, 0, 0, 0, 0),
+(2, 11, 6101, 3000, 0, 0, 'Ghost', 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 2, 0, 0, 0, 0),
+(3, 11, 6101, 5000, 0, 0, 'Big Ghost', 'Big Ghost', 2, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 1, 0, 0, 0, 0);
+INSERT INTO "NPC_Spawn_Wed" ("ID", "WorldID", "StageID", "Spawn_Time", "ApproachID", "SpawnPause", "NameKOR", "Name_Eng", "NPCAbility_ID", "NPCAI_ID", "BossID", "Attack_Add_Value", "Speed_Add_Value", "HP_Add_Value", "DropCountID", "DropMarkID", "HalloweenChild", "HalloweenChild_Eng", "Door_Num", "Stand_Ani", "Approach_Time", "Knock_Time", "Tutorial_Type") VALUES
+(1, 12, 6201, 1000, 0, 0, 'Ghost', 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 1, 0, 0, 0, 0),
+(2, 12, 6201, 3000, 0, 0, 'Ghost', 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 2, 0, 0, 0, 0),
+(3, 12, 6201, 5000, 0, 0, 'Big Ghost', 'Big Ghost', 2, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 1, 0, 0, 0, 0);
+INSERT INTO "NPC_Spawn_Thu" ("ID", "WorldID", "StageID", "Spawn_Time", "ApproachID", "SpawnPause", "NameKOR", "Name_Eng", "NPCAbility_ID", "NPCAI_ID", "BossID", "Attack_Add_Value", "Speed_Add_Value", "HP_Add_Value", "DropCountID", "DropMarkID", "HalloweenChild", "HalloweenChild_Eng", "Door_Num", "Stand_Ani", "Approach_Time", "Knock_Time", "Tutorial_Type") VALUES
+(1, 13, 6301, 1000, 0, 0, 'Ghost', 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 1, 0, 0, 0, 0),
+(2, 13, 6301, 3000, 0, 0, 'Ghost', 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 2, 0, 0, 0, 0),
+(3, 13, 6301, 5000, 0, 0, 'Big Ghost', 'Big Ghost', 2, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 1, 0, 0, 0, 0);
+INSERT INTO "NPC_Spawn_Fri" ("ID", "WorldID", "StageID", "Spawn_Time", "ApproachID", "SpawnPause", "NameKOR", "Name_Eng", "NPCAbility_ID", "NPCAI_ID", "BossID", "Attack_Add_Value", "Speed_Add_Value", "HP_Add_Value", "DropCountID", "DropMarkID", "HalloweenChild", "HalloweenChild_Eng", "Door_Num", "Stand_Ani", "Approach_Time", "Knock_Time", "Tutorial_Type") VALUES
+(1, 14, 6401, 1000, 0, 0, 'Ghost', 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 1, 0, 0, 0, 0),
+(2, 14, 6401, 3000, 0, 0, 'Ghost', 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 2, 0, 0, 0, 0),
+(3, 14, 6401, 5000, 0, 0, 'Big Ghost', 'Big Ghost', 2, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 1, 0, 0, 0, 0);
+INSERT INTO "NPC_Spawn_Weekend" ("ID", "WorldID", "StageID", "Spawn_Time", "ApproachID", "SpawnPause", "NameKOR", "Name_Eng", "NPCAbility_ID", "NPCAI_ID", "BossID", "Attack_Add_Value", "Speed_Add_Value", "HP_Add_Value", "DropCountID", "DropMarkID", "HalloweenChild", "HalloweenChild_Eng", "Door_Num", "Stand_Ani", "Approach_Time", "Knock_Time", "Tutorial_Type") VALUES
+(1, 15, 6501, 1000, 0, 0, 'Ghost', 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 1, 0, 0, 0, 0),
+(2, 15, 6501, 3000, 0, 0, 'Ghost', 'Ghost', 1, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 2, 0, 0, 0, 0),
+(3, 15, 6501, 5000, 0, 0, 'Big Ghost', 'Big Ghost', 2, 1, 0, 0, 0.0, 0, 1, 1, 0, '', 1, 0, 0, 0, 0);
 -- Monsters. Row 0 "None" is what a skill with no summon (SummonAbility_ID 0) names: the pool and sound set-up look it up unconditionally.
 INSERT INTO "Attribute_NPCAbility" ("ID", "Name", "Name_Eng", "DisplayName", "DisplayName_Eng", "Entity_Type", "Level", "MaxHP", "Melee_Damage", "Shot_Damage", "Skill01", "Skill_Prob", "SkillCount_Max", "SkillAni_Time", "Atk_Type", "Score", "DropCountID", "DropID", "prefab_Name", "prefab_Scale", "Attack_Effect", "Death_Effect", "Attack_Sound", "Hit_Sound", "Death_Sound", "Charging_Time", "Charging_Effect", "Attack_Contime") VALUES
 (0, 'None', 'None', 'None', 'None', 0, 0.0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0.0, '', '', '', '', '', 0, '', 0),
@@ -2213,9 +2350,10 @@ INSERT INTO "Attribute_NPCAI" ("ID", "Name", "Move_Type", "Move_Time_Min", "Move
 INSERT INTO "Attribute_Boss" ("ID", "BossTypeName", "BossTypeName_ENG", "BossName", "BossName_ENG", "Name", "Name_Eng", "Entity_Type", "MaxHP", "Dmg", "prefab_Name", "prefab_Scale", "Icon_Name", "Atk_Type", "Score", "Death_Effect", "Hit_Sound", "Death_Anitime", "Step01_Pattern", "Step02_Pattern", "Step03_Pattern", "BossTypeCheck", "DropID", "DropCountID", "Death_Sound", "AttackSound01", "AttackSound02", "AttackSound03", "AttackSound04", "AttackSound05", "AttackSound06") VALUES
 (0, 'None', 'None', 'None', 'None', 'None', 'None', 0, 0, 0, '', 0.0, '', 0, 0, '', '', 0, 0, 0, 0, 0, 0, 0, '', '', '', '', '', '', ''),
 (1, 'King', 'King', 'Ghost King', 'Ghost King', 'Ghost King', 'Ghost King', 0, 500, 10, 'GhostKing', 1.5, 'GhostKing', 0, 500, '', '', 2000, 1, 1, 1, 0, 2, 1, '', '', '', '', '', '', '');
+-- The Ghost King moves for 2 s (phase 1), then claws (phase 2: no Move_Time, so StateBossMove attacks with its Skill).
 INSERT INTO "Attribute_BossPattern" ("ID", "BossName", "PatternID", "PhaseId", "Position", "Move_Speed", "Skill", "Move_Time") VALUES
 (1, 'Ghost King', 1, 1, 0.0, 1.0, 1, 2000),
-(2, 'Ghost King', 1, 2, 2.0, 1.0, 1, 2000);
+(2, 'Ghost King', 1, 2, 2.0, 1.0, 1, 0);
 -- A melee attack (Type_BossSkill.Melee).
 INSERT INTO "Attribute_BossSkill" ("ID", "Name", "Skill_Type", "Skill_ContinueTime", "Skill_Factor", "Ready_Time", "Dmg", "Dmg_Radius", "Debuff_Skill", "Melee_Distance", "Position_Count", "Ani_Index", "SummonAbility_ID", "SummonAI_ID", "Summon_Boss", "SummonEffect", "Skill_Aura_Effect", "Skill_Ready_Effect", "Skill_Fire_Effect", "Shot_Sound", "End_Sound") VALUES
 (1, 'Claw', 3, 1000, 0, 1000, 10.0, 1.5, 0, 2.0, 0, 1, 0, 0, 0, '', '', '', '', '', '');
@@ -2250,14 +2388,15 @@ INSERT INTO "NPC_LootingMark" ("ID", "World", "Concept", "MarkStar_Effect", "Mar
 (1, 1, '', 'Mark_Star', 1, 'Mark_Gold', 2, 'Mark_Rune', 3, 1500);
 INSERT INTO "Attribute_ClearItem" ("ID", "ClearItem_Name", "ClearItem_Name_Eng", "ClearItem_Type", "Piece_Count", "Icon_Name") VALUES
 (1, 'Golden Key', 'Golden Key', 1, 1, 'GoldenKey');
--- Battle items 1-6 (= Type_StoreItem) sold on the ready screen for gold; ItemID names the store item.
+-- Battle items 1-6 (= Type_StoreItem) sold on the ready screen for gold; ItemID names the store item; UseType 1 acts at
+-- the start, 3 is the flare that UFlareButton looks for.
 INSERT INTO "Attribute_StoreItem" ("ID", "Name", "Name_Eng", "UseType", "SkillID", "Cooltime", "Contime", "Icon", "Script", "Script_Eng", "IOS_Script", "IOS_Script_Eng", "ItemID", "Count", "Price_Type", "Price", "UseSound") VALUES
 (1, 'Friend Help', 'Friend Help', 0, 0, 0, 10000, 'FriendHelp', 'A friend''s hero fights beside you for 10 seconds.', 'A friend''s hero fights beside you for 10 seconds.', 'A friend''s hero fights beside you for 10 seconds.', 'A friend''s hero fights beside you for 10 seconds.', 101, 1, 1, 300, ''),
 (2, 'HP Up', 'HP Up', 1, 2, 0, 0, 'HPUp', 'Start with 50 more HP.', 'Start with 50 more HP.', 'Start with 50 more HP.', 'Start with 50 more HP.', 102, 1, 1, 300, ''),
 (3, 'Chance Up', 'Chance Up', 1, 3, 0, 0, 'ChanceUp', '10% more attack for 30 seconds.', '10% more attack for 30 seconds.', '10% more attack for 30 seconds.', '10% more attack for 30 seconds.', 103, 1, 1, 300, ''),
 (4, 'Special Up', 'Special Up', 1, 4, 0, 0, 'SpecialUp', 'Start with a full special gauge.', 'Start with a full special gauge.', 'Start with a full special gauge.', 'Start with a full special gauge.', 104, 1, 1, 300, ''),
 (5, 'Magnet', 'Magnet', 1, 1, 0, 0, 'Magnet', 'Pull in drops for 30 seconds.', 'Pull in drops for 30 seconds.', 'Pull in drops for 30 seconds.', 'Pull in drops for 30 seconds.', 105, 1, 1, 300, ''),
-(6, 'Flare', 'Flare', 0, 5, 10000, 0, 'Flare', 'Hits every ghost on the screen.', 'Hits every ghost on the screen.', 'Hits every ghost on the screen.', 'Hits every ghost on the screen.', 106, 1, 1, 500, '');
+(6, 'Flare', 'Flare', 3, 5, 10000, 0, 'Flare', 'Hits every ghost on the screen.', 'Hits every ghost on the screen.', 'Hits every ghost on the screen.', 'Hits every ghost on the screen.', 106, 1, 1, 500, '');
 -- Ranking group 1 (Bronze): places 1-10 get 1000 gold (the client reads Rank_Max <= place <= Rank_Min).
 INSERT INTO "Type_RankingGroup" ("ID", "Name", "Name_Eng", "Name_Ref", "Score_Min") VALUES
 (1, 'Bronze', 'Bronze', 'Bronze', 0);
@@ -2303,6 +2442,12 @@ INSERT INTO "Message_Event" ("ID", "EventType", "LobbyTitleScript", "LobbyTitleS
 (18, 18, 'Kill Day', 'Kill Day', 'Kill Day is on today.', 'Kill Day is on today.', 'Kill Day is on today.', 'Kill Day is on today.', 'Kill Day done.', 'Kill Day done.', 'Kill Day is on today.', 'Kill Day is on today.', 'KillDay', 'Kill Day is on today.', 'Kill Day is on today.', 'KillDay', 'Kill Day is on today.', 'Kill Day is on today.', 'Kill Day is on today.', 'Kill Day is on today.', 'Kill Day is on today.', 'Kill Day is on today.', 'Kill Day is on today.', 'Kill Day is on today.', 'Kill Day is on today.', 'Kill Day is on today.'),
 (19, 19, 'Boss Kill Day', 'Boss Kill Day', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.', 'Boss Kill Day done.', 'Boss Kill Day done.', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.', 'BossKillDay', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.', 'BossKillDay', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.', 'Boss Kill Day is on today.'),
 (20, 20, 'Play Count Day', 'Play Count Day', 'Play Count Day is on today.', 'Play Count Day is on today.', 'Play Count Day is on today.', 'Play Count Day is on today.', 'Play Count Day done.', 'Play Count Day done.', 'Play Count Day is on today.', 'Play Count Day is on today.', 'PlayCountDay', 'Play Count Day is on today.', 'Play Count Day is on today.', 'PlayCountDay', 'Play Count Day is on today.', 'Play Count Day is on today.', 'Play Count Day is on today.', 'Play Count Day is on today.', 'Play Count Day is on today.', 'Play Count Day is on today.', 'Play Count Day is on today.', 'Play Count Day is on today.', 'Play Count Day is on today.', 'Play Count Day is on today.');
+-- The daily events' result lines that SceneGame formats with the player's count.
+UPDATE "Message_Event" SET "ResultScriptNormal_Eng" = 'Your stage score: {0}' WHERE "EventType" = 16;
+UPDATE "Message_Event" SET "ResultScriptNormal_Eng" = 'Total score: {0}' WHERE "EventType" = 17;
+UPDATE "Message_Event" SET "ResultScriptNormal_Eng" = 'Ghosts defeated: {0}' WHERE "EventType" = 18;
+UPDATE "Message_Event" SET "ResultScriptNormal_Eng" = 'Bosses defeated: {0}' WHERE "EventType" = 19;
+UPDATE "Message_Event" SET "ResultScriptNormal_Eng" = 'Stages played: {0}' WHERE "EventType" = 20;
 -- In-battle boxes by the IDs SceneGame is given (Type_FixedMessageUI 1-2, MessageBoxType, UPause 4-5, PurchaseType 5-6, NetRevcFailManager 13, 15); UIType = Type_MessageUI.
 INSERT INTO "Message_UI" ("ID", "UIType", "Context_Eng", "Context", "Select01", "Select01_Eng", "Select02", "Select02_Eng", "Select03", "Description", "Description_Eng", "Title") VALUES
 (1, 2, 'Continue for {0} crystals? You have {1}.', 'Continue for {0} crystals? You have {1}.', 'No', 'No', 'Yes', 'Yes', '', 'Continue', 'Continue', 'Continue'),

@@ -12,6 +12,8 @@ public partial class GameServer
 	/// <summary>Settings a test may change: the client version the server asks for (null: the client's own) and the notices of the version reply.</summary>
 	public static string LatestClientVersion;
 	public static readonly List<NoticeInfo> Notices = new List<NoticeInfo>();
+	/// <summary>How far the server's clock for heart refills runs ahead of the machine's (a test moves it on).</summary>
+	public static TimeSpan ClockAhead;
 
 	RES_Ver Do(Account a, REQ_Ver q)
 	{
@@ -35,6 +37,7 @@ public partial class GameServer
 
 	RES_Init Do(Account a, REQ_Init q)
 	{
+		Refill(a);
 		return new RES_Init
 		{
 			UserInfoData = a.User, CharInfoData = a.Chars, PetInfoData = a.Pets, WeaponInfoData = a.Weapons, ArtifactInfoData = a.Artifacts, OptionInfoData = a.Option,
@@ -75,7 +78,8 @@ public partial class GameServer
 
 	RES_Tick Do(Account a, REQ_Tick q)
 	{
-		return new RES_Tick { Heart = a.User.Heart };
+		int next = Refill(a);
+		return new RES_Tick { Heart = a.User.Heart, NextHeartSec = next };
 	}
 
 	RES_Option Do(Account a, REQ_Option q)
@@ -147,6 +151,9 @@ public partial class GameServer
 	{
 		if (string.IsNullOrEmpty(q.CouponNum))
 			throw new Fail(BadRequest, "No coupon number");
+		// A number the account has used already is refused; the client shows Message_Error's text for the code.
+		if (!a.Coupons.Add(q.CouponNum))
+			throw new Fail(CouponUsed, "Coupon used already", 409);
 		return new RES_Coupon();
 	}
 
@@ -321,18 +328,32 @@ public partial class GameServer
 
 	// ---- stages ----
 
-	/// <summary>A stage costs one heart; it turns into the gold castle by the stage's GoldCastle_Chance (of 100000, as the client's chances).</summary>
+	/// <summary>
+	/// A stage costs one heart and uses one of each battle item owned (HP, Chance, Special, Magnet: the ready
+	/// screen's); it turns into the gold castle by the stage's GoldCastle_Chance (of 100000, as the client's chances).
+	/// </summary>
 	RES_Start Do(Account a, REQ_Start q)
 	{
 		if (!a.Chars.CharDataList.ContainsKey(q.CharacterID) || !a.Pets.PetDataList.ContainsKey(q.PetID))
 			throw new Fail(Unknown, "Character or pet not owned");
+		Refill(a);
 		if (a.User.Heart < 1)
 			throw new Fail(NotEnough, "No heart");
 		a.User.Heart--;
 		a.Chars.EquipCharacterID = q.CharacterID;
 		a.Pets.EquipPetID = q.PetID;
 		DBC_Attribute_Stage stage = Row<DBC_Attribute_Stage>(s => s.ID == q.StageID);
-		return Fill(a.User, new RES_Start { CharacterID = q.CharacterID, PetID = q.PetID, IsGoldCastle = stage != null && random.Next(100000) < stage.GoldCastle_Chance });
+		UserInfo u = a.User;
+		return Fill(u, new RES_Start { CharacterID = q.CharacterID, PetID = q.PetID, IsGoldCastle = stage != null && random.Next(100000) < stage.GoldCastle_Chance,
+			Use_HP = Use(ref u.ItemCount_HP), Use_FenceUp = Use(ref u.ItemCount_FenceUp), Use_Special = Use(ref u.ItemCount_Special), Use_Magnetic = Use(ref u.ItemCount_Magnetic) });
+	}
+
+	static int Use(ref int count)
+	{
+		if (count < 1)
+			return 0;
+		count--;
+		return 1;
 	}
 
 	RES_Finish Do(Account a, REQ_Finish q)
@@ -359,9 +380,10 @@ public partial class GameServer
 			else
 				s.Score = Math.Max(s.Score, q.PlayScore);
 		}
+		// AddGold and AddScore are an event's bonus, which the client adds to the result; no event runs here.
 		return Fill(u, new RES_Finish
 		{
-			IsStageComplete = q.IsStageComplete, AddGold = q.PlayGold, AddScore = q.PlayScore, GameLastFinishInfo = u,
+			IsStageComplete = q.IsStageComplete, GameLastFinishInfo = u,
 			RewardItems = new List<RewardItem>(), DailyEventList = new List<KeyValuePair<Type_DailyEvent, int>>()
 		});
 	}
@@ -392,6 +414,13 @@ public partial class GameServer
 	{
 		if (a.Summon.Count == 0)
 			throw new Fail(BadRequest, "Nothing drawn");
+		// A box after the first of a draw (of three) costs the 5 crystals that the client's re-summon asks for.
+		if (a.Summon.Count < 3)
+		{
+			if (a.User.Crystal < 5)
+				throw new Fail(NotEnough, "Not enough crystals");
+			a.User.Crystal -= 5;
+		}
 		GameStageSummonItem card = a.Summon[0];
 		a.Summon.RemoveAt(0);
 		a.User.Gold += card.Gold;

@@ -22,7 +22,7 @@ using SQLite;
 public partial class GameServer
 {
 	// Error codes of this stand-in (the client shows DBC_Message_Error's text for them, else "code msg").
-	public const int BadRequest = 400, NotEnough = 402, Unknown = 404;
+	public const int BadRequest = 400, NotEnough = 402, Unknown = 404, CouponUsed = 620;
 
 	class Fail : Exception
 	{
@@ -51,9 +51,16 @@ public partial class GameServer
 		public int CheckInKeep;
 		public List<RewardData> Rewards = new List<RewardData>();
 		public bool RankRewardTaken;
+		/// <summary>When the hearts last were full or last refilled: a heart comes HeartRefill seconds after.</summary>
+		public DateTime HeartSince;
+		public HashSet<string> Coupons = new HashSet<string>();
 	}
 
 	const int StartGold = 10000, StartCrystal = 100, StartHeart = 5, HeartSendDelay = 3600, InviteDelay = 86400;
+
+	// Hearts refill one at a time up to the hearts an account starts with (neither the data nor the client names
+	// another maximum), one each HeartSendDelay seconds: the countdown the client runs when the tick names none.
+	const int MaxHeart = StartHeart, HeartRefill = HeartSendDelay;
 
 	readonly SQLiteConnection db;
 	readonly Dictionary<string, Type> commands;
@@ -255,6 +262,21 @@ public partial class GameServer
 		if (rows.Count == 0)
 			throw new Fail(Unknown, "No " + typeof(T).Name + " rows to draw from");
 		return rows[random.Next(rows.Count)];
+	}
+
+	/// <summary>Adds the hearts due since HeartSince; answers the seconds until the next one (0 when full).</summary>
+	int Refill(Account a)
+	{
+		DateTime now = DateTime.Now + ClockAhead;
+		if (a.User.Heart < MaxHeart)
+		{
+			int due = Math.Min((int)(now - a.HeartSince).TotalSeconds / HeartRefill, MaxHeart - a.User.Heart);
+			a.User.Heart += due;
+			a.HeartSince = a.HeartSince.AddSeconds(due * HeartRefill);
+		}
+		if (a.User.Heart >= MaxHeart)
+			a.HeartSince = now;
+		return a.User.Heart >= MaxHeart ? 0 : HeartRefill - (int)(now - a.HeartSince).TotalSeconds;
 	}
 
 	// ---- currencies: a price or a gift names a DBC_Item, whose Item_Type says what it counts -------------------

@@ -41,8 +41,8 @@ namespace Game.Tests
 			for (int i = 0; i < count; i++) { PlayerLoop.RunFrame(); System.Threading.Thread.Sleep(1); }
 		}
 
-		// Enters the lobby and waits until the first heart tick has filled the top bar. The account data held in Global
-		// is cleared first, as a new start of the game holds none from an earlier account.
+		// Enters the lobby and waits until the first heart tick has filled the top bar (the lobby starts it at 0:00). The
+		// account data held in Global is cleared first, as a new start of the game holds none from an earlier account.
 		static string EnterLobby(string id)
 		{
 			return TestGame.Console(() =>
@@ -52,7 +52,7 @@ namespace Game.Tests
 				Global.RewardDataList = null;
 				Global.RewardItems = null;
 				LoginJobTests.EnterLobby(id);
-				TestGame.RunUntil(() => Common != null && Common.mTopInfo.HeartTimeLabel.text == "60:00");
+				TestGame.RunUntil(() => Common != null && Common.mTopInfo.HeartTimeLabel.text != "" && Common.mTopInfo.HeartTimeLabel.text != "0:00");
 			});
 		}
 

@@ -92,14 +92,18 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ANicknameWithASymbolIsRefusedAndNothingIsSent()
+		public void ANicknameWithASymbolOrAForbiddenWordIsRefusedAndNothingIsSent()
 		{
 			SignInGooglePlay();
-			Input(Login.NickPanel).text = "Hero!";
-			Login.NickPanel.GetComponent<UNickName>().OnOK();
-			RunAWhile();
+			foreach (string name in new[] { "Hero!", "TheAdmin7" })
+			{
+				Input(Login.NickPanel).text = name;
+				string log = TestGame.Console(() => { Login.NickPanel.GetComponent<UNickName>().OnOK(); RunAWhile(); });
 
-			Assert.Equal(Global.GetUIText(Type_UIText.UI_TEXT_27), Message);
+				Assert.Equal(Global.GetUIText(Type_UIText.UI_TEXT_27), Message);
+				Assert.DoesNotContain("/Nick", log);
+				Confirm();
+			}
 			Assert.True(Shown(Login.NickPanel));
 			Assert.False(Shown(Login.TouchPanel));
 		}

@@ -69,9 +69,11 @@ namespace Game.Tests
 
 			Symbol.UISymbolEquip.OnOneSlot();
 			Assert.True(Lobby.ObjUISymbolSlotOpen.activeSelf);
-			Assert.Equal("500", Label(Lobby.ObjUISymbolSlotOpen, "PriceLabel"));
+			Assert.Equal("10", Label(Lobby.ObjUISymbolSlotOpen, "PriceLabel"));
+			int crystals = Player.user.Crystal;
 			Lobby.UISymbolSlotOpen.OnOkButton();
 			TestGame.RunUntil(() => Player.GetArtifactSlotData(0) != null);
+			Assert.Equal(crystals - 10, Player.user.Crystal);
 
 			Entry<USymbolInvenItem>(Symbol.SymbolInvenPanel, "RuneName", symbol.ArtifactAttribute.Name_Eng).OnSelectSymbol();
 			Symbol.OnEquipSymbol();

@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -105,9 +106,10 @@ public static class SceneTable
 				"Special_RelayPanel", typeof(UCharacterSelect), "SummonCardPanel", typeof(UGamebleMng), "TalkPanel", typeof(UTalk), "VisibleUI", typeof(UActorVisibleUI));
 			GameObject pools = new GameObject("GamePoolManager");
 			PathologicalGames.SpawnPool main = pools.AddComponent<PathologicalGames.SpawnPool>();
-			foreach (object[] item in MainPoolItems)
+			foreach (object[] item in MainPoolItems.Concat(Drops))
 				main.CreatePrefabPool(new PathologicalGames.PrefabPool(((GameObject)Resources.Load("Pool/GamePool/" + item[0], typeof(GameObject))).transform));
 			pools.AddComponent<GamePoolManager>();
+			MessageBox();
 			BattleUI();
 			EndScreens(GameObject.Find("SceneGame").GetComponent<SceneGame>());
 		});
@@ -504,7 +506,7 @@ public static class SceneTable
 	// Each map named by Attribute_Stage.Map_Resource (and the gold castle) holds the camera with the hero's start and end
 	// marks and MoveCamera (its test
 	// weapon the basic flame gun, which InstanceCharacter swaps for the class's basic weapon when the class differs) and
-	// "MapObject": MapInfo, a DoorNN per room with its RoomActor and SpawnPosition1, and RoadN, ten units apart.
+	// "MapObject": MapInfo, a DoorNN per room with its RoomActor and SpawnPosition1 at the door, and RoadN, ten units apart.
 	static void Battle(string database)
 	{
 		Assembly game = typeof(SceneLoad).Assembly;
@@ -518,6 +520,13 @@ public static class SceneTable
 			foreach (DBC_Attribute_NPCAbility npc in db.Table<DBC_Attribute_NPCAbility>()) Prefab("Prefabs/Ghost/", npc.prefab_Name, typeof(AttackActor));
 			foreach (DBC_Attribute_Boss boss in db.Table<DBC_Attribute_Boss>()) Prefab("Prefabs/Ghost/", boss.prefab_Name, typeof(BossNormalActor));
 			foreach (DBC_Attribute_Pet pet in db.Table<DBC_Attribute_Pet>()) Prefab("Prefabs/Pet/", pet.Prefab_Name, typeof(PetActor));
+			// The loot: a bubble for the looting rows marked so and for item 21 (DropSystem's stepping-stone bubble), else an
+			// item that flies to the hero; and the drop formations Formation_1 to Formation_7 (Drop_Formation_Max 8, exclusive).
+			Drops.Clear();
+			int[] bubbles = db.Table<DBC_NPC_Looting>().Where(l => l.BubbleItem).Select(l => l.ItemID).Concat(new[] { 21 }).ToArray();
+			foreach (DBC_Attribute_IngameItem item in db.Table<DBC_Attribute_IngameItem>())
+				Drops.Add(new object[] { item.Prefab, Array.IndexOf(bubbles, item.ID) >= 0 ? typeof(BubbleItem) : typeof(LootItemInfo) });
+			for (int i = 1; i < 8; i++) Drops.Add(new object[] { "Formation_" + i, typeof(Transform) });
 			foreach (DBC_Attribute_Char hero in db.Table<DBC_Attribute_Char>())
 			{
 				string name = ((Type_Class)hero.Class).ToString();
@@ -525,7 +534,7 @@ public static class SceneTable
 			}
 		}
 		Prefab("Prefabs/Player/", "AI_Player", typeof(PlayerAI));
-		foreach (object[] item in MainPoolItems) Prefab("Pool/GamePool/", (string)item[0], (Type)item[1]);
+		foreach (object[] item in MainPoolItems.Concat(Drops)) Prefab("Pool/GamePool/", (string)item[0], (Type)item[1]);
 		Prefab("UI/MiniMap/", "MiniMapActor", typeof(UMiniMapActor));
 		foreach (string pool in new[] { "GameItemPool", "GameSoundPool" }) Prefab("Pool/", pool, typeof(PathologicalGames.SpawnPool));
 		Pool("Pool/GameParticlePool", "Target", null, "Friend_Appear", null, "Special_Button_Start", null);
@@ -536,14 +545,17 @@ public static class SceneTable
 		}
 	}
 
-	// What the main pool of UIScene holds from the start (the battle spawns them by name): gauges, labels, markers.
+	// What the main pool of UIScene holds from the start (the battle spawns them by name): gauges, labels, markers, the
+	// hostage, and the drops of the design data.
 	static readonly object[][] MainPoolItems =
 	{
+		new object[] { "RescueActor", typeof(RescueActor) },
 		new object[] { "MonsterGauge", typeof(UISlider) }, new object[] { "BossGauge", typeof(UISlider) }, new object[] { "ElementText", typeof(ElementText) },
 		new object[] { "InfoLabel", typeof(UILabel) }, new object[] { "FriendName", typeof(UILabel) }, new object[] { "PetSpeech", typeof(UILabel) },
 		new object[] { "Dummy", typeof(Transform) }, new object[] { "TouchIndicate", typeof(Transform) }, new object[] { "Mark", typeof(Transform) },
 		new object[] { "LeftVisible", typeof(Transform) }, new object[] { "RightVisible", typeof(Transform) },
 	};
+	static readonly System.Collections.Generic.List<object[]> Drops = new System.Collections.Generic.List<object[]>();
 
 	static void Map(int rooms)
 	{
@@ -559,8 +571,9 @@ public static class SceneTable
 			GameObject door = Child(map, string.Format("Door{0:00}", i));
 			door.transform.position = new Vector3(i * 10, 0, 0);
 			GameObject room = Child(door, "Room");
+			room.transform.localPosition = Vector3.zero;
 			room.AddComponent<RoomActor>();
-			Child(room, "SpawnPosition1");
+			Child(room, "SpawnPosition1").transform.localPosition = Vector3.zero;
 			Child(map, "Road" + i).transform.position = new Vector3(i * 10, 0, -5);
 		}
 	}
@@ -575,10 +588,10 @@ public static class SceneTable
 			GameObject asset = new GameObject(name);
 			if (script != typeof(PathologicalGames.SpawnPool)) asset.AddComponent<Animator>();
 			if (script != typeof(Transform)) asset.AddComponent(script);
-			if (folder == "Prefabs/Ghost/") Child(asset, "GaugePos");
-			// A monster's mesh and hit box (its head part, whose hits go to the monster); a boss's mesh, weak point (the boss sets
-			// its owner) and the mark its intro's camera flies to; the minimap icon's animation.
-			if (script == typeof(AttackActor))
+			if (folder == "Prefabs/Ghost/" || script == typeof(RescueActor)) Child(asset, "GaugePos");
+			// A monster's (and the hostage's) mesh and hit box (its head part, whose hits go to it); a boss's mesh, weak point
+			// (the boss sets its owner) and the mark its intro's camera flies to; the minimap icon's animation.
+			if (script == typeof(AttackActor) || script == typeof(RescueActor))
 			{
 				Child(asset, "Mesh").AddComponent<SkinnedMeshRenderer>();
 				ActorPart head = Child(asset, "Head").AddComponent<ActorPart>();
@@ -592,6 +605,10 @@ public static class SceneTable
 				Child(asset, "Dummy_Camera").transform.localPosition = new Vector3(0, 1, -4);
 			}
 			if (script == typeof(UMiniMapActor)) Child(asset, "Icon").AddComponent<UISpriteAnimation>();
+			// A loot item's pick-up trigger; a drop formation's slots Pos_1 to Pos_8, half a unit apart.
+			if (script == typeof(LootItemInfo) || script == typeof(BubbleItem)) asset.AddComponent<Collider>();
+			if (name.StartsWith("Formation_"))
+				for (int i = 1; i <= 8; i++) Child(asset, "Pos_" + i).transform.localPosition = new Vector3(i * 0.5f, 0, 0);
 			return asset;
 		});
 	}
@@ -615,9 +632,9 @@ public static class SceneTable
 	}
 
 	// UIScene's game panels: the sound manager with its pool, the stage and clear managers (with the wave gauge), the
-	// stage-start banner (its tween's On
-	// Finished starts the wave as the scene wires it: SceneGame.OnFirendSelect, then the hero is made and the controls
-	// shown), the minimap (a layout per room count from three up, each with its doors) and the controls under UIGameRoot.
+	// stage-start banner (the tween that the start button plays; its On Finished starts the stage:
+	// SceneGame.OnFirendSelect), the minimap (a layout per room count from three up, each with its doors, which move the
+	// hero to their room) and the controls under UIGameRoot, awake from the scene's start.
 	static void BattleUI()
 	{
 		Root("GameSoundManager", typeof(GameSoundManager)).GetComponent<GameSoundManager>().EditorPoolName = "GameSoundPool";
@@ -631,24 +648,22 @@ public static class SceneTable
 		SceneGame scene = GameObject.Find("SceneGame").GetComponent<SceneGame>();
 		GameObject ui = GameObject.Find("UIGameRoot");
 		GameObject controls = Child(ui, "Controls");
-		controls.SetActive(false);
 		TweenPosition tween = Child(scene.StartPanel, "StartTween").AddComponent<TweenPosition>();
 		tween.to = Vector3.up;
-		TweenFinished finished = scene.StartPanel.AddComponent<TweenFinished>();
-		finished.tween = tween;
-		finished.onFinished = () =>
-		{
-			scene.OnFirendSelect();
-			Global.CurrentPlayerAttribute.InstanceCharacter();
-			controls.SetActive(true);
-		};
+		tween.enabled = false;
+		Finished(scene.StartPanel, tween, scene, "OnFirendSelect");
 		GameObject minimap = Child(ui, "MiniMap");
 		UMiniMap map = minimap.AddComponent<UMiniMap>();
 		foreach (string name in new[] { "Indicate", "Start", "CrossRoad" }) Child(minimap, name);
 		for (int rooms = 3; rooms <= 5; rooms++)
 		{
 			GameObject layout = Child(minimap, "MiniMap" + rooms);
-			for (int i = 1; i <= rooms; i++) Child(layout, "Door" + i).transform.position = new Vector3(i, 1, 0);
+			for (int i = 1; i <= rooms; i++)
+			{
+				GameObject door = Child(layout, "Door" + i);
+				door.transform.position = new Vector3(i, 1, 0);
+				door.AddComponent<UMinimapDoor>().DoorIndex = i;
+			}
 			map.MiniMaps.Add(layout);
 		}
 		foreach (Type hud in new[] { typeof(UFlareButton), typeof(UCallFriend), typeof(UPause), typeof(UJoystick), typeof(UMoveButton),
@@ -681,43 +696,98 @@ public static class SceneTable
 		foreach (GameObject portrait in point.Portrait_List) portrait.AddComponent<UISprite>();
 	}
 
-	// UIScene's end-of-stage screens: the result's clear and fail titles, the battle tutorial, the labels of the
-	// in-battle message boxes, and the key draw's three boxes.
+	// UIScene's end-of-stage screens: the end banners (each fades in on its tween; the clear banner's and the fail
+	// banner's On Finished report the stage to GameClearManager), the countdown, the result (its clear and fail titles,
+	// the labels it fills, three stars; its pop-in tween's On Finished fills them: SceneGame.OnMissionStarDirect), the
+	// battle tutorial, the labels of the in-battle message boxes, and the key draw's key count and three boxes (each with
+	// its own item: icon, name, label, grade).
 	static void EndScreens(SceneGame scene)
 	{
+		UGameOver end = scene.EndPanel.GetComponent<UGameOver>();
+		GameClearManager clear = GameObject.Find("GameSpawnManager").GetComponent<GameClearManager>();
+		foreach (GameObject banner in new[] { end.StageClear_Obj, end.MissionFail_Obj, end.GameOver_Obj })
+		{
+			banner.AddComponent<UISprite>();
+			Named<UILabel>(banner, "Label");
+			TweenAlpha fade = banner.AddComponent<TweenAlpha>();
+			fade.from = 0;
+			if (banner != end.GameOver_Obj) Finished(banner, fade, clear, banner == end.StageClear_Obj ? "OnMissionSuccessUI" : "OnMissionFailUI");
+		}
+		scene.CountUI.AddComponent<UILabel>();
 		Named<UISprite>(Child(scene.ResultPanel, "Result_Title"), "Clear", "Fail");
-		// The battle tutorial's talk panel (its line and picture); wired before it wakes, as a saved scene is.
+		Named<UILabel>(scene.ResultPanel, "Level", "Score_Result", "Base_Score", "Stage_Bonus_Score", "Gold_Result");
+		GameObject stars = Child(scene.ResultPanel, "Star");
+		for (int i = 1; i <= 3; i++) Child(stars, "EnableStar" + i).AddComponent<TweenScale>();
+		TweenScale pop = scene.ResultPanel.GetComponent<TweenScale>();
+		pop.from = Vector3.zero;
+		Finished(scene.ResultPanel, pop, scene, "OnMissionStarDirect");
+		// The battle tutorial's talk panel (its line and picture) and the training's panel (MoveTutorial: its explain
+		// boxes with their line and button, the tap mark, the move arrows); wired before it wakes, as a saved scene is.
 		GameObject tutorial = new GameObject("GameTutorialManager");
 		tutorial.SetActive(false);
 		GameTutorialManager talk = tutorial.AddComponent<GameTutorialManager>();
+		talk.MoveTutorial_UI = Child(tutorial, "MoveTutorial_UI");
+		MoveTutorial training = talk.MoveTutorial_UI.AddComponent<MoveTutorial>();
+		Wire(training, talk.MoveTutorial_UI, 1);
 		Wire(talk, tutorial, 2);
 		Named<UILabel>(talk.Talk_Imgae_UI, "TalkLabel");
 		Named<UISprite>(talk.Talk_Imgae_UI, "Icon");
+		foreach (GameObject box in new[] { training.Explain, training.Explain_Center_UI_Btn, training.HandlingUI, training.Hight_Center_UI })
+			Named<UILabel>(box, "Ment");
+		Named<UIButton>(training.Explain_Center_UI_Btn, "Button");
+		Named<UIButton>(training.Hight_Center_UI, "Button");
+		Named<UISprite>(training.UI_Explain, "Touch");
+		foreach (string arrow in new[] { "Left", "Right" }) Child(training.Move_Indicate, arrow);
 		tutorial.SetActive(true);
 		foreach (GameObject box in new[] { scene.MsgDlgOneBtnPanel, scene.MsgDlgTwoBtnPanel, scene.MsgImgBtnPanel })
 			Named<UILabel>(box, "TitleLabel", "MsgLabel", "YesLabel");
 		UGamebleMng draw = scene.SummonCardPanel.GetComponent<UGamebleMng>();
+		Named<UILabel>(draw.Key_Count_Obj, "KeyCountLabel");
 		for (int i = 1; i <= 3; i++)
 		{
 			GameObject box = Child(draw.gameObject, "Box" + i);
 			UGamebleBox script = box.AddComponent<UGamebleBox>();
+			script.GamebleItem = Child(box, "GamebleItem").AddComponent<UGamebleItem>();
+			Wire(script.GamebleItem, script.GamebleItem.gameObject, 1);
+			foreach (GameObject icon in new[] { script.GamebleItem.ItemSpriteObj, script.GamebleItem.ItemGradeObj }) icon.AddComponent<UISprite>();
+			foreach (GameObject label in new[] { script.GamebleItem.ItemNameObj, script.GamebleItem.ItemLabelObj }) label.AddComponent<UILabel>();
 			Wire(script, box, 2);
 			draw.GamebleBox_List.Add(script);
 		}
 	}
+
+	// A tween's On Finished on the object it shows: the receiver's method that it calls.
+	static void Finished(GameObject shown, UITweener tween, MonoBehaviour receiver, string method)
+	{
+		TweenFinished finished = shown.AddComponent<TweenFinished>();
+		finished.tween = tween;
+		finished.eventReceiver = receiver;
+		finished.callWhenFinished = method;
+	}
 }
 
-// NGUI's On Finished list of a tween as a saved scene holds it: called when the tween has reached its end.
+// A tween's On Finished as a saved scene holds it: when the tween has played to its end while this object is shown,
+// the method named callWhenFinished is called on eventReceiver, by name (a private one too, as NGUI's
+// eventReceiver/callWhenFinished message reaches it).
 public class TweenFinished : MonoBehaviour
 {
-	public TweenPosition tween;
-	public Action onFinished;
+	public UITweener tween;
+	public MonoBehaviour eventReceiver;
+	public string callWhenFinished;
 	bool atEnd;
+
+	void OnEnable()
+	{
+		atEnd = false;
+	}
 
 	void LateUpdate()
 	{
 		bool was = atEnd;
-		atEnd = tween.transform.localPosition == tween.to;
-		if (atEnd && !was) onFinished();
+		atEnd = tween is TweenPosition ? tween.transform.localPosition == ((TweenPosition)tween).to
+			: tween is TweenScale ? tween.transform.localScale == ((TweenScale)tween).to
+			: tween.GetComponent<UIRect>().alpha == ((TweenAlpha)tween).to;
+		if (atEnd && !was)
+			eventReceiver.GetType().GetMethod(callWhenFinished, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(eventReceiver, null);
 	}
 }

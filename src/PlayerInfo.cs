@@ -2221,11 +2221,18 @@ public class PlayerInfo
         equipPetIndex = pet.EquipPetID;
     }
 
-    public void HandleRequestChangeCharacter(bool send)
+    // The requested hero is sent to the server; in a relay (the raid's hero swap) it takes the fallen hero's place at
+    // once, made in relay mode (no intro).
+    public void HandleRequestChangeCharacter(bool relay)
     {
-        if (send && requestMainCharacter != null)
+        if (requestMainCharacter != null)
         {
             GameNetSendWrapperManager.Instance.SendSelectCharacter(requestMainCharacter.ID);
+        }
+        if (relay && requestMainCharacter != null)
+        {
+            Global.CurrentPlayerAttribute.Char = requestMainCharacter;
+            Global.CurrentPlayerAttribute.InstanceCharacter(true);
         }
     }
 

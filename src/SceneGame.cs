@@ -1854,6 +1854,9 @@ public class SceneGame : BaseScene {
 	{
 		//다시선택 해야되면 이걸로 뒤집기	
 		GameStageManager.Instance.InitWave();
+		// The hero is made once the wave runs, and the flare button counts the flares it holds.
+		Global.CurrentPlayerAttribute.InstanceCharacter();
+		GameObject.Find("UIGameRoot").GetComponentInChildren<UFlareButton>().Init();
 		
 		//조건체크
 		var equip_list = Global.CurrentPlayerAttribute.m_EquipItemList;		

@@ -37,6 +37,8 @@ namespace Game.Tests
 			Assert.NotNull(GameObject.Find("MapObject"));
 			Assert.Equal(5001, GameStageManager.Instance.GetStageInfo().ID);
 			Assert.Equal(1101, Global.GetPlayerActor().Charactor.ID);
+			Assert.Equal(DBC_Attribute_Char.GetById(1101).MaxHP, Global.CurrentPlayerAttribute.MaxCharHP);
+			Assert.Equal(Global.CurrentPlayerAttribute.MaxCharHP, Global.CurrentPlayerAttribute.CurrentCharHP);
 		}
 
 		[Fact]
@@ -89,11 +91,29 @@ namespace Game.Tests
 
 		static GameObject Control(string name) { return GameObject.Find("UIGameRoot").transform.FindChild("Controls/" + name).gameObject; }
 
-		// Calls a control's NGUI message (OnPress, OnClick) as the touch on it does.
-		static void Touch(Component control, string message, params object[] args)
+		// Calls a control's NGUI message (OnPress, OnClick, a button's message) as the touch on it does.
+		internal static void Touch(Component control, string message, params object[] args)
 		{
 			control.GetType().GetMethod(message, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public
 				| System.Reflection.BindingFlags.NonPublic).Invoke(control, args);
+		}
+
+		// Plays on until the condition holds: the hero shoots what is in sight, and when no monster is left in its room
+		// but one is in another, the player taps that room's door on the minimap, which walks the hero there.
+		internal static void Play(System.Func<bool> until, double seconds = 30)
+		{
+			TestGame.RunUntil(() =>
+			{
+				GameWaveManager wave = GameStageManager.Instance.Get_WaveManager;
+				int room = GameStageManager.Instance.GetRoomManager.GetCurrentRoomNumber();
+				System.Collections.Generic.List<GameActor> left = wave == null || wave.actorMng == null ? new System.Collections.Generic.List<GameActor>()
+					: wave.actorMng.GetAllActors().FindAll(a => a.HP > 0);
+				if (left.Count > 0 && !left.Exists(a => a.DoorID == room))
+				{
+					Touch(System.Array.Find(GameObject.Find("UIGameRoot").GetComponentsInChildren<UMinimapDoor>(), d => d.DoorIndex == left[0].DoorID), "OnSelectMinimapDoor");
+				}
+				return until();
+			}, seconds);
 		}
 
 		[Fact]
@@ -149,7 +169,7 @@ namespace Game.Tests
 		{
 			EnterStage(5002, "7204");
 			GameActorManager actors = GameStageManager.Instance.Get_WaveManager.actorMng;
-			TestGame.RunUntil(() => actors.Boss_Actors.Count == 1, 30);
+			Play(() => actors.Boss_Actors.Count == 1);
 			BossActor boss = actors.Boss_Actors[0];
 
 			Assert.Equal(0, actors.GetAllActors().Count);
@@ -163,7 +183,7 @@ namespace Game.Tests
 		{
 			EnterStage(5002, "7205");
 			GameActorManager actors = GameStageManager.Instance.Get_WaveManager.actorMng;
-			TestGame.RunUntil(() => actors.Boss_Actors.Count == 1, 30);
+			Play(() => actors.Boss_Actors.Count == 1);
 			BossActor boss = actors.Boss_Actors[0];
 			Assert.False(GameStageManager.Instance.Joystick.enabled);
 

@@ -36,12 +36,11 @@ namespace Game.Tests
 			for (int i = 0; i < 3; i++) PlayerLoop.RunFrame();
 		}
 
-		// The wave's last kill meets stage 5001's clear condition (all killed); the clear banner's tween then reports
-		// the result to the server, and the result screen opens when the reply is handled.
+		// The player plays stage 5001 until the wave's last kill meets its clear condition (all killed); the clear
+		// banner's tween then reports the result to the server, and the result screen opens when the reply is handled.
 		static void ClearStage()
 		{
-			Clear.OnWaveEnd();
-			Clear.OnMissionSuccessUI();
+			BattleJobTests.Play(() => GameStageManager.Instance.Get_WaveManager == null, 60);
 		}
 
 		[Fact]
@@ -49,11 +48,19 @@ namespace Game.Tests
 		{
 			EnterStage("6001", 5001);
 
-			ClearStage();
-			TestGame.RunUntil(() => Game.ResultPanel.activeSelf);
+			string finish = TestGame.Console(() =>
+			{
+				ClearStage();
+				TestGame.RunUntil(() => Game.ResultPanel.activeSelf);
+				PlayerLoop.RunFrame();
+			});
+			Assert.Single(System.Text.RegularExpressions.Regex.Matches(finish, @"Protocol \[Finish\] handle"));
 			Assert.True(Title("Clear"));
 			Assert.False(Title("Fail"));
 			Assert.Contains(Global.CurrentPlayerInfo.playerSTageList, d => d.StageID == 5001);
+			Assert.Equal(Global.FormatWithComma(Global.CurrentGameResult.GetCurrentScore()), Label(Game.ResultPanel, "Base_Score"));
+			Assert.Equal(Global.FormatWithComma(Global.CurrentPlayerInfo.user.HighScore), Label(Game.ResultPanel, "Score_Result"));
+			Assert.Equal(Global.FormatWithComma(Global.CurrentGameResult.GetResultGold()), Label(Game.ResultPanel, "Gold_Result"));
 
 			string log = TestGame.Console(() =>
 			{
@@ -78,6 +85,8 @@ namespace Game.Tests
 
 			draw.OnBoxClick(draw.GamebleBox_List[0].gameObject);
 			TestGame.RunUntil(() => Global.CurrentPlayerInfo.weapon.WeaponDetailList.Count == weapons + 1);
+			DBC_Attribute_Weapon won = DBC_Attribute_Weapon.GetById(Global.CurrentPlayerInfo.weapon.WeaponDetailList[weapons].ID);
+			Assert.Equal(won.Icon_Name, draw.GamebleBox_List[0].GamebleItem.ItemSpriteObj.GetComponent<UISprite>().spriteName);
 			draw.OnConfimClick();
 			Assert.False(Game.SummonCardPanel.activeSelf);
 			Assert.True(Game.ResultPanel.activeSelf);
@@ -119,6 +128,9 @@ namespace Game.Tests
 			TestGame.RunUntil(() => Global.CurrentPlayerInfo.user.Crystal == crystals - 4);
 			Assert.False(Game.EndPanel.activeSelf);
 			Assert.True(Clear.IsEnableGame);
+			Assert.Equal("3", Game.CountUI.GetComponent<UILabel>().text);
+			TestGame.RunUntil(() => !Game.CountUI.activeSelf);
+			Assert.Equal(1f, Time.timeScale);
 		}
 
 		[Fact]
@@ -152,7 +164,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Pause_GivingUpReturnsToTheLobby()
+		public void Pause_ResumingCountsDownAndGivingUpReturnsToTheLobby()
 		{
 			EnterStage("6007", 5001);
 			UPause pause = GameObject.Find("UIGameRoot").GetComponentsInChildren<UPause>(true)[0];
@@ -160,6 +172,12 @@ namespace Game.Tests
 			pause.OnPause();
 			Assert.Equal(0f, Time.timeScale);
 			Assert.Equal("Paused.", Label(Game.MsgDlgTwoBtnPanel, "MsgLabel"));
+			Game.OnClicOK();
+			Assert.Equal("3", Game.CountUI.GetComponent<UILabel>().text);
+			TestGame.RunUntil(() => !Game.CountUI.activeSelf);
+			Assert.Equal(1f, Time.timeScale);
+
+			pause.OnPause();
 			Game.OnClickCancel();
 			Assert.Equal("Give up this stage?", Label(Game.MsgDlgTwoBtnPanel, "MsgLabel"));
 			Game.OnClicOK();

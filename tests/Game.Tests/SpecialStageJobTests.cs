@@ -26,9 +26,7 @@ namespace Game.Tests
 			Assert.True(Global.CurrentPlayerInfo.isGoldStage);
 			Assert.NotNull(GameObject.Find("MapObject"));
 
-			GameClearManager.Instance.OnWaveEnd();
-			TestGame.RunUntil(() => GameStageManager.Instance.SpecialEnding);
-			GameClearManager.Instance.OnMissionSuccessUI();
+			BattleJobTests.Play(() => GameStageManager.Instance.SpecialEnding, 60);
 			TestGame.RunUntil(() => Game.ResultPanel.activeSelf);
 			Assert.True(Game.ResultPanel.transform.FindChild("Result_Title/Clear").GetComponent<UISprite>().enabled);
 		}

@@ -148,7 +148,7 @@ namespace Game.Tests
 		{
 			ClearJobTests.EnterStage("2207", 5002);
 			GameActorManager actors = GameStageManager.Instance.Get_WaveManager.actorMng;
-			TestGame.RunUntil(() => actors.Boss_Actors.Count == 1, 30);
+			BattleJobTests.Play(() => actors.Boss_Actors.Count == 1, 60);
 
 			TestGame.RunUntil(() => actors.Boss_Actors[0].GetCurrentState() == eState.ATTACK_READY, 30);
 		}

@@ -3,10 +3,4 @@ using UnityEngine;
 
 public class BaseScene : MonoBehaviour
 {
-	// A scene is not started as soon as it is loaded (see SceneLogin.Init): the script stays
-	// disabled until the scene enables it.
-	void Awake()
-	{
-		enabled = false;
-	}
 }

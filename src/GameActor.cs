@@ -1860,11 +1860,9 @@ public class GameActor : MonoBehaviour
 		Gold_Effect = on;
 	}
 
-	// A dead actor counts down to its release only while the timer is on.
-	private bool _DestroyTimer = false;
+	// The states switch the release countdown of a dead actor off; the actor manager releases it when it is marked finished.
 	public void EnableDestroyTimer( bool on )
 	{
-		_DestroyTimer = on;
 	}
 
 	// Marks the actor finished: the actor manager then releases it and returns it to the pool.

@@ -1732,36 +1732,6 @@ public class PlayerActor : MonoBehaviour
         _isSpecial = b;
     }
     #region Battle state read by the HUD, tutorials and items
-    // The account's currencies and item counts, as the server last sent them.
-    public Protocol.UserInfo PlayerGold
-    {
-        get { return Global.CurrentPlayerInfo.user; }
-    }
-
-    // The account's equipped pet.
-    public Protocol.PetInfo PlayerCharPet
-    {
-        get { return Global.CurrentPlayerInfo.pet; }
-    }
-
-    // The stage the player picked in the lobby.
-    public int CurSelectStageID
-    {
-        get { return Global.CurrentPlayerInfo.selectStageID; }
-        set { Global.CurrentPlayerInfo.selectStageID = value; }
-    }
-
-    public ClientWeaponData GetCurrMainWeapon()
-    {
-        return Global.CurrentPlayerInfo.GetCurrentClientWeaponData();
-    }
-
-    // The first story tutorial has not been played and saved yet.
-    public bool IsTutorial()
-    {
-        return !GameDataSerializeManager.GetBool(Type_Tutorial.Tuto_Vanhelsing.ToString(), false);
-    }
-
     // Tutorials block dragging the character (TouchDown) or all touches (TouchStart) while they talk.
     public bool IsLockMove = false;
     public bool IsTutorialTalk = false;
@@ -1901,16 +1871,6 @@ public class PlayerActor : MonoBehaviour
         _tmpReload = Mathf.Max(_tmpReload, Time.time) + delay * 0.001f;
     }
 
-    // Whether the account has cleared the stage.
-    public bool CanClearStage(int stageID)
-    {
-        foreach (Protocol.StageData data in Global.CurrentPlayerInfo.playerSTageList)
-        {
-            if (data.StageID == stageID)
-                return true;
-        }
-        return false;
-    }
     // Whether the gun still reloads; remain_time tells how long.
     protected bool IsPossibleBullet(out float remain_time)
     {

@@ -94,7 +94,7 @@ public class URecommendationName : MonoBehaviour
 	
 	public void OnContinue()
 	{
-		// Skips naming, hides this window and asks for stage info without sending a name change.
+		// Skips naming, hides this window and goes on with the login (auth) without sending a name change.
 		NGUITools.SetActive(this.gameObject, false);
 		GameNetSendWrapperManager.Instance.SendAuth();		
 	}

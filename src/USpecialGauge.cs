@@ -216,7 +216,7 @@ public class USpecialGauge : MonoBehaviour
 
 	public void Click() 
 	{
-		// Firing is refused in preview, without a boss portal, when dead, when the tutorial
+		// Firing is refused in preview, before the wave runs, when dead, when the tutorial
 		// forbids it, during another skill outside the Vanhelsing tutorial, or during the goal
 		// effect.
 		if (GameStageManager.Instance.IsPreviewMode == true)

@@ -21,11 +21,11 @@ namespace Game.Tests
 				&& t.GetComponentsInChildren<UILabel>(true).Any(l => l.name == "NameLabel" && l.text == name));
 		}
 
-		// Waits for the list item, as the player waits for the store to show it.
+		// Waits for the list item and for the network wait indicator to go, as the player waits for the store to show it.
 		static T Shown<T>(string name) where T : Component
 		{
 			T item = null;
-			TestGame.RunUntil(() => (item = Item<T>(name)) != null);
+			TestGame.RunUntil(() => (item = Item<T>(name)) != null && !WaitNetworkManager.Instance.gameObject.activeSelf);
 			return item;
 		}
 
@@ -95,8 +95,12 @@ namespace Game.Tests
 		public void J39_SummoningARuneSpendsGoldAndShowsTheDraw()
 		{
 			EnterLobby("3901");
+			// The day's check-in gold reaches the account the store shows once the store has refreshed it.
+			TestGame.RunUntil(() => Global.CurrentPlayerInfo.AttendanceIndex == 0);
+			Lobby.OnGoldShopOpen();
+			Shown<UGoldStoreItem>("1000 Gold");
 			Lobby.OnRuneSummonOpen();
-			int gold = User.Gold, runes = Runes;
+			int gold = User.Gold, runes = Runes, blue = User.BlueRune;
 			Lobby.UIRuneSummon.OnReunBoxOpen();
 			Confirm();
 			TestGame.RunUntil(() => Runes == runes + 1);
@@ -106,7 +110,7 @@ namespace Game.Tests
 			Assert.False(Lobby.ObjUIRuneSummon.activeSelf);
 			URuneSummonResultDlg result = Lobby.UIRuneSummonResultDlg;
 			TestGame.RunUntil(() => result.CloseButtonObject.activeSelf);
-			Assert.Equal(Global.CurrentPlayerInfo.bluestone.ToString(), result.ResultPanelObject.transform.FindChild("BlueRuneNameLabel").GetComponent<UILabel>().text);
+			Assert.Equal((User.BlueRune - blue).ToString(), result.ResultPanelObject.transform.FindChild("BlueRuneNameLabel").GetComponent<UILabel>().text);
 		}
 
 		// The store list holds both packages: after the check-in card and its rewards (closed by the player), the lobby's

@@ -2381,7 +2381,7 @@ INSERT INTO "Attribute_BossSkill" ("ID", "Name", "Skill_Type", "Skill_ContinueTi
 INSERT INTO "Attribute_Skill" ("ID", "Name", "Name_Eng", "Skill_Type", "Skill_ContinueTime", "Skill_Factor", "SkillEffect_Oper", "SkillEffect_Value", "Cool_Time", "EffectName", "MainTarget_Oper", "MainTarget_Dmg", "SubTarget_Oper", "SubTarget_Dmg", "Summons_Prefab", "Skill_Aura_Effect", "Skill_Start_Effect", "Skill_Main_Effect", "Skill_Hit_Effect", "Shot_Sound", "SummonAbility_ID", "SummonAI_ID") VALUES
 (0, 'None', 'None', 0, 0.0, 0, 0, 0.0, 0.0, '', 0, 0.0, 0, 0.0, '', '', '', '', '', '', 0, 0),
 (1, 'Magnet', 'Magnet', 2, 30000.0, 1, 1, 3.0, 0.0, '', 0, 0.0, 0, 0.0, '', '', '', '', '', '', 0, 0),
-(2, 'HP Up', 'HP Up', 1, 0.0, 4, 1, 50.0, 0.0, '', 0, 0.0, 0, 0.0, '', '', '', '', '', '', 0, 0),
+(2, 'HP Up', 'HP Up', 2, 0.0, 4, 1, 1.5, 0.0, '', 0, 0.0, 0, 0.0, '', '', '', '', '', '', 0, 0),
 (3, 'Chance Up', 'Chance Up', 2, 30000.0, 12, 5, 10.0, 0.0, '', 0, 0.0, 0, 0.0, '', '', '', '', '', '', 0, 0),
 (4, 'Special Up', 'Special Up', 1, 0.0, 11, 0, 0.0, 0.0, '', 0, 0.0, 0, 0.0, '', '', '', '', '', '', 0, 0),
 (5, 'Flare', 'Flare', 1, 0.0, 8, 0, 0.0, 0.0, '', 3, 2.0, 0, 0.0, '', '', '', '', '', '', 0, 0),
@@ -2412,7 +2412,7 @@ INSERT INTO "Attribute_ClearItem" ("ID", "ClearItem_Name", "ClearItem_Name_Eng",
 -- the start, 3 is the flare that UFlareButton looks for.
 INSERT INTO "Attribute_StoreItem" ("ID", "Name", "Name_Eng", "UseType", "SkillID", "Cooltime", "Contime", "Icon", "Script", "Script_Eng", "IOS_Script", "IOS_Script_Eng", "ItemID", "Count", "Price_Type", "Price", "UseSound") VALUES
 (1, 'Friend Help', 'Friend Help', 0, 0, 0, 10000, 'FriendHelp', 'A friend''s hero fights beside you for 10 seconds.', 'A friend''s hero fights beside you for 10 seconds.', 'A friend''s hero fights beside you for 10 seconds.', 'A friend''s hero fights beside you for 10 seconds.', 101, 1, 1, 300, ''),
-(2, 'HP Up', 'HP Up', 1, 2, 0, 0, 'HPUp', 'Start with 50 more HP.', 'Start with 50 more HP.', 'Start with 50 more HP.', 'Start with 50 more HP.', 102, 1, 1, 300, ''),
+(2, 'HP Up', 'HP Up', 1, 2, 0, 0, 'HPUp', 'Start with half again as much HP.', 'Start with half again as much HP.', 'Start with half again as much HP.', 'Start with half again as much HP.', 102, 1, 1, 300, ''),
 (3, 'Chance Up', 'Chance Up', 1, 3, 0, 0, 'ChanceUp', '10% more attack for 30 seconds.', '10% more attack for 30 seconds.', '10% more attack for 30 seconds.', '10% more attack for 30 seconds.', 103, 1, 1, 300, ''),
 (4, 'Special Up', 'Special Up', 1, 4, 0, 0, 'SpecialUp', 'Start with a full special gauge.', 'Start with a full special gauge.', 'Start with a full special gauge.', 'Start with a full special gauge.', 104, 1, 1, 300, ''),
 (5, 'Magnet', 'Magnet', 1, 1, 0, 0, 'Magnet', 'Pull in drops for 30 seconds.', 'Pull in drops for 30 seconds.', 'Pull in drops for 30 seconds.', 'Pull in drops for 30 seconds.', 105, 1, 1, 300, ''),

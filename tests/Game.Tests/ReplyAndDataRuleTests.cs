@@ -56,6 +56,8 @@ namespace Game.Tests
 
 			Assert.Equal(0, User.ItemCount_HP);
 			Assert.Contains(Global.CurrentPlayerAttribute.m_EquipItemList, d => d.Attribute.ID == (int)Type_StoreItem.HP_UP);
+			// HP Up is a buff of the hero's HP by its factor (1.5 of the row's 120).
+			Assert.Equal(180, Global.CurrentPlayerAttribute.MaxCharHP);
 		}
 
 		[Fact]

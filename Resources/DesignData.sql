@@ -2205,8 +2205,8 @@ INSERT INTO "NPC_Spawn_Vanhelsing" ("ID", "WorldID", "StageID", "Spawn_Time", "A
 -- Monsters. Row 0 "None" is what a skill with no summon (SummonAbility_ID 0) names: the pool and sound set-up look it up unconditionally.
 INSERT INTO "Attribute_NPCAbility" ("ID", "Name", "Name_Eng", "DisplayName", "DisplayName_Eng", "Entity_Type", "Level", "MaxHP", "Melee_Damage", "Shot_Damage", "Skill01", "Skill_Prob", "SkillCount_Max", "SkillAni_Time", "Atk_Type", "Score", "DropCountID", "DropID", "prefab_Name", "prefab_Scale", "Attack_Effect", "Death_Effect", "Attack_Sound", "Hit_Sound", "Death_Sound", "Charging_Time", "Charging_Effect", "Attack_Contime") VALUES
 (0, 'None', 'None', 'None', 'None', 0, 0.0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0.0, '', '', '', '', '', 0, '', 0),
-(1, 'Ghost', 'Ghost', 'Ghost', 'Ghost', 0, 1.0, 1000, 5, 5, 0, 0, 0, 0, 1, 10, 1, 1, 'Ghost', 1.0, '', '', '', '', '', 0, '', 500),
-(2, 'Big Ghost', 'Big Ghost', 'Big Ghost', 'Big Ghost', 0, 2.0, 2000, 8, 8, 0, 0, 0, 0, 1, 20, 1, 2, 'BigGhost', 1.2, '', '', '', '', '', 0, '', 500);
+(1, 'Ghost', 'Ghost', 'Ghost', 'Ghost', 0, 1.0, 100, 5, 5, 0, 0, 0, 0, 1, 10, 1, 1, 'Ghost', 1.0, '', '', '', '', '', 0, '', 500),
+(2, 'Big Ghost', 'Big Ghost', 'Big Ghost', 'Big Ghost', 0, 2.0, 200, 8, 8, 0, 0, 0, 0, 1, 20, 1, 2, 'BigGhost', 1.2, '', '', '', '', '', 0, '', 500);
 INSERT INTO "Attribute_NPCAI" ("ID", "Name", "Move_Type", "Move_Time_Min", "Move_Time_Max", "Attack_Prob", "Attack_Cooltime", "Move_Speed_Min", "Move_Speed_Max", "Front_Prob", "Back_Prob", "Left_Prob", "Right_Prob") VALUES
 (1, 'Walker', 1, 1000, 2000, 50, 2000, 0.5, 1.0, 70, 10, 10, 10);
 -- Bosses. Row 0 "None" stands for "no boss": stage set-up looks up BossID, BossID02, WithBossID and WithBossID02 unconditionally.

@@ -832,18 +832,18 @@ public class BossActor : MonoBehaviour
     {
         if (null == GameStageManager.Instance.Get_WaveManager)
         {
-            GameClearManager.Instance.OnWaveEnd();
+            GameClearManager.Instance.OnBossKill();
             return;
         }
 
-        if (!GameStageManager.Instance.Get_WaveManager.actorMng.IsBossStateSpawn())
+        if (!GameStageManager.Instance.Get_WaveManager.actorMng.BossSpawn())
         {
             return;
         }
 
         if (!GameStageManager.Instance.Get_WaveManager.AllMissisonClear())
         {
-            GameClearManager.Instance.OnWaveEnd();
+            GameClearManager.Instance.OnBossKill();
         }
     }
 

@@ -285,6 +285,7 @@ public class GameActorManager : MonoBehaviour
 
                     // 패치처리
                     actor.SpawnData = info;
+					actor.mArtifact = new GameActor.ActorArtifact { saveTime = info.Knock_Time };
 
 					// BaseInfo, DoorID, PositionType and SpawnInfo are all set before __SetData
 					// and InvalidateData run.
@@ -494,6 +495,13 @@ public class GameActorManager : MonoBehaviour
 		Boss_Actors.Add( boss_prefab );
 		
 		return boss_prefab;
+	}
+
+	//------------------------------------------------------------------------//
+	// A boss of this stage has been spawned (it stays in Boss_Actors until it has disappeared).
+	public bool BossSpawn()
+	{
+		return 0 < Boss_Actors.Count;
 	}
 
 	//------------------------------------------------------------------------//

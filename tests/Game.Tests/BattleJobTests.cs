@@ -59,6 +59,28 @@ namespace Game.Tests
 			Assert.Equal(2101, GameStageManager.Instance.Get_DropPet.PetData.ID);
 		}
 
+		// A monster leaves its door (SPAWN), knocks, appears and walks in, then attacks the hero; the pet picks it as its target.
+		[Fact]
+		public void Monsters_KnockAppearMoveAndAttack_AndThePetTargetsThem()
+		{
+			EnterStage(5001, "7206");
+			GameActorManager actors = GameStageManager.Instance.Get_WaveManager.actorMng;
+			TestGame.RunUntil(() => actors.GetAllActors().Count > 0);
+			GameActor monster = actors.GetAllActors()[0];
+			System.Collections.Generic.List<eState> states = new System.Collections.Generic.List<eState> { monster.GetCurrentState() };
+			bool targeted = false;
+
+			TestGame.RunUntil(() =>
+			{
+				if (states[states.Count - 1] != monster.GetCurrentState()) states.Add(monster.GetCurrentState());
+				targeted |= GameStageManager.Instance.Get_DropPet.m_TargetEnemy == monster.gameObject;
+				return states.Contains(eState.ATTACK) || states.Contains(eState.DIE);
+			}, 20);
+
+			Assert.Equal(new[] { eState.SPAWN, eState.KNOCK, eState.APPEAR, eState.MOVE }, states.GetRange(0, 4).ToArray());
+			Assert.True(targeted);
+		}
+
 		[Fact]
 		public void WithoutHeartsTheReadyScreenSaysSoAndStaysInTheLobby()
 		{
@@ -156,6 +178,9 @@ namespace Game.Tests
 			Assert.Equal("King\nGhost King", GameObject.Find("SceneGame").GetComponent<SceneGame>().BossName.GetComponent<UILabel>().text);
 			TestGame.RunUntil(() => boss.Boss_HP <= 0, 30);
 			Assert.Equal(eState.DIE, boss.GetCurrentState());
+
+			// The stage ends cleared when the fallen boss has disappeared.
+			TestGame.RunUntil(() => GameClearManager.Instance.bShowGameClear);
 		}
 
 		[Fact]

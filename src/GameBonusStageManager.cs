@@ -109,7 +109,7 @@ public class GameBonusStageManager : MonoBehaviour
 	}
 	void CallSuccessUI()
 	{
-		GameClearManager.Instance.IncreaseDespawnCount();
+		GameClearManager.Instance.OnMissionSuccessUI();
 	}
 
 	public virtual void DropCoin()

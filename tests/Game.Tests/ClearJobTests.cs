@@ -36,12 +36,11 @@ namespace Game.Tests
 			for (int i = 0; i < 3; i++) PlayerLoop.RunFrame();
 		}
 
-		// The wave's last kill meets stage 5001's clear condition (all killed); the clear banner's tween then reports
-		// the result to the server, and the result screen opens when the reply is handled.
+		// The wave's last kill meets stage 5001's clear condition (all killed); after the clear bonus the result is
+		// reported to the server, and the result screen opens when the reply is handled.
 		static void ClearStage()
 		{
 			Clear.OnWaveEnd();
-			Clear.OnMissionSuccessUI();
 		}
 
 		[Fact]

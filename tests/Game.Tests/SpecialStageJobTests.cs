@@ -28,7 +28,6 @@ namespace Game.Tests
 
 			GameClearManager.Instance.OnWaveEnd();
 			TestGame.RunUntil(() => GameStageManager.Instance.SpecialEnding);
-			GameClearManager.Instance.OnMissionSuccessUI();
 			TestGame.RunUntil(() => Game.ResultPanel.activeSelf);
 			Assert.True(Game.ResultPanel.transform.FindChild("Result_Title/Clear").GetComponent<UISprite>().enabled);
 		}

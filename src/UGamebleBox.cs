@@ -217,11 +217,4 @@ public class UGamebleBox : MonoBehaviour
 	{
 		ToSplitLeftRight( !isRight );
 	}
-
-	/// <summary>Fills the box; clicked marks the box the player opened, which holds the drawn item.</summary>
-	public void Init(Protocol.GameStageSummonItem item, bool clicked)
-	{
-		IsBaseBox = clicked;
-		Init(item);
-	}
 }

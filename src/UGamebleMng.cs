@@ -230,12 +230,12 @@ public class UGamebleMng : MonoBehaviour
 
 			if( box.gameObject == Clicked_Box )
 			{
-				Clicked_Box.GetComponent<UGamebleBox>().Init( SummonItem_List[0], true );				
+				Clicked_Box.GetComponent<UGamebleBox>().ShowItem( true, SummonItem_List[0] );				
 			}
 			else
 			{
 				int index = UnityEngine.Random.Range( 0, copy_list.Count );
-				box.Init( copy_list[index], false );
+				box.ShowItem( false, copy_list[index] );
 				
 				copy_list.RemoveAt(index);
 				

@@ -75,8 +75,13 @@ namespace Game.Tests
 			UGamebleMng draw = Game.SummonCardPanel.GetComponent<UGamebleMng>();
 			Assert.Equal(0, Global.CurrentGameResult.GetKeyCount());
 
-			draw.OnBoxClick(draw.GamebleBox_List[0].gameObject);
+			UGamebleBox box = draw.GamebleBox_List[0];
+			for (int i = 0; i < 160; i++) PlayerLoop.RunFrame(); // the boxes are dealt, shaken and split before a click (3.4 s)
+			draw.OnBoxClick(box.gameObject);
 			TestGame.RunUntil(() => Global.CurrentPlayerInfo.weapon.WeaponDetailList.Count == weapons + 1);
+			for (int i = 0; i < 120; i++) PlayerLoop.RunFrame();
+			Assert.True(box.OpenItem_Obj.activeSelf);
+			Assert.False(box.Close_Obj.activeSelf);
 			draw.OnConfimClick();
 			Assert.False(Game.SummonCardPanel.activeSelf);
 			Assert.True(Game.ResultPanel.activeSelf);

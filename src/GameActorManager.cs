@@ -357,10 +357,10 @@ public class GameActorManager : MonoBehaviour
 		}
 
 		// 서브 객체
-		if( 0 != info.SubTempNPCID )
+		if( 0 != info.HalloweenChild )
 		{
 			// Ability 정보에 기본 정보가 있음.
-			atbNPC = DBC_Attribute_NPCAbility.GetById(info.SubTempNPCID);
+			atbNPC = DBC_Attribute_NPCAbility.GetById(info.HalloweenChild);
 			
 			NPCData subNpcData = new NPCData(atbNPC, 
 										null);

@@ -78,9 +78,9 @@ public class GamePoolManager : MonoBehaviour
         foreach (NPCSpawnData data in npcs)
         {
             // An ID of 0 means no dummy actor.
-            if ( 0 != data.DummyActor )
+            if ( 0 != data.HalloweenChild )
             {
-                DBC_Attribute_NPCAbility ability = DBC_Attribute_NPCAbility.GetById( data.DummyActor );
+                DBC_Attribute_NPCAbility ability = DBC_Attribute_NPCAbility.GetById( data.HalloweenChild );
                 if ( ability != null)
                 {
                     if (!m_mainpool.prefabPools.ContainsKey(ability.prefab_Name))

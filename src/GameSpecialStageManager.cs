@@ -370,17 +370,13 @@ public class GameSpecialStageManager : MonoBehaviour
 	/// </summary>
 	public void Check_BossWave()
 	{
-		GameWaveManager wave = GameStageManager.Instance.Get_WaveManager;
-		if (null == wave || !wave.bClearStage)
-			return;
-
 		if (GetIsBonusStage(m_curStage.ID))
 		{
 			ClearBonus();
 			return;
 		}
 
-		Object.Destroy(wave);
+		Object.Destroy(GameStageManager.Instance.Get_WaveManager);
 		GameStageManager.Instance.Get_WaveManager = null;
 		ResetStage();
 	}

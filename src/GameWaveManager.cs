@@ -511,7 +511,6 @@ public class GameWaveManager : MonoBehaviour{
 	public void StartWave()
 	{
 		IsStop = false;
-		bClearStage = false;
 		m_play_time = 0.0f;
 		m_SpawnNextTime = 0.0f;
 	}

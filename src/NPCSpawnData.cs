@@ -439,12 +439,9 @@ public class NPCSpawnData
     public int PresentID { get; set; }
     // Position type of the spawn point.
     public int Pos { get; set; }
-    // Extra actors spawned with this one; 0 when none.
-    public int DummyActor { get; set; }
     public int MiddleBossID { get; set; }
     public int Sub01_Id { get; set; }
     public int SubTempBossID { get; set; }
-    public int SubTempNPCID { get; set; }
     // The spawned actor is released at once instead of queued.
     public bool IR { get; set; }
     // The spawned actor runs without its state machine.

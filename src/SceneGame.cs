@@ -2233,7 +2233,7 @@ public class SceneGame : BaseScene {
 		UCharacterSelect special_relay = Special_RelayPanel.GetComponent<UCharacterSelect>();
 		if(null != special_relay)
 		{
-			special_relay.Init();
+			special_relay.SetInfo();
 		}
 	}
 

@@ -82,7 +82,7 @@ public class UCharacterSelect : MonoBehaviour
         }
     }
 
-    public void Init()
+    void Init()
     {
         UILabel[] labels = GetComponentsInChildren<UILabel>(true);
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -30,6 +31,43 @@ namespace Game.Tests
 			TestGame.RunUntil(() => GameStageManager.Instance.SpecialEnding);
 			TestGame.RunUntil(() => Game.ResultPanel.activeSelf);
 			Assert.True(Game.ResultPanel.transform.FindChild("Result_Title/Clear").GetComponent<UISprite>().enabled);
+		}
+
+		// J28, its raid part: a player who owns two heroes enters the rank dungeon (7001); GameSpecialStageManager plays
+		// a run of table-5 stages one after the other (the first three, of grade 1, hold 7101, whose first ghost brings a
+		// hostage); when the hero falls, the relay lists the owned heroes.
+		[Fact]
+		public void J28_TheRaidPlaysItsStagesInTurnAndOffersTheRelayWithTheOwnedHeroes()
+		{
+			LoginJobTests.EnterLobby("6102");
+			SceneLobby lobby = Global.FindLobbyScene();
+			lobby.OnCharacterListOpen();
+			TestGame.RunUntil(() => lobby.ObjUICharacterList.GetComponentsInChildren<UCharacterListSelectItem>().Any(i => i.CurrentCharacterData.CharacterData.Name_Eng == "Kael"));
+			lobby.ObjUICharacterList.GetComponentsInChildren<UCharacterListSelectItem>().First(i => i.CurrentCharacterData.CharacterData.Name_Eng == "Kael").OnBuyButton();
+			lobby.ObjUICharBuyDlg.GetComponent<UCharBuyDlg>().OnBuy();
+			TestGame.RunUntil(() => Global.CurrentPlayerInfo.character.CharDataList.Count == 2);
+			lobby.ObjUIRuneHold.GetComponent<URuneHold>().OnStoryDungeonButton();
+			lobby.ObjUIStoryActStageList.GetComponent<UStoryActStageList>().OnSpecialDungeonButton();
+			lobby.ObjUIRankDungeonList.GetComponent<URankDungeonList>().OnStartGameButton();
+			GameDataSerializeManager.SetBool(Type_Tutorial.Tuto_Vanhelsing.ToString(), true);
+			lobby.ObjUIReadyStore.GetComponent<UReadyStore>().OnGameStart();
+			TestGame.RunUntil(() => Application.loadedLevelName == "UIScene");
+			TestGame.RunUntil(() => GameStageManager.Instance.GetSpecialStageManager != null && GameStageManager.Instance.Get_WaveManager != null, 20);
+			GameSpecialStageManager raid = GameStageManager.Instance.GetSpecialStageManager;
+			Assert.Equal(5, raid.curStage().StageTableName);
+
+			bool hostage = false;
+			TestGame.RunUntil(() =>
+			{
+				GameWaveManager wave = GameStageManager.Instance.Get_WaveManager;
+				hostage |= wave != null && wave.actorMng != null && wave.actorMng.GetRescueActors().Count > 0;
+				return raid.CurStageNumber() == 5;
+			}, 60);
+			Assert.True(hostage);
+
+			GameClearManager.Instance.OnPlayerDead();
+			TestGame.RunUntil(() => Game.Special_RelayPanel.activeSelf);
+			Assert.Equal(2, Game.Special_RelayPanel.GetComponent<UCharacterSelect>().CharacterSelectGrid.transform.childCount);
 		}
 	}
 }

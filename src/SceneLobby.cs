@@ -216,6 +216,10 @@ public class SceneLobby : BaseScene
 		var result = GameDataSerializeManager.GetBool("SaveResult", false);
 		if (result == true)
 			Global.CurrentGameResult.LoadResult();
+
+		// Back from a cleared stage: the lobby tutorial that the level just cleared opens starts.
+		if (GameFrameManager.Instance.GetPrevIndex() == eFrame.FRAME_GAME && Global.CurrentPlayerInfo.bMissionCompleted)
+			CheckTutorialOpen(DBC_Attribute_Stage.GetById(Global.CurrentPlayerInfo.selectStageID).Map_Level);
 	}
 
 	public void StartBGM()

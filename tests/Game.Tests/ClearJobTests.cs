@@ -61,6 +61,10 @@ namespace Game.Tests
 			});
 			Assert.Contains("HandleInterstitialOpened event received", log);
 			Assert.Contains("HandleInterstitialClosed event received", log);
+
+			// J30: back in the lobby after the first clear, the hero tutorial (stage 5001's UI_Tutorial) starts.
+			PlayerLoop.RunFrame();
+			Assert.Equal(eCharTutorialState.BALLOON_START, GameCharacterTutorial.Instance.eState);
 		}
 
 		[Fact]

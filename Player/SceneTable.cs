@@ -576,6 +576,7 @@ public static class SceneTable
 			if (script != typeof(PathologicalGames.SpawnPool)) asset.AddComponent<Animator>();
 			if (script != typeof(Transform)) asset.AddComponent(script);
 			if (folder == "Prefabs/Ghost/") Child(asset, "GaugePos");
+			if (folder == "Prefabs/Player/" && script != typeof(PlayerAI)) asset.AddComponent<Collider>();
 			// A monster's mesh and hit box (its head part, whose hits go to the monster); a boss's mesh, weak point (the boss sets
 			// its owner) and the mark its intro's camera flies to; the minimap icon's animation.
 			if (script == typeof(AttackActor))

@@ -1153,8 +1153,7 @@ public class GameClearManager : MonoBehaviour
     /// <summary>True once the stage ended cleared: the clear screen is showing.</summary>
     public bool bShowGameClear { get { return isMissionEnd && isClear; } }
 
-    /// <summary>Set when a new high score leaves the next rank unknown; ScoreID is that friend's id.</summary>
-    public bool bUnknownStage = false;
+    /// <summary>The friend ranked right below a new high score (ScoreBoastEnabled is then set).</summary>
     public string ScoreID = string.Empty;
 
     /// <summary>Set while a goal effect plays; the special gauge refuses to fire meanwhile.</summary>

@@ -245,6 +245,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             {
                 // The same ID is passed as both arguments.
                 Global.CurrentPlayerInfo.AddFriend(data.HelloGhostID, data.HelloGhostID);
+                Global.CurrentPlayerInfo.SetFriendData(data);
             }
         }
         Global.CurrentPlayerInfo.InitHeartGiftFriendPageList();
@@ -280,6 +281,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             foreach (ServerFriendData data in res_friend.Friends)
             {
                 Global.CurrentPlayerInfo.AddFriend(data.HelloGhostID, data.HelloGhostID);
+                Global.CurrentPlayerInfo.SetFriendData(data);
             }
         }
  

@@ -2162,6 +2162,16 @@ public class PlayerInfo
         clientfriendInfo.FriendList[kakaoFriendID] = data;
     }
 
+    /// <summary>What the server's friend data tells of a friend: its leader hero and level, its stage, whether a boast reaches it.</summary>
+    public void SetFriendData(Protocol.ServerFriendData server)
+    {
+        ClientFriendData data = GetClientFriendData(server.HelloGhostID);
+        data.Character_ID = server.CharacterID;
+        data.grade_level = data.best_grade_level = server.Level;
+        data.nCurrentStageID = server.StageID;
+        data.isKakaoEnable = server.KakaoEnable;
+    }
+
     public void SetFriendStageRank(string kakaoFriendID, int score)
     {
         ClientFriendData data = GetClientFriendData(kakaoFriendID);

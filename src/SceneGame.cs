@@ -812,7 +812,7 @@ public class SceneGame : BaseScene {
 			//새롭게 신기록을 세우고 내 다음 등수의 등수는 ? 이어야한다.
 			if(bHighScore == true && client_list.Count > rank_index + 1)
 			{
-				GameClearManager.Instance.bUnknownStage = true;
+				GameClearManager.Instance.ScoreBoastEnabled = true;
 				GameClearManager.Instance.ScoreID = client_list[rank_index+1].KakaoID;
 			}
 		}

@@ -126,8 +126,11 @@ public class UCallFriend : MonoBehaviour {
 		SetEnable( is_enable );
 	}
 
-	/// <summary>Shows or hides the friend call button.</summary>
+	/// <summary>Opens the friend select, which arms and shows the call button once it shows a friend's hero; or hides the button.</summary>
 	public void OnKakaoDlg( bool is_open ) {
-		SetEnable( is_open );
+		if( is_open )
+			Global.FindGameScene().FriendSelectPanel.GetComponent<UFriendSelect>().Init();
+		else
+			SetEnable( false );
 	}
 }

@@ -153,6 +153,11 @@ namespace Protocol
 	public class ServerFriendData
 	{
 		public string HelloGhostID;
+		/// <summary>The friend's leader hero (Attribute_Char) and its level; the highest stage the friend has cleared (0 for none); whether a boast can reach the friend.</summary>
+		public int CharacterID;
+		public int Level;
+		public int StageID;
+		public bool KakaoEnable;
 	}
 
 	public class ScoreServerData

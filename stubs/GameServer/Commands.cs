@@ -199,7 +199,18 @@ public partial class GameServer
 	RES_Friend Do(Account a, REQ_Friend q)
 	{
 		a.Friends = a.Friends.Union(q.AddFriends ?? new List<string>()).Except(q.DelFreidns ?? new List<string>()).ToList();
-		return new RES_Friend { Friends = a.Friends.Select(f => new ServerFriendData { HelloGhostID = f }).ToList() };
+		return new RES_Friend { Friends = a.Friends.Select(FriendData).ToList() };
+	}
+
+	/// <summary>A friend as the client reads it, from the friend's account when the friend plays here: its leader hero and level, its highest cleared stage.</summary>
+	ServerFriendData FriendData(string id)
+	{
+		Account o;
+		if (!accounts.TryGetValue(id, out o))
+			return new ServerFriendData { HelloGhostID = id };
+		int leader = o.Chars.EquipCharacterID;
+		DBC_Attribute_Char hero = Row<DBC_Attribute_Char>(c => c.ID == leader);
+		return new ServerFriendData { HelloGhostID = id, CharacterID = hero.ID, Level = hero.Level, StageID = o.Stages.Count == 0 ? 0 : o.Stages.Max(d => d.StageID), KakaoEnable = true };
 	}
 
 	RES_Score Do(Account a, REQ_Score q)

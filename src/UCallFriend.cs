@@ -95,6 +95,7 @@ public class UCallFriend : MonoBehaviour {
 
 		player_ai_script.FriendName = FriendCharName;
 		player_ai_script._DataInfo = DBC_Attribute_Char.GetById( CharID );
+		player_ai_script.Weapon = player_ai_script._DataInfo.BasicWeapon;
 		player_ai_script.char_lv = CharLv;
 		player_ai_script.Init( );
 

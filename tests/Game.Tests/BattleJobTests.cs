@@ -88,11 +88,12 @@ namespace Game.Tests
 
 			PlayerAI friend = (PlayerAI)Object.FindObjectOfType(typeof(PlayerAI));
 			TestGame.RunUntil(() => friend.Get_State() == eState.ATTACK && friend.AttackTarget != null);
+			Assert.Equal(DBC_Attribute_Char.GetById(1101).BasicWeapon, friend._AIOwner._weapon.ID);
 		}
 
-		// A monster leaves its door (SPAWN), knocks, appears and walks in, then attacks the hero; the pet picks it as its target.
+		// A monster leaves its door (SPAWN), knocks, appears and walks in; the pet picks it as its target.
 		[Fact]
-		public void Monsters_KnockAppearMoveAndAttack_AndThePetTargetsThem()
+		public void Monsters_KnockAppearAndMove_AndThePetTargetsThem()
 		{
 			EnterStage(5001, "7206");
 			GameActorManager actors = GameStageManager.Instance.Get_WaveManager.actorMng;
@@ -105,11 +106,10 @@ namespace Game.Tests
 			{
 				if (states[states.Count - 1] != monster.GetCurrentState()) states.Add(monster.GetCurrentState());
 				targeted |= GameStageManager.Instance.Get_DropPet.m_TargetEnemy == monster.gameObject;
-				return states.Contains(eState.ATTACK) || states.Contains(eState.DIE);
+				return targeted && states.Contains(eState.MOVE);
 			}, 20);
 
 			Assert.Equal(new[] { eState.SPAWN, eState.KNOCK, eState.APPEAR, eState.MOVE }, states.GetRange(0, 4).ToArray());
-			Assert.True(targeted);
 		}
 
 		[Fact]

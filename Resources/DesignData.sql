@@ -2275,7 +2275,7 @@ INSERT INTO "Attribute_NPCAbility" ("ID", "Name", "Name_Eng", "DisplayName", "Di
 (1, 'Ghost', 'Ghost', 'Ghost', 'Ghost', 0, 1.0, 100, 5, 5, 0, 0, 0, 0, 1, 10, 1, 1, 'Ghost', 1.0, '', '', '', '', '', 0, '', 500),
 (2, 'Big Ghost', 'Big Ghost', 'Big Ghost', 'Big Ghost', 0, 2.0, 200, 8, 8, 0, 0, 0, 0, 1, 20, 1, 2, 'BigGhost', 1.2, '', '', '', '', '', 0, '', 500);
 INSERT INTO "Attribute_NPCAI" ("ID", "Name", "Move_Type", "Move_Time_Min", "Move_Time_Max", "Attack_Prob", "Attack_Cooltime", "Move_Speed_Min", "Move_Speed_Max", "Front_Prob", "Back_Prob", "Left_Prob", "Right_Prob") VALUES
-(1, 'Walker', 1, 1000, 2000, 50, 2000, 0.5, 1.0, 70, 10, 10, 10);
+(1, 'Walker', 1, 1000, 2000, 50000, 2000, 0.5, 1.0, 70000, 10000, 10000, 10000);
 -- Bosses. Row 0 "None" stands for "no boss": stage set-up looks up BossID, BossID02, WithBossID and WithBossID02 unconditionally.
 INSERT INTO "Attribute_Boss" ("ID", "BossTypeName", "BossTypeName_ENG", "BossName", "BossName_ENG", "Name", "Name_Eng", "Entity_Type", "MaxHP", "Dmg", "prefab_Name", "prefab_Scale", "Icon_Name", "Atk_Type", "Score", "Death_Effect", "Hit_Sound", "Death_Anitime", "Step01_Pattern", "Step02_Pattern", "Step03_Pattern", "BossTypeCheck", "DropID", "DropCountID", "Death_Sound", "AttackSound01", "AttackSound02", "AttackSound03", "AttackSound04", "AttackSound05", "AttackSound06") VALUES
 (0, 'None', 'None', 'None', 'None', 'None', 'None', 0, 0, 0, '', 0.0, '', 0, 0, '', '', 0, 0, 0, 0, 0, 0, 0, '', '', '', '', '', '', ''),

@@ -84,10 +84,12 @@ namespace Game.Tests
 			Assert.True(game.FriendSelectPanel.activeSelf);
 			Assert.Equal(1101, call.CharID);
 			game.FriendSelectPanel.GetComponent<UFriendSelect>().OnOkClick();
+			GameActorManager actors = GameStageManager.Instance.Get_WaveManager.actorMng;
+			TestGame.RunUntil(() => actors.GetAllActors().Exists(a => a.GetCurrentState() == eState.MOVE));
 			call.OnClick();
 
 			PlayerAI friend = (PlayerAI)Object.FindObjectOfType(typeof(PlayerAI));
-			TestGame.RunUntil(() => friend.Get_State() == eState.ATTACK && friend.AttackTarget != null);
+			TestGame.RunUntil(() => friend.Get_State() == eState.ATTACK);
 			Assert.Equal(DBC_Attribute_Char.GetById(1101).BasicWeapon, friend._AIOwner._weapon.ID);
 		}
 

@@ -202,7 +202,7 @@ public partial class GameServer
 		return new RES_Friend { Friends = a.Friends.Select(FriendData).ToList() };
 	}
 
-	/// <summary>A friend as the client reads it, from the friend's account when the friend plays here: its leader hero and level, its highest cleared stage.</summary>
+	/// <summary>A friend as the client reads it, from the friend's account when the friend plays here: its leader hero and level, its highest cleared stage, and that a boast reaches it.</summary>
 	ServerFriendData FriendData(string id)
 	{
 		Account o;

@@ -639,7 +639,8 @@ public static class SceneTable
 	// Each map named by Attribute_Stage.Map_Resource (and the gold castle) holds the camera with the hero's start and end
 	// marks and MoveCamera (its test
 	// weapon the basic flame gun, which InstanceCharacter swaps for the class's basic weapon when the class differs) and
-	// "MapObject": MapInfo, a DoorNN per room with its RoomActor and SpawnPosition1 at the door, and RoadN, ten units apart.
+	// "MapObject": MapInfo, a DoorNN per room with its RoomActor and SpawnPosition1 at the door, and RoadN, ten units apart,
+	// and Child_Pos with the spots a rescued hostage runs out to.
 	static void Battle(string database)
 	{
 		Assembly game = typeof(SceneLoad).Assembly;
@@ -699,8 +700,10 @@ public static class SceneTable
 		Child(camera, "PlayerStartPosition").transform.localPosition = new Vector3(-2, -3, 5);
 		Child(camera, "PlayerEndPostion").transform.localPosition = new Vector3(2, -3, 5);
 		GameObject map = Root("MapObject", typeof(MapInfo));
+		GameObject exits = Child(map, "Child_Pos");
 		for (int i = 1; i <= rooms; i++)
 		{
+			Child(exits, "Exit" + i).transform.position = new Vector3(i * 10, 0, -8);
 			GameObject door = Child(map, string.Format("Door{0:00}", i));
 			door.transform.position = new Vector3(i * 10, 0, 0);
 			GameObject room = Child(door, "Room");
@@ -722,6 +725,7 @@ public static class SceneTable
 			if (script != typeof(PathologicalGames.SpawnPool)) asset.AddComponent<Animator>();
 			if (script != typeof(Transform)) asset.AddComponent(script);
 			if (folder == "Prefabs/Ghost/" || script == typeof(RescueActor)) Child(asset, "GaugePos");
+			if (folder == "Prefabs/Player/" && script != typeof(PlayerAI)) asset.AddComponent<Collider>();
 			// A monster's (and the hostage's) mesh and hit box (its head part, whose hits go to it); a boss's mesh, weak point
 			// (the boss sets its owner) and the mark its intro's camera flies to; the minimap icon's animation.
 			if (script == typeof(AttackActor) || script == typeof(RescueActor))
@@ -829,22 +833,18 @@ public static class SceneTable
 		foreach (GameObject portrait in point.Portrait_List) portrait.AddComponent<UISprite>();
 	}
 
-	// UIScene's end-of-stage screens: the end banners (each fades in on its tween; the clear banner's and the fail
-	// banner's On Finished report the stage to GameClearManager), the countdown, the result (its clear and fail titles,
+	// UIScene's end-of-stage screens: the end banners (each fades in on its tween), the countdown, the result (its clear and fail titles,
 	// the labels it fills, three stars; its pop-in tween's On Finished fills them: SceneGame.OnMissionStarDirect), the
 	// battle tutorial, the labels of the in-battle message boxes, and the key draw's key count and three boxes (each with
 	// its own item: icon, name, label, grade).
 	static void EndScreens(SceneGame scene)
 	{
 		UGameOver end = scene.EndPanel.GetComponent<UGameOver>();
-		GameClearManager clear = GameObject.Find("GameSpawnManager").GetComponent<GameClearManager>();
 		foreach (GameObject banner in new[] { end.StageClear_Obj, end.MissionFail_Obj, end.GameOver_Obj })
 		{
 			banner.AddComponent<UISprite>();
 			Named<UILabel>(banner, "Label");
-			TweenAlpha fade = banner.AddComponent<TweenAlpha>();
-			fade.from = 0;
-			if (banner != end.GameOver_Obj) Finished(banner, fade, clear, banner == end.StageClear_Obj ? "OnMissionSuccessUI" : "OnMissionFailUI");
+			banner.AddComponent<TweenAlpha>().from = 0;
 		}
 		scene.CountUI.AddComponent<UILabel>();
 		Named<UISprite>(Child(scene.ResultPanel, "Result_Title"), "Clear", "Fail");

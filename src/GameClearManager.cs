@@ -1153,8 +1153,7 @@ public class GameClearManager : MonoBehaviour
     /// <summary>True once the stage ended cleared: the clear screen is showing.</summary>
     public bool bShowGameClear { get { return isMissionEnd && isClear; } }
 
-    /// <summary>Set when a new high score leaves the next rank unknown; ScoreID is that friend's id.</summary>
-    public bool bUnknownStage = false;
+    /// <summary>The friend ranked right below a new high score (ScoreBoastEnabled is then set).</summary>
     public string ScoreID = string.Empty;
 
     /// <summary>Set while a goal effect plays; the special gauge refuses to fire meanwhile.</summary>
@@ -1165,9 +1164,10 @@ public class GameClearManager : MonoBehaviour
         UpdateWaveGauge();
     }
 
-    /// <summary>A kill by the player: its score reaches OnScore through GameResult.ScoreNPCKill, so nothing more is counted here.</summary>
+    /// <summary>A kill by the player: its score reaches OnScore through GameResult.ScoreNPCKill; here the kill counts for the clear goals.</summary>
     public void AddScore(GameActor death_actor)
     {
+        OnMonsterKill(death_actor);
     }
 
     /// <summary>ST23's gauge skill ends without touching any clear condition.</summary>

@@ -250,6 +250,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             {
                 // The same ID is passed as both arguments.
                 Global.CurrentPlayerInfo.AddFriend(data.HelloGhostID, data.HelloGhostID);
+                Global.CurrentPlayerInfo.SetFriendData(data);
             }
         }
         Global.CurrentPlayerInfo.InitHeartGiftFriendPageList();
@@ -285,6 +286,7 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
             foreach (ServerFriendData data in res_friend.Friends)
             {
                 Global.CurrentPlayerInfo.AddFriend(data.HelloGhostID, data.HelloGhostID);
+                Global.CurrentPlayerInfo.SetFriendData(data);
             }
         }
  

@@ -95,6 +95,7 @@ public class UCallFriend : MonoBehaviour {
 
 		player_ai_script.FriendName = FriendCharName;
 		player_ai_script._DataInfo = DBC_Attribute_Char.GetById( CharID );
+		player_ai_script.Weapon = player_ai_script._DataInfo.BasicWeapon;
 		player_ai_script.char_lv = CharLv;
 		player_ai_script.Init( );
 
@@ -126,8 +127,11 @@ public class UCallFriend : MonoBehaviour {
 		SetEnable( is_enable );
 	}
 
-	/// <summary>Shows or hides the friend call button.</summary>
+	/// <summary>Opens the friend select, which arms and shows the call button once it shows a friend's hero; or hides the button.</summary>
 	public void OnKakaoDlg( bool is_open ) {
-		SetEnable( is_open );
+		if( is_open )
+			Global.FindGameScene().FriendSelectPanel.GetComponent<UFriendSelect>().Init();
+		else
+			SetEnable( false );
 	}
 }

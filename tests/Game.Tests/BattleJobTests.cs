@@ -61,6 +61,61 @@ namespace Game.Tests
 			Assert.Equal(2101, GameStageManager.Instance.Get_DropPet.PetData.ID);
 		}
 
+		// J25: a player whose messenger friends play here buys Friend Help on the ready screen; at the stage start the friend
+		// select shows a friend's leader hero (the server's friend data) and arms the call button; the called hero fights.
+		// (Main's scene wakes the controls after the stage start's SceneGame.OnFirendSelect, so the test opens the friend
+		// select through the call button as OnFirendSelect does.)
+		[Fact]
+		public void J25_CallingAFriendBringsTheFriendsHeroIntoTheFight()
+		{
+			FriendStageJobTests.EnterLobbyWithFriends("7207");
+			Global.CurrentPlayerInfo.selectWorldIndex = 1;
+			Global.CurrentPlayerInfo.selectStageID = 5001;
+			GameDataSerializeManager.SetBool(Type_Tutorial.Tuto_Vanhelsing.ToString(), true);
+			Global.FindLobbyScene().OnReadyOpen();
+			ReadyStore.OnCheck(Global.FindChildObject(ReadyStore.gameObject, "ItemBuyCheckbox_1"));
+			ReadyStore.OnBuyItem();
+			TestGame.RunUntil(() => Global.CurrentPlayerInfo.user.ItemCount_CallFriend == 1);
+			ReadyStore.OnGameStart();
+			TestGame.RunUntil(() => Application.loadedLevelName == "UIScene");
+			TestGame.RunUntil(() => Global.GetPlayerActor() != null && GameStageManager.Instance.Get_WaveManager != null, 20);
+			SceneGame game = Global.FindGameScene();
+			UCallFriend call = GameObject.Find("UIGameRoot").GetComponentsInChildren<UCallFriend>(true)[0];
+
+			call.OnKakaoDlg(true);
+			Assert.True(game.FriendSelectPanel.activeSelf);
+			Assert.Equal(1101, call.CharID);
+			game.FriendSelectPanel.GetComponent<UFriendSelect>().OnOkClick();
+			GameActorManager actors = GameStageManager.Instance.Get_WaveManager.actorMng;
+			TestGame.RunUntil(() => actors.GetAllActors().Exists(a => a.GetCurrentState() == eState.MOVE));
+			call.OnClick();
+
+			PlayerAI friend = (PlayerAI)Object.FindObjectOfType(typeof(PlayerAI));
+			TestGame.RunUntil(() => friend.Get_State() == eState.ATTACK);
+			Assert.Equal(DBC_Attribute_Char.GetById(1101).BasicWeapon, friend._AIOwner._weapon.ID);
+		}
+
+		// A monster leaves its door (SPAWN), knocks, appears and walks in; the pet picks it as its target.
+		[Fact]
+		public void Monsters_KnockAppearAndMove_AndThePetTargetsThem()
+		{
+			EnterStage(5001, "7206");
+			GameActorManager actors = GameStageManager.Instance.Get_WaveManager.actorMng;
+			TestGame.RunUntil(() => actors.GetAllActors().Count > 0);
+			GameActor monster = actors.GetAllActors()[0];
+			System.Collections.Generic.List<eState> states = new System.Collections.Generic.List<eState> { monster.GetCurrentState() };
+			bool targeted = false;
+
+			TestGame.RunUntil(() =>
+			{
+				if (states[states.Count - 1] != monster.GetCurrentState()) states.Add(monster.GetCurrentState());
+				targeted |= GameStageManager.Instance.Get_DropPet.m_TargetEnemy == monster.gameObject;
+				return targeted && states.Contains(eState.MOVE);
+			}, 20);
+
+			Assert.Equal(new[] { eState.SPAWN, eState.KNOCK, eState.APPEAR, eState.MOVE }, states.GetRange(0, 4).ToArray());
+		}
+
 		[Fact]
 		public void WithoutHeartsTheReadyScreenSaysSoAndStaysInTheLobby()
 		{
@@ -176,6 +231,9 @@ namespace Game.Tests
 			Assert.Equal("King\nGhost King", GameObject.Find("SceneGame").GetComponent<SceneGame>().BossName.GetComponent<UILabel>().text);
 			TestGame.RunUntil(() => boss.Boss_HP <= 0, 30);
 			Assert.Equal(eState.DIE, boss.GetCurrentState());
+
+			// The stage ends cleared when the fallen boss has disappeared.
+			TestGame.RunUntil(() => GameClearManager.Instance.bShowGameClear);
 		}
 
 		[Fact]

@@ -36,8 +36,8 @@ namespace Game.Tests
 			for (int i = 0; i < 3; i++) PlayerLoop.RunFrame();
 		}
 
-		// The player plays stage 5001 until the wave's last kill meets its clear condition (all killed); the clear
-		// banner's tween then reports the result to the server, and the result screen opens when the reply is handled.
+		// The player plays stage 5001 until the wave's last kill meets its clear condition (all killed); after the clear
+		// bonus the result is reported to the server, and the result screen opens when the reply is handled.
 		static void ClearStage()
 		{
 			BattleJobTests.Play(() => GameStageManager.Instance.Get_WaveManager == null, 60);
@@ -69,6 +69,10 @@ namespace Game.Tests
 			});
 			Assert.Contains("HandleInterstitialOpened event received", log);
 			Assert.Contains("HandleInterstitialClosed event received", log);
+
+			// J30: back in the lobby after the first clear, the hero tutorial (stage 5001's UI_Tutorial) starts.
+			PlayerLoop.RunFrame();
+			Assert.Equal(eCharTutorialState.BALLOON_START, GameCharacterTutorial.Instance.eState);
 		}
 
 		[Fact]
@@ -83,10 +87,15 @@ namespace Game.Tests
 			UGamebleMng draw = Game.SummonCardPanel.GetComponent<UGamebleMng>();
 			Assert.Equal(0, Global.CurrentGameResult.GetKeyCount());
 
-			draw.OnBoxClick(draw.GamebleBox_List[0].gameObject);
+			UGamebleBox box = draw.GamebleBox_List[0];
+			for (int i = 0; i < 160; i++) PlayerLoop.RunFrame(); // the boxes are dealt, shaken and split before a click (3.4 s)
+			draw.OnBoxClick(box.gameObject);
 			TestGame.RunUntil(() => Global.CurrentPlayerInfo.weapon.WeaponDetailList.Count == weapons + 1);
 			DBC_Attribute_Weapon won = DBC_Attribute_Weapon.GetById(Global.CurrentPlayerInfo.weapon.WeaponDetailList[weapons].ID);
 			Assert.Equal(won.Icon_Name, draw.GamebleBox_List[0].GamebleItem.ItemSpriteObj.GetComponent<UISprite>().spriteName);
+			for (int i = 0; i < 120; i++) PlayerLoop.RunFrame();
+			Assert.True(box.OpenItem_Obj.activeSelf);
+			Assert.False(box.Close_Obj.activeSelf);
 			draw.OnConfimClick();
 			Assert.False(Game.SummonCardPanel.activeSelf);
 			Assert.True(Game.ResultPanel.activeSelf);

@@ -1,5 +1,5 @@
 // The Android platform layer (GameManager always creates this one).
-using System.Net.NetworkInformation;
+using UnityEngine;
 
 public class AOSSubSystem : SubSystemBase
 {
@@ -13,18 +13,9 @@ public class AOSSubSystem : SubSystemBase
 		return string.Empty;
 	}
 
-	// The hardware address of the first network interface that has one, as hex digits; empty when
-	// there is none.
+	// The device's own ID as the engine gives it (one per device).
 	public override string GetMacAddress()
 	{
-		foreach (NetworkInterface nic in NetworkInterface.GetAllNetworkInterfaces())
-		{
-			string address = nic.GetPhysicalAddress().ToString();
-			if (nic.NetworkInterfaceType != NetworkInterfaceType.Loopback && address.Length > 0)
-			{
-				return address;
-			}
-		}
-		return string.Empty;
+		return SystemInfo.deviceUniqueIdentifier;
 	}
 }

@@ -48,7 +48,7 @@ public class GameCenterManager
 			Global.CurrentPlayerInfo.kakaoID = Social.localUser.id;
 			Global.CurrentPlayerInfo.kakaoLocalName = Social.localUser.userName;
 			string key = "login_type";
-			GameDataSerializeManager.SetStringUserID(key, "login_type_apple");
+			GameDataSerializeManager.SetString(key, "login_type_apple");
 			if (GameDataSerializeManager.GetBool("SendAuth", false))
 			{
 				GameNetSendWrapperManager.Instance.SendAuth();

@@ -2151,7 +2151,7 @@ public class PlayerInfo
         get { return new List<ClientFriendData>(clientfriendInfo.FriendList.Values); }
     }
 
-    /// <summary>A friend the server knows plays the game: its messenger ID and its game (HelloGhost) ID.</summary>
+    /// <summary>A friend the server knows plays the game: its messenger ID and its game ID.</summary>
     public void AddFriend(string kakaoFriendID, string helloGhostID)
     {
         ClientFriendData data = new ClientFriendData();

@@ -109,7 +109,7 @@ public class ULoginAndroid : MonoBehaviour {
 			// This marks the session as a temporary guest before any send, because the send paths
 			// read these globals.
 			Global.CurrentPlayerInfo.Version = "0000";
-			Global.CurrentPlayerInfo.kakaoID = "AOS"+GameManager.Instance.GetClientVersion();
+			Global.CurrentPlayerInfo.kakaoID = "AOS"+GameManager.Instance.GetMacAddress();
 			Global.bTemporaryUser = true;
 			
 			// When a saved "SendAuth" flag is present, an auth ticket is sent instead of a new

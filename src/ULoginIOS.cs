@@ -106,7 +106,7 @@ public class ULoginIOS : MonoBehaviour {
 			Global.CurrentPlayerInfo.Version = "0000";
 			// The platform string is prefixed "AOS" as in the Android screen, and it is what gets
 			// sent to the server.
-			Global.CurrentPlayerInfo.kakaoID = "AOS"+GameManager.Instance.GetClientVersion();
+			Global.CurrentPlayerInfo.kakaoID = "AOS"+GameManager.Instance.GetMacAddress();
 			Global.bTemporaryUser = true;
 			
 			// A saved "SendAuth" flag, false by default, chooses the auth ticket over a new guest

@@ -98,6 +98,11 @@ public class ULoginPC : MonoBehaviour {
 
                 Global.CurrentPlayerInfo.Version = "0000";
 
+                // The player's friends are the PC test accounts.
+                foreach(DBC_Friend_List entry in DBC_Friend_List.Select()) {
+                    Global.CurrentPlayerInfo.AddFriend(entry.AccountID, entry.AccountID);
+                }
+
                 // The signed-in ID is dropped from the player's own friend list so the player does
                 // not appear as their own friend.
                 ClientFriendData client = Global.CurrentPlayerInfo.GetClientFriendData(InputIDLabel.text);

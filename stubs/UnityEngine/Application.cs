@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net.NetworkInformation;
 using System.Text.Json;
 
 namespace UnityEngine
@@ -159,6 +160,16 @@ namespace UnityEngine
 	{
 		public static string deviceModel { get { return "Stand-in Device"; } }
 		public static string operatingSystem { get { return "Android OS (stand-in)"; } }
+		// This machine's first hardware address, unless a test names another device for the next start.
+		public static string deviceUniqueIdentifier { get; set; } = MachineId();
+		internal static void Reset() { deviceUniqueIdentifier = MachineId(); }
+		static string MachineId()
+		{
+			foreach (NetworkInterface nic in NetworkInterface.GetAllNetworkInterfaces())
+				if (nic.NetworkInterfaceType != NetworkInterfaceType.Loopback && nic.GetPhysicalAddress().ToString().Length > 0)
+					return nic.GetPhysicalAddress().ToString();
+			return string.Empty;
+		}
 	}
 
 	public sealed class Handheld

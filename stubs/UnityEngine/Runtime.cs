@@ -134,6 +134,7 @@ namespace UnityEngine
 			deferDepth = 0; quitPending = false; QuitRequested = false; fixedTime = 0;
 			Time.Reset();
 			Application.Reset();
+			SystemInfo.Reset();
 			PlayerPrefs.Reset();
 		}
 

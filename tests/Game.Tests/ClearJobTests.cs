@@ -18,12 +18,11 @@ namespace Game.Tests
 		static bool Title(string name) { return Game.ResultPanel.transform.FindChild("Result_Title/" + name).GetComponent<UISprite>().enabled; }
 
 		// As BattleJobTests.EnterStage, but on an account of the test's own (its hearts, crystals and cleared stages start
-		// fresh) whose messenger friends are the PC test accounts.
+		// fresh), whose friends are the PC test accounts as the PC login gives them.
 		internal static void EnterStage(string account, int stageId)
 		{
 			Global.CurrentPlayerInfo.DataClear();
 			LoginJobTests.EnterLobby(account);
-			foreach (DBC_Friend_List friend in DBC_Friend_List.Select()) Global.CurrentPlayerInfo.AddFriend(friend.AccountID, friend.AccountID);
 			DBC_Attribute_Stage stage = DBC_Attribute_Stage.GetById(stageId);
 			Global.CurrentPlayerInfo.selectWorldIndex = stage.WorldID;
 			Global.CurrentPlayerInfo.selectStageID = stage.ID;

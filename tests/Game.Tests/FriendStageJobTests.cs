@@ -16,20 +16,6 @@ namespace Game.Tests
 
 		static SceneLogin Login { get { return Global.FindLoginScene(); } }
 
-		// Logs in with a PC test ID whose messenger friends are the other PC test accounts (Friend_List), as the
-		// messenger hands them to the game before login; waits for the lobby.
-		internal static void EnterLobbyWithFriends(string id)
-		{
-			LoginJobTests.AcceptTerms(() => GameDataSerializeManager.SetString("login_type", "login_type_pc"));
-			foreach (DBC_Friend_List friend in DBC_Friend_List.Select()) Global.CurrentPlayerInfo.AddFriend(friend.AccountID, friend.AccountID);
-			ULoginPC pc = Login.LoginPCPanel.GetComponent<ULoginPC>();
-			pc.transform.FindChild("InputIDLabel").GetComponent<UILabel>().text = id;
-			pc.OnLogin();
-			TestGame.RunUntil(() => Login.TouchPanel.activeSelf);
-			Login.OnTouchSceen();
-			TestGame.RunUntil(() => Global.FindLobbyScene() != null && Application.loadedLevelName == "LobbyScene");
-		}
-
 		// The shown row of type T for that friend (the lists fill their rows as they draw).
 		internal static T Row<T>(string name) where T : Component
 		{
@@ -56,7 +42,7 @@ namespace Game.Tests
 		{
 			Run(() =>
 			{
-				EnterLobbyWithFriends("1001");
+				LoginJobTests.EnterLobby("1001");
 				Lobby.OnHeartGiftOpen();
 				Row<UHeartGiftFriendItem>("1003").OnUserInfoButton();
 				TestGame.RunUntil(() => Lobby.ObjUIFriendInfo.activeSelf);
@@ -69,7 +55,7 @@ namespace Game.Tests
 		{
 			Run(() =>
 			{
-				EnterLobbyWithFriends("1001");
+				LoginJobTests.EnterLobby("1001");
 				Lobby.OnHeartGiftOpen();
 				Row<UHeartGiftFriendItem>("1002").OnHeartSend();
 				Confirm();
@@ -83,7 +69,7 @@ namespace Game.Tests
 		{
 			Run(() =>
 			{
-				EnterLobbyWithFriends("1002");
+				LoginJobTests.EnterLobby("1002");
 				Lobby.OnFriendHelpListOpen();
 				Row<UHelpFriendItem>("1001").OnHelpSend();
 				Confirm();

@@ -13,7 +13,7 @@ namespace Game.Tests
 		[Fact]
 		public void AHeartCannotBeSentAgainBeforeTheDelay()
 		{
-			EnterLobbyWithFriends("1003");
+			LoginJobTests.EnterLobby("1003");
 			Lobby.OnHeartGiftOpen();
 			UHeartGiftFriendItem row = Row<UHeartGiftFriendItem>("1001");
 			Assert.True(Shown(row.SendHeartButtonObject));
@@ -27,7 +27,7 @@ namespace Game.Tests
 		[Fact]
 		public void AHeartTheDialogIsDeclinedForIsNotSent()
 		{
-			EnterLobbyWithFriends("1002");
+			LoginJobTests.EnterLobby("1002");
 			Lobby.OnHeartGiftOpen();
 			UHeartGiftFriendItem row = Row<UHeartGiftFriendItem>("1003");
 			row.OnHeartSend();

@@ -91,6 +91,43 @@ namespace Game.Tests
 			Assert.False(Shown(Login.LoginAndroidPanel));
 		}
 
+		// A new device (named by its ID) accepts the terms and logs in as an Android guest.
+		static void GuestLoginOn(string device)
+		{
+			LoginJobTests.AcceptTerms(() => SystemInfo.deviceUniqueIdentifier = device);
+			Login.LoginAndroidPanel.GetComponent<ULoginAndroid>().OnGuestLogin();
+			Confirm();
+			TestGame.RunUntil(() => Shown(Login.NickPanel) || Shown(Login.TouchPanel));
+		}
+
+		[Fact]
+		public void AndroidGuestsOnTwoDevicesGetTwoAccounts()
+		{
+			GuestLoginOn("device-a");
+			Input(Login.NickPanel).text = "Guest";
+			Login.NickPanel.GetComponent<UNickName>().OnOK();
+			TestGame.RunUntil(() => Message != null);
+			Confirm();
+			TestGame.RunUntil(() => Shown(Login.TouchPanel));
+
+			GuestLoginOn("device-b");
+			Assert.True(Shown(Login.NickPanel));
+			Assert.Equal("AOSdevice-b", Global.CurrentPlayerInfo.kakaoID);
+		}
+
+		[Fact]
+		public void AGameCenterLoginIsResumedAtTheNextStart()
+		{
+			Local.User.id = "gc-" + Guid.NewGuid().ToString("N");
+			LoginJobTests.AcceptTerms();
+			Login.LoginIOSPanel.GetComponent<ULoginIOS>().OnGameCenterLogin();
+			TestGame.RunUntil(() => Shown(Login.NickPanel));
+			string device = Application.persistentDataPath;
+
+			TestGame.Boot(() => Login != null && Shown(Login.NickPanel), () => PlayerLoop.PersistentDataPath = device);
+			Assert.False(Shown(Login.LoginAndroidPanel));
+		}
+
 		[Fact]
 		public void ANicknameWithASymbolIsRefusedAndNothingIsSent()
 		{

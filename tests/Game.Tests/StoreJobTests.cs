@@ -39,11 +39,10 @@ namespace Game.Tests
 			}
 		}
 
-		// Enters the lobby on a fresh device and waits for its store list (the lobby asks for it on entry). With friends, the messenger hands the game the other PC test accounts (Friend_List) before login.
-		static void EnterLobby(string id, bool friends = false)
+		// Enters the lobby on a fresh device and waits for its store list (the lobby asks for it on entry).
+		static void EnterLobby(string id)
 		{
 			LoginJobTests.AcceptTerms(() => GameDataSerializeManager.SetString("login_type", "login_type_pc"));
-			if (friends) foreach (DBC_Friend_List friend in DBC_Friend_List.Select()) Global.CurrentPlayerInfo.AddFriend(friend.AccountID, friend.AccountID);
 			SceneLogin login = Global.FindLoginScene();
 			login.LoginPCPanel.transform.FindChild("InputIDLabel").GetComponent<UILabel>().text = id;
 			login.LoginPCPanel.GetComponent<ULoginPC>().OnLogin();
@@ -109,7 +108,14 @@ namespace Game.Tests
 		[Fact]
 		public void J41_BuyingTheSurprisePackageAndTheBeginnerPackage()
 		{
-			EnterLobby("1001");
+			// A new account: the player confirms the rewards the lobby shows first and buys once the day's check-in card is up.
+			EnterLobby("4101");
+			UNoticeAttendanceCardEventResult card = Global.GetLobbyCommonScene().AttendanceObject.GetComponent<UNoticeAttendanceCardEventResult>();
+			TestGame.RunUntil(() =>
+			{
+				if (Lobby.ObjUIDailyReward.activeSelf) Lobby.ObjUIDailyReward.GetComponent<UDailyReward>().OnClickConfirm();
+				return card.ResultObject.activeSelf;
+			});
 			int crystal = User.Crystal;
 			Global.CurrentPlayerInfo.m_bIsEventStore = true;
 			Assert.True(Lobby.IsOpenEventStore());
@@ -132,7 +138,7 @@ namespace Game.Tests
 		{
 			EnterLobby("1002");
 			int bobs = User.Crystal;
-			EnterLobby("1001", true);
+			EnterLobby("1001");
 			int crystal = User.Crystal;
 			Lobby.OnRubyShopOpen();
 			Shown<URubyStoreItem>("10 Crystals").OnSendRubyFriendGift();

@@ -68,7 +68,7 @@ namespace Game.Tests
 		[Fact]
 		public void J25_CallingAFriendBringsTheFriendsHeroIntoTheFight()
 		{
-			FriendStageJobTests.EnterLobbyWithFriends("7207");
+			LoginJobTests.EnterLobby("7207");
 			Global.CurrentPlayerInfo.selectWorldIndex = 1;
 			Global.CurrentPlayerInfo.selectStageID = 5001;
 			GameDataSerializeManager.SetBool(Type_Tutorial.Tuto_Vanhelsing.ToString(), true);

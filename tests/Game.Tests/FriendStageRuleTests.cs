@@ -13,7 +13,7 @@ namespace Game.Tests
 		[Fact]
 		public void AHeartCannotBeSentAgainBeforeTheDelay()
 		{
-			EnterLobbyWithFriends("1003");
+			LoginJobTests.EnterLobby("1003");
 			Lobby.OnHeartGiftOpen();
 			UHeartGiftFriendItem row = Row<UHeartGiftFriendItem>("1001");
 			Assert.True(Shown(row.SendHeartButtonObject));
@@ -31,7 +31,7 @@ namespace Game.Tests
 		[Fact]
 		public void AHeartTheDialogIsDeclinedForIsNotSent()
 		{
-			EnterLobbyWithFriends("1002");
+			LoginJobTests.EnterLobby("1002");
 			Lobby.OnHeartGiftOpen();
 			UHeartGiftFriendItem row = Row<UHeartGiftFriendItem>("1003");
 			row.OnHeartSend();
@@ -74,7 +74,7 @@ namespace Game.Tests
 		public void TheFriendRankingHoldsEachFriendOnceAndThePlayerUnderTheirNickname()
 		{
 			Global.CurrentPlayerInfo.DataClear();
-			EnterLobbyWithFriends("1001");
+			LoginJobTests.EnterLobby("1001");
 			Lobby.ObjUIRuneHold.GetComponent<URuneHold>().OnStoryDungeonButton();
 			Lobby.ObjUIStoryActStageList.GetComponent<UStoryActStageList>().OnSpecialDungeonButton();
 			TestGame.RunUntil(() => Global.CurrentPlayerInfo.clientScoreList.Count == 2);

@@ -39,11 +39,10 @@ namespace Game.Tests
 			}
 		}
 
-		// Enters the lobby on a fresh device and waits for its store list (the lobby asks for it on entry). With friends, the messenger hands the game the other PC test accounts (Friend_List) before login.
-		static void EnterLobby(string id, bool friends = false)
+		// Enters the lobby on a fresh device and waits for its store list (the lobby asks for it on entry).
+		static void EnterLobby(string id)
 		{
 			LoginJobTests.AcceptTerms(() => GameDataSerializeManager.SetString("login_type", "login_type_pc"));
-			if (friends) foreach (DBC_Friend_List friend in DBC_Friend_List.Select()) Global.CurrentPlayerInfo.AddFriend(friend.AccountID, friend.AccountID);
 			SceneLogin login = Global.FindLoginScene();
 			login.LoginPCPanel.transform.FindChild("InputIDLabel").GetComponent<UILabel>().text = id;
 			login.LoginPCPanel.GetComponent<ULoginPC>().OnLogin();
@@ -150,7 +149,7 @@ namespace Game.Tests
 		{
 			EnterLobby("1002");
 			int bobs = User.Crystal;
-			EnterLobby("1001", true);
+			EnterLobby("1001");
 			int crystal = User.Crystal;
 			Lobby.OnRubyShopOpen();
 			Shown<URubyStoreItem>("10 Crystals").OnSendRubyFriendGift();
@@ -176,7 +175,7 @@ namespace Game.Tests
 		{
 			EnterLobby("1003");
 			int carols = User.Crystal;
-			EnterLobby("1002", true);
+			EnterLobby("1002");
 			int crystal = User.Crystal;
 			Lobby.OnHeartGiftOpen();
 			FriendStageJobTests.Row<UHeartGiftFriendItem>("1003").OnUserInfoButton();

@@ -840,6 +840,8 @@ public class BossActor : MonoBehaviour
         {
             return;
         }
+        // The stage's boss is dead: the hero takes no more touches or hits (PlayerActor reads it).
+        GameStageManager.Instance._isBossDead = true;
 
         if (!GameStageManager.Instance.Get_WaveManager.AllMissisonClear())
         {

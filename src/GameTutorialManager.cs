@@ -534,7 +534,7 @@ public class GameTutorialManager : MonoBehaviour {
             {
                 // The whole line is shown at once; the player is flagged as in a tutorial talk
                 // until a click clears the flag.
-                Global.GetPlayerActor().IsTutorialTalk = true;
+                Global.GetPlayerActor().IsInputLocked = true;
                 label.text = message.Ment_ENG;
             }
         }
@@ -546,7 +546,7 @@ public class GameTutorialManager : MonoBehaviour {
     /// </summary>
     IEnumerator UpdateTypeText(string text, UILabel label)
     {
-        Global.GetPlayerActor().IsTutorialTalk = true;
+        Global.GetPlayerActor().IsInputLocked = true;
         label.text = string.Empty;
         foreach (char letter in text.ToCharArray())
         {
@@ -555,7 +555,7 @@ public class GameTutorialManager : MonoBehaviour {
             yield return StartCoroutine(CoroutineUtil.WaitForRealSeconds(this.TypingGap));
             label.text += letter;
         }
-        Global.GetPlayerActor().IsTutorialTalk = false;
+        Global.GetPlayerActor().IsInputLocked = false;
     }
 
     public void OnMinimapHighlight()
@@ -741,7 +741,7 @@ public class GameTutorialManager : MonoBehaviour {
             this.StopAllCoroutines();
             label.text = string.Empty;
             label.text = message.Ment_ENG;
-            Global.GetPlayerActor().IsTutorialTalk = false;
+            Global.GetPlayerActor().IsInputLocked = false;
             return;
         }
         // On the last step, the state returns to None first and the tutorial is marked complete
@@ -765,7 +765,7 @@ public class GameTutorialManager : MonoBehaviour {
         }
         else if (Type_Talk_Datas[currentstate].Count > StateStep)
         {
-            Global.GetPlayerActor().IsTutorialTalk = false;
+            Global.GetPlayerActor().IsInputLocked = false;
             StateStep++;
             ChangeState(currentstate);
         }

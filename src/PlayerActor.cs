@@ -356,8 +356,6 @@ public class PlayerActor : MonoBehaviour
     {
         if (_ignoreTalk)
             return;
-        if (IsTutorialTalk)
-            return;
         // At most two fingers are tracked at a time; a third is ignored until one lifts.
         if (_dicTouchCheck.Count == 2)  //넘으면 드는거 그만
             return;
@@ -1732,9 +1730,8 @@ public class PlayerActor : MonoBehaviour
         _isSpecial = b;
     }
     #region Battle state read by the HUD, tutorials and items
-    // Tutorials block dragging the character (TouchDown) or all touches (TouchStart) while they talk.
+    // Tutorials block dragging the character (TouchDown); while they talk, IsInputLocked blocks all touches.
     public bool IsLockMove = false;
-    public bool IsTutorialTalk = false;
     public bool IsPause = false;
     public bool bStop = false;
     public bool bDestroyFlag = false;

@@ -2108,6 +2108,12 @@ public class PlayerInfo
     public int LastSelectedWorldID;
     public int AttendanceIndex;
 
+    // The training stage (the first story tutorial) has not been played to its end yet.
+    public bool IsTutorial()
+    {
+        return !GameDataSerializeManager.GetBool(Type_Tutorial.Tuto_Vanhelsing.ToString(), false);
+    }
+
     public bool bMissionCompleted;
     public bool boxStageShop;
     public bool boxUpgrade;

@@ -213,15 +213,15 @@ public class RescueActor : GameActor
         HandleEndHit();
     }
     #endregion
-	// Set once the actor died or was rescued.
-	public bool bDie = false;
-	public bool bRescue = false;
-	// Time the corpse's cry animation plays; 0 when none is scheduled.
-	public float deadDelayTime = 0f;
+    // Set once the actor died or was rescued.
+    public bool bDie = false;
+    public bool bRescue = false;
+    // Time the corpse's cry animation plays; 0 when none is scheduled.
+    public float deadDelayTime = 0f;
 
-	// The corpse lies in its death pose.
-	void PlayCryAnimation()
-	{
-		ApplyAni( eMecanimState.Die );
-	}
+    // The corpse lies in its death pose.
+    void PlayCryAnimation()
+    {
+        ApplyAni(eMecanimState.Die);
+    }
 }

@@ -1870,10 +1870,6 @@ public class SceneGame : BaseScene {
 				UCallFriend callfriend = Root.GetComponentInChildren<UCallFriend>();
 				if(null != callfriend)
 				{
-					callfriend.nUserID = Global.CurrentPlayerInfo.kakaoID;
-					callfriend.nFriendCharctorID = Global.CurrentPlayerAttribute.Char.ID;					
-					callfriend.kakaName = string.Empty;		
-					callfriend.characterID = Global.CurrentPlayerAttribute.Char.ID;
 					callfriend.OnKakaoDlg(true);
 				}
 			}

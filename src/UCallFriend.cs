@@ -114,13 +114,7 @@ public class UCallFriend : MonoBehaviour {
 	}
 
 	// The chosen friend's hero, as the friend selection hands it over.
-	public UnityEngine.Texture2D CallFriend_texture;
-
-	// The player's own id and hero, set when the friend call opens.
-	public string nUserID;
-	public int nFriendCharctorID;
-	public string kakaName;
-	public int characterID;
+	public Texture2D CallFriend_texture;
 
 	/// <summary>Shows the call button once a friend's hero is chosen.</summary>
 	public void Init( bool is_enable ) {

@@ -320,7 +320,7 @@ public class UReadyStore : MonoBehaviour
 			if (curWeapon != null)
 			{
 				// 튜토리얼인지 확인을 하고 튜토리얼 맵이면 튜토리얼 맵을 보여준다.
-				if (!GameDataSerializeManager.GetBool(Type_Tutorial.Tuto_Vanhelsing.ToString(), false))
+				if (Global.CurrentPlayerInfo.IsTutorial())
 				{
 					// 튜토리얼 스테이지를 가져와서 설정한다.
 					DBC_Attribute_Stage tutorialStageInfo = DBC_Attribute_Stage.First(d => d.StageTableName == 15);

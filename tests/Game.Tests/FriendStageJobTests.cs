@@ -130,10 +130,13 @@ namespace Game.Tests
 				MessengerFriendNotPlaying("2001", "Dave");
 				LoginJobTests.EnterLobby("1501");
 				Lobby.OnFriendInviteOpen();
-				Row<UFriendInviteItem>("Dave").OnHeartSend();
+				UFriendInviteItem row = Row<UFriendInviteItem>("Dave");
+				row.OnHeartSend();
 				Confirm();
 				SceneLobbyCommon common = Global.GetLobbyCommonScene();
 				TestGame.RunUntil(() => Global.CurrentPlayerInfo.GetInviteFriendData("2001").nextHeartFlag == Global.NetWorkInviteDelay);
+				// The invited friend can't be invited again before the delay: the row's button hides.
+				TestGame.RunUntil(() => !row.SendHeartButtonObject.activeSelf);
 				Assert.True(common.InviteObject.activeSelf);
 				Assert.Equal(string.Format(Global.GetUIText(Type_UIText.EVNET_INVITE_TEXT_02), 1), common.InviteObject.transform.FindChild("TitleLabel").GetComponent<UILabel>().text);
 				Assert.Contains("500", common.InviteObject.transform.FindChild("InviteCountDescLabel").GetComponent<UILabel>().text);

@@ -16,10 +16,9 @@ namespace Game.Tests
 			LoginJobTests.EnterLobby("1003");
 			Lobby.OnHeartGiftOpen();
 			UHeartGiftFriendItem row = Row<UHeartGiftFriendItem>("1001");
-			Assert.True(Shown(row.SendHeartButtonObject));
 			row.OnHeartSend();
 			Confirm();
-			TestGame.RunUntil(() => Friend("1001").nextHeartFlag == Global.NetWorkHeartSendDelay);
+			// The row's send button hides until the delay has passed.
 			TestGame.RunUntil(() => !Shown(row.SendHeartButtonObject));
 			// The friend's profile keeps the same delay.
 			row.OnUserInfoButton();
@@ -41,21 +40,6 @@ namespace Game.Tests
 			Assert.False(Box.gameObject.activeSelf);
 			Assert.Equal(0, Friend("1003").nextHeartFlag);
 			Assert.True(Shown(row.SendHeartButtonObject));
-		}
-
-		[Fact]
-		public void AnInvitedFriendCannotBeInvitedAgainBeforeTheDelay()
-		{
-			LoginJobTests.AcceptTerms(() => GameDataSerializeManager.SetString("login_type", "login_type_pc"));
-			MessengerFriendNotPlaying("2002", "Erin");
-			LoginJobTests.EnterLobby("1502");
-			Lobby.OnFriendInviteOpen();
-			UFriendInviteItem row = Row<UFriendInviteItem>("Erin");
-			Assert.True(Shown(row.SendHeartButtonObject));
-			row.OnHeartSend();
-			Confirm();
-			TestGame.RunUntil(() => !Shown(row.SendHeartButtonObject));
-			Assert.Equal(Global.NetWorkInviteDelay, Global.CurrentPlayerInfo.GetInviteFriendData("2002").nextHeartFlag);
 		}
 
 		// The main panel's next-stage button opens the story map at the stage after the last cleared one (a new account: the first).

@@ -61,7 +61,7 @@ namespace Game.Tests
 		{
 			GameServer.Notices.Add(new Protocol.NoticeInfo { ID = 9, Type = Type_Notice.Notice, Show = Type_NoticeShow.EveryTime, Message = "Maintenance at noon" });
 			string log;
-			try { log = EnterLobby("1001"); }
+			try { log = EnterLobby("1070"); }
 			finally { GameServer.Notices.Clear(); }
 
 			Assert.DoesNotContain("Exception:", log);

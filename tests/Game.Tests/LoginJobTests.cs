@@ -38,6 +38,17 @@ namespace Game.Tests
 			TestGame.RunUntil(() => Global.FindLobbyScene() != null && Application.loadedLevelName == "LobbyScene");
 		}
 
+		// The lobby's popups show the rewards waiting first; the player confirms each until the day's check-in is taken.
+		public static void TakeCheckIn()
+		{
+			GameObject reward = Global.FindLobbyScene().ObjUIDailyReward;
+			TestGame.RunUntil(() =>
+			{
+				if (reward.activeSelf) reward.GetComponent<UDailyReward>().OnClickConfirm();
+				return Global.CurrentPlayerInfo.AttendanceIndex == 0 && !WaitNetworkManager.Instance.gameObject.activeSelf;
+			});
+		}
+
 		[Fact]
 		public void J1_VersionCheckLeadsToTheTermsOnANewDevice()
 		{

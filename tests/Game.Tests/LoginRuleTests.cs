@@ -169,8 +169,13 @@ namespace Game.Tests
 				GameDataSerializeManager.SetString("WebNotice8", DateTime.Now.ToString());
 				Login.OnTouchSceen();
 
-				// A notice on screen would wait for its close button, so reaching the lobby means none was shown.
-				TestGame.RunUntil(() => Global.FindLobbyScene() != null && Application.loadedLevelName == "LobbyScene");
+				bool shown = false;
+				TestGame.RunUntil(() =>
+				{
+					shown |= Global.FindPromoteScene() != null && Global.FindPromoteScene().WebNoticePanel.activeSelf;
+					return Global.FindLobbyScene() != null && Application.loadedLevelName == "LobbyScene";
+				});
+				Assert.False(shown);
 			}
 			finally
 			{

@@ -80,7 +80,7 @@ namespace Game.Tests
 		public void AHeartComesBackAfterTheRefillTimeUpToFive()
 		{
 			EnterLobby("2203");
-			TestGame.RunUntil(() => Global.CurrentPlayerInfo.AttendanceIndex == 0);
+			LoginJobTests.TakeCheckIn();
 			ClearJobTests.EnterStage("2203", 5001);
 			ClearJobTests.EnterStage("2203", 5001);
 

@@ -95,7 +95,7 @@ namespace Game.Tests
 		{
 			EnterLobby("3901");
 			// The day's check-in gold reaches the account the store shows once the store has refreshed it.
-			TestGame.RunUntil(() => Global.CurrentPlayerInfo.AttendanceIndex == 0);
+			LoginJobTests.TakeCheckIn();
 			Lobby.OnGoldShopOpen();
 			Shown<UGoldStoreItem>("1000 Gold");
 			Lobby.OnRuneSummonOpen();

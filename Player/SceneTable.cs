@@ -131,6 +131,7 @@ public static class SceneTable
 			MessageBox();
 			BattleUI();
 			EndScreens(GameObject.Find("SceneGame").GetComponent<SceneGame>());
+			BoastsAndRelay(GameObject.Find("SceneGame").GetComponent<SceneGame>());
 		});
 		Battle(Path.Combine(root, "Resources", "DesignData.bytes"));
 	}
@@ -313,8 +314,8 @@ public static class SceneTable
 		TweenPosition blue = result.BlueRuneSpriteObject.GetComponent<TweenPosition>();
 		blue.to = Vector3.up;
 		fade.to = 0;
-		OnFinished(blue, () => blue.transform.localPosition == blue.to, result.TweenBule);
-		OnFinished(fade, () => box.alpha == fade.to, result.TweenEffectAlpha);
+		OnFinished(blue, result.TweenBule);
+		OnFinished(fade, result.TweenEffectAlpha);
 		Named<UILabel>(result.DelayMessageLabelObject, "DelayMessageLabel");
 		Named<UILabel>(result.ResultMessageLabelObject, "ResultMessageMessageLabel");
 		Named<UILabel>(result.CloseButtonObject, "CloseButtonLabel");
@@ -322,11 +323,11 @@ public static class SceneTable
 			"RedRuneNameLabel", "BonusDescLabel");
 	}
 
-	// NGUI's On Finished list of a lobby tween, as TweenOnFinished below holds it.
-	static void OnFinished(UITweener tween, Func<bool> atEnd, Action call)
+	// NGUI's On Finished list of a tween, as TweenOnFinished below holds it: the public method of a scene script it calls.
+	static void OnFinished(UITweener tween, Action call)
 	{
 		TweenOnFinished finished = tween.gameObject.AddComponent<TweenOnFinished>();
-		finished.atEnd = atEnd;
+		finished.tween = tween;
 		finished.onFinished = call;
 	}
 
@@ -401,7 +402,7 @@ public static class SceneTable
 		UISprite picture = Child(bought.gameObject, "CharSprite").AddComponent<UISprite>();
 		TweenColor reveal = picture.gameObject.AddComponent<TweenColor>();
 		reveal.from = new Color(1, 1, 1, 0);
-		OnFinished(reveal, () => picture.alpha == reveal.to.a, bought.OnTweenEnd);
+		OnFinished(reveal, bought.OnTweenEnd);
 		UWeaponEnchantSelectList picker = lobby.ObjUIWeaponEnchantSelectList.GetComponent<UWeaponEnchantSelectList>();
 		picker.WeaponEnchantSelectListRangePanel.AddComponent<UIPanel>();
 		picker.WeaponEnchantSelectListGrid.AddComponent<UIGrid>();
@@ -671,7 +672,8 @@ public static class SceneTable
 		foreach (object[] item in MainPoolItems.Concat(Drops)) Prefab("Pool/GamePool/", (string)item[0], (Type)item[1]);
 		Prefab("UI/MiniMap/", "MiniMapActor", typeof(UMiniMapActor));
 		foreach (string pool in new[] { "GameItemPool", "GameSoundPool" }) Prefab("Pool/", pool, typeof(PathologicalGames.SpawnPool));
-		Pool("Pool/GameParticlePool", "Target", null, "Friend_Appear", null, "Special_Button_Start", null);
+		Pool("Pool/GameParticlePool", "Target", null, "Friend_Appear", null, "Special_Button_Start", null, "ExclamationMark", null, "AllGhost_Headshot", null,
+			"AllGhost_RiskShot", null);
 		foreach (string name in Enum.GetNames(typeof(Type_Class)))
 		{
 			if (name == "VanHelsing") Pool("Pool/CharacterPool/GameVanHelsingPool", "FlameShot", typeof(EffectVanHelsingAttack), "VinHelsing_Special", typeof(EffectVanHelsingSpecialAttack));
@@ -788,7 +790,7 @@ public static class SceneTable
 		TweenPosition tween = Child(scene.StartPanel, "StartTween").AddComponent<TweenPosition>();
 		tween.to = Vector3.up;
 		tween.enabled = false;
-		Finished(scene.StartPanel, tween, scene, "OnFirendSelect");
+		OnFinished(tween, scene.OnFirendSelect);
 		GameObject minimap = Child(ui, "MiniMap");
 		UMiniMap map = minimap.AddComponent<UMiniMap>();
 		foreach (string name in new[] { "Indicate", "Start", "CrossRoad" }) Child(minimap, name);
@@ -812,13 +814,15 @@ public static class SceneTable
 		Controls(controls, scene);
 	}
 
-	// What the controls find on themselves: the auto-attack toggle and its label, the move button's sprite, the special
-	// gauge's five slots (each with its bright mark) and its time label; the hero's three portraits on the state panel.
+	// What the controls find on themselves: the auto-attack toggle and its label (saved hidden: its ApplyToUI hides it, and
+	// the relay's SceneGame.ResetAutoAttack reaches it hidden), the move button's sprite, the special gauge's five slots
+	// (each with its bright mark) and its time label; the hero's three portraits on the state panel.
 	static void Controls(GameObject controls, SceneGame scene)
 	{
 		GameObject auto = controls.transform.FindChild("UAutoAttackBtn").gameObject;
 		auto.AddComponent<UIToggle>();
 		Named<UILabel>(auto, "AutoAttackLabel");
+		Hidden(auto);
 		Child(controls.transform.FindChild("UMoveButton").gameObject, "Sprite").AddComponent<UISprite>().spriteName = "Move_Left";
 		USpecialGauge gauge = controls.transform.FindChild("SpecialGauge").GetComponent<USpecialGauge>();
 		gauge.TimeStamp.AddComponent<UILabel>();
@@ -853,7 +857,7 @@ public static class SceneTable
 		for (int i = 1; i <= 3; i++) Child(stars, "EnableStar" + i).AddComponent<TweenScale>();
 		TweenScale pop = scene.ResultPanel.GetComponent<TweenScale>();
 		pop.from = Vector3.zero;
-		Finished(scene.ResultPanel, pop, scene, "OnMissionStarDirect");
+		OnFinished(pop, scene.OnMissionStarDirect);
 		// The battle tutorial's talk panel (its line and picture) and the training's panel (MoveTutorial: its explain
 		// boxes with their line and button, the tap mark, the move arrows); wired before it wakes, as a saved scene is.
 		GameObject tutorial = new GameObject("GameTutorialManager");
@@ -889,47 +893,49 @@ public static class SceneTable
 		}
 	}
 
-	// A tween's On Finished on the object it shows: the receiver's method that it calls.
-	static void Finished(GameObject shown, UITweener tween, MonoBehaviour receiver, string method)
+	// The boast panel's title and line and its two score cards, the player's ("Mine") and the friend's (name, line,
+	// picture); the result's ranking rows Rank1 to Rank3 (name, place, score, picture); the relay's hero list: its labels,
+	// grid and row template (an inactive object that the list copies: the hero's picture, the current mark and the select
+	// button with their labels).
+	static void BoastsAndRelay(SceneGame scene)
 	{
-		TweenFinished finished = shown.AddComponent<TweenFinished>();
-		finished.tween = tween;
-		finished.eventReceiver = receiver;
-		finished.callWhenFinished = method;
+		Named<UILabel>(scene.BoastDlgPanel, "Title", "MsgLabel");
+		foreach (string side in new[] { "Mine", "Friend" })
+		{
+			GameObject card = Child(scene.BoastDlgPanel, side);
+			Named<UILabel>(card, "NameLabel", "Contents");
+			Named<UITexture>(card, "KakaoImage");
+			card.AddComponent<UBoastKakaoSet>();
+		}
+		GameObject rank = Child(scene.ResultPanel, "Rank");
+		for (int i = 1; i <= 3; i++)
+		{
+			GameObject row = Child(rank, "Rank" + i);
+			Named<UILabel>(row, "Name", "Order", "Score");
+			Named<UITexture>(row, "KakaoImage");
+			row.AddComponent<UResulKakaoSet>();
+		}
+		UCharacterSelect relay = scene.Special_RelayPanel.GetComponent<UCharacterSelect>();
+		Named<UILabel>(relay.gameObject, "CharacterSelectTitleLabel", "CharacterSelectDescLabel", "RelayBtnLabel");
+		relay.CharacterSelectRangePanel.AddComponent<UIPanel>();
+		relay.CharacterSelectGrid.AddComponent<UIGrid>();
+		GameObject template = relay.CharacterSelectItem;
+		template.SetActive(false);
+		Named<UISprite>(template, "CharSprite");
+		UCharacterSelectItem item = template.AddComponent<UCharacterSelectItem>();
+		Wire(item, template, 1);
+		Named<UILabel>(item.CurrentCharacterObject, "CurrentButtonLabel");
+		Named<UILabel>(item.SelectButtonObject, "SelectButtonLabel");
+		item.SelectButtonObject.AddComponent<UIButton>();
+		item.SelectButtonObject.AddComponent<Collider>();
 	}
 }
 
-// A tween's On Finished as a saved scene holds it: when the tween has played to its end while this object is shown,
-// the method named callWhenFinished is called on eventReceiver, by name (a private one too, as NGUI's
-// eventReceiver/callWhenFinished message reaches it).
-public class TweenFinished : MonoBehaviour
-{
-	public UITweener tween;
-	public MonoBehaviour eventReceiver;
-	public string callWhenFinished;
-	bool atEnd;
-
-	void OnEnable()
-	{
-		atEnd = false;
-	}
-
-	void LateUpdate()
-	{
-		bool was = atEnd;
-		atEnd = tween is TweenPosition ? tween.transform.localPosition == ((TweenPosition)tween).to
-			: tween is TweenScale ? tween.transform.localScale == ((TweenScale)tween).to
-			: tween.GetComponent<UIRect>().alpha == ((TweenAlpha)tween).to;
-		if (atEnd && !was)
-			eventReceiver.GetType().GetMethod(callWhenFinished, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(eventReceiver, null);
-	}
-}
-
-// NGUI's On Finished list of a lobby tween as a saved scene holds it: the call when the tween has played to its end (its
-// value at the end after standing elsewhere, or when it is shown at the end, played while its panel opened).
+// NGUI's On Finished list of a tween as a saved scene holds it: the call when the tween has played to its end (its value
+// at the end after standing elsewhere, or when it is shown at the end, played while its panel opened).
 public class TweenOnFinished : MonoBehaviour
 {
-	public Func<bool> atEnd;
+	public UITweener tween;
 	public Action onFinished;
 	bool was;
 
@@ -940,7 +946,9 @@ public class TweenOnFinished : MonoBehaviour
 
 	void LateUpdate()
 	{
-		bool now = atEnd();
+		bool now = tween is TweenPosition ? tween.transform.localPosition == ((TweenPosition)tween).to
+			: tween is TweenScale ? tween.transform.localScale == ((TweenScale)tween).to
+			: tween.GetComponent<UIRect>().alpha == (tween is TweenColor ? ((TweenColor)tween).to.a : ((TweenAlpha)tween).to);
 		if (now && !was) onFinished();
 		was = now;
 	}

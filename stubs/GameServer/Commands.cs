@@ -467,15 +467,17 @@ public partial class GameServer
 		return new RES_SelectPet { EquipPetID = q.PetID };
 	}
 
-	/// <summary>ItemID is the Buy_Char of the character's row; its PriceType/Price are paid.</summary>
+	/// <summary>ItemID is the Buy_Char of the character's row; its PriceType/Price are paid. The character comes with its
+	/// BasicWeapon equipped (the buy result shows it), handed over as AddWeaponDetail.</summary>
 	RES_BuyCharacter Do(Account a, REQ_BuyCharacter q)
 	{
 		DBC_Attribute_Char c = Need<DBC_Attribute_Char>(x => x.Buy_Char == q.ItemID && x.Buy_Char != 0, q.ItemID);
 		if (a.Chars.CharDataList.ContainsKey(c.ID))
 			throw new Fail(BadRequest, "Character " + c.ID + " owned already");
 		Spend(a, c.PriceType, c.Price);
-		a.Chars.CharDataList[c.ID] = new CharacterData();
-		return Fill(a.User, new RES_BuyCharacter { CharacterID = c.ID, CharDataList = a.Chars.CharDataList, SlotList = a.Artifacts.SlotList });
+		WeaponDetail weapon = AddWeapon(a, c.BasicWeapon);
+		a.Chars.CharDataList[c.ID] = new CharacterData { EquipWeaponDetail = weapon.UID };
+		return Fill(a.User, new RES_BuyCharacter { CharacterID = c.ID, CharDataList = a.Chars.CharDataList, SlotList = a.Artifacts.SlotList, AddWeaponDetail = weapon });
 	}
 
 	/// <summary>ItemID names the pet's Item row (RefID = the pet); the pet's PriceType/Price, or its Change price, are paid.</summary>

@@ -223,7 +223,7 @@ namespace Game.Tests
 			Assert.True(Box.gameObject.activeSelf);
 			Assert.Equal(Global.GetUITableString(Type_UIText.UI_TEXT_47), Message);
 			Assert.Equal(20, Player.user.Crystal);
-			Assert.Equal(2, Player.weapon.WeaponDetailList.Count);
+			Assert.Equal(3, Player.weapon.WeaponDetailList.Count); // the first weapon, the bought Eri's bow, the drawn one
 		}
 
 		[Fact]

@@ -61,18 +61,13 @@ namespace Game.Tests
 			Assert.Equal(2101, GameStageManager.Instance.Get_DropPet.PetData.ID);
 		}
 
-		// J25: a player whose messenger friends play here buys Friend Help on the ready screen; at the stage start the friend
-		// select shows a friend's leader hero (the server's friend data) and arms the call button; the called hero fights.
-		// (Main's scene wakes the controls after the stage start's SceneGame.OnFirendSelect, so the test opens the friend
-		// select through the call button as OnFirendSelect does.)
+		// J25: a player whose messenger friends play here buys Friend Help on the ready screen; the stage start
+		// (SceneGame.OnFirendSelect) opens the friend select, which shows a friend's leader hero (the server's friend data)
+		// and arms the call button; the called hero fights.
 		[Fact]
 		public void J25_CallingAFriendBringsTheFriendsHeroIntoTheFight()
 		{
-			LoginJobTests.EnterLobby("7207");
-			Global.CurrentPlayerInfo.selectWorldIndex = 1;
-			Global.CurrentPlayerInfo.selectStageID = 5001;
-			GameDataSerializeManager.SetBool(Type_Tutorial.Tuto_Vanhelsing.ToString(), true);
-			Global.FindLobbyScene().OnReadyOpen();
+			OpenReady(5001, "7207");
 			ReadyStore.OnCheck(Global.FindChildObject(ReadyStore.gameObject, "ItemBuyCheckbox_1"));
 			ReadyStore.OnBuyItem();
 			TestGame.RunUntil(() => Global.CurrentPlayerInfo.user.ItemCount_CallFriend == 1);
@@ -80,9 +75,8 @@ namespace Game.Tests
 			TestGame.RunUntil(() => Application.loadedLevelName == "UIScene");
 			TestGame.RunUntil(() => Global.GetPlayerActor() != null && GameStageManager.Instance.Get_WaveManager != null, 20);
 			SceneGame game = Global.FindGameScene();
-			UCallFriend call = GameObject.Find("UIGameRoot").GetComponentsInChildren<UCallFriend>(true)[0];
+			UCallFriend call = GameObject.Find("UIGameRoot").GetComponentInChildren<UCallFriend>();
 
-			call.OnKakaoDlg(true);
 			Assert.True(game.FriendSelectPanel.activeSelf);
 			Assert.Equal(1101, call.CharID);
 			game.FriendSelectPanel.GetComponent<UFriendSelect>().OnOkClick();

@@ -211,6 +211,36 @@ namespace Game.Tests
 			Assert.True(GameDataSerializeManager.GetBool("Tuto_GetItem", false));
 		}
 
+		// A new player's first Start plays the training stage (table 15) with its tutorial; tapping on through its lines
+		// reaches its end (MoveTutorial), which saves the flag and returns to the lobby; the next Start plays the chosen stage.
+		[Fact]
+		public void J30_ANewPlayersFirstStartPlaysTheTrainingAndTheNextStartTheChosenStage()
+		{
+			Global.CurrentPlayerInfo.DataClear();
+			LoginJobTests.EnterLobby("4002");
+			Global.CurrentPlayerInfo.selectWorldIndex = 1;
+			Global.CurrentPlayerInfo.selectStageID = 5001;
+			Global.FindLobbyScene().OnReadyOpen();
+			Global.FindLobbyScene().ObjUIReadyStore.GetComponent<UReadyStore>().OnGameStart();
+			FriendStageJobTests.Confirm();
+			TestGame.RunUntil(() => Application.loadedLevelName == "UIScene" && GameStageManager.Instance.Get_WaveManager != null, 20);
+			Assert.Equal(15, GameStageManager.Instance.GetStageInfo().StageTableName);
+			Assert.Equal(Type_Tutorial.Tuto_Vanhelsing, GameTutorialManager.Get.GetCurrentState());
+
+			MoveTutorial training = GameTutorialManager.Get.MoveTutorial_UI.GetComponent<MoveTutorial>();
+			TestGame.RunUntil(() =>
+			{
+				if (Application.loadedLevelName == "UIScene") training.Click();
+				return InLobby();
+			}, 30);
+			Assert.True(GameDataSerializeManager.GetBool(Type_Tutorial.Tuto_Vanhelsing.ToString(), false));
+
+			Global.FindLobbyScene().OnReadyOpen();
+			Global.FindLobbyScene().ObjUIReadyStore.GetComponent<UReadyStore>().OnGameStart();
+			TestGame.RunUntil(() => Application.loadedLevelName == "UIScene" && GameStageManager.Instance.Get_WaveManager != null, 20);
+			Assert.Equal(5001, GameStageManager.Instance.GetStageInfo().ID);
+		}
+
 		static string Balloon(GameObject panel)
 		{
 			return panel.activeSelf ? panel.transform.FindChild("BalloonLabel").GetComponent<UILabel>().text : null;

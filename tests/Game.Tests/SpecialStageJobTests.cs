@@ -66,7 +66,18 @@ namespace Game.Tests
 
 			GameClearManager.Instance.OnPlayerDead();
 			TestGame.RunUntil(() => Game.Special_RelayPanel.activeSelf);
-			Assert.Equal(2, Game.Special_RelayPanel.GetComponent<UCharacterSelect>().CharacterSelectGrid.transform.childCount);
+			UCharacterSelect relay = Game.Special_RelayPanel.GetComponent<UCharacterSelect>();
+			UCharacterSelectItem[] rows = relay.CharacterSelectGrid.GetComponentsInChildren<UCharacterSelectItem>();
+			Assert.Equal(new[] { "VanHelsing", "Kael" }, rows.Select(r => r.CurrentCharacterData.CharacterData.Name_Eng).ToArray());
+
+			// The fallen hero's class is used up; the player picks Kael and relays, and Kael plays on.
+			rows[1].OnSelectClick();
+			relay.OnClickRelay();
+			Assert.False(Game.Special_RelayPanel.activeSelf);
+			PlayerActor kael = Global.GetPlayerActor();
+			Assert.Equal("Kael", kael.Charactor.Name_Eng);
+			TestGame.RunUntil(() => raid.CurStageNumber() == 6, 60);
+			Assert.True(kael == Global.GetPlayerActor() && GameClearManager.Instance.IsEnableGame);
 		}
 	}
 }

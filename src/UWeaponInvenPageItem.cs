@@ -52,8 +52,7 @@ public class UWeaponInvenPageItem : MonoBehaviour
 	public void OnSelectInvenItem(GameObject slot)
 	{
 		ResetSelect(slot);
-		if (mOwner != null)
-			mOwner.OnSelectWeapon(Global.CurrentPlayerInfo.GetClientWeaponData(m_PageInfo.List[WeaponInvenList.IndexOf(slot)]), slot.transform.position);
+		mOwner.OnSelectWeapon(Global.CurrentPlayerInfo.GetClientWeaponData(m_PageInfo.List[WeaponInvenList.IndexOf(slot)]), slot.transform.position);
 	}
 
 	// Only selectObj stays checked; null unchecks every slot.

@@ -1021,8 +1021,8 @@ public class Global
             string tempKey = "login_type";
             // The stored key is removed before it is dispatched, so a failed platform logout is
             // not retried on the next call. An empty or unknown value skips every platform call.
-            string value = GameDataSerializeManager.GetStringUserID(tempKey, string.Empty);
-            GameDataSerializeManager.DeleteKeyUserID(tempKey);
+            string value = GameDataSerializeManager.GetString(tempKey, string.Empty);
+            GameDataSerializeManager.ClearData(tempKey);
 
             if (value != null)
             {

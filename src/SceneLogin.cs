@@ -450,11 +450,12 @@ public class SceneLogin : BaseScene
     }
     
     /// <summary>
-    /// Both confirmations send the guide step whatever the result of the message box.
+    /// Whatever the result of the message box, the nickname's confirmation opens the recommender step and the
+    /// recommender's sends Auth.
     /// </summary>
     private void OnResultNickName(bool result)
     {
-        GameNetSendWrapperManager.Instance.SendAuth();
+        SetRecommendationName();
     }
     
     private void OnResultRecommend(bool result)

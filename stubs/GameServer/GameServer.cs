@@ -152,7 +152,9 @@ public partial class GameServer
 			throw new Fail(BadRequest, "Bad body for " + command);
 		Account account = null;
 		string token = request.QueryString["token"];
-		if (command != "Ver" && command != "Join" && command != "Auth" && (token == null || !tokens.TryGetValue(token, out account)))
+		// A Nick names its account, so one that has no nickname yet may choose it without a token (after a restart it has none).
+		if (command != "Ver" && command != "Join" && command != "Auth" && (token == null || !tokens.TryGetValue(token, out account))
+			&& !(req is REQ_Nick nick && nick.HelloGhostID != null && accounts.TryGetValue(nick.HelloGhostID, out account) && string.IsNullOrEmpty(account.User.NickName)))
 			throw new Fail((int)eResultCode.GD_LOGIN_FAIL_KEY, "Bad token", 401);
 		MethodInfo handler = GetType().GetMethod("Do", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(Account), type }, null);
 		return handler.Invoke(this, BindingFlags.DoNotWrapExceptions, null, new[] { account, req }, null);

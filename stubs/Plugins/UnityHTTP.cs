@@ -1,6 +1,8 @@
 // Stand-in for the UnityHTTP plug-in (Request, Response): real HTTP through HttpClient; the callback runs on the frame loop.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Net.Sockets;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Plugins;
@@ -57,6 +59,11 @@ namespace UnityHTTP
 						response.Text = await answer.Content.ReadAsStringAsync();
 					}
 				}
+				catch (HttpRequestException e) when (e.InnerException is SocketException)
+				{
+					// Unity's HTTP library throws a failed connection as an IOException around a SocketException whose code is the SocketError.
+					exception = new IOException(e.Message, new MonoSocketException(((SocketException)e.InnerException).SocketErrorCode));
+				}
 				catch (Exception e)
 				{
 					exception = e;
@@ -67,6 +74,14 @@ namespace UnityHTTP
 				}
 			});
 		}
+	}
+
+	// Unity's Mono gives a socket error's code as its SocketError number on every platform.
+	class MonoSocketException : SocketException
+	{
+		public MonoSocketException(SocketError error) : base((int)error) { }
+
+		public override int ErrorCode { get { return (int)SocketErrorCode; } }
 	}
 
 	public class Response

@@ -43,6 +43,18 @@ namespace Game.Tests
 			TestGame.RunUntil(() => Shown(Login.NickPanel) || Shown(Login.TouchPanel));
 		}
 
+		// Types a nickname and confirms the server's answer; the recommender step follows.
+		internal static void ChooseNickname(string name)
+		{
+			Input(Login.NickPanel).text = name;
+			Login.NickPanel.GetComponent<UNickName>().OnOK();
+			TestGame.RunUntil(() => Message != null);
+			Assert.Equal(string.Format(Global.GetUIText(Type_UIText.UI_TEXT_01), name), Message);
+			Confirm();
+			Assert.True(Shown(Login.RecommendationNamePanel));
+			Assert.False(Shown(Login.NickPanel));
+		}
+
 		[Fact]
 		public void J4_GooglePlaySignInJoinsAndAsksANewPlayerForANickname()
 		{
@@ -53,28 +65,48 @@ namespace Game.Tests
 			Assert.False(string.IsNullOrEmpty(NetPlayManager.Instance.token));
 			Assert.True(Shown(Login.NickPanel));
 			Assert.False(Shown(Login.LoginAndroidPanel));
+
+			// Logging out in the lobby forgets the sign-in: another player signs in with Facebook.
+			ChooseNickname("Hero");
+			Login.RecommendationNamePanel.GetComponent<URecommendationName>().OnContinue();
+			TestGame.RunUntil(() => Shown(Login.TouchPanel));
+			Login.OnTouchSceen();
+			TestGame.RunUntil(() => FriendStageJobTests.Lobby != null && Application.loadedLevelName == "LobbyScene");
+			FriendStageJobTests.Lobby.OnSetupOpen();
+			FriendStageJobTests.Lobby.ObjUISetup.GetComponent<USetup>().OnLogout();
+			Confirm();
+			TestGame.RunUntil(() => Login != null && Shown(Login.TermsPanel));
+			Assert.Equal("", GameDataSerializeManager.GetString("login_type"));
+			UTerms terms = Login.TermsPanel.GetComponent<UTerms>();
+			foreach (UIToggle toggle in terms.GetComponentsInChildren<UIToggle>(true)) toggle.value = true;
+			terms.OnLeftToggle();
+			terms.OnRightToggle();
+			Login.OnTermsOK();
+			Assert.True(Shown(Login.LoginAndroidPanel));
+			Local.User.id = "fb-" + Guid.NewGuid().ToString("N");
+			Login.LoginAndroidPanel.GetComponent<ULoginAndroid>().OnFacebookLogin();
+			TestGame.RunUntil(() => Shown(Login.NickPanel));
+			Assert.Equal(Local.User.id, Global.CurrentPlayerInfo.kakaoID);
 		}
 
 		[Fact]
-		public void J5_ChoosingANicknameLogsInToTheTitleScreen()
+		public void J5_ChoosingANicknameAfterARestartLogsInToTheTitleScreen()
 		{
 			SignInGooglePlay();
-			Input(Login.NickPanel).text = "Hero";
-			Login.NickPanel.GetComponent<UNickName>().OnOK();
-			TestGame.RunUntil(() => Message != null);
+			string device = Application.persistentDataPath;
+			TestGame.Boot(() => Login != null && Shown(Login.NickPanel), () => PlayerLoop.PersistentDataPath = device);
 
-			Assert.Equal(string.Format(Global.GetUIText(Type_UIText.UI_TEXT_01), "Hero"), Message);
-			Confirm();
+			ChooseNickname("Hero");
+			Login.RecommendationNamePanel.GetComponent<URecommendationName>().OnContinue();
 			TestGame.RunUntil(() => Shown(Login.TouchPanel));
 			Assert.Equal("Hero", Global.CurrentPlayerInfo.user.NickName);
-			Assert.False(Shown(Login.NickPanel));
 		}
 
 		[Fact]
 		public void J5_EnteringARecommenderConfirmsItAndLogsIn()
 		{
-			LoginJobTests.LogInPC("1002");
-			Login.SetRecommendationName();
+			SignInGooglePlay();
+			ChooseNickname("Hero");
 			Input(Login.RecommendationNamePanel).text = "Alice";
 			Login.RecommendationNamePanel.GetComponent<URecommendationName>().OnOK();
 			TestGame.RunUntil(() => Message != null);

@@ -1,4 +1,6 @@
 using System;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using Protocol;
 using UnityEngine;
@@ -44,6 +46,25 @@ namespace Game.Tests
 			finally
 			{
 				GameServer.LatestClientVersion = null;
+			}
+		}
+
+		[Fact]
+		public void NoServerListeningShowsTheConnectionMessage()
+		{
+			string url = null;
+			try
+			{
+				TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+				probe.Start();
+				int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+				probe.Stop();
+				TestGame.Boot(() => Message != null, () => { url = NetConnetUrl.Url; NetConnetUrl.Url = "http://127.0.0.1:" + port; });
+				Assert.StartsWith(ConstantNetwork.CONNREFUSED + " ", Message);
+			}
+			finally
+			{
+				if (url != null) NetConnetUrl.Url = url;
 			}
 		}
 
@@ -104,10 +125,8 @@ namespace Game.Tests
 		public void AndroidGuestsOnTwoDevicesGetTwoAccounts()
 		{
 			GuestLoginOn("device-a");
-			Input(Login.NickPanel).text = "Guest";
-			Login.NickPanel.GetComponent<UNickName>().OnOK();
-			TestGame.RunUntil(() => Message != null);
-			Confirm();
+			ChooseNickname("Guest");
+			Login.RecommendationNamePanel.GetComponent<URecommendationName>().OnContinue();
 			TestGame.RunUntil(() => Shown(Login.TouchPanel));
 
 			GuestLoginOn("device-b");
@@ -148,8 +167,8 @@ namespace Game.Tests
 		[Fact]
 		public void AnUnknownRecommenderShowsItsMessageAndKeepsThePanel()
 		{
-			LoginJobTests.LogInPC("1002");
-			Login.SetRecommendationName();
+			SignInGooglePlay();
+			ChooseNickname("Hero");
 			Input(Login.RecommendationNamePanel).text = "Nobody";
 			Login.RecommendationNamePanel.GetComponent<URecommendationName>().OnOK();
 			TestGame.RunUntil(() => Message != null);

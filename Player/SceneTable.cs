@@ -297,11 +297,16 @@ public static class SceneTable
 		URubyGiftFriendList gift = lobby.ObjUIRubyGiftFriendList.GetComponent<URubyGiftFriendList>();
 		Named<UILabel>(gift.gameObject, "GiftItemCountLabel");
 		FriendPages(gift.gameObject, gift.RubyGiftFriendListListBox, typeof(URubyGiftFriendListPageItem), "FriendListObject", typeof(URubyGiftFriendItem));
+		// The beginner package: its title, price, up to three goods with their icons, the buy button's label.
+		Named<UILabel>(lobby.ObjUIBeginerSetStore, "TitleLabel", "PriceLabel", "GoodsLabel1", "GoodsLabel2", "GoodsLabel3", "BuyButtonLabel");
+		Named<UISprite>(lobby.ObjUIBeginerSetStore, "GoodsSprite1", "GoodsSprite2", "GoodsSprite3");
 	}
 
-	// The rune draw's result: each rune slides in on its tween, the box fades on its panel's tween.
+	// The rune draw (its price, the keys held, what an open costs) and its result: each rune slides in on its tween, the box
+	// fades on its panel's tween.
 	static void RuneSummon(SceneLobby lobby)
 	{
+		Named<UILabel>(lobby.ObjUIRuneSummon, "PriceCountLabel", "KeyCountLabel", "RuneBoxOpenDescLabel");
 		URuneSummonResultDlg result = lobby.ObjUIRuneSummonResultDlg.GetComponent<URuneSummonResultDlg>();
 		foreach (GameObject rune in new[] { result.BlueRuneSpriteObject, result.GoldRuneSpriteObject, result.GreenRuneSpriteObject,
 			result.GreyRuneSpriteObject, result.PurpleRuneSpriteObject, result.RedRuneSpriteObject })
@@ -426,6 +431,10 @@ public static class SceneTable
 		USymbolEquip equip = symbol.SymbolEquipPanel.GetComponent<USymbolEquip>();
 		equip.SymbolPanel = symbol.gameObject;
 		Named<UILabel>(equip.gameObject, "OneNameLabel", "TwoNameLabel", "ThreeNameLabel");
+		// A closed slot's group shows what opening it costs (and, for the second and third, what opens it).
+		Named<UILabel>(equip.OpenSlotOne, "OnePriceLabel");
+		Named<UILabel>(equip.OpenSlotTwo, "TwoPriceLabel", "TwoOpenDescLabel");
+		Named<UILabel>(equip.OpenSlotThree, "ThreePriceLabel", "ThreeOpenDescLabel");
 		USymbolInven inven = symbol.SymbolInvenPanel.GetComponent<USymbolInven>();
 		inven.SymbolPanel = symbol.gameObject;
 		Named<UILabel>(inven.gameObject, "CurrentPageLabel", "SymbolRatingLabel");
@@ -439,6 +448,9 @@ public static class SceneTable
 			page.GetComponent<USymbolInvenPageItem>().SymbolInvenList.Add(slot);
 		}
 		Named<UILabel>(lobby.ObjUISymbolSlotOpen, "PriceLabel");
+		Named<UILabel>(lobby.ObjUISymbolMolderDlg, "PriceLabel");
+		Named<UILabel>(lobby.ObjUISymbolChangeSlotDlg, "SymbolItemNameLabel");
+		Named<UILabel>(lobby.ObjUISymbolChangeDlg, "SymbolItemNameLabel");
 		USymbolRecallResultDlg recall = lobby.ObjUISymbolRecallResultDlg.GetComponent<USymbolRecallResultDlg>();
 		Named<UILabel>(recall.ResultSuccesObject, "ItemNameLabel");
 		Named<TweenAlpha>(recall.ResultSuccesObject, "ResultItemSprite", "BoxSprite");

@@ -2113,6 +2113,64 @@ UPDATE "Type_UIText" SET "Text_Eng" = 'You got {0}!' WHERE "Name_Ref" = 'WEAPONM
 UPDATE "Type_UIText" SET "Text_Eng" = 'Rank {0}' WHERE "Name_Ref" = 'WEAPON_TEXT_03';
 UPDATE "Type_UIText" SET "Text_Eng" = '+{0}' WHERE "Name_Ref" = 'WEAPON_TEXT_05';
 UPDATE "Type_UIText" SET "Text_Eng" = '{0}' WHERE "Name_Ref" = 'WEAPON_TEXT_11';
+-- Texts that a message box shows: each says what the code does there.
+UPDATE "Type_UIText" SET "Text_Eng" = 'Summon an advanced symbol?' WHERE "Name_Ref" = 'ARTIFACT_EXPERTSUMMON_TEXT_01';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Summon a symbol?' WHERE "Name_Ref" = 'ARTIFACT_NORMALSUMMON_TEXT_01';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Choose a symbol first.' WHERE "Name_Ref" = 'ARTIFACT_TEXT_21';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Choose a symbol you own first.' WHERE "Name_Ref" = 'ARTIFACT_TEXT_23';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Open this slot first.' WHERE "Name_Ref" = 'ARTIFACT_TEXT_24';
+UPDATE "Type_UIText" SET "Text_Eng" = 'This symbol is at the top grade and cannot be fused.' WHERE "Name_Ref" = 'ARTIFACT_TEXT_25';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Fuse these two symbols?' WHERE "Name_Ref" = 'ARTIFACT_TEXT_26';
+UPDATE "Type_UIText" SET "Text_Eng" = 'You have no symbol to fuse.' WHERE "Name_Ref" = 'ARTIFACT_TEXT_27';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Choose the base symbol first.' WHERE "Name_Ref" = 'ARTIFACT_TEXT_28';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Every one of this symbol is equipped.' WHERE "Name_Ref" = 'ARTIFACT_TEXT_44';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Accept both terms to go on.' WHERE "Name_Ref" = 'CONTRACT_POPUP_02';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Close this offer? It comes back tomorrow.' WHERE "Name_Ref" = 'EVENT_STORE_TEXT_03';
+UPDATE "Type_UIText" SET "Text_Eng" = 'A coupon number has 17 characters.' WHERE "Name_Ref" = 'EVNET_COUPON_TEXT_02';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Tease this friend?' WHERE "Name_Ref" = 'FRIENDINFO_TEXT_04';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Delete your account? Everything in it will be lost.' WHERE "Name_Ref" = 'OPTION_TEXT_18';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Quit the game?' WHERE "Name_Ref" = 'OUT_TEXT';
+UPDATE "Type_UIText" SET "Text_Eng" = 'You have read this mail.' WHERE "Name_Ref" = 'POST_MESSAGE_HEART_RECV_04';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Delete this mail?' WHERE "Name_Ref" = 'POST_TEXT_03';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Coupon redeemed.' WHERE "Name_Ref" = 'RECV_COUPON_MESSAGE_01';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Open a rune box?' WHERE "Name_Ref" = 'RUNE_TEXT_01';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Your second symbol slot is open.' WHERE "Name_Ref" = 'UI_TEXT232';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Your third symbol slot is open.' WHERE "Name_Ref" = 'UI_TEXT233';
+UPDATE "Type_UIText" SET "Text_Eng" = 'First, a short training stage.' WHERE "Name_Ref" = 'UI_TEXT243';
+UPDATE "Type_UIText" SET "Text_Eng" = 'This stage cannot be played.' WHERE "Name_Ref" = 'UI_TEXT_02';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Log out?' WHERE "Name_Ref" = 'UI_TEXT_104';
+UPDATE "Type_UIText" SET "Text_Eng" = 'This account was deleted. Log in again?' WHERE "Name_Ref" = 'UI_TEXT_111';
+UPDATE "Type_UIText" SET "Text_Eng" = 'You teased this friend a moment ago. Wait a minute.' WHERE "Name_Ref" = 'UI_TEXT_112';
+UPDATE "Type_UIText" SET "Text_Eng" = 'You sent this friend a heart lately. Try again later.' WHERE "Name_Ref" = 'UI_TEXT_113';
+UPDATE "Type_UIText" SET "Text_Eng" = 'This friend cannot get gifts.' WHERE "Name_Ref" = 'UI_TEXT_114';
+UPDATE "Type_UIText" SET "Text_Eng" = 'This weapon is at the top grade.' WHERE "Name_Ref" = 'UI_TEXT_167';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Enjoying the game? Write a review?' WHERE "Name_Ref" = 'UI_TEXT_168';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Play as a guest? Your progress stays on this device.' WHERE "Name_Ref" = 'UI_TEXT_178';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Not enough gold. Open the gold store?' WHERE "Name_Ref" = 'UI_TEXT_18';
+UPDATE "Type_UIText" SET "Text_Eng" = 'No player has that name.' WHERE "Name_Ref" = 'UI_TEXT_196';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Your recommender is saved.' WHERE "Name_Ref" = 'UI_TEXT_197';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Not enough hearts. Get more in the heart store.' WHERE "Name_Ref" = 'UI_TEXT_228';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Enter a login ID made of digits.' WHERE "Name_Ref" = 'UI_TEXT_23';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Equip a weapon first.' WHERE "Name_Ref" = 'UI_TEXT_251';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Use 2 to 12 letters or digits, with no banned words.' WHERE "Name_Ref" = 'UI_TEXT_27';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Not enough rare summon tickets.' WHERE "Name_Ref" = 'UI_TEXT_271';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Not enough summon tickets.' WHERE "Name_Ref" = 'UI_TEXT_272';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Not enough weapon summon tickets.' WHERE "Name_Ref" = 'UI_TEXT_274';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Choose a material first.' WHERE "Name_Ref" = 'UI_TEXT_292';
+UPDATE "Type_UIText" SET "Text_Eng" = 'The server did not answer in time.' WHERE "Name_Ref" = 'UI_TEXT_312';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Cannot reach the server.' WHERE "Name_Ref" = 'UI_TEXT_313';
+UPDATE "Type_UIText" SET "Text_Eng" = 'No network. The game will close.' WHERE "Name_Ref" = 'UI_TEXT_315';
+UPDATE "Type_UIText" SET "Text_Eng" = 'A new version is out. Update it from the store.' WHERE "Name_Ref" = 'UI_TEXT_317';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Network error.' WHERE "Name_Ref" = 'UI_TEXT_321';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Not enough crystals. Open the crystal store?' WHERE "Name_Ref" = 'UI_TEXT_47';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Choose a weapon first.' WHERE "Name_Ref" = 'WEAPONMESSAGE_TEXT_01';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Choose a weapon first.' WHERE "Name_Ref" = 'WEAPONMESSAGE_TEXT_13';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Enchant the weapon with the chosen materials?' WHERE "Name_Ref" = 'WEAPONMESSAGE_TEXT_14';
+UPDATE "Type_UIText" SET "Text_Eng" = 'You do not own this hero.' WHERE "Name_Ref" = 'WEAPONMESSAGE_TEXT_20';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Equip this weapon?' WHERE "Name_Ref" = 'WEAPONMESSAGE_TEXT_44';
+UPDATE "Type_UIText" SET "Text_Eng" = 'This weapon is already equipped.' WHERE "Name_Ref" = 'WEAPONMESSAGE_TEXT_50';
+UPDATE "Type_UIText" SET "Text_Eng" = 'Summon a weapon?' WHERE "Name_Ref" = 'WEAPON_NORMALSUMMON_TEXT_01';
+UPDATE "Type_UIText" SET "Text_Eng" = 'This stage is locked. Clear the stage before it.' WHERE "Name_Ref" = 'WOLRD_TEXT_02';
 INSERT INTO "Type_WeaponGrade" (ID, Name_Ref, Name_Eng) VALUES (1, 'Star_1', 'Star_1');
 INSERT INTO "Type_WeaponGrade" (ID, Name_Ref, Name_Eng) VALUES (2, 'Star_2', 'Star_2');
 INSERT INTO "Type_WeaponGrade" (ID, Name_Ref, Name_Eng) VALUES (3, 'Star_3', 'Star_3');
@@ -2185,7 +2243,7 @@ INSERT INTO "Friend_List" ("ID", "AccountID", "Profile") VALUES
 (1, '1001', 'Alice'),
 (2, '1002', 'Bob'),
 (3, '1003', 'Carol');
--- Store: crystals by in-app purchase (tab 1, Cash price), gold and hearts for crystals (tabs 2, 3), crystal gift (tab 4), a surprise package (SurpriseFlag) and the beginner package 52 (tab 0: shown only by the beginner store).
+-- Store: crystals by in-app purchase (tab 1, Cash price), gold and hearts for crystals (tabs 2, 3), crystal gifts (tab 4, one for each crystal row, which the ruby store pairs by order), a surprise package (SurpriseFlag) and the beginner package 52 (tab 0: shown only by the beginner store).
 INSERT INTO "Store_List" ("ID", "Name", "Name_ENG", "OS", "Tab", "ProductID", "RateDiscount", "ItemID01", "Count01", "ItemID02", "Count02", "ItemID03", "Count03", "Price_Type", "Price", "Icon", "SurpriseFlag", "OnlyoneFlag", "Enable") VALUES
 (1, '10 Crystals', '10 Crystals', 1, 1, 'aos_crystal_buy_10', '', 2, 10, 12, 1, 1, 100, 10, 0.99, '10Crystals', 0, 0, 1),
 (2, '50 Crystals', '50 Crystals', 1, 1, 'aos_crystal_buy_50', '', 2, 50, 12, 3, 1, 500, 10, 4.99, '50Crystals', 0, 0, 1),
@@ -2194,27 +2252,28 @@ INSERT INTO "Store_List" ("ID", "Name", "Name_ENG", "OS", "Tab", "ProductID", "R
 (21, '5 Hearts', '5 Hearts', 1, 3, '', '', 3, 5, 0, 0, 0, 0, 2, 5.0, '5Hearts', 0, 0, 1),
 (22, '10 Hearts', '10 Hearts', 1, 3, '', '', 3, 10, 0, 0, 0, 0, 2, 9.0, '10Hearts', 0, 0, 1),
 (31, '10 Crystals Gift', '10 Crystals Gift', 1, 4, 'aos_crystal_gift_10', '', 2, 10, 12, 1, 1, 100, 10, 0.99, '10CrystalsGift', 0, 0, 1),
+(32, '50 Crystals Gift', '50 Crystals Gift', 1, 4, 'aos_crystal_gift_50', '', 2, 50, 12, 3, 1, 500, 10, 4.99, '50CrystalsGift', 0, 0, 1),
 (41, 'Surprise Package', 'Surprise Package', 1, 1, 'aos_surprise_package', '', 2, 20, 28, 1, 13, 1, 10, 1.99, 'SurprisePackage', 1, 0, 1),
 (52, 'Beginner Package', 'Beginner Package', 1, 0, 'aos_beginner_package', '', 2, 30, 1, 3000, 3, 5, 10, 2.99, 'BeginnerPackage', 0, 1, 1);
--- Heroes: VanHelsing 1101 is the lowest ID, so the server gives it to a new account (the tutorial also plays 1101 with weapon 4171); Kael (3000 gold) and Eri (50 crystals) are bought through their Level 1 row's Buy_Char item. Level 0 rows are the hero list slots (VanHelsing's is 1190 so that it stays above 1101); Upgrade_ID/Upgrade_Point lead Level 1 to Level 2 for 3 runes.
+-- Heroes: VanHelsing 1101 is the lowest ID, so the server gives it to a new account (the tutorial also plays 1101 with weapon 4171); Kael (3000 gold) and Eri (50 crystals) are bought through their Level 1 row's Buy_Char item. Level 0 rows are the hero list slots (VanHelsing's is 1190 so that it stays above 1101); Upgrade_ID/Upgrade_Point lead Level 1 to Level 2 for 3 runes: red ones (Upgrade_Rune01) or gold ones (Upgrade_Rune02), which the upgrade hint counts too.
 INSERT INTO "Attribute_Char" ("ID", "Class", "Name", "Name_Eng", "WeaponType", "Gethit_Effect", "Fire_Sound", "Gethit_Sound", "Reload_Sound", "Level", "Damage", "Skill_Damage", "HeadShot_Bouns", "Client_BasicWeapon", "BasicWeapon", "FullLevel_Artifact", "MaxHP", "Matching_PetID", "Matching_SkillID", "PriceType", "Price", "Buy_Char", "Upgrade_Rune01", "Upgrade_Rune02", "Upgrade_Point", "Acq_Condition", "Acq_Condition_Eng", "Buy_Benefit", "Buy_Benefit_Eng", "Char_Script", "Char_Script_Eng", "Weapon_Name", "Weapon_Name_Eng", "Weapon_Script", "Weapon_Script_Eng", "Prefab_Name", "Icon", "Upgrade_ID", "Special_Skill", "MainTarget_StunChance", "MainTarget_StunTime", "MainTarget_AutoHit_Time", "MainTarget_Synch_Bonus", "SubTarget_MaxCount", "SubTarget_Damage", "SubTarget_StunChance", "SubTarget_StunTime", "SubAttack_Length", "PowerBullet_Start_Effect", "PowerBullet_Effect", "PowerBullet_PrepareSound", "PowerBullet_ShotSound", "Charm_ContinueTime", "MainTarget_Slowtime", "BulletCount", "Geote_StunCount", "Message_Script", "Message_Script_Eng", "Icon_Name2", "Icon_Name", "Victoria_ForceMax", "Victoria_ForceHitUse", "Victoria_ForceTimeUse", "Victoria_Recharge", "StartCommentText") VALUES
-(1101, 10, 'VanHelsing', 'VanHelsing', 1, '', '', '', '', 1, 15, 60, 1.5, 501, 4171, 0, 120, 0, 0, 1, 0, 0, 15, 17, 3, '', '', 'A new hero for your team.', 'A new hero for your team.', 'VanHelsing, ghost hunter.', 'VanHelsing, ghost hunter.', 'VanHelsing weapon', 'VanHelsing weapon', 'Basic weapon.', 'Basic weapon.', 'VanHelsing', 'VanHelsing', 1102, 11, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'VanHelsing', 'VanHelsing', 0, 0, 0, 0, ''),
-(1102, 10, 'VanHelsing', 'VanHelsing', 1, '', '', '', '', 2, 20, 70, 1.5, 501, 4171, 0, 140, 0, 0, 1, 0, 0, 15, 17, 0, '', '', 'A new hero for your team.', 'A new hero for your team.', 'VanHelsing, ghost hunter.', 'VanHelsing, ghost hunter.', 'VanHelsing weapon', 'VanHelsing weapon', 'Basic weapon.', 'Basic weapon.', 'VanHelsing', 'VanHelsing', 0, 11, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'VanHelsing', 'VanHelsing', 0, 0, 0, 0, ''),
-(1190, 10, 'VanHelsing', 'VanHelsing', 1, '', '', '', '', 0, 10, 50, 1.5, 501, 4171, 0, 100, 0, 0, 1, 0, 0, 15, 17, 0, '', '', 'A new hero for your team.', 'A new hero for your team.', 'VanHelsing, ghost hunter.', 'VanHelsing, ghost hunter.', 'VanHelsing weapon', 'VanHelsing weapon', 'Basic weapon.', 'Basic weapon.', 'VanHelsing', 'VanHelsing', 0, 11, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'VanHelsing', 'VanHelsing', 0, 0, 0, 0, ''),
-(1200, 1, 'Kael', 'Kael', 1, '', '', '', '', 0, 10, 50, 1.5, 502, 1171, 0, 100, 0, 0, 1, 3000, 0, 15, 17, 0, '', '', 'A new hero for your team.', 'A new hero for your team.', 'Kael, ghost hunter.', 'Kael, ghost hunter.', 'Kael weapon', 'Kael weapon', 'Basic weapon.', 'Basic weapon.', 'Kael', 'Kael', 0, 12, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'Kael', 'Kael', 0, 0, 0, 0, ''),
-(1201, 1, 'Kael', 'Kael', 1, '', '', '', '', 1, 15, 60, 1.5, 502, 1171, 0, 120, 0, 0, 1, 3000, 401, 15, 17, 3, 'Buy in the hero list.', 'Buy in the hero list.', 'A new hero for your team.', 'A new hero for your team.', 'Kael, ghost hunter.', 'Kael, ghost hunter.', 'Kael weapon', 'Kael weapon', 'Basic weapon.', 'Basic weapon.', 'Kael', 'Kael', 1202, 12, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'Kael', 'Kael', 0, 0, 0, 0, ''),
-(1202, 1, 'Kael', 'Kael', 1, '', '', '', '', 2, 20, 70, 1.5, 502, 1171, 0, 140, 0, 0, 1, 3000, 0, 15, 17, 0, '', '', 'A new hero for your team.', 'A new hero for your team.', 'Kael, ghost hunter.', 'Kael, ghost hunter.', 'Kael weapon', 'Kael weapon', 'Basic weapon.', 'Basic weapon.', 'Kael', 'Kael', 0, 12, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'Kael', 'Kael', 0, 0, 0, 0, ''),
-(1300, 5, 'Eri', 'Eri', 1, '', '', '', '', 0, 10, 50, 1.5, 503, 6171, 0, 100, 0, 0, 2, 50, 0, 15, 17, 0, '', '', 'A new hero for your team.', 'A new hero for your team.', 'Eri, ghost hunter.', 'Eri, ghost hunter.', 'Eri weapon', 'Eri weapon', 'Basic weapon.', 'Basic weapon.', 'Eri', 'Eri', 0, 13, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'Eri', 'Eri', 0, 0, 0, 0, ''),
-(1301, 5, 'Eri', 'Eri', 1, '', '', '', '', 1, 15, 60, 1.5, 503, 6171, 0, 120, 0, 0, 2, 50, 402, 15, 17, 3, 'Buy in the hero list.', 'Buy in the hero list.', 'A new hero for your team.', 'A new hero for your team.', 'Eri, ghost hunter.', 'Eri, ghost hunter.', 'Eri weapon', 'Eri weapon', 'Basic weapon.', 'Basic weapon.', 'Eri', 'Eri', 1302, 13, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'Eri', 'Eri', 0, 0, 0, 0, ''),
-(1302, 5, 'Eri', 'Eri', 1, '', '', '', '', 2, 20, 70, 1.5, 503, 6171, 0, 140, 0, 0, 2, 50, 0, 15, 17, 0, '', '', 'A new hero for your team.', 'A new hero for your team.', 'Eri, ghost hunter.', 'Eri, ghost hunter.', 'Eri weapon', 'Eri weapon', 'Basic weapon.', 'Basic weapon.', 'Eri', 'Eri', 0, 13, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'Eri', 'Eri', 0, 0, 0, 0, '');
--- Pets: Dog 2101 (lowest ID) comes with a new account; Cat costs 2000 gold (item 202 names Cat Level 1, the Level 0 row 2200 + 1). Level 0 rows are the pet list slots (Dog's is 2190, above 2101).
+(1101, 10, 'VanHelsing', 'VanHelsing', 1, '', '', '', '', 1, 15, 60, 1.5, 501, 4171, 0, 120, 0, 0, 1, 0, 0, 15, 20, 3, '', '', 'A new hero for your team.', 'A new hero for your team.', 'VanHelsing, ghost hunter.', 'VanHelsing, ghost hunter.', 'VanHelsing weapon', 'VanHelsing weapon', 'Basic weapon.', 'Basic weapon.', 'VanHelsing', 'VanHelsing', 1102, 11, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'VanHelsing', 'VanHelsing', 0, 0, 0, 0, ''),
+(1102, 10, 'VanHelsing', 'VanHelsing', 1, '', '', '', '', 2, 20, 70, 1.5, 501, 4171, 0, 140, 0, 0, 1, 0, 0, 15, 20, 0, '', '', 'A new hero for your team.', 'A new hero for your team.', 'VanHelsing, ghost hunter.', 'VanHelsing, ghost hunter.', 'VanHelsing weapon', 'VanHelsing weapon', 'Basic weapon.', 'Basic weapon.', 'VanHelsing', 'VanHelsing', 0, 11, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'VanHelsing', 'VanHelsing', 0, 0, 0, 0, ''),
+(1190, 10, 'VanHelsing', 'VanHelsing', 1, '', '', '', '', 0, 10, 50, 1.5, 501, 4171, 0, 100, 0, 0, 1, 0, 0, 15, 20, 0, '', '', 'A new hero for your team.', 'A new hero for your team.', 'VanHelsing, ghost hunter.', 'VanHelsing, ghost hunter.', 'VanHelsing weapon', 'VanHelsing weapon', 'Basic weapon.', 'Basic weapon.', 'VanHelsing', 'VanHelsing', 0, 11, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'VanHelsing', 'VanHelsing', 0, 0, 0, 0, ''),
+(1200, 1, 'Kael', 'Kael', 1, '', '', '', '', 0, 10, 50, 1.5, 502, 1171, 0, 100, 0, 0, 1, 3000, 0, 15, 20, 0, '', '', 'A new hero for your team.', 'A new hero for your team.', 'Kael, ghost hunter.', 'Kael, ghost hunter.', 'Kael weapon', 'Kael weapon', 'Basic weapon.', 'Basic weapon.', 'Kael', 'Kael', 0, 12, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'Kael', 'Kael', 0, 0, 0, 0, ''),
+(1201, 1, 'Kael', 'Kael', 1, '', '', '', '', 1, 15, 60, 1.5, 502, 1171, 0, 120, 0, 0, 1, 3000, 401, 15, 20, 3, 'Buy in the hero list.', 'Buy in the hero list.', 'A new hero for your team.', 'A new hero for your team.', 'Kael, ghost hunter.', 'Kael, ghost hunter.', 'Kael weapon', 'Kael weapon', 'Basic weapon.', 'Basic weapon.', 'Kael', 'Kael', 1202, 12, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'Kael', 'Kael', 0, 0, 0, 0, ''),
+(1202, 1, 'Kael', 'Kael', 1, '', '', '', '', 2, 20, 70, 1.5, 502, 1171, 0, 140, 0, 0, 1, 3000, 0, 15, 20, 0, '', '', 'A new hero for your team.', 'A new hero for your team.', 'Kael, ghost hunter.', 'Kael, ghost hunter.', 'Kael weapon', 'Kael weapon', 'Basic weapon.', 'Basic weapon.', 'Kael', 'Kael', 0, 12, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'Kael', 'Kael', 0, 0, 0, 0, ''),
+(1300, 5, 'Eri', 'Eri', 1, '', '', '', '', 0, 10, 50, 1.5, 503, 6171, 0, 100, 0, 0, 2, 50, 0, 15, 20, 0, '', '', 'A new hero for your team.', 'A new hero for your team.', 'Eri, ghost hunter.', 'Eri, ghost hunter.', 'Eri weapon', 'Eri weapon', 'Basic weapon.', 'Basic weapon.', 'Eri', 'Eri', 0, 13, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'Eri', 'Eri', 0, 0, 0, 0, ''),
+(1301, 5, 'Eri', 'Eri', 1, '', '', '', '', 1, 15, 60, 1.5, 503, 6171, 0, 120, 0, 0, 2, 50, 402, 15, 20, 3, 'Buy in the hero list.', 'Buy in the hero list.', 'A new hero for your team.', 'A new hero for your team.', 'Eri, ghost hunter.', 'Eri, ghost hunter.', 'Eri weapon', 'Eri weapon', 'Basic weapon.', 'Basic weapon.', 'Eri', 'Eri', 1302, 13, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'Eri', 'Eri', 0, 0, 0, 0, ''),
+(1302, 5, 'Eri', 'Eri', 1, '', '', '', '', 2, 20, 70, 1.5, 503, 6171, 0, 140, 0, 0, 2, 50, 0, 15, 20, 0, '', '', 'A new hero for your team.', 'A new hero for your team.', 'Eri, ghost hunter.', 'Eri, ghost hunter.', 'Eri weapon', 'Eri weapon', 'Basic weapon.', 'Basic weapon.', 'Eri', 'Eri', 0, 13, 0, 0, 0, 0.0, 1, 0.5, 0, 0, 2.0, '', '', '', '', 0, 0, 6, 0, '', '', 'Eri', 'Eri', 0, 0, 0, 0, '');
+-- Pets: Dog 2101 (lowest ID) comes with a new account; Cat costs 2000 gold (item 202 names Cat Level 1, the Level 0 row 2200 + 1). Level 0 rows are the pet list slots (Dog's is 2190, above 2101). Upgrades take green or gold runes; Message_Script1 asks before a purchase.
 INSERT INTO "Attribute_Pet" ("ID", "Class", "Name", "English_Name", "Level", "RunSpeed", "Stamina", "Recovery_Time", "Dmg", "Attack_Range", "Skill_Time", "SkillID01", "SkillID02", "SkillID03", "GiveType", "PriceType", "Price", "Upgrade_Rune01", "Upgrade_Rune02", "Upgrade_Point", "Acq_Condition", "Acq_Condition_ENG", "Script_Shot", "Script_Shot_Eng", "Script", "Script_Eng", "Prefab_Name", "Icon", "Upgrade_ID", "Attack_Effect", "Hit_Effect", "Message_Script1", "Message_Script1_Eng", "Attack_Sound", "Attack_Contime", "AttackType", "Attack_Cooltime", "Message_Script2", "Message_Script2_Eng", "PriceChange_ConditionType", "ConditionValue01", "ConditionValue02", "ChangePriceType", "ChangePrice") VALUES
-(2101, 1, 'Dog', 'Dog', 1, 5, 10000, 3000, 10, 3.0, 10000, 1, 0, 0, 1, 1, 0, 16, 19, 3, '', '', 'Dog helps in battle.', 'Dog helps in battle.', 'Dog, a loyal pet.', 'Dog, a loyal pet.', 'Dog', 'Dog', 2102, '', '', '', '', '', 500, 1, 1000, '', '', 0, 0, 0, 2, 20),
-(2102, 1, 'Dog', 'Dog', 2, 5, 10000, 3000, 15, 3.0, 10000, 1, 0, 0, 1, 1, 0, 16, 19, 0, '', '', 'Dog helps in battle.', 'Dog helps in battle.', 'Dog, a loyal pet.', 'Dog, a loyal pet.', 'Dog', 'Dog', 0, '', '', '', '', '', 500, 1, 1000, '', '', 0, 0, 0, 2, 20),
-(2190, 1, 'Dog', 'Dog', 0, 5, 10000, 3000, 5, 3.0, 10000, 1, 0, 0, 1, 1, 0, 16, 19, 0, '', '', 'Dog helps in battle.', 'Dog helps in battle.', 'Dog, a loyal pet.', 'Dog, a loyal pet.', 'Dog', 'Dog', 0, '', '', '', '', '', 500, 1, 1000, '', '', 0, 0, 0, 2, 20),
-(2200, 2, 'Cat', 'Cat', 0, 5, 10000, 3000, 5, 3.0, 10000, 2, 0, 0, 1, 1, 2000, 16, 19, 0, '', '', 'Cat helps in battle.', 'Cat helps in battle.', 'Cat, a loyal pet.', 'Cat, a loyal pet.', 'Cat', 'Cat', 0, '', '', '', '', '', 500, 1, 1000, '', '', 0, 0, 0, 2, 20),
-(2201, 2, 'Cat', 'Cat', 1, 5, 10000, 3000, 10, 3.0, 10000, 2, 0, 0, 1, 1, 2000, 16, 19, 3, '', '', 'Cat helps in battle.', 'Cat helps in battle.', 'Cat, a loyal pet.', 'Cat, a loyal pet.', 'Cat', 'Cat', 2202, '', '', '', '', '', 500, 1, 1000, '', '', 0, 0, 0, 2, 20),
-(2202, 2, 'Cat', 'Cat', 2, 5, 10000, 3000, 15, 3.0, 10000, 2, 0, 0, 1, 1, 2000, 16, 19, 0, '', '', 'Cat helps in battle.', 'Cat helps in battle.', 'Cat, a loyal pet.', 'Cat, a loyal pet.', 'Cat', 'Cat', 0, '', '', '', '', '', 500, 1, 1000, '', '', 0, 0, 0, 2, 20);
+(2101, 1, 'Dog', 'Dog', 1, 5, 10000, 3000, 10, 3.0, 10000, 1, 0, 0, 1, 1, 0, 16, 20, 3, '', '', 'Dog helps in battle.', 'Dog helps in battle.', 'Dog, a loyal pet.', 'Dog, a loyal pet.', 'Dog', 'Dog', 2102, '', '', '', '', '', 500, 1, 1000, '', '', 0, 0, 0, 2, 20),
+(2102, 1, 'Dog', 'Dog', 2, 5, 10000, 3000, 15, 3.0, 10000, 1, 0, 0, 1, 1, 0, 16, 20, 0, '', '', 'Dog helps in battle.', 'Dog helps in battle.', 'Dog, a loyal pet.', 'Dog, a loyal pet.', 'Dog', 'Dog', 0, '', '', '', '', '', 500, 1, 1000, '', '', 0, 0, 0, 2, 20),
+(2190, 1, 'Dog', 'Dog', 0, 5, 10000, 3000, 5, 3.0, 10000, 1, 0, 0, 1, 1, 0, 16, 20, 0, '', '', 'Dog helps in battle.', 'Dog helps in battle.', 'Dog, a loyal pet.', 'Dog, a loyal pet.', 'Dog', 'Dog', 0, '', '', '', '', '', 500, 1, 1000, '', '', 0, 0, 0, 2, 20),
+(2200, 2, 'Cat', 'Cat', 0, 5, 10000, 3000, 5, 3.0, 10000, 2, 0, 0, 1, 1, 2000, 16, 20, 0, '', '', 'Cat helps in battle.', 'Cat helps in battle.', 'Cat, a loyal pet.', 'Cat, a loyal pet.', 'Cat', 'Cat', 0, '', '', 'Do you want to buy Cat?', 'Do you want to buy Cat?', '', 500, 1, 1000, '', '', 0, 0, 0, 2, 20),
+(2201, 2, 'Cat', 'Cat', 1, 5, 10000, 3000, 10, 3.0, 10000, 2, 0, 0, 1, 1, 2000, 16, 20, 3, '', '', 'Cat helps in battle.', 'Cat helps in battle.', 'Cat, a loyal pet.', 'Cat, a loyal pet.', 'Cat', 'Cat', 2202, '', '', 'Do you want to buy Cat?', 'Do you want to buy Cat?', '', 500, 1, 1000, '', '', 0, 0, 0, 2, 20),
+(2202, 2, 'Cat', 'Cat', 2, 5, 10000, 3000, 15, 3.0, 10000, 2, 0, 0, 1, 1, 2000, 16, 20, 0, '', '', 'Cat helps in battle.', 'Cat helps in battle.', 'Cat, a loyal pet.', 'Cat, a loyal pet.', 'Cat', 'Cat', 0, '', '', 'Do you want to buy Cat?', 'Do you want to buy Cat?', '', 500, 1, 1000, '', '', 0, 0, 0, 2, 20);
 -- Pet skills: Make_Item drops the in-game item Skill_Value.
 INSERT INTO "Attribute_PetSkill" ("ID", "Name", "Level", "Skill_ContinueTime", "Name_Eng", "Skill_Factor", "Skill_Value", "Dmg", "Dmg_Radius", "Summons_Prefab", "Skill_Aura_Effect", "Skill_Fire_Effect", "Skill_Hit_Effect", "Shot_Sound", "End_Sound") VALUES
 (1, 'Coin Maker', 1, 3000, 'Coin Maker', 7, 1, 0, 0.0, '', '', '', '', '', ''),

@@ -956,7 +956,7 @@ public class SceneLobby : BaseScene
 
     public bool IsOpenBeginerSetStore()
     {
-        if (mUIBeginerSetStore != null && Global.CurrentPlayerInfo.isShowBeginerSetItems == true && mUIBeginerSetStore.HasItemData())
+        if (mUIBeginerSetStore != null && Global.CurrentPlayerInfo.isShowBeginerSetItems == true && mUIBeginerSetStore.HasItemData() && mUIBeginerSetStore.IsShowEventStore())
         {
             // If any store tab has StoreListId 52, the beginner set popup is not shown, even when
             // all the other conditions hold.

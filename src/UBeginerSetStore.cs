@@ -179,6 +179,13 @@ public class UBeginerSetStore : MonoBehaviour
         string dateTimeStr = string.Format("{0:d}", DateTime.Now);
         GameDataSerializeManager.SetString("ShowBignerSetStoreTime", dateTimeStr);
     }
+    // Once closed, the offer shows again only after a whole day has passed since the date it was last shown.
+    public bool IsShowEventStore()
+    {
+        if (GameDataSerializeManager.GetBool("BiginerSetEventStore"))
+            return 0 < (DateTime.Now - DateTime.Parse(GameDataSerializeManager.GetString("ShowBignerSetStoreTime", string.Empty))).Days;
+        return true;
+    }
     // True once SetInfo has picked a package to offer.
     public bool HasItemData()
     {

@@ -174,6 +174,7 @@ public class UStoryActStageList : MonoBehaviour
 
     public void RefreshAll()
     {
+        SetCharInfo();
     }
 
     public void SelectCharacterClass(int selectClass)

@@ -105,9 +105,12 @@ public partial class GameServer
 		return new RES_UnlockStage { FriendID = q.FriendID };
 	}
 
+	/// <summary>The once-only rows (OnlyoneFlag) that each account has bought: its store list leaves them out.</summary>
+	readonly HashSet<(Account, int)> boughtOnce = new HashSet<(Account, int)>();
+
 	RES_StoreList Do(Account a, REQ_StoreList q)
 	{
-		return new RES_StoreList { StoreList = db.Table<DBC_Store_List>().ToList().Select(s => s.ID).ToList() };
+		return new RES_StoreList { StoreList = db.Table<DBC_Store_List>().ToList().Where(s => !boughtOnce.Contains((a, s.ID))).Select(s => s.ID).ToList() };
 	}
 
 	RES_CheckIn Do(Account a, REQ_CheckIn q)
@@ -702,6 +705,8 @@ public partial class GameServer
 		Give(a, s.ItemID01, s.Count01);
 		Give(a, s.ItemID02, s.Count02);
 		Give(a, s.ItemID03, s.Count03);
+		if (s.OnlyoneFlag)
+			boughtOnce.Add((a, s.ID));
 	}
 
 	RES_BuyGold Do(Account a, REQ_BuyGold q)

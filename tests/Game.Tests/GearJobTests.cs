@@ -60,6 +60,16 @@ namespace Game.Tests
 			TestGame.RunUntil(() => Player.character.EquipCharacterID == 1201);
 
 			Assert.Equal("Kael", Player.GetCurrentCharacter().CharacterData.Name_Eng);
+
+			// The story map's hero buttons mark the leader; choosing another there moves the mark to it.
+			Lobby.ObjUIRuneHold.GetComponent<URuneHold>().OnStoryDungeonButton();
+			UOwnedCharacterButton[] heroes = Lobby.UIStoryActStageList.OwnedCharacterList.Select(o => o.GetComponent<UOwnedCharacterButton>()).Where(b => b.gameObject.activeSelf).ToArray();
+			UOwnedCharacterButton van = heroes.First(b => b.CharSprite.spriteName == "VanHelsing"), mark = heroes.First(b => b.CharSprite.spriteName == "Kael");
+			Assert.True(mark.SelectSpriteObject.activeSelf);
+			van.OnSelectCharacter();
+			TestGame.RunUntil(() => Player.character.EquipCharacterID == 1101);
+			Assert.True(van.SelectSpriteObject.activeSelf);
+			Assert.False(mark.SelectSpriteObject.activeSelf);
 		}
 
 		[Fact]
@@ -90,7 +100,7 @@ namespace Game.Tests
 
 			int gold = Player.user.Gold;
 			cat.OnBuyButton();
-			Assert.Equal(cat.GetInfo().Data.Message_Script1_Eng, Message);
+			Assert.Equal("Do you want to buy Cat?", Message);
 			Click(Box.MBOkButton);
 			TestGame.RunUntil(() => Lobby.ObjUICharacterBuyResult.activeSelf);
 			Assert.True(Player.user.Gold < gold);

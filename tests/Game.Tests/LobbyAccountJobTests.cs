@@ -78,6 +78,16 @@ namespace Game.Tests
 			Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, @"\[Tick\] handle"));
 			Frames(60);
 			Assert.StartsWith("59:5", Common.mTopInfo.HeartTimeLabel.text);
+
+			// After the check-in the popups offer the surprise package, then the beginner package: each, once closed, stays closed.
+			StoreJobTests.Popups(() => Shown(Lobby.ObjUIEventStore) && Lobby.UIBeginerSetStore.HasItemData());
+			Lobby.UIEventStore.OnClose();
+			Click(Box.MBOkButton);
+			Assert.True(Shown(Lobby.ObjUIBeginerSetStore));
+			Lobby.UIBeginerSetStore.OnClose();
+			Frames(10);
+			Assert.False(Shown(Lobby.ObjUIBeginerSetStore));
+			Assert.False(Shown(Lobby.ObjUIEventStore));
 		}
 
 		[Fact]

@@ -55,6 +55,23 @@ namespace Game.Tests
 
 		static string Message { get { return Box.MBMessageBox.transform.FindChild("Message").GetComponent<UILabel>().text; } }
 
+		static string Label(GameObject panel, string name)
+		{
+			return panel.GetComponentsInChildren<UILabel>(true).First(l => l.name == name).text;
+		}
+
+		// The lobby's popups: the player confirms the check-in card and its rewards as they come, until the condition holds.
+		internal static void Popups(Func<bool> until)
+		{
+			UNoticeAttendanceCardEventResult card = Global.FindLobbyCommonScene().AttendanceObject.GetComponent<UNoticeAttendanceCardEventResult>();
+			TestGame.RunUntil(() =>
+			{
+				if (Lobby.ObjUIDailyReward.activeSelf) Lobby.ObjUIDailyReward.GetComponent<UDailyReward>().OnClickConfirm();
+				else if (card.ResultObject.activeInHierarchy) card.OnClose();
+				return until();
+			});
+		}
+
 		static void Confirm()
 		{
 			Assert.True(Box.gameObject.activeSelf);
@@ -100,6 +117,9 @@ namespace Game.Tests
 			Shown<UGoldStoreItem>("1000 Gold");
 			Lobby.OnRuneSummonOpen();
 			int gold = User.Gold, runes = Runes, blue = User.BlueRune;
+			Assert.Equal("500", Label(Lobby.ObjUIRuneSummon, "PriceCountLabel"));
+			Assert.Equal(User.RuneTicket.ToString(), Label(Lobby.ObjUIRuneSummon, "KeyCountLabel"));
+			Assert.Equal("Open a box for 500.", Label(Lobby.ObjUIRuneSummon, "RuneBoxOpenDescLabel"));
 			Lobby.UIRuneSummon.OnReunBoxOpen();
 			Confirm();
 			TestGame.RunUntil(() => Runes == runes + 1);
@@ -113,27 +133,26 @@ namespace Game.Tests
 		}
 
 		// The store list holds both packages: after the check-in card and its rewards (closed by the player), the lobby's
-		// popups offer the surprise package, and once it is closed for today, the beginner package (each offer notes the
-		// day it was shown).
+		// popups offer the surprise package, and once it is closed for today, the beginner package with its goods and price.
+		// The beginner package is sold once: the store list of the account leaves it out from then on.
 		[Fact]
 		public void J41_BuyingTheSurprisePackageAndTheBeginnerPackage()
 		{
 			EnterLobby("4101");
-			UNoticeAttendanceCardEventResult card = Global.FindLobbyCommonScene().AttendanceObject.GetComponent<UNoticeAttendanceCardEventResult>();
-			TestGame.RunUntil(() =>
-			{
-				if (Lobby.ObjUIDailyReward.activeSelf) Lobby.ObjUIDailyReward.GetComponent<UDailyReward>().OnClickConfirm();
-				else if (card.ResultObject.activeInHierarchy) card.OnClose();
-				return GameDataSerializeManager.GetString("ShowEventStoreTime", string.Empty) != string.Empty;
-			});
+			Popups(() => Lobby.ObjUIEventStore.activeSelf);
 			int crystal = User.Crystal;
 			GoogleIAB.SucceedNextPurchase();
 			Lobby.UIEventStore.OnBuy();
 			TestGame.RunUntil(() => User.Crystal == crystal + 20);
 			Confirm();
 			Lobby.UIEventStore.OnClose();
+			Assert.Equal("Close this offer? It comes back tomorrow.", Message);
 			Confirm();
-			TestGame.RunUntil(() => GameDataSerializeManager.GetString("ShowBignerSetStoreTime", string.Empty) != string.Empty);
+			GameObject beginner = Lobby.ObjUIBeginerSetStore;
+			Assert.True(beginner.activeSelf);
+			Assert.Equal("Crystal x30", Label(beginner, "GoodsLabel1"));
+			Assert.Equal("Heart x5", Label(beginner, "GoodsLabel3"));
+			Assert.Equal("Cash 2.99", Label(beginner, "PriceLabel"));
 
 			// The reply holds the account's totals.
 			int gold = User.Gold, heart = User.Heart;
@@ -142,6 +161,15 @@ namespace Game.Tests
 			TestGame.RunUntil(() => User.Crystal == crystal + 50);
 			Assert.Equal(gold + 3000, User.Gold);
 			Assert.Equal(heart + 5, User.Heart);
+
+			// On a new device (once the new lobby has the store list) the surprise package is offered again, the bought
+			// beginner package no more.
+			EnterLobby("4101");
+			Popups(() => Lobby.ObjUIEventStore.activeSelf && Lobby.UIBeginerSetStore.HasItemData());
+			Lobby.UIEventStore.OnClose();
+			Confirm();
+			Assert.False(Lobby.ObjUIBeginerSetStore.activeSelf);
+			Assert.Equal(string.Empty, GameDataSerializeManager.GetString("ShowBignerSetStoreTime", string.Empty));
 		}
 
 		[Fact]
@@ -152,7 +180,7 @@ namespace Game.Tests
 			EnterLobby("1001");
 			int crystal = User.Crystal;
 			Lobby.OnRubyShopOpen();
-			Shown<URubyStoreItem>("10 Crystals").OnSendRubyFriendGift();
+			Shown<URubyStoreItem>("50 Crystals").OnSendRubyFriendGift();
 			Confirm();
 			URubyGiftFriendItem bob = null;
 			TestGame.RunUntil(() => (bob = UnityEngine.Object.FindObjectsOfType(typeof(URubyGiftFriendItem)).Cast<URubyGiftFriendItem>()
@@ -166,7 +194,7 @@ namespace Game.Tests
 			Assert.Equal(crystal, User.Crystal);
 
 			EnterLobby("1002");
-			Assert.Equal(bobs + 10, User.Crystal);
+			Assert.Equal(bobs + 50, User.Crystal);
 		}
 
 		// The gift tab opened from a friend's profile buys the pack for that friend.

@@ -66,6 +66,10 @@ namespace Game.Tests
 			ClientArtifactData symbol = Player.GetClientArtifactData(Player.artifact.ArtifactDataList[0].ID);
 			GameObject equip = Symbol.SymbolEquipPanel;
 			Assert.True(equip.activeInHierarchy);
+			// Each closed slot shows what opening it costs.
+			Assert.Equal("10", Label(equip, "OnePriceLabel"));
+			Assert.Equal("15", Label(equip, "TwoPriceLabel"));
+			Assert.Equal("Open for 20 crystals.", Label(equip, "ThreeOpenDescLabel"));
 
 			Symbol.UISymbolEquip.OnOneSlot();
 			Assert.True(Lobby.ObjUISymbolSlotOpen.activeSelf);
@@ -76,14 +80,16 @@ namespace Game.Tests
 			Assert.Equal(crystals - 10, Player.user.Crystal);
 
 			Entry<USymbolInvenItem>(Symbol.SymbolInvenPanel, "RuneName", symbol.ArtifactAttribute.Name_Eng).OnSelectSymbol();
-			Symbol.OnEquipSymbol();
+			Symbol.UISymbolEquip.OnSymbolMix();
 			Assert.True(Lobby.ObjUISymbolChangeSlotDlg.activeSelf);
+			Assert.Equal(symbol.ArtifactAttribute.Name_Eng, Label(Lobby.ObjUISymbolChangeSlotDlg, "SymbolItemNameLabel"));
 			Lobby.UISymbolChangeSlotDlg.OnFirstSlotButton();
 			TestGame.RunUntil(() => Player.GetArtifactSlotData(0).ArtifactID == symbol.ArtifactAttribute.ID);
 			Assert.Equal(symbol.ArtifactAttribute.Name_Eng, Label(equip, "OneNameLabel"));
 
 			Symbol.UISymbolEquip.OnOneSlot();
 			Assert.True(Lobby.ObjUISymbolChangeDlg.activeSelf);
+			Assert.Equal(symbol.ArtifactAttribute.Name_Eng, Label(Lobby.ObjUISymbolChangeDlg, "SymbolItemNameLabel"));
 			Lobby.UISymbolChangeDlg.OnChange();
 			TestGame.RunUntil(() => Player.GetArtifactSlotData(0).ArtifactID == 0);
 			Assert.Equal(string.Empty, Label(equip, "OneNameLabel"));
@@ -118,6 +124,7 @@ namespace Game.Tests
 			Assert.True(Lobby.ObjUISymbolMolderDlg.activeSelf);
 			gold = Player.user.Gold;
 			int grade = pair[0].ArtifactAttribute.Grade;
+			Assert.Equal(DBC_Artifact_Enchant.First(e => e.Enchant_Grade == grade).Price.ToString(), Label(Lobby.ObjUISymbolMolderDlg, "PriceLabel"));
 			molder.OnMolder();
 			Confirm();
 			Assert.True(Lobby.ObjUISymbolMolderResultDlg.activeSelf);

@@ -69,12 +69,12 @@ namespace Game.Tests
 		public void J32_HoldingTheRuneButtonsUpgradesTheHero()
 		{
 			EnterLobby();
-			Summon(() => Runes(15) + Runes(17) >= 3);
+			Summon(() => Runes(15) + Runes(20) >= 3);
 			Lobby.OnCharacterUpgradeDlgOpen();
 			UCharacterUpgradeDlg dialog = Lobby.UICharacterUpgradeDlg;
 
 			int red = Hold(dialog.OnUpgradeLeftButtonPress, dialog.OnUpgradeLeftButtonRelease, 15, 3);
-			Hold(dialog.OnUpgradeRightButtonPress, dialog.OnUpgradeRightButtonRelease, 17, 3 - red);
+			Hold(dialog.OnUpgradeRightButtonPress, dialog.OnUpgradeRightButtonRelease, 20, 3 - red);
 
 			Assert.Equal("2", ShownLevel());
 			Assert.Equal(1102, Player.character.EquipCharacterID);
@@ -84,12 +84,12 @@ namespace Game.Tests
 		public void J33_HoldingTheRuneButtonsUpgradesThePet()
 		{
 			EnterLobby();
-			Summon(() => Runes(16) + Runes(19) >= 3);
+			Summon(() => Runes(16) + Runes(20) >= 3);
 			Lobby.OnPetUpgradeDlgOpen();
 			UPetUpgradeDlg dialog = Lobby.UIPetUpgradeDlg;
 
 			int green = Hold(dialog.OnUpgradeLeftButtonPress, dialog.OnUpgradeLeftButtonRelease, 16, 3);
-			Hold(dialog.OnUpgradeRightButtonPress, dialog.OnUpgradeRightButtonRelease, 19, 3 - green);
+			Hold(dialog.OnUpgradeRightButtonPress, dialog.OnUpgradeRightButtonRelease, 20, 3 - green);
 
 			Assert.Equal("2", ShownLevel());
 			Assert.Equal(2102, Player.pet.EquipPetID);
@@ -99,25 +99,23 @@ namespace Game.Tests
 
 		// The hint: once ten stages have started (each start adds one to the device's count), the lobby's popups suggest
 		// a hero or pet whose first rune (with gold runes) covers its upgrade, after the check-in card and the rewards
-		// (the player confirms each); OK opens that upgrade dialog.
+		// (the player confirms each); OK opens that upgrade dialog, whose right button spends the gold runes counted.
 		[Fact]
 		public void J32_TheUpgradeHintOpensTheUpgradeDialog()
 		{
 			EnterLobby();
-			Summon(() => Runes(15) + Runes(20) >= 3 || Runes(16) + Runes(20) >= 3);
+			Summon(() => Runes(20) >= 3);
 			GameDataSerializeManager.SetIntUserID("GameConditionUpgradeCount", 10);
-			UNoticeAttendanceCardEventResult card = Global.FindLobbyCommonScene().AttendanceObject.GetComponent<UNoticeAttendanceCardEventResult>();
-			TestGame.RunUntil(() =>
-			{
-				if (Lobby.ObjUIDailyReward.activeSelf) Lobby.ObjUIDailyReward.GetComponent<UDailyReward>().OnClickConfirm();
-				else if (card.ResultObject.activeInHierarchy) card.OnClose();
-				return Lobby.ObjUIConditionUpgrade.activeSelf;
-			});
+			StoreJobTests.Popups(() => Lobby.ObjUIConditionUpgrade.activeSelf);
 
 			Lobby.UIConditionUpgrade.OnOkButton();
 
 			Assert.False(Lobby.ObjUIConditionUpgrade.activeSelf);
-			Assert.True(Lobby.ObjUICharacterUpgradeDlg.activeSelf || Lobby.ObjUIPetUpgradeDlg.activeSelf);
+			if (Lobby.ObjUICharacterUpgradeDlg.activeSelf)
+				Hold(Lobby.UICharacterUpgradeDlg.OnUpgradeRightButtonPress, Lobby.UICharacterUpgradeDlg.OnUpgradeRightButtonRelease, 20, 3);
+			else
+				Hold(Lobby.UIPetUpgradeDlg.OnUpgradeRightButtonPress, Lobby.UIPetUpgradeDlg.OnUpgradeRightButtonRelease, 20, 3);
+			Assert.Equal("2", ShownLevel());
 		}
 
 		// ---- rules the jobs rest on ----
@@ -146,7 +144,7 @@ namespace Game.Tests
 		public void AShortHoldSpendsOnlyTheRunesTheGaugeTookAndTheNextHoldsGoOnFromThere()
 		{
 			EnterLobby();
-			Summon(() => Runes(15) >= 1 && Runes(15) + Runes(17) >= 3);
+			Summon(() => Runes(15) >= 1 && Runes(15) + Runes(20) >= 3);
 			Lobby.OnCharacterUpgradeDlgOpen();
 			UCharacterUpgradeDlg dialog = Lobby.UICharacterUpgradeDlg;
 			UILabel gauge = dialog.transform.FindChild("EnhanceProgressLabel").GetComponent<UILabel>();
@@ -157,7 +155,7 @@ namespace Game.Tests
 			Assert.False(Result.gameObject.activeSelf);
 
 			int red = Hold(dialog.OnUpgradeLeftButtonPress, dialog.OnUpgradeLeftButtonRelease, 15, 2);
-			Hold(dialog.OnUpgradeRightButtonPress, dialog.OnUpgradeRightButtonRelease, 17, 2 - red);
+			Hold(dialog.OnUpgradeRightButtonPress, dialog.OnUpgradeRightButtonRelease, 20, 2 - red);
 			Assert.Equal("2", ShownLevel());
 		}
 

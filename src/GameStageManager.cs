@@ -355,6 +355,8 @@ public class GameStageManager : MonoBehaviour
 				{
 					m_SpecialStage.Init();
 				}
+				// The hero stands in the stage from its load (the controls read it every frame), where the raid's rooms put the camera.
+				Global.CurrentPlayerAttribute.InstanceCharacter();
 				StartWaveUI();
 				Global.gInventoryItemManager.UpdateSpecialSkill(false);
 				return;
@@ -395,6 +397,8 @@ public class GameStageManager : MonoBehaviour
 		InitPoolManager(m_StageInfo);
 		StartWaveUI();
 		InitRoomManager();
+		// The hero stands in the stage from its load (the controls read it every frame), where the rooms put the camera.
+		Global.CurrentPlayerAttribute.InstanceCharacter();
 		Global.gInventoryItemManager.UpdateSpecialSkill(false);
 	}
 	

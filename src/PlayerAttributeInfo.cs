@@ -222,8 +222,6 @@ public class PlayerAttributeInfo
 			}
 		}
 
-        GameStageManager.Instance.Get_WaveManager.InitDefaultKillCount();
-
         InitAttribute();
 	}
 	

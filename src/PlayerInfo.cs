@@ -2244,7 +2244,7 @@ public class PlayerInfo
     }
 
     // The requested hero is sent to the server; in a relay (the raid's hero swap) it takes the fallen hero's place at
-    // once, made in relay mode (no intro).
+    // once, made in relay mode (no intro), and the wave's kill count restarts for the new hero.
     public void HandleRequestChangeCharacter(bool relay)
     {
         if (requestMainCharacter != null)
@@ -2255,6 +2255,7 @@ public class PlayerInfo
         {
             Global.CurrentPlayerAttribute.Char = requestMainCharacter;
             Global.CurrentPlayerAttribute.InstanceCharacter(true);
+            GameStageManager.Instance.Get_WaveManager.InitDefaultKillCount();
         }
     }
 

@@ -1854,8 +1854,7 @@ public class SceneGame : BaseScene {
 	{
 		//다시선택 해야되면 이걸로 뒤집기	
 		GameStageManager.Instance.InitWave();
-		// The hero is made once the wave runs, and the flare button counts the flares it holds.
-		Global.CurrentPlayerAttribute.InstanceCharacter();
+		// Once the wave runs, the flare button counts the flares the hero holds.
 		GameObject.Find("UIGameRoot").GetComponentInChildren<UFlareButton>().Init();
 		
 		//조건체크

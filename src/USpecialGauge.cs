@@ -287,15 +287,16 @@ public class USpecialGauge : MonoBehaviour
 		skill.OnInvoke ();
 	}
 
-	// One more special point, under the names the skills, pickups and tutorial use.
+	// One more special point, under the names the pickups, artifacts and tutorial use.
 	public void AddGauge()
 	{
 		IncreaseGauge();
 	}
 
+	// The Special Up item's skill (SpecialPointFull) fills the whole gauge.
 	public void AddPoint()
 	{
-		IncreaseGauge();
+		OnStartItem();
 	}
 
 	public void UseSpecialPoint()

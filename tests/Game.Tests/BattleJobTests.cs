@@ -41,10 +41,20 @@ namespace Game.Tests
 			Assert.Equal(Global.CurrentPlayerAttribute.MaxCharHP, Global.CurrentPlayerAttribute.CurrentCharHP);
 		}
 
+		// The hero stands in the stage from its load, while the start banner plays before the wave: the controls, which
+		// read it every frame, log nothing.
 		[Fact]
 		public void J21_TheWaveSpawnsTheStageMonstersOnSchedule()
 		{
-			EnterStage(5001);
+			OpenReady(5001);
+			string log = TestGame.Console(() =>
+			{
+				ReadyStore.OnGameStart();
+				TestGame.RunUntil(() => Application.loadedLevelName == "UIScene");
+				Assert.True(Global.GetPlayerActor() != null && GameStageManager.Instance.Get_WaveManager == null);
+				TestGame.RunUntil(() => GameStageManager.Instance.Get_WaveManager != null, 20);
+			});
+			Assert.DoesNotContain("at UJoystick", log);
 			GameActorManager actors = GameStageManager.Instance.Get_WaveManager.actorMng;
 			TestGame.RunUntil(() => actors.GetAllActors().Count == 3);
 
@@ -197,13 +207,18 @@ namespace Game.Tests
 			Assert.Equal("Move_Left", left.GetComponentInChildren<UISprite>().spriteName);
 		}
 
+		// Special Up bought on the ready screen starts the stage with all five slots of the gauge lit and its button shown.
 		[Fact]
-		public void J22_AFullSpecialGaugeFiresTheHerosSkill()
+		public void J22_SpecialUpFillsTheGaugeWhichFiresTheHerosSkill()
 		{
-			EnterStage(5001, "7203");
+			OpenReady(5001, "7203");
+			ReadyStore.OnCheck(Global.FindChildObject(ReadyStore.gameObject, "ItemBuyCheckbox_4"));
+			ReadyStore.OnBuyItem();
+			TestGame.RunUntil(() => Global.CurrentPlayerInfo.user.ItemCount_Special == 1);
+			ReadyStore.OnGameStart();
+			TestGame.RunUntil(() => Application.loadedLevelName == "UIScene" && GameStageManager.Instance.Get_WaveManager != null, 20);
 			USpecialGauge gauge = Control("SpecialGauge").GetComponent<USpecialGauge>();
-			PlayerLoop.RunFrame();
-			for (int i = 0; i < 5; i++) gauge.AddGauge();
+			Assert.All(gauge.Gauge_List, slot => Assert.True(slot.transform.GetChild(0).gameObject.activeSelf));
 			Assert.True(gauge.Special_Button.gameObject.activeSelf);
 
 			gauge.Click();

@@ -894,9 +894,13 @@ public static class SceneTable
 	}
 
 	// The boast panel's title and line and its two score cards, the player's ("Mine") and the friend's (name, line,
-	// picture); the result's ranking rows Rank1 to Rank3 (name, place, score, picture); the relay's hero list: its labels,
-	// grid and row template (an inactive object that the list copies: the hero's picture, the current mark and the select
-	// button with their labels).
+	// picture); the result's ranking rows Rank1 to Rank3 (name, place, score, picture); the friend select's title, line,
+	// the friend's hero (icon, level) and picture, its confirm and reselect buttons with their labels; the raid's result
+	// (score, gold and rune labels with their titles, line, confirm label, the high-score badge) and ranking (its labels,
+	// six order rows and the player's row, each with name, score, place, medal and picture and sliding on its tween, whose
+	// end for the player's row shows the new place and the rank change: its line and up, down and keep marks); the relay's
+	// hero list: its labels, grid and row template (an inactive object that the list copies: the hero's picture, the
+	// current mark and the select button with their labels).
 	static void BoastsAndRelay(SceneGame scene)
 	{
 		Named<UILabel>(scene.BoastDlgPanel, "Title", "MsgLabel");
@@ -915,6 +919,32 @@ public static class SceneTable
 			Named<UITexture>(row, "KakaoImage");
 			row.AddComponent<UResulKakaoSet>();
 		}
+		GameObject select = scene.FriendSelectPanel;
+		Named<UILabel>(select, "TitleLabel", "MsgLabel", "Grade");
+		Named<UISprite>(select, "Character");
+		Named<UITexture>(select, "Picture");
+		Named<UILabel>(Child(select, "ConfirmBtn"), "ConfirmBtnLabel");
+		Named<UILabel>(Child(select, "GotchaBtn"), "GotchaBtnLabel");
+		Named<UILabel>(scene.SpecialResultPanel, "Score_Result_Title", "Score_Result", "Gold_Result_Title", "Gold_Result", "Rune_Blue_Count",
+			"Rune_Gold_Count", "Rune_Green_Count", "Rune_Grey_Count", "Rune_Purple_Count", "Rune_Red_Count", "Ment", "ConfirmLabel");
+		Named<TweenScale>(scene.SpecialResultPanel, "HighScore");
+		USpecialOrders orders = scene.SpecialOrderPanel.GetComponent<USpecialOrders>();
+		Named<UILabel>(orders.gameObject, "TitleLabel", "RankInfoLabel", "RankTopLabel", "MentLabel", "ConfirmLabel");
+		for (int i = 1; i <= 6; i++) orders.Orders_Items.Add(Child(orders.gameObject, "Order" + i).AddComponent<USpecialOrderItem>());
+		MonoBehaviour[] rows = orders.Orders_Items.Cast<MonoBehaviour>().Concat(new MonoBehaviour[] { orders.MyOrder }).ToArray();
+		for (int i = 0; i < rows.Length; i++)
+		{
+			rows[i].transform.localPosition = new Vector3(0, -70 * i, 0);
+			Named<UILabel>(rows[i].gameObject, "NickName", "Score", "Order");
+			Named<UISprite>(rows[i].gameObject, "Medal", "Picture");
+			TweenPosition slide = rows[i].gameObject.AddComponent<TweenPosition>();
+			slide.from = rows[i].transform.localPosition;
+			slide.enabled = false;
+		}
+		OnFinished(orders.MyOrder.GetComponent<TweenPosition>(), orders.MyOrder.EndPositionTween);
+		OnFinished(orders.MyOrder.GetComponent<TweenPosition>(), orders.EndPositionTween);
+		Named<UILabel>(orders.ResultOrder, "ResultLabel");
+		Named<UISprite>(orders.ResultOrder, "UP", "Down", "Keep");
 		UCharacterSelect relay = scene.Special_RelayPanel.GetComponent<UCharacterSelect>();
 		Named<UILabel>(relay.gameObject, "CharacterSelectTitleLabel", "CharacterSelectDescLabel", "RelayBtnLabel");
 		relay.CharacterSelectRangePanel.AddComponent<UIPanel>();

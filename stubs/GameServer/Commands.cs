@@ -389,6 +389,9 @@ public partial class GameServer
 		u.GreyRune += q.GreyRune;
 		u.GoldRune += q.GoldRune;
 		u.ItemCount_Flare = Math.Max(0, u.ItemCount_Flare - q.UseCountItemFlare);
+		// A friend called into the stage spends one Friend Help.
+		if (!string.IsNullOrEmpty(q.CallFriendID))
+			u.ItemCount_CallFriend = Math.Max(0, u.ItemCount_CallFriend - 1);
 		if (q.PlayScore > u.HighScore)
 		{
 			u.HighScore = q.PlayScore;

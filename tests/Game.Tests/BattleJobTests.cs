@@ -73,7 +73,7 @@ namespace Game.Tests
 
 		// J25: a player whose messenger friends play here buys Friend Help on the ready screen; the stage start
 		// (SceneGame.OnFirendSelect) opens the friend select, which shows a friend's leader hero (the server's friend data)
-		// and arms the call button; the called hero fights.
+		// and arms the call button; the called hero fights, and the stage's end spends the Friend Help.
 		[Fact]
 		public void J25_CallingAFriendBringsTheFriendsHeroIntoTheFight()
 		{
@@ -89,6 +89,9 @@ namespace Game.Tests
 
 			Assert.True(game.FriendSelectPanel.activeSelf);
 			Assert.Equal(1101, call.CharID);
+			DBC_Attribute_Char hero = DBC_Attribute_Char.GetById(1101);
+			Assert.Equal(call.FriendCharName + " came with " + hero.Name_Eng + ".", game.FriendSelectPanel.transform.FindChild("MsgLabel").GetComponent<UILabel>().text);
+			Assert.Equal("LV. " + hero.Level, game.FriendSelectPanel.transform.FindChild("Grade").GetComponent<UILabel>().text);
 			game.FriendSelectPanel.GetComponent<UFriendSelect>().OnOkClick();
 			GameActorManager actors = GameStageManager.Instance.Get_WaveManager.actorMng;
 			TestGame.RunUntil(() => actors.GetAllActors().Exists(a => a.GetCurrentState() == eState.MOVE));
@@ -96,7 +99,12 @@ namespace Game.Tests
 
 			PlayerAI friend = (PlayerAI)Object.FindObjectOfType(typeof(PlayerAI));
 			TestGame.RunUntil(() => friend.Get_State() == eState.ATTACK);
-			Assert.Equal(DBC_Attribute_Char.GetById(1101).BasicWeapon, friend._AIOwner._weapon.ID);
+			Assert.Equal(hero.BasicWeapon, friend._AIOwner._weapon.ID);
+
+			Global.CurrentPlayerInfo.user.Crystal = 3;
+			GameClearManager.Instance.OnPlayerDead();
+			TestGame.RunUntil(() => game.ResultPanel.activeSelf);
+			Assert.Equal(0, Global.CurrentPlayerInfo.user.ItemCount_CallFriend);
 		}
 
 		// A monster leaves its door (SPAWN), knocks, appears and walks in; the pet picks it as its target.

@@ -11,6 +11,8 @@ namespace Game.Tests
 	{
 		static SceneGame Game { get { return Global.FindGameScene(); } }
 
+		static string Label(GameObject panel, string name) { return panel.transform.FindChild(name).GetComponent<UILabel>().text; }
+
 		[Fact]
 		public void J28_AGoldCastleStageLoadsTheGoldCastleAndRunsTheBonusAfterTheClear()
 		{
@@ -78,6 +80,23 @@ namespace Game.Tests
 			Assert.Equal("Kael", kael.Charactor.Name_Eng);
 			TestGame.RunUntil(() => raid.CurStageNumber() == 6, 60);
 			Assert.True(kael == Global.GetPlayerActor() && GameClearManager.Instance.IsEnableGame);
+
+			// With no hero left to relay, the raid ends on its result; its OK asks for the ranking, which slides the player's
+			// row (name, the raid's score, place) in among the friends and shows the rank change.
+			GameClearManager.Instance.OnPlayerDead();
+			TestGame.RunUntil(() => Game.SpecialResultPanel.activeSelf);
+			string score = Label(Game.SpecialResultPanel, "Score_Result");
+			Assert.Equal(Global.FormatWithComma(Global.CurrentGameResult.GetResultScore()), score);
+			GameClearManager.Instance.SpecialResultOK();
+			TestGame.RunUntil(() => Game.SpecialOrderPanel.activeSelf);
+			PlayerLoop.RunFrame();
+			USpecialOrders orders = Game.SpecialOrderPanel.GetComponent<USpecialOrders>();
+			GameRankDungeonPlayerListManager ranking = GameRankDungeonPlayerListManager.Instance;
+			string place = ranking.FindRank("6102").ToString();
+			Assert.Equal(new[] { "6102", score, place }, new[] { "NickName", "Score", "Order" }.Select(n => Label(orders.MyOrder.gameObject, n)));
+			GameObject first = orders.Orders_Items[0].gameObject;
+			Assert.Equal(ranking.GetUserData(int.Parse(Label(first, "Order"))).mClientFriendData.NickName, Label(first, "NickName"));
+			Assert.True(orders.ResultOrder.activeSelf);
 		}
 	}
 }

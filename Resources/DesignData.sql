@@ -2460,16 +2460,19 @@ INSERT INTO "Attribute_IngameItem" ("ID", "Name", "Item_Type", "SkillID", "Prefa
 (1, 'Gold Coin', 7, 0, 'GoldCoin', 10, '', ''),
 (2, 'Score Jewel', 23, 0, 'ScoreJewel', 50, '', ''),
 (3, 'Red Rune', 15, 0, 'RedRune', 1, '', ''),
+(4, 'Summon Key', 27, 0, 'SummonKey', 1, '', ''),
 (21, 'Training Jewel', 23, 0, 'Bubble', 50, '', '');
 -- How many drops (Chance out of 100000).
 INSERT INTO "NPC_LootingCount" ("ID", "CountID", "Count", "Chance") VALUES
 (1, 1, 1, 60000),
 (2, 1, 2, 40000);
--- What drops: 1 star mark = score jewel, 2 gold mark = gold coin, 3 rune mark = red rune.
+-- What drops: 1 star mark = score jewel, 2 gold mark = gold coin, 3 rune mark = red rune, and with it (Onlyone: a roll
+-- of its own) a summon key one time in five, the key that the draw after a clear takes.
 INSERT INTO "NPC_Looting" ("ID", "World", "PoolCocept", "DropID", "Onlyone", "BubbleItem", "ClearItem", "ItemID", "Chance") VALUES
 (1, 1, '', 1, 0, 0, 0, 2, 100000),
 (2, 1, '', 2, 0, 0, 0, 1, 100000),
-(3, 1, '', 3, 0, 0, 0, 3, 100000);
+(3, 1, '', 3, 0, 0, 0, 3, 100000),
+(4, 1, '', 3, 1, 0, 0, 4, 20000);
 -- The mark over a monster, switching every 1.5 s.
 INSERT INTO "NPC_LootingMark" ("ID", "World", "Concept", "MarkStar_Effect", "MarkStar_DropID", "MarkGold_Effect", "MarkGold_DropID", "MarkRune_Effect", "MarkRune_DropID", "ChangeSpeed") VALUES
 (1, 1, '', 'Mark_Star', 1, 'Mark_Gold', 2, 'Mark_Rune', 3, 1500);

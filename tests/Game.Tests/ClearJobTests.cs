@@ -78,6 +78,11 @@ namespace Game.Tests
 		public void J27_AKeyFoundInTheStageDrawsABoxAfterTheClear()
 		{
 			EnterStage("6002", 5001);
+			// The monsters' rune mark may drop a summon key; its pickup counts the key (drops and pickups need the art and
+			// physics, so the test counts it as the pickup would).
+			int rune = DBC_NPC_LootingMark.GetById(1).MarkRune_DropID;
+			DBC_NPC_Looting key = DBC_NPC_Looting.First(l => l.DropID == rune && l.Onlyone);
+			Assert.Equal((int)Type_Item.SummonKey, DBC_Attribute_IngameItem.GetById(key.ItemID).Item_Type);
 			Global.CurrentGameResult.AddKeyCount();
 			int weapons = Global.CurrentPlayerInfo.weapon.WeaponDetailList.Count;
 

@@ -41,10 +41,20 @@ namespace Game.Tests
 			Assert.Equal(Global.CurrentPlayerAttribute.MaxCharHP, Global.CurrentPlayerAttribute.CurrentCharHP);
 		}
 
+		// The hero stands in the stage from its load, while the start banner plays before the wave: the controls, which
+		// read it every frame, log nothing.
 		[Fact]
 		public void J21_TheWaveSpawnsTheStageMonstersOnSchedule()
 		{
-			EnterStage(5001);
+			OpenReady(5001);
+			string log = TestGame.Console(() =>
+			{
+				ReadyStore.OnGameStart();
+				TestGame.RunUntil(() => Application.loadedLevelName == "UIScene");
+				Assert.True(Global.GetPlayerActor() != null && GameStageManager.Instance.Get_WaveManager == null);
+				TestGame.RunUntil(() => GameStageManager.Instance.Get_WaveManager != null, 20);
+			});
+			Assert.DoesNotContain("at UJoystick", log);
 			GameActorManager actors = GameStageManager.Instance.Get_WaveManager.actorMng;
 			TestGame.RunUntil(() => actors.GetAllActors().Count == 3);
 
@@ -63,7 +73,7 @@ namespace Game.Tests
 
 		// J25: a player whose messenger friends play here buys Friend Help on the ready screen; the stage start
 		// (SceneGame.OnFirendSelect) opens the friend select, which shows a friend's leader hero (the server's friend data)
-		// and arms the call button; the called hero fights.
+		// and arms the call button; the called hero fights, and the stage's end spends the Friend Help.
 		[Fact]
 		public void J25_CallingAFriendBringsTheFriendsHeroIntoTheFight()
 		{
@@ -79,6 +89,9 @@ namespace Game.Tests
 
 			Assert.True(game.FriendSelectPanel.activeSelf);
 			Assert.Equal(1101, call.CharID);
+			DBC_Attribute_Char hero = DBC_Attribute_Char.GetById(1101);
+			Assert.Equal(call.FriendCharName + " came with " + hero.Name_Eng + ".", game.FriendSelectPanel.transform.FindChild("MsgLabel").GetComponent<UILabel>().text);
+			Assert.Equal("LV. " + hero.Level, game.FriendSelectPanel.transform.FindChild("Grade").GetComponent<UILabel>().text);
 			game.FriendSelectPanel.GetComponent<UFriendSelect>().OnOkClick();
 			GameActorManager actors = GameStageManager.Instance.Get_WaveManager.actorMng;
 			TestGame.RunUntil(() => actors.GetAllActors().Exists(a => a.GetCurrentState() == eState.MOVE));
@@ -86,7 +99,12 @@ namespace Game.Tests
 
 			PlayerAI friend = (PlayerAI)Object.FindObjectOfType(typeof(PlayerAI));
 			TestGame.RunUntil(() => friend.Get_State() == eState.ATTACK);
-			Assert.Equal(DBC_Attribute_Char.GetById(1101).BasicWeapon, friend._AIOwner._weapon.ID);
+			Assert.Equal(hero.BasicWeapon, friend._AIOwner._weapon.ID);
+
+			Global.CurrentPlayerInfo.user.Crystal = 3;
+			GameClearManager.Instance.OnPlayerDead();
+			TestGame.RunUntil(() => game.ResultPanel.activeSelf);
+			Assert.Equal(0, Global.CurrentPlayerInfo.user.ItemCount_CallFriend);
 		}
 
 		// A monster leaves its door (SPAWN), knocks, appears and walks in; the pet picks it as its target.
@@ -197,13 +215,18 @@ namespace Game.Tests
 			Assert.Equal("Move_Left", left.GetComponentInChildren<UISprite>().spriteName);
 		}
 
+		// Special Up bought on the ready screen starts the stage with all five slots of the gauge lit and its button shown.
 		[Fact]
-		public void J22_AFullSpecialGaugeFiresTheHerosSkill()
+		public void J22_SpecialUpFillsTheGaugeWhichFiresTheHerosSkill()
 		{
-			EnterStage(5001, "7203");
+			OpenReady(5001, "7203");
+			ReadyStore.OnCheck(Global.FindChildObject(ReadyStore.gameObject, "ItemBuyCheckbox_4"));
+			ReadyStore.OnBuyItem();
+			TestGame.RunUntil(() => Global.CurrentPlayerInfo.user.ItemCount_Special == 1);
+			ReadyStore.OnGameStart();
+			TestGame.RunUntil(() => Application.loadedLevelName == "UIScene" && GameStageManager.Instance.Get_WaveManager != null, 20);
 			USpecialGauge gauge = Control("SpecialGauge").GetComponent<USpecialGauge>();
-			PlayerLoop.RunFrame();
-			for (int i = 0; i < 5; i++) gauge.AddGauge();
+			Assert.All(gauge.Gauge_List, slot => Assert.True(slot.transform.GetChild(0).gameObject.activeSelf));
 			Assert.True(gauge.Special_Button.gameObject.activeSelf);
 
 			gauge.Click();

@@ -2231,6 +2231,7 @@ INSERT INTO "Message_Error" ("ID", "Name", "Context", "Context_ENG") VALUES
 (404, 'Unknown', 'That was not found.', 'That was not found.'),
 (500, 'ServerError', 'The server could not do that.', 'The server could not do that.'),
 (601, 'NoSuchUser', 'No user has that name.', 'No user has that name.'),
+(602, 'NickTaken', 'Another player has that name.', 'Another player has that name.'),
 (610, 'CheckedIn', 'You have checked in today already.', 'You have checked in today already.');
 -- A coupon number the account has used already (GameServer.CouponUsed).
 INSERT INTO "Message_Error" ("ID", "Name", "Context", "Context_ENG") VALUES

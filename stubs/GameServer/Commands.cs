@@ -50,6 +50,9 @@ public partial class GameServer
 	{
 		if (string.IsNullOrEmpty(q.NickName))
 			throw new Fail(BadRequest, "No nickname");
+		// Nicknames are unique: the client keys the ranking by them.
+		if (accounts.Values.Any(x => x != a && x.User.NickName == q.NickName))
+			throw new Fail(NickTaken, "Nickname taken", 409);
 		a.User.NickName = q.NickName;
 		return new RES_Nick { NickName = q.NickName };
 	}

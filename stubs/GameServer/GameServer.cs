@@ -22,7 +22,7 @@ using SQLite;
 public partial class GameServer
 {
 	// Error codes of this stand-in (the client shows DBC_Message_Error's text for them, else "code msg").
-	public const int BadRequest = 400, NotEnough = 402, Unknown = 404, CouponUsed = 620;
+	public const int BadRequest = 400, NotEnough = 402, Unknown = 404, NickTaken = 602, CouponUsed = 620;
 
 	class Fail : Exception
 	{

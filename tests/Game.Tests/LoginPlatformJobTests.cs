@@ -67,7 +67,7 @@ namespace Game.Tests
 			Assert.False(Shown(Login.LoginAndroidPanel));
 
 			// Logging out in the lobby forgets the sign-in: another player signs in with Facebook.
-			ChooseNickname("Hero");
+			ChooseNickname("Hero4");
 			Login.RecommendationNamePanel.GetComponent<URecommendationName>().OnContinue();
 			TestGame.RunUntil(() => Shown(Login.TouchPanel));
 			Login.OnTouchSceen();
@@ -106,7 +106,7 @@ namespace Game.Tests
 		public void J5_EnteringARecommenderConfirmsItAndLogsIn()
 		{
 			SignInGooglePlay();
-			ChooseNickname("Hero");
+			ChooseNickname("Hero5");
 			Input(Login.RecommendationNamePanel).text = "Alice";
 			Login.RecommendationNamePanel.GetComponent<URecommendationName>().OnOK();
 			TestGame.RunUntil(() => Message != null);

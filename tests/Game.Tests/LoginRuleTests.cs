@@ -148,7 +148,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ANicknameWithASymbolOrAForbiddenWordIsRefusedAndNothingIsSent()
+		public void ANicknameWithASymbolAForbiddenWordOrAnotherPlayersNameIsRefused()
 		{
 			SignInGooglePlay();
 			foreach (string name in new[] { "Hero!", "TheAdmin7" })
@@ -160,6 +160,10 @@ namespace Game.Tests
 				Assert.DoesNotContain("/Nick", log);
 				Confirm();
 			}
+			Input(Login.NickPanel).text = "Alice";
+			Login.NickPanel.GetComponent<UNickName>().OnOK();
+			TestGame.RunUntil(() => Message != null);
+			Assert.Equal(DBC_Message_Error.GetById(602).Context_ENG, Message);
 			Assert.True(Shown(Login.NickPanel));
 			Assert.False(Shown(Login.TouchPanel));
 		}
@@ -168,7 +172,7 @@ namespace Game.Tests
 		public void AnUnknownRecommenderShowsItsMessageAndKeepsThePanel()
 		{
 			SignInGooglePlay();
-			ChooseNickname("Hero");
+			ChooseNickname("Recommended");
 			Input(Login.RecommendationNamePanel).text = "Nobody";
 			Login.RecommendationNamePanel.GetComponent<URecommendationName>().OnOK();
 			TestGame.RunUntil(() => Message != null);

@@ -18,6 +18,16 @@ namespace Game.Tests
 			Global.FindLobbyScene().OnReadyOpen();
 		}
 
+		// Opens the ready screen, buys the battle item of that checkbox, and starts the stage once the item is owned.
+		static void BuyAndStart(int stageId, string account, string checkbox, System.Func<bool> bought)
+		{
+			OpenReady(stageId, account);
+			ReadyStore.OnCheck(Global.FindChildObject(ReadyStore.gameObject, checkbox));
+			ReadyStore.OnBuyItem();
+			TestGame.RunUntil(bought);
+			ReadyStore.OnGameStart();
+		}
+
 		// Logs in, selects the stage, starts it from the ready screen and waits until the battle runs: the stage map
 		// and UIScene loaded, the start banner's auto-start (5 s) started the wave and the hero stands in the map.
 		// A stage costs a heart of the account (five at the start): tests that start many stages use accounts of their own.
@@ -77,11 +87,7 @@ namespace Game.Tests
 		[Fact]
 		public void J25_CallingAFriendBringsTheFriendsHeroIntoTheFight()
 		{
-			OpenReady(5001, "7207");
-			ReadyStore.OnCheck(Global.FindChildObject(ReadyStore.gameObject, "ItemBuyCheckbox_1"));
-			ReadyStore.OnBuyItem();
-			TestGame.RunUntil(() => Global.CurrentPlayerInfo.user.ItemCount_CallFriend == 1);
-			ReadyStore.OnGameStart();
+			BuyAndStart(5001, "7207", "ItemBuyCheckbox_1", () => Global.CurrentPlayerInfo.user.ItemCount_CallFriend == 1);
 			TestGame.RunUntil(() => Application.loadedLevelName == "UIScene");
 			TestGame.RunUntil(() => Global.GetPlayerActor() != null && GameStageManager.Instance.Get_WaveManager != null, 20);
 			SceneGame game = Global.FindGameScene();
@@ -219,11 +225,7 @@ namespace Game.Tests
 		[Fact]
 		public void J22_SpecialUpFillsTheGaugeWhichFiresTheHerosSkill()
 		{
-			OpenReady(5001, "7203");
-			ReadyStore.OnCheck(Global.FindChildObject(ReadyStore.gameObject, "ItemBuyCheckbox_4"));
-			ReadyStore.OnBuyItem();
-			TestGame.RunUntil(() => Global.CurrentPlayerInfo.user.ItemCount_Special == 1);
-			ReadyStore.OnGameStart();
+			BuyAndStart(5001, "7203", "ItemBuyCheckbox_4", () => Global.CurrentPlayerInfo.user.ItemCount_Special == 1);
 			TestGame.RunUntil(() => Application.loadedLevelName == "UIScene" && GameStageManager.Instance.Get_WaveManager != null, 20);
 			USpecialGauge gauge = Control("SpecialGauge").GetComponent<USpecialGauge>();
 			Assert.All(gauge.Gauge_List, slot => Assert.True(slot.transform.GetChild(0).gameObject.activeSelf));

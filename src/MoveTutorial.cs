@@ -896,7 +896,7 @@ public class MoveTutorial : MonoBehaviour
     {
       for(int i=0; i<5; ++i)
       {
-        Script.SetValue();
+        Script.IncreaseGauge();
       }
     }
 

@@ -200,7 +200,7 @@ public class PlayerAttributeInfo
 			}
 
 
-			// Calls UseSpecialPoint once per bonus point. The early returns when the UI is missing
+			// Calls IncreaseGauge once per bonus point. The early returns when the UI is missing
 			// also skip the kill count and HP setup below.
 			int bonus_special_item_point = (int)PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.SpecialPoint,0);
 			if(bonus_special_item_point != 0)
@@ -217,7 +217,7 @@ public class PlayerAttributeInfo
 				if(null != sc_special)
 				{
 					for(int i = 0; i < bonus_special_item_point ; i++ ) 
-						sc_special.UseSpecialPoint();
+						sc_special.IncreaseGauge();
 				}
 			}
 		}

@@ -190,7 +190,7 @@ public class PlayerSkill : MonoBehaviour {
                         }
                         USpecialGauge gauge = go_gauge.GetComponent<USpecialGauge>();
                         if (null != gauge) {
-                            gauge.AddPoint();
+                            gauge.OnStartItem();
                         }
                     }
 

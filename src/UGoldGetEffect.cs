@@ -68,7 +68,7 @@ public class UGoldGetEffect : MonoBehaviour
                     {
                         for (int i = 0; i < ingameItem.Get_Value; i++)
                         {
-                            gauge.AddGauge();
+                            gauge.IncreaseGauge();
                         }
                     }
                 }
@@ -203,7 +203,7 @@ public class UGoldGetEffect : MonoBehaviour
 		else
 		{
 			// A special ball flies to the gauge's gold-effect anchor when there is one;
-			// display_object stays as the gauge itself for AddGauge.
+			// display_object stays as the gauge itself for IncreaseGauge.
 			if( mItemType == Type_Item.SpecailBall )
 			{
 				USpecialGauge gauge = obj.GetComponent<USpecialGauge>();

@@ -287,28 +287,6 @@ public class USpecialGauge : MonoBehaviour
 		skill.OnInvoke ();
 	}
 
-	// One more special point, under the names the pickups, artifacts and tutorial use.
-	public void AddGauge()
-	{
-		IncreaseGauge();
-	}
-
-	// The Special Up item's skill (SpecialPointFull) fills the whole gauge.
-	public void AddPoint()
-	{
-		OnStartItem();
-	}
-
-	public void UseSpecialPoint()
-	{
-		IncreaseGauge();
-	}
-
-	public void SetValue()
-	{
-		IncreaseGauge();
-	}
-
 	// While a timed special skill runs, the gauge shows its fill and the seconds left.
 	public void UpdateGauge(float rate)
 	{

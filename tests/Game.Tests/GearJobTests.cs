@@ -42,11 +42,6 @@ namespace Game.Tests
 			return panel.GetComponentsInChildren<UILabel>().First(l => l.name == name).text;
 		}
 
-		static void Click(GameObject button)
-		{
-			typeof(UCommonMessageBoxBtn).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button.GetComponent<UCommonMessageBoxBtn>(), null);
-		}
-
 		[Fact]
 		public void J31_ChoosingTheLeaderCharacter()
 		{
@@ -101,7 +96,7 @@ namespace Game.Tests
 			int gold = Player.user.Gold;
 			cat.OnBuyButton();
 			Assert.Equal("Do you want to buy Cat?", Message);
-			Click(Box.MBOkButton);
+			FriendStageJobTests.Confirm();
 			TestGame.RunUntil(() => Lobby.ObjUICharacterBuyResult.activeSelf);
 			Assert.True(Player.user.Gold < gold);
 			cat.OnSelectButton();
@@ -120,7 +115,7 @@ namespace Game.Tests
 
 			int gold = Player.user.Gold;
 			weapons.OnWeaponRecall();
-			Click(Box.MBOkButton);
+			FriendStageJobTests.Confirm();
 			TestGame.RunUntil(() => Player.weapon.WeaponDetailList.Count == 2);
 			UWeaponRecallResultDlg result = Lobby.ObjUIWeaponRecallResultDlg.GetComponent<UWeaponRecallResultDlg>();
 			TestGame.RunUntil(() => result.ResultSuccesObject.activeSelf);
@@ -191,7 +186,7 @@ namespace Game.Tests
 				Item<UWeaponEnchantSelectListItem>(Lobby.ObjUIWeaponEnchantSelectList, i => Material(i) == material).OnSelectWeapon();
 			}
 			dialog.OnEnchantButton();
-			Click(Box.MBOkButton);
+			FriendStageJobTests.Confirm();
 		}
 
 		static ClientWeaponData Material(UWeaponEnchantSelectListItem item)

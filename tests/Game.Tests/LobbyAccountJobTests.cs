@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -20,12 +19,6 @@ namespace Game.Tests
 		static string BoxText
 		{
 			get { return Shown(Box.MBMessageBox) ? Box.MBMessageBox.transform.FindChild("Message").GetComponent<UILabel>().text : null; }
-		}
-
-		// Touches a message box button (NGUI sends it OnClick).
-		static void Click(GameObject button)
-		{
-			typeof(UCommonMessageBoxBtn).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button.GetComponent<UCommonMessageBoxBtn>(), null);
 		}
 
 		// Lets the replies still under way reach the screen that asked for them (0.3 s of real time).
@@ -82,7 +75,7 @@ namespace Game.Tests
 			// After the check-in the popups offer the surprise package, then the beginner package: each, once closed, stays closed.
 			StoreJobTests.Popups(() => Shown(Lobby.ObjUIEventStore) && Lobby.UIBeginerSetStore.HasItemData());
 			Lobby.UIEventStore.OnClose();
-			Click(Box.MBOkButton);
+			FriendStageJobTests.Confirm();
 			Assert.True(Shown(Lobby.ObjUIBeginerSetStore));
 			Lobby.UIBeginerSetStore.OnClose();
 			Frames(10);
@@ -145,7 +138,7 @@ namespace Game.Tests
 			Lobby.OnSetupOpen();
 			setup.OnLogout();
 			Assert.Equal(Global.GetUIText(Type_UIText.UI_TEXT_104), BoxText);
-			Click(Box.MBOkButton);
+			FriendStageJobTests.Confirm();
 			TestGame.RunUntil(() => Global.FindLoginScene() != null && Shown(Global.FindLoginScene().TermsPanel));
 		}
 
@@ -160,7 +153,7 @@ namespace Game.Tests
 			Lobby.OnSetupOpen();
 			Lobby.ObjUISetup.GetComponent<USetup>().OnUnregister();
 			Assert.Equal(Global.GetUIText(Type_UIText.OPTION_TEXT_18), BoxText);
-			Click(Box.MBOkButton);
+			FriendStageJobTests.Confirm();
 			TestGame.RunUntil(() => Global.FindLoginScene() != null && Shown(Global.FindLoginScene().TermsPanel));
 
 			EnterLobby("1009");

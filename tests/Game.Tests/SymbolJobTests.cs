@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -34,7 +33,7 @@ namespace Game.Tests
 		{
 			int owned = Owned;
 			Symbol.OnSymbolRecall();
-			Confirm();
+			FriendStageJobTests.Confirm();
 			TestGame.RunUntil(() => Owned == owned + 1);
 		}
 
@@ -49,12 +48,6 @@ namespace Game.Tests
 			Func<T, bool> shows = t => t.gameObject.activeSelf && Label(t.gameObject, label) == name;
 			TestGame.RunUntil(() => panel.GetComponentsInChildren<T>(true).Any(shows));
 			return panel.GetComponentsInChildren<T>(true).First(shows);
-		}
-
-		static void Confirm()
-		{
-			Assert.True(Box.gameObject.activeSelf);
-			typeof(UCommonMessageBoxBtn).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Box.MBOkButton.GetComponent<UCommonMessageBoxBtn>(), null);
 		}
 
 		[Fact]
@@ -102,7 +95,7 @@ namespace Game.Tests
 			Lobby.OnSymbolListOpen();
 			int gold = Player.user.Gold;
 			Symbol.OnSymbolRecall();
-			Confirm();
+			FriendStageJobTests.Confirm();
 			Assert.True(Lobby.ObjUISymbolRecallResultDlg.activeSelf);
 			TestGame.RunUntil(() => Owned == 1);
 			Assert.Equal(gold - 1000, Player.user.Gold);
@@ -126,7 +119,7 @@ namespace Game.Tests
 			int grade = pair[0].ArtifactAttribute.Grade;
 			Assert.Equal(DBC_Artifact_Enchant.First(e => e.Enchant_Grade == grade).Price.ToString(), Label(Lobby.ObjUISymbolMolderDlg, "PriceLabel"));
 			molder.OnMolder();
-			Confirm();
+			FriendStageJobTests.Confirm();
 			Assert.True(Lobby.ObjUISymbolMolderResultDlg.activeSelf);
 			TestGame.RunUntil(() => Owned == 3);
 

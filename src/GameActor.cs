@@ -1836,11 +1836,6 @@ public class GameActor : MonoBehaviour
 		ReSetSuperAnimState();
 	}
 
-	public void OnFuryMode()
-	{
-		ApplyFast();
-	}
-
 	// Hides the dead actor once its death effect plays.
 	public void Vanish()
 	{
@@ -1879,12 +1874,6 @@ public class GameActor : MonoBehaviour
 		MoveSpeed = GetNPCData().Speed + SpawnData.Speed_Add_Value;
 	}
 
-	// Initialises the actor from the data set on it (attribute, door, spawn entry): full health, its states from
-	// the spawn entry, the gauge.
-	public void InvalidateData()
-	{
-		Init();
-	}
 	// Takes the NPC's data, then initialises as Init() does.
 	public virtual void Init( NPCData attribute )
 	{

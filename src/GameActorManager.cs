@@ -290,7 +290,7 @@ public class GameActorManager : MonoBehaviour
 					// BaseInfo, DoorID, PositionType and SpawnInfo are all set before __SetData
 					// and InvalidateData run.
 					actor.__SetData();
-					actor.InvalidateData();
+					actor.Init();
 
 					// UI 출력 옵션
 					actor.MaxHP = GameStageManager.Instance.Get_WaveManager.GetRateHpUsePcLevel(actor.MaxHP, info.iPlusAttributePcLevelRate);
@@ -298,7 +298,7 @@ public class GameActorManager : MonoBehaviour
 					// minmap에 actor 삽입.
 					if( true == m_bFuryMode )
 					{
-						actor.OnFuryMode();
+						actor.ApplyFast();
 					}
 
 					RoomManager RoomManager = this.GetComponent<RoomManager>();
@@ -388,7 +388,7 @@ public class GameActorManager : MonoBehaviour
 						// so the door queries and kill counting never include them.
 						actor.IsRescue = true;
 						actor.__SetData();
-						actor.InvalidateData();
+						actor.Init();
 						
 						// 임시 수정
 						m_RescueList.Add(actor);

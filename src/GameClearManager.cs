@@ -1164,11 +1164,6 @@ public class GameClearManager : MonoBehaviour
         UpdateWaveGauge();
     }
 
-    /// <summary>A kill by the player: its score reaches OnScore through GameResult.ScoreNPCKill; here the kill counts for the clear goals.</summary>
-    public void AddScore(GameActor death_actor)
-    {
-        OnMonsterKill(death_actor);
-    }
 
     /// <summary>ST23's gauge skill ends without touching any clear condition.</summary>
     public void GreatDrawSuccess()

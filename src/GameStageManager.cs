@@ -722,11 +722,6 @@ public class GameStageManager : MonoBehaviour
 		return m_StageInfo;
 	}
 
-	/// <summary>The number shown on the start banner of a normal stage.</summary>
-	public int GetWave()
-	{
-		return Get_MapLevel();
-	}
 
 	/// <summary>Names the stage a looted item came from.</summary>
 	public string GetStageName()

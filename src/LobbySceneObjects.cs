@@ -32,11 +32,6 @@ public class Ui3DCameraAni : MonoBehaviour
 		transform.localPosition = mDefaultPosition;
 		transform.localRotation = mDefaultRotation;
 	}
-
-	public void ToDefaultCamera()
-	{
-		Reset();
-	}
 }
 
 /// <summary>

@@ -1232,7 +1232,7 @@ public class PlayerActor : MonoBehaviour
         int bloody = (int)(PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.Blood, (float)(death_actor.GetNPCData().MaxHP)));
         if (bloody != 0)
             Global.CurrentPlayerAttribute.SetHPPlus(bloody);
-        GameClearManager.Instance.AddScore(death_actor);
+        GameClearManager.Instance.OnMonsterKill(death_actor);
         Global.CurrentGameResult.ScoreNPCKill(data.ID);
     }
 

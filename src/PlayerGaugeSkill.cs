@@ -133,7 +133,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
 							if( null != uSpecialGauge )
 							{
 								// Reverts the gauge display switched on by MonkSkill.
-								uSpecialGauge.UseChange( false );
+								uSpecialGauge.TimeStampEnable( false );
 							}
 						}
 					}
@@ -188,7 +188,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
         USpecialGauge specialGauge = pWidget.GetComponent<USpecialGauge>();
         if (null != specialGauge)
         {
-            specialGauge.UpdateGauge(0.0f);
+            specialGauge.SetGauge(0.0f);
         }
     }
 
@@ -370,7 +370,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
         USpecialGauge uSpecialGauge = pSpecialGauge.GetComponent<USpecialGauge>();
         if (null != uSpecialGauge)
         {
-            uSpecialGauge.UseChange( true );
+            uSpecialGauge.TimeStampEnable( true );
         }
     }
 
@@ -543,7 +543,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
         {
             // Remaining fraction, clamped at zero: 10 s total with 2.5 s counted gives 0.75.
             float fGaugePercent = Mathf.Max(0.0f, (fTotalTime - fCount) / fTotalTime);
-            specialGauge.UpdateGauge(fGaugePercent);
+            specialGauge.SetGauge(fGaugePercent);
 
             Type_Class eClass = (Type_Class)Global.CurrentPlayerAttribute.Char.Class;
 
@@ -551,7 +551,7 @@ public class PlayerGaugeSkill : MonoBehaviour {
 			{
 			case Type_Class.Zaha:					
 				// Whole seconds left, truncated: 7.9 s shows 7.
-				specialGauge.UpdateCount((int)(fTotalTime - fCount));
+				specialGauge.SetTimeStamp((int)(fTotalTime - fCount));
 				break;
 			}
         }

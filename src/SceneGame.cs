@@ -328,7 +328,7 @@ public class SceneGame : BaseScene {
 				}
 				else
 				{
-					label.text = GameStageManager.Instance.GetWave().ToString();
+					label.text = GameStageManager.Instance.Get_MapLevel().ToString();
 				}
 				break;	
 			case "MissionLabel":

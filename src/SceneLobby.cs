@@ -549,7 +549,7 @@ public class SceneLobby : BaseScene
 
 		if (mUICharacterList != null)
 		{
-			mUICharacterList.OpenCharacterListJustTab(tab);
+			mUICharacterList.OnChangeTab(tab);
 		}
 	}
 

@@ -252,11 +252,6 @@ public class UCharacterList : MonoBehaviour
         SetTutorialButtonCheck();
     }
 
-    // Opening the list on a tab: the lobby's character, pet, symbol and weapon buttons.
-    public void OpenCharacterListJustTab(eCharacterListSelectTab tab)
-    {
-        OnChangeTab(tab);
-    }
 
     public void OnClose()
     {

@@ -73,11 +73,11 @@ public class UMiniMap : MonoBehaviour
 				{
 					if( state == eState.KNOCK )
 					{
-						mini_actor.ActorColor(Color.yellow);
+						mini_actor.SetColor(Color.yellow);
 					}
 					else if( state == eState.APPEAR )
 					{
-						mini_actor.ActorColor(Color.red);
+						mini_actor.SetColor(Color.red);
 					}
 				}
 				else
@@ -86,7 +86,7 @@ public class UMiniMap : MonoBehaviour
 					{
 						mini_actor.LockAni = true;
 
-						mini_actor.ActorColorToWhite();
+						mini_actor.SetColor(Color.white);
 					}
 
 					if(mini_actor.parentActor.bStopAni )
@@ -194,7 +194,7 @@ public class UMiniMap : MonoBehaviour
 
 				mini_map.Init(actor, path_list, bFast);
 
-				mini_map.ActorColor(Color.white);
+				mini_map.SetColor(Color.white);
 
 				mMiniMapActors.Add( mini_map );
 			}
@@ -250,7 +250,7 @@ public class UMiniMap : MonoBehaviour
 	{
 		foreach( UMiniMapActor actor in mMiniMapActors )
 		{
-			actor.MuinimapSpeedToSlow();
+			actor.OnSlow();
 		}
 	}
 
@@ -258,7 +258,7 @@ public class UMiniMap : MonoBehaviour
 	{
 		foreach( UMiniMapActor actor in mMiniMapActors )
 		{
-			actor.MiniMapSpeedToFast();
+			actor.OnFast();
 		}
 	}
 

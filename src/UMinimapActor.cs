@@ -254,25 +254,4 @@ public class UMiniMapActor : MonoBehaviour
 			}
 		}
 	}
-
-	// The minimap's names for the marker's colour, motion and speed.
-	public void ActorColor(Color c)
-	{
-		SetColor(c);
-	}
-
-	public void ActorColorToWhite()
-	{
-		SetColor(Color.white);
-	}
-
-	public void MuinimapSpeedToSlow()
-	{
-		OnSlow();
-	}
-
-	public void MiniMapSpeedToFast()
-	{
-		OnFast();
-	}
 }

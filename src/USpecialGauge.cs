@@ -286,20 +286,4 @@ public class USpecialGauge : MonoBehaviour
 
 		skill.OnInvoke ();
 	}
-
-	// While a timed special skill runs, the gauge shows its fill and the seconds left.
-	public void UpdateGauge(float rate)
-	{
-		SetGauge(rate);
-	}
-
-	public void UpdateCount(int time)
-	{
-		SetTimeStamp(time);
-	}
-
-	public void UseChange(bool b)
-	{
-		TimeStampEnable(b);
-	}
 }

@@ -178,7 +178,7 @@ public class UWeaponEnchantDlg : MonoBehaviour
                         }
                         if (lobby._Ui3DCameraRoot._Ui3DCameraAni._CameraTween01 != null)
                         {
-                            lobby._Ui3DCameraRoot._Ui3DCameraAni._CameraTween01.ToDefaultCamera();
+                            lobby._Ui3DCameraRoot._Ui3DCameraAni._CameraTween01.Reset();
                         }
                     }
                 }
@@ -750,7 +750,7 @@ public class UWeaponEnchantDlg : MonoBehaviour
             }
             if (lobby._Ui3DCameraRoot._Ui3DCameraAni._CameraTween01 != null)
             {
-                lobby._Ui3DCameraRoot._Ui3DCameraAni._CameraTween01.ToDefaultCamera();
+                lobby._Ui3DCameraRoot._Ui3DCameraAni._CameraTween01.Reset();
             }
         }
 

@@ -5,7 +5,8 @@ using Xunit;
 namespace Game.Tests
 {
 	// Jobs J32 and J33, their upgrade halves: holding a rune button fills the gauge, releasing spends the runes; the
-	// upgrade hint. A new account owns no runes: the tests that spend some first draw them from the rune summon (500 gold each).
+	// upgrade hint. A new account owns no runes: the tests that spend some first draw them from the rune summon (500 gold each),
+	// whatever colours the draws bring: an account that has spent its gold and crystals gives way to a new one.
 	public class UpgradeJobTests
 	{
 		static int accounts = 33000;
@@ -30,12 +31,15 @@ namespace Game.Tests
 
 		static int AllRunes { get { return Runes(15) + Runes(16) + Runes(17) + Runes(18) + Runes(19) + Runes(20); } }
 
-		// Draws runes from the rune summon until enough are held, buying 5000 gold with crystals when the gold runs out.
+		// Draws runes from the rune summon until enough are held, buying 5000 gold with crystals when the gold runs out, and
+		// entering with a new account when the crystals run out too.
 		static void Summon(Func<bool> enough)
 		{
 			while (!enough())
 			{
-				if (Player.user.Gold < 500)
+				if (Player.user.Gold < 500 && Player.user.Crystal < 45)
+					EnterLobby();
+				else if (Player.user.Gold < 500)
 				{
 					int crystal = Player.user.Crystal;
 					GameNetSendWrapperManager.Instance.SendBuyGold(12);
@@ -59,6 +63,13 @@ namespace Game.Tests
 			return spent;
 		}
 
+		// Holds the left button (the first rune) and then the right one (gold runes) until the points still missing are paid.
+		static void Upgrade(Action leftPress, Action leftRelease, Action rightPress, Action rightRelease, int rune, int missing = 3)
+		{
+			int first = Hold(leftPress, leftRelease, rune, missing);
+			Hold(rightPress, rightRelease, 20, missing - first);
+		}
+
 		static string ShownLevel()
 		{
 			TestGame.RunUntil(() => Result.LevelLabelObject.activeSelf);
@@ -73,8 +84,7 @@ namespace Game.Tests
 			Lobby.OnCharacterUpgradeDlgOpen();
 			UCharacterUpgradeDlg dialog = Lobby.UICharacterUpgradeDlg;
 
-			int red = Hold(dialog.OnUpgradeLeftButtonPress, dialog.OnUpgradeLeftButtonRelease, 15, 3);
-			Hold(dialog.OnUpgradeRightButtonPress, dialog.OnUpgradeRightButtonRelease, 20, 3 - red);
+			Upgrade(dialog.OnUpgradeLeftButtonPress, dialog.OnUpgradeLeftButtonRelease, dialog.OnUpgradeRightButtonPress, dialog.OnUpgradeRightButtonRelease, 15);
 
 			Assert.Equal("2", ShownLevel());
 			Assert.Equal(1102, Player.character.EquipCharacterID);
@@ -88,8 +98,7 @@ namespace Game.Tests
 			Lobby.OnPetUpgradeDlgOpen();
 			UPetUpgradeDlg dialog = Lobby.UIPetUpgradeDlg;
 
-			int green = Hold(dialog.OnUpgradeLeftButtonPress, dialog.OnUpgradeLeftButtonRelease, 16, 3);
-			Hold(dialog.OnUpgradeRightButtonPress, dialog.OnUpgradeRightButtonRelease, 20, 3 - green);
+			Upgrade(dialog.OnUpgradeLeftButtonPress, dialog.OnUpgradeLeftButtonRelease, dialog.OnUpgradeRightButtonPress, dialog.OnUpgradeRightButtonRelease, 16);
 
 			Assert.Equal("2", ShownLevel());
 			Assert.Equal(2102, Player.pet.EquipPetID);
@@ -99,22 +108,25 @@ namespace Game.Tests
 
 		// The hint: once ten stages have started (each start adds one to the device's count), the lobby's popups suggest
 		// a hero or pet whose first rune (with gold runes) covers its upgrade, after the check-in card and the rewards
-		// (the player confirms each); OK opens that upgrade dialog, whose right button spends the gold runes counted.
+		// (the player confirms each); OK opens that upgrade dialog, whose buttons spend the runes counted. The draws stop
+		// once the hero's red or the pet's green runes with the gold ones make three, so one of them is always suggested.
 		[Fact]
 		public void J32_TheUpgradeHintOpensTheUpgradeDialog()
 		{
 			EnterLobby();
-			Summon(() => Runes(20) >= 3);
+			Summon(() => Math.Max(Runes(15), Runes(16)) + Runes(20) >= 3);
 			GameDataSerializeManager.SetIntUserID("GameConditionUpgradeCount", 10);
 			StoreJobTests.Popups(() => Lobby.ObjUIConditionUpgrade.activeSelf);
 
 			Lobby.UIConditionUpgrade.OnOkButton();
 
 			Assert.False(Lobby.ObjUIConditionUpgrade.activeSelf);
+			UCharacterUpgradeDlg hero = Lobby.UICharacterUpgradeDlg;
+			UPetUpgradeDlg pet = Lobby.UIPetUpgradeDlg;
 			if (Lobby.ObjUICharacterUpgradeDlg.activeSelf)
-				Hold(Lobby.UICharacterUpgradeDlg.OnUpgradeRightButtonPress, Lobby.UICharacterUpgradeDlg.OnUpgradeRightButtonRelease, 20, 3);
+				Upgrade(hero.OnUpgradeLeftButtonPress, hero.OnUpgradeLeftButtonRelease, hero.OnUpgradeRightButtonPress, hero.OnUpgradeRightButtonRelease, 15);
 			else
-				Hold(Lobby.UIPetUpgradeDlg.OnUpgradeRightButtonPress, Lobby.UIPetUpgradeDlg.OnUpgradeRightButtonRelease, 20, 3);
+				Upgrade(pet.OnUpgradeLeftButtonPress, pet.OnUpgradeLeftButtonRelease, pet.OnUpgradeRightButtonPress, pet.OnUpgradeRightButtonRelease, 16);
 			Assert.Equal("2", ShownLevel());
 		}
 
@@ -139,23 +151,26 @@ namespace Game.Tests
 		}
 
 		// The gauge fills one rune a frame while a button is held; letting go early spends only those, the hero keeps the
-		// points and the gauge shows them, and the next holds go on from there.
+		// points and the gauge shows them, and the next holds go on from there. The short hold is on a red rune, or on a
+		// gold one when none is red.
 		[Fact]
 		public void AShortHoldSpendsOnlyTheRunesTheGaugeTookAndTheNextHoldsGoOnFromThere()
 		{
 			EnterLobby();
-			Summon(() => Runes(15) >= 1 && Runes(15) + Runes(20) >= 3);
+			Summon(() => Runes(15) + Runes(20) >= 3);
 			Lobby.OnCharacterUpgradeDlgOpen();
 			UCharacterUpgradeDlg dialog = Lobby.UICharacterUpgradeDlg;
 			UILabel gauge = dialog.transform.FindChild("EnhanceProgressLabel").GetComponent<UILabel>();
 
-			Hold(dialog.OnUpgradeLeftButtonPress, dialog.OnUpgradeLeftButtonRelease, 15, 3, 1);
+			if (Runes(15) > 0)
+				Hold(dialog.OnUpgradeLeftButtonPress, dialog.OnUpgradeLeftButtonRelease, 15, 3, 1);
+			else
+				Hold(dialog.OnUpgradeRightButtonPress, dialog.OnUpgradeRightButtonRelease, 20, 3, 1);
 			Assert.Equal(1, Player.GetClientCharacterDataID(1101).PacketCharacterData.RunePoint);
 			Assert.Equal(string.Format("{0}/{1} ({2:P0})", 1, 3, 1 / 3f), gauge.text);
 			Assert.False(Result.gameObject.activeSelf);
 
-			int red = Hold(dialog.OnUpgradeLeftButtonPress, dialog.OnUpgradeLeftButtonRelease, 15, 2);
-			Hold(dialog.OnUpgradeRightButtonPress, dialog.OnUpgradeRightButtonRelease, 20, 2 - red);
+			Upgrade(dialog.OnUpgradeLeftButtonPress, dialog.OnUpgradeLeftButtonRelease, dialog.OnUpgradeRightButtonPress, dialog.OnUpgradeRightButtonRelease, 15, 2);
 			Assert.Equal("2", ShownLevel());
 		}
 

@@ -19,6 +19,9 @@ namespace DesignTable.Loader
         // Work path for database accsessing.
         private static string _workPath = string.Empty;
 
+        // Encryption password applied to each new connection.
+        private static string _password = string.Empty;
+
         public static DesignTableLoader instance
         {
             get
@@ -98,6 +101,7 @@ namespace DesignTable.Loader
             }
 
             _workPath = System.IO.Path.Combine(Application.persistentDataPath, name + ".db");
+            _password = password;
 
             try
             {
@@ -162,6 +166,10 @@ namespace DesignTable.Loader
             // In sqlite-net the false argument is storeDateTimeAsTicks, so DateTime columns are
             // read as text rather than ticks.
             _connection = new SQLiteConnection(databasePath, false);
+            if (!string.IsNullOrEmpty(_password))
+            {
+                _connection.ExecuteScalar<string>("PRAGMA key = '" + _password.Replace("'", "''") + "'");
+            }
         }
 
         /// <summary>

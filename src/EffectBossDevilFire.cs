@@ -59,8 +59,8 @@ public class EffectBossDevilFire : EffectBase {
             return;
         }
 
-        // If the target has no BossActor, Lucifer is null, and the damage line below throws when
-        // the player is in range.
+        // If the target has no BossActor, Lucifer is null, and the damage line below is skipped
+        // even when the player is in range.
         BossActor Lucifer = TargetCharacter.GetComponent<BossActor>();
         if (null != Lucifer)
         {
@@ -77,7 +77,7 @@ public class EffectBossDevilFire : EffectBase {
         // hit regardless of height.
         float fDist = Mathf.Abs(transform.position.x - player.transform.position.x);
         // 데미지 적용 반경 보다 작을 때 데미지 줌 
-        if (fDist <= mBossSkill.Dmg_Radius)
+        if (null != Lucifer && fDist <= mBossSkill.Dmg_Radius)
         {
             player.OnDamage(Lucifer.Attribute_Boss.Dmg * mBossSkill.Dmg);
         }

@@ -49,9 +49,8 @@ public class EffectBustersAttackSub : EffectBustersAttack
             base.transform.rotation = Quaternion.LookRotation(forward);
             if (this.mHostDummy != null)
             {
-                // This moves the host dummy itself 0.2 units along the beam on every frame, so it
-                // drifts over time.
-                this.mHostDummy.transform.position = this.mHostDummy.transform.position + ((Vector3)(forward.normalized * 0.2f));
+                // This places the beam start 0.2 units along the beam from the host dummy.
+                base.transform.position = this.mHostDummy.transform.position + ((Vector3)(forward.normalized * 0.2f));
             }
             float magnitude = forward.magnitude;
             ParticleSystemRenderer renderer = (ParticleSystemRenderer) this.mParticle.renderer;

@@ -171,10 +171,10 @@ public class GameClearCondition
 			Vector3 kEndPosition		= kRoomManager.GetRoadPostionForKill(nIndex);
             Vector3 kSpawnPosition = kBeginPosition;
             kSpawnPosition.y += 5.0f;
-			// The z offset is one fifth of the sum of the begin and end z values, times 1 to 4.
+			// The z offset is one fifth of the room length along z, times 1 to 4.
 			// For example, begin z 0 and end z 50 give 10, so the item lands at z 10 to 40, 5
 			// units up.
-			float fOffset = ( kBeginPosition.z + kEndPosition.z ) / 5;
+			float fOffset = ( kEndPosition.z - kBeginPosition.z ) / 5;
 			int nTicOffset = Random.Range(1, 5);
             kSpawnPosition.z += (fOffset) * nTicOffset;
             

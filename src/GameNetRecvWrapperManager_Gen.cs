@@ -29,22 +29,20 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
         Global.NetWorkClientVersion = res_ver.ClientVersion;// 클라이언트 버전을 가져온다.
 
         // Strips every character except digits, '.' and '-', so "v1.2" becomes "1.2" before
-        // parsing. A string left empty or holding a second dot such as "1.2.3" makes
-        // Convert.ToSingle throw.
+        // parsing. Each dot-separated part is then read as a whole number; a missing part or one
+        // that is not a number counts as 0.
         string strResult = System.Text.RegularExpressions.Regex.Replace(Global.NetWorkClientVersion, "[^0-9.-]", string.Empty);
 
         string strMyVersion = GameManager.Instance.GetClientVersion();
         string strResult2 = System.Text.RegularExpressions.Regex.Replace(strMyVersion, "[^0-9.-]", string.Empty);
         
-        // The comparison is numeric, not per segment: "1.10" parses as 1.1 and counts as older
-        // than "1.9". Convert.ToSingle also follows the current culture, so a locale that uses ','
-        // as its decimal separator reads these strings differently.
-        float f_VersionA = Convert.ToSingle(strResult);
-        float f_VersionB = Convert.ToSingle(strResult2);
+        // The comparison goes segment by segment, so "1.10" counts as newer than "1.9", and it
+        // does not depend on the culture's decimal separator.
+        int iVersionCompare = CompareVersionString(strResult, strResult2);
 
 
         // An equal or older server version takes the else branch and starts the game.
-        if (f_VersionA > f_VersionB)
+        if (iVersionCompare > 0)
         {
             SceneLogin sceneLogin = Global.GetLoginScene();
             if (null != sceneLogin)
@@ -66,6 +64,22 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
                 sceneLogin.StartGame();
             }
         }
+    }
+
+    private static int CompareVersionString(string strA, string strB)
+    {
+        string[] partsA = strA.Split('.');
+        string[] partsB = strB.Split('.');
+        int count = Math.Max(partsA.Length, partsB.Length);
+        for (int i = 0; i < count; i++)
+        {
+            int valueA = 0;
+            int valueB = 0;
+            if (i < partsA.Length) int.TryParse(partsA[i], out valueA);
+            if (i < partsB.Length) int.TryParse(partsB[i], out valueB);
+            if (valueA != valueB) return valueA.CompareTo(valueB);
+        }
+        return 0;
     }
 
     /// <summary>

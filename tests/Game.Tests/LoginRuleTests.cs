@@ -25,10 +25,13 @@ namespace Game.Tests
 			}
 		}
 
-		[Fact]
-		public void ANewerServerVersionSendsThePlayerToTheStoreAndQuits()
+		// The client is 1.0; a three-part version is compared part by part.
+		[Theory]
+		[InlineData("2.0")]
+		[InlineData("1.0.1")]
+		public void ANewerServerVersionSendsThePlayerToTheStoreAndQuits(string serverVersion)
 		{
-			GameServer.LatestClientVersion = "2.0";
+			GameServer.LatestClientVersion = serverVersion;
 			try
 			{
 				string log = TestGame.Console(() =>

@@ -25,6 +25,7 @@ public class GameResult
     int KillCount;
     int BossKillCount;
     int PlayTime;
+    bool IsLoadedResult;
 
     Dictionary<int, SafeInt64> Run_Items = new Dictionary<int, SafeInt64>();
     SafeInt64 EventItemCount;
@@ -426,7 +427,8 @@ public class GameResult
     {
         REQ_Finish protocol = new REQ_Finish();
 
-        CalculateScore(waveComplete);
+        if (!IsLoadedResult)
+            CalculateScore(waveComplete);
 
         protocol.StageID = Global.CurrentPlayerInfo.selectStageID;
         protocol.PlayCharacter = Global.CurrentPlayerInfo.character.EquipCharacterID;
@@ -590,7 +592,9 @@ public class GameResult
         t6.Set(value);
         Run_Items.Add(item_type, t6);
 
+        IsLoadedResult = true;
         SendFinish(wave_success);
+        IsLoadedResult = false;
     }
 
     // ---------------------------------------------

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -72,6 +73,38 @@ namespace Game.Tests
 			// J30: back in the lobby after the first clear, the hero tutorial (stage 5001's UI_Tutorial) starts.
 			PlayerLoop.RunFrame();
 			Assert.Equal(eCharTutorialState.BALLOON_START, GameCharacterTutorial.Instance.eState);
+		}
+
+		// A result that could not be sent is sent again as it was: the Score Charm's bonus is not added a second time.
+		[Fact]
+		public void J26_AResultSentAgainAfterAFailedConnectionKeepsItsScoreAndGold()
+		{
+			EnterStage(SymbolJobTests.WearingASymbol(Type_Artifact_SkillFactor.AddScore), 5001);
+			string url = NetConnetUrl.Url;
+			string log;
+			try
+			{
+				log = TestGame.Console(() =>
+				{
+					ClearStage();
+					NetConnetUrl.Url = "http://127.0.0.1:1";
+					TestGame.RunUntil(() => Game.MsgDlgOneBtnPanel.activeSelf);
+					NetConnetUrl.Url = url;
+					Game.OnClicOK();
+					TestGame.RunUntil(() => Game.ResultPanel.activeSelf);
+				});
+			}
+			finally
+			{
+				NetConnetUrl.Url = url;
+			}
+
+			foreach (string field in new[] { "PlayScore", "PlayGold" })
+			{
+				string[] sent = System.Text.RegularExpressions.Regex.Matches(log, "\"" + field + "\": (\\d+)").Select(m => m.Groups[1].Value).ToArray();
+				Assert.Equal(2, sent.Length);
+				Assert.Equal(sent[0], sent[1]);
+			}
 		}
 
 		[Fact]

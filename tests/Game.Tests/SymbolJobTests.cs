@@ -50,6 +50,29 @@ namespace Game.Tests
 			return panel.GetComponentsInChildren<T>(true).First(shows);
 		}
 
+		// A new account that wears, in its first slot, a symbol of the given factor: the player summons symbols for gold
+		// (on a further new account when the gold runs out) until one has it. Returns the account's login ID.
+		internal static string WearingASymbol(Type_Artifact_SkillFactor factor)
+		{
+			Func<ClientArtifactData> owned = () => Player.clientArtifactList.FirstOrDefault(c => c.ArtifactData != null && c.ArtifactAttribute.Artifact_SkillFactor01 == (int)factor);
+			do
+			{
+				Player.DataClear();
+				EnterLobby();
+				Lobby.OnSymbolListOpen();
+				while (owned() == null && Player.user.Gold >= 1000) Draw();
+			}
+			while (owned() == null);
+			Symbol.UISymbolEquip.OnOneSlot();
+			Lobby.UISymbolSlotOpen.OnOkButton();
+			TestGame.RunUntil(() => Player.GetArtifactSlotData(0) != null);
+			Entry<USymbolInvenItem>(Symbol.SymbolInvenPanel, "RuneName", owned().ArtifactAttribute.Name_Eng).OnSelectSymbol();
+			Symbol.UISymbolEquip.OnSymbolMix();
+			Lobby.UISymbolChangeSlotDlg.OnFirstSlotButton();
+			TestGame.RunUntil(() => Player.GetArtifactSlotData(0).ArtifactID == owned().ArtifactAttribute.ID);
+			return accounts.ToString();
+		}
+
 		[Fact]
 		public void J37_OpeningASymbolSlotThenEquippingAndUnequippingASymbol()
 		{

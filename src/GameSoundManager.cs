@@ -157,15 +157,15 @@ public class GameSoundManager : MonoBehaviour
                 //스킬 별로 가져올 사운드가 있음...
                 if (null != SkillInfo)
                 {
-                    // CallerInfo and SubInfo below are used without a null check, so these IDs
+                    // SubInfo below is used without a null check, so its ID
                     // must exist in the NPC table.
                     DBC_Attribute_NPCAbility CallerInfo = DBC_Attribute_NPCAbility.GetById(SkillInfo.SummonAbility_ID);
                     
-                    if (Target.Contains(CallerInfo.Death_Sound) == false)
+                    if (null != CallerInfo && Target.Contains(CallerInfo.Death_Sound) == false)
                     {
                         Target.Add(CallerInfo.Death_Sound); 
                     }
-                    if (Target.Contains(CallerInfo.Hit_Sound) == false)
+                    if (null != CallerInfo && Target.Contains(CallerInfo.Hit_Sound) == false)
                     {
                         Target.Add(CallerInfo.Hit_Sound);
                     }

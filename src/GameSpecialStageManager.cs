@@ -248,6 +248,7 @@ public class GameSpecialStageManager : MonoBehaviour
 		int array_number_3 = 10;
 
 		m_listStage.Clear();
+		m_listBonus.Clear();
 		
 		int searchGrade	= 1;
 		// Only rows from stage table 5 are eligible.

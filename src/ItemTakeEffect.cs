@@ -22,7 +22,7 @@ public class ItemTakeEffect : UnityEngine.MonoBehaviour
 	
 	void Update()
 	{
-		// Nothing moves until mTakeIndecator is set, and Init does not set it.
+		// Nothing moves until mTakeIndecator is set by Init.
 		if(mTakeIndecator != null)
 		{
 			Vector3 vTargetPos			=	Global.GetPlayerActor().gameObject.transform.position;
@@ -61,5 +61,6 @@ public class ItemTakeEffect : UnityEngine.MonoBehaviour
 	public void Init(Type_SkillFactor t, int ID )
 	{
 		mSkillID	=	ID;
+		mTakeIndecator	=	this.gameObject;
 	}
 }

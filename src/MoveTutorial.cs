@@ -640,6 +640,8 @@ public class MoveTutorial : MonoBehaviour
     }
 
     Next_Order++;
+
+    IsClickEnable = true;
   }
 
   /// <summary>
@@ -1232,6 +1234,8 @@ public class MoveTutorial : MonoBehaviour
     // 클릭 할 수 있을 때만 단계 넘기도록
     if (IsClickEnable == false)
       return;
+
+    IsClickEnable = false;
 
     InitUI();
     Time.timeScale = 1;

@@ -265,12 +265,23 @@ namespace Game.Tests
 			Assert.Equal(15, GameStageManager.Instance.GetStageInfo().StageTableName);
 			Assert.Equal(Type_Tutorial.Tuto_Vanhelsing, GameTutorialManager.Get.GetCurrentState());
 
+			// Taps do not skip the move lesson (step 3): the player walks left, then right, as its arrow shows. Time is
+			// frozen there and the engine stand-in has no root motion, so the walk moves the hero by hand.
 			MoveTutorial training = GameTutorialManager.Get.MoveTutorial_UI.GetComponent<MoveTutorial>();
+			int walked = 0;
 			TestGame.RunUntil(() =>
 			{
-				if (Application.loadedLevelName == "UIScene") training.Click();
-				return InLobby();
+				if (Application.loadedLevelName != "UIScene") return InLobby();
+				if (training.CurrentStep == 3 && training.Move_Indicate.activeSelf)
+				{
+					bool left = training.Move_Indicate.transform.FindChild("Left").gameObject.activeSelf;
+					Global.GetPlayerActor().transform.position += new Vector3(left ? -0.5f : 0.5f, 0, 0);
+					walked++;
+				}
+				training.Click();
+				return false;
 			}, 30);
+			Assert.True(walked > 0);
 			Assert.True(GameDataSerializeManager.GetBool(Type_Tutorial.Tuto_Vanhelsing.ToString(), false));
 
 			Global.FindLobbyScene().OnReadyOpen();

@@ -362,7 +362,8 @@ public class StatePetSkill : FSMState<PetActor>
             // The fire effect is made a child of the pet so it follows the dash. It is released in
             // UpdateState or Exit.
             m_objSkillEffect = GameParticleManager.Instance.Spawn(petSkillAttribute.Skill_Fire_Effect, entity.transform.position);
-            m_objSkillEffect.transform.parent = entity.transform;   
+            if (null != m_objSkillEffect)
+                m_objSkillEffect.transform.parent = entity.transform;   
             MoveSkill(entity);
         }
         else if(Type_PetSkillFactor.Buff_Survive == fSkillFactor)

@@ -83,9 +83,8 @@ public class PlayerAI : MonoBehaviour
 
 		_StateMachine.Update();
 
-		// A boss spawn forces DISAPPEAR every frame while it holds, so this needs the same guard
-		// as the timer check above.
-		if (GameStageManager.Instance.IsBossSpawn == true) {
+		// A boss spawn sends the ally to DISAPPEAR, with the same guard as the timer check above.
+		if ((GameStageManager.Instance.IsBossSpawn == true) && (Get_State() != eState.DISAPPEAR)) {
 			ChangeState (eState.DISAPPEAR);
 		}
 	}

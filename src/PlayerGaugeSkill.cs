@@ -63,6 +63,9 @@ public class PlayerGaugeSkill : MonoBehaviour {
                 pAuraGOEffect = null;
             }
 
+            if (IsInvoking("VictoriaSkill"))
+                CancelInvoke("VictoriaSkill");
+
             fTotalTime = 0.0f;
             return;
         }

@@ -262,8 +262,10 @@ public class PlayerSkill : MonoBehaviour {
                 // A fresh timed destructor is set to the skill's duration, so the clock stays for
                 // as long as the slow lasts.
                 if (null != clockEffect) {
-                    // go is null when the clock anchor is missing, and this line then throws.
-                    clockEffect.transform.parent = go.transform;
+                    // go is null when the clock anchor is missing, and the effect then stays unparented.
+                    if (null != go) {
+                        clockEffect.transform.parent = go.transform;
+                    }
 
 
                     ParticleAutoTimeDestruct des = clockEffect.GetComponent<ParticleAutoTimeDestruct>();

@@ -427,19 +427,19 @@ public class RewardInfo
                             DBC_Type_Artifact_SkillFactor factor_data = DBC_Type_Artifact_SkillFactor.GetById(data.Artifact_SkillFactor02);
                             if(null != factor_data)
                             {
-                                if(4 == data.Oper01)
+                                if(4 == data.Oper02)
                                 {
                                     labelString += string.Format("{0} +{1}%", factor_data.Name_Eng, data.Skill_Value02);
                                 }
-                                else if(1 == data.Oper01)
+                                else if(1 == data.Oper02)
                                 {
                                     labelString += string.Format("{0} +{1}", factor_data.Name_Eng, data.Skill_Value02);
                                 }
-                                else if(5 == data.Oper01)
+                                else if(5 == data.Oper02)
                                 {
                                     labelString += string.Format("{0} -{1}%", factor_data.Name_Eng, data.Skill_Value02);
                                 }
-                                else if(2 == data.Oper01)
+                                else if(2 == data.Oper02)
                                 {
                                     labelString += string.Format("{0} -{1}", factor_data.Name_Eng, data.Skill_Value02);
                                 }
@@ -1074,19 +1074,19 @@ public class RewardInfo
 					        DBC_Type_Artifact_SkillFactor enum_data = DBC_Type_Artifact_SkillFactor.GetById(artifactAttribute.Artifact_SkillFactor02);
 					        if (null != enum_data)
 					        {
-						        if(4 == artifactAttribute.Oper01)
+						        if(4 == artifactAttribute.Oper02)
 						        {
     						        attributeText += string.Format("{0} +{1}%", enum_data.Name_Eng, artifactAttribute.Skill_Value02);
 						        }
-						        else if (1 == artifactAttribute.Oper01)
+						        else if (1 == artifactAttribute.Oper02)
 						        {
 							        attributeText += string.Format("{0} +{1}", enum_data.Name_Eng, artifactAttribute.Skill_Value02);
 						        }
-						        else if(5 == artifactAttribute.Oper01)
+						        else if(5 == artifactAttribute.Oper02)
 						        {
 							        attributeText += string.Format("{0} -{1}%", enum_data.Name_Eng, artifactAttribute.Skill_Value02);
 						        }
-						        else if(2 == artifactAttribute.Oper01)
+						        else if(2 == artifactAttribute.Oper02)
 						        {
     						        attributeText += string.Format("{0} -{1}", enum_data.Name_Eng, artifactAttribute.Skill_Value02);
 						        }

@@ -60,6 +60,7 @@ public class RoomManager : UnityEngine.MonoBehaviour
 	public void Init(GameObject obj, int room_count)
 	{
 		_Rooms.Clear();
+		_RoomActorObjects.Clear();
 		_Roads.Clear();
         ChildListPos.Clear();
 
@@ -180,7 +181,7 @@ public class RoomManager : UnityEngine.MonoBehaviour
             }
         }
 
-        // This needs at least _RoomCount room objects, because it indexes the first and the last.
+        // This needs at least one room object, because it indexes the first and the last.
         InitCameraPosition();
 
         if (null != sg)
@@ -212,7 +213,7 @@ public class RoomManager : UnityEngine.MonoBehaviour
             minPos.x--;            
             mc._minusPosition = minPos;
 
-            Vector3 maxPos = _RoomActorObjects[_RoomCount - 1].transform.position;
+            Vector3 maxPos = _RoomActorObjects[_RoomActorObjects.Count - 1].transform.position;
             maxPos.x++;
             mc._plusPosition = maxPos;
 
@@ -366,25 +367,25 @@ public class RoomManager : UnityEngine.MonoBehaviour
     public Vector3 GetCurrCameraPos()
     {
         int idx = GetCurrRoomIdx(Camera.main.transform.position);
-        return _RoomActorObjects[idx].transform.position;
+        return _RoomActorObjects[idx - 1].transform.position;
     }
 
     public Vector3 GetNextCameraPos()
     {
         int idx = GetCurrRoomIdx(Camera.main.transform.position);
-        if (_RoomActorObjects.Count > (idx + 1))
-            return _RoomActorObjects[idx + 1].transform.position;
-        else
+        if (_RoomActorObjects.Count > idx)
             return _RoomActorObjects[idx].transform.position;
+        else
+            return _RoomActorObjects[idx - 1].transform.position;
     }
 
     public Vector3 GetPrevCameraPos()
     {
         int idx = GetCurrRoomIdx(Camera.main.transform.position);
         if ((idx - 1) > 0)
-            return _RoomActorObjects[idx - 1].transform.position;
+            return _RoomActorObjects[idx - 2].transform.position;
         else
-            return _RoomActorObjects[idx].transform.position;
+            return _RoomActorObjects[idx - 1].transform.position;
     }
 
     /// <summary>

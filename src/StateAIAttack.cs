@@ -32,6 +32,7 @@ public class StateAIAttack : FSMState<PlayerAI>
 		if ( (null != player) && (player.IsPause == true))
 		{
 			ChangeState_Ready(entity);
+			return;
 		}
 
 		entity.Update_Target ();

@@ -394,9 +394,9 @@ public class StateBossAttack : FSMState<BossActor> {
 				
 				m_pDevilFireEffect = GameParticleManager.Instance.Spawn( m_pData.Skill_Fire_Effect, vecPos );
 				if ( null != m_pDevilFireEffect ) {
-					// This parents the effect to pShotDummy without checking it for null, so a
-					// Move_Attack boss needs a "Shot_Dummy" child.
-					m_pDevilFireEffect.transform.parent = pShotDummy.transform;
+					// This parents the effect to pShotDummy, or to the boss itself when there is no
+					// "Shot_Dummy" child.
+					m_pDevilFireEffect.transform.parent = ( null != pShotDummy ) ? pShotDummy.transform : entity.transform;
 				}
 				
 				Vector3 hDir			= (Global.GetPlayerActor().transform.position - entity.transform.position).normalized;

@@ -114,6 +114,11 @@ public class StateBossSpawn : FSMState<BossActor>
 					Camera.main.transform.rotation = Quaternion.Lerp(CamRotation, CameraDummy.transform.rotation, NextStateDeltaTime);
 				}
 			}
+			else
+			{
+				TrackCameraState = 1;
+				NextStateDeltaTime = 0;
+			}
 		}
 		else if (TrackCameraState == 1)
 		{

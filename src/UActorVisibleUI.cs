@@ -222,9 +222,10 @@ public class UActorVisibleUI : MonoBehaviour {
 		// the span from LeftTop to LeftBottom. It is undefined when the two z values are equal.
 		float rate = ( LeftTop.transform.localPosition.y -  LeftBottom.transform.localPosition.y) / ( start_pos.z - end_pos.z);;
 		
-		// The local y is the actor's world z times rate. For example, with a UI span of 400, a
-		// depth span of 20 and z = 5, the rate is 20 and y = 100.
-		float y =(pos.z) * rate;
+		// The local y is the top anchor's y plus the actor's depth from start_pos.z times rate. For
+		// example, with a UI span of 400, a depth span of 20 and z 5 past start_pos.z, the rate is
+		// 20 and y is the top anchor's y plus 100.
+		float y = LeftTop.transform.localPosition.y + (pos.z - start_pos.z) * rate;
 		
 		Vector3	ret = Vector3.zero;
 		

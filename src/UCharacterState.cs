@@ -464,6 +464,7 @@ public void UpdateCharacterInfo(ClientCharacterData data)
 		{
 			//캐싱된 오브젝트들 디스폰 시킴..
 			CacheActorRootPool.Despawn(CharActorTransform);
+			CharActorTransform = null;
 		}
 		
 		// An empty prefab name skips the preview but still updates the labels below.
@@ -541,6 +542,7 @@ public void UpdatePetInfo(ClientPetData data)
 		{
 			//캐싱된 오브젝트들 디스폰 시킴..
 			CacheActorRootPool.Despawn(PetActorTransform);
+			PetActorTransform = null;
 		}
 		
 		if(clientPetData.Data.Prefab_Name.Length > 0)
@@ -552,7 +554,7 @@ public void UpdatePetInfo(ClientPetData data)
 				PetActorTransform = CacheActorRootPool.Spawn( PrefabTransform );
 			}
 
-			petActor = PetActorTransform.GetComponent<PetActor>();
+			petActor = (PetActorTransform != null) ? PetActorTransform.GetComponent<PetActor>() : null;
 			
 			if(petActor != null){
 				//기본에니메이션..

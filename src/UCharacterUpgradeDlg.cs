@@ -157,13 +157,15 @@ public partial class UCharacterUpgradeDlg : MonoBehaviour
             {
                 plusTime += Time.deltaTime;
                 int plusTimeInt = (int)plusTime;
-                // The stock cannot cover the whole step, so all that is left is spent. With 3
-                // stones left and a step of 5, gainLv rises by 3 and the stock drops to 0.
+                // The stock cannot cover the whole step, so what is left is spent, up to
+                // Upgrade_Point. With 3 stones left, a step of 5 and room for at least 3 more on
+                // the bar, gainLv rises by 3 and the stock drops to 0.
                 if (leftUsingItemGain - plusTimeInt < 0)
                 {
-                    gainLv += leftUsingItemGain;
-                    tempTotalUsingCount += leftUsingItemGain;
-                    leftUsingItemGain = 0;
+                    int spendCount = Mathf.Min(leftUsingItemGain, m_ClientCharData.CharacterData.Upgrade_Point - gainLv);
+                    gainLv += spendCount;
+                    tempTotalUsingCount += spendCount;
+                    leftUsingItemGain -= spendCount;
                 }
                 else if (m_ClientCharData.CharacterData.Upgrade_Point > (gainLv + plusTimeInt))
                 {
@@ -220,9 +222,10 @@ public partial class UCharacterUpgradeDlg : MonoBehaviour
 
                 if(RightUsingItemGain - plusTimeInt < 0)
                 {
-                    gainLv += RightUsingItemGain;
-                    rightSendTotalUsingCount += RightUsingItemGain;
-                    RightUsingItemGain = 0;
+                    int spendCount = Mathf.Min(RightUsingItemGain, m_ClientCharData.CharacterData.Upgrade_Point - gainLv);
+                    gainLv += spendCount;
+                    rightSendTotalUsingCount += spendCount;
+                    RightUsingItemGain -= spendCount;
                 }
                 else if(m_ClientCharData.CharacterData.Upgrade_Point > gainLv + plusTimeInt)
                 {

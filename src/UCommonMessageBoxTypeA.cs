@@ -147,6 +147,7 @@ public class UCommonMessageBoxTypeA : MonoBehaviour
 
         //액티비처리를 해준다
         NGUITools.SetActive(gameObject, true);
+        m_fOpenTimer = Time.time;
 
         //Ok없음 갯수지정
         GameObject ActiveMsgBoxObjc = null;

@@ -103,13 +103,19 @@ public class UJoystick : MonoBehaviour
 
 	#region onMove
 	/// <summary>
-	/// Handlers are added here each time the object is enabled and are removed nowhere in this
-	/// class.
+	/// Handlers are added here each time the object is enabled and are removed when it is
+	/// disabled.
 	/// </summary>
 	void OnEnable()
 	{
 		EasyJoystick.On_JoystickMove += OnMove;
 		EasyJoystick.On_JoystickMoveEnd += OnMoveEnd;
+	}
+
+	void OnDisable()
+	{
+		EasyJoystick.On_JoystickMove -= OnMove;
+		EasyJoystick.On_JoystickMoveEnd -= OnMoveEnd;
 	}
 	#endregion
 	

@@ -28,6 +28,7 @@ public class ULoginPC : MonoBehaviour {
     /// </summary>
     void OnEnable() {
         InitButton();
+        CheckNetwork();
     }
 
     void InitButton() {
@@ -68,8 +69,8 @@ public class ULoginPC : MonoBehaviour {
         Global.SetLabelText(InputIDLabel, Global.GetUIText(Type_UIText.UI_TEXT_301));
         NGUITools.SetActive(NetworkStateObject, false);
 
-        // Reachability is checked once here, in Awake; a change in connection while the screen
-        // stays open is not reflected.
+        // Reachability is checked here, in Awake, and again on each enable; a change in connection
+        // while the screen stays open is not reflected.
         CheckNetwork();
     }
 

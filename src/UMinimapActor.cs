@@ -207,6 +207,9 @@ public class UMiniMapActor : MonoBehaviour
 				if(remainTime < 0F)
 					return;
 
+				if(nCurMoveIndex >= moveList.Count)
+					return;
+
 				float distance = 0.0f;
 				if(nCurMoveIndex == moveList.Count - 1)
 				{
@@ -214,12 +217,13 @@ public class UMiniMapActor : MonoBehaviour
 				}
 				else
 				{
-					// Unlike OnFast, this sum leaves out the distance from the marker to its
+					// As in OnFast, this sum includes the distance from the marker to its
 					// current waypoint.
 					for(int i = nCurMoveIndex + 1; i < moveList.Count; ++i)
 					{
 						distance += Mathf.Abs((moveList[i - 1] - moveList[i]).magnitude);
 					}
+					distance += Mathf.Abs((moveList[nCurMoveIndex] - this.gameObject.transform.position).magnitude);
 				}
 
 				// A remaining time of zero divides by zero here.
@@ -235,6 +239,9 @@ public class UMiniMapActor : MonoBehaviour
 			if(fsmState != null) {
 				int remainTime = fsmState.GetRemainNextStateTime();
 				if(remainTime < 0F)
+					return;
+
+				if(nCurMoveIndex >= moveList.Count)
 					return;
 
 				float distance = 0.0f;

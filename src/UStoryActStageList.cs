@@ -12,8 +12,8 @@ public class UStoryActStageList : MonoBehaviour
     public List<GameObject> OwnedCharacterList = new List<GameObject>();
 
     /// <summary>
-    /// Always kept on a multiple-of-ten page boundary by SetStageInfo's rounding, although the
-    /// stored value may be any stage index.
+    /// Always kept on a multiple-of-ten page boundary by SetInfo's rounding, although the
+    /// saved value may be any stage index.
     /// </summary>
     private int m_StageIndex; // 스테이지 index로 스테이지 그룹을 구별
 
@@ -108,7 +108,7 @@ public class UStoryActStageList : MonoBehaviour
             && mostLastStage != 0)
             savedStageIndex = mostLastStage - 1;
 
-        m_StageIndex = savedStageIndex;
+        m_StageIndex = savedStageIndex - savedStageIndex % 10;
         SetStageInfo(m_StageIndex, mostLastStage);
 
         SetCharInfo();

@@ -127,6 +127,8 @@ public class USymbolRecallResultDlg : MonoBehaviour
 
     public void OnClose()
     {
+        CancelInvoke("ResultDelay");
+        CancelInvoke("CloseDelay");
         NGUITools.SetActive(this.gameObject, false);
     }
 
@@ -155,6 +157,8 @@ public class USymbolRecallResultDlg : MonoBehaviour
 
     public void ResultRecall(int artifactID)
 	{
+		CancelInvoke("ResultDelay");
+		CancelInvoke("CloseDelay");
 		tempArtifactID = artifactID;
 
 		// Invoke looks these methods up by name, so renaming ResultDelay or CloseDelay stops them

@@ -127,7 +127,7 @@ public class UTermsWebView : MonoBehaviour
 	{
 		if(first)
 		{
-			webView.EvaluatingJavaScript("sample(" + time + ")");
+			webView.EvaluatingJavaScript("sample(" + time.ToString(System.Globalization.CultureInfo.InvariantCulture) + ")");
 		}
 	}
 

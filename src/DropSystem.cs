@@ -41,7 +41,7 @@ public class DropSystem : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The mark advances only while the owner has ࢣ above 0 and is not stopped. The index wraps
+	/// The mark advances only while the owner has HP above 0 and is not stopped. The index wraps
 	/// from the last slot back to 0.
 	/// </summary>
 	void UpdateMark()
@@ -368,7 +368,7 @@ public class DropSystem : MonoBehaviour
 		}
 
 		int iDropID = 0;
-		// Actors with glj use the DropID of the mark currently shown. Others use the ability row.
+		// Actors with SpawnData use the DropID of the mark currently shown. Others use the ability row.
 		if (ownerActor.SpawnData != null)
 		{
 			iDropID = dropInfos[markIndex].DropID;

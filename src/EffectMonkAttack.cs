@@ -15,7 +15,7 @@ public class EffectMonkAttack : EffectBase
 	// Update is called once per frame
 	void Update()
 	{
-		// gmt is cleared once the projectile attaches, so a stuck projectile stops moving.
+		// bTarget is cleared once the projectile attaches, so a stuck projectile stops moving.
 		if ((false == this.bTarget))
 		{
 			return;
@@ -50,7 +50,7 @@ public class EffectMonkAttack : EffectBase
 				}
 				else
 				{
-					// Execution continues after this call and still reads gmw's transform below.
+					// Execution continues after this call and still reads TargetCharacterToX's transform below.
 					this.OnDespawn();
 				}
 
@@ -78,7 +78,7 @@ public class EffectMonkAttack : EffectBase
 	public override void Init(GameObject target, Vector3 pick_pos)
 	{
 		base.Init(target, pick_pos);
-		// With no target gmp keeps whatever base.Init set.
+		// With no target m_vDestination keeps whatever base.Init set.
 		if ((null == target)) return;
 		this.m_vDestination = pick_pos;
 	}

@@ -21,7 +21,7 @@ public class EffectMonkSpecialAttack : EffectBase
 			(Type_Operator)attr.MainTarget_Oper,
 			attr.MainTarget_Dmg);
 		
-		// Damage goes to gmw, not to the collider that was entered.
+		// Damage goes to TargetCharacterToX, not to the collider that was entered.
 		ActorPart ap = this.TargetCharacterToX.GetComponent<ActorPart>();
 		if ((null != ap))
 		{

@@ -55,7 +55,7 @@ public class EffectVanHelsingSpecialAttack : EffectBase
 
 	public override void Init(GameObject target, Vector3 pick_pos)
 	{
-		// base.Init is not called; only gmt and gmw are set here.
+		// base.Init is not called; only bTarget and TargetCharacterToX are set here.
 		bTarget = true;
 		TargetCharacterToX = target;
 
@@ -146,7 +146,7 @@ public class EffectVanHelsingSpecialAttack : EffectBase
 	protected override void OnArrive()
 	{
 		PlayerActor pa = this.TargetCharacter.GetComponent<PlayerActor>();
-		// Returning early leaves the effect alive with gmt already false.
+		// Returning early leaves the effect alive with bTarget already false.
 		if ((null == pa)) return;
 
 		DBC_Attribute_Skill attr = DBC_Attribute_Skill.GetById(this.iSkillID);

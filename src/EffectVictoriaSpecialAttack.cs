@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Two-leg shot: first to a point in front of the target's x (the barrier), then turned toward gmp
+/// Two-leg shot: first to a point in front of the target's x (the barrier), then turned toward m_vDestination
 /// and on to it, hitting what it passes.
 /// </summary>
 public class EffectVictoriaSpecialAttack : EffectBase
@@ -58,7 +58,7 @@ public class EffectVictoriaSpecialAttack : EffectBase
 
 	public void Init(int target_door)
 	{
-		// Barrier point: same height and depth as the start, plus 0.5 in y and z, but at gmp's x.
+		// Barrier point: same height and depth as the start, plus 0.5 in y and z, but at m_vDestination's x.
 		ToBarrier = base.transform.position;
 		ToBarrier.x = m_vDestination.x;
 		ToBarrier.y += 0.5f;

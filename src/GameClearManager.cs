@@ -289,7 +289,7 @@ public class GameClearManager : MonoBehaviour
             }
             else if (conditions.Count == 2)
             {
-                // Both conditions must have gqt set for a two-condition stage to count as cleared.
+                // Both conditions must have IsComplete set for a two-condition stage to count as cleared.
                 IsClear = conditions[0].IsComplete & conditions[1].IsComplete;
                 conditions[0].OnDestroyEffect();
                 conditions[1].OnDestroyEffect();
@@ -408,7 +408,7 @@ public class GameClearManager : MonoBehaviour
 				GameObject UIGameRoot = GameObject.Find("UIGameRoot");
 				if (null == UIGameRoot) {
 					// These early returns leave the whole method, not just the gauge lookup. They
-					// also skip gmg, ࢩ, the pet revive and the game-over flow.
+					// also skip imortal, SpecialEnding, the pet revive and the game-over flow.
 					return;
 				}
 				GameObject obj = Global.FindChildObject(UIGameRoot, "SpecialGauge");
@@ -624,7 +624,7 @@ public class GameClearManager : MonoBehaviour
         PlayerActor playerActor = Global.GetPlayerActor();
         if (null != playerActor)
         {
-            // Class 5 is cast to PlayerEri, so any actor whose ࡽ.Class is 5 must be a PlayerEri.
+            // Class 5 is cast to PlayerEri, so any actor whose Charactor.Class is 5 must be a PlayerEri.
             if (5 == playerActor.Charactor.Class)
             {
                 playerActor.imortal = true;
@@ -998,8 +998,8 @@ public class GameClearManager : MonoBehaviour
         killMonter = GetCondition(Type_ClearCondition.ClearTarget);
         if (null != killMonter)
         {
-            // ClearTarget counts only kills whose entity gka value matches the condition's target
-            // ࠊ.
+            // ClearTarget counts only kills whose NPC data ID matches the condition's
+            // m_nExceptionKillID.
             if (killMonter.m_nExceptionKillID == entity.GetNPCData().ID)
             {
                 killMonter.IncreaseValue();
@@ -1024,7 +1024,7 @@ public class GameClearManager : MonoBehaviour
     {
         if (null != GameStageManager.Instance.GetSpecialStageManager) // 오늘의 주문서 임무 성공 혹은 실패 체크. 보스 DPS 측정 방식.
         {
-            // In grq mode a boss kill only sets grv on the stage object and never touches the
+            // In special-stage mode a boss kill only sets IsStop on the wave manager and never touches the
             // clear conditions. This happens even while the mission has ended.
             GameStageManager.Instance.Get_WaveManager.IsStop = true;
             return;
@@ -1069,7 +1069,7 @@ public class GameClearManager : MonoBehaviour
 
     public void OnSpecialWaveEnd()
     {
-        // A special wave end marks every condition met. In grq mode WaitEnd forces success anyway.
+        // A special wave end marks every condition met. In special-stage mode WaitEnd forces success anyway.
         foreach (GameClearCondition cond in conditions)
         {
             cond.IsComplete = true;

@@ -42,7 +42,7 @@ public class GameGooglePlayManager
 
 	///<summary>
 	///GooglePlay 초기화 함수
-	///서버로부터 gpm 정보를 초기화 합니다.
+	///서버로부터 kakaoID 정보를 초기화 합니다.
 	///</summary>
 	public void Init ()
 	{
@@ -50,7 +50,7 @@ public class GameGooglePlayManager
 		{
 			WaitNetworkManager.Instance.Hide();
 
-			//gpm정보 초기화
+			//kakaoID정보 초기화
 			Global.CurrentPlayerInfo.kakaoID=((GooglePlayGames.PlayGamesPlatform)Social.Active).GetUserId();
 			if(GameDataSerializeManager.GetBool("SendAuth")==true)
 			{
@@ -69,7 +69,7 @@ public class GameGooglePlayManager
 
 	///<summary>
 	///GooglePlay 로그인 처리
-	///GooglePlay 로그인하고 서버에 gpm 정보를 초기화합니다.
+	///GooglePlay 로그인하고 서버에 kakaoID 정보를 초기화합니다.
 	///</summary>
 	public void Login()
 	{	
@@ -96,7 +96,7 @@ public class GameGooglePlayManager
                     // ID is not known yet.
                     GameDataSerializeManager.SetString(key, "login_type_gogleplay");
 
-                    //gpm정보 초기화
+                    //kakaoID정보 초기화
                     Global.CurrentPlayerInfo.kakaoID=((GooglePlayGames.PlayGamesPlatform)Social.Active).GetUserId();
 					if(GameDataSerializeManager.GetBool("SendAuth")==true)
 					{

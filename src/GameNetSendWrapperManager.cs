@@ -54,7 +54,7 @@ public class GameNetSendWrapperManager : MonoBehaviour {
 
     public void SendAuth() {
         // Runs before the fields below are read, so any account or token state it prepares is in
-        // place when the request copies gpm and ࢵ.
+        // place when the request copies kakaoID and KakaoToken.
         Global.CurrentPlayerInfo.Init();
 
         REQ_Auth req = new REQ_Auth();
@@ -448,8 +448,8 @@ public class GameNetSendWrapperManager : MonoBehaviour {
         REQ_Option req = new REQ_Option();
         req.PushAlarm = Global.bPushAllow;
 
-        // When Global.CurrentPlayerInfo.ࡾ is set, ReceiveHeart is forced to false; otherwise the stored
-        // gpr.ReceiveHeart setting is sent.
+        // When Global.bTemporaryUser is set, ReceiveHeart is forced to false; otherwise the stored
+        // option.ReceiveHeart setting is sent.
         bool receiveHeart = false;
         if (Global.bTemporaryUser) {
             receiveHeart = false;
@@ -503,7 +503,7 @@ public class GameNetSendWrapperManager : MonoBehaviour {
     public void SendNick(string nickName) {
         REQ_Nick req = new REQ_Nick();
         req.NickName = nickName;
-        // Nick and Recommend both attach the local user's id from Global.CurrentPlayerInfo.gpm in addition to
+        // Nick and Recommend both attach the local user's id from Global.CurrentPlayerInfo.kakaoID in addition to
         // the nickname.
         req.HelloGhostID = Global.CurrentPlayerInfo.kakaoID;
 

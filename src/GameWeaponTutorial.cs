@@ -244,7 +244,7 @@ public class GameWeaponTutorial : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Touch handler that advances the state one step. When ࣁ() is true, the tutorial is cleared
+	/// Touch handler that advances the state one step. When IsRuneCharTutorialStarted() is true, the tutorial is cleared
 	/// and the touch is ignored.
 	/// </summary>
 	public void OnTouch()

@@ -43,7 +43,7 @@ public class NetRecvManager
   {
     WaitNetworkManager.Instance.Hide();
     GameNetRecvWrapperManager.Instance.RecvAuth(res_auth);
-    // Sent after RecvAuth has handled the auth reply, so it reports gpm as RecvAuth leaves it.
+    // Sent after RecvAuth has handled the auth reply, so it reports kakaoID as RecvAuth leaves it.
     ADBrixManager.GetInstance().__nc2af1c7f4bb596d6643f855e(Global.CurrentPlayerInfo.kakaoID);
   }
 
@@ -75,7 +75,7 @@ public class NetRecvManager
   {
     WaitNetworkManager.Instance.Hide();
     // Both the wrapper call and the stage start event use the stage start reply; the event reads
-    // gpt only after RecvStart has run.
+    // selectStageID only after RecvStart has run.
     GameNetRecvWrapperManager.Instance.RecvStart(res_start);
 
     //----adbrix----

@@ -207,7 +207,7 @@ public class PlayerZaha : PlayerActor
 			}
 		
 			// Only a live target gets a charm, expiring Charm_ContinueTime milliseconds from now;
-			// on a miss the effect's gmw is cleared.
+			// on a miss the effect's TargetCharacterToX is cleared.
 			if (bHit) {
 				Attached_Object_Info Info = new Attached_Object_Info ();
 				Info.Target = pickObj; Info.Effect = Special;
@@ -433,7 +433,7 @@ public class PlayerZaha : PlayerActor
 		}
 
 		// The random auto-target roll happens only at the start of a burst; RateInAutoTargeting is
-		// a percentage compared against a 0..9999 roll, and a failed roll sets ࠍ to 1.
+		// a percentage compared against a 0..9999 roll, and a failed roll sets _autoTargetCoolTime to 1.
 		if (ShotCount == 0) {
 			if (_autoTargetCoolTime > 0.0f) {
 				AutoTarget = null;

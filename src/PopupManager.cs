@@ -238,7 +238,7 @@ public class PopupManager : MonoBehaviour {
 	private bool ShowReview()
 	{
 		string attendanceKey = "ReviewCancel";
-		// Asks for a review only when it is not yet rewarded, gpd holds at least 3 entries and the
+		// Asks for a review only when it is not yet rewarded, playerSTageList holds at least 3 entries and the
 		// player has not declined before.
 		if(Global.CurrentPlayerInfo.user.IsRewardReview == false 
 		   && Global.CurrentPlayerInfo.playerSTageList.Count >= 3

@@ -31,7 +31,7 @@ public class RewardInfo
         if (this.mEquipInfo.PacketCharacterData.EquipWeaponDetail == this.mWeaponUID)
             return;
 
-        // Only the request is sent here. The equipped state in mEquipInfo.gnu is not changed
+        // Only the request is sent here. The equipped state in mEquipInfo.PacketCharacterData.EquipWeaponDetail is not changed
         // locally, so the duplicate check above depends on the game data being updated from the
         // reply.
         GameNetSendWrapperManager.Instance.SendNewWeaponEquip(this.mEquipInfo.CharacterData.ID, this.mWeaponUID);

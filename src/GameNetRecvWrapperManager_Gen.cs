@@ -15,8 +15,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_ver"></param>
     public void RecvVer(RES_Ver res_ver)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcVer( res_ver);
+    {
+        ProcVer( res_ver);
     }
 
     /// <summary>
@@ -87,8 +87,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_join"></param>
     public void RecvJoin(RES_Join res_join)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcJoin( res_join);
+    {
+        ProcJoin( res_join);
     }
 
     /// <summary>
@@ -110,8 +110,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_auth"></param>
     public void RecvAuth(RES_Auth res_auth)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcAuth( res_auth);
+    {
+        ProcAuth( res_auth);
     }
 
     /// <summary>
@@ -129,8 +129,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_init"></param>
     public void RecvInit(RES_Init res_init)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcInit( res_init);
+    {
+        ProcInit( res_init);
     }
 
     /// <summary>
@@ -246,8 +246,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_friend"></param>
     public void RecvFriend(RES_Friend res_friend)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcFriend( res_friend);
+    {
+        ProcFriend( res_friend);
     }
 
     /// <summary>
@@ -283,8 +283,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_friend"></param>
     public void RecvFriendRefresh(RES_Friend res_friend)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcFriendRefresh( res_friend);
+    {
+        ProcFriendRefresh( res_friend);
     }
 
     /// <summary>
@@ -312,8 +312,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_score"></param>
     public void RecvScore(RES_Score res_score)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcScore( res_score);
+    {
+        ProcScore( res_score);
     }
 
     /// <summary>
@@ -337,8 +337,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_start"></param>
     public void RecvStart(RES_Start res_start)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcStart( res_start);
+    {
+        ProcStart( res_start);
     }
 
     /// <summary>
@@ -463,8 +463,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_artifactslotopen"></param>
     public void RecvArtifactSlotOpen(RES_ArtifactSlotOpen res_artifactslotopen)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcArtifactSlotOpen( res_artifactslotopen);
+    {
+        ProcArtifactSlotOpen( res_artifactslotopen);
     }
 
     /// <summary>
@@ -498,8 +498,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_artifactequip"></param>
     public void RecvArtifactEquip(RES_ArtifactEquip res_artifactequip)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcArtifactEquip( res_artifactequip);
+    {
+        ProcArtifactEquip( res_artifactequip);
     }
 
     /// <summary>
@@ -524,8 +524,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_ArtifactUnEquip"></param>
     public void RecvArtifactUnEquip(RES_ArtifactUnEquip res_ArtifactUnEquip)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcArtifactUnEquip( res_ArtifactUnEquip);
+    {
+        ProcArtifactUnEquip( res_ArtifactUnEquip);
     }
 
     /// <summary>
@@ -549,8 +549,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_weaponequip"></param>
     public void RecvNewWeaponEquip(RES_EquipNewWeapon res_weaponequip)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcNewWeaponEquip( res_weaponequip);
+    {
+        ProcNewWeaponEquip( res_weaponequip);
     }
 
     /// <summary>
@@ -582,8 +582,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_buycharacter"></param>
     public void RecvBuyCharacter(RES_BuyCharacter res_buycharacter)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcBuyCharacter( res_buycharacter);
+    {
+        ProcBuyCharacter( res_buycharacter);
     }
 
     /// <summary>
@@ -624,8 +624,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_buypet"></param>
     public void RecvBuyPet(RES_BuyPet res_buypet)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcBuyPet( res_buypet);
+    {
+        ProcBuyPet( res_buypet);
     }
 
     /// <summary>
@@ -734,8 +734,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_buyartifact"></param>
     public void RecvBuyArtifact(RES_BuyArtifact res_buyartifact)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcBuyArtifact( res_buyartifact);
+    {
+        ProcBuyArtifact( res_buyartifact);
     }
 
     /// <summary>
@@ -774,8 +774,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_buyweapon"></param>
     public void RecvBuyNewWeapon(RES_BuyNewWeapon res_buyweapon)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcBuyNewWeapon( res_buyweapon);
+    {
+        ProcBuyNewWeapon( res_buyweapon);
     }
 
     /// <summary>
@@ -811,8 +811,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_artifactinchant"></param>
     public void RecvArtifactEnchant(RES_ArtifactEnchant res_artifactinchant)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcArtifactEnchant( res_artifactinchant);
+    {
+        ProcArtifactEnchant( res_artifactinchant);
     }
 
     /// <summary>
@@ -848,8 +848,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_weaponinchant"></param>
     public void RecvNewWeaponEnchant(RES_NewWeaponEnchant res_weaponinchant)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcNewWeaponEnchant( res_weaponinchant);
+    {
+        ProcNewWeaponEnchant( res_weaponinchant);
     }
 
     /// <summary>
@@ -879,8 +879,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_upgradecharacter"></param>
     public void RecvUpgradeCharacter(RES_UpgradeCharacter res_upgradecharacter)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcUpgradeCharacter( res_upgradecharacter);
+    {
+        ProcUpgradeCharacter( res_upgradecharacter);
     }
 
     /// <summary>
@@ -942,8 +942,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_upgradepet"></param>
     public void RecvUpgradePet(RES_UpgradePet res_upgradepet)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcUpgradePet( res_upgradepet);
+    {
+        ProcUpgradePet( res_upgradepet);
     }
 
     /// <summary>
@@ -984,8 +984,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_selectcharacter"></param>
     public void RecvSelectCharacter(RES_SelectCharacter res_selectcharacter)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcSelectCharacter( res_selectcharacter);
+    {
+        ProcSelectCharacter( res_selectcharacter);
     }
 
     /// <summary>
@@ -1017,8 +1017,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_selectpet"></param>
     public void RecvSelectPet(RES_SelectPet res_selectpet)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcSelectPet( res_selectpet);
+    {
+        ProcSelectPet( res_selectpet);
     }
 
     public void ProcSelectPet(RES_SelectPet res_selectpet)
@@ -1038,8 +1038,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_storeitem"></param>
     public void RecvBuyStoreItem(RES_BuyStoreItem res_storeitem)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcBuyStoreItem( res_storeitem);
+    {
+        ProcBuyStoreItem( res_storeitem);
     }
 
     /// <summary>
@@ -1074,8 +1074,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_abillity"></param>
     public void RecvUpgradeAccountAbillity(RES_UpgradeAccountAbillity res_abillity)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcUpgradeAccountAbillity( res_abillity);
+    {
+        ProcUpgradeAccountAbillity( res_abillity);
     }
 
     public void ProcUpgradeAccountAbillity(RES_UpgradeAccountAbillity res_abillity)
@@ -1091,8 +1091,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_userdetail"></param>
     public void RecvUserDetail(RES_UserDetail res_userdetail)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcUserDetail( res_userdetail);
+    {
+        ProcUserDetail( res_userdetail);
     }
 
     public void ProcUserDetail(RES_UserDetail res_userdetail)
@@ -1109,8 +1109,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_tick"></param>
     public void RecvTick(RES_Tick res_tick)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcTick( res_tick);
+    {
+        ProcTick( res_tick);
     }
 
     /// <summary>
@@ -1154,8 +1154,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_finish"></param>
     public void RecvFinish(RES_Finish res_finish)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcFinish( res_finish);
+    {
+        ProcFinish( res_finish);
     }
 
     /// <summary>
@@ -1341,8 +1341,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_buycrystal"></param>
     public void RecvBuyCrystal(RES_BuyCrystal res_buycrystal)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcBuyCrystal( res_buycrystal);
+    {
+        ProcBuyCrystal( res_buycrystal);
     }
 
     /// <summary>
@@ -1447,8 +1447,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_buygold"></param>
     public void RecvBuyGold(RES_BuyGold res_buygold)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcBuyGold( res_buygold);
+    {
+        ProcBuyGold( res_buygold);
     }
 
     public void ProcBuyGold(RES_BuyGold res_buygold)
@@ -1472,8 +1472,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_buyheart"></param>
     public void RecvBuyHeart(RES_BuyHeart res_buyheart)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcBuyHeart( res_buyheart);
+    {
+        ProcBuyHeart( res_buyheart);
     }
 
     public void ProcBuyHeart(RES_BuyHeart res_buyheart)
@@ -1498,8 +1498,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_buykey"></param>
     public void RecvBuyKey(RES_BuyKey res_buykey)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcBuyKey( res_buykey);
+    {
+        ProcBuyKey( res_buykey);
     }
 
     public void ProcBuyKey(RES_BuyKey res_buykey)
@@ -1515,8 +1515,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_message"></param>
     public void RecvMessageList(RES_Message res_message)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcMessageList( res_message);
+    {
+        ProcMessageList( res_message);
     }
 
     public void ProcMessageList(RES_Message res_message)
@@ -1539,8 +1539,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_messageCount"></param>
     public void RecvMessageCount(RES_MCount res_messageCount)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcMessageCount( res_messageCount);
+    {
+        ProcMessageCount( res_messageCount);
     }
 
     public void ProcMessageCount(RES_MCount res_messageCount)
@@ -1554,8 +1554,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_accept"></param>
     public void RecvMessageAccept(RES_Accept res_accept)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcMessageAccept( res_accept);
+    {
+        ProcMessageAccept( res_accept);
     }
 
     /// <summary>
@@ -1612,8 +1612,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_accept"></param>
     public void RecvMessageAcceptAll(RES_Accept res_accept)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcMessageAcceptAll( res_accept);
+    {
+        ProcMessageAcceptAll( res_accept);
     }
 
     /// <summary>
@@ -1825,8 +1825,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_checkin"></param>
     public void RecvCheckIn(RES_CheckIn res_checkin)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcCheckIn( res_checkin);
+    {
+        ProcCheckIn( res_checkin);
     }
 
     /// <summary>
@@ -1852,8 +1852,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_invite"></param>
     public void RecvInvite(RES_Invite res_invite)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcInvite( res_invite);
+    {
+        ProcInvite( res_invite);
     }
 
     public void ProcInvite(RES_Invite res_invite)
@@ -1887,8 +1887,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_heart"></param>
     public void RecvHeart(RES_Heart res_heart)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcHeart( res_heart);
+    {
+        ProcHeart( res_heart);
     }
 
     public void ProcHeart(RES_Heart res_heart)
@@ -1913,8 +1913,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_lotteryrune"></param>
     public void RecvLotteryRune(RES_LotteryRune res_lotteryrune)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcLotteryRune( res_lotteryrune);
+    {
+        ProcLotteryRune( res_lotteryrune);
     }
 
     /// <summary>
@@ -1957,8 +1957,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_stage"></param>
     public void RecvStage(RES_StageInfo res_stage)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcStage( res_stage);
+    {
+        ProcStage( res_stage);
     }
 
     /// <summary>
@@ -1982,8 +1982,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_storelist"></param>
     public void RecvStoreList(RES_StoreList res_storelist)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcStoreList( res_storelist);
+    {
+        ProcStoreList( res_storelist);
     }
 
     /// <summary>
@@ -2018,8 +2018,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_sentlist"></param>
     public void RecvSentList(RES_SentList res_sentlist)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcSentList( res_sentlist);
+    {
+        ProcSentList( res_sentlist);
     }
 
     /// <summary>
@@ -2052,8 +2052,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_leave"></param>
     public void RecvLeave(RES_Leave res_leave)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcLeave( res_leave);
+    {
+        ProcLeave( res_leave);
     }
 
     public void ProcLeave(RES_Leave res_leave)
@@ -2066,8 +2066,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_proud"></param>
     public void RecvProud(RES_Proud res_proud)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcProud( res_proud);
+    {
+        ProcProud( res_proud);
     }
 
     public void ProcProud(RES_Proud res_proud)
@@ -2091,8 +2091,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_stagerank"></param>
     public void RecvStageRank(RES_StageRank res_stagerank)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcStageRank( res_stagerank);
+    {
+        ProcStageRank( res_stagerank);
     }
 
     public void ProcStageRank(RES_StageRank res_stagerank )
@@ -2109,8 +2109,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_worldinfo"></param>
     public void RecvWorldInfo(RES_WorldInfo res_worldinfo)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcWorldInfo( res_worldinfo);
+    {
+        ProcWorldInfo( res_worldinfo);
     }
 
     public void ProcWorldInfo(RES_WorldInfo res_worldinfo)
@@ -2127,8 +2127,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_coupon"></param>
     public void RecvCoupon(RES_Coupon res_coupon)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcCoupon( res_coupon);
+    {
+        ProcCoupon( res_coupon);
     }
 
     public void ProcCoupon(RES_Coupon res_coupon)
@@ -2142,8 +2142,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_relay"></param>
     public void RecvRelay(RES_Relay res_relay)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcRelay( res_relay);
+    {
+        ProcRelay( res_relay);
     }
 
     public void ProcRelay(RES_Relay res_relay)
@@ -2160,8 +2160,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_nick"></param>
     public void RecvNick(RES_Nick res_nick)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcNick( res_nick);
+    {
+        ProcNick( res_nick);
     }
 
     public void ProcNick(RES_Nick res_nick)
@@ -2179,8 +2179,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_summon"></param>
     public void RecvSummon(RES_StageSummon res_summon)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcSummon( res_summon);
+    {
+        ProcSummon( res_summon);
     }
 
     /// <summary>
@@ -2209,8 +2209,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_summonitem"></param>
     public void RecvSummonItem(RES_StageSummonItem res_summonitem)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcSummonItem( res_summonitem);
+    {
+        ProcSummonItem( res_summonitem);
     }
 
     public void ProcSummonItem(RES_StageSummonItem res_summonitem)
@@ -2253,8 +2253,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_callfriend"></param>
     public void RecvCallFriend(RES_CallFriend res_callfriend)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcCallFriend( res_callfriend);
+    {
+        ProcCallFriend( res_callfriend);
     }
 
     /// <summary>
@@ -2280,8 +2280,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_rank"></param>
     public void RecvRank(RES_Rank res_rank)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcRank( res_rank);
+    {
+        ProcRank( res_rank);
     }
 
     /// <summary>
@@ -2371,8 +2371,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_rankreward"></param>
     public void RecvRankReward(Protocol.RES_RankReward res_rankreward)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcRankReward( res_rankreward);
+    {
+        ProcRankReward( res_rankreward);
     }
 
     public void ProcRankReward(Protocol.RES_RankReward res_rankreward)
@@ -2389,8 +2389,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_review"></param>
     public void RecvReview(RES_Review res_review)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcReview( res_review);
+    {
+        ProcReview( res_review);
     }
 
     /// <summary>
@@ -2415,8 +2415,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_check"></param>
     public void RecvCheck(RES_Check res_check)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcCheck( res_check);
+    {
+        ProcCheck( res_check);
     }
 
     /// <summary>
@@ -2477,8 +2477,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_recommend"></param>
     public void RecvRecommend(RES_Recommend res_recommend)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcRecommend( res_recommend);
+    {
+        ProcRecommend( res_recommend);
     }
 
     public void ProcRecommend(RES_Recommend res_recommend)
@@ -2495,8 +2495,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_reward"></param>
     public void RecvShockReward(RES_ShockReward res_reward)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcShockReward( res_reward);
+    {
+        ProcShockReward( res_reward);
     }
 
     public void ProcShockReward(RES_ShockReward res_reward)
@@ -2512,8 +2512,8 @@ public partial class GameNetRecvWrapperManager : MonoBehaviour
     /// </summary>
     /// <param name="res_msg"></param>
     public void RecvMaintenance(RES_Maintenance res_msg)
-    {   GameNetRecvWrapperManager self = this;
-        self.ProcMaintenance( res_msg);
+    {
+        ProcMaintenance( res_msg);
     }
 
     public void ProcMaintenance(RES_Maintenance res_msg)

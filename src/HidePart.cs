@@ -16,7 +16,6 @@ public class HidePart : MonoBehaviour
 
     public void SetMeshRender(bool bEnable)
     {
-        HidePart temp = this;
-        temp.ApplyMeshRender(bEnable);
+        ApplyMeshRender(bEnable);
     }
 };

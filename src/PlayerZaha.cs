@@ -465,27 +465,23 @@ public class PlayerZaha : PlayerActor
 
 	public void RemoveAllCharm ()
 	{
-		PlayerZaha self = this;
-		self.ClearCharms();
+		ClearCharms();
 	}
 
 	public void RemoveCharm (GameObject obj)
 	{
-		PlayerZaha self = this;
-		self.ClearCharmsOn(obj);
+		ClearCharmsOn(obj);
 	}
 
 
 	void ExplosionCharm (GameObject obj)
 	{
-		PlayerZaha self = this;
-		self.ExplodeCharm(obj);
+		ExplodeCharm(obj);
 	}
 
 	public void ExplosionCharm ()
 	{
-		PlayerZaha self = this;
-		self.ExplodeAllCharms();
+		ExplodeAllCharms();
 	}
 
 

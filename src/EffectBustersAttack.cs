@@ -53,7 +53,7 @@ public class EffectBustersAttack : EffectBase
             if (this.mLocusEnd != null)
             {
                 // The muzzle particle sits 0.2 units in front of the gun bone, along the beam.
-                this.mLocusEnd.transform.position = this.mLocusStart.transform.position + ((Vector3)(forward.normalized * 0.2f));
+                this.mLocusEnd.transform.position = this.mLocusStart.transform.position + (forward.normalized * 0.2f);
             }
             float magnitude = forward.magnitude;
             ParticleSystemRenderer renderer = (ParticleSystemRenderer) this.mParticle.renderer;

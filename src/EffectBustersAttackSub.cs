@@ -50,7 +50,7 @@ public class EffectBustersAttackSub : EffectBustersAttack
             if (this.mHostDummy != null)
             {
                 // This places the beam start 0.2 units along the beam from the host dummy.
-                base.transform.position = this.mHostDummy.transform.position + ((Vector3)(forward.normalized * 0.2f));
+                base.transform.position = this.mHostDummy.transform.position + (forward.normalized * 0.2f);
             }
             float magnitude = forward.magnitude;
             ParticleSystemRenderer renderer = (ParticleSystemRenderer) this.mParticle.renderer;

@@ -19,7 +19,7 @@ public class EffectGhostTargetAttack : EffectBase
         {
             // FixedUpdate uses Time.deltaTime, which Unity reports as the fixed step inside
             // FixedUpdate, so movement per tick stays constant.
-            Vector3 vector = (Vector3) ((this._MoveDirection * this.Speed) * Time.deltaTime);
+            Vector3 vector = (this._MoveDirection * this.Speed) * Time.deltaTime;
             base.transform.position += vector;
             PlayerActor player = Global.GetPlayerActor();
             if (null != player)

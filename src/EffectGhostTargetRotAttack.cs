@@ -16,7 +16,7 @@ public class EffectGhostTargetRotAttack : EffectBase
     {
         if (this.bTarget)
         {
-            Vector3 vector = (Vector3) ((this._MoveDirection * this.Speed) * Time.deltaTime);
+            Vector3 vector = (this._MoveDirection * this.Speed) * Time.deltaTime;
             base.transform.position += vector;
             PlayerActor player = Global.GetPlayerActor();
             if (null != player)

@@ -22,7 +22,7 @@ public class EffectGhostZigzag : EffectBase
     {
         if (this.bTarget)
         {
-            Vector3 vector = (Vector3) ((this._MoveDirection * this.Speed) * Time.deltaTime);
+            Vector3 vector = (this._MoveDirection * this.Speed) * Time.deltaTime;
             base.transform.position += vector;
             PlayerActor player = Global.GetPlayerActor();
             if (null != player)

@@ -30,7 +30,7 @@ public class EffectPetDirectionSkill : EffectBase
             }
             // smoothDeltaTime evens out frame spikes, so one slow frame does not let the shot skip
             // past a target.
-            Vector3 vector = (Vector3) ((this._MoveDirection * this.Speed) * Time.smoothDeltaTime);
+            Vector3 vector = (this._MoveDirection * this.Speed) * Time.smoothDeltaTime;
             base.transform.position += vector;
             float num = Vector3.Distance(this._SourcePos, base.transform.position);
             // The range is measured as a straight line from the spawn point, fixed when it was

@@ -66,7 +66,7 @@ public class EffectPetShot : EffectBase
         if (this.bTarget)
         {
             Vector3 vector = this.TargetCharacterToX.transform.position - base.transform.position;
-            Vector3 vector2 = (Vector3) ((vector.normalized * this.Speed) * Time.smoothDeltaTime);
+            Vector3 vector2 = (vector.normalized * this.Speed) * Time.smoothDeltaTime;
             // The shot snaps onto the target once this frame's step would pass it, so it never
             // overshoots.
             if (vector2.magnitude > vector.magnitude)

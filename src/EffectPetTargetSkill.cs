@@ -108,7 +108,7 @@ public class EffectPetTargetSkill : EffectBase
                 base.collider.enabled = true;
             }
             Vector3 vector = this.TargetCharacterToX.transform.position - base.transform.position;
-            Vector3 vector2 = (Vector3) ((vector.normalized * this.Speed) * Time.smoothDeltaTime);
+            Vector3 vector2 = (vector.normalized * this.Speed) * Time.smoothDeltaTime;
             // Uses >= so a step of exactly the remaining distance also counts as arriving.
             if (vector2.magnitude >= vector.magnitude)
             {

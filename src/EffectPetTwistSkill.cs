@@ -104,7 +104,7 @@ public class EffectPetTwistSkill : EffectBase
                 base.collider.enabled = true;
             }
             Vector3 vector = this.TargetCharacterToX.transform.position - base.transform.position;
-            Vector3 vector2 = (Vector3) ((vector.normalized * this.Speed) * Time.smoothDeltaTime);
+            Vector3 vector2 = (vector.normalized * this.Speed) * Time.smoothDeltaTime;
             if (vector2.magnitude >= vector.magnitude)
             {
                 base.transform.position = this.TargetCharacterToX.transform.position;

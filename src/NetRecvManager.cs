@@ -44,7 +44,7 @@ public class NetRecvManager
     WaitNetworkManager.Instance.Hide();
     GameNetRecvWrapperManager.Instance.RecvAuth(res_auth);
     // Sent after RecvAuth has handled the auth reply, so it reports kakaoID as RecvAuth leaves it.
-    ADBrixManager.GetInstance().__nc2af1c7f4bb596d6643f855e(Global.CurrentPlayerInfo.kakaoID);
+    ADBrixManager.GetInstance().SendUserId(Global.CurrentPlayerInfo.kakaoID);
   }
 
   public void HandleInit(Protocol.RES_Init res_init)
@@ -79,7 +79,7 @@ public class NetRecvManager
     GameNetRecvWrapperManager.Instance.RecvStart(res_start);
 
     //----adbrix----
-    ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("StageStart", Global.CurrentPlayerInfo.selectStageID.ToString());
+    ADBrixManager.GetInstance().SendRetention("StageStart", Global.CurrentPlayerInfo.selectStageID.ToString());
     //----adbrix----
   }
 
@@ -197,7 +197,7 @@ public class NetRecvManager
     //-------adbrix---------
     ADBrixManager.GetInstance().SendUA("OneTimeUpgradeCharacter", string.Empty);
     // Reports the ID from before the upgrade (OldCharID), not the resulting character.
-    ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("CharacterUpgrade", res_upgradecharacter.OldCharID.ToString());
+    ADBrixManager.GetInstance().SendRetention("CharacterUpgrade", res_upgradecharacter.OldCharID.ToString());
     //-------adbrix---------
   }
 
@@ -209,7 +209,7 @@ public class NetRecvManager
     //-------adbrix---------
     ADBrixManager.GetInstance().SendUA("OneTimeUpgradePet", string.Empty);
     // Reports the ID from before the upgrade (OldPetID), not the resulting pet.
-    ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("PetUpgrade", res_upgradepet.OldPetID.ToString());
+    ADBrixManager.GetInstance().SendRetention("PetUpgrade", res_upgradepet.OldPetID.ToString());
     //-------adbrix---------
   }
 
@@ -234,7 +234,7 @@ public class NetRecvManager
     ADBrixManager.GetInstance().SendUA("OneTimeBuyStoreItem", string.Empty);
     // Both events fire on every store item reply, without checking the reply; ItemID is sent as
     // its numeric text.
-    ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("ItemBuyStoreItem", res_buystoreitem.ItemID.ToString());
+    ADBrixManager.GetInstance().SendRetention("ItemBuyStoreItem", res_buystoreitem.ItemID.ToString());
     //-------adbrix---------
   }
 
@@ -267,12 +267,12 @@ public class NetRecvManager
     //----adbrix----
     if (res_finish.IsStageComplete)
     {
-      ADBrixManager.GetInstance().__nd896684e87382922e4162b89(Global.CurrentPlayerInfo.selectStageID);
-      ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("StageEnd", Global.CurrentPlayerInfo.selectStageID.ToString());
+      ADBrixManager.GetInstance().SendStageClear(Global.CurrentPlayerInfo.selectStageID);
+      ADBrixManager.GetInstance().SendRetention("StageEnd", Global.CurrentPlayerInfo.selectStageID.ToString());
     }
     else
     {
-      ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("StageFail", Global.CurrentPlayerInfo.selectStageID.ToString());
+      ADBrixManager.GetInstance().SendRetention("StageFail", Global.CurrentPlayerInfo.selectStageID.ToString());
     }
     //----adbrix----
   }
@@ -287,7 +287,7 @@ public class NetRecvManager
     if (dBC_Store_List != null)
     {
       ADBrixManager.GetInstance().SendUA("OneTimeBuyCrystal", string.Empty);
-      ADBrixManager.GetInstance().__nd9d1623e9b9586f34cff0ea2(dBC_Store_List.Name_ENG, string.Empty);
+      ADBrixManager.GetInstance().SendPurchase(dBC_Store_List.Name_ENG, string.Empty);
     }
     //---adbrix---
   }
@@ -301,7 +301,7 @@ public class NetRecvManager
     ADBrixManager.GetInstance().SendUA("OneTimeBuyGold", string.Empty);
     // The StoreID is sent as raw numeric text, with no store list lookup here, unlike
     // HandleBuyCrystal.
-    ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("ItemGoldBuy", res_buygold.StoreID.ToString());
+    ADBrixManager.GetInstance().SendRetention("ItemGoldBuy", res_buygold.StoreID.ToString());
     //---------adbrix----------
   }
 
@@ -312,7 +312,7 @@ public class NetRecvManager
 
     //-----------adbrix----------
     ADBrixManager.GetInstance().SendUA("OnetimeBuyHeart", string.Empty);
-    ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("ItemHeartBuy", res_buyheart.StoreID.ToString());
+    ADBrixManager.GetInstance().SendRetention("ItemHeartBuy", res_buyheart.StoreID.ToString());
     //-----------adbrix----------
   }
 
@@ -340,7 +340,7 @@ public class NetRecvManager
     GameNetRecvWrapperManager.Instance.RecvMessageAccept(res_accept);
 
     //----adbrix----
-    ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("MailObtain", res_accept.ItemType.ToString());
+    ADBrixManager.GetInstance().SendRetention("MailObtain", res_accept.ItemType.ToString());
     //----adbrix----
   }
 
@@ -353,7 +353,7 @@ public class NetRecvManager
     GameNetRecvWrapperManager.Instance.RecvMessageAcceptAll(res_accept);
 
     //----adbrix----
-    ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("MailObtainAll", string.Empty);
+    ADBrixManager.GetInstance().SendRetention("MailObtainAll", string.Empty);
     //----adbrix----
   }
 
@@ -363,7 +363,7 @@ public class NetRecvManager
     GameNetRecvWrapperManager.Instance.RecvCheckIn(res_checkin);
 
     //-----adbrix-----
-    ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("CheckIn", string.Empty);
+    ADBrixManager.GetInstance().SendRetention("CheckIn", string.Empty);
     //-----adbrix-----
   }
 
@@ -375,7 +375,7 @@ public class NetRecvManager
     //------adbrix-----
     ADBrixManager.GetInstance().SendUA("OneTimeInvite", string.Empty);
     // The one-time and per-action invite events are both sent on every invite reply.
-    ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("KakaoInvite", string.Empty);
+    ADBrixManager.GetInstance().SendRetention("KakaoInvite", string.Empty);
     //------adbrix-----
   }
 
@@ -395,7 +395,7 @@ public class NetRecvManager
 
     //-------adbrix---------
     ADBrixManager.GetInstance().SendUA("OneTimeHeart", string.Empty);
-    ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("HeartSend", string.Empty);
+    ADBrixManager.GetInstance().SendRetention("HeartSend", string.Empty);
     //-------adbrix---------
   }
 
@@ -464,7 +464,7 @@ public class NetRecvManager
     //---adbrix---
     if (dBC_Store_List != null)
     {
-      ADBrixManager.GetInstance().__nd9d1623e9b9586f34cff0ea2(dBC_Store_List.Name_ENG, string.Empty);
+      ADBrixManager.GetInstance().SendPurchase(dBC_Store_List.Name_ENG, string.Empty);
     }
     //---adbrix---
   }
@@ -530,7 +530,7 @@ public class NetRecvManager
 
 
     //----------adbrix-------
-    ADBrixManager.GetInstance().__nf299791cddd3d6664f667084("StageSummon", string.Empty);
+    ADBrixManager.GetInstance().SendRetention("StageSummon", string.Empty);
     //----------adbrix-------
   }
 

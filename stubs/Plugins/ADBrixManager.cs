@@ -1,4 +1,4 @@
-// Stand-in for the ADBrix analytics plug-in (ADBrixManager): logs each event. Members without a readable call keep the callers' names.
+// Stand-in for the ADBrix analytics plug-in (ADBrixManager): logs each event.
 using UnityEngine;
 
 public class ADBrixManager
@@ -17,22 +17,22 @@ public class ADBrixManager
 	}
 
 	// A repeated (retention) event.
-	public void __nf299791cddd3d6664f667084(string name, string param)
+	public void SendRetention(string name, string param)
 	{
 		Debug.Log("ADBrix event: " + name + " " + param);
 	}
 
-	public void __nc2af1c7f4bb596d6643f855e(string userId)
+	public void SendUserId(string userId)
 	{
 		Debug.Log("ADBrix user: " + userId);
 	}
 
-	public void __nd896684e87382922e4162b89(int stageId)
+	public void SendStageClear(int stageId)
 	{
 		Debug.Log("ADBrix stage finished: " + stageId);
 	}
 
-	public void __nd9d1623e9b9586f34cff0ea2(string name, string param)
+	public void SendPurchase(string name, string param)
 	{
 		Debug.Log("ADBrix purchase: " + name + " " + param);
 	}

@@ -937,7 +937,7 @@ public class GameClearManager : MonoBehaviour
         needMonter = GetCondition(Type_ClearCondition.ScoreLimit);
         if (null != needMonter)
         {
-            // The ScoreLimit condition gets the remaining count in coc before con runs.
+            // The ScoreLimit condition gets the remaining count in m_ClearConditionCount before SetClearValue runs.
             needMonter.m_ClearConditionCount = remainMonsterCount;
             needMonter.SetClearValue(v);
         }

@@ -124,7 +124,7 @@ public class GameWaveManager : MonoBehaviour{
 				m_bWaitCloseBar = false;
 			}
 		}
-        // Spawn time only advances while no stun bar is pending, the game isn't paused and cll()
+        // Spawn time only advances while no stun bar is pending, the game isn't paused and IsBossStateSpawn()
         // is false, so stuns delay the waves.
         if (m_bWaitCloseBar == false && IsPause == false && actorMng != null && actorMng.IsBossStateSpawn() == false)
 		{

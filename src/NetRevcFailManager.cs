@@ -81,7 +81,7 @@ public class NetRevcFailManager {
 	}
 
 	/// <summary>
-	/// OK on the leave prompt sends cto(). Declining clears the stored terms consent and the player
+	/// OK on the leave prompt sends SendAuth(). Declining clears the stored terms consent and the player
 	/// info, then restarts login.
 	/// </summary>
 	public void m_fnLeaveResultInfo(bool result)

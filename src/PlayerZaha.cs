@@ -58,7 +58,7 @@ public class PlayerZaha : PlayerActor
 
 	override protected void Update ()
 	{
-		// Nothing runs, including charm expiry, while bom is false.
+		// Nothing runs, including charm expiry, while _backGround is false.
 		if (!_backGround) {
 			return;
 		}

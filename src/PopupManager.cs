@@ -197,7 +197,7 @@ public class PopupManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The dialog is shown again while cuy() still returns a pet. The queue resumes only once no
+	/// The dialog is shown again while RandomCheckBuy() still returns a pet. The queue resumes only once no
 	/// pet is left.
 	/// </summary>
 	public void ResultPetConditionMessage( bool result )

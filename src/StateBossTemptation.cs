@@ -18,8 +18,8 @@ public class StateBossTemptation : FSMState<BossActor>
 	}
 
     /// <summary>
-    /// Each frame walks the boss toward eri.blx at 2 units per second. Within 1 unit it only
-    /// switches to Stand. Once blx is gone, EndTemptation reverts to the previous state.
+    /// Each frame walks the boss toward eri.team at 2 units per second. Within 1 unit it only
+    /// switches to Stand. Once team is gone, EndTemptation reverts to the previous state.
     /// </summary>
     public override void Update(BossActor owner)
     {

@@ -225,7 +225,7 @@ public partial class UWeaponInfoDlg : MonoBehaviour
 	
 
 	/// <summary>
-	/// Stores nothing itself; the weapon and button flag are handed to fxy, which must set
+	/// Stores nothing itself; the weapon and button flag are handed to SetWeaponInfo, which must set
 	/// weaponData and enableEnchantButton for Close to act.
 	/// </summary>
 	public void Setinfo(ClientWeaponData weaponData, bool EnabelEnchantButton)

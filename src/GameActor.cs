@@ -562,8 +562,8 @@ public class GameActor : MonoBehaviour
 			// The head shot sound plays on a 40% roll, or always when the player's class is 1 or
 			// 7. The head shot effect always plays.
 			int nRandSoundHead = UnityEngine.Random.Range( 0, 100 );
-			if( Global.GetPlayerActor().Charactor.Class == 1
-				|| Global.GetPlayerActor().Charactor.Class == 7 )
+			if( Global.GetPlayerActor().Charactor.Class == (int)Type_Class.Kael
+				|| Global.GetPlayerActor().Charactor.Class == (int)Type_Class.Zaha )
 				nRandSoundHead = 0;
 
 			if( nRandSoundHead < 40 )

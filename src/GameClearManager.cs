@@ -625,7 +625,7 @@ public class GameClearManager : MonoBehaviour
         if (null != playerActor)
         {
             // Class 5 is cast to PlayerEri, so any actor whose Charactor.Class is 5 must be a PlayerEri.
-            if (5 == playerActor.Charactor.Class)
+            if ((int)Type_Class.Eri == playerActor.Charactor.Class)
             {
                 playerActor.imortal = true;
                 ((PlayerEri)playerActor).InitWeapon();

@@ -931,8 +931,8 @@ public class PlayerActor : MonoBehaviour
                 {
                     // The gauge is shown only for character classes 9 and 6 and hidden for all
                     // others.
-                    if (Active_Charactor.Class == 9
-                        || Active_Charactor.Class == 6
+                    if (Active_Charactor.Class == (int)Type_Class.Victoria
+                        || Active_Charactor.Class == (int)Type_Class.Zyden
                         )
                         NGUITools.SetActive(o.gameObject, true);
                     else

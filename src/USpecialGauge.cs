@@ -37,7 +37,7 @@ public class USpecialGauge : MonoBehaviour
 		TimeStampEnable(false);
 
 		// Class 3 has no special gauge; class 5 needs 3 slots, the rest 5.
-		if(Global.CurrentPlayerAttribute.Char.Class == 3)
+		if(Global.CurrentPlayerAttribute.Char.Class == (int)Type_Class.Tanker)
 		{
 			NGUITools.SetActive (Special_Button.gameObject, false);
 			NGUITools.SetActive (Gauges, false);
@@ -45,7 +45,7 @@ public class USpecialGauge : MonoBehaviour
 			return;
 		}
 		gaugeSize = 5;
-		if (Global.CurrentPlayerAttribute.Char.Class == 5) {
+		if (Global.CurrentPlayerAttribute.Char.Class == (int)Type_Class.Eri) {
 			gaugeSize = 3;
 		}
 
@@ -82,10 +82,10 @@ public class USpecialGauge : MonoBehaviour
 	
 	public void OnStartItem()
 	{
-		if (Global.CurrentPlayerAttribute.Char.Class == 3)
+		if (Global.CurrentPlayerAttribute.Char.Class == (int)Type_Class.Tanker)
 			return;
 		gaugeSize = 5;
-		if (Global.CurrentPlayerAttribute.Char.Class == 5) {
+		if (Global.CurrentPlayerAttribute.Char.Class == (int)Type_Class.Eri) {
 			gaugeSize = 3;
 		}
 		TimeStampEnable (false);

@@ -21,7 +21,7 @@ public class MoveTutorial : MonoBehaviour
   private List<DBC_Message_Tutorial> Messages = new List<DBC_Message_Tutorial>();
   private GameObject Last_Shot_Actor;
   private int m_nCurrentLabel = 0;
-  private bool IsMovePositive = false;
+  private bool IsMoveLeft = false;
   private float MoveAccumulationPosition = 0;
   private float CurrentXPosition = 0;
   private bool IsMovableEnd = false;
@@ -129,10 +129,9 @@ public class MoveTutorial : MonoBehaviour
         GameObject LeftUI = Global.FindChild(Move_Indicate, "Left");
         GameObject RightUI = Global.FindChild(Move_Indicate, "Right");
 
-        // IsMovePositive is true in the first half, set by MoveExplain. Here only leftward travel
-        // (x decreasing) counts, and the left arrow is shown. Despite the name, this is the
-        // leftward phase.
-        if (IsMovePositive == true)
+        // IsMoveLeft is true in the first half, set by MoveExplain. Here only leftward travel
+        // (x decreasing) counts, and the left arrow is shown.
+        if (IsMoveLeft == true)
         {
           if (LeftUI != null)
           {
@@ -510,7 +509,7 @@ public class MoveTutorial : MonoBehaviour
 
     GameTutorialManager.Get.Indicate_Hand_UI.transform.position = viewPos;
     Time.timeScale = 0;
-    IsMovePositive = true;
+    IsMoveLeft = true;
     MoveAccumulationPosition = 0.0f;
 
     UILabel[] labels = Explain.GetComponentsInChildren<UILabel>(true);
@@ -540,7 +539,7 @@ public class MoveTutorial : MonoBehaviour
   private void MoveRight()
   {
     Time.timeScale = 0;
-    IsMovePositive = false;
+    IsMoveLeft = false;
     MoveAccumulationPosition = 0.0f;
     UILabel[] labels = Explain.GetComponentsInChildren<UILabel>(true);
     for (int i = 0; i < labels.Length; i++)

@@ -1677,20 +1677,19 @@ public class PlayerActor : MonoBehaviour
         startpos.z = 0;
         endpos.z = 0;
 
-        // Despite its name this is a length; if the camera limits coincide it is zero and
-        // _speedwitch becomes infinite.
-        float ownspeed = (startpos - endpos).magnitude;
+        // If the camera limits coincide this length is zero and _speedwitch becomes infinite.
+        float cameraTrackLength = (startpos - endpos).magnitude;
 
         startpos = _petStartposition;
         endpos = _petEndposition;
         startpos.z = 0;
         endpos.z = 0;
-        float falseown = (startpos - endpos).magnitude;
+        float playerTrackLength = (startpos - endpos).magnitude;
 
         // Ratio of player track length to camera track length, ignoring z; CalcRate must run
         // before any movement, since a zero value makes the camera step divide by zero and gives
         // infinity.
-        _speedwitch = falseown / ownspeed;
+        _speedwitch = playerTrackLength / cameraTrackLength;
     }
     #endregion
 

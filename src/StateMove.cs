@@ -68,8 +68,8 @@ public class StateMove : FSMState<GameActor>
                     break;
                 case Type_MoveType.F_Move:
                 case Type_MoveType.RL_Move:
-                    // The rolls use a scale of 0 to 99999; the chances for still, left, right and
-                    // back add up in turn. For example, with Non 20000 and Left 30000, a roll of
+                    // The rolls use a scale of 0 to 99999; the chances for forward, left, right and
+                    // back add up in turn. For example, with Front 20000 and Left 30000, a roll of
                     // 40000 moves left.
                     int m = 0, r = UnityEngine.Random.Range(0, 100000);
                     int doXYZ = _data.FrontProb;

@@ -50,8 +50,8 @@ public class EffectMonkAttack : EffectBase
 				}
 				else
 				{
-					// Execution continues after this call and still reads TargetCharacterToX's transform below.
 					this.OnDespawn();
+					return;
 				}
 
 				Quaternion q = Quaternion.identity;

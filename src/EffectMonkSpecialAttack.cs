@@ -21,8 +21,8 @@ public class EffectMonkSpecialAttack : EffectBase
 			(Type_Operator)attr.MainTarget_Oper,
 			attr.MainTarget_Dmg);
 		
-		// Damage goes to TargetCharacterToX, not to the collider that was entered.
-		ActorPart ap = this.TargetCharacterToX.GetComponent<ActorPart>();
+		// Damage goes to the collider that was entered.
+		ActorPart ap = other.gameObject.GetComponent<ActorPart>();
 		if ((null != ap))
 		{
 			GameActor ga = ap.parentObject.GetComponent<GameActor>();
@@ -31,7 +31,7 @@ public class EffectMonkSpecialAttack : EffectBase
 				ga.OnDamage(dmg, base.transform.position, ap.bHead);
 			}
 		}
-		BossPartInfo bpi = this.TargetCharacterToX.GetComponent<BossPartInfo>();
+		BossPartInfo bpi = other.gameObject.GetComponent<BossPartInfo>();
 		if ((null != bpi))
 		{
 			BossActor ba = bpi.parentObject.GetComponent<BossActor>();

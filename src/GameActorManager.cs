@@ -718,7 +718,7 @@ public class GameActorManager : MonoBehaviour
 			return null;
 		
 		// is compitable Array
-		List<GameActor> target = m_ActorList.FindAll(d => (d.SpawnData.PresentID == door));
+		List<GameActor> target = m_ActorList.FindAll(d => (null != d.SpawnData && d.SpawnData.PresentID == door));
 
 		if( 0 < target.Count )
 		{
@@ -811,7 +811,7 @@ public class GameActorManager : MonoBehaviour
 			return null;
 		
 		// is compitable Array
-		List<GameActor> target = m_ActorList.FindAll(d => (d.SpawnData.PresentID == door));
+		List<GameActor> target = m_ActorList.FindAll(d => (null != d.SpawnData && d.SpawnData.PresentID == door));
 
 		return target;
 	}

@@ -71,6 +71,7 @@ public class GameClearCondition
 					GameSoundManager.Instance.PlaySFX("Clock_Timer", false);
 
 					IsComplete		= false;
+					m_IsFailed		= true;
 					m_Finished		= true;
 					return true;
 				}

@@ -1056,10 +1056,10 @@ public class GameClearManager : MonoBehaviour
         }
 
         cond = GetCondition(Type_ClearCondition.TimeLimit_Failed); // DPS는 시간초과되면 실패
-        if (null != cond)
+        if (null != cond && false == cond.m_IsFailed)
         {
-            // Here a timeout marks the TimeLimit_Failed condition as met. This follows this file's
-            // own comment that DPS fails once time runs out.
+            // A wave that ends before the time runs out meets TimeLimit_Failed; once the time has
+            // run out (m_IsFailed) it stays failed.
             cond.IsComplete = true;
         }
         

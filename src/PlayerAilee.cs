@@ -84,8 +84,7 @@ public class PlayerAilee : PlayerActor
 		if( vec_actor.Count > 0 )
 		{
 			int temp_count = 0;
-			// The list is cut at SubTarget_MaxCount, but the chain and damage below still walk the
-			// whole vec_actor.
+			// The list is cut at SubTarget_MaxCount; the chain and damage below walk only these.
 			foreach(GameActor a in vec_actor)
 			{
 				vec_sub_targets.Add (a);
@@ -101,7 +100,7 @@ public class PlayerAilee : PlayerActor
 		GameObject prev_target_hit_object = pickObject;
 		// Each link starts at the previous target, so the effects draw a chain: picked object,
 		// then A, then B, and so on.
-		foreach(GameActor target in vec_actor)
+		foreach(GameActor target in vec_sub_targets)
 		{
 			GameObject weapon_hit_effect = GameClassParticleManager.Instance.CreateEffect (this._weapon.Weapon_Effect, this.transform.position);
 			if (null != weapon_hit_effect) {
@@ -178,7 +177,7 @@ public class PlayerAilee : PlayerActor
 
 		//제일 첫 타겟(일단 제일 가까운 놈)부터 줄을 타고 데미지가 붙음.
 		int dmg = UnityEngine.Random.Range(Charactor.Damage * (500-10)/1000, Charactor.Damage * (500 + 10)/1000);
-		foreach (GameActor target in vec_actor)
+		foreach (GameActor target in vec_sub_targets)
 		{
 			dmg = (int)((float)dmg * Charactor.SubTarget_Damage);
 			target.ApplyDamage(dmg, target.transform.position, false);
@@ -237,7 +236,7 @@ public class PlayerAilee : PlayerActor
 		}
 
 		MoveCamera moveCamera = Camera.main.gameObject.GetComponent<MoveCamera>();
-		if ((null != moveCamera) && (moveCamera.bMoveme == false))
+		if ((null == moveCamera) || (moveCamera.bMoveme == false))
 		{
 			return;
 		}

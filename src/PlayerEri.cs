@@ -70,8 +70,8 @@ public class PlayerEri : PlayerActor
 			if ( null != EffectObj )
 			{
 				m_Effect[i] = EffectObj.GetComponent<EffectBase>();
-				// Shots ride on the gun bone until fired, so they follow the gun while waiting.
-				m_Effect[i].transform.parent = Bone_Shot.transform;
+				// Shots ride on the gun bone (else the hero) until fired, so they follow the gun while waiting.
+				m_Effect[i].transform.parent = null != Bone_Shot ? Bone_Shot.transform : transform;
 				// Colliders stay off so waiting shots cannot hit anything.
 				m_Effect[i].collider.enabled = false;
 				m_Effect[i].TargetCharacter = gameObject;

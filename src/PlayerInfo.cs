@@ -1978,7 +1978,7 @@ public class PlayerInfo
 
     public void AcceptCallFriend(int count)
     {
-        Global.CurrentPlayerInfo.user.Crystal = count;
+        Global.CurrentPlayerInfo.user.ItemCount_CallFriend = count;
     }
 
     public int GetRedStone(DBC_Item item)

@@ -509,10 +509,9 @@ public class PlayerVictoria : PlayerActor
 		}
 
 		MoveCamera cameraData = Camera.main.gameObject.GetComponent<MoveCamera>();
-		// Movement is refused while the camera is not in its movable state; a missing MoveCamera
-		// lets movement through, but the camera clamp further down then reads cameraData without a
-		// null check.
-		if (null != cameraData && false == cameraData.bMoveme)
+		// Movement is refused while the camera is missing or not in its movable state, since the
+		// camera clamp further down reads cameraData.
+		if (null == cameraData || false == cameraData.bMoveme)
 		{
 			//카메라 줌이 완료될때까진 이동 금지...
 			return;

@@ -548,7 +548,7 @@ public class PlayerZyden : PlayerActor
 		
 		//게임이 자동으로 Scroll중이면 Camera를 못움직이므로...
 		MoveCamera moveCamera = Camera.main.gameObject.GetComponent<MoveCamera>();
-		if( null != moveCamera && false == moveCamera.bMoveme)
+		if( null == moveCamera || false == moveCamera.bMoveme)
 		{ //꺼져있으면 무시.
 			return;
 		}
@@ -589,8 +589,7 @@ public class PlayerZyden : PlayerActor
 			
 			vecCameraPos.x += delta;
 			
-			// moveCamera is not null here, because a null component returns earlier only when
-			// bMoveme is false.
+			// moveCamera is not null here: a missing component returns earlier.
 			if( vecCameraPos.x < moveCamera._minusPosition.x)
 			{
 				vecCameraPos.x = moveCamera._minusPosition.x;

@@ -153,6 +153,7 @@ public class PopupManager : MonoBehaviour {
 			Global.RewardDataList.RemoveAt(0);
 			return true;
 		}
+		Global.RewardDataList.RemoveAt(0);
 		ShowPopup();
 		return false;
 	}

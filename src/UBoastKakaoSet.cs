@@ -51,8 +51,8 @@ public class UBoastKakaoSet : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// data may be null; the nickname then falls back to the unknown-player text, but the
-	/// "Contents" label still reads data.AccountID when is_player is false.
+	/// data may be null; the nickname then falls back to the unknown-player text, and the
+	/// "Contents" label is left as it is when is_player is false.
 	/// </summary>
 	public void SetKakaoScoreData(  ClientScoreData data, bool is_player) {
 		string name = string.Empty;
@@ -99,7 +99,7 @@ public class UBoastKakaoSet : MonoBehaviour {
 							int killPos = GamePlayerListManager.Instance.FindRank( Global.CurrentPlayerInfo.GetKakaoNickName() );
 							comp.text = string.Format( Global.GetUIText(Type_UIText.INGAME_BOAST_TEXT_04), Global.CurrentGameResult.GetResultScore(), killPos);
 						}
-						else {
+						else if( data != null ) {
 							int killPos = GamePlayerListManager.Instance.FindRank( data.KakaoID );
 							comp.text = string.Format( Global.GetUIText(Type_UIText.INGAME_BOAST_TEXT_05), data.RecordKillNum, killPos);
 						}

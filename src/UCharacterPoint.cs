@@ -144,8 +144,7 @@ public class UCharacterPoint : MonoBehaviour {
 			foreach( KeyValuePair<int, Protocol.CharacterData> pair in Global.CurrentPlayerInfo.character.CharDataList ){
 				ClientCharacterData clientCharData = Global.CurrentPlayerInfo.GetClientCharacterDataID(pair.Key);
 
-				// clientCharData is dereferenced here before its null check below.
-				if (clientCharData.CharacterData.Class == player.Charactor.Class) {
+				if (null == clientCharData || clientCharData.CharacterData.Class == player.Charactor.Class) {
 					continue;
 				}
 

@@ -33,7 +33,7 @@ public class UFlareButton : MonoBehaviour
 
             // The item cooldown is stored in milliseconds; the fill is capped at 1 because the
             // running cooldown can also include the artifact bonus.
-            float fCooltime = m_pkEquipItem.Attribute.Cooltime / 1000f;
+            float fCooltime = DBC_Attribute_StoreItem.GetById(6).Cooltime / 1000f;
             CoolTime_Sprite.fillAmount = Mathf.Min(1.0f, m_fCooltime / fCooltime);
         }
         else
@@ -152,7 +152,7 @@ public class UFlareButton : MonoBehaviour
         {
             // The artifact value is added on top of the store item's cooldown; both are in
             // milliseconds.
-            float cooltempadd = PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.FlareItem_Cooltime, m_pkEquipItem.Attribute.Cooltime);
+            float cooltempadd = PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.FlareItem_Cooltime, StoreItemTable.Cooltime);
             m_fCooltime = (StoreItemTable.Cooltime + cooltempadd) / 1000f;
             Count_Label.text = (TotalCnt - CurUseCnt).ToString();
         }

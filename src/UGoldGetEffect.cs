@@ -86,19 +86,11 @@ public class UGoldGetEffect : MonoBehaviour
 				// Every other item type counts as a rune: the rune box closes again when it lands.
 				Global.CurrentGameResult.RunePlue(ingameItem.Item_Type);
 
+				// A missing UI root or rune box only skips the sprite; the pickup still ends below.
 				GameObject go = GameObject.Find( "UIGameRoot" );
-				if( null == go )
-				{
-					return;
-				}
-
 				GameObject box = Global.GetChildObject( go, "Rune" );
-				if( null == box )
-				{
-					return;
-				}
 
-				UISprite sprite = box.GetComponent<UISprite>();
+				UISprite sprite = null != box ? box.GetComponent<UISprite>() : null;
 				if( null != sprite )
 				{
 					sprite.spriteName = "ShopBox1";

@@ -498,11 +498,11 @@ public class UMailListGridHelper
         if(m_COC.centeredObject != null)
         {
             UMailListPageItem centeredItem = m_COC.centeredObject.GetComponent<UMailListPageItem>();
-            // Jumps back when the centred page index lies past the new last page, for example
+            // Jumps back to the new last page when the centred page index lies past it, for example
             // after mail is claimed and the page count drops.
             if(centeredItem != null && Global.CurrentPlayerInfo.GetMessagePageCount() > 0 && centeredItem.PageInfo.PageIndex >= 0 && centeredItem.PageInfo.PageIndex > Global.CurrentPlayerInfo.GetMessagePageCount() - 1)
             {
-                ChangePosition(centeredItem.PageInfo.PageIndex, Global.CurrentPlayerInfo.GetMessagePageCount());
+                ChangePosition(Global.CurrentPlayerInfo.GetMessagePageCount() - 1, Global.CurrentPlayerInfo.GetMessagePageCount());
             }
         }
         

@@ -672,6 +672,7 @@ public class UPetUpgradeDlg : MonoBehaviour
 
 		//펫 10렙 장작 완료됐을때 값은 0 보다 커야 하면서 max 상태임 max를 체크해서 그 값을 노출
 		if (mPetData.Data.Level == 10 && maxPoint <= runePoint) {
+			this.runePoint = 1f;
 			Global.SetLabelText(mRuneGauge, "max");
 			Global.SetSliderProgress (mEnhanceProgressBar, 1f, 0);
 

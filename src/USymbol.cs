@@ -136,9 +136,8 @@ public class USymbol : MonoBehaviour
 				if( dbcData != null )
 				{
 					NGUITools.SetActive( DayEventObject, true );
-					// On LotteryDay the notice uses the weapon-list text. On CompositionDay it
-					// uses the artifact-list text.
-					Global.SetLabelText( m_DayEventLabel, dbcData.WeaponListScript_Eng );
+					// The symbol screen is the artifact list, so both days use its artifact-list text.
+					Global.SetLabelText( m_DayEventLabel, dbcData.ArtifactListScript_Eng );
 				}
 				else
 				{

@@ -106,6 +106,30 @@ namespace Game.Tests
 			Assert.Equal(0, Global.CurrentPlayerInfo.GetMessagePageCount());
 		}
 
+		// Eleven mails make two pages of ten; taking the only mail of the second page leaves one page, which the list shows.
+		[Fact]
+		public void J10_TakingTheLastMailOfTheSecondPageTurnsBackToTheFirst()
+		{
+			EnterLobby("1071");
+			EnterLobby("1072");
+			for (int i = 0; i < 11; i++) GameNetSendWrapperManager.Instance.SendHeart("1071");
+			Settle();
+			EnterLobby("1071");
+			UMailList mail = Lobby.ObjUIMailList.GetComponent<UMailList>();
+			UIPanel view = mail.MailListListBox.ScrollRangePanel.GetComponent<UIPanel>();
+
+			Lobby.OnMailListOpen();
+			TestGame.RunUntil(() => Global.CurrentPlayerInfo.GetMessagePageCount() == 2);
+			Frames(2);
+			mail.OnRightButton();
+			Frames(2);
+			UMailListPageItem second = mail.GetComponentsInChildren<UMailListPageItem>().First(p => p.PageInfo.PageIndex == 1);
+			second.GetComponentsInChildren<UMailListItem>().First().OnRecvMessage();
+			TestGame.RunUntil(() => Global.CurrentPlayerInfo.GetMessagePageCount() == 1);
+
+			Assert.Equal(0, view.baseClipRegion.x);
+		}
+
 		[Fact]
 		public void J11_RedeemingACouponConfirmsIt()
 		{

@@ -1101,18 +1101,18 @@ public class GameClearManager : MonoBehaviour
 
         GameClearCondition cond = GetCondition(Type_ClearCondition.RuneCollect01);
         GameClearCondition cond2 = GetCondition(Type_ClearCondition.RuneCollect02);
-        // One rune pickup advances both rune conditions when the stage has both.
+        // A rune pickup advances only the rune condition whose item is that rune.
         if (null == cond && null == cond2)
         {
             return;
         }
 
-        if (null != cond)
+        if (null != cond && cond.clear_item == eRune)
         {
             cond.IncreaseValue();
         }
 
-        if (null != cond2)
+        if (null != cond2 && cond2.clear_item == eRune)
         {
             cond2.IncreaseValue();
         }

@@ -48,10 +48,10 @@ public class GameFacebookManager
 		{
 			WaitNetworkManager.Instance.Hide();
 
-            // Login type is stored before the user ID is replaced, so it lands under the previous
-            // user's prefix or the bare key.
+            // Login type is stored under the bare key, where the login and logout read it, whoever
+            // the previous user was.
             string key = "login_type";
-            GameDataSerializeManager.SetStringUserID(key, "login_type_facebook");
+            GameDataSerializeManager.SetString(key, "login_type_facebook");
 
 			Global.CurrentPlayerInfo.kakaoID=FB.UserId;
 			Global.CurrentPlayerInfo.kakaoLocalName=FB.UserName;
@@ -102,7 +102,7 @@ public class GameFacebookManager
 			Debug.Log("Login was successful!");
 
             string key = "login_type";
-            GameDataSerializeManager.SetStringUserID(key, "login_type_facebook");
+            GameDataSerializeManager.SetString(key, "login_type_facebook");
 
             Global.CurrentPlayerInfo.kakaoID=FB.UserId;
 			Global.CurrentPlayerInfo.kakaoLocalName=FB.UserName;

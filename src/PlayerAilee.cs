@@ -147,10 +147,10 @@ public class PlayerAilee : PlayerActor
 				if( null != a )
 				{
 					NPCData data = a.GetNPCData();
-					Type_Entity entity_type = data.EntityType;
 					int attack_point = 1;
 					if(data != null)
 					{
+						Type_Entity entity_type = data.EntityType;
 						attack_point = CalcDamage(entity_type, attack_part_info.bHead );
 					}
 					a.ApplyDamage(attack_point, pickPos, attack_part_info.bHead);

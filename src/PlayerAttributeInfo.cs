@@ -200,20 +200,15 @@ public class PlayerAttributeInfo
 			}
 
 
-			// Calls IncreaseGauge once per bonus point. The early returns when the UI is missing
-			// also skip the kill count and HP setup below.
+			// Calls IncreaseGauge once per bonus point. A missing UI root or gauge skips only the
+			// gauge; the HP setup below still runs.
 			int bonus_special_item_point = (int)PlayerArtifact.GetValue(Type_Entity.None, Type_Artifact_SkillFactor.SpecialPoint,0);
 			if(bonus_special_item_point != 0)
 			{
                 GameObject ui_Root = GameObject.Find("UIGameRoot");
-				if(null == ui_Root)
-					return;
-				
 				GameObject objSpecialSkillGauge = Global.GetChildObject(ui_Root, "SpecialGauge");
-				if(null == objSpecialSkillGauge)
-					return;
 
-				USpecialGauge sc_special = objSpecialSkillGauge.GetComponent<USpecialGauge>();
+				USpecialGauge sc_special = null != objSpecialSkillGauge ? objSpecialSkillGauge.GetComponent<USpecialGauge>() : null;
 				if(null != sc_special)
 				{
 					for(int i = 0; i < bonus_special_item_point ; i++ ) 

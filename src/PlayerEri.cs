@@ -109,9 +109,13 @@ public class PlayerEri : PlayerActor
 
 		pickPos.y += 0.3f;
 
-		// Detached before firing so the shot no longer follows the gun.
-		m_Effect[m_nCurrentAttackCount].transform.parent = null;
-		m_Effect[m_nCurrentAttackCount].Init( null, pickPos );
+		// Detached before firing so the shot no longer follows the gun. An empty slot (the effect
+		// failed to spawn, or the stage end cleared it) fires nothing.
+		if ( null != m_Effect[m_nCurrentAttackCount] )
+		{
+			m_Effect[m_nCurrentAttackCount].transform.parent = null;
+			m_Effect[m_nCurrentAttackCount].Init( null, pickPos );
+		}
 
 		PlayShotAnimation();
 

@@ -13,8 +13,8 @@ public class PlayerKael : PlayerActor {
 	float last_shot_time = 0;
 	int last_shot_count = 0;
 	/// <summary>
-	/// Counts taps toward the stun shot; cleared when the stun shot fires and when the special
-	/// attack starts or ends.
+	/// Counts taps toward the stun shot; cleared when the stun shot fires, when an armed stun is
+	/// dropped at touch up, and when the special attack starts or ends.
 	/// </summary>
 	int temp_bullet_count = 0;
 	/// <summary>
@@ -781,6 +781,9 @@ public class PlayerKael : PlayerActor {
 
 		if( !IsSpecialMode() )	
 		{
+			// An armed stun dropped here takes its tap count with it, so the next taps can arm it again.
+			if( geote_stun )
+				temp_bullet_count = 0;
 			geote_stun = false;
 		}
 

@@ -300,9 +300,8 @@ public class PlayerSkill : MonoBehaviour {
     }
 
     /// <summary>
-    /// Plus and Minus ignore the current stat. Percent-style operators turn value/100 into an
-    /// integer first, so 150 gives 1, and anything under 100 gives 0. Multiple uses the raw value:
-    /// stat 40 * 1.5 gives 60.
+    /// Plus and Minus ignore the current stat. Percent-style operators take value/100 of the stat,
+    /// so 50 gives half of it. Multiple uses the raw value: stat 40 * 1.5 gives 60.
     /// </summary>
     public float GetSkillFactorValue(Type_SkillFactor f, Type_Operator o, float value) {
         int status_val = GetSkillFactor(f);
@@ -318,13 +317,13 @@ public class PlayerSkill : MonoBehaviour {
                 val = status_val * value;
                 break;
             case Type_Operator.Percent:
-                val = status_val * (int)(value / 100);
+                val = status_val * (value / 100);
                 break;
             case Type_Operator.PerPlus:
-                val = status_val * (int)(value / 100);
+                val = status_val * (value / 100);
                 break;
             case Type_Operator.PerMinus:
-                val = -(status_val * (int)(value / 100));
+                val = -(status_val * (value / 100));
                 break;
         }
 

@@ -617,9 +617,10 @@ public class PlayerVictoria : PlayerActor
 	{
 		base.AutoTargeting();
 		// Auto targeting only fires when the gauge is at least half full, for example 50 out of a
-		// maximum of 100.
+		// maximum of 100; below that the target is let go, so the next frame comes back here.
 		if (m_Force < (Charactor.Victoria_ForceMax/2.0f))
 		{
+			AutoTarget = null;
 			return;
 		}
 

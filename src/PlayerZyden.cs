@@ -698,7 +698,9 @@ public class PlayerZyden : PlayerActor
 		// off near empty.
 		if(m_fCrntPartical < Charactor.Victoria_ForceMax / 2.0f)
 		{
+			// The target is let go too, so the next frame comes back here instead of firing.
 			EnableFire(false);
+			AutoTarget = null;
 			return;
 		}
 		

@@ -268,8 +268,10 @@ public class PopupManager : MonoBehaviour {
 		//No
 		else
 		{
-			// Declining is stored persistently, so the review request never shows again.
+			// Declining is stored persistently, so the review request never shows again; the queue
+			// goes on to the next popup.
 			GameDataSerializeManager.SetBoolUserID("ReviewCancel",true);
+			OnClose();
 		}
 	}
 	

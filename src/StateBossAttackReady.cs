@@ -32,6 +32,7 @@ public class StateBossAttackReady : FSMState<BossActor>
 			NextStateTime = arg * 0.001f;
 		else
 			NextStateTime = Skill.Ready_Time * 0.001f;
+		NextStateDeltaTime = 0;
 
 		if (entity.Attribute_Boss.BossTypeCheck)
 		{

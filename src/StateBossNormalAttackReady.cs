@@ -22,6 +22,7 @@ public class StateBossNormalAttackReady : StateBossAttackReady
 			NextStateTime = arg * 0.001f;
 		else
 			NextStateTime = Skill.Ready_Time * 0.001f;
+		NextStateDeltaTime = 0;
 
 		entity.ChangeAni(eMecanimState.Attack_Ready);
 

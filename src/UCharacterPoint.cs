@@ -225,6 +225,9 @@ public class UCharacterPoint : MonoBehaviour {
 		_SetPortrait (rate);
 	}
 
+	// The HP bar's width before the max-HP bonus.
+	float gaugeBaseScaleX = 0;
+
 	// 생명력 게이지 초기화.
 	void _InitGauge(bool bAdd){
 		GameObject uiGaugeObj = Global.GetChildObject( gameObject, "HP" );
@@ -233,11 +236,13 @@ public class UCharacterPoint : MonoBehaviour {
 			return;		
 		}
 
-		// Widens the bar with max HP, capped at double: 2700 HP gives 1.5. Multiplies the current
-		// scale, so each call compounds.
+		// Widens the bar with max HP, capped at double: 2700 HP gives 1.5. The bar's first width is
+		// kept, so a later call sets the width again instead of compounding it.
 		float rateBonus = Mathf.Min(2.0f, Global.CurrentPlayerAttribute.MaxCharHP/ 1800.0f);
 		Vector3 scale = uiGaugeObj.transform.localScale;
-		scale.x *= rateBonus;
+		if (0 == gaugeBaseScaleX)
+			gaugeBaseScaleX = scale.x;
+		scale.x = gaugeBaseScaleX * rateBonus;
 		uiGaugeObj.transform.localScale = scale;
 
 		UISlider uiGauge = uiGaugeObj.GetComponent<UISlider>();

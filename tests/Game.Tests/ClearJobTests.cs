@@ -19,11 +19,14 @@ namespace Game.Tests
 		static bool Title(string name) { return Game.ResultPanel.transform.FindChild("Result_Title/" + name).GetComponent<UISprite>().enabled; }
 
 		// As BattleJobTests.EnterStage, but on an account of the test's own (its hearts, crystals and cleared stages start
-		// fresh), whose friends are the PC test accounts as the PC login gives them.
+		// fresh), whose friends are the PC test accounts as the PC login gives them; with no account, from the lobby it is in.
 		internal static void EnterStage(string account, int stageId)
 		{
-			Global.CurrentPlayerInfo.DataClear();
-			LoginJobTests.EnterLobby(account);
+			if (account != null)
+			{
+				Global.CurrentPlayerInfo.DataClear();
+				LoginJobTests.EnterLobby(account);
+			}
 			DBC_Attribute_Stage stage = DBC_Attribute_Stage.GetById(stageId);
 			Global.CurrentPlayerInfo.selectWorldIndex = stage.WorldID;
 			Global.CurrentPlayerInfo.selectStageID = stage.ID;

@@ -83,6 +83,25 @@ namespace Game.Tests
 			Assert.False(Shown(Lobby.ObjUIEventStore));
 		}
 
+		// After three cleared stages the lobby asks for a review; the player declines, and the queue goes on to the
+		// surprise package.
+		[Fact]
+		public void J7_DecliningTheReviewGoesOnToTheNextPopup()
+		{
+			foreach (int stage in new[] { 6101, 6201, 6301 })
+			{
+				ClearJobTests.EnterStage(stage == 6101 ? "1073" : null, stage);
+				BattleJobTests.Play(() => GameStageManager.Instance.Get_WaveManager == null, 60);
+				TestGame.RunUntil(() => Global.FindGameScene().ResultPanel.activeSelf);
+				GameClearManager.Instance.OnGameResultOK();
+				TestGame.RunUntil(() => Lobby != null && Application.loadedLevelName == "LobbyScene");
+			}
+			StoreJobTests.Popups(() => BoxText == Global.GetUIText(Type_UIText.UI_TEXT_168));
+			UCommonMessageBoxBtn no = Box.MBCancelButton.GetComponent<UCommonMessageBoxBtn>();
+			no.GetType().GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).Invoke(no, null);
+			StoreJobTests.Popups(() => Shown(Lobby.ObjUIEventStore));
+		}
+
 		[Fact]
 		public void J10_ReadingMailTakesTheGifts()
 		{

@@ -87,6 +87,8 @@ namespace Game.Tests
 			Login.LoginAndroidPanel.GetComponent<ULoginAndroid>().OnFacebookLogin();
 			TestGame.RunUntil(() => Shown(Login.NickPanel));
 			Assert.Equal(Local.User.id, Global.CurrentPlayerInfo.kakaoID);
+			// The next start finds the Facebook sign-in where it looks, not under the Google player's prefix.
+			Assert.Equal("login_type_facebook", GameDataSerializeManager.GetString("login_type"));
 		}
 
 		[Fact]

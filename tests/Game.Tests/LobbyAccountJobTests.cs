@@ -97,8 +97,7 @@ namespace Game.Tests
 				TestGame.RunUntil(() => Lobby != null && Application.loadedLevelName == "LobbyScene");
 			}
 			StoreJobTests.Popups(() => BoxText == Global.GetUIText(Type_UIText.UI_TEXT_168));
-			UCommonMessageBoxBtn no = Box.MBCancelButton.GetComponent<UCommonMessageBoxBtn>();
-			no.GetType().GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).Invoke(no, null);
+			StoreJobTests.Click(Box.MBCancelButton);
 			StoreJobTests.Popups(() => Shown(Lobby.ObjUIEventStore));
 		}
 

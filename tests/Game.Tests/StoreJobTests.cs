@@ -30,7 +30,7 @@ namespace Game.Tests
 		}
 
 		// The player taps a button: NGUI sends it OnClick.
-		static void Click(GameObject button)
+		internal static void Click(GameObject button)
 		{
 			foreach (MonoBehaviour script in button.GetComponentsInChildren<MonoBehaviour>(true).Where(c => c.gameObject == button))
 			{
